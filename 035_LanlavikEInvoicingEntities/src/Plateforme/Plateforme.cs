@@ -24,7 +24,11 @@ namespace Lanlavik.EInvoicing.Entities.Plateforme
 
         /// <summary>Téléverseur</summary>
         [EnumValueDescription("TeleVerseur", 4)]
-        TeleVerseur
+        TeleVerseur,
+
+        /// <summary>ElreNex</summary>
+        [EnumValueDescription("ElreNex", 5)]
+        ElreNex
     }
 
     /// <summary>Méthodes d'extension sur l'<see cref="Plateforme"/></summary>

@@ -160,16 +160,16 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
                     }
                     else if (periodicite.Value == Lanlavik.CFGIP.General.Parametres.Tiers.PeriodiciteTVA.Annuelle || periodicite.Value == Lanlavik.CFGIP.General.Parametres.Tiers.PeriodiciteTVA.Exercice)
                     {
-                        // Annual and per-exercise filers file the CA12 under the normal regime or
-                        // the CA12A under the reduced one. Any other or missing regime leaves
+                        // Annual and per-exercise filers file the CA12 for a general dossier or
+                        // the CA12A for an agricultural one. A missing dossier type leaves
                         // null.
                         if (typeDossier.HasValue)
                         {
-                            if (typeDossier.Value == Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier.Normal)
+                            if (typeDossier.Value == Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier.General)
                             {
                                 codeDecla = CstLienBellatroEDI.DeclarationCA12;
                             }
-                            else if (typeDossier.Value == Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier.Reduit)
+                            else if (typeDossier.Value == Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier.Agricole)
                             {
                                 codeDecla = CstLienBellatroEDI.DeclarationCA12A;
                             }

@@ -124,6 +124,7 @@ namespace Lanlavik.CFGIP.Common.DbDescription
             public static readonly CFGIPVueClient VueClient = new CFGIPVueClient();
             public static readonly CFGIPVueClientCommentaire VueClientCommentaire = new CFGIPVueClientCommentaire();
             public static readonly CFGIPVueClientCompte VueClientCompte = new CFGIPVueClientCompte();
+            public static readonly CFGIPVueBanque VueBanque = new CFGIPVueBanque();
             public static readonly CFGIPVueCodeActivite VueCodeActivite = new CFGIPVueCodeActivite();
             public static readonly CFGIPVueCodeCPF VueCodeCPF = new CFGIPVueCodeCPF();
             public static readonly CFGIPVueCodeNAFU VueCodeNAFU = new CFGIPVueCodeNAFU();
@@ -4620,27 +4621,72 @@ namespace Lanlavik.CFGIP.Common.DbDescription
     }
 
     /// <summary>
+    /// Table ou vue CFGIP.VueBanque (annuaire des guichets bancaires) et ses colonnes
+    /// </summary>
+    [Serializable]
+    public sealed class CFGIPVueBanque : DataAccessTableDescriptionBase
+    {
+        public readonly DataAccessFieldDescription CodeBanque;
+        public readonly DataAccessFieldDescription CodeBic;
+        public readonly DataAccessFieldDescription CodeGuichet;
+        public readonly DataAccessFieldDescription Libelle;
+
+        public CFGIPVueBanque()
+            : base("CFGIP", "VueBanque")
+        {
+            CodeBanque = new DataAccessFieldDescription(this, "CodeBanque");
+            CodeBic = new DataAccessFieldDescription(this, "CodeBic");
+            CodeGuichet = new DataAccessFieldDescription(this, "CodeGuichet");
+            Libelle = new DataAccessFieldDescription(this, "Libelle");
+        }
+    }
+
+    /// <summary>
     /// Table ou vue CFGIP.VueCompteBancaire et ses colonnes
     /// </summary>
     [Serializable]
     public sealed class CFGIPVueCompteBancaire : DataAccessTableDescriptionBase
     {
+        public readonly DataAccessFieldDescription CleRib;
+        public readonly DataAccessFieldDescription CodeBanque;
         public readonly DataAccessFieldDescription CodeBic;
+        public readonly DataAccessFieldDescription CodeGuichet;
+        public readonly DataAccessFieldDescription DateCloture;
+        public readonly DataAccessFieldDescription DateDesactivation;
+        public readonly DataAccessFieldDescription Domiciliation;
         public readonly DataAccessFieldDescription DomaineId;
         public readonly DataAccessFieldDescription EstDefaut;
         public readonly DataAccessFieldDescription Iban;
         public readonly DataAccessFieldDescription Id;
+        public readonly DataAccessFieldDescription Libelle;
+        public readonly DataAccessFieldDescription NormeSEPA;
+        public readonly DataAccessFieldDescription NumeroCompte;
+        public readonly DataAccessFieldDescription NumeroContrat;
+        public readonly DataAccessFieldDescription Pays;
         public readonly DataAccessFieldDescription TiersId;
+        public readonly DataAccessFieldDescription Titulaire;
 
         public CFGIPVueCompteBancaire()
             : base("CFGIP", "VueCompteBancaire")
         {
+            CleRib = new DataAccessFieldDescription(this, "CleRib");
+            CodeBanque = new DataAccessFieldDescription(this, "CodeBanque");
             CodeBic = new DataAccessFieldDescription(this, "CodeBic");
+            CodeGuichet = new DataAccessFieldDescription(this, "CodeGuichet");
+            DateCloture = new DataAccessFieldDescription(this, "DateCloture");
+            DateDesactivation = new DataAccessFieldDescription(this, "DateDesactivation");
+            Domiciliation = new DataAccessFieldDescription(this, "Domiciliation");
             DomaineId = new DataAccessFieldDescription(this, "DomaineId");
             EstDefaut = new DataAccessFieldDescription(this, "EstDefaut");
             Iban = new DataAccessFieldDescription(this, "Iban");
             Id = new DataAccessFieldDescription(this, "Id");
+            Libelle = new DataAccessFieldDescription(this, "Libelle");
+            NormeSEPA = new DataAccessFieldDescription(this, "NormeSEPA");
+            NumeroCompte = new DataAccessFieldDescription(this, "NumeroCompte");
+            NumeroContrat = new DataAccessFieldDescription(this, "NumeroContrat");
+            Pays = new DataAccessFieldDescription(this, "Pays");
             TiersId = new DataAccessFieldDescription(this, "TiersId");
+            Titulaire = new DataAccessFieldDescription(this, "Titulaire");
         }
     }
 
@@ -6179,6 +6225,7 @@ namespace Lanlavik.CFGIP.Common.DbDescription
         public readonly DataAccessFieldDescription DateFinAutorisation;
         public readonly DataAccessFieldDescription DateSignature;
         public readonly DataAccessFieldDescription Defaut;
+        public readonly DataAccessFieldDescription DomaineId;
         public readonly DataAccessFieldDescription EntrepriseTiersId;
         public readonly DataAccessFieldDescription Etat;
         public readonly DataAccessFieldDescription EtatAmendement;
@@ -6196,6 +6243,7 @@ namespace Lanlavik.CFGIP.Common.DbDescription
             DateFinAutorisation = new DataAccessFieldDescription(this, "DateFinAutorisation");
             DateSignature = new DataAccessFieldDescription(this, "DateSignature");
             Defaut = new DataAccessFieldDescription(this, "Defaut");
+            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
             EntrepriseTiersId = new DataAccessFieldDescription(this, "EntrepriseTiersId");
             Etat = new DataAccessFieldDescription(this, "Etat");
             EtatAmendement = new DataAccessFieldDescription(this, "EtatAmendement");

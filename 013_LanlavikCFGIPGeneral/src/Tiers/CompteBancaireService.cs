@@ -222,6 +222,26 @@ namespace Lanlavik.CFGIP.General.Tiers
 		}
 
 		/// <summary>
+		/// Lit les références uniques de mandat d'une entreprise
+		/// </summary>
+		/// <param name="idEntreprise">Identifiant de l'entreprise</param>
+		/// <returns></returns>
+		public BusinessResult<List<ReferenceUniqueMandat>> LireReferencesUniquesMandatEntreprise(Guid idEntreprise)
+		{
+			return CompteBancaireDalSQL.LireReferencesUniquesMandatEntreprise(idEntreprise);
+		}
+
+		/// <summary>
+		/// Supprime des références uniques de mandat
+		/// </summary>
+		/// <param name="listeIdReferenceUniqueMandat">Identifiants des références à supprimer</param>
+		/// <returns></returns>
+		public BusinessResult SupprimeReferenceUniqueMandat(List<Guid> listeIdReferenceUniqueMandat)
+		{
+			return CompteBancaireDalSQL.SupprimeReferenceUniqueMandat(listeIdReferenceUniqueMandat);
+		}
+
+		/// <summary>
 		/// Donner le code bic
 		/// </summary>
 		/// <param name="codeBanque"></param>

@@ -8,7 +8,9 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.Metrics
    public enum EnumChrono
    {
       EntreeAppli,
-      Autre
+      Autre,
+      TotalConnexion,
+      EnumCPTestsUnitairesPerformances
    }
 
    public enum EnumNiveauChrono

@@ -7,9 +7,7 @@ using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.Interop;
-using Lanlavik.Compta.Common.EntitiesClients;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.EntitiesClients.Catalogue;
 using Lanlavik.Data;
 using Lanlavik.Runtime.InteropServices.Serialization;
 

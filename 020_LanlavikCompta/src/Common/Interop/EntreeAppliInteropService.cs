@@ -9,10 +9,8 @@ using Lanlavik.Compta.Common.Entities;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Runtime.InteropServices.Serialization;
-using Lanlavik.Compta.Common.EntitiesClients;
 using System.Globalization;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.EntitiesClients.Catalogue;
 using Lanlavik.Data;
 #endregion
 

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique
         /// <param name="percentage">Pourcentage d'avancement</param>
         /// <param name="etat">Etat du traitement</param>
         /// <param name="detail">Détail en cours</param>
-        public override void OnProgress(int percentage, EtatTraitement etat, string detail)
+        public override void OnProgress(int percentage, Lanlavik.Executable.Enumeration.EtatTraitement etat, string detail)
         {
             // The etat argument is not used; only the percentage and detail text reach the window.
             _fenetreProgression.MettreAJourBarreProgressionDetail(percentage);

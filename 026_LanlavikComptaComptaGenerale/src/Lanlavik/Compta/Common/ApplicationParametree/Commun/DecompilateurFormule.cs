@@ -1,10 +1,9 @@
-using Lanlavik.Compta.Accounting.Entities.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
-using EnumOperateurFonctionComptable = Lanlavik.Compta.Accounting.Entities.ApplicationParametree.Commun.EnumOperateurFonctionComptable;
+using EnumOperateurFonctionComptable = Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumOperateurFonctionComptable;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.Common
             Uri uri;
             // Prestation mode opens the firm release notes; every other mode opens the individual
             // ones.
-            if (ApplicationHelper.ModeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.Prestation)
+            if (ApplicationHelper.ModeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.Prestataire)
                 uri = new Uri(AideEnLigneRules.ConstruireAdresseVersionnee("Nouveautes_Url"));
             else
                 uri = new Uri(AideEnLigneRules.ConstruireAdresseVersionnee("Nouveautes_Url_Indiv"));

@@ -89,18 +89,18 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
                 //consition convertie
                 if (Params.DejaConvertie == true)
                 {
-                    // An already converted domain offers only HORS_RIEN.
-                    return liste.Where(item => item.Id == ActionBaseMigration.HORS_RIEN);
+                    // An already converted domain offers only DejaConvertie.
+                    return liste.Where(item => item.Id == ActionBaseMigration.DejaConvertie);
                 }
-                // A domain that is not yet converted offers every action except HORS_RIEN,
-                // AUCUNE_ACTION included.
-                return liste.Where(item => item.Id != ActionBaseMigration.HORS_RIEN);
+                // A domain that is not yet converted offers every action except DejaConvertie,
+                // Aucune included.
+                return liste.Where(item => item.Id != ActionBaseMigration.DejaConvertie);
             }
             else // //le domaine n'est pas renseigné  
             {
-                //on affiche pas l action AUCUNE_ACTION
-                return liste.Where(item => (item.Id != ActionBaseMigration.AUCUNE_ACTION)
-                  && (item.Id != ActionBaseMigration.HORS_RIEN));
+                //on affiche pas l action Aucune
+                return liste.Where(item => (item.Id != ActionBaseMigration.Aucune)
+                  && (item.Id != ActionBaseMigration.DejaConvertie));
             }
         }
         #endregion

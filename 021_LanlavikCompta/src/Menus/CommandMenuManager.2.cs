@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.Menus
             else
             {
                 sauvegardeParams = new SauvegardeParam();
-                sauvegardeParams.TypeEntreeDossier = TypeEntreeDossier.ucEntrerDossier;
+                sauvegardeParams.TypeEntreeDossier = TypeEntreeDossier.EntreeClassique;
                 sauvegardeParams.DeclencherEntreeDossierApresSauvegarde = false;
                 sauvegardeParams.BusinessResult = new BusinessResult();
                 sauvegardeParams.Params = null;
@@ -445,7 +445,7 @@ namespace Lanlavik.Compta.Menus
                 // The folder is reopened with the from-selection entry type, whatever
                 // TypeEntreeDossier was used to select it before the save. Errors from reopening
                 // are merged into the same BusinessResult.
-                aParam.BusinessResult.Merge(ChoixEntreeDossierHelper.OuvrirDossier(codeDossier, TypeEntreeDossier.ucEntrerDossierDepuisSelection));
+                aParam.BusinessResult.Merge(ChoixEntreeDossierHelper.OuvrirDossier(codeDossier, TypeEntreeDossier.EntreeClassique));
 
                 // Each ribbon the user has no right to is switched off after reopening. Ribbons
                 // the user does have rights to are left as the reopening set them.
@@ -1096,9 +1096,8 @@ namespace Lanlavik.Compta.Menus
 
         private static void SaisieAchatsCommandExecuted()
         {
-            // The purchases command uses the combined AchatVente mask, so purchases and sales
-            // share one entry mode.
-            Lanlavik.Compta.FormProxy.SaisieEcriFormProxyManager.Show(Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.AchatVente);
+            // The purchases command uses the purchases mask.
+            Lanlavik.Compta.FormProxy.SaisieEcriFormProxyManager.Show(Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.Achat);
         }
         #endregion
     }

@@ -396,7 +396,7 @@ namespace Lanlavik.Compta.Menus
             // Opening the screen is wrapped in an Action so the helper can run it inside its
             // timing when measurement is needed. The last argument is a setting that decides
             // whether measuring happens. Either way the screen opens.
-            Action action = delegate { ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalanceFormProxy.Instance.Show(); };
+            System.Action action = delegate { ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalanceFormProxy.Instance.Show(); };
 			Performances.PerformanceHelper.LancerActionEtMesurerSiNecessaire(action, "Ouverture Consultation Balance depuis le ruban", Performances.Performance.Default.Modules.MesurerBalance.Value);
         }
 
@@ -464,7 +464,7 @@ namespace Lanlavik.Compta.Menus
         }
         private static void ConsultationGLCommandExecuted(object parameter)
         {
-            Action action = delegate { ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLFormProxy.Instance.Show(); };
+            System.Action action = delegate { ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLFormProxy.Instance.Show(); };
             // Same timed-opening pattern as the balance. The label identifies this measurement,
             // and the MesurerGL setting decides whether it is taken.
             Performances.PerformanceHelper.LancerActionEtMesurerSiNecessaire(action, "Ouverture GL depuis le ruban", Performances.Performance.Default.Modules.MesurerGL.Value);

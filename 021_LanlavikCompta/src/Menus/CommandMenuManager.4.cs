@@ -762,7 +762,7 @@ namespace Lanlavik.Compta.Menus
         {
             // This starts a manual reception, with the caller type telling the exchange assistant
             // to receive accounting entries.
-            UIFormProxy<AssistantReceptionEchangePrestFormProxy>.Instance.LancerReceptionManuelle(Enumerations.TypeAppelantEchange.ReceptionEcrituresTortalia);
+            UIFormProxy<AssistantReceptionEchangePrestFormProxy>.Instance.LancerReceptionManuelle(ComptaGenerale.Echanges.EchangesPrestataires.Enumerations.TypeAppelantEchange.ReceptionEcrituresTortalia);
         }
 
         private static void InterfaceScanFactCommandExecuted()
@@ -891,7 +891,7 @@ namespace Lanlavik.Compta.Menus
             if (ComptaGenerale.Transverses.Droits.FunctionManagerHelper.GetFunctionRightType(IdentifiantsCommonDroits.Modules.Collaboratif.UtilisationParametrageCollaboratif) == RightType.Update)
             {
                 // This handler lives in another part of this partial class.
-                ParametrageTortaliaCollaboratifCommandExecuted();
+                ParametrageTortaliaCollaboratifCommandExecuted(null);
             }
             else
             {

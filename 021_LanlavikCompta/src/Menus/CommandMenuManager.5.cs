@@ -834,7 +834,7 @@ namespace Lanlavik.Compta.Menus
 		{
 			// Stock line entry is the only stock command with a permission check, against the
 			// stock line entry feature.
-			AppelCommandeSiAutorise("miSaisieLigneStocks", "", Stocks.StocksSaisieLignes);
+			AppelCommandeSiAutorise("miSaisieLigneStocks", "", IdentifiantsFonctionnalites.Modules.Stocks.StocksSaisieLignes);
 		}
 
 		public static ICommand TransfertStockCommand

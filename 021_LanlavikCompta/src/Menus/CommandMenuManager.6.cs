@@ -69,12 +69,12 @@ namespace Lanlavik.Compta.Menus
         }
 
         /// <summary>
-        /// Starts year-end closing in the pending mode (TypeCloture.EnAttente). Any other closing
-        /// mode has to be passed from another command, since this one always uses EnAttente.
+        /// Starts year-end closing with no closing type preselected (TypeCloture.None). Any other closing
+        /// mode has to be passed from another command, since this one always uses None.
         /// </summary>
         private static void ClotureCommandExecuted()
         {
-            UIFormProxy<ClotureExerciceFormProxy>.Instance.ShowClotureExercice(Periodes.Enumerations.TypeCloture.EnAttente);
+            UIFormProxy<ClotureExerciceFormProxy>.Instance.ShowClotureExercice(ComptaGenerale.Periodes.Enumerations.TypeCloture.None);
         }
         #endregion
 

@@ -17,7 +17,7 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.PlanificationComptable.PlanificationComptablesEnMemoire;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ;
 using static Lanlavik.Windows.DialogBox;
 using System.Resources;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements;

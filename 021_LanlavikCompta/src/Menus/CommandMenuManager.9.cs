@@ -659,7 +659,7 @@ namespace Lanlavik.Compta.Menus
         private static bool EstTortaliaLive()
         {
             bool estTortaliaLive = Lanlavik.Compta.Common.ApplicationRules.DonnerModeFonctionnementApplication(ClientContext.Current.InstalledLicence)
-                                    == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.TortaliaLive
+                                    == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.AF
                                     && (Lanlavik.Compta.Common.ApplicationRules.EstConfigurationModeFAH(SetupParameters.Default.Client.ConfigurationTypeDefault) || (CommandLineHelper.GetBooleanFlag("SIMULATIONCONTEXTFAH", false) && Lanlavik.Progiciel.Configuration.RuntimeEnvironmentHelper.IsTestEnvironment));
 
             return estTortaliaLive;

@@ -23,15 +23,15 @@ namespace Lanlavik.Compta.Common.Chat
             const string comptaleadIndivComptableMatiere = "TORTALIA_INDIV_MATIERE";
             const string comptaleadCabinetComptableMatiere = "TORTALIA_PREST_MATIERE";
 
-            // Autonome and Client each map to one skill code; any other mode gives no skill.
+            // The individual and firm (Prestataire) modes each map to one skill code; any other mode gives no skill.
             switch (ApplicationHelper.ModeFonctionnement)
             {
-                case ModeFonctionnementApplication.Autonome:
-                    // In autonomous mode the skill depends on whether the installation is the Live
+                case ModeFonctionnementApplication.Individuel:
+                    // In individual mode the skill depends on whether the installation is the Live
                     // edition.
                     competence = ApplicationHelper.EstTortaliaLive() ? sageComptaEssentiel : comptaleadIndivComptableMatiere;
                     break;
-                case ModeFonctionnementApplication.Client:
+                case ModeFonctionnementApplication.Prestataire:
                     competence = comptaleadCabinetComptableMatiere;
                     break;
                 default:

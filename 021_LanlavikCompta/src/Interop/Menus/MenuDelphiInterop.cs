@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.Interop.Menus
                 {
                     // The id is read as a 16-bit integer with the invariant culture, so "3"
                     // becomes 3 whatever the user's locale.
-                    EnumHelper.Parse((Convert.ToInt16(infosGLDelphi.ClasseEcriId, CultureInfo.InvariantCulture)), out classeEcriture);
+                    Lanlavik.Data.EnumHelper.Parse((Convert.ToInt16(infosGLDelphi.ClasseEcriId, CultureInfo.InvariantCulture)), out classeEcriture);
                 }
                 
                 // Conversion de l'id du mouvement
@@ -293,7 +293,7 @@ namespace Lanlavik.Compta.Interop.Menus
                 //on cache la partie WPF
                 ActionManager.Instance.GetActionByName("ClassicModeToolBarAction").Visibility = System.Windows.Visibility.Collapsed;
             }//sinon surcharge appliquée par préférence
-            else if (string.IsNullOrEmpty(Parameters.Default.UI.ApplicationModelUser))
+            else if (string.IsNullOrEmpty(Lanlavik.Progiciel.Windows.Parameters.Default.UI.ApplicationModelUser))
             {
                 // CSUP 215908
                 // Le modèle par défaut est le ruban.

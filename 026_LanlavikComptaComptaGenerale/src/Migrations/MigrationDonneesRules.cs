@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
         {
             // Compare must return exactly -1, meaning the file was last handled by a strictly
             // older application version.
-            var isDossierAMigrer = versionDossier.DerniereManipulation.Compare(versionApplicationCourante) == -1;
+            var isDossierAMigrer = VersionUtils.Compare(versionDossier.DerniereManipulation, versionApplicationCourante) == -1;
             return isDossierAMigrer;
         }
     }

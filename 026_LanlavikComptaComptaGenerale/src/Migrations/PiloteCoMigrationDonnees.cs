@@ -409,7 +409,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
             // In partner mode a dossier is refused when its moulinette version is below
             // VersionMoulzenmeDex, or when the major or minor number of its last manipulation is
             // below that of VersionCourante.
-            if (_fournisseurPilote.DonnerModeFonctionnementApplication() == ModeFonctionnementApplication.ModePartenaires &&
+            if (_fournisseurPilote.DonnerModeFonctionnementApplication() == ModeFonctionnementApplication.Partenaire &&
                 (VersionUtils.Compare(dossierATraiter.Versions.DerniereMoulinette, VersionMigrationDonnees.VersionMoulzenmeDex) == -1 ||
                     dossierATraiter.Versions.DerniereManipulation.Major < VersionCourante.Major ||
                      dossierATraiter.Versions.DerniereManipulation.Minor < VersionCourante.Minor))

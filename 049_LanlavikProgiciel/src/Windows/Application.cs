@@ -177,6 +177,28 @@ namespace Lanlavik.Progiciel.Windows
         /// </summary>
         public StartupManager StartupManager { get; private set; }
 
+        /// <summary>
+        /// Contexte des sauvegardes du domaine de la session : l'application (radical du contexte client), sa
+        /// version, le client, le domaine et le jeu de données ouverts.
+        /// </summary>
+        public Lanlavik.Progiciel.Data.ServiceModel.BackupContext CurrentBackupContext
+        {
+            get
+            {
+                RadicalApplication radical;
+                string radicalName = ClientContext.Current.RadicalApplication;
+                if (string.IsNullOrEmpty(radicalName) || !Enum.TryParse(radicalName, true, out radical) || !Enum.IsDefined(typeof(RadicalApplication), radical))
+                {
+                    radical = RadicalApplication.None;
+                }
+
+                return new Lanlavik.Progiciel.Data.ServiceModel.BackupContext
+                {
+                    DomainFilter = new DomainFilter(radical, ApplicationVersion, ClientContext.Current.ClientId, ClientContext.Current.DomainId, ClientContext.Current.DataSetLabel)
+                };
+            }
+        }
+
         #endregion
 
         #region Fournisseurs du démarrage

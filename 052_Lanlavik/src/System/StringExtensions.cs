@@ -161,5 +161,16 @@ namespace System
             // false instead of throwing.
             return source?.IndexOf(toCheck, comp) >= 0;
         }
+
+        /// <summary>
+        /// Formate la chaine avec les arguments donnés, selon la culture invariante
+        /// </summary>
+        /// <param name="format">chaine de format</param>
+        /// <param name="args">arguments</param>
+        /// <returns>chaine formatée</returns>
+        public static string FormatForInvariantCulture(this string format, params object[] args)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
+        }
     }
 }

@@ -235,13 +235,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater
                 if (settingBr.IsSuccess && settingBr.Value != null)
                 {
                     // Sets the identity used by later update-server calls to the GC application,
-                    // with the first client and model ids. Both are null when the lists are empty.
+                    // with the first client and model ids (both null when the lists are empty) and the
+                    // layer revisions the settings already hold.
                     UpdaterServiceProxy.CurrentDeploymentProvider.SetLastAuthenticationInformations(
                             "IS-GC", result.Value.ApplicationInfos.ApplicationPath,
                             settingBr.Value.ClientIds.FirstOrDefault(),
                             new Version(result.Value.ApplicationInfos.Version),
                             IdentificationKind.WindowsSingleSignOn,
-                            settingBr.Value.ModelIds.FirstOrDefault());
+                            settingBr.Value.ModelIds.FirstOrDefault(),
+                            settingBr.Value.ClientLayerRevision,
+                            settingBr.Value.ServiceLayerRevision);
                 }
             }
 

@@ -58,6 +58,11 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// <summary>
         /// Le mode est un mode Localisation d'administration
         /// </summary>
-        EtatLocalisationAdministration
+        EtatLocalisationAdministration,
+
+        /// <summary>
+        /// Le mode est un mode Console
+        /// </summary>
+        Console
     }
 }

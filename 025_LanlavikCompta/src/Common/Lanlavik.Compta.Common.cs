@@ -895,6 +895,38 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// RemplacerJoker
 		/// </summary>
 		RemplacerJoker = 34,
+		/// <summary>
+		/// Début des formules de données mappées (les données non calculées sont incluses)
+		/// </summary>
+		InclusionDonneesNonCalculees,
+		/// <summary>
+		/// Donnée mappée PGI
+		/// </summary>
+		PgiNonMappee,
+		/// <summary>
+		/// Donnée mappée de l'exercice précédent
+		/// </summary>
+		PrecNonMappee,
+		/// <summary>
+		/// Donnée mappée comptable
+		/// </summary>
+		ComptaNonMappee,
+		/// <summary>
+		/// Donnée mappée de contrôle
+		/// </summary>
+		ControleNonMappee,
+		/// <summary>
+		/// Donnée mappée de correspondance
+		/// </summary>
+		CorresNonMappee,
+		/// <summary>
+		/// Donnée mappée achats
+		/// </summary>
+		AchatsNonMappee,
+		/// <summary>
+		/// Fin des formules de données mappées (les données non calculées sont exclues)
+		/// </summary>
+		ExclusionDonneesNonCalculees,
 	}
 	/// <summary>
 	/// Oui / Non

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik;
-using Lanlavik.ApplicationServices.IdentifiantsComptabilite.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;

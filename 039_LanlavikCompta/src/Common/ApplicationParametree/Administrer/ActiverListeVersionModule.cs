@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             }
 
                             var activationVersionProduction = ObtenirUIActivationVersionParametrage(listeVersionParEntete.Key,
-                                                listeVersionParPerimetre.Key, EnumStatutVersion.Production, listeVersionParPerimetre, resultVersionActive.Value);
+                                                listeVersionParPerimetre.Key, EnumStatutVersion.EnProduction, listeVersionParPerimetre, resultVersionActive.Value);
                             if (activationVersionProduction != null)
                             {
                                 listeUIActivationVersion.Add(activationVersionProduction);
@@ -215,14 +215,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
            
             // Validated versions are shown only on a Lanlavik network workstation.
-            var listeVersionAvecFiltreEtatValidation = listeVersionComplete.Where(v => v.EtatValidation != EnumEtatValidation.EtatValidationValide
+            var listeVersionAvecFiltreEtatValidation = listeVersionComplete.Where(v => v.EtatValidation != EnumEtatValidation.Valide
                                                                              || UIContext.DefaultContext.EstPosteReseauLanlavik);
             // The executing assembly version is the application version that each version must be
             // compatible with.
             var versionApplication = Assembly.GetExecutingAssembly().GetName().Version;
             return  listeVersionAvecFiltreEtatValidation
                 .Where(v => v.VerifierCompatibiliteVersionApplication(versionApplication))
-                .Where(v => v.Statut != EnumStatutVersion.Production
+                .Where(v => v.Statut != EnumStatutVersion.EnProduction
                             || GuidHelper.IsEqual(v.PerimetreId, UIContext.DefaultContext.PerimetreIdActif)
                             || UIContext.DefaultContext.EstPosteReseauLanlavik)
                 .Where(v => v.Statut != EnumStatutVersion.Diffusion || v.DomaineDeDiffusionId == CFGIP.Common.Rules.DomaineRules.ObtenirDomaineCommun());

@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // At standard scope the standard name is required; otherwise the DOM name is
                 // required only for trees whose own scope is not standard.
-                if (VuePerimetresRules.EstPerimetreStandard(UIContext.DefaultContext.PerimetreActif.TypePerimetre))
+                if (VuePerimetresRules.EstPerimetreStandard(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre))
                 {
                     if (entite.NomAfficheStd == null || string.IsNullOrWhiteSpace(entite.NomAfficheStd.Titre))
                     {
@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // belongs to the active scope.
                     e.CanExecute = !_estModeConsultation && CurrentItem != null && CurrentItem.ListeArbreAAfficher != null
                                    && CurrentItem.ListeArbreAAfficher.CurrentItem != null
-                                       ? GuidHelper.IsEqual(UIContext.DefaultContext.PerimetreIdActif, CurrentItem.ListeArbreAAfficher.CurrentItem.PerimetreId)
+                                       ? GuidHelper.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, CurrentItem.ListeArbreAAfficher.CurrentItem.PerimetreId)
                                        : false;
                 }
             }
@@ -327,8 +327,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 bool suppressionConfirmee = false;
                 BusinessResult<bool> br = ServiceProviderHelper<IArbreAdministrationService>.Instance
                     .VerifierSuppressionArbre(CurrentItem.ListeArbreAAfficher.CurrentItem.ArbreId,
-                        UIContext.DefaultContext.ListePerimetreIdAutorise,
-                        UIContext.DefaultContext.PerimetreIdActif);
+                        ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
+                        ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
 
                 // The confirmation box is shown only if the server allows the delete; a refusal or
                 // an error leaves the flag false, so the delete is cancelled.
@@ -427,7 +427,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return !VuePerimetresRules.EstPerimetreStandard(UIContext.DefaultContext.PerimetreActif.TypePerimetre);
+                return !VuePerimetresRules.EstPerimetreStandard(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre);
             }
         }
 
@@ -442,7 +442,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         public static Guid PerimetreEnCoursId
         {
-            get { return UIContext.DefaultContext.PerimetreIdActif; }
+            get { return ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif; }
         }
 
         /// <summary>
@@ -544,7 +544,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 return CurrentItem?.ListeArbreAAfficher?.CurrentItem != null
                     && GuidHelper.IsEqual(CurrentItem.ListeArbreAAfficher.CurrentItem.PerimetreId,
-                                        UIContext.DefaultContext.PerimetreIdActif);
+                                        ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
             }
         }
 
@@ -750,7 +750,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private static void AfficherEcranSelectionIconeCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<AdministrerArbreModule> e)
         {
             string nomIcone = String.Empty;
-            bool perimetreStandard = VuePerimetresRules.EstPerimetreStandard(UIContext.DefaultContext.PerimetreActif.TypePerimetre);
+            bool perimetreStandard = VuePerimetresRules.EstPerimetreStandard(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre);
             if (perimetreStandard)
             {
                 nomIcone = SelectionIconeCategorieFormProxy.Instance.AfficherModale(
@@ -788,7 +788,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="e">argument de l'événement </param>
         private static void SupprimerIconeCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<AdministrerArbreModule> e)
         {
-            bool perimetreStandard = VuePerimetresRules.EstPerimetreStandard(UIContext.DefaultContext.PerimetreActif.TypePerimetre);
+            bool perimetreStandard = VuePerimetresRules.EstPerimetreStandard(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre);
             AffecterIconeArbrePourDomaine(e.EntityView.CurrentItem.ListeArbreAAfficher.CurrentItem, null, perimetreStandard);
         }
         /// <summary>
@@ -857,8 +857,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         private void ChargerListeArbre()
         {
-            List<Guid> listePerimetreIdAutorise = UIContext.DefaultContext.ListePerimetreIdAutorise;
-            Guid perimetreIdActif = UIContext.DefaultContext.PerimetreIdActif;
+            List<Guid> listePerimetreIdAutorise = ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise;
+            Guid perimetreIdActif = ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif;
             Guid? versionId = UIVersionRules.ObtenirVersionIdPourChargement(VersionId);
 
             //Fonction lourde, on la fait appeler en asynchrone pour limiter la course au spinner
@@ -872,8 +872,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             try
             {
                 var br = ServiceProviderHelper<IMenuAdministrationService>.Instance.ObtenirParametrageMenu(MenuIdSelectionne,
-                    UIContext.DefaultContext.ListePerimetreAutorise,
-                    UIContext.DefaultContext.PerimetreIdActif, UIVersionRules.ObtenirVersionIdPourChargement(VersionId));
+                    ApplicationParametreeUIContext.DefaultContext.ListePerimetreAutorise,
+                    ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, UIVersionRules.ObtenirVersionIdPourChargement(VersionId));
                 if (CheckBusinessResult(br))
                 {
                     CurrentEntity = br.Value;
@@ -894,8 +894,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     {
                         BusinessResult<List<DonneeDefinition>> listeDonneeDefinitionBr = ServiceProviderHelper<IParametrerDonneesService>.Instance
                             .ObtenirListeDonneeDefinitionPourDonneeDefinitionId(listeDonneeCouvertureId, ForcerReferentiel: false,
-                                ForcerInactif: false, UIContext.DefaultContext.ListePerimetreIdAutorise,
-                                UIContext.DefaultContext.PerimetreIdActif);
+                                ForcerInactif: false, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
+                                ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
                         wait.ProgressOne();
 
                         wait.Status = ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.AdministrerArbreForm.JaugeAjoutInfoDonnee");
@@ -964,11 +964,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 IList<NomAffiche> listeNomAfficheAModifier = new List<NomAffiche>();
                 Dictionary<Guid, ParamArbreCaracteristique> dicoCaracteristique = new Dictionary<Guid, ParamArbreCaracteristique>();
-                if (Equals(UIContext.DefaultContext.PerimetreActif.TypePerimetre,
-                    EnumPerimetre.Dossier))
+                if (Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre,
+                    EnumPerimetre.CodeDossier))
                 {
                     foreach (var arbreView in CurrentItem.ListeParamArbreDom
-                        .Where(a => !Equals(a.PerimetreId, UIContext.DefaultContext.PerimetreIdActif))
+                        .Where(a => !Equals(a.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif))
                         .Where(a => a.ArbreCaracteristiqueDom.EstEnModification || a.NomAfficheDom.EstEnModification))
                     {
                         if (arbreView.NomAfficheDom.EstEnModification)
@@ -985,15 +985,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // At folder scope only trees whose menu content belongs to the active scope
                     // are sent as modified; changes to trees from other scopes go only through
                     // display names and characteristics collected above.
-                    listeArbreAModifier = listeArbreAModifier.Where(a => Equals(a.PerimetreContenuMenuId, UIContext.DefaultContext.PerimetreIdActif)).ToList();
+                    listeArbreAModifier = listeArbreAModifier.Where(a => Equals(a.PerimetreContenuMenuId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)).ToList();
                 }
 
                 BusinessResult br = ServiceProviderHelper<IArbreAdministrationService>.Instance.EnregistrerListeParamArbre(CurrentItem.Entity.MenuId, listeArbreAAjouter,
                                                                                     listeArbreAModifier, listeArbreASupprimer,
                                                                                     dicoAjouter, dicoSupprimer,
                                                                                     listeNomAfficheAModifier, dicoCaracteristique,
-                                                                                    UIContext.DefaultContext.ListePerimetreIdAutorise,
-                                                                                    UIContext.DefaultContext.PerimetreIdActif);
+                                                                                    ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
+                                                                                    ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
                 if (CheckBusinessResult(br))
                 {
                     // La liste des formules a été sauvegardée
@@ -1031,7 +1031,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                             IEnumerable<ParamArbre> listeArbreAModifier)
         {
             List<Guid> listeArbreCaracteristiqueIdAVerifier = new List<Guid>();
-            bool estNiveauDom = UIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Dossier;
+            bool estNiveauDom = ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDossier;
             foreach (var unArbre in listeArbreAModifier)
             {
                 // On regarde les éléments modifiés dans la liste des données de controle
@@ -1067,7 +1067,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // The id list is never cleared between loop turns, so each call checks the
                 // characteristics of this tree and of every tree seen before it.
                 BusinessResult<List<Guid>> resultatParametrageEnCoursBr = ServiceProviderHelper<IVersionParametrageService>.Instance
-                    .ObtenirListeElementIdDansVersionEnCours(listeArbreCaracteristiqueIdAVerifier, UIContext.DefaultContext.PerimetreIdActif);
+                    .ObtenirListeElementIdDansVersionEnCours(listeArbreCaracteristiqueIdAVerifier, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
                 if (CheckBusinessResult(resultatParametrageEnCoursBr))
                 {
                     // Si l'arbre n'est pas en cours de paramétrage, on génère une nouvelle ExpressionPrevisionnelleId afin de forcer le contrôle en production
@@ -1095,7 +1095,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                                    ref IList<ParamArbre> listeArbreAModifier,
                                                    ref IList<ParamArbre> listeArbreASupprimer)
         {
-            if (UIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Dossier)
+            if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDossier)
             {
                 listeArbreAAjouter = ParamMenuView.ListeParamArbreDomProperty.GetAddedItems(CurrentItem.ListeParamArbreDom);
                 listeArbreAModifier = ParamMenuView.ListeParamArbreDomProperty.GetModifiedItems(CurrentItem.ListeParamArbreDom);
@@ -1165,7 +1165,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="e">argument de l'événement </param>
         private void ParamEcranLookupModule_Initialize(object sender, InitializeLookupModuleEventArgs<ParamLookupParamEcran> e)
         {
-            e.Params.ListePerimetreAutorise = UIContext.DefaultContext.ListePerimetreIdAutorise;
+            e.Params.ListePerimetreAutorise = ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise;
             e.Params.ActionRetour = SelectionnerEcran;
             // Menu screens are excluded from the choices, and the lookup shows no add button.
             e.Params.ListeTypeEcranAExclure = new List<EnumTypeEcran> { EnumTypeEcran.Menu };

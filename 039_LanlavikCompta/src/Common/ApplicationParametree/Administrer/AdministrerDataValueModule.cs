@@ -582,11 +582,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                     if (_parametres.TypeComputedtField.Value.HasFlag(EnumComputedField.EstDate))
                                     {
                                         return d.DonneeDefinitionDeClasse.TypeDonnee == EnumTypeDonnee.Date ||
-                                               d.DonneeDefinitionDeClasse.TypeDonnee == EnumTypeDonnee.Datetime;
+                                               d.DonneeDefinitionDeClasse.TypeDonnee == EnumTypeDonnee.DateTime;
                                     }
 
                                     return d.DonneeDefinitionDeClasse.TypeDonnee != EnumTypeDonnee.Date &&
-                                           d.DonneeDefinitionDeClasse.TypeDonnee != EnumTypeDonnee.Datetime;
+                                           d.DonneeDefinitionDeClasse.TypeDonnee != EnumTypeDonnee.DateTime;
                                 }
 
                                 return false;

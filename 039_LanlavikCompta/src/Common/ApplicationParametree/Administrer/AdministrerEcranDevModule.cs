@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private void ParamEcranViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<ParamEcran, ParamEcranView> e)
         {
-            e.NewEntity.TypeEcran = Commun.EnumTypeEcran.EcranDev;
+            e.NewEntity.TypeEcran = Commun.EnumTypeEcran.EcranDeveloppe;
             e.NewEntity.EcranDev = new ParamEcranDev();
         }
 
@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // The current item is read without a null check, so delete assumes a row is
                 // selected.
-                var listeEcranAttache = Lanlavik.ServiceModel.ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeElementGrilleEcran(CurrentItems.CurrentItem.Id, Commun.ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, Commun.ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                var listeEcranAttache = Lanlavik.ServiceModel.ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeElementGrilleEcran(CurrentItems.CurrentItem.Id, Commun.ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, Commun.ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 e.CanExecute = this.CheckBusinessResult(listeEcranAttache);
                 // A screen that is still attached to at least one grid element cannot be deleted;
                 // the warning lists their names, preferring BrancheNomDOM over BrancheNomSTD.
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             CurrentItems.AddEntityWithoutMove(new ParamEcran()
                             {
                                 Id = ecranDevDansAssembly.Id,
-                                TypeEcran = Commun.EnumTypeEcran.EcranDev,
+                                TypeEcran = Commun.EnumTypeEcran.EcranDeveloppe,
                                 PerimetreId = Commun.ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif,
                                 ProcessusId = ecranDevDansAssembly.ProcessusId,
                                 Titre = ecranDevDansAssembly.Titre,
@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // stays empty and no row is kept.
             if (!listeEcranSupprimer.IsNullOrEmpty())
             {
-                blResult = Lanlavik.ServiceModel.ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeEcranUtilise(listeEcranSupprimer.Select(e => e.Id), Commun.ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                blResult = Lanlavik.ServiceModel.ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeEcranUtilise(listeEcranSupprimer.Select(e => e.Id), Commun.ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 monResult.Merge(blResult);
             }
 

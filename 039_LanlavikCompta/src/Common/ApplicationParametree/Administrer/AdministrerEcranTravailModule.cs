@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (e.ParentView.ListeReglesDeReaffectation == null)
             {
                
-                        var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeParamRegleReaffectationCascade(this.CurrentItem.Id, DefaultContext.PerimetreIdActif);
+                        var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeParamRegleReaffectationCascade(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
                             if (this.CheckBusinessResult(resultBR))
                             {
                                 e.ParentView.Entity.ListeReglesDeReaffectation = resultBR.Value;
@@ -516,14 +516,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 		private void ParamRegleValidationViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ParamRegleValidation, ParamRegleValidationView> e)
 		{
-			var brValidation = DonneeFormuleView.CompilerFormule(e.EntityView.Validation, EnumTypeDonnee.Booleen, false, e.EntityView.ClasseId,
-				null, DefaultContext.ListePerimetreIdAutorise, DefaultContext.PerimetreIdActif);
+			var brValidation = DonneeFormuleView.CompilerFormule(e.EntityView.Validation, EnumTypeDonnee.Bool, false, e.EntityView.ClasseId,
+				null, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
 			// A formula that compiles to nothing counts as a type mismatch against Booleen, with
 			// "Aucune" as the actual type. This means an empty validation is rejected.
 			if (brValidation.IsSuccess && brValidation.Value.ExpressionCompilee == null)
 			{ // La formule de validation est vide
 				brValidation.AddError(BusinessErrorKindsApplicationParametree.IncoherenceTypeRetour, BusinessErrorResApplicationParametree.Parseur.IncoherenceTypeRetour,
-					brValidation.Value.ExpressionInterne, Lanlavik.Data.EnumHelper.GetResourceString(EnumTypeDonnee.Booleen), "Aucune");
+					brValidation.Value.ExpressionInterne, Lanlavik.Data.EnumHelper.GetResourceString(EnumTypeDonnee.Bool), "Aucune");
 			}
 
 			e.EntityView.CheckBusinessResult(brValidation);
@@ -565,7 +565,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				wait.Start(WaitOptions.None, 5, null, ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.AdministrerEcranTravailForm.ValidationUniciteEcran"));
 				// A failed uniqueness check returns without setting e.Success to false, unlike the
 				// checks further down.
-				if (!CheckBusinessResult(ServiceProviderHelper<IEcranAdministrationService>.Instance.VerifierUnicite(this.CurrentItem.Code, this.CurrentItem.Titre, this.CurrentItem.PerimetreId, this.CurrentItem.Id, DefaultContext.PerimetreIdActif)))
+				if (!CheckBusinessResult(ServiceProviderHelper<IEcranAdministrationService>.Instance.VerifierUnicite(this.CurrentItem.Code, this.CurrentItem.Titre, this.CurrentItem.PerimetreId, this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)))
 				{
 					return;
 				}
@@ -744,7 +744,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		private void ParamEcranViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<ParamEcran, ParamEcranView> e)
 		{
 			// New screens are always parametrable and start with an empty work parameter.
-			e.NewEntity.TypeEcran = EnumTypeEcran.Parametrable;
+			e.NewEntity.TypeEcran = EnumTypeEcran.EcranParametre;
 			e.NewEntity.ParamEcranTravail = new ParamEcranTravail();
 		}
 
@@ -781,7 +781,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			if (e.EntityView.ListeRelationClasseMetierTriee == null)
 			{
-				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierTrieePourEcranId(this.CurrentItem.Id, DefaultContext.PerimetreIdActif);
+				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierTrieePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
 				if (this.CheckBusinessResult(resultBR))
 				{
                     // When the sort list is loaded after the master class changes, rows without a
@@ -807,7 +807,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			if (e.ParentView.ListeRelationClasseMetierFiltree == null)
 			{
-				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierFiltreePourEcranId(this.CurrentItem.Id, DefaultContext.PerimetreIdActif);
+				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierFiltreePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
 				if (this.CheckBusinessResult(resultBR))
 				{
 					e.ParentView.Entity.ListeRelationClasseMetierFiltree = resultBR.Value;
@@ -823,7 +823,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			if (e.ParentView.ListeRelationClasseMetierTriee == null)
 			{
-				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierTrieePourEcranId(this.CurrentItem.Id, DefaultContext.PerimetreIdActif);
+				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierTrieePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
 				if (this.CheckBusinessResult(resultBR))
 				{
 					resultBR.Value.ForEach(r =>
@@ -932,13 +932,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                           e.EntityView.Libelle);
             }
 
-            var listeRelationClasseMetierBr = e.EntityView.Module.InstanceFor(RelationClasseMetierDataProvider.DataProviderDescription).ObtenirListeRelationClasseMetier(DefaultContext.ListePerimetreIdAutorise, DefaultContext.PerimetreIdActif);
+            var listeRelationClasseMetierBr = e.EntityView.Module.InstanceFor(RelationClasseMetierDataProvider.DataProviderDescription).ObtenirListeRelationClasseMetier(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
             if (e.EntityView.CheckBusinessResult(listeRelationClasseMetierBr))
             {
-                var listeRelationClasseMetierFiltreeBr = e.EntityView.Module.InstanceFor(RelationClasseMetierFiltreeDataProvider.DataProviderDescription).ObtenirListeRelationClasseMetierFiltree(DefaultContext.ListePerimetreIdAutorise, DefaultContext.PerimetreIdActif);
+                var listeRelationClasseMetierFiltreeBr = e.EntityView.Module.InstanceFor(RelationClasseMetierFiltreeDataProvider.DataProviderDescription).ObtenirListeRelationClasseMetierFiltree(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
                 if (e.EntityView.CheckBusinessResult(listeRelationClasseMetierFiltreeBr))
                 {
-                    var listeRelationNupleBr = e.EntityView.Module.InstanceFor(RelationNupleDataProvider.DataProviderDescription).ObtenirListeRelationNuple(DefaultContext.ListePerimetreIdAutorise, DefaultContext.PerimetreIdActif);
+                    var listeRelationNupleBr = e.EntityView.Module.InstanceFor(RelationNupleDataProvider.DataProviderDescription).ObtenirListeRelationNuple(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
                     if (e.EntityView.CheckBusinessResult(listeRelationNupleBr))
                     {
                         // This check also covers stored filters, so an unchanged filter that has
@@ -971,7 +971,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			if (e.ParentView.ListeRegleValidation == null)
 			{
-				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRegleValidationPourEcranId(this.CurrentItem.Id, DefaultContext.PerimetreIdActif);
+				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRegleValidationPourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
 				if (this.CheckBusinessResult(resultBR))
 				{
                     e.ParentView.Entity.ListeRegleValidation = resultBR.Value.OrderBy(rv => rv.Ordre).ToList();
@@ -1145,7 +1145,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             // Perimeter suffixes are deduplicated before being passed to the PAML parser, which
             // lists the named classes they qualify.
-            List<string> suffixePerimetreList = DefaultContext.ListePerimetreAutorise.Select(vp => vp.Suffixe).Distinct().ToList();
+            List<string> suffixePerimetreList = ApplicationParametreeUIContext.DefaultContext.ListePerimetreAutorise.Select(vp => vp.Suffixe).Distinct().ToList();
 
             // The designated singleton list is cleared at the start, so a failed check leaves it
             // empty or partial rather than stale.
@@ -1158,7 +1158,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // no named classes succeeds and leaves the list empty.
             if (listeElementParam.Count > 0)
             {
-                BusinessResult<ClasseMetier> classeMaitreBR = this.InstanceFor(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(this.CurrentItem.ParamEcranTravail.ClasseMetierMaitreId);
+                BusinessResult<ClasseMetier> classeMaitreBR = this.InstanceFor(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(this.CurrentItem.ParamEcranTravail.ClasseMetierMaitreId, null);
                 bResult.Merge(classeMaitreBR);
 
                 if (this.CheckBusinessResult(bResult))
@@ -1170,7 +1170,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     foreach (ElementParametrable ele in listeElementParam)
                     {
                         BusinessResult<ClasseParametree> classeParametreeBR = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirClasseParametree(ele.SuffixePerimetre,
-                            ele.IdentifiantMetier, DefaultContext.ListePerimetreIdAutorise, DefaultContext.PerimetreIdActif);
+                            ele.IdentifiantMetier, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
 
                         bResult.Merge(classeParametreeBR);
                         if (this.CheckBusinessResult(bResult))
@@ -1303,7 +1303,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             BusinessResult bResult = new BusinessResult();
 
-            var dd = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirDonneeDefinitionPourDonneeDefinitionId(donneeDefinitionId, DefaultContext.ListePerimetreIdAutorise, DefaultContext.PerimetreIdActif);
+            var dd = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirDonneeDefinitionPourDonneeDefinitionId(donneeDefinitionId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
             bResult.Merge(dd);
 
 
@@ -1349,7 +1349,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     var noeudator = new DonneeFormule { ExpressionMetier = formuleExtraction };
 
-                    var noeudBr = ServiceProviderHelper<IParseurService>.Instance.CompilerFormule(noeudator, null, false, null, null, DefaultContext.ListePerimetreIdAutorise, DefaultContext.PerimetreIdActif);
+                    var noeudBr = ServiceProviderHelper<IParseurService>.Instance.CompilerFormule(noeudator, null, false, null, null, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
 
                     bResult.Merge(noeudBr);
 
@@ -1421,7 +1421,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // filters are taken into account.
                 if (this.CurrentItem.ParamEcranTravail.ListeRelationClasseMetierFiltree == null)
                 {
-                    var relationClasseMetierFiltreeBrPourEcranId = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierFiltreePourEcranId(this.CurrentItem.Id, DefaultContext.PerimetreIdActif);
+                    var relationClasseMetierFiltreeBrPourEcranId = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierFiltreePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
                     bResult.Merge(relationClasseMetierFiltreeBrPourEcranId);
 
                     if (!this.CheckBusinessResult(bResult))
@@ -1449,7 +1449,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             IEnumerable<Guid> listeElementImmuableCandidateId = ParamEcranRules.ConstituerListeElementImmuable(new List<ParamEcran> { this.CurrentItem.Entity });
 
-            var parametrageEnCoursBr = ServiceProviderHelper<IVersionParametrageService>.Instance.ObtenirListeElementIdDansVersionEnCours(listeElementImmuableCandidateId, DefaultContext.PerimetreIdActif);
+            var parametrageEnCoursBr = ServiceProviderHelper<IVersionParametrageService>.Instance.ObtenirListeElementIdDansVersionEnCours(listeElementImmuableCandidateId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
             bResult.Merge(parametrageEnCoursBr);
 
             if (bResult.IsSuccess)
@@ -1585,7 +1585,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         {
                             // The add list and the modify list are passed separately. At most one
                             // of them is non-null, depending on the screen state.
-                            bResult.Merge(ServiceProviderHelper<IEcranAdministrationService>.Instance.EnregistrerListeParamEcran(entityAValiderAAjouter, entityAValiderAModifier, null, informationsFormulesUpdatableBr.Value, DefaultContext.ListePerimetreIdAutorise, DefaultContext.PerimetreIdActif));
+                            bResult.Merge(ServiceProviderHelper<IEcranAdministrationService>.Instance.EnregistrerListeParamEcran(entityAValiderAAjouter, entityAValiderAModifier, null, informationsFormulesUpdatableBr.Value, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif));
 
                         
                         
@@ -1635,7 +1635,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // version. Added rules already have fresh ids.
                 var listeReglesExistantesModifiees = this.CurrentItem.ParamEcranTravail.ListeReglesDeReaffectation.Where(elem => !elem.IsAdded && elem.IsModified);
 
-                var listeEnCoursBr = ServiceProviderHelper<IVersionParametrageService>.Instance.ObtenirListeElementIdDansVersionEnCours(listeReglesExistantesModifiees.Select(v => v.Id), DefaultContext.PerimetreIdActif);
+                var listeEnCoursBr = ServiceProviderHelper<IVersionParametrageService>.Instance.ObtenirListeElementIdDansVersionEnCours(listeReglesExistantesModifiees.Select(v => v.Id), ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
                 bResult.Merge(listeEnCoursBr);
 
                 if (this.CheckBusinessResult(listeEnCoursBr))
@@ -1681,7 +1681,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         ListeSuppressionsAjoutees = listeSuppressionsAjoutees,
                         ListeSuppressionsModifiees = listeSuppressionsModifiees,
                         ListeSuppressionsSupprimees = listeSuppressionsSupprimees
-                    }, DefaultContext.ListePerimetreIdAutorise, DefaultContext.PerimetreIdActif));
+                    }, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif));
                 }
             }
 

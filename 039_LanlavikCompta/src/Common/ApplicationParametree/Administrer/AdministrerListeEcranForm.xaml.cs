@@ -139,7 +139,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     var retour = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeElementGrilleEcran(Module.CurrentItems.CurrentItem.Id,
                         ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
-                        ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                        ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 
                     if (Module.CheckBusinessResult(retour))
                     {

@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.TypeEcran != EnumTypeEcran.EcranInfo;
+                return CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.TypeEcran != EnumTypeEcran.EcranInformation;
             }
         }
 
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.TypeEcran == EnumTypeEcran.EcranInfo;
+                return CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.TypeEcran == EnumTypeEcran.EcranInformation;
             }
         }
 
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 ParamAdministrerEcranDevForm parametres =
                     new ParamAdministrerEcranDevForm
                         {
-                            listeParamEcranDev = e.EntityView.CurrentItems.Where(p => p.TypeEcran == EnumTypeEcran.EcranDev).Select(ec=> ec.UpdatingEntity),
+                            listeParamEcranDev = e.EntityView.CurrentItems.Where(p => p.TypeEcran == EnumTypeEcran.EcranDeveloppe).Select(ec=> ec.UpdatingEntity),
                             ActionRetour = e.EntityView.RetourAdminsitrationEcranDev
                         };
                 UIFormProxy<AdministrerEcranDevFormProxy>.Instance.ShowDialog(parametres);
@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private static void SaisieFormuleCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<AdministrerListeEcranModule> e)
         {
-            AssistantSaisieFormuleProxyManager.OuvrirSaisieFormule(e.EntityView.CurrentItems.CurrentItem.RegleVisaAuto.DonneeFormule, EnumTypeDonnee.Boolean);
+            AssistantSaisieFormuleProxyManager.OuvrirSaisieFormule(e.EntityView.CurrentItems.CurrentItem.RegleVisaAuto.DonneeFormule, EnumTypeDonnee.Bool);
         }
 
         /// <summary>
@@ -462,7 +462,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private static void PrevisualiserEcranCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<AdministrerListeEcranModule> e)
         {
             // Development screens cannot be previewed. Only information and work screens qualify.
-            e.CanExecute = e.EntityView.CurrentItems.CurrentItem != null && e.EntityView.CurrentItems.CurrentItem.TypeEcran != EnumTypeEcran.EcranDev;
+            e.CanExecute = e.EntityView.CurrentItems.CurrentItem != null && e.EntityView.CurrentItems.CurrentItem.TypeEcran != EnumTypeEcran.EcranDeveloppe;
         }
 
         private static void PrevisualiserEcranCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<AdministrerListeEcranModule> e)
@@ -496,7 +496,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             _parametres = parametres;
             
             BusinessResult<List<ParamEcran>> listeParamEcran = InstanceFor<ParamEcranDataProvider>(
-                ParamEcranDataProvider.DataProviderDescription).ObtenirListeParamEcran();
+                ParamEcranDataProvider.DataProviderDescription).ObtenirListeParamEcran(null);
             if (CheckBusinessResult(listeParamEcran))
             {
                 CurrentEntities.LoadFrom(listeParamEcran.Value);
@@ -524,11 +524,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             BusinessResult<bool> result = new BusinessResult<bool>();
             if (_listeEcranUtilise == null)
             {
-                BusinessResult<List<ParamEcran>> listeEcran = InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirListeParamEcran();
+                BusinessResult<List<ParamEcran>> listeEcran = InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirListeParamEcran(null);
                 result.Merge(listeEcran);
                 if (result.IsSuccess)
                 {
-                    BusinessResult<List<Guid>> listeEcranUtilise = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeEcranUtilise(listeEcran.Value.Select(e => e.Id), ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    BusinessResult<List<Guid>> listeEcranUtilise = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeEcranUtilise(listeEcran.Value.Select(e => e.Id), ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                     result.Merge(listeEcranUtilise);
                     if (result.IsSuccess)
                     {
@@ -585,7 +585,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // A new screen starts as an information screen and has its information part created,
             // because the information tab reads EcranInfo.
             e.NewEntity.EcranInfo = new ParamEcranInfo();
-            e.NewEntity.TypeEcran = EnumTypeEcran.EcranInfo;
+            e.NewEntity.TypeEcran = EnumTypeEcran.EcranInformation;
         }
 
         void Manager_SaveExecuted(object sender, ExecutedEventArgs e)
@@ -762,7 +762,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // Only information and work screens of the active scope can be deleted.
                 // Development screens and screens of other scopes cannot.
-                e.CanExecute = CurrentItems.CurrentItem != null && (CurrentItems.CurrentItem.TypeEcran == EnumTypeEcran.EcranInfo || CurrentItems.CurrentItem.TypeEcran == EnumTypeEcran.EcranTravail) &&  CurrentItems.CurrentItem.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                e.CanExecute = CurrentItems.CurrentItem != null && (CurrentItems.CurrentItem.TypeEcran == EnumTypeEcran.EcranInformation || CurrentItems.CurrentItem.TypeEcran == EnumTypeEcran.EcranTravail) &&  CurrentItems.CurrentItem.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
             }
         }
 
@@ -770,7 +770,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Every formula edited here is compiled as a Boolean expression against the allowed
             // scopes. Compilation errors become validation errors.
-            e.BusinessResult.Merge(DonneeFormuleView.CompilerFormule(e.EntityView, EnumTypeDonnee.Boolean, false, null, null, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null, true, false));
+            e.BusinessResult.Merge(DonneeFormuleView.CompilerFormule(e.EntityView, EnumTypeDonnee.Bool, false, null, null, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null, true, false));
         }
 
         /// <summary>

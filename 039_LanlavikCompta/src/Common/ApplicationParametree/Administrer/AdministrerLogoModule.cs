@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             var results =
                 ((IArbreAdministrationService)ServiceProviderHelper<IArbreAdministrationService>.Instance).ObtenirListeParamLogo(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
-                                                                                                                                  ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                                                                                                                                  ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
             if (this.CheckBusinessResult(results))
             {
                 //on remappe les logos standards avec un ID local (identification du module)

@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 			
 			// Only the list of the active scope is saved: the Domaine list in that scope, the
 			// standard list in every other.
-			if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Domaine) {
+			if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine) {
 				coordonneeAjouterE.AddRange(ParamMenuView.ListeParamArbreDomProperty.GetAddedItems(CurrentItem.ListeParamArbreDom));
 				coordonneeModifierE.AddRange(ParamMenuView.ListeParamArbreDomProperty.GetModifiedItems(CurrentItem.ListeParamArbreDom));
 				coordonneeSupprimerE.AddRange(ParamMenuView.ListeParamArbreDomProperty.GetRemovedItems(CurrentItem.ListeParamArbreDom));

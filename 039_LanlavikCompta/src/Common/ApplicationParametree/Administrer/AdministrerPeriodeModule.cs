@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             get
             {
                 // The domain name is shown, read-only, only when the active scope is a domain.
-                if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre != EnumPerimetre.Domaine)
+                if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre != EnumPerimetre.CodeDomaine)
                 {
                     return RightType.Hidden;
                 }

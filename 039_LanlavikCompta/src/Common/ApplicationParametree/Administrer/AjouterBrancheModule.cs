@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Identifie le niveau d'insertion de la branche
         /// </summary>
         public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ParamBranche>>.ViewValueProperty<AjouterBrancheModule, EnumNiveauInsertion> NiveauInsertionBrancheProperty =
-            new ViewBase<ItemOfEntity<ParamBranche>>.ViewValueProperty<AjouterBrancheModule, EnumNiveauInsertion>("NiveauInsertionBranche", EnumNiveauInsertion.Frere);
+            new ViewBase<ItemOfEntity<ParamBranche>>.ViewValueProperty<AjouterBrancheModule, EnumNiveauInsertion>("NiveauInsertionBranche", EnumNiveauInsertion.AuMemeNiveau);
 
         /// <summary>
         /// Identifie le niveau d'insertion de la branche
@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                                         false,
                                                         true,
                                                         UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
-                                                        UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                                        UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
 
                     // A failed call is treated like "no children". The option stays disabled and
                     // is reset to false.
@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if(CheckBusinessResult(brProcessus) && brProcessus.Value.Count > 0)
             {
                 var processusIdBr = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirProcessusIdPourArbreId(_contexteUtilisation.NouveauContenu.ArbreId,
-                                                                                                                                          UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                                                                                                                          UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                 Processus processus = null;
                 if (CheckBusinessResult(processusIdBr))
                 {
@@ -386,7 +386,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private static void VisualiserArbreCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<AjouterBrancheModule> e)
         {
             var arbreEntitation = e.EntityView.InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription);
-            var resultatObtenirArbre = arbreEntitation.ObtenirArbre(e.EntityView.ArbreIdSelectionne.Value);
+            var resultatObtenirArbre = arbreEntitation.ObtenirArbre(e.EntityView.ArbreIdSelectionne.Value, null);
             if (e.EntityView.CheckBusinessResult(resultatObtenirArbre))
             {
                 // A null tree result opens nothing.
@@ -659,7 +659,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             // As a sibling, the branch takes the parent, position and depth computed by the
             // calling form.
-            if (NiveauInsertionBranche == EnumNiveauInsertion.Frere)
+            if (NiveauInsertionBranche == EnumNiveauInsertion.AuMemeNiveau)
             {
                 nouvelleBranche.BrancheParentId = _contexteUtilisation.NouveauContenu.BrancheParentId;
             }
@@ -720,14 +720,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                                                                                                                                     _contexteUtilisation.NouveauContenu.ArbreId,
                                                                                                                                                     ArbreIdSelectionne.Value,
                                                                                                                                                     UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
-                                                                                                                                                    UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                                                                                                                                    UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                 if (CheckBusinessResult(resultatVerifierExistenceBranche))
                 {
                     var resultatObtenirParamBranche = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(ArbreIdSelectionne.Value, BrancheIdSelectionne.Value,
                                                                                                                                      UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
                                                                                                                                      false,
                                                                                                                                      true,
-                                                                                                                                     UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                                                                                                                     UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                     // Merging lets one check report errors from both calls at once.
                     resultatVerifierExistenceBranche.Merge(resultatObtenirParamBranche);
 
@@ -739,7 +739,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         // first under the reference branch, one level deeper.
                         var brancheAAjouter = resultatObtenirParamBranche.Value;
                         // Changement de l'ordre de la branche dans le parent ou changement de l'obsolescence
-                        if (NiveauInsertionBranche == EnumNiveauInsertion.Frere)
+                        if (NiveauInsertionBranche == EnumNiveauInsertion.AuMemeNiveau)
                         {
                             brancheAAjouter.BrancheParentId = _contexteUtilisation.NouveauContenu.BrancheParentId;
                             brancheAAjouter.OrdreBrancheDansParent = _contexteUtilisation.NouveauContenu.Position;
@@ -764,7 +764,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             var resultatVerifierExistenceBrancheCibleEtSource = ServiceProviderHelper<IArbreAdministrationService>.Instance.VerifierExistenceBrancheCibleEtSourceDansArbre(brancheAAjouter.BrancheParentId.Value,
                                                                                                                                                                                          brancheAAjouter.Id,
                                                                                                                                                                                          UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
-                                                                                                                                                                                         UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                                                                                                                                                                         UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                             resultatVerifierExistenceBranche.Merge(resultatVerifierExistenceBrancheCibleEtSource);
                             // The "already present" error is added only if every earlier check
                             // passed and the service answered true.
@@ -800,7 +800,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                     // the branch, but the method still returns true.
                                     var resultatFilsBranche = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeParamBrancheFille(_contexteUtilisation.NouveauContenu.ArbreId, brancheAAjouter.Id, true, true, true,
                                                                                                                                                          UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
-                                                                                                                                                         UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                                                                                                                                         UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
 
                                     if (CheckBusinessResult(resultatFilsBranche))
                                     {

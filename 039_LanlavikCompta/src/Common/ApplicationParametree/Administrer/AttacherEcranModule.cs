@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
             _contexteUtilisation = parametres;
 
-            var result = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(parametres.ArbreId, parametres.BrancheId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, true, true, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+            var result = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(parametres.ArbreId, parametres.BrancheId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, true, true, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 
             if (CheckBusinessResult(result))
             {

@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Loads the rules for the authorised perimeters together with the active one. If the
             // call fails, nothing is loaded, but the filter is still initialised and applied
             // below.
-            BusinessResult<List<AutoInstanciation>> autoInstanciationBusinessResult = ServiceProviderHelper<IAutoInstanciationService>.Instance.ObtenirListeAutoInstanciation(UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+            BusinessResult<List<AutoInstanciation>> autoInstanciationBusinessResult = ServiceProviderHelper<IAutoInstanciationService>.Instance.ObtenirListeAutoInstanciation(UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
             // Holds each line's compiled path and condition trees, keyed by the line Id. They are
             // taken off the entities before LoadFrom and put back on the views afterwards.
             Dictionary<Guid, Tuple<Noeud, Noeud>> expressionCompileeCheminEtConditionParParamAutoInstanciation = new Dictionary<Guid, Tuple<Noeud, Noeud>>();
@@ -496,7 +496,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // relation's child class, fetched from the service.
                     if (noeudInstanceChemin == null)
                     {
-                        BusinessResult<RelationClasseMetierPourUtilisation> relationClasseMetierBr = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirRelationClasseMetier(noeudInstanceRelationChemin!.NoeudRelation!.Id, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                        BusinessResult<RelationClasseMetierPourUtilisation> relationClasseMetierBr = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirRelationClasseMetier(noeudInstanceRelationChemin!.NoeudRelation!.Id, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                         e.BusinessResult.Merge(relationClasseMetierBr);
                         if (e.BusinessResult.IsSuccess)
                         {
@@ -532,7 +532,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // parent relation.
                 if (e.BusinessResult.IsSuccess && noeudInstanceCondition != null)
                 {
-                    BusinessResult<List<RelationClasseMetier>> listeRelationClasseMetierBr = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeRelationClasseMetierPourClasseMetierEnfant(autoInstanciationView.ClasseMetierId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                    BusinessResult<List<RelationClasseMetier>> listeRelationClasseMetierBr = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeRelationClasseMetierPourClasseMetierEnfant(autoInstanciationView.ClasseMetierId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                     e.BusinessResult.Merge(listeRelationClasseMetierBr);
                     if (e.BusinessResult.IsSuccess)
                     {
@@ -904,7 +904,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // The check returns the trigger class, which can be null, as Item1 and the target
                 // class as Item2. It resolves classes through the data provider and relations
                 // through the service.
-                BusinessResult<Tuple<Guid?, Guid>> verifierFormuleCheminBr = AutoInstanciationRules.VerifierFormuleChemin(formule, autoInstnaciationView.UpdatingEntity, paramAutoInstanciationView.UpdatingEntity, classeId => InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(classeId), relationId => ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirRelationClasseMetier(relationId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif));
+                BusinessResult<Tuple<Guid?, Guid>> verifierFormuleCheminBr = AutoInstanciationRules.VerifierFormuleChemin(formule, autoInstnaciationView.UpdatingEntity, paramAutoInstanciationView.UpdatingEntity, classeId => InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(classeId, null), relationId => ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirRelationClasseMetier(relationId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null));
                 br.Merge(verifierFormuleCheminBr);
 
                 // The text is stored even when the check fails, so the user sees the input, and
@@ -968,7 +968,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // Data definitions are resolved for the authorised perimeters together with the
                 // active one.
-                br.Merge(AutoInstanciationRules.VerifierFormuleCondition(formule, paramAutoInstanciationView.UpdatingEntity, donneeId => ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirDonneeDefinitionPourDonneeDefinitionId(donneeId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif)));
+                br.Merge(AutoInstanciationRules.VerifierFormuleCondition(formule, paramAutoInstanciationView.UpdatingEntity, donneeId => ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirDonneeDefinitionPourDonneeDefinitionId(donneeId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null)));
 
                 // The text is stored whatever the outcome, and validity is recorded in
                 // ConditionValide.
@@ -1141,7 +1141,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // result stays successful.
             if (noeudInstanceChemin != null)
             {
-                BusinessResult<ClasseMetier> obtenirClasseBr = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(noeudInstanceChemin.Id);
+                BusinessResult<ClasseMetier> obtenirClasseBr = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(noeudInstanceChemin.Id, null);
                 br.Merge(obtenirClasseBr);
                 // Only singleton classes, or classes with a mapping type, restrict the condition.
                 if (br.IsSuccess && obtenirClasseBr.Value != null && (obtenirClasseBr.Value.EstSingleton || obtenirClasseBr.Value.TypeClasseMappage != null))

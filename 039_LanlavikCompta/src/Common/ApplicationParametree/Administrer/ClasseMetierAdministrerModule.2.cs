@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             foreach (var relationClasseMetierView in this.CurrentItem.ListeRelationClasseMetier.Where(r => r.ClasseMetierParentId.IsEqual(classeMetierId) || r.ClasseMetierEnfantId.IsEqual(classeMetierId)))
             {
-                var brListeIdFormuleUsagerValeur = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationClasseMetierView.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                var brListeIdFormuleUsagerValeur = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationClasseMetierView.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 result.Merge(brListeIdFormuleUsagerValeur);
 
                 // The usage list is read only when the call succeeded; a failed call has already
@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 foreach (var relationClasseMetierFiltree in this.CurrentItem.ListeRelationClasseMetierFiltree.Where(r => listeRelationClasseMetierEnfantId.Contains(r.RelationClasseMetierId)))
                 {
-                    var brListeIdFormuleUsagerValeur = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationClasseMetierFiltree.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    var brListeIdFormuleUsagerValeur = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationClasseMetierFiltree.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                     result.Merge(brListeIdFormuleUsagerValeur);
 
                     if (this.CheckBusinessResult(brListeIdFormuleUsagerValeur) && brListeIdFormuleUsagerValeur.Value.Count > 0)
@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 foreach (var relationNupleView in this.CurrentItem.ListeRelationNuple.Where(r => r.ClasseMetierParentId.IsEqual(classeMetierId)))
                 {
-                    var brListeIdFormuleUsagerValeur = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationNupleView.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    var brListeIdFormuleUsagerValeur = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationNupleView.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                     result.Merge(brListeIdFormuleUsagerValeur);
 
                     if (this.CheckBusinessResult(brListeIdFormuleUsagerValeur) && brListeIdFormuleUsagerValeur.Value.Count > 0)

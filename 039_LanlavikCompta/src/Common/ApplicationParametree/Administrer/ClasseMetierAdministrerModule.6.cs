@@ -9,7 +9,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Controls.DataGrid;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 

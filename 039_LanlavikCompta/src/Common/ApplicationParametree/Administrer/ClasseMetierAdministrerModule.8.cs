@@ -240,7 +240,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Met à jour la cardinalité livrée de la relation classe metier view d'entrée avec la valeur des cardinalités de la relation 
         /// </summary>
-        private void MettreAJourCardinaliteLivreeView(Lanlavik.Compta.Common.ApplicationParametree.Commun.Contracts.RelationClasseMetier rcv)
+        private void MettreAJourCardinaliteLivreeView(Lanlavik.Compta.Common.ApplicationParametree.Administrer.RelationClasseMetier rcv)
         {
             // Only a relation already present in the view list is updated; an unknown id is
             // ignored.

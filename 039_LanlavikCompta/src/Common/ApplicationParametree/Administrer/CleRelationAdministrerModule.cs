@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             BusinessResult<List<CleRelation>> listeCleRelationBusinessResult = null;
             listeCleRelationBusinessResult = ServiceProviderHelper<IParametrerDonneesService>.Instance
-                .ObtenirListeCleRelation(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                .ObtenirListeCleRelation(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
             businessResult.Merge(listeCleRelationBusinessResult);
 
             BusinessResult<List<RelationClasseMetier>> listeRelationClasseBusinessResult = null;
@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 listeRelationClasseBusinessResult = ServiceProviderHelper<IParametrerDonneesService>.Instance
                     .ObtenirListeRelationClasseMetier(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
-                   ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                   ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 businessResult.Merge(listeRelationClasseBusinessResult);
             }
 
@@ -159,7 +159,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             //Appel du service qui va chercher toutes les relations Nuples
             BusinessResult<List<RelationNuple>> listeRelationsNuplesBusinessResult = ServiceProviderHelper<IParametrerDonneesService>.Instance
                 .ObtenirListeRelationNuple(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
-                ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 
             // If the tuples fail to load, the method returns an empty list and the error is
             // reported through CheckBusinessResult.
@@ -241,13 +241,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         {
                             BusinessResult<ClasseMetier> businessResultclasseMere =
                             this.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription)
-                            .ObtenirClasseMetier(uneRelation.ClasseMetierParentId);
+                            .ObtenirClasseMetier(uneRelation.ClasseMetierParentId, null);
 
                             if (this.CheckBusinessResult(businessResultclasseMere))
                             {
                                 BusinessResult<ClasseMetier> businessResultClasseEnfant =
                                 this.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription)
-                                .ObtenirClasseMetier(uneRelation.ClasseMetierEnfantId);
+                                .ObtenirClasseMetier(uneRelation.ClasseMetierEnfantId, null);
                                 if (this.CheckBusinessResult(businessResultClasseEnfant))
                                 {
                                     uiRelation.LibelleClasseMere = businessResultclasseMere.Value.Libelle;
@@ -276,7 +276,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             filtre = new FiltreDonneeDefinition();
             BusinessResult<List<ClasseMetier>> listeClasseMetierBusinessResult =
                 ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeClasseMetier(
-                ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 
             this.CheckBusinessResult(listeClasseMetierBusinessResult);
             if (listeClasseMetierBusinessResult.IsSuccess)

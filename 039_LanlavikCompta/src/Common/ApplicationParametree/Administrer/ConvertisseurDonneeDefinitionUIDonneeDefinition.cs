@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				// definition's perimeter, so a standard definition viewed inside a domain shows
 				// both levels; the order of the grids is standard, standard plan variant, domain,
 				// domain plan variant.
-				if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Domaine && donnee.DonneeDefinition.SurchargeDonneeDefinition.EstSurchargeableDomaine)
+				if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine && donnee.DonneeDefinition.SurchargeDonneeDefinition.EstSurchargeableDomaine)
 				{
 					// on doit ajouter à l'UI la valeur du perimetre domaine
 					uiParametrageCalculee = ObtenirUIDonneeCalculeeParametrageGrillePourDonneeDefinition(listeParametrage, false, ApplicationParametreeUIContext.DefaultContext.PerimetreActif, donnee.DonneeDefinition.Id);
@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					}
 				}
 			}
-			else if (perimetreDonneeDefinition.TypePerimetre == EnumPerimetre.Domaine && ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Domaine)
+			else if (perimetreDonneeDefinition.TypePerimetre == EnumPerimetre.CodeDomaine && ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine)
 			{
 				// on doit ajouter à l'UI la valeur du perimetre domaine
 				uiParametrageCalculee = ObtenirUIDonneeCalculeeParametrageGrillePourDonneeDefinition(listeParametrage, false, perimetreDonneeDefinition, donnee.DonneeDefinition.Id);
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 				// Same rule as for computed data: domain values are appended after the standard
 				// ones and read against the active perimeter.
-				if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Domaine && donnee.DonneeDefinition.SurchargeDonneeDefinition.EstSurchargeableDomaine)
+				if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine && donnee.DonneeDefinition.SurchargeDonneeDefinition.EstSurchargeableDomaine)
 				{
 					// on doit ajouter à l'UI la valeur du perimetre domaine
 					uiParametrageSaisie = ObtenirUIDonneeSaisieParametrageGrillePourDonneeDefinition(listeParametrage, false, ApplicationParametreeUIContext.DefaultContext.PerimetreActif, donnee.DonneeDefinition.Id);
@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					}
 				}
 			}
-			else if (perimetreDonneeDefinition.TypePerimetre == EnumPerimetre.Domaine && ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Domaine)
+			else if (perimetreDonneeDefinition.TypePerimetre == EnumPerimetre.CodeDomaine && ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine)
 			{
 				// on doit ajouter à l'UI la valeur du perimetre domaine
 				uiParametrageSaisie = ObtenirUIDonneeSaisieParametrageGrillePourDonneeDefinition(listeParametrage, false, perimetreDonneeDefinition, donnee.DonneeDefinition.Id);

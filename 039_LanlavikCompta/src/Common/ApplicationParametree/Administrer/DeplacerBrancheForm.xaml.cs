@@ -10,7 +10,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Prototype;
-using Lanlavik.Windows.WPFToolkit;
 using ApplicationResources = Lanlavik.ApplicationResources;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

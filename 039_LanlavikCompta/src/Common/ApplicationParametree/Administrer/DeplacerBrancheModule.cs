@@ -148,7 +148,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// Indique le niveau d'insertion de la branche a déplacee dans l'arbre.
 		/// </summary>
-		public static readonly ViewValueProperty<DeplacerBrancheModule, EnumNiveauInsertion> NiveauInsertionBrancheProperty = new ViewValueProperty<DeplacerBrancheModule, EnumNiveauInsertion>("NiveauInsertionBranche", EnumNiveauInsertion.Descendance);
+		public static readonly ViewValueProperty<DeplacerBrancheModule, EnumNiveauInsertion> NiveauInsertionBrancheProperty = new ViewValueProperty<DeplacerBrancheModule, EnumNiveauInsertion>("NiveauInsertionBranche", EnumNiveauInsertion.AuNiveauInferieur);
 		/// <summary>
 		/// Indique le niveau d'insertion de la branche a déplacee dans l'arbre.
 		/// </summary>
@@ -254,12 +254,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			// _brancheMereGroupeId null.
 			if (_parametres.BrancheEstDansGroupe && _parametres.Branche.BrancheParentId != null)
 			{
-                BusinessResult<Boolean> brancheMereExisteEnMultiple = ServiceProviderHelper<IArbreAdministrationService>.Instance.VerifierBranchePresenceMultiple((Guid)_parametres.Branche.BrancheParentId , ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif );
+                BusinessResult<Boolean> brancheMereExisteEnMultiple = ServiceProviderHelper<IArbreAdministrationService>.Instance.VerifierBranchePresenceMultiple((Guid)_parametres.Branche.BrancheParentId , ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif , null);
 				// A failed service call leaves _brancheMereGroupeId null, so no target gets locked
 				// to the same level.
 				if (CheckBusinessResult(brancheMereExisteEnMultiple) && brancheMereExisteEnMultiple.Value)
 				{
-					BusinessResult<Guid> brancheMereId = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirBrancheMereIdDuGroupe((Guid)_parametres.Branche.BrancheParentId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif );
+					BusinessResult<Guid> brancheMereId = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirBrancheMereIdDuGroupe((Guid)_parametres.Branche.BrancheParentId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif , null);
 					if (CheckBusinessResult(brancheMereId))
 					{
 						_brancheMereGroupeId = brancheMereId.Value;
@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 				// Déplacer
 				//Récupérer le parent de la branche
-				if (NiveauInsertionBranche == EnumNiveauInsertion.Descendance)
+				if (NiveauInsertionBranche == EnumNiveauInsertion.AuNiveauInferieur)
 				{
 					// Déplacer dans le même niveau
 					nouveauBrancheParentId = brancheCible.BrancheParentId;
@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					}
 					else
 					{
-						BusinessResult<ParamBranche> paramBrancheMereDestination = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(arbreId, (Guid)nouveauBrancheParentId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, false, false, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+						BusinessResult<ParamBranche> paramBrancheMereDestination = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(arbreId, (Guid)nouveauBrancheParentId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, false, false, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 						if (CheckBusinessResult(paramBrancheMereDestination))
 						{
 							brancheParentUtilisee = paramBrancheMereDestination.Value.EstBrancheUtilisee;
@@ -331,7 +331,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				// duplicate name check is skipped.
 				if (nouveauBrancheParentId.HasValue)
 				{
-					BusinessResult<Boolean> brancheMereExisteEnMultiple = ServiceProviderHelper<IArbreAdministrationService>.Instance.VerifierBranchePresenceMultiple((Guid)nouveauBrancheParentId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+					BusinessResult<Boolean> brancheMereExisteEnMultiple = ServiceProviderHelper<IArbreAdministrationService>.Instance.VerifierBranchePresenceMultiple((Guid)nouveauBrancheParentId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 					if (CheckBusinessResult(brancheMereExisteEnMultiple))
 					{
 						autresActionSurBranches = brancheMereExisteEnMultiple.Value;
@@ -346,7 +346,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				if (autresActionSurBranches.GetValueOrDefault())
 				{
 					// On test si le déplacement ne va pas amener une homonymie dans les versions de l'arbre
-					BusinessResult<List<String>> lstNomArbre = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeNomArbreAvecDoublonsApresDeplacement(brancheADeplacer.Id, (Guid)nouveauBrancheParentId, arbreId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+					BusinessResult<List<String>> lstNomArbre = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeNomArbreAvecDoublonsApresDeplacement(brancheADeplacer.Id, (Guid)nouveauBrancheParentId, arbreId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 					if (!CheckBusinessResult(lstNomArbre))
 					{
 						return;
@@ -375,7 +375,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					// The move works on a copy so the caller's branch keeps its position if the
 					// server call fails.
 					ParamBranche nouvelleBranche = brancheADeplacer.DeepCopy();
-					if (NiveauInsertionBranche == EnumNiveauInsertion.Descendance)
+					if (NiveauInsertionBranche == EnumNiveauInsertion.AuNiveauInferieur)
 					{
 						//dans le meme niveau
 						if (brancheADeplacer.BrancheParentId.IsEqual(brancheCible.BrancheParentId) && brancheADeplacer.OrdreBrancheDansParent < brancheCible.OrdreBrancheDansParent)
@@ -450,7 +450,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				if (_parametres.BrancheEstDansGroupe && _brancheMereGroupeId.IsEqual(e.CurrentValue))
 				{
 					DroitModificationNiveauInsertion = false;
-					NiveauInsertionBranche = EnumNiveauInsertion.MemeNiveau;
+					NiveauInsertionBranche = EnumNiveauInsertion.AuMemeNiveau;
 				}
 			}
 		}

@@ -436,7 +436,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     if (ArbreIdEnCours.HasValue)
                     {
                         BusinessResult<ParamArbreSimplifie> businessResultArbre = InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription)
-                            .ObtenirArbre(ArbreIdEnCours.Value);
+                            .ObtenirArbre(ArbreIdEnCours.Value, null);
 
                         if (CheckBusinessResult(businessResultArbre) && businessResultArbre.Value != null)
                         {
@@ -647,7 +647,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     try
                     {
                         ParamEcranDataProvider paramEcranDataProvider = InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription);
-                        BusinessResult<ParamEcran> résultatEcran = paramEcranDataProvider.ObtenirParamEcran(e.ProposedValue.Value);
+                        BusinessResult<ParamEcran> résultatEcran = paramEcranDataProvider.ObtenirParamEcran(e.ProposedValue.Value, null);
 
                         if (CheckBusinessResult(résultatEcran))
                         {
@@ -715,7 +715,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // The add-tree area is hidden only for a standard menu viewed from a non-standard
                 // perimeter. A failed menu fetch leaves the default visibility.
-                if (resultat.Value.TypeMenu == EnumTypeMenu.Standard && UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre != EnumPerimetre.Standard)
+                if (resultat.Value.TypeMenu == EnumTypeMenu.MenuNormal && UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre != EnumPerimetre.Standard)
                 {
                     e.Params.VisibiliteZoneAjouter = Visibility.Collapsed;
                 }
@@ -876,7 +876,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 if (ArbreIdEnCours.HasValue)
                 {
-                    BusinessResult<ParamArbreSimplifie> resultatArbre = InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription).ObtenirArbre(ArbreIdEnCours.Value);
+                    BusinessResult<ParamArbreSimplifie> resultatArbre = InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription).ObtenirArbre(ArbreIdEnCours.Value, null);
                     if (CheckBusinessResult(resultatArbre) && resultatArbre.Value != null)
                     {
                         // The tree still exists and has not changed, so only the property named by
@@ -1011,7 +1011,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     .IsEqual(e.EntityView.CurrentItems.CurrentItem.PerimetreIdCreation))
             {
                 ParamEcranDataProvider paramEcranDataProvider = ((IObjectProvider)e.EntityView.CurrentItems.Module).InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription);
-                BusinessResult<ParamEcran> resultatEcran = paramEcranDataProvider.ObtenirParamEcran(e.EntityView.CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranId.Value);
+                BusinessResult<ParamEcran> resultatEcran = paramEcranDataProvider.ObtenirParamEcran(e.EntityView.CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranId.Value, null);
 
                 e.CanExecute = e.EntityView.CheckBusinessResult(resultatEcran) && resultatEcran.Value != null && resultatEcran.Value.TypeEcran == EnumTypeEcran.EcranUtilisateur;
 
@@ -1036,7 +1036,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 Wait.EnableWaitStatus();
 
                 ParamEcranDataProvider paramEcranDataProvider = e.EntityView.InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription);
-                BusinessResult<ParamEcran> resultatEcran = paramEcranDataProvider.ObtenirParamEcran(e.EntityView.CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranId.Value);
+                BusinessResult<ParamEcran> resultatEcran = paramEcranDataProvider.ObtenirParamEcran(e.EntityView.CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranId.Value, null);
 
                 Wait.DisableWaitStatus();
 
@@ -1288,7 +1288,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             result.Value = new ParamDeplacerBrancheForm { ArbreId = arbreId, Branche = branche };
 
             // verification si la branche est présente dans plusieurs arbres
-            BusinessResult<bool> verifBrancheMultiple = ServiceProviderHelper<IArbreAdministrationService>.Instance.VerifierBranchePresenceMultiple(branche.Id, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+            BusinessResult<bool> verifBrancheMultiple = ServiceProviderHelper<IArbreAdministrationService>.Instance.VerifierBranchePresenceMultiple(branche.Id, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
             result.Merge(verifBrancheMultiple);
             // Each Merge folds the call's errors into result, so a single failure stops the later
             // service calls and the caller gets the combined errors.
@@ -1300,7 +1300,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // group's mother branch and its daughters instead of the whole active tree.
                 if (verifBrancheMultiple.Value)
                 {
-                    BusinessResult<Guid> resultMereId = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirBrancheMereIdDuGroupe(branche.Id, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                    BusinessResult<Guid> resultMereId = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirBrancheMereIdDuGroupe(branche.Id, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                     result.Merge(resultMereId);
                     if (result.IsSuccess)
                     {
@@ -1316,25 +1316,25 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                 // no parent the variable still holds the branch's own status, but
                                 // the parent-id test on the next condition keeps that path from
                                 // reading it.
-                                verifBrancheMultiple = ServiceProviderHelper<IArbreAdministrationService>.Instance.VerifierBranchePresenceMultiple(branche.BrancheParentId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                verifBrancheMultiple = ServiceProviderHelper<IArbreAdministrationService>.Instance.VerifierBranchePresenceMultiple(branche.BrancheParentId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                                 result.Merge(verifBrancheMultiple);
                             }
                             if (result.IsSuccess)
                             {
                                 if (!branche.BrancheParentId.IsNullOrEmpty() && verifBrancheMultiple.Value)
                                 {
-                                    BusinessResult<Guid> resultManereId = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirBrancheMereIdDuGroupe(branche.BrancheParentId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                    BusinessResult<Guid> resultManereId = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirBrancheMereIdDuGroupe(branche.BrancheParentId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                                     result.Merge(resultManereId);
                                     if (result.IsSuccess)
                                     {
-                                        BusinessResult<List<ParamBranche>> result2 = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeParamBrancheFille(arbreId, resultManereId.Value, false, false, false, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                        BusinessResult<List<ParamBranche>> result2 = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeParamBrancheFille(arbreId, resultManereId.Value, false, false, false, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                                         result.Merge(result2);
 
                                         if (result.IsSuccess)
                                         {
                                             result.Value.ListeParamBrancheCiblePossible = result2.Value;
                                             // On doit ajouter la branche mère, même si elle se trouve dans un arbre différent
-                                            BusinessResult<ParamBranche> result3 = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(arbreId, resultManereId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, false, false, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                            BusinessResult<ParamBranche> result3 = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(arbreId, resultManereId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, false, false, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                                             result.Merge(result3);
                                             if (result.IsSuccess)
                                             {
@@ -1365,14 +1365,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         else
                         {
                             // toutes les branches de fille de la branche mère sont listées sauf bien sur la branche seléctionnée
-                            BusinessResult<List<ParamBranche>> result2 = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeParamBrancheFille(arbreId, resultMereId.Value, false, false, false, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                            BusinessResult<List<ParamBranche>> result2 = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeParamBrancheFille(arbreId, resultMereId.Value, false, false, false, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                             result.Merge(result2);
 
                             if (result.IsSuccess)
                             {
                                 result.Value.ListeParamBrancheCiblePossible = result2.Value;
                                 // On doit ajouter la branche mère, même si elle se trouve dans un arbre différent
-                                BusinessResult<ParamBranche> result3 = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(arbreId, resultMereId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, false, false, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                BusinessResult<ParamBranche> result3 = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(arbreId, resultMereId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, false, false, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                                 result.Merge(result3);
                                 if (result.IsSuccess)
                                 {
@@ -1632,7 +1632,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     Guid? ecranId = CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranId;
                     if (ecranId.HasValue)
                     {
-                        BusinessResult<ParamEcran> resultatEcran = InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(ecranId.Value);
+                        BusinessResult<ParamEcran> resultatEcran = InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(ecranId.Value, null);
                         if (CheckBusinessResult(resultatEcran) && resultatEcran.Value != null)
                         {
                             // Each read calls the screen provider. It also runs when
@@ -1774,7 +1774,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     && CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem != null
                     && CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranId.HasValue)
                 {
-                    BusinessResult<ParamEcran> resultatEcran = InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranId.Value);
+                    BusinessResult<ParamEcran> resultatEcran = InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranId.Value, null);
                     if (CheckBusinessResult(resultatEcran) && resultatEcran.Value != null)
                     {
                         perimetreEcranId = resultatEcran.Value.PerimetreId;
@@ -1958,12 +1958,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 Guid? ecranId = CurrentItems?.CurrentItem?.ListeParamCaracteristiqueBranche?.CurrentItem?.EcranId;
                 if (DroitModificationSelonPerimetreCreation && ecranId.HasValue)
                 {
-                    BusinessResult<ParamEcran> resultatEcran = InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(ecranId.Value);
+                    BusinessResult<ParamEcran> resultatEcran = InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(ecranId.Value, null);
                     if (CheckBusinessResult(resultatEcran))
                     {
                         // Only a parametrable screen exposes the settings zone. A null screen
                         // gives false.
-                        return resultatEcran.Value?.TypeEcran == EnumTypeEcran.EcranParametrable;
+                        return resultatEcran.Value?.TypeEcran == EnumTypeEcran.EcranParametre;
                     }
                 }
                 return false;
@@ -2078,7 +2078,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="menuId">La menu selectionné.</param>
         private void SelectionnerArbreParDefaut(Guid menuId)
         {
-            BusinessResult<List<ParamArbreSimplifie>> listeArbreResultat = InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription).ObtenirListeArbre();
+            BusinessResult<List<ParamArbreSimplifie>> listeArbreResultat = InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription).ObtenirListeArbre(null);
 
             if (CheckBusinessResult(listeArbreResultat) && listeArbreResultat.Value != null)
             {
@@ -2111,7 +2111,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         private void RechargerDetailListesParamBranche()
         {
-            BusinessResult<ParamBranche> result = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(ArbreIdEnCours.Value, CurrentItems.CurrentItem.Id, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, true, true, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+            BusinessResult<ParamBranche> result = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(ArbreIdEnCours.Value, CurrentItems.CurrentItem.Id, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, true, true, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
 
             if (CheckBusinessResult(result) && result.Value != null)
             {
@@ -2307,7 +2307,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 //pour les branches standards, leur suppression peut impacter plusieurs arbres
                 if (!UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.Id.IsEqual(PerimetreArbreIdEnCours) && CurrentItems.CurrentItem.BrancheParentId != null)
                 {
-                    BusinessResult<List<ParamBrancheDansArbre>> resultatSommaire = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeParamBrancheDansArbrePourBrancheId(CurrentItems.CurrentItem.BrancheParentId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                    BusinessResult<List<ParamBrancheDansArbre>> resultatSommaire = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeParamBrancheDansArbrePourBrancheId(CurrentItems.CurrentItem.BrancheParentId.Value, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                     if (CheckBusinessResult(resultatSommaire))
                     {
                         // With more than one tree, a dedicated dialog picks which trees are

@@ -204,7 +204,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 BusinessResult<int> ordreColonneMax =
                     ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirOrdreColonneMaxPourNupleId(
                         donnee.NupleId.Value, donnee.PerimetreId,
-                        UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                        UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
 
                 businessResult.Merge(ordreColonneMax);
                 if (businessResult.IsSuccess)
@@ -241,7 +241,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 BusinessResult<int> ordreColonneMax =
                     ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirOrdreColonneMaxPourNupleId(
                         donnee.NupleId.Value, donnee.PerimetreId,
-                        UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                        UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
 
                 businessResult.Merge(ordreColonneMax);
                 if (businessResult.IsSuccess)

@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             {
                                 donneeDefinitionView.ClasseMetierId = null;
                             }
-                            if (donneeDefinitionView.TypeDonnee == EnumTypeDonnee.DefinitionClasseMetier)
+                            if (donneeDefinitionView.TypeDonnee == EnumTypeDonnee.InstanceClasseMetier)
                             {
                                 donneeDefinitionView.TypeDonnee = EnumTypeDonnee.Aucun;
                             }
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (!e.EntityView.EstDansClasseMetier)
             {
                 e.EntityView.EstSurchargeablePlanComptable = false;
-                e.EntityView.TypeComplementaire = EnumTypeComplementaire.AucunComplementaire;
+                e.EntityView.TypeComplementaire = EnumTypeComplementaire.Aucun;
             }
         }
 

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                     e.CancelValue = true;
                 }
-                else if (DonneeDefinitionRules.EstChangementTypeDonneeAutorise(e.CurrentValue, e.ProposedValue) == EnumModificationType.Interdite)
+                else if (DonneeDefinitionRules.EstChangementTypeDonneeAutorise(e.CurrentValue, e.ProposedValue) == EnumModificationType.ModificationInterdite)
                 {
                     // A delivered field with a forbidden type change always gets an error. Only a
                     // field that is not delivered may go on to the formula check.
@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 // A type change always resets the format. Rich text gets its fixed format; every
                 // other type starts empty.
-                e.EntityView.Format = e.CurrentValue == EnumTypeDonnee.TexteEnrichi
+                e.EntityView.Format = e.CurrentValue == EnumTypeDonnee.TextEnrichi
                     ? GeneralesRules.FormatTexteEnrichi.ToString()
                     : string.Empty;
 
@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                 break;
                             // Shrinking a text size is an error on a delivered field. Otherwise
                             // the user must confirm, and answering No cancels the new value.
-                            case EnumModificationFormat.ReductionTailleChaineDonneeSaisie:
+                            case EnumModificationFormat.ReductionTailleChaineInterdite:
                             {
                                 if (e.EntityView.EstLivree == true)
                                 {
@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                 e.BusinessResult.AddError(() => donnee.Format, BusinessErrorKindsApplicationParametree.ModificationPartieEntiereImpossible, BusinessErrorResApplicationParametree.DonneeDefinition.ModificationPartieEntiereImpossible);
                             }
                                 break;
-                            case EnumModificationFormat.ReductionTailleChaineTexte:
+                            case EnumModificationFormat.ReductionTailleChaineInterdite:
                             {
                                 if (e.EntityView.EstLivree == true)
                                 {

@@ -10,12 +10,7 @@ using Lanlavik.Data ;
 using Lanlavik.Reporting ;
 using Lanlavik.Windows ;
 using Lanlavik.Windows.Data ;
-using Lanlavik.Windows.Data.IndexDescription ;
 using Lanlavik.Windows.Data.PropertyDescription ;
-using Lanlavik.Windows.Data.Search ;
-using Lanlavik.Windows.Data.Search.CAA ;
-using Lanlavik.Windows.Data.Search.EditorExpression ;
-using Lanlavik.Windows.Images ;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 

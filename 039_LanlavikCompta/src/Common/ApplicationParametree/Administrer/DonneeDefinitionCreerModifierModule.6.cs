@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             if (!idNuple.IsNullOrEmpty())
             {
-                BusinessResult bresult = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierNupleValorise(idNuple.Value, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                BusinessResult bresult = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierNupleValorise(idNuple.Value, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 // The result is cast to BusinessResult<bool> and read without a
                 // CheckBusinessResult call, unlike the other checks in this module.
                 bool nupleValorise = ((BusinessResult<bool>)bresult).Value;
@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private bool VerifierDonneeCleRelative(Guid donneeId)
         {
             bool bresultat = true;
-            BusinessResult<bool> bresult = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeOuRelationNupleCleRelative(donneeId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+            BusinessResult<bool> bresult = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeOuRelationNupleCleRelative(donneeId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 
             // A failed call also returns false, so a service error blocks the change just like a
             // relative key does.
@@ -358,7 +358,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // One of ClasseMetierId and NupleId must be set. When neither is set,
                     // NupleId.Value throws.
                     var idEntite = donnee.ClasseMetierId.HasValue ? donnee.ClasseMetierId.Value : donnee.NupleId.Value;
-                    var br = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirRelationPourClasseOuNupleIdEtCodeRelation(donnee.CodeMetier, idEntite, donnee.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    var br = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirRelationPourClasseOuNupleIdEtCodeRelation(donnee.CodeMetier, idEntite, donnee.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                     bres.Merge(br);
 
                     if (bres.IsSuccess && br.Value != null)
@@ -473,7 +473,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         var bresDonneeNupleValorise = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeDefinitionIdDansNupleValorise(
                             bresListeDonnnee.Value.Select(dd => dd.Id),
                             ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
-                            ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                            ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                         if (this.CheckBusinessResult(bresDonneeNupleValorise) && !bresDonneeNupleValorise.Value.IsNullOrEmpty())
                         {
                             foreach (var donneeView in this.CurrentItems)

@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // When the proposed complementary type is CompteComptable, the data type is forced to
             // Compte before the format is touched, so the format below is always set on an entity
             // already typed as an account.
-            if (Equals(e.ProposedValue, EnumTypeComplementaire.CompteComptable))
+            if (Equals(e.ProposedValue, EnumTypeComplementaire.Compte))
             {
                 // Setting TypeDonnee from inside this handler can raise the TypeDonnee Changing
                 // and Changed handlers in turn; the _annulationTypeDonneeChanging check just below
@@ -302,7 +302,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void TypeComplementaireProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DonneeDefinition, DonneeDefinitionView, EnumTypeComplementaire> e)
         {
             // Si le type complémentaire vient d'être changé en type compte
-            if (Equals(e.CurrentValue, EnumTypeComplementaire.CompteComptable))
+            if (Equals(e.CurrentValue, EnumTypeComplementaire.Compte))
             {
 
                 // On applique les changements automatiques pour un type compte

@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 
         /// <inheritdoc />
-        public override RightType DroitModificationClasseMapee
+        public RightType DroitModificationClasseMapee
         {
             get { return RightType.None; }
         }

@@ -288,7 +288,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             string parametre = e.Parameter as string;
             e.CanExecute = e.EntityView.CurrentItems.CurrentItem != null
                 && parametre != null
-                && e.EntityView.CurrentItems.CurrentItem.DonneeDefinition.TypeDonnee != EnumTypeDonnee.Booleen;
+                && e.EntityView.CurrentItems.CurrentItem.DonneeDefinition.TypeDonnee != EnumTypeDonnee.Bool;
 
             if (e.CanExecute)
             {
@@ -296,7 +296,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // ValeurNonNull fits any type other than boolean.
                 bool donneeNumeriqueExproduible = (e.EntityView.CurrentItems.CurrentItem.DonneeDefinition.TypeDonnee == EnumTypeDonnee.CompteurAutomatique
                     || e.EntityView.CurrentItems.CurrentItem.DonneeDefinition.TypeDonnee == EnumTypeDonnee.Monetaire
-                    || e.EntityView.CurrentItems.CurrentItem.DonneeDefinition.TypeDonnee == EnumTypeDonnee.Numerique);
+                    || e.EntityView.CurrentItems.CurrentItem.DonneeDefinition.TypeDonnee == EnumTypeDonnee.Decimal);
                 // Enum.Parse throws on a name that is not a member, so the view may only pass
                 // names from TypeFormuleComparaison.
                 TypeFormuleComparaison typeFormule = (TypeFormuleComparaison)Enum.Parse(typeof(TypeFormuleComparaison), parametre);
@@ -340,7 +340,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     case EnumTypeDonnee.Monetaire:
                         valeurAComparer = "MONNAIE(0)";
                         break;
-                    case EnumTypeDonnee.Numerique:
+                    case EnumTypeDonnee.Decimal:
                     case EnumTypeDonnee.CompteurAutomatique:
                         valeurAComparer = "0";
                         break;
@@ -489,7 +489,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             UIDonneeDefinitionSelectionneeId = Guid.Empty;
             BusinessResult<List<Guid>> listeDonneeDefinitionIdDansCleRelationBr = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeDefinitionIdDansCleRelation(
                 listeDonneeSelectionnee.Select(dd => dd.Id),
-                UIContext.DefaultContext.PerimetreIdActif);
+                UIContext.DefaultContext.PerimetreIdActif, null);
             // If the key-relation lookup fails, nothing is loaded and the grid stays empty.
             if (CheckBusinessResult(listeDonneeDefinitionIdDansCleRelationBr))
             {
@@ -607,7 +607,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 PerimetreFormuleId = formule.PerimetreActuel.Id,
                 EstPlanComptableAgricole = formule.EstPlanComptableAgricole,
                 VerifierReferenceCirculaireSurDonneeFormule = (typeFormule != EnumTypeFormule.ControleSaisie),
-                TypeDonnee = typeFormule == EnumTypeFormule.ControleSaisie ? EnumTypeDonnee.Booleen : (EnumTypeDonnee?)donneeDefinition.DonneeDefinition.TypeDonnee,
+                TypeDonnee = typeFormule == EnumTypeFormule.ControleSaisie ? EnumTypeDonnee.Bool : (EnumTypeDonnee?)donneeDefinition.DonneeDefinition.TypeDonnee,
                 PeriodeParametrage = DateApplicationRules.ObtenirPeriodeEnChaine(paramActuelView.DateDebutApplication,
                                                                                  finPeriode,
                                                                                  donneeDefinition.DonneeDefinition.ObtenirTypeDateApplication()),
@@ -685,7 +685,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 PerimetreFormuleId = formule.PerimetreActuel.Id,
                 EstPlanComptableAgricole = formule.EstPlanComptableAgricole,
                 VerifierReferenceCirculaireSurDonneeFormule = false,
-                TypeDonnee = typeFormule == EnumTypeFormule.ControleSaisie ? EnumTypeDonnee.Booleen : (EnumTypeDonnee?)donneeDefinition.DonneeDefinition.TypeDonnee,
+                TypeDonnee = typeFormule == EnumTypeFormule.ControleSaisie ? EnumTypeDonnee.Bool : (EnumTypeDonnee?)donneeDefinition.DonneeDefinition.TypeDonnee,
                 PeriodeParametrage = DateApplicationRules.ObtenirPeriodeEnChaine(paramActuel.DateDebutApplication,
                                                                                  finPeriode,
                                                                                  donneeDefinition.DonneeDefinition.ObtenirTypeDateApplication()),
@@ -889,7 +889,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         }
                     }
                     // On regarde les données
-                    if (perimetreActif.TypePerimetre == EnumPerimetre.Domaine)
+                    if (perimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine)
                     {
                         if (donnee.DonneeDefinition.SurchargeDonneeDefinition.EstSurchargeableDomaine.GetValueOrDefault(false))
                         {
@@ -911,7 +911,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         }
                     }
                 }
-                else if (donnee.DonneeDefinition.PerimetreActuel.TypePerimetre == EnumPerimetre.Domaine)
+                else if (donnee.DonneeDefinition.PerimetreActuel.TypePerimetre == EnumPerimetre.CodeDomaine)
                 {
                     // On vérifie la données Domaine
                     if (!donnee.ListeUIParametrageDonneeCalculee.Any(df => df.EstPlanComptableAgricole == false
@@ -1036,14 +1036,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             BusinessResult retourBr = new BusinessResult();
             if (donneeDefinition.DonneeDefinition.TypeDonnee == EnumTypeDonnee.Monetaire
-                || donneeDefinition.DonneeDefinition.TypeDonnee == EnumTypeDonnee.Numerique)
+                || donneeDefinition.DonneeDefinition.TypeDonnee == EnumTypeDonnee.Decimal)
             {
                 // S'il s'agit d'une formule d'extraction, on tente d'obtenir un écran qui n'est pas valide
                 BusinessResult<ParamEcran> premierParamEcranNonValideBr = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirPremierParamEcranUtilisantDonneeDansFormuleExtraction(
                     donneeDefinition.DonneeDefinition.Id,
                     donneeDefinition.DonneeDefinition.CodeMetier,
                     UIContext.DefaultContext.ListePerimetreIdAutorise,
-                    UIContext.DefaultContext.PerimetreIdActif);
+                    UIContext.DefaultContext.PerimetreIdActif, null);
                 retourBr.Merge(premierParamEcranNonValideBr);
                 if (retourBr.IsSuccess)
                 {
@@ -1386,7 +1386,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         }
                     }
                     // On regarde les données
-                    if (perimetreActif.TypePerimetre == EnumPerimetre.Domaine)
+                    if (perimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine)
                     {
                         if (donnee.DonneeDefinition.SurchargeDonneeDefinition.EstSurchargeableDomaine.GetValueOrDefault(false))
                         {
@@ -1408,7 +1408,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         }
                     }
                 }
-                else if (donnee.DonneeDefinition.PerimetreActuel.TypePerimetre == EnumPerimetre.Domaine)
+                else if (donnee.DonneeDefinition.PerimetreActuel.TypePerimetre == EnumPerimetre.CodeDomaine)
                 {
                     // On vérifie la données Domaine
                     if (!donnee.ListeUIParametrageDonneeSaisie.Any(df => df.EstPlanComptableAgricole == false

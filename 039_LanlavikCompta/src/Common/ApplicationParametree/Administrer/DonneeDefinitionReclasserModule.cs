@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             _listeNupleFiltre = new List<Guid>();
             var parametrerConfigurationsService = ServiceProviderHelper<IParametrerDonneesService>.Instance;
             {
-                var businessResult = parametrerConfigurationsService.ObtenirListeNupleValoriseId(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                var businessResult = parametrerConfigurationsService.ObtenirListeNupleValoriseId(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 if (CheckBusinessResult(businessResult) && !businessResult.Value.IsNullOrEmpty())
                 {
                     _listeNupleFiltre.AddRange(businessResult.Value);
@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 var classeMetierDataProvider = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription);
 
-                var businessResult = classeMetierDataProvider.ObtenirClasseMetier(parametres.ClasseMetierSupprimeeId.Value);
+                var businessResult = classeMetierDataProvider.ObtenirClasseMetier(parametres.ClasseMetierSupprimeeId.Value, null);
                 if (CheckBusinessResult(businessResult))
                 {
                     var processusDataProvider = InstanceFor<ProcessusDataProvider>(ProcessusDataProvider.DataProviderDescription);
@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // First throws if the row is not in _listeDonneeDefinition. Rows are only ever built
             // from that same list in ChargerListeDonnee, so each row has a match.
             var donneeDefinitionComplete = _listeDonneeDefinition.First(dd => dd.Id.IsEqual(donneeReclassementView.Id));
-            var resultatVerificationDoublon = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeDefinitionDoublon(donneeDefinitionComplete.Id, classeMetierId, null, donneeDefinitionComplete.CodeMetier, donneeDefinitionComplete.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+            var resultatVerificationDoublon = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeDefinitionDoublon(donneeDefinitionComplete.Id, classeMetierId, null, donneeDefinitionComplete.CodeMetier, donneeDefinitionComplete.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
             businessResult.Merge(resultatVerificationDoublon);
             // Value is true when the data definition already exists in the target class. It is
             // read only when the service call itself succeeded.
@@ -446,7 +446,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (businessResult.IsSuccess)
             {
                 //Vérifier que la donnée n'existe pas déjà dans le nuplée cible
-                var resultatVerificationDoublon = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeDefinitionDoublon(donneeDefinitionComplete.Id, null, nupleId, donneeDefinitionComplete.CodeMetier, donneeDefinitionComplete.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                var resultatVerificationDoublon = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeDefinitionDoublon(donneeDefinitionComplete.Id, null, nupleId, donneeDefinitionComplete.CodeMetier, donneeDefinitionComplete.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 businessResult.Merge(resultatVerificationDoublon);
                 if (businessResult.IsSuccess && resultatVerificationDoublon.Value)
                 {

@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 return;
             }
 
-            if (donneeView.TypeDonnee == EnumTypeDonnee.TexteEnrichi)
+            if (donneeView.TypeDonnee == EnumTypeDonnee.TextEnrichi)
             {
                 if (donneeView.EstCalculee??false)
                 {
@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                if (TypeComplementaire != EnumTypeComplementaire.Aucun || (TypeDonnee != EnumTypeDonnee.Entier && TypeDonnee != EnumTypeDonnee.Devise && TypeDonnee != EnumTypeDonnee.Quantite))
+                if (TypeComplementaire != EnumTypeComplementaire.Aucun || (TypeDonnee != EnumTypeDonnee.Entier && TypeDonnee != EnumTypeDonnee.Monetaire && TypeDonnee != EnumTypeDonnee.Decimal))
                 {
                     return RightType.ReadOnly;
                 }
@@ -568,7 +568,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                if (this.PerimetreActuel.TypePerimetre == EnumPerimetre.Domaine || !GuidHelper.IsNullOrEmpty(NupleId))
+                if (this.PerimetreActuel.TypePerimetre == EnumPerimetre.CodeDomaine || !GuidHelper.IsNullOrEmpty(NupleId))
                 {
                     return RightType.Hidden;
                 }
@@ -602,7 +602,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                if (this.PerimetreActuel.TypePerimetre == EnumPerimetre.Domaine || !GuidHelper.IsNullOrEmpty(NupleId))
+                if (this.PerimetreActuel.TypePerimetre == EnumPerimetre.CodeDomaine || !GuidHelper.IsNullOrEmpty(NupleId))
                 {
                     return RightType.Hidden;
                 }
@@ -634,7 +634,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                if (GuidHelper.IsNullOrEmpty(NupleId) && EstCalculee != false && (TypeDonnee == EnumTypeDonnee.Texte || TypeDonnee == EnumTypeDonnee.Devise || TypeDonnee == EnumTypeDonnee.Quantite))
+                if (GuidHelper.IsNullOrEmpty(NupleId) && EstCalculee != false && (TypeDonnee == EnumTypeDonnee.String || TypeDonnee == EnumTypeDonnee.Monetaire || TypeDonnee == EnumTypeDonnee.Decimal))
                 {
                     if (!this.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) || EstMappee)
                     {
@@ -668,7 +668,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                if ((GuidHelper.IsNullOrEmpty(NupleId) && EstCalculee != false && (TypeDonnee == EnumTypeDonnee.Texte || TypeDonnee == EnumTypeDonnee.Devise || TypeDonnee == EnumTypeDonnee.Quantite)))
+                if ((GuidHelper.IsNullOrEmpty(NupleId) && EstCalculee != false && (TypeDonnee == EnumTypeDonnee.String || TypeDonnee == EnumTypeDonnee.Monetaire || TypeDonnee == EnumTypeDonnee.Decimal)))
                 {
                     if (!this.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) || EstMappee)
                     {
@@ -764,10 +764,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                if (ListeDonneeCalculeeParametrage != null && ListeDonneeCalculeeParametrage.Any(df => !string.IsNullOrWhiteSpace(df.DonneeFormule.ExpressionMetier) && df.PerimetreActuel.TypePerimetre == EnumPerimetre.Domaine) &&
+                if (ListeDonneeCalculeeParametrage != null && ListeDonneeCalculeeParametrage.Any(df => !string.IsNullOrWhiteSpace(df.DonneeFormule.ExpressionMetier) && df.PerimetreActuel.TypePerimetre == EnumPerimetre.CodeDomaine) &&
                     ListeDonneeSaisieParametrage != null)
                 {
-                    return ListeDonneeSaisieParametrage.Any(dv => dv.PerimetreActuel.TypePerimetre == EnumPerimetre.Domaine && (!string.IsNullOrWhiteSpace(dv.DonneeFormuleInitialisation.ExpressionMetier) || !string.IsNullOrWhiteSpace(dv.DonneeFormuleReprise.ExpressionMetier)));
+                    return ListeDonneeSaisieParametrage.Any(dv => dv.PerimetreActuel.TypePerimetre == EnumPerimetre.CodeDomaine && (!string.IsNullOrWhiteSpace(dv.DonneeFormuleInitialisation.ExpressionMetier) || !string.IsNullOrWhiteSpace(dv.DonneeFormuleReprise.ExpressionMetier)));
                 }
                 return false;
             }
@@ -829,7 +829,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             var typeDateApplication = EnumTypeDateApplication.Interne;
             if (!GuidHelper.IsNullOrEmpty(ClasseMetierId))
             {
-                var result = Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(this.ClasseMetierId.Value);
+                var result = Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(this.ClasseMetierId.Value, null);
                 if (CheckBusinessResult(result) && result.Value != null)
                 {
                     typeDateApplication = result.Value.TypeDateApplication;
@@ -962,7 +962,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             if (!GuidHelper.IsNullOrEmpty(ClasseMetierId))
             {
-                var result = Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(this.ClasseMetierId.Value);
+                var result = Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(this.ClasseMetierId.Value, null);
                 if (CheckBusinessResult(result) && result.Value != null)
                 {
                     EstMappee = EstDonneeMappee(this, result.Value.TypeClasseMappage);

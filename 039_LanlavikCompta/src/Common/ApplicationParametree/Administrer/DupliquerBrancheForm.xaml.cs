@@ -10,7 +10,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Prototype;
-using Lanlavik.Windows.WPFToolkit;
 using Application = System.Windows.Application;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 

@@ -310,7 +310,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Description de la propriété 'NiveauInsertionBranche'.
         /// </summary>
         public static readonly ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, EnumNiveauInsertion> NiveauInsertionBrancheProperty =
-            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, EnumNiveauInsertion>("NiveauInsertionBranche", EnumNiveauInsertion.MemeNiveau,
+            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, EnumNiveauInsertion>("NiveauInsertionBranche", EnumNiveauInsertion.AuMemeNiveau,
                 ViewPropertyOptions.None);
         /// <summary>
         /// Niveau d'insertion de la branche (souvent niveau parent ou niveau sous branche).
@@ -686,7 +686,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                     if (paramBrancheCible != null)
                     {
-                        if (NiveauInsertionBranche == EnumNiveauInsertion.MemeNiveau)
+                        if (NiveauInsertionBranche == EnumNiveauInsertion.AuMemeNiveau)
                         {
                             //La branche sera mis au même niveau que la branche cible.
                             retourValidationOnglet.Value.BrancheParentId = paramBrancheCible.Value.BrancheParentId;

@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 //suppression des classes métiers qui ne font pas partie des processus sélectionnés
                 if (CurrentItem.ListeClasseMetierId != null && CurrentItem.ListeClasseMetierId.Count > 0)
                 {
-                    var rechercheClasseMetier = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirListeClasseMetier();
+                    var rechercheClasseMetier = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirListeClasseMetier(null);
                     // If loading the business classes fails, the current selection is left
                     // unchanged.
                     if (CheckBusinessResult(rechercheClasseMetier))

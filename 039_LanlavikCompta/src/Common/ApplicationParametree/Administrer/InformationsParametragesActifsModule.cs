@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (CheckBusinessResult(versionResult))
             {
                 // Lier les versions à l'IHM
-                CurrentEntities.LoadFrom(versionResult.Value.FindAll(version => (version.Statut == EnumStatutVersion.Active) || (version.Statut == EnumStatutVersion.EnAttenteValidation)));
+                CurrentEntities.LoadFrom(versionResult.Value.FindAll(version => (version.Statut == EnumStatutVersion.EnProduction) || (version.Statut == EnumStatutVersion.EnAttenteValidation)));
             }
         }
         #endregion

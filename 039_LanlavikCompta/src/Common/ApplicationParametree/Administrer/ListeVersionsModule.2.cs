@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             UILivraisonVersionView definitionVersionView = e.EntityView.CurrentItems.SelectedItems.First();
 
             //Vérification des éléments de composition de la version
-            if (!e.EntityView.CheckBusinessResult(e.EntityView.VerifierEnteteEnComposition(EnumStatutVersion.EnModification, definitionVersionView.DefinitionVersion)))
+            if (!e.EntityView.CheckBusinessResult(e.EntityView.VerifierEnteteEnComposition(EnumStatutVersion.EnComposition, definitionVersionView.DefinitionVersion)))
             {
                 return;
             }
@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 definitionVersionView.DefinitionVersion.NumeroIntermediaire = versionModif.NumeroIntermediaire;
                 definitionVersionView.DefinitionVersion.NumeroRevision = versionModif.NumeroRevision;
 
-                definitionVersionView.DefinitionVersion.Statut = EnumStatutVersion.EnModification;
+                definitionVersionView.DefinitionVersion.Statut = EnumStatutVersion.EnComposition;
 
                 // On a failed save every pending change is cancelled, including the new number and
                 // status, so the entity does not stay half modified. Note that a deactivation done
@@ -342,7 +342,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // only from the first tab.
             e.CanExecute = (e.EntityView.CurrentItems.SelectedItems.Count == 1
                             && e.EntityView.CurrentItems.CurrentItem != null
-                            && e.EntityView.CurrentItems.CurrentItem.DefinitionVersion.Statut == EnumStatutVersion.Active
+                            && e.EntityView.CurrentItems.CurrentItem.DefinitionVersion.Statut == EnumStatutVersion.EnProduction
                             && !String.Equals(e.EntityView.CurrentItems.CurrentItem.DefinitionVersion.IconeEstVersionActive, _imageVersionActive)
                             && GuidHelper.IsEqual(e.EntityView.CurrentItems.CurrentItem.DefinitionVersion.PerimetreId,
                                                     UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif))
@@ -373,7 +373,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // cancelled and the version keeps its Active status.
                     selectedView.DefinitionVersion.CheckEditState();
 
-                    selectedView.DefinitionVersion.Statut = EnumStatutVersion.Archive;
+                    selectedView.DefinitionVersion.Statut = EnumStatutVersion.Archivee;
                     if (!e.EntityView.Manager.SaveExecutedDefault(e.EntityView))
                     {
                         e.EntityView.Manager.CancelExecutedDefault(e.EntityView);
@@ -477,7 +477,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // first tab.
             e.CanExecute = e.EntityView.CurrentItems != null &&
                             e.EntityView.CurrentItems.SelectedItems.Count == 1
-                            && e.EntityView.CurrentItems.SelectedItems[0].DefinitionVersion.Statut == EnumStatutVersion.EnModification
+                            && e.EntityView.CurrentItems.SelectedItems[0].DefinitionVersion.Statut == EnumStatutVersion.EnComposition
                             && e.EntityView.OngletSelectionne == 0;
         }
         #endregion

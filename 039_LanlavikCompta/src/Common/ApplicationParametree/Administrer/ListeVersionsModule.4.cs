@@ -34,8 +34,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // Only delivered versions and versions of the active scope are kept. A network
                     // workstation also sees the other scopes' versions unless they are still in
                     // preparation. Versions in error are always dropped, whatever the scope.
-                    foreach (VersionParametrage definitionVersion in result.Value.Where(v => (v.Statut == EnumStatutVersion.Livree || Lanlavik.GuidHelper.IsEqual(v.PerimetreId, UIContext.PerimetreIdActif) 
-                                                                                            || (UIContext.EstPosteReseauLanlavik && v.Statut != EnumStatutVersion.EnPreparation)) && v.Statut != EnumStatutVersion.EnErreur))
+                    foreach (VersionParametrage definitionVersion in result.Value.Where(v => (v.Statut == EnumStatutVersion.EnProduction || Lanlavik.GuidHelper.IsEqual(v.PerimetreId, UIContext.PerimetreIdActif) 
+                                                                                            || (UIContext.EstPosteReseauLanlavik && v.Statut != EnumStatutVersion.EnComposition)) && v.Statut != EnumStatutVersion.EnErreur))
                     {
                         UILivraisonVersion version = new UILivraisonVersion
                                                          {
@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // preparation, not active, and owned by the active scope.
                 e.CanExecute = !e.Module.IsRecordable
                                && CurrentItems.CurrentItem != null
-                               && CurrentItems.CurrentItem.DefinitionVersion.Statut == EnumStatutVersion.EnPreparation
+                               && CurrentItems.CurrentItem.DefinitionVersion.Statut == EnumStatutVersion.EnComposition
                                && !string.Equals(CurrentItems.CurrentItem.DefinitionVersion.IconeEstVersionActive, _imageVersionActive)
                                && Lanlavik.GuidHelper.IsEqual(CurrentItems.CurrentItem.DefinitionVersion.PerimetreId, UIContext.PerimetreIdActif);
                 if (e.CanExecute)
@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // highest ObtenirVersion wins, and the method returns null when no other version of
             // the header exists.
             return CurrentItems.Where(c => Lanlavik.GuidHelper.IsEqual(c.DefinitionVersion.EnteteVersionParametrageId, enteteVersionParametrageId) && !Lanlavik.GuidHelper.IsEqual(c.DefinitionVersion.Id, versionId)
-                                           && (!exclureArchivee || c.DefinitionVersion.Statut != EnumStatutVersion.EnArchive)).OrderByDescending(c => c.DefinitionVersion.Entity.ObtenirVersion()).FirstOrDefault();
+                                           && (!exclureArchivee || c.DefinitionVersion.Statut != EnumStatutVersion.Archivee)).OrderByDescending(c => c.DefinitionVersion.Entity.ObtenirVersion()).FirstOrDefault();
         }
 
         private UILivraisonVersionView ObtenirVersionPrecedenteProduite(VersionParametrageView version)
@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // The number check runs only when the earlier checks passed and the version is in
             // preparation. It must be strictly greater than the latest non-archived version of the
             // same header. For example, 3.0 is refused if 3.0 already exists.
-            if (e.BusinessResult.IsSuccess && version.DefinitionVersion.Statut == EnumStatutVersion.EnPreparation)
+            if (e.BusinessResult.IsSuccess && version.DefinitionVersion.Statut == EnumStatutVersion.EnComposition)
             {
                 UILivraisonVersionView derniereVersionProduite = ObtenirDerniereVersionProduite(version.DefinitionVersion.EnteteVersionParametrageId, true, version.DefinitionVersion.Id);
                 if (derniereVersionProduite != null && version.DefinitionVersion.Entity.ObtenirVersion() <= derniereVersionProduite.DefinitionVersion.Entity.ObtenirVersion())
@@ -337,12 +337,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private BusinessResult VerifierEnteteEnComposition(EnumStatutVersion statutAVerifier, VersionParametrageView version)
         {
             BusinessResult result = new BusinessResult();
-            if (statutAVerifier == EnumStatutVersion.EnPreparation)
+            if (statutAVerifier == EnumStatutVersion.EnComposition)
             {
                 // Only one version per header may be in preparation, so any other row of that
                 // header still in preparation is an error.
                 if (CurrentItems.Any(c => !Lanlavik.GuidHelper.IsEqual(c.DefinitionVersion.Id, version.Id) && Lanlavik.GuidHelper.IsEqual(version.EnteteVersionParametrageId, c.DefinitionVersion.EnteteVersionParametrageId) 
-                                          && c.DefinitionVersion.Statut == EnumStatutVersion.EnPreparation))
+                                          && c.DefinitionVersion.Statut == EnumStatutVersion.EnComposition))
                 {
                     result.AddError(() => version.EnteteVersionParametrageId, BusinessErrorKindsApplicationParametree.VersionEnCompositionDejaPresente, BusinessErrorResApplicationParametree.VersionParametrage.VersionEnCompositionDejaPresente);
                 }

@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
             }
             else
-            if (listeSelectionnee.Any(v => v.DefinitionVersion.Statut == EnumStatutVersion.Diffusee))
+            if (listeSelectionnee.Any(v => v.DefinitionVersion.Statut == EnumStatutVersion.EnProduction))
             {
                 // Mixing released and prepared versions is refused. A selection that contains only
                 // one of these two statuses passes.
@@ -194,11 +194,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         {
                             chemin = _imageVersionActive;
                         }
-                        else if (version.DefinitionVersion.EtatValidation == EnumEtatValidation.Warning)
+                        else if (version.DefinitionVersion.EtatValidation == EnumEtatValidation.Avertissement)
                         {
                             chemin = _imageVersionEnWarning;
                         }
-                        else if (version.DefinitionVersion.EtatValidation == EnumEtatValidation.Error)
+                        else if (version.DefinitionVersion.EtatValidation == EnumEtatValidation.Erreur)
                         {
                             chemin = _imageVersionEnErreur;
 
@@ -344,7 +344,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // is Diffusee everything goes to the released package, otherwise to the current
             // version, whatever the status of the others. First() throws on an empty list, so
             // callers must pass at least one version.
-            var versionDiffusee = listeVersionALivrer.First().Statut == EnumStatutVersion.Diffusee;
+            var versionDiffusee = listeVersionALivrer.First().Statut == EnumStatutVersion.EnProduction;
             EnumTypeDestinationPackage destination = versionDiffusee ? EnumTypeDestinationPackage.PackageDiffuse : EnumTypeDestinationPackage.VersionEnCours;
             if (!poserQuestion || DialogBox.Confirm("ApplicationParametree.Administrer.MessageVersion.LivrerVersionSansPackage", destination.GetResourceString()) == MessageBoxResult.OK)
             {

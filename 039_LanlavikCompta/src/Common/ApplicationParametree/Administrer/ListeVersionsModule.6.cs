@@ -359,7 +359,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             listeVersionElement = listeVersionElement.ToList();
             // Only elements with no category yet (a null category counts as Aucun) are processed,
             // so categories already set are never overwritten.
-            foreach (var tablePackage in listeVersionElement.Where(v => v.TypeContenuVersion.GetValueOrDefault() == EnumPackageElement.Aucun).GroupBy(v => v.TypeElement))
+            foreach (var tablePackage in listeVersionElement.Where(v => v.TypeContenuVersion.GetValueOrDefault() == EnumPackageElement.Inconnue).GroupBy(v => v.TypeElement))
             {
                 // For business enumerations the target table depends on each element, so the
                 // elements are split by type through the callback before a table is chosen.

@@ -335,7 +335,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // The grouping is by header, so for each header only the latest Active version and the
             // latest Prepatching version are exported.
-            e.EntityView.ExporterListeVersion(v => v.Statut == EnumStatutVersion.Active || v.Statut == EnumStatutVersion.Prepatching, v => v.EnteteVersionParametrageId);
+            e.EntityView.ExporterListeVersion(v => v.Statut == EnumStatutVersion.EnProduction || v.Statut == EnumStatutVersion.EnTest, v => v.EnteteVersionParametrageId);
         }
         #endregion
 
@@ -360,7 +360,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // Only versions the service reports as active in the current perimeter are kept.
                 // If that call fails, CheckBusinessResult reports it and nothing is exported.
-                e.EntityView.ExporterListeVersion(v => listeVersionIdActiveBr.Value.Contains(v.Id) && (v.Statut == EnumStatutVersion.Active || v.Statut == EnumStatutVersion.Prepatching), v => v.EnteteVersionParametrageId);
+                e.EntityView.ExporterListeVersion(v => listeVersionIdActiveBr.Value.Contains(v.Id) && (v.Statut == EnumStatutVersion.EnProduction || v.Statut == EnumStatutVersion.EnTest), v => v.EnteteVersionParametrageId);
             }
         }
         #endregion
@@ -384,7 +384,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Each version id is its own group, so every Active or Prepatching version is
             // exported.
-            e.EntityView.ExporterListeVersion(v => v.Statut == EnumStatutVersion.Active || v.Statut == EnumStatutVersion.Prepatching, v => v.Id);
+            e.EntityView.ExporterListeVersion(v => v.Statut == EnumStatutVersion.EnProduction || v.Statut == EnumStatutVersion.EnTest, v => v.Id);
         }
 
         /// <summary>

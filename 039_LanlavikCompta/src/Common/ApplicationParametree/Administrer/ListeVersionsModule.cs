@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     /// <summary>
     /// Contiens l'information indiquant si le perimètre actif est un perimètre de type Domaine
     /// </summary>
-    public bool TypePerimetreDomaine => UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Domaine;
+    public bool TypePerimetreDomaine => UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine;
 
     private bool? _droitAccessibiliteAdministrerVersion = null;
 
@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
       // Abandon needs exactly one selected version that is still being created and belongs to the
       // active perimeter, and the first tab. CurrentItems is not checked for null here, unlike in
       // the other checks.
-      e.CanExecute = e.EntityView.CurrentItems.SelectedItems.Count == 1 && e.EntityView.CurrentItems.CurrentItem?.DefinitionVersion?.Statut == EnumStatutVersion.EnCoursDeCreation && GuidHelper.IsEqual(e.EntityView.CurrentItems.CurrentItem?.DefinitionVersion?.PerimetreId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif) && e.EntityView.OngletSelectionne == 0;
+      e.CanExecute = e.EntityView.CurrentItems.SelectedItems.Count == 1 && e.EntityView.CurrentItems.CurrentItem?.DefinitionVersion?.Statut == EnumStatutVersion.EnCours && GuidHelper.IsEqual(e.EntityView.CurrentItems.CurrentItem?.DefinitionVersion?.PerimetreId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif) && e.EntityView.OngletSelectionne == 0;
     }
     #endregion
 

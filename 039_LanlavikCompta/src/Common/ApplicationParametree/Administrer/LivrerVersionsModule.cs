@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             set { SetValue(TypeDestinationPackageProperty, value); }
         }
 
-        public bool EstTransferable => !_estPatchDemande && UIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Dossier;
+        public bool EstTransferable => !_estPatchDemande && ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDossier;
 
         public LivrerVersionsModule()
         {
@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 PreferencesAffichage.Default.LivraisonVersion.Save();
                 // A single version still in design is treated as a request for the version in
                 // progress, which picks its own extension.
-                var demandePatchDeVersion = _listeVersion.Count == 1 && _listeVersion.First().Statut == EnumStatutVersion.EnConception;
+                var demandePatchDeVersion = _listeVersion.Count == 1 && _listeVersion.First().Statut == EnumStatutVersion.EnComposition;
                 // Without a patch request the configuration extension is used; with one, the
                 // extension depends on the single in-design case.
                 var extention = !_estPatchDemande ? PackagerRules.ExtentionPackageParametrage : (demandePatchDeVersion ? PackagerRules.ExtentionPackageVersionEnCours : PackagerRules.ExtentionPackagePatch);
@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (!demandeExtractionVEC && !estPatchDemande
                 // VEC: On accepte tout type de fichier si c'est une demande d'extraction VEC
                 // PATCH: On accepte tout type de fichier si c'est une demande de patchs, par contre le fichier créé sera un patch.
-                && listeVersion.Any(v => v.Statut == EnumStatutVersion.EnCours || v.Statut == EnumStatutVersion.Livree))
+                && listeVersion.Any(v => v.Statut == EnumStatutVersion.EnCours || v.Statut == EnumStatutVersion.EnProduction))
             {
                 // Demander confirmation à l'utilisateur d'effectuer la vérification du paramétrage, sauf pour un patch
                 if ((!toujoursDemanderLesVerifications
@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         VerificationParametrageModule.VerifierParametrageEtAfficherRapport(
                             listeVersion.Select(v => v.Id),
                             TypeDestinationPackage == EnumTypeDestinationPackage.Test
-                            || UIContext.DefaultContext.EstPosteReseauLanlavik, out var etatValidation);
+                            || ApplicationParametreeUIContext.DefaultContext.EstPosteReseauLanlavik, out var etatValidation);
                     ret.Merge(resVerification);
                     if (!ret.IsSuccess || resVerification.Value == DialogResult.Cancel)
                     {
@@ -150,8 +150,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     {
                         // An invalid state blocks packaging only off the network workstation and
                         // outside a Test destination; otherwise it is only reported.
-                        if (!UIContext.DefaultContext.EstPosteReseauLanlavik
-                            && etatValidation == EnumEtatValidation.Invalide
+                        if (!ApplicationParametreeUIContext.DefaultContext.EstPosteReseauLanlavik
+                            && etatValidation == EnumEtatValidation.Erreur
                             && TypeDestinationPackage != EnumTypeDestinationPackage.Test)
                         {
                             DialogBox.Warning("ApplicationParametree.Administrer.MessageVersion.ErreurDetectee");
@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 Id = Guid.NewGuid(),
                 DateCreation = DateTime.Now,
                 Proprietaire =
-                    UIContext.DefaultContext.PerimetreActif.Name ?? UIContext.DefaultContext.PerimetreActif.Suffixe,
+                    ApplicationParametreeUIContext.DefaultContext.PerimetreActif.Name ?? ApplicationParametreeUIContext.DefaultContext.PerimetreActif.Suffixe,
                 Chemin = PreferencesAffichage.Default.LivraisonVersion.DernierCheminPackage
             };
             CalculerTypeDestination();
@@ -213,16 +213,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 TypeDestinationPackage = EnumTypeDestinationPackage.Patch;
             }
-            else if (_listeVersion.All(v => v.Statut == EnumStatutVersion.Livree))
+            else if (_listeVersion.All(v => v.Statut == EnumStatutVersion.EnProduction))
             {
                 ProposerChoixDestination = true;
                 TypeDestinationPackage = EnumTypeDestinationPackage.Test;
             }
-            else if (_listeVersion.All(v => v.Statut == EnumStatutVersion.Livree || v.Statut == EnumStatutVersion.EnCours))
+            else if (_listeVersion.All(v => v.Statut == EnumStatutVersion.EnProduction || v.Statut == EnumStatutVersion.EnCours))
             {
                 TypeDestinationPackage = EnumTypeDestinationPackage.Test;
             }
-            else if (_listeVersion.All(v => v.Statut == EnumStatutVersion.Livree || v.Statut == EnumStatutVersion.Gelee))
+            else if (_listeVersion.All(v => v.Statut == EnumStatutVersion.EnProduction || v.Statut == EnumStatutVersion.Gelee))
             {
                 TypeDestinationPackage = EnumTypeDestinationPackage.Patch;
             }
@@ -291,14 +291,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     {
                         Package = CurrentEntity,
                         ListeVersionId = _listeVersion.Select(v => v.Id),
-                        PerimetreCreateurId = UIContext.DefaultContext.PerimetreIdActif,
-                        ListePerimetreAutorise = UIContext.DefaultContext.ListePerimetreAutorise,
+                        PerimetreCreateurId = ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif,
+                        ListePerimetreAutorise = ApplicationParametreeUIContext.DefaultContext.ListePerimetreAutorise,
                         VersionApplication = Assembly.GetExecutingAssembly().GetName().Version,
                         VersionBdd = GeneralesRules.ObtenirVersionSchemaCOPROFI(),
                         EstPatch = _estPatchDemande,
-                        CodeUtilisateur = UIContext.DefaultContext.CodeUtilisateur,
+                        CodeUtilisateur = ApplicationParametreeUIContext.DefaultContext.CodeUtilisateur,
                         TypeDestinationPackage = TypeDestinationPackage,
-                        EstSurReseauLanlavik = UIContext.DefaultContext.EstPosteReseauLanlavik
+                        EstSurReseauLanlavik = ApplicationParametreeUIContext.DefaultContext.EstPosteReseauLanlavik
                     };
                     // A service error is reported, but ret stays true, so the caller still treats
                     // the save as a success.
@@ -368,8 +368,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     if (
                         !CheckBusinessResult(
                             ServiceProviderHelper<IVersionParametrageService>.Instance.CalculerProcessusDependant(
-                                version.Id, UIContext.DefaultContext.ListePerimetreIdAutorise,
-                                UIContext.DefaultContext.PerimetreIdActif)))
+                                version.Id, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
+                                ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)))
                     {
                         ret = false;
                         break;

@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // Enregistrer.
                 _contexteUtilisation = parametres;
                 // Métier
-                BusinessResult<ParamBranche> result = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(parametres.ArbreId, parametres.BrancheId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, true, true, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                BusinessResult<ParamBranche> result = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirParamBranche(parametres.ArbreId, parametres.BrancheId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, true, true, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 if (CheckBusinessResult(result))
                 {
 

@@ -425,7 +425,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 switch (CurrentEntity.ListeColonne[i].TypeDonneeDefinition)
                 {
-                    case EnumTypeDonnee.Reel:
+                    case EnumTypeDonnee.Decimal:
                     case EnumTypeDonnee.Entier:
                     case EnumTypeDonnee.Pourcentage:
                         e.NewEntity.ListeString.Add(new UINupleString());
@@ -437,8 +437,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         });
                         break;
 
-                    case EnumTypeDonnee.Texte:
-                    case EnumTypeDonnee.TexteRicheEnrichi:
+                    case EnumTypeDonnee.String:
+                    case EnumTypeDonnee.TextEnrichi:
                         e.NewEntity.ListeString.Add(new UINupleString
                         {
                             Chaine = String.Empty,
@@ -449,7 +449,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         e.NewEntity.ListeNum.Add(new UINupleDoubleNullable());
                         break;
 
-                    case EnumTypeDonnee.Booleen:
+                    case EnumTypeDonnee.Bool:
                         e.NewEntity.ListeString.Add(new UINupleString());
                         e.NewEntity.ListeBool.Add(new UINupleBool
                         {
@@ -460,7 +460,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         break;
 
                     case EnumTypeDonnee.Date:
-                    case EnumTypeDonnee.DateHeure:
+                    case EnumTypeDonnee.DateTime:
                         e.NewEntity.ListeString.Add(new UINupleString());
                         e.NewEntity.ListeBool.Add(new UINupleBool());
                         e.NewEntity.ListeDate.Add(new UINupleDateTimeNullable{ValeurId = Guid.NewGuid()});
@@ -629,7 +629,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 entite.EstPlanComptableAgricole = param.NupleSelectionne.EstSurchargeablePlanComptableAgricole;
 
                 _listeDonneeValeurAjoutee = new List<DonneeValeurInstanceNuple>();
-                var colonne = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeDonneeDefinitionDansNuplePourNupleId(param.NupleSelectionne.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                var colonne = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeDonneeDefinitionDansNuplePourNupleId(param.NupleSelectionne.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 if (CheckBusinessResult(colonne) && !EnumerableHelper.IsNullOrEmpty(colonne.Value))
                 {
                     entite.ListeColonne = colonne.Value;
@@ -638,7 +638,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // value placement relies on ListeColonne being sorted by OrdreColonne.
                     if (CheckBusinessResult(ObtenirOrdreColonne(param.NupleSelectionne.Id, entite)))
                     {
-                        var ligneInstance = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeLigneInstanceNuple(param.NupleSelectionne.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                        var ligneInstance = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeLigneInstanceNuple(param.NupleSelectionne.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 
                         if (CheckBusinessResult(ligneInstance) && !EnumerableHelper.IsNullOrEmpty(ligneInstance.Value))
                         {
@@ -669,11 +669,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             var businessResult = new BusinessResult();
 
-            var instance = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeInstanceNupleAvecValeur(nupleId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+            var instance = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeInstanceNupleAvecValeur(nupleId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
             businessResult.Merge(instance);
             if (businessResult.IsSuccess && !EnumerableHelper.IsNullOrEmpty(instance.Value))
             {
-                var ordreValeur = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeOrdreValeurNuple(nupleId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                var ordreValeur = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeOrdreValeurNuple(nupleId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 businessResult.Merge(ordreValeur);
                 if (businessResult.IsSuccess && !EnumerableHelper.IsNullOrEmpty(ordreValeur.Value))
                 {
@@ -808,8 +808,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             switch (valeur.TypeDonneeDefinition)
             {
-                case EnumTypeDonnee.Texte:
-                case EnumTypeDonnee.TexteRicheEnrichi:
+                case EnumTypeDonnee.String:
+                case EnumTypeDonnee.TextEnrichi:
                     uiValeur.ListeString.Add(new UINupleString
                     {
                         ValeurId = valeur.DonneeValeurId,
@@ -820,7 +820,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     uiValeur.ListeDate.Add(new UINupleDateTimeNullable());
                     break;
 
-                case EnumTypeDonnee.Booleen:
+                case EnumTypeDonnee.Bool:
                     uiValeur.ListeString.Add(new UINupleString());
                     uiValeur.ListeBool.Add(new UINupleBool
                     {
@@ -832,7 +832,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     break;
 
                 case EnumTypeDonnee.Date:
-                case EnumTypeDonnee.DateHeure:
+                case EnumTypeDonnee.DateTime:
                     uiValeur.ListeString.Add(new UINupleString());
                     uiValeur.ListeBool.Add(new UINupleBool());
                     uiValeur.ListeNum.Add(new UINupleDoubleNullable());
@@ -844,7 +844,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                     break;
 
-                case EnumTypeDonnee.Reel:
+                case EnumTypeDonnee.Decimal:
                 case EnumTypeDonnee.Entier:
                 case EnumTypeDonnee.Pourcentage:
                     uiValeur.ListeString.Add(new UINupleString());
@@ -1092,20 +1092,20 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         {
                             switch (colonne.TypeDonneeDefinition)
                             {
-                                case EnumTypeDonnee.Texte:
+                                case EnumTypeDonnee.String:
                                     donneeCle = donneeCle + ligne.ListeString[indiceColonne].Chaine;
                                     break;
 
-                                case EnumTypeDonnee.Booleen:
+                                case EnumTypeDonnee.Bool:
                                     donneeCle = donneeCle + Convert.ToString(ligne.ListeBool[indiceColonne].Booleen, CultureInfo.InvariantCulture);
                                     break;
 
                                 case EnumTypeDonnee.Date:
-                                case EnumTypeDonnee.DateHeure:
+                                case EnumTypeDonnee.DateTime:
                                     donneeCle = donneeCle + Convert.ToString((ligne.ListeDate[indiceColonne].Date).Value, CultureInfo.InvariantCulture);
                                     break;
 
-                                case EnumTypeDonnee.Reel:
+                                case EnumTypeDonnee.Decimal:
                                 case EnumTypeDonnee.Entier:
                                 case EnumTypeDonnee.Pourcentage:
                                     donneeCle = donneeCle + Convert.ToString(ligne.ListeNum[indiceColonne].Numeric, CultureInfo.InvariantCulture);
@@ -1174,21 +1174,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                     switch (colonne.TypeDonneeDefinition)
                     {
-                        case EnumTypeDonnee.Texte:
-                        case EnumTypeDonnee.TexteRicheEnrichi:
+                        case EnumTypeDonnee.String:
+                        case EnumTypeDonnee.TextEnrichi:
                             valeurDonnee = ligneValeur.ListeString[indiceColonne].Chaine;
                             break;
 
-                        case EnumTypeDonnee.Booleen:
+                        case EnumTypeDonnee.Bool:
                             valeurDonnee = Convert.ToString(ligneValeur.ListeBool[indiceColonne].Booleen, CultureInfo.InvariantCulture);
                             break;
 
                         case EnumTypeDonnee.Date:
-                        case EnumTypeDonnee.DateHeure:
+                        case EnumTypeDonnee.DateTime:
                             valeurDonnee = Convert.ToString((ligneValeur.ListeDate[indiceColonne].Date).Value, CultureInfo.InvariantCulture);
                             break;
 
-                        case EnumTypeDonnee.Reel:
+                        case EnumTypeDonnee.Decimal:
                         case EnumTypeDonnee.Entier:
                         case EnumTypeDonnee.Pourcentage:
                             valeurDonnee = Convert.ToString(ligneValeur.ListeNum[indiceColonne].Numeric, CultureInfo.InvariantCulture);
@@ -1243,8 +1243,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     switch (donneeDefinition.TypeDonneeDefinition)
                     {
-                        case EnumTypeDonnee.Texte:
-                        case EnumTypeDonnee.TexteRicheEnrichi:
+                        case EnumTypeDonnee.String:
+                        case EnumTypeDonnee.TextEnrichi:
                             if (String.IsNullOrEmpty(valeurView.ListeString[indiceColonne].Chaine))
                             {
                                 // During logical deletion an emptied key is restored from the
@@ -1261,7 +1261,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             break;
 
                         case EnumTypeDonnee.Date:
-                        case EnumTypeDonnee.DateHeure:
+                        case EnumTypeDonnee.DateTime:
                             if (!valeurView.ListeDate[indiceColonne].Date.HasValue)
                             {
                                 if (_estEnSuppressionLogique)
@@ -1275,7 +1275,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             }
                             break;
 
-                        case EnumTypeDonnee.Reel:
+                        case EnumTypeDonnee.Decimal:
                         case EnumTypeDonnee.Entier:
                         case EnumTypeDonnee.Pourcentage:
                             if (!valeurView.ListeNum[indiceColonne].Numeric.HasValue)
@@ -1305,7 +1305,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             var businessResult = new BusinessResult();
 
-            foreach (var colonne in CurrentItem.Entity.ListeColonne.Where(c => c.TypeDonneeDefinition == EnumTypeDonnee.TexteRicheEnrichi))
+            foreach (var colonne in CurrentItem.Entity.ListeColonne.Where(c => c.TypeDonneeDefinition == EnumTypeDonnee.TextEnrichi))
             {
                 // OrdreColonne is used as the list index, which relies on the 0-based renumbering
                 // done at load.
@@ -1471,23 +1471,23 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     {
                         switch (colonne.TypeDonneeDefinition)
                         {
-                            case EnumTypeDonnee.Texte:
-                            case EnumTypeDonnee.TexteRicheEnrichi:
+                            case EnumTypeDonnee.String:
+                            case EnumTypeDonnee.TextEnrichi:
                                 // New periods get fresh value ids so their cells are saved as new
                                 // values and do not overwrite the source period.
                                 ligneInstance.ListeString[colonne.OrdreColonne].ValeurId = Guid.NewGuid();
                                 break;
 
-                            case EnumTypeDonnee.Booleen:
+                            case EnumTypeDonnee.Bool:
                                 ligneInstance.ListeBool[colonne.OrdreColonne].ValeurId = Guid.NewGuid();
                                 break;
 
                             case EnumTypeDonnee.Date:
-                            case EnumTypeDonnee.DateHeure:
+                            case EnumTypeDonnee.DateTime:
                                 ligneInstance.ListeDate[colonne.OrdreColonne].ValeurId = Guid.NewGuid();
                                 break;
 
-                            case EnumTypeDonnee.Reel:
+                            case EnumTypeDonnee.Decimal:
                             case EnumTypeDonnee.Entier:
                             case EnumTypeDonnee.Pourcentage:
                                 ligneInstance.ListeNum[colonne.OrdreColonne].ValeurId = Guid.NewGuid();
@@ -1810,21 +1810,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             {
                                 switch (colonne.TypeDonneeDefinition)
                                 {
-                                    case EnumTypeDonnee.Texte:
-                                    case EnumTypeDonnee.TexteRicheEnrichi:
+                                    case EnumTypeDonnee.String:
+                                    case EnumTypeDonnee.TextEnrichi:
                                         clone.ListeString[colonne.OrdreColonne].ValeurId = valeurAModifier.ListeString[colonne.OrdreColonne].ValeurId;
                                         break;
 
-                                    case EnumTypeDonnee.Booleen:
+                                    case EnumTypeDonnee.Bool:
                                         clone.ListeBool[colonne.OrdreColonne].ValeurId = valeurAModifier.ListeBool[colonne.OrdreColonne].ValeurId;
                                         break;
 
                                     case EnumTypeDonnee.Date:
-                                    case EnumTypeDonnee.DateHeure:
+                                    case EnumTypeDonnee.DateTime:
                                         clone.ListeDate[colonne.OrdreColonne].ValeurId = valeurAModifier.ListeDate[colonne.OrdreColonne].ValeurId;
                                         break;
 
-                                    case EnumTypeDonnee.Reel:
+                                    case EnumTypeDonnee.Decimal:
                                     case EnumTypeDonnee.Entier:
                                     case EnumTypeDonnee.Pourcentage:
                                         clone.ListeNum[colonne.OrdreColonne].ValeurId = valeurAModifier.ListeNum[colonne.OrdreColonne].ValeurId;

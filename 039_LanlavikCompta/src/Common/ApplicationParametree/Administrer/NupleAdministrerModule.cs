@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     businessResult = new BusinessResult<bool> { Value = true };
                     var relationNupleSelectionnee = CurrentItem.ListeRelationNuple.CurrentItem;
-                    var br = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationNupleSelectionnee.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    var br = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationNupleSelectionnee.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                     businessResult.Merge(br);
                     // A relation cannot be deleted while any formula in the active perimeter
                     // refers to it; Value is forced to true only when no formula uses it.
@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         businessResult.Merge(VerifierSupprimerRelationPourNuple(nuple.Id));
                         if (businessResult.IsSuccess)
                         {
-                            var brNupleUtiliseDansDonneeDefinition = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeDefinitionUtilisantNuple(nuple.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                            var brNupleUtiliseDansDonneeDefinition = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeDefinitionUtilisantNuple(nuple.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                             businessResult.Merge(brNupleUtiliseDansDonneeDefinition);
 
                             if (businessResult.IsSuccess)
@@ -481,7 +481,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void CategorieIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Nuple, NupleView, Guid> e)
         {
             // Récupération de la catégorie
-            var brCategorie = InstanceFor<CategorieDataProvider>(CategorieDataProvider.DataProviderDescription).ObtenirCategorie(e.EntityView.CategorieId);
+            var brCategorie = InstanceFor<CategorieDataProvider>(CategorieDataProvider.DataProviderDescription).ObtenirCategorie(e.EntityView.CategorieId, null);
             // The process follows the category only when it is found; otherwise the previous
             // ProcessusId is kept.
             if (CheckBusinessResult(brCategorie) && brCategorie.Value != null)
@@ -592,7 +592,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 var estClasseParentLivree = false;
                 if (!CurrentItem.ListeRelationNuple.CurrentItem.ClasseMetierParentId.IsNullOrEmpty())
                 {
-                    var brClasseMetier = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(CurrentItem.ListeRelationNuple.CurrentItem.ClasseMetierParentId);
+                    var brClasseMetier = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(CurrentItem.ListeRelationNuple.CurrentItem.ClasseMetierParentId, null);
                     if (CheckBusinessResult(brClasseMetier) && brClasseMetier.Value != null)
                     {
                         estClasseParentLivree = brClasseMetier.Value.EstLivree;
@@ -649,7 +649,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (relationNupleSelectionnee != null)
             {
                 // Récupération de la classe métier parent
-                var brClasseMetier = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(relationNupleSelectionnee.ClasseMetierParentId);
+                var brClasseMetier = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(relationNupleSelectionnee.ClasseMetierParentId, null);
                 // Récupération du nuple enfant
                 var brNuple = InstanceFor<NupleDataProvider>(NupleDataProvider.DataProviderDescription).ObtenirNuple(relationNupleSelectionnee.NupleEnfantId);
                 if (CheckBusinessResult(brNuple) && CheckBusinessResult(brClasseMetier) && brClasseMetier.Value != null && brNuple.Value != null)
@@ -736,7 +736,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 else
                 {
                     // Récupération de la liste des classes métiers
-                    var brClasseMetier = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirListeClasseMetier();
+                    var brClasseMetier = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirListeClasseMetier(null);
                     businessResult.Merge(brClasseMetier);
 
                     if (businessResult.IsSuccess)
@@ -767,7 +767,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                     {
                                         // The parent class is assumed to exist; a failed lookup
                                         // here is not caught.
-                                        var classeMetierParent = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(rn.ClasseMetierParentId).Value.Libelle;
+                                        var classeMetierParent = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(rn.ClasseMetierParentId, null).Value.Libelle;
                                         var nupleEnfant = CurrentItem.ListeNuple.First(c => c.Id.IsEqual(rn.NupleEnfantId)).Libelle;
                                         businessResult.AddError(() => nouveauNuple.Libelle, BusinessErrorKindsApplicationParametree.DonneeExisteDeja, BusinessErrorResApplicationParametree.Nuple.NupleExisteDejaRelation, classeMetierParent, nupleEnfant);
                                     }
@@ -824,7 +824,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                     if (businessResult.IsSuccess)
                     {
-                        var brClasseParent = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(relationNuple.ClasseMetierParentId);
+                        var brClasseParent = InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(relationNuple.ClasseMetierParentId, null);
                         businessResult.Merge(brClasseParent);
 
                         if (businessResult.IsSuccess && brClasseParent.Value != null)
@@ -845,7 +845,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // Vérification que la relation n'existe pas déjà
                     if (businessResult.IsSuccess)
                     {
-                        var brListeRelationClasseMetier = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeRelationClasseMetier(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                        var brListeRelationClasseMetier = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeRelationClasseMetier(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                         businessResult.Merge(brListeRelationClasseMetier);
 
                         // A clash with an existing business-class relation counts whether the
@@ -917,7 +917,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // most one relation is reported.
             foreach (var relationNuple in CurrentItem.ListeRelationNuple.Where(r => r.NupleEnfantId.IsEqual(nupleId)))
             {
-                var brListeIdFormule = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationNuple.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                var brListeIdFormule = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationNuple.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 businessResult.Merge(brListeIdFormule);
                 if (!businessResult.IsSuccess)
                 {
@@ -991,11 +991,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             var br = new BusinessResult();
             // The loads are chained: each one runs only if the previous one succeeded, and br
             // collects every error so CheckBusinessResult can report them together.
-            brListeNuple = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeNuple(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+            brListeNuple = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeNuple(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
             br.Merge(brListeNuple);
             if (br.IsSuccess)
             {
-                brListeRelationNuple = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeRelationNuple(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                brListeRelationNuple = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeRelationNuple(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 br.Merge(brListeRelationNuple);
                 if (br.IsSuccess)
                 {
@@ -1040,7 +1040,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // Récupération de la liste des nuples valorisés
                 if (!CurrentEntity.ListeNuple.IsNullOrEmpty())
                 {
-                    var brNuplesValorisesId = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeNupleValoriseId(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    var brNuplesValorisesId = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeNupleValoriseId(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                     if (CheckBusinessResult(brNuplesValorisesId) && !brNuplesValorisesId.Value.IsNullOrEmpty())
                     {
                         foreach (var nupleView in CurrentItem.ListeNuple)

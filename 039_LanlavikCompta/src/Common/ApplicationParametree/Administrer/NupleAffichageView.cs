@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // left as it was, so both can stay set after the formula changes kind.
                     if (businessResult.Value.ExpressionCompilee.TypeNoeud == EnumTypeDonnee.ExpressionMetier)
                         this.ClasseMetierId = fromVerifRuleNoeudFormule.Value;
-                    else if (businessResult.Value.ExpressionCompilee.TypeNoeud == EnumTypeDonnee.Nuple)
+                    else if (businessResult.Value.ExpressionCompilee.TypeNoeud == EnumTypeDonnee.InstanceNuple)
                         this.NupleId = fromVerifRuleNoeudFormule.Value;
                 }
             }

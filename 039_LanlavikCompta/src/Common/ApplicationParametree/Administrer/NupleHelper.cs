@@ -331,7 +331,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // definition id set, and no value.
                 switch (dvin.TypeDonneeDefinition)
                 {
-                    case EnumTypeDonnee.Texte:
+                    case EnumTypeDonnee.String:
                     case EnumTypeDonnee.Nomenclature:
                         // The slot in each typed list is picked by the column's OrdreColonne, not
                         // by its position in listeColonne, so every list must hold an entry at
@@ -341,19 +341,19 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         dvin.ValeurString = uiInstanceNupleValeur.ListeString[dddnv.OrdreColonne.Value].Chaine;
                         break;
 
-                    case EnumTypeDonnee.Booleen:
+                    case EnumTypeDonnee.Bool:
                         dvin.DonneeValeurId = uiInstanceNupleValeur.ListeBool[dddnv.OrdreColonne.Value].ValeurId;
                         dvin.ValeurBool = uiInstanceNupleValeur.ListeBool[dddnv.OrdreColonne.Value].Booleen;
                         break;
 
                     case EnumTypeDonnee.Date:
-                    case EnumTypeDonnee.DateHeure:
+                    case EnumTypeDonnee.DateTime:
                         dvin.DonneeValeurId = uiInstanceNupleValeur.ListeDate[dddnv.OrdreColonne.Value].ValeurId;
                         dvin.ValeurDate = uiInstanceNupleValeur.ListeDate[dddnv.OrdreColonne.Value].Date;
                         break;
 
                     case EnumTypeDonnee.Entier:
-                    case EnumTypeDonnee.Montant:
+                    case EnumTypeDonnee.Monetaire:
                     case EnumTypeDonnee.Pourcentage:
                         dvin.DonneeValeurId = uiInstanceNupleValeur.ListeNum[dddnv.OrdreColonne.Value].ValeurId;
                         dvin.ValeurDecimal = uiInstanceNupleValeur.ListeNum[dddnv.OrdreColonne.Value].Numeric;

@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // Compiles the display condition as a Logique formula, against the authorised
                 // perimeters and the active perimeter of the default UI context. This is skipped
                 // when validation has already failed or there is no formula.
-                businessResult.Merge(DonneeFormuleView.CompilerFormule(e.EntityView.ConditionAffichageFormule, EnumTypeDonnee.Logique, false, null, null, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false));
+                businessResult.Merge(DonneeFormuleView.CompilerFormule(e.EntityView.ConditionAffichageFormule, EnumTypeDonnee.Bool, false, null, null, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false));
             }
 
             // The result goes through the formula view's CheckBusinessResult even when the compile

@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 				return;
 			}
 
-			if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Domaine)
+			if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine)
 			{
 				e.EntityView.NomArbreSaisissable = (e.EntityView.NomAfficheDom != null) ? e.EntityView.NomAfficheDom.Titre : string.Empty;
 			}
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 			e.NewEntity.PerimetreId = ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif;
 			e.NewEntity.ContenuMenuId = Guid.NewGuid();
 			e.NewEntity.PerimetreContenuMenuId = ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif;
-			if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Domaine)
+			if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine)
 			{
 				e.NewEntity.NomAfficheDom = new NomAffiche{
 				    ElementId = e.NewEntity.ArbreId,
@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// <param name="e">The <see cref="Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs&lt;ParamArbre, ParamArbreView, string&gt;" /> instance containing the event data.</param>
 		private static void NomArbreSaisissableProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamArbre, ParamArbreView, string> e)
 		{
-			if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Domaine)
+			if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine)
 			{
 				if (e.EntityView.NomAfficheDom != null)
 				{

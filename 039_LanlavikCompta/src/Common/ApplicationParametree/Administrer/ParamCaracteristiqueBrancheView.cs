@@ -316,7 +316,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 			// Any opening mode other than Aucune means an add-on screen will be opened, so a
 			// screen must be chosen.
-			if (e.EntityView.EcranComplementaireModeOuverture != EnumEcranModeOuverture.Aucune)
+			if (e.EntityView.EcranComplementaireModeOuverture != EnumEcranModeOuverture.Aucun)
 			{
 				if (e.EntityView.EcranComplementaireId == null)
 				{

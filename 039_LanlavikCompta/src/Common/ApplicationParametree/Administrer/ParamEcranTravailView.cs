@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 e.BusinessResult.AddError(() => paramEcran.ClasseMetierMaitreId, BusinessErrorKindsApplicationParametree.DonneeObligatoire, BusinessErrorResApplicationParametree.ErreursCommunes.DonneeObligatoire);
             }
             if (!e.EntityView.Module.CheckBusinessResult(DonneeFormuleView.CompilerFormule(e.EntityView.CriteresSelectionInstance.DonneeFormule
-                , EnumTypeDonnee.Booleen
+                , EnumTypeDonnee.Bool
                 , false
                 , null
                 , null

@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     case EnumTypeEcran.Saisie:
                         stringRes = "ApplicationParametree.Administrer.AdministrerListeEcranForm.AbrevEI";
                         break;
-                    case EnumTypeEcran.None:
+                    case EnumTypeEcran.Aucun:
                         break;
                     case EnumTypeEcran.Suivi:
                         stringRes = "ApplicationParametree.Administrer.AdministrerListeEcranForm.AbrevEE";

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 ApplicationParametreeUIContext uiContext = ApplicationParametreeUIContext.DefaultContext;
                 // Only a Dossier scope uses the Dom tree; every other scope type falls back to the
                 // Std tree.
-                if(uiContext.PerimetreActif.TypePerimetre == EnumPerimetre.Dossier)
+                if(uiContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDossier)
                 {
                     return this.ListeParamArbreDom;
                 }

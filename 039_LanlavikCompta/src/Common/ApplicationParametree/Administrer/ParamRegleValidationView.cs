@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             ParamRegleValidation entity = e.EntityView.Entity as ParamRegleValidation;
             ParamRegleValidationView validationView = e.EntityView as ParamRegleValidationView;
 
-            if (validationView.TypeValidation == EnumEvenementValidationEcran.ValidationInstance)
+            if (validationView.TypeValidation == EnumEvenementValidationEcran.Instance)
             {
                 if (validationView.ClasseId == null)
                 {
@@ -257,7 +257,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return this.TypeValidation == EnumEvenementValidationEcran.ValidationInstance;
+                return this.TypeValidation == EnumEvenementValidationEcran.Instance;
             }
         }
 

@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     private bool EnregistrerListeProcessus()
     {
       // Sends the added, modified and deleted sets in one call for the active perimeter.
-      var resultat = ServiceProviderHelper<IProcessusService>.Instance.EnregistrerListeProcessus(this.AddedEntities, this.ModifiedEntities, this.DeletedEntities, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+      var resultat = ServiceProviderHelper<IProcessusService>.Instance.EnregistrerListeProcessus(this.AddedEntities, this.ModifiedEntities, this.DeletedEntities, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 
       if (CheckBusinessResult(resultat))
       {

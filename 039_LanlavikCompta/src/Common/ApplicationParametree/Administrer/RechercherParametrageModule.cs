@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void OuvrirParametrageEcran(Guid ecranId)
         {
             Wait.EnableWaitStatus();
-            BusinessResult<ParamEcran> paramEcranRetourne = new ObjectContext(null).InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(ecranId);
+            BusinessResult<ParamEcran> paramEcranRetourne = new ObjectContext(null).InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(ecranId, null);
 
             if (CheckBusinessResult(paramEcranRetourne))
             {
@@ -341,7 +341,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void OuvrirParametrageEcranDev(Guid ecranId)
         {
             Wait.EnableWaitStatus();
-            BusinessResult<ParamEcran> paramEcranRetourne = new ObjectContext(null).InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(ecranId);
+            BusinessResult<ParamEcran> paramEcranRetourne = new ObjectContext(null).InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(ecranId, null);
 
             if (CheckBusinessResult(paramEcranRetourne))
             {
@@ -369,7 +369,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void OuvrirParametrageEcranRegle(ElementRechercherView elementRechercherView)
         {
             Wait.EnableWaitStatus();
-            BusinessResult<ParamEcran> paramEcranRetourne = new ObjectContext(null).InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(elementRechercherView.ElementParametrableId);
+            BusinessResult<ParamEcran> paramEcranRetourne = new ObjectContext(null).InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirParamEcran(elementRechercherView.ElementParametrableId, null);
 
             if (CheckBusinessResult(paramEcranRetourne))
             {
@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             Wait.EnableWaitStatus();
 
-            BusinessResult<ParamArbreSimplifie> paramArbreRetournee = new ObjectContext(null).InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription).ObtenirArbre(arbreId);
+            BusinessResult<ParamArbreSimplifie> paramArbreRetournee = new ObjectContext(null).InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription).ObtenirArbre(arbreId, null);
             if (CheckBusinessResult(paramArbreRetournee))
             {
                 if(paramArbreRetournee.Value != null)
@@ -436,7 +436,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void OuvrirParametrageRelationClasseMetierFiltree(Guid classeMetierOuEcranId)
         {
             Wait.EnableWaitStatus();
-            BusinessResult<ClasseMetier> classeMetierRetourne = new ObjectContext(null).InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(classeMetierOuEcranId);
+            BusinessResult<ClasseMetier> classeMetierRetourne = new ObjectContext(null).InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(classeMetierOuEcranId, null);
             if (CheckBusinessResult(classeMetierRetourne))
             {
                 // The wait status is turned off as soon as the result is accepted, on both the

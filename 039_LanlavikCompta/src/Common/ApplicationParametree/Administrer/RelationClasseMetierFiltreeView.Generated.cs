@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
                 if(e.BusinessResult.IsSuccess)
                 {
-                    if(!e.EntityView.FormuleFiltrage.CheckBusinessResult(DonneeFormuleView.CompilerFormule(e.EntityView.FormuleFiltrage, EnumTypeDonnee.Booleen, isFiltrageSurClasseMetierAutorise: false, classeMetierId: e.EntityView.ClasseMetierId, listePerimetreIdAutorise: ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, perimetreIdActif: ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)))
+                    if(!e.EntityView.FormuleFiltrage.CheckBusinessResult(DonneeFormuleView.CompilerFormule(e.EntityView.FormuleFiltrage, EnumTypeDonnee.Bool, isFiltrageSurClasseMetierAutorise: false, classeMetierId: e.EntityView.ClasseMetierId, listePerimetreIdAutorise: ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, perimetreIdActif: ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)))
                     {
                         e.BusinessResult.AddError(() => relationAValider.FormuleFiltrage, BusinessErrorKindsApplicationParametree.RelationClasseMetierFiltreeRetourFormule, BusinessErrorResApplicationParametree.ParamEcranTravail.RelationClasseMetierFiltreeRetourFormule);
                     }

@@ -139,7 +139,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 try
                 {
                     var classeMetierResult =
-                        e.EntityView.Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(e.CurrentValue);
+                        e.EntityView.Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(e.CurrentValue, null);
                     if (this.CheckBusinessResult(classeMetierResult))
                     {
                         if (classeMetierResult.Value != null)
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 this.ClasseMetierAssocieeId = estClasseMetierEnfant ? ClasseMetierEnfantId : ClasseMetierParentId;
 
                 var classeMetierResult =
-                    Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(ClasseMetierAssocieeId);
+                    Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(ClasseMetierAssocieeId, null);
                 if (this.CheckBusinessResult(classeMetierResult) && classeMetierResult.Value != null)
                     this.ProcessusAssocieId = classeMetierResult.Value.ProcessusId;
             }

@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if(!GuidHelper.IsNullOrEmpty(this.ClasseMetierParentId))
                 {
-                    var classeMetierResult = Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(this.ClasseMetierParentId);
+                    var classeMetierResult = Module.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription).ObtenirClasseMetier(this.ClasseMetierParentId, null);
                     if (CheckBusinessResult(classeMetierResult) && classeMetierResult.Value != null)
                     {
                         this.ProcessusParentId = classeMetierResult.Value.ProcessusId;

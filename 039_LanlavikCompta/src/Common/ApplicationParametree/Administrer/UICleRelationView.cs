@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             
             if (uiCleRelation.TypeDonnee is EnumTypeDonnee typeDonnee)
             {
-                if (typeDonnee == EnumTypeDonnee.TexteEnrichi)
+                if (typeDonnee == EnumTypeDonnee.TextEnrichi)
                 {
                     if (uiCleRelation.EstPartieDeCle is bool estPartieDeCle)
                     {

@@ -6,8 +6,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Diagnostics;
-using GI.ExternalEntities.Entities;
-using GI.ExternalEntities.Activity;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

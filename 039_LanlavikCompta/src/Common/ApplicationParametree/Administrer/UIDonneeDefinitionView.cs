@@ -586,7 +586,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>Gets <see cref="EstVisibleColonneTextEnrichi"/> value.</summary>
 		public bool EstVisibleColonneTextEnrichi
 		{
-			get { return DonneeDefinition.TypeDonnee == EnumTypeDonnee.TexteEnrichi; }
+			get { return DonneeDefinition.TypeDonnee == EnumTypeDonnee.TextEnrichi; }
 		}
 		#endregion
 
@@ -594,7 +594,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>Gets <see cref="EstVisibleColonneString"/> value.</summary>
 		public bool EstVisibleColonneString
 		{
-			get { return DonneeDefinition.TypeDonnee == EnumTypeDonnee.Texte; }
+			get { return DonneeDefinition.TypeDonnee == EnumTypeDonnee.String; }
 		}
 		#endregion
 
@@ -610,7 +610,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>Gets <see cref="EstVisibleColonneDate"/> value.</summary>
 		public bool EstVisibleColonneDate
 		{
-			get { return DonneeDefinition.TypeDonnee == EnumTypeDonnee.Date || DonneeDefinition.TypeDonnee == EnumTypeDonnee.DateHeure; }
+			get { return DonneeDefinition.TypeDonnee == EnumTypeDonnee.Date || DonneeDefinition.TypeDonnee == EnumTypeDonnee.DateTime; }
 		}
 		#endregion
 

@@ -148,9 +148,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                 switch (donnee.TypeDonnee)
                                 {
                                     case EnumTypeDonnee.Entier:
-                                    case EnumTypeDonnee.DateSeule:
-                                    case EnumTypeDonnee.Booleen:
-                                    case EnumTypeDonnee.TexteLibre:
+                                    case EnumTypeDonnee.Date:
+                                    case EnumTypeDonnee.Bool:
+                                    case EnumTypeDonnee.String:
                                     case EnumTypeDonnee.Decimal:
                                     case EnumTypeDonnee.Monetaire:
                                         if (illegal)
@@ -159,7 +159,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                                 attrName.Value, PamlDescription.ComputedField.OverrideValue, PamlDescription.ComputedField.TypeDonnee);
                                         }
                                         break;
-                                    case EnumTypeDonnee.DateHeure:
+                                    case EnumTypeDonnee.DateTime:
                                     case EnumTypeDonnee.Heure:
                                         if (!illegal)
                                         {
@@ -245,11 +245,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         // A formula used by a business-class lookup must yield a class node, and
                         // one used by a nuple lookup must yield a nuple node. A mismatch is
                         // reported with the ListId and the setting Id.
-                        if (kvp.Key == EnumTypeElement.ClasseMetier && formuleSimplifieBr.Value.TypeNoeud != EnumTypeDonnee.Classe)
+                        if (kvp.Key == EnumTypeElement.ClasseMetier && formuleSimplifieBr.Value.TypeNoeud != EnumTypeDonnee.InstanceClasseMetier)
                         {
                             resultat.AddError(BusinessErrorKindsApplicationParametree.PamlSettingIncompletListIdIncoherent, BusinessErrorResApplicationParametree.ParamEcranTravail.PamlSettingIncompletListIdIncoherentClasse, pairInvalide.Item1, ParseurPamlRules.GetAttributeValue(pairInvalide.Item2, PamlDescription.General.Id));
                         }
-                        else if (kvp.Key == EnumTypeElement.RelationNuple && formuleSimplifieBr.Value.TypeNoeud != EnumTypeDonnee.Nuple)
+                        else if (kvp.Key == EnumTypeElement.RelationNuple && formuleSimplifieBr.Value.TypeNoeud != EnumTypeDonnee.InstanceNuple)
                         {
                             resultat.AddError(BusinessErrorKindsApplicationParametree.PamlSettingIncompletListIdIncoherent, BusinessErrorResApplicationParametree.ParamEcranTravail.PamlSettingIncompletListIdIncoherentNuple, pairInvalide.Item1, ParseurPamlRules.GetAttributeValue(pairInvalide.Item2, PamlDescription.General.Id));
                         }

@@ -195,9 +195,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // holds that type.
                 switch (donneeDefinition.TypeDonneeDefinition)
                 {
-                    case EnumTypeDonnee.Rien:
+                    case EnumTypeDonnee.Aucun:
                         break;
-                    case EnumTypeDonnee.Texte:
+                    case EnumTypeDonnee.String:
                         column = AjouterColonne("ExtendedDataGridTextColumn", columnName, bindingPath, columnHeader, string.Concat(System.Globalization.CultureInfo.InvariantCulture, "ListeString[", index, "].Chaine"));
                         // This is added after AjouterColonne returns. A second attribute with the
                         // same name on one element makes LINQ to XML throw.
@@ -205,22 +205,22 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         column.Add(new XAttribute("MaxLength", string.Format(CultureInfo.InvariantCulture, donneeDefinition.Format)));
                         columnsElement.Add(column);
                         break;
-                    case EnumTypeDonnee.Booleen:
+                    case EnumTypeDonnee.Bool:
                         columnsElement.Add(AjouterColonne("ExtendedDataGridCheckBoxColumn", columnName, bindingPath, columnHeader, string.Concat(System.Globalization.CultureInfo.InvariantCulture, "ListeBool[", index, "].Booleen")));
                         break;
-                    case EnumTypeDonnee.DateHeure:
+                    case EnumTypeDonnee.DateTime:
                     // Date and DateHeure share the same date picker column and the same ListeDate
                     // slot.
                     case EnumTypeDonnee.Date:
                         columnsElement.Add(AjouterColonne("ExtendedDataGridDatePickerColumn", columnName, bindingPath, columnHeader, string.Concat(System.Globalization.CultureInfo.InvariantCulture, "ListeDate[", index, "].Date")));
                         break;
-                    case EnumTypeDonnee.Numeric:
-                    case EnumTypeDonnee.TextDecimal:
-                    case EnumTypeDonnee.TextEntier:
+                    case EnumTypeDonnee.Decimal:
+                    case EnumTypeDonnee.Decimal:
+                    case EnumTypeDonnee.Entier:
                         column = AjouterColonne("ExtendedDataGridTextColumn", columnName, bindingPath, columnHeader, string.Concat(System.Globalization.CultureInfo.InvariantCulture, "ListeNum[", index, "].Numeric"), AjouterListeAttributChiffre(donneeDefinition));
                         columnsElement.Add(column);
                         break;
-                    case EnumTypeDonnee.TexteLibre:
+                    case EnumTypeDonnee.String:
                         // Free text uses the same ListeString slot as plain text but is shown in a
                         // comment column in read-only display mode.
                         column = AjouterColonne("ExtendedDataGridCommentColumn", columnName, bindingPath, columnHeader, string.Concat(System.Globalization.CultureInfo.InvariantCulture, "ListeString[", index, "].Chaine"), AjouterListeAttributCommentaire());
@@ -273,13 +273,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             string formatSaisie = string.Empty;
 
             // Only the three numeric types set a format. Any other type leaves formatSaisie empty.
-            if (donneeDefinition.TypeDonneeDefinition == EnumTypeDonnee.Numeric)
+            if (donneeDefinition.TypeDonneeDefinition == EnumTypeDonnee.Decimal)
             {
                 // The Numeric type always uses the fixed "9.2" monetary format and ignores the
                 // definition's own Format.
                 formatSaisie = FormattageDonneeRules.ConvertirFormatMonetaire("9.2");
             }
-            else if (donneeDefinition.TypeDonneeDefinition == EnumTypeDonnee.TextDecimal)
+            else if (donneeDefinition.TypeDonneeDefinition == EnumTypeDonnee.Decimal)
             {
                 int nbreChiffreApresLaVirgule = 0;
                 int nbreChiffreAvantLaVirgule = 0;
@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // returned format string is kept.
                 formatSaisie = FormattageDonneeRules.ConvertirFormatTextDecimal(donneeDefinition.Format, ref nbreChiffreApresLaVirgule, ref nbreChiffreAvantLaVirgule);
             }
-            else if (donneeDefinition.TypeDonneeDefinition == EnumTypeDonnee.TextEntier)
+            else if (donneeDefinition.TypeDonneeDefinition == EnumTypeDonnee.Entier)
             {
                 // Format must parse as an integer under the invariant culture. Otherwise
                 // Convert.ToInt32 throws and the grid is not built.

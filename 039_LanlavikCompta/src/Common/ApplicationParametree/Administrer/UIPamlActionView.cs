@@ -3,11 +3,8 @@
 using Lanlavik.Windows;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Accessors;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Diagnostics;
-using GI.ExternalEntities.Entities;
-using GI.ExternalEntities.Activity;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.TexteEnrichi;
+                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.TextEnrichi;
             }
         }
 
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Chaine;
+                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.String;
             }
         }
 
@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Booleen;
+                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Bool;
             }
         }
 
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Date || TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.DateHeure;
+                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Date || TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.DateTime;
             }
         }
 
@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Decimal || TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Entier || TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.NombreReel;
+                return TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Decimal || TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Entier || TypeDonnee == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Decimal;
             }
         }
         

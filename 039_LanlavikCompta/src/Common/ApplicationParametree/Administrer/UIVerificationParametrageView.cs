@@ -45,9 +45,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					switch (EtatValidation)
 					{
-						case EnumEtatValidation.AvecAvertissement:
+						case EnumEtatValidation.Avertissement:
 							return _imageWarning;
-						case EnumEtatValidation.AvecErreur:
+						case EnumEtatValidation.Erreur:
 							return _imageErreur;
 						default: //EtatValidation.Valide
 							return null;
@@ -70,9 +70,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					switch (EtatValidation)
 					{
-						case EnumEtatValidation.AvecAvertissement:
+						case EnumEtatValidation.Avertissement:
 							return "Avertissement";
-						case EnumEtatValidation.AvecErreur:
+						case EnumEtatValidation.Erreur:
 							return "Erreur";
 						default: //EtatValidation.Valide
 							return null;

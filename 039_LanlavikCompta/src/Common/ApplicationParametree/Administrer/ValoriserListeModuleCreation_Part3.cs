@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
       var listeNupleIdAvecDonneeBr = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeNupleIdPossedantDonneePourListeNupleId(
         listeNupleId,
         ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif
-        );
+        , null);
 
       businessResult.Merge(listeNupleIdAvecDonneeBr);
 

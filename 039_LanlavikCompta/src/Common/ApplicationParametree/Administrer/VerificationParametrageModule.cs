@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // Everything not in Error is counted as a warning, so the second figure is total
                 // minus errors.
-                int nombreerreur = CurrentItems.Count(v => v.EtatValidation == EnumEtatValidation.Error);
+                int nombreerreur = CurrentItems.Count(v => v.EtatValidation == EnumEtatValidation.Erreur);
                 return ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.VerificationParametrageForm.InfoNbElements", CurrentItems.Count, nombreerreur, CurrentItems.Count - nombreerreur);
             }
         }

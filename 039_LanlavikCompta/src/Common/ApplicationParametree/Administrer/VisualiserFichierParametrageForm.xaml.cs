@@ -3,6 +3,7 @@ using System.Linq;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
+    using Lanlavik.Windows;
     using Lanlavik.Windows.Prototype;
     using System.Windows;
     using System.Windows.Controls;

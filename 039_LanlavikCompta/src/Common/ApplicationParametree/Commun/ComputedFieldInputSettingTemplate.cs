@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 			{
 				switch (typeDonnee.Value)
 				{
-					case EnumTypeDonnee.Booleen:
+					case EnumTypeDonnee.Bool:
 						//3 états pour un booleen forcable
 						//2 états pour un non forcable
 						this.Transformer.WriteStartElement<ExtendedDataGridCheckBoxColumn>("i");
@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 							DesactiverComposant();
 						}
 						break;
-					case EnumTypeDonnee.Numerique:
+					case EnumTypeDonnee.Decimal:
 						AjouterChampDeSaisiePourInputColumn(estForcable, node, valueNode);
 						// The format is written after the text column is opened, so it applies to
 						// that column.
@@ -278,7 +278,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 			{
 				switch (typeDonneeAAfficher.Value)
 				{
-					case EnumTypeDonnee.Booleen:
+					case EnumTypeDonnee.Bool:
 						//3 états pour un booleen forcable
 						//2 états pour un non forcable
 						this.Transformer.WriteStartElement<ExtendedCheckBox>("i");

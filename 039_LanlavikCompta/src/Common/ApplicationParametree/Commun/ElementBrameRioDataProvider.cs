@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             {
                 var typeNonCharge = this.ObtenirTypeNonCharge();
 
-                if (typeNonCharge != EnumTypeCompletion.Aucun)
+                if (typeNonCharge != EnumTypeCompletion.None)
                 {
                     _obtentionListeCompletion = new AsyncWorker<BusinessResult<Dictionary<EnumTypeCompletion, List<ElementBrameRio>>>>(() => ServiceProviderHelper<ICommunApplicationParametreeService>.Instance.ObtenirListeCompletionFormule(typeNonCharge, listePerimetreId, perimetreVersionId, estPourAdministration, utiliserVersionTest));
                     _obtentionListeCompletion.Finished += this._obtentionListeCompletion_Finished;
@@ -218,7 +218,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
         private void CheckCacheListeCompletion(IEnumerable<Guid> listePerimetreId, Guid perimetreVersionId, bool estPourAdministration, bool utiliserVersionTest, bool waitEndTask)
         {
-            if (this.ObtenirTypeNonCharge() != EnumTypeCompletion.Aucun)
+            if (this.ObtenirTypeNonCharge() != EnumTypeCompletion.None)
             {
                 if (_obtentionListeCompletion == null)
                 {

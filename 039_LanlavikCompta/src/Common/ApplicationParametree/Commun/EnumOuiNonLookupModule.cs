@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             {
                 // Inconnu is removed when EstNonNullable is set. NonSelectionne is removed when
                 // EstOuiNonSelectionnable is set. With both flags off, every value is kept.
-                if((!Params.Entity.EstNonNullable || uneValeur != EnumOuiNon.Inconnu) && (!Params.Entity.EstOuiNonSelectionnable || uneValeur != EnumOuiNon.NonSelectionne))
+                if((!Params.Entity.EstNonNullable || uneValeur != EnumOuiNon.Aucun) && (!Params.Entity.EstOuiNonSelectionnable || uneValeur != EnumOuiNon.Aucun))
                 {
                     liste.Add(uneValeur);
                 }

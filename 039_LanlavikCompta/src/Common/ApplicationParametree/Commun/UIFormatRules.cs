@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                         propDescriptorValue.FixedDecimal = true;
                         propDescriptorValue.FixedInteger = true;
                         break;
-                    case EnumTypeDonnee.Caractere:
+                    case EnumTypeDonnee.String:
                         // For text, format is only the maximum length; no format text is set.
                         // Other types leave the descriptor untouched.
                         propDescriptorValue.MaxLength = Convert.ToInt32(format, CultureInfo.InvariantCulture);

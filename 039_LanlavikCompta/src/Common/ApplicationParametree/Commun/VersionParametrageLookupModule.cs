@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 // When none of the element's versions is in working status, the current
                 // administration version is appended so the list still offers one. This happens
                 // before filtering, so the filters below can still remove it.
-                if (result != null && result.IsSuccess && !result.Value.Any(v => v.Statut == EnumStatutVersion.EnTravail))
+                if (result != null && result.IsSuccess && !result.Value.Any(v => v.Statut == EnumStatutVersion.EnCours))
                 {
                     VersionParametrageDataProvider provider = InstanceFor<VersionParametrageDataProvider>(VersionParametrageDataProvider.DataProviderDescription);
                     BusinessResult<VersionParametrage> versionEnCourantResult = provider.ObtenirVersion(UIContextBase<ApplicationParametreeUIContext>.DefaultContext.VersionAdministrationId);

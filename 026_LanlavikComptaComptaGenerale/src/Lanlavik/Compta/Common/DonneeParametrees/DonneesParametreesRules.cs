@@ -430,7 +430,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
         {
             // Conversion à la volée du booléen en int pour le passage dans le moteur d'édition
             // Ce dernier a une expression calculable dont le résultat attendu est un int. Types Boolean pas pris en compte.
-            if (transcrireBooleens && typeDonee == EnumTypeDonnee.TypeBooleen)
+            if (transcrireBooleens && typeDonee == EnumTypeDonnee.Bool)
             {
                 // A null boolean becomes 0, not null, because the edition engine expects an int.
                 if (valeurEvaluee == null)

@@ -50,9 +50,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     result.Merge(definitionDonneeResult);
                     // When the lookup fails its errors are merged and the condition is also
                     // reported as incorrect.
-                    formuleConditionOK = result.IsSuccess && definitionDonneeResult.Value.TypeDonnee == EnumTypeDonnee.Booleen;
+                    formuleConditionOK = result.IsSuccess && definitionDonneeResult.Value.TypeDonnee == EnumTypeDonnee.Bool;
                 }
-                else if (formule.ExpressionCompilee.TypeNoeud == EnumTypeDonnee.ClasseMetier || formule.ExpressionCompilee.TypeNoeud == EnumTypeDonnee.Nuple || formule.ExpressionCompilee.TypeNoeud == EnumTypeDonnee.Condition)
+                else if (formule.ExpressionCompilee.TypeNoeud == EnumTypeDonnee.InstanceClasseMetier || formule.ExpressionCompilee.TypeNoeud == EnumTypeDonnee.InstanceNuple || formule.ExpressionCompilee.TypeNoeud == EnumTypeDonnee.Condition)
                 {
                     formuleConditionOK = true;
                 }

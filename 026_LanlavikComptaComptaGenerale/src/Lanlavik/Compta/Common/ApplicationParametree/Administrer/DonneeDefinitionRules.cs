@@ -16,8 +16,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         /// <param name="typeDonnee">Type de la donnée définition</param>
         /// <param name="format">Mettre null si le format est NULL</param>
-        /// <returns>EnumVerificationFormat.Valide si le format est OK, EnumVerificationFormat.NonValide si le format est hors limites,
-        /// sinon EnumVerificationFormat.FormatNull.
+        /// <returns>EnumVerificationFormat.FormatValide si le format est OK, EnumVerificationFormat.FormatHorsLimites si le format est hors limites,
+        /// sinon EnumVerificationFormat.FormatIncorrect.
         /// </returns>
         public static EnumVerificationFormat VerifierFormat(EnumTypeDonnee typeDonnee, string format)
         {
@@ -30,20 +30,20 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // path.
                     motif = @"^\d*[,.]\d*$";
                     break;
-                case EnumTypeDonnee.Texte:
-                case EnumTypeDonnee.EntierLong:
+                case EnumTypeDonnee.String:
+                case EnumTypeDonnee.Entier:
                     // Text and long-integer formats are a bare digit count. An empty string also
                     // matches this pattern, but blank formats are rejected further down.
                     motif = @"^\d*$";
                     break;
                 default:
                     // Types with no format (dates, plain integers and so on) are valid only when
-                    // no format was given. Any format on them comes back as FormatNull.
+                    // no format was given. Any format on them comes back as FormatIncorrect.
                     if (string.IsNullOrWhiteSpace(format))
                     {
-                        return EnumVerificationFormat.Valide;
+                        return EnumVerificationFormat.FormatValide;
                     }
-                    return EnumVerificationFormat.FormatNull;
+                    return EnumVerificationFormat.FormatIncorrect;
             }
 
             // Format validé ($ pour valider que c'est la fin de la chaine sinon pas ok si valeurs finissant par autre chose que des chiffre)
@@ -52,13 +52,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Vérification Null car format = VARCHAR
             if (string.IsNullOrWhiteSpace(format))
             {
-                return EnumVerificationFormat.FormatNull;
+                return EnumVerificationFormat.FormatIncorrect;
             }
 
             // Vérification Format
             if (!regex.IsMatch(format))
             {
-                return EnumVerificationFormat.FormatNull;
+                return EnumVerificationFormat.FormatIncorrect;
             }
 
             // From here the format matches its pattern and is not blank, so the parses below read
@@ -73,29 +73,29 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         || (int)chiffre > GeneralesRules.PartieEntiereLongueurMaximale
                         || NumericHelperBrameRio.GetDecimalPart(chiffre) > GeneralesRules.PartieDecimaleLongueurMaximale)
                     {
-                        return EnumVerificationFormat.NonValide;
+                        return EnumVerificationFormat.FormatHorsLimites;
                     }
                     break;
-                case EnumTypeDonnee.EntierLong:
+                case EnumTypeDonnee.Entier:
                     int chiffreEntier = int.Parse(format, CultureInfo.InvariantCulture);
                     if (chiffreEntier < GeneralesRules.PartieEntiereLongueurMinimale
                         || chiffreEntier > GeneralesRules.PartieEntiereLongueurMaximale)
                     {
-                        return EnumVerificationFormat.NonValide;
+                        return EnumVerificationFormat.FormatHorsLimites;
                     }
                     break;
-                case EnumTypeDonnee.Texte:
-                    // A text length must be at least 1, so a format of "0" is NonValide even
+                case EnumTypeDonnee.String:
+                    // A text length must be at least 1, so a format of "0" is FormatHorsLimites even
                     // though it matches the pattern.
                     int texte = int.Parse(format, CultureInfo.InvariantCulture);
                     if (texte < 1 || texte > GeneralesRules.ChampTexteLongueurMaximale)
                     {
-                        return EnumVerificationFormat.NonValide;
+                        return EnumVerificationFormat.FormatHorsLimites;
                     }
                     break;
             }
 
-            return EnumVerificationFormat.Valide;
+            return EnumVerificationFormat.FormatValide;
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // The value is only checked against a format that is itself valid. A missing value
             // always passes.
-            if (VerifierFormat(typeDonnee, format) != EnumVerificationFormat.Valide)
+            if (VerifierFormat(typeDonnee, format) != EnumVerificationFormat.FormatValide)
             {
                 return false;
             }
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // With format 5.2, the value 12345.67 passes, while 123456.7 fails on its six
                     // integer digits.
                     return VerifierTailleEntier(entier,(int)digitsBefore) && VerifierTailleEntier(decimalNumber,NumericHelperBrameRio.GetDecimalPart(digitsBefore));
-                case EnumTypeDonnee.EntierLong:
+                case EnumTypeDonnee.Entier:
                     digitsBefore = int.Parse(format, CultureInfo.InvariantCulture);
                     // The invariant string includes any '-' sign, so a negative value uses up one
                     // of the allowed digits.
@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         public static bool VerifierValeur(EnumTypeDonnee typeDonnee, string format, string valeur)
         {
-            if (VerifierFormat(typeDonnee, format) != EnumVerificationFormat.Valide)
+            if (VerifierFormat(typeDonnee, format) != EnumVerificationFormat.FormatValide)
             {
                 return false;
             }
@@ -184,14 +184,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 switch (ancienTypeDonnee)
                 {
                     case EnumTypeDonnee.Date:
-                        return EnumModificationType.Autorise;
-                    case EnumTypeDonnee.EntierLong:
-                        return EnumTypeDonnee.Decimal == nouveauTypeDonnee ? EnumModificationType.Autorise : EnumModificationType.Interdit;
+                        return EnumModificationType.ModificationAutorise;
+                    case EnumTypeDonnee.Entier:
+                        return EnumTypeDonnee.Decimal == nouveauTypeDonnee ? EnumModificationType.ModificationAutorise : EnumModificationType.ModificationInterdite;
                     default:
-                        return EnumModificationType.Interdit;
+                        return EnumModificationType.ModificationInterdite;
                 }
             }
-            return EnumModificationType.Autorise;
+            return EnumModificationType.ModificationAutorise;
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="nouveauFormat">Mettre null si le format est NULL</param>
         public static EnumModificationFormat EstChangementFormatAutorise(EnumTypeDonnee typeDonneeCommun, string ancienFormat, string nouveauFormat)
         {
-            EnumModificationFormat modificationFormat = EnumModificationFormat.Valide;
+            EnumModificationFormat modificationFormat = EnumModificationFormat.ModificationAutorise;
 
             // Pas d'ancien format d'où pas de donnée saisie donc changement autorisé
             if (string.IsNullOrWhiteSpace(ancienFormat))
@@ -211,56 +211,55 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
 
             // Format Invalide
-            if (VerifierFormat(typeDonneeCommun, nouveauFormat) != EnumVerificationFormat.Valide)
+            if (VerifierFormat(typeDonneeCommun, nouveauFormat) != EnumVerificationFormat.FormatValide)
             {
-                // An invalid new format or an invalid old format both give AncienFormatPresent.
-                return EnumModificationFormat.AncienFormatPresent;
+                // An invalid new format or an invalid old format both give FormatIncorrect.
+                return EnumModificationFormat.FormatIncorrect;
             }
 
             // Ancien format non valide
-            if (VerifierFormat(typeDonneeCommun, ancienFormat) != EnumVerificationFormat.Valide)
+            if (VerifierFormat(typeDonneeCommun, ancienFormat) != EnumVerificationFormat.FormatValide)
             {
-                return EnumModificationFormat.AncienFormatPresent;
+                return EnumModificationFormat.FormatIncorrect;
             }
 
             switch (typeDonneeCommun)
             {
-                case EnumTypeDonnee.Texte:
+                case EnumTypeDonnee.String:
                     int nouveauFormatCharchamp = int.Parse(nouveauFormat, CultureInfo.InvariantCulture);
                     int anciennouveauFormatCharchamp = int.Parse(ancienFormat, CultureInfo.InvariantCulture);
                     if (nouveauFormatCharchamp >= anciennouveauFormatCharchamp)
                     {
-                        return EnumModificationFormat.Valide;
+                        return EnumModificationFormat.ModificationAutorise;
                     }
-                    modificationFormat = EnumModificationFormat.EntierTailleInferieure;
+                    modificationFormat = EnumModificationFormat.ReductionTailleChaineInterdite;
                     break;
                 case EnumTypeDonnee.Decimal:
                     decimal chiffreInt = decimal.Parse(nouveauFormat, CultureInfo.InvariantCulture);
                     decimal ancienChiffreInt = decimal.Parse(ancienFormat, CultureInfo.InvariantCulture);
                     // Neither part may shrink. If only the decimal part shrinks, the code below
-                    // still reports Valide, because only a smaller integer part gives
-                    // DecimalTailleInferieure.
+                    // still reports ModificationAutorise, because only a smaller integer part gives
+                    // ModificationPartieEntiereInterdite.
                     if ((int)chiffreInt >= (int)ancienChiffreInt && NumericHelperBrameRio.GetDecimalPart(chiffreInt) >= NumericHelperBrameRio.GetDecimalPart(ancienChiffreInt))
                     {
-                        return EnumModificationFormat.Valide;
+                        return EnumModificationFormat.ModificationAutorise;
                     }
-                    modificationFormat = (int)chiffreInt < (int)ancienChiffreInt ? EnumModificationFormat.DecimalTailleInferieure : EnumModificationFormat.Valide;
+                    modificationFormat = (int)chiffreInt < (int)ancienChiffreInt ? EnumModificationFormat.ModificationPartieEntiereInterdite : EnumModificationFormat.ModificationAutorise;
                     break;
-                case EnumTypeDonnee.EntierLong:
+                case EnumTypeDonnee.Entier:
                     int chiffreEntier = int.Parse(nouveauFormat, CultureInfo.InvariantCulture);
                     int ancienChiffreEntier = int.Parse(ancienFormat, CultureInfo.InvariantCulture);
                     if (chiffreEntier >= ancienChiffreEntier)
                     {
-                        return EnumModificationFormat.Valide;
+                        return EnumModificationFormat.ModificationAutorise;
                     }
-                    // Shrinking a long-integer format reports DecimalTailleInferieure, not
-                    // EntierTailleInferieure.
-                    modificationFormat = EnumModificationFormat.DecimalTailleInferieure;
+                    // Shrinking a long-integer format reports ModificationPartieEntiereInterdite.
+                    modificationFormat = EnumModificationFormat.ModificationPartieEntiereInterdite;
                     break;
                 default:
                     // Only reached for types that have no format, which by now must have a blank
                     // old format, so this line is in practice not reached.
-                    modificationFormat = string.IsNullOrWhiteSpace(nouveauFormat) ? EnumModificationFormat.Valide : EnumModificationFormat.FormatNonNecessaire;
+                    modificationFormat = string.IsNullOrWhiteSpace(nouveauFormat) ? EnumModificationFormat.ModificationAutorise : EnumModificationFormat.FormatIncorrect;
                     break;
             }
 

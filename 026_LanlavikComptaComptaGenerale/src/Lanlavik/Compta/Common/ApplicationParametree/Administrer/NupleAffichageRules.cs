@@ -96,8 +96,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // are checked by the caller.
             switch (noeud.TypeNoeud)
             {
-                case EnumTypeDonnee.ClasseMetier:
-                case EnumTypeDonnee.Nuple:
+                case EnumTypeDonnee.InstanceClasseMetier:
+                case EnumTypeDonnee.InstanceNuple:
                     // OK
                     break;
                 default:

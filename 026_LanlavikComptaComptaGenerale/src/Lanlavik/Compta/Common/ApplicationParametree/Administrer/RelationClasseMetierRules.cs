@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // already on it means the path loops back, so the error is reported with that path.
             if (pileRelationDejaTraite.Any(r => GuidHelper.IsEqual(r.Id, relation.Id)))
             {
-                result.Value.Add(new VerificationParametrage(element, EnumEtatValidation.EnErreur, ObtenirMessageReferenceCirculaire(classeMetierId, pileRelationDejaTraite, listeDefinitionClasse)));
+                result.Value.Add(new VerificationParametrage(element, EnumEtatValidation.Erreur, ObtenirMessageReferenceCirculaire(classeMetierId, pileRelationDejaTraite, listeDefinitionClasse)));
                 return result;
             }
 

@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // Only this operator carries the second account range; the cast below assumes a node
             // with this operator is always a NoeudFonctionComptableComplementaire, otherwise the
             // as gives null and the next line throws.
-            if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.DebfinBilBudCumAut)
+            if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.NbEcr)
             {
                 NoeudFonctionComptableComplementaire noeudFonctionComplementaire = noeudFonctionComptable as NoeudFonctionComptableComplementaire;
                 // CompteDebut2 may be null, since VisiterNoeudInternal ignores null; the explicit

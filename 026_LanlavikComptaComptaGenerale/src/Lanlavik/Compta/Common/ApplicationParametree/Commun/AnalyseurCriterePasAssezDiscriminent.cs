@@ -549,7 +549,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             }
             // This operator expects a NoeudFonctionComptableComplementaire. The cast with as would
             // give null otherwise.
-            if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.SoldeEntreDeuxComptesAnalytiques)
+            if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.NbEcr)
             {
                 var noeudFonctionComptableComplementaire = noeudFonctionComptable as NoeudFonctionComptableComplementaire;
                 VisiterNoeud(noeudFonctionComptableComplementaire.CompteDebut2, br);

@@ -105,7 +105,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // Only this operator reads the second account range. The cast assumes that a node with
             // this operator is always a NoeudFonctionComptableComplementaire; otherwise the
             // as-cast yields null and the next line throws.
-            if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.CompterDebitSurDeuxPlagesCompteSelonSensCredit)
+            if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.NbEcr)
             {
                 var noeudFonctionComptableComplementaire = noeudFonctionComptable as NoeudFonctionComptableComplementaire;
                 VisiterNoeudUnaire(noeudFonctionComptableComplementaire.CompteDebut2, br);

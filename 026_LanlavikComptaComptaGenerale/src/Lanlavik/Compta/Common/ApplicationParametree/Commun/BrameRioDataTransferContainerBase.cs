@@ -702,7 +702,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 repertoire.Create();
                 using (var fileStream = new FileStream(Path.Combine(repertoire.FullName, dataTable.TableName + _dataContainerExtension), FileMode.Create))
                 {
-                    DataContainer.CreateFrom(dataTable, fileStream, DataContainerVersion.V1);
+                    DataContainer.CreateFrom(dataTable, fileStream);
                 }
             }
         }

@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
+using Lanlavik.Compta.Common.MoteurComptable.Commun;
 using GOLD;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
@@ -493,9 +494,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     // Three mismatches are allowed: a decimal where a nuple-constructor value is
                     // expected, and rich text and label in either direction. Any other difference
                     // is an IncoherenceTypeRetour error.
-                    if (((noeudCompilation.Noeud.TypeNoeud != EnumTypeDonnee.TypeDecimal || typeAttendu != EnumTypeDonnee.TypeNupleConstructeur) &&
-                        (noeudCompilation.Noeud.TypeNoeud != EnumTypeDonnee.TypeTexteEnrichi || typeAttendu != EnumTypeDonnee.TypeLibelle) &&
-                        (noeudCompilation.Noeud.TypeNoeud != EnumTypeDonnee.TypeLibelle || typeAttendu != EnumTypeDonnee.TypeTexteEnrichi)))
+                    if (((noeudCompilation.Noeud.TypeNoeud != EnumTypeDonnee.Decimal || typeAttendu != EnumTypeDonnee.Entier) &&
+                        (noeudCompilation.Noeud.TypeNoeud != EnumTypeDonnee.TextEnrichi || typeAttendu != EnumTypeDonnee.String) &&
+                        (noeudCompilation.Noeud.TypeNoeud != EnumTypeDonnee.String || typeAttendu != EnumTypeDonnee.TextEnrichi)))
                     {
                         br.AddError(
                                 () => expressionMetier,
@@ -506,7 +507,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                                 noeudCompilation.Noeud.TypeNoeud.GetResourceString());
                     }
                 }
-                else if (noeudCompilation.Noeud.TypeNoeud == EnumTypeDonnee.TypeMontant && noeudCompilation.Noeud.PuissanceMonetaire != 1)
+                else if (noeudCompilation.Noeud.TypeNoeud == EnumTypeDonnee.Monetaire && noeudCompilation.Noeud.PuissanceMonetaire != 1)
                 {
                     br.AddError(
                                 () => expressionMetier,
@@ -630,37 +631,37 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_ETEXP_ET:
                         return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Et, ref br);
                     case RuleConstants.RULE_COMPEXP_GT:
-                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Superieur, ref br);
+                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Sup, ref br);
                     case RuleConstants.RULE_COMPEXP_LT:
-                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Inferieur, ref br);
+                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Inf, ref br);
                     case RuleConstants.RULE_COMPEXP_LTEQ:
-                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.InferieurOuEgal, ref br);
+                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.InfOuEgal, ref br);
                     case RuleConstants.RULE_COMPEXP_GTEQ:
-                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.SuperieurOuEgal, ref br);
+                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.SupOuEgal, ref br);
                     case RuleConstants.RULE_COMPEXP_EQ:
                         return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Egal, ref br);
                     case RuleConstants.RULE_COMPEXP_LTGT:
-                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Different, ref br);
+                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Diff, ref br);
                     case RuleConstants.RULE_ADDEXP_PLUS:
                     // The accounting-expression variants build the same binary node as ordinary
                     // arithmetic, so they follow the same typing rules.
                     case RuleConstants.RULE_EXPRESSIONCOMPTABLE_PLUS:
-                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Addition, ref br);
+                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Plus, ref br);
                     case RuleConstants.RULE_ADDEXP_MINUS:
                     case RuleConstants.RULE_EXPRESSIONCOMPTABLE_MINUS:
-                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Soustraction, ref br);
+                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Moins, ref br);
                     case RuleConstants.RULE_MULTEXP_TIMES:
-                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Multiplication, ref br);
+                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Mult, ref br);
                     case RuleConstants.RULE_MULTEXP_DIV:
-                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Division, ref br);
+                        return this.CreerNoeudOperationBinaire(reduction, EnumOperateurBinaire.Div, ref br);
 
                     //// Création des opérations unaires
                     case RuleConstants.RULE_UNAIREEXP_MINUS:
                     // The accounting unary minus also builds the ordinary opposite node.
                     case RuleConstants.RULE_EXPRESSIONCOMPTABLE_MINUS2:
-                        return this.CreerNoeudOperationUnaireGauche(reduction, EnumOperateurUnaire.Oppose, ref br);
+                        return this.CreerNoeudOperationUnaireGauche(reduction, EnumOperateurUnaire.Moins, ref br);
                     case RuleConstants.RULE_UNAIREEXP_NON:
-                        return this.CreerNoeudOperationUnaireGauche(reduction, EnumOperateurUnaire.NonLogique, ref br);
+                        return this.CreerNoeudOperationUnaireGauche(reduction, EnumOperateurUnaire.Non, ref br);
                     //// Pourcentage
                     case RuleConstants.RULE_POURCENTEXP_PERCENT:
                         // The percent sign follows its operand, so the operand is read from child
@@ -670,22 +671,22 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTRACTIONCHAINE_LPAREN_CHAINEALPHA_RPAREN:
                         // The extraction variants build the same node as the external-data ones.
                         // The operator chosen fixes the result type.
-                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.FonctionLireDonneeExterneChaine, ref br);
+                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.LireDonneeExterneChaine, ref br);
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTERNEBOOL_LPAREN_CHAINEALPHA_RPAREN:
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTRACTIONBOOL_LPAREN_CHAINEALPHA_RPAREN:
-                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.FonctionLireDonneeExterneBool, ref br);
+                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.LireDonneeExterneBool, ref br);
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTERNEDATE_LPAREN_CHAINEALPHA_RPAREN:
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTRACTIONDATE_LPAREN_CHAINEALPHA_RPAREN:
-                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.FonctionLireDonneeExterneDate, ref br);
+                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.LireDonneeExterneDate, ref br);
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTERNEDECIMAL_LPAREN_CHAINEALPHA_RPAREN:
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTRACTIONDECIMAL_LPAREN_CHAINEALPHA_RPAREN:
-                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.FonctionLireDonneeExterneDecimal, ref br);
+                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.LireDonneeExterneDecimal, ref br);
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTERNEMONNAIE_LPAREN_CHAINEALPHA_RPAREN:
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTRACTIONMONETAIRE_LPAREN_CHAINEALPHA_RPAREN:
-                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.FonctionLireDonneeExterneMonetaire, ref br);
+                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.LireDonneeExterneMonnaie, ref br);
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTERNEENT_LPAREN_CHAINEALPHA_RPAREN:
                     case RuleConstants.RULE_FONCTIONS_LIREDONNEEEXTRACTIONENT_LPAREN_CHAINEALPHA_RPAREN:
-                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.FonctionLireDonneeExterneEntier, ref br);
+                        return this.CreerNoeudFonctionLireDonneeExterne(reduction, EnumOperateurUnaire.LireDonneeExterneEnt, ref br);
 
                     /// CALCULS ///
                     //// Valeurs
@@ -693,20 +694,20 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_VALUE_RIEN:
                         // An empty value keeps its type but has a null Valeur, so RIEN is typed
                         // decimal and RIENM is typed amount.
-                        return CreerNoeudConstant(null, EnumTypeDonnee.TypeDecimal, ref br);
+                        return CreerNoeudConstant(null, EnumTypeDonnee.Decimal, ref br);
 
                     //// Numérique
                     case RuleConstants.RULE_VALUE_ENTIER:
                     case RuleConstants.RULE_VALUE_DECIMAL:
                         // Integer and decimal literals share the decimal type. The text is parsed
                         // in CreerNoeudConstant and a parse failure is reported there.
-                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.TypeDecimal, ref br);
+                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.Decimal, ref br);
 
                     //// Numérique monétaire
                     case RuleConstants.RULE_VALUE_RIENM:
                         // An empty amount constant still gets monetary power 1, so it combines
                         // with other amounts.
-                        return CreerNoeudConstant(null, EnumTypeDonnee.TypeMontant, ref br);
+                        return CreerNoeudConstant(null, EnumTypeDonnee.Monetaire, ref br);
                     case RuleConstants.RULE_FONCTIONS_LIREZONELIBRE_LPARENRPAREN:
                         return CreerNoeudInformationContexte(EnumTypeInformationContexte.ZoneLibre, ref br);
                     case RuleConstants.RULE_FONCTIONS_LIREZONEPARAMETRAGE_LPARENRPAREN:
@@ -718,19 +719,19 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
                     //// Chaine de Caractere
                     case RuleConstants.RULE_VALUE_CHAINEALPHAVIDE:
-                        return CreerNoeudConstant(null, EnumTypeDonnee.TypeLibelle, ref br);
+                        return CreerNoeudConstant(null, EnumTypeDonnee.String, ref br);
                     case RuleConstants.RULE_VALUE_CHAINEALPHA:
                         // The string literal is unquoted or unescaped by ChaineParseur.ParseChaine
                         // before being stored.
-                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.TypeLibelle, ref br);
+                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.String, ref br);
 
                     //// Date
                     case RuleConstants.RULE_VALUE_DATEVIDE:
-                        return CreerNoeudConstant(null, EnumTypeDonnee.TypeDate, ref br);
+                        return CreerNoeudConstant(null, EnumTypeDonnee.Date, ref br);
                     case RuleConstants.RULE_VALUE_DATECONSTANT:
                         // An unreadable date gives an ErreurSyntaxe error with the literal text as
                         // argument.
-                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.TypeDate, ref br);
+                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.Date, ref br);
 
                     //// Booléen 
                     case RuleConstants.RULE_VALUE_VRAI:
@@ -775,7 +776,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                         return this.CreerNoeudFonctionUnaire(reduction, EnumOperateurUnaire.Ent, ref br);
                     // Arr
                     case RuleConstants.RULE_FONCTIONS_ARR_LPAREN_COMMA_RPAREN:
-                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.Arrondi, ref br);
+                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.Arr, ref br);
                     // ValPreselection
                     case RuleConstants.RULE_FONCTIONS_VALPRES_LPAREN_RPAREN:
                         return this.CreerNoeudFonctionUnaire(reduction, EnumOperateurUnaire.ValPres, ref br);
@@ -823,11 +824,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
                     /// MANIPULATIONS DE CHAINE ALPHA ///
                     case RuleConstants.RULE_FONCTIONS_COMMENCEPAR_LPAREN_COMMA_RPAREN:
-                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.ChaineAlphaCommenceParChaineAlpha, ref br);
+                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.CommencePar, ref br);
                     case RuleConstants.RULE_FONCTIONS_TERMINEPAR_LPAREN_COMMA_RPAREN:
-                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.ChaineAlphaTermineParChaineAlpha, ref br);
+                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.TerminePar, ref br);
                     case RuleConstants.RULE_FONCTIONS_CONTIENT_LPAREN_COMMA_RPAREN:
-                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.FonctionChaineAlphaContientChaine, ref br);
+                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.Contient, ref br);
 
                     /// SUR UNE CLASSE, UNE RELATION ET UNE PROPRIÉTÉ ///
                     case RuleConstants.RULE_FONCTIONS_SOMME_LPAREN_RPAREN:
@@ -863,7 +864,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_PROPRIETECLASSEOULIEN_TRIER_LPAREN_COMMA_RPAREN:
                         // TRIER attaches a sort manipulation to the class instance it follows
                         // instead of making a new value node.
-                        return this.CreerNoeudFonctionManipulation(reduction, EnumOperateurBinaire.FonctionManipulationTrier, ref br);
+                        return this.CreerNoeudFonctionManipulation(reduction, EnumOperateurBinaire.Trier, ref br);
 
                     case RuleConstants.RULE_FONCTIONS_COMPTERENFANTS_LPAREN_PROPRIETECLASSEOULIEN_COMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONS_COMPTERENFANTS_LPAREN_PROPRIETECLASSEOULIEN_RPAREN:
@@ -881,10 +882,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_ENUMARGUMENTPERIODE_ARGUMENTPERIODE:
                         // Account codes and period arguments are kept as label constants, so they
                         // are compared and validated as text later.
-                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.TypeLibelle, ref br);
+                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.String, ref br);
                     case RuleConstants.RULE_COMPTEBANCAIRE_ENTIER:
                         // An account given as an integer becomes a decimal constant.
-                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.TypeDecimal, ref br);
+                        return CreerNoeudConstant(reduction[0].Data as NoeudCompilation, EnumTypeDonnee.Decimal, ref br);
 
                     // FONCTION COMPTABLE //
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_SOLDE_LPAREN_RPAREN:
@@ -924,7 +925,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_SOLDEDEB_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_COMMACOMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_SOLDEDEB_LPAREN_COMMACOMMACOMMA_COMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_SOLDEDEB_LPAREN_COMMACOMMACOMMACOMMA_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.SoldeDebiteur, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.SoldeDeb, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_SOLDECRED_LPAREN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_SOLDECRED_LPAREN_COMMA_RPAREN:
@@ -942,7 +943,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_SOLDECRED_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_COMMACOMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_SOLDECRED_LPAREN_COMMACOMMACOMMA_COMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_SOLDECRED_LPAREN_COMMACOMMACOMMACOMMA_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.SoldeCrediteur, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.SoldeCred, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUDEB_LPAREN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUDEB_LPAREN_COMMA_RPAREN:
@@ -960,7 +961,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUDEB_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_COMMACOMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUDEB_LPAREN_COMMACOMMACOMMA_COMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUDEB_LPAREN_COMMACOMMACOMMACOMMA_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.MouvementDebiteur, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.MouDeb, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUCRED_LPAREN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUCRED_LPAREN_COMMA_RPAREN:
@@ -978,7 +979,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUCRED_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_COMMACOMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUCRED_LPAREN_COMMACOMMACOMMA_COMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_MOUCRED_LPAREN_COMMACOMMACOMMACOMMA_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.MouvementCrediteur, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.MouCred, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1_LPAREN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1_LPAREN_COMMA_RPAREN:
@@ -996,7 +997,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_COMMACOMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1_LPAREN_COMMACOMMACOMMA_COMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1_LPAREN_COMMACOMMACOMMACOMMA_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.Quantite1, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.Qte1, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2_LPAREN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2_LPAREN_COMMA_RPAREN:
@@ -1014,7 +1015,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_COMMACOMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2_LPAREN_COMMACOMMACOMMA_COMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2_LPAREN_COMMACOMMACOMMACOMMA_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.Quantite2, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.Qte2, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1DEBCRED_LPAREN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1DEBCRED_LPAREN_COMMA_RPAREN:
@@ -1024,7 +1025,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1DEBCRED_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_COMMA_ARGUMENTPERIODEN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1DEBCRED_LPAREN_COMMA_COMMACOMMA_ARGUMENTPERIODEN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE1DEBCRED_LPAREN_COMMACOMMACOMMA_ARGUMENTPERIODEN_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.Quantite1DebitCredit, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.Qte1DebCred, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2DEBCRED_LPAREN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2DEBCRED_LPAREN_COMMA_RPAREN:
@@ -1034,10 +1035,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2DEBCRED_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_COMMA_ARGUMENTPERIODEN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2DEBCRED_LPAREN_COMMA_COMMACOMMA_ARGUMENTPERIODEN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_QTE2DEBCRED_LPAREN_COMMACOMMACOMMA_ARGUMENTPERIODEN_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.Quantite2DebitCredit, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.Qte2DebCred, ref br);
 
                     case RuleConstants.RULE_FONCTIONS_LIREVALEURLISTE_LPAREN_COMMA_RPAREN:
-                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.FonctionLireValeurListe, ref br);
+                        return this.CreerNoeudFonctionBinaire(reduction, EnumOperateurBinaire.LireValeurListe, ref br);
 
                     case RuleConstants.RULE_FONCTIONS_CONCATENERLISTETEXTEENRICHI_LPAREN_RPAREN:
                     case RuleConstants.RULE_FONCTIONS_CONCATENERLISTETEXTEENRICHI_LPAREN_COMMA_RPAREN:
@@ -1048,13 +1049,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                         return CreerNoeudFonctionConcatenerTexteEnrichi(reduction, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_LIBCOMPTE_LPAREN_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.LibelleCompte, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.LibCompte, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_NBMOUV_LPAREN_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_NBMOUV_LPAREN_COMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_NBMOUV_LPAREN_COMMA_COMMA_ENUMTYPEDESOLDE_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_NBMOUV_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_RPAREN:
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.NbMouvements, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.NbMouv, ref br);
 
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_NBECR_LPAREN_COMMA_COMMA_ENUMTYPEDESOLDE_COMMA_RPAREN:
                     case RuleConstants.RULE_FONCTIONSCOMPTABLE_NBECR_LPAREN_COMMACOMMA_ENUMTYPEDESOLDE_COMMA_RPAREN:
@@ -1075,7 +1076,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                         // NBECR has a second account range and a second balance type after the
                         // period argument, so its list is read differently in
                         // CreerNoeudFonctionComptable.
-                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.NbEcritures, ref br);
+                        return this.CreerNoeudFonctionComptable(reduction, EnumOperateurFonctionComptable.NbEcr, ref br);
 
                     case RuleConstants.RULE_FONCTIONS_REMPLACERJOKER_LPAREN_RPAREN:
                         // With an expression argument, REMPLACERJOKER is an ordinary unary
@@ -1084,7 +1085,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case RuleConstants.RULE_FONCTIONS_REMPLACERJOKER_LPAREN_CHAINEALPHA_RPAREN:
                         // With a literal argument, REMPLACERJOKER compiles to the literal itself
                         // as a label constant, read from child 2.
-                        return CreerNoeudConstant(reduction[2].Data as NoeudCompilation, EnumTypeDonnee.TypeLibelle, ref br);
+                        return CreerNoeudConstant(reduction[2].Data as NoeudCompilation, EnumTypeDonnee.String, ref br);
                     default:
                         // Any rule without a builder is refused. A rule added to the grammar fails
                         // here until it gets a case.
@@ -1134,7 +1135,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // by CreerNoeudBooleen instead.
             switch (typeDonnee)
             {
-                case EnumTypeDonnee.TypeMontant:
+                case EnumTypeDonnee.Monetaire:
                     // Monetary constants always have power 1, even when empty, so "RIENM +
                     // montant" types as an amount.
                     noeud.PuissanceMonetaire = 1;
@@ -1154,14 +1155,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeLibelle:
+                case EnumTypeDonnee.String:
                     if (noeudCompilation != null)
                     {
                         noeud.Valeur = ChaineParseur.ParseChaine(noeudCompilation.Texte);
                     }
 
                     break;
-                case EnumTypeDonnee.TypeDate:
+                case EnumTypeDonnee.Date:
                     if (noeudCompilation != null)
                     {
                         noeud.Valeur = ChaineParseur.ParseDate(noeudCompilation.Texte);
@@ -1175,7 +1176,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeDecimal:
+                case EnumTypeDonnee.Decimal:
                     if (noeudCompilation != null)
                     {
                         decimal valeur;
@@ -1397,7 +1398,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {
                     // Criteria must be boolean. Any other type is rejected with CritereNonBooleen,
                     // which TraiterReduction places at the end of the criterion.
-                    if (noeudCritere.TypeNoeud != EnumTypeDonnee.TypeBooleen)
+                    if (noeudCritere.TypeNoeud != EnumTypeDonnee.Bool)
                     {
                         br.AddError(BusinessErrorKindsApplicationParametree.CritereNonBooleen, BusinessErrorResApplicationParametree.Parseur.CritereNonBooleen);
                     }
@@ -1405,7 +1406,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     {
                         // The boolean expression is wrapped in a Critere unary node. That wrapper
                         // is what gets attached as a manipulation to the instance.
-                        noeudCritere = new NoeudUnaire { Operateur = EnumOperateurUnaire.Critere, Fils = noeudCritere };
+                        noeudCritere = new NoeudUnaire { Operateur = EnumOperateurUnaire.Filtrer, Fils = noeudCritere };
                         br.Value = noeudCritere;
                     }
                 }
@@ -1421,7 +1422,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <returns>noeud créé type NoeudCompilation</returns>
         private static NoeudCompilation CreerNoeudBooleen(bool booleen)
         {
-            var noeud = new NoeudConstant { TypeNoeud = EnumTypeDonnee.TypeBooleen, Valeur = booleen };
+            var noeud = new NoeudConstant { TypeNoeud = EnumTypeDonnee.Bool, Valeur = booleen };
             return new NoeudCompilation(noeud);
         }
 
@@ -1452,12 +1453,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             // Only class and nuple carriers are handled. Any other carrier type, or a null carrier
             // type, gets the "unknown data" error below.
-            if (noeudClasseOuNuple.TypeNoeud == EnumTypeDonnee.TypeClasseMetier)
+            if (noeudClasseOuNuple.TypeNoeud == EnumTypeDonnee.InstanceClasseMetier)
             {
                 // Cas d'une classe métier.
                 classeMetierIdEnCours = noeudClasseOuNuple.Id;
             }
-            else if (noeudClasseOuNuple.TypeNoeud == EnumTypeDonnee.TypeNuple)
+            else if (noeudClasseOuNuple.TypeNoeud == EnumTypeDonnee.InstanceNuple)
             {
                 // Cas d'un nuple.
                 nupleIdEnCours = noeudClasseOuNuple.Id;
@@ -1667,7 +1668,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     noeudDonneOuRelation = new NoeudDonneeVirtuelle
                     {
                         Id = donneeDefinition.Id,
-                        TypeNoeud = donneeDefinition.TypeDonnee == EnumTypeDonnee.TypeNupleConstructeur ? EnumTypeDonnee.TypeDecimal : donneeDefinition.TypeDonnee, //// Type Booklet en fin de constructeur de nuple, est converti en décimal
+                        TypeNoeud = donneeDefinition.TypeDonnee == EnumTypeDonnee.Entier ? EnumTypeDonnee.Decimal : donneeDefinition.TypeDonnee, //// Type Booklet en fin de constructeur de nuple, est converti en décimal
                         InstancePorteuseAbsolue = noeudInstance
                     };
                 }
@@ -1676,7 +1677,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     noeudDonneOuRelation = new NoeudDonneeCalculee
                     {
                         Id = donneeDefinition.Id,
-                        TypeNoeud = donneeDefinition.TypeDonnee == EnumTypeDonnee.TypeNupleConstructeur ? EnumTypeDonnee.TypeDecimal : donneeDefinition.TypeDonnee, //// Type Booklet en fin de constructeur de nuple, est converti en décimal
+                        TypeNoeud = donneeDefinition.TypeDonnee == EnumTypeDonnee.Entier ? EnumTypeDonnee.Decimal : donneeDefinition.TypeDonnee, //// Type Booklet en fin de constructeur de nuple, est converti en décimal
                         InstancePorteuseAbsolue = noeudInstance,
                         EstDecomposable = donneeDefinition.EstDecomposable
                     };
@@ -1686,14 +1687,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     noeudDonneOuRelation = new NoeudDonneeSaisie
                     {
                         Id = donneeDefinition.Id,
-                        TypeNoeud = donneeDefinition.TypeDonnee == EnumTypeDonnee.TypeNupleConstructeur ? EnumTypeDonnee.TypeDecimal : donneeDefinition.TypeDonnee, //// Type Booklet en fin de constructeur de nuple, est converti en décimal
+                        TypeNoeud = donneeDefinition.TypeDonnee == EnumTypeDonnee.Entier ? EnumTypeDonnee.Decimal : donneeDefinition.TypeDonnee, //// Type Booklet en fin de constructeur de nuple, est converti en décimal
                         InstancePorteuseAbsolue = noeudInstance
                     };
                 }
 
                 // The power comes from the declared type: an amount data has power 1 and
                 // everything else 0, including nuple constructors shown as decimal.
-                noeudDonneOuRelation.PuissanceMonetaire = donneeDefinition.TypeDonnee == EnumTypeDonnee.TypeMontant ? 1 : 0;
+                noeudDonneOuRelation.PuissanceMonetaire = donneeDefinition.TypeDonnee == EnumTypeDonnee.Monetaire ? 1 : 0;
             }
             else if (relationClasseMetier != null)
             {
@@ -2095,9 +2096,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     noeudCritere = this.CreerNoeudReduction(critereReduction, verifierReferencementCirculaire, classeMetierId, donneeDefinitionId, ref br);
                     // The optional criterion must be boolean. The error shows the criterion text
                     // rebuilt from its tokens.
-                    if (br.IsSuccess && noeudCritere != null && noeudCritere.Noeud.TypeNoeud != EnumTypeDonnee.TypeBooleen)
+                    if (br.IsSuccess && noeudCritere != null && noeudCritere.Noeud.TypeNoeud != EnumTypeDonnee.Bool)
                     {
-                        br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceTypeRetour, BusinessErrorResApplicationParametree.Parseur.IncoherenceTypeRetour, ReconstituerFormule(critereReduction), EnumTypeDonnee.TypeBooleen.GetResourceString(), noeudCritere.Noeud.TypeNoeud.GetResourceString());
+                        br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceTypeRetour, BusinessErrorResApplicationParametree.Parseur.IncoherenceTypeRetour, ReconstituerFormule(critereReduction), EnumTypeDonnee.Bool.GetResourceString(), noeudCritere.Noeud.TypeNoeud.GetResourceString());
                     }
                 }
 
@@ -2147,9 +2148,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {
                     var critereReduction = reduction[4].Data as GOLD.Reduction;
                     noeudCritere = this.CreerNoeudReduction(critereReduction, verifierReferencementCirculaire, classeMetierId, donneeDefinitionId, ref br);
-                    if (br.IsSuccess && noeudCritere != null && noeudCritere.Noeud.TypeNoeud != EnumTypeDonnee.TypeBooleen)
+                    if (br.IsSuccess && noeudCritere != null && noeudCritere.Noeud.TypeNoeud != EnumTypeDonnee.Bool)
                     {
-                        br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceTypeRetour, BusinessErrorResApplicationParametree.Parseur.IncoherenceTypeRetour, ReconstituerFormule(critereReduction), EnumTypeDonnee.TypeBooleen.GetResourceString(), noeudCritere.Noeud.TypeNoeud.GetResourceString());
+                        br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceTypeRetour, BusinessErrorResApplicationParametree.Parseur.IncoherenceTypeRetour, ReconstituerFormule(critereReduction), EnumTypeDonnee.Bool.GetResourceString(), noeudCritere.Noeud.TypeNoeud.GetResourceString());
                     }
                 }
 
@@ -2316,7 +2317,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 }
             }
 
-            if (operateur == EnumOperateurBinaire.FonctionManipulationTrier)
+            if (operateur == EnumOperateurBinaire.Trier)
             {
                 if (reduction.Count() > 5)
                 {
@@ -2415,7 +2416,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // The argument of the external-data readers is always a string literal at child 2. It
             // becomes a label constant, and the operator fixes the result type.
-            var noeudUnaire = new NoeudUnaire { Operateur = operateur, Fils = CreerNoeudConstant(reduction[2].Data as NoeudCompilation, EnumTypeDonnee.TypeLibelle, ref br).Noeud };
+            var noeudUnaire = new NoeudUnaire { Operateur = operateur, Fils = CreerNoeudConstant(reduction[2].Data as NoeudCompilation, EnumTypeDonnee.String, ref br).Noeud };
             this.DeterminerTypeNoeudUnaire(noeudUnaire, ref br);
             if (!br.HasViolations())
             {
@@ -2447,7 +2448,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             };
 
             // Only non-NBECR functions have a period and a journal argument.
-            if (operateur != EnumOperateurFonctionComptable.NbEcritures)
+            if (operateur != EnumOperateurFonctionComptable.NbEcr)
             {
                 noeudFonctionComptable.ArgumentPeriode = listeParametre.ElementAtOrDefault(3);
                 noeudFonctionComptable.TypeOuClasseJournal = listeParametre.ElementAtOrDefault(4);
@@ -2471,7 +2472,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
                 // NBECR is typed before the checks because DeterminerTypeNoeudFonctionComptable
                 // may look at the node type. The switch below sets the same type again.
-                noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.TypeNupleConstructeur;
+                noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.Entier;
             }
 
             noeudFonctionComptable.Operateur = operateur;
@@ -2491,25 +2492,25 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     // account label is a label, and counts are nuple-constructor values that are
                     // shown as decimal elsewhere.
                     case EnumOperateurFonctionComptable.Solde:
-                    case EnumOperateurFonctionComptable.SoldeDebiteur:
-                    case EnumOperateurFonctionComptable.SoldeCrediteur:
-                    case EnumOperateurFonctionComptable.MouvementDebiteur:
-                    case EnumOperateurFonctionComptable.MouvementCrediteur:
-                        noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                    case EnumOperateurFonctionComptable.SoldeDeb:
+                    case EnumOperateurFonctionComptable.SoldeCred:
+                    case EnumOperateurFonctionComptable.MouDeb:
+                    case EnumOperateurFonctionComptable.MouCred:
+                        noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.Monetaire;
                         noeudFonctionComptable.PuissanceMonetaire = 1;
                         break;
-                    case EnumOperateurFonctionComptable.Quantite1:
-                    case EnumOperateurFonctionComptable.Quantite2:
-                    case EnumOperateurFonctionComptable.Quantite1DebitCredit:
-                    case EnumOperateurFonctionComptable.Quantite2DebitCredit:
-                        noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                    case EnumOperateurFonctionComptable.Qte1:
+                    case EnumOperateurFonctionComptable.Qte2:
+                    case EnumOperateurFonctionComptable.Qte1DebCred:
+                    case EnumOperateurFonctionComptable.Qte2DebCred:
+                        noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.Decimal;
                         break;
-                    case EnumOperateurFonctionComptable.LibelleCompte:
-                        noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.TypeLibelle;
+                    case EnumOperateurFonctionComptable.LibCompte:
+                        noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.String;
                         break;
-                    case EnumOperateurFonctionComptable.NbMouvements:
-                    case EnumOperateurFonctionComptable.NbEcritures:
-                        noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.TypeNupleConstructeur;
+                    case EnumOperateurFonctionComptable.NbMouv:
+                    case EnumOperateurFonctionComptable.NbEcr:
+                        noeudFonctionComptable.TypeNoeud = EnumTypeDonnee.Entier;
                         break;
                 }
 
@@ -2608,7 +2609,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     br.Merge(ParseurRules.VerifierTypeJournal(((NoeudConstant)noeudFonctionComptable.TypeOuClasseJournal).Valeur?.ToString()));
                 }
 
-                if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.NbEcritures)
+                if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.NbEcr)
                 {
                     var noeudFoncCompl = noeudFonctionComptable as NoeudFonctionComptableComplementaire;
                     // For NBECR the second range is checked the same way. When the end was omitted
@@ -2689,15 +2690,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         private static void DeterminerTypeNoeudTernaireConcatenerTexteEnrichi(NoeudTernaire noeudTernaire, ref BusinessResult br)
         {
             // Both texts must be rich text; the optional third argument must be a label.
-            if (!(noeudTernaire.FilsUn.TypeNoeud == EnumTypeDonnee.TypeTexteEnrichi &&
-                noeudTernaire.FilsDeux.TypeNoeud == EnumTypeDonnee.TypeTexteEnrichi &&
-                (noeudTernaire.FilsTrois == null || noeudTernaire.FilsTrois.TypeNoeud == EnumTypeDonnee.TypeLibelle)))
+            if (!(noeudTernaire.FilsUn.TypeNoeud == EnumTypeDonnee.TextEnrichi &&
+                noeudTernaire.FilsDeux.TypeNoeud == EnumTypeDonnee.TextEnrichi &&
+                (noeudTernaire.FilsTrois == null || noeudTernaire.FilsTrois.TypeNoeud == EnumTypeDonnee.String)))
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
             else
             {
-                noeudTernaire.TypeNoeud = EnumTypeDonnee.TypeTexteEnrichi;
+                noeudTernaire.TypeNoeud = EnumTypeDonnee.TextEnrichi;
             }
         }
 
@@ -2705,15 +2706,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // Extrac takes a label, a decimal and a decimal and returns a label. The checks follow
             // the argument order.
-            if (noeudTernaire.FilsUn.TypeNoeud != EnumTypeDonnee.TypeLibelle ||
-                noeudTernaire.FilsDeux.TypeNoeud != EnumTypeDonnee.TypeDecimal ||
-                noeudTernaire.FilsTrois.TypeNoeud != EnumTypeDonnee.TypeDecimal)
+            if (noeudTernaire.FilsUn.TypeNoeud != EnumTypeDonnee.String ||
+                noeudTernaire.FilsDeux.TypeNoeud != EnumTypeDonnee.Decimal ||
+                noeudTernaire.FilsTrois.TypeNoeud != EnumTypeDonnee.Decimal)
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
             else
             {
-                noeudTernaire.TypeNoeud = EnumTypeDonnee.TypeLibelle;
+                noeudTernaire.TypeNoeud = EnumTypeDonnee.String;
             }
         }
 
@@ -2736,16 +2737,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // an error.
             switch (noeudBinaire.Operateur)
             {
-                case EnumOperateurBinaire.Addition:
+                case EnumOperateurBinaire.Plus:
                     DeterminerTypeNoeudBinaireAddition(noeudBinaire, ref br);
                     break;
-                case EnumOperateurBinaire.Soustraction:
+                case EnumOperateurBinaire.Moins:
                     DeterminerTypeNoeudBinaireSoustraction(noeudBinaire, ref br);
                     break;
-                case EnumOperateurBinaire.Multiplication:
+                case EnumOperateurBinaire.Mult:
                     DeterminerTypeNoeudBinaireMultiplication(noeudBinaire, ref br);
                     break;
-                case EnumOperateurBinaire.Division:
+                case EnumOperateurBinaire.Div:
                     DeterminerTypeNoeudBinaireDivision(noeudBinaire, ref br);
                     break;
                 case EnumOperateurBinaire.Et:
@@ -2753,20 +2754,20 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     DeterminerTypeNoeudBinaireEtOu(noeudBinaire, ref br);
                     break;
                 case EnumOperateurBinaire.Egal:
-                case EnumOperateurBinaire.Different:
+                case EnumOperateurBinaire.Diff:
                     DeterminerTypeNoeudBinaireEgaliteDifference(noeudBinaire, ref br);
                     break;
-                case EnumOperateurBinaire.Inferieur:
-                case EnumOperateurBinaire.Superieur:
-                case EnumOperateurBinaire.InferieurOuEgal:
-                case EnumOperateurBinaire.SuperieurOuEgal:
+                case EnumOperateurBinaire.Inf:
+                case EnumOperateurBinaire.Sup:
+                case EnumOperateurBinaire.InfOuEgal:
+                case EnumOperateurBinaire.SupOuEgal:
                     DeterminerTypeNoeudBinaireComparaison(noeudBinaire, ref br);
                     break;
                 case EnumOperateurBinaire.Max:
                 case EnumOperateurBinaire.Min:
                     DeterminerTypeNoeudBinaireMaxMin(noeudBinaire, ref br);
                     break;
-                case EnumOperateurBinaire.Arrondi:
+                case EnumOperateurBinaire.Arr:
                     DeterminerTypeNoeudBinaireArrondi(noeudBinaire, ref br);
                     break;
                 case EnumOperateurBinaire.NbJour:
@@ -2776,18 +2777,18 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     DeterminerTypeNoeudBinaireNbMois(noeudBinaire, ref br);
                     break;
                 case EnumOperateurBinaire.CompterEnfants:
-                    noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                    noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
                     break;
                 // CompterEnfants is always decimal and is not typed from its operands.
-                case EnumOperateurBinaire.ChaineAlphaCommenceParChaineAlpha:
-                case EnumOperateurBinaire.ChaineAlphaTermineParChaineAlpha:
-                case EnumOperateurBinaire.FonctionChaineAlphaContientChaine:
+                case EnumOperateurBinaire.CommencePar:
+                case EnumOperateurBinaire.TerminePar:
+                case EnumOperateurBinaire.Contient:
                     DeterminerTypeNoeudBinaireSurChaine(noeudBinaire, ref br);
                     break;
-                case EnumOperateurBinaire.FonctionLireValeurListe:
+                case EnumOperateurBinaire.LireValeurListe:
                     DeterminerTypeNoeudBinaireLireValeurListe(noeudBinaire, ref br);
                     break;
-                case EnumOperateurBinaire.FonctionManipulationTrier:
+                case EnumOperateurBinaire.Trier:
                     DeterminerTypeNoeudBinaireTrier(noeudBinaire, ref br);
                     break;
                 case EnumOperateurBinaire.ConcatenerListeTexteEnrichi:
@@ -2805,9 +2806,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // The right operand must be a label. The left must be an entered data whose carrier is
             // a list of entered values, and the result takes the left's type.
-            VerifierTypeNoeud(noeudBinaire.FilsDroit.TypeNoeud, ref br, EnumTypeDonnee.TypeLibelle);
+            VerifierTypeNoeud(noeudBinaire.FilsDroit.TypeNoeud, ref br, EnumTypeDonnee.String);
 
-            if (!(noeudBinaire.FilsGauche is NoeudDonneeSaisie && (noeudBinaire.FilsGauche as NoeudDonneeSaisie)?.InstancePorteuseAbsolue?.TypeNoeud == EnumTypeDonnee.TypeListeValeursSaisie))
+            if (!(noeudBinaire.FilsGauche is NoeudDonneeSaisie && (noeudBinaire.FilsGauche as NoeudDonneeSaisie)?.InstancePorteuseAbsolue?.TypeNoeud == EnumTypeDonnee.InstanceNuple))
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.ErreurSyntaxe, ApplicationResources.Instance.GetString("//ApplicationParametree.Commun.MessagesParseur.ParametreListeIncorrect"));
             }
@@ -2820,14 +2821,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         private static void DeterminerTypeNoeudBinaireTrier(NoeudBinaire noeudBinaire, ref BusinessResult br)
         {
             //// Le second argument est un libellé (donné facultativement) indiquant le sens utilisé pour trier la classe.
-            if (noeudBinaire.FilsDroit != null && noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.TypeLibelle)
+            if (noeudBinaire.FilsDroit != null && noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.String)
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
 
             // Typed as a class even after an error, so callers depend on br and not on the type to
             // spot failures.
-            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeClasseMetier;
+            noeudBinaire.TypeNoeud = EnumTypeDonnee.InstanceClasseMetier;
         }
 
         private static void DeterminerTypeNoeudBinaireConcatenerListeTexteEnrichi(NoeudBinaire noeudBinaire, ref BusinessResult br)
@@ -2836,13 +2837,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // result is rich text in every case.
             if (noeudBinaire.FilsDroit != null)
             {
-                if (!(noeudBinaire.FilsDroit.TypeNoeud == EnumTypeDonnee.TypeLibelle && noeudBinaire.FilsGauche.TypeNoeud == EnumTypeDonnee.TypeTexteEnrichi))
+                if (!(noeudBinaire.FilsDroit.TypeNoeud == EnumTypeDonnee.String && noeudBinaire.FilsGauche.TypeNoeud == EnumTypeDonnee.TextEnrichi))
                 {
                     br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
                 }
             }
 
-            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeTexteEnrichi;
+            noeudBinaire.TypeNoeud = EnumTypeDonnee.TextEnrichi;
         }
 
         private static void DeterminerTypeNoeudBinaireSurChaine(NoeudBinaire noeudBinaire, ref BusinessResult br)
@@ -2850,9 +2851,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // The right operand is checked first, and the left only if that passes.
             // VerifierTypeNoeud gives br's overall success, so an earlier error in br also skips
             // the left check and the typing.
-            if (VerifierTypeNoeud(noeudBinaire.FilsDroit.TypeNoeud, ref br, EnumTypeDonnee.TypeLibelle) && VerifierTypeNoeud(noeudBinaire.FilsGauche.TypeNoeud, ref br, EnumTypeDonnee.TypeLibelle))
+            if (VerifierTypeNoeud(noeudBinaire.FilsDroit.TypeNoeud, ref br, EnumTypeDonnee.String) && VerifierTypeNoeud(noeudBinaire.FilsGauche.TypeNoeud, ref br, EnumTypeDonnee.String))
             {
-                noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeBooleen;
+                noeudBinaire.TypeNoeud = EnumTypeDonnee.Bool;
             }
         }
 
@@ -2865,15 +2866,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             switch (noeudBinaire.FilsGauche.TypeNoeud)
             {
-                case EnumTypeDonnee.TypeMontant:
+                case EnumTypeDonnee.Monetaire:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeMontant:
+                        case EnumTypeDonnee.Monetaire:
                             // Amounts of different powers cannot be added. For example, an amount
                             // (power 1) plus an amount squared (power 2) is refused.
                             if (noeudBinaire.FilsGauche.PuissanceMonetaire == noeudBinaire.FilsDroit.PuissanceMonetaire)
                             {
-                                noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                                noeudBinaire.TypeNoeud = EnumTypeDonnee.Monetaire;
                                 noeudBinaire.PuissanceMonetaire = noeudBinaire.FilsGauche.PuissanceMonetaire;
                             }
                             else
@@ -2888,14 +2889,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeDecimal:
+                case EnumTypeDonnee.Decimal:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeDecimal:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                        case EnumTypeDonnee.Decimal:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
                             break;
-                        case EnumTypeDonnee.TypeDate:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDate;
+                        case EnumTypeDonnee.Date:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Date;
                             break;
                         default:
                             br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -2903,11 +2904,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeLibelle:
+                case EnumTypeDonnee.String:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeLibelle:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeLibelle;
+                        case EnumTypeDonnee.String:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.String;
                             break;
                         default:
                             br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -2915,11 +2916,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeDate:
+                case EnumTypeDonnee.Date:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeDecimal:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDate;
+                        case EnumTypeDonnee.Decimal:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Date;
                             break;
                         default:
                             br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -2941,13 +2942,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             switch (noeudBinaire.FilsGauche.TypeNoeud)
             {
-                case EnumTypeDonnee.TypeMontant:
+                case EnumTypeDonnee.Monetaire:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeMontant:
+                        case EnumTypeDonnee.Monetaire:
                             if (noeudBinaire.FilsGauche.PuissanceMonetaire == noeudBinaire.FilsDroit.PuissanceMonetaire)
                             {
-                                noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                                noeudBinaire.TypeNoeud = EnumTypeDonnee.Monetaire;
                                 noeudBinaire.PuissanceMonetaire = noeudBinaire.FilsGauche.PuissanceMonetaire;
                             }
                             else
@@ -2962,11 +2963,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeDecimal:
+                case EnumTypeDonnee.Decimal:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeDecimal:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                        case EnumTypeDonnee.Decimal:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
                             break;
                         default:
                             br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -2974,14 +2975,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeDate:
+                case EnumTypeDonnee.Date:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeDate:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                        case EnumTypeDonnee.Date:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
                             break;
-                        case EnumTypeDonnee.TypeDecimal:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDate;
+                        case EnumTypeDonnee.Decimal:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Date;
                             break;
                         default:
                             br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -3003,14 +3004,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             switch (noeudBinaire.FilsGauche.TypeNoeud)
             {
-                case EnumTypeDonnee.TypeMontant:
+                case EnumTypeDonnee.Monetaire:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeMontant:
-                            DeterminerTypeNoeudBinaireMultiplicationSurMonetaire(noeudBinaire, EnumOperateurBinaire.Multiplication);
+                        case EnumTypeDonnee.Monetaire:
+                            DeterminerTypeNoeudBinaireMultiplicationSurMonetaire(noeudBinaire, EnumOperateurBinaire.Mult);
                             break;
-                        case EnumTypeDonnee.TypeDecimal:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                        case EnumTypeDonnee.Decimal:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Monetaire;
                             noeudBinaire.PuissanceMonetaire = noeudBinaire.FilsGauche.PuissanceMonetaire;
                             break;
                         default:
@@ -3019,15 +3020,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeDecimal:
+                case EnumTypeDonnee.Decimal:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeMontant:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                        case EnumTypeDonnee.Monetaire:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Monetaire;
                             noeudBinaire.PuissanceMonetaire = noeudBinaire.FilsDroit.PuissanceMonetaire;
                             break;
-                        case EnumTypeDonnee.TypeDecimal:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                        case EnumTypeDonnee.Decimal:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
                             break;
                         default:
                             br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -3050,14 +3051,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             switch (noeudBinaire.FilsGauche.TypeNoeud)
             {
-                case EnumTypeDonnee.TypeMontant:
+                case EnumTypeDonnee.Monetaire:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeMontant:
-                            DeterminerTypeNoeudBinaireMultiplicationSurMonetaire(noeudBinaire, EnumOperateurBinaire.Division);
+                        case EnumTypeDonnee.Monetaire:
+                            DeterminerTypeNoeudBinaireMultiplicationSurMonetaire(noeudBinaire, EnumOperateurBinaire.Div);
                             break;
-                        case EnumTypeDonnee.TypeDecimal:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                        case EnumTypeDonnee.Decimal:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Monetaire;
                             noeudBinaire.PuissanceMonetaire = noeudBinaire.FilsGauche.PuissanceMonetaire;
                             break;
                         default:
@@ -3066,17 +3067,17 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeDecimal:
+                case EnumTypeDonnee.Decimal:
                     switch (noeudBinaire.FilsDroit.TypeNoeud)
                     {
-                        case EnumTypeDonnee.TypeMontant:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                        case EnumTypeDonnee.Monetaire:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Monetaire;
                             // The power is negated, so a later amount × (1 ÷ amount) returns to
                             // power 0 and types as decimal.
                             noeudBinaire.PuissanceMonetaire = -noeudBinaire.FilsDroit.PuissanceMonetaire;
                             break;
-                        case EnumTypeDonnee.TypeDecimal:
-                            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                        case EnumTypeDonnee.Decimal:
+                            noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
                             break;
                         default:
                             br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -3096,11 +3097,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         private static void DeterminerTypeNoeudBinaireMultiplicationSurMonetaire(NoeudBinaire noeudBinaire, EnumOperateurBinaire operateur)
         {
-            if (operateur == EnumOperateurBinaire.Division)
+            if (operateur == EnumOperateurBinaire.Div)
             {
                 noeudBinaire.PuissanceMonetaire = noeudBinaire.FilsGauche.PuissanceMonetaire - noeudBinaire.FilsDroit.PuissanceMonetaire;
             }
-            else if (operateur == EnumOperateurBinaire.Multiplication)
+            else if (operateur == EnumOperateurBinaire.Mult)
             {
                 noeudBinaire.PuissanceMonetaire = noeudBinaire.FilsGauche.PuissanceMonetaire + noeudBinaire.FilsDroit.PuissanceMonetaire;
             }
@@ -3108,23 +3109,23 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // Any non-zero power, negative ones included, stays an amount.
             if (noeudBinaire.PuissanceMonetaire == 0)
             {
-                noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
             }
             else
             {
-                noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                noeudBinaire.TypeNoeud = EnumTypeDonnee.Monetaire;
             }
         }
 
         private static void DeterminerTypeNoeudBinaireEtOu(NoeudBinaire noeudBinaire, ref BusinessResult br)
         {
             // Both sides must be boolean. The result is typed boolean even after an error.
-            if (noeudBinaire.FilsGauche.TypeNoeud != EnumTypeDonnee.TypeBooleen || noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.TypeBooleen)
+            if (noeudBinaire.FilsGauche.TypeNoeud != EnumTypeDonnee.Bool || noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.Bool)
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
 
-            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeBooleen;
+            noeudBinaire.TypeNoeud = EnumTypeDonnee.Bool;
         }
 
         private static void DeterminerTypeNoeudBinaireEgaliteDifference(NoeudBinaire noeudBinaire, ref BusinessResult br)
@@ -3132,14 +3133,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // Equality needs equal types, with label and rich text allowed in either order. When
             // the left is an amount, the powers must match too.
             if (((noeudBinaire.FilsGauche.TypeNoeud != noeudBinaire.FilsDroit.TypeNoeud) &&
-                 (noeudBinaire.FilsGauche.TypeNoeud != EnumTypeDonnee.TypeLibelle || noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.TypeTexteEnrichi) &&
-                 (noeudBinaire.FilsGauche.TypeNoeud != EnumTypeDonnee.TypeTexteEnrichi || noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.TypeLibelle))
-                || (noeudBinaire.FilsGauche.TypeNoeud == EnumTypeDonnee.TypeMontant && noeudBinaire.FilsGauche.PuissanceMonetaire != noeudBinaire.FilsDroit.PuissanceMonetaire))
+                 (noeudBinaire.FilsGauche.TypeNoeud != EnumTypeDonnee.String || noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.TextEnrichi) &&
+                 (noeudBinaire.FilsGauche.TypeNoeud != EnumTypeDonnee.TextEnrichi || noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.String))
+                || (noeudBinaire.FilsGauche.TypeNoeud == EnumTypeDonnee.Monetaire && noeudBinaire.FilsGauche.PuissanceMonetaire != noeudBinaire.FilsDroit.PuissanceMonetaire))
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
 
-            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeBooleen;
+            noeudBinaire.TypeNoeud = EnumTypeDonnee.Bool;
         }
 
         private static void DeterminerTypeNoeudBinaireComparaison(NoeudBinaire noeudBinaire, ref BusinessResult br)
@@ -3147,13 +3148,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // Ordering comparisons need the same type on both sides and no booleans. Amounts also
             // need equal powers, and label and rich text are not mixed here.
             if (noeudBinaire.FilsGauche.TypeNoeud != noeudBinaire.FilsDroit.TypeNoeud
-                || noeudBinaire.FilsGauche.TypeNoeud == EnumTypeDonnee.TypeBooleen
-                || (noeudBinaire.FilsGauche.TypeNoeud == EnumTypeDonnee.TypeMontant && noeudBinaire.FilsGauche.PuissanceMonetaire != noeudBinaire.FilsDroit.PuissanceMonetaire))
+                || noeudBinaire.FilsGauche.TypeNoeud == EnumTypeDonnee.Bool
+                || (noeudBinaire.FilsGauche.TypeNoeud == EnumTypeDonnee.Monetaire && noeudBinaire.FilsGauche.PuissanceMonetaire != noeudBinaire.FilsDroit.PuissanceMonetaire))
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
 
-            noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeBooleen;
+            noeudBinaire.TypeNoeud = EnumTypeDonnee.Bool;
         }
 
         private static void DeterminerTypeNoeudBinaireMaxMin(NoeudBinaire noeudBinaire, ref BusinessResult br)
@@ -3169,10 +3170,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // types are refused, even when both sides match.
             switch (noeudBinaire.FilsGauche.TypeNoeud)
             {
-                case EnumTypeDonnee.TypeMontant:
+                case EnumTypeDonnee.Monetaire:
                     if (noeudBinaire.FilsGauche.PuissanceMonetaire == noeudBinaire.FilsDroit.PuissanceMonetaire)
                     {
-                        noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                        noeudBinaire.TypeNoeud = EnumTypeDonnee.Monetaire;
                         noeudBinaire.PuissanceMonetaire = noeudBinaire.FilsGauche.PuissanceMonetaire;
                     }
                     else
@@ -3181,11 +3182,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     }
 
                     break;
-                case EnumTypeDonnee.TypeDecimal:
-                    noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                case EnumTypeDonnee.Decimal:
+                    noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
                     break;
-                case EnumTypeDonnee.TypeDate:
-                    noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDate;
+                case EnumTypeDonnee.Date:
+                    noeudBinaire.TypeNoeud = EnumTypeDonnee.Date;
                     break;
                 default:
                     br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -3207,16 +3208,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // NbJour and NbMois take dates or month enumerations on both sides and always give a
             // decimal.
-            if (noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.TypeDate && noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.TypeEnumerationMois)
+            if (noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.Date && noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.DateTime)
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
 
             switch (noeudBinaire.FilsGauche.TypeNoeud)
             {
-                case EnumTypeDonnee.TypeDate:
-                case EnumTypeDonnee.TypeEnumerationMois:
-                    noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                case EnumTypeDonnee.Date:
+                case EnumTypeDonnee.DateTime:
+                    noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
                     break;
                 default:
                     br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -3228,19 +3229,19 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // The precision argument must be decimal. The value keeps its type, and amounts keep
             // their power.
-            if (noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.TypeDecimal)
+            if (noeudBinaire.FilsDroit.TypeNoeud != EnumTypeDonnee.Decimal)
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
 
             switch (noeudBinaire.FilsGauche.TypeNoeud)
             {
-                case EnumTypeDonnee.TypeMontant:
-                    noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                case EnumTypeDonnee.Monetaire:
+                    noeudBinaire.TypeNoeud = EnumTypeDonnee.Monetaire;
                     noeudBinaire.PuissanceMonetaire = noeudBinaire.FilsGauche.PuissanceMonetaire;
                     break;
-                case EnumTypeDonnee.TypeDecimal:
-                    noeudBinaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                case EnumTypeDonnee.Decimal:
+                    noeudBinaire.TypeNoeud = EnumTypeDonnee.Decimal;
                     break;
                 default:
                     br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -3257,18 +3258,126 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 switch (noeudInformation.TypeInformation)
                 {
                     case EnumTypeInformationContexte.ZoneLibre:
-                        noeudInformation.TypeNoeud = EnumTypeDonnee.TypeLibelle;
+                        noeudInformation.TypeNoeud = EnumTypeDonnee.String;
                         break;
                     case EnumTypeInformationContexte.ZoneParametrage:
-                        noeudInformation.TypeNoeud = EnumTypeDonnee.TypeLibelle;
+                        noeudInformation.TypeNoeud = EnumTypeDonnee.String;
                         break;
                     case EnumTypeInformationContexte.ModeFige:
-                        noeudInformation.TypeNoeud = EnumTypeDonnee.TypeBooleen;
+                        noeudInformation.TypeNoeud = EnumTypeDonnee.Bool;
                         break;
                     default:
                         br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
                         break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Determine le type d'un noeud unaire selon son opérateur et le type de son fils.
+        /// </summary>
+        /// <param name="noeudUnaire">Noeud unaire</param>
+        /// <param name="br">BusinessResult</param>
+        private void DeterminerTypeNoeudUnaire(NoeudUnaire noeudUnaire, ref BusinessResult br)
+        {
+            switch (noeudUnaire.Operateur)
+            {
+                case EnumOperateurUnaire.Moins:
+                case EnumOperateurUnaire.Abs:
+                case EnumOperateurUnaire.Ent:
+                case EnumOperateurUnaire.Pourcentage:
+                    DeterminerTypeNoeudUnaireSurNumeriqueMonetaire(noeudUnaire, ref br);
+                    break;
+                case EnumOperateurUnaire.Non:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Bool, ref br, EnumTypeDonnee.Bool);
+                    break;
+                case EnumOperateurUnaire.Jour:
+                case EnumOperateurUnaire.Mois:
+                case EnumOperateurUnaire.Annee:
+                case EnumOperateurUnaire.NumTrimestre:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Decimal, ref br, EnumTypeDonnee.Date, EnumTypeDonnee.DateTime);
+                    break;
+                case EnumOperateurUnaire.DateFinMois:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Date, ref br, EnumTypeDonnee.Date, EnumTypeDonnee.DateTime);
+                    break;
+                case EnumOperateurUnaire.ValPres:
+                    // La valeur de présélection garde le type et la puissance de la donnée.
+                    noeudUnaire.TypeNoeud = noeudUnaire.Fils.TypeNoeud;
+                    noeudUnaire.PuissanceMonetaire = noeudUnaire.Fils.PuissanceMonetaire;
+                    break;
+                case EnumOperateurUnaire.Num:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Decimal, ref br, EnumTypeDonnee.Monetaire, EnumTypeDonnee.Decimal, EnumTypeDonnee.Entier);
+                    break;
+                case EnumOperateurUnaire.Monnaie:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Monetaire, ref br, EnumTypeDonnee.Decimal, EnumTypeDonnee.Entier);
+                    if (br.IsSuccess)
+                    {
+                        noeudUnaire.PuissanceMonetaire = 1;
+                    }
+
+                    break;
+                case EnumOperateurUnaire.Long:
+                case EnumOperateurUnaire.Val:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Decimal, ref br, EnumTypeDonnee.String);
+                    break;
+                case EnumOperateurUnaire.Chaine:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.String, ref br, EnumTypeDonnee.String, EnumTypeDonnee.Monetaire, EnumTypeDonnee.Decimal, EnumTypeDonnee.Entier, EnumTypeDonnee.Date, EnumTypeDonnee.DateTime, EnumTypeDonnee.Bool);
+                    break;
+                case EnumOperateurUnaire.Date:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Date, ref br, EnumTypeDonnee.String);
+                    break;
+                case EnumOperateurUnaire.LibellePays:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.String, ref br, EnumTypeDonnee.String);
+                    break;
+                case EnumOperateurUnaire.RemplacerJoker:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, noeudUnaire.Fils.TypeNoeud, ref br, EnumTypeDonnee.String, EnumTypeDonnee.TextEnrichi);
+                    break;
+                case EnumOperateurUnaire.LireDonneeExterneChaine:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.String, ref br, EnumTypeDonnee.String);
+                    break;
+                case EnumOperateurUnaire.LireDonneeExterneBool:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Bool, ref br, EnumTypeDonnee.String);
+                    break;
+                case EnumOperateurUnaire.LireDonneeExterneDate:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Date, ref br, EnumTypeDonnee.String);
+                    break;
+                case EnumOperateurUnaire.LireDonneeExterneDecimal:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Decimal, ref br, EnumTypeDonnee.String);
+                    break;
+                case EnumOperateurUnaire.LireDonneeExterneMonnaie:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Monetaire, ref br, EnumTypeDonnee.String);
+                    if (br.IsSuccess)
+                    {
+                        noeudUnaire.PuissanceMonetaire = 1;
+                    }
+
+                    break;
+                case EnumOperateurUnaire.LireDonneeExterneEnt:
+                    DeterminerTypeNoeudUnaireEtVerifieTypeEntree(noeudUnaire, EnumTypeDonnee.Entier, ref br, EnumTypeDonnee.String);
+                    break;
+                case EnumOperateurUnaire.Somme:
+                    br.Merge(DeterminerTypeNoeudSomme(noeudUnaire));
+                    break;
+                case EnumOperateurUnaire.Max:
+                case EnumOperateurUnaire.Min:
+                    br.Merge(DeterminerTypeNoeudMaxMin(noeudUnaire));
+                    break;
+                case EnumOperateurUnaire.Compter:
+                    br.Merge(DeterminerTypeNoeudFonctionCompter(noeudUnaire));
+                    break;
+                case EnumOperateurUnaire.ValeurCalculee:
+                case EnumOperateurUnaire.ValeurForcee:
+                    br.Merge(this.DeterminerTypeNoeudFonctionDonneeForcable(noeudUnaire));
+                    break;
+                case EnumOperateurUnaire.EstForcee:
+                    br.Merge(this.DeterminerTypeNoeudFonctionEstForcee(noeudUnaire));
+                    break;
+                case EnumOperateurUnaire.EstFigee:
+                    br.Merge(DeterminerTypeNoeudFonctionEstFigee(noeudUnaire));
+                    break;
+                default:
+                    br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
+                    break;
             }
         }
 
@@ -3301,12 +3410,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             switch (noeudUnaire.Fils.TypeNoeud)
             {
-                case EnumTypeDonnee.TypeMontant:
-                    noeudUnaire.TypeNoeud = EnumTypeDonnee.TypeMontant;
+                case EnumTypeDonnee.Monetaire:
+                    noeudUnaire.TypeNoeud = EnumTypeDonnee.Monetaire;
                     noeudUnaire.PuissanceMonetaire = noeudUnaire.Fils.PuissanceMonetaire;
                     break;
-                case EnumTypeDonnee.TypeDecimal:
-                    noeudUnaire.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+                case EnumTypeDonnee.Decimal:
+                    noeudUnaire.TypeNoeud = EnumTypeDonnee.Decimal;
                     break;
                 default:
                     br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
@@ -3318,11 +3427,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // The condition must be boolean. Both branches must share a type (label and rich text
             // mix in either order), and amount branches must share a power.
-            if (noeud.FilsSi.TypeNoeud != EnumTypeDonnee.TypeBooleen
+            if (noeud.FilsSi.TypeNoeud != EnumTypeDonnee.Bool
                 || ((noeud.FilsAlors.TypeNoeud != noeud.FilsSinon.TypeNoeud) &&
-                    (noeud.FilsAlors.TypeNoeud != EnumTypeDonnee.TypeLibelle || noeud.FilsSinon.TypeNoeud != EnumTypeDonnee.TypeTexteEnrichi) &&
-                    (noeud.FilsAlors.TypeNoeud != EnumTypeDonnee.TypeTexteEnrichi || noeud.FilsSinon.TypeNoeud != EnumTypeDonnee.TypeLibelle))
-                || (noeud.FilsAlors.TypeNoeud == EnumTypeDonnee.TypeMontant && noeud.FilsAlors.PuissanceMonetaire != noeud.FilsSinon.PuissanceMonetaire))
+                    (noeud.FilsAlors.TypeNoeud != EnumTypeDonnee.String || noeud.FilsSinon.TypeNoeud != EnumTypeDonnee.TextEnrichi) &&
+                    (noeud.FilsAlors.TypeNoeud != EnumTypeDonnee.TextEnrichi || noeud.FilsSinon.TypeNoeud != EnumTypeDonnee.String))
+                || (noeud.FilsAlors.TypeNoeud == EnumTypeDonnee.Monetaire && noeud.FilsAlors.PuissanceMonetaire != noeud.FilsSinon.PuissanceMonetaire))
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
@@ -3331,7 +3440,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 // The result takes the ALORS branch's type, so label-versus-rich-text mixes take
                 // the type of the first branch.
                 noeud.TypeNoeud = noeud.FilsAlors.TypeNoeud;
-                if (noeud.TypeNoeud == EnumTypeDonnee.TypeMontant)
+                if (noeud.TypeNoeud == EnumTypeDonnee.Monetaire)
                 {
                     noeud.PuissanceMonetaire = noeud.FilsAlors.PuissanceMonetaire;
                 }
@@ -3346,7 +3455,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // data must be a label. Constants and other expressions pass.
             if (noeudFoncCompl.CompteDebut2 is NoeudDonneeCalculee || noeudFoncCompl.CompteDebut2 is NoeudDonneeSaisie)
             {
-                if (noeudFoncCompl.CompteDebut2.TypeNoeud != EnumTypeDonnee.TypeLibelle)
+                if (noeudFoncCompl.CompteDebut2.TypeNoeud != EnumTypeDonnee.String)
                 {
                     br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
                 }
@@ -3358,7 +3467,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
                 if (noeudDonneSaisie != null)
                 {
-                    if (noeudDonneSaisie.TypeNoeud != EnumTypeDonnee.TypeLibelle)
+                    if (noeudDonneSaisie.TypeNoeud != EnumTypeDonnee.String)
                     {
                         br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
                     }
@@ -3366,7 +3475,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 else
                 {
                     var noeudDonneeCalcule = noeudFoncCompl.CompteFin2 as NoeudDonneeCalculee;
-                    if (noeudDonneeCalcule != null && noeudDonneeCalcule.TypeNoeud != EnumTypeDonnee.TypeLibelle)
+                    if (noeudDonneeCalcule != null && noeudDonneeCalcule.TypeNoeud != EnumTypeDonnee.String)
                     {
                         br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
                     }
@@ -3384,7 +3493,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // kinds are not type-checked here.
             if (noeudFonctionComptable.CompteDebut is NoeudDonneeCalculee || noeudFonctionComptable.CompteDebut is NoeudDonneeSaisie)
             {
-                if (noeudFonctionComptable.CompteDebut.TypeNoeud != EnumTypeDonnee.TypeLibelle)
+                if (noeudFonctionComptable.CompteDebut.TypeNoeud != EnumTypeDonnee.String)
                 {
                     br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
                 }
@@ -3396,7 +3505,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
                 if (noeudDonneSaisie != null)
                 {
-                    if (noeudDonneSaisie.TypeNoeud != EnumTypeDonnee.TypeLibelle)
+                    if (noeudDonneSaisie.TypeNoeud != EnumTypeDonnee.String)
                     {
                         br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
                     }
@@ -3404,14 +3513,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 else
                 {
                     var noeudDonneeCalcule = noeudFonctionComptable.CompteFin as NoeudDonneeCalculee;
-                    if (noeudDonneeCalcule != null && noeudDonneeCalcule.TypeNoeud != EnumTypeDonnee.TypeLibelle)
+                    if (noeudDonneeCalcule != null && noeudDonneeCalcule.TypeNoeud != EnumTypeDonnee.String)
                     {
                         br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
                     }
                 }
 
                 // For NBECR the second account range goes through the same checks.
-                if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.NbEcritures)
+                if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.NbEcr)
                 {
                     var noeudFoncCompl = noeudFonctionComptable as NoeudFonctionComptableComplementaire;
 
@@ -3431,10 +3540,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             // The count is typed decimal before its argument is checked, so the type is set even
             // when the argument is refused.
-            noeudFonctionCompter.TypeNoeud = EnumTypeDonnee.TypeDecimal;
+            noeudFonctionCompter.TypeNoeud = EnumTypeDonnee.Decimal;
 
             // Only a class or a nuple can be counted.
-            if (noeudFonctionCompter.Fils.TypeNoeud != EnumTypeDonnee.TypeClasseMetier && noeudFonctionCompter.Fils.TypeNoeud != EnumTypeDonnee.TypeNuple)
+            if (noeudFonctionCompter.Fils.TypeNoeud != EnumTypeDonnee.InstanceClasseMetier && noeudFonctionCompter.Fils.TypeNoeud != EnumTypeDonnee.InstanceNuple)
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }
@@ -3478,7 +3587,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             if (br.IsSuccess)
             {
-                noeudFonctionEstForcee.TypeNoeud = EnumTypeDonnee.TypeBooleen;
+                noeudFonctionEstForcee.TypeNoeud = EnumTypeDonnee.Bool;
             }
 
             return br;
@@ -3514,9 +3623,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             var br = new BusinessResult();
 
             // Only a class can be frozen; nuples and values are refused.
-            if (noeudFonctionEstFigee.Fils.TypeNoeud == EnumTypeDonnee.TypeClasseMetier)
+            if (noeudFonctionEstFigee.Fils.TypeNoeud == EnumTypeDonnee.InstanceClasseMetier)
             {
-                noeudFonctionEstFigee.TypeNoeud = EnumTypeDonnee.TypeBooleen;
+                noeudFonctionEstFigee.TypeNoeud = EnumTypeDonnee.Bool;
             }
             else
             {
@@ -3534,10 +3643,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // constructors are the only accepted types.
             switch (noeudFonctionSomme.Fils.TypeNoeud)
             {
-                case EnumTypeDonnee.TypeMontant:
-                case EnumTypeDonnee.TypeLibelle:
-                case EnumTypeDonnee.TypeDecimal:
-                case EnumTypeDonnee.TypeNupleConstructeur:
+                case EnumTypeDonnee.Monetaire:
+                case EnumTypeDonnee.String:
+                case EnumTypeDonnee.Decimal:
+                case EnumTypeDonnee.Entier:
                     noeudFonctionSomme.TypeNoeud = noeudFonctionSomme.Fils.TypeNoeud;
                     noeudFonctionSomme.PuissanceMonetaire = noeudFonctionSomme.Fils.PuissanceMonetaire;
                     break;
@@ -3555,7 +3664,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             // The unary MAX and MIN refuse an untyped argument (the enum's default value), a class
             // and a nuple, and otherwise take the argument's type and power.
-            if (noeudFonctionMaxMin.Fils.TypeNoeud == default(EnumTypeDonnee) || noeudFonctionMaxMin.Fils.TypeNoeud == EnumTypeDonnee.TypeClasseMetier || noeudFonctionMaxMin.Fils.TypeNoeud == EnumTypeDonnee.TypeNuple)
+            if (noeudFonctionMaxMin.Fils.TypeNoeud == default(EnumTypeDonnee) || noeudFonctionMaxMin.Fils.TypeNoeud == EnumTypeDonnee.InstanceClasseMetier || noeudFonctionMaxMin.Fils.TypeNoeud == EnumTypeDonnee.InstanceNuple)
             {
                 br.AddError(BusinessErrorKindsApplicationParametree.IncoherenceOperandes, BusinessErrorResApplicationParametree.Parseur.IncoherenceOperandes);
             }

@@ -21,12 +21,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </returns>
         public static string ObtenirPeriodeEnChaine(DateTime? dateDebut, DateTime? dateFin, EnumTypeDateApplication typeDateAppli)
         {
-            // The default stays empty for PasDeDatesApplications. If no later branch sets a
+            // The default stays empty for Aucun. If no later branch sets a
             // format, the method returns an empty string.
             string formatDateLibelle = string.Empty;
 
             // Every other type falls back to the "infinite period" text when neither date is set.
-            if (typeDateAppli != EnumTypeDateApplication.PasDeDatesApplications)
+            if (typeDateAppli != EnumTypeDateApplication.Aucun)
             {
                 formatDateLibelle = Lanlavik.ApplicationResources.Instance.GetString("ApplicationParametree.Commun.MessageDateApplication.PeriodeInfini");
             }
@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             string chaineFormatee;
 
-            if (typeDateAppli == EnumTypeDateApplication.DateLibre)
+            if (typeDateAppli == EnumTypeDateApplication.Calendaire)
             {
                 if (dateDebut.HasValue && dateFin.HasValue)
                 {

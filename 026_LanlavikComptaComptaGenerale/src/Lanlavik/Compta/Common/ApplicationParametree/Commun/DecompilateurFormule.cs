@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 			// The default format writes the value as it is, with the invariant culture, so a
 			// decimal always uses '.' as its separator, whatever the thread culture is.
 			String valeurDecompile = "{0}";
-			if (noeudConstant.TypeNoeud == EnumTypeDonnee.Monnaie)
+			if (noeudConstant.TypeNoeud == EnumTypeDonnee.Monetaire)
 			{
 				// A missing money constant is written as the keyword RIENM, and a missing numeric
 				// or quantity constant as RIEN. A missing date is written as empty braces "{}". A
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 				}
 				valeurDecompile = "MONNAIE({0})";
 			}
-			else if (noeudConstant.TypeNoeud == EnumTypeDonnee.Date || noeudConstant.TypeNoeud == EnumTypeDonnee.DateHeure)
+			else if (noeudConstant.TypeNoeud == EnumTypeDonnee.Date || noeudConstant.TypeNoeud == EnumTypeDonnee.DateTime)
 			{
 				if (noeudConstant.Valeur == null)
 				{
@@ -118,13 +118,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 				// {value}, in single braces.
 				valeurDecompile = "{{{0}}}";
 			}
-			else if (noeudConstant.TypeNoeud == EnumTypeDonnee.Texte || noeudConstant.TypeNoeud == EnumTypeDonnee.TexteEnrichi)
+			else if (noeudConstant.TypeNoeud == EnumTypeDonnee.String || noeudConstant.TypeNoeud == EnumTypeDonnee.TextEnrichi)
 			{
 				// Quotes inside the text are not escaped, so a value that contains '"' produces
 				// text that has unbalanced quotes.
 				valeurDecompile = "\"{0}\"";
 			}
-			else if (noeudConstant.TypeNoeud == EnumTypeDonnee.Numerique || noeudConstant.TypeNoeud == EnumTypeDonnee.Quantite)
+			else if (noeudConstant.TypeNoeud == EnumTypeDonnee.Decimal || noeudConstant.TypeNoeud == EnumTypeDonnee.Decimal)
 			{
 				if (noeudConstant.Valeur == null)
 				{
@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
 			// Only this operator carries the second pair of accounts, and the cast assumes that
 			// the node is a NoeudFonctionComptableComplementaire whenever the operator matches.
-			if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.CumulDebiteurCrediteur)
+			if (noeudFonctionComptable.Operateur == EnumOperateurFonctionComptable.NbEcr)
 			{
 				NoeudFonctionComptableComplementaire noeudFonctionComptableC = noeudFonctionComptable as NoeudFonctionComptableComplementaire;
 				VisiterNoeudInternal(noeudFonctionComptableC.CompteDebut2, br);
@@ -786,11 +786,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 				// Only nuple carriers, or entered data on a class carrier, are looked up. For
 				// calculated data on a class carrier, the lookup result stays null, and only the
 				// carrier is written.
-				if (noeudDonnee.InstancePorteuseAbsolue.TypeNoeud == EnumTypeDonnee.DefinitionNuple)
+				if (noeudDonnee.InstancePorteuseAbsolue.TypeNoeud == EnumTypeDonnee.InstanceNuple)
 				{
 					brDonneeDefinitionParametrage = this._fournisseurParametrage.ObtenirDonneeDefinition(noeudDonnee.Id, noeudDonnee.InstancePorteuseAbsolue.Id, null);
 				}
-				else if (noeudDonnee is NoeudDonneeSaisie && noeudDonnee.InstancePorteuseAbsolue.TypeNoeud == EnumTypeDonnee.DefinitionClasse)
+				else if (noeudDonnee is NoeudDonneeSaisie && noeudDonnee.InstancePorteuseAbsolue.TypeNoeud == EnumTypeDonnee.InstanceClasseMetier)
 				{
 					brDonneeDefinitionParametrage = this._fournisseurParametrage.ObtenirDonneeDefinition(noeudDonnee.Id, null, noeudDonnee.InstancePorteuseAbsolue.Id);
 				}

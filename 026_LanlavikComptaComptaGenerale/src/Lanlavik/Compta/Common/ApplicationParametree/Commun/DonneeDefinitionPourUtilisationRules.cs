@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // other type is never overridable at file level.
             bool estSurchargeableDossier = false;
 
-            if (donnee.EstCalculee && (donnee.TypeDonnee == EnumTypeDonnee.Date || donnee.TypeDonnee == EnumTypeDonnee.Numeric || donnee.TypeDonnee == EnumTypeDonnee.Valeur))
+            if (donnee.EstCalculee && (donnee.TypeDonnee == EnumTypeDonnee.Date || donnee.TypeDonnee == EnumTypeDonnee.Decimal || donnee.TypeDonnee == EnumTypeDonnee.Monetaire))
             {
                 // SurchargeAuDossier always allows an override.
                 // SurchargeAuDossierSurchargeableDomaine allows it only when the caller passes
@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     EstCalculee = true,
                     EstForcable = false,
                     EstVirtuelle = true,
-                    TypeDonnee = EnumTypeDonnee.Texte,
+                    TypeDonnee = EnumTypeDonnee.String,
                     Id = idDonneeVirtuelle,
                     Perimetre = GeneralesRules.PrefixeSTD
                 };

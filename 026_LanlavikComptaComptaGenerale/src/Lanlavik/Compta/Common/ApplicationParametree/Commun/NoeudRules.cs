@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // Unknown is also excluded, so a node whose type is not resolved is never treated as
             // simple.
-            return noeud != null && noeud.TypeNoeud != EnumTypeDonnee.Classe && noeud.TypeNoeud != EnumTypeDonnee.Nuple && noeud.TypeNoeud != EnumTypeDonnee.Polymorphisme && noeud.TypeNoeud != EnumTypeDonnee.Unknown;
+            return noeud != null && noeud.TypeNoeud != EnumTypeDonnee.InstanceClasseMetier && noeud.TypeNoeud != EnumTypeDonnee.InstanceNuple && noeud.TypeNoeud != EnumTypeDonnee.InstanceClasseMetier && noeud.TypeNoeud != EnumTypeDonnee.Aucun;
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             // noeudInstanceOuRelation must not be null. Any node that is neither a class nor a
             // tuple returns an empty result.
-            if (noeudInstanceOuRelation.TypeNoeud == EnumTypeDonnee.Nuple || noeudInstanceOuRelation.TypeNoeud == EnumTypeDonnee.Classe)
+            if (noeudInstanceOuRelation.TypeNoeud == EnumTypeDonnee.InstanceNuple || noeudInstanceOuRelation.TypeNoeud == EnumTypeDonnee.InstanceClasseMetier)
             {
                 var noeudInstanceClasseOuNuple = noeudInstanceOuRelation as NoeudInstanceClasseOuNupleParRelation;
                 if (noeudInstanceClasseOuNuple != null)
@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 noeud.AjouterManipulation(new NoeudUnaire
                 {
                     Fils = noeud.CritereSelectionInstance,
-                    Operateur = EnumOperateurUnaire.FiltreInstanceCilbleeSelection
+                    Operateur = EnumOperateurUnaire.Filtrer
                 });
                 noeud.CritereSelectionInstance = null;
             }

@@ -521,7 +521,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                         // through "CurrentItem" or an explicit index such as "Lignes[0]".
                         // Otherwise a warning is added. elementTrouve being non-null means the
                         // previous segment was not "CurrentItem".
-                        if (dernierElementTrouve is RelationClasseMetierPourUtilisation relationClasseMetierDernierElementTrouve && (relationClasseMetierDernierElementTrouve.CardinaliteEnfant == EnumCardinalite.UnClasseEnfant || relationClasseMetierDernierElementTrouve.CardinaliteEnfant == EnumCardinalite.PlusieursClasseEnfant))
+                        if (dernierElementTrouve is RelationClasseMetierPourUtilisation relationClasseMetierDernierElementTrouve && (relationClasseMetierDernierElementTrouve.CardinaliteEnfant == EnumCardinalite.UnN || relationClasseMetierDernierElementTrouve.CardinaliteEnfant == EnumCardinalite.ZeroN))
                         {
                             // i is at least 1 here, because elementTrouve can only be set by an
                             // earlier segment, so lesPaths[i - 1] exists.
@@ -713,7 +713,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 if (enumTypeDonnee != null)
                 {
                     typeDateEtHeure = enumTypeDonnee == EnumTypeDonnee.Date
-                                      || enumTypeDonnee == EnumTypeDonnee.DateEtHeure;
+                                      || enumTypeDonnee == EnumTypeDonnee.DateTime;
 
                     // A computed field of monetary type must also meet the currency format rules.
                     if (enumTypeDonnee == EnumTypeDonnee.Monetaire)

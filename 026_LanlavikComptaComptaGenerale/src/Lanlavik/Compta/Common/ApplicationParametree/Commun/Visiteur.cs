@@ -541,9 +541,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                         this.VisiterNoeudCumulSurEnfants(noeudTernaire, br);
                         break;
                     }
-                // The operator ExtracFxx is routed to VisiterNoeudExtrac. The enum member and the
-                // handler carry different names.
-                case EnumOperateurTernaire.ExtracFxx:
+                // The operator Extrac is routed to VisiterNoeudExtrac.
+                case EnumOperateurTernaire.Extrac:
                     {
                         this.VisiterNoeudExtrac(noeudTernaire, br);
                         break;
@@ -579,34 +578,34 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 // The arithmetic operators each have their own handler. Checks such as a zero
                 // divisor in Division belong to the derived visitor, since this dispatcher
                 // inspects no operand.
-                case EnumOperateurBinaire.Addition:
+                case EnumOperateurBinaire.Plus:
                     {
                         this.VisiterNoeudAddition(noeudBinaire, br);
                         break;
                     }
-                case EnumOperateurBinaire.Soustraction:
+                case EnumOperateurBinaire.Moins:
                     {
                         this.VisiterNoeudSoustraction(noeudBinaire, br);
                         break;
                     }
-                case EnumOperateurBinaire.Multiplication:
+                case EnumOperateurBinaire.Mult:
                     {
                         this.VisiterNoeudMultiplication(noeudBinaire, br);
                         break;
                     }
-                case EnumOperateurBinaire.Division:
+                case EnumOperateurBinaire.Div:
                     {
                         this.VisiterNoeudDivision(noeudBinaire, br);
                         break;
                     }
                 // ET and OU are separate handlers. Whether the right operand is evaluated when the
                 // left one already decides the result depends on the handler, not on this switch.
-                case EnumOperateurBinaire.ET:
+                case EnumOperateurBinaire.Et:
                     {
                         this.VisiterNoeudOperationEt(noeudBinaire, br);
                         break;
                     }
-                case EnumOperateurBinaire.OU:
+                case EnumOperateurBinaire.Ou:
                     {
                         this.VisiterNoeudOperationOu(noeudBinaire, br);
                         break;
@@ -616,7 +615,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                         this.VisiterNoeudOperationEgal(noeudBinaire, br);
                         break;
                     }
-                case EnumOperateurBinaire.Different:
+                case EnumOperateurBinaire.Diff:
                     {
                         this.VisiterNoeudOperationDifferent(noeudBinaire, br);
                         break;
@@ -654,7 +653,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                         this.VisiterNoeudOperationMin(noeudBinaire, br);
                         break;
                     }
-                case EnumOperateurBinaire.Arrondi:
+                case EnumOperateurBinaire.Arr:
                     {
                         this.VisiterNoeudArrondi(noeudBinaire, br);
                         break;
@@ -848,15 +847,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                         this.VisiterNoeudMonnaie(noeudUnaire, br);
                         break;
                     }
-                // Six operators share one handler, VisiterNoeudLireDonneeExterne. The handler must
-                // read noeudUnaire.Operateur to tell echeance from effet and the plus one or minus
-                // one variants apart, because this switch passes no other hint.
-                case EnumOperateurUnaire.LigReleveProcheEcheance:
-                case EnumOperateurUnaire.LigReleveProcheEcheancePlusUn:
-                case EnumOperateurUnaire.LigReleveProcheEcheanceMoinsUn:
-                case EnumOperateurUnaire.LigReleveProcheEffet:
-                case EnumOperateurUnaire.LigReleveProcheEffetPlusUn:
-                case EnumOperateurUnaire.LigReleveProcheEffetMoinsUn:
+                // The six external-data readers share one handler, VisiterNoeudLireDonneeExterne,
+                // which reads noeudUnaire.Operateur to know the type of the value to read.
+                case EnumOperateurUnaire.LireDonneeExterneChaine:
+                case EnumOperateurUnaire.LireDonneeExterneBool:
+                case EnumOperateurUnaire.LireDonneeExterneDate:
+                case EnumOperateurUnaire.LireDonneeExterneDecimal:
+                case EnumOperateurUnaire.LireDonneeExterneMonnaie:
+                case EnumOperateurUnaire.LireDonneeExterneEnt:
                     {
                         this.VisiterNoeudLireDonneeExterne(noeudUnaire, br);
                         break;

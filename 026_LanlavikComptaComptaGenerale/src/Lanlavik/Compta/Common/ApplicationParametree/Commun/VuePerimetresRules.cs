@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // Only these two values count as standard. Any new standard variant must be added
             // here, or the labels will treat it as non-standard.
-            return (perimetre == EnumPerimetre.STANDARD_DOSSIER) || (perimetre == EnumPerimetre.STANDARD_DOMAINE);
+            return (perimetre == EnumPerimetre.CodeStandardEditeur) || (perimetre == EnumPerimetre.CodeStandardPartenaire);
         }
 
         /// <summary>
@@ -95,11 +95,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     // string.
                     if (!perimetre.TypePerimetre.EstPerimetreStandard())
                     {
-                        if (perimetre.TypePerimetre == EnumPerimetre.DOMAINE)
+                        if (perimetre.TypePerimetre == EnumPerimetre.CodeDomaine)
                         {
                             lib = Lanlavik.ApplicationResources.Instance.GetString(@"ApplicationParametree.Commun.MessageGeneraux.LibellePerimetreDomaine");
                         }
-                        else if (perimetre.TypePerimetre == EnumPerimetre.DOSSIER)
+                        else if (perimetre.TypePerimetre == EnumPerimetre.CodeDossier)
                         {
                             lib = Lanlavik.ApplicationResources.Instance.GetString(@"ApplicationParametree.Commun.MessageGeneraux.LibellePerimetreDossier");
                         }
@@ -139,11 +139,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             {
                 if (!perimetre.TypePerimetre.EstPerimetreStandard())
                 {
-                    if (perimetre.TypePerimetre == EnumPerimetre.DOMAINE)
+                    if (perimetre.TypePerimetre == EnumPerimetre.CodeDomaine)
                     {
                         lib = Lanlavik.ApplicationResources.Instance.GetString(@"ApplicationParametree.Commun.MessageGeneraux.LibellePerimetreDomaine");
                     }
-                    else if (perimetre.TypePerimetre == EnumPerimetre.DOSSIER)
+                    else if (perimetre.TypePerimetre == EnumPerimetre.CodeDossier)
                     {
                         lib = Lanlavik.ApplicationResources.Instance.GetString(@"ApplicationParametree.Commun.MessageGeneraux.LibellePerimetreDossier");
                     }
@@ -179,15 +179,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // Every type other than file, including both standard types, maps to one of the domain
             // kinds. The choice between them depends only on whether DomaineId equals the domain
             // returned by DomaineRules.ObtenirDomaineLanlavik.
-            if (perimetre.TypePerimetre == EnumPerimetre.DOSSIER)
+            if (perimetre.TypePerimetre == EnumPerimetre.CodeDossier)
             {
-                retour.TypePerimetreId = TypePerimetre.Dossier;
+                retour.TypePerimetreId = TypePerimetre.Entreprise;
             }
             else
             {
                 if (perimetre.DomaineId == DomaineRules.ObtenirDomaineLanlavik())
                 {
-                    retour.TypePerimetreId = TypePerimetre.DomaineLanlaVik;
+                    retour.TypePerimetreId = TypePerimetre.Standard;
                 }
                 else
                 {

@@ -94,16 +94,8 @@ namespace Lanlavik.Compta.Common.MoteurComptable.Commun
         /// <inheritdoc/>
         protected override void VisiterNoeudFonctionComptable(NoeudFonctionComptable noeudFonctionComptable, BusinessResult br)
         {
-            // Computed, forced and previous-value operators cannot be decomposed; other ledger
-            // functions stay decomposable unless a period or journal argument is given.
-            EnumOperateurFonctionComptable operateur = noeudFonctionComptable.Operateur;
-            if (operateur == EnumOperateurFonctionComptable.ValeurCalculee
-                || operateur == EnumOperateurFonctionComptable.ValeurForcee
-                || operateur == EnumOperateurFonctionComptable.ValPres)
-            {
-                this._estDecomposable = false;
-            }
-
+            // Ledger functions stay decomposable unless a period or journal argument is given
+            // (computed, forced and preselected values are unary nodes, visited on their own).
             if (noeudFonctionComptable.ArgumentPeriode != null || noeudFonctionComptable.TypeOuClasseJournal != null)
             {
                 // Si l'argument période est fourni, on ne peut pas décomposer.
@@ -268,7 +260,7 @@ namespace Lanlavik.Compta.Common.MoteurComptable.Commun
         {
             // The definition is fetched even when the result has already failed; the node must
             // have a carrying instance or this throws.
-            BusinessResult<DonneeDefinitionPourUtilisation> getDonneePourUtilisations = _fournisseurParametrageCompliation.ObtenirDonneeDefinition(noeudDonnee.Id, noeudDonnee.InstancePorteuseAbsolue.Id);
+            BusinessResult<DonneeDefinitionPourUtilisation> getDonneePourUtilisations = _fournisseurParametrageCompliation.ObtenirDonneeDefinition(noeudDonnee.Id, noeudDonnee.InstancePorteuseAbsolue.Id, null);
             // Only a definition explicitly marked non-decomposable clears the flag; a missing
             // definition leaves it unchanged.
             if (br.IsSuccess && getDonneePourUtilisations.Value != null && !getDonneePourUtilisations.Value.EstDecomposable)

@@ -677,7 +677,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
 			// Only boolean nodes are evaluated, so the cast to bool below applies to boolean
 			// values only.
-			var dicoExpressionValeur = ObtenirDicoValeurParExpression(dicoExpressionAEvaluer, noeud => noeud.TypeNoeud == EnumTypeDonnee.Booleen);
+			var dicoExpressionValeur = ObtenirDicoValeurParExpression(dicoExpressionAEvaluer, noeud => noeud.TypeNoeud == EnumTypeDonnee.Bool);
 			result.Merge(dicoExpressionValeur);
 
 			if (result.IsSuccess)
@@ -699,7 +699,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			};
 			var dicoExpressionAEvaluer = listeExpression.ToDictionary(expression => expression, expression => new ExpressionAEvaluer(expression));
 
-			var dicoInstanceClasseMetierPeriodeInstanceIdParValeur = ObtenirDicoValeurParExpressionSurListeInstance(dicoExpressionAEvaluer, listeInstance, false, noeud => noeud.TypeNoeud == EnumTypeDonnee.Booleen);
+			var dicoInstanceClasseMetierPeriodeInstanceIdParValeur = ObtenirDicoValeurParExpressionSurListeInstance(dicoExpressionAEvaluer, listeInstance, false, noeud => noeud.TypeNoeud == EnumTypeDonnee.Bool);
 			result.Merge(dicoInstanceClasseMetierPeriodeInstanceIdParValeur);
 
 			if (result.IsSuccess)
@@ -1828,7 +1828,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				Guid donneeOuRelationNupleId = Guid.Empty;
 				// The expected type defaults to text and is replaced by the data definition type
 				// or by NupleId.
-				EnumTypeDonnee typeAttendu = EnumTypeDonnee.Texte;
+				EnumTypeDonnee typeAttendu = EnumTypeDonnee.String;
 
 				// On veut pouvoir valoriser une donnée suivant deux noeud différent :
 				// le premier correspond à un noeud donnée
@@ -2041,7 +2041,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			{
 				// On compile la formule pour commencer à analyser cette formule pour savoir si elle correspond bien à une classe
 				var compilateur = new Compilateur(new FournisseurParametrageCompilation(_fournisseurValeurs.FournisseurParametrage, _fournisseurValeurs.Contexte));
-				var noeudBr = compilateur.CompilerFormule(expression, EnumTypeDonnee.Classe, classeMetierIdThis);
+				var noeudBr = compilateur.CompilerFormule(expression, EnumTypeDonnee.InstanceClasseMetier, classeMetierIdThis);
 				result.Merge(noeudBr);
 
 				// Si l'on a réussi à correctement analyser l'expression

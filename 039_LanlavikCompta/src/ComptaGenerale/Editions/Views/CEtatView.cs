@@ -6,7 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
 
     using Lanlavik.Data;
     using System.ComponentModel;
-    using Entities = Lanlavik.Compta.ComptaGenerale.Editions.Entities;
+    using Entities = Lanlavik.Compta.ComptaGenerale.Editions;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik;

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
     using Lanlavik.Compta.ComptaGenerale.Editions;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using BellatroC = Lanlavik.Compta.Resources.Common.StrSimple;
 
     /// <summary>
     /// Fenetre associée à la vue d'edition Critères d'edition

@@ -5,7 +5,7 @@ using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
 using System.Collections.Generic;
 using System.Linq;
-using static Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIRules.EtatRules;
+using static Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.EtatRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIRules
 {

@@ -427,7 +427,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         /// <param name="periodeSelectionnee">Périodes de l'exercice, occurrence passée en paramètre.</param>
         /// <param name="exercice">le nom de l'exercice.</param>
         /// <returns>True si l'association peut être modifiée, false sinon.</returns>
-        public static bool PeutModifierAssociation(Periode periodeSelectionnee, Exercice exercice)
+        public static bool PeutModifierAssociation(Lanlavik.Compta.ComptaGenerale.Periodes.Periode periodeSelectionnee, Exercice exercice)
         {
             // An archived exercise, a closed period, or a period visa in Vise state blocks
             // reassigning versions; a period with no visa does not block it.

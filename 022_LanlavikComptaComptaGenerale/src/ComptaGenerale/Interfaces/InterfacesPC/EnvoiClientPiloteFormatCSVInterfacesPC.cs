@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC
         /// <param name="contexte">Le contexte associé au pilote d'exécution.</param>
         /// <param name="notifiable">Le <see cref="INotifiable{NotificationEchangesPrest}"/>.</param>
         public EnvoiClientPiloteFormatCSVInterfacesPC(ContexteSQLVersFichierFormatCSVInterfacesPC contexte, INotifiable<NotificationEchangesPrest> notifiable) : 
-            base(ModeExtractionIntegration.EnvoiClient, contexte, notifiable)
+            base(ModeExtractionIntegration.Extraction, contexte, notifiable)
         {
         }
         /// <summary>

@@ -39,6 +39,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC
         /// <value>
         /// Le type de module.
         /// </value>
-        protected override TypeModule TypeModule => TypeModule.Module960;
+        protected override TypeModule TypeModule => TypeModule.InterfacesPC;
+
+        /// <summary>
+        /// Exportation par le service des interfaces PC.
+        /// </summary>
+        protected override Func<ContexteSQLVersFichierFormatCSVInterfacesPC, Guid, object> ObtenirMethodeTraitement()
+        {
+            return Lanlavik.ServiceModel.ServiceProviderHelper<IInterfacesPCService>.Instance.EnvoyerInterfacesPC;
+        }
     }
 }

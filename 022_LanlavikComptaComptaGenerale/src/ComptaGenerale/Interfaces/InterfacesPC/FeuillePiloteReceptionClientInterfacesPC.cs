@@ -37,6 +37,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC
         }
 
         /// <inheritdoc />
-        protected override TypeModule TypeModule => TypeModule.Module960;
+        protected override TypeModule TypeModule => TypeModule.InterfacesPC;
+
+        /// <summary>
+        /// Importation par le service des interfaces PC.
+        /// </summary>
+        protected override Func<ContexteFichierFormatCSVVersSQLInterfacesPC, Guid, object> ObtenirMethodeTraitement()
+        {
+            return Lanlavik.ServiceModel.ServiceProviderHelper<IInterfacesPCService>.Instance.RecevoirInterfacesPC;
+        }
     }
 }

@@ -8,7 +8,6 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 #endregion
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
-using CFG.CommunFrameworkGeneral. ComptePersonnel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 #region Using Metadata

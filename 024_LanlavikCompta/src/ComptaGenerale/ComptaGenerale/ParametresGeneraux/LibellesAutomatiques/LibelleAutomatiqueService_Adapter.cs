@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using GI_ExternalEntities.V9;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques

@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
             var noeudCaracteristiques = new NoeudArbreHarmonisationUI
             {
-                TypeNoeud = TypeNoeudArbreHarmonisation.NoeudCaracteristiques,
+                TypeNoeud = TypeNoeudArbreHarmonisation.Caracteristiques,
                 Libelle = ApplicationResources.Instance.GetString($"{RESX}.NoeudCaracteristiques"),
                 ListeNoeudEnfant = new List<NoeudArbreHarmonisationUI>()
             };
@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
             var noeudTablesCorrespondances = new NoeudArbreHarmonisationUI
             {
-                TypeNoeud = TypeNoeudArbreHarmonisation.NoeudTablesCorrespondances,
+                TypeNoeud = TypeNoeudArbreHarmonisation.TablesCorrespondances,
                 Libelle = ApplicationResources.Instance.GetString($"{RESX}.NoeudTablesCorrespondances"),
                 ListeNoeudEnfant = new List<NoeudArbreHarmonisationUI>()
             };
@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 var noeudComptes = new NoeudArbreHarmonisationUI
                 {
-                    TypeNoeud = TypeNoeudArbreHarmonisation.NoeudCorrespondancesComptes,
+                    TypeNoeud = TypeNoeudArbreHarmonisation.CorrespondancesCompte,
                     Libelle = ApplicationResources.Instance.GetString($"{RESX}.NoeudCorrespondancesComptes"),
                     ListeNoeudEnfant = new List<NoeudArbreHarmonisationUI>()
                 };
@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 var noeudJournaux = new NoeudArbreHarmonisationUI
                 {
-                    TypeNoeud = TypeNoeudArbreHarmonisation.NoeudCorrespondancesJournaux,
+                    TypeNoeud = TypeNoeudArbreHarmonisation.CorrespondancesJournaux,
                     Libelle = ApplicationResources.Instance.GetString($"{RESX}.NoeudCorrespondancesJournaux"),
                     ListeNoeudEnfant = new List<NoeudArbreHarmonisationUI>()
                 };
@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 var noeudCodesTVA = new NoeudArbreHarmonisationUI
                 {
-                    TypeNoeud = TypeNoeudArbreHarmonisation.NoeudCorrespondancesCodesTVA,
+                    TypeNoeud = TypeNoeudArbreHarmonisation.CorrespondancesCodesTVA,
                     Libelle = ApplicationResources.Instance.GetString($"{RESX}.NoeudCorrespondancesCodesTVA"),
                     ListeNoeudEnfant = new List<NoeudArbreHarmonisationUI>()
                 };
@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 var noeudQuantitesAna = new NoeudArbreHarmonisationUI
                 {
-                    TypeNoeud = TypeNoeudArbreHarmonisation.NoeudCorrespondancesQuantitesAna,
+                    TypeNoeud = TypeNoeudArbreHarmonisation.CorrespondancesQuantitesAna,
                     Libelle = ApplicationResources.Instance.GetString($"{RESX}.NoeudCorrespondancesQuantitesAna"),
                     ListeNoeudEnfant = new List<NoeudArbreHarmonisationUI>()
                 };
@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 var noeudActivitesAna = new NoeudArbreHarmonisationUI
                 {
-                    TypeNoeud = TypeNoeudArbreHarmonisation.NoeudCorrespondancesActivitesAna,
+                    TypeNoeud = TypeNoeudArbreHarmonisation.CorrespondancesActivtesAna,
                     Libelle = ApplicationResources.Instance.GetString($"{RESX}.NoeudCorrespondancesActivitesAna"),
                     ListeNoeudEnfant = new List<NoeudArbreHarmonisationUI>()
                 };
@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             // Otherwise it is simply discarded.
             var noeudDossiersTraiter = new NoeudArbreHarmonisationUI
             {
-                TypeNoeud = TypeNoeudArbreHarmonisation.NoeudDossiersATraiter,
+                TypeNoeud = TypeNoeudArbreHarmonisation.DossiersATraiter,
                 Libelle = ApplicationResources.Instance.GetString($"{RESX}.NoeudDossiersATraiter"),
                 ListeNoeudEnfant = new List<NoeudArbreHarmonisationUI>()
             };
@@ -124,28 +124,28 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             string icone = "IconeDossier";
             switch (typeNoeud)
             {
-                case TypeNoeudArbreHarmonisation.NoeudCaracteristiques:
+                case TypeNoeudArbreHarmonisation.Caracteristiques:
                     icone = "IconeHarmonisationComptable";
                     break;
-                case TypeNoeudArbreHarmonisation.NoeudTablesCorrespondances:
+                case TypeNoeudArbreHarmonisation.TablesCorrespondances:
                     icone = "IconeTableau";
                     break;
-                case TypeNoeudArbreHarmonisation.NoeudCorrespondancesComptes:
+                case TypeNoeudArbreHarmonisation.CorrespondancesCompte:
                     icone = "IconeParametragePlanComptable";
                     break;
-                case TypeNoeudArbreHarmonisation.NoeudCorrespondancesJournaux:
+                case TypeNoeudArbreHarmonisation.CorrespondancesJournaux:
                     icone = "IconeParametresJournaux";
                     break;
-                case TypeNoeudArbreHarmonisation.NoeudCorrespondancesCodesTVA:
+                case TypeNoeudArbreHarmonisation.CorrespondancesCodesTVA:
                     icone = "IconeParametresCodesTVA";
                     break;
-                case TypeNoeudArbreHarmonisation.NoeudCorrespondancesActivitesAna:
+                case TypeNoeudArbreHarmonisation.CorrespondancesActivtesAna:
                     icone = "IconeParametragesActivites";
                     break;
-                case TypeNoeudArbreHarmonisation.NoeudCorrespondancesQuantitesAna:
+                case TypeNoeudArbreHarmonisation.CorrespondancesQuantitesAna:
                     icone = "IconeParamQuantitesAna";
                     break;
-                case TypeNoeudArbreHarmonisation.NoeudDossiersATraiter:
+                case TypeNoeudArbreHarmonisation.DossiersATraiter:
                     icone = "IconeDossierCompta";
                     break;
                 default:
@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             // Pasting is allowed wherever an import is allowed, and also on the files-to-process
             // node. A null node type gives false.
             return EstImportDossierPossible(action) || action ==
-                   TypeNoeudArbreHarmonisation.NoeudDossiersATraiter;
+                   TypeNoeudArbreHarmonisation.DossiersATraiter;
         }
 
         /// <summary>
@@ -261,11 +261,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         {
             // Only the five correspondence-table nodes accept an import. The root nodes and a null
             // node type do not.
-            return action == TypeNoeudArbreHarmonisation.NoeudCorrespondancesComptes ||
-                   action == TypeNoeudArbreHarmonisation.NoeudCorrespondancesJournaux ||
-                   action == TypeNoeudArbreHarmonisation.NoeudCorrespondancesCodesTVA ||
-                   action == TypeNoeudArbreHarmonisation.NoeudCorrespondancesQuantitesAna ||
-                   action == TypeNoeudArbreHarmonisation.NoeudCorrespondancesActivitesAna;
+            return action == TypeNoeudArbreHarmonisation.CorrespondancesCompte ||
+                   action == TypeNoeudArbreHarmonisation.CorrespondancesJournaux ||
+                   action == TypeNoeudArbreHarmonisation.CorrespondancesCodesTVA ||
+                   action == TypeNoeudArbreHarmonisation.CorrespondancesQuantitesAna ||
+                   action == TypeNoeudArbreHarmonisation.CorrespondancesActivtesAna;
         }
     }
 }

@@ -569,12 +569,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 switch (TypeNoeudSelectionne.Value)
                 {
-                    case TypeNoeudArbreHarmonisation.Quantites:
-                    case TypeNoeudArbreHarmonisation.CodesTVA:
-                    case TypeNoeudArbreHarmonisation.Comptes:
-                    case TypeNoeudArbreHarmonisation.Journaux:
-                    case TypeNoeudArbreHarmonisation.Activites:
-                    case TypeNoeudArbreHarmonisation.Dossiers:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesQuantitesAna:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesCodesTVA:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesCompte:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesJournaux:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesActivtesAna:
+                    case TypeNoeudArbreHarmonisation.DossiersATraiter:
 
                         // Committing the whole list raises ValidationViewException for invalid
                         // rows; that exception is turned into a refusal, and any other exception
@@ -643,7 +643,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
             // The files node accepts pasted codes only while "treat all files" is unchecked;
             // EstTraiterTousDossiers.Value assumes the flag is set on every loaded scenario.
-            if (moduleSaisie.TypeNoeudSelectionne == TypeNoeudArbreHarmonisation.Dossiers
+            if (moduleSaisie.TypeNoeudSelectionne == TypeNoeudArbreHarmonisation.DossiersATraiter
                 && moduleSaisie.CurrentItem != null)
             {
                 e.CanExecute = !moduleSaisie.CurrentItem.ScenarioHarmonisation.EstTraiterTousDossiers.Value;
@@ -742,23 +742,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 // nothing happens there even after confirmation.
                 switch (e.EntityView.TypeNoeudSelectionne)
                 {
-                    case TypeNoeudArbreHarmonisation.Comptes:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesCompte:
                         e.EntityView.CurrentItem.ScenarioHarmonisation.ListeCorrespondanceComptes.RemoveWhere(corresp => String.IsNullOrEmpty(corresp.NouveauCode));
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Journaux:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesJournaux:
                         e.EntityView.CurrentItem.ScenarioHarmonisation.ListeCorrespondanceJournaux.RemoveWhere(corresp => String.IsNullOrEmpty(corresp.NouveauCode));
                         break;
 
-                    case TypeNoeudArbreHarmonisation.CodesTVA:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesCodesTVA:
                         e.EntityView.CurrentItem.ScenarioHarmonisation.ListeCorrespondanceTVA.RemoveWhere(corresp => String.IsNullOrEmpty(corresp.NouveauCode));
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Quantites:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesQuantitesAna:
                         e.EntityView.CurrentItem.ScenarioHarmonisation.ListeCorrespondanceQuantites.RemoveWhere(corresp => String.IsNullOrEmpty(corresp.NouveauCode));
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Activites:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesActivtesAna:
                         e.EntityView.CurrentItem.ScenarioHarmonisation.ListeCorrespondanceActivites.RemoveWhere(corresp => String.IsNullOrEmpty(corresp.NouveauCode));
                         break;
                 }
@@ -926,22 +926,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
             switch (TypeNoeudSelectionne.Value)
             {
-                case TypeNoeudArbreHarmonisation.Activites:
+                case TypeNoeudArbreHarmonisation.CorrespondancesActivtesAna:
                     return CurrentItem.ScenarioHarmonisation.ListeCorrespondanceActivites;
 
-                case TypeNoeudArbreHarmonisation.CodesTVA:
+                case TypeNoeudArbreHarmonisation.CorrespondancesCodesTVA:
                     return CurrentItem.ScenarioHarmonisation.ListeCorrespondanceTVA;
 
-                case TypeNoeudArbreHarmonisation.Comptes:
+                case TypeNoeudArbreHarmonisation.CorrespondancesCompte:
                     return CurrentItem.ScenarioHarmonisation.ListeCorrespondanceComptes;
 
-                case TypeNoeudArbreHarmonisation.Journaux:
+                case TypeNoeudArbreHarmonisation.CorrespondancesJournaux:
                     return CurrentItem.ScenarioHarmonisation.ListeCorrespondanceJournaux;
 
-                case TypeNoeudArbreHarmonisation.Quantites:
+                case TypeNoeudArbreHarmonisation.CorrespondancesQuantitesAna:
                     return CurrentItem.ScenarioHarmonisation.ListeCorrespondanceQuantites;
 
-                case TypeNoeudArbreHarmonisation.Dossiers:
+                case TypeNoeudArbreHarmonisation.DossiersATraiter:
                     return CurrentItem.ListeDossierCandidatHarmo;
 
                 default:
@@ -1128,7 +1128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 switch (TypeNoeudSelectionne.Value)
                 {
-                    case TypeNoeudArbreHarmonisation.Comptes:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesCompte:
                         var brCpt = ChargerListeCompteFiltre();
                         if (CheckBusinessResult(brCpt))
                         {
@@ -1137,7 +1137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Journaux:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesJournaux:
 
                         var brJounal = InstanceFor<JournalDataProvider>(JournalDataProvider.Description).ChargerListeJournal(DomaineId, DossierId, ExerciceCourantId);
                         if (CheckBusinessResult(brJounal))
@@ -1147,7 +1147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
                         break;
 
-                    case TypeNoeudArbreHarmonisation.CodesTVA:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesCodesTVA:
 
                         //Import pour les TVA.
                         var brTVA = InstanceFor<TVADataProvider>(TVADataProvider.Description).ChargerListeTva(DomaineId, DossierId, ExerciceCourantId);
@@ -1160,7 +1160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Quantites:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesQuantitesAna:
 
                         var brQuantites = InstanceFor<QuantiteDataProvider>(QuantiteDataProvider.Description).ChargerListeQuantite(DomaineId, DossierId, ExerciceCourantId);
                         if (CheckBusinessResult(brQuantites))
@@ -1170,7 +1170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Activites:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesActivtesAna:
 
                         var brActivites = InstanceFor<ActiviteDataProvider>(ActiviteDataProvider.Description).ChargerListeActivite(DomaineId, DossierId, ExerciceCourantId);
                         if (CheckBusinessResult(brActivites))
@@ -1261,21 +1261,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 switch (TypeNoeudSelectionne.Value)
                 {
-                    case TypeNoeudArbreHarmonisation.Comptes:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesCompte:
                         Importer<CorrespondanceComptes, CorrespondanceComptesView>(
                           new FabriqueClipboardCompte() { TailleNumeroCompte = ObtenirTailleNumeroCompte(), TailleRadicalTiersForce = 1 },
                           flux,
                           CurrentItem.ScenarioHarmonisation.ListeCorrespondanceComptes);
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Journaux:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesJournaux:
                         Importer<CorrespondanceJournaux, CorrespondanceJournauxView>(
                             new FabriqueClipboardJournal(),
                             flux,
                             CurrentItem.ScenarioHarmonisation.ListeCorrespondanceJournaux);
                         break;
 
-                    case TypeNoeudArbreHarmonisation.CodesTVA:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesCodesTVA:
 
                         Importer<CorrespondanceTVA, CorrespondanceTVAView>(
                            new FabriqueClipboardTva(),
@@ -1283,21 +1283,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                            CurrentItem.ScenarioHarmonisation.ListeCorrespondanceTVA);
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Quantites:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesQuantitesAna:
                         Importer<CorrespondanceQuantites, CorrespondanceQuantitesView>(
                           new FabriqueClipboardQuantite(),
                           flux,
                           CurrentItem.ScenarioHarmonisation.ListeCorrespondanceQuantites);
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Activites:
+                    case TypeNoeudArbreHarmonisation.CorrespondancesActivtesAna:
                         Importer<CorrespondanceActivites, CorrespondanceActivitesView>(
                           new FabriqueClipboardActivite(),
                           flux,
                           CurrentItem.ScenarioHarmonisation.ListeCorrespondanceActivites);
                         break;
 
-                    case TypeNoeudArbreHarmonisation.Dossiers:
+                    case TypeNoeudArbreHarmonisation.DossiersATraiter:
                         Func<string[], BusinessResult<DossierCandidatHarmo>> delegateConstruireDossierCandidatHarmo =
                             lignes =>
                             {

@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 				MouvementId = declTvaTiersMvt.MouvementId.Value,
 				EstIgnore = declTvaTiersMvt.EstIgnore,
 				NbLigneTiers = 1,
-				ModeTraitementEncais = Enumerations.ModeTraitementEncais.TVAValideeAutomatiquementALaSaisieSurLeMvt,
+				ModeTraitementEncais = Enumerations.ModeTraitementEncais.Mouvement,
 				TvaId = tvaId,
 				Taux = tvaTaux
 			};

@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // Compares the balance after the VAT entry with the theoretical balance, using the
                 // amount threshold given to the constructor.
                 _declarationTVAControleSoldeEnCours.EstEcartSignificatif =
-                    CalculDeclarationTVARules.EstEcartSignificatif(_declarationTVAControleSoldeEnCours.SoldeApresODTva, _declarationTVAControleSoldeEnCours.SoldeTheorique, null, null, _seuilMontant);
+                    CalculDeclarationTVARules.EstEcartSignificatif(_declarationTVAControleSoldeEnCours.SoldeApresODTva, _declarationTVAControleSoldeEnCours.SoldeTheorique, null, null, _seuilMontant, null);
 
                 _listDeclarationTVAControleSolde.Add(_declarationTVAControleSoldeEnCours);
             }

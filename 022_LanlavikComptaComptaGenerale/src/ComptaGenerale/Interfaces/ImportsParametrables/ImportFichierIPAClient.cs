@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     IdentifiantEchange = EchangesRules.IdentifiantEchangeIpaInterface,
                     CodeUtilisateur = ClientContext.Current.AuthenticatedUser.Login,
                     TitreRapport = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesIpa.EchangesIpaMessages.RapportTitreImportInterfaceParametrable", CultureInfo.CurrentUICulture),
-                    TypeRapport = EnumTreatmentType.ImportInterfaceIpaParametrable,
+                    TypeRapport = EnumTreatmentType.ImportParametrable,
                     CheminFichierEchange = nomFichier
                 };
                 var rapportNotificationClientEchangeBasique = new RapportNotificationClientEchangeBasique<NotificationEchangeBasique>(traitementId, definitionEchangeIpa);

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     IdentifiantEchange = EchangesRules.IdentifiantEchangeIpaInterface,
                     CodeUtilisateur = ClientContext.Current.AuthenticatedUser.Login,
                     TitreRapport = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesIpa.EchangesIpaMessages.RapportTitreExportInterfaceParametrable", CultureInfo.CurrentUICulture),
-                    TypeRapport = EnumTreatmentType.ImportInterfaceIpaParametrable,
+                    TypeRapport = EnumTreatmentType.ImportParametrable,
                     InterfacesAExporter = listeInterfaceExportContainer.Items,
                     ParametrageDroits = new ParametrageDroitsEchangeBasique
                     {

@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 else if (!ParametresExecution.EstDossierCourant)
                 {
                     //Si il y a remontée d'erreur technique dans l'exécuatble courant, relancer une entrée dossier pour rétablir les verrous auxquels on aurait pu toucher.
-                    resultRemonteeSvg.Merge(HarmonisationDossierClientHelper.Instance.LancerEntreeDossier(this.ParametresExecution.DossierId, TypeEntreeDossier.Normal));
+                    resultRemonteeSvg.Merge(HarmonisationDossierClientHelper.Instance.LancerEntreeDossier(this.ParametresExecution.DossierId, TypeEntreeDossier.EntreeClassique));
                 }
             }
 
@@ -314,7 +314,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                             // Si c'est le dossier courant, rétablir les verrous.
                             if (ParametresExecution.EstDossierCourant)
                             {
-                                result.Merge(HarmonisationDossierClientHelper.Instance.LancerEntreeDossier(this.ParametresExecution.DossierId, TypeEntreeDossier.Normal));
+                                result.Merge(HarmonisationDossierClientHelper.Instance.LancerEntreeDossier(this.ParametresExecution.DossierId, TypeEntreeDossier.EntreeClassique));
                             }
                         }
                     }

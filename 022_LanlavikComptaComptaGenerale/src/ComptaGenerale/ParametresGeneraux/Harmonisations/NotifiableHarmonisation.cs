@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         private BusinessResult CreerRapport()
         {
             BusinessResult businessResult = new BusinessResult();
-            _rapportTraitementCourant = RapportTraitementHelper.Creer(ClientContext.Current.DomainId, ContexteExecution.CodeDossierCourant, ClientContext.Current.AuthenticatedUser.Login, DonnerTitreRapportCourant(), Environment.MachineName, EnumTreatmentType.HarmoAGC, null);
+            _rapportTraitementCourant = RapportTraitementHelper.Creer(ClientContext.Current.DomainId, ContexteExecution.CodeDossierCourant, ClientContext.Current.AuthenticatedUser.Login, DonnerTitreRapportCourant(), Environment.MachineName, EnumTreatmentType.HarmonisationDossier, null);
             LinkedId = _rapportTraitementCourant.Id;
 
             string commentaireScenario = DonnerCommentaireScenario();

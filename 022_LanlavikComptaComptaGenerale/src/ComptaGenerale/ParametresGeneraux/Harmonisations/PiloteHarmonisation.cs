@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             base.TerminerTraitement();
 
             // Lance le traitement : cela retourne une liste de pré-chargements
-            HarmonisationDossierClientHelper.Instance.LancerEntreeDossier(DossierCourantId, TypeEntreeDossier.Harmonisation);
+            HarmonisationDossierClientHelper.Instance.LancerEntreeDossier(DossierCourantId, TypeEntreeDossier.EntreeClassique);
         }
     }
 
@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             base.TerminerTraitement();
 
             // Lance le traitement : cela retourne une liste de pré-chargements
-            HarmonisationDossierClientHelper.Instance.LancerEntreeDossier(DossierCourantId, TypeEntreeDossier.Harmonisation);
+            HarmonisationDossierClientHelper.Instance.LancerEntreeDossier(DossierCourantId, TypeEntreeDossier.EntreeClassique);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
     /// Répartition d'une activité sur un axe de répartition.
     /// </summary>
     [DataContract]
-    public class RepartitionActivite
+    public class RepartitionActivite : IRepartitionActivite
     {
         /// <summary> Identifiant. </summary>
         [DataMember]

@@ -232,9 +232,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
         public static Balance ObtenirBalanceParDefaut()
         {
             Balance maBalancePourSituation = new Balance();
-            // Situation balances are created with class D, not as opening entries, and with a
+            // Situation balances are created with the Situation class, not as opening entries, and with a
             // movement count of 1.
-            maBalancePourSituation.ClasseEcriId = ClasseEcriture.D;
+            maBalancePourSituation.ClasseEcriId = ClasseEcriture.Situation;
             maBalancePourSituation.EstAN = false;
             maBalancePourSituation.NbMvt = 1;
             return maBalancePourSituation;

@@ -868,7 +868,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             treatmentReport.StartDate = importDossier.DateDebutTraitement.Value;
             treatmentReport.EndDate = importDossier.DateFinTraitement.Value;
             // The treatment type is stored as a short built from the enum's numeric value.
-            treatmentReport.TreatmentType = new TreatmentType { Id = (short)EnumHelper.GetNumericValue<EnumTreatmentType>(EnumTreatmentType.IMPORTDOSSIERPARAMETRABLE) };
+            treatmentReport.TreatmentType = new TreatmentType { Id = (short)EnumHelper.GetNumericValue<EnumTreatmentType>(EnumTreatmentType.ImportParametrable) };
             treatmentReport.FunctionalId = importDossier.ImportDossierId;
             treatmentReport.ComputerName = System.Environment.MachineName;
             treatmentReport.VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString();

@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC
                             // kept together with the raw segment so that the warning can be traced
                             // back to the input.
                             businessResult.AddWarning(COBusinessErrorKinds.DonneeIncorrecte,
-                                                      ImportPCErrors.CompteTiersAssocieNonValide,
+                                                      "ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.ImportPCErrors.CompteTiersAssocieNonValide",
                                                       compte.CompteInfosBase.Compte,
                                                       businessResultDeCompteTiersAssocie.Violations.FirstOrDefault()?.Message ?? string.Empty,
                                                       tiersAssocieSerialise);

@@ -65,10 +65,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
                 premierExercice = resultExercice.Value[0].Code;
                 // The current exercice is the second one only when a second one exists and is
-                // OuvertPourDemandes; otherwise it is the first. Example: with codes 5 and 6 in
+                // Ouvert; otherwise it is the first. Example: with codes 5 and 6 in
                 // end-date order, the current exercice is 6 if exercice 6 is open for requests,
                 // else 5. The first exercice is 5 either way.
-                exerciceEncours = resultExercice.Value.HasMoreOneElement() && resultExercice.Value[1].EtatExerciceId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.OuvertPourDemandes ? resultExercice.Value[1].Code : resultExercice.Value[0].Code;
+                exerciceEncours = resultExercice.Value.HasMoreOneElement() && resultExercice.Value[1].EtatExerciceId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Ouvert ? resultExercice.Value[1].Code : resultExercice.Value[0].Code;
 
                 resultat.Merge(new Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Interop.CompteInteropServiceSender().RecodifierListeCompte(premierExercice.Value, exerciceEncours.Value, dico));
             }

@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                         CodeAlpha = exo.CodeAlpha,
                         DtDebut = exo.DtDeb,
                         DtFin = exo.DtFin,
-                        EstClos = exo.EtatExerciceId == EtatExercice.EnSimulationOuvert,
+                        EstClos = exo.EtatExerciceId == EtatExercice.Clos,
                     });
                 }
 

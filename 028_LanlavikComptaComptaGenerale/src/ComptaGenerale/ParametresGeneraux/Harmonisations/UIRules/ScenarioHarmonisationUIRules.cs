@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             if (filtreCompteImportDossier.AvecCptGeneraux)
             {
                 compteDossierImport.AddRange(listeCompteTemp.Where(c =>
-                    c.CompteInfosBase.TypeCompte == Comptes.Enumerations.TypeCompte.Principal));
+                    c.CompteInfosBase.TypeCompte == Comptes.Enumerations.TypeCompte.General));
             }
 
             return compteDossierImport;

@@ -12,6 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         Mid,
         Replace,
         Right,
-        RightTrim
+        RightTrim,
+        Trim
     }
 }

@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
                 if (afficherModeleDynamiqueAutre)
                 {
                     // Récupération de l'exercice N.
-                    Exercice exerciceNseul = listeCorrespondanceExercice[TypeExercice.HorsExercice];
+                    Exercice exerciceNseul = listeCorrespondanceExercice[TypeExercice.N];
                     if (exerciceNseul != null)
                     {
                         PreparerEtAjouterModeleAutre(result.Value, listeAxe, listeActiviteN, listeQuantiteN, exerciceNseul.Id);
@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
             listeModeleUI.Add(modeleQuantiteUiAutre);
 
             // The columns of "Autre" are always labelled and typed as the N exercise.
-            List<ColonneQuantiteUI> listeColonneUI = CreationListeColonneUI(listeQuantiteAutre, TypeExercice.HorsExercice);
+            List<ColonneQuantiteUI> listeColonneUI = CreationListeColonneUI(listeQuantiteAutre, TypeExercice.N);
             modeleQuantiteUiAutre.ListeColonne = ColonneQuantiteUIRules.TrierListeColonneQuantiteUI(listeColonneUI).ToList();
 
             // True hides activities whose linked quantities in this list are all auto-cumulated.
@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
             modeleDynamique.ListeColonne = new List<ColonneQuantiteUI>();
             modeleDynamique.ListeLigne = new List<LigneActiviteUI>();
 
-            List<ColonneQuantiteUI> listeColonneUI = CreationListeColonneUI(listeQuantiteN, TypeExercice.HorsExercice);
+            List<ColonneQuantiteUI> listeColonneUI = CreationListeColonneUI(listeQuantiteN, TypeExercice.N);
             modeleDynamique.ListeColonne = ColonneQuantiteUIRules.TrierListeColonneQuantiteUI(listeColonneUI).ToList();
 
             // The dynamic template shows every activity, including those with only auto-cumulated
@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
             Exercice exerciceN = null;
             // TryGetValue tolerates a missing N exercise. In that case exerciceN stays null and
             // every activity falls back to its last version below.
-            listeCorrespondanceExercice.TryGetValue(TypeExercice.HorsExercice, out exerciceN);
+            listeCorrespondanceExercice.TryGetValue(TypeExercice.N, out exerciceN);
 
             // On traite dans un premier temps les lignes avec regroupements.
             var listeLignesAvecRegroupement =

@@ -100,19 +100,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
             ret.Id = Guid.NewGuid();
             switch (propParamSaisieAffectation)
             {
-                case PropParamSaisieAffectation.ZoneVisible:
+                case PropParamSaisieAffectation.AxeVisible:
                     ret.Valeur = paramSaisieAffectation.EstZoneVisible;
                     break;
-                case PropParamSaisieAffectation.ActiviteDecoupee:
+                case PropParamSaisieAffectation.ActiviteDecoupe:
                     // This cell holds a list, not a Valeur. The list is shared by reference with
                     // the setting.
                     ret.EstCelluleActiviteDecoupe = true;
                     ret.ListeLigneAffectationAnalytique = paramSaisieAffectation.ListeLigneAffectationAnalytique;
                     break;
-                case PropParamSaisieAffectation.ArretZoneSaisie:
+                case PropParamSaisieAffectation.ArretZoneEnSaisie:
                     ret.Valeur = paramSaisieAffectation.EstArretZoneSaisie;
                     break;
-                case PropParamSaisieAffectation.AffectaionObligatoireSaisie:
+                case PropParamSaisieAffectation.AffectationObligEnSaisie:
                     ret.Valeur = paramSaisieAffectation.EstAffectObligEnSaisie;
                     break;
                 default:
@@ -141,19 +141,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
                 {
                     switch (paramSaisieAffectationLigne.PropParamSaisieAffectation)
                     {
-                        case PropParamSaisieAffectation.ZoneVisible:
+                        case PropParamSaisieAffectation.AxeVisible:
                             // The cast needs a bool in Valeur. A null or a value of another type
                             // throws InvalidCastException.
                             paramSaisieAffectation.EstZoneVisible = (bool)paramSaisieAffectationLigne.ListeCellule[i].Valeur;
                             break;
-                        case PropParamSaisieAffectation.ActiviteDecoupee:
+                        case PropParamSaisieAffectation.ActiviteDecoupe:
                             // The list from the cell is assigned by reference.
                             paramSaisieAffectation.ListeLigneAffectationAnalytique = paramSaisieAffectationLigne.ListeCellule[i].ListeLigneAffectationAnalytique;
                             break;
-                        case PropParamSaisieAffectation.ArretZoneSaisie:
+                        case PropParamSaisieAffectation.ArretZoneEnSaisie:
                             paramSaisieAffectation.EstArretZoneSaisie = (bool)paramSaisieAffectationLigne.ListeCellule[i].Valeur;
                             break;
-                        case PropParamSaisieAffectation.AffectaionObligatoireSaisie:
+                        case PropParamSaisieAffectation.AffectationObligEnSaisie:
                             paramSaisieAffectation.EstAffectObligEnSaisie = (bool)paramSaisieAffectationLigne.ListeCellule[i].Valeur;
                             break;
                         default:

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 {
@@ -40,5 +41,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// <summary> Ordre d'affichage. </summary>
         [DataMember]
         public int Ordre { get; set; }
+
+        /// <summary>
+        /// Copie profonde de la quantité de l'activité.
+        /// </summary>
+        public ActiviteQuantite DeepCopy()
+        {
+            return CloneableManager.DeepCopy(this);
+        }
     }
 }

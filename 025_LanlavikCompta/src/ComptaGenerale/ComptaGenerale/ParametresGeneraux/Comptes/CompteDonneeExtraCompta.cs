@@ -35,5 +35,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         public string Format { get; set; } 
 
         #endregion Propriétés
+
+        #region Méthodes
+
+        /// <summary>
+        /// Copie profonde de la donnée extra-comptable.
+        /// </summary>
+        public CompteDonneeExtraCompta DeepCopy()
+        {
+            return CloneableManager.DeepCopy(this);
+        }
+
+        #endregion Méthodes
     }
 }

@@ -33,13 +33,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheA
             {
                 switch (this.PropParamSaisieAffectation)
                 {
-                    case PropParamSaisieAffectation.TypeAxe:
+                    case PropParamSaisieAffectation.AxeVisible:
                         return this.EstMultiAxe.GetValueOrDefault() ? ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneAxeVisibleLibelleMultiAxeInfoBulle") : ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneAxeVisibleLibelleMonoAxeInfoBulle");
-                    case PropParamSaisieAffectation.TypeActiviteDecoupe:
+                    case PropParamSaisieAffectation.ActiviteDecoupe:
                         return ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneActiviteDecoupeLibelleInfoBulle");
-                    case PropParamSaisieAffectation.TypeArretZoneEnSaisie:
+                    case PropParamSaisieAffectation.ArretZoneEnSaisie:
                         return ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneArretZoneEnSaisieLibelleInfoBulle");
-                    case PropParamSaisieAffectation.TypeAffectationObligEnSaisie:
+                    case PropParamSaisieAffectation.AffectationObligEnSaisie:
                         return ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneAffectationObligEnSaisieLibelleInfoBulle");
                     default:
                         throw new EnumException(this.PropParamSaisieAffectation);
@@ -53,13 +53,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheA
             {
                 switch (this.PropParamSaisieAffectation)
                 {
-                    case PropParamSaisieAffectation.TypeAxe:
+                    case PropParamSaisieAffectation.AxeVisible:
                         return this.EstMultiAxe.GetValueOrDefault() ? ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneAxeVisibleLibelleMultiAxe") : ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneAxeVisibleLibelleMonoAxe");
-                    case PropParamSaisieAffectation.TypeActiviteDecoupe:
+                    case PropParamSaisieAffectation.ActiviteDecoupe:
                         return ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneActiviteDecoupeLibelle");
-                    case PropParamSaisieAffectation.TypeArretZoneEnSaisie:
+                    case PropParamSaisieAffectation.ArretZoneEnSaisie:
                         return ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneArretZoneEnSaisieLibelle");
-                    case PropParamSaisieAffectation.TypeAffectationObligEnSaisie:
+                    case PropParamSaisieAffectation.AffectationObligEnSaisie:
                         return ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheUIControl.LigneAffectationObligEnSaisieLibelle");
                     default:
                         throw new EnumException(this.PropParamSaisieAffectation);

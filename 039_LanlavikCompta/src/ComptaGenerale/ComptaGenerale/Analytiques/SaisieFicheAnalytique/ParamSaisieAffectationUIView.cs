@@ -132,32 +132,32 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheA
             ParamSaisieAffectationCelluleUIView cellule = e.EntityView;
             int indexCelle = currentLigne.ListeCellule.IndexOf(cellule);
 
-            if (currentLigne.PropParamSaisieAffectation == PropParamSaisieAffectation.TypeArretZoneEnSaisie)
+            if (currentLigne.PropParamSaisieAffectation == PropParamSaisieAffectation.ArretZoneEnSaisie)
             {
                 if ((bool)e.CurrentValue)
                 {
-                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.TypeAxe).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, true);
+                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.AxeVisible).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, true);
                 }
                 else
                 {
-                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.TypeAffectationObligEnSaisie).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, false);
+                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.AffectationObligEnSaisie).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, false);
                 }
             }
-            else if (currentLigne.PropParamSaisieAffectation == PropParamSaisieAffectation.TypeAffectationObligEnSaisie)
+            else if (currentLigne.PropParamSaisieAffectation == PropParamSaisieAffectation.AffectationObligEnSaisie)
             {
                 if ((bool)e.CurrentValue)
                 {
-                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.TypeArretZoneEnSaisie).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, true);
-                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.TypeAxe).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, true);
+                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.ArretZoneEnSaisie).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, true);
+                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.AxeVisible).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, true);
                 }
             }
             else
             {
-                if (currentLigne.PropParamSaisieAffectation == PropParamSaisieAffectation.TypeAxe &&
+                if (currentLigne.PropParamSaisieAffectation == PropParamSaisieAffectation.AxeVisible &&
                     !(bool)e.CurrentValue)
                 {
-                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.TypeArretZoneEnSaisie).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, false);
-                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.TypeAffectationObligEnSaisie).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, false);
+                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.ArretZoneEnSaisie).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, false);
+                    this.ListeLigne.First(l => l.PropParamSaisieAffectation == PropParamSaisieAffectation.AffectationObligEnSaisie).ListeCellule[indexCelle].SetValueWithoutEdit(ParamSaisieAffectationCelluleUIView.ValeurProperty, false);
                 }
             }
         }
@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheA
         private static void ListeLigneProperty_PreviewFilter(object sender, Lanlavik.Windows.Data.PropertyDescription.PreviewFilterEventArgs<ParamSaisieAffectationLigneUIView> e)
         {
             //On n'affiche pas la ligne Axe car elle est inutilisable (l'utilisateur ne peut rien cocher). En explication elle est cependant assez parlante.
-            e.Accept = e.EntityView.PropParamSaisieAffectation != PropParamSaisieAffectation.TypeAxe;
+            e.Accept = e.EntityView.PropParamSaisieAffectation != PropParamSaisieAffectation.AxeVisible;
         }
     }
 }

@@ -2,6 +2,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrab
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif
 {
@@ -141,5 +142,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         }
 
         #endregion Constructeur
+
+        #region Méthodes
+
+        /// <summary>
+        /// Copie profonde du paramétrage d'import du dossier (colonnes et listes comprises).
+        /// </summary>
+        public InterfaceDossier DeepCopy()
+        {
+            return CloneableManager.DeepCopy(this);
+        }
+
+        #endregion Méthodes
     }
 }

@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 return null;
 
             //Construction des paramètres d'exécution
-            ParametresExecutionHarmo parametresExecution = new ParametresExecutionHarmo(resultDossierCourant.Value, Scenario, estSauvegarderDossierCourant: true, estPriseEnCompteIndexationMulti: false);
+            ParametresExecutionHarmo parametresExecution = new ParametresExecutionHarmo(resultDossierCourant.Value, Scenario, estDossierCourant: true, estModeAutomatique: false);
             ExecutableHarmonisation listeTraitements = ConstruireExecutableHarmonisation(parametresExecution);
             if (listeTraitements != null && listeTraitements.ExecutablesCount > 0)
             {
@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 if (resultDossier.IsSuccess && resultDossier.Value != null)
                 {
                     //Construction des paramètres d'exécution pour un dossier
-                    ParametresExecutionHarmo parametresExecution = new ParametresExecutionHarmo(resultDossier.Value, Scenario, estSauvegarderDossierCourant: false, estPriseEnCompteIndexationMulti: true);
+                    ParametresExecutionHarmo parametresExecution = new ParametresExecutionHarmo(resultDossier.Value, Scenario, estDossierCourant: false, estModeAutomatique: true);
 
                     ExecutableHarmonisation listeTraitements = ConstruireExecutableHarmonisation(parametresExecution);
 
@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                         if (resultScenario.IsSuccess && resultScenario.Value != null)
                         {
                             //Construction des paramètres d'exécution
-                            ParametresExecutionHarmo parametresExecution = new ParametresExecutionHarmo(resultDossier.Value, resultScenario.Value, estSauvegarderDossierCourant: GuidHelper.IsEqual(unDossierId, DossierCourantId), estPriseEnCompteIndexationMulti: true);
+                            ParametresExecutionHarmo parametresExecution = new ParametresExecutionHarmo(resultDossier.Value, resultScenario.Value, estDossierCourant: GuidHelper.IsEqual(unDossierId, DossierCourantId), estModeAutomatique: true);
                             ExecutableHarmonisation listeTraitements = ConstruireExecutableHarmonisation(parametresExecution);
                             if (listeTraitements != null && listeTraitements.ExecutablesCount > 0)
                             {

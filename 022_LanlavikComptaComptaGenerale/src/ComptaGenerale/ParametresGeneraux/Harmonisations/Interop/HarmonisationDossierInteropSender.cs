@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 // Mappings with no new code and duplicates are dropped. The same purged list is
                 // sent both to the native side and to the rate service.
-                List<CorrespondanceTVA> listeCorrespondanceTva = paramExecutionHarmo.Scenario.ListeCorrespondanceTVA.PurgerCorrespSansNouveauCodeEtDoublon<CorrespondanceTVA>().ToList();
+                List<CorrespondanceTVA> listeCorrespondanceTva = HarmoniseurConceptRules.PurgerCorrespSansNouveauCodeEtDoublon(paramExecutionHarmo.Scenario.ListeCorrespondanceTVA).ToList();
 
                 foreach (CorrespondanceTVA correspTva in listeCorrespondanceTva)
                 {

@@ -41,10 +41,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             var listeResultat = new List<CorrespondanceActivites>();
             // Purging happens first, then sorting. Masked mappings are expanded against the file's
             // activities in that sorted order, and unmasked mappings are checked against them.
-            foreach (var correspondance in PurgerCorrespondances(listeCorrespondance, dossierGereDecoupe)
-                                                            .ObtenirListeCorrespondanceComptesOuActivitesTriee())
+            foreach (var correspondance in HarmoniseurConceptRules.ObtenirListeCorrespondanceComptesOuActivitesTriee(PurgerCorrespondances(listeCorrespondance, dossierGereDecoupe)))
             {
-                if (correspondance.AncienCode.EstCodeMasque())
+                if (HarmoniseurConceptRules.EstCodeMasque(correspondance.AncienCode))
                 {
                     var resultatConstruction = ObtenirListeCorrespondanceSansMasque(correspondance, listeActivite);
                     resultat.Merge(resultatConstruction);
@@ -63,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 // file. The one exception is a split of "99", which is kept even when no activity
                 // matches.
                 if (!string.Equals(ancienCodeActivite.Decoupe, "99", StringComparison.Ordinal) &&
-                    listeActivite.FirstOrDefault(activite => activite.CodeActivite.AreEquals(ancienCodeActivite)) != null)
+                    listeActivite.FirstOrDefault(activite => CodeActiviteRules.AreEquals(activite.CodeActivite, ancienCodeActivite)) != null)
                 {
                     listeCorrespondanceUnMasque.Add(correspondance);
                 }
@@ -76,14 +75,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
             if (!listeCorrespondanceUnMasque.IsNullOrEmpty())
             {
-                listeCorrespondanceUnMasque.ForEach(c => listeResultat.AjouterCorrespondance(c));
+                listeCorrespondanceUnMasque.ForEach(c => HarmoniseurConceptRules.AjouterCorrespondance(listeResultat, c));
             }
 
             // Redundancies are resolved only after every mapping has been expanded. Resultat.Value
             // is set only when that step succeeds, so a failure leaves Value unset.
             if (resultat.IsSuccess && !listeResultat.IsNullOrEmpty())
             {
-                var resultatRedondance = listeResultat.ObtenirListeCorrespondanceReelleSansRedondances();
+                var resultatRedondance = HarmoniseurConceptRules.ObtenirListeCorrespondanceReelleSansRedondances(listeResultat);
                 resultat.Merge(resultatRedondance);
                 if (resultat.IsSuccess)
                 {
@@ -104,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// <returns>La liste de correspondances valides pour le dossier.</returns>
         private static List<CorrespondanceActivites> PurgerCorrespondances(IEnumerable<CorrespondanceActivites> listeCorrespondance, bool dossierGereDecoupe)
         {
-            var listeSansMasque = listeCorrespondance.PurgerCorrespondanceSansNouveauCode()
+            var listeSansMasque = HarmoniseurConceptRules.PurgerCorrespondanceSansNouveauCode(listeCorrespondance)
                                                      .ToList();
 
             // A file that handles splits keeps every mapping. Otherwise, any mapping whose old or
@@ -173,15 +172,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             var listeResultatDuplicationCorrespondance = new List<CorrespondanceActivites>();
             var codeActiviteAncien = CodeActiviteRules.DecouperCodeActivite(correspondanceActivites.AncienCode);
             var codeActiviteNouveau = CodeActiviteRules.DecouperCodeActivite(correspondanceActivites.NouveauCode);
-            var estNouveauMasque = correspondanceActivites.NouveauCode.EstCodeMasque();
+            var estNouveauMasque = HarmoniseurConceptRules.EstCodeMasque(correspondanceActivites.NouveauCode);
 
             if (estNouveauMasque)
             {
                 //Extraction des racines
-                var racineNouveauCode = codeActiviteNouveau.Code.ObtenirRacine();
-                var racineNouveauDecoupe = codeActiviteNouveau.Decoupe.ObtenirRacine();
-                var racineAncienCode = codeActiviteAncien.Code.ObtenirRacine();
-                var racineAncienDecoupe = codeActiviteAncien.Decoupe.ObtenirRacine();
+                var racineNouveauCode = HarmoniseurConceptRules.ObtenirRacine(codeActiviteNouveau.Code);
+                var racineNouveauDecoupe = HarmoniseurConceptRules.ObtenirRacine(codeActiviteNouveau.Decoupe);
+                var racineAncienCode = HarmoniseurConceptRules.ObtenirRacine(codeActiviteAncien.Code);
+                var racineAncienDecoupe = HarmoniseurConceptRules.ObtenirRacine(codeActiviteAncien.Decoupe);
 
                 foreach (var activite in listeActiviteFiltreAncienCode)
                 {

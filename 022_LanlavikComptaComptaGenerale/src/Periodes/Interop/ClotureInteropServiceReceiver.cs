@@ -281,7 +281,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                         DossierId = clotureParam.DossierId,
                         EstClotureExercice = true
                     };
-                    clotureParam.EstAffectationResultat = ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.AffectationResultat,
+                    clotureParam.EstAffectationResultat = ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.AffectationResultats,
                         paramContexteCloture, businessResultPrefCloture.Value, typeEntreprise);
                 }
             }

@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     etatProcessusCloture.EtapesTerminees |= etatProcessusCloture.EtapeEnCours;
 
                     // On remet l'étape à valeur nulle
-                    etatProcessusCloture.EtapeEnCours = EtapeProcessusCloture.Rien;
+                    etatProcessusCloture.EtapeEnCours = EtapeProcessusCloture.None;
                 }
             }
             else
@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 }
 
                 // A warning is rebuilt only when a step is flagged and Details has text.
-                if (etatProcessusCloture.EtapesEnWarning != EtapeProcessusCloture.Rien && !string.IsNullOrEmpty(etatProcessusCloture.Details))
+                if (etatProcessusCloture.EtapesEnWarning != EtapeProcessusCloture.None && !string.IsNullOrEmpty(etatProcessusCloture.Details))
                 {
                     brResult.AddWarning(COBusinessErrorKinds.DonneeIncorrecte, etatProcessusCloture.Details);
                 }
@@ -229,7 +229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // true for Rien, so Rien stays.
             if (!etapesAFaire.HasFlag(etatProcessusCloture.EtapeEnCours))
             {
-                etatProcessusCloture.EtapeEnCours = EtapeProcessusCloture.Rien;
+                etatProcessusCloture.EtapeEnCours = EtapeProcessusCloture.None;
             }
 
             etatProcessusCloture.EtapesAFaire = etapesAFaire;

@@ -41,26 +41,26 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			switch (etape)
 			{
 				//Cas de la création d'exercice
-				case EtapeProcessusCloture.CreationExercicesImmo:
+				case EtapeProcessusCloture.CreationExercice:
 					estEtapeCandidate = paramContexteCloture.EstCreationNouvelExcercice;
 					break;
 
 				//Cloture Exercice ou création d'exercice
-				case EtapeProcessusCloture.GenerationCloture:
+				case EtapeProcessusCloture.ReportValeurs:
 					estEtapeCandidate = paramContexteCloture.EstClotureExercice
 										|| paramContexteCloture.EstCreationNouvelExcercice;
 					break;
 
 				//cloture exercice provisoire ou generation a N ou génération auto du résultat dans ExerciceClos
-				case EtapeProcessusCloture.GenerationAN:
+				case EtapeProcessusCloture.GenererANouveaux:
 					estEtapeCandidate = paramContexteCloture.EstClotureExercice
 										|| paramContexteCloture.EstClotureProvisoire
 										|| paramContexteCloture.EstGenerationANDernierExerciceClos;
 					break;
 
 				//Cloture exercice provisoire ou acces CO mensuel ou pilotage saisie ou valid defintive ecritures
-				case EtapeProcessusCloture.ValidationEcriture:
-				case EtapeProcessusCloture.FinValidationEcriture:
+				case EtapeProcessusCloture.ArreterMensuel:
+				case EtapeProcessusCloture.ValiderEcritures:
 					// Both validation steps are candidates only outside a year closing, and only
 					// for a monthly cut-off or final validation of entries.
 					estEtapeCandidate = !paramContexteCloture.EstClotureExercice
@@ -69,24 +69,24 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					break;
 
 				//preference memo Affectation resultat et jusqu'à exercice provisoire
-				case EtapeProcessusCloture.EcrituresAffectationResultat:
+				case EtapeProcessusCloture.AffectationResultats:
 					estEtapeCandidate = paramContexteCloture.EstClotureExercice
 										&& preferences.AffResultat == true
 										&& typeEntreprise != TypeDenomination.Particulier;
 					break;
 
 				//Cloture exercice ou cloture provisoire
-				case EtapeProcessusCloture.EcrituresPassageExtournes:
+				case EtapeProcessusCloture.GenererExtournes:
 					estEtapeCandidate = paramContexteCloture.EstClotureExercice
 										|| paramContexteCloture.EstClotureProvisoire;
 					break;
 
-				case EtapeProcessusCloture.EcrituresControleSynthese:
+				case EtapeProcessusCloture.EditionCloture:
 					estEtapeCandidate = paramContexteCloture.EstClotureExercice;
 					break;
 
 				case EtapeProcessusCloture.SuppressionComptesNonUtilises:
-				case EtapeProcessusCloture.SuppressionActisNonUtilisees:
+				case EtapeProcessusCloture.SuppressionActivitesNonUtilisees:
 					// Deleting unused accounts and activities is never a candidate in a
 					// provisional closing.
 					estEtapeCandidate = paramContexteCloture.EstClotureExercice
@@ -94,18 +94,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					break;
 
 				//Cloture immos et non cloture Stock
-				case EtapeProcessusCloture.EcrituresTraitementImmos:
+				case EtapeProcessusCloture.Immobilisations:
 					estEtapeCandidate = paramContexteCloture.EstClotureImmos && !paramContexteCloture.EstClotureProvisoire;
 					break;
 
-				case EtapeProcessusCloture.EcrituresTraitementStocks:
+				case EtapeProcessusCloture.Stocks:
 					// Stock processing is a candidate here only outside a year closing, and only
 					// when a following year exists.
 					estEtapeCandidate =
 						(!paramContexteCloture.EstClotureExercice && paramContexteCloture.EstClotureStocks
 						&& paramContexteCloture.ExisteExerciceSuivant && !paramContexteCloture.EstClotureProvisoire);
 					break;
-				case EtapeProcessusCloture.EcrituresTraitementEmprunts:
+				case EtapeProcessusCloture.EmpruntsContrats:
 					estEtapeCandidate = paramContexteCloture.EstClotureEmpruntContrats;
 					break;
 
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 			switch (etape)
 			{
-				case EtapeProcessusCloture.GenerationCloture:
+				case EtapeProcessusCloture.ReportValeurs:
 					// Generation runs only when at least one carry-over or copy option is ticked.
 					// This is the same condition DonnerEtapesClotureExercice uses to add the step.
 					retour = paramCloture.EstReportQtes || paramCloture.EstReportVEC
@@ -143,22 +143,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 					break;
 				//provisoire
-				case EtapeProcessusCloture.DeverrouillageExercice:
+				case EtapeProcessusCloture.AnnulerClotureProvisoire:
 					// Unlocking is needed only when the year is currently provisionally closed.
 					retour = exerciceCloture.EstClosProvisoire;
 					break;
 
-				case EtapeProcessusCloture.GenerationAN:
+				case EtapeProcessusCloture.GenererANouveaux:
 					retour = paramCloture.EstReportAN;
 					break;
 
-				case EtapeProcessusCloture.EcrituresAffectationResultat:
+				case EtapeProcessusCloture.AffectationResultats:
 					retour = paramCloture.EstReportAN && paramCloture.EstAffectationResultat
 						&& preferencesCloture.AffResultat == true
 						&& typeEntreprise != TypeDenomination.Particulier;
 					break;
 
-				case EtapeProcessusCloture.EcrituresPassageExtournes:
+				case EtapeProcessusCloture.GenererExtournes:
 					retour = paramCloture.EstPassageExtournes;
 					break;
 
@@ -166,19 +166,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					retour = paramCloture.EstSupprCptesNonUtilises;
 					break;
 
-				case EtapeProcessusCloture.SuppressionActisNonUtilisees:
+				case EtapeProcessusCloture.SuppressionActivitesNonUtilisees:
 					retour = paramCloture.EstSupprActisNonUtilisees;
 					break;
 
-				case EtapeProcessusCloture.CreationExercicesImmo:
-				case EtapeProcessusCloture.ValidationEcriture:
-				case EtapeProcessusCloture.FinValidationEcriture:
-				case EtapeProcessusCloture.EcrituresTraitementImmos:
-				case EtapeProcessusCloture.EcrituresTraitementEmprunts:
-				case EtapeProcessusCloture.EcrituresTraitementStocks:
-				case EtapeProcessusCloture.EcrituresControleSynthese:
-				case EtapeProcessusCloture.Verrouillage:
-				case EtapeProcessusCloture.EcriturePD:
+				case EtapeProcessusCloture.CreationExercice:
+				case EtapeProcessusCloture.ArreterMensuel:
+				case EtapeProcessusCloture.ValiderEcritures:
+				case EtapeProcessusCloture.Immobilisations:
+				case EtapeProcessusCloture.EmpruntsContrats:
+				case EtapeProcessusCloture.Stocks:
+				case EtapeProcessusCloture.EditionCloture:
+				case EtapeProcessusCloture.FinalisationClotureExercice:
+				case EtapeProcessusCloture.FinalisationClotureProvisoire:
 					// These steps carry no option of their own in ClotureParam, so once selected
 					// they always run.
 					retour = true;
@@ -207,7 +207,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			Exercice exerciceCloture, CO_PrefCloture preferencesCloture, TypeDenomination typeEntreprise, string codePays,
 			ParamContexteCloture paramContexteCloture = null)
 		{
-			var mesEtapes = EtapeProcessusCloture.Aucune;
+			var mesEtapes = EtapeProcessusCloture.None;
 
 			// When the answers are generated on the last closed year, only GenerationAN can be
 			// returned. The fixed-asset, stock, loan and year steps are all ignored in this
@@ -217,34 +217,34 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				//Cas spécifique généré de manière séparée permet d'utiliser la totalité des console mais d'avoir un process différent
 				if (paramCloture.EstReportAN)
 				{
-					mesEtapes |= EtapeProcessusCloture.GenerationAN;
+					mesEtapes |= EtapeProcessusCloture.GenererANouveaux;
 				}
 			}
 			else
 			{
 				//traitement des immos
-				if (typesCloture.HasFlag(TypeCloture.Immobilisations) && exerciceCloture.EtatImmoId == EtatExercice.Ouvert
+				if (typesCloture.HasFlag(TypeCloture.Immos) && exerciceCloture.EtatImmoId == EtatExercice.Ouvert
 					&& !typesCloture.HasFlag(TypeCloture.Provisoire))
 				{
-					mesEtapes |= EtapeProcessusCloture.EcrituresTraitementImmos;
+					mesEtapes |= EtapeProcessusCloture.Immobilisations;
 				}
 
 				//traitement des stocks
 				if (typesCloture.HasFlag(TypeCloture.Stocks) && exerciceCloture.EtatStockId == EtatExercice.Ouvert
 					&& !typesCloture.HasFlag(TypeCloture.Provisoire))
 				{
-					mesEtapes |= EtapeProcessusCloture.EcrituresTraitementStocks;
+					mesEtapes |= EtapeProcessusCloture.Stocks;
 				}
 
 				//traitement des emprunts
-				if (typesCloture.HasFlag(TypeCloture.Emprunts))
+				if (typesCloture.HasFlag(TypeCloture.EmpruntsContrats))
 				{
 					// Loans are processed when either the loan year or the contract year is still
 					// in progress.
 					if ((exerciceCloture.EtatEmpruntId == EtatExercice.Ouvert ||
 						exerciceCloture.EtatContratId == EtatExercice.Ouvert) && !typesCloture.HasFlag(TypeCloture.Provisoire))
 					{
-						mesEtapes |= EtapeProcessusCloture.EcrituresTraitementEmprunts;
+						mesEtapes |= EtapeProcessusCloture.EmpruntsContrats;
 					}
 				}
 
@@ -270,28 +270,28 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			Exercice exerciceCloture, CO_PrefCloture preferencesCloture, TypeDenomination typeEntreprise,
 			String codePays, ParamContexteCloture paramContexteCloture)
 		{
-			var mesEtapes = EtapeProcessusCloture.Aucune;
+			var mesEtapes = EtapeProcessusCloture.None;
 
 			//Existe toujours sauf en provis
-			mesEtapes |= EtapeProcessusCloture.ValidationEcriture;
+			mesEtapes |= EtapeProcessusCloture.ArreterMensuel;
 
 			// The end of validation of entries is not added when DroitsRules.EstExport is true for
 			// the country code.
 			if (!DroitsRules.EstExport(codePays))
 			{
-				mesEtapes |= EtapeProcessusCloture.FinValidationEcriture;
+				mesEtapes |= EtapeProcessusCloture.ValiderEcritures;
 			}
 
 			// A year left provisionally closed must be unlocked before it can be closed again.
 			// This applies to both the year and the provisional closing.
 			if (exerciceCloture.EstClosProvisoire)
 			{
-				mesEtapes |= EtapeProcessusCloture.DeverrouillageExercice;
+				mesEtapes |= EtapeProcessusCloture.AnnulerClotureProvisoire;
 			}
 
 			if (paramCloture.EstReportAN)
 			{
-				mesEtapes |= EtapeProcessusCloture.GenerationAN;
+				mesEtapes |= EtapeProcessusCloture.GenererANouveaux;
 			}
 
 			// Allocation of the result depends on the answers being carried over, on the
@@ -302,20 +302,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				if (preferencesCloture.AffResultat == true
 					&& typeEntreprise != TypeDenomination.Particulier)
 				{
-					mesEtapes |= EtapeProcessusCloture.EcrituresAffectationResultat;
+					mesEtapes |= EtapeProcessusCloture.AffectationResultats;
 				}
 			}
 
 			if (paramCloture.EstPassageExtournes)
 			{
-				mesEtapes |= EtapeProcessusCloture.EcrituresPassageExtournes;
+				mesEtapes |= EtapeProcessusCloture.GenererExtournes;
 			}
 
 			if (paramCloture.EstReportQtes || paramCloture.EstReportRepartAna
 				|| paramCloture.EstReportValeursQteAna || paramCloture.EstReportVEC
 				|| paramCloture.EstRecopieParamStocks)
 			{
-				mesEtapes |= EtapeProcessusCloture.GenerationCloture;
+				mesEtapes |= EtapeProcessusCloture.ReportValeurs;
 			}
 
 			if (paramCloture.EstSupprCptesNonUtilises)
@@ -325,7 +325,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 			if (paramCloture.EstSupprActisNonUtilisees)
 			{
-				mesEtapes |= EtapeProcessusCloture.SuppressionActisNonUtilisees;
+				mesEtapes |= EtapeProcessusCloture.SuppressionActivitesNonUtilisees;
 			};
 
 			// The FEC file step is only possible through the context overload. When
@@ -341,7 +341,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 			// Every year closing includes Verrouillage, which DonnerTypesClotureParEtapes uses to
 			// recognise it.
-			mesEtapes |= EtapeProcessusCloture.Verrouillage;
+			mesEtapes |= EtapeProcessusCloture.FinalisationClotureExercice;
 
 			return mesEtapes;
 		}
@@ -352,26 +352,26 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		private static EtapeProcessusCloture DonnerEtapesCloturePRovisoire(ClotureParam paramCloture,
 			Exercice exerciceCloture)
 		{
-			var mesEtapes = EtapeProcessusCloture.Aucune;
+			var mesEtapes = EtapeProcessusCloture.None;
 
 			if (exerciceCloture.EstClosProvisoire)
 			{
-				mesEtapes |= EtapeProcessusCloture.DeverrouillageExercice;
+				mesEtapes |= EtapeProcessusCloture.AnnulerClotureProvisoire;
 			}
 
 			if (paramCloture.EstReportAN)
 			{
-				mesEtapes |= EtapeProcessusCloture.GenerationAN;
+				mesEtapes |= EtapeProcessusCloture.GenererANouveaux;
 			}
 
 			if (paramCloture.EstPassageExtournes)
 			{
-				mesEtapes |= EtapeProcessusCloture.EcrituresPassageExtournes;
+				mesEtapes |= EtapeProcessusCloture.GenererExtournes;
 			}
 
 			// Every provisional closing ends with EcriturePD, which is its marker (see
 			// EstProcessusClotureProvisoire).
-			mesEtapes |= EtapeProcessusCloture.EcriturePD;
+			mesEtapes |= EtapeProcessusCloture.FinalisationClotureProvisoire;
 
 			return mesEtapes;
 		}
@@ -398,11 +398,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 			//Exercice en cours de saisie ouverture de l'exercice demandé mais pas de fonction sur le paramCLoture
 			if (paramContexteCloture.EstCreationNouvelExcercice &&
-				!mesEtapes.HasFlag(EtapeProcessusCloture.CreationExercicesImmo))
+				!mesEtapes.HasFlag(EtapeProcessusCloture.CreationExercice))
 			{
 				//On fait les étapes de création des exercices immo et de génération
 
-				mesEtapes |= EtapeProcessusCloture.CreationExercicesImmo | EtapeProcessusCloture.GenerationCloture;
+				mesEtapes |= EtapeProcessusCloture.CreationExercice | EtapeProcessusCloture.ReportValeurs;
 			}
 
 			//Traitement des boites à cocher différentes pour les arrêtés mensuels et validation des écritures
@@ -410,17 +410,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			{
 				//cas de l'arrêté mensuel
 				if (paramContexteCloture.EstArreteMensuel &&
-					!mesEtapes.HasFlag(EtapeProcessusCloture.ValidationEcriture) && paramCloture.ClotureParamComplement != null &&
+					!mesEtapes.HasFlag(EtapeProcessusCloture.ArreterMensuel) && paramCloture.ClotureParamComplement != null &&
 					paramCloture.ClotureParamComplement.EstArreteMensuel)
 				{
-					mesEtapes |= EtapeProcessusCloture.ValidationEcriture;
+					mesEtapes |= EtapeProcessusCloture.ArreterMensuel;
 				}
 				// cas de la validation définitive des écritures
 				if (paramContexteCloture.EstValidationDefinitiveEcriture &&
-					!mesEtapes.HasFlag(EtapeProcessusCloture.FinValidationEcriture) && paramCloture.ClotureParamComplement != null &&
+					!mesEtapes.HasFlag(EtapeProcessusCloture.ValiderEcritures) && paramCloture.ClotureParamComplement != null &&
 					paramCloture.ClotureParamComplement.EstValidationEcritures)
 				{
-					mesEtapes |= EtapeProcessusCloture.FinValidationEcriture;
+					mesEtapes |= EtapeProcessusCloture.ValiderEcritures;
 				}
 			}
 
@@ -440,27 +440,27 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			// are returned unchanged.
 			var etapes = etapesAfaire;
 
-			if (etapesAfaire.HasFlag(EtapeProcessusCloture.EcrituresTraitementImmos) &&
+			if (etapesAfaire.HasFlag(EtapeProcessusCloture.Immobilisations) &&
 				!DroitsRules.EstModuleLicenceActif(modulesLicence, IdentifiantsModuleLicence.Immobilisations))
 			{
-				etapes &= ~EtapeProcessusCloture.EcrituresTraitementImmos;
+				etapes &= ~EtapeProcessusCloture.Immobilisations;
 			}
 
-			if (etapesAfaire.HasFlag(EtapeProcessusCloture.EcrituresTraitementStocks) &&
+			if (etapesAfaire.HasFlag(EtapeProcessusCloture.Stocks) &&
 				!DroitsRules.EstModuleLicenceActif(modulesLicence, IdentifiantsModuleLicence.Stocks))
 			{
 				//Désactivation traitement des stocks
-				etapes &= ~EtapeProcessusCloture.EcrituresTraitementStocks;
+				etapes &= ~EtapeProcessusCloture.Stocks;
 			}
 
 			// Loan processing is removed only when both the Emprunts and Contrats licences are
 			// inactive. One active licence is enough to keep it.
-			if (etapesAfaire.HasFlag(EtapeProcessusCloture.EcrituresTraitementEmprunts)
+			if (etapesAfaire.HasFlag(EtapeProcessusCloture.EmpruntsContrats)
 				&& !DroitsRules.EstModuleLicenceActif(modulesLicence, IdentifiantsModuleLicence.Emprunts)
 				&& !DroitsRules.EstModuleLicenceActif(modulesLicence, IdentifiantsModuleLicence.Contrats))
 			{
 				//Désactivation traitement des emprunts
-				etapes &= ~EtapeProcessusCloture.EcrituresTraitementEmprunts;
+				etapes &= ~EtapeProcessusCloture.EmpruntsContrats;
 			}
 
 			return etapes;
@@ -477,24 +477,24 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			// even when it is requested.
 			var etapes = new List<EtapeProcessusCloture>
 			{
-				EtapeProcessusCloture.EcrituresTraitementImmos,
-				EtapeProcessusCloture.EcrituresTraitementStocks,
+				EtapeProcessusCloture.Immobilisations,
+				EtapeProcessusCloture.Stocks,
 				EtapeProcessusCloture.SuppressionComptesNonUtilises,
-				EtapeProcessusCloture.SuppressionActisNonUtilisees,
+				EtapeProcessusCloture.SuppressionActivitesNonUtilisees,
 
-				EtapeProcessusCloture.CreationExercicesImmo,
-				EtapeProcessusCloture.GenerationCloture,
-				EtapeProcessusCloture.DeverrouillageExercice,
-				EtapeProcessusCloture.ValidationEcriture,
-				EtapeProcessusCloture.FinValidationEcriture,
-				EtapeProcessusCloture.GenerationAN,
-				EtapeProcessusCloture.EcrituresAffectationResultat,
-				EtapeProcessusCloture.EcrituresPassageExtournes,
+				EtapeProcessusCloture.CreationExercice,
+				EtapeProcessusCloture.ReportValeurs,
+				EtapeProcessusCloture.AnnulerClotureProvisoire,
+				EtapeProcessusCloture.ArreterMensuel,
+				EtapeProcessusCloture.ValiderEcritures,
+				EtapeProcessusCloture.GenererANouveaux,
+				EtapeProcessusCloture.AffectationResultats,
+				EtapeProcessusCloture.GenererExtournes,
 
-				EtapeProcessusCloture.EcrituresTraitementEmprunts,
+				EtapeProcessusCloture.EmpruntsContrats,
 
-				EtapeProcessusCloture.Verrouillage,
-				EtapeProcessusCloture.EcriturePD
+				EtapeProcessusCloture.FinalisationClotureExercice,
+				EtapeProcessusCloture.FinalisationClotureProvisoire
 			};
 
 			// This keeps only the requested steps and leaves them in the fixed order above. For
@@ -517,7 +517,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		{
 			// Aucune is the result both for an empty remaining list and for the end of the
 			// process.
-			var etapeSuivante = EtapeProcessusCloture.Aucune;
+			var etapeSuivante = EtapeProcessusCloture.None;
 			// The remaining steps are worked out again on each call from the requested and
 			// finished flags, so no position is stored between calls.
 			var etapes = DonnerOrdreEtapeTraitementCloture(etapesAFaire);
@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			//Si l'étape courante est terminée, on considère que c'est aucune pour avoir la première étape à vraiment faire
 			if (etapesTerminees.HasFlag(etapeCourante))
 			{
-				etapeCourante = EtapeProcessusCloture.Aucune;
+				etapeCourante = EtapeProcessusCloture.None;
 			}
 
 			int iEtape = -1;
@@ -536,7 +536,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			if (etapes.Count > 0)
 			{
 				//cas spécifique utilisation de la valeur "aucune" pour demander l'etape suivante.
-				if (etapeCourante == EtapeProcessusCloture.Aucune)
+				if (etapeCourante == EtapeProcessusCloture.None)
 				{
 					iEtape = 0;
 					etapeSuivante = etapes[0];
@@ -569,8 +569,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			// EcriturePD is added only by DonnerEtapesCloturePRovisoire, so its presence in the
 			// steps to do or the finished steps identifies a provisional process, even after that
 			// step has run.
-			return (clotureEtatProcessus.EtapesAFaire.HasFlag(EtapeProcessusCloture.EcriturePD) ||
-				clotureEtatProcessus.EtapesTerminees.HasFlag(EtapeProcessusCloture.EcriturePD));
+			return (clotureEtatProcessus.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire) ||
+				clotureEtatProcessus.EtapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire));
 		}
 
 		/// <summary>
@@ -580,7 +580,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		/// <returns></returns>
 		public static TypeCloture DonnerTypesCloture(ParamContexteCloture paramContexteCloture)
 		{
-			var typeCloture = TypeCloture.Aucun;
+			var typeCloture = TypeCloture.None;
 
 			// A year closing takes precedence. When both the year and provisional flags are set,
 			// only Exercice is kept, so provisional steps are never mixed with year steps.
@@ -595,7 +595,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 			if (paramContexteCloture.EstClotureImmos)
 			{
-				typeCloture |= TypeCloture.Immobilisations;
+				typeCloture |= TypeCloture.Immos;
 			}
 
 			if (paramContexteCloture.EstClotureStocks)
@@ -605,7 +605,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 			if (paramContexteCloture.EstClotureEmpruntContrats)
 			{
-				typeCloture |= TypeCloture.Emprunts;
+				typeCloture |= TypeCloture.EmpruntsContrats;
 			}
 
 			return typeCloture;
@@ -618,32 +618,32 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		/// <returns></returns>
 		public static TypeCloture DonnerTypesClotureParEtapes(EtapeProcessusCloture etapesAFaire)
 		{
-			var typeCloture = TypeCloture.Aucun;
+			var typeCloture = TypeCloture.None;
 
-			if (etapesAFaire.HasFlag(EtapeProcessusCloture.EcrituresTraitementImmos))
+			if (etapesAFaire.HasFlag(EtapeProcessusCloture.Immobilisations))
 			{
-				typeCloture |= TypeCloture.Immobilisations;
+				typeCloture |= TypeCloture.Immos;
 			}
 
-			if (etapesAFaire.HasFlag(EtapeProcessusCloture.EcrituresTraitementStocks))
+			if (etapesAFaire.HasFlag(EtapeProcessusCloture.Stocks))
 			{
 				typeCloture |= TypeCloture.Stocks;
 			}
 
-			if (etapesAFaire.HasFlag(EtapeProcessusCloture.EcrituresTraitementEmprunts))
+			if (etapesAFaire.HasFlag(EtapeProcessusCloture.EmpruntsContrats))
 			{
-				typeCloture |= TypeCloture.Emprunts;
+				typeCloture |= TypeCloture.EmpruntsContrats;
 			}
 
 			// This is the reverse of DonnerTypesCloture. Verrouillage (or GenerationStatistiques)
 			// marks a year closing, and EcriturePD marks a provisional one only when neither of
 			// those is present.
-			if (etapesAFaire.HasFlag(EtapeProcessusCloture.Verrouillage) ||
+			if (etapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) ||
 				etapesAFaire.HasFlag(EtapeProcessusCloture.GenerationStatistiques))
 			{
 				typeCloture |= TypeCloture.Exercice;
 			}
-			else if (etapesAFaire.HasFlag(EtapeProcessusCloture.EcriturePD))
+			else if (etapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))
 			{
 				typeCloture |= TypeCloture.Provisoire;
 			}
@@ -664,9 +664,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		{
 			// Only carry-over of answers, allocation of the result and reversals produce entries
 			// in the accounting engine here. Fixed-asset, stock and loan steps do not count.
-			return (EtapeProcessusCloture.GenerationAN & etapesAFaire) != 0
-				|| (EtapeProcessusCloture.EcrituresAffectationResultat & etapesAFaire) != 0
-				|| (EtapeProcessusCloture.EcrituresPassageExtournes & etapesAFaire) != 0;
+			return (EtapeProcessusCloture.GenererANouveaux & etapesAFaire) != 0
+				|| (EtapeProcessusCloture.AffectationResultats & etapesAFaire) != 0
+				|| (EtapeProcessusCloture.GenererExtournes & etapesAFaire) != 0;
 		}
 
 		/// <summary>

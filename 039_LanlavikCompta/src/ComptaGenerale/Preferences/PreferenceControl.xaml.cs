@@ -2,6 +2,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions;

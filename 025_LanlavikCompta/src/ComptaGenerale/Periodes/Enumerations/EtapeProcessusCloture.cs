@@ -94,6 +94,36 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// <summary>
         /// Finalisation de la création de l'exercice N+1 de déclo de N2.
         /// </summary>
-        RecreationExerciceDeclotureN2 = 1 << 16
+        RecreationExerciceDeclotureN2 = 1 << 16,
+
+        /// <summary>
+        /// Génération du fichier des écritures comptables (FEC) de l'exercice clos.
+        /// </summary>
+        GenerationFichierFEC = 1 << 17,
+
+        /// <summary>
+        /// Génération des statistiques de l'exercice clos.
+        /// </summary>
+        GenerationStatistiques = 1 << 18,
+
+        /// <summary>
+        /// Intégration de la communauté enrichie traitée (état technique).
+        /// </summary>
+        IntegrationCommunauteEnrichieTraitee = 1 << 19,
+
+        /// <summary>
+        /// Ruche rafraîchie (état technique).
+        /// </summary>
+        RucheRafraichie = 1 << 20,
+
+        /// <summary>
+        /// Produits réalisés en cours.
+        /// </summary>
+        ProduitsRealisesEnCours = 1 << 21,
+
+        /// <summary>
+        /// Produits constatés en cours.
+        /// </summary>
+        ProduitsConstatesEnCours = 1 << 22
     }
 }

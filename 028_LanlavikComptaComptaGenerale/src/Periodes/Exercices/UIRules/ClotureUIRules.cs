@@ -37,75 +37,75 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
             // marks as candidates for this context, preferences and company type are included.
             // Every node starts with an empty child list.
             var ret = new List<NoeudProcessusClotureExercice>();
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_CREATION_EXERCICES, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CreationExercice, paramContexteCloture, preferences, typeEntreprise))
             {
                 ret.Add(new NoeudProcessusClotureExercice()
                 {
-                    Etape = EtapeProcessusCloture.CLO_CREATION_EXERCICES,
+                    Etape = EtapeProcessusCloture.CreationExercice,
                     Libelle = ApplicationResources.Instance.GetString(RESX + ".NoeudNouvelExercice"),
                     ListeNoeudEnfant = new List<NoeudProcessusClotureExercice>()
                 });
             }
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_REPORT_VALEURS, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.ReportValeurs, paramContexteCloture, preferences, typeEntreprise))
             {
                 ret.Add(new NoeudProcessusClotureExercice()
                 {
-                    Etape = EtapeProcessusCloture.CLO_REPORT_VALEURS,
+                    Etape = EtapeProcessusCloture.ReportValeurs,
                     Libelle = ApplicationResources.Instance.GetString(RESX + ".NoeudReportValeurs"),
                     ListeNoeudEnfant = new List<NoeudProcessusClotureExercice>()
                 });
             }
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_ARRETE_VALIDATION_ECRITURES, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.ArreterMensuel, paramContexteCloture, preferences, typeEntreprise))
             {
                 ret.Add(new NoeudProcessusClotureExercice()
                 {
-                    Etape = EtapeProcessusCloture.CLO_ARRETE_VALIDATION_ECRITURES,
+                    Etape = EtapeProcessusCloture.ArreterMensuel,
                     Libelle = ApplicationResources.Instance.GetString(RESX + ".NoeudArreteComptes"),
                     ListeNoeudEnfant = new List<NoeudProcessusClotureExercice>()
                 });
             }
 
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_REPORT_AU_NOUVEAU, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.GenererANouveaux, paramContexteCloture, preferences, typeEntreprise))
             {
                 ret.Add(new NoeudProcessusClotureExercice()
                 {
-                    Etape = EtapeProcessusCloture.CLO_REPORT_AU_NOUVEAU,
+                    Etape = EtapeProcessusCloture.GenererANouveaux,
                     Libelle = ApplicationResources.Instance.GetString(RESX + ".NoeudReportANouveau"),
                     ListeNoeudEnfant = new List<NoeudProcessusClotureExercice>()
                 });
             }
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_AFFECTATION_RESULTAT, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.AffectationResultats, paramContexteCloture, preferences, typeEntreprise))
             {
                 ret.Add(new NoeudProcessusClotureExercice()
                 {
-                    Etape = EtapeProcessusCloture.CLO_AFFECTATION_RESULTAT,
+                    Etape = EtapeProcessusCloture.AffectationResultats,
                     Libelle = ApplicationResources.Instance.GetString(RESX + ".NoeudAffectationResultat"),
                     ListeNoeudEnfant = new List<NoeudProcessusClotureExercice>()
                 });
             }
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_GENERER_EXTOURNES, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.GenererExtournes, paramContexteCloture, preferences, typeEntreprise))
             {
                 ret.Add(new NoeudProcessusClotureExercice()
                 {
-                    Etape = EtapeProcessusCloture.CLO_GENERER_EXTOURNES,
+                    Etape = EtapeProcessusCloture.GenererExtournes,
                     Libelle = ApplicationResources.Instance.GetString(RESX + ".NoeudEcrituresExtournes"),
                     ListeNoeudEnfant = new List<NoeudProcessusClotureExercice>()
                 });
             }
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_CLOTURE_IMMOBILISATIONS_ET_AMORT, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.Immobilisations, paramContexteCloture, preferences, typeEntreprise))
             {
                 ret.Add(new NoeudProcessusClotureExercice()
                 {
-                    Etape = EtapeProcessusCloture.CLO_CLOTURE_IMMOBILISATIONS_ET_AMORT,
+                    Etape = EtapeProcessusCloture.Immobilisations,
                     Libelle = ApplicationResources.Instance.GetString(RESX + ".NoeudImmobilisations"),
                     ListeNoeudEnfant = new List<NoeudProcessusClotureExercice>()
                 });
             }
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_CLOTURE_STOCKS, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.Stocks, paramContexteCloture, preferences, typeEntreprise))
             {
                 ret.Add(new NoeudProcessusClotureExercice()
                 {
-                    Etape = EtapeProcessusCloture.CLO_CLOTURE_STOCKS,
+                    Etape = EtapeProcessusCloture.Stocks,
                     Libelle = ApplicationResources.Instance.GetString(RESX + ".NoeudStocks"),
                     ListeNoeudEnfant = new List<NoeudProcessusClotureExercice>()
                 });
@@ -139,15 +139,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
             processClotureUI.DossierId = paramContexteCloture.DossierId;
             processClotureUI.ExerciceId = exerciceCloture.Id;
 
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_CREATION_EXERCICES, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CreationExercice, paramContexteCloture, preferences, typeEntreprise))
             {
                 processClotureUI.CreationExerciceUI = new CreationExerciceUI();
                 ExerciceUIRules.InitialiserCreationExerciceUI(processClotureUI.CreationExerciceUI, processClotureUI.DossierId, exerciceCloture, exerciceSuivantGI);
             }
             // One screen model serves both the mensual lock step and the validation step, so it is
             // created when either one is a candidate.
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_ARRETE_VALIDATION_ECRITURES, paramContexteCloture, preferences, typeEntreprise)
-            || ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_VALIDATION_ECRITURES, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.ArreterMensuel, paramContexteCloture, preferences, typeEntreprise)
+            || ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.ValiderEcritures, paramContexteCloture, preferences, typeEntreprise))
             {
                 processClotureUI.ArreteEtValidationEcrituresUI = new ArreteEtValidationEcrituresUI()
                 {
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
                 };
             }
             // With no saved parameters, each carry-over option defaults to true.
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_REPORT_VALEURS, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.ReportValeurs, paramContexteCloture, preferences, typeEntreprise))
             {
                 processClotureUI.ReportValeursUI = new ReportValeursUI
                 {
@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
                     EstReportVEC = paramCloture == null || paramCloture.EstReportVEC
                 };
             }
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_GENERER_EXTOURNES, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.GenererExtournes, paramContexteCloture, preferences, typeEntreprise))
             {
                 processClotureUI.GenererExtournesUI = new GenererExtournesUI()
                 {
@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
                 };
 
             }
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_CLOTURE_IMMOBILISATIONS_ET_AMORT, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.Immobilisations, paramContexteCloture, preferences, typeEntreprise))
             {
                 processClotureUI.ClotureImmosUI = new ClotureImmosUI()
                 {
@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
                     ExerciceId = exerciceCloture.Id
                 };
             }
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_CLOTURE_STOCKS, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.Stocks, paramContexteCloture, preferences, typeEntreprise))
             {
                 processClotureUI.ClotureStocksUI = new ClotureStocksUI()
                 {
@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
             }
             // The preference forces the deletion of unused items when it is true. Otherwise the
             // saved parameter is used, and with neither one the value is false.
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_REPORT_AU_NOUVEAU, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.GenererANouveaux, paramContexteCloture, preferences, typeEntreprise))
             {
                 var estSupprActisNonUtilisees = false;
                 var estSupprCptesNonUtilises = false;
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
             }
             // This step reads ReportANouveauxUI, so it has to stay after the carry-forward step
             // has been built.
-            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.CLO_AFFECTATION_RESULTAT, paramContexteCloture, preferences, typeEntreprise))
+            if (ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.AffectationResultats, paramContexteCloture, preferences, typeEntreprise))
             {
                 processClotureUI.AffectationResultatUI = new AffectationResultatUI()
                 {

@@ -82,25 +82,25 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		{
 			CurrentItem.ParamContexteCloture.BeginEdit();
 			CurrentItem.ParamContexteCloture.ReinitialiserSelection();
-			if (parametre == TypeCloture.ClotureExercice)
+			if (parametre == TypeCloture.Exercice)
 			{
 				SelectionnerEstClotureExercice(CurrentItem.ParamContexteCloture);
 			}
-			else if (parametre == TypeCloture.ClotureProvisoire)
+			else if (parametre == TypeCloture.Provisoire)
 			{
 				SelectionnerEstClotureProvisoire(CurrentItem.ParamContexteCloture);
 			}
-			else if (parametre == TypeCloture.ClotureEmprunts)
+			else if (parametre == TypeCloture.EmpruntsContrats)
 			{
 				SelectionnerEstClotureEmpruntContrats(CurrentItem.ParamContexteCloture);
 			}
 			// Asset and stock types are checked independently of the chain above; each value
 			// matches at most one branch anyway.
-			if (parametre == TypeCloture.ClotureImmos)
+			if (parametre == TypeCloture.Immos)
 			{
 				SelectionnerEstClotureImmos(CurrentItem.ParamContexteCloture);
 			}
-			if (parametre == TypeCloture.ClotureStocks)
+			if (parametre == TypeCloture.Stocks)
 			{
 				SelectionnerEstClotureStocks(CurrentItem.ParamContexteCloture);
 			}

@@ -17,7 +17,6 @@ using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Windows.Controls.Treatment;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules;
-using Extensions;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ConsultationExercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;

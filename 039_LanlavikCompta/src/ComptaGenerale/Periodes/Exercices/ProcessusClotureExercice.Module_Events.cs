@@ -8,6 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.Windows.Host;
     using Lanlavik.Windows.Input;
     using Lanlavik.Compta.Common;
+    using Lanlavik.Compta.Common.Contextes;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
     using System;
     using System.Collections.Generic;

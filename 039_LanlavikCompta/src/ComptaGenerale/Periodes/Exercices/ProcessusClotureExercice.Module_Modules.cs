@@ -5,6 +5,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
     using Lanlavik.Compta.Common;
+    using Lanlavik.Compta.Common.Contextes;
     using Lanlavik.ComponentModel;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
     using Lanlavik.Data;

@@ -8,6 +8,7 @@ using System.Windows.Media;
 
 
 using Lanlavik.Data;
+using Lanlavik.Data.Internal;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Windows.Themes;
 using Lanlavik.ComponentModel;

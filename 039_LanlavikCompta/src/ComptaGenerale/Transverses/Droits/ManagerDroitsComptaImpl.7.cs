@@ -21,6 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows;
     using static Lanlavik.Windows.DialogBox;
+    using static Lanlavik.Progiciel.Backup.BackupFunctions;
     using IdentifiantsFonctionnalites = Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
 
     /// <summary>

@@ -1,8 +1,5 @@
 using Lanlavik.Compta.Common;
-using CFGIPComposant = Lanlavik.CFGIP.General.Client.Commun.Composants;
-using CFGIPFermeture = Lanlavik.CFGIP.General.UIContracts.Fermeture;
 using System.Data.Common;
-using GI.Entities.ExternalEntities.Revenus;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {

@@ -8,7 +8,6 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using System.Collections.Generic;
-using VarsGenerally = Lanlavik.Compta.Common.Variables;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {

@@ -10,7 +10,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using IPInput = Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescriptor;
 
 using Lanlavik.Compta.Common;
 

@@ -71,11 +71,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         // The desktop year is built from the year the server created (its code,
                         // letter code and dates), not from the requested one. The two carry-over
                         // flags follow typeReport.
-                        ExerciceInteropCreationExercice exerciceInteropCreationExercice = new ExerciceInteropCreationExercice { CodeExerciceN = exerciceN.Code, CodeExerciceN1 = resultat.Value.Code, CodeAlphaExerciceN1 = resultat.Value.CodeAlpha, DateDebutExerciceN1 = resultat.Value.DtDeb, DateFinExerciceN1 = resultat.Value.DtFin, ReporterDonneesExtraComptable = typeReport.HasFlag(TypeReportValeur.ReportInformationsJuridiques), ReporterStocks = typeReport.HasFlag(TypeReportValeur.ReportStocksEtValeurs) };
+                        ExerciceInteropCreationExercice exerciceInteropCreationExercice = new ExerciceInteropCreationExercice { CodeExerciceN = exerciceN.Code, CodeExerciceN1 = resultat.Value.Code, CodeAlphaExerciceN1 = resultat.Value.CodeAlpha, DateDebutExerciceN1 = resultat.Value.DtDeb, DateFinExerciceN1 = resultat.Value.DtFin, ReporterDonneesExtraComptable = typeReport.HasFlag(TypeReportValeur.DicoExtraComptable), ReporterStocks = typeReport.HasFlag(TypeReportValeur.Stocks) };
                         resultat.Merge(exoInteropSrv.CreerNouvelExercice(exerciceInteropCreationExercice));
                     }
 
-                    if (resultat.IsSuccess && typeReport.HasFlag(TypeReportValeur.ReportInformationsJuridiques))
+                    if (resultat.IsSuccess && typeReport.HasFlag(TypeReportValeur.DicoExtraComptable))
                     {
                         // Legal information is carried from N to N+1 only when that flag is set
                         // and the desktop creation succeeded.

@@ -1,5 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
+using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;

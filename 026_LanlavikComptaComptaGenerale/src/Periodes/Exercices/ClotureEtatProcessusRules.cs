@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             TreatmentState etatTraitement;
             // Any value other than Aucun means errors, whatever violations the result holds.
-            if (brResultatCloture.Value == Enumerations.ResultatCloture.Aucun)
+            if (brResultatCloture.Value == Enumerations.ResultatCloture.Succes)
             {
                 if (brResultatCloture.HasViolations(BusinessViolationLevel.Warning))
                 {

@@ -677,26 +677,26 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		{
 			// Quantity carry-over (EstReportQtes) has no TypeReportValeur and is not reflected in
 			// the result.
-			var typeReportValeur = TypeReportValeur.Aucun;
+			var typeReportValeur = TypeReportValeur.None;
 
 			if (paramCloture.EstReportValeursQteAna)
 			{
-				typeReportValeur |= TypeReportValeur.ValeurQuA;
+				typeReportValeur |= TypeReportValeur.ValeursQtesAnalytiqueReportN1;
 			}
 
 			if (paramCloture.EstReportRepartAna)
 			{
-				typeReportValeur |= TypeReportValeur.ReparAna;
+				typeReportValeur |= TypeReportValeur.RepartitionActiviteReportN1;
 			}
 
 			if (paramCloture.EstReportVEC)
 			{
-				typeReportValeur |= TypeReportValeur.VEC;
+				typeReportValeur |= TypeReportValeur.DicoExtraComptable;
 			}
 
 			if (paramCloture.EstRecopieParamStocks)
 			{
-				typeReportValeur |= TypeReportValeur.ParamStock;
+				typeReportValeur |= TypeReportValeur.Stocks;
 			}
 
 			return typeReportValeur;

@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.UIRules
 	        {
 		        DateDebut = periodeTravailUI.DateDebut,
 		        DateFin = periodeTravailUI.DateFin,
-		        EstActive = periodeTravailUI.EstActive,
+		        EstActive = periodeTravailUI.EstActive.Value,
 		        PeriodeId = periodeTravailUI.PeriodeSituationId,
 		        DomaineId = domaineId,
 		        DossierId = dossierId,

@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
     {
         #region Propriétés
 
-        protected override TypePrefConstructeurArbre TypeConstructeur => TypePrefConstructeurArbre.DOSSIER;
+        protected override TypePrefConstructeurArbre TypeConstructeur => TypePrefConstructeurArbre.Dossier;
 
         #endregion
 

@@ -24,5 +24,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// L'utilisateur annule l'opération.
         /// </summary>
         Annulation,
+
+        /// <summary>
+        /// L'opération réussit avec des avertissements.
+        /// </summary>
+        SuccesAvecAvertissement,
     }
 }

@@ -94,5 +94,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// </remarks>
         [DataMember]
         public bool EstGenerationANDernierExerciceClos { get; set; }
+
+        /// <summary>
+        /// Indique si on génère le fichier des écritures comptables (FEC) à la clôture
+        /// </summary>
+        [DataMember]
+        public bool EstGenerationFichierFEC { get; set; }
     }
 }

@@ -6,6 +6,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.ComponentModel;
+using Lanlavik.Windows;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel

@@ -663,10 +663,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 						{
 							case ResultatCloture.Succes:
 								return true;
-							case ResultatCloture.Annule:
-							case ResultatCloture.Erreur:
+							case ResultatCloture.Annulation:
+							case ResultatCloture.ErreurTraitement:
 								return false;
-							case ResultatCloture.Echec:
+							case ResultatCloture.ErreurAvantTraitement:
 								var traitementBrControlesCloture = new TraitementBusinessResultControleCloture();
 								// Failed closing controls are reported to the user before the
 								// screen is refused.

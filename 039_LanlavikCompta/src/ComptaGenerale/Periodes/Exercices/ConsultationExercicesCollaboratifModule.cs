@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // Handlers are attached before LoadExecutedDefault. This way the first load fills the
             // list and selects the default year through them.
             this.Manager.LoadExecuted += new EventHandler<ExecutedEventArgs>(this.Manager_LoadExecuted);
-            this.CurrentItemsProperty.CurrentItemChange += new EventHandler<CurrentItemChangeEventArgs<ConsultationExerciceCollaboratifView>>(CurrentItemsProperty_CurrentItemChange);
+            CurrentItemsProperty.CurrentItemChange += new EventHandler<CurrentItemChangeEventArgs<ConsultationExerciceCollaboratifView>>(CurrentItemsProperty_CurrentItemChange);
             this.Manager.LoadExecutedDefault(this);
         }
 

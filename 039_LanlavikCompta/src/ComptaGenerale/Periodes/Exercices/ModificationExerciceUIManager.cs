@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
                 // S'il n'y a pas d'écritures dans cet intervalle, pas de problème
                 BusinessResult<bool> resultatEcritures = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.IEcritureService>.Instance
-                    .ExisteEcritureDansIntervalle(exerciceAvecModification.DossierId, dateDebutPeriode, dateFinPeriode);
+                    .ExisteEcritureDansIntervalle(exerciceAvecModification.DossierId, dateDebutPeriode, dateFinPeriode, null, null);
                 resultatIntero.Merge(resultatEcritures);
 
                 if (resultatIntero.IsSuccess && resultatEcritures.Value)
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
                     // Answering No keeps the result successful but returns false, so the caller
                     // saves nothing and reports no error.
-                    resultatIntero.Value = (DialogBoxResult)DialogBox.Confirm(message, exerciceAvecModification.DtFin.ToShortDateString()) == DialogBoxResult.Yes;
+                    resultatIntero.Value = DialogBox.Confirm(message, exerciceAvecModification.DtFin.ToShortDateString()) == System.Windows.MessageBoxResult.Yes;
                 }
             }
 

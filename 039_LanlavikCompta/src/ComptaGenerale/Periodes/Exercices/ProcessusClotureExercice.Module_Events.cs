@@ -597,10 +597,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         }
                     }
                     break;
-                case ResultatCloture.EchecControle:
+                case ResultatCloture.ErreurAvantTraitement:
                     new TraitementBusinessResultControleCloture().TraiterBusinessResult(brCloture);
                     return;
-                case ResultatCloture.AnnulationTraitement:
+                case ResultatCloture.Annulation:
                     DialogBox.ShowMessage(RESX + "." + "MsgAnnulationTraitement");
                     return;
             }

@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             string aide = "";
             // Autonomous mode uses the "Cloture_Url" key, and every other mode uses
             // "Cloture_Url_Indiv".
-            if (ApplicationHelper.ModeFonctionnement == (ModeFonctionnementApplication.Autonome))
+            if (ApplicationHelper.ModeFonctionnement == (ModeFonctionnementApplication.Individuel))
             {
                 aide = AideEnLigneRules.ConstruireAdresseVersionnee("Cloture_Url");
             }

@@ -97,18 +97,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		{
 			BusinessResult mergeResult = new BusinessResult();
 
-			DefaultWaitService.ShowWaitStatus();
+			Wait.ShowWaitStatus();
 
 			// Each ticked box on the screen adds one flag; several can be combined.
 			TypeReportValeur typeReportValeurs = DonnerTypeReportValeur(this.CurrentItem.UpdatingEntity);
 
 			// Nothing is transferred unless a folder, a current year and at least one option are
 			// set; mergeResult stays empty and the result is then checked as is.
-			if (!GuidHelper.IsNullOrEmpty(this.DossierId) && !GuidHelper.IsNullOrEmpty(this.ExerciceId) && typeReportValeurs != TypeReportValeur.Aucun)
+			if (!GuidHelper.IsNullOrEmpty(this.DossierId) && !GuidHelper.IsNullOrEmpty(this.ExerciceId) && typeReportValeurs != TypeReportValeur.None)
 			{
 				// Off-book data and stock settings go through the interop service, which needs
 				// both the current and the next financial year codes.
-				if (typeReportValeurs.HasFlag(TypeReportValeur.DonneesExtraComptable) || typeReportValeurs.HasFlag(TypeReportValeur.StocksEtatsDossier))
+				if (typeReportValeurs.HasFlag(TypeReportValeur.DicoExtraComptable) || typeReportValeurs.HasFlag(TypeReportValeur.Stocks))
 				{
 					Exercice exerciceEnCours = null;
 					Exercice exerciceSuivantPourReport = null;
@@ -137,8 +137,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                                 DossierId = this.DossierId
                                 , CodeExerciceN = exerciceEnCours.Code
                                 , CodeExerciceN1 = exerciceSuivantPourReport.Code
-                                , ReporterDonneesExtraComptable = typeReportValeurs.HasFlag(TypeReportValeur.DonneesExtraComptable)
-                                , ReporterStocks = typeReportValeurs.HasFlag(TypeReportValeur.StocksEtatsDossier)
+                                , ReporterDonneesExtraComptable = typeReportValeurs.HasFlag(TypeReportValeur.DicoExtraComptable)
+                                , ReporterStocks = typeReportValeurs.HasFlag(TypeReportValeur.Stocks)
                                 , CoCloVecCloture = true
                                 , CoCloVecCreationExo = true
                             };
@@ -150,14 +150,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 				// Both options go in one call; the whole flag set is passed so the service can
 				// tell which of the two to carry forward.
-				if (typeReportValeurs.HasFlag(TypeReportValeur.ConventionCalculAnalytique) || typeReportValeurs.HasFlag(TypeReportValeur.BaseDeRepartition))
+				if (typeReportValeurs.HasFlag(TypeReportValeur.ValeursQtesAnalytiqueReportN1) || typeReportValeurs.HasFlag(TypeReportValeur.RepartitionActiviteReportN1))
 				{
 					mergeResult.Merge(ServiceProviderHelper<IExerciceService>.Instance.ReporterValeurN1(this.DossierId, this.ExerciceId, typeReportValeurs));
 				}
 
 				// Off-book data also carries its legal information forward here, apart from the
 				// interop transfer, so ticking that option triggers two transfers.
-				if (typeReportValeurs.HasFlag(TypeReportValeur.DonneesExtraComptable))
+				if (typeReportValeurs.HasFlag(TypeReportValeur.DicoExtraComptable))
 				{
 					mergeResult.Merge(ServiceProviderHelper<IExerciceService>.Instance.ReporterValeurInfosJuridiquesNVersNPlus1(this.DossierId, this.ExerciceId, ModeReportInfosJuridiques.Reporter));
 				}
@@ -176,26 +176,26 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		private static TypeReportValeur DonnerTypeReportValeur(ReportValeursUI reportValeursUI)
 		{
 			// Starts from Aucun, so with no box ticked the save skips every transfer.
-			var typeReport = TypeReportValeur.Aucun;
+			var typeReport = TypeReportValeur.None;
 
 			if (reportValeursUI.EstReportValeursQteAna)
 			{
-				typeReport |= TypeReportValeur.ConventionCalculAnalytique;
+				typeReport |= TypeReportValeur.ValeursQtesAnalytiqueReportN1;
 			}
 
 			if (reportValeursUI.EstReportRepartAna)
 			{
-				typeReport |= TypeReportValeur.BaseDeRepartition;
+				typeReport |= TypeReportValeur.RepartitionActiviteReportN1;
 			}
 
 			if (reportValeursUI.EstReportVEC)
 			{
-				typeReport |= TypeReportValeur.DonneesExtraComptable;
+				typeReport |= TypeReportValeur.DicoExtraComptable;
 			}
 
 			if (reportValeursUI.EstRecopieParamStocks)
 			{
-				typeReport |= TypeReportValeur.StocksEtatsDossier;
+				typeReport |= TypeReportValeur.Stocks;
 			}
 
 			return typeReport;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
@@ -411,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                         //Initialiser l'exercice N+1 a partir de l'exerocice N
                         var newExercice = ExerciceRules.InitialiserExerciceN1(exerciceInterop.DossierId, exoBusResult.Value, resultExerciceSuivant.Value);
                         //Appel au service pour créer l'exercice N+1
-                        BusinessResult<Exercice> creationExerciceBusResult = ExerciceServiceManager.CreerExercice(exerciceInterop.DossierId, exoBusResult.Value, newExercice, Enumerations.TypeReportValeur.TousReports);
+                        BusinessResult<Exercice> creationExerciceBusResult = ExerciceServiceManager.CreerExercice(exerciceInterop.DossierId, exoBusResult.Value, newExercice, ExerciceRules.DonnerTousTypeReportValeur());
                         businessResult.Merge(creationExerciceBusResult);
                         if (businessResult.IsSuccess)
                         {

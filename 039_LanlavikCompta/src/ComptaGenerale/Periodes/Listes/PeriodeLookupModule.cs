@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
                 Libelle = !string.IsNullOrWhiteSpace(periode.Libelle) ?
                           periode.Libelle :
                           ExerciceRules.ObtenirLibellePeriodeExercice(exoCodeAlpha),
-                EstClos = periode.EtatPeriodeId == EtatPeriode.CloturePeriode,
+                EstClos = periode.EtatPeriodeId == EtatPeriode.Close,
             };
         }
 

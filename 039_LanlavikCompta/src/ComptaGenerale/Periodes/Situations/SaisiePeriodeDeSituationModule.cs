@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
                     {
                         var resultChargerToutesSituations =
                            ServiceProviderHelper<IPeriodeService>.
-                               Instance.ChargerListePeriodeDossier(EntreeComptaUIContext.DefaultContext.DossierId);
+                               Instance.ChargerListePeriodeDossier(EntreeComptaUIContext.DefaultContext.DossierId, Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.NiveauContenuPeriode.InfoBase);
 
                         result.Merge(resultChargerToutesSituations);
 

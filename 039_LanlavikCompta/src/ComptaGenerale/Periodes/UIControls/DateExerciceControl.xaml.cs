@@ -528,12 +528,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.UIControls
 					BindingExpression bindingExpression = BindingOperations.GetBindingExpression(this, DtDebProperty);
 					if (bindingExpression != null)
 					{
-						BindingHelper.EditOnBindingExpression(bindingExpression);
+						BindingHelper.EditOnBindingExpression(new[] { bindingExpression });
 					}
 					bindingExpression = BindingOperations.GetBindingExpression(this, DtFinProperty);
 					if (bindingExpression != null)
 					{
-						BindingHelper.EditOnBindingExpression(bindingExpression);
+						BindingHelper.EditOnBindingExpression(new[] { bindingExpression });
 					}
 					// The flag is raised only when both the start and the end day differ from the
 					// selected year. A missing date counts as DateTime's default value here.

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.AnnulationArreteJour
 			{
 				FiltreExercice filtres = new FiltreExercice();
 				filtres.DossierId = Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId;
-				filtres.EtatExercice = FiltreEtatExercice.Tous;
+				filtres.EtatExercice = null;
 				BusinessResult<Exercice> rExercice = this.Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(filtres, e.ProposedValue.Value);
 				e.BusinessResult.Merge(rExercice);
 				if (!rExercice.IsSuccess || rExercice.Value == null)

@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
                 {
                     FiltreExercice fltExercice = new FiltreExercice();
                     fltExercice.DossierId = DossierId;
-                    fltExercice.EtatExercice = FiltreEtatExercice.EnCours;
+                    fltExercice.EtatExercice = FiltreEtatExercice.Ouvert;
                     BusinessResult<Exercice> brExerciceSuivant = Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ObtenirExerciceSuivant(fltExercice, brPremierExerciceOuvert.Value.Id);
                     result.Merge(brExerciceSuivant);
                     //pas d'exercice suivant trouvé

@@ -7,7 +7,9 @@ using System.Windows;
 using System.Xml.Serialization;
 
 using Lanlavik.ComponentModel;
+using Lanlavik.Data;
 using Lanlavik.Rights;
+using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -310,7 +310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits.Interop
             int result = 0;
 
             string categorieRevenu = "";
-            BusinessResult<Entreprise> brEntreprise = Lanlavik.ServiceModel.ServiceProviderHelper<IEntrepriseService>.Instance.LireEntreprise(EntreeComptaUIContext.DefaultContext.IdEntreprise);
+            BusinessResult<Entreprise> brEntreprise = Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IEntrepriseService>.Instance.LireEntreprise(EntreeComptaUIContext.DefaultContext.IdEntreprise);
             // When the company cannot be read, the category stays empty, which is not excluded, so
             // the preference is still checked.
             if (brEntreprise.IsSuccess

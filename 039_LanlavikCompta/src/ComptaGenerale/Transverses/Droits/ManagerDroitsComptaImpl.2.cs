@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             if (string.Equals(utilisateur, MockAccesUtilisateurTraitementFond.Login))
             {
                 //Cas particulier collaboratif (l'utilisateur est un mock avec tous les droits)
-                userFunctions = ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.Tortalia, CriteresEtendueFonctionnalite.Fonctionnalites, out br);
+                userFunctions = ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.Tortalia, CriteresEtendueFonctionnalite.EntiteFonctionnalite, out br);
                 var listeFiltree = new List<Fonctionnalite>();
                 // FirstOrDefault returns null when the service returns an empty tree, and the
                 // recursive walk then throws. A null userFunctions throws here as well, before the

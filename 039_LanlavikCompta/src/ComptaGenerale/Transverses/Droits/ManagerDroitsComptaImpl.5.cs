@@ -28,9 +28,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // Actions communes à tous types de dossiers
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.EstEntreeDossier, false);
 
-            this.MettreAJourDroitRubanSupport(true);
-            this.MettreAJourDroitRubanAdministration(true);
-            this.MettreAJourDroitRubanConception(true);
+            MettreAJourDroitRubanSupport(true);
+            MettreAJourDroitRubanAdministration(true);
+            MettreAJourDroitRubanConception(true);
             // Must stay after the EstEntreeDossier reset above. That method reads
             // EstEntreeDossier, which is now false, so it always clears the three
             // EstEntreeDossier* composites here. Moving it earlier would compute them from the
@@ -55,18 +55,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Resultats.ResultatsEtatsFinanciersEtiquette, false);
 
             // Droits PS
-            if (this.EstPrestataires())
+            if (EstPrestataires())
             {
                 // Inside this branch EstPrestataires() is always true, so the transfer right is
                 // always granted here.
-                this.MettreAJourDroitTransfertPS(this.EstPrestataires());
+                this.MettreAJourDroitTransfertPS(EstPrestataires());
 
                 // A null list means these rights are left untouched for now and are handled
                 // elsewhere. An empty, non-null list still runs both updates against no actions.
                 if (listeFonctionnaliteCollaPourGI != null) // Pour les PS, le droits sur les fonctionnalités seront mis à jour à la connexion GI
                 {
-                    this.MettreAJourDroitModifConfigClient(listeFonctionnaliteCollaPourGI);
-                    this.MettreAJourDroitLicences(listeFonctionnaliteCollaPourGI);
+                    MettreAJourDroitModifConfigClient(listeFonctionnaliteCollaPourGI);
+                    MettreAJourDroitLicences(listeFonctionnaliteCollaPourGI);
                 }
             }
 
@@ -74,17 +74,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             result.Merge(MettreAJourDroitsMiseAJour(this.ContexteInstance));
 
             // Droit sur le support création de code
-            this.MettreAJourDroitSupportEtEntreeHorsDossier();
+            MettreAJourDroitSupportEtEntreeHorsDossier();
 
             // Droits sur la sauvegarde lot dossier
-            this.MettreAJourDroitSauvegardeLotDossier();
+            MettreAJourDroitSauvegardeLotDossier();
 
             // Mise à jour du droit de configuration partagée mail des générateurs d'états individuels
-            this.MettreAjourDroitAdministrationGenerateurEtatIndiv(this.EstPrestataires());
+            this.MettreAjourDroitAdministrationGenerateurEtatIndiv(EstPrestataires());
 
             // PreferencesInternet is written in both branches, so every call overwrites whatever
             // an earlier step set for it.
-            if (this.EstPrestataires())
+            if (EstPrestataires())
             {
                 // Le droit sur les préférences internets est interdit utilisateur PS
                 FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Preferences.PreferencesInternet, false);
@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             }
 
             // Droit gestion relevé bancaire multidossier
-            result.Merge(MettreAJourDroitsReleveBancaireTampon(this.EstIndiv()));
+            result.Merge(MettreAJourDroitsReleveBancaireTampon(EstIndiv()));
 
             // Droit gestion mode connexion
             MettreAJourDroitAdminModePartenaire();
@@ -129,13 +129,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             MettreAJourGestionDossier();
 
             // Accès client a index PI
-            this.MettreAJourDroitVehiculerClePI(false);
+            MettreAJourDroitVehiculerClePI(false);
 
             // Accès aux actions supprimer un exercice
             this.MettreAJourDroitAccesSuppressionExercice(true, false, false);
 
             // Accès aux tâches planifiées
-            this.MettreAJourDroitTachesPlanifiees();
+            MettreAJourDroitTachesPlanifiees();
 
             // Accès à la récupération des documents en ligne
             this.MettreAJourDroitRecuperationDocumentsEnLigne(true);
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // The order matters because of short-circuiting. result.Value is read only once
             // IsSuccessAndNotNull holds, and a failed or empty service answer falls through to the
             // branch that revokes the right.
-            if (this.EstIndiv() && !Lanlavik.Compta.Common.ApplicationGCHelper.EstIndivBaseGC() && result.IsSuccessAndNotNull && result.Value.EstActif)
+            if (EstIndiv() && !Lanlavik.Compta.Common.ApplicationGCHelper.EstIndivBaseGC() && result.IsSuccessAndNotNull && result.Value.EstActif)
             {
                 // Even when every condition holds, the right is granted only if the installed
                 // licence's module codes pass the compatibility rule. An incompatible module keeps

@@ -70,11 +70,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // Each site/recevoir pair is split by operating mode: the Prestataire composites need
             // EstPrestataires and the Partenaire composites need EstPartenaire, so a user only
             // gets the composites matching the current mode.
-            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.CynebexFactAccesSitePrestataire, estDroitCynebexFactSite && this.EstPrestataires());
-            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.CynebexFactRecevoirPrestataire , estDroitCynebexFact && this.EstPrestataires());
+            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.CynebexFactAccesSitePrestataire, estDroitCynebexFactSite && EstPrestataires());
+            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.CynebexFactRecevoirPrestataire , estDroitCynebexFact && EstPrestataires());
 
-            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.CynebexFactAccesSitePartenaire, estDroitCynebexFactSite && this.EstPartenaire());
-            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.CynebexFactRecevoirPartenaire , estDroitCynebexFact && this.EstPartenaire());
+            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.CynebexFactAccesSitePartenaire, estDroitCynebexFactSite && EstPartenaire());
+            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.CynebexFactRecevoirPartenaire , estDroitCynebexFact && EstPartenaire());
         }
 
         /// <summary>
@@ -573,7 +573,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // Menu hors extreprise : Désactive si le droit d'accès à la suppression d'exercice Hors entreprise n'est pas actif et si on n'est pas sur l'étalon ou un partenaire 
             // ou GC OU bureau autonome GC OU chantier GC avec application Employé Lanlavik
             bool desactiverDroitHorsEntreprise = !(Lanlavik.Compta.Common.ApplicationGCHelper.EstBaseGC() && !estBasePosteInterneGC)
-                                                 && estHorsEntreprise && !this.EstPartenaire();
+                                                 && estHorsEntreprise && !EstPartenaire();
 
             // Menu applicatif (génération ou saisie d'écritures) :
             // Désactive si le droit d'accès à la suppression d'exercice Dossier n'est pas actif et si on n'est pas sur l'étalon ou un partenaire.
@@ -582,7 +582,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // OU GC OU bureau autonome GC OU chantier GC avec application Employé Lanlavik
             bool desactiverDroitDossier = !(Lanlavik.Compta.Common.ApplicationGCHelper.EstBaseGC() && !estBasePosteInterneGC)
                                           && !estDossierGI
-                                          && !this.EstPartenaire()
+                                          && !EstPartenaire()
                                           && !estEtalon
                                           && (!DossierClientCollaboratifRules.EstDossierAccessibleDepuisCollaboratif(dossierCollaboratif)
                                               || DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.CollaboratifBaseProduction));

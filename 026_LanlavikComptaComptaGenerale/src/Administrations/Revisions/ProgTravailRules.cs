@@ -16,6 +16,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervall
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
+using Periode = Lanlavik.Compta.ComptaGenerale.Periodes.Periode;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         /// <param name="emprunt">L'emprunt métier.</param>
         /// <param name="empruntVisuel">L'emprunt visuel.</param>
-        private static void ValoriserEmpruntMetierParEmpruntVisuelCriteresRemboursement(ref ComptaGenerale.Emprunt.Emprunt emprunt, EmpruntConsultationVisuel empruntVisuel)
+        private static void ValoriserEmpruntMetierParEmpruntVisuelCriteresRemboursement(ref Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt, EmpruntConsultationVisuel empruntVisuel)
         {
             // A new criteria object always replaces any existing one, so only the six fields
             // copied here survive on the business loan.
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="radicaux">La liste des radicaux retournés par la couche service.</param>
         /// <param name="br">Objet BusinessResult en sortie de la méthode.</param>
         /// <returns>La liste des emprunts visuel.</returns>
-        public List<EmpruntConsultationVisuel> ValoriserEmpruntsVisuelParEmpruntsMetier(List<ComptaGenerale.Emprunt.Emprunt> emprunts, List<DonneesCalculeesEmpruntConsultationEmprunt> empruntsCalcules, List<VisaEntite> visasEntite, List<DonneesCapitalRestantDuSaisiEmprunt> capitalRestantsDus, IEnumerable<RadicalConsultationEmprunt> radicaux, out BusinessResult br)
+        public List<EmpruntConsultationVisuel> ValoriserEmpruntsVisuelParEmpruntsMetier(List<Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt> emprunts, List<DonneesCalculeesEmpruntConsultationEmprunt> empruntsCalcules, List<VisaEntite> visasEntite, List<DonneesCapitalRestantDuSaisiEmprunt> capitalRestantsDus, IEnumerable<RadicalConsultationEmprunt> radicaux, out BusinessResult br)
         {
             br = new BusinessResult();
             List<EmpruntConsultationVisuel> resultat = new List<EmpruntConsultationVisuel>();
@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="radicaux">La liste des radicaux retournés par la couche service.</param>
         /// <param name="capitalRestantsDus">Les capitaux restants dus saisis des emprunts.</param>
         /// <param name="br">Le BusinessResult en sortie de la méthode.</param>
-        private void ValoriserEmpruntVisuel(EmpruntConsultationVisuel empruntVisuel, ComptaGenerale.Emprunt.Emprunt empruntMetier, DonneesCalculeesEmpruntConsultationEmprunt empruntMetierCalcule, VisaEntite visaEntite, IEnumerable<RadicalConsultationEmprunt> radicaux, List<DonneesCapitalRestantDuSaisiEmprunt> capitalRestantsDus, BusinessResult br)
+        private void ValoriserEmpruntVisuel(EmpruntConsultationVisuel empruntVisuel, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, DonneesCalculeesEmpruntConsultationEmprunt empruntMetierCalcule, VisaEntite visaEntite, IEnumerable<RadicalConsultationEmprunt> radicaux, List<DonneesCapitalRestantDuSaisiEmprunt> capitalRestantsDus, BusinessResult br)
         {
             BusinessResult brMethode = null;
 

@@ -46,11 +46,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
         /// <summary>
         /// Référence aux caractéristiques de l'emprunt.
         /// </summary>
-        public Emprunt.ConsultationEmprunt.CaracteristiqueCompteEmpruntView CaracteristiqueCompteEmprunt
+        public Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.CaracteristiqueCompteEmpruntView CaracteristiqueCompteEmprunt
         {
             // CaracteristiqueCompteEmprunt has only a getter, so the view never replaces the
             // referenced characteristics view; only its own properties can change it.
-            get { return GetValue<Emprunt.ConsultationEmprunt.CaracteristiqueCompteEmpruntView>(CaracteristiqueCompteEmpruntProperty); }
+            get { return GetValue<Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.CaracteristiqueCompteEmpruntView>(CaracteristiqueCompteEmpruntProperty); }
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
         /// <summary>
         /// Description de la propriété "CaracteristiqueCompteEmprunt"
         /// </summary>
-        public static readonly EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Emprunt.CompteEmprunt, CompteEmpruntView, Lanlavik.Compta.ComptaGenerale.Emprunt.CaracteristiqueCompteEmprunt, Emprunt.ConsultationEmprunt.CaracteristiqueCompteEmpruntView> CaracteristiqueCompteEmpruntProperty = new EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Emprunt.CompteEmprunt, CompteEmpruntView, Lanlavik.Compta.ComptaGenerale.Emprunt.CaracteristiqueCompteEmprunt, Emprunt.ConsultationEmprunt.CaracteristiqueCompteEmpruntView>("CaracteristiqueCompteEmprunt");
+        public static readonly EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Emprunt.CompteEmprunt, CompteEmpruntView, Lanlavik.Compta.ComptaGenerale.Emprunt.CaracteristiqueCompteEmprunt, Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.CaracteristiqueCompteEmpruntView> CaracteristiqueCompteEmpruntProperty = new EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Emprunt.CompteEmprunt, CompteEmpruntView, Lanlavik.Compta.ComptaGenerale.Emprunt.CaracteristiqueCompteEmprunt, Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.CaracteristiqueCompteEmpruntView>("CaracteristiqueCompteEmprunt");
 
         /// <summary>
         /// Description de la propriété "CompteCapital"

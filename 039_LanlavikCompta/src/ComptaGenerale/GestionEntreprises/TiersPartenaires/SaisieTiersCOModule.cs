@@ -24,6 +24,7 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;
 using Lanlavik.Data.Messaging;
 using Lanlavik.Reporting.Windows;
+using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

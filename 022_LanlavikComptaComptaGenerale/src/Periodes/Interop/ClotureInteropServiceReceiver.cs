@@ -281,7 +281,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                         DossierId = clotureParam.DossierId,
                         EstClotureExercice = true
                     };
-                    clotureParam.EstAffectationResultat = ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.AffectationResultats,
+                    clotureParam.EstAffectationResultat = ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.AffectationResultat,
                         paramContexteCloture, businessResultPrefCloture.Value, typeEntreprise);
                 }
             }

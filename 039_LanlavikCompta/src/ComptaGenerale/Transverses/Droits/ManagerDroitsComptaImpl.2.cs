@@ -16,12 +16,8 @@ using Lanlavik.Compta.ComptaGenerale.EtatsFinanciers;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
-using PluginCommon = Lanlavik.Compta.ComptaGenerale.Administrations.Plugins.PluginCommon;
 using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 using System.Reflection;
-using IManager = Lanlavik.Compta.Common.Modules.Comptabilite.IManager;
-using InstallationConfig = Lanlavik.Compta.ComptaGenerale.Transverses.InstallationConfig;
-using TypesComptes = Lanlavik.Compta.Common.Modules.Comptabilite.TypesComptes;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;
@@ -270,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             if (string.Equals(utilisateur, MockAccesUtilisateurTraitementFond.Login))
             {
                 //Cas particulier collaboratif (l'utilisateur est un mock avec tous les droits)
-                userFunctions = ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.Tortalia, CriteresEtendueFonctionnalite.Fonctionnalites, out br);
+                userFunctions = ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.Tortalia, CriteresEtendueFonctionnalite.EntiteFonctionnalite, out br);
                 var listeFiltree = new List<Fonctionnalite>();
                 // FirstOrDefault returns null when the service returns an empty tree, and the
                 // recursive walk then throws. A null userFunctions throws here as well, before the

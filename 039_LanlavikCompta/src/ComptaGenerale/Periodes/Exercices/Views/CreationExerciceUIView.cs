@@ -7,10 +7,11 @@ using System.Windows;
 using System.Xml.Serialization;
 
 using Lanlavik.ComponentModel;
+using Lanlavik.Data;
 using Lanlavik.Rights;
+using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using IPInput = Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescriptor;
 
 using Lanlavik.Compta.Common;
 

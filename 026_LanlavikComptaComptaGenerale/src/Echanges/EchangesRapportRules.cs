@@ -42,17 +42,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             string titreRapport = string.Empty;
             // The title is resolved from the caller type alone. The start text and the file are
             // passed only because DonnerLibelle takes them, and they do not affect the title.
-            titreRapport = DonnerLibelle(TypeLibelleDemande.TitreRapportEchanges, appelant, texteDebutRapport, infoFichier);
+            titreRapport = DonnerLibelle(TypeLibelleDemande.TitreRapport, appelant, texteDebutRapport, infoFichier);
 
             // The first header line is the caller's texteDebutRapport returned unchanged, so a
             // null or empty value gives an empty first line rather than being skipped.
-            sb.AppendLine(DonnerLibelle(TypeLibelleDemande.TexteDebutRapport, appelant, texteDebutRapport, infoFichier));
+            sb.AppendLine(DonnerLibelle(TypeLibelleDemande.DebutRapport, appelant, texteDebutRapport, infoFichier));
             // The file line is only built when a file is given. DonnerLibelle also returns an
             // empty string for every caller except InterfaceEcritureReception, so the blank check
             // below is what keeps other callers from getting an empty line.
             if (infoFichier != null)
             {
-                string textNomFichier = DonnerLibelle(TypeLibelleDemande.TexteFichierRapport, appelant, texteDebutRapport, infoFichier);
+                string textNomFichier = DonnerLibelle(TypeLibelleDemande.NomFichier, appelant, texteDebutRapport, infoFichier);
                 if (!string.IsNullOrWhiteSpace(textNomFichier))
                 {
                     sb.AppendLine(textNomFichier);
@@ -218,15 +218,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             // then discarded.
             switch (typeLibelleDemande)
             {
-                case TypeLibelleDemande.TitreRapportEchanges:
+                case TypeLibelleDemande.TitreRapport:
                     return titreRapportEchanges;
-                case TypeLibelleDemande.TexteDebutRapport:
+                case TypeLibelleDemande.DebutRapport:
                     return texteDebutRapport;
-                case TypeLibelleDemande.TexteFichierRapport:
+                case TypeLibelleDemande.NomFichier:
                     return textNomFichier;
                 case TypeLibelleDemande.TitreProgression:
                     return libelleProgression;
-                case TypeLibelleDemande.LibelleEncours:
+                case TypeLibelleDemande.SousTitreProgression:
                     return libelleEncours;
                 // An unknown label type returns an empty string rather than throwing.
                 default:

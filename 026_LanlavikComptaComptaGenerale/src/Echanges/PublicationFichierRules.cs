@@ -434,11 +434,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
             switch (typeFluxFichier)
             {
-                case TypeFluxFichier.Ecriture:
+                case TypeFluxFichier.Ecritures:
                     liste.Add(EXTENSION_ECR);
                     liste.Add(EXTENSION_DEX);
                     break;
-                case TypeFluxFichier.RelevePointage:
+                case TypeFluxFichier.RelevesBancaires:
                     liste.Add(EXTENSION_RIB);
                     break;
             }
@@ -625,11 +625,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             // take the dematerialised path through the TPS folder.
             if (new DossierRules().EstDossierOriginal(dossier))
             {
-                res= TypePublicationFichier.ProductionOriginal;
+                res= TypePublicationFichier.BaseProduction;
             }
             else
             {
-                res= TypePublicationFichier.ProductionDemat;
+                res= TypePublicationFichier.RepertoireTPS;
             }
             return res;
         }
@@ -648,11 +648,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             {
                 if (estDossierPublie.Value)
                 {
-                    publicationFichier = TypePublicationFichier.Collaboratif;
+                    publicationFichier = TypePublicationFichier.BaseCollaborative;
                 }
                 else
                 {
-                    publicationFichier = TypePublicationFichier.ProductionDemat;
+                    publicationFichier = TypePublicationFichier.RepertoireTPS;
                 }
             }
 
@@ -671,13 +671,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             switch (Path.GetExtension(fichier).ToUpper(CultureInfo.InvariantCulture))
             {
                 case EXTENSION_ECR:
-                    typeFlux = TypeFluxFichier.Ecriture;
+                    typeFlux = TypeFluxFichier.Ecritures;
                     break;
                 case EXTENSION_RIB:
-                    typeFlux = TypeFluxFichier.RelevePointage;
+                    typeFlux = TypeFluxFichier.RelevesBancaires;
                     break;
                 case EXTENSION_DEX:
-                    typeFlux = TypeFluxFichier.EcritureDematerialisee;
+                    typeFlux = TypeFluxFichier.Dematerialise;
                     break;
             }
 
@@ -709,11 +709,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 // Dematerialised entries (.DEX) always follow the production-base type computed
                 // from the dossier, whatever the dossier's default type. This includes dossiers
                 // whose default type is null.
-                if (typeFluxFichier == TypeFluxFichier.EcritureDematerialisee)
+                if (typeFluxFichier == TypeFluxFichier.Dematerialise)
                 {
                     typePublicationFichier = typePublicationFichierDematerialise;
                 }
-                else if (typeFluxFichier == TypeFluxFichier.RelevePointage && !typePublicationFichierParDefaut.Equals(TypePublicationFichier.Plateforme))
+                else if (typeFluxFichier == TypeFluxFichier.RelevesBancaires && !typePublicationFichierParDefaut.Equals(TypePublicationFichier.Plateforme))
                 {
                     typePublicationFichier = TypePublicationFichier.Consultation;
                 }
@@ -737,13 +737,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                         case TypePublicationFichier.Plateforme:
                             PublierPlateForme(dossier, fichier, typeFluxFichier, paramPublicationFichier);
                             break;
-                        case TypePublicationFichier.Collaboratif:
+                        case TypePublicationFichier.BaseCollaborative:
                             PublierSurBaseCollaborative(dossier, fichier, typeFluxFichier, paramPublicationFichier);
                             break;
-                        case TypePublicationFichier.ProductionOriginal:
+                        case TypePublicationFichier.BaseProduction:
                             PublierSurBaseProduction(dossier, fichier, typeFluxFichier, paramPublicationFichier);
                             break;
-                        case TypePublicationFichier.ProductionDemat:  // cas export direct d'un client Mobilité (Collaboratif)
+                        case TypePublicationFichier.RepertoireTPS:  // cas export direct d'un client Mobilité (Collaboratif)
                             PublierDansRepertoireTPS(dossier, fichier, paramPublicationFichier);
                             break;
                     }
@@ -766,7 +766,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             var brRes = new BusinessResult();
 
             //Paramétrage de l'accès à la plateforme.
-            if (typeFluxFichier.HasValue && typeFluxFichier.Equals(TypeFluxFichier.EcritureDematerialisee)
+            if (typeFluxFichier.HasValue && typeFluxFichier.Equals(TypeFluxFichier.Dematerialise)
                 && _parametrageGed == null)
             {
                 BusinessResult<ParamDocumentGed> resParamGed = _fournisseurParametrageGED.ObtenirParamDocumentGed();
@@ -841,11 +841,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     // envoi des mail pour l'état OK.
                     if (brPublierSurBaseProd.Value)
                     {
-                        bRes.Merge(EnvoyerMailApresTraitement(dossier, fichier, paramPublicationFichier, TypePublicationFichier.ProductionOriginal));
+                        bRes.Merge(EnvoyerMailApresTraitement(dossier, fichier, paramPublicationFichier, TypePublicationFichier.BaseProduction));
                     }
                     else
                     {
-                        bRes.Merge(EnvoyerMailRejet(dossier.Code, TypePublicationFichier.ProductionOriginal));
+                        bRes.Merge(EnvoyerMailRejet(dossier.Code, TypePublicationFichier.BaseProduction));
                     }
                 }
             }
@@ -890,7 +890,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                             if (brTraitementFichierRejet.Value)
                             {
                                 rejetCorrectementTraite = brTraitementFichierRejet.Value;
-                                bRes.Merge(EnvoyerMailRejet(dossier.Code, TypePublicationFichier.Collaboratif));
+                                bRes.Merge(EnvoyerMailRejet(dossier.Code, TypePublicationFichier.BaseCollaborative));
                             }
                         }
 
@@ -909,7 +909,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     // envoi des mail pour l'état OK.
                     if (!etatRapportTraitement.Equals(TreatmentState.Error))
                     {
-                        bRes.Merge(EnvoyerMailApresTraitement(dossier, fichier, paramPublicationFichier, TypePublicationFichier.Collaboratif));
+                        bRes.Merge(EnvoyerMailApresTraitement(dossier, fichier, paramPublicationFichier, TypePublicationFichier.BaseCollaborative));
                     }
                 }
                 else
@@ -1048,7 +1048,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             _listeAdresseMailComptableDossier = new List<string>();
             // Clients get no mail for TPS drops or for dematerialised entries. Accountant
             // addresses are rebuilt from scratch for every file.
-            bool envoiQuestionnaireClient = paramPublicationFichier.EstEnvoiMailClient && typePublication != TypePublicationFichier.ProductionDemat && !typeFluxFichier.Equals(TypeFluxFichier.EcritureDematerialisee);
+            bool envoiQuestionnaireClient = paramPublicationFichier.EstEnvoiMailClient && typePublication != TypePublicationFichier.RepertoireTPS && !typeFluxFichier.Equals(TypeFluxFichier.Dematerialise);
             if (envoiQuestionnaireClient)
                 _listeAdresseMailClientDossier = new List<string>();
 
@@ -1246,7 +1246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             var res = new BusinessResult();
 
             // Client mails are never sent for TPS drops, whatever the setting.
-            bool envoiMailClient = paramPublicationFichier.EstEnvoiMailClient && typePublication != TypePublicationFichier.ProductionDemat;
+            bool envoiMailClient = paramPublicationFichier.EstEnvoiMailClient && typePublication != TypePublicationFichier.RepertoireTPS;
 
             if (envoiMailClient || paramPublicationFichier.EstEnvoiMailComptable)
             {
@@ -1341,10 +1341,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
             switch (typePublication)
             {
-                case TypePublicationFichier.Collaboratif:
+                case TypePublicationFichier.BaseCollaborative:
                     corpsMail = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.PublicationFichier.CorpsMailEcritureRejetBaseCollaborative", CultureInfo.CurrentUICulture, codeDossier, _libelleDossier, _nomSocieteEmettrice);
                     break;
-                case TypePublicationFichier.ProductionOriginal:
+                case TypePublicationFichier.BaseProduction:
                     corpsMail = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.PublicationFichier.CorpsMailEcritureRejetBaseProduction", CultureInfo.CurrentUICulture, codeDossier, _libelleDossier, _nomSocieteEmettrice);
                     break;
             }
@@ -1363,13 +1363,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             string corpsMail = null;
             switch (typeFluxFichier)
             {
-                case TypeFluxFichier.Ecriture:
-                case TypeFluxFichier.EcritureDematerialisee:
+                case TypeFluxFichier.Ecritures:
+                case TypeFluxFichier.Dematerialise:
                     // Entry mails show the code, the dossier label and the issuing company. Bank
                     // statement mails show only the code and the label.
                     corpsMail = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.PublicationFichier.CorpsMailEcriture", CultureInfo.CurrentUICulture, codeDossier, _libelleDossier, _nomSocieteEmettrice);
                     break;
-                case TypeFluxFichier.RelevePointage:
+                case TypeFluxFichier.RelevesBancaires:
                     corpsMail = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.PublicationFichier.CorpsMailReleveBancaire", CultureInfo.CurrentUICulture, codeDossier, _libelleDossier);
                     break;
             }
@@ -1387,11 +1387,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             string objet = null;
             switch (typeFluxFichier)
             {
-                case TypeFluxFichier.Ecriture:
-                case TypeFluxFichier.EcritureDematerialisee:
+                case TypeFluxFichier.Ecritures:
+                case TypeFluxFichier.Dematerialise:
                     objet = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.PublicationFichier.ObjetMailEcriture", CultureInfo.CurrentUICulture);
                     break;
-                case TypeFluxFichier.RelevePointage:
+                case TypeFluxFichier.RelevesBancaires:
                     objet = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.PublicationFichier.ObjetMailReleveBancaire", CultureInfo.CurrentUICulture);
                     break;
             }

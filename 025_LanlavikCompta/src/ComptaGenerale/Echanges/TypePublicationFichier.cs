@@ -27,6 +27,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// <summary>
         /// Publication dans le répertoire de transfert TPS
         /// </summary>
-        RepertoireTPS 
+        RepertoireTPS,
+        /// <summary>
+        /// Aucune publication : le client est en consultation
+        /// </summary>
+        Consultation
     }
 }

@@ -682,7 +682,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 // The type code is read from the first 6 characters at most, trailing spaces being
                 // trimmed. A line shorter than 6 characters is read in full.
                 int longueur = ligneCOFTW.Length < 6 ? ligneCOFTW.Length : 6;
-                return ligneCOFTW.Substring(0, longueur).TrimEnd().GetValueOfEnum<TypeLigneCOFTW?>();
+                return EnumHelper.GetValueOfEnum<TypeLigneCOFTW?>(ligneCOFTW.Substring(0, longueur).TrimEnd());
                 }
 
             return null;

@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 {
                     // The notifier is built on first access with the report id and the labels of
                     // that moment. Titles are not rebuilt if InfoFichier or the id change later.
-                    _notifieur = new ProgressionEchange(DonnerTypeTraitement(), this.IdentifiantRapport, DonnerLibelle(TypeLibelleDemande.TitreFenetre), DonnerLibelle(TypeLibelleDemande.TitreRapport), DonnerLibelle(TypeLibelleDemande.TexteEnvoyerEchange));
+                    _notifieur = new ProgressionEchange(DonnerTypeTraitement(), this.IdentifiantRapport, DonnerLibelle(TypeLibelleDemande.TitreProgression), DonnerLibelle(TypeLibelleDemande.TitreRapport), DonnerLibelle(TypeLibelleDemande.SousTitreProgression));
                 }
                 return _notifieur;
             }
@@ -447,12 +447,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             StringBuilder message = new StringBuilder();
 
             string titre = string.Empty;
-            titre = DonnerLibelle(TypeLibelleDemande.TitreFenetre, infoFichier);
+            titre = DonnerLibelle(TypeLibelleDemande.TitreProgression, infoFichier);
 
-            message.AppendLine(DonnerLibelle(TypeLibelleDemande.NomRapport, infoFichier));
+            message.AppendLine(DonnerLibelle(TypeLibelleDemande.DebutRapport, infoFichier));
             if (infoFichier != null)
             {
-                string nomFichier = DonnerLibelle(TypeLibelleDemande.InfoFichier, infoFichier);
+                string nomFichier = DonnerLibelle(TypeLibelleDemande.NomFichier, infoFichier);
                 if (!string.IsNullOrWhiteSpace(nomFichier))
                 {
                     message.AppendLine(nomFichier);

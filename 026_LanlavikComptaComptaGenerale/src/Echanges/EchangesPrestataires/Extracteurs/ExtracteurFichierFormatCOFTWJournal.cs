@@ -1,5 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
+using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 

@@ -1,6 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Data;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau

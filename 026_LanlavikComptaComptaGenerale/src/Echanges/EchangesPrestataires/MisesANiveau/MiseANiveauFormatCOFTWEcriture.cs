@@ -1620,7 +1620,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             var provenanceMvt = ligneMouvement.Field<int?>(_echangeMouvement.ProvenanceMouvement.InfosChamp.ColumnName);
             if (provenanceMvt != null)
             {
-                mvtInfosTVA.ProvenanceMouvement = provenanceMvt.Value.GetValueOfEnum<ProvenanceMouvement>();
+                mvtInfosTVA.ProvenanceMouvement = EnumHelper.GetValueOfEnum<ProvenanceMouvement>(provenanceMvt.Value);
             }
             else
             {
@@ -1667,7 +1667,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 ligneEcheance.Field<int?>(_echangeEcheance.StatutReglement.InfosChamp.ColumnName);
             if (statutReglement.HasValue)
             {
-                echeanceMouvement.StatutReglement = statutReglement.Value.GetValueOfEnum<StatutReglementEcheance>();
+                echeanceMouvement.StatutReglement = EnumHelper.GetValueOfEnum<StatutReglementEcheance>(statutReglement.Value);
             }
 
             if (echeanceExistante != null)

@@ -8,6 +8,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
+using BusinessErrorKindsCompta = Lanlavik.Compta.Common.BusinessErrorKindsCompta;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;

@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             // NumeroQuantite unset.
             if (numeroQteV12 != null && numeroQteV12.Value > 0)
             {
-                qte.NumeroQuantite = (NumeroQuantite?)numeroQteV12.Value.GetValueOfEnum<NumeroQuantite>();
+                qte.NumeroQuantite = (NumeroQuantite?)EnumHelper.GetValueOfEnum<NumeroQuantite>(numeroQteV12.Value);
 
             }
             return qte;

@@ -1593,7 +1593,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             {
                 // A stored due date is kept unchanged unless the payment status calls for a
                 // change. When rebuilt, it keeps its stored id.
-                if (MouvementRules.EstEcheanceAModifier(ligneEcheance.Field<int>(_echangeEcheance.StatutReglementId.ColumnName).GetValueOfEnum<StatutReglementEcheance>(),
+                if (MouvementRules.EstEcheanceAModifier(EnumHelper.GetValueOfEnum<StatutReglementEcheance>(ligneEcheance.Field<int>(_echangeEcheance.StatutReglementId.ColumnName)),
                                                         echeanceMouvementBase.StatutReglement))
                 {
                     echeanceMouvement = ConteneurEcheanceMouvementVersEntiteEcheanceMouvement(ligneEcheance, mouvementCourant.DossierId,

@@ -95,10 +95,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     exerciceCourant.DtCloture = ligneExercice.Field<DateTime?>(exercice.DtCloture.ColumnName);
                     exerciceCourant.EstSvgArchive = ligneExercice.Field<bool>(exercice.EstSvgArchive.ColumnName);
                     exerciceCourant.DernierNoPiece = ligneExercice.Field<string>(exercice.DernierNoPiece.ColumnName);
-                    exerciceCourant.EtatStockId = ligneExercice.Field<int>(exercice.EtatStockId.ColumnName).GetValueOfEnum<EtatExercice>();
-                    exerciceCourant.EtatContratId = ligneExercice.Field<int>(exercice.EtatContratId.ColumnName).GetValueOfEnum<EtatExercice>();
-                    exerciceCourant.EtatEmpruntId = ligneExercice.Field<int>(exercice.EtatEmpruntId.ColumnName).GetValueOfEnum<EtatExercice>();
-                    exerciceCourant.EtatImmoId = ligneExercice.Field<int>(exercice.EtatImmoId.ColumnName).GetValueOfEnum<EtatExercice>();
+                    exerciceCourant.EtatStockId = EnumHelper.GetValueOfEnum<EtatExercice>(ligneExercice.Field<int>(exercice.EtatStockId.ColumnName));
+                    exerciceCourant.EtatContratId = EnumHelper.GetValueOfEnum<EtatExercice>(ligneExercice.Field<int>(exercice.EtatContratId.ColumnName));
+                    exerciceCourant.EtatEmpruntId = EnumHelper.GetValueOfEnum<EtatExercice>(ligneExercice.Field<int>(exercice.EtatEmpruntId.ColumnName));
+                    exerciceCourant.EtatImmoId = EnumHelper.GetValueOfEnum<EtatExercice>(ligneExercice.Field<int>(exercice.EtatImmoId.ColumnName));
 
                     // This runs after ExtraitreExercice so the Id taken from the base is the one
                     // recorded. It runs even when the row's result failed.
@@ -385,8 +385,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             periode.EstSituation = lignePeriode.Field<bool>(echangePeriode.EstSituation.ColumnName);
             // The mode is set only when the column is not null and is left unset otherwise.
             if (lignePeriode.Field<int?>(echangePeriode.ModeAlimentationSituId.ColumnName).HasValue == true)
-                periode.ModeAlimentationSituId = Convert.ToInt32(lignePeriode.Field<int>(echangePeriode.ModeAlimentationSituId.ColumnName), CultureInfo.InvariantCulture).GetValueOfEnum<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModeAlimentationSituation?>();
-            periode.EtatPeriodeId = lignePeriode.Field<int>(echangePeriode.EtatPeriodeId.ColumnName).GetValueOfEnum<EtatPeriode>();
+                periode.ModeAlimentationSituId = EnumHelper.GetValueOfEnum<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModeAlimentationSituation?>(Convert.ToInt32(lignePeriode.Field<int>(echangePeriode.ModeAlimentationSituId.ColumnName), CultureInfo.InvariantCulture));
+            periode.EtatPeriodeId = EnumHelper.GetValueOfEnum<EtatPeriode>(lignePeriode.Field<int>(echangePeriode.EtatPeriodeId.ColumnName));
             // Comment and visa are read only when the data is not the provider version.
             if (Definition.EstVersionPrestataire == false)
             {
@@ -399,7 +399,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     {
                         DossierId = dossierId,
                         PeriodeId = periode.Id,
-                        EtatVisaId = ((Int32)lignePeriode.Field<short>(echangePeriode.EtatVisaId.ColumnName)).GetValueOfEnum<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.EtatVisa>(),
+                        EtatVisaId = EnumHelper.GetValueOfEnum<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.EtatVisa>(((Int32)lignePeriode.Field<short>(echangePeriode.EtatVisaId.ColumnName))),
                         DtPoseVisa = lignePeriode.Field<DateTime?>(echangePeriode.DtPoseVisa.ColumnName),
                         UtilisateurPoseVisa = lignePeriode.Field<string>(echangePeriode.UtilisateurPoseVisa.ColumnName),
                         DtRetraitVisa = lignePeriode.Field<DateTime?>(echangePeriode.DtRetraitVisa.ColumnName),

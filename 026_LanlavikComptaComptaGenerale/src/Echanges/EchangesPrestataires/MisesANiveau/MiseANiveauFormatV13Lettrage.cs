@@ -543,7 +543,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 DateValeur = ligneLettrageMvt.Field<DateTime>(_echangeLettrageMouvement.DtValeur.ColumnName),
                 DossierId = dossierId,
                 EstPartiel = ligneLettrageMvt.Field<bool>(_echangeLettrageMouvement.EstPartiel.ColumnName),
-                Mode = ligneLettrageMvt.Field<int>(_echangeLettrageMouvement.ModeLettrageId.ColumnName).GetValueOfEnum<ModeLettrage>(),
+                Mode = EnumHelper.GetValueOfEnum<ModeLettrage>(ligneLettrageMvt.Field<int>(_echangeLettrageMouvement.ModeLettrageId.ColumnName)),
                 Id = Guid.NewGuid(),
                 ListeMvt = new List<IMvtLettrage>()
             };

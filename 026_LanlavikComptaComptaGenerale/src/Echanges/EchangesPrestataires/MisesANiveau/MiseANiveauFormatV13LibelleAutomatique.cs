@@ -2,6 +2,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
+using BusinessErrorKindsCompta = Lanlavik.Compta.Common.BusinessErrorKindsCompta;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using System;

@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     ecritureDescription.JourEcheance2 = ligneEcritureModeldescription.Field<int?>(_echangeEcritureModeleDescription.JourEcheance2.ColumnName);
                     // Periodicity is read as a non-nullable int, so the column must hold a value
                     // for every description row.
-                    ecritureDescription.Periodicite = ligneEcritureModeldescription.Field<int>(_echangeEcritureModeleDescription.PeriodiciteEcriId.ColumnName).GetValueOfEnum<PeriodiciteEcritureModele>();
+                    ecritureDescription.Periodicite = EnumHelper.GetValueOfEnum<PeriodiciteEcritureModele>(ligneEcritureModeldescription.Field<int>(_echangeEcritureModeleDescription.PeriodiciteEcriId.ColumnName));
                     ecritureDescription.ProchaineEcheance = ligneEcritureModeldescription.Field<DateTime?>(_echangeEcritureModeleDescription.DateEcheance.ColumnName);
                     ecritureDescription.RepriseMontants = ligneEcritureModeldescription.Field<bool>(_echangeEcritureModeleDescription.RepriseMontants.ColumnName);
                     // The category is built from the same flat row with a fresh id each time. Two
@@ -203,11 +203,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 // absent, TypeDocument keeps its default.
                 if (ligneEcriModele.Field<int?>(_echangeEcritureModele.TypeDocId.ColumnName) != null)
                 {
-                    ecriModele.TypeDocument = ligneEcriModele.Field<int>(_echangeEcritureModele.TypeDocId.ColumnName).GetValueOfEnum<TypeDocument?>();
+                    ecriModele.TypeDocument = EnumHelper.GetValueOfEnum<TypeDocument?>(ligneEcriModele.Field<int>(_echangeEcritureModele.TypeDocId.ColumnName));
                 }
                 // Unlike the document type, the input mask is read without a null check, so the
                 // column must hold a value.
-                ecriModele.MasqueSaisieEcriture = ligneEcriModele.Field<int>(_echangeEcritureModele.MasqueSaisieEcriId.ColumnName).GetValueOfEnum<MasqueSaisieEcriture?>();
+                ecriModele.MasqueSaisieEcriture = EnumHelper.GetValueOfEnum<MasqueSaisieEcriture?>(ligneEcriModele.Field<int>(_echangeEcritureModele.MasqueSaisieEcriId.ColumnName));
                 ecriModele.CompteContrepartieCode = ligneEcriModele.Field<string>(_echangeEcritureModele.CompteContrePartie.ColumnName);
                 ecriModele.DatePiece = ligneEcriModele.Field<DateTime?>(_echangeEcritureModele.DatePiece.ColumnName);
                 ecriModele.JournalCode = codeJournal;
@@ -246,13 +246,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     // movement type stays unset when the column is null.
                     if (ligneMouvModele.Field<int?>(_echangeMouvementModele.TypeMvtTVAId.ColumnName) != null)
                     {
-                        mouvModele.TypeMouvementTVA = ligneMouvModele.Field<int>(_echangeMouvementModele.TypeMvtTVAId.ColumnName).GetValueOfEnum<TypeMouvementTVA?>();
+                        mouvModele.TypeMouvementTVA = EnumHelper.GetValueOfEnum<TypeMouvementTVA?>(ligneMouvModele.Field<int>(_echangeMouvementModele.TypeMvtTVAId.ColumnName));
                     }
                     // The entry class is mandatory: it is read as a non-nullable int.
-                    mouvModele.ClasseEcriture = ligneMouvModele.Field<int>(_echangeMouvementModele.ClasseEcriId.ColumnName).GetValueOfEnum<ClasseEcriture>();
+                    mouvModele.ClasseEcriture = EnumHelper.GetValueOfEnum<ClasseEcriture>(ligneMouvModele.Field<int>(_echangeMouvementModele.ClasseEcriId.ColumnName));
                     if (ligneMouvModele.Field<int?>(_echangeMouvementModele.QualifiantMvtId.ColumnName) != null)
                     {
-                        mouvModele.QualifiantMouvement = ligneMouvModele.Field<int>(_echangeMouvementModele.QualifiantMvtId.ColumnName).GetValueOfEnum<QualifiantMouvement?>();
+                        mouvModele.QualifiantMouvement = EnumHelper.GetValueOfEnum<QualifiantMouvement?>(ligneMouvModele.Field<int>(_echangeMouvementModele.QualifiantMvtId.ColumnName));
                     }
                     mouvModele.Numero = ligneMouvModele.Field<string>(_echangeMouvementModele.Numero.ColumnName);
                     mouvModele.NoPiece = ligneMouvModele.Field<string>(_echangeMouvementModele.NoPiece.ColumnName);

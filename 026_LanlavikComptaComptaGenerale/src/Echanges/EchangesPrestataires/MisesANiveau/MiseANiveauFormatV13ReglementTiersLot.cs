@@ -472,7 +472,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 						echeance.MontantDevise = ligneEcheance.Field<decimal?>(_echangeEcheanceLotRglt.MontantDevise.ColumnName);
 						echeance.MontantReglement = ligneEcheance.Field<Decimal?>(EchangeEcheanceLotReglement.MontantReglement.ColumnName);
 						echeance.NumeroReglement = ligneEcheance.Field<string>(EchangeEcheanceLotReglement.NumeroReglement.ColumnName);
-						echeance.StatutReglement = ligneEcheance.Field<int>(_echangeEcheanceLotRglt.StatutReglementId.ColumnName).GetValueOfEnum<EnumStatReglementEcheance>();
+						echeance.StatutReglement = EnumHelper.GetValueOfEnum<EnumStatReglementEcheance>(ligneEcheance.Field<int>(_echangeEcheanceLotRglt.StatutReglementId.ColumnName));
 						// The rate is taken from the mouvement amount: the credit amount when
 						// present, otherwise the debit amount, otherwise 0.
 						echeance.Taux = MouvementRules.CalculerTauxEcheanceMvt(DeterminerMontantMouvement(mouvementExistant), echeance.Montant);
@@ -594,9 +594,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			reglementTiersLot.EstGenererUnRrgltParTiers = ligneRgltTiersLot.Field<bool>(EchangeReglementTiersLot.EstGenererUnRrgltParTiers.ColumnName);
 			reglementTiersLot.Montant = ligneRgltTiersLot.Field<decimal>(EchangeReglementTiersLot.Montant.ColumnName);
 			reglementTiersLot.NbEcheances = ligneRgltTiersLot.Field<int>(EchangeReglementTiersLot.NbEcheances.ColumnName);
-			reglementTiersLot.StatutReglement = ligneRgltTiersLot.Field<int>(EchangeReglementTiersLot.StatutReglementId.ColumnName).GetValueOfEnum<EnumStatReglementEcheance>();
-			reglementTiersLot.TypeReglement = ligneRgltTiersLot.Field<int>(EchangeReglementTiersLot.TypeReglementId.ColumnName).GetValueOfEnum<EnumReglementTiersTypeTiers>();
-			reglementTiersLot.TypeTiers = ligneRgltTiersLot.Field<int>(EchangeReglementTiersLot.TypeTiersId.ColumnName).GetValueOfEnum<EnumTypeReglementTypeTiers>();
+			reglementTiersLot.StatutReglement = EnumHelper.GetValueOfEnum<EnumStatReglementEcheance>(ligneRgltTiersLot.Field<int>(EchangeReglementTiersLot.StatutReglementId.ColumnName));
+			reglementTiersLot.TypeReglement = EnumHelper.GetValueOfEnum<EnumReglementTiersTypeTiers>(ligneRgltTiersLot.Field<int>(EchangeReglementTiersLot.TypeReglementId.ColumnName));
+			reglementTiersLot.TypeTiers = EnumHelper.GetValueOfEnum<EnumTypeReglementTypeTiers>(ligneRgltTiersLot.Field<int>(EchangeReglementTiersLot.TypeTiersId.ColumnName));
 			retour.Value = reglementTiersLot;
 			return retour;
 		}

@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     DomaineId = Definition.DomaineId,
                     CaisseId = ligne.Field<Guid>(_echangeReleveCaisse.CaisseId.ColumnName),
                     DateReleve = ligne.Field<DateTime?>(_echangeReleveCaisse.DateReleve.ColumnName),
-                    EtatReleve = ligne.Field<Int32>(_echangeReleveCaisse.EtatReleveCaisseId.ColumnName).GetValueOfEnum<EtatReleveCaisse>(),
+                    EtatReleve = EnumHelper.GetValueOfEnum<EtatReleveCaisse>(ligne.Field<Int32>(_echangeReleveCaisse.EtatReleveCaisseId.ColumnName)),
                     DtModifReleve = ligne.Field<DateTime?>(_echangeReleveCaisse.DateModificationReleve.ColumnName),
                     NbClient = ligne.Field<Int32?>(_echangeReleveCaisse.NbClient.ColumnName),
                     FondCaisseTheorique = ligne.Field<Decimal?>(_echangeReleveCaisse.FondCaisseTheorique.ColumnName),
@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 Int32? type = ligne.Field<Int32?>(_echangeReleveCaisse.TypeControleCaisseId.ColumnName);
                 if (type.HasValue)
                 {
-                    releveCaisseCourant.TypeControleCaisse = type.Value.GetValueOfEnum<NiveauControleCaisse?>();
+                    releveCaisseCourant.TypeControleCaisse = EnumHelper.GetValueOfEnum<NiveauControleCaisse?>(type.Value);
                 }
 
                 // DateReleve is read as nullable but .Value is taken here, so a row without a
@@ -406,14 +406,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     Nombre = ligneStockCaisse.Field<Int32?>(_echangeStockCaisse.Nombre.ColumnName),
                     MontantDevise = ligneStockCaisse.Field<Decimal?>(_echangeStockCaisse.MontantDevise.ColumnName),
                     TauxChange = ligneStockCaisse.Field<Decimal?>(_echangeStockCaisse.TauxChange.ColumnName),
-                    TypeStockId = ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName).GetValueOfEnum<TypeStock>()
+                    TypeStockId = EnumHelper.GetValueOfEnum<TypeStock>(ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName))
                 };
 
-                if (ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName).GetValueOfEnum<TypeStock>() == TypeStock.Initial)
+                if (EnumHelper.GetValueOfEnum<TypeStock>(ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName)) == TypeStock.Initial)
                 {
                     releveCaisseCourant.ListeStockCaisseInitial.Add(ligneStockCourant);
                 }
-                if (ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName).GetValueOfEnum<TypeStock>() == TypeStock.Final)
+                if (EnumHelper.GetValueOfEnum<TypeStock>(ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName)) == TypeStock.Final)
                 {
                     releveCaisseCourant.ListeStockCaisseFinal.Add(ligneStockCourant);
                 }
@@ -524,7 +524,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     transactionCourant.ModeReglementId = ligneTransactionCaisse.Field<Guid>(_echangeTransactionCaisse.ModeReglementId.ColumnName);
                     transactionCourant.ReleveCaisseDestinationId = releveResult.Value.Id;
                     transactionCourant.CaisseDestinationId = ligneTransactionCaisse.Field<Guid>(_echangeTransactionCaisse.CaisseDestinationId.ColumnName);
-                    transactionCourant.TypeTransactionId = ligneTransactionCaisse.Field<Int32>(_echangeTransactionCaisse.TypeTransactionId.ColumnName).GetValueOfEnum<TypeTransaction>();
+                    transactionCourant.TypeTransactionId = EnumHelper.GetValueOfEnum<TypeTransaction>(ligneTransactionCaisse.Field<Int32>(_echangeTransactionCaisse.TypeTransactionId.ColumnName));
                     transactionCourant.Montant = ligneTransactionCaisse.Field<Decimal?>(_echangeTransactionCaisse.Montant.ColumnName);
                     transactionCourant.Nombre = ligneTransactionCaisse.Field<Int32?>(_echangeTransactionCaisse.Nombre.ColumnName);
                     transactionCourant.MontantDevise = ligneTransactionCaisse.Field<Decimal?>(_echangeTransactionCaisse.MontantDevise.ColumnName);
@@ -541,7 +541,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     transactionEchangesCourant.CaisseDestinationId = ligneTransactionCaisse.Field<Guid>(_echangeTransactionCaisse.CaisseDestinationId.ColumnName);
                     transactionEchangesCourant.DateReleveCaisseDestination = ligneTransactionCaisse.Field<DateTime>(_echangeTransactionCaisse.DateReleveCaisseDestination.ColumnName);
 
-                    transactionEchangesCourant.TypeTransactionId = ligneTransactionCaisse.Field<Int32>(_echangeTransactionCaisse.TypeTransactionId.ColumnName).GetValueOfEnum<TypeTransaction>();
+                    transactionEchangesCourant.TypeTransactionId = EnumHelper.GetValueOfEnum<TypeTransaction>(ligneTransactionCaisse.Field<Int32>(_echangeTransactionCaisse.TypeTransactionId.ColumnName));
                     transactionEchangesCourant.Montant = ligneTransactionCaisse.Field<Decimal?>(_echangeTransactionCaisse.Montant.ColumnName);
                     transactionEchangesCourant.Nombre = ligneTransactionCaisse.Field<Int32?>(_echangeTransactionCaisse.Nombre.ColumnName);
                     transactionEchangesCourant.MontantDevise = ligneTransactionCaisse.Field<Decimal?>(_echangeTransactionCaisse.MontantDevise.ColumnName);
@@ -581,7 +581,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     creditClientCaisseCourant.Id = ligneMvtCreditClientCaisse.Field<Guid>(_echangeMvtCreditClientCaisse.CreditClientCaisseId.ColumnName);
 
                     Int32? typeCompte = ligneMvtCreditClientCaisse.Field<Int32?>(_echangeMvtCreditClientCaisse.TypeCompteId.ColumnName);
-                    TypeCompte? type = typeCompte.HasValue ? typeCompte.Value.GetValueOfEnum<TypeCompte>() : (TypeCompte?)null;
+                    TypeCompte? type = typeCompte.HasValue ? EnumHelper.GetValueOfEnum<TypeCompte>(typeCompte.Value) : (TypeCompte?)null;
                     // The account number is resolved to an identifier using the file's account
                     // number length; when it cannot be resolved CompteId keeps its default and the
                     // error stays in the result.

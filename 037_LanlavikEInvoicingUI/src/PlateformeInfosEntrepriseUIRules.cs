@@ -43,16 +43,16 @@ namespace Lanlavik.EInvoicing.UI
             // result instead of only the first.
             var result = new BusinessResult();
             if (string.IsNullOrEmpty(siret))
-                result.AddError(BusinessErrorKindsCFGIP.SiretManquant, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.SiretAbsent);
+                result.AddError(BusinessErrorKindsCFGIP.SiretManquant, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.SiretAbsent"));
 
             // A null value counts as not active; only an explicit true passes.
             if (estPFDActive != true)
-                result.AddError(BusinessErrorKindsEInvoicing.PFDNonActive, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.PFDAbsent);
+                result.AddError(BusinessErrorKindsEInvoicing.PFDNonActive, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.PFDAbsent"));
 
             // The purchase subscription id must be set; an empty Guid is rejected the same way as
             // a missing one.
             if(GuidHelper.IsNullOrEmpty(abonnementAchatID))
-                result.AddError(BusinessErrorKindsEInvoicing.AbonnementAbsent, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.AbonnementAbsent);
+                result.AddError(BusinessErrorKindsEInvoicing.AbonnementAbsent, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.AbonnementAbsent"));
 
             return result;
         }
@@ -116,12 +116,12 @@ namespace Lanlavik.EInvoicing.UI
                     // A company needs an email, a legal category and a trade name.
                     case TypeDenomination.Societe:
                         if (string.IsNullOrEmpty(entreprise.Coordonnees.Email) || string.IsNullOrEmpty(entreprise.Description.CategorieJuridique) || string.IsNullOrEmpty(entreprise.Description.Denomination))
-                            result.AddError(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InfoSocieteNonRenseignee);
+                            result.AddError(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InfoSocieteNonRenseignee"));
                         break;
                     // A sole trader needs an email, a last name and a first name.
                     case TypeDenomination.EntrepriseIndividuelle:
                         if (string.IsNullOrEmpty(entreprise.Coordonnees.Email) || string.IsNullOrEmpty(entreprise.Description.Nom) || string.IsNullOrEmpty(entreprise.Description.Prenom))
-                            result.AddError(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InfoEntrepriseIndividuelleNonRenseignee);
+                            result.AddError(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InfoEntrepriseIndividuelleNonRenseignee"));
                         break;
                 }
             }
@@ -139,7 +139,7 @@ namespace Lanlavik.EInvoicing.UI
             // Only null or empty is rejected; the format and length of the number are not checked
             // here.
             if (string.IsNullOrEmpty(siret))
-                result.AddError(BusinessErrorKindsCFGIP.SiretManquant, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.SiretVide);
+                result.AddError(BusinessErrorKindsCFGIP.SiretManquant, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.SiretVide"));
             return result;
         }
     }

@@ -25,7 +25,7 @@ namespace Lanlavik.CFGIP.Common.Description
 		/// Déclare la dependency property nommée Icone.
 		/// </summary>
 		public static readonly DependencyProperty IconeProperty =
-            DependencyProperty.Register("TypeIcone", typeof(TypeIconeDescription), typeof(DescriptionControl), new PropertyMetadata(TypeIconeDescription.Vigilance));
+            DependencyProperty.Register("TypeIcone", typeof(TypeIconeDescription), typeof(DescriptionControl), new PropertyMetadata(TypeIconeDescription.Description));
 
         /// <summary>
         /// DependencyProperty permettant de récupérer la hauteur de la description Hauteur.
@@ -102,13 +102,13 @@ namespace Lanlavik.CFGIP.Common.Description
         /// </returns>
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Any value other than Alerte, including unknown enum values, falls through to the
-            // Vigilance icon.
+            // Any value other than Warning, including unknown enum values, falls through to the
+            // Description icon.
             switch ((TypeIconeDescription)value)
             {
-                case TypeIconeDescription.Alerte:
+                case TypeIconeDescription.Warning:
                     return (ImageSource)ThemeHelper.FindResource("IconeFlatRougeAlert");
-                case TypeIconeDescription.Vigilance:
+                case TypeIconeDescription.Description:
                 default:
                     return (ImageSource)ThemeHelper.FindResource("IconeFlatAlerte4");
             }

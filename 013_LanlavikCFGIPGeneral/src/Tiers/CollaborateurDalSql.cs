@@ -73,7 +73,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         {
             // Ajout de l'utilisateur associé au Collaborateur
             Utilisateurs.Utilisateur utilisateur = Utilisateurs.UtilisateurRules.DonnerUtilisateurDepuisCollaborateur(collaborateur);
-            return Utilisateurs.UtilisateursDalSql.EnregistrerListeUtilisateurs(new List<Utilisateurs.Utilisateur>() { utilisateur }, null, null, CFGIP.Common.Application.CFGIP, Utilisateurs.ContenuUtilisateur.INFORMATIONSCONNEXION, connexion);
+            return Utilisateurs.UtilisateursDalSql.EnregistrerListeUtilisateurs(new List<Utilisateurs.Utilisateur>() { utilisateur }, null, null, CFGIP.Common.Application.CFGIP, Utilisateurs.ContenuUtilisateur.Identification, connexion);
         }
         
         /// <summary>
@@ -742,7 +742,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 Utilisateurs.UtilisateursService utilisateursService = new Utilisateurs.UtilisateursService();
                 // Only the user already linked in the database is saved again, under the CFGIP
                 // application; no user is created or linked here.
-                businessResult.Merge(utilisateursService.EnregistrerListeUtilisateurs(null, null, new List<Guid>() { collabEnBase.Value.Utilisateur.Id }, CFGIP.Common.Application.CFGIP, Utilisateurs.ContenuUtilisateur.INFORMATIONSCONNEXION ));
+                businessResult.Merge(utilisateursService.EnregistrerListeUtilisateurs(null, null, new List<Guid>() { collabEnBase.Value.Utilisateur.Id }, CFGIP.Common.Application.CFGIP, Utilisateurs.ContenuUtilisateur.Identification ));
             }
 
             return businessResult;

@@ -76,7 +76,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements
             // No service call is made when offline, and the current list stays as it is.
             if (!InternetConnection.CheckInternetConnection())
             {
-                this.CheckBusinessError(BusinessErrorKindsCFGIP.ErreurWebService, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InternetIndisponible);
+                this.CheckBusinessError(BusinessErrorKindsCFGIP.ErreurWebService, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InternetIndisponible"));
                 return;
             }
             var result = ServiceProviderHelper<ICecurityUserService>.Instance.ObtenirUtilisateursAbonnements(idAbonnementAchats, idAbonnementVentes);        
@@ -119,7 +119,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements
                     //On vérifie la connexion à internet (Au cas.... mais normalement nécessaire si on a le bouton ajouter d'accessible, et donc presence du service cecurity)
                     if (!InternetConnection.CheckInternetConnection())
                     {
-                        e.EntityView.CheckBusinessError(BusinessErrorKindsCFGIP.ErreurWebService, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InternetIndisponible);
+                        e.EntityView.CheckBusinessError(BusinessErrorKindsCFGIP.ErreurWebService, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InternetIndisponible"));
                         return;
                     }
 
@@ -140,7 +140,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements
                         // The list is reloaded with the current item's two subscription ids, so
                         // both lists show the new attachment.
                         e.EntityView.ChargerUtilisateurs(e.EntityView.CurrentItem.AbonnementAchatId.ToString(), e.EntityView.CurrentItem.AbonnementVenteId.ToString());
-                        DialogBox.ShowMessage(Resource.EInvoicing.GestionAbonnements.GererUtilisateursAbonnementCecurityForm.ValidationAjoutUtilisateur);
+                        DialogBox.ShowMessage(Lanlavik.ApplicationResources.Instance.GetString("EInvoicing.GestionAbonnements.GererUtilisateursAbonnementCecurityForm.ValidationAjoutUtilisateur"));
                     }
                 }
 

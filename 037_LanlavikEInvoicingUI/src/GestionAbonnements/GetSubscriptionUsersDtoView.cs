@@ -171,7 +171,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements
             Wait.ShowWaitStatus();
             if (!InternetConnection.CheckInternetConnection())
             {
-                e.EntityView.CheckBusinessError(BusinessErrorKindsCFGIP.ErreurWebService, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InternetIndisponible);
+                e.EntityView.CheckBusinessError(BusinessErrorKindsCFGIP.ErreurWebService, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InternetIndisponible"));
                 return;
             }
             //Si pas de parametre, on quitte le traitement.

@@ -66,7 +66,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet {
 		{
 			Boolean affichermessage = false;
 			BusinessResult businessResult = new BusinessResult();
-			List<Utilisateur> listeUtilisateurs = ServiceProviderHelper<IUtilisateursService>.Instance.LireListeUtilisateurs(Common.Application.CFGIP, ContenuUtilisateur.Profils, out businessResult, false);
+			List<Utilisateur> listeUtilisateurs = ServiceProviderHelper<IUtilisateursService>.Instance.LireListeUtilisateurs(Common.Application.CFGIP, ContenuUtilisateur.Roles, out businessResult, false);
 			if (businessResult.IsSuccess && listeUtilisateurs.Count > 1)
 				affichermessage = true;
 			

@@ -223,7 +223,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 // roles are part of the load.
                 utilisateurVisuel.ListeEntreprisesRoles.AddRange(LectureListeRolesEntreprises(utilisateur, ArbreEntreprisesPossibles, false));
                 //Cas ou les établissements sont chargés, on les traite aussi.
-                if ((niveauChargement & ContenuUtilisateur.Etablissements) == ContenuUtilisateur.Etablissements)
+                if ((niveauChargement & ContenuUtilisateur.RolesEtablissement) == ContenuUtilisateur.RolesEtablissement)
                 {
                     //Contient la liste de rôles des établissements
                     foreach (EntrepriseEtablissementRolesVisuel entreprise in utilisateurVisuel.ListeEntreprisesRoles)
@@ -378,7 +378,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
 
         protected virtual ContenuUtilisateur ContenuUtilisateurPourChargement
         {
-            get { return ContenuUtilisateur.All; }
+            get { return ContenuUtilisateur.Tout; }
         }
 
         /// <summary>
@@ -421,7 +421,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
             {
                 // Establishments are loaded under each company only when the load content includes
                 // them; otherwise only the flat company list is read.
-                if ((ContenuUtilisateurPourChargement & ContenuUtilisateur.Etablissements) != ContenuUtilisateur.Etablissements)
+                if ((ContenuUtilisateurPourChargement & ContenuUtilisateur.RolesEtablissement) != ContenuUtilisateur.RolesEtablissement)
                 {
                     retour = ServiceProviderHelper<IUtilisateursService>.Instance.LireListeEntreprisesSimples(ApplicationId);
                 }
@@ -439,7 +439,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         #region Sauvegarde
         protected virtual ContenuUtilisateur ContenuUtilisateurPourSauvegarde
         {
-            get { return ContenuUtilisateur.All; }
+            get { return ContenuUtilisateur.Tout; }
         }
 
         protected virtual bool EstSynchroCollaActive
@@ -865,7 +865,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
             e.NewEntity.EstGestionMotDePasseFort = EstGestionMotDePasseFort;
             // Builds every company and establishment row unchecked so the grid shows all of them
             // for a new user.
-            InitialisationRolesEntreprise(e.NewEntity, ArbreEntreprisesPossibles, ListeRolesPossibles, (ContenuUtilisateurPourChargement & ContenuUtilisateur.Roles) == ContenuUtilisateur.Roles, (ContenuUtilisateurPourChargement & ContenuUtilisateur.Etablissements) == ContenuUtilisateur.Etablissements);
+            InitialisationRolesEntreprise(e.NewEntity, ArbreEntreprisesPossibles, ListeRolesPossibles, (ContenuUtilisateurPourChargement & ContenuUtilisateur.Roles) == ContenuUtilisateur.Roles, (ContenuUtilisateurPourChargement & ContenuUtilisateur.RolesEtablissement) == ContenuUtilisateur.RolesEtablissement);
         }
         /// <summary>
         /// Initialisation de la structure d'une entreprise avec roles associes.

@@ -364,15 +364,15 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
             // The error is attached to both boxes so that each one is highlighted.
             if (e.EntityView.AttacherSurAbonnementAchats != true && e.EntityView.AttacherSurAbonnementVentes != true)
             {
-                e.BusinessResult.AddError(p => p.EntityView.AttacherSurAbonnementAchats, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurSelectionTypeFactureVide");
-                e.BusinessResult.AddError(p => p.EntityView.AttacherSurAbonnementVentes, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurSelectionTypeFactureVide");
+                e.BusinessResult.AddError(() => e.EntityView.AttacherSurAbonnementAchats, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurSelectionTypeFactureVide");
+                e.BusinessResult.AddError(() => e.EntityView.AttacherSurAbonnementVentes, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurSelectionTypeFactureVide");
             }
 
             // A whitespace-only e-mail counts as empty here. The search trims the address before
             // checking it.
             if (string.IsNullOrWhiteSpace(e.EntityView.EmailUtilisateur))
             {
-                e.BusinessResult.AddError(p => p.EntityView.EmailUtilisateur, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurEmailVide");
+                e.BusinessResult.AddError(() => e.EntityView.EmailUtilisateur, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurEmailVide");
             }
 
             if (!e.EntityView.RechercheEffecutee)
@@ -388,7 +388,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
             // a found account the flag was reset to null on purpose, so it is not required.
             if (GuidHelper.IsNullOrEmpty(e.EntityView.UserId) && !e.EntityView.EstUtilisateurInterne.HasValue)
             {
-                e.BusinessResult.AddError(p => p.EntityView.EstUtilisateurInterne, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurEstUtilisateurVide");
+                e.BusinessResult.AddError(() => e.EntityView.EstUtilisateurInterne, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurEstUtilisateurVide");
             }
 
             // En cas d'ajout d'utilisateur, il faut que l'on demande de premier coup s'il est interne ou non
@@ -403,12 +403,12 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
             {
                 if (string.IsNullOrWhiteSpace(e.EntityView.NomUtilisateur))
                 {
-                    e.BusinessResult.AddError(p => p.EntityView.NomUtilisateur, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurNomVide");
+                    e.BusinessResult.AddError(() => e.EntityView.NomUtilisateur, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurNomVide");
                 }
 
                 if (string.IsNullOrWhiteSpace(e.EntityView.PrenomUtilisateur))
                 {
-                    e.BusinessResult.AddError(p => p.EntityView.PrenomUtilisateur, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurPrenomVide");
+                    e.BusinessResult.AddError(() => e.EntityView.PrenomUtilisateur, BusinessErrorKindsCFGIP.ErreurValidation, "EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.ErreurPrenomVide");
                 }
             }
         }

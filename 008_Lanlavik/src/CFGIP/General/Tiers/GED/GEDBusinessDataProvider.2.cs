@@ -1217,15 +1217,15 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             }
             else
             {
-                // PeutVirerEnLocal is the default for any password type other than Début or Fin.
-                var remotingTypeMotDePasse = Lanlavik.GED.Remoting.V2_20.RemotingTypeMotDePasse.PeutVirerEnLocal;
+                // Crypte is the default for any password type other than Clair or Encode.
+                var remotingTypeMotDePasse = Lanlavik.GED.Remoting.V2_20.RemotingTypeMotDePasse.Crypte;
                 switch (utilisateur.TypeMotDePasse)
                 {
-                    case TypeMotDePasseGED.Début:
-                        remotingTypeMotDePasse = Lanlavik.GED.Remoting.V2_20.RemotingTypeMotDePasse.Début;
+                    case TypeMotDePasseGED.Clair:
+                        remotingTypeMotDePasse = Lanlavik.GED.Remoting.V2_20.RemotingTypeMotDePasse.Clair;
                         break;
-                    case TypeMotDePasseGED.Fin:
-                        remotingTypeMotDePasse = Lanlavik.GED.Remoting.V2_20.RemotingTypeMotDePasse.Fin;
+                    case TypeMotDePasseGED.Encode:
+                        remotingTypeMotDePasse = Lanlavik.GED.Remoting.V2_20.RemotingTypeMotDePasse.Encode;
                         break;
                 }
                 // Sends the user with the flag set to false. The id must already be aligned with

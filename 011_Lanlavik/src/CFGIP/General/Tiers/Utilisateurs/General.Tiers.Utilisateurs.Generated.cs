@@ -40,6 +40,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
 		/// Roles établissements
 		/// </summary>
 		RolesEtablissement = 16,
+
+		/// <summary>
+		/// Tout le contenu
+		/// </summary>
+		Tout = Identification | Applications | Roles | RolesEntreprise | RolesEtablissement,
 	}
 
 	/// <summary>

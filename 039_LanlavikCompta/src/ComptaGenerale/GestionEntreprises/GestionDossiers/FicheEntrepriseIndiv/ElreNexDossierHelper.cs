@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
         public static BusinessResult<ElreNexEtatDossiersRetour> MettreAJourEtatDossier(Entreprise entreprise)
         {
             string codeCollaborateur = UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur;
-            BusinessResult<Utilisateur> utilisateur = ServiceProviderHelper<IUtilisateursService>.Instance.LireUtilisateur(UIContextBase<EntreeComptaUIContext>.DefaultContext.UtilisateurId, ContenuUtilisateur.Complet);
+            BusinessResult<Utilisateur> utilisateur = ServiceProviderHelper<IUtilisateursService>.Instance.LireUtilisateur(UIContextBase<EntreeComptaUIContext>.DefaultContext.UtilisateurId, ContenuUtilisateur.Tout);
             string nomPrenomCollaborateur = "";
             if (utilisateur.IsSuccess)
             {

@@ -91,7 +91,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 		{
 			if (e.EntityView.PerimetreIntegrationFiscale.HasValue)
 			{
-				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Aucun)
+				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.SocieteHorsGroupe)
 				{
 					if (DateHelper.IsGreaterThan(e.ProposedValue, e.EntityView.DateSortie, DateComparisonType.DateOnly))
 					{
@@ -106,7 +106,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 		{
 			if (e.EntityView.PerimetreIntegrationFiscale.HasValue)
 			{
-				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Aucun)
+				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.SocieteHorsGroupe)
 				{
 					if (DateHelper.IsGreaterThan(e.EntityView.DateEntree, e.ProposedValue, DateComparisonType.DateOnly))
 					{
@@ -119,7 +119,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 		private static void PerimetreIntegrationFiscaleProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<IntegrationFiscale, IntegrationFiscaleView, Nullable<PerimetreIntegrationFiscale>> e)
 		{
-			if (!(e.CurrentValue.HasValue) || e.CurrentValue.Value == global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Aucun)
+			if (!(e.CurrentValue.HasValue) || e.CurrentValue.Value == global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.SocieteHorsGroupe)
 			{
 				e.EntityView.DateEntree = default(Nullable<DateTime>);
 				e.EntityView.DateSortie = default(Nullable<DateTime>);
@@ -143,7 +143,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 		{
 			if (e.EntityView.PerimetreIntegrationFiscale.HasValue)
 			{
-				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Aucun)
+				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.SocieteHorsGroupe)
 				{
 					IntegrationFiscale entiteCourante = e.EntityView.Entity;
 					if (!(e.EntityView.DateEntree.HasValue))

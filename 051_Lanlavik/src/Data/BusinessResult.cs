@@ -162,6 +162,25 @@ namespace Lanlavik.Data
         }
 
         /// <summary>
+        /// Ajoute au résultat les violations d'un autre résultat, les violations générales de
+        /// celui-ci étant portées par la propriété désignée par l'expression (par exemple
+        /// <c>() => vue.Code</c>) ; un résultat null n'ajoute rien.
+        /// </summary>
+        public void Merge<TProperty>(Expression<Func<TProperty>> path, BusinessResult businessResult)
+        {
+            if (businessResult == null || ReferenceEquals(businessResult, this))
+            {
+                return;
+            }
+
+            GetViolations(path).AddRange(businessResult._violations);
+            foreach (EntityRef entityRef in businessResult._entitiesRef)
+            {
+                _entitiesRef.Merge(entityRef);
+            }
+        }
+
+        /// <summary>
         /// Retire toutes les violations du code d'erreur donné.
         /// </summary>
         public void Clear(int errorKind)

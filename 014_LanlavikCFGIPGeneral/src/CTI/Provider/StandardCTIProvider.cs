@@ -32,10 +32,10 @@ namespace Lanlavik.CFGIP.General.CTI.Provider
         {
             switch (ProtocoleCTI)
             {
-                case ProtocoleCTI.Sip:
+                case ProtocoleCTI.SIP:
                     Process.Start(String.Format(CultureInfo.CurrentCulture, _chaineAppelSip, phoneNumber));
                     break;
-                case ProtocoleCTI.Tel:
+                case ProtocoleCTI.TEL:
                     Process.Start(String.Format(CultureInfo.CurrentCulture, _chaineAppelTel, phoneNumber));
                     break;
             }

@@ -13,9 +13,9 @@ namespace Lanlavik.Data
     public static class CloneableManager
     {
         /// <summary>
-        /// Copie profonde de l'objet donné.
+        /// Copie profonde de l'objet donné (aussi en méthode d'extension : <c>objet.DeepCopy()</c>).
         /// </summary>
-        public static T DeepCopy<T>(T source)
+        public static T DeepCopy<T>(this T source)
         {
             object copy = DeepCopyObject(source);
             return (T)copy;

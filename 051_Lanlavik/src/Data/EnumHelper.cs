@@ -145,7 +145,7 @@ namespace Lanlavik.Data
         /// une valeur null ou inconnue donne null.
         /// </summary>
         /// <exception cref="ArgumentException">Aucune valeur de l'énumération ne correspond.</exception>
-        public static T GetValueOfEnum<T>(object dataValue)
+        public static T GetValueOfEnum<T>(this object dataValue)
         {
             T result;
             if (Parse(dataValue, out result))

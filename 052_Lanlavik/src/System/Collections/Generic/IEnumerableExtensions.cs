@@ -138,6 +138,15 @@ namespace System.Collections.Generic
         }
 
         /// <summary>
+        /// Chaîne formée des éléments mis bout à bout, sans séparateur ; une liste null donne une
+        /// chaîne vide.
+        /// </summary>
+        public static string ListToString(this IEnumerable<string> source)
+        {
+            return source == null ? string.Empty : string.Concat(source);
+        }
+
+        /// <summary>
         /// The matches are copied to a list first, because removing while enumerating the same
         /// collection would invalidate its enumerator. Remove takes out one occurrence per match,
         /// equal values included.

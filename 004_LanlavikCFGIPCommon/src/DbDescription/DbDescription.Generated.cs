@@ -23,8 +23,10 @@ namespace Lanlavik.CFGIP.Common.DbDescription
             public static readonly CFGIPAssociationEntreprise AssociationEntreprise = new CFGIPAssociationEntreprise();
             public static readonly CFGIPAvoir Avoir = new CFGIPAvoir();
             public static readonly CFGIPBordereauReglement BordereauReglement = new CFGIPBordereauReglement();
+            public static readonly CFGIPCategorieService CategorieService = new CFGIPCategorieService();
             public static readonly CFGIPCodeActivite CodeActivite = new CFGIPCodeActivite();
             public static readonly CFGIPCollaborateur Collaborateur = new CFGIPCollaborateur();
+            public static readonly CFGIPCollaborateurCommentaire CollaborateurCommentaire = new CFGIPCollaborateurCommentaire();
             public static readonly CFGIPContactTiers ContactTiers = new CFGIPContactTiers();
             public static readonly CFGIPConvention Convention = new CFGIPConvention();
             public static readonly CFGIPCooperateur Cooperateur = new CFGIPCooperateur();
@@ -125,6 +127,7 @@ namespace Lanlavik.CFGIP.Common.DbDescription
             public static readonly CFGIPVueClientCommentaire VueClientCommentaire = new CFGIPVueClientCommentaire();
             public static readonly CFGIPVueClientCompte VueClientCompte = new CFGIPVueClientCompte();
             public static readonly CFGIPVueBanque VueBanque = new CFGIPVueBanque();
+            public static readonly CFGIPVueCategorieService VueCategorieService = new CFGIPVueCategorieService();
             public static readonly CFGIPVueCodeActivite VueCodeActivite = new CFGIPVueCodeActivite();
             public static readonly CFGIPVueCodeCPF VueCodeCPF = new CFGIPVueCodeCPF();
             public static readonly CFGIPVueCodeNAFU VueCodeNAFU = new CFGIPVueCodeNAFU();
@@ -490,6 +493,27 @@ namespace Lanlavik.CFGIP.Common.DbDescription
     }
 
     /// <summary>
+    /// Table ou vue CFGIP.CategorieService et ses colonnes
+    /// </summary>
+    [Serializable]
+    public sealed class CFGIPCategorieService : DataAccessTableDescriptionBase
+    {
+        public readonly DataAccessFieldDescription Code;
+        public readonly DataAccessFieldDescription DomaineId;
+        public readonly DataAccessFieldDescription Id;
+        public readonly DataAccessFieldDescription Libelle;
+
+        public CFGIPCategorieService()
+            : base("CFGIP", "CategorieService")
+        {
+            Code = new DataAccessFieldDescription(this, "Code");
+            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
+            Id = new DataAccessFieldDescription(this, "Id");
+            Libelle = new DataAccessFieldDescription(this, "Libelle");
+        }
+    }
+
+    /// <summary>
     /// Table ou vue CFGIP.CodeActivite et ses colonnes
     /// </summary>
     [Serializable]
@@ -528,6 +552,25 @@ namespace Lanlavik.CFGIP.Common.DbDescription
             DomaineId = new DataAccessFieldDescription(this, "DomaineId");
             PerimetreId = new DataAccessFieldDescription(this, "PerimetreId");
             PersonnePhysiqueTiersId = new DataAccessFieldDescription(this, "PersonnePhysiqueTiersId");
+        }
+    }
+
+    /// <summary>
+    /// Table ou vue CFGIP.CollaborateurCommentaire et ses colonnes
+    /// </summary>
+    [Serializable]
+    public sealed class CFGIPCollaborateurCommentaire : DataAccessTableDescriptionBase
+    {
+        public readonly DataAccessFieldDescription CollaborateurPersonnePhysiqueTiersId;
+        public readonly DataAccessFieldDescription Commentaire;
+        public readonly DataAccessFieldDescription DomaineId;
+
+        public CFGIPCollaborateurCommentaire()
+            : base("CFGIP", "CollaborateurCommentaire")
+        {
+            CollaborateurPersonnePhysiqueTiersId = new DataAccessFieldDescription(this, "CollaborateurPersonnePhysiqueTiersId");
+            Commentaire = new DataAccessFieldDescription(this, "Commentaire");
+            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
         }
     }
 
@@ -4403,6 +4446,27 @@ namespace Lanlavik.CFGIP.Common.DbDescription
         public CFGIPVueCategorieRevenu()
             : base("CFGIP", "VueCategorieRevenu")
         {
+            Id = new DataAccessFieldDescription(this, "Id");
+            Libelle = new DataAccessFieldDescription(this, "Libelle");
+        }
+    }
+
+    /// <summary>
+    /// Table ou vue CFGIP.VueCategorieService et ses colonnes
+    /// </summary>
+    [Serializable]
+    public sealed class CFGIPVueCategorieService : DataAccessTableDescriptionBase
+    {
+        public readonly DataAccessFieldDescription Code;
+        public readonly DataAccessFieldDescription DomaineId;
+        public readonly DataAccessFieldDescription Id;
+        public readonly DataAccessFieldDescription Libelle;
+
+        public CFGIPVueCategorieService()
+            : base("CFGIP", "VueCategorieService")
+        {
+            Code = new DataAccessFieldDescription(this, "Code");
+            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
             Id = new DataAccessFieldDescription(this, "Id");
             Libelle = new DataAccessFieldDescription(this, "Libelle");
         }

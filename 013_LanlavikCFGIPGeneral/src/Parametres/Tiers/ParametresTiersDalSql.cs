@@ -2757,7 +2757,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             return new TypeConvention()
                        {
                            Id = resultat.GetGuidValue(DbDescription.CFGIP.VueTypeConvention.Id),
-                           TypeFlux = EnumHelper.GetValueOfEnum<TypeFlux>(resultat.GetValue<short>(DbDescription.CFGIP.VueTypeConvention.TypeFluxId)),
+                           TypeFlux = EnumHelper.GetValueOfEnum<Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux>(resultat.GetValue<short>(DbDescription.CFGIP.VueTypeConvention.TypeFluxId)),
                            PartenaireEDIId = resultat.GetNullableValue<Guid>(DbDescription.CFGIP.VueTypeConvention.PartenaireEDIId),
                            TiersDeclarantId = resultat.GetNullableValue<Guid>(DbDescription.CFGIP.VueTypeConvention.TiersDeclarantId),
                            EmetteurId = resultat.GetNullableValue<Guid>(DbDescription.CFGIP.VueTypeConvention.EmetteurId),

@@ -386,9 +386,9 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                     // written as single AND conditions. It is written as literal SQL with no
                     // parameter, and both helper tests below return false for this combination, so
                     // no parameter is set for it.
-                    if (filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AvoirInitialActifOuSonAnnulationActifNegatif) &&
-                        filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AnnulationActifActifPositif) &&
-                        !filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AvoirInitialAnnuleSansAnnulation))
+                    if (filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.NonAnnule) &&
+                        filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.Annulation) &&
+                        !filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.Annule))
                     {
                         where += " AND (" + DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation.Name + " = 0 "
                                           + " OR (" + DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation.Name + " = 1 AND " + DbDescription.CFGIP.VueOperationAvoir.Montant.Name + " < 0))";
@@ -404,7 +404,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                         if (EstFiltrageSurSigneMontant(filtre))
                         {
                             where = WhereQueryHelper.AddConditionToWhereClause(where,
-                                WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoir.Montant, filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AnnulationActifActifPositif) ? SQLComparisonOperator.GreaterThan : SQLComparisonOperator.LessThan, DbDescription.CFGIP.VueOperationAvoir.Montant.ParameterName), Operateur.AND);
+                                WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoir.Montant, filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.Annulation) ? SQLComparisonOperator.GreaterThan : SQLComparisonOperator.LessThan, DbDescription.CFGIP.VueOperationAvoir.Montant.ParameterName), Operateur.AND);
                         }
                     }
                 }
@@ -466,9 +466,9 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                         if (EstFiltrageSurEstAnnulation(filtre))
                         {
                             // EstAnnulation is compared to 0 when
-                            // AvoirInitialActifOuSonAnnulationActifNegatif is set, and to 1
+                            // NonAnnule is set, and to 1
                             // otherwise.
-                            cmd.SetParam(DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation, !filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AvoirInitialActifOuSonAnnulationActifNegatif));
+                            cmd.SetParam(DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation, !filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.NonAnnule));
                         }
 
                         if (EstFiltrageSurSigneMontant(filtre))
@@ -596,38 +596,38 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
 
         #region Méthode prive
         /// <summary>
-        /// None and AvoirInitialAnnule both leave the cancellation state unfiltered, so for them no
+        /// PasDeFiltre and Tous both leave the cancellation state unfiltered, so for them no
         /// condition or parameter is added.
         /// </summary>
         private static bool EstActivationFiltrageEtatRemboursement(OperationAvoirRemboursementFiltre filtre)
         {
-            return filtre.EtatAnnulation != EnumOperationAvoirAnnulationFiltre.None
-                   && filtre.EtatAnnulation != EnumOperationAvoirAnnulationFiltre.AvoirInitialAnnule;
+            return filtre.EtatAnnulation != EnumOperationAvoirAnnulationFiltre.PasDeFiltre
+                   && filtre.EtatAnnulation != EnumOperationAvoirAnnulationFiltre.Tous;
         }
 
         /// <summary>
         /// True when exactly one side is asked for. That side is either
-        /// AvoirInitialActifOuSonAnnulationActifNegatif alone, or one of the two other flags
+        /// NonAnnule alone, or one of the two other flags
         /// without it. If both sides are present, EstAnnulation is not restricted.
         /// </summary>
         private static bool EstFiltrageSurEstAnnulation(OperationAvoirRemboursementFiltre filtre)
         {
-            return filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AvoirInitialActifOuSonAnnulationActifNegatif) !=
-                   (filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AnnulationActifActifPositif) ||
-                    filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AvoirInitialAnnuleSansAnnulation)
+            return filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.NonAnnule) !=
+                   (filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.Annulation) ||
+                    filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.Annule)
                    );
         }
 
         /// <summary>
-        /// True when AnnulationActifActifPositif differs from the presence of either other flag.
+        /// True when Annulation differs from the presence of either other flag.
         /// When the filter applies, a positive flag gives Montant &gt; 0, and the other flags give
         /// Montant &lt; 0, compared against the parameter 0.
         /// </summary>
         private static bool EstFiltrageSurSigneMontant(OperationAvoirRemboursementFiltre filtre)
         {
-            return filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AnnulationActifActifPositif) !=
-                   (filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AvoirInitialActifOuSonAnnulationActifNegatif) ||
-                    filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AvoirInitialAnnuleSansAnnulation)
+            return filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.Annulation) !=
+                   (filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.NonAnnule) ||
+                    filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.Annule)
                    );
         }
         #endregion

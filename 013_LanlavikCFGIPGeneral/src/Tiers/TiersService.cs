@@ -298,9 +298,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 		[Transaction(TransactionOption.Disabled)]
 		public BusinessResult<List<TiersCarnetAdresses>> LireListeTiersPourCarnetAdresses(CriteresListeCarnetAdresses criteres)
         {
-            // The call goes through the interface with named arguments, which selects the overload
+            // The named arguments select the overload
             // with a connection, here given as null.
-            return (this as ITiersService).LireListeTiersPourCarnetAdresses(connexion: null, criteres: criteres);
+            return this.LireListeTiersPourCarnetAdresses(connexion: null, criteres: criteres);
         }
 
         /// <summary>

@@ -128,7 +128,7 @@ namespace Lanlavik.CFGIP.General.Sms
 
                 // Deferred to the Loaded priority because the child module only attaches once its
                 // form is built, after this point.
-                Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() =>
+                Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(() =>
                 {
                     if (this.ModuleEnfant != null)
                     {

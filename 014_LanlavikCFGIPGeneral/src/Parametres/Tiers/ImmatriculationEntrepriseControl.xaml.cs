@@ -343,7 +343,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 "NrRM");
             this.CreateDataLink(
                 this.xRCSCommune,
-                Lookup.SelectedKeyProperty,
+                Lanlavik.Windows.Controls.Lookup.SelectedKeyProperty,
                 "RCSVilleId");
             this.CreateDataLink(
                 this.xProfession,
@@ -798,7 +798,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Column width saved when switching to foreign, restored when switching back; null until
         /// the first switch to foreign.
         /// </summary>
-        private int? _sauveWidthNrTVAIntra;
+        private double? _sauveWidthNrTVAIntra;
 
         #endregion
     }

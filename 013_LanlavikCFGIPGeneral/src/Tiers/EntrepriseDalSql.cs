@@ -383,13 +383,13 @@ namespace Lanlavik.CFGIP.General.Tiers {
                             commande.SetParam(entrepriseProc.PeriodiciteTVAId, entreprise.Description.InformationsTva.PeriodiciteTVAId);
                             commande.SetParam(entrepriseProc.ExigibiliteTVAId, entreprise.Description.InformationsTva.ExigibiliteTVAId);
 
-                            // A missing subjection info is sent as InformationAssujetissement.None
+                            // A missing subjection info is sent as InformationAssujetissement.NonAssujetti
                             // instead of null.
                             if (entreprise.Description.InformationsTva.InformationAssujetissementId.HasValue) {
                                 commande.SetParam(entrepriseProc.InformationAssujetissementId, entreprise.Description.InformationsTva.InformationAssujetissementId);
                             }
                             else {
-                                commande.SetParam(entrepriseProc.InformationAssujetissementId, InformationAssujetissement.None);
+                                commande.SetParam(entrepriseProc.InformationAssujetissementId, InformationAssujetissement.NonAssujetti);
                             }
 
                             commande.SetParam(entrepriseProc.OptionPeriodiciteId, entreprise.Description.InformationsTva.OptionPeriodiciteId);
@@ -709,7 +709,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
                             else {
                                 // As on insert, a missing subjection info becomes
                                 // InformationAssujetissement.None.
-                                commande.SetParam(entrepriseProc.InformationAssujetissementId, InformationAssujetissement.None);
+                                commande.SetParam(entrepriseProc.InformationAssujetissementId, InformationAssujetissement.NonAssujetti);
                             }
 
                             commande.SetParam(entrepriseProc.OptionPeriodiciteId, entreprise.Description.InformationsTva.OptionPeriodiciteId);
@@ -1116,15 +1116,15 @@ namespace Lanlavik.CFGIP.General.Tiers {
 
         /// <summary>
         /// Rebuilds the collaborative module access of a company that uses client accounting,
-        /// meaning any TypeComptaClient other than None. Rows are grouped by access type, and each
+        /// meaning any TypeComptaClient other than Neant. Rows are grouped by access type, and each
         /// group's modules are combined into one flag value. For example, the rows (A, M1), (A,
-        /// M2), (B, M1) give [A: M1|M2] and [B: M1]. For None, the list is left untouched.
+        /// M2), (B, M1) give [A: M1|M2] and [B: M1]. For Neant, the list is left untouched.
         /// </summary>
         private static BusinessResult CompleterInfosComptablesEntreprise(Entreprise entreprise, DataAccessCommand commande) {
             var businessResult = new BusinessResult();
 
             // Lecture des données COMPTA si presence.
-            if (entreprise is not null && entreprise.Description is not null && entreprise.Description.InformationsComptables is not null && entreprise.Description.InformationsComptables.TypeComptaClientId != TypeComptaClient.None) {
+            if (entreprise is not null && entreprise.Description is not null && entreprise.Description.InformationsComptables is not null && entreprise.Description.InformationsComptables.TypeComptaClientId != TypeComptaClient.Neant) {
                 entreprise.Description.InformationsComptables.ListeParametreComptaCollaboratif = new List<ParametreComptaCollaboratif>();
                 string where = WhereQueryHelper.CreateParamConditionWhereClause(DbDescription.DbDescription.CFGIP.VueEntrepriseAccesModuleComptaCollaboratif.DomaineId, DbDescription.DbDescription.CFGIP.VueEntrepriseAccesModuleComptaCollaboratif.EntrepriseTiersId);
                 string requeteSql = SelectQueryHelper.CreateSelectQuery(DbDescription.DbDescription.CFGIP.VueEntrepriseAccesModuleComptaCollaboratif, where, DbDescription.DbDescription.CFGIP.VueEntrepriseAccesModuleComptaCollaboratif.Module, DbDescription.DbDescription.CFGIP.VueEntrepriseAccesModuleComptaCollaboratif.TypeAcces);

@@ -1201,7 +1201,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             // The role order in these CASE blocks decides which role wins when a tiers holds
             // several; it must stay aligned with the codeTiers, tiersId and perimetreId blocks
             // above.
-            strBuilder.AppendLine(" ELSE " + ((int)EnumRoleTiers.INCONNU).ToString(CultureInfo.InvariantCulture) + " END AS roleTiers,");
+            strBuilder.AppendLine(" ELSE " + ((int)EnumRoleTiers.Tous).ToString(CultureInfo.InvariantCulture) + " END AS roleTiers,");
 
             strBuilder.AppendLine(" CASE ");
             if (filtre.EstClient)

@@ -28,13 +28,13 @@ namespace Lanlavik.CFGIP.General.Tiers
         [Transaction(TransactionOption.Supported)]
         public BusinessResult<KeyValuePair<Guid, EnumRoleTiers>?> ObtenirTiersIdNumeroCompte(Guid entrepriseId, Boolean estVersionIndividuelle, string numeroCompte, EnumRoleTiers rolePrioritaire, bool estRechercheAutreRoleDemandee)
         {
-            // For the role "Autre", or when the enterprise has no perimeter, the method returns a
+            // For the role "Tous" (no role of its own), or when the enterprise has no perimeter, the method returns a
             // success with a null value.
             BusinessResult<KeyValuePair<Guid, EnumRoleTiers>?> retour = new BusinessResult<KeyValuePair<Guid, EnumRoleTiers>?>();
 
-            // "Autre" has no account lookup of its own, so it returns early before any perimeter
+            // "Tous" has no account lookup of its own, so it returns early before any perimeter
             // is read.
-            if (rolePrioritaire == EnumRoleTiers.Autre)
+            if (rolePrioritaire == EnumRoleTiers.Tous)
             {
                 return retour;
             }
@@ -116,7 +116,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             // than null on early returns.
             retour.Value = new Dictionary<Guid, EnumRoleTiers>();
 
-            if (rolePrioritaire == EnumRoleTiers.Autre)
+            if (rolePrioritaire == EnumRoleTiers.Tous)
             {
                 return retour;
             }

@@ -40,7 +40,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             if (streamResponse.Br.IsSuccess)
             {
                 //1 - Récupération de la liste des tiers
-                if (parametres.Filtres.RoleTiers != EnumRoleTiers.Aucun)
+                if (parametres.Filtres.RoleTiers != EnumRoleTiers.Tous)
                 {
                     // The scope list may be empty; it is passed as is to the role service.
                     var brListeTiersInfosListe = this.LireListeTiersInfosListePourUnRole(parametres.Filtres, brListePerimetreId.Value);

@@ -278,7 +278,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                         {
                             // The object cast makes SetParam take the enum as an object value, not
                             // the int? overload used elsewhere.
-                            command.SetParam(procTransformeV2.InformationAssujetissementId, (object)Parametres.Tiers.InformationAssujetissement.AucuneInformation);
+                            command.SetParam(procTransformeV2.InformationAssujetissementId, (object)Parametres.Tiers.InformationAssujetissement.NonAssujetti);
                         }
                         command.SetParam(procTransformeV2.OptionPeriodiciteId, (int?)entreprise.Description.InformationsTva.OptionPeriodiciteId);
                         command.SetParam(procTransformeV2.AssujetissementDateDebut, entreprise.Description.InformationsTva.AssujetissementDateDebut);

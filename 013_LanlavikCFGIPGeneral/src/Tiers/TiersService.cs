@@ -28,13 +28,13 @@ namespace Lanlavik.CFGIP.General.Tiers
         [Transaction(TransactionOption.Supported)]
         public BusinessResult<KeyValuePair<Guid, EnumRoleTiers>?> ObtenirTiersIdNumeroCompte(Guid entrepriseId, Boolean estVersionIndividuelle, string numeroCompte, EnumRoleTiers rolePrioritaire, bool estRechercheAutreRoleDemandee)
         {
-            // For the role "Autre", or when the enterprise has no perimeter, the method returns a
+            // For the role "Tous" (no role of its own), or when the enterprise has no perimeter, the method returns a
             // success with a null value.
             BusinessResult<KeyValuePair<Guid, EnumRoleTiers>?> retour = new BusinessResult<KeyValuePair<Guid, EnumRoleTiers>?>();
 
-            // "Autre" has no account lookup of its own, so it returns early before any perimeter
+            // "Tous" has no account lookup of its own, so it returns early before any perimeter
             // is read.
-            if (rolePrioritaire == EnumRoleTiers.Autre)
+            if (rolePrioritaire == EnumRoleTiers.Tous)
             {
                 return retour;
             }
@@ -116,7 +116,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             // than null on early returns.
             retour.Value = new Dictionary<Guid, EnumRoleTiers>();
 
-            if (rolePrioritaire == EnumRoleTiers.Autre)
+            if (rolePrioritaire == EnumRoleTiers.Tous)
             {
                 return retour;
             }
@@ -298,9 +298,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 		[Transaction(TransactionOption.Disabled)]
 		public BusinessResult<List<TiersCarnetAdresses>> LireListeTiersPourCarnetAdresses(CriteresListeCarnetAdresses criteres)
         {
-            // The call goes through the interface with named arguments, which selects the overload
+            // The named arguments select the overload
             // with a connection, here given as null.
-            return (this as ITiersService).LireListeTiersPourCarnetAdresses(connexion: null, criteres: criteres);
+            return this.LireListeTiersPourCarnetAdresses(connexion: null, criteres: criteres);
         }
 
         /// <summary>

@@ -188,7 +188,7 @@ namespace Lanlavik.CFGIP.Common
 							br.Merge(brDomaine);
 							if (domaineInitialisationInfo == null)
 							{
-								br.AddError(FrameworkBusinessErrorKinds.DomainRef.StartupCanceled);
+								br.AddError(FrameworkBusinessErrorKinds.DomainRef.StartupCanceled, "Startup.UIInitializationInputProvider.StartupCanceled");
 							}
 							else if (domaineInitialisationInfo.LicenceInfo != null && domaineInitialisationInfo.LicenceInfo.Licence != null && domaineInitialisationInfo.LicenceInfo.Licence.Domain != null)
 							{
@@ -199,7 +199,7 @@ namespace Lanlavik.CFGIP.Common
 								if (brCompatibilite.HasViolations(BusinessErrorKindsCFGIP.LicenceIncoherente))
 								{
 									br.Merge(brCompatibilite);
-									br.AddError(FrameworkBusinessErrorKinds.DomainRef.StartupCanceled);
+									br.AddError(FrameworkBusinessErrorKinds.DomainRef.StartupCanceled, "Startup.UIInitializationInputProvider.StartupCanceled");
 									DialogBox.Warning(brCompatibilite.GetAllViolationMessages());
 									domaineInitialisationInfo = null;
 								}
@@ -289,7 +289,7 @@ namespace Lanlavik.CFGIP.Common
 						// Cancelling only aborts startup when no domain exists to fall back on.
 						if (!domaines.Any())
 						{
-							br.AddError(FrameworkBusinessErrorKinds.DomainRef.StartupCanceled);
+							br.AddError(FrameworkBusinessErrorKinds.DomainRef.StartupCanceled, "Startup.UIInitializationInputProvider.StartupCanceled");
 						}
 					}
 				}

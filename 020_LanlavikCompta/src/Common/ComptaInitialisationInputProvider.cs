@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.Common
 
         public override BusinessResult<User> DefinitAdministrateurDuDomaine(InfosBase baseAMigree)
         {
-            return ServiceProviderHelper<ICreationBaseService>.Instance.DonneUtilisateurDevantEtreAdministrateurDomaine(baseAMigree.NomLogique);
+            return Lanlavik.ServiceModel.ServiceProviderHelper<ICreationBaseService>.Instance.DonneUtilisateurDevantEtreAdministrateurDomaine(baseAMigree.NomLogique);
         }
 
         public override void RafraichirListeBasesParadox()

@@ -11,8 +11,6 @@ using Lanlavik.Data.Deployment;
 using Lanlavik.Data.Package;
 using Lanlavik.Diagnostics;
 using Lanlavik.IO;
-using Lanlavik.Progiciel.Data.Deployment;
-using Lanlavik.Progiciel.Data.MWC.Deployment;
 using Lanlavik.Progiciel.Deployment;
 using Lanlavik.Progiciel.ServiceModel;
 

@@ -25,7 +25,7 @@ namespace Lanlavik.Progiciel.Windows.Configuration
         /// <summary>
         /// Marque du produit : de 1 à 99 pour un produit en marque blanche, 0 sinon.
         /// </summary>
-        public int Tag { get; set; }
+        public short Tag { get; set; }
 
         /// <summary>
         /// Millésime du produit.

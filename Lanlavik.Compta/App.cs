@@ -1,0 +1,80 @@
+namespace Lanlavik.Compta
+{
+    using System;
+    using System.Windows;
+    using Lanlavik.ComponentModel;
+    using Lanlavik.Compta.Common;
+    using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
+    using Lanlavik.Progiciel.Startup;
+
+    /// <summary>
+    /// Application du client Compta : l'application de la comptabilité (<see cref="COApplication"/>) avec
+    /// ses fournisseurs du démarrage ; sa fenêtre principale est <see cref="Main"/>.
+    /// </summary>
+    public class App : COApplication
+    {
+        /// <summary>
+        /// Point d'entrée du client Compta.
+        /// </summary>
+        [STAThread]
+        public static void Main()
+        {
+            InternalMainBase<App>();
+        }
+
+        /// <summary>
+        /// Nom commercial de l'application.
+        /// </summary>
+        public override string ApplicationProductName
+        {
+            get { return MasterInformations.ApplicationName; }
+        }
+
+        /// <summary>
+        /// Fournisseur des domaines (bases) de la comptabilité.
+        /// </summary>
+        protected override IObjectDescription DomainsProviderDescription
+        {
+            get { return CODomainsProvider.Description; }
+        }
+
+        /// <summary>
+        /// Fournisseur des mises à jour : visuel, ou en ligne de commande.
+        /// </summary>
+        protected override IObjectDescription GetUpdateProviderDescription(StartupMode mode)
+        {
+            if (mode == StartupMode.VisualMode)
+            {
+                return COVisuelDeploymentProvider.Description;
+            }
+
+            return Lanlavik.Compta.ComptaGenerale.Transverses.Updater.COCommandeDeploymentProvider.Description;
+        }
+
+        /// <summary>
+        /// Entrées utilisateur du démarrage : celles de la comptabilité en mode visuel.
+        /// </summary>
+        protected override IObjectDescription GetInitializationInputProviderDescription(StartupMode mode)
+        {
+            if (mode == StartupMode.VisualMode)
+            {
+                return COInitialisationInputProvider.Description;
+            }
+
+            return base.GetInitializationInputProviderDescription(mode);
+        }
+
+        /// <summary>
+        /// Ouvre la fenêtre principale puis lance le démarrage.
+        /// </summary>
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+
+            Lanlavik.Compta.Main main = new Lanlavik.Compta.Main();
+            main.Show();
+
+            LaunchStartingProcess();
+        }
+    }
+}

@@ -242,10 +242,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
             string result;
             switch (typeCadre)
             {
-                case TypeCadre.BasTableau:
+                case TypeCadre.BasDeTableau:
                     result = CstStyleImpression.BasTableau;
                     break;
-                case TypeCadre.BProjeteCommentaires:
+                case TypeCadre.BProjeteCommentaire:
                     result = CstStyleImpression.BProjeteCommentaires;
                     break;
                 case TypeCadre.BProjeteInterligne:
@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
                 case TypeCadre.Entete:
                     result = CstStyleImpression.Entete;
                     break;
-                case TypeCadre.HautTableau:
+                case TypeCadre.HautDeTableau:
                     result = CstStyleImpression.HautTableau;
                     break;
                 case TypeCadre.Interligne:
@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
                 case TypeCadre.Plaquette2011:
                     result = CstStyleImpression.Plaquette2011;
                     break;
-                case TypeCadre.Plaquette2011Colonne:
+                case TypeCadre.Plaquette2011ColN:
                     result = CstStyleImpression.Plaquette2011Colonne;
                     break;
                 case TypeCadre.SousTotal:

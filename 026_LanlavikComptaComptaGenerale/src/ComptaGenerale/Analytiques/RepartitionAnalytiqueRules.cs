@@ -680,7 +680,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             var codeActiviteToCheck = DonnerCodeActiviteAffectationDirecte(listeAffectations);
             if (codeActiviteToCheck != null)
             {
-                estCandidate = codeActiviteToCheck.IsBetween(codeActiviteDebut, codeActiviteFin);
+                estCandidate = CodeActiviteRules.IsBetween(codeActiviteToCheck, codeActiviteDebut, codeActiviteFin);
             }
             //Pas d'affectation directe, mais des lignes -> le filtre porte sur le radical de la première ligne, elle même filtrée au préalable par la méthode appelante
             //Par convention (cas bordereau PC -> création de l'écriture + écriture d'origine sans lignes), la premiere ligne appartiendra toujours à l'origine car "PC" != "~"

@@ -1,6 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Data;
 using System;
+using System.Collections.Generic;
 #nullable enable
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // month, then add the second delay.
                     case TypeDelaiRglt.FinDeMois:
                         dateEcheance = AjouterDelaiADate(compte.CompteParamSaisie.UniteDelaiApresDtFactureId, compte.CompteParamSaisie.DelaiApresDtFacture, dateDepart);
-                        dateEcheance = dateEcheance.GetLastDayOfMonthDate();
+                        dateEcheance = DateTimeHelper.GetLastDayOfMonthDate(dateEcheance);
                         dateEcheance = AjouterDelaiADate(compte.CompteParamSaisie.UniteDelaiApresFinDecadeId, compte.CompteParamSaisie.DelaiApresFinDecade, dateEcheance);
                         break;
                 }

@@ -618,10 +618,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 }
                 else
                 {
-                    tvaDeja.MontantHTCredit = tvaDeja.MontantHTCredit.Add(item.MontantHTCredit);
-                    tvaDeja.MontantHTDebit = tvaDeja.MontantHTDebit.Add(item.MontantHTDebit);
-                    tvaDeja.MontantTVACredit = tvaDeja.MontantTVACredit.Add(item.MontantTVACredit);
-                    tvaDeja.MontantTVADebit = tvaDeja.MontantTVADebit.Add(item.MontantTVADebit);
+                    tvaDeja.MontantHTCredit = DecimalHelper.Add(tvaDeja.MontantHTCredit, item.MontantHTCredit);
+                    tvaDeja.MontantHTDebit = DecimalHelper.Add(tvaDeja.MontantHTDebit, item.MontantHTDebit);
+                    tvaDeja.MontantTVACredit = DecimalHelper.Add(tvaDeja.MontantTVACredit, item.MontantTVACredit);
+                    tvaDeja.MontantTVADebit = DecimalHelper.Add(tvaDeja.MontantTVADebit, item.MontantTVADebit);
                 }
             }
 

@@ -381,7 +381,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             br.Merge(brJournal);
             // Only situation-transition journals have their period replaced; other journals keep
             // the period they were given.
-            if (brJournal.IsSuccess && brJournal.Value != null && brJournal.Value.TypeJournal == TypeJournal.TransitionSituation)
+            if (brJournal.IsSuccess && brJournal.Value != null && brJournal.Value.TypeJournal == TypeJournal.Situation)
             {
                 // Si l'écriture vient d'un event, on fait la période en cours, sinon, on récupère la période correspondant à l'écriture.
                 if (appelant != ModuleAppelant.EXP)
@@ -1869,7 +1869,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 tvaTiers.Taux = cumulateurMvtTva.TauxTva.Value;
             tvaTiers.TvaId = cumulateurMvtTva.TvaId;
             tvaTiers.NbLigneTiers = nbLigneTiers;
-            tvaTiers.ModeTraitementEncais = ModeTraitementEncais.Acomptes;
+            tvaTiers.ModeTraitementEncais = ModeTraitementEncais.Manuel;
 
             decimal? montantHT;
             decimal montantTVA;
@@ -1930,9 +1930,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 BusinessResult<Journal> brJournal = fournisseurDonnees.DonnerJournal(dossierId, exerciceId, journalId);
                 if (brJournal.IsSuccess && brJournal.Value != null)
                 {
-                    if (brJournal.Value.TypeJournal == TypeJournal.AchatsEvenements)
+                    if (brJournal.Value.TypeJournal == TypeJournal.Achat)
                         sensMvtTVA = SensMontant.Credit;
-                    else if (brJournal.Value.TypeJournal == TypeJournal.Generique)
+                    else if (brJournal.Value.TypeJournal == TypeJournal.Standard)
                         sensMvtTVA = SensMontant.Debit;
                     else
                         sensMvtTVA = sensPremierMvtTiers;

@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 ressourceMessageComptabilisation = "ComptaGenerale.Ecritures.EcrituresErrors.ConfirmationMvtHTSansEquivalentTVAColla";
             }
 
-            ConfirmationEventArgs eventArg = new ConfirmationEventArgs(ressourceMessageComptabilisation, codeTva, mvtSansEquivalent.MvtInfosTVA.TauxTVA, mvtSansEquivalent.MvtInfosBase.NoOrdre);
+            ConfirmationEventArgs eventArg = new ConfirmationEventArgs(ressourceMessageComptabilisation, new object[] { codeTva, mvtSansEquivalent.MvtInfosTVA.TauxTVA, mvtSansEquivalent.MvtInfosBase.NoOrdre });
             // The handler answers by setting Continuer on the event arguments. The event is raised
             // synchronously, so the value is read only after every subscriber has run.
             this.ConfirmationMvtHTSansEquivalentTVAEvent(this, eventArg);
@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // The entry is loaded without its lines, because only its journal identifier is
                 // used.
-                BusinessResult<Ecriture> ecritureR = fournisseurDonnees.DonnerDerniereEcriturePourMasque(dossierId, exerciceId, masque, NiveauContenuEcriture.EcritureCompleteSansMvt, NiveauContenuMouvement.StandardSansLibelle);
+                BusinessResult<Ecriture> ecritureR = fournisseurDonnees.DonnerDerniereEcriturePourMasque(dossierId, exerciceId, masque, NiveauContenuEcriture.Base | NiveauContenuEcriture.InfoComplementaire | NiveauContenuEcriture.Saisie | NiveauContenuEcriture.Commentaire, NiveauContenuMouvement.InfoBase);
                 journalIdR.Merge(ecritureR);
                 if (ecritureR.IsSuccess && ecritureR.Value != null)
                 {

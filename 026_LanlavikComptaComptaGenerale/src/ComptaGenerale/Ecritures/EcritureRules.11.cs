@@ -325,8 +325,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // on ne peut delettrer que si les journaux sont de classe differentes :
                         // achat et credit, vente et debit
-                        resultat.Value = (resultatAncienJournal.Value.ClasseEcriture == ClasseEcriture.ACHAT || resultatAncienJournal.Value.ClasseEcriture == ClasseEcriture.CREDIT)
-                            && (resultatNouveauJournal.Value.ClasseEcriture == ClasseEcriture.DEBIT || resultatNouveauJournal.Value.ClasseEcriture == ClasseEcriture.VENTE);
+                        resultat.Value = (resultatAncienJournal.Value.ClasseEcriture == ClasseEcriture.Achat || resultatAncienJournal.Value.ClasseEcriture == ClasseEcriture.Credit)
+                            && (resultatNouveauJournal.Value.ClasseEcriture == ClasseEcriture.Debit || resultatNouveauJournal.Value.ClasseEcriture == ClasseEcriture.Vente);
                     }
                 }
             }

@@ -326,7 +326,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (itemMvt.MvtInfosBase != null && itemMvt.MvtInfosSaisie != null && !string.IsNullOrWhiteSpace(itemMvt.MvtInfosSaisie.Libelle))
                     {
                         // on récupère le compte du mouvement depuis le fournisseur
-                        BusinessResult<Compte> resultatCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, itemMvt.MvtInfosBase.CompteId, NiveauContenuCompte.Base | NiveauContenuCompte.InfosSaisie);
+                        BusinessResult<Compte> resultatCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, itemMvt.MvtInfosBase.CompteId, NiveauContenuCompte.Base | NiveauContenuCompte.ParamSaisie);
                         resultat.Merge(resultatCompte);
                         // Si on a bien récupéré le compte et que l'on a pas d'erreur
                         if (resultatCompte != null && resultatCompte.IsSuccess && resultatCompte.Value != null && resultatCompte.Value.CompteParamSaisie != null && resultatCompte.Value.CompteInfosBase != null
@@ -733,7 +733,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // InfosSaisie is also part of the accounting-level comparison in
             // EstEcriModifUniquementExtraComptable. It can therefore only differ in step two when
             // the excluded fields are involved.
-            return NiveauContenuEcriture.Commentaire | NiveauContenuEcriture.Saisie | NiveauContenuEcriture.Analytique | NiveauContenuEcriture.AvecGED;
+            return NiveauContenuEcriture.Commentaire | NiveauContenuEcriture.Saisie | NiveauContenuEcriture.InfoComplementaire | NiveauContenuEcriture.AvecGED;
         }
 
         /// <summary>
@@ -742,7 +742,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <returns></returns>
         private static NiveauContenuMouvement DonnerNiveauContenuExtraComptableMouvement()
         {
-            return NiveauContenuMouvement.InfoSaisie | NiveauContenuMouvement.InfoAnalytique | NiveauContenuMouvement.Quantites;
+            return NiveauContenuMouvement.InfoSaisie | NiveauContenuMouvement.InfoAnalytique | NiveauContenuMouvement.InfoComple;
         }
 
         /// <summary>

@@ -73,9 +73,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
           {
             // on teste si le journal est un journal autorisé
             jnl = listeJournal.FirstOrDefault(j => GuidHelper.IsEqual(j.Id, item.EcritureInfosBase.JournalId));
-            // Entries in a journal of type allService are taken out of the list, so they are not
+            // Entries in a journal of type Standard are taken out of the list, so they are not
             // deleted. If no journal matches, jnl is null and the entry stays in the list.
-            if (jnl is Journal && jnl.TypeJournal == TypeJournal.allService)
+            if (jnl is Journal && jnl.TypeJournal == TypeJournal.Standard)
             {
               // Remove takes out the first equal element. Going backwards means the index already
               // points past anything still to be checked.

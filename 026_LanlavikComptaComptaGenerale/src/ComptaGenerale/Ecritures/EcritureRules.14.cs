@@ -6,6 +6,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.External.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.External.ComptaGenerale.Ecritures.CollecteEcriture;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Data;
@@ -49,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // The amount is converted only for a foreign currency with a known rate. A base
                 // currency or a null rate returns the amount unchanged. For example, 100 at a rate
                 // of 1.2 gives 120.
-                if (!DevisesRules.EstDeviseBase(tempResult.Value, deviseId))
+                if (!Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.DevisesRules.EstDeviseBase(tempResult.Value, deviseId))
                 {
                     decimal? tauxChange = provenanceRetInvDeviseBase ? infoComMvt.TauxChange : representationEcriture.DonnerEcritureInfosComplementaire().TauxChange;
                     if (tauxChange != null)
@@ -69,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public static MasqueSaisieEcriture DonnerMasqueDepuisListeTypeJournal(List<int> listeTypeJournal)
         {
             // A null or empty list keeps the complete layout.
-            MasqueSaisieEcriture masqueSaisieEcriture = MasqueSaisieEcriture.Complete;
+            MasqueSaisieEcriture masqueSaisieEcriture = MasqueSaisieEcriture.Normal;
 
             if (!EnumerableHelper.IsNullOrEmpty(listeTypeJournal))
             {
@@ -79,19 +80,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     switch (listeTypeJournal[0])
                     {
-                        case FichiersStaticRes.enumFDJ.TypeJournal.Banque:
+                        case (int)TypeJournal.Banque:
                             {
-                                masqueSaisieEcriture = MasqueSaisieEcriture.Banque;
+                                masqueSaisieEcriture = MasqueSaisieEcriture.Tresorerie;
                                 break;
                             }
 
-                        case FichiersStaticRes.enumFDJ.TypeJournal.Caisse:
+                        case (int)TypeJournal.Caisse:
                             {
-                                masqueSaisieEcriture = MasqueSaisieEcriture.Caisse;
+                                masqueSaisieEcriture = MasqueSaisieEcriture.Tresorerie;
                                 break;
                             }
 
-                        case FichiersStaticRes.enumFDJ.TypeJournal.OD:
+                        case (int)TypeJournal.OD:
                             {
                                 masqueSaisieEcriture = MasqueSaisieEcriture.OD;
                                 break;
@@ -99,19 +100,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                         default:
                             {
-                                masqueSaisieEcriture = MasqueSaisieEcriture.Complete;
+                                masqueSaisieEcriture = MasqueSaisieEcriture.Normal;
                                 break;
                             }
                     }
                 }
 
-                else if (listeTypeJournal.Count == 2 && listeTypeJournal[0] == FichiersStaticRes.enumFDJ.TypeJournal.Achat && listeTypeJournal[1] == FichiersStaticRes.enumFDJ.TypeJournal.Vente)
+                else if (listeTypeJournal.Count == 2 && listeTypeJournal[0] == (int)TypeJournal.Achat && listeTypeJournal[1] == (int)TypeJournal.Vente)
                 {
-                    masqueSaisieEcriture = MasqueSaisieEcriture.ADV;
+                    masqueSaisieEcriture = MasqueSaisieEcriture.AchatVente;
                 }
                 else
                 {
-                    masqueSaisieEcriture = MasqueSaisieEcriture.Combine;
+                    masqueSaisieEcriture = MasqueSaisieEcriture.Bordereau;
                 }
             }
             return masqueSaisieEcriture;
@@ -461,7 +462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         BusinessResult<Mouvement> mvtResult = ecritureRulesManager.InitialiserMouvementAvecDevise(ecriture, fournisseurDonneesEcri, ecriture.EcritureInfosBase.CompteContrepartieId.Value, montant.Value,
                                                                         sens, inverserMtDC, devise,
-                                                                        parametreDevise, estEcriEnModification);
+                                                                        parametreDevise, estEcriEnModification, null);
                         result.Merge(mvtResult);
                         if (mvtResult.IsSuccess && mvtResult.Value != null)
                         {
@@ -560,7 +561,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 if (montant != null)
                 {
-                    BusinessResult<TVA> tvaResult = fournisseurDonneesEcri.DonnerTVA(ecriture.DossierId, ligne.TVAId);
+                    BusinessResult<TVA> tvaResult = fournisseurDonneesEcri.DonnerTVA(ecriture.DossierId, ligne.TVAId.Value);
                     result.Merge(tvaResult);
                     // The account comes from the VAT setting for the entry's fiscal year. If the
                     // VAT code or its year setting is missing, the line is skipped and no error is
@@ -572,7 +573,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         if (tvaExo != null)
                         {
                             BusinessResult<Mouvement> mvtResult = ecritureRulesManager.InitialiserMouvementAvecDevise(ecriture, fournisseurDonneesEcri,tvaExo.CompteId, montant.Value, sens,
-                                inverserMtDC, devise, parametreDevise, estEcriEnModification);
+                                inverserMtDC, devise, parametreDevise, estEcriEnModification, null);
 
                             result.Merge(mvtResult);
                             if (mvtResult.IsSuccess && mvtResult.Value != null)
@@ -605,7 +606,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // The entry counts as foreign currency when its currency differs from the base
                 // currency returned by the data provider.
-                bool devise = !DevisesRules.EstDeviseBase(tempResult.Value, ecriture.EcritureInfosComplementaire.DeviseId);
+                bool devise = !Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.DevisesRules.EstDeviseBase(tempResult.Value, ecriture.EcritureInfosComplementaire.DeviseId);
 
                 decimal debit = default(decimal);
                 decimal credit = default(decimal);
@@ -692,7 +693,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                             {
                                                 DeviseBase = devisebase.Value,
                                                 DeviseEcriture = deviseEcri.Value,
-                                                EstEcritureDeviseBase = DevisesRules.EstDeviseBase(tempResult.Value,  ecritureV1.EcritureInfosComplementaire.DeviseId),
+                                                EstEcritureDeviseBase = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.DevisesRules.EstDeviseBase(tempResult.Value,  ecritureV1.EcritureInfosComplementaire.DeviseId),
                                             };
             }
 

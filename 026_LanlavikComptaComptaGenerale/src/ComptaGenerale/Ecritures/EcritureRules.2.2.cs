@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // The account is loaded only to decide whether quantities are shown. If loading fails,
             // only the amount balance is returned.
-            BusinessResult<Compte> bResCompte = fournisseur.DonnerCompte(dossierId, exerciceiId, calculBalanceCpte.CompteId, NiveauContenuCompte.Standard);
+            BusinessResult<Compte> bResCompte = fournisseur.DonnerCompte(dossierId, exerciceiId, calculBalanceCpte.CompteId, NiveauContenuCompte.Base);
 
             StringBuilder sb = new StringBuilder();
             // The unit price decimal count is read without checking the result. That value is used
@@ -421,11 +421,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                             resIdMessage = "ComptaGenerale.Ecritures.EcrituresErrors.EcartTVATheoriqueReelColla";
                                         }
 
-                                        ConfirmationEventArgs args = new ConfirmationEventArgs(resIdMessage,
+                                        ConfirmationEventArgs args = new ConfirmationEventArgs(resIdMessage, new object[] {
                                             mouvementTVA.Tva.Code,
                                             DonnerSoldeMontantReel(totalHtTheoriqueDebit, totalHtTheoriqueCredit, bResNbDecMontant.Value),
                                             DonnerSoldeMontantReel(montantTVAReelDebit, montantTVAReelCredit, bResNbDecMontant.Value),
-                                            soldeCalcul.ToStringMontantFormate((int)bResNbDecMontant.Value));
+                                            soldeCalcul.ToStringMontantFormate((int)bResNbDecMontant.Value) });
 
                                         // On demande à l'utilisateur comment traiter l'écart
                                         ConfirmationTVATheoriqueDifferentEvent(this, args);
@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                         // lines after it are not checked.
                                         if (!args.Continuer)
                                         {
-                                            result.AddError(BusinessErrorKindsCompta.Ecriture.ControleConfirmationArret);
+                                            result.AddError(BusinessErrorKindsCompta.Ecriture.ControleConfirmationArret, "");
                                             break;
                                         }
                                     }

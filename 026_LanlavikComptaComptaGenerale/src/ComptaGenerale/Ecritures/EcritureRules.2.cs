@@ -55,14 +55,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			{
 				Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Journal> businessResult3 = fournisseurDonneesEcriture.DonnerJournal(ecriture.DossierId, ecritureInfosBase.ExerciceId, ecritureInfosBase.JournalId);
 				businessResult.Merge(businessResult3);
-				if (businessResult3.IsSuccess && businessResult3.Value != null && businessResult3.Value.TypeJournal == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations.TypeJournal.JournalImmo)
+				if (businessResult3.IsSuccess && businessResult3.Value != null && businessResult3.Value.TypeJournal == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations.TypeJournal.AchatImmobilisation)
 				{
 					Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Periode> businessResult4 = fournisseurDonneesEcriture.DonnerPeriode(ecriture.DossierId, ecritureInfosBase.ExerciceId, ecritureInfosBase.PeriodeId);
 					businessResult.Merge(businessResult4);
 					// On a fixed-asset journal in an open interim period, a line's document date
 					// must equal the period end date exactly. Closed periods and non-interim
 					// periods are not checked.
-					if (businessResult4.IsSuccess && businessResult4.Value != null && mvtInfosBase.DatePiece.HasValue && businessResult4.Value.EtatPeriodeId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Encours && businessResult4.Value.EstSituation && !object.Equals(mvtInfosBase.DatePiece.Value, businessResult4.Value.DtFin))
+					if (businessResult4.IsSuccess && businessResult4.Value != null && mvtInfosBase.DatePiece.HasValue && businessResult4.Value.EtatPeriodeId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Ouverte && businessResult4.Value.EstSituation && !object.Equals(mvtInfosBase.DatePiece.Value, businessResult4.Value.DtFin))
 					{
 						businessResult.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.EcritureCommonErrorsBase, "ComptaGenerale.Ecritures.EcrituresErrors.DateMvtDifferentDateSituation", businessResult4.Value.DtFin.ToShortDateString());
 					}
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 					businessResult.Merge(this.ControlerExercice(representationEcriture.DonnerEcriture().DossierId, representationEcriture.DonnerEcritureInfosBase().DatePiece.Value, fournisseurDonneesEcriture, estSynchro));
 					if (businessResult.IsSuccess)
 					{
-						businessResult.Merge(this.ControlerModificationDateRevisionCollaboratif(representationEcriture, fournisseurDonneesEcriture, null, appelant));
+						businessResult.Merge(ControlerModificationDateRevisionCollaboratif(representationEcriture, fournisseurDonneesEcriture, null, appelant));
 					}
 				}
 			}
@@ -387,10 +387,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			{
 				// The approval check applies only to new entries, and only for callers that
 				// require it.
-				bool flag2 = this.EstControleObligatoire(appelant);
+				bool flag2 = EstControleObligatoire(appelant);
 				if (flag2)
 				{
-					Lanlavik.Data.BusinessResult<System.ValueTuple<bool, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.TypeVisa>>> businessResult2 = this.ControlerVisaMvt(representationMouvement, representationEcriture, fournisseur, appelant);
+					Lanlavik.Data.BusinessResult<System.ValueTuple<bool, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.TypeVisa>>> businessResult2 = ControlerVisaMvt(representationMouvement, representationEcriture, fournisseur, appelant);
 					businessResult.Merge(businessResult2);
 					// Item1 says the line hits a line already approved by reviewers, and Item2
 					// gives the type of that approval. A SuperVisa approval gets its own message.
@@ -414,7 +414,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 								text = businessResult3.Value.CompteInfosBase.Compte;
 							}
 						}
-						bool flag6 = businessResult2.Value.Item2 != null && businessResult2.Value.Item2.Value == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.TypeVisa.SuperVisa;
+						bool flag6 = businessResult2.Value.Item2 != null && businessResult2.Value.Item2.Value == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.TypeVisa.VisaSuperviseur;
 						if (flag6)
 						{
 							businessResult.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.Ecritures.EcrituresErrors.CreationEcriInterditeMvtSuperVisa", text);

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 
                     //Récupération du compte du mouvement
                     BusinessResult<Compte> resResultatRecupCompte = fournisseur.DonnerCompte(mvt.DossierId, mvtInfos.ExerciceId,
-                        mvtInfos.CompteId, NiveauContenuCompte.CompteSimple);
+                        mvtInfos.CompteId, NiveauContenuCompte.Base);
                      
                     // Merging first keeps the provider's errors even when the account is missing.
                     // A null Value with success adds no error and skips the number check.
@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             // The date must match only when the open period is current, a
                             // situation, and fed in preparatory mode. In any other state every
                             // date passes this check.
-                            if (periodeSituOuverte.EtatPeriodeId == EtatPeriode.Courante && periodeSituOuverte.EstSituation &&
+                            if (periodeSituOuverte.EtatPeriodeId == EtatPeriode.Ouverte && periodeSituOuverte.EstSituation &&
                                 periodeSituOuverte.ModeAlimentationSituId.HasValue &&
                                 periodeSituOuverte.ModeAlimentationSituId.Value == ModeAlimentationSituation.ModePreparatoire &&
                                 !(DatePiece.IsEqualTo(dateModePreparatoire)))
@@ -285,20 +285,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult res = new BusinessResult();
             // contrôle utilisé en Saisie, révision, temporaire pour suppression d'écriture. 
-            res.Merge(this.ControlerModificationSuppressionEcriBasique(representation, appelant,
+            res.Merge(ControlerModificationSuppressionEcriBasique(representation, appelant,
                 ContexteControle.SuppressionMouvement, fournisseur));
             if (res.IsSuccess)
             {
                 //on ne controle pas en temporaire, car on peut supprimer mais pas modifier une écriture avec de la TVA verrouillée
                 if (appelant != ModuleAppelant.Temporaire)
                 {
-                    res.Merge(this.ControlerModificationSuppressionEcriAvanceDeclTVA(representation,
+                    res.Merge(ControlerModificationSuppressionEcriAvanceDeclTVA(representation,
                         ContexteControle.SuppressionMouvement));
                 }
 
                 if (EstControleObligatoire(appelant))
                 {
-                    res.Merge(this.ControlerSuppressionEcriAvanceANVisa(representation, appelant, fournisseur, true));
+                    res.Merge(ControlerSuppressionEcriAvanceANVisa(representation, appelant, fournisseur, true));
                 }
 
                 // Per-line checks run only if every entry-level check passed. Only
@@ -309,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     foreach (IRepresentationMouvement representationMvt in representation.DonnerListeMouvement())
                     {
-                        BusinessResult resMvt = this.ControlerModificationSuppressionMvt(representationMvt,
+                        BusinessResult resMvt = ControlerModificationSuppressionMvt(representationMvt,
                             representation, null, ContexteControle.SuppressionMouvement, appelant, fournisseur);
                         if (resMvt.HasViolations(BusinessErrorKindsCompta.Common.DonneeIncorrecte))
                         {
@@ -656,7 +656,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 result.Merge(exoResult);
 
                 // A null provider result is tolerated here and gives success.
-                if (exoResult != null && exoResult.IsSuccess && exoResult.Value != null && exoResult.Value.EtatExerciceId != EtatExercice.Courant)
+                if (exoResult != null && exoResult.IsSuccess && exoResult.Value != null && exoResult.Value.EtatExerciceId != EtatExercice.Ouvert)
                 {
                     if (contexte == ContexteControle.SuppressionMouvement)
                     {

@@ -493,15 +493,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             #region contrôle visa
 
-            // A period visa blocks changes in any state except Demande and PasseSansVisa. A period
+            // A period visa blocks changes in any state except NonVise and NonApplicable. A period
             // with no visa record blocks nothing.
             if (resultPeriode.IsSuccess
                 && resultPeriode.Value != null
                 && resultPeriode.Value.PerioVisa != null
                 && resultPeriode.Value.PerioVisa.EtatVisaId !=
-                        EtatVisa.Demande
+                        EtatVisa.NonVise
                 && resultPeriode.Value.PerioVisa.EtatVisaId !=
-                        EtatVisa.PasseSansVisa)
+                        EtatVisa.NonApplicable)
             {
                 result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                 messageErreur);
@@ -724,19 +724,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     resultats.Value = ControlerSupervisaMvt(lstPerioVisa);
 
                     // Only the PerioVisa caller also counts ordinary visas. Any visa not in
-                    // Demande or PasseSansVisa then marks the movement as under visa. A supervisa
+                    // NonVise or NonApplicable then marks the movement as under visa. A supervisa
                     // found earlier takes priority.
                     if (!resultats.Value.estVisaIsarevVises
                         && moduleAppelant == Enumerations.ModuleAppelant.PerioVisa)
                     {
                         var isAnyVisaRefusePasse = lstPerioVisa
-                                                       .Any(c => c.TypeVisa == TypeVisa.Visa
-                                                                 && c.EtatVisa != EtatVisa.Demande
-                                                                 && c.EtatVisa != EtatVisa.PasseSansVisa);
+                                                       .Any(c => c.TypeVisa == TypeVisa.Visa1
+                                                                 && c.EtatVisa != EtatVisa.NonVise
+                                                                 && c.EtatVisa != EtatVisa.NonApplicable);
 
                         if (isAnyVisaRefusePasse)
                         {
-                            resultats.Value = (true, TypeVisa.Visa);
+                            resultats.Value = (true, TypeVisa.Visa1);
                         }
                     }
                 }
@@ -750,13 +750,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         private static (bool, TypeVisa?) ControlerSupervisaMvt(List<CptPerioVisa> listeCptPerioVisa)
         {
-            // A supervisa counts only when its state is neither Demande nor PasseSansVisa. An
+            // A supervisa counts only when its state is neither NonVise nor NonApplicable. An
             // empty list returns (false, null).
-            var estSuperVisa = listeCptPerioVisa.Any(c => c.TypeVisa == TypeVisa.SuperVisa
-                                                        && c.EtatVisa != EtatVisa.Demande
-                                                        && c.EtatVisa != EtatVisa.PasseSansVisa);
+            var estSuperVisa = listeCptPerioVisa.Any(c => c.TypeVisa == TypeVisa.VisaSuperviseur
+                                                        && c.EtatVisa != EtatVisa.NonVise
+                                                        && c.EtatVisa != EtatVisa.NonApplicable);
 
-            return estSuperVisa ? (true, TypeVisa.SuperVisa) : (false, (TypeVisa?)null);
+            return estSuperVisa ? (true, TypeVisa.VisaSuperviseur) : (false, (TypeVisa?)null);
         }
 
         /// <summary>
@@ -789,7 +789,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // A failed visa lookup adds no refusal of its own, but its errors are already
                 // merged into the result.
                 if (resultVerifVisa.IsSuccess
-                    && resultVerifVisa.Value.typeVisaGeneral == TypeVisa.SuperVisa)
+                    && resultVerifVisa.Value.typeVisaGeneral == TypeVisa.VisaSuperviseur)
                 {
                     //Super visa
                     if (contexte == ContexteControle.SuppressionMouvement)

@@ -586,7 +586,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult rslt = new BusinessResult();
             // Loads the account at Reference content level, which is enough to read its number.
-            var RsltCpt = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Reference);
+            var RsltCpt = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
 
             rslt.Merge(RsltCpt);
             //récupérer le compte correspondant à l'identifiant avec le niveau de contenu référence

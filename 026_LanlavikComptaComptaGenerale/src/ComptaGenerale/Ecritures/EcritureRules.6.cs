@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             var resultatVerif = new BusinessResult();
 
             //Récupérer le compte
-            var resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.AvecNomClassesAnalytique);
+            var resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.ParamSaisieAffectation);
             resultatVerif.Merge(resultCompte);
             if (resultCompte.IsSuccess && resultCompte.Value != null)
             {
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (resResult.IsSuccess && paramResult.Value != null && paramResult.Value.ControlerCreationSousCompte)
             {
                 //Récupérer le compte
-                var resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.AvecNomClassesAnalytique);
+                var resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.ParamSaisieAffectation);
                 resResult.Merge(resultCompte);
                 if (resultCompte.IsSuccess && resultCompte.Value != null)
                 {
@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var resultat = new BusinessResult<decimal?> {Value = null};
 
-            var resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.AvecNomClassesAnalytique);
+            var resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.ParamSaisieAffectation);
             resultat.Merge(resultCompte);
             if (resultCompte.IsSuccess && resultCompte.Value != null)
             {

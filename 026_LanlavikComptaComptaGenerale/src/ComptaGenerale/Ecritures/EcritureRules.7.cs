@@ -3,6 +3,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
@@ -203,7 +204,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         {
                             debPotentiel = true;
                             idCpteContrepartiePotentielDeb = mvt.MvtInfosBase.CompteId;
-                            montantDebit = montantDebit.Add(mvt.MvtInfosBase.MontantDebit);
+                            montantDebit = DecimalHelper.Add(montantDebit, mvt.MvtInfosBase.MontantDebit);
                         }
                         else
                         {
@@ -220,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         {
                             crePotentiel = true;
                             idCpteContrepartiePotentielCre = mvt.MvtInfosBase.CompteId;
-                            montantCredit = montantCredit.Add(mvt.MvtInfosBase.MontantDebit);
+                            montantCredit = DecimalHelper.Add(montantCredit, mvt.MvtInfosBase.MontantDebit);
                         }
                         else
                         {

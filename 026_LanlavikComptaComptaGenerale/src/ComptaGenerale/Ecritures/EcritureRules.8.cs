@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             resultat.Merge(resultatIntervalle);
             if (resultat.IsSuccess && resultatIntervalle.Value != null && resultatIntervalle.Value.ListeIntervalle != null)
             {
-                BusinessResult<Compte> resultatCompte = fournisseurDonnees.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.AvecInfosSimple);
+                BusinessResult<Compte> resultatCompte = fournisseurDonnees.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
                 resultat.Merge(resultatCompte);
                 if (resultat.IsSuccess && resultatCompte.Value != null)
                 {

@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             Ecriture ecriture, ModuleAppelant moduleAppelant, BusinessResult<bool> brBaseCollaborative)
         {
             Guid? idModifEcritureANouveau = null;
-            // The trace is written only for entries in an opening journal (TypeJournal.AOuvrir).
+            // The trace is written only for entries in an opening journal (TypeJournal.AN).
             // The returned id is null otherwise, so callers can pass it to the other overload to
             // tie later traces to the same modification.
             if (brBaseCollaborative.IsSuccess && !brBaseCollaborative.Value)
@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 //tracer ecriture a nouveau
                 if (brJournal.IsSuccess &&
                     brJournal.Value != null &&
-                    brJournal.Value.TypeJournal == TypeJournal.AOuvrir)
+                    brJournal.Value.TypeJournal == TypeJournal.AN)
                 {
                     // A new id is generated for each traced modification so that related trace
                     // events can be grouped together.
@@ -442,7 +442,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     brEcriture = fournisseurDonneesEcriture.DonnerEcriture(representationEcriture.DonnerEcriture().DossierId
                                                                          , representationEcriture.DonnerEcriture().Id
                                                                          , NiveauContenuEcriture.Mouvements
-                                                                         , NiveauContenuMouvement.TousAvecInfosBaseTVA);
+                                                                         , NiveauContenuMouvement.InfoBase | NiveauContenuMouvement.InfoTVA);
                     br.Merge(brEcriture);
                 }
 
@@ -514,8 +514,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // Add is called on nullable totals that start as null. The totals stay
                         // null when no movement uses the counterpart account.
-                        totalDebitMvt = totalDebitMvt.Add(representationMvt.DonnerMvtInfosBase().MontantDebit);
-                        totalCreditMvt = totalCreditMvt.Add(representationMvt.DonnerMvtInfosBase().MontantCredit);
+                        totalDebitMvt = DecimalHelper.Add(totalDebitMvt, representationMvt.DonnerMvtInfosBase().MontantDebit);
+                        totalCreditMvt = DecimalHelper.Add(totalCreditMvt, representationMvt.DonnerMvtInfosBase().MontantCredit);
                     }
                     if (br.IsSuccess)
                     {
@@ -616,15 +616,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             {
                                 messageErreur = "ComptaGenerale.Ecritures.EcrituresErrors.TVANonPresenteDansMvtsColla";
                             }
-                            ConfirmationEventArgs confirmationEventArgs = new ConfirmationEventArgs(messageErreur,
+                            ConfirmationEventArgs confirmationEventArgs = new ConfirmationEventArgs(messageErreur, new object[] {
                                                             brResult.Value.CompteInfosBase.Compte,
-                                                            representationMvt.DonnerMvtInfosBase().NoOrdre);
+                                                            representationMvt.DonnerMvtInfosBase().NoOrdre });
                             this.ConfirmationCodeTVAPresentEvent.Invoke(this, confirmationEventArgs);
                             // If the handler declines, a stop error is added, and the caller then
                             // breaks out of the movement loop.
                             if (!confirmationEventArgs.Continuer)
                             {
-                                br.AddError(BusinessErrorKindsCompta.Ecriture.ControleConfirmationArret);
+                                br.AddError(BusinessErrorKindsCompta.Ecriture.ControleConfirmationArret, "");
                             }
                         }
                     }

@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // The account is resolved in the source line's own fiscal year. If the lookup
                     // fails, CompteNumero stays null, and the reverse conversion then skips the
                     // account lookup entirely.
-                    BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> resultatCompte = fournisseurDonnees.DonnerCompteParId(mouvement.DossierId,mouvement.MvtInfosBase.ExerciceId, mouvement.MvtInfosBase.CompteId, NiveauContenuCompte.Minimum);
+                    BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> resultatCompte = fournisseurDonnees.DonnerCompteParId(mouvement.DossierId,mouvement.MvtInfosBase.ExerciceId, mouvement.MvtInfosBase.CompteId, NiveauContenuCompte.Base);
                     // Messages from the lookup, including failures, are carried into the result
                     // before the value is checked.
                     resultat.Merge(resultatCompte);
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {           
                 // The account number is interpreted with the dossier's account length, and from
                 // the reference tables when depuisEtalon is true.
-                BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> resultatCompte = fournisseurDonnees.DonnerCompteParCode(mvt.DossierId,ecriture.EcritureInfosBase.ExerciceId, mouvementModele.CompteNumero, NiveauContenuCompte.Minimum, tailleNoCompte, depuisEtalon);
+                BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> resultatCompte = fournisseurDonnees.DonnerCompteParCode(mvt.DossierId,ecriture.EcritureInfosBase.ExerciceId, mouvementModele.CompteNumero, NiveauContenuCompte.Base, tailleNoCompte, depuisEtalon);
                 if (resultatCompte.IsSuccess && resultatCompte.Value != null)
                 {
                     mvt.MvtInfosBase.CompteId = resultatCompte.Value.Id;

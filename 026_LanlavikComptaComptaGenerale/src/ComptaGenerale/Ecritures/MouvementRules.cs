@@ -325,7 +325,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       var mouvement = representationMouvement.DonnerMouvement();
       var mvtInfosBase = representationMouvement.DonnerMvtInfosBase();
 
-      var businessResultCompte = fournisseurDonneesEcriture.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId);
+      var businessResultCompte = fournisseurDonneesEcriture.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId, NiveauContenuCompte.Base);
 
       result.Merge(businessResultCompte);
 
@@ -407,7 +407,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
           {
             result.AddError(BusinessErrorKindsCompta.Ecriture.ErreurTVA, "ComptaGenerale.Ecritures.EcrituresErrors.TVAIncorrecte", representationMvt.DonnerMvtInfosBase().NoOrdre);
           }
-          else if (!dateEcheance.Value.IsBetweenDateNullable(tva.DateDebut, tva.DateFin) && this.ConfirmationTvaNonValideEvent != null)
+          else if (!dateEcheance.IsBetweenDateNullable(tva.DateDebut, tva.DateFin) && this.ConfirmationTvaNonValideEvent != null)
           {
             result.Merge(this.ConfirmerCodeTVANonValide("ComptaGenerale.Ecritures.EcrituresErrors.ConfirmationTVANonValide", "ComptaGenerale.Ecritures.EcrituresErrors.CodeTVAInvalide"));
           }
@@ -455,7 +455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         var dossierId = representationMvt.DonnerMouvement().DossierId;
         var exerciceId = representationMvt.DonnerMvtInfosBase().ExerciceId;
 
-        var businessResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.GenereInfosBase | NiveauContenuCompte.GenereInfosSaisie);
+        var businessResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base | NiveauContenuCompte.ParamSaisie);
         result.Merge(businessResult);
 
         if (result.IsSuccess)
@@ -1702,7 +1702,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
           //// Cela veut dire que nous n'avons pas le droit de modifier les mouvements liés à la TVA
           //// Et nous devons donc reouvrir la TVA => on le signal
           if (resultatDeclTva.IsSuccess && resultatDeclTva.Value != null &&
-             resultatDeclTva.Value.EtatDecl == Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.EtatDeclarationTVA.Verifiee &&
+             resultatDeclTva.Value.EtatDecl == Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.EtatDeclarationTVA.Cloturee &&
              DateHelper.IsGreaterThanOrEqualTo(resultatDeclTva.Value.DateDeclaration, dateRapprochement.Value))
           {
             resultat.Value = true;
@@ -1845,7 +1845,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
           // An empty list of concerned accounts means the label list applies to every account.
           if (!string.IsNullOrEmpty(parametres.Value.ComptesConcernes))
           {
-            var resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.GenereInfosBase);
+            var resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
             result.Merge(resultCompte);
 
             if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.CompteInfosBase != null)
@@ -2112,7 +2112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       var mvtInfosBase = representationMouvement.DonnerMvtInfosBase();
 
       // Récupération du compte
-      var businessResultCompte = fournisseurDonneesEcriture.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId, NiveauContenuCompte.GenereInfosBase);
+      var businessResultCompte = fournisseurDonneesEcriture.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId, NiveauContenuCompte.Base);
       result.Merge(businessResultCompte);
 
       // Each range is fetched only if every earlier lookup succeeded. A failure at any stage
@@ -2254,7 +2254,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       var mvtInfosBase = representationMvt.DonnerMvtInfosBase();
 
       // Récupération du compte
-      var businessResultCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId, NiveauContenuCompte.GenereInfosBase);
+      var businessResultCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId, NiveauContenuCompte.Base);
       result.Merge(businessResultCompte);
 
       // An unknown account, meaning a success with a null value, is simply not a candidate.
@@ -2586,21 +2586,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       if (modeV1 != null)
       {
         // A non-null mode not covered by the switch maps to NonGere. Null stays null.
-        mode = TVAs.Enumerations.ModeTraitementEncais.NonGere;
+        mode = TVAs.Enumerations.ModeTraitementEncais.Defaut;
 
         switch (modeV1)
         {
           case ModeTraitementEncaisV1.Encaissement:
-            mode = TVAs.Enumerations.ModeTraitementEncais.Encaissement;
+            mode = TVAs.Enumerations.ModeTraitementEncais.Calcul;
             break;
           case ModeTraitementEncaisV1.Facture:
-            mode = TVAs.Enumerations.ModeTraitementEncais.Facture;
+            mode = TVAs.Enumerations.ModeTraitementEncais.Mouvement;
             break;
           case ModeTraitementEncaisV1.EncaissementSurEncaissements:
-            mode = TVAs.Enumerations.ModeTraitementEncais.EncaissementSurEcheance;
+            mode = TVAs.Enumerations.ModeTraitementEncais.Manuel;
             break;
           case ModeTraitementEncaisV1.NonGere:
-            mode = TVAs.Enumerations.ModeTraitementEncais.NonGere;
+            mode = TVAs.Enumerations.ModeTraitementEncais.Defaut;
             break;
         }
       }
@@ -3054,16 +3054,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         switch (modeTraitement)
         {
-          case Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais.Encaissement:
+          case Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais.Calcul:
             modeV1 = ModeTraitementEncaisV1.Encaissement;
             break;
-          case Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais.EncaissementSurEcheance:
+          case Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais.Manuel:
             modeV1 = ModeTraitementEncaisV1.EncaissementSurEncaissements;
             break;
-          case Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais.Facture:
+          case Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais.Mouvement:
             modeV1 = ModeTraitementEncaisV1.Facture;
             break;
-          case Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais.NonGere:
+          case Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais.Defaut:
             modeV1 = ModeTraitementEncaisV1.NonGere;
             break;
           default:

@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual BusinessResult<string> DonnerLibelleCpt(IFournisseurDonneesEcriture fournisseur, Guid dossierId, Guid exerciceId, Guid compteId)
         {
             var result = new BusinessResult<string>();
-            BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteLibelle);
+            BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
             result.Merge(resultCompte);
             if (resultCompte.Value != null && resultCompte.Value.CompteInfosExercice != null)
             {
@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual BusinessResult<string> DonnerNumeroCpt(IFournisseurDonneesEcriture fournisseur, Guid dossierId, Guid exerciceId, Guid compteId)
         {
             var result = new BusinessResult<string>();
-            BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteLibelle);
+            BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
             result.Merge(resultCompte);
             if (resultCompte.Value != null && resultCompte.Value.CompteInfosExercice != null)
             {
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if(mvtInfosTVA.TypeMouvementTVA == TypeMouvementTVA.MvtHorsTVA)
                     {
                         BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId,
-                                                                                       NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
+                                                                                       NiveauContenuCompte.ParamSaisie);
                         result.Merge(resultCompte);
                         BusinessResult<TVA> resultTVA = fournisseur.DonnerTVA(mouvement.DossierId, tvaIdPropose.Value);
                         result.Merge(resultTVA);
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             {
                                 //F-163 Un code TVA de vente avec un compte de charge : une confirmation
                                 if (resultIntervallePV.Value != null && IntervalleRules.EstDansIntervalle(resultCompte.Value, resultIntervallePV.Value) 
-                                    && resultTVA.Value.TypeCodeTVA == TypeCodeTVA.TVAAuVenteACollecter)
+                                    && resultTVA.Value.TypeCodeTVA == TypeCodeTVA.Ventes)
                                 {
                                     //Test non confirmation
                                     var resultConfirm = ConfirmerCodeTVA("ComptaGenerale.Ecritures.EcrituresErrors.CodeTVAPasVente", "ComptaGenerale.Ecritures.EcrituresErrors.CodeTVAPasVentePasConfirm");
@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                 }
                                 //F-164 Un code TVA d'achat avec un compte de produit : une confirmation
                                 else if (resultIntervalleCH.Value != null && IntervalleRules.EstDansIntervalle(resultCompte.Value, resultIntervalleCH.Value) 
-                                    && resultTVA.Value.TypeCodeTVA == TypeCodeTVA.TVAALaBoutDAchStocker)
+                                    && resultTVA.Value.TypeCodeTVA == TypeCodeTVA.Achats)
                                 {
                                     //Test non confirmation
                                     var resultConfirm = ConfirmerCodeTVA("ComptaGenerale.Ecritures.EcrituresErrors.CodeTVAPasAchat", "ComptaGenerale.Ecritures.EcrituresErrors.CodeTVAPasAchatPasConfirm");
@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                 }
                                 //F-165 Un code TVA immo avec compte autre que immo : une confirmation
                                 else if (resultIntervalleIM.Value != null && IntervalleRules.EstDansIntervalle(resultCompte.Value, resultIntervalleIM.Value) 
-                                    && resultTVA.Value.TypeCodeTVA != TypeCodeTVA.TVAImmobilisation)
+                                    && resultTVA.Value.TypeCodeTVA != TypeCodeTVA.Immobilisations)
                                 {
                                     //Test non confirmation
                                     var resultConfirm = ConfirmerCodeTVA("ComptaGenerale.Ecritures.EcrituresErrors.CodeTVAPasImmo", "ComptaGenerale.Ecritures.EcrituresErrors.CodeTVAPasImmoPasConfirm");
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                 }
                                 //F-166 Un code TVA pas une immo avec un compte immo : une confirmation
                                 else if (resultIntervalleIM.Value != null && !IntervalleRules.EstDansIntervalle(resultCompte.Value, resultIntervalleIM.Value) 
-                                    && resultTVA.Value.TypeCodeTVA == TypeCodeTVA.TVAImmobilisation)
+                                    && resultTVA.Value.TypeCodeTVA == TypeCodeTVA.Immobilisations)
                                 {
                                     //Test non confirmation
                                     var resultConfirm = ConfirmerCodeTVA("ComptaGenerale.Ecritures.EcrituresErrors.CodeTVAImmo", "ComptaGenerale.Ecritures.EcrituresErrors.CodeTVAImmoPasConfirm");
@@ -339,7 +339,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                         // Test si la date de la déclaration associée est < à la date de l'écriture, si + récent pas de problème sinon on demande le moodificationEcriture
                         // Sinon on continue : On regarde s'il existe une déclaration CA3 en attente
-                        if (resultDeclTVA.IsSuccess && resultDeclTVA.Value != null && resultDeclTVA.Value.EtatDecl == EtatDeclarationTVA.DeclarationSaisie && 
+                        if (resultDeclTVA.IsSuccess && resultDeclTVA.Value != null && resultDeclTVA.Value.EtatDecl == EtatDeclarationTVA.Ouverte && 
                             resultDeclTVA.Value.DateDeclaration.IsGreaterThanOrEqualTo(resultMvtAssocieRappTva.Value))
                         {
                             result.AddWarning(BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.Ecritures.EcrituresErrors.ModifCptDeclarationTVA");
@@ -502,7 +502,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     BusinessResult<Compte> resulCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId,
                                                                                          NiveauContenuCompte.Base |
-                                                                                         NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
+                                                                                         NiveauContenuCompte.ParamSaisie);
                     result.Merge(resulCompte);
                     if (resulCompte.IsSuccess && resulCompte.Value != null)
                     {
@@ -563,7 +563,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 IMouvement mouvement = representationMouvement.DonnerMouvement();
                 //on charge le compte
                 BusinessResult<Compte> resultCptIntervalle = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId,
-                    NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
+                    NiveauContenuCompte.ParamSaisie);
                 result.Merge(resultCptIntervalle);
                 //on verifie si le compte est etre dans l'intervalle
                 if (resultCptIntervalle.IsSuccess && resultCptIntervalle.Value != null)
@@ -713,7 +713,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     resultRight.Merge(resultCompte);
                     if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                     {
-                        CompteDonneeExtraCompta compteDonneeExtraCompta = resultCompte.Value.ListeDonneeExtraCompta.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.NumeroCompteLettrage);
+                        CompteDonneeExtraCompta compteDonneeExtraCompta = resultCompte.Value.ListeDonneeExtraCompta.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Numero);
                         // Outside the movement column, the number is displayed only when the
                         // setting is not plain keyable and the account flags its matching-number
                         // data as keyed.
@@ -942,10 +942,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             var result = new BusinessResult<RightType>();
             result.Value = RightType.ReadOnly; //Saisissable
             // Reopening entries always keep the VAT column keyable without loading the account.
-            if(classe != ClasseEcriture.Reouverture)
+            if(classe != ClasseEcriture.AN)
             {
                 BusinessResult<Compte> resulCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId,
-                    NiveauContenuCompte.Base | NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
+                    NiveauContenuCompte.Base | NiveauContenuCompte.ParamSaisie);
                 result.Merge(resulCompte);
                 if (resulCompte.IsSuccess && resulCompte.Value != null)
                 {

@@ -278,7 +278,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             else if (!estSaisieMensuelle)
                             {
                                 // Question à l'utilisateur le compte de contrepartie (écrase ou pas ?).
-                                ConfirmationEventArgs eventArgsConfirmation = new ConfirmationEventArgs("ComptaGenerale.Ecritures.SaisieSurPieceForm.RemplacerCptContrepartie");
+                                ConfirmationEventArgs eventArgsConfirmation = new ConfirmationEventArgs("ComptaGenerale.Ecritures.SaisieSurPieceForm.RemplacerCptContrepartie", null);
                                 ConfirmationRemplacerCptContrepartie(this, eventArgsConfirmation);
                                 if (eventArgsConfirmation.Continuer)
                                 {
@@ -315,7 +315,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             // Calcul du solde de l'écriture
                             decimal soldeEcritureApresAjout = DonnerSoldeMontant(soldeECH, soldeECF);
                             // Détermination du type de solde de l'écriture
-                            TypeSolde typeSoldeEcritureApresAjout = DonnerTypeSolde(soldeECH, soldeECF);
+                            TypeSolde typeSoldeEcritureApresAjout = DonnerTypeSolde(soldeECH, soldeECF, null);
 
                             if (!GuidHelper.IsNullOrEmpty(mvtInfosTVA.TVAId))
                             {
@@ -629,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
             // Loads the journal-level content, but the label is read from the fiscal-year data of
             // the account.
-            BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.CompteInfosJournal);
+            BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.Base);
             brLibelleCompte.Merge(brCompte);
             if (brLibelleCompte.IsSuccess && brCompte.Value != null)
             {

@@ -221,12 +221,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             && tauxAppartientAuTauxTvaValide == false)
                         {
                             // Controle Code TVA obligatoire car Taux TVA n'appartient pas à la liste des taux TVA valides
-                            ConfirmationEventArgs args = new ConfirmationEventArgs("ComptaGenerale.Ecritures.EcrituresErrors.TxTVANonReference");
+                            ConfirmationEventArgs args = new ConfirmationEventArgs("ComptaGenerale.Ecritures.EcrituresErrors.TxTVANonReference", null);
                             this.ConfirmationTauxTvaOkEvent.Invoke(this, args);
                             if (args.Continuer == false)
                             {
                                 result.AddError<TypeMouvementTVA?>(
-                            t => mvtInfosTVA.TypeMouvementTVA,
+                            () => mvtInfosTVA.TypeMouvementTVA,
                             BusinessErrorKindsCompta.TVA.CodeTVAObligatoire,
                             "ComptaGenerale.Ecritures.EcrituresErrors.TxTVAValideRequis");
                             }
@@ -310,7 +310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // Taux TVA n'appartient pas à la liste des taux valides et n'est pas utilisé dans la même écriture
                         result.AddError<TypeMouvementTVA?>(
-                            t => mvtInfosTVA.TypeMouvementTVA,
+                            () => mvtInfosTVA.TypeMouvementTVA,
                             BusinessErrorKindsCompta.TVA.ErreurCodeTVAInconnu,
                             "ComptaGenerale.Ecritures.EcrituresErrors.TxTVANonValid");
                     }
@@ -451,7 +451,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 return result;
             }
 
-            NiveauContenuCompte niveauContenuCompte = NiveauContenuCompte.Standard;
+            NiveauContenuCompte niveauContenuCompte = NiveauContenuCompte.Base;
             BusinessResult<Compte> compteTvaResult = fournisseur.DonnerCompte(dossierCourantId, exerciceCourantId, mvtBase.CompteId, niveauContenuCompte);
             result.Merge(compteTvaResult);
             if (compteTvaResult.IsSuccess && compteTvaResult.Value.Id.IsNullOrEmpty() == false)
@@ -521,12 +521,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                                         // mirrored: a credit base counts as debit and a
                                                         // debit base as credit. The VAT line then lands on
                                                         // the opposite side from an ordinary tax.
-                                                        montantCreditHorsTva = montantCreditHorsTva.Add(mvtInfosBase.MontantCredit);
+                                                        montantCreditHorsTva = DecimalHelper.Add(montantCreditHorsTva, mvtInfosBase.MontantCredit);
                                                         nbMvtCreditHorsTva++;
                                                     }
                                                     else
                                                     {
-                                                        montantDebitHorsTva = montantDebitHorsTva.Add(mvtInfosBase.MontantCredit);
+                                                        montantDebitHorsTva = DecimalHelper.Add(montantDebitHorsTva, mvtInfosBase.MontantCredit);
                                                         nbMvtDebitHorsTva++;
                                                     }
                                                 }
@@ -535,12 +535,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                                 {
                                                     if (estTvaAutoLiquidation == false)
                                                     {
-                                                        montantDebitHorsTva = montantDebitHorsTva.Add(mvtInfosBase.MontantDebit);
+                                                        montantDebitHorsTva = DecimalHelper.Add(montantDebitHorsTva, mvtInfosBase.MontantDebit);
                                                         nbMvtDebitHorsTva++;
                                                     }
                                                     else
                                                     {
-                                                        montantCreditHorsTva = montantCreditHorsTva.Add(mvtInfosBase.MontantDebit);
+                                                        montantCreditHorsTva = DecimalHelper.Add(montantCreditHorsTva, mvtInfosBase.MontantDebit);
                                                         nbMvtCreditHorsTva++;
                                                     }
                                                 }
@@ -554,7 +554,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                                     // above, but their VAT amount is not.
                                                     if (mvtTvaMontant.MontantTVACredit != null && codeTvaId.IsEqual(mvtTVA.TVAId))
                                                     {
-                                                        montantCreditTva = montantCreditTva.Add(mvtTvaMontant.MontantTVACredit);
+                                                        montantCreditTva = DecimalHelper.Add(montantCreditTva, mvtTvaMontant.MontantTVACredit);
                                                     }
                                                 }
 
@@ -562,7 +562,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                                 {
                                                     if (mvtTvaMontant.MontantTVADebit != null && codeTvaId.IsEqual(mvtTVA.TVAId))
                                                     {
-                                                        montantDebitTva = montantDebitTva.Add(mvtTvaMontant.MontantTVADebit);
+                                                        montantDebitTva = DecimalHelper.Add(montantDebitTva, mvtTvaMontant.MontantTVADebit);
                                                     }
                                                 }
                                             }
@@ -576,12 +576,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                                 // same side, so this line receives 5.
                                                 if (mvtInfosBase.MontantCredit != null)
                                                 {
-                                                    montantCreditTva = montantCreditTva.Add(mvtInfosBase.MontantCredit);
+                                                    montantCreditTva = DecimalHelper.Add(montantCreditTva, mvtInfosBase.MontantCredit);
                                                 }
 
                                                 if (mvtInfosBase.MontantDebit != null)
                                                 {
-                                                    montantDebitTva = montantDebitTva.Add(mvtInfosBase.MontantDebit);
+                                                    montantDebitTva = DecimalHelper.Add(montantDebitTva, mvtInfosBase.MontantDebit);
                                                 }
                                             }
                                         }
@@ -605,8 +605,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                     montantTvaCalc = this.DonnerMontantTvaCalc(soldeMontantHT, nbDecimalMontantResult.Value, (decimal)tauxTva, representationEcriture);
                                 }
 
-                                TypeSolde typeSoldeMontantTva = DonnerTypeSolde(montantDebitTva, montantCreditTva);
-                                TypeSolde typeSoldeMontantHt = DonnerTypeSolde(montantDebitHorsTva, montantCreditHorsTva);
+                                TypeSolde typeSoldeMontantTva = DonnerTypeSolde(montantDebitTva, montantCreditTva, null);
+                                TypeSolde typeSoldeMontantHt = DonnerTypeSolde(montantDebitHorsTva, montantCreditHorsTva, null);
 
                                 // When the existing VAT nets to zero, it has no side of its own,
                                 // so it follows the side of the taxable base. If the base also
@@ -678,8 +678,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             }
                             else
                             {
-                                // TypeCode TVA = Externe
-                                if (tvaResult.Value.TypeCodeTVA == TypeCodeTVA.Externe)
+                                // TypeCode TVA = Ventes
+                                if (tvaResult.Value.TypeCodeTVA == TypeCodeTVA.Ventes)
                                 {
                                     mvtBase.MontantCredit = 0;
                                     mvtBase.MontantDebit = null;

@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Le masque de saisie est autorisé pour cette apparition.
                     if (resultat.IsSuccess && DevisesRules.EstDeviseBase(resultatDeviseBase.Value, deviseIdEcriture) && paramSaisieEcritures.TypeSaisieAutoriseRegltLettrage.Exists(m => m == masqueSaisieEcri) && !GuidHelper.IsNullOrEmpty(compteId))
                     {
-                        var resultatCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteNivCompteInfosExerciceL);
+                        var resultatCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base | NiveauContenuCompte.Exercice);
                         resultat.Merge(resultatCompte);
 
                         // Le compte est lettrable.
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             {
                                 // Le journal est de type OD, VE, AC, DF, et la classe de l'écriture est normale ou extournable.
                                 var journal = resultatJournal.Value;
-                                resultat.Value = (journal.TypeJournal == TypeJournal.OD || journal.TypeJournal == TypeJournal.Vente || journal.TypeJournal == TypeJournal.Achat || journal.TypeJournal == TypeJournal.Df) && (journal.ClasseEcriture == ClasseEcriture.Normale || journal.ClasseEcriture == ClasseEcriture.Extournable);
+                                resultat.Value = (journal.TypeJournal == TypeJournal.OD || journal.TypeJournal == TypeJournal.Vente || journal.TypeJournal == TypeJournal.Achat || journal.TypeJournal == TypeJournal.Standard) && (journal.ClasseEcriture == ClasseEcriture.Normale || journal.ClasseEcriture == ClasseEcriture.Extournable);
                             }
                         }
                     }
@@ -166,7 +166,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (!resultat.IsSuccess || journal.Value == null || journal.Value.TypeJournal != TypeJournal.OD)
                 return resultat;
 
-            var resCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteNivCompteInfosBase);
+            var resCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
             resultat.Merge(resCompte);
             if (!resultat.IsSuccess || resCompte.Value == null || resCompte.Value.CompteInfosBase == null)
                 return resultat;
@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // then looked up by its number, not by its id.
             if (resultat.IsSuccess && resParamEcri.Value != null && !string.IsNullOrEmpty(resParamEcri.Value.CompteExploitantDefaut))
             {
-                var resCompte = fournisseurDonnees.ChargerCompte(dossierId, exerciceId, resParamEcri.Value.CompteExploitantDefaut);
+                var resCompte = fournisseurDonnees.ChargerCompte(dossierId, exerciceId, resParamEcri.Value.CompteExploitantDefaut, NiveauContenuCompte.Base);
                 resultat.Merge(resCompte);
 
                 // Value stays null when the account number matches no account.
@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // ReSharper disable once ReplaceWithSingleCallToFirstOrDefault --- Pour pouvoir utiliser la méthode GuidHelper.IsEqual().
                     if (!param.ListeCompteId.Exists(id => GuidHelper.IsEqual(id, mvt.DonnerMvtInfosBase().CompteId)))
                     {
-                        resCpt = fournisseur.DonnerCompte(param.DossierId, param.ExerciceId, mvt.DonnerMvtInfosBase().CompteId, NiveauContenuCompte.CompteNivCompteInfosBase);
+                        resCpt = fournisseur.DonnerCompte(param.DossierId, param.ExerciceId, mvt.DonnerMvtInfosBase().CompteId, NiveauContenuCompte.Base);
                         resultat.Merge(resCpt);
 
                         // A failed account lookup skips that movement but is merged, so it makes
@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // is ignored.
                     case TypeSoldeAttendu.TsSdCRE:
 
-                        var resCompte = fournisseur.DonnerCompte(dossierId, exerciceId, resBalance.CompteId, NiveauContenuCompte.CompteNivCompteInfosBase);
+                        var resCompte = fournisseur.DonnerCompte(dossierId, exerciceId, resBalance.CompteId, NiveauContenuCompte.Base);
                         resultat.Merge(resCompte);
                         // The warning depends only on the account being loaded, not on earlier
                         // results. An error merged for one account does not stop the warnings for
@@ -419,7 +419,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Le libellé de la TVA est repris en automatique d'après le libellé  du compte de TVA'
                     case ModeAlimentationLibelleSaisie.MemeLibelleCompteTva:
                     {
-                        var resCompte = fournisseurDonnees.DonnerCompte(ecriture.DossierId, ecritureInfos.ExerciceId, compteId, NiveauContenuCompte.CompteNivComptePosteCharppos);
+                        var resCompte = fournisseurDonnees.DonnerCompte(ecriture.DossierId, ecritureInfos.ExerciceId, compteId, NiveauContenuCompte.Base | NiveauContenuCompte.Compl);
                         resultat.Merge(resCompte);
                         // A failed account lookup is merged, so it makes the whole result fail,
                         // but Value stays null.
@@ -478,7 +478,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             {
                                 // The cast is valid because the check above ensures the offset
                                 // account id is set.
-                                var resCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecritureInfos.ExerciceId, (Guid)ecritureInfos.CompteContrepartieId, NiveauContenuCompte.CompteNivComptePosteCharppos);
+                                var resCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecritureInfos.ExerciceId, (Guid)ecritureInfos.CompteContrepartieId, NiveauContenuCompte.Base | NiveauContenuCompte.Compl);
                                 resultat.Merge(resCompte);
 
                                 // ReSharper disable once SimplifyLinqExpression --- Dans ce cas je pense que c'est plus lourd d'utiliser Linq que d'utiliser une double condition à cause dee la deuxième condition où il faudrait récupérer l'élément de la liste.

@@ -246,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             infoEmprunt.Libelle = mouvement.DonnerMvtInfosSaisie().Libelle;
 
             BusinessResult<Compte> compte = fournisseurDonnees.DonnerCompte(mouvement.DonnerMouvement().DossierId,
-                mouvement.DonnerMvtInfosBase().ExerciceId, mouvement.DonnerMvtInfosBase().CompteId, NiveauContenuCompte.Standard);
+                mouvement.DonnerMvtInfosBase().ExerciceId, mouvement.DonnerMvtInfosBase().CompteId, NiveauContenuCompte.Base);
             resultat.Merge(compte);
 
             if (resultat.IsSuccess && compte.Value != null && compte.Value.CompteInfosBase != null)
@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (infoAlimentationMouvement != null)
             {
                 BusinessResult<Compte> compte = fournisseurDonnees.ChargerCreerCompteParNumero(mouvement.DonnerMouvement().DossierId,
-                    mouvement.DonnerMvtInfosBase().ExerciceId, infoAlimentationMouvement.Compte, NiveauContenuCompte.Basique, tailleNoCompte);
+                    mouvement.DonnerMvtInfosBase().ExerciceId, infoAlimentationMouvement.Compte, NiveauContenuCompte.Base, tailleNoCompte);
 
                 resultat.Merge(compte);
                 if (resultat.IsSuccess && compte.Value != null)
@@ -533,7 +533,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             BusinessResult<String> resultDeviseBase = fournisseur.DonnerDeviseBase();
             resultat.Merge(resultDeviseBase);
-            if (resultat.IsSuccess && !DevisesRules.EstDeviseBase(resultDeviseBase.Value, ecritureInfosComplementaire.DeviseId))
+            if (resultat.IsSuccess && !Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.DevisesRules.EstDeviseBase(resultDeviseBase.Value, ecritureInfosComplementaire.DeviseId))
             {
                 Boolean continuer = true;
                 ConfirmationEventArgs argsConf = null;
@@ -575,7 +575,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult<String> resultatDevise = fournisseurDonnees.DonnerDeviseBase();
 
             resultat.Merge(resultatDevise);
-            if (resultat.IsSuccess && !DevisesRules.EstDeviseBase(resultatDevise.Value, ecritureAModifier.EcritureInfosComplementaire.DeviseId))
+            if (resultat.IsSuccess && !Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.DevisesRules.EstDeviseBase(resultatDevise.Value, ecritureAModifier.EcritureInfosComplementaire.DeviseId))
             {
                 ConfirmationEventArgs argsConf = new ConfirmationEventArgs("ComptaGenerale.Ecritures.EcrituresErrors.ConfirmationMajTauxChange", null);
                 ConfirmationMajTauxChangeEvent(this, argsConf);
@@ -652,7 +652,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             IFournisseurDonneesEcriture fournisseurDonneesEcriture)
         {
             BusinessResult<String> resultat = new BusinessResult<String>();
-            BusinessResult<Compte> compte = fournisseurDonneesEcriture.DonnerCompte(dossierId, exerciceId, cptContrepartieId, NiveauContenuCompte.Wpf);
+            BusinessResult<Compte> compte = fournisseurDonneesEcriture.DonnerCompte(dossierId, exerciceId, cptContrepartieId, NiveauContenuCompte.All);
 
             resultat.Merge(compte);
             if (resultat.IsSuccess && compte.Value != null && (compte.Value.CompteInfosCompl != null))
@@ -715,7 +715,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 foreach (DeviseEntreprise devise in listeDevise.Value)
                 {
-                    if (!DevisesRules.EstDeviseBase(deviseBase, devise.Id))
+                    if (!Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.DevisesRules.EstDeviseBase(deviseBase, devise.Id))
                     {
                         resultat.Value = true;
                         return resultat;
@@ -821,7 +821,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             if (ecriture != null && entInfosBase != null && entInfosComp != null && !GuidHelper.IsNullOrEmpty(entInfosBase.CompteContrepartieId) && entInfosSaisie != null)
             {
-                BusinessResult<Compte> compte = fournisseur.DonnerCompte(ecriture.DossierId, entInfosBase.ExerciceId, entInfosBase.CompteContrepartieId.Value, NiveauContenuCompte.Wpf);
+                BusinessResult<Compte> compte = fournisseur.DonnerCompte(ecriture.DossierId, entInfosBase.ExerciceId, entInfosBase.CompteContrepartieId.Value, NiveauContenuCompte.All);
                 resultat.Merge(compte);
                 if (resultat.IsSuccess && compte.Value != null)
                 {

@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     // The rate is rendered as text at DevisesRules.NbDecimalesTauxChange decimals
                     // and parsed back, so the stored rate always carries the configured precision.
-                    nouvelleTauxChange = nouvelleTauxChange.ToStringTauxFormate(DevisesRules.NbDecimalesTauxChange).ConvertStringToDecimal();
+                    nouvelleTauxChange = DecimalHelper.ConvertStringToDecimal(nouvelleTauxChange.ToStringTauxFormate(DevisesRules.NbDecimalesTauxChange));
                 }
                 // The rate is written even when null, which clears any earlier rate on the entry.
                 infosComplementaire.TauxChange = nouvelleTauxChange;

@@ -511,7 +511,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         if (businessResult.IsSuccess)
         {
-          BusinessResult businessResultMvt = this.ControlerModificationMouvement(representationEcritureUI, representationMvt, fournisseur);
+          BusinessResult businessResultMvt = ControlerModificationMouvement(representationEcritureUI, representationMvt, fournisseur);
           businessResult.Merge(businessResultMvt);
         }
       }
@@ -601,7 +601,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     public virtual BusinessResult ControlerModificationNoPieceMvt(IRepresentationEcriture representationEcritureUI, IRepresentationMouvement representationMvt, IFournisseurDonneesSaisieEcriture fournisseur)
     {
       // controle en saisie normale
-      BusinessResult businessResult = this.ControlerModificationMouvement(representationEcritureUI, representationMvt, fournisseur);
+      BusinessResult businessResult = ControlerModificationMouvement(representationEcritureUI, representationMvt, fournisseur);
       return businessResult;
     }
 
@@ -708,7 +708,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
       IEcriture ecriture = representationEcriture.DonnerEcriture();
       IEcritureInfosBase ecritureInfosBase = representationEcriture.DonnerEcritureInfosBase();
-      BusinessResult<Guid> businessResultDonnerPeriode = this.DonnerPeriode(ecriture.DossierId, ecritureInfosBase.ExerciceId, ecritureInfosBase.JournalId, fournisseur);
+      BusinessResult<Guid> businessResultDonnerPeriode = DonnerPeriode(ecriture.DossierId, ecritureInfosBase.ExerciceId, ecritureInfosBase.JournalId, fournisseur);
       businessResult.Merge(businessResultDonnerPeriode);
       // An empty period identifier from the provider is ignored so the entry keeps its current
       // period rather than losing it.

@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // stock journal can never hit both this and the previous stock rule, since it
                     // is excluded here.
                     if (dernierResultIntervalleCptStock.IsSuccess && dernierResultIntervalleCptStock.Value != null && IntervalleRules.EstDansIntervalle(numeroCompte, dernierResultIntervalleCptStock.Value) &&
-                        resultJnl.Value.TypeJournal != TypeJournal.Stock && resultJnl.Value.TypeJournal != TypeJournal.OD && resultJnl.Value.TypeJournal != TypeJournal.NouveauSolde && resultJnl.Value.TypeJournal != TypeJournal.AchatImmobilisation)
+                        resultJnl.Value.TypeJournal != TypeJournal.Stock && resultJnl.Value.TypeJournal != TypeJournal.OD && resultJnl.Value.TypeJournal != TypeJournal.AN && resultJnl.Value.TypeJournal != TypeJournal.AchatImmobilisation)
                     {
                         result.AddWarning(BusinessErrorKindsCompta.Ecriture.ErreurComptes, "ComptaGenerale.Ecritures.EcrituresErrors.CptStockJnlAutreStock");
                         if (bipMessage && BeepEvent != null)
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             result.Merge(resultCompteEcriture);
             if (result.IsSuccess)
             {
-                BusinessResult<Compte> resultCpt = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteIntefaceComplet);
+                BusinessResult<Compte> resultCpt = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.All);
                 result.Merge(resultCpt);
                 if (resultCpt.IsSuccess && resultCpt.Value != null)
                 {
@@ -207,7 +207,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             result.Merge(resultCompteEcriture);
             if (result.IsSuccess)
             {
-                BusinessResult<Compte> resultCpt = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteIntefaceComplet);
+                BusinessResult<Compte> resultCpt = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.All);
                 result.Merge(resultCpt);
                 if (resultCpt.IsSuccess && resultCpt.Value != null)
                 {
@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// Compte de contrepartie
 			if (!GuidHelper.IsNullOrEmpty(compteContrepartiePropose))
 			{
-				BusinessResult<Compte> cptResult = fournisseur.DonnerCompte(ecritureUI.DossierId, ecritureInfosBase.ExerciceId, compteContrepartiePropose.Value, NiveauContenuCompte.CompteIntefaceComplet);
+				BusinessResult<Compte> cptResult = fournisseur.DonnerCompte(ecritureUI.DossierId, ecritureInfosBase.ExerciceId, compteContrepartiePropose.Value, NiveauContenuCompte.All);
 				result.Merge(cptResult);
 				if (cptResult.IsSuccess && cptResult.Value != null)
 				{

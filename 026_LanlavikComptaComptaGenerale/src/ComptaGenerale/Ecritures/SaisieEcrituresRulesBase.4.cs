@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             if (rb.IsSuccess)
             {
-                rb.Merge(this.ControlerModificationEnteteEcriture(representationEcritureUI, fournisseur));
+                rb.Merge(ControlerModificationEnteteEcriture(representationEcritureUI, fournisseur));
             }
             return rb;
         }
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             BusinessResult<Compte> rbDebit = fournisseur.ChargerCreerCompteParNumero(ecriture.DossierId,
                                                                                        ecriInfosBase.ExerciceId,
                                                                                        rbCompteCr.Value.CompteParamSaisie.CompteAssocieDebit,
-                                                                                       NiveauContenuCompte.AucunDetail,
+                                                                                       NiveauContenuCompte.Aucun,
                                                                                        tailleNoCompte);
                             br.Merge(rbDebit);
                             if (rbDebit.IsSuccess && rbDebit.Value != null)
@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             BusinessResult<Compte> rbCredit = fournisseur.ChargerCreerCompteParNumero(ecriture.DossierId,
                                                                                        ecriInfosBase.ExerciceId,
                                                                                        rbCompteCr.Value.CompteParamSaisie.CompteAssocieCredit,
-                                                                                       NiveauContenuCompte.AucunDetail,
+                                                                                       NiveauContenuCompte.Aucun,
                                                                                        tailleNoCompte);
                             br.Merge(rbCredit);
                             if (rbCredit.IsSuccess && rbCredit.Value != null)
@@ -284,7 +284,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult<Compte> brCredit = fournisseur.ChargerCreerCompteParNumero(ecriture.DossierId,
                                                                                    ecriInfosBase.ExerciceId,
                                                                                    brCompteMouvementPrecedent.Value.CompteParamSaisie.CompteAssocieCredit,
-                                                                                   NiveauContenuCompte.AucunDetail,
+                                                                                   NiveauContenuCompte.Aucun,
                                                                                    tailleNoCompte);
             // Only a not-found result with no value goes further. Any other failure is returned to
             // the caller without being merged into br.
@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult<Compte> brDebit = fournisseur.ChargerCreerCompteParNumero(ecriture.DossierId,
                                    ecriInfosBase.ExerciceId,
                                    brCompteMouvementPrecedent.Value.CompteParamSaisie.CompteAssocieDebit,
-                                   NiveauContenuCompte.AucunDetail,
+                                   NiveauContenuCompte.Aucun,
                                    tailleNoCompte);
             // Same flow as the credit variant: only a not-found result with no value is handled,
             // optionally through the manual creation event.
@@ -515,15 +515,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         // Payroll and HR OD journals take the treasury code in principal
                         // bookkeeping and the commitment code in budget bookkeeping. In any other
                         // mode, or with a null mode, nothing is filled.
-                        if (brJalControle.Value.TypeJournal == TypeJournal.OD_PAIE || brJalControle.Value.TypeJournal == TypeJournal.OD_RH)
+                        if (brJalControle.Value.TypeJournal == TypeJournal.Paye || brJalControle.Value.TypeJournal == TypeJournal.Paye)
                         {
-                            if (typeComptabilite == ModeTenueComptabilite.Principal)
+                            if (typeComptabilite == ModeTenueComptabilite.Tresorerie)
                             {
                                 BusinessResult brVPDLieesLibelle = InitialiserVPDLieesLibelle(brLibAutoTrouve.Value.CodeCptTresorerie, brLibAutoTrouve.Value,
                                                                                 representationMouvement, representationEcriture, fournisseur, tailleNoCompte, estEcritureEnModification);
                                 retour.Merge(brVPDLieesLibelle);
                             }
-                            else if (typeComptabilite == ModeTenueComptabilite.Budgetaire)
+                            else if (typeComptabilite == ModeTenueComptabilite.Engagement)
                             {
                                 BusinessResult brVPDLieesLibelle = InitialiserVPDLieesLibelle(brLibAutoTrouve.Value.CodeCompteEngagement, brLibAutoTrouve.Value,
                                                                                 representationMouvement, representationEcriture, fournisseur, tailleNoCompte, estEcritureEnModification);
@@ -533,7 +533,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         else
                         {
                             // Other journals use the other-journals code, and only when it is set.
-                            if (brJalControle.Value.TypeJournal != TypeJournal.OD_PAIE && brJalControle.Value.TypeJournal != TypeJournal.OD_RH && !string.IsNullOrEmpty(brLibAutoTrouve.Value.CodeCptAutresJournaux))
+                            if (brJalControle.Value.TypeJournal != TypeJournal.Paye && brJalControle.Value.TypeJournal != TypeJournal.Paye && !string.IsNullOrEmpty(brLibAutoTrouve.Value.CodeCptAutresJournaux))
                             {
                                 BusinessResult brVPDLieesLibelle = InitialiserVPDLieesLibelle(brLibAutoTrouve.Value.CodeCptAutresJournaux, brLibAutoTrouve.Value,
                                                                                 representationMouvement, representationEcriture, fournisseur, tailleNoCompte, estEcritureEnModification);
@@ -597,7 +597,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 BusinessResult<Int32> brTailleNoCompte = fournisseur.DonnerTailleNoCompte(ecriture.DossierId);
                 retour.Merge(brTailleNoCompte);
                 BusinessResult<Compte> brCpt = fournisseur.ChargerCreerCompteParNumero(ecriture.DossierId, ecriInfosBase.ExerciceId,
-                                 brNumCpt.Value, NiveauContenuCompte.AucunDetail, Convert.ToInt16(brTailleNoCompte.Value));
+                                 brNumCpt.Value, NiveauContenuCompte.Aucun, Convert.ToInt16(brTailleNoCompte.Value));
 
                 retour.Merge(brCpt);
                 if (brCpt.IsSuccess && brCpt.Value != null)

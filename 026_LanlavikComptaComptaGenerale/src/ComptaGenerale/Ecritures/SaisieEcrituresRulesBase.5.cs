@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // On regarde à quel exercice se rapporte la date de la pièce
                         // On vérifie si la date est dans au moins un exercice
-                        var resultatExercice = this.ControlerDateDansExerciceChargerExerciceId(ecriture.DossierId, eventArgs.DatePiece, fournisseurDonnees);
+                        var resultatExercice = ControlerDateDansExerciceChargerExerciceId(ecriture.DossierId, eventArgs.DatePiece, fournisseurDonnees);
                         resultat.Merge(resultatExercice);
                         if (resultatExercice.IsSuccess && !GuidHelper.IsNullOrEmpty(resultatExercice.Value))
                         {
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (ecriture.EcritureInfosBase.DatePiece.HasValue)
                 {
                     // On vérifie si la date est dans au moins un exercice
-                    var resultatExercice = this.ControlerDateDansExerciceChargerExerciceId(ecriture.DossierId, dateDuplication, fournisseurDonnees);
+                    var resultatExercice = ControlerDateDansExerciceChargerExerciceId(ecriture.DossierId, dateDuplication, fournisseurDonnees);
                     resultat.Merge(resultatExercice);
                     if (resultatExercice.IsSuccess && !GuidHelper.IsNullOrEmpty(resultatExercice.Value))
                     {
@@ -399,7 +399,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         //Recherche de la période pour le cas où l'utilisateur
                         //a modifié la date de pièce en dehors de la période de l'écriture que l'on duplique
                         //(utile si l'écriture que l'on duplique est dans une période d'ouverture d'exercice, de réservé, ... et qu'on modifie la date pour mettre dans un exercice courant)
-                        var periodeId = this.DonnerPeriode(brEcritureDupliquee.Value.DossierId, brEcritureDupliquee.Value.EcritureInfosBase.ExerciceId,
+                        var periodeId = DonnerPeriode(brEcritureDupliquee.Value.DossierId, brEcritureDupliquee.Value.EcritureInfosBase.ExerciceId,
                             brEcritureDupliquee.Value.EcritureInfosBase.JournalId, fournisseurDonnees);
                         brEcritureDupliquee.Merge(periodeId);
                         if (periodeId.IsSuccess && !GuidHelper.IsNullOrEmpty(periodeId.Value))

@@ -181,9 +181,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			ecriture.EcritureInfosComplementaire.EstExporte = false;
 			ecriture.EcritureInfosComplementaire.NoFiscal = string.Empty;
 
-			// An existing entry mask is kept. Aucun is set only when none was defined.
+			// An existing entry mask is kept. Normal is set only when none was defined.
 			if (!ecriture.EcritureInfosComplementaire.MasqueSaisieEcriture.HasValue)
-				ecriture.EcritureInfosComplementaire.MasqueSaisieEcriture = MasqueSaisieEcriture.Aucun;
+				ecriture.EcritureInfosComplementaire.MasqueSaisieEcriture = MasqueSaisieEcriture.Normal;
 
 			ecriture.EcritureInfosComplementaire.DateValidation = null;
 
@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			{
 				// The account is reloaded by its code in the target dossier and year. The id can
 				// therefore differ from compteId when the entry moves to another year.
-				var compteResult = fournisseurDonnees.ChargerCompte(dossierId, exerciceId, codeCompte, NiveauContenuCompte.ComptePrincipal);
+				var compteResult = fournisseurDonnees.ChargerCompte(dossierId, exerciceId, codeCompte, NiveauContenuCompte.Base);
 				result.Merge(compteResult);
 				// A loaded account with an empty id counts as missing, and codeCompte and
 				// codeAlpha are reported in the error.

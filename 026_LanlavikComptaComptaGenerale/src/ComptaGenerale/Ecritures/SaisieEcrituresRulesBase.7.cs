@@ -152,7 +152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             var result = new Lanlavik.Data.BusinessResult<bool>();
             // Initialisation and a later counterpart account change pass different call contexts,
             // so the automatic label can follow different rules in each case.
-            Lanlavik.Data.BusinessResult libelleAutoResult = this.InitialiserLibellePiece(representationEcriture, fournisseur, appelEnInitialisationEcriture ? ContexteAppel.InitialisationEcriture: ContexteAppel.MajChangementCptContrepartieId);
+            Lanlavik.Data.BusinessResult libelleAutoResult = this.InitialiserLibellePiece(representationEcriture, fournisseur, appelEnInitialisationEcriture ? ContexteAppel.ChangementJournal: ContexteAppel.ChangementCompteContrepartie);
             result.Merge(libelleAutoResult);
             if (libelleAutoResult.IsSuccess)
             {
@@ -661,7 +661,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         else
                         {
                             Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement typeAssuj = Lanlavik.Data.EnumHelper.GetValueOfEnum<Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement>(dPEntrepriseResult.Value.TVA.AssujetissementId.Value);
-                            if (typeAssuj != Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement.NonAssujettie)
+                            if (typeAssuj != Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement.NonAssujetti)
                             {
                                 //si entreprise assujettie, on autorise la saisie du code TVA.
                                 result.Value = Lanlavik.Rights.RightType.Update;

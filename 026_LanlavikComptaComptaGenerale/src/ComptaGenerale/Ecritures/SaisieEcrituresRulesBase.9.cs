@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     // The value stays null unless monthly entry outside a situation applies, and
                     // callers keep their own date in that case.
-                    resultat.Value = datePiece.GetLastDayOfMonthDate();
+                    resultat.Value = DateTimeHelper.GetLastDayOfMonthDate(datePiece);
                 }
             }
 
@@ -424,7 +424,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             FiltreExercice filtreExercice = new FiltreExercice();
             filtreExercice.DossierId = dossierId;
-            filtreExercice.EtatExercice = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.FiltreEtatExercice.Nouveau;
+            filtreExercice.EtatExercice = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.FiltreEtatExercice.Ouvert;
             BusinessResult<Exercice> resExercice = fournisseur.DonnerExerciceParDate(filtreExercice, datePiece);
 
             BusinessResult<Exercice> resultat = new BusinessResult<Exercice>();
@@ -460,7 +460,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 FiltreExercice filtreExercice = new FiltreExercice();
                 filtreExercice.DossierId = dossierId;
-                filtreExercice.EtatExercice = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.FiltreEtatExercice.Nouveau;
+                filtreExercice.EtatExercice = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.FiltreEtatExercice.Ouvert;
                 BusinessResult<Exercice> resExercice = fournisseur.DonnerExerciceParDate(filtreExercice, datePiece.Value);
                 resultat.Merge(resExercice);
                 // A failed lookup and a date outside every open fiscal year give the same

@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Closed accounts are included in the lookup so that an associated account that
                 // has been closed is still found.
-                BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, representationEcriture.DonnerEcritureInfosBase().ExerciceId, (Guid)compteAssocieId, NiveauContenuCompte.ComptesFermes);
+                BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, representationEcriture.DonnerEcritureInfosBase().ExerciceId, (Guid)compteAssocieId, NiveauContenuCompte.Base);
                 retour.Merge(compteResult);
 
                 if (retour.IsSuccess && compteResult.Value != null && !IntervalleRules.EstDansIntervalle(compteResult.Value.CompteInfosBase.Compte, intervalleResult.Value))
@@ -414,7 +414,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Hidden, so an account whose currency equals the base currency also stays Read.
             retour.Value = RightType.ReadOnly;
 
-            BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.ComptesCompletOuvert);
+            BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.All);
             retour.Merge(compteResult);
 
             if (retour.IsSuccess && compteResult.Value != null && compteResult.Value.CompteInfosCompl != null)
@@ -462,7 +462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 IEcritureInfosBase ecritureInfosBase = representation.DonnerEcritureInfosBase();
                 if (ecriture != null && ecritureInfosBase != null && !Lanlavik.GuidHelper.IsNullOrEmpty(ecritureInfosBase.CompteContrepartieId))
                 {
-                    BusinessResult<Compte> compteContrepartieResult = fournisseur.DonnerCompte(ecriture.DossierId, ecritureInfosBase.ExerciceId, (Guid)ecritureInfosBase.CompteContrepartieId, NiveauContenuCompte.ComptesCompletOuvert);
+                    BusinessResult<Compte> compteContrepartieResult = fournisseur.DonnerCompte(ecriture.DossierId, ecritureInfosBase.ExerciceId, (Guid)ecritureInfosBase.CompteContrepartieId, NiveauContenuCompte.All);
                     retour.Merge(compteContrepartieResult);
                     // The counterpart account's currency is checked against the base currency; a
                     // foreign-currency counterpart gives Read, and when nothing matches the result

@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // The result hangs on how Add treats a null on either side; a line without VAT
                 // data gives the plain amount.
-                return representationMvt.DonnerMvtInfosBase().MontantDebit.Add(representationMvt.DonnerMvtInfosTVAMontant().MontantTVADebit);
+                return System.DecimalHelper.Add(representationMvt.DonnerMvtInfosBase().MontantDebit, representationMvt.DonnerMvtInfosTVAMontant().MontantTVADebit);
             }
 
             return representationMvt.DonnerMvtInfosBase().MontantDebit;
@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             if (representationMvt.DonnerMvtInfosTVAMontant() != null)
             {
-                return representationMvt.DonnerMvtInfosBase().MontantCredit.Add(representationMvt.DonnerMvtInfosTVAMontant().MontantTVACredit);
+                return System.DecimalHelper.Add(representationMvt.DonnerMvtInfosBase().MontantCredit, representationMvt.DonnerMvtInfosTVAMontant().MontantTVACredit);
             }
 
             return representationMvt.DonnerMvtInfosBase().MontantCredit;
@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // The VAT added here is the same VAT debit as in DonnerTotalDebit, with no
                 // currency VAT of its own, set on top of the currency amount.
-                return representationMvt.DonnerMvtInfosComplementaire().MontantDebitDevise.Add(representationMvt.DonnerMvtInfosTVAMontant().MontantTVADebit);
+                return System.DecimalHelper.Add(representationMvt.DonnerMvtInfosComplementaire().MontantDebitDevise, representationMvt.DonnerMvtInfosTVAMontant().MontantTVADebit);
             }
 
             return representationMvt.DonnerMvtInfosComplementaire().MontantDebitDevise;
@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             if (representationMvt.DonnerMvtInfosTVAMontant() != null)
             {
-                return representationMvt.DonnerMvtInfosComplementaire().MontantCreditDevise.Add(representationMvt.DonnerMvtInfosTVAMontant().MontantTVACredit);
+                return System.DecimalHelper.Add(representationMvt.DonnerMvtInfosComplementaire().MontantCreditDevise, representationMvt.DonnerMvtInfosTVAMontant().MontantTVACredit);
             }
 
             return representationMvt.DonnerMvtInfosComplementaire().MontantCreditDevise;

@@ -263,12 +263,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             }
             switch (typeCodeTva.Value)
             {
-                case Enumerations.TypeCodeTVA.Debit:
-                    // For this type the credit counts as positive. For Deductible and Retenue the
+                case Enumerations.TypeCodeTVA.Ventes:
+                    // For this type the credit counts as positive. For Achats and Immobilisations the
                     // debit counts as positive.
                     return (mtCredit ?? 0.0M) - (mtDebit ?? 0.0M);
-                case Enumerations.TypeCodeTVA.Deductible:
-                case Enumerations.TypeCodeTVA.Retenue:
+                case Enumerations.TypeCodeTVA.Achats:
+                case Enumerations.TypeCodeTVA.Immobilisations:
                     return (mtDebit ?? 0.0M) - (mtCredit ?? 0.0M);
                 default:
                     // Any other enum value throws.
@@ -351,8 +351,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                     typeCodeTVA);
             //Inverser le sens du HT si TVA Déductible ou Retenue et HT CR et TVA débiteur (ou inverse)
             if (mouvementDetailJournalTVA.MontantHT != null
-                && ((((typeCodeTVA == TypeCodeTVA.Deductible || typeCodeTVA == TypeCodeTVA.Retenue) && mouvementDetailJournalTVA.MontantTVACredit != null))
-                    || (typeCodeTVA == TypeCodeTVA.Debit && mouvementDetailJournalTVA.MontantTVADebit != null)))
+                && ((((typeCodeTVA == TypeCodeTVA.Achats || typeCodeTVA == TypeCodeTVA.Immobilisations) && mouvementDetailJournalTVA.MontantTVACredit != null))
+                    || (typeCodeTVA == TypeCodeTVA.Ventes && mouvementDetailJournalTVA.MontantTVADebit != null)))
             {
                 mouvementDetailJournalTVA.MontantHT = mouvementDetailJournalTVA.MontantHT != null ? -(mouvementDetailJournalTVA.MontantHT.GetValueOrDefault()) : (decimal?)null;
             }

@@ -145,6 +145,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         BusinessResult<CompteEtalon> ChargerCompteEtalon(Guid dossierId, string numeroCompte, int tailleNoCompteDossier);
 
         /// <summary>
+        /// Charge un dossier étalon
+        /// </summary>
+        /// <param name="dossierEtalonId">Identifiant du dossier étalon</param>
+        /// <param name="domaineEtalonId">Identifiant du domaine du dossier étalon</param>
+        /// <returns>Le dossier étalon</returns>
+        BusinessResult<DossierEtalon> ChargerDossierEtalon(Guid dossierEtalonId, int domaineEtalonId);
+
+        /// <summary>
+        /// Charge la liste des dossiers étalons
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier</param>
+        /// <returns>La liste des dossiers étalons</returns>
+        BusinessResult<List<DossierEtalon>> ChargerListeDossierEtalon(Guid dossierId);
+
+        /// <summary>
         /// Charge une activité par son id
         /// </summary>
         /// <param name="dossierId">l'identifiant du dossier</param>

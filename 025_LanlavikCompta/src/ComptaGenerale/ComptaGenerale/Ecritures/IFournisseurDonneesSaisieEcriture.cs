@@ -61,6 +61,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         BusinessResult<bool> AutorisationCorrectEcriGC();
 
         /// <summary>
+        /// Donne le fournisseur de données du contrôle analytique étalon
+        /// </summary>
+        /// <returns>Le fournisseur de données du contrôle analytique étalon</returns>
+        IFournisseurDonneesControleAnalytiqueEtalon DonnerFournisseurControleAnalytiqueEtalon();
+
+        /// <summary>
         /// Récupère le compte de la TVA dans l'exercice correspondant
         /// </summary>
         /// <param name="liste">La liste des tva du dossier</param>

@@ -58,6 +58,101 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Toutes les classes (filtre).
         /// </summary>
-        Toutes
+        Toutes,
+
+        /// <summary>
+        /// Ecriture matérielle (échange V1).
+        /// </summary>
+        Materielle,
+
+        /// <summary>
+        /// Changement de contrôle de gestion (échange V1).
+        /// </summary>
+        ChangementControleDeGestion,
+
+        /// <summary>
+        /// Changement organique de gestion (échange V1).
+        /// </summary>
+        ChangementOrganiqueDeGestion,
+
+        /// <summary>
+        /// Journal certifié.
+        /// </summary>
+        Certifie,
+
+        /// <summary>
+        /// Journal ouvert.
+        /// </summary>
+        Ouvert,
+
+        /// <summary>
+        /// Journal au taux de la devise.
+        /// </summary>
+        TauxDevise,
+
+        /// <summary>
+        /// Mouvement de tiers.
+        /// </summary>
+        Tiers,
+
+        /// <summary>
+        /// Journal d'achat.
+        /// </summary>
+        Achat,
+
+        /// <summary>
+        /// Journal de vente.
+        /// </summary>
+        Vente,
+
+        /// <summary>
+        /// Journal de débit.
+        /// </summary>
+        Debit,
+
+        /// <summary>
+        /// Journal de crédit.
+        /// </summary>
+        Credit,
+
+        /// <summary>
+        /// Mouvement de TVA.
+        /// </summary>
+        TVA,
+
+        /// <summary>
+        /// Mouvement complet.
+        /// </summary>
+        Complete,
+
+        /// <summary>
+        /// Ecriture extournable.
+        /// </summary>
+        Extournable,
+
+        /// <summary>
+        /// Journal simple (balance sur tous les mouvements).
+        /// </summary>
+        Simple,
+
+        /// <summary>
+        /// Journal mensuel (balance sans la TVA).
+        /// </summary>
+        Mensuelle,
+
+        /// <summary>
+        /// Journal matriciel (balance sur tous les mouvements).
+        /// </summary>
+        Matrix,
+
+        /// <summary>
+        /// Journal collectif mensuel (balance sur les périodes autorisées).
+        /// </summary>
+        CollectifMensuelle,
+
+        /// <summary>
+        /// Opérations diverses d'à nouveaux.
+        /// </summary>
+        ODA
     }
 }

@@ -33,6 +33,61 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Saisie des opérations diverses.
         /// </summary>
-        OD
+        OD,
+
+        /// <summary>
+        /// Saisie des achats et des ventes.
+        /// </summary>
+        AchatVente,
+
+        /// <summary>
+        /// Saisie des achats et des ventes en TTC.
+        /// </summary>
+        AchatVenteTTC,
+
+        /// <summary>
+        /// Saisie journalière.
+        /// </summary>
+        Journalier,
+
+        /// <summary>
+        /// Saisie journalière en TTC.
+        /// </summary>
+        JournalierTTC,
+
+        /// <summary>
+        /// Saisie du journal de paie.
+        /// </summary>
+        JournalPaie,
+
+        /// <summary>
+        /// Saisie des effets.
+        /// </summary>
+        Effets,
+
+        /// <summary>
+        /// Masque débutant.
+        /// </summary>
+        Debutant,
+
+        /// <summary>
+        /// Masque confirmé.
+        /// </summary>
+        Confirme,
+
+        /// <summary>
+        /// Masque expert.
+        /// </summary>
+        Expert,
+
+        /// <summary>
+        /// Masque abonné.
+        /// </summary>
+        Abonne,
+
+        /// <summary>
+        /// Masque financier.
+        /// </summary>
+        Financier
     }
 }

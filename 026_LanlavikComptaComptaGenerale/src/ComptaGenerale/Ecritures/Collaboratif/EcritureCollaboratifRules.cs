@@ -242,8 +242,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Collaboratif
         private static bool EstModificationAutorisee(TypeJournal typeJnl)
         {
             return typeJnl == TypeJournal.Banque || typeJnl == TypeJournal.OD ||
-                   typeJnl == TypeJournal.Caisse || typeJnl == TypeJournal.Chèques_Cartes_Cadeaux || typeJnl == TypeJournal.Entrées_Sortie_Stock ||
-                   typeJnl == TypeJournal.Immobilisations || typeJnl == TypeJournal.Paye || typeJnl == TypeJournal.Tickets_Restaurants;
+                   typeJnl == TypeJournal.Caisse || typeJnl == TypeJournal.Tresorerie || typeJnl == TypeJournal.Stock ||
+                   typeJnl == TypeJournal.AchatImmobilisation || typeJnl == TypeJournal.Paye || typeJnl == TypeJournal.Tresorerie;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Collaboratif
 
         /// <summary>
         /// The entry's fiscal year must be open and must be the working year. Its period must not
-        /// be a situation, and its visa must be absent, Opene or Reevalue.
+        /// be a situation, and its visa must be absent, NonVise or NonApplicable.
         /// </summary>
         private static BusinessResult<bool> ControlerExercicePeriode(IRepresentationEcriture representationEcriture,
                                                                         Guid exerciceTravailId,
@@ -293,8 +293,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Collaboratif
                     {
                         if (periodeExeMaitre.Value.PerioVisa == null
                             || (periodeExeMaitre.Value.PerioVisa != null
-                            && (periodeExeMaitre.Value.PerioVisa.EtatVisaId == EtatVisa.Opene
-                            || periodeExeMaitre.Value.PerioVisa.EtatVisaId == EtatVisa.Reevalue)))
+                            && (periodeExeMaitre.Value.PerioVisa.EtatVisaId == EtatVisa.NonVise
+                            || periodeExeMaitre.Value.PerioVisa.EtatVisaId == EtatVisa.NonApplicable)))
                         {
                             estExerciceOuvertEtPeriodeNonViseeOpenedAOuNonExistante.Value = true;
                         }

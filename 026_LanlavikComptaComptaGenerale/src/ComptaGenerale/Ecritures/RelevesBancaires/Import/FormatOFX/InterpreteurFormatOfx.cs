@@ -126,7 +126,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             foreach (var accountOfx in ofxDocument.AccountList)
             {
                 // For card accounts, leading non-digits are stripped before sizes are checked.
-                if (accountOfx.AccountType == AccountType.CC)
+                if (accountOfx.AccountType == Parseur.AccountType.CC)
                 {
                     accountOfx.AccountId = RetaillerNumeroCarte(accountOfx.AccountId);
                 }
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     // the left. For example, "12 345" becomes "00000012345".
                     releveOfx = new ReleveBancaireImportOfx { NumeroCompte = accountOfx.AccountId.Replace(" ", string.Empty).Tronquer(11) };
                     releveOfx.NumeroCompte = releveOfx.NumeroCompte.PadLeft(11, '0');
-                    if (accountOfx.AccountType == AccountType.CC)
+                    if (accountOfx.AccountType == Parseur.AccountType.CC)
                     {
                         // Card accounts have no bank or branch, so fixed codes are used instead.
                         releveOfx.CodeEtablissement = "99999";
@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             BusinessResult brTailleChamp = new BusinessResult();
             // Card accounts skip the bank and branch checks because those codes are replaced with
             // fixed values.
-            if (releve.AccountType != AccountType.CC)
+            if (releve.AccountType != Parseur.AccountType.CC)
             {
                 brTailleChamp.Merge(ValidationChamp.ValidationAlphaCaractere(releve.BankId, 9));//Code établissement
                 brTailleChamp.Merge(ValidationChamp.ValidationAlphaCaractere(releve.BranchId, 22));//Code guichet

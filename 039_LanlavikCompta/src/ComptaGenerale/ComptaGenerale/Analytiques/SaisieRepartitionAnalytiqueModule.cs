@@ -1,19 +1,14 @@
 #region Using Directives
 using System.Collections.Generic;
-using Lanlavik.Data.ComponentModel.DataAnnotations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.ListeModeleQuantite;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.ListeComposante;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.ListeLigneAffectation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Host.Input;
 using Lanlavik.Windows;
 using IW = Lanlavik.Windows;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.ComponentModel;
-using Lanlavik.Windows.Internal.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using System;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lanlavik.Compta.EDI.SOAPContracts.WCF;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
 {

@@ -11,8 +11,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Windows.Progiciel.Documents;
-using Lanlavik.Progiciel.Windows.Documents;
 using System.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents

@@ -9,7 +9,6 @@ using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Data.Internal;
-using Lanlavik.Windows.Data.AttributeDrivenUI;
 using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.ServiceModel;
 using Lanlavik.ComponentModel;
@@ -17,7 +16,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.AdvancedFilter;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Lookups.Command;
 using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
 using Lanlavik.Compta.Common;
 

@@ -6,10 +6,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Common.Constantes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Actualiseur;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Vml;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations;
@@ -17,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossie
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.GEDUI;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
@@ -27,23 +23,12 @@ using Lanlavik.Rights;
 
 using Lanlavik.Compta.ComptaGenerale.Common.GED;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Administrations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Attributs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Constantes;
-using Lanlavik.Compta.ComptaGenerale.Editions.Visualisation;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Administrations;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Exceptions;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Plateforme;
-using Lanlavik.Compta.UIContracts.Common.Administrations;
 
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Common.AvecFiltre;
 
 using System.Windows.Controls;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Multiling;
-using Lanlavik.Windows.Navigation;
 
 using CFGIPContracts = Lanlavik.CFGIP.Common.Contracts;
 using ComptaContracts = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Contracts;

@@ -13,12 +13,9 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossie
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.DialogueGeneriqueMember.DialogueMember;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.DialogueGeneriqueMember.DialogueSimple;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.COUIs.ComptaGenerale.Revisions.Consultations;
 using Lanlavik.Data;
 using Lanlavik.Reporting;
 using Lanlavik.Windows;

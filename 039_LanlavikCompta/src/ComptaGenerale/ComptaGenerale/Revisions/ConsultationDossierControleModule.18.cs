@@ -13,21 +13,16 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossie
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop.Interface;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Dictionnaire;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.Windows.UILib;
-using Lanlavik.Compta.ClientCommon;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Windows.Command.ThreadHelper;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

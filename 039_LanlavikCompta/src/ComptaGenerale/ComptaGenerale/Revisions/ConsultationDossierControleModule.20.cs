@@ -4,30 +4,21 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Evaluations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exports.ExportRapport;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exports.RapportValidation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using Lanlavik.Compta.ComptaGenerale.Periodes.UIRules.Dialog;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Windows.Prototype.ModelView.Commands;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data;
 using Lanlavik.Windows;
-using PropertyChanged;
-using Lanlavik.Compta.Generique.Constants.Weblink;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.Compta.Generique.Constants.Attributs.Revisions.DossierControl;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

@@ -11,20 +11,14 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Generalites.Devises;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.DossierClient.Bilans;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Documents;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Securite;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.Semantic;
 
 using Lanlavik.Data;
 using Lanlavik.Windows;
@@ -32,12 +26,8 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.TransitionalUI;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Periodes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Types;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

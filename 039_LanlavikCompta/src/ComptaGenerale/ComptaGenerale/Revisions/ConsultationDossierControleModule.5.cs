@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Profileurs.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;

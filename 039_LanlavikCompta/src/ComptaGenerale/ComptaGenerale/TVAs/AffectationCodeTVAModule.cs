@@ -18,10 +18,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.Contracts.TVA;
-using Lanlavik.Compta.UIEntities;
 using Lanlavik.Data;
-using Lanlavik.Data.DynamicData;
 using Lanlavik.Data.Internal;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
@@ -29,7 +26,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.IPDataLinks;
 using Lanlavik.Windows.Input;
 
 // ReSharper disable once CheckNamespace

@@ -8,15 +8,11 @@ using System.Windows.Data;
 
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Bilans;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Commun;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses;

@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Data.Enumerations;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Reporting.Rendering;
 using Lanlavik.Reporting.Windows;
@@ -29,7 +28,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Data.Totalization;
-using Lanlavik.Windows.PropertyDescription;
 using Lanlavik.CFGIP.Common.Modules;
 using System.Windows;
 using System.Windows.Data;

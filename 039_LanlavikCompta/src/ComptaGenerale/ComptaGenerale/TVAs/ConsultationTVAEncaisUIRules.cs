@@ -1,6 +1,5 @@
 using System.Linq;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVAEncaissement;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;

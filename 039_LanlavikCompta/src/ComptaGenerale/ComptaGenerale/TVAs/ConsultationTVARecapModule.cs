@@ -15,7 +15,6 @@ using Lanlavik.Windows;
 using Lanlavik.Data.PropertyDescription;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.Common.TVAs;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;

@@ -1,13 +1,11 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Mouvements.Ecritures.Consultation.ConsultationEcriture;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using IpClient = Lanlavik.General;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Reporting;
 using IwControls = Lanlavik.Windows.Controls; 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs

@@ -1,10 +1,8 @@
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Views;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Data.PropertyDescription;

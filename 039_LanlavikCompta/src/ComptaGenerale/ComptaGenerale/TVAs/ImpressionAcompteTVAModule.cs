@@ -7,7 +7,6 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Editions.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ControleTVA;
@@ -15,7 +14,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Progiciel.Services;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.DonneeParametrees;
-using Lanlavik.Progiciel.ComptaGenerale.Services;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

@@ -1,9 +1,6 @@
 using System;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Essentials;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PiecesComptables.Views;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.MenuApp;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

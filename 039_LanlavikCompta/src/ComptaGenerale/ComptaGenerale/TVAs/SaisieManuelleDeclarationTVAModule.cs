@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-    using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.ObjetsComptables;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
@@ -12,7 +11,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
     using Lanlavik.Data;
-    using Lanlavik.Data.Configuration;
     using Lanlavik.Progiciel.Data.Licence;
     using Lanlavik.Progiciel.ServiceModel;
     using Lanlavik.Rights;

@@ -3,14 +3,12 @@ using Lanlavik.Windows.Commands;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.ComponentModel;
-using Lanlavik.Data.BusinessRules;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Data.Totalization;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 

@@ -1,15 +1,12 @@
 using System;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.CalculActivite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Data.Aggregations;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.ModelDescription;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 

@@ -12,7 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes;
 using Lanlavik.Data;
 using Lanlavik.Data.Query;
 using Lanlavik.Data.Query.Internal;
-using Lanlavik.Compta.Contracts;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 

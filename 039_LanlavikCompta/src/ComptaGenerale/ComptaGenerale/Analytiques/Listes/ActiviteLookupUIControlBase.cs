@@ -2,10 +2,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Listes {
 
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
-	using Lanlavik.Windows.Listes;
 	using Lanlavik.Windows.Lookups;
 	using Lanlavik.Windows.Lookups.LookupKinds;
-	using Lanlavik.Windows.Lookups.LookupKinds.Settings;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
 	using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes;

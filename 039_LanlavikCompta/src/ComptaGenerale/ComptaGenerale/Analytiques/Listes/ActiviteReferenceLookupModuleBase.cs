@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Listes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Listes.Resources;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows;

@@ -3,7 +3,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
 using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Data;
-using Lanlavik.Data.Description;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -11,13 +11,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Rights;
 using Lanlavik.Runtime;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Presentation.MWC.Controls;
-using Lanlavik.Windows.Presentation.MWC.Editors;
-using Lanlavik.Windows.Presentation.MWC.Navigation;
-using Lanlavik.Windows.Presentation.MWC.Validations;
-using Lanlavik.Windows.Presentation.MWC.WorkShop;
-using Lanlavik.Windows.Presentation.MWC.WorkShop.Commands;
-using Lanlavik.Windows.Presentation.MWC.WorkShop.Services;
 using Lanlavik.Windows.Prototype;
 
 

@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Migrations.PFD;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
-using Lanlavik.Compta.EDI.SOAPContracts.WCF;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Documents.Entities;
 using Lanlavik.ServiceModel;

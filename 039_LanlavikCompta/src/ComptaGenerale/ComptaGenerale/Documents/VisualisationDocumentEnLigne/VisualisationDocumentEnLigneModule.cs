@@ -22,7 +22,6 @@ using System.IO;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Documents;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.PopinExports;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents.VisualisationDocumentEnLigne
 {

@@ -3,26 +3,15 @@ using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.UI;
 using Lanlavik.Rights;
 using System.Windows;
 using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 using System.Windows.Input;
-using Lanlavik.Windows.UI.Internal;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.UI.DefaultLayouts.Editing;
 using Lanlavik.Windows.Lookups;
 
-using Lanlavik.Windows.Lookups.Lookup;
-using Lanlavik.Windows.Permissions;
-using Lanlavik.Windows.Data.Permissions;
-using Lanlavik.Windows.ItemSelector;
-using Lanlavik.Windows.Data.Lookup;
-using Lanlavik.Windows.Data.Validation;
-using Lanlavik.Windows.CodeEditor;
-using Lanlavik.Windows.PlugIn;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.UIControls;
 

@@ -4,17 +4,12 @@ using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.ObjectDataSources;
-using Lanlavik.Windows.Data.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.UIRules;
 using Lanlavik.Progiciel.Data.Treatment;
 using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.ComponentModel;
-using Lanlavik.Windows.Data.Attributes;
-using Lanlavik.Windows.Input.Attributes;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations
 {

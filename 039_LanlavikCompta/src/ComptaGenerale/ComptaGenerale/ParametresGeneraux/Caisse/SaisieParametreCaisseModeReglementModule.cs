@@ -5,7 +5,6 @@ using System.Text;
 using System.ComponentModel;
 using System.Windows;
 
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Listes;
 

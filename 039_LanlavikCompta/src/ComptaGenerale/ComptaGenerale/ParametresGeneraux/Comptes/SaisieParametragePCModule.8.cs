@@ -8,7 +8,6 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.UIRules;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.Import;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Listes;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIRules;

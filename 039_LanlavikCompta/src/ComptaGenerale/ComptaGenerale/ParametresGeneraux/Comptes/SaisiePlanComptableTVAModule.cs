@@ -1,6 +1,5 @@
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Progiciel.Common;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;

@@ -23,14 +23,11 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.CustomBusinessContract;
-using Lanlavik.Data.CustomBusinessContract.Internal;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Dialogs;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 

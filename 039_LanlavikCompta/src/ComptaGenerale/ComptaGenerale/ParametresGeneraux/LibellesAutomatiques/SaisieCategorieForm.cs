@@ -5,10 +5,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris.E
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageCategorie;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIEntities.Administrations.Dossiers;
-using Lanlavik.Compta.Plugins.CO.ComptaGenerale.Saisies;
 using Lanlavik.Data;
-using Lanlavik.Data.Metadata;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;

@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageCategorie;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Data;
-using Lanlavik.Data.Metadata;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;

@@ -6,8 +6,6 @@ using System.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissance;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes.ExercicesCourants;
-using Lanlavik.Compta.Plugins.CO.ComptaGenerale.Saisies;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.PropertyDescription;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Dialogs;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Constantes;

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationAi
     using System.CodeDom.Compiler;
     using System.Windows;
     using Lanlavik.Windows;
-    using Lanlavik.Windows.Data.Binding;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Controls;
     /// <summary>
@@ -269,7 +268,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionQuestio
     using System.Windows;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
     using Lanlavik.Windows;
-    using Lanlavik.Windows.Data.Binding;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Controls;
     /// <summary>

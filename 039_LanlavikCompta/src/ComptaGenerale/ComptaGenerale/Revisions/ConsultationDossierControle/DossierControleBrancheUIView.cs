@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Entities;
 using Lanlavik.Compta.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle

@@ -3,8 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 	using System;
 	using System.CodeDom.Compiler;
 	using System.Windows;
-	using Lanlavik.Compta.ComptaGenerale.Administrations.Entities;
-	using Lanlavik.Compta.ComptaGenerale.Administrations.Entities.ObjetAssocie;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 	using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -2,22 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Framework;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Framework.ShortcutsManager;
-using Lanlavik.Windows.Services;
-using Lanlavik.Windows.Services.Remoting;
 using Lanlavik.Compta.ComptaGenerale.Editions.Listes;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
-using Lanlavik.Compta.ComptaGenerale.Editions.Views.Extensions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Views.Extensions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTrvDossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTrvDossier {

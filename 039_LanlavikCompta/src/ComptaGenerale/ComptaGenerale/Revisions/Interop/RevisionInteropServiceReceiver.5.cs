@@ -1,24 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.DataContracts;
-using Lanlavik.Compta.ComptaGenerale.Common.Entities.Configuration.Identifiants;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.ComptaGenerale.Common.Dto;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.DataContracts;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.DataContracts;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Entities.Interop;
-using Lanlavik.Compta.ComptaGenerale.Common.Interop.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.UI;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Proprietes;
-using Lanlavik.Compta.ComptaGenerale.Common.Entities.Interop.Common.Dto;
 using System.ServiceModel;
 using Lanlavik.Data;
 

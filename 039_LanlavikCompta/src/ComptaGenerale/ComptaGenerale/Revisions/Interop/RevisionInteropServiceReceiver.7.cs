@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop;
-using Lanlavik.Compta.ComptaGenerale.Common.ScriptContracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
@@ -27,9 +26,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.CFGIP.General.Production;
-using Lanlavik.Windows.Shell;
-using Lanlavik.Windows.Forms;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Parametres;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop

@@ -5,7 +5,6 @@ using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ProgTrv;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 #endregion
 

@@ -1,7 +1,5 @@
 #region Imports
 
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ProgTrv;
-using Lanlavik.Windows.Data.Attributes;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 

@@ -2,14 +2,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Listes
 {
   using Lanlavik;
   using Lanlavik.Compta.Common;
-  using Lanlavik.Compta.Services.Client;
   using Lanlavik.ComponentModel;
   using Lanlavik.Data;
-  using Lanlavik.Compta.ComptaGenerale.Common.Enumerations;
   using System.Collections.Generic;
   using System.Linq;
   using System.CodeDom.Compiler;
-  using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Rules;
   using Lanlavik.ServiceModel;
   using Lanlavik.Windows;
   using Lanlavik.Windows.Data;

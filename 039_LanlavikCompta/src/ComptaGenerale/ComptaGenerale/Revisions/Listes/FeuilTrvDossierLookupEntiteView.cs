@@ -2,7 +2,6 @@
 
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Windows.Data.Attributes;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 

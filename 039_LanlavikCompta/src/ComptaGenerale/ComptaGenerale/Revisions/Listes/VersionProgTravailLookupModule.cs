@@ -14,7 +14,6 @@ using Lanlavik.Windows.Lookups.Internal;
 
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.DossiersCourants;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTrvDossier;

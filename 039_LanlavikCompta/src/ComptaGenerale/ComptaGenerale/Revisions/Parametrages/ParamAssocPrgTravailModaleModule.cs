@@ -14,15 +14,11 @@ using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
-using Lanlavik.Windows.DataModule;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Framework;
-using Lanlavik.Windows.Prototype.Windows.Input;
 using Lanlavik.Progiciel;
-using Lanlavik.Progiciel.Interop.Internal;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierT
   using Lanlavik.Compta.ComptaGenerale.Periodes.Listes;
   using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
   using Lanlavik.Compta.Common;
-  using Lanlavik.Compta.Services.Client;
   using Lanlavik.ComponentModel;
   using Lanlavik.Data;
   using Lanlavik.ServiceModel;

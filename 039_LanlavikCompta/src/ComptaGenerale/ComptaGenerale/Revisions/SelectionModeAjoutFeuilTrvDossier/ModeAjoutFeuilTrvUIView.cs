@@ -2,10 +2,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeA
 {
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.DataSourceHandling.Internal;
-    using Lanlavik.Windows.UI;
     using System;
-    using Lanlavik.Windows.Data.DataSourceHandling;
     using Lanlavik.Windows.Data.PropertyDescription;
     
     /// <summary>

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Contrats.Domaine;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Domaine;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
@@ -23,14 +22,6 @@ using Lanlavik.Compta.Common;
 using RGold=Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using System.Globalization;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Exercices;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Criteres;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Common.Criteres;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.DataStructures;
-using Lanlavik.Compta.ComptaGenerale.Common.Tableaux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.AidesSaisies.Criteres;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Balances;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 

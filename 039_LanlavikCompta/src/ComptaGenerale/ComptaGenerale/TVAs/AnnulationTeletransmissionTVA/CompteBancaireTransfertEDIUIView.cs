@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Committing;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.AnnulationTeletransmissionTVA;

@@ -5,22 +5,10 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Windows.UIContext;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.ViewBind;
-using Lanlavik.Windows.View.Description;
 using System.CodeDom.Compiler;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Echeanciers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Imputation;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.InstrumentsReglement;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModeleEcriture;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.InitialisationSocietes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PartiesGeaux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametragesStandards.CentralesBilans;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Releves;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ReprisesSoldes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 
 #endregion

@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.AnnulationTeletrans
 {
     using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.TypeSafeWrappers;
 
     /// <summary>
     /// Strongly typed view over a TypeOperationTVA entity; every property below reads and writes

@@ -1,11 +1,7 @@
 using System.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.DeclarationDroitsEtTaxes.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Journaux.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
-using Lanlavik.Compta.Generalise.UI;
-using Lanlavik.Windows.Data.Validation;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA
 {

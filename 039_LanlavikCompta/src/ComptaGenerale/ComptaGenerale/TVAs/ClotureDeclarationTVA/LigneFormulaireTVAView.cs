@@ -9,10 +9,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Serialization;
-using Lanlavik.Compta.Contracts.MWC;
-using Lanlavik.Compta.Entities;
-using Lanlavik.Compta.UI;
-using Lanlavik.Compta.UI.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA
 {
 	using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
-	using Lanlavik.Windows.Contracts;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
 

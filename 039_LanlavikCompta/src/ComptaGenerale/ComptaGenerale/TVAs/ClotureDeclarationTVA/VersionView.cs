@@ -20,12 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationT
 	using System;
 	using Lanlavik.Windows.ComponentModel;
 	using System.Diagnostics.CodeAnalysis;
-	using Lanlavik.Windows.Data.Commands;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.PropertyTypes.Primitive;
-	using Lanlavik.Windows.PropertyTypes.Independent;
-	using Lanlavik.Windows.PropertyTypes.Independent.GUIValue;
-	using Lanlavik.Windows.PropertyTypes.Primitive.GUIValue;
 	
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "6.6.0.0")]
 	public class VersionView : Lanlavik.Windows.Data.EntityViewBase<System.Version> {

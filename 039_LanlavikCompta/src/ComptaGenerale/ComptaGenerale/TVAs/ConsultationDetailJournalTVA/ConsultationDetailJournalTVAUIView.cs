@@ -3,20 +3,11 @@ using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Lanlavik;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilites;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Natures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.RelationEntites;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.RelationLignesEcritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ressources.ComptaGenerale.GRC.ConsultationDetailMvTVA5;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tableaux.MiniTotauxMouvements;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.AppelDataProvider;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
 using Lanlavik.Data;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Filter;
-using Lanlavik.Windows.Data.Internal.Totalization;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationDetailJournalTVA

@@ -4,15 +4,11 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Lanlavik;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.AppelDataProvider;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Filter;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyDescription.OutputProperties;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ressources.ComptaGenerale.GRC.ConsultationDetailMvTVA5;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationDetailJournalTVA
 {

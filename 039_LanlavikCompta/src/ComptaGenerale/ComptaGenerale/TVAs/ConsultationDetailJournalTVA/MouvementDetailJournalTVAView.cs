@@ -15,7 +15,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationDetailJ
     using Compta;
     using Compta.Common;
     using System.Collections.Generic;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametrageGeneral.Parametres;
     
     public class MouvementDetailJournalTVAView : Lanlavik.Windows.Data.EntityViewBase<MouvementDetailJournalTVA>
     {

@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.ValueConverters;
-using Lanlavik.Windows.ExternalUtils;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 

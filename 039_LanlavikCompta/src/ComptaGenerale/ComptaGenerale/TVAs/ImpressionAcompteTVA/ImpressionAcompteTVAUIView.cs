@@ -16,7 +16,6 @@ using System.Windows.Controls.Primitives;
 /// Impression Acompte TVA
 /// </summary>
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA {
-	using Lanlavik.Windows.Framework;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	using Lanlavik.Windows.ComponentModel;

@@ -18,7 +18,6 @@ using System.Windows.Controls.Primitives;
 /// </summary>
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA {
 	using System;
-	using Lanlavik.Windows.Framework;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	using Lanlavik.Windows.ComponentModel;

@@ -3,8 +3,6 @@ using System.CodeDom.Compiler;
 using System.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.EntityView;
-using Lanlavik.Windows.Data.EntityView.DataBinding;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionDeclarationTVA
 {
 	/// <summary>

@@ -1,13 +1,10 @@
 using System;
 using System.CodeDom.Compiler;
-using Lanlavik.CFGIP.General.Entities.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.ValidationResults;
-using Lanlavik.Windows.Forms.Client.MWC.Proxies;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionDeclarationTVA
 {

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionJournalTV
     using System.CodeDom.Compiler;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.RemoteClients;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     

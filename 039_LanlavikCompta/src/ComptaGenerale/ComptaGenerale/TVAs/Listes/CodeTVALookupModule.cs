@@ -2,16 +2,12 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes;
 using Lanlavik;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Internal;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Resources;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Resources.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers.ConsultationTiers.Parametrages;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes

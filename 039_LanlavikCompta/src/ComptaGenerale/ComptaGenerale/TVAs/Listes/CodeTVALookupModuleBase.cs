@@ -15,15 +15,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
     using Lanlavik.Data.Query;
     using Lanlavik.Windows.Lookups;
     using Lanlavik.Windows.Lookups.Internal;
-    using Lanlavik.Data.Linq;
     using Lanlavik.Windows.Data.Internal;
     using Lanlavik.Rights;
-    using Lanlavik.Windows.UIParameters.Description;
-    using Lanlavik.Windows.UIContexts.Description;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Periodes.Entities;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

@@ -12,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Lookups;
-	using Lanlavik.Windows.Lookups.ExternalLookupKinds;
 	using Lanlavik.Windows.Lookups.LookupKinds;
 
 	using LookupKindBase = Lanlavik.Windows.Lookups.LookupKindBase;

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Views;
 using Lanlavik.Compta.Common;
 

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
 using CO.Res.Unlocalized;
-using Lanlavik.Compta.MoteurComptable.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTVA
 {

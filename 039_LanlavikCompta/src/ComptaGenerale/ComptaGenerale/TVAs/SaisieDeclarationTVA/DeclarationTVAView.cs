@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.UserInterface;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TypologiesTVA;
 using Lanlavik.Windows;
 using System.Globalization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences;
@@ -15,9 +13,7 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
-using Lanlavik.Windows.Factories;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Periodiques;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 
 

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
     using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieAcompteTVA;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Resources;
     using Lanlavik.Data;
 
     public static class AcompteTVAUIRules

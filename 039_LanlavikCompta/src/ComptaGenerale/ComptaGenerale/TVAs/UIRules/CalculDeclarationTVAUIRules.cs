@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
     using System.Windows;
     using System.Windows.Media;
     using Lanlavik.Compta.ComptaGenerale.Transverses;
-    using Lanlavik.Compta.Resources;
 
     public static class CalculDeclarationTVAUIRules
     {

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
 
     using Enumerations;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Resources;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Data;
     using Lanlavik.Rights;

@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views {
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.RelationshipDescription;
 
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 

@@ -8,27 +8,18 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Contracts;
-using Lanlavik.Compta.Contracts.Parameters;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Converters;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.ListInfos;
-using Lanlavik.Windows.Data.ListInfos.Filters;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyDescription.DataTemplates;
-using Lanlavik.Windows.Data.Properties;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Reporting;
 using Lanlavik.Compta.ComptaGenerale;
 using MWC = Lanlavik.CFGIP.General.Parametres.Tiers;
 using TvaUIRules = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views.ListInfos;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 {

@@ -5,26 +5,13 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Validation;
-using Lanlavik.Windows.Dialogs;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Controls.MasterView;
 using Lanlavik.Windows.Themes;
-using Lanlavik.Windows.Data.LightMasterView;
-using Lanlavik.Windows.Data.DefaultValues;
-using Lanlavik.Windows.Core.Reporting;
-using Lanlavik.Compta.Common.Client;
 using Lanlavik.Windows.Controls;
 using Lanlavik;
-using Lanlavik.Windows.Data.Parameters;
-using Lanlavik.Windows.Data.Profiles;
-using Lanlavik.Compta.Plateforme.Accesseurs.Gabarits;
-using Lanlavik.Compta.Plateforme.Accesseurs.Gabarits.Vues;
 using Lanlavik.Compta.Common.Entities;
-using GI.ExternalEntities.Comptabilite;
 using v10 = Lanlavik.Windows.Controls;
 using v40 = Lanlavik.Windows.Themes;
-using Lanlavik.Windows.Data.LightMasterView.Configuration;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites
 {

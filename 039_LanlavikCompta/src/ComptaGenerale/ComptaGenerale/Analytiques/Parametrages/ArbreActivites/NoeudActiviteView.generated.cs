@@ -1,7 +1,5 @@
 using System;
 using Lanlavik.Data;
-using Lanlavik.Data.ExternalEntities.Tracking;
-using Lanlavik.Data.Validation.Attributes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
 
 #region " Espace de noms global du projet "

@@ -3,8 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 {
 	using System;
 	using Lanlavik.Windows.Data;
-	using Lanlavik.Windows.Data.Service;
-	using Lanlavik.Windows.Data.Service.Client;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	using System.CodeDom.Compiler;
 	using System.Windows;

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.BindingModel;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 

@@ -4,13 +4,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Assembly;
-using Lanlavik.Windows.Metadata;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Data.Validation;
-using Lanlavik.Windows.Data.Dynamic;
-using Lanlavik.Windows.Data.Linq;
-using Lanlavik.Windows.Data.Linq.Dynamic;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 

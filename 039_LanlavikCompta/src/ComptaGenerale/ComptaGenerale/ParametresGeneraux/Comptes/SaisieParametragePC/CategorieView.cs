@@ -5,11 +5,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubrique;
-using Lanlavik.Windows.Data.Linq;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModesReglement;
-using Lanlavik.Compta.MoteurComptable.Entities;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ExerciceNormalise;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using System.Windows;
 

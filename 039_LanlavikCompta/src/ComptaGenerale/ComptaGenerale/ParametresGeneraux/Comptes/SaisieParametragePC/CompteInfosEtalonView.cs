@@ -6,9 +6,7 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC.Properties;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Windows.DataFramework.Internal;
 using Lanlavik.Data;
 using Lanlavik.Windows.Input;
 

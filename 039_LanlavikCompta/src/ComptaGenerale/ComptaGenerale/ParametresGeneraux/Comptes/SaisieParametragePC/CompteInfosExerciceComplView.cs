@@ -7,7 +7,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 //GEN-GUARD-BEGIN: USING registerConverters
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
-using Lanlavik.Windows.Converters;
 //GEN-GUARD-END: USING registerConverters
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC

@@ -8,7 +8,6 @@ using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Data.TransverseBase;
 using Lanlavik.Diagnostics;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

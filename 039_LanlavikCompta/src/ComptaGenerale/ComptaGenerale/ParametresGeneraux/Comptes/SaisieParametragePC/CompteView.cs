@@ -6,18 +6,13 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Banques.CompteBancaires;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Discret.SaisieDiscretTTC;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ExtraCompta.DonneesExtra;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ExtraCompta.DonneesExtraParLog;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.MoyensDePaiement;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
@@ -30,7 +25,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Foundation;
 using Lanlavik.Windows.Lookups;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC

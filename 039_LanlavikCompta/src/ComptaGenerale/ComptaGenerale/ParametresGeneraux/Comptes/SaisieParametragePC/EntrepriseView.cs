@@ -3,11 +3,9 @@ using System;
 using Lanlavik.Windows.Data;
 using System.ComponentModel;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.ValidationRules;
 using Lanlavik.Windows;
 using System.Xaml;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Helpers.Imaging;
 using System.Windows.Controls;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC
 {

@@ -4,9 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 	using System.Collections.Generic;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Primitives;
-	using Lanlavik.Windows.TaskDialog;
-	using Lanlavik.Windows.ServiceModel.MWC;
 	using Lanlavik.CFGIP.General.Tiers;
 	
 	/// <summary>This class is an entity view bound on entity <see cref="T:Lanlavik.CFGIP.General.Tiers.FournisseurCFGIP" />. An entity view allows the use of entity in the Lanlavik.Windows presentation framework. It provides properties on entity fields, value entities navigation properties, to populate collections in collection entities navigation properties and to expose entity references</summary>

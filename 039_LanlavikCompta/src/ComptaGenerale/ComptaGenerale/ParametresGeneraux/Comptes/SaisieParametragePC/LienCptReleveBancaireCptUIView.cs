@@ -1,9 +1,6 @@
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
-using Lanlavik.Windows.Resources;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ReleveBancaire.ManagedObjects;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ReleveBancaire.ParametresGeneraux;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC
 {

@@ -3,9 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 	using System;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Primitives;
-	using Lanlavik.Windows.TaskDialog;
-	using Lanlavik.Windows.ServiceModel.MWC;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
 	
 	/// <summary>This class is an entity view bound on entity <see cref="T:Lanlavik.CFGIP.General.Parametres.Tiers.Pays" />. An entity view allows the use of entity in the Lanlavik.Windows presentation framework. It provides properties on entity fields, value entities navigation properties, to populate collections in collection entities navigation properties and to expose entity references</summary>

@@ -5,8 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LettragesManuelsEtAutomatiquesEnComptabilite;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.RelevesBancaires;
     using Lanlavik.Compta.Common;
     using Lanlavik.Data;
     using Lanlavik.Data.Internal;
@@ -14,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.UITrees;
     using Lanlavik.Windows.Rights;
     using System;
     using System.CodeDom.Compiler;

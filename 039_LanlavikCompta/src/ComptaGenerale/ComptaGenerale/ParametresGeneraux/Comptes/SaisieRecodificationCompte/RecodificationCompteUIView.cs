@@ -8,13 +8,7 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Assembly;
-using Lanlavik.Windows.Metadata;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Data.Validation;
-using Lanlavik.Windows.Data.Dynamic;
-using Lanlavik.Windows.Data.Linq;
-using Lanlavik.Windows.Data.Linq.Dynamic;
 
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes;

@@ -3,11 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.DataSource;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Rules;
-using Lanlavik.Windows.Data.ServiceModel;
-using Lanlavik.Windows.Data.UIRules;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views

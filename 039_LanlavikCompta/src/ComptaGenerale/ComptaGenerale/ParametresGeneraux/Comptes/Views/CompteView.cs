@@ -2,11 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.DataSource;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Rules;
-using Lanlavik.Windows.Data.ServiceModel;
-using Lanlavik.Windows.Data.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views

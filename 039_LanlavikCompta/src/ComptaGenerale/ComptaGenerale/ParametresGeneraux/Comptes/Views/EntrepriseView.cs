@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 	using Lanlavik.Windows.Data;
 	using Lanlavik.CFGIP.General.Tiers;
 	using Lanlavik.CFGIP.General;
-	using Lanlavik.Windows.Data.Contracts;
 	using Lanlavik.Windows.Data.PropertyDescription;
 
 

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
     using System;
     using System.CodeDom.Compiler;
     using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
-    using Lanlavik.Windows.Communication;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using Lanlavik.CFGIP.General.Parametres.Droits;
-    using Lanlavik.Windows.Communication;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
     using Lanlavik.CFGIP.Common;
     using Lanlavik.CFGIP.General.Parametres.Droits;
     using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
-    using Lanlavik.Windows.Communication;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.Views;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.ExtensionMethods;
 using Lanlavik.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;

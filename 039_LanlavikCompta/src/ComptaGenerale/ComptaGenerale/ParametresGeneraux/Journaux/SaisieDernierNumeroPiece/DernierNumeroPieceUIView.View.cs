@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
 {
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ComptaGeneraleResources.Properties;
 
 	/// <summary>
 	/// Vue de <see cref="DernierNumeroPieceUI"/>.

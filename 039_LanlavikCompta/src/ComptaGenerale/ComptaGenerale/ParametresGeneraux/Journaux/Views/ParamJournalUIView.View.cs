@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
 	using Lanlavik.Windows.Data.PropertyDescription;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ComptaGeneraleResources.Properties;
 
 	/// <summary>
 	/// Vue de <see cref="ParamJournalUI"/>.

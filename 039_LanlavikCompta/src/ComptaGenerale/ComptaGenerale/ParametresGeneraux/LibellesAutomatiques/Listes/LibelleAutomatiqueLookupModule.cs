@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Lanlavik.Windows.UICustomization;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.ComponentModel;
@@ -12,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories.Listes;
 

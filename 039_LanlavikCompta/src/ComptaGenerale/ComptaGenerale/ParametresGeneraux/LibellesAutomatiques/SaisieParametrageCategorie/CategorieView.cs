@@ -7,11 +7,9 @@ using System.Windows.Media;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris;
 using Lanlavik.Data;
-using Lanlavik.Data.SingleItem;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 
-using Lanlavik.Compta.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;

@@ -5,17 +5,13 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rules;
 using Lanlavik.Windows.Lookups.Internal;
 using System.Windows;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.fachelp;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIRules.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIRules.ParametresGeneraux.Journaux;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissance
 {

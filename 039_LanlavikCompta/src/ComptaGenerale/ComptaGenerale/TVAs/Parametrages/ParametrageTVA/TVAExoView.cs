@@ -8,8 +8,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Actions;
-using Lanlavik.Windows.Utils;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA
 {

@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
       {
           Lanlavik.Wait.ShowWaitStatus();
           // Creates year N+1 from year N, carrying both criteria and balances over.
-          BusinessResult<Exercice> resultExercice = ExerciceServiceManager.CreerExercice(this.CurrentItem.ExerciceN1.DossierId, this.CurrentItem.ExerciceN.Entity, this.CurrentItem.ExerciceN1.UpdatingEntity, Periodes.Enumerations.TypeReportValeur.CriteresEtSoldes);
+          BusinessResult<Exercice> resultExercice = ExerciceServiceManager.CreerExercice(this.CurrentItem.ExerciceN1.DossierId, this.CurrentItem.ExerciceN.Entity, this.CurrentItem.ExerciceN1.UpdatingEntity, ExerciceRules.DonnerTousTypeReportValeur());
           if (resultExercice.IsSuccess && resultExercice.Value != null)
           {
               // Copies the server's code and id back, because AfficherModale returns this entity.

@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                                 // Only the immobilisation state of the exercise changes, to
                                 // ClosImmo; nothing is done when no file is current or the code
                                 // matches no exercise.
-                                result.Merge(ServiceProviderHelper<IExerciceService>.Instance.MettreAJourEtatExerciceImmos(dossier.Id, busResult.Value.Id, Enumerations.EtatExercice.ClosImmo));
+                                result.Merge(ServiceProviderHelper<IExerciceService>.Instance.MettreAJourEtatExerciceImmos(dossier.Id, busResult.Value.Id, Enumerations.EtatExercice.Clos));
                             }
                         }
                     }

@@ -88,8 +88,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
                 // Rebuilt in a fixed order: current year (Exercice), next year (Normal), then P-1
                 // to P-5. Whatever reads the list may depend on this order and on it holding seven
                 // items.
-                listePeriode.Add(PeriodesTravailUITransformation.ObtenirPeriodeTravailAPartirUI(this.Module.CurrentEntity.P, idEntreprise, idDomaine, TypePeriodeTravail.Exercice));
-                listePeriode.Add(PeriodesTravailUITransformation.ObtenirPeriodeTravailAPartirUI(this.Module.CurrentEntity.PPlus1, idEntreprise, idDomaine, TypePeriodeTravail.Normal));
+                listePeriode.Add(PeriodesTravailUITransformation.ObtenirPeriodeTravailAPartirUI(this.Module.CurrentEntity.P, idEntreprise, idDomaine, TypePeriodeTravail.P));
+                listePeriode.Add(PeriodesTravailUITransformation.ObtenirPeriodeTravailAPartirUI(this.Module.CurrentEntity.PPlus1, idEntreprise, idDomaine, TypePeriodeTravail.PPlus1));
                 listePeriode.Add(PeriodesTravailUITransformation.ObtenirPeriodeTravailAPartirUI(this.Module.CurrentEntity.PMoins1, idEntreprise, idDomaine,TypePeriodeTravail.PMoins1));
                 listePeriode.Add(PeriodesTravailUITransformation.ObtenirPeriodeTravailAPartirUI(this.Module.CurrentEntity.PMoins2, idEntreprise, idDomaine, TypePeriodeTravail.PMoins2));
                 listePeriode.Add(PeriodesTravailUITransformation.ObtenirPeriodeTravailAPartirUI(this.Module.CurrentEntity.PMoins3, idEntreprise, idDomaine, TypePeriodeTravail.PMoins3));

@@ -328,27 +328,27 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 		{
 			foreach (PeriodeTravail periodeTravail in listePeriodesTravail)
 			{
-				if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Pplus1))
+				if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PPlus1))
 				{
 					periodeTravail.EstActive = CurrentItem.PPlus1.EstActive.Value;
 				}
-				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins1))
+				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins1))
 				{
 					periodeTravail.EstActive = CurrentItem.PMoins1.EstActive.Value;
 				}
-				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins2))
+				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins2))
 				{
 					periodeTravail.EstActive = CurrentItem.PMoins2.EstActive.Value;
 				}
-				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins3))
+				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins3))
 				{
 					periodeTravail.EstActive = CurrentItem.PMoins3.EstActive.Value;
 				}
-				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins4))
+				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins4))
 				{
 					periodeTravail.EstActive = CurrentItem.PMoins4.EstActive.Value;
 				}
-				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins5))
+				else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins5))
 				{
 					periodeTravail.EstActive = CurrentItem.PMoins5.EstActive.Value;
 				}
@@ -705,7 +705,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 
 		private void MAJPeriodeUIAvecPeriodeMetier(PeriodeTravail periodeTravail, bool MAJUIView)
 		{
-			if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Pplus1))
+			if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PPlus1))
 			{
 				CurrentEntity.PPlus1 = PeriodesTravailUITransformation.ObtenirPeriodeTravailUI(periodeTravail);
 				if (MAJUIView)
@@ -717,31 +717,31 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 				if (MAJUIView)
 					CurrentItem.P.SetValues(CurrentEntity.P, true);
 			}
-			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins1))
+			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins1))
 			{
 				CurrentEntity.PMoins1 = PeriodesTravailUITransformation.ObtenirPeriodeTravailUI(periodeTravail);
 				if (MAJUIView)
 					CurrentItem.PMoins1.SetValues(CurrentEntity.PMoins1, true);
 			}
-			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins2))
+			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins2))
 			{
 				CurrentEntity.PMoins2 = PeriodesTravailUITransformation.ObtenirPeriodeTravailUI(periodeTravail);
 				if (MAJUIView)
 					CurrentItem.PMoins2.SetValues(CurrentEntity.PMoins2, true);
 			}
-			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins3))
+			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins3))
 			{
 				CurrentEntity.PMoins3 = PeriodesTravailUITransformation.ObtenirPeriodeTravailUI(periodeTravail);
 				if (MAJUIView)
 					CurrentItem.PMoins3.SetValues(CurrentEntity.PMoins3, true);
 			}
-			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins4))
+			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins4))
 			{
 				CurrentEntity.PMoins4 = PeriodesTravailUITransformation.ObtenirPeriodeTravailUI(periodeTravail);
 				if (MAJUIView)
 					CurrentItem.PMoins4.SetValues(CurrentEntity.PMoins4, true);
 			}
-			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.Moins5))
+			else if (periodeTravail.TypePeriodeTravail.Equals(TypePeriodeTravail.PMoins5))
 			{
 				CurrentEntity.PMoins5 = PeriodesTravailUITransformation.ObtenirPeriodeTravailUI(periodeTravail);
 				if (MAJUIView)

@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.VerrouillageMouvemen
       e.Params.EstCompteObligatoire = true;
       // Accepting codes that match no existing account lets a bound fall between real accounts.
       e.Params.AutoriseSaisieInexistant = true;
-      e.Params.CaractereCompletion = ParametresGeneraux.Comptes.Enumerations.CaractereCompletionCompte.CompleterAZero;
+      e.Params.CaractereCompletion = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.CaractereCompletionCompte.CaractereZero;
     }
 
     private void VerrouillageMouvementsCompteFinUIView_Initialize(object sender, InitializeLookupModuleEventArgs<CompteLookupParams> e)
@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.VerrouillageMouvemen
       e.Params.AutoriseSaisieInexistant = true;
       // The end bound pads with nines and the start bound with zeros, so a short prefix such as
       // "41" spans every account code beginning with it.
-      e.Params.CaractereCompletion = ParametresGeneraux.Comptes.Enumerations.CaractereCompletionCompte.CompleterANeuf;
+      e.Params.CaractereCompletion = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.CaractereCompletionCompte.CaractereNeuf;
     }
   }
 }

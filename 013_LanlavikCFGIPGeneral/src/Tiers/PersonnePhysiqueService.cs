@@ -76,7 +76,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         public BusinessResult SupprimerPhotoPersonnePhysique(PersonnePhysique personnePhysique)
         {
             personnePhysique.Photo = null;
-            return PersonnePhysiqueDalSql.ModifierPhotoPersonnePhysique(personnePhysique);
+            return PersonnePhysiqueDalSql.ModifierPhotoPersonnePhysique(personnePhysique, null);
         }
 
         public BusinessResult SupprimerPersonnePhysique(Guid idPersonnePhysique, ConnectBase connexion)
@@ -105,7 +105,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
         public BusinessResult<IEnumerable<PersonnePhysique>> LireListePersonnePhysique(IEnumerable<Guid> listeId)
         {
-            return PersonnePhysiqueDalSql.LirePersonnePhysique(listeId);
+            return PersonnePhysiqueDalSql.LirePersonnePhysique(listeId, null);
         }
 
         public BusinessResult<Dictionary<Guid, PersonnePhysique>> LireListePersonnePhysiqueParUtilisateurId(List<Guid> listeUtilisateurId)
@@ -238,7 +238,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                             foreach (Guid personnePhysiqueId in businessResultListePersonnePhysiqueAvecMauvaiseReferenceDescriptionId.Value.Keys)
                             {
                                 // On associe l'id de la bonne description afin de ne plus tomber sur le bug
-                                businessResult.Merge(PersonnePhysiqueDalSql.ModifiePersonnePhysiqueAucuneDescription(personnePhysiqueId, businessResultListePersonnePhysiqueAvecMauvaiseReferenceDescriptionId.Value[personnePhysiqueId]));
+                                businessResult.Merge(PersonnePhysiqueDalSql.ModifiePersonnePhysiqueAucuneDescription(personnePhysiqueId, businessResultListePersonnePhysiqueAvecMauvaiseReferenceDescriptionId.Value[personnePhysiqueId], null));
                             }
                         }
                     }

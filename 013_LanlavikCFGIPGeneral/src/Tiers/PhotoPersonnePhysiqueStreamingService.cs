@@ -31,7 +31,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 Photo = ConversionHelper.ConvertitStreamEnTableau(parametrePhotoPersonnePhysiqueStreaming.InStream),
             };
 
-            tempResponse.Br.Merge(PersonnePhysiqueDalSql.ModifierPhotoPersonnePhysique(personnePhysique));
+            tempResponse.Br.Merge(PersonnePhysiqueDalSql.ModifierPhotoPersonnePhysique(personnePhysique, null));
 
             return tempResponse;
         }

@@ -17,13 +17,13 @@ namespace Lanlavik.Compta.Common
         /// Indique si une licence CalreLix (gestion interne) est enregistrée. Aucune partie du programme ne
         /// l'enregistre ici : elle reste fausse et les intégrations vers la gestion interne sont refusées.
         /// </summary>
-        public static bool EstLicenceCalreLixEnregistree { get; set; }
+        public static bool EstLicenceCalreLixEnregistree { get; }
 
         /// <summary>
         /// Composant de chat de l'application (conteneur du bouton de chat), lu par réflexion ; null tant
         /// qu'aucun composant de chat n'est installé.
         /// </summary>
-        private object ChatBotOnTheApp { get; set; }
+        private object ChatBotOnTheApp { get; }
 
         /// <summary>
         /// Complément des traces d'exception : le dossier ouvert.

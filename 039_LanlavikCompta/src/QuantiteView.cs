@@ -1,5 +1,5 @@
 using System;using System.CodeDom.Compiler;using Lanlavik.Rights;using System.Windows.Controls;using Lanlavik.Windows.Data;using Lanlavik.Windows.Data.PropertyDescription;using Lanlavik.Data;using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;using Lanlavik.Compta.Common.Contracts;using Lanlavik.Compta.Common.UI;namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.SaisieParamQuantite
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.SaisieParamQuantite
 {
 /// <summary>
 /// Couche View pour la vue de saisie de la fiche quantité

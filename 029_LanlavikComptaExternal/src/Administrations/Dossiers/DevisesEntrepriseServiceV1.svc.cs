@@ -7,7 +7,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Domaine;
 using Lanlavik.Compta.External.Common;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Services;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;

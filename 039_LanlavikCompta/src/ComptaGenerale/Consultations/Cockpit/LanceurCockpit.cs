@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Consultations.Cockpit
 			return new DelegateCommand(
 				commandName: "OuvrirPageWebCommand",
 				commandOwnerType: commandOwnerType,
-				execute: OuvrirPageWebCommandExecuted);
+				executeMethod: OuvrirPageWebCommandExecuted);
 		}
 
 		private static void OuvrirPageWebCommandExecuted(object parameter)

@@ -24,8 +24,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Consultations.TableauxDeBord
 			return new DelegateCommand(
 				commandName: "OuvrirPageWebParametrageCommand",
 				commandOwnerType: commandOwnerType,
-				execute: OuvrirPageWebParametrageCommandExecuted,
-				canExecute: OuvrirPageWebParametrageCommandCanExecute);
+				executeMethod: OuvrirPageWebParametrageCommandExecuted,
+				canExecuteMethod: OuvrirPageWebParametrageCommandCanExecute);
 		}
 
 		private static void OuvrirPageWebParametrageCommandExecuted(object parameter)
@@ -82,8 +82,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Consultations.TableauxDeBord
 			return new DelegateCommand(
 				commandName: "OuvrirPageWebUtilisationCommand",
 				commandOwnerType: commandOwnerType,
-				execute: OuvrirPageWebUtilisationCommandExecuted,
-				canExecute: OuvrirPageWebUtilisationCommandCanExecute);
+				executeMethod: OuvrirPageWebUtilisationCommandExecuted,
+				canExecuteMethod: OuvrirPageWebUtilisationCommandCanExecute);
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using Lanlavik.ComponentModel;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 
 namespace Lanlavik.CFGIP.General.Administrations
 {

@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Lanlavik.Compta.External.Administrations.Dossiers
+{
+    /// <summary>
+    /// Devise d'une entreprise échangée par le service externe des devises
+    /// </summary>
+    [DataContract]
+    public class DeviseEntrepriseV1
+    {
+        /// <summary>
+        /// Code de la devise
+        /// </summary>
+        [DataMember]
+        public string Id { get; set; }
+
+        /// <summary>
+        /// Précision des prix unitaires
+        /// </summary>
+        [DataMember]
+        public int PrecisionPu { get; set; }
+
+        /// <summary>
+        /// Symbole de la devise
+        /// </summary>
+        [DataMember]
+        public string Symbole { get; set; }
+
+        /// <summary>
+        /// Arrondi des prix unitaires
+        /// </summary>
+        [DataMember]
+        public decimal? ArrondiPU { get; set; }
+
+        /// <summary>
+        /// Id du tiers entreprise
+        /// </summary>
+        [DataMember]
+        public Guid EntrepriseTiersId { get; set; }
+    }
+}

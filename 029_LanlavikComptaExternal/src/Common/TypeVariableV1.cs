@@ -12,6 +12,13 @@ namespace Lanlavik.Compta.External.Common
         Alphanumerique,
         Date,
         Periode,
-        SousDivision
+        SousDivision,
+        N,
+        M,
+        S,
+        Dt,
+        Do,
+        W,
+        L
     }
 }

@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.External.Preferences
 		/// Convertir un objet CO_PrefApplicationParametree en PrefApplicationParametreeV1.
 		/// </summary>
 		/// <param name="pref">Objet CO_PrefApplicationParametree.</param>
-		private static PrefApplicationParametreeV1 ConvertirCOPrefApplicationParametreeEnPrefApplicationParametreeV1(COCommonApplicationParametreePreferences.CO_PrefApplicationParametree pref)
+		private static PrefApplicationParametreeV1 ConvertirCOPrefApplicationParametreeEnPrefApplicationParametreeV1(Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences.CO_PrefApplicationParametree pref)
 		{
 			// Field-by-field copy; each value is paired with its "Obligatoire" flag, and a field
 			// added to either type must be added here too.

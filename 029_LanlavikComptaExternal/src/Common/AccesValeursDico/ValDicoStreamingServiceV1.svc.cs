@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                             // Any business type without a V1 counterpart is reported as Inconnu
                             // instead of failing the whole list.
                             default:
-                                variableExt.TypeVariable = TypeVariableV1.Inconnu;
+                                variableExt.TypeVariable = TypeVariableV1.Aucun;
                                 break;
                         }
                         variableExt.TypeListe = variable.Structure.Liste;

@@ -2,6 +2,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques;
 using Lanlavik.Windows.Input;
 using System;
+using Enumerations = Lanlavik.Compta.Common.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Aides
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Threading;
 using Lanlavik.Windows.Controls.Web;
@@ -12,6 +13,8 @@ namespace Lanlavik.Progiciel.Windows.Host
     public class WebInteropForm : UIForm
     {
         private readonly LanlavikAppWebInteropControl _webControl;
+
+        private Dictionary<string, string> _parametresPage;
 
         /// <summary>
         /// Formulaire vide, dont le contrôle web charge la page demandée.
@@ -52,6 +55,18 @@ namespace Lanlavik.Progiciel.Windows.Host
             return _webControl.ExecuteToWebWorld(command, args);
         }
 
+        /// <summary>
+        /// Prépare la page à afficher : son adresse, les paramètres remis à son contexte d'interopérabilité une fois
+        /// le moteur chargé, et le blocage de la fermeture tant qu'elle a des modifications en cours.
+        /// </summary>
+        internal void PreparerPage(string adresse, Dictionary<string, string> parametres, bool bloquerFermeture, string messageFermeture)
+        {
+            _webControl.DisableFormClosingOnPendingChange = bloquerFermeture;
+            _webControl.DisableFormClosingOnPendingChangeMessage = messageFermeture;
+            _parametresPage = parametres;
+            _webControl.Address = adresse;
+        }
+
         private void WebControl_ExecuteToManagedWorld(object sender, ExecuteToManagedWorldEventArgs e)
         {
             ExecuteToManagedWorld?.Invoke(this, e);
@@ -69,6 +84,10 @@ namespace Lanlavik.Progiciel.Windows.Host
                 {
                     _webControl.WebEngine.PopupOpening -= WebEngine_PopupOpening;
                     _webControl.WebEngine.PopupOpening += WebEngine_PopupOpening;
+                    if (_parametresPage != null)
+                    {
+                        _webControl.SetInteropContext(_parametresPage);
+                    }
                 }
             }), DispatcherPriority.Loaded);
         }

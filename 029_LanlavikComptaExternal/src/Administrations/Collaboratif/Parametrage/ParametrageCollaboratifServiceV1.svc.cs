@@ -8,7 +8,6 @@ using Lanlavik.Compta.External.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Domaine;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Rules.Administrations.Collaboratif.Parametrage;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
 using Lanlavik.Compta.External.Administrations.Dossiers;
 

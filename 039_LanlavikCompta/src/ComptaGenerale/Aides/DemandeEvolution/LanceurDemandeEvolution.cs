@@ -9,6 +9,7 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
+using Enumerations = Lanlavik.Compta.Common.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Aides.DemandeEvolution
 {

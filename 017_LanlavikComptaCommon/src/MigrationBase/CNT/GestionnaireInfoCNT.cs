@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Compta.Common.Services;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

@@ -2,6 +2,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 {
     using Lanlavik.Data;
     using Compta.Common.ApplicationParametree.Commun;
+    using Compta.Common.MoteurComptable.Commun;
 
     using System.Collections.Generic;
 

@@ -7,6 +7,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
     using System.ComponentModel;    
     using Lanlavik.Windows;
     using Lanlavik.Compta.Common.Ged.DataProviders;
+    using Lanlavik.Compta.Common.Ged.SelectionDocumentGed;
 
     /// <summary>
     /// Fournit la sélection d'un document GED depuis le poste Delphi 

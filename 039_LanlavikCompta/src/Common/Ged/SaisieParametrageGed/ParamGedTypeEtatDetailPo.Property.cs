@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.Common.UIContracts.SaisieParametrageGed;using Lanlavik.Importation.Client.UI;using Lanlavik.Compta.Common.UIRules;using Lanlavik.Compta.Common.UIEntities;using Lanlavik.Compta.Common.Rules;using Lanlavik.Compta.Common.Contracts;using Lanlavik.Compta.Common;using Lanlavik.Compta.Common.Client;using Lanlavik.Compta.Common.Entities;
+using Lanlavik.Compta.Common.UIEntities;using Lanlavik.Compta.Common;using Lanlavik.Compta.Common.Entities;
 
 namespace Lanlavik.Compta.Common.Ged.SaisieParametrageGed
 {

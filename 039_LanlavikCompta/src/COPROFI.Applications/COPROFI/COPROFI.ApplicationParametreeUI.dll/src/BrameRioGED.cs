@@ -9,7 +9,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Lookups.Parameters;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 {

@@ -251,6 +251,54 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Jokers
 
 			return result;
 		}
+
+		/// <summary>
+		/// Renvoyer les valeurs des jokers pour la télétransmission EDI-TDFC
+		/// </summary>
+		/// <param name="idDossier">Dossier en cours</param>
+		/// <param name="idExercice">Exercice en cours</param>
+		/// <param name="codeDestinataire">Code du destinataire de la télétransmission</param>
+		/// <param name="millesimeLiasse">Millésime de la liasse</param>
+		/// <returns>Objet encapsulant les valeurs de jokers</returns>
+		public BusinessResult<ValeurJokersEDITDFC> FournirValeurJokersEDITDFC(Guid idDossier, Guid idExercice, string codeDestinataire, string millesimeLiasse)
+		{
+			BusinessResult<ValeurJokersEDITDFC> result = new BusinessResult<ValeurJokersEDITDFC> { Value = new ValeurJokersEDITDFC { CodeDestinataire = codeDestinataire, Millesime = millesimeLiasse } };
+
+			// Le dossier et son entreprise donnent le code du dossier et le SIRET.
+			if (!idDossier.IsNullOrEmpty())
+			{
+				BusinessResult<Dossier> resultDossier = ContexteInstanceFor.InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(idDossier);
+				result.Merge(resultDossier);
+				if (resultDossier.IsSuccess && resultDossier.Value != null)
+				{
+					result.Value.CodeDossier = resultDossier.Value.Code;
+					if (resultDossier.Value.EstEntreprise && resultDossier.Value.DossierEntreprise != null)
+					{
+						BusinessResult<DPEntreprise> resultDPEntreprise = ContexteInstanceFor.InstanceFor<DPEntrepriseDataProvider>(DPEntrepriseDataProvider.Description).ChargerDPEntreprise(resultDossier.Value.DossierEntreprise.EntrepriseId);
+						result.Merge(resultDPEntreprise);
+						if (resultDPEntreprise.IsSuccess && resultDPEntreprise.Value != null)
+						{
+							result.Value.NumSiret = resultDPEntreprise.Value.NumeroSiret;
+						}
+					}
+				}
+			}
+
+			// L'exercice donne la période et son millésime (l'année de sa fin).
+			if (!idExercice.IsNullOrEmpty())
+			{
+				BusinessResult<Exercice> resultExercice = ContexteInstanceFor.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExercice(idDossier, idExercice);
+				result.Merge(resultExercice);
+				if (resultExercice.IsSuccess && resultExercice.Value != null)
+				{
+					result.Value.DateDebutPeriode = resultExercice.Value.DtDeb;
+					result.Value.DateFinPeriode = resultExercice.Value.DtFin;
+					result.Value.MillesimeExo = resultExercice.Value.DtFin.Year.ToString(CultureInfo.InvariantCulture);
+				}
+			}
+
+			return result;
+		}
 		#endregion Méthodes
 	}
 }

@@ -927,6 +927,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// Fin des formules de données mappées (les données non calculées sont exclues)
 		/// </summary>
 		ExclusionDonneesNonCalculees,
+		/// <summary>
+		/// La variable est livrée (critère de sélection d'une instance)
+		/// </summary>
+		VariableEstLivre,
 	}
 	/// <summary>
 	/// Oui / Non
@@ -1201,6 +1205,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("EnumStatutArchivee", 4)]
 		Archivee = 4,
+		/// <summary>
+		/// Paramétrage sans entête
+		/// </summary>
+		PARAM_SANS_ENTETE,
 	}
 	/// <summary>
 	/// Type d&#39;une classe de mappage
@@ -1437,6 +1445,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("TypeDonne_InstanceNuple", 10, VisibleInLookup=false)]
 		InstanceNuple = 10,
+		/// <summary>
+		/// Opérateur (noeud de manipulation)
+		/// </summary>
+		Operateur,
+		/// <summary>
+		/// Condition
+		/// </summary>
+		Condition,
 	}
 	/// <summary>
 	/// Types d&#39;écran
@@ -1463,5 +1479,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("Ecran développé", 3)]
 		EcranDeveloppe = 3,
+		/// <summary>
+		/// Ecran de travail
+		/// </summary>
+		EcranTravail,
 	}
 }

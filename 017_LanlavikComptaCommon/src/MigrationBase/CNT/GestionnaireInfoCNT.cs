@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

@@ -13,6 +13,7 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.Common.Jokers
 {

@@ -1,6 +1,7 @@
 using System.Windows.Media;
 
 using Lanlavik.Compta.Common.Ged.DataProviders;
+using Lanlavik.Data;
 using Lanlavik.Windows.Data.Internal;
 
 namespace Lanlavik.Compta.Common.Ged

@@ -766,8 +766,8 @@ namespace Lanlavik.Compta.Common.Ged
         {
             // Export is enabled as soon as either tab holds user-origin settings. A tab that is
             // not loaded counts as not user-origin.
-            e.CanExecute = (e.EntityView.CurrentItem.ParamGedEtat != null && e.EntityView.CurrentItem.ParamGedEtat.OrigineParametrage == EnumOrigineParametrage.Utilisateur)
-                || (e.EntityView.CurrentItem.ParamGedPlaquette != null && e.EntityView.CurrentItem.ParamGedPlaquette.OrigineParametrage == EnumOrigineParametrage.Utilisateur);
+            e.CanExecute = (e.EntityView.CurrentItem.ParamGedEtat != null && e.EntityView.CurrentItem.ParamGedEtat.OrigineParametrage == EnumOrigineParametrage.Personnalise)
+                || (e.EntityView.CurrentItem.ParamGedPlaquette != null && e.EntityView.CurrentItem.ParamGedPlaquette.OrigineParametrage == EnumOrigineParametrage.Personnalise);
         }
 
         /// <summary>
@@ -873,7 +873,7 @@ namespace Lanlavik.Compta.Common.Ged
                 ParamGedEtatView paramGedEtatView = e.EntityView.ParentView as ParamGedEtatView;
                 // Rows are written at validation time only for user-origin settings. Standard
                 // settings are never written from here.
-                if (paramGedEtatView.OrigineParametrage == EnumOrigineParametrage.Utilisateur)
+                if (paramGedEtatView.OrigineParametrage == EnumOrigineParametrage.Personnalise)
                 {
                     BusinessResult br;
                     IParamGedService dataProvider = ServiceProviderHelper<IParamGedService>.Instance;
@@ -905,7 +905,7 @@ namespace Lanlavik.Compta.Common.Ged
                 ParamGedPlaquetteView paramGedPlaquetteView = e.EntityView.ParentView as ParamGedPlaquetteView;
                 // Same rule as report rows: only user-origin booklet settings are persisted on
                 // validation.
-                if (paramGedPlaquetteView.OrigineParametrage == EnumOrigineParametrage.Utilisateur)
+                if (paramGedPlaquetteView.OrigineParametrage == EnumOrigineParametrage.Personnalise)
                 {
                     BusinessResult br;
                     IParamGedService dataProvider = ServiceProviderHelper<IParamGedService>.Instance;

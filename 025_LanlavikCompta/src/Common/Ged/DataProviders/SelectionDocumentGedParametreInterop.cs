@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.Common.Ged.DataProviders
     public class SelectionDocumentGedParametreInterop
     {
         [DataMember]
-        public Guid Id { get; set; }
+        public Guid? Id { get; set; }
 
         [DataMember]
         public string CheminCompletGED { get; set; }

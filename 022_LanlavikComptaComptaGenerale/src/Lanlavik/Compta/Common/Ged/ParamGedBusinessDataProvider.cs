@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.Common.Ged
         public ParamGedEtat BasculerVersParamGedEtatStd(Guid idParamGedEtatPerso, out BusinessResult br)
         {
             //Supprimer les états du paramétrage personnalisé
-            ServiceProviderHelper<IParamGedService>.Instance.SupprimerParamGedEtat(idParamGedEtatPerso, EnumOrigineParametrage.Fonction, out br);
+            ServiceProviderHelper<IParamGedService>.Instance.SupprimerParamGedEtat(idParamGedEtatPerso, EnumOrigineParametrage.Personnalise, out br);
 
             if (br.IsSuccess)
             {
@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.Common.Ged
         private static void EnregistrerAjoutParamGedEtat(ParamGedEtat paramGedEtat, List<ParamGedTypeEtatDetail> listeTypeEtatAjout, Dictionary<ParamGedEtatDetail, Guid> dicEtatDetailAjout, BusinessResult br)
         {
             //Enregistrer les ajouts dans le cas personnalisé
-            if (paramGedEtat.OrigineParametrage == EnumOrigineParametrage.Fonction)
+            if (paramGedEtat.OrigineParametrage == EnumOrigineParametrage.Personnalise)
             {
                 // Ajout des nouveaux types d'états
                 if (listeTypeEtatAjout.Count > 0)
@@ -355,7 +355,7 @@ namespace Lanlavik.Compta.Common.Ged
                 }
                 else
                 {
-                    this.ControlerParamGedPlaquetteInternal(paramGedPlaquette, listePlaquetteInterop, listePlaquetteSupprime, br);
+                    ControlerParamGedPlaquetteInternal(paramGedPlaquette, listePlaquetteInterop, listePlaquetteSupprime, br);
                 }
             }
             return paramGedPlaquette;
@@ -388,7 +388,7 @@ namespace Lanlavik.Compta.Common.Ged
         public ParamGedPlaquette BasculerVersParamGedPlaquetteStd(Guid idParamGedPlaquettePerso, out BusinessResult br)
         {
             //Supprimer les plaquettes du paramétrage personnalisé
-            ServiceProviderHelper<IParamGedService>.Instance.SupprimerParamGedPlaquette(idParamGedPlaquettePerso, EnumOrigineParametrage.Fonction, out br);
+            ServiceProviderHelper<IParamGedService>.Instance.SupprimerParamGedPlaquette(idParamGedPlaquettePerso, EnumOrigineParametrage.Personnalise, out br);
 
             if (br.IsSuccess)
             {
@@ -478,7 +478,7 @@ namespace Lanlavik.Compta.Common.Ged
         private static void EnregistrerAjoutParamGedPlaquette(ParamGedPlaquette paramGedPlaquette, List<ParamGedPlaquetteDetail> listePlaquetteAjout, BusinessResult br)
         {
             //Enregistrer les ajouts dans le cas personnalisé
-            if (paramGedPlaquette.OrigineParametrage == EnumOrigineParametrage.Fonction)
+            if (paramGedPlaquette.OrigineParametrage == EnumOrigineParametrage.Personnalise)
             {
                 // Ajout des nouvelles plaquettes
                 if (listePlaquetteAjout.Count > 0)

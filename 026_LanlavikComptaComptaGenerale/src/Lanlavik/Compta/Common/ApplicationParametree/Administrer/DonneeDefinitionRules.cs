@@ -140,8 +140,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // The invariant string includes any '-' sign, so a negative value uses up one
                     // of the allowed digits.
                     return VerifierTailleEntier(valeur.Value.ToString(CultureInfo.InvariantCulture), (int)digitsBefore);
-                case EnumTypeDonnee.Entier:
-                    return true;
             }
 
             return true;

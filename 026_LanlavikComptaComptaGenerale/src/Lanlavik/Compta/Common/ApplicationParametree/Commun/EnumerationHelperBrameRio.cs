@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             return null;
         }
 
-        public static TEnum? ObtenirEnumDepuisValeurParametre<TEnum, T>(T valeurParam, int indiceParam) where TEnum : struct
+        public static TEnum? ObtenirEnumDepuisValeurParametre<TEnum, T>(T valeurParam, uint indiceParam) where TEnum : struct
         {
             foreach (TEnum enumValue in Enum.GetValues(typeof(TEnum)))
             {

@@ -3,10 +3,11 @@ using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 
-namespace Lanlavik.Compta.Common.Services
+namespace Lanlavik.Compta.Common.MigrationBase
 {
     /// <summary>
-    /// Service de moulinette de la base comptable : suivi de la vérification des projets CNT.
+    /// Service de moulinette de la base comptable : traitements de mise à jour de la base et suivi
+    /// de la vérification des projets CNT.
     /// </summary>
     [ServiceContract]
     [StandardFaults]
@@ -29,5 +30,23 @@ namespace Lanlavik.Compta.Common.Services
         /// </summary>
         [OperationContract]
         BusinessResult<bool> VerifierPresenceCNT();
+
+        /// <summary>
+        /// Inverse les clés étrangères de la base après les moulinettes.
+        /// </summary>
+        [OperationContract]
+        BusinessResult InverserFKs();
+
+        /// <summary>
+        /// Lance les traitements qui suivent les moulinettes.
+        /// </summary>
+        [OperationContract]
+        BusinessResult LancerTraitementsApresMoulinettes();
+
+        /// <summary>
+        /// Met à jour les tables de la base.
+        /// </summary>
+        [OperationContract]
+        BusinessResult MettreAJourTables(bool forcerMiseAJour);
     }
 }

@@ -13,6 +13,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     public class ExerciceContexte
     {
         [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
         public DateTime DateFin { get; set; }
     }
 }

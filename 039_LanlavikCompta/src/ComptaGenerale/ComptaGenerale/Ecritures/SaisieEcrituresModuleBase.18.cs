@@ -14,7 +14,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
-using LanlavikMoteurComptableEntities = Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.GED;

@@ -31,8 +31,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Listes;
-using IMapping = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.ClassesTechniques.IMapping;
-using Mapping = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.ClassesTechniques.Mapping;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModèlesEcriture; //Référence pour transformation UI
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
@@ -28,14 +27,8 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
-using Constants = Lanlavik.Compta.Common.Constants;
-using Message = Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.MessageHandler.Message;
-using Project = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Project;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.Réconciliations;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Ecritures_reportées;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Modèle;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

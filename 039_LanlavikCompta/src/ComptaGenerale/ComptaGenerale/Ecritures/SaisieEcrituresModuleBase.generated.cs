@@ -55,9 +55,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <returns>True si la récapitulation TVA est affichée, false sinon</returns>
         [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentPosition))]
         [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + EcritureUIView.__JournalId)]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentPosition))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.Count))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeEcritureRecapTVA) + "." + nameof(BindingListView<RecapTVAEcritureUI>.IsEmpty))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Lanlavik.Windows.Data.ListView<MouvementUIView>.CurrentPosition))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Lanlavik.Windows.Data.ListView<MouvementUIView>.Count))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeEcritureRecapTVA) + "." + nameof(Lanlavik.Windows.Data.ListView<EcritureRecapTVAView>.IsEmpty))]
         public bool EstRecapTvaAAfficherCasSoldeAuto
         {
             // Shows the VAT recap in the automatic balancing case. It is false unless the VAT
@@ -608,9 +608,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// Droit vente d'immobilisation sur une écriture
         /// </summary>
         [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentPosition))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentPosition))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentItem) + "." + nameof(Entities.MouvementCompte.CompteId))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentItem) + "." + nameof(Entities.MouvementCompte.MontantCredit))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Lanlavik.Windows.Data.ListView<MouvementUIView>.CurrentPosition))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Lanlavik.Windows.Data.ListView<MouvementUIView>.CurrentItem) + "." + nameof(MouvementUIView.CompteId))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Lanlavik.Windows.Data.ListView<MouvementUIView>.CurrentItem) + "." + nameof(MouvementUIView.MontantCredit))]
         public virtual Rights.RightType CessionImmoCommandRightType
         {
             get

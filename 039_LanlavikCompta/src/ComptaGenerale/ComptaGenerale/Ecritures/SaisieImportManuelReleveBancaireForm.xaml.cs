@@ -34,6 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Progiciel.Windows;
     using Lanlavik.Windows.Controls;
     using Lanlavik.Windows.Lookups.Internal;
+    using Lanlavik.Windows.Lookups;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 
     /// <summary>

@@ -30,7 +30,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-using Args = Lanlavik.Compta.ComptaGenerale.Common.UIFunctionArgLibrary;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

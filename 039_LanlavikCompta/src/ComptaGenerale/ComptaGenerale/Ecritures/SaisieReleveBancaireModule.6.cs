@@ -46,9 +46,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <summary>
         /// Gets description property VisibiliteDevaliderOperation.
         /// </summary>
-        [DependOn(nameof(CurrentItems) + "[" + nameof(CurrentItems.AnyItems) + "]." + nameof(EcritureUIView.InfosReleveBancaire) + "." + nameof(EcritureUIView.InfosReleveBancaire.Etat))]
+        [DependOn(nameof(CurrentItems) + "[" + Lanlavik.Data.ListViewBase.DependOnAnyItemsMarker + "]." + nameof(EcritureUIView.InfosReleveBancaire) + "." + nameof(EcritureUIView.InfosReleveBancaire.Etat))]
         [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentPosition))]
-        [DependOn(nameof(CurrentItems) + "[" + nameof(CurrentItems.AnyItems) + "]." + nameof(EcritureUIView.IsSelected))]
+        [DependOn(nameof(CurrentItems) + "[" + Lanlavik.Data.ListViewBase.DependOnAnyItemsMarker + "]." + nameof(EcritureUIView.IsSelected))]
         public System.Windows.Visibility VisibiliteDevaliderOperation
         {
             get
@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// Gets description property DroitsFusionnerOperations.
         /// </summary>
         [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.SelectionState))]
-        [DependOn(nameof(CurrentItems) + "[" + nameof(CurrentItems.AnyItems) + "]." + nameof(EcritureUIView.IsSelected))]
+        [DependOn(nameof(CurrentItems) + "[" + Lanlavik.Data.ListViewBase.DependOnAnyItemsMarker + "]." + nameof(EcritureUIView.IsSelected))]
         public RightType DroitsFusionnerOperations
         {
             get

@@ -62,6 +62,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // The lookup uses FiltreDateExercice rather than the filter passed in.
             return InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(FiltreDateExercice, dateExo);
         }
+
+        /// <summary>
+        /// Charge l'exercice du dossier à partir de son identifiant
+        /// </summary>
+        public BusinessResult<Exercice> ChargerExerciceParId(Guid dossierId, Guid exerciceId)
+        {
+            return InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParId(dossierId, exerciceId);
+        }
         #endregion IFournisseurDonneesExercice
 
         #region commande ImporterReleveBancaire

@@ -1,9 +1,7 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Windows;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Interface;
 using Lanlavik.Windows.DocumentManagement.Viewers;
 using System;
 using System.Windows;

@@ -7,7 +7,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Progiciel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents.VisualisationDocumentEnLigne
 {

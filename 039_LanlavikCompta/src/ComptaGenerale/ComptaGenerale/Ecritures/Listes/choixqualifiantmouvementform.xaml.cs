@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.ComponentModel;
 using Lanlavik.Progiciel.Windows;

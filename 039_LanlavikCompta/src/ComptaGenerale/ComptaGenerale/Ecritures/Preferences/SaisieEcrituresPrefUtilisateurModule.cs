@@ -12,6 +12,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Windows.Lookups.Internal;
+using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;

@@ -4,6 +4,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     using System.CodeDom.Compiler;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Lookups;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
 
     public class CompteBancaireReleveBancaireView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.CompteBancaireReleveBancaire>
     {

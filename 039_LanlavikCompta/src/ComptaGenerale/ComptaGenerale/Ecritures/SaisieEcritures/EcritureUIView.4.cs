@@ -183,6 +183,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         public static readonly EntityValueProperty<EcritureUI, EcritureUIView, string> NumeroOperationProperty = new EntityValueProperty<EcritureUI, EcritureUIView, string>("NumeroOperation");
         public static readonly EntityValueProperty<EcritureUI, EcritureUIView, string> CodeOperationProperty = new EntityValueProperty<EcritureUI, EcritureUIView, string>("CodeOperation");
 
+        /// <summary>Noms des propriétés, pour les dépendances déclarées par attribut.</summary>
+        public const string __DossierId = "DossierId";
+        public const string __ExerciceId = "ExerciceId";
+        public const string __JournalId = "JournalId";
+
         public static readonly EntityValueProperty<EcritureUI, EcritureUIView, Guid> DossierIdProperty = new EntityValueProperty<EcritureUI, EcritureUIView, Guid>("DossierId");
 
         public static readonly EntityValueProperty<EcritureUI, EcritureUIView, Guid> ExerciceIdProperty = new EntityValueProperty<EcritureUI, EcritureUIView, Guid>("ExerciceId");

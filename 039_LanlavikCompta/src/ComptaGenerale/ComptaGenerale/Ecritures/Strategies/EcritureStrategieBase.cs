@@ -142,6 +142,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             }
         }
 
+        /// <summary>
+        /// Fournit l'instance des règles d'interface de la saisie propre à la stratégie (aucune pour la stratégie de base)
+        /// </summary>
+        protected virtual SaisieEcrituresUIRulesBase DonnerInstanceSaisieEcrituresUIRulesBase()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Fournit l'instance des règles de la saisie propre à la stratégie (aucune pour la stratégie de base)
+        /// </summary>
+        protected virtual SaisieEcrituresRulesBase DonnerInstanceSaisieEcrituresRulesBase()
+        {
+            return null;
+        }
+
 
         /// <summary>
         /// Provider de données creation d'écritures GC

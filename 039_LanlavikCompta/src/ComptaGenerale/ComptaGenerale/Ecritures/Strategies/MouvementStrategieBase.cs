@@ -105,6 +105,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
         /// </summary>
         private SaisieEcrituresMvtRulesBase _saisieEcrituresMvtRulesBase;
 
+        /// <summary>
+        /// Fournit l'instance des règles d'interface des mouvements propre à la stratégie (aucune pour la stratégie de base)
+        /// </summary>
+        protected virtual SaisieEcrituresMvtUIRulesBase DonnerInstanceSaisieEcrituresMvtUIRulesBase()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Fournit l'instance des règles des mouvements propre à la stratégie (aucune pour la stratégie de base)
+        /// </summary>
+        protected virtual SaisieEcrituresMvtRulesBase DonnerInstanceSaisieEcrituresMvtRulesBase()
+        {
+            return null;
+        }
+
         public BusinessResult<RightType> DonnerDroitsCompteLibelle()
         {
             return this.SaisieEcrituresMvtUIRulesBase.DonnerDroitCompteLibelle(this.FournisseurDonneesEcriture);

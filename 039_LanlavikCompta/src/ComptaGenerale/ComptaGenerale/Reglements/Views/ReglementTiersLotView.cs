@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
     {
         #region Champs
 
-        private Comptes.Compte _compte;
+        private ParametresGeneraux.Comptes.Compte _compte;
         #endregion
 
         #region Propriétés liées au Modèle
@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
         /// Retourne le compte de façon optimisée (récupère toujours le même exercice)
         /// </summary>
         [DependOn("CompteReglementId")]
-        public Comptes.Compte Compte
+        public ParametresGeneraux.Comptes.Compte Compte
         {
             get
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using IWSchema = Lanlavik.Windows.Data.Schema;
 using IWData = Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

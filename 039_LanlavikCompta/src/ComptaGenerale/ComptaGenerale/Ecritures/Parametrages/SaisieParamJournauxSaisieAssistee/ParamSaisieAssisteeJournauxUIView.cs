@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using IWSchema = Lanlavik.Windows.Data.Schema;
 using IWData = Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -7,6 +7,7 @@ using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamLocalSynchroReleveBancaire;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires
 {
@@ -40,11 +41,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		public static readonly EntityReferenceProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBPrefDomaine, ParamReleveBancaireCFONBPrefDomaineView> PreferenceParametreProperty = new EntityReferenceProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBPrefDomaine, ParamReleveBancaireCFONBPrefDomaineView>("PreferenceParametre");
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.Common.ParamReleveBancaireCFONBAjoutLib, ParamReleveBancaireCFONBAjoutLibView> AjoutLibellesProperty = new EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.Common.ParamReleveBancaireCFONBAjoutLib, ParamReleveBancaireCFONBAjoutLibView>("AjoutLibelles");
+		public static readonly EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, ParamReleveBancaireCFONBAjoutLibView> AjoutLibellesProperty = new EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, ParamReleveBancaireCFONBAjoutLibView>("AjoutLibelles");
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		public static readonly EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBInversionLib, ParamReleveBancaireCFONBInversionLibView> InversionLibellesProperty = new EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBInversionLib, ParamReleveBancaireCFONBInversionLibView>("InversionLibelles");
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.Common.ParamReleveBancaireCFONBCorrespondanceLib, ParamReleveBancaireCFONBCorrespondanceLibView> CorrespondanceLibellesProperty = new EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.Common.ParamReleveBancaireCFONBCorrespondanceLib, ParamReleveBancaireCFONBCorrespondanceLibView>("CorrespondanceLibelles");
+		public static readonly EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, ParamReleveBancaireCFONBCorrespondanceLibView> CorrespondanceLibellesProperty = new EntityListProperty<ParamRelevesBancairesAutomatiques, ParamRelevesBancairesAutomatiquesView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, ParamReleveBancaireCFONBCorrespondanceLibView>("CorrespondanceLibelles");
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		public int? Id
 		{

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
 using Lanlavik.Data;
+using Lanlavik.Windows.Controls;
 using Microsoft.Windows.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus

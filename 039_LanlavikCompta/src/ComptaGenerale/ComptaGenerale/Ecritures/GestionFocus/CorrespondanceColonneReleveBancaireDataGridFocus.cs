@@ -447,6 +447,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus
 		
 		#endregion
 
+		/// <summary>
+		/// Donne la colonne focalisable d'une colonne de la grille du relevé bancaire, depuis sa propriété bindée
+		/// (chemin depuis la ligne d'écriture) ; toute colonne de la grille doit en avoir une.
+		/// </summary>
+		/// <param name="colonne">La colonne de la grille</param>
+		/// <returns>La colonne focalisable</returns>
+		public static SaisieReleveBancaireColonneFocalisableEcri GetEnumColonne(Microsoft.Windows.Controls.DataGridColumn colonne)
+		{
+			return DonnerEnumColonne(Lanlavik.Windows.Controls.DataGridColumnHelper.GetBindingPath(colonne), TypeGrilleProvenanceFocus.Aucune).Value;
+		}
+
 		#endregion
 
 	}

@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
         /// </summary>
         public bool EstVirementGenere()
         {
-            if (TypeReglement == TypeReglement.PrelevementSEPA)
+            if (TypeReglement == TypeReglement.Prelevement)
             {
                 if (DateVirement.HasValue)
                     return DateExecutionVirement.HasValue;

@@ -378,7 +378,7 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
         // Lines older than 90 days before today are purged. For example, on 01/06 the limit is
         // 03/03. The same date is shown in the confirmation message.
         DateTime dateLimite = DateTime.Today.AddDays(-90);
-        if (Lanlavik.Windows.DialogBox.Confirm(ApplicationResources.Instance.GetStringByLanguage(CultureInfo.CurrentUICulture, new[] { "ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ConsultationTamponReleveBancaireForm.MessagePurge" }, dateLimite.ToShortDateString())) == MessageBoxResult.OK)
+        if (Lanlavik.Windows.DialogBox.Confirm(ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ConsultationTamponReleveBancaireForm.MessagePurge", CultureInfo.CurrentUICulture, dateLimite.ToShortDateString())) == MessageBoxResult.OK)
         {
             // Pending edits have to be saved or cancelled first, because the list is reloaded
             // after the purge.
@@ -407,7 +407,7 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
         // Closing the dialog by any other means keeps it stable without saving.
         if (IsEditing)
         {
-            MessageBoxResult alerteActivationEdition = DialogBox.ShowMessage(ApplicationResources.Instance.GetStringByLanguage(CultureInfo.CurrentUICulture, new[] { "ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ConsultationTamponReleveBancaireForm.MessageChgtEnCours" }),
+            MessageBoxResult alerteActivationEdition = DialogBox.ShowMessage(ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ConsultationTamponReleveBancaireForm.MessageChgtEnCours", CultureInfo.CurrentUICulture),
                                                                          MessageBoxButton.YesNoCancel);
             if (alerteActivationEdition == MessageBoxResult.Yes)
             {
@@ -568,7 +568,7 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
     {
         // The state of buffered operations is assigned only after statements have been linked to
         // client records. If linking fails, that step is skipped.
-        BusinessResult brAssociationReleveDossier = ServiceProviderHelper<IReleveBancaireTamponService>.Instance.AssocierRelevesAuxDossiers();
+        BusinessResult brAssociationReleveDossier = ServiceProviderHelper<IReleveBancaireTamponService>.Instance.AssocierRelevesAuxDossiers(null, null);
 
         if (brAssociationReleveDossier.IsSuccess)
         {

@@ -1943,7 +1943,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult<Activite> resultat = new BusinessResult<Activite>();
             FournisseurDonneesEcritureEtalons fournisseurDonneesEcritureEtalons = new FournisseurDonneesEcritureEtalons();
-            BusinessResult<ResultatCreation> brResultatCreation = fournisseurDonneesEcritureEtalons.CreerActivitesAnalytique(dossierId, exerciceId, codeActivite);
+            BusinessResult<ResultatCreation> brResultatCreation = fournisseurDonneesEcritureEtalons.CreerActivitesAnalytique(dossierId, exerciceId, codeActivite, null, null);
 
             resultat.Merge(brResultatCreation);
 

@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="montantCredit">Montant crédit du mvt</param>
         /// <param name="typeSoldeParDefaut">Type de solde par défaut passé en paramètre s'il y a besoin de rentrer un solde avec un montant nul</param>
         /// <returns>Enumération indiquand si le solde est en débit ou en crédit</returns>
-        public static TypeSolde DonnerTypeSolde(decimal? montantDebit, decimal? montantCredit, TypeSolde? typeSoldeParDefaut)
+        public static TypeSolde DonnerTypeSolde(decimal? montantDebit, decimal? montantCredit, TypeSolde? typeSoldeParDefaut = null)
         {
             // A null amount counts as zero, so debit = null with credit = 30 gives Credit, and
             // debit = 30 with credit = null gives Debit.

@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             // A new helper is built on each call rather than obtained through InstanceFor.
             FournisseurDonneesEcritureEtalons fournisseurEcritureEtalon = new FournisseurDonneesEcritureEtalons();
 
-            var resulCreationActivite = fournisseurEcritureEtalon.CreerActivitesAnalytique(dossierId, exerciceId, codeActivite);
+            var resulCreationActivite = fournisseurEcritureEtalon.CreerActivitesAnalytique(dossierId, exerciceId, codeActivite, null, null);
             {
                 retour.Merge(resulCreationActivite);
 

@@ -116,7 +116,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                                                 dossierId,
                                                 false,
                                                 EntreeComptaUIContext.DefaultContext.CodeCollaborateur,
-                                                resultDossier.Value.Code));
+                                                resultDossier.Value.Code,
+                                                EntreeComptaUIContext.DefaultContext.IdEntreprise));
                                         }
                                         else
                                         {

@@ -382,11 +382,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             {
                 if (donnee == TypeAutreDonneeCpt.DateRelatif1 || donnee == TypeAutreDonneeCpt.DateRelatif2)
                 {
-                    bizRes = MouvementStrategie.DonnerDroitsAffichageDate(true, ecritureUI.DossierId, ecritureUI.ExerciceId, compteId, donnee);
+                    bizRes = MouvementStrategie.DonnerDroitsAffichageDate(true, ecritureUI.DossierId, ecritureUI.ExerciceId, compteId, donnee, null);
                 }
                 else if (donnee == TypeAutreDonneeCpt.QuantiteRelatif1 || donnee == TypeAutreDonneeCpt.QuantiteRelatif2)
                 {
-                    bizRes = MouvementStrategie.DonnerDroitsAffichageQte(true, ecritureUI.DossierId, ecritureUI.ExerciceId, compteId, donnee);
+                    bizRes = MouvementStrategie.DonnerDroitsAffichageQte(true, ecritureUI.DossierId, ecritureUI.ExerciceId, compteId, donnee, null);
                 }
                 else if (donnee == TypeAutreDonneeCpt.Numero)
                 {

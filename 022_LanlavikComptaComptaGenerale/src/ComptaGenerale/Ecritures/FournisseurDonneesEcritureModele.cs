@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         #region Axes Analytiques
         public BusinessResult<IEnumerable<Axe>> DonnerListeAxe(Guid dossierId, Guid exerciceId)
 		{
-			return AxeDataProvider.ChargerListeAxe(dossierId: dossierId, exerciceId: exerciceId);
+			return AxeDataProvider.ChargerListeAxe(domaineId: null, dossierId: dossierId, exerciceId: exerciceId);
 		}
 
 		public BusinessResult<Axe> DonnerAxeParId(Guid dossierId, Guid exerciceId, Guid axeId)

@@ -49,6 +49,8 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollabor
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
+using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

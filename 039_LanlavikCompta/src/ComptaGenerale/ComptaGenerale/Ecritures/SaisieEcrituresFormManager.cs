@@ -16,6 +16,7 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
+using UIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

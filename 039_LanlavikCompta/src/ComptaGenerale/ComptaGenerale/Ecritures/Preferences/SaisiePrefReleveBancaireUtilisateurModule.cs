@@ -14,6 +14,7 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
 using Lanlavik.Data;
 using Lanlavik.Rights;
+using LookupKinds = Lanlavik.Windows.Lookups.LookupKinds;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
 {

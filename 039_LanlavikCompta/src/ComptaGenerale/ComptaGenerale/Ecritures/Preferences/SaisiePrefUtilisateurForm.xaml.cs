@@ -14,6 +14,7 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
+using LookupKinds = Lanlavik.Windows.Lookups.LookupKinds;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
 {

@@ -18,6 +18,7 @@ using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
+using LookupKinds = Lanlavik.Windows.Lookups.LookupKinds;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Preferences
 {

@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using TypeAccesComptaCollaboratif = Lanlavik.CFGIP.General.Parametres.Tiers.TypeAccesComptaCollaboratif;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {

@@ -24,6 +24,7 @@ using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Rights;
+using DevisesRules = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.DevisesRules;
 #endregion
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {

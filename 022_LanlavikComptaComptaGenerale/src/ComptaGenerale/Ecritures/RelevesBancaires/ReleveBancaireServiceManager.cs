@@ -3,6 +3,7 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System.Collections.Generic;
+using Streaming = Lanlavik.ServiceModel.Streaming;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {

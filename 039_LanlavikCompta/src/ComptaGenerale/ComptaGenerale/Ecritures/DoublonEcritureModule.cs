@@ -22,6 +22,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
+using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

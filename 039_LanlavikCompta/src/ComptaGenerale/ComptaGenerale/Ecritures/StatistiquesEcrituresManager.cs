@@ -16,6 +16,7 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.IO;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
+using Lanlavik.ServiceModel.Streaming;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
                                                Nullable<DateTime>> e)
         {
             var dateSaisie = e.ProposedValue;
-            BusinessResult<List<Exercice>> resultatListeExercices = GetInstance<ExerciceDataProvider>().ChargerListeExercice(UIContextBase<EntreeComptaUIContext>.GetContext(this).DossierId);
+            BusinessResult<List<Exercice>> resultatListeExercices = InstanceFor<ExerciceDataProvider>().ChargerListeExercice(UIContextBase<EntreeComptaUIContext>.GetContext(this).DossierId);
 
             // The fiscal-year check only runs when loading succeeds and returns at least one year.
             // With no years, any date is accepted here.
@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
             // Merges the result into the validation result. It uses the file's VAT reference date,
             // the other reconciliations' dates and the creation/edit flag.
             e.BusinessResult.Merge(PointagesRules.ControlerRapprochement(e.UpdatedValue,
-                                                                        GetInstance<ContextDossierCourant>().DateReferenceTVA,
+                                                                        InstanceFor<ContextDossierCourant>().DateReferenceTVA,
                                                                         () => e.EntityView.DateRapprochement,
                                                                         this.listeDateAutresRapprochements,
                                                                         this.estModification)

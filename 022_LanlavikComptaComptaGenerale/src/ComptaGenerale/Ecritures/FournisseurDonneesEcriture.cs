@@ -49,6 +49,8 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollabor
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
+using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {
@@ -1943,7 +1945,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult<Activite> resultat = new BusinessResult<Activite>();
             FournisseurDonneesEcritureEtalons fournisseurDonneesEcritureEtalons = new FournisseurDonneesEcritureEtalons();
-            BusinessResult<ResultatCreation> brResultatCreation = fournisseurDonneesEcritureEtalons.CreerActivitesAnalytique(dossierId, exerciceId, codeActivite);
+            BusinessResult<ResultatCreation> brResultatCreation = fournisseurDonneesEcritureEtalons.CreerActivitesAnalytique(dossierId, exerciceId, codeActivite, null, null);
 
             resultat.Merge(brResultatCreation);
 

@@ -142,6 +142,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             }
         }
 
+        /// <summary>
+        /// Fournit l'instance des règles d'interface de la saisie propre à la stratégie (aucune pour la stratégie de base)
+        /// </summary>
+        protected virtual SaisieEcrituresUIRulesBase DonnerInstanceSaisieEcrituresUIRulesBase()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Fournit l'instance des règles de la saisie propre à la stratégie (aucune pour la stratégie de base)
+        /// </summary>
+        protected virtual SaisieEcrituresRulesBase DonnerInstanceSaisieEcrituresRulesBase()
+        {
+            return null;
+        }
+
 
         /// <summary>
         /// Provider de données creation d'écritures GC
@@ -366,11 +382,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             {
                 if (donnee == TypeAutreDonneeCpt.DateRelatif1 || donnee == TypeAutreDonneeCpt.DateRelatif2)
                 {
-                    bizRes = MouvementStrategie.DonnerDroitsAffichageDate(true, ecritureUI.DossierId, ecritureUI.ExerciceId, compteId, donnee);
+                    bizRes = MouvementStrategie.DonnerDroitsAffichageDate(true, ecritureUI.DossierId, ecritureUI.ExerciceId, compteId, donnee, null);
                 }
                 else if (donnee == TypeAutreDonneeCpt.QuantiteRelatif1 || donnee == TypeAutreDonneeCpt.QuantiteRelatif2)
                 {
-                    bizRes = MouvementStrategie.DonnerDroitsAffichageQte(true, ecritureUI.DossierId, ecritureUI.ExerciceId, compteId, donnee);
+                    bizRes = MouvementStrategie.DonnerDroitsAffichageQte(true, ecritureUI.DossierId, ecritureUI.ExerciceId, compteId, donnee, null);
                 }
                 else if (donnee == TypeAutreDonneeCpt.Numero)
                 {

@@ -20,6 +20,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
+using TypeSolde = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations.TypeSolde;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
@@ -958,7 +959,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             TypeActivite = TypeActivite.AvecSans;
             TypeAffectation = TypeAffectation.Affectées;
             TypeEcriture = ModeFiscalGestion.Fiscal;
-            TypeSolde = TypeSolde.Tous;
+            TypeSolde = TypeSolde.TousPosition;
 
             // On récupère les infos dans le service de gestion de vue (favoris / dernière fenêtre).
             Dictionary<string, string> dicValeursFiltres = VueModule.DonnerFiltreParDefaut();
@@ -1452,7 +1453,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
         /// <returns>Sélectionné ou pas.</returns>
         private bool FiltreTypeSolde(PreviewFilterEventArgs<LigneBalanceAnaUIView> e)
         {
-            if (TypeSolde != TypeSolde.Tous)
+            if (TypeSolde != TypeSolde.TousPosition)
             {
                 // A balance above zero counts as debit and a balance below zero as credit. A zero
                 // balance is kept only when Tous is chosen.
@@ -2323,7 +2324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
         /// <summary>
         /// Propriété du type de solde.
         /// </summary>
-        public static readonly ViewValueProperty<ConsultationBalanceAnaModule, TypeSolde> TypeSoldeProperty = new ViewValueProperty<ConsultationBalanceAnaModule, TypeSolde>("TypeSolde", TypeSolde.Tous);
+        public static readonly ViewValueProperty<ConsultationBalanceAnaModule, TypeSolde> TypeSoldeProperty = new ViewValueProperty<ConsultationBalanceAnaModule, TypeSolde>("TypeSolde", TypeSolde.TousPosition);
 
         /// <summary>
         /// Propriété du prix unitaire total de la quantité 1.

@@ -13,7 +13,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Journal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls;
 
 #endregion Using Directives

@@ -11,8 +11,6 @@ using Lanlavik.Data.Internal;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
-using LanlavikCompta.ComptaGenerale.ControlLibrary;
-using LanlavikCompta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.ControlLibrary;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 {

@@ -11,12 +11,6 @@ using Lanlavik.Data.Internal;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.ViewModel;
-using Lanlavik.Windows.UI.LookupWindows;
-using Lanlavik.Windows.UIContracts;
-using LanlavikCompta.ComptaGenerale.ControlLibrary;
-using LanlavikCompta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.ControlLibrary;
-using OVF = Lanlavik.Data.AdvancedFilter.OverViewField;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 {

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Listes.Resources;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows;

@@ -4,6 +4,7 @@ using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.SaisieParamQuantite;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes;
 using Lanlavik.Compta.Common;

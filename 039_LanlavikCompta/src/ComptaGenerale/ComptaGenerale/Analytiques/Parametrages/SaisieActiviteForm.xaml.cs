@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Scope;
 using Lanlavik.Windows.Host;
 using Lanlavik.Progiciel.Windows;
 

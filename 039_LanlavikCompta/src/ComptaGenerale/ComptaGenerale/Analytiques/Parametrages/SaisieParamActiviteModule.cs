@@ -14,6 +14,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.SaisieParamActivite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
+using ActiviteQuantiteView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.SaisieParamActivite.ActiviteQuantiteView;
+using LigneGroupeActiviteView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.SaisieParamActivite.LigneGroupeActiviteView;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;

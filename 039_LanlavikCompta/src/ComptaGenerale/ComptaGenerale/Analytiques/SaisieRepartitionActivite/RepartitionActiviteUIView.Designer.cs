@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
     /// <b>View</b> designer file for <see cref="RepartitionActiviteUI"/>.
     /// </summary>
     [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-    public partial class RepartitionActiviteUIView : Lanlavik.Windows.Data.EntityViewBase<RepartitionActiviteUI>, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionActivite.IRepartitionActivite
+    public partial class RepartitionActiviteUIView : Lanlavik.Windows.Data.EntityViewBase<RepartitionActiviteUI>, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.IRepartitionActivite
     {
         #region Properties
 

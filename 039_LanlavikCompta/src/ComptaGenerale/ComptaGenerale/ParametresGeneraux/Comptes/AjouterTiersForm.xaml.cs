@@ -5,7 +5,6 @@ using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Progiciel.Windows.I18n;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes

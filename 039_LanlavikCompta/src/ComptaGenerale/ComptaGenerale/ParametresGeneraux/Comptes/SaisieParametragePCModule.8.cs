@@ -23,7 +23,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using IwCommandKinds = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC.SaisieParametragePCCompteUIView.IwCommandKinds;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes
 {

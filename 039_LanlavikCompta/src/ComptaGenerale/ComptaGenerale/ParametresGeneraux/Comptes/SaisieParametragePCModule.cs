@@ -12,7 +12,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
+using static Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;

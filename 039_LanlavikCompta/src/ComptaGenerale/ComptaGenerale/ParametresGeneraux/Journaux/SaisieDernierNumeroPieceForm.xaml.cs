@@ -6,9 +6,7 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.UI;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Progiciel.Windows.Localization;
 using Lanlavik.ServiceModel;
 
 

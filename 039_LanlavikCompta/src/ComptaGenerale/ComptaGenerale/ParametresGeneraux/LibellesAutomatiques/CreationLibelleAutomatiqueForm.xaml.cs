@@ -10,10 +10,8 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using LanlavikProgiciel = Lanlavik.Progiciel;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Entities.Controls;
 using Lanlavik.Rights;
 using Lanlavik.ComponentModel;
-using Lanlavik.Windows.Data.Entities.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques

@@ -13,7 +13,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using GCharacteristic = Lanlavik.Windows.Data.Entities.UIEntities.GenericCharacteristic;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques
 {

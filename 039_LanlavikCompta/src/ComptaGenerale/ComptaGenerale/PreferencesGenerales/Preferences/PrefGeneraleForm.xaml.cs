@@ -1,10 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Preferences.PreferencesGenerales.Configurations;
-using Lanlavik.Compta.Configuration;
-using Lanlavik.Compta.Configuration.Navigation;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Controls.Events;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences
 {

@@ -1,7 +1,6 @@
 using System.Reflection;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences.SaisieDeviseDossier;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

@@ -1,5 +1,5 @@
 using System;using System.CodeDom.Compiler;using Lanlavik.Rights;using System.Windows.Controls;using Lanlavik.Windows.Data;using Lanlavik.Windows.Data.PropertyDescription;using Lanlavik.Data;using System.Collections.Generic;
-using Lanlavik.Compta.Common;using Lanlavik.Compta.Common.Contracts;using Lanlavik.Compta.Common.UI;using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
+using Lanlavik.Compta.Common;using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.SaisieParamModeleQuantite

@@ -5,7 +5,6 @@ using Lanlavik.Data.Expressions;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Services.Contracts;
 using Lanlavik.Windows.Input;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;

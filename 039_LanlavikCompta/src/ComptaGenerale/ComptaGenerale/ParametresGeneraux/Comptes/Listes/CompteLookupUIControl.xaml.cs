@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Lors dun close sur la fenetre, on decable tous les evenements pour liberer les objets.
         /// </summary>
-        protected override void OnClose()
+        public override void OnClose()
         {
             // On décable les QueryExecute au cas où il y en aurait.
             base.OnClose();

@@ -2,8 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 {
 	using global::Lanlavik.CFGIP.General.Tiers;
 	using global::Lanlavik.CFGIP.General.Parametres.Tiers;
-	using global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIEntities.Fournisseurs;
-	using global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIEntities.Fournisseurs.Compta;
 	using global::Lanlavik.Windows.Data;
 	using global::Lanlavik.Windows.Data.PropertyDescription;
 

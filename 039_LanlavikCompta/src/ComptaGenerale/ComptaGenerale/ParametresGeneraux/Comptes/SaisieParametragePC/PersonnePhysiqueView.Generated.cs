@@ -11,7 +11,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC
 {
     
-    public class PersonnePhysiqueView : Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC.TiersView<Lanlavik.CFGIP.General.Tiers.PersonnePhysique>
+    public class PersonnePhysiqueView : Lanlavik.CFGIP.General.Tiers.TiersView<Lanlavik.CFGIP.General.Tiers.PersonnePhysique>
     {
         
         [GeneratedCode(@"Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", @"12.33.0.0")]

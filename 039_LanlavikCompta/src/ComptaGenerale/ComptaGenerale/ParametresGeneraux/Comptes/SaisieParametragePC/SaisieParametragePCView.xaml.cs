@@ -1,14 +1,9 @@
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC;
-using Lanlavik.Compta.Framework.UI.Common;
-using Lanlavik.Compta.Rules;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Messages;
-using Lanlavik.Windows.ViewsManagement;
-using Lanlavik.Windows.Visual;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

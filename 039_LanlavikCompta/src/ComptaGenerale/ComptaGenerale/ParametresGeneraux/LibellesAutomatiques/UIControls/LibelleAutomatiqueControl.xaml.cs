@@ -4,13 +4,11 @@ using System.Windows.Markup;
 
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Rules;
 
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General;
 using Lanlavik.CFGIP.General.Contracts;
 
-using Lanlavik.Windows.Extension;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.UIControls

@@ -26,7 +26,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using System.Collections.Generic;
-using ContexteTraitementESDossier = Lanlavik.Compta.Common.Administrations.ContexteTraitementESDossier;
+using ContexteTraitementESDossier = Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ContexteTraitementESDossier;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 

@@ -3,6 +3,7 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
+using ElreNexEtatDossiersRetour = Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage.ElreNexEtatDossiersRetour;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.InvoiceSync;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Client;

@@ -20,6 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Transverses.EnvoiMail;
     using GestionDossiers.FicheEntreprise;
     using SaisieFicheEntreprise;
+    using EntrepriseImagesUI = SaisieFicheEntreprise.LogosTiersView;
 
     /// <summary>
     /// Représente le controleur du module de Saisie de la fiche d'une entreprise.

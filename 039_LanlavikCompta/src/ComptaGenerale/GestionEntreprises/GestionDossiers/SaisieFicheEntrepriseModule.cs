@@ -11,8 +11,8 @@ using Lanlavik.Windows.Data.Internal;
 using Microsoft.Win32;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise;
 
-using CFGIP.General.Contracts;
-using CFGIP.General.Rules;
+using Lanlavik.CFGIP.General.Contracts;
+using Lanlavik.CFGIP.General.Rules;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 
 using EntrepriseUI = Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise.EntrepriseUI;

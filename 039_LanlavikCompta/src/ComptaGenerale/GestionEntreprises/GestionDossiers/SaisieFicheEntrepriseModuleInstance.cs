@@ -18,11 +18,8 @@ using System.ServiceModel;
 using IMessageContract = System.Runtime.Serialization.IExtensibleDataObject;
 using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale;
-using static Lanlavik.CO.Common.Client.ServicesClients;
-using IM = Lanlavik.Compta.ComptaGenerale.GestionEntreprise.Migration.Modals;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.ServiceModel;
-using GI.Applications.Contracts.Data.RemotingContractsV2_01;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers

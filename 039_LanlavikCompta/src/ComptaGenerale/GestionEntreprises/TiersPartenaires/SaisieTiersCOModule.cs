@@ -33,7 +33,7 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
-using GestionLicences = Lanlavik.CFGIP.Graphics.Cng.GestionLicences;
+using CompteBancaireView = Lanlavik.CFGIP.General.Tiers.CompteBancaireView;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;

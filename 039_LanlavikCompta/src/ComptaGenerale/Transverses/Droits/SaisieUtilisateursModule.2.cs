@@ -18,6 +18,7 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Application = Lanlavik.CFGIP.Common.Application;
+using SaisieUtilisateurVisuel = Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateurCfgipVisuel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
     public class SaisieUtilisateursModule : SaisieUtilisateursCfgipModule<SaisieUtilisateurVisuel, SaisieUtilisateurs.SaisieUtilisateurVisuelView> {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
+using ElreNexEtatDossiersRetour = Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage.ElreNexEtatDossiersRetour;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data;

@@ -4,6 +4,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
     using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
+    using Lanlavik.Windows.Data.PropertyDescription;
     using System;
     using System.CodeDom.Compiler;
 

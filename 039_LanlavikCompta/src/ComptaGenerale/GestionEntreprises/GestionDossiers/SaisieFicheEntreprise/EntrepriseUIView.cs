@@ -23,6 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.CFGIP.General.Parametres;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
+    using AdresseView = Lanlavik.CFGIP.General.Tiers.AdresseView;
     using Lanlavik.CFGIP.General.Rules;
     using Lanlavik.CFGIP.General.Rules.Tiers;
     using Lanlavik.CFGIP.General.Tiers;

@@ -622,7 +622,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// car il y a un problème de concurrence sur les opérations!
         /// </summary>
         /// <param name="entrepriseUIView"></param>
-        public void RecopieDonneesCoordonneesEnreprise(Lanlavik.Compta.Common.Entreprises.EntrepriseUIView entrepriseUIView)
+        public void RecopieDonneesCoordonneesEnreprise(EntrepriseUIView entrepriseUIView)
         {
             // Identification is checked, but Coordonnees is dereferenced below without a check, so
             // callers must supply it.
@@ -692,7 +692,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// car il y a un problème de concurrence sur les opérations!
         /// </summary>
         /// <param name="entrepriseUIView"></param>
-        public void RecopieDonneesImmatriculation(Lanlavik.Compta.Common.Entreprises.EntrepriseUIView entrepriseUIView)
+        public void RecopieDonneesImmatriculation(EntrepriseUIView entrepriseUIView)
         {
             // Immatriculation is read without a null check here. Callers must supply it whenever
             // the entreprise view is not null.
@@ -743,7 +743,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		/// Recopie les champs coordonnées de l'entreprise sur l'établissement.
 		/// </summary>
 		/// <param name="entrepriseUIView">Une VueEntreprise</param>
-		public void RecopieDonneesCoordonneesEntreprise(Lanlavik.Compta.Common.Entreprises.EntrepriseUIView entrepriseUIView)
+		public void RecopieDonneesCoordonneesEntreprise(EntrepriseUIView entrepriseUIView)
 		{
 			if (entrepriseUIView != null)
 			{

@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         #region Generated xtensions zone
 
-        private static void InformationAssujetissementIdProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<c::TvaEntrepriseUI, c::TvaEntrepriseUIView, System.Nullable<Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement>> e)
+        private static void InformationAssujetissementIdProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<c::TvaEntrepriseUI, TvaEntrepriseUIView, System.Nullable<Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement>> e)
         {
             if (e.CurrentValue == InformationAssujetissement.NON)
             {
@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             }
         }
 
-        private static void JourLimiteDepotProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<c::TvaEntrepriseUI, c::TvaEntrepriseUIView, string> e)
+        private static void JourLimiteDepotProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<c::TvaEntrepriseUI, TvaEntrepriseUIView, string> e)
         {
                 int jour;
                 if (Int32.TryParse(e.ProposedValue, out jour))

@@ -3,6 +3,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits.SaisieUtilisateurs
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
+    using SaisieUtilisateurVisuel = Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateurCfgipVisuel;
 
     /// <summary>
     /// Classe representant la vue des données de <see cref="SaisieUtilisateurVisuel"/>

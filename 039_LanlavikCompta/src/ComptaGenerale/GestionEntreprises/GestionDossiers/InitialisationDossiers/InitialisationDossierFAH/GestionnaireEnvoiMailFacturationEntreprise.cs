@@ -9,6 +9,8 @@ using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH
 {
+    using Distributeur = Lanlavik.CFGIP.General.Tiers.Distributeur;
+
     /// <summary>
     /// Helper pour gérer l'envoi des mails liés au cycle de vie d'une entreprise.
     /// </summary>

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
     using Entities;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
     using Lanlavik.Data;
-    using Res.Unlocalized;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -12,7 +12,7 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.DialogBox;
+using static Lanlavik.Windows.DialogBox;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Common;
 

@@ -29,7 +29,6 @@ using Microsoft.Win32;
 using Action = System.Action;
 using DateHelper = Lanlavik.DateHelper;
 using EnumException = Lanlavik.Exceptions.EnumException;
-using ReportContext = Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.Rapports.ConsultationContrat.ReportContext;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat
 {

@@ -35,7 +35,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Data.Internal;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Common.EntitiesVisuel;
-using ComptaClientInterop = Lanlavik.Compta.ComptaClient.Interop;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat
 {

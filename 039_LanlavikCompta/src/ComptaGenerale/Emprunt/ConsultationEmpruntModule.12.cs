@@ -218,6 +218,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             }
         }
 
+        /// <summary>
+        /// Traite les messages reçus par le gestionnaire des notifications du module.
+        /// </summary>
+        public void TraiterMessagesRecus()
+        {
+            NotificationManager.TraiterMessages();
+        }
+
         #endregion
     }
 }

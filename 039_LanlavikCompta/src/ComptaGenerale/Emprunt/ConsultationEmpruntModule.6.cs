@@ -29,8 +29,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using LanlavikWPFToolkit.Controls.Viewer;
-using LanlavikWPFToolkit.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

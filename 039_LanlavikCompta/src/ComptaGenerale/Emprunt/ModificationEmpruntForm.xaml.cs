@@ -13,7 +13,6 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using System.Windows.Threading;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Windows.Info;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

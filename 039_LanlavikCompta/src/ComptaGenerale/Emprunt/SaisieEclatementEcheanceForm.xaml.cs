@@ -9,7 +9,6 @@ using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using GI.ExternalEntities.Emprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

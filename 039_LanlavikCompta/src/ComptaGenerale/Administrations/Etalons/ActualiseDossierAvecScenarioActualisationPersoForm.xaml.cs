@@ -11,7 +11,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;
 
-using ComptaResources = Lanlavik.Compta.Common.CompaRes.Unlocalized.LocalizationKeys;
 
 #endregion Espace de noms
 

@@ -27,6 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 	using Lanlavik.Windows.Controls;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.Internal;
+	using Lanlavik.Windows.Data.PropertyDescription;
 	using Lanlavik.Windows.Lookups;
 	using Lanlavik.Windows.Lookups.Internal;
 

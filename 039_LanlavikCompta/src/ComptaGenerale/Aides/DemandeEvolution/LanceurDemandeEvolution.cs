@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Aides.DemandeEvolution
             }
         }
 
-        private static void LancerSiteUpvotySiHorsModeIndiv(Enumerations.ModeFonctionnementApplication modeFonctionnement)
+        private static void LancerSiteUpvotySiHorsModeIndiv(Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication modeFonctionnement)
         {
             var urlSiteUpvotyHorsModeIndiv = DemandeEvolutionRules.ObtenirUrlUpvotyHorsModeIndiv(modeFonctionnement);
             // A mode with no URL opens nothing.

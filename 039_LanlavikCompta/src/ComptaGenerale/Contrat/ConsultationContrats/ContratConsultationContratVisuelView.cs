@@ -9,7 +9,7 @@ using System.Windows.Media;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Framework;using Lanlavik.Data;
+using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel;

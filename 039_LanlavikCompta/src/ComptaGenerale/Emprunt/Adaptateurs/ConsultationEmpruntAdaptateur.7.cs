@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 {
-    using Commun;
     using ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using DataProviders;

@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
 
         #endregion
 
-        private static void ModeRemboursementProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, CompteCompta.EnumModeRemboursementEmprunt> e)
+        private static void ModeRemboursementProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, EnumModeRemboursementEmprunt> e)
         {
             EmpruntSaisieVisuelView empruntSaisieVisuel = sender as EmpruntSaisieVisuelView;
 

@@ -9,7 +9,6 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using System.Windows;
-using Res = Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion.Resources.DefusionDossierGCForm;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;

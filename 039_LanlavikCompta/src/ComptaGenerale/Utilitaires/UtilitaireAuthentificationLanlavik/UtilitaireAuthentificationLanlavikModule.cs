@@ -1,6 +1,5 @@
 using System;
 using System.Text.Json;
-using GI.ExternalEntities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;

@@ -6,7 +6,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Controls;
-using LanlavikDataEntities = Lanlavik.Data.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ServiceModel;

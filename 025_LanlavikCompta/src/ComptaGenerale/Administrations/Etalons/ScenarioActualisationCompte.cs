@@ -10,6 +10,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
     public class ScenarioActualisationCompte
     {
         /// <summary>
+        /// Nom de la description de l'entité, porté par sa vue.
+        /// </summary>
+        public const string EntityDescription = "Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCompte";
+
+        /// <summary>
         /// Identifiant unique - Fait partie de la PK
         /// </summary>
         [DataMember]

@@ -9,6 +9,7 @@ using Lanlavik.Data;
 using Lanlavik.GI.External.GestionInterne.Tiers;
 using System.Linq;
 using System;
+using TypeAccesComptaCollaboratif = Lanlavik.CFGIP.General.Parametres.Tiers.TypeAccesComptaCollaboratif;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Dossiers
 {

@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
         /// </summary>
         private void DoFiltresChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (this.HasViolations() || this.HasWarnings())
+            if (this.HasViolation(BusinessViolationLevel.Error) || this.HasViolation(BusinessViolationLevel.Warning))
             {
                 EstEnErreur = true;
                 return;

@@ -7,6 +7,8 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.ServiceModel;
 using System;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
+using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 {

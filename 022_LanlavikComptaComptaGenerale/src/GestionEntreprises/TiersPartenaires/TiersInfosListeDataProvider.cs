@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					cachedResult = cachedResult.Where(t => t.EstVisibleDansListes);
 				}
 				// RoleTiers
-				if (filtres.RoleTiers != EnumRoleTiers.roleEmpty)
+				if (filtres.RoleTiers != EnumRoleTiers.Tous)
 				{
 					cachedResult = cachedResult.Where(t => t.RoleTiers == filtres.RoleTiers);
 				}

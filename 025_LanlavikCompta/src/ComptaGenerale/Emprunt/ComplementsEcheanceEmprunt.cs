@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
     {
         /// <summary> Date d'échéance. </summary>
         [DataMember]
-        public DateTime DateEcheance { get; set; }
+        public DateTime? DateEcheance { get; set; }
 
         /// <summary> Statut de l'échéance. </summary>
         [DataMember]

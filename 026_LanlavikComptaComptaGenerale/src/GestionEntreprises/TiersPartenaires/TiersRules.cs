@@ -2,6 +2,7 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;

@@ -4,6 +4,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
 using Lanlavik.Data;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 {

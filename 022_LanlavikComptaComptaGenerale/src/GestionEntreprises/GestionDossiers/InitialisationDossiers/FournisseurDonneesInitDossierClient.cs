@@ -7,6 +7,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.CFGIP.General.Tiers;
 using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
+using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
 using Lanlavik.GI.External.GestionInterne.Tiers.Clients;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers

@@ -12,6 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 	using Lanlavik.Data;
+	using Math = Lanlavik.Math;
 
 	#region Classe FicheEntrepriseRules
 

@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Lis
 			// not limited to a single role.
 			return new TiersLookupParams
 			{
-				RoleTiers = EnumRoleTiers.None,
+				RoleTiers = EnumRoleTiers.Tous,
 				EstSelectionRoleTiersPossible = true
 			};
 		}

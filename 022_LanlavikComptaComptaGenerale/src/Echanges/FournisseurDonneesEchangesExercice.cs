@@ -43,6 +43,108 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             return CompteDataProvider.ChargerCompteParId(dossierId, exerciceId, compteId);
         }
 
+        /// <summary>
+        /// Retourner le compte de l'exercice à partir de son numéro, complété à la taille des comptes du dossier
+        /// </summary>
+        /// <param name="dossierId">identifiant du dossier</param>
+        /// <param name="exerciceId">identifiant de l'exercice</param>
+        /// <param name="noCompte">numéro de compte</param>
+        /// <param name="tailleCompteDossier">taille des comptes du dossier</param>
+        /// <param name="niveauContenuCompte">Niveau de contenu du compte à récupérer</param>
+        /// <returns>Le compte, null s'il n'existe pas</returns>
+        public BusinessResult<Compte> DonnerCompte(Guid dossierId, Guid exerciceId, string noCompte, int tailleCompteDossier, NiveauContenuCompte niveauContenuCompte)
+        {
+            return DonnerCompte(dossierId, exerciceId, noCompte, tailleCompteDossier, niveauContenuCompte, null);
+        }
+
+        /// <summary>
+        /// Retourner le compte de l'exercice à partir de son numéro, du type demandé s'il est précisé
+        /// </summary>
+        /// <param name="dossierId">identifiant du dossier</param>
+        /// <param name="exerciceId">identifiant de l'exercice</param>
+        /// <param name="noCompte">numéro de compte</param>
+        /// <param name="tailleCompteDossier">taille des comptes du dossier</param>
+        /// <param name="niveauContenuCompte">Niveau de contenu du compte à récupérer</param>
+        /// <param name="typeCompte">type du compte recherché, null pour tous les types</param>
+        /// <returns>Le compte, null s'il n'existe pas ou n'est pas du type demandé</returns>
+        public BusinessResult<Compte> DonnerCompte(Guid dossierId, Guid exerciceId, string noCompte, int tailleCompteDossier, NiveauContenuCompte niveauContenuCompte, TypeCompte? typeCompte)
+        {
+            BusinessResult<Compte> result = new BusinessResult<Compte>();
+            if (string.IsNullOrWhiteSpace(noCompte))
+            {
+                return result;
+            }
+
+            BusinessResult<Compte> resultCompte = CompteDataProvider.ChargerCompteParNumero(dossierId, exerciceId, CompteRules.MettreAJourLongueurCompte(noCompte, tailleCompteDossier, typeCompte));
+            result.Merge(resultCompte);
+            if (resultCompte.IsSuccess && resultCompte.Value != null
+                && (!typeCompte.HasValue || (resultCompte.Value.CompteInfosBase != null && resultCompte.Value.CompteInfosBase.TypeCompte == typeCompte.Value)))
+            {
+                result.Value = resultCompte.Value;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Indique si le compte centralisateur a des comptes auxiliaires
+        /// </summary>
+        /// <param name="dossierId">identifiant du dossier</param>
+        /// <param name="compteCentralisateurId">identifiant du compte centralisateur</param>
+        /// <returns>True s'il a des auxiliaires</returns>
+        public BusinessResult<bool> CompteCentralisateurAComptesAuxiliaires(Guid dossierId, Guid compteCentralisateurId)
+        {
+            return ServiceProviderHelper<ICompteService>.Instance.CompteCentralisateurAComptesAuxiliaires(dossierId, compteCentralisateurId);
+        }
+
+        /// <summary>
+        /// Retourner la liste des comptes étalon du dossier
+        /// </summary>
+        /// <param name="dossierId">identifiant du dossier</param>
+        /// <param name="fournisseurParamGen">fournisseur des paramètres généraux</param>
+        /// <returns>La liste des comptes étalon</returns>
+        public BusinessResult<List<CompteEtalon>> DonnerListeCompteEtalon(Guid dossierId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.IFournisseurDonneesParametresGeneraux fournisseurParamGen)
+        {
+            return fournisseurParamGen.DonnerListeComptesEtalon(dossierId);
+        }
+
+        /// <summary>
+        /// Retourner l'identifiant du compte à partir de son numéro, sur tous les exercices du dossier
+        /// </summary>
+        /// <param name="dossierId">identifiant du dossier</param>
+        /// <param name="noCompte">numéro de compte</param>
+        /// <param name="tailleCompteDossier">taille des comptes du dossier</param>
+        /// <returns>L'identifiant du compte, null s'il n'existe pas</returns>
+        public BusinessResult<Guid?> DonnerCompteId(Guid dossierId, string noCompte, int tailleCompteDossier)
+        {
+            return DonnerCompteId(dossierId, noCompte, tailleCompteDossier, null);
+        }
+
+        /// <summary>
+        /// Retourner l'identifiant du compte à partir de son numéro, du type demandé s'il est précisé
+        /// </summary>
+        /// <param name="dossierId">identifiant du dossier</param>
+        /// <param name="noCompte">numéro de compte</param>
+        /// <param name="tailleCompteDossier">taille des comptes du dossier</param>
+        /// <param name="typeCompte">type du compte recherché, null pour tous les types</param>
+        /// <returns>L'identifiant du compte, null s'il n'existe pas ou n'est pas du type demandé</returns>
+        public BusinessResult<Guid?> DonnerCompteId(Guid dossierId, string noCompte, int tailleCompteDossier, TypeCompte? typeCompte)
+        {
+            BusinessResult<Guid?> result = new BusinessResult<Guid?>();
+            if (string.IsNullOrWhiteSpace(noCompte))
+            {
+                return result;
+            }
+
+            BusinessResult<Compte> resultCompte = ServiceProviderHelper<ICompteService>.Instance.ChargerCompteSansExoParNumero(dossierId, CompteRules.MettreAJourLongueurCompte(noCompte, tailleCompteDossier, typeCompte));
+            result.Merge(resultCompte);
+            if (resultCompte.IsSuccess && resultCompte.Value != null
+                && (!typeCompte.HasValue || (resultCompte.Value.CompteInfosBase != null && resultCompte.Value.CompteInfosBase.TypeCompte == typeCompte.Value)))
+            {
+                result.Value = resultCompte.Value.Id;
+            }
+            return result;
+        }
+
         #endregion
 
         #endregion
@@ -347,6 +449,63 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             return result;
         }
 
+        /// <summary>
+        /// Récupérer l'identifiant de l'exercice dont les dates encadrent la date d'opération
+        /// </summary>
+        /// <param name="dossierId">identifiant du dossier</param>
+        /// <param name="dateOperation">date de l'opération</param>
+        /// <returns>l'identifiant de l'exercice, null si aucun exercice ne contient la date</returns>
+        public BusinessResult<Guid?> DonnerExerciceIdDepuisDateOperation(Guid dossierId, DateTime dateOperation)
+        {
+            BusinessResult<Guid?> result = new BusinessResult<Guid?>();
+            BusinessResult<List<Exercice>> resultExercices = InitialiserChargerDicoExercice(dossierId);
+            result.Merge(resultExercices);
+
+            if (resultExercices.IsSuccess && resultExercices.Value != null)
+            {
+                Exercice exercice = resultExercices.Value.FirstOrDefault(exo => exo.DtDeb.Date <= dateOperation.Date && dateOperation.Date <= exo.DtFin.Date);
+                if (exercice != null)
+                {
+                    result.Value = exercice.Id;
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Charger les déclarations de TVA dont la date de déclaration tombe dans l'exercice, ou dans l'un des deux exercices
+        /// </summary>
+        /// <param name="dossierId">identifiant du dossier</param>
+        /// <param name="exercice1Id">identifiant du 1er exercice</param>
+        /// <param name="exercice2Id">identifiant du 2eme exercice (null si exercice simple)</param>
+        /// <param name="niveauContenu">niveau de contenu à charger pour chaque déclaration</param>
+        /// <returns>liste des déclarations de TVA</returns>
+        public BusinessResult<List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA>> ChargerListeDeclarationTVAExercice(Guid dossierId, Guid exercice1Id, Guid? exercice2Id, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.NiveauContenuDeclarationTVA niveauContenu)
+        {
+            var result = new BusinessResult<List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA>> { Value = new List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA>() };
+
+            List<Exercice> exercices = new List<Exercice>();
+            foreach (Guid exerciceId in new[] { exercice1Id, exercice2Id ?? Guid.Empty }.Where(id => id != Guid.Empty))
+            {
+                BusinessResult<Exercice> resultExercice = ChargerExercice(dossierId, exerciceId);
+                result.Merge(resultExercice);
+                if (resultExercice.IsSuccess && resultExercice.Value != null)
+                {
+                    exercices.Add(resultExercice.Value);
+                }
+            }
+
+            if (result.IsSuccess && exercices.Count > 0)
+            {
+                var resultDeclarations = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.IDeclarationTVAService>.Instance.ChargerListeDeclarationTVA(dossierId, null, niveauContenu);
+                result.Merge(resultDeclarations);
+                if (resultDeclarations.IsSuccess && resultDeclarations.Value != null)
+                {
+                    result.Value.AddRange(resultDeclarations.Value.Where(decl => exercices.Any(exo => exo.DtDeb.Date <= decl.DateDeclaration.Date && decl.DateDeclaration.Date <= exo.DtFin.Date)));
+                }
+            }
+            return result;
+        }
         /// <summary>
         /// charger la périodes HORS situations d'un exercice
         /// </summary>

@@ -285,6 +285,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             // used instead.
             return this.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(FiltreExercice, dateExo);
         }
+
+        public BusinessResult<Exercice> ChargerExerciceParId(Guid dossierId, Guid exerciceId)
+        {
+            return this.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParId(dossierId, exerciceId);
+        }
         #endregion IFournisseurDonneesExercice
 
         void WizardManager_CanFinishExecute(object sender, WizardCanExecuteEventArgs e)

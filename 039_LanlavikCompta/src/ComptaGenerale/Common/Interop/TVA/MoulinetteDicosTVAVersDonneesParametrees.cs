@@ -1205,7 +1205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 			return result;
 		}
 
-		private static int DefinirIndicePourDeclarationCloturee(Dictionnaire dico, DateTime dtDeclaration)
+		private static int DefinirIndicePourDeclarationCloturee(AccesValeursDico.Dictionnaire dico, DateTime dtDeclaration)
 		{
 			int indiceValide = -1;
 			var dtCfinTrouvee = (from x in dico.ListeVariables where String.Equals(x.Code, "DTCFINN", StringComparison.Ordinal) select x).FirstOrDefault();

@@ -506,6 +506,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             }
             return result;
         }
+
         /// <summary>
         /// charger la périodes HORS situations d'un exercice
         /// </summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;

@@ -1,5 +1,5 @@
-using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
-using Lanlavik.Compta.FixedAssets.Domain.Import.Enums;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Enums;
 using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb
         /// <param name="immobilisation">immobilisation parametrade</param>
         /// <returns>libellé à afficher</returns>
         /// <remarks>gère uniquement le type véhicule de l'énumération <see cref="PropertyTypeImport" />, en tout si libellé non géré </remarks>
-        static public string ObtenirLibelleImmoVehicule(FixedAssetImport immobilisation) => immobilisation.Type == PropertyTypeImport.Vehicle ? "Véhicule" : "Véhicule de tourisme";
+        static public string ObtenirLibelleImmoVehicule(FixedAssetImport immobilisation) => immobilisation.Type == PropertyTypeImport.Vehicles ? "Véhicule" : "Véhicule de tourisme";
 
         /// <summary>
         /// Méthode pour dénombrer les immobilisations cédées dans une liste d'immobilisations

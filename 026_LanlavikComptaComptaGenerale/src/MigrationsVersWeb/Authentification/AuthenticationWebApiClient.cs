@@ -1,3 +1,4 @@
+using Lanlavik.Compta.Authenticate.Api.WebApiClient.Services;
 using Lanlavik.Compta.Authenticate.Api.WebApiClient.Settings;
 using Co.Authentication.Domain.Requests;
 using Co.Authentication.Domain.Responses;

@@ -1,5 +1,5 @@
 using Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues;
-using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Compta.FixedAssets.WebAPI.Client.Services;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Result;
 using Lanlavik.Compta.Common;
@@ -66,11 +66,11 @@ public class ConnecteurImmobilisationsWeb : IConnecteurImmobilisationsWeb
     /// </summary>
     private int ObtenirTailleDuLot()
     {
-        var tailleLot = FournisseurUrls.ParametersComptaWeb.Default.ComptaWebService.NombreImmobilisationsMigreesParLot.Value;
+        var tailleLot = ParametersComptaWeb.Default.ComptaWebService.NombreImmobilisationsMigreesParLot.Value;
 
         if (tailleLot == 0)
         {
-            tailleLot = FournisseurUrls.ParametersComptaWeb.Default.ComptaWebClient.NombreImmobilisationsMigreesParLot.Value;
+            tailleLot = ParametersComptaWeb.Default.ComptaWebClient.NombreImmobilisationsMigreesParLot.Value;
         }
 
         return tailleLot != 0

@@ -1,5 +1,5 @@
 using Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues;
-using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Data;
 
 using System;

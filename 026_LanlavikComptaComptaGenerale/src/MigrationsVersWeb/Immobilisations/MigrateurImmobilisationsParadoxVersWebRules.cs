@@ -10,8 +10,8 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.MigrationsVersWeb.Immobilisations.Interop;
 using Lanlavik.Data;
-using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
-using Lanlavik.Compta.FixedAssets.Domain.Import.Enums;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Enums;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 {

@@ -1,3 +1,4 @@
+using Lanlavik.Compta.AccountingFile.WebAPI.Domain.Requests.V1;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ApiConnect;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Authentification;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ConfigHttp;

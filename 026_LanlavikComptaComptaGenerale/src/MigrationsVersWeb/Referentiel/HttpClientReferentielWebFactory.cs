@@ -1,3 +1,5 @@
+using Lanlavik.Compta.AccountingFile.WebAPI.Client.Services;
+using Lanlavik.Compta.AccountingFile.WebAPI.Client.Settings;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ConfigHttp;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Logger;
 using Lanlavik.Progiciel.Data.Licence;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Enums.V1;
 using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1;
 

@@ -1,0 +1,103 @@
+using System.Configuration;
+using Lanlavik.Configuration;
+
+namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb
+{
+    /// <summary>
+    /// Section ComptaWebClient du fichier Parameter.Setup.config : adresses, versions et en-têtes des services en ligne imposés sur le poste.
+    /// </summary>
+    [SettingsGroupName("ComptaWebClient")]
+    [SettingsProvider(typeof(SetupParametersProvider))]
+    public class ComptaWebClientSection : ParameterSectionBase
+    {
+        public ComptaWebClientSection()
+        {
+        }
+
+        public ComptaWebClientSection(ParameterSectionBase owner)
+            : base(owner)
+        {
+        }
+
+        /// <summary>
+        /// Adresse imposée de l'API des immobilisations (URL absolue).
+        /// </summary>
+        [SettingValue]
+        public string AdresseImmobilisationSurchargee
+        {
+            get { return (string)this["AdresseImmobilisationSurchargee"]; }
+            set { this["AdresseImmobilisationSurchargee"] = value; }
+        }
+
+        /// <summary>
+        /// Version imposée de l'API des immobilisations.
+        /// </summary>
+        [SettingValue]
+        public string VersionApiImmobilisationSurchargee
+        {
+            get { return (string)this["VersionApiImmobilisationSurchargee"]; }
+            set { this["VersionApiImmobilisationSurchargee"] = value; }
+        }
+
+        /// <summary>
+        /// En-têtes ajoutés aux appels de l'API des immobilisations (objet JSON de chaînes).
+        /// </summary>
+        [SettingValue]
+        public string HeadersImmobilisationSurchargee
+        {
+            get { return (string)this["HeadersImmobilisationSurchargee"]; }
+            set { this["HeadersImmobilisationSurchargee"] = value; }
+        }
+
+        /// <summary>
+        /// Adresse imposée de l'API du référentiel (URL absolue).
+        /// </summary>
+        [SettingValue]
+        public string AdresseReferentielSurchargee
+        {
+            get { return (string)this["AdresseReferentielSurchargee"]; }
+            set { this["AdresseReferentielSurchargee"] = value; }
+        }
+
+        /// <summary>
+        /// En-têtes ajoutés aux appels de l'API du référentiel (objet JSON de chaînes).
+        /// </summary>
+        [SettingValue]
+        public string HeadersReferentielSurchargee
+        {
+            get { return (string)this["HeadersReferentielSurchargee"]; }
+            set { this["HeadersReferentielSurchargee"] = value; }
+        }
+
+        /// <summary>
+        /// Adresse imposée de l'application web des immobilisations.
+        /// </summary>
+        [SettingValue]
+        public string AdresseSPAImmobilisationSurchargee
+        {
+            get { return (string)this["AdresseSPAImmobilisationSurchargee"]; }
+            set { this["AdresseSPAImmobilisationSurchargee"] = value; }
+        }
+
+        /// <summary>
+        /// Répertoire où les données envoyées sont conservées en JSON.
+        /// </summary>
+        [SettingValue]
+        public string JsonPath
+        {
+            get { return (string)this["JsonPath"]; }
+            set { this["JsonPath"] = value; }
+        }
+
+        /// <summary>
+        /// Nombre d'immobilisations envoyées par lot.
+        /// </summary>
+        [SettingValue]
+        [DefaultSettingValue("0")]
+        public int? NombreImmobilisationsMigreesParLot
+        {
+            get { return (int?)this["NombreImmobilisationsMigreesParLot"]; }
+            set { this["NombreImmobilisationsMigreesParLot"] = value; }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the fixed-asset web API client (Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues), an outside library that no package
+// registry serves: the date of the last transfer of the entries of a period, to record.
+using System;
+
+namespace Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues
+{
+    /// <summary>
+    /// Date du dernier transfert des écritures d'un exercice, à enregistrer.
+    /// </summary>
+    public class SetDataEntriesLastTransferDateRequest
+    {
+        public Guid AccountingPeriodId { get; set; }
+
+        public DateTimeOffset DataEntriesLastTransferDate { get; set; }
+    }
+}

@@ -31,6 +31,10 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
         public string OrderNumber { get; set; }
         public string Label { get; set; }
         public AcquisitionTypeImport AcquisitionType { get; set; }
+        /// <summary>
+        /// Nature du bien pour les véhicules, null pour les autres biens
+        /// </summary>
+        public PropertyTypeImport? Type { get; set; }
         public DateTimeOffset PurchasedDate
         {
             get

@@ -3,7 +3,6 @@ using System.Net;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
@@ -16,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 {
     /// <summary>
     /// Fournisseur des données des échanges avec le collaboratif, côté poste client : services du dossier,
-    /// du paramétrage collaboratif et des échanges, droits de l'utilisateur et saisie du filtre de synchronisation.
+    /// du paramétrage collaboratif et des échanges, droits de l'utilisateur.
     /// </summary>
     public class FournisseurEchangesCollaboratif : IFournisseurEchangesCollaboratifUI
     {
@@ -149,16 +148,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
         public BusinessResult<bool> ExisteExerciceClotureProvisoire(Guid dossierId)
         {
             return ServiceProviderHelper<IEchangesCollaboratifService>.Instance.ExisteExerciceClotureProvisoire(dossierId);
-        }
-
-        /// <summary>
-        /// Fait saisir à l'utilisateur le filtre de la synchronisation des données de la comptabilité.
-        /// </summary>
-        /// <param name="typeSynchro">Type de synchronisation</param>
-        /// <returns>Le filtre choisi, null si la saisie est annulée</returns>
-        public ParamFiltreSynchroDonneesCompta ParametrerSynchroDonneesCompta(TypeSynchro typeSynchro)
-        {
-            return new SaisieFiltreSynchroDonneesComptaForm().ShowModal(typeSynchro, TypeMessageConseilSynchro.PasDeMessage);
         }
     }
 }

@@ -194,6 +194,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         }
 
         /// <summary>
+        /// Reporte dans le rapport l'état d'un traitement lié ; l'état du rapport ne va que vers plus grave
+        /// </summary>
+        /// <param name="etat">État du traitement lié</param>
+        public void MajStatutRapport(TreatmentState etat)
+        {
+            BusinessResult<TreatmentReport> rapport = DonnerRapport();
+            if (rapport.IsSuccess && rapport.Value != null)
+            {
+                RapportTraitementHelper.ReevaluerEtat(rapport.Value, etat);
+                Enregistrer(rapport.Value);
+            }
+        }
+
+        /// <summary>
         /// Écrit une notification dans le rapport : son message et ses erreurs
         /// </summary>
         /// <param name="value">La notification</param>
@@ -295,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         public void Dispose()
         {
             AnnulerProgression();
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <summary>

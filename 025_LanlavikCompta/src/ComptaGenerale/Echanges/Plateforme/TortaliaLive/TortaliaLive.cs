@@ -17,6 +17,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.TortaliaLive
         /// Nom du compte parent.
         /// </summary>
         public string NomCompteParent { get; set; }
+        /// <summary>
+        /// Siren de l'entreprise du dossier publié.
+        /// </summary>
+        public string Siren { get; set; }
+        /// <summary>
+        /// Code du dossier publié.
+        /// </summary>
+        public string CodeDossier { get; set; }
     }
 
     /// <summary>

@@ -10,6 +10,7 @@ using Lanlavik.Progiciel.Data.Licence;
 using System.Threading.Tasks;
 using Lanlavik.Data;
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel

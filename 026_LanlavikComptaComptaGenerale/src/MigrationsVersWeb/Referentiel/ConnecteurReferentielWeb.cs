@@ -1,3 +1,4 @@
+using Lanlavik.Compta.AccountingFile.WebAPI.Domain.Requests.V1;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ApiConnect;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Authentification;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ConfigHttp;
@@ -9,6 +10,7 @@ using Lanlavik.Progiciel.Data.Licence;
 using System.Threading.Tasks;
 using Lanlavik.Data;
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel

@@ -1,4 +1,5 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+using System.ComponentModel;
 using System.Runtime.Serialization;
 using Lanlavik.Reporting.Data;
 using Lanlavik.Reporting.Data.ReportDescription;

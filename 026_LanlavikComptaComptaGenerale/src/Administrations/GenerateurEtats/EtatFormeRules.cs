@@ -1179,7 +1179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         public static BusinessResult<List<EtatForme>> FiltrerListeSurConditions(
             IEnumerable<EtatForme> listeAFiltrer, ComptaGenerale.FiltresEvoluesCompta.IFournisseurFiltreEvolueCompta fournisseurFiltreEvolueCompta,
             Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IFournisseurDictionnaire fournisseurDictionnaire, Guid dossierId,
-            Entreprise entreprise, Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication modeFonctionnementAppli, Common.ApplicationParametree.Exploiter.UtiliserValeursBase utiliserDonneesParametrees)
+            Entreprise entreprise, Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication modeFonctionnementAppli, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.UtiliserValeursBase utiliserDonneesParametrees)
         {
             BusinessResult<List<EtatForme>> resultat = new BusinessResult<List<EtatForme>>();
             resultat.Value = new List<EtatForme>();

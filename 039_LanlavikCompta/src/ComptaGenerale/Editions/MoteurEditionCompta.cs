@@ -17,6 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
 	using Lanlavik.Data;
 	using Lanlavik.Reporting.Data;
 	using Lanlavik.Reporting.Rendering;
+	using NativeInterop = Lanlavik.Reporting.Rendering.NativeInterop;
 	using Lanlavik.Windows;
 	using System;
 	using System.Collections.Generic;

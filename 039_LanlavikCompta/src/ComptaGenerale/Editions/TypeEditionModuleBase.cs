@@ -549,6 +549,44 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         public abstract void InitializeDefaultCriteres(TCritere criteres);
 
         /// <summary>
+        /// Initialise les critères de l'édition.
+        /// </summary>
+        /// <param name="criteres">Critère à initialiser.</param>
+        /// <param name="defaut">Indique si l'on initialise le contenu du critère avec les valeurs par défaut.</param>
+        /// <param name="majCacheEtat">Indique si l'on doit mettre à jour le cache d'état.</param>
+        public override void InitialiserCriteres(CriteresEditionBase criteres, Boolean defaut, Boolean majCacheEtat)
+        {
+            // Des critères absents ou d'un autre type d'édition sont remplacés par des critères neufs,
+            // qui prennent alors les valeurs par défaut.
+            TCritere critere = criteres as TCritere;
+            if (critere == null)
+            {
+                critere = new TCritere();
+                defaut = true;
+            }
+
+            if (defaut)
+            {
+                InitializeDefaultCriteres(critere);
+            }
+
+            Entity.Criteres = critere;
+            Refresh();
+
+            // La liste des états de ce type d'édition est relue en mettant à jour le cache.
+            if (majCacheEtat && ModuleOwner != null)
+            {
+                var query = EditionsUIRules.DeterminerEtatQuery(
+                    TypeEdition,
+                    ClasseEcriture,
+                    ContexteTravail,
+                    ModuleOwner.Filtres.ChargerEtatCtrlCoherence,
+                    false);
+                CheckBusinessResult(EtatEditionQueryDataProvider.ChargerListeEtatParQuery(query, UtiliserDonneesParametrees, true));
+            }
+        }
+
+        /// <summary>
         /// Retourne les critères de l'édition.
         /// </summary>
         public override CriteresEditionBase CriteresEditionBase

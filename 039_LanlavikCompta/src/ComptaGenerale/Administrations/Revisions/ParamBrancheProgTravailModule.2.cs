@@ -11,6 +11,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 
 

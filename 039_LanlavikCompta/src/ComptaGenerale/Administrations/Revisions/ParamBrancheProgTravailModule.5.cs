@@ -10,26 +10,17 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using ComptaGeneraleEntities = Lanlavik.Compta.ComptaGenerale.Administrations.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;
-using V1 = Lanlavik.Compta.ComptaGenerale.Administrations.V2_01.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
 using System.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
-using V2_00Rules = Lanlavik.Compta.ComptaGenerale.Administrations.V2_00.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.Common;
-using GeneraleSharedClient = Lanlavik.CFGIP.General.Client;
-using ContextRules = Lanlavik.Compta.Common.Client.Rules;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.CFGIP.Common;
-using V2_20_Service = Lanlavik.Compta.ComptaGenerale.Administrations.V2_20.Revisions;
 using GeneraleContracts = Lanlavik.CFGIP.General.Contracts;
 using ServiceContext = Lanlavik.Progiciel.ServiceModel.ClientContext;
-using GeneraleGepi = Lanlavik.CFGIP.General.Gepi;
-using ComptaUIEntities = Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities;
-using IStaM = Lanlavik.Compta.ComptaGenerale.Administrations.V2_20.Revisions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 {

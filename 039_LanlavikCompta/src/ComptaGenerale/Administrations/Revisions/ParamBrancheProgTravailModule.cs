@@ -14,7 +14,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Prototype;
-using static Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Dossiers.Comptabilite.Plans.PlanComptableLookupModule;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 {

@@ -37,8 +37,6 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using DataGrid = Lanlavik.Windows.Controls.DataGrid;
-using DataGridCellInfo = Lanlavik.Windows.Controls.DataGrid.Declaration.DataGridCellInfo;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions {
     public partial class ConsultationDossierControleModule : Lanlavik.CFGIP.Common.Modules.CFGIPListAvecFiltreModule<DossierControleBrancheUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.DossierControleBrancheUIView, CriteresDossierControle, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.CriteresDossierControleView>, IPerioBrancheManager<DossierControleBrancheUI>, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.IFournisseurUtilisateur, IInfoBrancheConsultation, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.IFournisseurCommentairesCompteUI, Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.INotificationModule, Lanlavik.Compta.Common.Contextes.IContexteInitialiseur<ContexteInformationRevision>, Lanlavik.Compta.ComptaGenerale.Transverses.Vues.IVueModule {

@@ -30,8 +30,6 @@ using Lanlavik.Windows.Data;
 using System.Windows.Controls;
 using Lanlavik.Windows.Input;
 
-using CFGIPContracts = Lanlavik.CFGIP.Common.Contracts;
-using ComptaContracts = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Contracts;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions

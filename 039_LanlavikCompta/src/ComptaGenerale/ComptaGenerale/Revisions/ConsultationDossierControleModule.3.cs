@@ -29,7 +29,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 
-using AnnexeDataProvider = Lanlavik.CFGIP.Common.AnnexeDataProvider;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

@@ -24,7 +24,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
-using IPDataEntity = Lanlavik.Compta.Plateforme.Entities;
 using DossierControleBrancheUIView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.DossierControleBrancheUIView;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions

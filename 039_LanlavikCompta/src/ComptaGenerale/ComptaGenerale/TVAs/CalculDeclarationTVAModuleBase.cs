@@ -21,6 +21,9 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+using Lanlavik.CFGIP.Common.Modules;
+using Lanlavik.Windows.Data.Internal;
+using Lanlavik.Windows.Input;
 using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs

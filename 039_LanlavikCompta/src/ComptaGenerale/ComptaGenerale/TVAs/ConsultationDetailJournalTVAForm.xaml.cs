@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Contextes;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.ComponentModel;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Input;
-using Lanlavik.Compta.Client.Tva.UIContracts;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.Contextes;
@@ -8,7 +7,6 @@ using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVAEcarts;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.UIHelper;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using IpClient = Lanlavik.General;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;

@@ -7,9 +7,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Editor;
-using Lanlavik.Compta.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationEtDecloture;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 

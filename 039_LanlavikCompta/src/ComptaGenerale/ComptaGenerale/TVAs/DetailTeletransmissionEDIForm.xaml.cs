@@ -7,7 +7,6 @@ using Lanlavik.Windows.Commands;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
 using Lanlavik.Compta.Common;

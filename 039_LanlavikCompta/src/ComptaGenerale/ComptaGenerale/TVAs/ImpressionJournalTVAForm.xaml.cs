@@ -1,13 +1,11 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Windows.Lifetime;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
-using Lanlavik.Windows.Extensions;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.TVAs;

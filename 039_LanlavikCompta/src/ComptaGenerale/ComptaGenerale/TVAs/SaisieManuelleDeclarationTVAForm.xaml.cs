@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
    using Lanlavik.Data;
    using Lanlavik.ServiceModel;
    using Lanlavik.Windows;
-   using Lanlavik.Windows.Events;
    using Lanlavik.Windows.Lookups;
    using System.Diagnostics.CodeAnalysis;
 

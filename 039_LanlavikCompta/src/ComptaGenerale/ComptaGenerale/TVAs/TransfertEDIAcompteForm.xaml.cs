@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Windows.Data;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Contextes;
 using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs

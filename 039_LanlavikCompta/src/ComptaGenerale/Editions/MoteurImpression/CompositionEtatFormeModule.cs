@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MoteurImpression
 
         #region Méthodes privées
 
-        private BusinessResult<List<Forme>> DonnerListeFormesComposantUnEtat(IdentifiantEtat identifiantEtat, Common.ApplicationParametree.Exploiter.UtiliserValeursBase utiliserDonneesParametrees, EtatEditionQueryDataProvider etatEditionQueryDataProvider)
+        private BusinessResult<List<Forme>> DonnerListeFormesComposantUnEtat(IdentifiantEtat identifiantEtat, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.UtiliserValeursBase utiliserDonneesParametrees, EtatEditionQueryDataProvider etatEditionQueryDataProvider)
         {
 
             BusinessResult<List<Forme>> result = new BusinessResult<List<Forme>>();

@@ -56,5 +56,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Listes
             return result.Value;
         }
 
+        /// <summary>
+        /// Texte affiché pour une version de feuille de travail : le code de la feuille.
+        /// </summary>
+        protected override string ViewToText(FeuilleTravailLookup.FeuilTrvVersionLookupEntiteView view)
+        {
+            return view.Code;
+        }
+
     }
 }

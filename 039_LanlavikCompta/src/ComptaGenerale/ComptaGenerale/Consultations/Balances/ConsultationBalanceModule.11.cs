@@ -27,7 +27,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations;
-using DataContextEntity = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.CriteresConsultationBalanceUIContext;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {

@@ -15,7 +15,6 @@ using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using ComptaGenDP = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.ConsultationBalanceDataProvider;
 using DossierDP = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.DossierDataProvider;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances

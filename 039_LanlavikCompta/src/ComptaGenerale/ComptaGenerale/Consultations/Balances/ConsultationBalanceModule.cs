@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
-using CfgIpCommonEntities = Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;

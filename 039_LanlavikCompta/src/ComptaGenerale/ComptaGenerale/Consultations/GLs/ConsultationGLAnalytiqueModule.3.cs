@@ -16,7 +16,6 @@ using Lanlavik.Diagnostics;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Rights;
-using IwControls = Lanlavik.Windows.WPFToolkit.Controls;
 using CstVueFiltreGL = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Constantes.CstVueFiltreGL;
 using CstVueCodeFenetre = Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes.CstVueCodeFenetre;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL.Enumeration;
@@ -24,6 +23,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 
 #endregion
 

@@ -29,6 +29,7 @@ using Lanlavik.Data.FormatState;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
+using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -10,6 +10,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervall
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using System;
@@ -383,6 +385,31 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // Foreign-currency credit amount column: no rights.
                 return RightType.None;
             }
+        }
+
+        /// <summary>
+        /// Méthode permettant de changer de compte courant.
+        /// </summary>
+        /// <param name="compte">Nouvelle compte courant.</param>
+        /// <returns>Une instance de <see cref="BusinessResult"/>.</returns>
+        public BusinessResult ChangerContexteCompteCourant(Compte compte)
+        {
+            BusinessResult result = new BusinessResult();
+
+            // Le changement d'identifiant recharge le compte consulté (OnCompteIdChanged).
+            CompteId = compte.Id;
+            LigneParamStocksApproGLCompte = ParamStocksApproGLRules.ObtenirLigneParamStocksApproGL(ParamStockApproGL, compte.CompteInfosBase.Compte);
+
+            BusinessResult<SensMontant> resultSens = ConsultationGLAnalytiqueUIRules.ObtenirSensNormalCompte(Compte, this);
+            result.Merge(resultSens);
+            if (result.IsSuccess)
+            {
+                SensNormalCompte = resultSens.Value;
+            }
+
+            // Les comptes liés (magasin, en-cours) sont ceux du nouveau compte.
+            ValoriserCompteLieStockAppro(Filtres);
+            return result;
         }
 
         #endregion Méthodes publiques

@@ -1,3 +1,4 @@
+using System;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL.Enumeration;

@@ -5,10 +5,8 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
 using Application = Lanlavik.Progiciel.Windows.Application;
-using IMenuItem = Lanlavik.Progiciel.Windows.IMenuItem;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
-using Message=Lanlavik.Compta.ComptaGenerale.Common.Tools.Message;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
@@ -34,7 +32,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervall
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.ServiceModel;
-using MessageProxy=Lanlavik.Compta.ComptaGenerale.Common.Tools.MessageProxy;
 using System.Linq;
 using Lanlavik.Data.FormatState;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
-using ComputedValuesDictionary = Lanlavik.Compta.UI.ComputedValuesDictionary;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Enumerations;

@@ -38,7 +38,7 @@ using Lanlavik.Windows.Lookups.Internal;
 using Microsoft.Win32;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
+using static Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

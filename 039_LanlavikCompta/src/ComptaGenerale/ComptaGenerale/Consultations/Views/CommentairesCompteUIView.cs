@@ -29,7 +29,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Controls;
 using Lanlavik.Compta.Common.Enumerations;
-using CommentairesCompteUIRules = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.UIRules.CommentairesCompteUIRules;
 using ApplicationHelper = Lanlavik.Compta.Common.ApplicationHelper;
 #endregion
 

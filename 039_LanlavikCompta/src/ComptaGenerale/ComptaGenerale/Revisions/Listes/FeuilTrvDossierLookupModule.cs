@@ -74,6 +74,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Listes
             return resultat.Value;
         }
 
+        /// <summary>
+        /// Texte affiché pour une feuille de travail du dossier : son code.
+        /// </summary>
+        protected override string ViewToText(FeuilTrvDossierLookupEntiteView view)
+        {
+            return view.Code;
+        }
+
 
 
 

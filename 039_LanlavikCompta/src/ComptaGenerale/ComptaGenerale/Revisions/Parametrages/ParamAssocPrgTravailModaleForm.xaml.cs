@@ -1,11 +1,9 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
 {
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilite;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
     using Lanlavik.Progiciel.Windows;
-    using Lanlavik.Windows.UI;
  
     /// <summary>
     /// Interaction logic for ParamAssocPrgTravailModaleForm.xaml

@@ -42,6 +42,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.CFGIP.Common;
+using Periode = Lanlavik.Compta.ComptaGenerale.Periodes.Periode;
 #endregion
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {

@@ -6,6 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationT
     using Administrations.ParametragesStandards.TVAs;
     using Administrations.Enumerations;
     using Lanlavik.Windows.Data.PropertyDescription;
+    using TypeDossier = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier;
 
     /// <summary>
     /// Couche Vue de la classe Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.FormulaireTVA

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 
-using ExtentedCollection = Lanlavik.Windows.Data.ExtendedObservableCollection<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.LigneFormulaireTVA>;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA
 {

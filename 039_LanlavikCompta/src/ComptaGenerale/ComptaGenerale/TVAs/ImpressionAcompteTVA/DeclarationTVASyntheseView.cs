@@ -11,7 +11,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTV
     using System;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using CoCommonEntities = Lanlavik.Compta.Co.Common.Entities;
 
     public class DeclarationTVASyntheseView : EntityViewBase<DeclarationTVASynthese>
     {

@@ -5,12 +5,9 @@ using Lanlavik;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Resources.Views;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
-using Lanlavik.Windows.Controls.Command;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers.ConsultationTiers.Parametrages;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
 {

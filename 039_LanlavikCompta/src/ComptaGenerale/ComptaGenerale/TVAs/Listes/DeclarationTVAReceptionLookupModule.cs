@@ -81,6 +81,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
         }
 
         /// <summary>
+        /// Texte affiché pour une déclaration : sa date de déclaration.
+        /// </summary>
+        protected override string ViewToText(EntityViewBase<DeclarationTVAEchangesPrest> view)
+        {
+            return view.Entity.DateDeclaration.ToShortDateString();
+        }
+
+        /// <summary>
         /// Permet de mettre des lignes de la liste en surbrillance bleue
         /// Le comportement est identique au multiple choix avec la touche CTRL
         /// </summary>

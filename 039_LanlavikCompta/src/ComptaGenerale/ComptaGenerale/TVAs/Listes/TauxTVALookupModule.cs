@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
     using BusinessResult = Lanlavik.Data.BusinessResult; 
     using BusinessResult_TVAEntity = Lanlavik.Data.BusinessResult<ComptaGenerale.TVAs.Parametrages.TVA>; 
     using BusinessResult_Decimal = Lanlavik.Data.BusinessResult<decimal?>; 
-    using EntityTypes = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Entities.EntityTypes;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Lookups.Internal;
     using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;

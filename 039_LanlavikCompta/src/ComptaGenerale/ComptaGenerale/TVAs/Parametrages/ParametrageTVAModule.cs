@@ -34,6 +34,8 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA;
 using System.Globalization;
+using TVAView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TVAView;
+using TypeTauxTVAView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TypeTauxTVAView;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 {

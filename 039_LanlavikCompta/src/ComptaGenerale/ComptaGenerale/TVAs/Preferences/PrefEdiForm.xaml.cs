@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 	using Lanlavik.Compta.ComptaGenerale.Preferences;
 	using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 	using Lanlavik.Windows.Data;
-	using Lanlavik.Windows.Lookups.ExternalLookupKinds;
 	using Lanlavik.Windows.Lookups.LookupKinds;
 
 	/// <summary>

@@ -3,6 +3,7 @@ using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
+using DeclTvaCptBancaireView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclTvaCptBancaireView;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieAcompteTVA
 {

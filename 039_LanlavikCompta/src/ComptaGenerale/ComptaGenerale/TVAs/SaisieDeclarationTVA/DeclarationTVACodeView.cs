@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
     /// View 'DeclarationTVACode', used to support edition of objects of class 'Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTVA.DeclarationTVACode'.
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-    public class DeclarationTVACodeView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTVA.DeclarationTVACode> {
+    public class DeclarationTVACodeView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVACode> {
         
         #region Public Static Fields
         

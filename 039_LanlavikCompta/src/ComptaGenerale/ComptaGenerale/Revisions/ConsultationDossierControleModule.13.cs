@@ -25,6 +25,7 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

@@ -411,10 +411,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     ChargerDeclaration(DeclTVA.DossierId, ((EditableAdapterBase<DeclarationTVAUI>)DeclTVA).Entity.ExerciceId, DeclTVA.Id);
 
                     //Invalidation du cache de l'arbre
-                    InstanceFor<UINotifier<InvaliderCacheArbreEventArgs>>(InvaliderArbreCacheNotifierDescription.InvaliderCacheArbreNotifierDescription).Notify(new InvaliderCacheArbreEventArgs());
+                    InstanceFor<Lanlavik.ComponentModel.UINotifier<InvaliderCacheArbreEventArgs>>(InvaliderArbreCacheNotifierDescription.InvaliderCacheArbreNotifierDescription).Notify(new InvaliderCacheArbreEventArgs());
 
                     //On envoi une notifier pour le rafraichir de l'état de l'arbre
-                    InstanceFor<UINotifier<RafraichirEtatArbreEventArgs>>(RafraichirArbreEtatNotifierDescription.RafraichirEtatArbreNotifierDescription).Notify(new RafraichirEtatArbreEventArgs());
+                    InstanceFor<Lanlavik.ComponentModel.UINotifier<RafraichirEtatArbreEventArgs>>(RafraichirArbreEtatNotifierDescription.RafraichirEtatArbreNotifierDescription).Notify(new RafraichirEtatArbreEventArgs());
                 }
             }
             finally

@@ -22,6 +22,7 @@ using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {
@@ -292,13 +293,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // keep the defaults set by the constructor of the new object.
             if (this.Filtres.Variation != null)
             {
-                criteresConsultationBalanceUI.Variation = new Models.ComptaGenerale.Consultations.VariationUI();
+                criteresConsultationBalanceUI.Variation = new VariationUI();
                 criteresConsultationBalanceUI.Variation.Key = Guid.NewGuid();
                 criteresConsultationBalanceUI.Variation.EstProrataPourcentage = this.Filtres.Variation.EstProrataPourcentage ?? false;
 
                 if (this.Filtres.Variation.PPMoins1 != null)
                 {
-                    criteresConsultationBalanceUI.Variation.PPMoins1 = new Models.ComptaGenerale.Consultations.PPMoins1UI();
+                    criteresConsultationBalanceUI.Variation.PPMoins1 = new PPMoins1UI();
                     criteresConsultationBalanceUI.Variation.PPMoins1.Key = Guid.NewGuid();
                     criteresConsultationBalanceUI.Variation.PPMoins1.PourcentageDebut = this.Filtres.Variation.PPMoins1.PourcentageDebut;
                     criteresConsultationBalanceUI.Variation.PPMoins1.PourcentageFin = this.Filtres.Variation.PPMoins1.PourcentageFin;
@@ -316,7 +317,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
                 if (this.Filtres.Variation.PMoins1PMoins2 != null)
                 {
-                    criteresConsultationBalanceUI.Variation.PMoins1PMoins2 = new Models.ComptaGenerale.Consultations.PMoins1PMoins2UI();
+                    criteresConsultationBalanceUI.Variation.PMoins1PMoins2 = new PMoins1PMoins2UI();
                     criteresConsultationBalanceUI.Variation.PMoins1PMoins2.Key = Guid.NewGuid();
                     criteresConsultationBalanceUI.Variation.PMoins1PMoins2.PourcentageDebut = this.Filtres.Variation.PMoins1PMoins2.PourcentageDebut;
                     criteresConsultationBalanceUI.Variation.PMoins1PMoins2.PourcentageFin = this.Filtres.Variation.PMoins1PMoins2.PourcentageFin;

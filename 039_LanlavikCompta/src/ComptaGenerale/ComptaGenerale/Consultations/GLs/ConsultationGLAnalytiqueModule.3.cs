@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
                 // On a movement line the viewer is never opened: it becomes free-entry editing
                 // when the selection is eligible, and does nothing otherwise.
-                if (imodel.Etat == Enumerations.Etat.Mouvement)
+                if (imodel.Etat == Consultations.Enumerations.Etat.Mouvement)
                 {
                     if (CurrentItem is not null && CurrentItem.ListeMvt.IsNotNullOrEmpty() && CurrentItem.ListeMvt.SelectedItems.IsNotNullOrEmpty()
                         && ConsultationGLAnalytiqueUIRules.EstPossibleSupprimerOuModifierMvtLibre(ModeAffichageCourant,
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     listeLigneFiltrees.Add(l);
                 }
-                if (l.Etat == Enumerations.Etat.Fusion)
+                if (l.Etat == Consultations.Enumerations.Etat.Fusion)
                 {
                     listeLigneFiltrees.AddRange(l.ListeLigneFusionnee);
                 }
@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 }
             }
 
-            foreach (var mvt in listeLigneConsultationMvtUIView.Where(l => l.Etat == Enumerations.Etat.Fusion))
+            foreach (var mvt in listeLigneConsultationMvtUIView.Where(l => l.Etat == Consultations.Enumerations.Etat.Fusion))
             {
                 l.AddRange(mvt.ListeLigneFusionnee.Where(donnerFiltre));
             }

@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             listeLigneConsultationMvtPourAnnulationFusion.AddRange(CurrentItem.ListeMvt.SelectedItems);
             // Only rows whose state is Valide are unmerged; rows in any other state are silently
             // ignored.
-            List<LigneConsultationMvtUIView> listeLigneConsultationMvtUIAAnnulerFusion = listeLigneConsultationMvtPourAnnulationFusion.Where(l => l.Etat == Enumerations.Etat.Valide).ToList();
+            List<LigneConsultationMvtUIView> listeLigneConsultationMvtUIAAnnulerFusion = listeLigneConsultationMvtPourAnnulationFusion.Where(l => l.Etat == Consultations.Enumerations.Etat.Valide).ToList();
             List<LigneConsultationMvtUIView> listeLigneFusionneeView = new List<LigneConsultationMvtUIView>();
             listeLigneConsultationMvtUIAAnnulerFusion.ForEach(l => listeLigneFusionneeView.AddRange(l.ListeLigneFusionnee));
             if (ConfirmerSiModificationEnCours())

@@ -11,6 +11,7 @@ using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
+using ExtendedDataGridHelper = Lanlavik.Windows.Controls.ExtendedDataGridHelper;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures
 {

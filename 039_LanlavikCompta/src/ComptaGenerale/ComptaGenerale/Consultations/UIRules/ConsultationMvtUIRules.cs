@@ -396,7 +396,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			// merge in ConvertirLigneConsultationEnMvt.
 			if (ligneConsultationMvtUI.Quantite1.HasValue || ligneConsultationMvtUI.Quantite2.HasValue)
 			{
-				BusinessResult<IntervalleCompte> intervalleCptesQteNegativeSiDebitResult = moduleObjectProvider.InstanceFor<IntervallesDataProvider>(IntervallesDataProvider.Description).CodeVersIntervalle(IWContext<EntreeComptaUIContext>.GetContext(moduleObjectProvider).DossierId, IntervalleRules.CodeInterv_112_CptesQteNegativeSiDebit);
+				BusinessResult<IntervalleCompte> intervalleCptesQteNegativeSiDebitResult = moduleObjectProvider.InstanceFor<IntervallesDataProvider>(IntervallesDataProvider.Description).CodeVersIntervalle(UIContextBase<EntreeComptaUIContext>.GetContext(moduleObjectProvider).DossierId, IntervalleRules.CodeInterv_112_CptesQteNegativeSiDebit);
 				result.Merge(intervalleCptesQteNegativeSiDebitResult);
 
 				IntervalleCompte intervalleCptesQteNegativeSiDebit = null;
@@ -413,7 +413,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 				// DeterminerQuantiteMvt.
 				if (result.IsSuccess)
 				{
-					BusinessResult<IntervalleCompte> intervalleCptesQteNegativeSiCreditResult = moduleObjectProvider.InstanceFor<IntervallesDataProvider>(IntervallesDataProvider.Description).CodeVersIntervalle(IWContext<EntreeComptaUIContext>.GetContext(moduleObjectProvider).DossierId, IntervalleRules.CodeInterv_113_CptesQteNegativeSiCredit);
+					BusinessResult<IntervalleCompte> intervalleCptesQteNegativeSiCreditResult = moduleObjectProvider.InstanceFor<IntervallesDataProvider>(IntervallesDataProvider.Description).CodeVersIntervalle(UIContextBase<EntreeComptaUIContext>.GetContext(moduleObjectProvider).DossierId, IntervalleRules.CodeInterv_113_CptesQteNegativeSiCredit);
 					result.Merge(intervalleCptesQteNegativeSiCreditResult);
 
 					if (result.IsSuccess)
@@ -422,7 +422,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 					}
 				}
 
-				BusinessResult<Compte> compteConsultationResult = moduleObjectProvider.InstanceFor<CompteDataProvider>(CompteDataProvider.Description).ChargerCompteParId(IWContext<EntreeComptaUIContext>.GetContext(moduleObjectProvider).DossierId, exerciceId, ligneConsultationMvtUI.CompteId);
+				BusinessResult<Compte> compteConsultationResult = moduleObjectProvider.InstanceFor<CompteDataProvider>(CompteDataProvider.Description).ChargerCompteParId(UIContextBase<EntreeComptaUIContext>.GetContext(moduleObjectProvider).DossierId, exerciceId, ligneConsultationMvtUI.CompteId);
 				result.Merge(compteConsultationResult);
 
 				// The quantities are set only when the account loads. If it fails, Quantite1 and

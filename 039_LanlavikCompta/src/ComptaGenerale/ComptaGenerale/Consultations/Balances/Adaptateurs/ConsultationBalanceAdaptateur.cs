@@ -21,6 +21,7 @@ using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.ComponentModel;
+using ProgTrvBranche = Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTrvBranche;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Adaptateurs
 {
@@ -107,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.A
             BusinessResult<ParamCalculBalance> paramCalculBalanceBR = new BusinessResult<ParamCalculBalance>();
             // The order of the following steps matters. The account filter reads
             // TailleNumeroCompte and DossierId, so both must be set before it runs.
-            paramCalculBalanceBR.Value = ParamCalculBalanceRules.CreerParametrage(UIContextBase<EntreeComptaUIContext>.GetContext(objectModule).DossierId);
+            paramCalculBalanceBR.Value = ParamCalculBalanceRules.CreerParametrage(Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.GetContext(objectModule).DossierId);
             paramCalculBalanceBR.Value.EstPoseVisaCptCentraDemande = true;
             paramCalculBalanceBR.Value.TailleNumeroCompte = tailleNumeroCompte;
 

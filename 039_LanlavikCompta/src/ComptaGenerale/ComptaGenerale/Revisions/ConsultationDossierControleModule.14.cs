@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             foreach (var branche in listeBranche)
             {
-                if (branche.EtatSuperVisa == EtatVisa.Visé)
+                if (branche.EtatSuperVisa == EtatVisa.Vise)
                     return true;
             }
             return false;

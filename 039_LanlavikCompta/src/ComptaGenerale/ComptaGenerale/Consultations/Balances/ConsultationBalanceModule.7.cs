@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 vRetourPredicat = false;
                 foreach (CptPerioVisaView vVisa in ligne.ListeCptPerioVisa)
                 {
-                    if (vVisa.EtatVisa == EtatVisa.Devisé)
+                    if (vVisa.EtatVisa == EtatVisa.Devise)
                     {
                         vRetourPredicat = (EstPrest && (vVisa.TypeVisa == TypeVisa.SociétéADonneur || vVisa.TypeVisa == TypeVisa.SociétéADonneurArchivé))
                             || (!EstPrest && vVisa.TypeVisa == TypeVisa.SociétéAReceveur);
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 vRetourPredicat = false;
                 foreach (CptPerioVisaView vVisa in ligne.ListeCptPerioVisa)
                 {
-                    if (vVisa.EtatVisa == EtatVisa.Visé)
+                    if (vVisa.EtatVisa == EtatVisa.Vise)
                     {
                         // Because && binds tighter than ||, this groups the same way as the
                         // bracketed form in the Devisé filter.
@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     // single stamp of the type that matches the mode (EstPrest or not) rejects the
                     // row. Unstamped accounts and accounts whose stamps are all NonVisé or Devisé
                     // are accepted.
-                    if (vVisa.EtatVisa != EtatVisa.NonVisé && vVisa.EtatVisa != EtatVisa.Devisé)
+                    if (vVisa.EtatVisa != EtatVisa.NonVise && vVisa.EtatVisa != EtatVisa.Devise)
                     {
                         // This is the negation of the condition used by the Visé and Devisé
                         // filters. The row stays accepted unless the stamp type matches the

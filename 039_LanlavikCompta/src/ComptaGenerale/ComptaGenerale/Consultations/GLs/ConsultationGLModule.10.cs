@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             // Visé takes precedence; the currency icon appears only for Sensitivité when the
             // preference to distinguish currency accounts is on, and every other state shows the
             // not-marked icon.
-            if(etatVisa.Equals(EtatVisa.Visé))
+            if(etatVisa.Equals(EtatVisa.Vise))
             {
                 return _iconeVisaVise;
             }
@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         /// </summary>
         private ImageSource ValoriserIconeSupervisa(EtatVisa etatVisa)
         {
-            if (etatVisa.Equals(EtatVisa.Visé))
+            if (etatVisa.Equals(EtatVisa.Vise))
             {
                 return _iconeSupervisaVise;
             }
@@ -245,9 +245,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                         // Clicking on a not-marked or currency-sensitive account marks it and
                         // records who did it and when; any previous removal information is
                         // cleared.
-                        case EtatVisa.NonVisé:
+                        case EtatVisa.NonVise:
                         case EtatVisa.Sensitivité:
-                            visa.EtatVisa = EtatVisa.Visé;
+                            visa.EtatVisa = EtatVisa.Vise;
                             visa.DtPoseVisa = DateTime.Now;
                             visa.UtilisateurPoseVisa = UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur;
                             visa.OrigineVisa = OrigineVisa.Consultation;
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                             break;
                         // Clicking on an already marked account removes the mark: the removal
                         // information is filled in with the current user.
-                        case EtatVisa.Visé:
+                        case EtatVisa.Vise:
                             visa.OrigineVisa = OrigineVisa.Consultation;
                             visa = RevisionsRules.ValoriserInfoRetraitVisa(visa, UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur).Value;
                             break;

@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             progTrvBrancheEdiInterop.Donnees.Superviseur = chapitreParent.Donnees.Superviseur;
             // Only the value 1 is labelled as signed; any other supervision code is labelled as
             // not signed.
-            progTrvBrancheEdiInterop.Donnees.LibelleSupervisa = (chapitreParent.Donnees.FlSupervisa == 1 ? EtatVisa.Visé : EtatVisa.NonVisé).GetResourceString();
+            progTrvBrancheEdiInterop.Donnees.LibelleSupervisa = (chapitreParent.Donnees.FlSupervisa == 1 ? EtatVisa.Vise : EtatVisa.NonVise).GetResourceString();
 
             //construire la feuille
             if (branche.FeuilTrv != null)

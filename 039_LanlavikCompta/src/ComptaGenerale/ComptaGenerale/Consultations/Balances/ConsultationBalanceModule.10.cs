@@ -388,16 +388,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // freshly set TotalSoldeP*Selection properties rather than the local sums. Each
                 // pair is passed as (later period, earlier period). All three use
                 // TypeSoldeAttendu.Debiteur whatever mix of accounts is selected.
-                this.TotalVarPPlus1PValSelection = Rules.ConsultationBalanceRules.CalculerValeurVariationEntre2Periodes(this.TotalSoldePPlus1Selection, this.TotalSoldePSelection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
-                this.TotalVarPPMoins1ValSelection = Rules.ConsultationBalanceRules.CalculerValeurVariationEntre2Periodes(this.TotalSoldePSelection, this.TotalSoldePMoins1Selection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
-                this.TotalVarPMoins1PMoins2ValSelection = Rules.ConsultationBalanceRules.CalculerValeurVariationEntre2Periodes(this.TotalSoldePMoins1Selection, this.TotalSoldePMoins2Selection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
+                this.TotalVarPPlus1PValSelection = ConsultationBalanceRules.CalculerValeurVariationEntre2Periodes(this.TotalSoldePPlus1Selection, this.TotalSoldePSelection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
+                this.TotalVarPPMoins1ValSelection = ConsultationBalanceRules.CalculerValeurVariationEntre2Periodes(this.TotalSoldePSelection, this.TotalSoldePMoins1Selection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
+                this.TotalVarPMoins1PMoins2ValSelection = ConsultationBalanceRules.CalculerValeurVariationEntre2Periodes(this.TotalSoldePMoins1Selection, this.TotalSoldePMoins2Selection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
 
                 // The percentage variations use the same period pairs and the same Debiteur
                 // expectation as the value variations above, so both kinds stay consistent for the
                 // same selection.
-                this.VarPPlus1PPrcSelection = Rules.ConsultationBalanceRules.CalculerPourcentageVariationEntre2Periodes(this.TotalSoldePPlus1Selection, this.TotalSoldePSelection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
-                this.VarPPMoins1PrcSelection = Rules.ConsultationBalanceRules.CalculerPourcentageVariationEntre2Periodes(this.TotalSoldePSelection, this.TotalSoldePMoins1Selection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
-                this.VarPMoins1PMoins2PrcSelection = Rules.ConsultationBalanceRules.CalculerPourcentageVariationEntre2Periodes(this.TotalSoldePMoins1Selection, this.TotalSoldePMoins2Selection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
+                this.VarPPlus1PPrcSelection = ConsultationBalanceRules.CalculerPourcentageVariationEntre2Periodes(this.TotalSoldePPlus1Selection, this.TotalSoldePSelection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
+                this.VarPPMoins1PrcSelection = ConsultationBalanceRules.CalculerPourcentageVariationEntre2Periodes(this.TotalSoldePSelection, this.TotalSoldePMoins1Selection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
+                this.VarPMoins1PMoins2PrcSelection = ConsultationBalanceRules.CalculerPourcentageVariationEntre2Periodes(this.TotalSoldePMoins1Selection, this.TotalSoldePMoins2Selection, Consultations.Enumerations.TypeSoldeAttendu.Debiteur);
             }
         }
 
@@ -444,7 +444,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                         // The association is keyed by folder, account and period, and is tagged
                         // with the account association type and with this screen as the calling
                         // module.
-                        BusinessResult<List<GED.Document>> result = Common.GEDHelper.AssocierDocument(this.GetContext().DossierId, this.CurrentItem.Comptes.CurrentItem.CompteId,
+                        BusinessResult<List<GED.Document>> result = Common.GEDHelper.AssocierDocument(Lanlavik.Compta.Common.EntreeComptaUIContext.GetContext(this).DossierId, this.CurrentItem.Comptes.CurrentItem.CompteId,
                             periodeId, GED.Enumerations.TypeAssociationDocument.Compte, GED.Enumerations.GEDModuleAppelant.ConsultationBalance, true, false, cheminGedComptaGene, null);
 
                         // The row flag is only touched when the business result passes the check;

@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     }
                     else
                     {
-                        GEDHelper.VisualiserDocument(CurrentContext.DossierId, CurrentItem.Comptes.CurrentItem.CompteId, periodeId.Value, TypeAssociationDocument.Compte,
+                        GEDHelper.VisualiserDocument(EntreeComptaUIContext.GetContext(this).DossierId, CurrentItem.Comptes.CurrentItem.CompteId, periodeId.Value, TypeAssociationDocument.Compte,
                                                      GEDModuleAppelant.Balances, false, cheminGedComptaGene);
                     }
                 }
@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // set.
                 if (DernierFiltreApplique.PeriodeSituationId.IsNullOrEmpty() == true && DernierFiltreApplique.DtConsultationFin != null)
                 {
-                    var resultatPeriode = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituationParDate(CurrentContext.DossierId, DernierFiltreApplique.DtConsultationFin.Value);
+                    var resultatPeriode = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituationParDate(EntreeComptaUIContext.GetContext(this).DossierId, DernierFiltreApplique.DtConsultationFin.Value);
                     // A failed or empty lookup leaves Guid.Empty, which callers treat as "no
                     // period".
                     if (CheckBusinessResult(resultatPeriode) && resultatPeriode.Value != null)
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 if (Filtres.PeriodeSituationId.IsNullOrEmpty() == true && Filtres.DtConsultationFin != null)
                 {
-                    var resultatPeriode = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituationParDate(CurrentContext.DossierId, Filtres.DtConsultationFin.Value);
+                    var resultatPeriode = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituationParDate(EntreeComptaUIContext.GetContext(this).DossierId, Filtres.DtConsultationFin.Value);
                     if (CheckBusinessResult(resultatPeriode) && resultatPeriode.Value != null)
                     {
                         periodeId = resultatPeriode.Value.Id;
@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // year, so the result stays null.
                 if (_cheminGedComptaGene == null)
                 {
-                    var resultatExercice = ExerciceDataProvider.ChargerExerciceParDate(CurrentContext.DossierId, DernierFiltreApplique != null ? DernierFiltreApplique.DtConsultationFin.GetValueOrDefault() : Filtres.DtConsultationFin.GetValueOrDefault());
+                    var resultatExercice = ExerciceDataProvider.ChargerExerciceParDate(EntreeComptaUIContext.GetContext(this).DossierId, DernierFiltreApplique != null ? DernierFiltreApplique.DtConsultationFin.GetValueOrDefault() : Filtres.DtConsultationFin.GetValueOrDefault());
                     if (CheckBusinessResult(resultatExercice) && resultatExercice.Value != null)
                     {
                         var resultatCheminGedComptaGene = GEDHelper.ObtenirEmplacementDocumentsGed(resultatExercice.Value.Id);
@@ -390,7 +390,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 FiltreExercice fltrExercice = new FiltreExercice()
                 {
-                    DossierId = CurrentContext.DossierId
+                    DossierId = EntreeComptaUIContext.GetContext(this).DossierId
                 };
                 var brExercice = InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(fltrExercice, Filtres.DtConsultationFin.Value);
                 if (CheckBusinessResult(brExercice) && brExercice.Value != null)
@@ -448,12 +448,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             // When the situation period cannot be loaded, EstPeriodeClose and EstExerciceComplet
             // keep their previous values.
-            var brPeriode = PeriodeDataProvider.ChargerPeriodeParId(CurrentContext.DossierId, this.PeriodeSituationId);
+            var brPeriode = PeriodeDataProvider.ChargerPeriodeParId(EntreeComptaUIContext.GetContext(this).DossierId, this.PeriodeSituationId);
             if (CheckBusinessResult(brPeriode) && brPeriode.Value != null)
             {
                 EstPeriodeClose = EnumHelper.GetValueOfEnum<EtatPeriode>(Convert.ToInt16(brPeriode.Value.EtatPeriodeId,
                                                                                 CultureInfo.CurrentCulture)) == EtatPeriode.Close;
-                var brExercice = ExerciceDataProvider.ChargerExercice(CurrentContext.DossierId, brPeriode.Value.ExerciceId);
+                var brExercice = ExerciceDataProvider.ChargerExercice(EntreeComptaUIContext.GetContext(this).DossierId, brPeriode.Value.ExerciceId);
                 brPeriode.Merge(brExercice);
                 // brPeriode now carries the fiscal-year messages too, so this check also covers
                 // the fiscal-year load.
@@ -481,7 +481,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         private void ValoriserInfoVisaPeriode()
         {
-            var brPer = PeriodeDataProvider.ChargerPeriodeParDtFin(CurrentContext.DossierId, Filtres.DtConsultationFin.GetValueOrDefault());
+            var brPer = PeriodeDataProvider.ChargerPeriodeParDtFin(EntreeComptaUIContext.GetContext(this).DossierId, Filtres.DtConsultationFin.GetValueOrDefault());
             if (CheckBusinessResult(brPer) && brPer.Value != null)
             {
                 // When no period ends on the consultation end date, PossedeVisaIsarevise keeps its

@@ -266,12 +266,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             if (!GuidHelper.IsNullOrEmpty(contexte.Parametre.PeriodeSituationId))
             {
                 this.Filtres.SetValueWithoutEdit(CriteresConsultationBalanceUIView.PeriodeSituationIdProperty, contexte.Parametre.PeriodeSituationId.Value);
-                var resultPeriodeSituation = this.PeriodeDataProvider.ChargerPeriodeParId(this.GetContext().DossierId, contexte.Parametre.PeriodeSituationId.Value);
+                var resultPeriodeSituation = this.PeriodeDataProvider.ChargerPeriodeParId(EntreeComptaUIContext.GetContext(this).DossierId, contexte.Parametre.PeriodeSituationId.Value);
                 // If the period or the fiscal year cannot be loaded, the situation id is still
                 // stored, but the dates keep their previous values.
                 if (this.CheckBusinessResult(resultPeriodeSituation) && resultPeriodeSituation.Value != null)
                 {
-                    var resultExericeSituation = this.ExerciceDataProvider.ChargerExercice(this.GetContext().DossierId,
+                    var resultExericeSituation = this.ExerciceDataProvider.ChargerExercice(EntreeComptaUIContext.GetContext(this).DossierId,
                         resultPeriodeSituation.Value.ExerciceId);
                     if (this.CheckBusinessResult(resultExericeSituation) && resultExericeSituation.Value != null)
                     {
@@ -301,11 +301,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             if (typeBalance == TypeFenetreBal.BalanceFournisseur)
             {
-                result = this.InstanceFor<IntervallesDataProvider>().CodeVersIntervalle(this.GetContext().DossierId, IntervalleRules.CodeInterv_15_ComptesFournisseurs);
+                result = this.InstanceFor<IntervallesDataProvider>().CodeVersIntervalle(EntreeComptaUIContext.GetContext(this).DossierId, IntervalleRules.CodeInterv_15_ComptesFournisseurs);
             }
             else if (typeBalance == TypeFenetreBal.BalanceClient)
             {
-                result = this.InstanceFor<IntervallesDataProvider>().CodeVersIntervalle(this.GetContext().DossierId, IntervalleRules.CodeInterv_16_ComptesClients);
+                result = this.InstanceFor<IntervallesDataProvider>().CodeVersIntervalle(EntreeComptaUIContext.GetContext(this).DossierId, IntervalleRules.CodeInterv_16_ComptesClients);
             }
 
             // The account bounds change only when a non-empty interval list was loaded. Otherwise

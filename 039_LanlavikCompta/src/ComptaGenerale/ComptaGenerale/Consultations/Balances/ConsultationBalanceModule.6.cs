@@ -270,14 +270,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
       BusinessResult<IntervalleCompte> bilanResult = null;
       if (TypeFenetreBal.Equals(TypeFenetreBal.BilanFournisseur))
       {
-        bilanResult = InstanceFor(IntervallesDataProvider.Description).CodeVersIntervalle(Context.DossierId, IntervalleRules.CodeInterv_15_ComptesFournisseurs);
+        bilanResult = InstanceFor(IntervallesDataProvider.Description).CodeVersIntervalle(EntreeComptaUIContext.GetContext(this).DossierId, IntervalleRules.CodeInterv_15_ComptesFournisseurs);
         intervalleOk = CheckBusinessResult(bilanResult) && bilanResult.Value.ListeIntervalle != null && IntervalleRules.EstDansIntervalle(compte, bilanResult.Value);
       }
       else
       {
         if (TypeFenetreBal.Equals(TypeFenetreBal.BilanClient))
         {
-          bilanResult = InstanceFor(IntervallesDataProvider.Description).CodeVersIntervalle(Context.DossierId, IntervalleRules.CodeInterv_16_ComptesClients);
+          bilanResult = InstanceFor(IntervallesDataProvider.Description).CodeVersIntervalle(EntreeComptaUIContext.GetContext(this).DossierId, IntervalleRules.CodeInterv_16_ComptesClients);
           intervalleOk = CheckBusinessResult(bilanResult) && bilanResult.Value.ListeIntervalle != null && IntervalleRules.EstDansIntervalle(compte, bilanResult.Value);
         }
       }
@@ -368,11 +368,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
           if (GuidHelper.IsNullOrEmpty(Filtres.PeriodeSituationId))
           {
-            periode = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituation(Context.DossierId, commentairesCompteUI.ExerciceId);
+            periode = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituation(EntreeComptaUIContext.GetContext(this).DossierId, commentairesCompteUI.ExerciceId);
           }
           else
           {
-            periode = PeriodeDataProvider.ChargerPeriodeParId(Context.DossierId, Filtres.PeriodeSituationId.GetValueOrDefault());
+            periode = PeriodeDataProvider.ChargerPeriodeParId(EntreeComptaUIContext.GetContext(this).DossierId, Filtres.PeriodeSituationId.GetValueOrDefault());
           }
 
           ret.Merge(periode);
@@ -421,11 +421,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
       // stored.
       if (!commentairesCompteUI.ListeCommentaire.IsNullOrEmpty())
       {
-        result.Merge(ServiceModel.ServiceProviderHelper<ICommentaireService>.Instance.EnregistrerListeCompteCommentairePeriode(Context.DossierId, commentairesCompteUI.PeriodeId, CurrentItem.Comptes.CurrentItem.CompteId, typeCommentaireAttendu, listeCompteCommentairePeriode));
+        result.Merge(ServiceModel.ServiceProviderHelper<ICommentaireService>.Instance.EnregistrerListeCompteCommentairePeriode(EntreeComptaUIContext.GetContext(this).DossierId, commentairesCompteUI.PeriodeId, CurrentItem.Comptes.CurrentItem.CompteId, typeCommentaireAttendu, listeCompteCommentairePeriode));
       }
       else
       {
-        result.Merge(ServiceModel.ServiceProviderHelper<ICommentaireService>.Instance.SupprimerListeCompteCommentairePeriode(Context.DossierId, commentairesCompteUI.PeriodeId, CurrentItem.Comptes.CurrentItem.CompteId, typeCommentaireAttendu));
+        result.Merge(ServiceModel.ServiceProviderHelper<ICommentaireService>.Instance.SupprimerListeCompteCommentairePeriode(EntreeComptaUIContext.GetContext(this).DossierId, commentairesCompteUI.PeriodeId, CurrentItem.Comptes.CurrentItem.CompteId, typeCommentaireAttendu));
       }
 
       return result;
@@ -500,7 +500,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
           Guid periodeId = DonnerPeriodeId();
           if (!GuidHelper.IsNullOrEmpty(periodeId))
           {
-            GEDHelper.ActualiserVisionneuse(Context.DossierId, e.NewCurrentItem.CompteId, periodeId, TypeAssociationDocument.Compte, null, GEDModuleAppelant.ComptaGenerale, cheminGedComptaGene);
+            GEDHelper.ActualiserVisionneuse(EntreeComptaUIContext.GetContext(this).DossierId, e.NewCurrentItem.CompteId, periodeId, TypeAssociationDocument.Compte, null, GEDModuleAppelant.ComptaGenerale, cheminGedComptaGene);
           }
         }
       }

@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             // DossierId is set before anything else because the account interval lookup and the
             // date defaults below read it from these criteria or from the context.
-            criteresConsultationBalanceUI.DossierId = this.GetContext().DossierId;
+            criteresConsultationBalanceUI.DossierId = EntreeComptaUIContext.GetContext(this).DossierId;
 
             criteresConsultationBalanceUI.ModeFiltreCptAuxDetaille = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgModeFiltreCptAuxDetaille, entree, ModeDetailCompte.CollectifOuTiers);
 
@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         private void ValoriserFiltrePardefautDtConsultation(CriteresConsultationBalanceUI criteresConsultationBalanceUI)
         {
-            BusinessResult<List<PeriodeTravail>> brPeriodeTravail = InstanceFor<PeriodeTravailDataProvider>().ChargerListePeriodeTravail(GetContext().DossierId);
+            BusinessResult<List<PeriodeTravail>> brPeriodeTravail = InstanceFor<PeriodeTravailDataProvider>().ChargerListePeriodeTravail(EntreeComptaUIContext.GetContext(this).DossierId);
             if (CheckBusinessResult(brPeriodeTravail) && brPeriodeTravail.Value != null && brPeriodeTravail.Value.HasElement())
             {
                 // A partir du 29/09/2020 les DT de la période travail = celles de la période situation (SAGII-8915)
@@ -197,13 +197,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     // financial year to the end of the period. For example, a period ending 31/03
                     // in a year starting 01/01 gives 01/01 to 31/03.
                     criteresConsultationBalanceUI.PeriodeSituationId = periodeTravail.PeriodeId.Value;
-                    BusinessResult<Periode> brPeriode = this.PeriodeDataProvider.ChargerPeriodeParId(this.GetContext().DossierId, periodeTravail.PeriodeId.Value);
+                    BusinessResult<Periode> brPeriode = this.PeriodeDataProvider.ChargerPeriodeParId(EntreeComptaUIContext.GetContext(this).DossierId, periodeTravail.PeriodeId.Value);
                     if (CheckBusinessResult(brPeriode))
                     {
                         // If the period or financial year fails to load, the matching date keeps
                         // whatever value it had before.
                         criteresConsultationBalanceUI.DtConsultationFin = brPeriode.Value.DtFin;
-                        BusinessResult<Exercice> brExercice = this.ExerciceDataProvider.ChargerExercice(this.GetContext().DossierId, brPeriode.Value.ExerciceId);
+                        BusinessResult<Exercice> brExercice = this.ExerciceDataProvider.ChargerExercice(EntreeComptaUIContext.GetContext(this).DossierId, brPeriode.Value.ExerciceId);
                         if (this.CheckBusinessResult(brExercice))
                         {
                             criteresConsultationBalanceUI.DtConsultationDebut = brExercice.Value.DtDeb;
@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             else
             {
                 // Par défaut prise en compte des DT de la période fixée dans préférences
-                BusinessResult<PeriodeTravail> prdtDefaut = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, GetContext().DossierId);
+                BusinessResult<PeriodeTravail> prdtDefaut = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, EntreeComptaUIContext.GetContext(this).DossierId);
                 if (this.CheckBusinessResult(prdtDefaut))
                 {
                     criteresConsultationBalanceUI.DtConsultationDebut = prdtDefaut.Value.DateDebut;

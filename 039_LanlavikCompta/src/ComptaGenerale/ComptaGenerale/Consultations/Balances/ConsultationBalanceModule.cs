@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     // Rights are loaded for the dossier and user current at first read; a later
                     // change of dossier or user in the default context is not picked up while the
                     // flag is set.
-                    BusinessResult<List<Fonctionnalite>> listeFonctionnalite = ServiceProviderHelper<IDroitCollaboratifService>.Instance.ChargerListeDroitActifUtilisateurDossierCourant(UIContext.DefaultContext.DossierId, UIContext.DefaultContext.UtilisateurId, true);
+                    BusinessResult<List<Fonctionnalite>> listeFonctionnalite = ServiceProviderHelper<IDroitCollaboratifService>.Instance.ChargerListeDroitActifUtilisateurDossierCourant(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId, Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.UtilisateurId, true);
                     if (listeFonctionnalite.IsSuccess)
                     {
                         // The flag is set only on success, so after a failed load the next read

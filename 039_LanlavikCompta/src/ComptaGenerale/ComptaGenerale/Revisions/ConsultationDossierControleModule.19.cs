@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     // The flag is set before loading, so the load is attempted only once. A failed
                     // load or a non-enterprise file leaves the field null and later reads return
                     // null without retrying.
-                    BusinessResult<Administrations.Dossiers.Dossier> resDossier = InstanceFor<Administrations.Dossiers.DossierDataProvider>().ChargerDossierCourant(DefaultContext.DossierId);
+                    BusinessResult<Administrations.Dossiers.Dossier> resDossier = InstanceFor<Administrations.Dossiers.DossierDataProvider>().ChargerDossierCourant(EntreeComptaUIContext.DefaultContext.DossierId);
                     // The enterprise is looked up only when the current file loads and is marked
                     // as an enterprise. In every other case DossierCFGIP stays null, and null is
                     // what the condition evaluators receive.
@@ -610,7 +610,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // the automatic review user code.
                 if (origineVisa == OrigineVisa.Manuelle)
                 {
-                    utilisateur = DefaultContext.CodeCollaborateur;
+                    utilisateur = EntreeComptaUIContext.DefaultContext.CodeCollaborateur;
                 }
                 else
                 {

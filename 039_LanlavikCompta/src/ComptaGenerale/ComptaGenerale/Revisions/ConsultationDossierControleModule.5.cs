@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			if(estInfoFTActualisable)
 			{
 				//Récupérer le dossier id à partir du contexte UI
-				Guid dossierId = this.GetContext<EntreeComptaUIContext>().DossierId;
+				Guid dossierId = EntreeComptaUIContext.GetContext(this).DossierId;
 				//Période
 				Periode perioTrv = null;
 				String dateDebutTrv = String.Empty;
@@ -443,7 +443,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			br.Value.PeriodePId = periodeId;
 			//Charger la période dont identifiant est le paramètre continu.
 
-			BusinessResult<Periode> brPeriode = PeriodeDataProvider.ChargerPeriodeParId(this.GetContext<EntreeComptaUIContext>().DossierId, periodeId);
+			BusinessResult<Periode> brPeriode = PeriodeDataProvider.ChargerPeriodeParId(EntreeComptaUIContext.GetContext(this).DossierId, periodeId);
 			br.Merge(brPeriode);
 
 			if (CheckBusinessResult(br) && brPeriode.Value != null)
@@ -453,7 +453,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				br.Value.DateFinP = ConsultationDossierControlUIRules.FormaterDatePourInfoClasseurInterop(brPeriode.Value.DtFin);
 
 				//Charger l'exercice associé à la période.
-				BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> brExercice = ExerciceDataProvider.ChargerExercice(this.GetContext<EntreeComptaUIContext>().DossierId, brPeriode.Value.ExerciceId);
+				BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> brExercice = ExerciceDataProvider.ChargerExercice(EntreeComptaUIContext.GetContext(this).DossierId, brPeriode.Value.ExerciceId);
 				br.Merge(brExercice);
 				if (CheckBusinessResult(brPeriode))
 				{
@@ -502,11 +502,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			// fiscal-year periods. A missing end date becomes the default DateTime.
 			if (GuidHelper.IsNullOrEmpty(periodeTrv.PeriodeId))
 			{
-				brPeriode = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituationParDate(this.GetContext<EntreeComptaUIContext>().DossierId, periodeTrv.DateFin.GetValueOrDefault());
+				brPeriode = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituationParDate(EntreeComptaUIContext.GetContext(this).DossierId, periodeTrv.DateFin.GetValueOrDefault());
 			}
 			else
 			{
-				brPeriode = PeriodeDataProvider.ChargerPeriodeParId(this.GetContext<EntreeComptaUIContext>().DossierId, periodeTrv.PeriodeId.GetValueOrDefault());
+				brPeriode = PeriodeDataProvider.ChargerPeriodeParId(EntreeComptaUIContext.GetContext(this).DossierId, periodeTrv.PeriodeId.GetValueOrDefault());
 			}
 
 			// On failure or no data an empty Periode is returned, never null, so callers cannot
@@ -534,14 +534,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				// needed. Other sheets load only the header.
 				if (this.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur)
 				{
-					br = ChargerFeuilTrv(this.GetContext<EntreeComptaUIContext>().DossierId,
+					br = ChargerFeuilTrv(EntreeComptaUIContext.GetContext(this).DossierId,
 																	_dernierPeriodeIdApplique,
 																	brancheId,
 																	NiveauContenuFeuilTrvDossier.Complet);
 				}
 				else
 				{
-					br = ChargerFeuilTrv(this.GetContext<EntreeComptaUIContext>().DossierId,
+					br = ChargerFeuilTrv(EntreeComptaUIContext.GetContext(this).DossierId,
 																	_dernierPeriodeIdApplique,
 																	brancheId,
 																	NiveauContenuFeuilTrvDossier.Entete);
@@ -631,8 +631,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			//Paramètres d'entrée des informations du classeur dossier à l'interop.
 			InfosClasseurDossierInterop infosClasseurDossier = new InfosClasseurDossierInterop()
 			{
-				DomaineId = e.EntityView.GetContext<EntreeComptaUIContext>().IdDomaine,
-				DossierId = e.EntityView.GetContext<EntreeComptaUIContext>().DossierId,
+				DomaineId = EntreeComptaUIContext.GetContext(e.EntityView).IdDomaine,
+				DossierId = EntreeComptaUIContext.GetContext(e.EntityView).DossierId,
 				BrancheId = e.EntityView.CurrentItems.CurrentItem.IdTechnique
 			};
 

@@ -43,6 +43,51 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
     /// </summary>
     public class MesEditionsModule : UIItemModule<MesEditionsEtat, MesEditionsEtatView>, IEditionModule
     {
+        #region Déclaration des propriétés de vue
+
+        /// <summary>
+        /// Déclare une propriété de vue du module.
+        /// </summary>
+        /// <typeparam name="T">Type de la valeur de la propriété.</typeparam>
+        /// <param name="nom">Nom de la propriété.</param>
+        /// <returns>La description de la propriété.</returns>
+        private static ViewValueProperty<MesEditionsModule, T> RegisterProperty<T>(string nom)
+        {
+            return new ViewValueProperty<MesEditionsModule, T>(nom);
+        }
+
+        /// <summary>
+        /// Déclare une propriété de vue du module avec sa valeur par défaut.
+        /// </summary>
+        /// <typeparam name="T">Type de la valeur de la propriété.</typeparam>
+        /// <param name="nom">Nom de la propriété.</param>
+        /// <param name="valeurParDefaut">Valeur par défaut de la propriété.</param>
+        /// <returns>La description de la propriété.</returns>
+        private static ViewValueProperty<MesEditionsModule, T> RegisterProperty<T>(string nom, T valeurParDefaut)
+        {
+            return new ViewValueProperty<MesEditionsModule, T>(nom, valeurParDefaut);
+        }
+
+        /// <summary>
+        /// Déclare une commande de vue du module.
+        /// </summary>
+        /// <param name="nom">Nom de la commande.</param>
+        /// <param name="execution">Traitement de la commande.</param>
+        /// <param name="autorisation">Contrôle de l'exécution possible (aucun si null).</param>
+        /// <param name="declencheur">Déclencheur du contrôle de l'exécution possible (celui par défaut si null).</param>
+        /// <returns>La description de la commande.</returns>
+        private static ViewCommandProperty<MesEditionsModule> RegisterCommand(string nom,
+            EventHandler<ViewCommandExecutedEventArgs<MesEditionsModule>> execution,
+            EventHandler<ViewCommandCanExecuteEventArgs<MesEditionsModule>> autorisation = null,
+            CanExecuteTrigger? declencheur = null)
+        {
+            return declencheur.HasValue
+                ? new ViewCommandProperty<MesEditionsModule>(nom, execution, autorisation, declencheur.Value)
+                : new ViewCommandProperty<MesEditionsModule>(nom, execution, autorisation);
+        }
+
+        #endregion
+
         #region Propriétés de l'entité
 
         /// <summary>

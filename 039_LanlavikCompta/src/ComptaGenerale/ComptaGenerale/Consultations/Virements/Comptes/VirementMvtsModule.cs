@@ -64,6 +64,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
 		#region PropertiesDescription
 
         /// <summary>
+        /// Déclare une propriété de vue du module, nommée comme la propriété que l'expression désigne.
+        /// </summary>
+        /// <typeparam name="TView">Type de la vue.</typeparam>
+        /// <typeparam name="TValue">Type de la valeur de la propriété.</typeparam>
+        /// <param name="propriete">Expression désignant la propriété (item => item.Propriete).</param>
+        /// <returns>La description de la propriété.</returns>
+        private static ViewValueProperty<TView, TValue> RegisterViewProperty<TView, TValue>(System.Linq.Expressions.Expression<Func<TView, TValue>> propriete)
+            where TView : Lanlavik.Windows.Data.Internal.ViewBase<ItemOfEntity<VirmtMvtSurCptUI>>
+        {
+            return new ViewValueProperty<TView, TValue>(((System.Linq.Expressions.MemberExpression)propriete.Body).Member.Name);
+        }
+
+        /// <summary>
         /// Code du journal de destination.
         /// </summary>
         public static readonly ViewValueProperty<VirementMvtsModule, string> CodeJournalODProperty =

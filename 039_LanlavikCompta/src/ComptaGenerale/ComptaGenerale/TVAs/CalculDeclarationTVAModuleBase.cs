@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // Reloaded on every read. If the load fails, the value from the last successful
                 // load is returned, or null if none has succeeded yet.
-                BusinessResult<CO_PrefTVA> resultat = TVAPrefDataProvider.ChargerSynthese(DefaultContext.IdEntreprise);
+                BusinessResult<CO_PrefTVA> resultat = TVAPrefDataProvider.ChargerSynthese(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.IdEntreprise);
                 if (CheckBusinessResult(resultat))
                     _preferencesTVA = resultat.Value;
                 return _preferencesTVA;
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // override it for this command to open anything.
                 if (e.EntityView.CheckBusinessResult(result) && result.Value != null)
                 {
-                    UIFormProxy<ConsultationGLFormProxy>.Instance.Show(new ContexteInformationGL(result.Value));
+                    Lanlavik.Windows.UIFormProxy<ConsultationGLFormProxy>.Instance.Show(new ContexteInformationGL(result.Value));
                 }
             }
         }
@@ -381,7 +381,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 DeclarationTVAId = declarationTVA.Id,
                 CompteId = compteId
               };
-              UIFormProxy<ConsultationTVANonRegleeFormProxy>.Instance.Show(new ContexteInformationBase<ParametreDeclarationTVACompteTiers>(contexteConsultation));
+              Lanlavik.Windows.UIFormProxy<ConsultationTVANonRegleeFormProxy>.Instance.Show(new ContexteInformationBase<ParametreDeclarationTVACompteTiers>(contexteConsultation));
             }
         }
       

@@ -731,7 +731,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             // Defaults to false when the current file cannot be loaded.
             bool estEtalon = false;
 
-            var bResultDossier = DossierDataProvider.ChargerDossierCourant(this.Context.DossierId);
+            var bResultDossier = DossierDataProvider.ChargerDossierCourant(Lanlavik.Compta.Common.EntreeComptaUIContext.GetContext(this).DossierId);
             if (this.CheckBusinessResult(bResultDossier) && bResultDossier.Value != null)
             {
                 estEtalon = bResultDossier.Value.EstEtalon;

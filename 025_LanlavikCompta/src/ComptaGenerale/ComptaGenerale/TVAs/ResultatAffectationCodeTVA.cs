@@ -67,6 +67,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public List<string> DetailEcrituresAvecPlusDeTVAQueDeHT { get; set; }
 
         /// <summary>
+        /// Liste d'écritures dont des mouvements ont été fusionnés
+        /// </summary>
+        [DataMember]
+        public List<Ecriture> EcrituresAvecMouvementsFusionnes { get; set; }
+
+        /// <summary>
+        /// Liste des messages de détail pour les mouvements fusionnés
+        /// </summary>
+        [DataMember]
+        public List<string> DetailMouvementsFusionnes { get; set; }
+
+        /// <summary>
         /// Liste facultative des erreurs sur les comptes
         /// </summary>
         [DataMember]

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Linq;
 using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;

@@ -9,6 +9,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes.Views;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
 {

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 		/// <param name="parameter"></param>
 		private static void OuvrirDossierRevisionCommandExecuted(object parameter)
 		{
-			Action actionTraitement = () =>
+			System.Action actionTraitement = () =>
 			{
 				VerifierMAJ();
 			};
@@ -343,7 +343,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				// Only the main work period is considered; with none, the method returns null and
 				// the caller treats it as "no programme linked".
 				PeriodeTravail periodeTravail = periodeTravailbr.Value.Find(p => p.TypePeriodeTravail == 
-					TypePeriodeTravail.Principale);
+					TypePeriodeTravail.P);
 				if (periodeTravail != null)
 				{
 					BusinessResult<Periode> periodebr = null;
@@ -485,7 +485,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			var ubr = new BusinessResult<Periode>();
 			var periodebr = objContext.InstanceFor<PeriodeTravailDataProvider>().DonnerPeriodeTravail(
 				UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId
-				, TypePeriodeTravail.Principale);
+				, TypePeriodeTravail.P);
 			ubr.Merge(periodebr);
 			if (periodebr.IsSuccess && periodebr.Value != null)
 			{

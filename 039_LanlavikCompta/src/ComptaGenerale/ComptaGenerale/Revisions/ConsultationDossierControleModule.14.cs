@@ -30,8 +30,6 @@ using Lanlavik.Windows.Data;
 using System.Windows.Controls;
 using Lanlavik.Windows.Input;
 
-using CFGIPContracts = Lanlavik.CFGIP.Common.Contracts;
-using ComptaContracts = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Contracts;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
@@ -192,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             foreach (var branche in listeBranche)
             {
-                if (branche.EtatSuperVisa == EtatVisa.Visé)
+                if (branche.EtatSuperVisa == EtatVisa.Vise)
                     return true;
             }
             return false;

@@ -21,6 +21,9 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+using Lanlavik.CFGIP.Common.Modules;
+using Lanlavik.Windows.Data.Internal;
+using Lanlavik.Windows.Input;
 using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
@@ -47,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // Reloaded on every read. If the load fails, the value from the last successful
                 // load is returned, or null if none has succeeded yet.
-                BusinessResult<CO_PrefTVA> resultat = TVAPrefDataProvider.ChargerSynthese(DefaultContext.IdEntreprise);
+                BusinessResult<CO_PrefTVA> resultat = TVAPrefDataProvider.ChargerSynthese(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.IdEntreprise);
                 if (CheckBusinessResult(resultat))
                     _preferencesTVA = resultat.Value;
                 return _preferencesTVA;
@@ -270,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // override it for this command to open anything.
                 if (e.EntityView.CheckBusinessResult(result) && result.Value != null)
                 {
-                    UIFormProxy<ConsultationGLFormProxy>.Instance.Show(new ContexteInformationGL(result.Value));
+                    Lanlavik.Windows.UIFormProxy<ConsultationGLFormProxy>.Instance.Show(new ContexteInformationGL(result.Value));
                 }
             }
         }
@@ -378,7 +381,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 DeclarationTVAId = declarationTVA.Id,
                 CompteId = compteId
               };
-              UIFormProxy<ConsultationTVANonRegleeFormProxy>.Instance.Show(new ContexteInformationBase<ParametreDeclarationTVACompteTiers>(contexteConsultation));
+              Lanlavik.Windows.UIFormProxy<ConsultationTVANonRegleeFormProxy>.Instance.Show(new ContexteInformationBase<ParametreDeclarationTVACompteTiers>(contexteConsultation));
             }
         }
       
@@ -408,10 +411,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     ChargerDeclaration(DeclTVA.DossierId, ((EditableAdapterBase<DeclarationTVAUI>)DeclTVA).Entity.ExerciceId, DeclTVA.Id);
 
                     //Invalidation du cache de l'arbre
-                    InstanceFor<UINotifier<InvaliderCacheArbreEventArgs>>(InvaliderArbreCacheNotifierDescription.InvaliderCacheArbreNotifierDescription).Notify(new InvaliderCacheArbreEventArgs());
+                    InstanceFor<Lanlavik.ComponentModel.UINotifier<InvaliderCacheArbreEventArgs>>(InvaliderArbreCacheNotifierDescription.InvaliderCacheArbreNotifierDescription).Notify(new InvaliderCacheArbreEventArgs());
 
                     //On envoi une notifier pour le rafraichir de l'état de l'arbre
-                    InstanceFor<UINotifier<RafraichirEtatArbreEventArgs>>(RafraichirArbreEtatNotifierDescription.RafraichirEtatArbreNotifierDescription).Notify(new RafraichirEtatArbreEventArgs());
+                    InstanceFor<Lanlavik.ComponentModel.UINotifier<RafraichirEtatArbreEventArgs>>(RafraichirArbreEtatNotifierDescription.RafraichirEtatArbreNotifierDescription).Notify(new RafraichirEtatArbreEventArgs());
                 }
             }
             finally

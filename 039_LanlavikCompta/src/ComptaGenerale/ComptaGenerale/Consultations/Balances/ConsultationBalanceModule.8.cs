@@ -22,6 +22,7 @@ using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {
@@ -50,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             // DossierId is set before anything else because the account interval lookup and the
             // date defaults below read it from these criteria or from the context.
-            criteresConsultationBalanceUI.DossierId = this.GetContext().DossierId;
+            criteresConsultationBalanceUI.DossierId = EntreeComptaUIContext.GetContext(this).DossierId;
 
             criteresConsultationBalanceUI.ModeFiltreCptAuxDetaille = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgModeFiltreCptAuxDetaille, entree, ModeDetailCompte.CollectifOuTiers);
 
@@ -176,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         private void ValoriserFiltrePardefautDtConsultation(CriteresConsultationBalanceUI criteresConsultationBalanceUI)
         {
-            BusinessResult<List<PeriodeTravail>> brPeriodeTravail = InstanceFor<PeriodeTravailDataProvider>().ChargerListePeriodeTravail(GetContext().DossierId);
+            BusinessResult<List<PeriodeTravail>> brPeriodeTravail = InstanceFor<PeriodeTravailDataProvider>().ChargerListePeriodeTravail(EntreeComptaUIContext.GetContext(this).DossierId);
             if (CheckBusinessResult(brPeriodeTravail) && brPeriodeTravail.Value != null && brPeriodeTravail.Value.HasElement())
             {
                 // A partir du 29/09/2020 les DT de la période travail = celles de la période situation (SAGII-8915)
@@ -196,13 +197,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     // financial year to the end of the period. For example, a period ending 31/03
                     // in a year starting 01/01 gives 01/01 to 31/03.
                     criteresConsultationBalanceUI.PeriodeSituationId = periodeTravail.PeriodeId.Value;
-                    BusinessResult<Periode> brPeriode = this.PeriodeDataProvider.ChargerPeriodeParId(this.GetContext().DossierId, periodeTravail.PeriodeId.Value);
+                    BusinessResult<Periode> brPeriode = this.PeriodeDataProvider.ChargerPeriodeParId(EntreeComptaUIContext.GetContext(this).DossierId, periodeTravail.PeriodeId.Value);
                     if (CheckBusinessResult(brPeriode))
                     {
                         // If the period or financial year fails to load, the matching date keeps
                         // whatever value it had before.
                         criteresConsultationBalanceUI.DtConsultationFin = brPeriode.Value.DtFin;
-                        BusinessResult<Exercice> brExercice = this.ExerciceDataProvider.ChargerExercice(this.GetContext().DossierId, brPeriode.Value.ExerciceId);
+                        BusinessResult<Exercice> brExercice = this.ExerciceDataProvider.ChargerExercice(EntreeComptaUIContext.GetContext(this).DossierId, brPeriode.Value.ExerciceId);
                         if (this.CheckBusinessResult(brExercice))
                         {
                             criteresConsultationBalanceUI.DtConsultationDebut = brExercice.Value.DtDeb;
@@ -213,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             else
             {
                 // Par défaut prise en compte des DT de la période fixée dans préférences
-                BusinessResult<PeriodeTravail> prdtDefaut = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, GetContext().DossierId);
+                BusinessResult<PeriodeTravail> prdtDefaut = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, EntreeComptaUIContext.GetContext(this).DossierId);
                 if (this.CheckBusinessResult(prdtDefaut))
                 {
                     criteresConsultationBalanceUI.DtConsultationDebut = prdtDefaut.Value.DateDebut;
@@ -292,13 +293,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // keep the defaults set by the constructor of the new object.
             if (this.Filtres.Variation != null)
             {
-                criteresConsultationBalanceUI.Variation = new Models.ComptaGenerale.Consultations.VariationUI();
+                criteresConsultationBalanceUI.Variation = new VariationUI();
                 criteresConsultationBalanceUI.Variation.Key = Guid.NewGuid();
                 criteresConsultationBalanceUI.Variation.EstProrataPourcentage = this.Filtres.Variation.EstProrataPourcentage ?? false;
 
                 if (this.Filtres.Variation.PPMoins1 != null)
                 {
-                    criteresConsultationBalanceUI.Variation.PPMoins1 = new Models.ComptaGenerale.Consultations.PPMoins1UI();
+                    criteresConsultationBalanceUI.Variation.PPMoins1 = new PPMoins1UI();
                     criteresConsultationBalanceUI.Variation.PPMoins1.Key = Guid.NewGuid();
                     criteresConsultationBalanceUI.Variation.PPMoins1.PourcentageDebut = this.Filtres.Variation.PPMoins1.PourcentageDebut;
                     criteresConsultationBalanceUI.Variation.PPMoins1.PourcentageFin = this.Filtres.Variation.PPMoins1.PourcentageFin;
@@ -316,7 +317,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
                 if (this.Filtres.Variation.PMoins1PMoins2 != null)
                 {
-                    criteresConsultationBalanceUI.Variation.PMoins1PMoins2 = new Models.ComptaGenerale.Consultations.PMoins1PMoins2UI();
+                    criteresConsultationBalanceUI.Variation.PMoins1PMoins2 = new PMoins1PMoins2UI();
                     criteresConsultationBalanceUI.Variation.PMoins1PMoins2.Key = Guid.NewGuid();
                     criteresConsultationBalanceUI.Variation.PMoins1PMoins2.PourcentageDebut = this.Filtres.Variation.PMoins1PMoins2.PourcentageDebut;
                     criteresConsultationBalanceUI.Variation.PMoins1PMoins2.PourcentageFin = this.Filtres.Variation.PMoins1PMoins2.PourcentageFin;

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Linq;
 using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
@@ -16,7 +17,6 @@ using Lanlavik.Diagnostics;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Rights;
-using IwControls = Lanlavik.Windows.WPFToolkit.Controls;
 using CstVueFiltreGL = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Constantes.CstVueFiltreGL;
 using CstVueCodeFenetre = Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes.CstVueCodeFenetre;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL.Enumeration;
@@ -24,6 +24,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 
 #endregion
 
@@ -198,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
                 // On a movement line the viewer is never opened: it becomes free-entry editing
                 // when the selection is eligible, and does nothing otherwise.
-                if (imodel.Etat == Enumerations.Etat.Mouvement)
+                if (imodel.Etat == Consultations.Enumerations.Etat.Mouvement)
                 {
                     if (CurrentItem is not null && CurrentItem.ListeMvt.IsNotNullOrEmpty() && CurrentItem.ListeMvt.SelectedItems.IsNotNullOrEmpty()
                         && ConsultationGLAnalytiqueUIRules.EstPossibleSupprimerOuModifierMvtLibre(ModeAffichageCourant,
@@ -255,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     listeLigneFiltrees.Add(l);
                 }
-                if (l.Etat == Enumerations.Etat.Fusion)
+                if (l.Etat == Consultations.Enumerations.Etat.Fusion)
                 {
                     listeLigneFiltrees.AddRange(l.ListeLigneFusionnee);
                 }
@@ -280,7 +281,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 }
             }
 
-            foreach (var mvt in listeLigneConsultationMvtUIView.Where(l => l.Etat == Enumerations.Etat.Fusion))
+            foreach (var mvt in listeLigneConsultationMvtUIView.Where(l => l.Etat == Consultations.Enumerations.Etat.Fusion))
             {
                 l.AddRange(mvt.ListeLigneFusionnee.Where(donnerFiltre));
             }

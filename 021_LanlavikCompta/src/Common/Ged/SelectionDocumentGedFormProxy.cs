@@ -2,6 +2,7 @@ namespace Lanlavik.Compta.Common.Ged
 {
     using Lanlavik.Data;
     using Lanlavik.Windows;
+    using Lanlavik.Compta.Common.Ged.SelectionDocumentGed;
     
     
     /// <summary>

@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		/// <param name="donnerInfosNbMvtEcr">indique s'il faut établir l'etat des exercices à zéro EcritureRef</param>
 		/// <param name="donnerInfosVisa">pas utilisé, on informe là pour la future utilisation de visa mvtEcr comptable</param>
 		/// <returns>Retourne la liste des exercices existants </returns>
-		public virtual global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.ConsultationExercice>> ChargerConsultationExercices(global::System.Guid dossierId, bool donnerInfosNbMvtEcr, bool donnerInfosVisa)
+		public virtual global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ConsultationExercice>> ChargerConsultationExercices(global::System.Guid dossierId, bool donnerInfosNbMvtEcr, bool donnerInfosVisa)
 		{
 			// Both flags are always sent, including donnerInfosVisa, so callers must give it a
 			// value even though the service does not act on it.
@@ -293,7 +293,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 						SingleChannelCallParameter dossierIdParameter = new SingleChannelCallParameter(dossierId, typeof(global::System.Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter infosNbMvtEcrParameter = new SingleChannelCallParameter(donnerInfosNbMvtEcr, typeof(bool), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter infosVisaMvtEcrParameter = new SingleChannelCallParameter(donnerInfosVisa, typeof(bool), SingleChannelCallParameterModifier.None);
-						return ((global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.ConsultationExercice>>)(CallMethod(typeof(IExerciceService), "ChargerConsultationExercices", new SingleChannelCallParameter[] {dossierIdParameter, infosNbMvtEcrParameter, infosVisaMvtEcrParameter})));
+						return ((global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ConsultationExercice>>)(CallMethod(typeof(IExerciceService), "ChargerConsultationExercices", new SingleChannelCallParameter[] {dossierIdParameter, infosNbMvtEcrParameter, infosVisaMvtEcrParameter})));
 					}
 					catch (Exception ex)
 					{
@@ -1911,7 +1911,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		/// </summary>
 		/// <param name="dossierId">Dossier</param>
 		/// <returns>Retourne la liste des exercices existants </returns>
-		public virtual global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.ConsultationExerciceCollaboratif>> ChargerConsultationExerciceCollaboratif(global::System.Guid dossierId)
+		public virtual global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ConsultationExerciceCollaboratif>> ChargerConsultationExerciceCollaboratif(global::System.Guid dossierId)
 		{
 			// Same shape as ChargerListeExercice, but the reply holds
 			// ConsultationExerciceCollaboratif items.
@@ -1924,7 +1924,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					try
 					{
 						SingleChannelCallParameter dossierIdParameter = new SingleChannelCallParameter(dossierId, typeof(global::System.Guid), SingleChannelCallParameterModifier.None);
-						return ((global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.ConsultationExerciceCollaboratif>>)(CallMethod(typeof(IExerciceService), "ChargerConsultationExerciceCollaboratif", new SingleChannelCallParameter[] {dossierIdParameter})));
+						return ((global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ConsultationExerciceCollaboratif>>)(CallMethod(typeof(IExerciceService), "ChargerConsultationExerciceCollaboratif", new SingleChannelCallParameter[] {dossierIdParameter})));
 					}
 					catch (Exception ex)
 					{
@@ -1991,7 +1991,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 		/// </summary>
 		/// <param name="filtre">filtre servant à limiter le résultat</param>
 		/// <returns>Retourne la liste des exercices presents sur des dossiers existants </returns>
-		public virtual global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.ExerciceSupprimableDossier>> ChargerListeExerciceSupprimable(global::Lanlavik.Compta.ComptaGenerale.Periodes.FiltreExerciceSupprimable filtre)
+		public virtual global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceSupprimableDossier>> ChargerListeExerciceSupprimable(global::Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.FiltreExerciceSupprimable filtre)
 		{
 			// filtre is sent as given, null included. The reply lists ExerciceSupprimableDossier
 			// items.
@@ -2003,8 +2003,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				{
 					try
 					{
-						SingleChannelCallParameter filtreParameter = new SingleChannelCallParameter(filtre, typeof(global::Lanlavik.Compta.ComptaGenerale.Periodes.FiltreExerciceSupprimable), SingleChannelCallParameterModifier.None);
-						return ((global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.ExerciceSupprimableDossier>>)(CallMethod(typeof(IExerciceService), "ChargerListeExerciceSupprimable", new SingleChannelCallParameter[] {filtreParameter})));
+						SingleChannelCallParameter filtreParameter = new SingleChannelCallParameter(filtre, typeof(global::Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.FiltreExerciceSupprimable), SingleChannelCallParameterModifier.None);
+						return ((global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceSupprimableDossier>>)(CallMethod(typeof(IExerciceService), "ChargerListeExerciceSupprimable", new SingleChannelCallParameter[] {filtreParameter})));
 					}
 					catch (Exception ex)
 					{

@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			}
 		}
 		
-		public virtual BusinessResult EnregistrerListeParametrageDossier(IList<DonneeCalculeeParametrageDossier> listeAjout, IList<DonneeCalculeeParametrageDossier> listeModification, IList<DonneeCalculeeParametrageDossier> listeSuppression, ContextePourFormuleOuValeur contexte)
+		public virtual BusinessResult EnregistrerListeParametrageDossier(IList<DonneeCalculeeParametrageDossier> listeAjout, IList<DonneeCalculeeParametrageDossier> listeModification, IList<DonneeCalculeeParametrageDossier> listeSuppression, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			BeforeCall("EnregistrerListeParametrageDossier");
 			Int32 i;

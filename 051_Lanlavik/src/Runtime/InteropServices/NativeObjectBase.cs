@@ -46,9 +46,21 @@ namespace Lanlavik.Runtime.InteropServices
 
         /// <summary>
         /// Traite une commande venue du monde natif ; le résultat est rendu dans <see cref="CallBackEventArgs.Result"/>.
-        /// Aucune commande n'est traitée par défaut.
+        /// Par défaut, l'appel est confié à <see cref="CallFromNativeWorld(object, BusinessResultCallBackEventArgs)"/>,
+        /// dont le résultat et le résultat métier sont recopiés dans <paramref name="e"/>.
         /// </summary>
         protected virtual void CallFromNativeWorld(object sender, CallBackEventArgs e)
+        {
+            var args = new BusinessResultCallBackEventArgs(e);
+            CallFromNativeWorld(sender, args);
+            e.Result = args.Result;
+            e.BusinessResult = args.BusinessResult;
+        }
+
+        /// <summary>
+        /// Traite une commande venue du monde natif avec son résultat métier. Aucune commande n'est traitée par défaut.
+        /// </summary>
+        protected virtual void CallFromNativeWorld(object sender, BusinessResultCallBackEventArgs e)
         {
         }
 

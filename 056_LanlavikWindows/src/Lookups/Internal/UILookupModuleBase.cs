@@ -233,9 +233,12 @@ namespace Lanlavik.Windows.Lookups.Internal
         protected abstract TEntityView KeyToItem(TKey key);
 
         /// <summary>
-        /// Texte affiché pour la vue.
+        /// Texte affiché pour la vue ; par défaut, le texte de son entité.
         /// </summary>
-        protected abstract string ViewToText(TEntityView view);
+        protected virtual string ViewToText(TEntityView view)
+        {
+            return view == null || view.Entity == null ? string.Empty : view.Entity.ToString();
+        }
 
         #endregion
 

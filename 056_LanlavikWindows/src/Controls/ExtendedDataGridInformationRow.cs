@@ -192,13 +192,27 @@ namespace Lanlavik.Windows.Controls
 
         private void CreateColumns(ExtendedDataGridChildPart grid, ExtendedDataGrid dataGridOwner)
         {
+            // Les libellés se suivent à partir de la première colonne, chacun sur ColumnSpan colonnes.
+            var labelStarts = new System.Collections.Generic.Dictionary<int, ExtendedDataGridInformationLabel>();
+            int labelEnd = 0;
+            foreach (ExtendedDataGridInformationLabel label in Informations.OfType<ExtendedDataGridInformationLabel>())
+            {
+                labelStarts[labelEnd] = label;
+                labelEnd += label.ColumnSpan;
+            }
+
             int index = 0;
             foreach (DataGridColumn column in dataGridOwner.Columns.OrderBy(c => c.DisplayIndex))
             {
                 string name = GetColumnName(column);
                 var sectionColumn = new ExtendedDataGridSectionColumn { Name = "__InformationColumn_" + index.ToString(System.Globalization.CultureInfo.InvariantCulture) };
                 ExtendedDataGridInformationComponent component = string.IsNullOrEmpty(name) ? null : GetCellSummaryInformationByColumnName(name);
-                if (component != null)
+                ExtendedDataGridInformationLabel startingLabel;
+                if (labelStarts.TryGetValue(index, out startingLabel))
+                {
+                    sectionColumn.CellControl = startingLabel.CreateLabelControl(GetReferenceComponent(startingLabel));
+                }
+                else if (component != null)
                 {
                     sectionColumn.CellControl = component.CreateInformationControl(GetReferenceComponent(component));
                 }

@@ -62,6 +62,10 @@ namespace Lanlavik.Runtime.InteropServices
             if (File.Exists(path))
             {
                 _library = LoadLibrary(path);
+                if (IsLoaded)
+                {
+                    DllInterop.Register(this);
+                }
             }
         }
 
@@ -102,6 +106,7 @@ namespace Lanlavik.Runtime.InteropServices
             {
                 FreeLibrary(_library);
                 _library = IntPtr.Zero;
+                DllInterop.Unregister(this);
             }
         }
 

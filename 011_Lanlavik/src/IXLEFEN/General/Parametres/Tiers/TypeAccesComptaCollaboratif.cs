@@ -18,6 +18,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Par le client exe comptaCollaboratif
         /// </summary>
         [EnumValueDescription("W", "W")]
-        Windows = 1
+        Windows = 1,
+
+        /// <summary>
+        /// Par le web
+        /// </summary>
+        Web = 2
     }
 }

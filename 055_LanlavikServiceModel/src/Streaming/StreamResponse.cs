@@ -10,7 +10,7 @@ namespace Lanlavik.ServiceModel.Streaming
 	/// </summary>
 	[Serializable]
 	[MessageContract]
-	public class StreamResponse : ResponseBase, IDisposable
+	public class StreamResponse : ResponseBase
 	{
 		private Stream _stream;
 
@@ -40,17 +40,8 @@ namespace Lanlavik.ServiceModel.Streaming
 		/// <summary>
 		/// Libère le flux
 		/// </summary>
-		public void Dispose()
-		{
-			Dispose(true);
-			System.GC.SuppressFinalize(this);
-		}
-
-		/// <summary>
-		/// Libère le flux
-		/// </summary>
-		/// <param name="disposing">true depuis <see cref="Dispose()"/></param>
-		protected virtual void Dispose(bool disposing)
+		/// <param name="disposing">true depuis <see cref="ResponseBase.Dispose()"/></param>
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing && _stream != null)
 			{

@@ -11,7 +11,7 @@ namespace Lanlavik.Windows.Rights
         /// Lecture seule : <see cref="RightType.ReadOnly"/> ; sinon <see cref="RightType.Update"/>.
         /// </summary>
         /// <param name="readOnly">Indique si l'élément est en lecture seule.</param>
-        public static RightType ReadOnlyToRightType(bool readOnly)
+        public static RightType ReadOnlyToRightType(this bool readOnly)
         {
             return readOnly ? RightType.ReadOnly : RightType.Update;
         }

@@ -294,7 +294,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
             // requested. It applies to both the initial load and filtered reloads.
             if (ParamsCarnetAdresses.VoirTousTiers)
             {
-                criteresListeCarnetAdresses.TypeTiers = TypeTiers.All;
+                criteresListeCarnetAdresses.TypeTiers = TypeTiers.TousEtAutres;
             }
             return CFGIPCarnetAdressesHelper.ChargerDonnees(criteresListeCarnetAdresses, this);
         }

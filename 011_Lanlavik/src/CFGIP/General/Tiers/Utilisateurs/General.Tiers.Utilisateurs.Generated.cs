@@ -42,6 +42,16 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
 		RolesEtablissement = 16,
 
 		/// <summary>
+		/// Tiers de l'utilisateur
+		/// </summary>
+		Tiers = 32,
+
+		/// <summary>
+		/// Tiers personne physique de l'utilisateur
+		/// </summary>
+		TierPhysique = 64,
+
+		/// <summary>
 		/// Tout le contenu
 		/// </summary>
 		Tout = Identification | Applications | Roles | RolesEntreprise | RolesEtablissement,

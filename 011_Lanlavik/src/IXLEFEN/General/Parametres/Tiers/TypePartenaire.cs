@@ -157,7 +157,17 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// DGFIP
         /// </summary>
         [EnumValueDescription("DGFIP", 24)]
-        DGFIP = 24
+        DGFIP = 24,
+        /// <summary>
+        /// Groupe d'entités
+        /// </summary>
+        [EnumValueDescription("EntityGroup", 25)]
+        EntityGroup = 25,
+        /// <summary>
+        /// Prestataire EDI
+        /// </summary>
+        [EnumValueDescription("EDIProvider", 26)]
+        EDIProvider = 26
     }
 
     /// <summary>

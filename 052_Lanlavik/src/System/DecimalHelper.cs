@@ -145,7 +145,7 @@ namespace System
         /// <param name="a">decimal</param>
         /// <param name="b">decimal</param>
         /// <returns>a + b</returns>
-        public static decimal? Add(decimal? a, decimal? b)
+        public static decimal? Add(this decimal? a, decimal? b)
         {
             // A null operand counts as zero: (null, 5) gives 5. The result is null only when both
             // are null.
@@ -230,7 +230,7 @@ namespace System
         /// <param name="a">decimal</param>
         /// <param name="b">decimal</param>
         /// <returns>a - b</returns>
-        public static decimal? Subtract(decimal? a, decimal? b)
+        public static decimal? Subtract(this decimal? a, decimal? b)
         {
             // Example: (7, null) gives 7, (null, 7) gives -7 and (null, null) gives null.
             if (a.HasValue)

@@ -12,7 +12,7 @@ namespace System
         /// </summary>
         /// <param name="chaine"></param>
         /// <returns></returns>
-        public static bool IsNullOrEmptyOrWhiteSpace(string chaine)
+        public static bool IsNullOrEmptyOrWhiteSpace(this string chaine)
         {
             // Whitespace-only input, such as "  ", also returns true through the trimmed length
             // check below.
@@ -57,7 +57,7 @@ namespace System
         /// <param name="value">Valeur d'origine</param>
         /// <param name="searched">Valeur de recherche</param>
         /// <returns></returns>
-        public static bool EstStringContenuDansUnAutre(string value, string searched)
+        public static bool EstStringContenuDansUnAutre(this string value, string searched)
         {
             bool isValid = true;
 

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
             // In FAH mode no service is called, and an empty list is cached instead.
             if (!ApplicationHelper.EstModeFAH)
             {
-                BusinessResult<List<Dictionnaire>> loadResult = ServiceProviderHelper<IValDicoService>.Instance.ChargerListeDictionnaire();
+                BusinessResult<List<Dictionnaire>> loadResult = ServiceProviderHelper<IValDicoService>.Instance.ChargerListeDictionnaire(null);
                 result.Merge(loadResult);
                 // On failure Value stays null but the violations are merged, so the cache can see
                 // the error.

@@ -133,8 +133,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
 
             // The first quantity writes its unit, its label and the flag that shows whether an
             // entry exists.
-            AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Numerique1, IterationParametresGenerauxConstants.ECC_UNQT1, IterationParametresGenerauxConstants.ECC_LIBQT1, IterationParametresGenerauxConstants.ECC_QT1A, compte);
-            AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Numerique2, IterationParametresGenerauxConstants.ECC_UNQT2, IterationParametresGenerauxConstants.ECC_LIBQT2, IterationParametresGenerauxConstants.ECC_QT2A, compte);
+            AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Quantite1, IterationParametresGenerauxConstants.ECC_UNQT1, IterationParametresGenerauxConstants.ECC_LIBQT1, IterationParametresGenerauxConstants.ECC_QT1A, compte);
+            AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Quantite2, IterationParametresGenerauxConstants.ECC_UNQT2, IterationParametresGenerauxConstants.ECC_LIBQT2, IterationParametresGenerauxConstants.ECC_QT2A, compte);
             IterationRules.AlimenterValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_LIBMVT, compte.CompteParamSaisie.Libelle);
             IterationRules.AlimenterValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_CODALPH, compte.CompteInfosBase.CodeAlpha);
             IterationRules.AlimenterValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_TYPCPT, EnumHelper.GetResourceString(compte.CompteInfosBase.TypeCompte));
@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
 
             // Only a review mark of the account-definition type that is in the posted state
             // counts; if several match, the first one in the list gives the user and date.
-            CptPerioVisa visaODN = listeCptPerioVisaN.Where(c => c.TypeVisa == TypeVisa.DefinitionCompte && c.EtatVisa == EtatVisa.Pose).FirstOrDefault();
+            CptPerioVisa visaODN = listeCptPerioVisaN.Where(c => c.TypeVisa == TypeVisa.DefinitionCompte && c.EtatVisa == EtatVisa.Vise).FirstOrDefault();
             IterationRules.AlimenterValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_FLVISIN, visaODN != null);
 
             if (visaODN != null)
@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 IterationRules.AlimenterValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_DTREVIS, visaODN.DtPoseVisa);
             }
 
-            CptPerioVisa visaModif = listeCptPerioVisaN.Where(c => c.TypeVisa == TypeVisa.ModifCompte && c.EtatVisa == EtatVisa.Pose).FirstOrDefault();
+            CptPerioVisa visaModif = listeCptPerioVisaN.Where(c => c.TypeVisa == TypeVisa.ModifCompte && c.EtatVisa == EtatVisa.Vise).FirstOrDefault();
             IterationRules.AlimenterValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_FLVISIN, visaModif != null);
 
             IterationRules.AlimenterValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_RMQ, compte.CompteCommentaire.Commentaire);
@@ -350,7 +350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             {
                 // The printed balance is never negative; its direction is carried only by
                 // ECC_TSOLD. For example, a balance of -50 is printed as 50 with the debit mark.
-                montant = soldeMontant.Multiply(decimal.MinusOne);
+                montant = DecimalHelper.Multiply(soldeMontant, decimal.MinusOne);
                 sensResultantMontant = SensMontant.Debit;
             }
 
@@ -514,7 +514,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             {
                 // The prior balance is printed as a positive value; its direction goes to
                 // ECC_TSOLANT.
-                montant = soldeMontant.Multiply(decimal.MinusOne);
+                montant = DecimalHelper.Multiply(soldeMontant, decimal.MinusOne);
                 sensResultantMontant = SensMontant.Debit;
             }
 

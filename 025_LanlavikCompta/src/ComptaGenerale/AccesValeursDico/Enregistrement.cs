@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         public string CodeDossier { get; set; }
 
         [DataMember]
-        public Guid? Exercice { get; set; }
+        public int Exercice { get; set; }
 
         [DataMember]
         public int? Indice { get; set; }

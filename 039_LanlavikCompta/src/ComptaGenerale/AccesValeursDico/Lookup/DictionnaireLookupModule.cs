@@ -47,9 +47,9 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
         {
             // The provider lookup runs twice when the code exists, once to test and once to
             // return.
-            if (this.InstanceFor<DictionnaireDataProvider>(FullCachedBusinessDataProvider<DictionnaireDataProvider, string, Dictionnaire>.Description).KeyToEntity(key).Value != null)
+            if (this.InstanceFor<DictionnaireDataProvider>(FullCachedBusinessDataProviderBase<DictionnaireDataProvider, string, Dictionnaire>.Description).KeyToEntity(key).Value != null)
             {
-                return this.InstanceFor<DictionnaireDataProvider>(FullCachedBusinessDataProvider<DictionnaireDataProvider, string, Dictionnaire>.Description).KeyToEntity(key).Value;
+                return this.InstanceFor<DictionnaireDataProvider>(FullCachedBusinessDataProviderBase<DictionnaireDataProvider, string, Dictionnaire>.Description).KeyToEntity(key).Value;
             }
             else
             {
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
             // An empty result is created first so the provider's status and messages are merged
             // into it, rather than using the provider result directly.
             BusinessResult<IEnumerable<Dictionnaire>> resultat = new BusinessResult<IEnumerable<Dictionnaire>>();
-            BusinessResult<IEnumerable<Dictionnaire>> listeResultat = this.InstanceFor<DictionnaireDataProvider>(FullCachedBusinessDataProvider<DictionnaireDataProvider, string, Dictionnaire>.Description).GetEntities();
+            BusinessResult<IEnumerable<Dictionnaire>> listeResultat = this.InstanceFor<DictionnaireDataProvider>(FullCachedBusinessDataProviderBase<DictionnaireDataProvider, string, Dictionnaire>.Description).GetEntities();
             resultat.Merge(listeResultat);
 
             // Failure is handled below; nothing is filtered unless the load succeeded.

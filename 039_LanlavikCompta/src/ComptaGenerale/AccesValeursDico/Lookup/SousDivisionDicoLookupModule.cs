@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
         {
             // No placeholder for unknown keys; a missing entry gives whatever Value the provider
             // returns.
-            return this.InstanceFor<SousDivisionDicoDataProvider>(FullCachedBusinessDataProvider<SousDivisionDicoDataProvider, EntityKey, SousDivisionDico>.Description).KeyToEntity(key).Value;
+            return this.InstanceFor<SousDivisionDicoDataProvider>(FullCachedBusinessDataProviderBase<SousDivisionDicoDataProvider, EntityKey, SousDivisionDico>.Description).KeyToEntity(key).Value;
 
         }
 
@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
         protected override IEnumerable<SousDivisionDico> LoadEntities()
         {
             // Filtering by Params.Entity is left entirely to the provider.
-            BusinessResult<IEnumerable<SousDivisionDico>> resultat = this.InstanceFor<SousDivisionDicoDataProvider>(FullCachedBusinessDataProvider<SousDivisionDicoDataProvider, EntityKey, SousDivisionDico>.Description).DonnerSousDivisionFiltree(this.Params.Entity);
+            BusinessResult<IEnumerable<SousDivisionDico>> resultat = this.InstanceFor<SousDivisionDicoDataProvider>(FullCachedBusinessDataProviderBase<SousDivisionDicoDataProvider, EntityKey, SousDivisionDico>.Description).DonnerSousDivisionFiltree(this.Params.Entity);
             if (resultat.IsSuccess)
             {
                 return resultat.Value;

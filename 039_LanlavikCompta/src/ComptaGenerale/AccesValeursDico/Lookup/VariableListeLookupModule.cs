@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
         protected override TypeListeVariable KeyToEntity(string key)
         {
             // A missing code returns the provider's Value with no placeholder.
-            return this.InstanceFor<VariableListeDataProvider>(FullCachedBusinessDataProvider<VariableListeDataProvider, string, TypeListeVariable>.Description).KeyToEntity(key).Value;
+            return this.InstanceFor<VariableListeDataProvider>(FullCachedBusinessDataProviderBase<VariableListeDataProvider, string, TypeListeVariable>.Description).KeyToEntity(key).Value;
         }
 
 
@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
 		{
             // Status is not checked; results are sorted by Code and copied into a list. A null
             // Value would throw in OrderBy.
-            return this.InstanceFor<VariableListeDataProvider>(FullCachedBusinessDataProvider<VariableListeDataProvider, string, TypeListeVariable>.Description).GetEntities().Value.OrderBy(typesListes => typesListes.Code).ToList();
+            return this.InstanceFor<VariableListeDataProvider>(FullCachedBusinessDataProviderBase<VariableListeDataProvider, string, TypeListeVariable>.Description).GetEntities().Value.OrderBy(typesListes => typesListes.Code).ToList();
 		}
 	}
 }

@@ -39,13 +39,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
 
             switch ((ModeFonctionnementFenetreCriteres)value)
             {
-                case ModeFonctionnementFenetreCriteres.ModeAvance:
+                case ModeFonctionnementFenetreCriteres.CriteresAvances:
                     visibilite = ModeAvanceVisibilite;
                     break;
-                case ModeFonctionnementFenetreCriteres.ModeComplet:
+                case ModeFonctionnementFenetreCriteres.CriteresComplets:
                     visibilite = ModeCompletVisibilite;
                     break;
-                case ModeFonctionnementFenetreCriteres.ModeCompletMesEditions:
+                case ModeFonctionnementFenetreCriteres.CriteresCompletsPourMesEditions:
                     visibilite = ModeCompletMesEditionsVisibilite;
                     break;
             }

@@ -153,6 +153,46 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Opérations diverses d'à nouveaux.
         /// </summary>
-        ODA
+        ODA,
+
+        /// <summary>
+        /// Ecritures hors bilan (toujours retenues par les éditions).
+        /// </summary>
+        Hors_Bilan,
+
+        /// <summary>
+        /// Ecritures passées (codes Delphi "fi" et "fy" des éditions).
+        /// </summary>
+        Passée,
+
+        /// <summary>
+        /// Ecritures globales (codes Delphi "ge" et "gy" des éditions).
+        /// </summary>
+        Globales,
+
+        /// <summary>
+        /// Ecritures futures (codes Delphi "fy" et "gy" des éditions).
+        /// </summary>
+        Future,
+
+        /// <summary>
+        /// Ecritures prévisionnelles.
+        /// </summary>
+        Previsionnelle,
+
+        /// <summary>
+        /// Classe d'écriture A de l'état (ClasseEcritureEtat.A).
+        /// </summary>
+        A,
+
+        /// <summary>
+        /// Classe d'écriture N de l'état (ClasseEcritureEtat.N).
+        /// </summary>
+        N,
+
+        /// <summary>
+        /// Classe d'écriture R de l'état (ClasseEcritureEtat.R).
+        /// </summary>
+        R
     }
 }

@@ -30,6 +30,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations
         /// VisaSuperviseur
         /// </summary>
         [EnumValueDescription("VisaSuperviseur", 3)]
-        VisaSuperviseur = 3
+        VisaSuperviseur = 3,
+
+        /// <summary>
+        /// Visa de la définition du compte
+        /// </summary>
+        [EnumValueDescription("DefinitionCompte", 4)]
+        DefinitionCompte,
+
+        /// <summary>
+        /// Visa de la modification du compte
+        /// </summary>
+        [EnumValueDescription("ModifCompte", 5)]
+        ModifCompte
     }
 }

@@ -28,6 +28,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Seconde quantité.
         /// </summary>
-        Quantite2
+        Quantite2,
+
+        /// <summary>
+        /// Mémo.
+        /// </summary>
+        Memo
     }
 }

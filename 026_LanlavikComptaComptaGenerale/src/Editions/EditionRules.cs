@@ -389,15 +389,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             BusinessResult<string> result = new BusinessResult<string>();
             switch (typeChamp)
             {
-                case EnumTypeDonnee.Booleen:
+                case EnumTypeDonnee.Bool:
                     result.Value = "tinyint";
                     break;
-                case EnumTypeDonnee.DateDebut:
-                case EnumTypeDonnee.DateFin:
+                case EnumTypeDonnee.Date:
+                case EnumTypeDonnee.DateTime:
                     result.Value = "datetime2(7)";
                     break;
-                case EnumTypeDonnee.Montant:
-                case EnumTypeDonnee.Pourcentage:
+                case EnumTypeDonnee.Monetaire:
+                case EnumTypeDonnee.Decimal:
                     // Without a format, a wide default of 20 digits with 10 decimals is used.
                     if (formatChamp.IsNullOrEmpty())
                     {
@@ -416,11 +416,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                     }
 
                     break;
-                case EnumTypeDonnee.Nombre:
+                case EnumTypeDonnee.Entier:
                     result.Value = "integer";
                     break;
-                case EnumTypeDonnee.Texte:
-                case EnumTypeDonnee.Compte:
+                case EnumTypeDonnee.String:
+                case EnumTypeDonnee.TextEnrichi:
                     if (formatChamp.IsNullOrEmpty())
                     {
                         // Without a format, the default length is 2000 characters.

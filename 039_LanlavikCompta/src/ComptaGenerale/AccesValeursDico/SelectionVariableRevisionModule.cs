@@ -241,7 +241,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                 // With no dictionary code selected, the index stays hidden.
                 if (!this.CurrentItem.CodeDictionnaire.IsNullOrEmpty())
                 {
-                    DictionnaireUI dicoUIOfCurrentItem = CurrentItem.DonneDictionnaire(CurrentItem.CodeDictionnaire);
+                    Dictionnaire dicoUIOfCurrentItem = CurrentItem.DonneDictionnaire(CurrentItem.CodeDictionnaire);
                     // The index is shown only when the dictionary structure is an array and is
                     // also associated or an array according to the view check. Either condition
                     // failing hides it.

@@ -119,11 +119,11 @@ public class CriteresEditionSuiviDesTiersView : CriteresEditionBaseView<Criteres
                 !string.IsNullOrWhiteSpace(CompteFin))
             {
                 var resultatNumerotationCompteFin =
-                    CompteRules.VerifierNumeroCompte(CompteFin);
+                    CompteRules.VerifierNumeroCompte(CompteFin, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.DossierRules.TailleRadicalTiersParDefaut);
                 if (CheckBusinessResult(resultatNumerotationCompteFin))
                 {
                     var resultatNumerotationCompteDebut =
-                        CompteRules.VerifierNumeroCompte(CompteDebut);
+                        CompteRules.VerifierNumeroCompte(CompteDebut, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.DossierRules.TailleRadicalTiersParDefaut);
                     if (CheckBusinessResult(resultatNumerotationCompteDebut)
                         && !CompteRules.EstCompteDebutInfCompteFin(CompteDebut, CompteFin))
                         CheckBusinessError(() => Entity.CompteFin, COBusinessErrorKinds.DonneeIncorrecte,

@@ -87,22 +87,22 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		private static EnumTypeDeSolde ObtenirEnumTypeDeSolde(EnumOperateurFonctionComptable OperateurFonctionComptable, EnumTypeDeSolde? typeDeSolde)
 		{
 
-			EnumTypeDeSolde enumTypeDeSolde = EnumTypeDeSolde.Debit;
+			EnumTypeDeSolde enumTypeDeSolde = EnumTypeDeSolde.DEB;
 
 			switch (OperateurFonctionComptable)
 			{
-				case EnumOperateurFonctionComptable.SoldeDebit:
+				case EnumOperateurFonctionComptable.SoldeDeb:
 				case EnumOperateurFonctionComptable.Solde:
-				case EnumOperateurFonctionComptable.SoldeCredit:
+				case EnumOperateurFonctionComptable.SoldeCred:
 					// A null type gives default(EnumTypeDeSolde), the member with value 0.
 					enumTypeDeSolde = typeDeSolde.GetValueOrDefault();
 					break;
-				case EnumOperateurFonctionComptable.MouvementDebit:
-				case EnumOperateurFonctionComptable.MouvementCredit:
-					enumTypeDeSolde = EnumTypeDeSolde.Credit;
+				case EnumOperateurFonctionComptable.MouDeb:
+				case EnumOperateurFonctionComptable.MouCred:
+					enumTypeDeSolde = EnumTypeDeSolde.CRED;
 					break;
 				default:
-					enumTypeDeSolde = EnumTypeDeSolde.Debit;
+					enumTypeDeSolde = EnumTypeDeSolde.DEB;
 					break;
 			}
 			return enumTypeDeSolde;

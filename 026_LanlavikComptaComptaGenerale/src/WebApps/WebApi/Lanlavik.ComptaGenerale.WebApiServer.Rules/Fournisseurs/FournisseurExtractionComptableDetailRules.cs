@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                     // A null TypeDeSolde, or any value other than Crediteur, falls back to a debit
                     // figure.
                     var typeSolde = fonction.TypeDeSolde.HasValue
-                                 && EnumTypeDeSolde.Crediteur.Equals(fonction.TypeDeSolde.Value)
+                                 && EnumTypeDeSolde.CRED.Equals(fonction.TypeDeSolde.Value)
                                         ? TypeSolde.Credit
                                         : TypeSolde.Debit;
 
@@ -275,28 +275,28 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 case EnumOperateurFonctionComptable.Solde:
                     resultat.MergeAll(ObtenirSolde(filtre, typeSolde, fournisseur));
                     break;
-                case EnumOperateurFonctionComptable.Solde_Debit:
+                case EnumOperateurFonctionComptable.SoldeDeb:
                     resultat.MergeAll(ObtenirSoldeDebiteur(filtre, fournisseur));
                     break;
-                case EnumOperateurFonctionComptable.Solde_Credit:
+                case EnumOperateurFonctionComptable.SoldeCred:
                     resultat.MergeAll(ObtenirSoldeCrediteur(filtre, fournisseur));
                     break;
-                case EnumOperateurFonctionComptable.Mouvement_Debit:
+                case EnumOperateurFonctionComptable.MouDeb:
                     resultat.MergeAll(ObtenirMouvementDebiteur(filtre, fournisseur));
                     break;
-                case EnumOperateurFonctionComptable.Mouvement_Credit:
+                case EnumOperateurFonctionComptable.MouCred:
                     resultat.MergeAll(ObtenirMouvementCrediteur(filtre, fournisseur));
                     break;
-                case EnumOperateurFonctionComptable.Solde_Quantite1:
+                case EnumOperateurFonctionComptable.Qte1:
                     resultat.MergeAll(ObtenirQuantite1(filtre, fournisseur));
                     break;
-                case EnumOperateurFonctionComptable.Solde_Quantite1_DebitCredit:
+                case EnumOperateurFonctionComptable.Qte1DebCred:
                     resultat.MergeAll(ObtenirQuantite1DebitCredit(filtre, typeSolde, fournisseur));
                     break;
-                case EnumOperateurFonctionComptable.Solde_Quantite2:
+                case EnumOperateurFonctionComptable.Qte2:
                     resultat.MergeAll(ObtenirQuantite2(filtre, fournisseur));
                     break;
-                case EnumOperateurFonctionComptable.Solde_Quantite2_DebitCredit:
+                case EnumOperateurFonctionComptable.Qte2DebCred:
                     resultat.MergeAll(ObtenirQuantite2DebitCredit(filtre, typeSolde, fournisseur));
                     break;
             }

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale
 			string chaineDecimale = string.Empty;
 			// The store format is "integer.decimals". For example "5.2" gives partEntier 5 and
 			// partDecimal 2, and a pattern of four '#', then "0.", then "##".
-			format.CouperEnDeux('.', out chaineEntiere, out chaineDecimale);
+			format.CouperEnDeux('.', ref chaineEntiere, ref chaineDecimale);
 
 			partEntier = Convert.ToInt32(chaineEntiere, CultureInfo.InvariantCulture);
 			partDecimal = Convert.ToInt32(chaineDecimale, CultureInfo.InvariantCulture);

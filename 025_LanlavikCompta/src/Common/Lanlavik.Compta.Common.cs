@@ -123,6 +123,22 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// Liste
 		/// </summary>
 		Liste,
+		/// <summary>
+		/// ListeChoixMultiples
+		/// </summary>
+		ListeChoixMultiples,
+		/// <summary>
+		/// Guichet_Checklist
+		/// </summary>
+		Guichet_Checklist,
+		/// <summary>
+		/// CheckComboBox_PersonnalisableParPerimetre
+		/// </summary>
+		CheckComboBox_PersonnalisableParPerimetre,
+		/// <summary>
+		/// InputCollection
+		/// </summary>
+		InputCollection,
 	}
 	/// <summary>
 	/// Type de destination lors de la construction d'un package de composant de packaging
@@ -139,6 +155,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// </summary>
 		[EnumValueDescriptionAttribute("Production", 1)]
 		Production = 1,
+		/// <summary>
+		/// Patch
+		/// </summary>
+		Patch,
 	}
 	/// <summary>
 	/// Type du menu
@@ -171,6 +191,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// Caractéristique d'une branche
 		/// </summary>
 		CaracteristiqueBranche,
+		/// <summary>
+		/// Moyen
+		/// </summary>
+		Moyen,
+		/// <summary>
+		/// Parametrage
+		/// </summary>
+		Parametrage,
 	}
 	/// <summary>
 	/// Options filtrage listes originales
@@ -197,6 +225,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// </summary>
 		[EnumValueDescriptionAttribute("ApplicationParametree.Commun.MessageGeneraux.TypeRechercheElementTerminePar", 3)]
 		TerminePar = 3,
+		/// <summary>
+		/// ElementUniquement
+		/// </summary>
+		ElementUniquement,
 	}
 	/// <summary>
 	/// Vérification du format d'une date dans une saisie libre
@@ -310,6 +342,42 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("EnumCardinalite_Un_N", 3)]
 		UnN = 3,
+		/// <summary>
+		/// Maitre
+		/// </summary>
+		Maitre,
+		/// <summary>
+		/// MaitreMaillon
+		/// </summary>
+		MaitreMaillon,
+		/// <summary>
+		/// Instance
+		/// </summary>
+		Instance,
+		/// <summary>
+		/// UniqueDiffere
+		/// </summary>
+		UniqueDiffere,
+		/// <summary>
+		/// AtteindreSeulement
+		/// </summary>
+		AtteindreSeulement,
+		/// <summary>
+		/// Unitaire
+		/// </summary>
+		Unitaire,
+		/// <summary>
+		/// TroisX
+		/// </summary>
+		TroisX,
+		/// <summary>
+		/// ManyToMany
+		/// </summary>
+		ManyToMany,
+		/// <summary>
+		/// Multiple
+		/// </summary>
+		Multiple,
 	}
 	/// <summary>
 	/// Compte retenu
@@ -353,6 +421,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("DateFinPeriode", "54b6e10f-c5c1-4601-9c44-4d50be5b479f", Param0="DateFinPeriode", Param1=Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.Date)]
 		DateFinPeriode = 1,
+		/// <summary>
+		/// NomClasseMetier
+		/// </summary>
+		[EnumValueDescriptionAttribute("NomClasseMetier", "a27eba0e-1600-4534-9010-712b4ad846e6", Param0="NomClasseMetier", Param1=Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.String)]
+		NomClasseMetier,
+		/// <summary>
+		/// IdClasseMetier
+		/// </summary>
+		[EnumValueDescriptionAttribute("IdClasseMetier", "96eeab5c-ce71-48c4-8516-a9e829570138", Param0="IdClasseMetier", Param1=Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDonnee.String)]
+		IdClasseMetier,
 	}
 	/// <summary>
 	/// Modes d'ouverture de l'écran en liaison avec un élément de menu ou de liste de travail
@@ -400,6 +478,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("Invisible", 3)]
 		Invisible = 3,
+		/// <summary>
+		/// Etat
+		/// </summary>
+		Etat,
 	}
 	/// <summary>
 	/// Etat de validation des règles 
@@ -422,6 +504,26 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("Erreur", 2)]
 		Erreur = 2,
+		/// <summary>
+		/// EnCours
+		/// </summary>
+		EnCours,
+		/// <summary>
+		/// Unverified
+		/// </summary>
+		Unverified,
+		/// <summary>
+		/// Alerte1
+		/// </summary>
+		Alerte1,
+		/// <summary>
+		/// Alerte2
+		/// </summary>
+		Alerte2,
+		/// <summary>
+		/// Alerte3
+		/// </summary>
+		Alerte3,
 	}
 	/// <summary>
 	/// Type de figeage pour les sources de données figeables
@@ -461,6 +563,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("Instance", 1)]
 		Instance = 1,
+		/// <summary>
+		/// ValidationEval
+		/// </summary>
+		ValidationEval,
 	}
 	/// <summary>
 	/// Groupe de types d'éléments
@@ -504,6 +610,26 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute(null, VisibleInLookup=false)]
 		Tous = 31,
+		/// <summary>
+		/// Structure
+		/// </summary>
+		Structure = 32,
+		/// <summary>
+		/// Generale
+		/// </summary>
+		Generale = 64,
+		/// <summary>
+		/// GeneraleTotalisateur
+		/// </summary>
+		GeneraleTotalisateur = 128,
+		/// <summary>
+		/// Analytique
+		/// </summary>
+		Analytique = 256,
+		/// <summary>
+		/// AnalytiqueTotalisateur
+		/// </summary>
+		AnalytiqueTotalisateur = 512,
 	}
 	/// <summary>
 	/// Liste des opérateurs binaires
@@ -1061,6 +1187,30 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("PerimetreDos", 3)]
 		CodeDossier = 3,
+		/// <summary>
+		/// Aucun
+		/// </summary>
+		Aucun,
+		/// <summary>
+		/// Banque
+		/// </summary>
+		Banque,
+		/// <summary>
+		/// EnlivrementUltime
+		/// </summary>
+		EnlivrementUltime,
+		/// <summary>
+		/// Etablissement
+		/// </summary>
+		Etablissement,
+		/// <summary>
+		/// Interface
+		/// </summary>
+		Interface,
+		/// <summary>
+		/// PlanComptableGeneral
+		/// </summary>
+		PlanComptableGeneral,
 	}
 	/// <summary>
 	/// Présence de surcharge
@@ -1209,6 +1359,34 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// Paramétrage sans entête
 		/// </summary>
 		PARAM_SANS_ENTETE,
+		/// <summary>
+		/// Preparee
+		/// </summary>
+		Preparee,
+		/// <summary>
+		/// Diffusion
+		/// </summary>
+		Diffusion,
+		/// <summary>
+		/// EnAttenteValidation
+		/// </summary>
+		EnAttenteValidation,
+		/// <summary>
+		/// EnErreur
+		/// </summary>
+		EnErreur,
+		/// <summary>
+		/// DemandeMiseEnProduction
+		/// </summary>
+		DemandeMiseEnProduction,
+		/// <summary>
+		/// Gelee
+		/// </summary>
+		Gelee,
+		/// <summary>
+		/// Disponible
+		/// </summary>
+		Disponible,
 	}
 	/// <summary>
 	/// Type d&#39;une classe de mappage
@@ -1226,6 +1404,50 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("TypeClasseMappage_Contexte", 1)]
 		Contexte = 1,
+		/// <summary>
+		/// Aucune
+		/// </summary>
+		Aucune,
+		/// <summary>
+		/// Reference
+		/// </summary>
+		Reference,
+		/// <summary>
+		/// ClasseMetier
+		/// </summary>
+		ClasseMetier,
+		/// <summary>
+		/// Nuple
+		/// </summary>
+		Nuple,
+		/// <summary>
+		/// ARecuperer
+		/// </summary>
+		ARecuperer,
+		/// <summary>
+		/// Systeme
+		/// </summary>
+		Systeme,
+		/// <summary>
+		/// Acronyme
+		/// </summary>
+		Acronyme,
+		/// <summary>
+		/// Calculee
+		/// </summary>
+		Calculee,
+		/// <summary>
+		/// Generee
+		/// </summary>
+		Generee,
+		/// <summary>
+		/// GenereeForcee
+		/// </summary>
+		GenereeForcee,
+		/// <summary>
+		/// Interface
+		/// </summary>
+		Interface,
 	}
 	/// <summary>
 	/// Type de complémentaires pour les classes métiers de type ExerciceClasseMetier ou EcritureClasseMetier
@@ -1314,6 +1536,34 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("EnumTypeCompletion_FonctionManipulation")]
 		FonctionManipulation = 2048,
+		/// <summary>
+		/// DonneeElementClasseMetier
+		/// </summary>
+		DonneeElementClasseMetier = 4096,
+		/// <summary>
+		/// DonneeInstanceElementClasseMetier
+		/// </summary>
+		DonneeInstanceElementClasseMetier = 8192,
+		/// <summary>
+		/// MessageDictionnaire
+		/// </summary>
+		MessageDictionnaire = 16384,
+		/// <summary>
+		/// FILTRE
+		/// </summary>
+		FILTRE = 32768,
+		/// <summary>
+		/// MotsCleEtFonctionsManipulation
+		/// </summary>
+		MotsCleEtFonctionsManipulation = MotClefThis | FonctionManipulation,
+		/// <summary>
+		/// NUPLE_CaractereDeLiaison
+		/// </summary>
+		NUPLE_CaractereDeLiaison = MotClef | Fonction | Nuple,
+		/// <summary>
+		/// NUPLE_CaractereDeLiaison_ClasseMetier
+		/// </summary>
+		NUPLE_CaractereDeLiaison_ClasseMetier = NUPLE_CaractereDeLiaison | ClasseMetier,
 	}
 	/// <summary>
 	/// Types d&#39;une date calculée
@@ -1361,6 +1611,98 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("TypeDateApplication_NonDefinit", 7, VisibleInLookup=false)]
 		NonDefinit = 7,
+		/// <summary>
+		/// Mois
+		/// </summary>
+		Mois,
+		/// <summary>
+		/// ExerciceFiscal
+		/// </summary>
+		ExerciceFiscal,
+		/// <summary>
+		/// ExerciceSocial
+		/// </summary>
+		ExerciceSocial,
+		/// <summary>
+		/// Annee
+		/// </summary>
+		Annee,
+		/// <summary>
+		/// Permanente
+		/// </summary>
+		Permanente,
+		/// <summary>
+		/// Application
+		/// </summary>
+		Application,
+		/// <summary>
+		/// Individuelle
+		/// </summary>
+		Individuelle,
+		/// <summary>
+		/// ProceduraleExceptionIndividuelle
+		/// </summary>
+		ProceduraleExceptionIndividuelle,
+		/// <summary>
+		/// Division
+		/// </summary>
+		Division,
+		/// <summary>
+		/// SansDateFin
+		/// </summary>
+		SansDateFin,
+		/// <summary>
+		/// Indifferent
+		/// </summary>
+		Indifferent,
+		/// <summary>
+		/// Interne
+		/// </summary>
+		Interne,
+		/// <summary>
+		/// NupleConsolide
+		/// </summary>
+		NupleConsolide,
+		/// <summary>
+		/// DateDebutApplication
+		/// </summary>
+		DateDebutApplication,
+		/// <summary>
+		/// Date
+		/// </summary>
+		Date,
+		/// <summary>
+		/// DateApplicationBranche
+		/// </summary>
+		DateApplicationBranche,
+		/// <summary>
+		/// InstanceNuple
+		/// </summary>
+		InstanceNuple,
+		/// <summary>
+		/// DateEcriture
+		/// </summary>
+		DateEcriture,
+		/// <summary>
+		/// Periode
+		/// </summary>
+		Periode,
+		/// <summary>
+		/// A
+		/// </summary>
+		A,
+		/// <summary>
+		/// Periodique
+		/// </summary>
+		Periodique,
+		/// <summary>
+		/// DateLivre
+		/// </summary>
+		DateLivre,
+		/// <summary>
+		/// DateSaisie
+		/// </summary>
+		DateSaisie,
 	}
 	/// <summary>
 	/// Donnée virtuelle de type texte remplacée par la valeur d&#39;un solde.
@@ -1453,6 +1795,74 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// Condition
 		/// </summary>
 		Condition,
+		/// <summary>
+		/// Pourcentage
+		/// </summary>
+		Pourcentage,
+		/// <summary>
+		/// NupleReference
+		/// </summary>
+		NupleReference,
+		/// <summary>
+		/// CompteurAutomatique
+		/// </summary>
+		CompteurAutomatique,
+		/// <summary>
+		/// Compte
+		/// </summary>
+		Compte,
+		/// <summary>
+		/// DateApplication
+		/// </summary>
+		DateApplication,
+		/// <summary>
+		/// DonneeBureau4
+		/// </summary>
+		DonneeBureau4,
+		/// <summary>
+		/// DonneeSQL
+		/// </summary>
+		DonneeSQL,
+		/// <summary>
+		/// EntierIndice
+		/// </summary>
+		EntierIndice,
+		/// <summary>
+		/// ExpressionMetier
+		/// </summary>
+		ExpressionMetier,
+		/// <summary>
+		/// Heure
+		/// </summary>
+		Heure,
+		/// <summary>
+		/// Nomenclature
+		/// </summary>
+		Nomenclature,
+		/// <summary>
+		/// Notion
+		/// </summary>
+		Notion,
+		/// <summary>
+		/// Quantite
+		/// </summary>
+		Quantite,
+		/// <summary>
+		/// RetourInstanceNuple
+		/// </summary>
+		RetourInstanceNuple,
+		/// <summary>
+		/// Saisie
+		/// </summary>
+		Saisie,
+		/// <summary>
+		/// Standard
+		/// </summary>
+		Standard,
+		/// <summary>
+		/// Zone
+		/// </summary>
+		Zone,
 	}
 	/// <summary>
 	/// Types d&#39;écran
@@ -1483,5 +1893,33 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// Ecran de travail
 		/// </summary>
 		EcranTravail,
+		/// <summary>
+		/// Menu
+		/// </summary>
+		Menu,
+		/// <summary>
+		/// RechercheEtatGeneral
+		/// </summary>
+		RechercheEtatGeneral,
+		/// <summary>
+		/// GestionRegle
+		/// </summary>
+		GestionRegle,
+		/// <summary>
+		/// EcranUtilisateur
+		/// </summary>
+		EcranUtilisateur,
+		/// <summary>
+		/// EcranSimplifie
+		/// </summary>
+		EcranSimplifie,
+		/// <summary>
+		/// Web
+		/// </summary>
+		Web,
+		/// <summary>
+		/// Suivi
+		/// </summary>
+		Suivi,
 	}
 }

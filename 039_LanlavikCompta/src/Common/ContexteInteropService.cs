@@ -42,19 +42,19 @@ namespace Lanlavik.Compta.Common
             // untouched.
             if (string.Equals(e.Command, CommandeInteropOuvrirDossier, StringComparison.OrdinalIgnoreCase))
             {
-                e.BusinessResult = ChoixEntreeDossierHelper.OuvrirDossier(e.Arguments, TypeEntreeDossier.Complete);
+                e.BusinessResult = ChoixEntreeDossierHelper.OuvrirDossier(e.Arguments, TypeEntreeDossier.EntreeClassique);
             }
             else if (string.Equals(e.Command, CommandeInteropOuvrirDossierSansMaj, StringComparison.OrdinalIgnoreCase))
             {
-                e.BusinessResult = ChoixEntreeDossierHelper.OuvrirDossier(e.Arguments, TypeEntreeDossier.Litecompta);
+                e.BusinessResult = ChoixEntreeDossierHelper.OuvrirDossier(e.Arguments, TypeEntreeDossier.EntreeClassiqueSansMAJ);
             }
             else if (string.Equals(e.Command, CommandeInteropOuvrirDossierMinimaliste, StringComparison.OrdinalIgnoreCase))
             {
-                e.BusinessResult = ChoixEntreeDossierHelper.OuvrirDossier(e.Arguments, TypeEntreeDossier.Flash);
+                e.BusinessResult = ChoixEntreeDossierHelper.OuvrirDossier(e.Arguments, TypeEntreeDossier.EntreeMinimaliste);
             }
             else if (string.Equals(e.Command, "OuvrirDossierMinimalisteSansVisuel", StringComparison.OrdinalIgnoreCase))
             {
-                e.BusinessResult = ChoixEntreeDossierHelper.OuvrirDossier(e.Arguments, TypeEntreeDossier.FlashNonBloquante);
+                e.BusinessResult = ChoixEntreeDossierHelper.OuvrirDossier(e.Arguments, TypeEntreeDossier.EntreeMinimalisteSansVisuel);
             }
             else if (string.Equals(e.Command, CommandeInteropOuvrirContexteHorsDossier, StringComparison.OrdinalIgnoreCase))
             {

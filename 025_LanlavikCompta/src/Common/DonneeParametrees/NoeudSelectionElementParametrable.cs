@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
         public EnumTypeElement TypeElement { get; set; }
 
         [DataMember]
-        public bool? EstSingleton { get; set; }
+        public bool EstSingleton { get; set; }
 
         [DataMember]
         public EnumTypeClasseMappage? TypeClasseMappage { get; set; }

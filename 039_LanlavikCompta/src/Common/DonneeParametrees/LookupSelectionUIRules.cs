@@ -92,11 +92,11 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                 {
                     // Cardinalities whose upper bound is many follow the multiple-relations flag,
                     // and those whose upper bound is one follow the simple-relations flag.
-                    case EnumCardinalite.UnPlusieurs:
-                    case EnumCardinalite.ZeroPlusieurs:
+                    case EnumCardinalite.UnN:
+                    case EnumCardinalite.ZeroN:
                         cardinaliteAcceptee = avecRelationsMultiples;
                         break;
-                    case EnumCardinalite.Un:
+                    case EnumCardinalite.UnUn:
                     case EnumCardinalite.ZeroUn:
                         cardinaliteAcceptee = avecRelationsSimples;
                         break;

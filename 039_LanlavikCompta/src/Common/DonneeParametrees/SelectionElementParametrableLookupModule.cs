@@ -1089,7 +1089,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
 
             var bisrDefClasse = ServiceProviderHelper<IParametrageService>.Instance.ObtenirListeDefinitionClasseDepuisListeTeteDeGrappe(
                         new Guid[] { IdClasseRacineGrappe },
-                        EnumProfondeurChargement.Deuxieme,
+                        EnumProfondeurChargement.Profondeur1,
                         new ContextePourFormuleOuValeur()
                         {
                             ListePerimetreIdAutorise = ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
@@ -1325,11 +1325,11 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
         private BusinessResult AjouterNoeudsEnfantClasse(DefinitionClasse defClasseParente, NoeudSelectionElementParametrable noeudParent)
         {
             BusinessResult bisr = new BusinessResult();
-            bisr.Merge(InitialiserNoeudsEnfantClasse(defClasseParente.ListeRelationClasseMetier, noeudParent));
+            bisr.Merge(InitialiserNoeudsEnfantClasse(defClasseParente.ListeRelationClasseMetier.ToList(), noeudParent));
 
             if (bisr.IsSuccess)
             {
-                bisr.Merge(InitialiserNoeudsEnfantClasse(defClasseParente.ListeRelationClasseMetierFiltree, noeudParent));
+                bisr.Merge(InitialiserNoeudsEnfantClasse(defClasseParente.ListeRelationClasseMetierFiltree.ToList(), noeudParent));
             }
 
             return bisr;
@@ -1356,7 +1356,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
 
                     // Both Multiple and Un cardinalities count as multiple here. The value is
                     // passed on as estIssuRelationMultiple.
-                    BusinessResult<NoeudSelectionElementParametrable> bisrNoeudClasse = this.CreerNoeudClasseMetierSiAutorise(relation.ClasseMetierEnfantId, relation.Libelle, relation.CardinaliteEnfant == EnumCardinalite.Multiple || relation.CardinaliteEnfant == EnumCardinalite.Un, false);
+                    BusinessResult<NoeudSelectionElementParametrable> bisrNoeudClasse = this.CreerNoeudClasseMetierSiAutorise(relation.ClasseMetierEnfantId, relation.Libelle, relation.CardinaliteEnfant == EnumCardinalite.Multiple || relation.CardinaliteEnfant == EnumCardinalite.UnUn, false);
                     bisr.Merge(bisrNoeudClasse);
                     if (!bisr.IsSuccess || bisrNoeudClasse.Value == null)
                     {
@@ -1397,7 +1397,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
             {
                 creerNoeud = classeSource.TypeClasseMappage switch
                 {
-                    EnumTypeClasseMappage.DP => Params.Entity.EstAvecClassesDP,
+                    EnumTypeClasseMappage.DossierPermanent => Params.Entity.EstAvecClassesDP,
                     EnumTypeClasseMappage.Contexte => Params.Entity.EstAvecClassesContexte,
                     _ => true
                 };
@@ -1469,7 +1469,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
 
         private static Boolean EstMappageDP(EnumTypeClasseMappage? mappage)
         {
-            return mappage.HasValue && mappage.Value == EnumTypeClasseMappage.DP;
+            return mappage.HasValue && mappage.Value == EnumTypeClasseMappage.DossierPermanent;
         }
 
         private static Boolean EstMappageContexteOuDP(EnumTypeClasseMappage? mappage)

@@ -12,10 +12,34 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     [DataContract]
     public class ExpressionAEvaluer
     {
-        [DataMember]
-        public object Expression { get; set; }
+        /// <summary>
+        /// Constructeur vide (sérialisation)
+        /// </summary>
+        public ExpressionAEvaluer()
+        {
+        }
+
+        /// <summary>
+        /// Expression à évaluer sans type attendu
+        /// </summary>
+        public ExpressionAEvaluer(string expression)
+            : this(expression, null)
+        {
+        }
+
+        /// <summary>
+        /// Expression à évaluer et type que son résultat doit avoir
+        /// </summary>
+        public ExpressionAEvaluer(string expression, EnumTypeDonnee? typeAttendu)
+        {
+            Expression = expression;
+            TypeAttendu = typeAttendu;
+        }
 
         [DataMember]
-        public object TypeAttendu { get; set; }
+        public string Expression { get; set; }
+
+        [DataMember]
+        public EnumTypeDonnee? TypeAttendu { get; set; }
     }
 }

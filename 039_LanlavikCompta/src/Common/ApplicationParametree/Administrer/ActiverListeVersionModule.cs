@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 .Where(v => v.Statut != EnumStatutVersion.EnProduction
                             || GuidHelper.IsEqual(v.PerimetreId, UIContext.DefaultContext.PerimetreIdActif)
                             || UIContext.DefaultContext.EstPosteReseauLanlavik)
-                .Where(v => v.Statut != EnumStatutVersion.Diffusion || v.DomaineDeDiffusionId == CFGIP.Common.Rules.DomaineRules.ObtenirDomaineCommun());
+                .Where(v => v.Statut != EnumStatutVersion.Diffusion || v.DomaineDeDiffusionId == Lanlavik.CFGIP.Common.Rules.DomaineRules.ObtenirDomaineCommun());
 
         }
 

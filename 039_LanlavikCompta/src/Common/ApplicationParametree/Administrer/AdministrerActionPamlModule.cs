@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
                 
                 //Action Execution écran dynamique
-                if (this.CurrentItem.NomAction != Commun.EnumActionBouton.EcranDynamique)
+                if (this.CurrentItem.NomAction != Commun.EnumActionBouton.OuvrirEcranPourInstance)
                 {
                     // The instance path field is hidden unless the action opens a dynamic screen.
                     // This is recalculated whenever NomAction changes.
@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // The instance path is required only for a dynamic screen action, and a value made
             // only of whitespace counts as missing. The error is attached to CheminInstance so
             // that it shows on that field.
-            if (this.CurrentItem.NomAction == Commun.EnumActionBouton.EcranDynamique && string.IsNullOrWhiteSpace(this.CurrentItem.CheminInstance))
+            if (this.CurrentItem.NomAction == Commun.EnumActionBouton.OuvrirEcranPourInstance && string.IsNullOrWhiteSpace(this.CurrentItem.CheminInstance))
             {
                 result.AddError(() => entitePourGererErreur.CheminInstance, Commun.BusinessErrorKindsApplicationParametree.DonneeObligatoire, Commun.BusinessErrorResApplicationParametree.ErreursCommunes.DonneeObligatoire);
             }
@@ -137,12 +137,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             if (e.EntityView != null)
             {
-                if (this.CurrentItem != null && this.CurrentItem.NomAction == Commun.EnumActionBouton.EcranDynamique)
+                if (this.CurrentItem != null && this.CurrentItem.NomAction == Commun.EnumActionBouton.OuvrirEcranPourInstance)
                 {
                    // For a dynamic screen action, only screens of type EcranDynamique stay in the
                    // list. Every other case, including a missing view or no current item, accepts
                    // all screens.
-                   e.Accept = e.EntityView.TypeEcran == Commun.EnumTypeEcran.EcranDynamique;
+                   e.Accept = e.EntityView.TypeEcran == Commun.EnumTypeEcran.EcranParametre;
                 }
                 else
                 {
@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
            // The command stays disabled for a dynamic screen action, so picking a screen by
            // double-click works only for other action types. For dynamic screens, the action is
            // built on save.
-           e.CanExecute = e.EntityView.CurrentItem.NomAction != Commun.EnumActionBouton.EcranDynamique;
+           e.CanExecute = e.EntityView.CurrentItem.NomAction != Commun.EnumActionBouton.OuvrirEcranPourInstance;
         }
         
         /// <summary>
@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         private void ChargerListeEcran()
         {
-            BusinessResult<List<ParamEcran>> resultat = this.InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirListeParamEcran();
+            BusinessResult<List<ParamEcran>> resultat = this.InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ObtenirListeParamEcran(null);
             if (this.CheckBusinessResult(resultat))
             {
                 //Appel requête listeEcran obtention des écrans
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // only for a dynamic screen action. For example, an Id G with path "Compta/Saisie"
             // gives "G$Compta/Saisie", while any other action gives just "G". This requires a
             // current item in ListeEcran.
-            elementCourant.Parametre = string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0}{1}", elementCourant.ListeEcran.CurrentItem.Id.ToString(), elementCourant.NomAction == Commun.EnumActionBouton.EcranDynamique ? string.Format(System.Globalization.CultureInfo.CurrentUICulture, "${0}", elementCourant.CheminInstance) : string.Empty);
+            elementCourant.Parametre = string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0}{1}", elementCourant.ListeEcran.CurrentItem.Id.ToString(), elementCourant.NomAction == Commun.EnumActionBouton.OuvrirEcranPourInstance ? string.Format(System.Globalization.CultureInfo.CurrentUICulture, "${0}", elementCourant.CheminInstance) : string.Empty);
             // The results are copied back into the shared static parameters, which is how the
             // caller reads the chosen action after the dialog closes.
             _parametres.DefinitionAction.Nom = elementCourant.Nom;

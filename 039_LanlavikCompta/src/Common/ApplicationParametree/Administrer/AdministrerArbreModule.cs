@@ -352,7 +352,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             if (e.Success)
             {
-                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ValiderModificationAdministration);
+                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                 NotificationManager.EnvoyerMessages();
             }
         }
@@ -893,9 +893,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     if (listeDonneeCouvertureId.Count > 0)
                     {
                         BusinessResult<List<DonneeDefinition>> listeDonneeDefinitionBr = ServiceProviderHelper<IParametrerDonneesService>.Instance
-                            .ObtenirListeDonneeDefinitionPourDonneeDefinitionId(listeDonneeCouvertureId, ForcerReferentiel: false,
-                                ForcerInactif: false, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
-                                ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                            .ObtenirListeDonneeDefinitionPourDonneeDefinitionId(listeDonneeCouvertureId, false,
+                                false, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
+                                ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                         wait.ProgressOne();
 
                         wait.Status = ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.AdministrerArbreForm.JaugeAjoutInfoDonnee");

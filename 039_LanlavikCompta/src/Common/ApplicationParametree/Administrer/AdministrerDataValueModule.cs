@@ -419,7 +419,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     {
                         // The catalogue is limited to the perimeters the user is authorised for,
                         // together with the active perimeter of the application context.
-                        var listeSelonLieuCollecte = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeClasseMetier(Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                        var listeSelonLieuCollecte = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeClasseMetier(Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                         if (CheckBusinessResult(listeSelonLieuCollecte))
                         {
                             parametres.InformationsPourCheminComposant.ListeClasseMetier = listeSelonLieuCollecte.Value;
@@ -427,7 +427,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     }
                     else
                     {
-                        var listeSelonLieuCollecte = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeNuple(Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                        var listeSelonLieuCollecte = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeNuple(Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                         if (CheckBusinessResult(listeSelonLieuCollecte))
                         {
                             parametres.InformationsPourCheminComposant.ListeNuple = listeSelonLieuCollecte.Value;
@@ -519,15 +519,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 case "InputColumn":
                     // For Input and InputColumn, list and address settings are bound like grids,
                     // through relations. All other settings bind a single data field.
-                    _typeComposant = EstScalaire() ? EnumTypeComposantPaml.Grille : EnumTypeComposantPaml.Element;
+                    _typeComposant = EstScalaire() ? EnumTypeComposantPaml.Grille : EnumTypeComposantPaml.Unitaire;
                     break;
                 case "Accessibility":
                 case "ToolTip":
                 case "FormuleExtraction":
-                    _typeComposant = EnumTypeComposantPaml.Element;
+                    _typeComposant = EnumTypeComposantPaml.Unitaire;
                     break;
                 case "OverrideValue":
-                    _typeComposant = EnumTypeComposantPaml.Element;
+                    _typeComposant = EnumTypeComposantPaml.Unitaire;
                     // This flag makes both path commands append "$Force".
                     _estAvecSuffixeForceComputedField = true;
                     break;
@@ -563,7 +563,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 switch (composant)
                 {
-                    case EnumTypeComposantPaml.Element:
+                    case EnumTypeComposantPaml.Unitaire:
                         var lstFinaleDonneeDefinitionDeClasse = UIDataValueRules.ObtenirElementsUnitaires(this._arborescenceClasseMetier, composant);
                         this.EstRelationVisible = false;
                         // When the source is a computed field, only computed data is offered. With
@@ -697,13 +697,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // the class relations nor anything beneath them is listed.
                 if (EstScalaire()
                     || string.Equals(_parametres.AttributDuComposantSource.ParentElementName, "DataGrid")
-                    || _parametres.InformationsPourCheminComposant.EstRelationClasseAutorise)
+                    || _parametres.InformationsPourCheminComposant.EstRelationClasseAutorise == true)
                 {
                     var managerClasse = this.InstanceFor<ClasseMetierDataProvider>(ClasseMetierDataProvider.DataProviderDescription);
                     
                     foreach (var arborescenceRelationClasseMetier in arborescenceClasseMetier.ListeArborescenceRelationClasseMetier)
                     {
-                        var classeMetierBR = managerClasse.ObtenirClasseMetier(arborescenceRelationClasseMetier.ArborescenceClasseMetier.ClasseMetierId);
+                        var classeMetierBR = managerClasse.ObtenirClasseMetier(arborescenceRelationClasseMetier.ArborescenceClasseMetier.ClasseMetierId, null);
 
                         if (this.CheckBusinessResult(classeMetierBR))
                         {

@@ -43,9 +43,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         public Lanlavik.Data.BusinessResult AdministrerEcranDevFormTestOuverture()
         {
             Lanlavik.Data.BusinessResult startResult = new Lanlavik.Data.BusinessResult();
-            IEnumerable<ParamEcran> ecranSuppr = new List<ParamEcran>();
+            IEnumerable<System.Guid> ecranSuppr = new List<System.Guid>();
             IEnumerable<ParamEcran> ecranModif = new List<ParamEcran>();
-            IEnumerable<System.Guid> ecranAjout = new List<System.Guid>();
+            IEnumerable<ParamEcran> ecranAjout = new List<ParamEcran>();
             try
             {
                 // Initialiser gets an empty screen list, and the return action only keeps the

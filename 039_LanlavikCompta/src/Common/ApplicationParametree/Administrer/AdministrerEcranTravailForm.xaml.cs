@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Navigator paths are stored with the "Module.CurrentItem." prefix; it is stripped
             // here so the dialog edits the bare path, and it is added back when the new value is
             // built.
-            infoValue.BalisePath = infoValue.BalisePath.RemoveTextPatternOccurences("Module.CurrentItem.");
+            infoValue.BalisePath = StringHelper.RemoveTextPatternOccurences(infoValue.BalisePath, "Module.CurrentItem.");
           }
         }
 
@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
       // is refreshed, so the window opens maximised.
       e.MainFormatState.FormatStates.Add(new UIFormFormatState() { Name = nameof(xFenetreAdministrerEcranTravail), WindowState = UIFormFormatState.WindowStateEnum.Maximized });
       UIFormatStateManager.SetFormatStateContext(this, e.MainFormatState);
-      FormatStateManager.RefreshFormatState();
+      FormatStateManager.RefreshFormatState(FormatStateRefreshLevel.RefreshWithReLoadFormat);
     }
 
     /// <summary>
@@ -334,7 +334,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         DialogBox.Error(ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.AdministrerEcranTravailForm.MsgSelectionClasseObligatoire"));
         controlOk = false;
       }
-      else if (infoValue.EstCheminComposantParentObligatoire && String.IsNullOrWhiteSpace(infoValue.CheminComposantParent))
+      else if (infoValue.EstCheminComposantParentObligatoire == true && String.IsNullOrWhiteSpace(infoValue.CheminComposantParent))
       {
         DialogBox.Error(ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.AdministrerEcranTravailForm.MsgItemsGridObligatoire"));
         controlOk = false;

@@ -517,7 +517,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		private void ParamRegleValidationViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ParamRegleValidation, ParamRegleValidationView> e)
 		{
 			var brValidation = DonneeFormuleView.CompilerFormule(e.EntityView.Validation, EnumTypeDonnee.Bool, false, e.EntityView.ClasseId,
-				null, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+				null, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null, true, false);
 			// A formula that compiles to nothing counts as a type mismatch against Booleen, with
 			// "Aucune" as the actual type. This means an empty validation is rejected.
 			if (brValidation.IsSuccess && brValidation.Value.ExpressionCompilee == null)
@@ -781,7 +781,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			if (e.EntityView.ListeRelationClasseMetierTriee == null)
 			{
-				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierTrieePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierTrieePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 				if (this.CheckBusinessResult(resultBR))
 				{
                     // When the sort list is loaded after the master class changes, rows without a
@@ -807,7 +807,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			if (e.ParentView.ListeRelationClasseMetierFiltree == null)
 			{
-				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierFiltreePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierFiltreePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 				if (this.CheckBusinessResult(resultBR))
 				{
 					e.ParentView.Entity.ListeRelationClasseMetierFiltree = resultBR.Value;
@@ -823,7 +823,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			if (e.ParentView.ListeRelationClasseMetierTriee == null)
 			{
-				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierTrieePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierTrieePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 				if (this.CheckBusinessResult(resultBR))
 				{
 					resultBR.Value.ForEach(r =>
@@ -874,7 +874,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // not appear twice.
                 this.CurrentItem.ParamEcranTravail.ListeRelationClasseMetierFiltree.ForEach(rcmf =>
                     {
-                        if ((rcmf.IsAdding || rcmf.IsModifying) && rcmf.Validate())
+                        if ((rcmf.IsAdding || rcmf.IsModifying) && rcmf.Validate(System.Globalization.CultureInfo.CurrentUICulture))
                         {
                             if (rcmf.IsValidated)
                             {
@@ -971,7 +971,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			if (e.ParentView.ListeRegleValidation == null)
 			{
-				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRegleValidationPourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+				var resultBR = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRegleValidationPourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
 				if (this.CheckBusinessResult(resultBR))
 				{
                     e.ParentView.Entity.ListeRegleValidation = resultBR.Value.OrderBy(rv => rv.Ordre).ToList();
@@ -1170,7 +1170,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     foreach (ElementParametrable ele in listeElementParam)
                     {
                         BusinessResult<ClasseParametree> classeParametreeBR = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirClasseParametree(ele.SuffixePerimetre,
-                            ele.IdentifiantMetier, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                            ele.IdentifiantMetier, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null, true, false);
 
                         bResult.Merge(classeParametreeBR);
                         if (this.CheckBusinessResult(bResult))
@@ -1198,7 +1198,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                 // A named class is designated when the master class has no date,
                                 // or when the two periodicities match. Otherwise the user is
                                 // warned.
-                                if (classeMaitreBR.Value.TypeDateApplication == EnumTypeDateApplication.AucuneDate
+                                if (classeMaitreBR.Value.TypeDateApplication == EnumTypeDateApplication.Neant
                                     || classeParametreeBR.Value.Periodicite == classeMaitreBR.Value.TypeDateApplication) //Classe maitre sans date ou Periodicite identique
                                 {
                                     this.CurrentItem.ParamEcranTravail.ListeIdSingletonsDesignes.Add(classeParametreeBR.Value.Id);
@@ -1303,7 +1303,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             BusinessResult bResult = new BusinessResult();
 
-            var dd = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirDonneeDefinitionPourDonneeDefinitionId(donneeDefinitionId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+            var dd = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirDonneeDefinitionPourDonneeDefinitionId(donneeDefinitionId, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
             bResult.Merge(dd);
 
 
@@ -1349,7 +1349,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     var noeudator = new DonneeFormule { ExpressionMetier = formuleExtraction };
 
-                    var noeudBr = ServiceProviderHelper<IParseurService>.Instance.CompilerFormule(noeudator, null, false, null, null, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    var noeudBr = ServiceProviderHelper<IParseurService>.Instance.CompilerFormule(noeudator, null, false, null, null, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null, true, false);
 
                     bResult.Merge(noeudBr);
 
@@ -1421,7 +1421,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // filters are taken into account.
                 if (this.CurrentItem.ParamEcranTravail.ListeRelationClasseMetierFiltree == null)
                 {
-                    var relationClasseMetierFiltreeBrPourEcranId = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierFiltreePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    var relationClasseMetierFiltreeBrPourEcranId = ServiceProviderHelper<IEcranAdministrationService>.Instance.ObtenirListeRelationClasseMetierFiltreePourEcranId(this.CurrentItem.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                     bResult.Merge(relationClasseMetierFiltreeBrPourEcranId);
 
                     if (!this.CheckBusinessResult(bResult))
@@ -1606,7 +1606,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                 _parametre.ActionRetour(this.CurrentItem.UpdatingEntity);
                             }
 
-                            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.GestionParametrageProCoAdministrationParametrageClientEcranTravailForm);
+                            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                             NotificationManager.EnvoyerMessages();
                         }
                         }
@@ -1681,7 +1681,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         ListeSuppressionsAjoutees = listeSuppressionsAjoutees,
                         ListeSuppressionsModifiees = listeSuppressionsModifiees,
                         ListeSuppressionsSupprimees = listeSuppressionsSupprimees
-                    }, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif));
+                    }, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null));
                 }
             }
 

@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // common one.
             get
             {
-                return ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Commun;
+                return ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeStandardEditeur;
             }
         }
 
@@ -658,7 +658,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                   // After a successful save, the local cache is cleared and other clients are told
                   // to reload screen definitions. Nothing is sent when the save fails.
                   InstanceFor<ParamEcranDataProvider>(ParamEcranDataProvider.DataProviderDescription).ClearCache();
-                  NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.MAJscreenDefinitionParametrageApplication);
+                  NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                   NotificationManager.EnvoyerMessages();
                 }
             }

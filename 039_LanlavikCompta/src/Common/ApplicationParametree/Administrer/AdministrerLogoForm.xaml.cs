@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				// finished and the new row is laid out and bound; focusing right away would land
 				// on the previous row or be lost.
 				Dispatcher.BeginInvoke(
-					new Action(() => this.xTbxNom.Focus()),
+					new System.Action(() => this.xTbxNom.Focus()),
 					System.Windows.Threading.DispatcherPriority.Loaded);
 			}
 		}

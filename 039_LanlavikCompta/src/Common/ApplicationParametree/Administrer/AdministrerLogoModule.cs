@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 // Queues a ValoMenu message and sends it right away so the menu picks up the logo
                 // changes.
-                this.NotificationManager.AjouterMessageAEnvoyer(ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.ValoMenu);
+                this.NotificationManager.AjouterMessageAEnvoyer(ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.ModificationParametrage);
                 this.NotificationManager.EnvoyerMessages();
             }
         }

@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 				// This compares with Standard directly, while the other rights use
 				// EstPerimetreStandard; both decide that Domaine edits are read-only in a standard
 				// scope.
-				if (_estModeConsultation || ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Standard) {
+				if (_estModeConsultation || ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeStandardEditeur) {
 					return Lanlavik.Rights.RightType.ReadOnly;
 				}
 				else {
@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 			e.Success = EnregistrerMenu();
 			
 			if (e.Success) {
-				NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.EditionTermineeParamMenu);
+				NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
 				NotificationManager.EnvoyerMessages();
 			}
 		}

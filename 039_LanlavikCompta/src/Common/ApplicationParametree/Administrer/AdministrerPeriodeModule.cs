@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
@@ -93,7 +94,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     if (this.CurrentItem.TypeDateApplication != EnumTypeDateApplication.Millesime)
                     {
                         // While no type is chosen, the start date is shown but cannot be edited.
-                        if ((this.CurrentItem.TypeDateApplication == EnumTypeDateApplication.Aucune) ||
+                        if ((this.CurrentItem.TypeDateApplication == EnumTypeDateApplication.Neant) ||
                             (!GuidHelper.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, this.CurrentItem.PerimetreIdCreation)
                             ))
                         {
@@ -700,7 +701,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             var newBranche = e.EntityView.Entity;
 
             // Only Aucune is checked here, while ControlerValidite also rejects Aucun.
-            if (e.EntityView.TypeDateApplication == EnumTypeDateApplication.Aucune)
+            if (e.EntityView.TypeDateApplication == EnumTypeDateApplication.Neant)
             {
                 e.BusinessResult.AddError(() => newBranche.TypeDateApplication,
                                           BusinessErrorKindsApplicationParametree.DonneeObligatoire, BusinessErrorResApplicationParametree.ErreursCommunes.DonneeObligatoire);
@@ -776,7 +777,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // date", so the type must be chosen again before a period can be added.
                 this.CurrentItem.CheckEditState();
                 this.CurrentItem.DateFinUtilisation = null;
-                this.CurrentItem.TypeDateApplication = EnumTypeDateApplication.Aucune;
+                this.CurrentItem.TypeDateApplication = EnumTypeDateApplication.Neant;
             }
             else
             {
@@ -959,7 +960,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     }
 
                     ///Notifications
-                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.AdministrationBrancheParametrages);
+                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                     NotificationManager.EnvoyerMessages();
                 }
             }
@@ -1041,7 +1042,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private bool ControlerValidite()
         {
             // Both Aucune and Aucun count as "no date type chosen".
-            if (this.CurrentItem.TypeDateApplication == EnumTypeDateApplication.Aucune || this.CurrentItem.TypeDateApplication == EnumTypeDateApplication.Aucun)            
+            if (this.CurrentItem.TypeDateApplication == EnumTypeDateApplication.Neant || this.CurrentItem.TypeDateApplication == EnumTypeDateApplication.Aucun)            
             {
                 ParamBranche currentItem = this.CurrentItem.Entity;
                 this.CheckBusinessError(() => currentItem.TypeDateApplication, BusinessErrorKindsApplicationParametree.DonneeObligatoire, BusinessErrorResApplicationParametree.ErreursCommunes.DonneeObligatoire);

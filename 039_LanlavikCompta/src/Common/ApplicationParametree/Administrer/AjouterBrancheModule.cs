@@ -561,7 +561,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // The wait status is released in finally, so a service exception does not leave the
             // screen stuck in waiting mode.
-            WaitStatusRules.EnableWaitStatus();
+            Wait.EnableWaitStatus();
             try
             {
                 // New and reused branches follow separate paths. Each returns false after
@@ -571,13 +571,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 if (e.Success == true)
                 {
                     // Other screens are told about the added branch only after the save succeeded.
-                    this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.AjouterBranche);
+                    this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                     this.NotificationManager.EnvoyerMessages();
                 }
             }
             finally
             {
-                WaitStatusRules.DisableWaitStatus();
+                Wait.DisableWaitStatus();
             }
         }
 
@@ -786,13 +786,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             if (CheckBusinessResult(resultatObtenirListeArbreUtilise) && resultatObtenirListeArbreUtilise.Value != null)
                             {
                                 var resultatAjouterParamBrancheAuContenu = ServiceProviderHelper<IArbreAdministrationService>.Instance.AjouterParamBrancheAuContenu(brancheAAjouter,
-                                                                                                                                                                lArbreSource: _contexteUtilisation.NouveauContenu.ArbreId,
-                                                                                                                                                                lArbreCible: ArbreIdSelectionne.Value,
-                                                                                                                                                                avecSousBranche: EstAvecSousBranche,
-                                                                                                                                                                arbreIdChoisisId: resultatObtenirListeArbreUtilise.Value,
-                                                                                                                                                                listePerimetreIdAutorise: UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
-                                                                                                                                                                lPerimetreIdActif: UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif,
-                                                                                                                                                                lPerimetreIdSource: UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                                                                                                                                                                paramArbreSourceId: _contexteUtilisation.NouveauContenu.ArbreId,
+                                                                                                                                                                paramArbreCibleId: ArbreIdSelectionne.Value,
+                                                                                                                                                                estAvecSousBranche: EstAvecSousBranche,
+                                                                                                                                                                listeArbreIdUtilisantBranche: resultatObtenirListeArbreUtilise.Value,
+                                                                                                                                                                listePerimetreId: UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
+                                                                                                                                                                perimetreIdCible: UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif,
+                                                                                                                                                                perimetreVersionId: UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
                                 if (CheckBusinessResult(resultatAjouterParamBrancheAuContenu))
                                 {
                                     // The save has already happened here. If reading the children

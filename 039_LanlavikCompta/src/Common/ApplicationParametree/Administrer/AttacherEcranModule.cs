@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             IEnumerable<IDateApplication> listDateApplication = new List<IDateApplication>();
             ParamBranche paramBranche = null;
-            EnumTypeDateApplication typeDate = EnumTypeDateApplication.None;
+            EnumTypeDateApplication typeDate = EnumTypeDateApplication.Neant;
 
             if (CurrentItem != null)
             {
@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
             }
 
-            if (typeDate == EnumTypeDateApplication.None)
+            if (typeDate == EnumTypeDateApplication.Neant)
             {
                 // A branch without a date type yet is offered periods with no end date.
                 e.Params.TypeDateApplication = EnumTypeDateApplication.SansDateFin;
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             if (isOk)
             {
-                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ParamAttacherEcran);
+                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                 NotificationManager.EnvoyerMessages();
             }
 

@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     // Other clients are notified only after a successful save, with a single
                     // message of type ModificationsAutoInstanciations.
-                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationsAutoInstanciations);
+                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                     NotificationManager.EnvoyerMessages();
                 }
             }

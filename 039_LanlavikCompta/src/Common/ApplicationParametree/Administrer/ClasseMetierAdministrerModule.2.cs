@@ -340,11 +340,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                     // Verification si une des cardinalités n'est pas satisfaite
                                     foreach (var relationClasseMetierView in listeRelationParentOuEnfant.Where(r => 
                                                 ((!ObtenirEstAutoriseRelationUnX(r.ClasseMetierParentId, r.ClasseMetierEnfantId) 
-                                                && (r.CardinaliteEnfant == EnumCardinalite.UnX 
+                                                && (r.CardinaliteEnfant == EnumCardinalite.UnN 
                                                 || r.CardinaliteEnfant == EnumCardinalite.TroisX)) 
                                                 || (!ObtenirEstAutoriseRelationZeroX(r.ClasseMetierParentId) 
-                                                && (r.CardinaliteEnfant == EnumCardinalite.UneFois 
-                                                || r.CardinaliteEnfant == EnumCardinalite.ZeroX)))))
+                                                && (r.CardinaliteEnfant == EnumCardinalite.UnUn 
+                                                || r.CardinaliteEnfant == EnumCardinalite.ZeroN)))))
                                     {
                                         var nomsParentEnfant = ObtenirNomsParentEnfantRelationClasseMetier(relationClasseMetierView);
                                         // The error is attached to TypeClasseMappage because the

@@ -273,9 +273,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // are cleared.
                     RelationClasseMetierDataProvider.Clear();
                     InstanceFor<ElementBrameRioDataProvider>(ElementBrameRioDataProvider.DataProviderDescription)
-                        .ClearCache(EnumTypeCompletion.ParentClasseMetier);
+                        .ClearCache(EnumTypeCompletion.RelationClasseMetierInverse);
                     InstanceFor<ElementBrameRioDataProvider>(ElementBrameRioDataProvider.DataProviderDescription)
-                        .ClearCache(EnumTypeCompletion.EnfantClasseMetier);
+                        .ClearCache(EnumTypeCompletion.RelationClasseMetier);
                 }
 
                 //Si on a modifié des relationNuple on clear le cache des elementsBrameRio avec les classes de métiers en rapport
@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // not sent twice.
                 ViderListesPrivees();
 
-                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.SuppressionObjet);
+                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                 NotificationManager.EnvoyerMessages();
 
             }
@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             //La classeMetier est donc soumis à une date livré si elle est livré.
             e.Params.ElementSoumisADateLivre = CurrentItem.ListeClasseMetier.CurrentItem != null ? CurrentItem.ListeClasseMetier.CurrentItem.EstLivree.GetValueOrDefault() : false;
-            e.Params.TypeDateApplicationCourant = CurrentItem.ListeClasseMetier.CurrentItem != null ? CurrentItem.ListeClasseMetier.CurrentItem.TypeDateApplication : EnumTypeDateApplication.Aucune; 
+            e.Params.TypeDateApplicationCourant = CurrentItem.ListeClasseMetier.CurrentItem != null ? CurrentItem.ListeClasseMetier.CurrentItem.TypeDateApplication : EnumTypeDateApplication.Neant; 
         }
         #endregion
 

@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     resultatSuppression = new BusinessResult<bool>() { Value = true };
                     RelationClasseMetierFiltreeView relationFiltree = base.CurrentItem.ListeRelationClasseMetierFiltree.CurrentItem;
 
-                    BusinessResult<List<Guid>> resultatDonneesDansFormule = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationFiltree.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    BusinessResult<List<Guid>> resultatDonneesDansFormule = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationFiltree.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                     resultatSuppression.Merge(resultatDonneesDansFormule);
                     // Checking IsSuccess first ensures Value is read only when the service call
                     // succeeded.
@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     resultatSuppression = new BusinessResult<bool>() { Value = true };
                     RelationNupleView relationFiltree = base.CurrentItem.ListeRelationNuple.CurrentItem;
 
-                    BusinessResult<List<Guid>> resultatDonneesDansFormule = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationFiltree.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                    BusinessResult<List<Guid>> resultatDonneesDansFormule = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationFiltree.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                     resultatSuppression.Merge(resultatDonneesDansFormule);
                     if (resultatSuppression.IsSuccess && resultatDonneesDansFormule.Value.Count > 0)
                     {
@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             BusinessResult<bool> resultatVerifierSuppressionParent = new BusinessResult<bool>() { Value = true };
 
             // Vérification que la relation n'est pas utilisée dans une formule.
-            BusinessResult<List<Guid>> resultatDonneesDansFormule = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationClasseMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+            BusinessResult<List<Guid>> resultatDonneesDansFormule = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeFormuleIdPourElementReferenceId(relationClasseMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
             resultatVerifierSuppressionParent.Merge(resultatDonneesDansFormule);
             if (resultatVerifierSuppressionParent.IsSuccess && resultatDonneesDansFormule.Value.Count > 0)
             {
@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Vérification que la relation n'est pas utilisée dans une cleRelation
             if (resultatVerifierSuppressionParent.IsSuccess)
             {
-                BusinessResult<List<CleRelation>> resultatListeCleRelation = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeCleRelation(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                BusinessResult<List<CleRelation>> resultatListeCleRelation = ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeCleRelation(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                 resultatVerifierSuppressionParent.Merge(resultatListeCleRelation);
                 // Every relation key of the active scope is loaded and searched in memory for this
                 // relation id.
@@ -370,7 +370,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     if (resultatSuppression.IsSuccess)
                     {
                         // Vérification que la Classe métier n'est pas utilisée dans un écran
-                        BusinessResult<bool> resultatClasseMetierUtiliseeDansEcran = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierClasseMetierUtiliseeDansEcran(classeMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                        BusinessResult<bool> resultatClasseMetierUtiliseeDansEcran = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierClasseMetierUtiliseeDansEcran(classeMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                         resultatSuppression.Merge(resultatClasseMetierUtiliseeDansEcran);
                         if (resultatSuppression.IsSuccess)
                         {
@@ -381,7 +381,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             else
                             {
                                 // Vérification que la Classe métier n'est pas utilisée dans une Donnée Définition.
-                                BusinessResult<bool> resultatClasseMetierUtiliseeDansDonneeDef = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeDefinitionUtilisantClasseMetier(classeMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                                BusinessResult<bool> resultatClasseMetierUtiliseeDansDonneeDef = ServiceProviderHelper<IParametrerDonneesService>.Instance.VerifierDonneeDefinitionUtilisantClasseMetier(classeMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                                 resultatSuppression.Merge(resultatClasseMetierUtiliseeDansDonneeDef);
                                 if (resultatSuppression.IsSuccess)
                                 {
@@ -411,7 +411,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                     else
                                     {
                                         // Vérification que la Classe métier n'est pas utilisée dans une AutoInstanciation
-                                        BusinessResult<bool> resultatClasseMetierUtiliseeDansAutoInstanciation = ServiceProviderHelper<IAutoInstanciationService>.Instance.VerifierClasseMetierUtiliseeDansAutoInstanciation(classeMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                                        BusinessResult<bool> resultatClasseMetierUtiliseeDansAutoInstanciation = ServiceProviderHelper<IAutoInstanciationService>.Instance.VerifierClasseMetierUtiliseeDansAutoInstanciation(classeMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                                         resultatSuppression.Merge(resultatClasseMetierUtiliseeDansAutoInstanciation);
                                         if (resultatSuppression.IsSuccess)
                                         {
@@ -423,7 +423,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                             else
                                             {
                                                 // Vérification que la Classe métier n'est pas utilisée dans un NupleAffichage
-                                                BusinessResult<bool> resultatClasseMetierUtiliseeDansNupleAffichage = ServiceProviderHelper<IValorisationService>.Instance.NupleAffichageClasseMetierIdExiste(classeMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                                                BusinessResult<bool> resultatClasseMetierUtiliseeDansNupleAffichage = ServiceProviderHelper<IValorisationService>.Instance.NupleAffichageClasseMetierIdExiste(classeMetier.Id, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
                                                 resultatSuppression.Merge(resultatClasseMetierUtiliseeDansNupleAffichage);
                                                 if (resultatSuppression.IsSuccess)
                                                 {

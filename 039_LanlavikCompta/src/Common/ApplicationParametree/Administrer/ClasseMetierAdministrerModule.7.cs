@@ -416,7 +416,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 e.Params.ClasseMetierParentId = CurrentItem.ListeClasseMetier.CurrentItem.Id;
                 // The lookup offers only relations whose child cardinality is mandatory or
                 // multiple.
-                e.Params.ListeCardinaliteEnfant = new List<EnumCardinalite>() { EnumCardinalite.Mandatoire, EnumCardinalite.Multiple };
+                e.Params.ListeCardinaliteEnfant = new List<EnumCardinalite>() { EnumCardinalite.UnUn, EnumCardinalite.Multiple };
             }
         }
 

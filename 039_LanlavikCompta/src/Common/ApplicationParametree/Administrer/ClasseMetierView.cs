@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 e.BusinessResult.AddError(() => entity.Libelle, BusinessErrorKindsApplicationParametree.DoitCommencerParLettre, BusinessErrorResApplicationParametree.ClasseMetier.NomDoitCommencerParLettre);
             }
 
-            if (view.TypeDateApplication == EnumTypeDateApplication.Individuelle || view.TypeDateApplication == EnumTypeDateApplication.NonRenseignee)
+            if (view.TypeDateApplication == EnumTypeDateApplication.Individuelle || view.TypeDateApplication == EnumTypeDateApplication.NonDefinit)
             {
                 e.BusinessResult.AddError(() => entity.TypeDateApplication, BusinessErrorKindsApplicationParametree.DonneeObligatoire, BusinessErrorResApplicationParametree.ErreursCommunes.DonneeObligatoire);
             }

@@ -270,7 +270,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     // Other screens are told the reference data changed only when the save
                     // succeeded.
-                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ReferentielModifie);
+                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                     NotificationManager.EnvoyerMessages();
                 }
             }

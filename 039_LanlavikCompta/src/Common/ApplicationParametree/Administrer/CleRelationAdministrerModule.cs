@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     IEnumerable<UICleRelation> clesRelationsModifiees = UIRelationView.ListeClesRelationProperty.GetModifiedItems(uneUIRelation.ListeClesRelation);
                     foreach (UICleRelation uneUiCleRelation in clesRelationsModifiees)
                     {
-                        if (uneUiCleRelation.EstPartieDeCle)
+                        if (uneUiCleRelation.EstPartieDeCle == true)
                         {
                             clesRelationsAAjouterOuModifier.Add(uneUiCleRelation);
                         }
@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             .EnregistrerListeCleRelation(listeCleRelationAAjouterOuModifier, null, listeCleRelationASupprimer, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)))
             {
                 NotificationManager.AjouterMessageAEnvoyer(Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques
-                      .Notifications.Enumerations.TypeMessageNotification.ClesRelations);
+                      .Notifications.Enumerations.TypeMessageNotification.ModificationParametrage);
                 NotificationManager.EnvoyerMessages();
             }
         }
@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 List<UIRelation> listeRelations = new List<UIRelation>();
                 listeRelations.AddRange(TransformerListeRelationClasseMetierListeUIRelation(listeRelationClasseBusinessResult.Value
-                .Where(x => x.CardinaliteEnfant == EnumCardinalite.Unique || x.CardinaliteEnfant == EnumCardinalite.Optionnel),
+                .Where(x => x.CardinaliteEnfant == EnumCardinalite.UnUn || x.CardinaliteEnfant == EnumCardinalite.ZeroUn),
                 listeCleRelationBusinessResult.Value));
 
                 this.CurrentEntities.LoadFrom(listeRelations);

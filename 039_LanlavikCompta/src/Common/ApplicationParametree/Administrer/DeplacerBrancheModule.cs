@@ -398,7 +398,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // window asking which tree versions to update.
                     Wait.DisableWaitStatus();
                     // Les versions de l'arbre où la branche à déplacer est utilisée
-                    BusinessResult<List<Guid>> versionArbreDeplacementId = ParamBrancheHelper.ObtenirListeArbreUtilise(nouvelleBranche, arbreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, title: "ApplicationParametree.Administrer.AjouterBranchePlusieursArbresForm.FormTitleDeplacement");
+                    BusinessResult<List<Guid>> versionArbreDeplacementId = ParamBrancheHelper.ObtenirListeArbreUtilise(nouvelleBranche, arbreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null, "ApplicationParametree.Administrer.AjouterBranchePlusieursArbresForm.FormTitleDeplacement");
                     Wait.EnableWaitStatus();
 
 					// A null list means the version choice was abandoned, so the move is not sent.
@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                     // Other views are told the tree changed only after a successful move so they
                     // reload it.
-                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.TreeViewAdministrationModifie);
+                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                     NotificationManager.EnvoyerMessages();
                 }
 			}

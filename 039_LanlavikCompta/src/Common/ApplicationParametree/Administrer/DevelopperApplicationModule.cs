@@ -620,7 +620,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="e">Les paramètres de l'événement.</param>
         private void EcranComplementaireModeOuvertureProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView, EnumEcranModeOuverture> e)
         {
-            if (e.CurrentValue == EnumEcranModeOuverture.EcranStandard)
+            if (e.CurrentValue == EnumEcranModeOuverture.Aucun)
             {
                 // reinitialisation de l'ecran complementaire
                 e.EntityView.EcranComplementaireId = null;
@@ -715,7 +715,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // The add-tree area is hidden only for a standard menu viewed from a non-standard
                 // perimeter. A failed menu fetch leaves the default visibility.
-                if (resultat.Value.TypeMenu == EnumTypeMenu.MenuNormal && UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre != EnumPerimetre.Standard)
+                if (resultat.Value.TypeMenu == EnumTypeMenu.MenuNormal && UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre != EnumPerimetre.CodeStandardEditeur)
                 {
                     e.Params.VisibiliteZoneAjouter = Visibility.Collapsed;
                 }
@@ -789,7 +789,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             IEnumerable<IDateApplication> listeDateApplicationParametableAAfficher = new List<IDateApplication>();
             ParamBranche paramBrancheSelectionnee = null;
-            EnumTypeDateApplication typeDateApplication = EnumTypeDateApplication.Aucune;
+            EnumTypeDateApplication typeDateApplication = EnumTypeDateApplication.Neant;
             if (CurrentItems != null && CurrentItems.CurrentItem != null)
             {
                 paramBrancheSelectionnee = CurrentItems.CurrentItem.Entity;
@@ -801,7 +801,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
 
             // pour donner un type a la fenetre de date branche non valide en modification
-            if (typeDateApplication == EnumTypeDateApplication.Aucune)
+            if (typeDateApplication == EnumTypeDateApplication.Neant)
             {
                 // A branch with no periods still gets a valid date type, so the period window can
                 // open.
@@ -1906,7 +1906,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // in a non-standard opening mode.
                 if (DroitModificationSelonPerimetreCreation && CurrentItems != null && CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche != null && CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.Count > 0 && CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem != null)
                 {
-                    if (CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranComplementaireModeOuverture != EnumEcranModeOuverture.EcranStandard)
+                    if (CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranComplementaireModeOuverture != EnumEcranModeOuverture.Aucun)
                     {
                         return RightType.Update;
                     }
@@ -2712,7 +2712,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         private void EnvoiMessageNotification()
         {
-            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ParametrageApplication);
+            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
             // The message is queued, then sent at once, so other modules reload the application
             // settings.
             NotificationManager.EnvoyerMessages();

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // The context is set before the refresh so the refresh applies the state that was
                 // just added.
                 UIFormatStateManager.SetFormatStateContext(this, e.MainFormatState);
-                base.FormatStateManager.RefreshFormatState();
+                base.FormatStateManager.RefreshFormatState(FormatStateRefreshLevel.RefreshWithReLoadFormat);
             }
         }
 

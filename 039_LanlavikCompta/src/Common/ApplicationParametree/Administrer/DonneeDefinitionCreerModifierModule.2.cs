@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // succeeded.
             if (CheckBusinessResult(businessResult))
             {
-                InstanceFor<ElementBrameRioDataProvider>(ElementBrameRioDataProvider.DataProviderDescription).ClearCache(EnumTypeCompletion.DonneeDefinition);
+                InstanceFor<ElementBrameRioDataProvider>(ElementBrameRioDataProvider.DataProviderDescription).ClearCache(EnumTypeCompletion.Donnee);
                 AjouterElementSiNecessaire();
 
                 // on met à jour la version courante dans la donnee
@@ -105,7 +105,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // next attempt.
                 _estAvecModifPlanComptable = false;
                 _estAvecModifLienNuple = false;
-                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationPagePlanComptableIHM);
+                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                 NotificationManager.EnvoyerMessages();
             }
 

@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // is warned and the change is refused.
             if (!VerifierDonneeCleRelative(e.EntityView.Id))
             {
-                DialogBox.Warning(ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.ChangementEstUniqueCleRelativeValorisee"), MessageBoxButton.OK);
+                Lanlavik.Windows.DialogBox.Warning(ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.ChangementEstUniqueCleRelativeValorisee"), MessageBoxButton.OK);
                 e.CancelValue = true;
             }
         }
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // refused the change.
             if (!e.CancelValue && !VerifierDonneeCleRelative(e.EntityView.Id))
             {
-                DialogBox.Warning(ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.ChangementClasseDonneeCleRelative"), MessageBoxButton.OK);
+                Lanlavik.Windows.DialogBox.Warning(ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.ChangementClasseDonneeCleRelative"), MessageBoxButton.OK);
                 e.CancelValue = true;
             }
             // Confirmation is asked only when an existing item already had a class. Clicking
@@ -103,11 +103,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // through without asking.
             if (!e.CancelValue && !e.EntityView.IsAdding && !GuidHelper.IsNullOrEmpty(e.CurrentValue))
             {
-                e.CancelValue = DialogBox.Confirm("ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.ConfirmationModificationClasse") == MessageBoxResult.Cancel;
+                e.CancelValue = Lanlavik.Windows.DialogBox.Confirm("ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.ConfirmationModificationClasse") == MessageBoxResult.Cancel;
             }
             if (!existeDejaValeur && e.CancelValue)
             {
-                ((IEditableObject)e.EntityView.Module).CancelEdit();
+                ((Lanlavik.Data.IEditableObject)e.EntityView.Module).CancelEdit();
             }
         }
 

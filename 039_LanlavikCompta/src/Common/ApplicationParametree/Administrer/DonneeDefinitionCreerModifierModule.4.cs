@@ -230,13 +230,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 var formatTest = DonneeDefinitionRules.VerifierFormat(e.EntityView.TypeDonnee, proposedValue);
 
-                if (formatTest != EnumVerificationFormat.OK)
+                if (formatTest != EnumVerificationFormat.FormatValide)
                 {
                     DonneeDefinition donnee = e.EntityView.Entity;
 
-                    if (formatTest == EnumVerificationFormat.MauvaisFormat)
+                    if (formatTest == EnumVerificationFormat.FormatIncorrect)
                         e.BusinessResult.AddError(() => donnee.Format, BusinessErrorKindsApplicationParametree.FormatInvalide, BusinessErrorResApplicationParametree.DonneeDefinition.FormatInvalide);
-                    else if (formatTest == EnumVerificationFormat.LimitesDepassees)
+                    else if (formatTest == EnumVerificationFormat.FormatHorsLimites)
                         e.BusinessResult.AddError(() => donnee.Format, BusinessErrorKindsApplicationParametree.FormatHorsLimites, BusinessErrorResApplicationParametree.DonneeDefinition.FormatHorsLimites);
                 }
                 else if (!e.EntityView.IsAdding && !e.EntityView.IsAdded)
@@ -250,7 +250,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         switch (modificationFormat)
                         {
                             // This case is always refused, whatever the delivery state.
-                            case EnumModificationFormat.InferieurDonneeCalculee:
+                            case EnumModificationFormat.FormatIncorrect:
                             {
                                 DonneeDefinition donnee = e.EntityView.Entity;
                                 e.BusinessResult.AddError(() => donnee.Format, BusinessErrorKindsApplicationParametree.FormatInvalide, BusinessErrorResApplicationParametree.DonneeDefinition.FormatInvalide);
@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                 break;
                             // Shrinking a text size is an error on a delivered field. Otherwise
                             // the user must confirm, and answering No cancels the new value.
-                            case EnumModificationFormat.ReductionTailleChaineInterdite:
+                            case EnumModificationFormat.ModificationInterdite:
                             {
                                 if (e.EntityView.EstLivree == true)
                                 {
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                                 break;
                             // Changing the integer part of an input number is always refused.
-                            case EnumModificationFormat.NombreEntierValeurSaisie:
+                            case EnumModificationFormat.ModificationPartieEntiereInterdite:
                             {
                                 DonneeDefinition donnee = e.EntityView.Entity;
                                 e.BusinessResult.AddError(() => donnee.Format, BusinessErrorKindsApplicationParametree.ModificationPartieEntiereImpossible, BusinessErrorResApplicationParametree.DonneeDefinition.ModificationPartieEntiereImpossible);

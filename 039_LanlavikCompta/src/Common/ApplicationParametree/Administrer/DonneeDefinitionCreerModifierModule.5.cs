@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 			// definition.
 			if (param == null)
             {
-				FiltreModule.ChargerFiltreDepuisBase();
+				FiltreModule.ChargerFiltreDepuisBase(null);
 			}
 			else
 			{
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 			{
 				// L'interface utilisateur ne permet pas de tenter de passer estcalculee à false lorsqu'un nuple est saisi
 				if (e.ProposedValue == true){
-					e.CancelValue = !VerificationDetacherNuple() ;
+					e.CancelValue = !VerificationDetacherNuple(null) ;
 				}
 			}
 

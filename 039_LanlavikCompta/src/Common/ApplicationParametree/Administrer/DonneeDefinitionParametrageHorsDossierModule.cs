@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // parameter row was really added, changed or removed.
                 if (CheckBusinessResult(retourBr) && retourBr.Value)
                 {
-                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametreDonneeCalculee);
+                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                     NotificationManager.EnvoyerMessages();
                 }
             }

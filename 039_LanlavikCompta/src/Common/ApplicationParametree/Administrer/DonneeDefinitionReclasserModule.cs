@@ -185,11 +185,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             var resultatVerification = new BusinessResult();
 
-            if (TypeReclassement == EnumTypeReclassement.EnClasseMetierId)
+            if (TypeReclassement == EnumTypeReclassement.Classe)
             {
                 resultatVerification.Merge(VerifierCoherencePourClasseMetierId());
             }
-            else if (TypeReclassement == EnumTypeReclassement.EnNupleId)
+            else if (TypeReclassement == EnumTypeReclassement.Nuple)
             {
                 resultatVerification.Merge(VerifierCoherencePourNupleId());
             }
@@ -223,12 +223,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     return;
                 }
 
-                if (TypeReclassement == EnumTypeReclassement.EnDonneesNonClassees)
+                if (TypeReclassement == EnumTypeReclassement.Aucun)
                 {
                     // Every loaded row becomes unclassified. No check runs for this type.
                     listeDonneeId.AddRange(CurrentItems.Select(dd => dd.Id));
                 }
-                else if (TypeReclassement == EnumTypeReclassement.EnClasseMetierId)
+                else if (TypeReclassement == EnumTypeReclassement.Classe)
                 {
                     // ClasseMetierId.Value is safe here only because
                     // VerifierCoherencePourClasseMetierId reported an error when it was empty,
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         ClasseMetierId = ClasseMetierId.Value
                     }));
                 }
-                else if (TypeReclassement == EnumTypeReclassement.EnNupleId)
+                else if (TypeReclassement == EnumTypeReclassement.Nuple)
                 {
                     // NupleId.Value relies on VerifierCoherencePourNupleId having rejected an
                     // empty list.
@@ -278,7 +278,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     _parametres.ActionRetour.Invoke(listeClasseMetier, listeNuple, listeDonneeId);
                 }
                 // The notification is queued and then sent at once, only after the callback ran.
-                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationDonnees);
+                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                 NotificationManager.EnvoyerMessages();
             }
         }

@@ -206,7 +206,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
 
             EnumVerificationFormat validationFormat = DonneeDefinitionRules.VerifierFormat(e.EntityView.TypeDonnee, donneeView.Format);
-            if (validationFormat == EnumVerificationFormat.FormatInvalide)
+            if (validationFormat == EnumVerificationFormat.FormatIncorrect)
             {
                 e.BusinessResult.AddError(() => donnee.Format, BusinessErrorKindsApplicationParametree.FormatInvalide, BusinessErrorResApplicationParametree.DonneeDefinition.FormatInvalide);
             }

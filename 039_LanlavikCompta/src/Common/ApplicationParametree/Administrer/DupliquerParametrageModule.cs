@@ -773,7 +773,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 this.DonneeSource.DonneeDefinition.TypeDonnee, true,
                 this.DonneeSource.DonneeDefinition.ClasseMetierId, this.DonneeSource.DonneeDefinition.Id,
                 Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
-                Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false);
             if (this.CheckBusinessResult(compilationResult))
             {
                 // The second compilation is merged into the first result so CheckBusinessResult
@@ -784,7 +784,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     this.DonneeSource.DonneeDefinition.TypeDonnee, true,
                     this.DonneeSource.DonneeDefinition.ClasseMetierId, this.DonneeSource.DonneeDefinition.Id,
                     Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
-                    Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif));
+                    Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false));
                 if (this.CheckBusinessResult(compilationResult))
                 {
                     // Update the target data bag from source
@@ -893,7 +893,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 this.DonneeSource.DonneeDefinition.TypeDonnee, true,
                 this.DonneeSource.DonneeDefinition.ClasseMetierId, this.DonneeSource.DonneeDefinition.Id,
                 Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise,
-                Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false);
             if (this.CheckBusinessResult(compilationResult))
             {
                 // Update the target data bag from source
@@ -1209,7 +1209,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 return ConvertisseurDonneeDefinitionUIDonneeDefinition.ObtenirUIDonneeDefinitionDepuisDonneeDefinition(
                     donneeDefinition, perimetreResult.Value, elementParametrableResult.Value.SuffixePerimetre, 
-                    elementParametrableResult.Value.IdentifiantMetier, true);
+                    elementParametrableResult.Value.IdentifiantMetier, true, false);
             }
             // A null definition gives a null UI definition, which clears the selection that
             // receives it.

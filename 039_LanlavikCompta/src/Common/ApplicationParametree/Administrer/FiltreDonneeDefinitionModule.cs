@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Obtient la description du module de FiltreDonneeDefinition
         /// </summary>
-        public static readonly ObjectDescription<FiltreDonneeDefinitionModule> FiltreModuleDescription = new ObjectDescription<FiltreDonneeDefinitionModule>();
+        public static readonly ObjectDescription<FiltreDonneeDefinitionModule> FiltreModuleDescription = new ObjectDescription<FiltreDonneeDefinitionModule>(ObjectScope.Local);
 
         /// <summary>
         /// Obtient le gestionnaire parent du module FiltreDonneeDefinition, soit le module de définition par exemple.

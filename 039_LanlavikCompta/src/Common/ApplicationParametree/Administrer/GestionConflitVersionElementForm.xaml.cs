@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         }
         private static void EcraserCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<GestionConflitVersionElementModule> e)
         {
-            e.EntityView.AppliquerResolution(EnumTypeResolutionConflit.Ecraser);
+            e.EntityView.AppliquerResolution(EnumTypeResolutionConflit.Remplacer);
         }
 
         public static readonly ViewCommandProperty<GestionConflitVersionElementModule> NeRienFaireCommandProperty = new ViewCommandProperty<GestionConflitVersionElementModule>("NeRienFaireCommand", NeRienFaireCommandProperty_Execute);
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 case EnumTypeResolutionConflit.Conserver:
                     this._paramConflit.ActionRetour(parcourirConflit, null, null);
                     break;
-                case EnumTypeResolutionConflit.Ecraser:
+                case EnumTypeResolutionConflit.Remplacer:
                     this._paramConflit.ActionRetour(null, parcourirConflit, null);
                     break;
             }

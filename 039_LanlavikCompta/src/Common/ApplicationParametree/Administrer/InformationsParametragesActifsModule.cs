@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             base.OnInitialized();
 
             // Data is loaded as soon as the form opens, without any user action.
-            Manager.LoadExecutedDefault();
+            Manager.LoadExecutedDefault(this);
         }
 
         private void Manager_LoadExecuted(object sender, ExecutedEventArgs e)

@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             var fileParts = ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.MessageVersion.TypeFichier");
             string filter = ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.MessageVersion.TypeFichier");
 
-            if (UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Lanlavik)
+            if (UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeStandardEditeur)
             {
                 filter += ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.MessageVersion.TypeFichierPEF");
                 fileParts += ";*.pef";

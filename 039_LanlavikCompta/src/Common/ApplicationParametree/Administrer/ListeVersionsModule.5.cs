@@ -345,7 +345,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // version, whatever the status of the others. First() throws on an empty list, so
             // callers must pass at least one version.
             var versionDiffusee = listeVersionALivrer.First().Statut == EnumStatutVersion.EnProduction;
-            EnumTypeDestinationPackage destination = versionDiffusee ? EnumTypeDestinationPackage.PackageDiffuse : EnumTypeDestinationPackage.VersionEnCours;
+            EnumTypeDestinationPackage destination = versionDiffusee ? EnumTypeDestinationPackage.Production : EnumTypeDestinationPackage.Test;
             if (!poserQuestion || DialogBox.Confirm("ApplicationParametree.Administrer.MessageVersion.LivrerVersionSansPackage", destination.GetResourceString()) == MessageBoxResult.OK)
             {
                 // The dependent-process question is only asked for a released version. It is asked

@@ -455,7 +455,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 if (_notificationManager == null)
                 {
                     _notificationManager = new NotificationManager();
-                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.EtatDeLaBaseDeStructureAReinitialiser;
+                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.ModificationParametrage;
                 }
                 return _notificationManager;
             }

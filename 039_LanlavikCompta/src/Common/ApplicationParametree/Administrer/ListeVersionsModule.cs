@@ -57,11 +57,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     /// <summary>
     /// Contiens l'information indiquant si le perimètre actif est un perimètre de type Standard
     /// </summary>
-    public bool EstPerimetreSTD => UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Standard;
+    public bool EstPerimetreSTD => UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeStandardEditeur;
     /// <summary>
     /// Contiens l'information indiquant si l'utilisateur a les droit de visibilité sur les onglet standards
     /// </summary>
-    public bool DroitVisibiliteSTD => UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.Standard;
+    public bool DroitVisibiliteSTD => UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeStandardEditeur;
 
     /// <summary>
     /// Contiens l'information indiquant si le perimètre actif est un perimètre de type Domaine

@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                      && TypeDestinationPackage == EnumTypeDestinationPackage.Patch)
                     || DialogBox.Confirm(
                            "ApplicationParametree.Administrer.MessageVersion.LibelleLancerVerifParamPourTest")
-                       == MessageBoxResult.OK)
+                       == System.Windows.MessageBoxResult.OK)
                 {
                     var resVerification =
                         VerificationParametrageModule.VerifierParametrageEtAfficherRapport(
@@ -241,7 +241,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 if (DialogBox.Confirm(
                     ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.MessageVersion.MessageFichierExiste", nomFichier))
-                    == MessageBoxResult.Cancel)
+                    == System.Windows.MessageBoxResult.Cancel)
                 {
                     return false;
                 }

@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             IEnumerable<IDateApplication> listeDateApp = new List<IDateApplication>();
             ParamBranche branch = null;
             // None means no version was found; the lookup then defaults to branch dates.
-            EnumTypeDateApplication typeDateApp = EnumTypeDateApplication.None;
+            EnumTypeDateApplication typeDateApp = EnumTypeDateApplication.Neant;
             if (CurrentItem != null)
             {
                 branch = CurrentItem.UpdatingEntity;
@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
 
             }
-            if (typeDateApp == EnumTypeDateApplication.None)
+            if (typeDateApp == EnumTypeDateApplication.Neant)
             {
                 e.Params.TypeDateApplication = EnumTypeDateApplication.DateApplicationBranche;
             }
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (e.Success)
             {
                 // Other screens are asked to refresh only after a successful save.
-                this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.MajEcran);
+                this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                 this.NotificationManager.EnvoyerMessages();
             }
             

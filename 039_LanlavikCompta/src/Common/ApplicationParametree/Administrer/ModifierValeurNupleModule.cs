@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         ListePeriodeParDefaut.Clear();
                         _listeDonneeValeurAjoutee.Clear();
 
-                        NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ApplicationParametreeMAJValeurNuple);
+                        NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                         NotificationManager.EnvoyerMessages();
                     }
                 }
@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             if(e.Command.Equals(Lanlavik.Windows.Data.UIModuleManager.AppendCommand))
             {
-                if (!CurrentItem.Entity.EstMultivaluee)
+                if (CurrentItem.Entity.EstMultivaluee != true)
                 {
                     // For a single-valued table, an existing hidden row is reused and cleared
                     // instead of adding a new one. Append proceeds only when no visible row was
@@ -552,7 +552,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                if (CurrentEntity != null && CurrentEntity.EstPlanComptableAgricole)
+                if (CurrentEntity != null && CurrentEntity.EstPlanComptableAgricole == true)
                 {
                     return RightType.Update;
                 }
@@ -1136,7 +1136,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     {
                         foreach (var ligne in periode.ListeUIInstanceNupleValeur)
                         {
-                            if (ligne.EstLigneVisible)
+                            if (ligne.EstLigneVisible == true)
                             {
                                 businessResult.Merge(VerifierDonneeCleLigne(ligne, ref donneeCle));
 
@@ -1694,7 +1694,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             UIOrdreValeurNuple result = CurrentEntity.ListeOrdreValeur.FirstOrDefault(o => o.LigneId.IsEqual(ligneId));
             if (result != null)
             {
-                ordreLigne = result.OrdreLigne;
+                ordreLigne = result.OrdreLigne.GetValueOrDefault();
             }
             return ordreLigne;
         }
@@ -1760,7 +1760,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // The current period is excluded, since it is the copy target.
             parametre.PeriodeAExclure = Lanlavik.Data.CloneableManager.DeepCopy(CurrentItem.InfosPlanComptableSelectionne.ListePeriode.CurrentItem.Entity);
             parametre.EstPlanComptaleAgricolePeriodeAExclure = EstPlanComptableAgricole;
-            parametre.PlanComptableAgricoleDisponible = CurrentEntity.EstPlanComptableAgricole;
+            parametre.PlanComptableAgricoleDisponible = CurrentEntity.EstPlanComptableAgricole == true;
 
             DupliquerListeFormProxy.Instance.ShowDialog(parametre);
         }

@@ -340,7 +340,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (e.Success)
             {
                 // The notification goes out only after a successful save.
-                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationDesNuples);
+                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
                 NotificationManager.EnvoyerMessages();
             }
         }

@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (CheckBusinessResult(ServiceProviderHelper<IValorisationService>.Instance.EnregistrerListeNupleAffichage(parametres)))
 			{
 				//Envoyer la notification
-				NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationNupleAffichage);
+				NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ModificationParametrage);
 				NotificationManager.EnvoyerMessages();
 			}
 		}

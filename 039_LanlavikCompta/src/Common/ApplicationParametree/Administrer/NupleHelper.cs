@@ -376,7 +376,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             return new OrdreValeurNuple
             {
                 LigneInstanceNupleId = uiOrdreLigne.LigneInstanceNupleId,
-                OrdreLigne = uiOrdreLigne.OrdreLigne,
+                OrdreLigne = uiOrdreLigne.OrdreLigne.Value,
                 Id = uiOrdreLigne.Id,
                 PerimetreId = uiOrdreLigne.PerimetreId
             };
@@ -393,7 +393,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 Id = ligne.LigneInstanceNupleId,
                 InstanceNupleId = ligne.InstanceNupleId,
                 LigneId = ligne.LigneId,
-                EstLigneVisible = ligne.EstLigneVisible
+                EstLigneVisible = ligne.EstLigneVisible == true
             };
 
             return lin;

@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Passes the possibly null version through UIVersionRules to get the Guid used for
             // loading.
-            Guid versionIdPourChargement = UIVersionRules.ObtenirVersionIdPourChargement(Params.Entity.VersionId);
+            Guid? versionIdPourChargement = UIVersionRules.ObtenirVersionIdPourChargement(Params.Entity.VersionId);
             BusinessResult<List<ParamArbreSimplifie>> resultListeArbre = this.InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription).ObtenirListeArbre(versionIdPourChargement);
 
             CheckBusinessResult(resultListeArbre);

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // A screen type not listed below falls through without showing anything.
             switch (resultVisualisation.Value.TypeEcran)
             {
-               case EnumTypeEcran.Paml:
+               case EnumTypeEcran.EcranParametre:
                   {
                      PamlDesignerModule paramEcranModulePaml = new PamlDesignerModule();
                      // The schema and the templates are registered before the screen description
@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                // Screens with no type, or native screens, cannot be previewed. The user is told so
                // with a message key.
                case EnumTypeEcran.Aucun:
-               case EnumTypeEcran.Natif:
+               case EnumTypeEcran.EcranDeveloppe:
                   DialogBox.ShowMessage("ApplicationParametree.Administrer.DevelopperApplicationForm.MsgVisualisationEcranImpossible", System.Windows.MessageBoxButton.OK);
                   break;
             }

@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // La case code doit contenir une valeur pour les écrans de type saisie et regroupement
             if (string.IsNullOrEmpty(view.Code))
             {
-                if (view.TypeEcran == EnumTypeEcran.Saisie || view.TypeEcran == EnumTypeEcran.Regroupement)
+                if (view.TypeEcran == EnumTypeEcran.EcranInformation || view.TypeEcran == EnumTypeEcran.EcranTravail)
                 {
                     e.BusinessResult.AddError(() => paramEcran.Code, BusinessErrorKindsApplicationParametree.DonneeObligatoire, BusinessErrorResApplicationParametree.ErreursCommunes.DonneeObligatoire);
                 }
@@ -126,10 +126,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 switch (this.TypeEcran)
                 {
-                    case EnumTypeEcran.Regroupement:
+                    case EnumTypeEcran.EcranTravail:
                         stringRes = "ApplicationParametree.Administrer.AdministrerListeEcranForm.AbrevET";
                         break;
-                    case EnumTypeEcran.Saisie:
+                    case EnumTypeEcran.EcranInformation:
                         stringRes = "ApplicationParametree.Administrer.AdministrerListeEcranForm.AbrevEI";
                         break;
                     case EnumTypeEcran.Aucun:
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return (this.TypeEcran == EnumTypeEcran.Saisie && GuidHelper.IsEqual(this.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif));
+                return (this.TypeEcran == EnumTypeEcran.EcranInformation && GuidHelper.IsEqual(this.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif));
             }
         }
 
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return (this.TypeEcran == EnumTypeEcran.Saisie && this.DroitModification);
+                return (this.TypeEcran == EnumTypeEcran.EcranInformation && this.DroitModification);
             }
         }
 
@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return (this.TypeEcran == EnumTypeEcran.Regroupement && this.DroitModification);
+                return (this.TypeEcran == EnumTypeEcran.EcranTravail && this.DroitModification);
             }
         }
 

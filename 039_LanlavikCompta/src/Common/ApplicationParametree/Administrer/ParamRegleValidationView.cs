@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
        , BusinessErrorResApplicationParametree.ParamEcranTravail.RegleValidationObligatoire);
             }
 
-            if (validationView.Message.RTFToText().IsNullOrEmpty())
+            if (RTFHelper.RTFToText(validationView.Message).IsNullOrEmpty())
             {
                 e.BusinessResult.AddError(() => entity.Message
         , BusinessErrorKindsApplicationParametree.TexteRegleValidationObligatoire

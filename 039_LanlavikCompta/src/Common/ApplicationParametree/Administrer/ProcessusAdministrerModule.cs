@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
           // Only a process the user can write to may be deleted. The ProcessusListeId entry can
           // never be deleted, whatever the rights.
           e.CanExecute = this.CurrentItems.CurrentItem.DroitModificationProcessus == Lanlavik.Rights.RightType.Update;
-          if (this.CurrentItems.CurrentItem.Id.Equals(ProcessusRules.ProcessusListeId))
+          if (this.CurrentItems.CurrentItem.Id.Equals(Lanlavik.Compta.ComptaGenerale.ProcessusRules.ProcessusListeId))
           {
             e.CanExecute = false;
           }
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         // Only on success, the provider cache is cleared and definition-data notifications are
         // sent, so other screens see the new list.
         this.InstanceFor<ProcessusDataProvider>(ProcessusDataProvider.DataProviderDescription).ClearCache();
-        NotificationManager.AjouterMessageAEnvoyer(Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.MessagesDonnesDefinition);
+        NotificationManager.AjouterMessageAEnvoyer(Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.ModificationParametrage);
         NotificationManager.EnvoyerMessages();
       }
       return resultat.IsSuccess;

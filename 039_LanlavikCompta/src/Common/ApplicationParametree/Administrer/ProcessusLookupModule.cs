@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // MasquerProcessusListe hides only the process with id
             // ProcessusRules.ProcessusListeId. MasquerProcessusManuel keeps only Import and
             // Generation processes, so every other type is hidden.
-            return retProc.Value.Where(p => (!Params.Entity.MasquerProcessusListe || !p.Id.Equals(ProcessusRules.ProcessusListeId)) &&
+            return retProc.Value.Where(p => (!Params.Entity.MasquerProcessusListe || !p.Id.Equals(Lanlavik.Compta.ComptaGenerale.ProcessusRules.ProcessusListeId)) &&
                                             (!Params.Entity.MasquerProcessusManuel || p.TypeProcessus == EnumTypeProcessus.Import ||
                                                                              p.TypeProcessus == EnumTypeProcessus.Generation))
                                 .OrderBy(p => p.Libelle);
@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // Computed each time it is read: the button shows only when the active scope is of
                 // type DossierMere and an action has been supplied.
-                return ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.DossierMere &&
+                return ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDossier &&
                        _commandeBoutonAjouter != null;
             }
         }

@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
                 if(e.BusinessResult.IsSuccess)
                 {
-                    if(!e.EntityView.FormuleFiltrage.CheckBusinessResult(DonneeFormuleView.CompilerFormule(e.EntityView.FormuleFiltrage, EnumTypeDonnee.Bool, isFiltrageSurClasseMetierAutorise: false, classeMetierId: e.EntityView.ClasseMetierId, listePerimetreIdAutorise: ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, perimetreIdActif: ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)))
+                    if(!e.EntityView.FormuleFiltrage.CheckBusinessResult(DonneeFormuleView.CompilerFormule(e.EntityView.FormuleFiltrage, EnumTypeDonnee.Bool, false, e.EntityView.ClasseMetierId, null, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null, true, false)))
                     {
                         e.BusinessResult.AddError(() => relationAValider.FormuleFiltrage, BusinessErrorKindsApplicationParametree.RelationClasseMetierFiltreeRetourFormule, BusinessErrorResApplicationParametree.ParamEcranTravail.RelationClasseMetierFiltreeRetourFormule);
                     }

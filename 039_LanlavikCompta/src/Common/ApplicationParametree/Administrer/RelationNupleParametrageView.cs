@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				classeMetierId = cma.ListeClasseMetier.CurrentItem.Id;
 			}
 			
-			var resultatCompilation = DonneeFormuleView.CompilerFormule(parametrage.ValeurNupleFormuleInitialisation, null, false, classeMetierId, null, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, checkParametrageAbsent: true, allerAuBout : false);
+			var resultatCompilation = DonneeFormuleView.CompilerFormule(parametrage.ValeurNupleFormuleInitialisation, null, false, classeMetierId, null, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false);
 			ret.Merge(resultatCompilation);
 			
 			if (!ret.IsSuccess)
@@ -148,7 +148,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				}
 			}
 			
-			resultatCompilation = DonneeFormuleView.CompilerFormule(parametrage.ValeurNupleFormuleReprise, null, false, classeMetierId, null, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, checkParametrageAbsent: true, allerAuBout : false);
+			resultatCompilation = DonneeFormuleView.CompilerFormule(parametrage.ValeurNupleFormuleReprise, null, false, classeMetierId, null, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false);
 			ret.Merge(resultatCompilation);
 			
 			if (!ret.IsSuccess)

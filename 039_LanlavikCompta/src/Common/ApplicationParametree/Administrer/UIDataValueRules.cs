@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 index--;
 
                 // ajout de l'élement courant.
-                if (listeRelationParente[index].CardinaliteUtilise == Commun.EnumCardinalite.ManyToMany || listeRelationParente[index].CardinaliteUtilise == Commun.EnumCardinalite.OneToMany)
+                if (listeRelationParente[index].CardinaliteUtilise == Commun.EnumCardinalite.ManyToMany || listeRelationParente[index].CardinaliteUtilise == Commun.EnumCardinalite.UnN)
                 {
                     // Collection relations (one-to-many, many-to-many) need a CurrentItem step to
                     // reach a single element; Guichet_Checklist never adds it.

@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             if (_perimetreActuel == null)
             {
-                var resultat = UIVuePerimetreRules.ObtenirPerimetre(PerimetreId, objectProvider: _objectProvider);
+                var resultat = UIVuePerimetreRules.ObtenirPerimetre(PerimetreId, _objectProvider);
 
                 if (CheckBusinessResult(resultat))
                 {

@@ -214,13 +214,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     case EnumTypeDonnee.Date:
                         columnsElement.Add(AjouterColonne("ExtendedDataGridDatePickerColumn", columnName, bindingPath, columnHeader, string.Concat(System.Globalization.CultureInfo.InvariantCulture, "ListeDate[", index, "].Date")));
                         break;
-                    case EnumTypeDonnee.Decimal:
+                    case EnumTypeDonnee.Monetaire:
                     case EnumTypeDonnee.Decimal:
                     case EnumTypeDonnee.Entier:
                         column = AjouterColonne("ExtendedDataGridTextColumn", columnName, bindingPath, columnHeader, string.Concat(System.Globalization.CultureInfo.InvariantCulture, "ListeNum[", index, "].Numeric"), AjouterListeAttributChiffre(donneeDefinition));
                         columnsElement.Add(column);
                         break;
-                    case EnumTypeDonnee.String:
+                    case EnumTypeDonnee.TextEnrichi:
                         // Free text uses the same ListeString slot as plain text but is shown in a
                         // comment column in read-only display mode.
                         column = AjouterColonne("ExtendedDataGridCommentColumn", columnName, bindingPath, columnHeader, string.Concat(System.Globalization.CultureInfo.InvariantCulture, "ListeString[", index, "].Chaine"), AjouterListeAttributCommentaire());

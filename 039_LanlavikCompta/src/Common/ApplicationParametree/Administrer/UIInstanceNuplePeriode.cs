@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     /// <summary>
     /// UIInstanceNuplePeriode
     /// </summary>
-    public class UIInstanceNuplePeriode
+    public class UIInstanceNuplePeriode : IDateApplication
     {
         public Guid InstanceNupleId { get; set; }
 

@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 							Id = new Guid(AdministrerEcranTravailModule.IdFictifTriSurCurrentItems),
 							Libelle = "CurrentItems",
 							PerimetreId = ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif,
-							CardinaliteEnfant = EnumCardinalite.Plusieurs
+							CardinaliteEnfant = EnumCardinalite.ZeroN
 						});
 					}
 					foreach (RelationClasseMetier uneRelationClasseMetier in listeRelationClasseMetier)

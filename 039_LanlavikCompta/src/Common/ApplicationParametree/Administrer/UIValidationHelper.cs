@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <returns>
         /// Vrai si l'objet s'est validé correctement ou n'a pas subi de modification ; faux sinon.
         /// </returns>
-        public static bool ValiderUpdatableObjectBase(Lanlavik.Data.UpdatableObjectBase objet)
+        public static bool ValiderUpdatableObjectBase(this Lanlavik.Data.UpdatableObjectBase objet)
         {
             // A null object counts as valid, so callers need no null check before validating.
             if (objet != null)

@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
       var listeContenuBr = ServiceProviderHelper<ICategorieNupleService>.Instance.ObtenirListeContenuMenuCategorie(
         ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise,
         ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif,
-        CodeUtilisateur: ApplicationParametreeUIContext.DefaultContext.CodeUtilisateur);
+        null, ApplicationParametreeUIContext.DefaultContext.CodeUtilisateur);
       businessResult.Merge(listeContenuBr);
 
       if (listeContenuBr.IsSuccess)

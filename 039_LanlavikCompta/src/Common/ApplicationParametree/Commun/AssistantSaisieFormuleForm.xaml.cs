@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // Focus is deferred until the Loaded priority, because the editor cannot take focus
             // before layout.
             this.Dispatcher.BeginInvoke(
-                (Action)(() => xExpressionMetier.Focus()),
+                (System.Action)(() => xExpressionMetier.Focus()),
                 DispatcherPriority.Loaded
                 );
         }

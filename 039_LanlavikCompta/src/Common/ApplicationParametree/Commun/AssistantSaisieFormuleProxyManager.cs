@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <param name="formule">L'expression issue de l'assistant de saisie</param>
         /// <param name="donneeFormuleView">L'expression sur laquelle la mise à jour opère</param>
         /// <param name="methodeSiCompilationReussie">L'action à réaliser si la méthode de retour a été indiqué pour l'assistant de saisie</param>
-        public static void MethodeRetourSaisieFormule(DonneeFormule formule, DonneeFormuleView donneeFormuleView, Action<DonneeFormule> methodeSiCompilationReussie)
+        public static void MethodeRetourSaisieFormule(DonneeFormule formule, DonneeFormuleView donneeFormuleView, Action<DonneeFormule> methodeSiCompilationReussie = null)
         {
             // Only ExpressionMetier is compared. When it is unchanged, nothing is written, the
             // view's edit state is not touched, and the callback is not invoked. ExpressionInterne

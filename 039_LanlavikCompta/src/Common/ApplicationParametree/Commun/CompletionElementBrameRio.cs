@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             string codeInsertion = ElementCompletion.Code;
 
             ////////////////////////// jamais de complétion avec ( ou - mais afficahge ou non de parenthèses et tiret //////////////////////////
-            if ( ElementCompletion.TypeCompletion == EnumTypeCompletion.FONCTION )
+            if ( ElementCompletion.TypeCompletion == EnumTypeCompletion.Fonction )
             {
                 // A bracket is added only when the user did not open completion by typing "(" and
                 // the following word is not already "("; otherwise the editor would end up with a
@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     codeInsertion += "(";
                 }
             }
-            if ( ElementCompletion.TypeCompletion == EnumTypeCompletion.PERIMETRE )
+            if ( ElementCompletion.TypeCompletion == EnumTypeCompletion.SuffixePerimetre )
             {
                 // Unlike functions, the following word is not checked here, so a scope placed
                 // before an existing dash still receives a second one; only a dash typed by the
@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // The enum is used as a bit mask here: the combined CLASSE | NUPLE value accepts
             // either member, and HasFlag also returns true for a zero-valued member, so an element
             // whose type is zero would take this branch too.
-            if ( ( EnumTypeCompletion.CLASSE | EnumTypeCompletion.NUPLE ).HasFlag( ElementCompletion.TypeCompletion ) )
+            if ( ( EnumTypeCompletion.ClasseMetier | EnumTypeCompletion.Nuple ).HasFlag( ElementCompletion.TypeCompletion ) )
             {
                 // A scope typed just before the caret wins over the element's own Suffixe; when
                 // both are null the code is inserted bare, with no dash in front.
@@ -114,42 +114,42 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             string description;
             switch ( element.TypeCompletion )
             {
-                case EnumTypeCompletion.FONCTION:
+                case EnumTypeCompletion.Fonction:
                     // The "as" casts yield null when the runtime type does not match
                     // TypeCompletion; each helper then returns an empty string rather than
                     // throwing.
                     description = ObtenirDescriptionFonction( element as ElementFonctionBrameRio );
                     break;
 
-                case EnumTypeCompletion.CLASSE:
+                case EnumTypeCompletion.ClasseMetier:
                     description = ObtenirDescriptionClasseMetier( element as ElementClasseMetierBrameRio );
                     break;
 
-                case EnumTypeCompletion.NUPLE:
+                case EnumTypeCompletion.Nuple:
                     description = ObtenirDescriptionNuple( element );
                     break;
 
-                case EnumTypeCompletion.RELATION:
+                case EnumTypeCompletion.RelationClasseMetier:
                     description = ObtenirDescriptionRelation( element as ElementRelationBrameRio );
                     break;
 
-                case EnumTypeCompletion.RELATION_FILTREE:
+                case EnumTypeCompletion.RelationClasseMetierFiltree:
                     description = ObtenirDescriptionRelationFiltree( element as ElementRelationBrameRio );
                     break;
 
-                case EnumTypeCompletion.RELATION_INVERSE:
+                case EnumTypeCompletion.RelationClasseMetierInverse:
                     description = ObtenirDescriptionRelationInverse( element as ElementRelationBrameRio );
                     break;
 
-                case EnumTypeCompletion.RELATION_NUPLE:
+                case EnumTypeCompletion.RelationNuple:
                     description = ObtenirDescriptionRelationNuple( element as ElementRelationBrameRio );
                     break;
 
-                case EnumTypeCompletion.DONNEE:
+                case EnumTypeCompletion.Donnee:
                     description = ObtenirDescriptionDonnee( element as ElementDonneeDefinitionBrameRio );
                     break;
 
-                case EnumTypeCompletion.PERIMETRE:
+                case EnumTypeCompletion.SuffixePerimetre:
                     string libellePerimetre = string.Empty;
                     // Only STD and DOM have a localised label; any other scope code is formatted
                     // with an empty label.

@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <summary>
         /// Paramétrage de la complétion auto lors qu'un clef ou une fonction est tapée seul.
         /// </summary>
-        private EnumTypeCompletion _completionClasseNupleClefOuFonction = EnumTypeCompletion.Fonction | EnumTypeCompletion.ClasseMetier | EnumTypeCompletion.NUPLE | EnumTypeCompletion.COEtDependances;
+        private EnumTypeCompletion _completionClasseNupleClefOuFonction = EnumTypeCompletion.Fonction | EnumTypeCompletion.ClasseMetier | EnumTypeCompletion.Nuple | EnumTypeCompletion.SuffixePerimetre;
 
         /// <summary>
         /// Info-bulle affichée au survol de l'éditeur
@@ -511,11 +511,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // on each access until data exists.
             if (lResult.Count != 0)
             {
-                lResult.Add(new CompletionElementBrameRio(new ElementBrameRio() { Code = _std, TypeCompletion = EnumTypeCompletion.COEtDependances, }));
+                lResult.Add(new CompletionElementBrameRio(new ElementBrameRio() { Code = _std, TypeCompletion = EnumTypeCompletion.SuffixePerimetre, }));
                 // DOM is offered only when the active perimeter is of type MComptable.
-                if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.MComptable)
+                if (ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre == EnumPerimetre.CodeDomaine)
                 {
-                    lResult.Add(new CompletionElementBrameRio(new ElementBrameRio() { Code = _dom, TypeCompletion = EnumTypeCompletion.COEtDependances, }));
+                    lResult.Add(new CompletionElementBrameRio(new ElementBrameRio() { Code = _dom, TypeCompletion = EnumTypeCompletion.SuffixePerimetre, }));
                 }
 
                 lResult.Add(new CompletionElementBrameRio(new ElementBrameRio() { Code = _this, TypeCompletion = EnumTypeCompletion.MotsCleEtFonctionsManipulation }));
@@ -523,7 +523,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
                 foreach (string fonction in _listeFonctionsDeManipulation)
                 {
-                    lResult.Add(new CompletionElementBrameRio(new ElementBrameRio() { Code = fonction, TypeCompletion = EnumTypeCompletion.FonctionDeManipulation }));
+                    lResult.Add(new CompletionElementBrameRio(new ElementBrameRio() { Code = fonction, TypeCompletion = EnumTypeCompletion.FonctionManipulation }));
                 }
 
                 // The list is sorted by Code, so the order shown follows codes when no ranking
@@ -666,7 +666,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             {
                 // Si l'on recherche un nuple, on ajoute aussi les fonction de manipulation
                 return this.FiltrerListeBySearch(ListeCompletion, null, parent?.ElementCompletion.Id, lastWordSansPerim, null)
-                    .Concat(this.FiltrerListeBySearch(ListeCompletion, EnumTypeCompletion.FonctionDeManipulation, null, null, null));
+                    .Concat(this.FiltrerListeBySearch(ListeCompletion, EnumTypeCompletion.FonctionManipulation, null, null, null));
             }
 
             return this.FiltrerListeBySearch(ListeCompletion, null, parent?.ElementCompletion.Id, lastWordSansPerim, null);
@@ -683,7 +683,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // Only keywords, functions or linking characters are applied. A perimeter element is
             // applied only when "-" was typed.
             if (element != null && ((element.ElementCompletion.TypeCompletion & EnumTypeCompletion.NUPLE_CaractereDeLiaison) == element.ElementCompletion.TypeCompletion // Si c'est un mot clef ou une fonction
-                || (element.ElementCompletion.TypeCompletion == EnumTypeCompletion.COEtDependances && string.Equals(touche, _tiret)))) // Ou si c'est un élément du perimetre en comptable
+                || (element.ElementCompletion.TypeCompletion == EnumTypeCompletion.SuffixePerimetre && string.Equals(touche, _tiret)))) // Ou si c'est un élément du perimetre en comptable
             {
                 // On applique la complémétion sans afficher la fenêtre !
                 this.ApplyCompletion(element.ElementCompletion.Code);

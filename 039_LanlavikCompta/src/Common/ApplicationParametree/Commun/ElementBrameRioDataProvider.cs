@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     {
                         var nomCouleur = grp.Key.ToString();
 
-                        if (grp.Key == EnumTypeCompletion.ElementClasseMetier)
+                        if (grp.Key == EnumTypeCompletion.ClasseMetier)
                         {
                             var listeClasseMetier = grp.Select(i => i).OfType<ElementClasseMetierBrameRio>(); //Recherche : 3 criteres
                             // A business class that is neither singleton nor mapped takes the base
@@ -296,12 +296,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         private void AjouterDonneesVirtuelles()
         {
             List<ElementBrameRio> listeFils = null;
-            if (this.ListeCompletionCache.TryGetByTechnicalKey(EnumTypeCompletion.ElementClasseMetier, out listeFils))
+            if (this.ListeCompletionCache.TryGetByTechnicalKey(EnumTypeCompletion.ClasseMetier, out listeFils))
             {
                 List<ElementBrameRio> listeDonneePourClasseMetier = new List<ElementBrameRio>();
                 // Periodic business classes get no virtual data. Every other class gets two
                 // virtual entries, its name and its id, each with the class as parent.
-                foreach (var elementClasseMetier in listeFils.Where(elt => elt.TypeCompletion == EnumTypeCompletion.ElementClasseMetier).Cast<ElementClasseMetierBrameRio>().Where(c => c.TypeDateApplication != EnumTypeDateApplication.Periodique))
+                foreach (var elementClasseMetier in listeFils.Where(elt => elt.TypeCompletion == EnumTypeCompletion.ClasseMetier).Cast<ElementClasseMetierBrameRio>().Where(c => c.TypeDateApplication != EnumTypeDateApplication.Periodique))
                 {
                     listeDonneePourClasseMetier.Add(ObtenirDonneeValoriseeVirtuelle(EnumDonneesVirtuelles.NomClasseMetier, elementClasseMetier.Id));
                     listeDonneePourClasseMetier.Add(ObtenirDonneeValoriseeVirtuelle(EnumDonneesVirtuelles.IdClasseMetier, elementClasseMetier.Id));

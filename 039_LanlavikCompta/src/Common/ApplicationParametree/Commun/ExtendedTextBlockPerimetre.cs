@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ComponentModel;
+using Lanlavik.Windows;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

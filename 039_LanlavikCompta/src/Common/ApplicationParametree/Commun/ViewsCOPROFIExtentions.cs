@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		public static bool SaveWithCheckedState<T>(this T module) where T : IUIModule, IOwnedEditableObjectBase
 		{
 			bool resultat = true;
-			if (module.IsRecordable)
+			if (((IUIModule)module).IsRecordable)
 			{
 				MessageBoxResult r = DialogBox.ShowApplyUpdates();
 				if (r == MessageBoxResult.No)

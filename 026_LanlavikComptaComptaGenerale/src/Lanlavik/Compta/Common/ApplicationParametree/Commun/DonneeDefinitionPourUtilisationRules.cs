@@ -179,13 +179,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             switch (caractere)
             {
-                case EnumCaractereCompletionCompte.Numeric:
+                case EnumCaractereCompletionCompte.Complement0:
                     caractereCompte = CaractereCompletionCompte.Numeric;
                     break;
-                case EnumCaractereCompletionCompte.Alphabetic:
+                case EnumCaractereCompletionCompte.ComplementZ:
                     caractereCompte = CaractereCompletionCompte.Alphabetic;
                     break;
-                case EnumCaractereCompletionCompte.Alphanumeric:
+                case EnumCaractereCompletionCompte.Complement9:
                     caractereCompte = CaractereCompletionCompte.Alphanumeric;
                     break;
             }

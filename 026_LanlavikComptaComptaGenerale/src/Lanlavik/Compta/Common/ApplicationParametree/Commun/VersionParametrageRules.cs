@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         /// <param name="version">Version du paramétrage.</param>
         /// <returns>Version correspondant au paramétrage.</returns>
-        public static Version ObtenirVersion(VersionParametrage version)
+        public static Version ObtenirVersion(this VersionParametrage version)
         {
             return ObtenirVersion(version.NumeroMajeur, version.NumeroIntermediaire, version.NumeroRevision);
         }
@@ -250,7 +250,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         /// <param name="version">Version du paramétrage.</param>
         /// <returns>Version du paramétrage décrit par les numéros de version sous forme de chaîne de caractères.</returns>
-        public static string ObtenirVersionFormatee(VersionParametrage version)
+        public static string ObtenirVersionFormatee(this VersionParametrage version)
         {
             return ObtenirVersionFormatee(version, false);
         }
@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <param name="version">Version du paramétrage.</param>
         /// <param name="majeurSurUnChiffre">Si True, la le numéro de version majeur sera affiché sur un seul chiffre</param>
         /// <returns>Version du paramétrage décrit par les numéros de version sous forme de chaîne de caractères.</returns>
-        public static string ObtenirVersionFormatee(VersionParametrage version, bool majeurSurUnChiffre)
+        public static string ObtenirVersionFormatee(this VersionParametrage version, bool majeurSurUnChiffre)
         {
             return ObtenirVersionFormatee(version.NumeroMajeur, version.NumeroIntermediaire, version.NumeroRevision, majeurSurUnChiffre);
         }
@@ -461,7 +461,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <param name="version">Version du paramétrage.</param>
         /// <param name="versionApplication">Version de l'application.</param>
         /// <returns>La valeur <c>true</c> si la version peut être utilisée par/compatible avec la version applicative; sinon, la valeur <c>false</c>.</returns>
-        public static bool VerifierCompatibiliteVersionApplication(VersionParametrage version, Version versionApplication)
+        public static bool VerifierCompatibiliteVersionApplication(this VersionParametrage version, Version versionApplication)
         {
             Version versionMin = null, versionMax = null;
 

@@ -26,6 +26,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Reclassement en classe-nuple
         /// </summary>
-        ClasseEtNuple = 4
+        ClasseEtNuple = 4,
+        /// <summary>
+        /// Reclassement manuel par les données de la liste
+        /// </summary>
+        ManuellementParDonneesDeLaListe = 5
     }
 }

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // An Exploitation perimeter shows only its suffix, and every other type appends the
             // chart label as "suffix - label".
-            if (typePerimetre != EnumPerimetre.Exploitation)
+            if (typePerimetre != EnumPerimetre.PlanComptableGeneral)
             {
                 // The invariant culture keeps the separator format the same whatever the user's
                 // locale.

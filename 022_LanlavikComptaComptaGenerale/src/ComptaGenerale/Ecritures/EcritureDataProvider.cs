@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             foreach (var ecriture in listeEcritureARenvoyer)
             {
-                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvements) && niveauContenuMouvement.HasFlag(Enumerations.NiveauContenuMouvement.Montant))
+                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvements) && niveauContenuMouvement.HasFlag(Enumerations.NiveauContenuMouvement.InfoBase))
                 {
                     if (typeControleChargement != TypeControleChargementEcriture.AucunControle)
                     {

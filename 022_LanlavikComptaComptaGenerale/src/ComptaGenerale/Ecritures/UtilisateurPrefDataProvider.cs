@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult<MasqueSaisieEcriture> result = new BusinessResult<MasqueSaisieEcriture>();
             // Libre is the result whenever no preference is stored or the load fails.
-            result.Value = MasqueSaisieEcriture.Libre;
+            result.Value = MasqueSaisieEcriture.Normal;
 
             // The key names must match the Key properties of PreferenceUtilisateur, otherwise
             // entries are never found again.

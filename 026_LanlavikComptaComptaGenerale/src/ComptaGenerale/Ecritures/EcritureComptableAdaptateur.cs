@@ -719,17 +719,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     case -1:
                         tvaTier.ModeTraitementEncais = null;
                         break;
-                    case (int)ModeTraitementEncais.Global:
-                        tvaTier.ModeTraitementEncais = ModeTraitementEncais.Global;
+                    case (int)ModeTraitementEncais.Calcul:
+                        tvaTier.ModeTraitementEncais = ModeTraitementEncais.Calcul;
                         break;
-                    case (int)ModeTraitementEncais.LigneParLigne:
-                        tvaTier.ModeTraitementEncais = ModeTraitementEncais.LigneParLigne;
+                    case (int)ModeTraitementEncais.Mouvement:
+                        tvaTier.ModeTraitementEncais = ModeTraitementEncais.Mouvement;
                         break;
-                    case (int)ModeTraitementEncais.Paiement:
-                        tvaTier.ModeTraitementEncais = ModeTraitementEncais.Paiement;
+                    case (int)ModeTraitementEncais.Manuel:
+                        tvaTier.ModeTraitementEncais = ModeTraitementEncais.Manuel;
                         break;
-                    case (int)ModeTraitementEncais.AucunTraitement:
-                        tvaTier.ModeTraitementEncais = ModeTraitementEncais.AucunTraitement;
+                    case (int)ModeTraitementEncais.Defaut:
+                        tvaTier.ModeTraitementEncais = ModeTraitementEncais.Defaut;
                         break;
                 }
 

@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // other mode leResultatCompte stays null and nothing is changed.
                     switch (modeTenueComptabilite)
                     {
-                        case ModeTenueComptabilite.Normale:
+                        case ModeTenueComptabilite.Tresorerie:
                             leResultatCompte = fournisseurDonnees.DonnerCompteParNumero(dossierId,
                                 representationEcriture.DonnerEcritureInfosBase().ExerciceId,
                                 leResultRlbq.Value.CodeCptTresorerie,
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             result.Merge(leResultatCompte);
                             break;
 
-                        case ModeTenueComptabilite.Budgetaire:
+                        case ModeTenueComptabilite.Engagement:
                             leResultatCompte = fournisseurDonnees.DonnerCompteParNumero(dossierId,
                                 representationEcriture.DonnerEcritureInfosBase().ExerciceId,
                                 leResultRlbq.Value.CodeCompteEngagement,
@@ -461,7 +461,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Montant Débit - Montant Crédit = Ecart
             return representationEcriture.DonnerEcritureInfosBase().MontantDebit
-                .Subtract(representationEcriture.DonnerEcritureInfosBase().MontantCredit);
+                .Subtract(representationEcriture.DonnerEcritureInfosBase().MontantCredit).GetValueOrDefault();
         }
 
         /// <summary>

@@ -206,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// unset, no account is assigned.
 			if (typeDeComptabilite.HasValue)
 			{
-				if (typeDeComptabilite.Value == ModeTenueComptabilite.Banque)
+				if (typeDeComptabilite.Value == ModeTenueComptabilite.Tresorerie)
 				{
 					codeCompte = critere.CodeCptTresorerie;
 				}

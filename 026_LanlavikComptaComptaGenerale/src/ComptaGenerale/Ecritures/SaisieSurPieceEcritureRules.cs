@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Stocks;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {
@@ -757,7 +758,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             IFournisseurDonneesDevise fournisseur = fournisseurEcriture as IFournisseurDonneesDevise;
             if (fournisseur != null)
             {
-                TauxConversionDossier type = fournisseurEcriture.DonnerTauxConversionDossier(dossierId);
+                Lanlavik.CFGIP.General.Production.Devises.TypeTauxConversion type = fournisseurEcriture.DonnerTauxConversionDossier(dossierId);
                 retour = DevisesRules.DonnerTauxChangeParDefaut(deviseArrivee, dateReference, type, fournisseur);
             }
 

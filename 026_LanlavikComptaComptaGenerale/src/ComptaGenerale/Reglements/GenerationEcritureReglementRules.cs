@@ -346,7 +346,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                 // Definition d'échéance si le parametre billet ordre est vrai
                 if (_prefRgltFrs.BilletOrdre403.Value)
                 {
-                    var result5 = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, _ecritureParam.CompteContrepartieId, NiveauContenuCompte.Numero);
+                    var result5 = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, _ecritureParam.CompteContrepartieId, NiveauContenuCompte.Base);
                     resultat.Merge(result5);
                     // The promissory-note due item is added only when the contra account falls in
                     // the configured account range. A null range disables it even when the
@@ -563,7 +563,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             }
             else
             {
-                var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, _listeMouvement[0].MvtInfosBase.CompteId, NiveauContenuCompte.Intitule);
+                var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, _listeMouvement[0].MvtInfosBase.CompteId, NiveauContenuCompte.Base);
                 resultat.Merge(result);
                 if (resultat.IsSuccess)
                 {

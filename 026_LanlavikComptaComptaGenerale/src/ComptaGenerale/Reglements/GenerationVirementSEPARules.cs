@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
         /// </summary>
         public static NiveauContenuMouvement NiveauChargementMouvements(CO_PrefRgltFrs prefRgltFrs)
         {
-            NiveauContenuMouvement niveauChargementMvts = NiveauContenuMouvement.BaseMvts;
+            NiveauContenuMouvement niveauChargementMvts = NiveauContenuMouvement.InfoBase;
 
             if (EstModeAlimDansPreferences(prefRgltFrs, ModeAlimLibelleSepa.LibelleMvt))
             {
@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 
         public static NiveauContenuCompte NiveauChargementComptesTiers(CO_PrefRgltFrs prefRgltFrs)
         {
-            NiveauContenuCompte niveauChargementComptes = NiveauContenuCompte.MinimumLettrageCptAvecInfosExercice;
+            NiveauContenuCompte niveauChargementComptes = NiveauContenuCompte.Base | NiveauContenuCompte.Exercice;
 
             if (EstModeAlimDansPreferences(prefRgltFrs, ModeAlimLibelleSepa.ZonelibreCompte))
             {

@@ -162,12 +162,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// </summary>
         public virtual void InvaliderAgregatParamCompteCache()
         {
-            CacheHelper.ClearAllCache((ICacheDescription)AgregatParamCompteCacheDescription);
+            CacheHelper.ClearAllCache(AgregatParamCompteCacheDescription);
         }
 
         public virtual void InvaliderAgregatParamJournauxCache()
         {
-            CacheHelper.ClearAllCache((ICacheDescription)AgregatParamJournauxCacheDescription);
+            CacheHelper.ClearAllCache(AgregatParamJournauxCacheDescription);
         }
 
         public ParamSaisieAssisteeDataProvider()

@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             string numeroCompteComptable = string.Empty;
             string libelle = string.Empty;
 
-            BusinessResult<Database.Bases.CompteBancaireCompteJournal> compteBancaireCompteJournalResult = this.InstanceFor<CompteBancaireCompteJournalDataProvider>(CompteBancaireCompteJournalDataProvider.Description).ObtientCompteBancaireCompteJournal(compteBancaire.Id, dossierId, exerciceId);
+            BusinessResult<CompteBancaireCompteJournal> compteBancaireCompteJournalResult = this.InstanceFor<CompteBancaireCompteJournalDataProvider>(CompteBancaireCompteJournalDataProvider.Description).ObtientCompteBancaireCompteJournal(compteBancaire.Id, dossierId, exerciceId);
             result.Merge(compteBancaireCompteJournalResult);
 
             // An empty number or label from the ledger account is ignored, and the empty default

@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                 // sequence.
                 if (!comptesId.IsNullOrEmpty())
                 {
-                	CacheLienCompteCompteBancaireDescription.GetByTechnicalKeys(comptesId, ref liens, ref remainings);
+                	CacheLienCompteCompteBancaireDescription.GetByTechnicalKeys(comptesId, out liens, out remainings);
                 }
                 result.Value = liens;
             }

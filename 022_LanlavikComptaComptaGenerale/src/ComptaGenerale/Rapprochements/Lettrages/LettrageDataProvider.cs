@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             var respExo = ExercicesProvider.ChargerListeExercice(new FiltreExercice
             {
                 DossierId = dossierId,
-                EtatExercice = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.FiltreEtatExercice.EnCours,
+                EtatExercice = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.FiltreEtatExercice.Ouvert,
             });
             br.Merge(respExo);
             // With no open year the result is returned without a Value, carrying only the merged

@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
 			switch (classeEcritureMvt)
 			{
 				case ClasseEcriture.AN:
-				case ClasseEcriture.AnutiSituation:
+				case ClasseEcriture.Situation:
 					// Entries of these two classes are never tickable, whatever the period.
 					return false;
 				default:

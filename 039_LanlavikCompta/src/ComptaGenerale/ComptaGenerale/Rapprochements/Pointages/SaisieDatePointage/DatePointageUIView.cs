@@ -62,7 +62,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
 			var businessResult = new Lanlavik.Data.BusinessResult();
 
 			businessResult = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules.PointageUIRules.ControlerSaisiePointage(
-				businessResult,
 				e.EntityView.UpdatingEntity,
                 Module.InstanceFor<ContextDossierCourant>().DateReferenceTVA,
                 () => e.EntityView.UpdatingEntity.DatePointage);

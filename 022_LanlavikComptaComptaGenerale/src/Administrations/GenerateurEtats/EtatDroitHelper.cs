@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             // In SaaS mode this report type is allowed without any rights lookup.
             if (typeEtat.Equals(TypeEtat.Code_independants) &&
-                ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.SaaS)
+                ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
                 return true;
 
             // Récupération du droit à contrôler pour le type d'état concerné

@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             if (_utiliserDonneesParametrees?.ContexteSource != null && publicQuery.FiltrerConditions)
             {
                 //On va vérifier si le dossier est un dossier entreprise
-                BusinessResult<Dossier> brDossier = InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(publicQuery.DossierId);
+                BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> brDossier = InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(publicQuery.DossierId);
                 if (brDossier.IsSuccess
                     && brDossier.Value != null
                     && brDossier.Value.EstEntreprise)

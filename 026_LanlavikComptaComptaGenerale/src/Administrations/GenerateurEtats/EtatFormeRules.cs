@@ -1382,7 +1382,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// <returns>Retourne un rapport de traitement</returns>
         public static Progiciel.Data.Treatment.TreatmentReport GenererRapportTraitement(EnumTreatmentType treatmentType, String resx, DateTime debut, BusinessResult br, int domaineId, string login, String contenu)
         {
-            Progiciel.Data.Treatment.TreatmentReport rapportTraitement = RapportTraitementHelper.Creer(domaineId, String.Empty, login, ApplicationResources.Instance.GetString(resx + ".TitreRapportTraitement"), Environment.MachineName, treatmentType);
+            Progiciel.Data.Treatment.TreatmentReport rapportTraitement = RapportTraitementHelper.Creer(domaineId, String.Empty, login, ApplicationResources.Instance.GetString(resx + ".TitreRapportTraitement"), Environment.MachineName, treatmentType, null);
             // contenu must not be null, because ToCharArray is called on it.
             rapportTraitement.Comment = contenu.ToCharArray();
             rapportTraitement.StartDate = debut;

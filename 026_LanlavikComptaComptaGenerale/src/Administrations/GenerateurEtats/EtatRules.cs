@@ -2353,13 +2353,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             if (!conditionAVerifier.IsNullOrEmpty())
             {
                 BusinessResult<IList<FilterField>> chpsAutorises = null;
-                chpsAutorises = FiltreEvolueComptaRules.DonnerListeChampsAutorises(conditionAVerifier, modeFonctionnementAppli == Compta.Common.Enumerations.ModeFonctionnementApplication.eLiasse, false, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, true);
+                chpsAutorises = FiltreEvolueComptaRules.DonnerListeChampsAutorises(conditionAVerifier, modeFonctionnementAppli == Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire, false, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, true);
                 businessResult.Merge(chpsAutorises);
 
                 if (businessResult.IsSuccess)
                 {
                     List<string> varDicoManquantes;
-                    var valeurRef = FiltreEvolueComptaRules.DonnerValeurReference(new FiltreEvolueCompta { AssistantCondition = conditionAVerifier, PossedeVariableDico = false }, TypeEcriture.Reelle, null, null, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, modeFonctionnementAppli == Compta.Common.Enumerations.ModeFonctionnementApplication.eLiasse, dossierId, entreprise, out  varDicoManquantes, true, utiliserDonneesParametrees);
+                    var valeurRef = FiltreEvolueComptaRules.DonnerValeurReference(new FiltreEvolueCompta { AssistantCondition = conditionAVerifier, PossedeVariableDico = false }, TypeEcriture.Reelle, null, null, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, modeFonctionnementAppli == Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire, dossierId, entreprise, out  varDicoManquantes, true, utiliserDonneesParametrees);
                     businessResult.Merge(valeurRef);
                     if (businessResult.IsSuccess)
                     {

@@ -1347,7 +1347,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
           // carry a closed visa.
           if (progTravailDomaine.ListeVersion.Exists(x => x.Statut != StatutVersionProgTravail.Test))
           {
-            return !(exercicePeriodeP.PerioVisa != null && exercicePeriodeP.PerioVisa.EtatVisaId == EtatVisa.Cloture);
+            return !(exercicePeriodeP.PerioVisa != null && exercicePeriodeP.PerioVisa.EtatVisaId == EtatVisa.Vise);
           }
         }
       }
@@ -1374,7 +1374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
           {
             if (
               brancheCycle.ListeVisa.Find(
-                x => x.TypeVisa == TypeVisa.Supervision && x.EtatVisa == EtatVisa.Cloture) !=
+                x => x.TypeVisa == TypeVisa.VisaSuperviseur && x.EtatVisa == EtatVisa.Vise) !=
                 null)
             {
               return true;
@@ -1400,7 +1400,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       // means "no refresh".
       if (periode.EtatPeriodeId != EtatPeriode.Close)
       {
-        if (periode.PerioVisa == null || (periode.PerioVisa != null && periode.PerioVisa.EtatVisaId != EtatVisa.Cloture))
+        if (periode.PerioVisa == null || (periode.PerioVisa != null && periode.PerioVisa.EtatVisaId != EtatVisa.Vise))
         {
           // On doit mettre à jour
           return progTravailDomaine.ListeVersion.Find(x =>
@@ -2272,16 +2272,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
               {
                 // Reserved visas, and closed visas of SystemeManuel origin, become closed by
                 // refresh. Complement visas go back to waiting.
-                if (visa.EtatVisa == EtatVisa.Reserve ||
-                    (visa.EtatVisa == EtatVisa.Cloture && visa.OrigineVisa == OrigineVisa.SystemeManuel))
+                if (visa.EtatVisa == EtatVisa.EnSuspens ||
+                    (visa.EtatVisa == EtatVisa.Vise && visa.OrigineVisa == OrigineVisa.Manuel))
                 {
-                  visa.EtatVisa = EtatVisa.Cloture;
-                  visa.OrigineVisa = OrigineVisa.Actualisation;
+                  visa.EtatVisa = EtatVisa.Vise;
+                  visa.OrigineVisa = OrigineVisa.Revision;
                 }
-                else if (visa.EtatVisa == EtatVisa.Complement)
+                else if (visa.EtatVisa == EtatVisa.EnAnomalie)
                 {
-                  visa.EtatVisa = EtatVisa.Attente;
-                  visa.OrigineVisa = OrigineVisa.Actualisation;
+                  visa.EtatVisa = EtatVisa.EnSuspens;
+                  visa.OrigineVisa = OrigineVisa.Revision;
                 }
               }
             }
@@ -3374,7 +3374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       // Only active cycles with a regulatory visa type take part. A missing visa type counts as
       // the default value.
       var listeCycles = listeBranche
-        .Where(x => x.CaracteristiquesBranche.Proprietes.EstActif && x.TypeBranche == ProgTrvBrancheType.Cycle && x.CaracteristiquesBranche.TypeVisa.GetValueOrDefault() == TypeVisa.Reglementaire).ToList();
+        .Where(x => x.CaracteristiquesBranche.Proprietes.EstActif && x.TypeBranche == ProgTrvBrancheType.Cycle && x.CaracteristiquesBranche.TypeVisa.GetValueOrDefault() == TypeVisa.Visa2).ToList();
 
       var listeIntervalles = new List<ProgTrvBrancheIntervCpt>();
 

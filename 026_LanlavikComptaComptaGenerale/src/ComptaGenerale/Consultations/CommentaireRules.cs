@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			{
 				// A closed period, or a period whose own visa is validated, blocks editing.
 				if (periode.EtatPeriodeId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Close || 
-					(periode.PerioVisa != null && periode.PerioVisa.EtatVisaId == EtatVisa.Validee))
+					(periode.PerioVisa != null && periode.PerioVisa.EtatVisaId == EtatVisa.Vise))
 				{
 					return false;
 				}
@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			}
 
 			// A validated supervisor visa also blocks; a null visa state does not.
-			if (etatVisaSuperviseur != null && etatVisaSuperviseur.Value == EtatVisa.Validee)
+			if (etatVisaSuperviseur != null && etatVisaSuperviseur.Value == EtatVisa.Vise)
 			{
 				return false;
 			}

@@ -46,17 +46,17 @@ public static class DossierControleRules
 	{
 		// Only consistency checks signed off by Conditionnement get the automatic states. Every
 		// other case maps to a manual state.
-		if (estControleCoherence && origineVisa == OrigineVisa.Conditionnement)
+		if (estControleCoherence && origineVisa == OrigineVisa.Revision)
 		{
 			if (estVise)
 			{
-				return EtatVisa.VisaAutoOK;
+				return EtatVisa.Vise;
 			}
-			return EtatVisa.VisaAutoKO;
+			return EtatVisa.EnAnomalie;
 		}
 		if (estVise)
 		{
-			return EtatVisa.VisaOk;
+			return EtatVisa.Vise;
 		}
 		return EtatVisa.NonVise;
 	}
@@ -64,7 +64,7 @@ public static class DossierControleRules
 	public static bool EstBrancheConsidereeVisee(EtatVisa? etatVisa)
 	{
 		// VisaSurGroupe also counts as signed off, while VisaAutoKO, NonVise and null do not.
-		return etatVisa.HasValue && (etatVisa.Value == EtatVisa.VisaOk || etatVisa.Value == EtatVisa.VisaAutoOK || etatVisa.Value == EtatVisa.VisaSurGroupe);
+		return etatVisa.HasValue && (etatVisa.Value == EtatVisa.Vise || etatVisa.Value == EtatVisa.Vise || etatVisa.Value == EtatVisa.Vise);
 	}
 
 	/// <summary>

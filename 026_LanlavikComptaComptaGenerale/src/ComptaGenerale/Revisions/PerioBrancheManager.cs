@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
         private static bool EstViseOrigineManuel(EtatVisa etatVisa, OrigineVisa? origine)
         {
-            return origine.HasValue && etatVisa == EtatVisa.Vise && origine == OrigineVisa.Manuelle;
+            return origine.HasValue && etatVisa == EtatVisa.Vise && origine == OrigineVisa.Manuel;
         }
 
         /// <summary>
@@ -192,12 +192,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
         private static EtatVisa VisaElement(EtatVisa? etatVisa)
         {
-            return etatVisa ?? EtatVisa.EnCours;
+            return etatVisa ?? EtatVisa.NonVise;
         }
 
         private static EtatVisa SupervisaElement(EtatVisa? etatSupervisa)
         {
-            return etatSupervisa ?? EtatVisa.EnCours;
+            return etatSupervisa ?? EtatVisa.NonVise;
         }
 
         /// <summary>
@@ -216,13 +216,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             {
                 if (Fournisseur.GetOrigineVisa(elementRacine).HasValue)
                 {
-                    if (Fournisseur.GetOrigineVisa(elementRacine).Value == OrigineVisa.Manuelle)
+                    if (Fournisseur.GetOrigineVisa(elementRacine).Value == OrigineVisa.Manuel)
                     {
                         if (!Fournisseur.GetEstActifVisaManuelInterdit(elementRacine))//si non interdit
                         {
                             if (VisaElement(Fournisseur.GetEtatVisa(elementRacine)) == EtatVisa.Vise ||//si visé
                             VisaElement(Fournisseur.GetEtatVisa(elementRacine)) == EtatVisa.EnSuspens || //si suspens
-                            VisaElement(Fournisseur.GetEtatVisa(elementRacine)) == EtatVisa.ConsidereVisee)//si considéré visé
+                            VisaElement(Fournisseur.GetEtatVisa(elementRacine)) == EtatVisa.Verifie)//si considéré visé
                             {
                                 ret = false;//implique non évaluable
                             }
@@ -234,12 +234,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             {
                 if (Fournisseur.GetOrigineVisa(elementRacine).HasValue)
                 {
-                    if (Fournisseur.GetOrigineVisa(elementRacine).Value == OrigineVisa.Manuelle)
+                    if (Fournisseur.GetOrigineVisa(elementRacine).Value == OrigineVisa.Manuel)
                     {
                         if (!Fournisseur.GetEstActifVisaManuelInterdit(elementRacine))//si non interdit
                         {
                             if (VisaElement(Fournisseur.GetEtatVisa(elementRacine)) == EtatVisa.Vise || //si visé
-                          VisaElement(Fournisseur.GetEtatVisa(elementRacine)) == EtatVisa.ConsidereVisee || //si considéré visé                        
+                          VisaElement(Fournisseur.GetEtatVisa(elementRacine)) == EtatVisa.Verifie || //si considéré visé                        
                           VisaElement(Fournisseur.GetEtatVisa(elementRacine)) == EtatVisa.EnSuspens)//si suspens
                             {
                                 ret = false;//implique non évaluable
@@ -323,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 {
                     if (Fournisseur.GetOrigineVisa(elementRacine).HasValue)
                     {
-                        if (Fournisseur.GetOrigineVisa(elementRacine).Value == OrigineVisa.Manuelle)
+                        if (Fournisseur.GetOrigineVisa(elementRacine).Value == OrigineVisa.Manuel)
                         {
                             if (RevisionsRules.EstBrancheConsidereeVisee(VisaElement(Fournisseur.GetEtatVisa(elementRacine)))
                                 || VisaElement(Fournisseur.GetEtatVisa(elementRacine)) == EtatVisa.EnSuspens)
@@ -347,7 +347,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     {
                         if (Fournisseur.GetOrigineVisa(elementCourant).HasValue)
                         {
-                            if ((Fournisseur.GetOrigineVisa(elementCourant).Value == OrigineVisa.Manuelle) &&
+                            if ((Fournisseur.GetOrigineVisa(elementCourant).Value == OrigineVisa.Manuel) &&
                                 NonAffichableOuEstBrancheConsidereeVisee(elementCourant) && //rajout car ATI visa manuel et a reçu tout viser, lp non afficable
                                 !RevisionsRules.EstBrancheConsidereeVisee(VisaElement(Fournisseur.GetEtatVisa(elementRacine)))
                                 && VisaElement(Fournisseur.GetEtatVisa(elementRacine)) != EtatVisa.EnSuspens)
@@ -422,27 +422,27 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // automatic "not visée" state it would convert to differs from EnCours.
                 if (Fournisseur.GetEtatVisa(element) == null)
                 {
-                    if (Fournisseur.GetEstActifCtrlCoherence(element) && DossierControleRules.ConvertirEtatVisa(false, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Automatique) != EtatVisa.EnCours)
+                    if (Fournisseur.GetEstActifCtrlCoherence(element) && DossierControleRules.ConvertirEtatVisa(false, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Revision) != EtatVisa.NonVise)
                     {
                         ret = true;//l'etat visa null doit passer en EnCours??
                     }
                 }
                 else
                 {
-                    if (Fournisseur.GetEtatVisa(element) == EtatVisa.EnCours || Fournisseur.GetEtatVisa(element) == EtatVisa.Incoherent)
+                    if (Fournisseur.GetEtatVisa(element) == EtatVisa.NonVise || Fournisseur.GetEtatVisa(element) == EtatVisa.EnAnomalie)
                     {
-                        if (DossierControleRules.ConvertirEtatVisa(false, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Automatique) != Fournisseur.GetEtatVisa(element))
+                        if (DossierControleRules.ConvertirEtatVisa(false, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Revision) != Fournisseur.GetEtatVisa(element))
                         {
                             ret = true;
                         }
                     }
                 }
             }
-            else if (Fournisseur.GetOrigineVisa(element) == OrigineVisa.Automatique) //Manuel forcé
+            else if (Fournisseur.GetOrigineVisa(element) == OrigineVisa.Revision) //Manuel forcé
             {
-                if (!(Fournisseur.GetEtatVisa(element) == EtatVisa.ConsidereVisee))
+                if (!(Fournisseur.GetEtatVisa(element) == EtatVisa.Verifie))
                 {
-                    if (DossierControleRules.ConvertirEtatVisa(true, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Automatique) !=
+                    if (DossierControleRules.ConvertirEtatVisa(true, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Revision) !=
                     Fournisseur.GetEtatVisa(element))
                     {
                         ret = true;
@@ -524,7 +524,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
                 if (mettreAJourVisaElement)
                 {
-                    Fournisseur.ModifierVisa(element, DossierControleRules.ConvertirEtatVisa(visaAutoPossible, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Automatique), OrigineVisa.Automatique);
+                    Fournisseur.ModifierVisa(element, DossierControleRules.ConvertirEtatVisa(visaAutoPossible, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Revision), OrigineVisa.Revision);
                     idFonctionnel = Fournisseur.GetIdFonctionnel(element); //mise à jour du front
                 }
             }
@@ -543,8 +543,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     ret = ReevaluerVisaElementActifCondiVisaAuto(element, existeSousBrancheNonVisee);
                 }
                 else if ((Fournisseur.GetEtatVisa(element) == EtatVisa.Vise
-                          || Fournisseur.GetEtatVisa(element) == EtatVisa.Coherent)
-                         && Fournisseur.GetOrigineVisa(element) == OrigineVisa.Automatique)
+                          || Fournisseur.GetEtatVisa(element) == EtatVisa.Vise)
+                         && Fournisseur.GetOrigineVisa(element) == OrigineVisa.Revision)
                 {
                     bool visaPossible = true;
 
@@ -574,7 +574,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
                     if (visaPossible)
                     {
-                        Fournisseur.ModifierVisa(element, DossierControleRules.ConvertirEtatVisa(false, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Manuelle), OrigineVisa.Manuelle);
+                        Fournisseur.ModifierVisa(element, DossierControleRules.ConvertirEtatVisa(false, Fournisseur.GetEstActifCtrlCoherence(element), OrigineVisa.Manuel), OrigineVisa.Manuel);
                         ret.Value = Fournisseur.GetIdFonctionnel(element); //mise à jour du front
                     }
                 }
@@ -601,9 +601,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     {
                         EtatVisa? etatVisaBrancheAsc = Fournisseur.GetEtatVisa(brancheAsc);
                         if (etatVisaBrancheAsc.HasValue &&
-                            (etatVisaBrancheAsc == EtatVisa.Vise || etatVisaBrancheAsc == EtatVisa.ConsidereVisee))
+                            (etatVisaBrancheAsc == EtatVisa.Vise || etatVisaBrancheAsc == EtatVisa.Verifie))
                         {
-                            Fournisseur.ModifierVisa(brancheAsc, EtatVisa.EnCours, OrigineVisa.Automatique);
+                            Fournisseur.ModifierVisa(brancheAsc, EtatVisa.NonVise, OrigineVisa.Revision);
                             if (ret.Value.IndexOf(Fournisseur.GetIdFonctionnel(brancheAsc)) == -1)
                             {
                                 ret.Value.Add(Fournisseur.GetIdFonctionnel(brancheAsc));//mise à jour du front

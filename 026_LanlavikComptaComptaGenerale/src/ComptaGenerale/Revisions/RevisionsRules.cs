@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             }
             else
             {
-                resultat.Value = listeVisa.FindAll(p => p.TypeVisa == TypeVisa.VisaCollaborateur);
+                resultat.Value = listeVisa.FindAll(p => p.TypeVisa == TypeVisa.Visa1);
             }
 
             return resultat;
@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         public static bool EstBrancheConsidereeVisee(EtatVisa? etatVisa)
         {
             // Null and every state not listed here count as not visé.
-            return etatVisa == EtatVisa.Vise || etatVisa == EtatVisa.HorsBellatroReviseViseSuperviser || etatVisa == EtatVisa.ViseSuperviser;
+            return etatVisa == EtatVisa.Vise || etatVisa == EtatVisa.Verifie || etatVisa == EtatVisa.Verifie;
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         public static BusinessResult<CptPerioVisa> ValoriserInfoRetraitVisa(CptPerioVisa visaARetirer, string codeCollaborateur)
         {
             BusinessResult<CptPerioVisa> resultat = new BusinessResult<CptPerioVisa>();
-            visaARetirer.EtatVisa = EtatVisa.Retire;
+            visaARetirer.EtatVisa = EtatVisa.Devise;
             // Local time is stored, not UTC; the caller's visa object is mutated and returned
             // inside the result.
             visaARetirer.DtRetraitVisa = DateTime.Now;
@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // && binds tighter than ||, so HorsBellatroReviseRetireSuperviser takes the withdrawal
                 // format even with no pose or withdrawal date, giving "() - " followed by an empty
                 // date when both are null.
-                if (datePoseVisa != null && dateRetraitVisa != null && etatVisa.Equals(EtatVisa.Retire) || etatVisa.Equals(EtatVisa.HorsBellatroReviseRetireSuperviser))
+                if (datePoseVisa != null && dateRetraitVisa != null && etatVisa.Equals(EtatVisa.Devise) || etatVisa.Equals(EtatVisa.Devise))
                 {
                     string debutChaine = string.Format(CultureInfo.CurrentCulture, "{0}{1}{2}", "(", infobulle, ") - ");
                     infobulleVisa = string.Format(CultureInfo.CurrentCulture, "{0}{1}{2}{3}", debutChaine, dateRetraitVisa, " - ", utilisateurRetraitVisa);
@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // a withdrawal date but no pose date renders as "() - date - user".
                 // HorsBellatroReviseRetireSuperviser always takes this branch through the ||
                 // precedence.
-                if (dateRetraitVisa != null && etatVisa.Equals(EtatVisa.Retire) || etatVisa.Equals(EtatVisa.HorsBellatroReviseRetireSuperviser))
+                if (dateRetraitVisa != null && etatVisa.Equals(EtatVisa.Devise) || etatVisa.Equals(EtatVisa.Devise))
                 {
                     string debutChaine = string.Format(CultureInfo.CurrentCulture, "{0}{1}{2}", "(", infobulle, ") - ");
                     infobulleSupervisa = string.Format(CultureInfo.CurrentCulture, "{0}{1}{2}{3}", debutChaine, dateRetraitVisa, " - ", utilisateurRetraitVisa);
@@ -371,11 +371,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             {
                 // The Equals result is discarded, so EtatVisa is never changed here; a NonVise
                 // value passes through to the streaming visa as NonVise.
-                visaStreaming.EtatVisa.Equals(EtatVisa.Retire);
+                visaStreaming.EtatVisa.Equals(EtatVisa.Devise);
             }
 
             // Same as above: OrigineVisa keeps its copied value, Automatisme stays Automatisme.
-            if (visaStreaming.OrigineVisa.Equals(OrigineVisa.Automatisme))
+            if (visaStreaming.OrigineVisa.Equals(OrigineVisa.Revision))
             {
                 visaStreaming.OrigineVisa.Equals(OrigineVisa.Manuel);
             }
@@ -411,10 +411,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             {
                 // The Equals result is discarded, so a NonVise state is returned unchanged in the
                 // new visa.
-                visa.EtatVisa.Equals(EtatVisa.Retire);
+                visa.EtatVisa.Equals(EtatVisa.Devise);
             }
 
-            if (visa.OrigineVisa.Equals(OrigineVisa.Automatisme))
+            if (visa.OrigineVisa.Equals(OrigineVisa.Revision))
             {
                 visa.OrigineVisa.Equals(OrigineVisa.Manuel);
             }
@@ -560,14 +560,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     List<string> variablesNonTrouvees = null;
                     // dossier is dereferenced here, so it must not be null once the filter has an
                     // assistant condition.
-                    valRef = FiltreEvolueComptaRules.DonnerValeurReference(elementFiltreEvolue, TypeEcriture.Reel, exerciceP, fournisseurValDico, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, (modeFonctionnementAppli == ModeFonctionnementApplication.Desktop), exerciceP.DossierId, dossier.Entreprise, out variablesNonTrouvees, false);
+                    valRef = FiltreEvolueComptaRules.DonnerValeurReference(elementFiltreEvolue, TypeEcriture.Reel, exerciceP, fournisseurValDico, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, (modeFonctionnementAppli == ModeFonctionnementApplication.Prestataire), exerciceP.DossierId, dossier.Entreprise, out variablesNonTrouvees, false);
 
                     resultat.Merge(valRef);
                     BusinessResult<IList<FilterField>> result = null;
 
                     if (resultat.IsSuccess)
                     {
-                        result = FiltreEvolueComptaRules.DonnerListeChampsAutorises(elementFiltreEvolue.AssistantCondition, modeFonctionnementAppli == ModeFonctionnementApplication.Desktop, false, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, false);
+                        result = FiltreEvolueComptaRules.DonnerListeChampsAutorises(elementFiltreEvolue.AssistantCondition, modeFonctionnementAppli == ModeFonctionnementApplication.Prestataire, false, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, false);
                         // Unknown variables are not treated as errors; they are passed as
                         // variablesNonTrouvees to the final check instead.
                         var erreurs = result.AllViolationsExcept(Lanlavik.Compta.Common.BusinessErrorKindsCompta.ValDico.VariableInexistante);
@@ -678,7 +678,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             };
 
             // ajouter le feuil à la branche en fonction du niveau de contenu
-            if ((niveauContenu & NiveauContenuProgTrvPerioBranche.AvecFeuil) == NiveauContenuProgTrvPerioBranche.AvecFeuil)
+            if ((niveauContenu & NiveauContenuProgTrvPerioBranche.FeuilTrv) == NiveauContenuProgTrvPerioBranche.FeuilTrv)
             {
                 // Feuil is copied only when the AvecFeuil flag is set; a null source feuil then
                 // throws inside the copy.
@@ -812,10 +812,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 && branche.ListeVisa != null && branche.ListeVisa.HasElement())
             {
                 // On cherche le visa client
-                ProgTrvPerioBrancheVisa visaClient = branche.ListeVisa.Where(progTrvVisa => progTrvVisa.TypeVisa == TypeVisa.VisaCollaborateur).FirstOrDefault();
+                ProgTrvPerioBrancheVisa visaClient = branche.ListeVisa.Where(progTrvVisa => progTrvVisa.TypeVisa == TypeVisa.VisaClient).FirstOrDefault();
 
                 // On cherche le visa collaborateur
-                ProgTrvPerioBrancheVisa visaCollaborateur = branche.ListeVisa.Where(progTrvVisa => progTrvVisa.TypeVisa == TypeVisa.Supervision).FirstOrDefault();
+                ProgTrvPerioBrancheVisa visaCollaborateur = branche.ListeVisa.Where(progTrvVisa => progTrvVisa.TypeVisa == TypeVisa.Visa1).FirstOrDefault();
 
                 // Seul le visaClient est visé : la branche est visée.
                 if (visaClient != null

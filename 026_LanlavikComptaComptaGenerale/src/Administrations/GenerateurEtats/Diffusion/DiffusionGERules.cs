@@ -213,11 +213,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
 			// the form report type.
 			if (typeSauvegarde == TypeSvgGE.Etat)
 			{
-				typeRapport = Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.SvgGEEtatDiffusion;
+				typeRapport = Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.SauvegardeEtatForme;
 			}
 			else
 			{
-				typeRapport = Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.SvgGeFormeDiffusion;
+				typeRapport = Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.SauvegardeEtatForme;
 			}
 
 			return typeRapport;

@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                 Title = donneesRapport.TitreDiffusionForm,
                 TreatmentState = TreatmentState.Success,
                 UserCode = donneesRapport.CodeCollaborateur,
-                TreatmentType = new TreatmentType() { Id = estSauvegarde ? (short)EnumHelper.GetNumericValue(EnumTreatmentType.EditionRapportRevisionsSauvegarde) : (short)EnumHelper.GetNumericValue(EnumTreatmentType.EditionRapportRevisionsDiffusion) },
+                TreatmentType = new TreatmentType() { Id = estSauvegarde ? (short)EnumHelper.GetNumericValue(EnumTreatmentType.ParametrageRevisionSauvegarde) : (short)EnumHelper.GetNumericValue(EnumTreatmentType.ParametrageRevisionRemontee) },
                 TreatmentReportInformations = new Collection<TreatmentReportInformation>(),
                 VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString()
             };

@@ -76,11 +76,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 		{
 			switch (typeVentilationStocks)
 			{
-			case TypeVentilationStocks.AchatsEtStocks:
+			case TypeVentilationStocks.ParQuantite:
 				return 4;
-			case TypeVentilationStocks.AchatsStocksEnregistres:
+			case TypeVentilationStocks.ParMontant:
 				return nbDecimalesArrondiMontant;
-			case TypeVentilationStocks.AchatsCalcules:
+			case TypeVentilationStocks.Indefini:
 				return 4;
 			default:
 				return 0;

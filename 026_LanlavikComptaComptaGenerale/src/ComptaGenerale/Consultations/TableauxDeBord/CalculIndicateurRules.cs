@@ -603,7 +603,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
             }
             // A line without a journal type is treated as JRN_ANODE. It is dropped whenever
             // JRN_ANODE is in the exclusion list.
-            return listeLigneBalance.Where(ligne => !listeJournauxAExclure.Contains(ligne.TypeJournal.GetValueOrDefault(TypeJournal.JRN_ANODE))).ToList();
+            return listeLigneBalance.Where(ligne => !listeJournauxAExclure.Contains(ligne.TypeJournal.GetValueOrDefault(TypeJournal.AN))).ToList();
         }
 
         /// <summary>
@@ -629,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
                     // The merged line always carries JRN_ANODE as its journal type, whatever the
                     // source lines had. The first source line seeds the sums, and null cumulative
                     // amounts count as 0.
-                    dictionnaireFusionDonneesBalance[date][compte] = CreerDonneesBalanceTableauBord(ligne.Annee, ligne.Mois, compte, TypeJournal.JRN_ANODE, ligne.CumulDebit.GetValueOrDefault(0), ligne.CumulCredit.GetValueOrDefault(0), ligne.CumulQte1.GetValueOrDefault(0), ligne.CumulQte2.GetValueOrDefault(0));
+                    dictionnaireFusionDonneesBalance[date][compte] = CreerDonneesBalanceTableauBord(ligne.Annee, ligne.Mois, compte, TypeJournal.AN, ligne.CumulDebit.GetValueOrDefault(0), ligne.CumulCredit.GetValueOrDefault(0), ligne.CumulQte1.GetValueOrDefault(0), ligne.CumulQte2.GetValueOrDefault(0));
                 }
                 else
                 {
@@ -646,7 +646,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
         /// </summary>
         public static LigneBalanceTableauBord SommeDonneesBalance(LigneBalanceTableauBord donneesA, LigneBalanceTableauBord donneesB)
         {
-            return CreerDonneesBalanceTableauBord(donneesA.Annee, donneesA.Mois, donneesA.Compte, donneesA.TypeJournal.GetValueOrDefault(TypeJournal.JRN_ANODE),
+            return CreerDonneesBalanceTableauBord(donneesA.Annee, donneesA.Mois, donneesA.Compte, donneesA.TypeJournal.GetValueOrDefault(TypeJournal.AN),
                                 donneesA.CumulDebit.GetValueOrDefault() + donneesB.CumulDebit.GetValueOrDefault(),
                                 donneesA.CumulCredit.GetValueOrDefault() + donneesB.CumulCredit.GetValueOrDefault(),
                                 donneesA.CumulQte1.GetValueOrDefault() + donneesB.CumulQte1.GetValueOrDefault(),

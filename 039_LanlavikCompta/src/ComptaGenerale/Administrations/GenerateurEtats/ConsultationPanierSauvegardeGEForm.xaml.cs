@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     passageParametreDiffusionPanierGE.TitreRapport = "Sauvegarde des Etats et Formes";
 
                     //Type de l'exit (traILE)
-                    passageParametreDiffusionPanierGE.TypeRapport = EnumTreatmentType.SauvegardePanierGE;
+                    passageParametreDiffusionPanierGE.TypeRapport = EnumTreatmentType.SauvegardeEtatForme;
 
                     // EstEtatAvecLiens is compared with true, so null counts as false (for a bool?
                     // property); EstSauvegardeAvecModifications below is handled the same way.

@@ -388,14 +388,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // Null-conditional access keeps this working when the migration result has no value,
             // such as after a failed service call.
             String contenuRapport = MigrationGERapportTraitementUIRules.GenererContenuRapportTraitement(retourMigrationEtat?.ListeEtatsMigres, retourMigrationEtat?.RetourMigrationForme?.ListeFormesMigrees, null, br, true, this.EstMigrerFormesEtat);
-            TreatmentReport treatmentReport = EtatFormeRules.GenererRapportTraitement(EnumTreatmentType.RenseigneNouvellesDonneesEtatsForme, RESXMIGRATEURETATFORM, debut, br, UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine, ClientContext.Current.AuthenticatedUser.Login, contenuRapport);
+            TreatmentReport treatmentReport = EtatFormeRules.GenererRapportTraitement(EnumTreatmentType.MigrationEtats, RESXMIGRATEURETATFORM, debut, br, UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine, ClientContext.Current.AuthenticatedUser.Login, contenuRapport);
             return treatmentReport;
         }
 		
 		private TreatmentReport GenererRapportTraitementEtatFormeDico(DateTime debut, RetourMigrationEtat retourMigrationEtat, List<RetourMigrationVarDico> listeRetourVarDico, BusinessResult br)
 		{
 			String contenuRapport = MigrationGERapportTraitementUIRules.GenererContenuRapportTraitement(retourMigrationEtat?.ListeEtatsMigres, retourMigrationEtat?.RetourMigrationForme?.ListeFormesMigrees, listeRetourVarDico, br, true, this.EstMigrerFormesEtat);
-			TreatmentReport treatmentReport = EtatFormeRules.GenererRapportTraitement(EnumTreatmentType.RenseigneNouvellesDonneesEtatsForme, RESXMIGRATEURETATFORM, debut, br, UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine, ClientContext.Current.AuthenticatedUser.Login, contenuRapport);
+			TreatmentReport treatmentReport = EtatFormeRules.GenererRapportTraitement(EnumTreatmentType.MigrationEtats, RESXMIGRATEURETATFORM, debut, br, UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine, ClientContext.Current.AuthenticatedUser.Login, contenuRapport);
 			return treatmentReport;
 		}
 

@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         FichiersPackage = new List<string> { EchangesRules.NomFichierXMLEtats, EchangesRules.NomFichierXMLFormes },
                         CheminFichierEchange = module.CheminFichierArchive,
                         TitreRapport = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.RemonteeSauvegardeGEForm.TitreRapportTraitement"),
-                        TypeRapport = EnumTreatmentType.EchangeBasique,
+                        TypeRapport = EnumTreatmentType.RemonteeEtatForme,
                         EstRemonteeAuto = false
                     };
 

@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     // Any state other than AClore, including Close, is kept as the fallback.
                     // Because each match overwrites the previous one, the result is the last
                     // matching period in list order, not the earliest one.
-                    if (periode.EtatPeriodeId == EtatPeriode.AClore)
+                    if (periode.EtatPeriodeId == EtatPeriode.Ouverte)
                     {
                         situACloreResult = periode;
                         situACloreResultFound = true;

@@ -307,16 +307,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// Instance du module
         /// </summary>
         public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.EntityInstanceProperty<ConsultationBalanceModule>
-            ConsultationBalanceModuleInstance =
-            Register<ConsultationBalanceModule>("ConsultationBalanceModuleInstance");
+            ConsultationBalanceModuleInstance;
         #endregion
 
         #region BandeauInformationDisplayMode
         /// <summary>
         /// Bandeau Information DisplayMode.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, DataInformationBlockDisplayMode> BandeauInformationDisplayModeProperty =
-                    Register<ConsultationBalanceModule, DataInformationBlockDisplayMode>("BandeauInformationDisplayMode");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, DataInformationBlockDisplayMode> BandeauInformationDisplayModeProperty;
         #endregion
 
         #region EstAvertissementSousTotauxDejaAffiche
@@ -330,584 +328,511 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// <summary>
         /// Total de l'exercice P (crédit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANCreditPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalANCreditP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANCreditPProperty;
         #endregion
 
         #region TotalANDebitP
         /// <summary>
         /// Total de l'exercice P (débit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANDebitPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalANDebitP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANDebitPProperty;
         #endregion
 
         #region TotalANSoldeP
         /// <summary>
         /// Total à nouveaux de l'exercice P.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANSoldePProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalANSoldeP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANSoldePProperty;
         #endregion
 
         #region TotalMvtsDebitP
         /// <summary>
         /// Total de l'exercice P (débit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalMvtsDebitPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalMvtsDebitP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalMvtsDebitPProperty;
         #endregion
 
         #region TotalMvtsCreditP
         /// <summary>
         /// Total de l'exercice P (crédit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalMvtsCreditPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalMvtsCreditP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalMvtsCreditPProperty;
         #endregion
 
         #region TotalCumulDebitP
         /// <summary>
         /// Total de l'exercice P (débit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPProperty;
         #endregion
 
         #region TotalCumulCreditP
         /// <summary>
         /// Total de l'exercice P (crédit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPProperty;
         #endregion
 
         #region TotalSoldeDebitP
         /// <summary>
         /// Total de l'exercice P (débit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeDebitP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPProperty;
         #endregion
 
         #region TotalSoldeCreditP
         /// <summary>
         /// Total de l'exercice P (crédit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeCreditP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPProperty;
         #endregion
 
         #region TotalSoldeP
         /// <summary>
         /// Total de l'exercice P (écart).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePProperty;
         #endregion
 
         #region TotalCumulDebitPPlus1
         /// <summary>
         /// Total de l'exercice P+1 (débit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPPlus1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitPPlus1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPPlus1Property;
         #endregion
 
         #region TotalCumulCreditPPlus1
         /// <summary>
         /// Total de l'exercice P+1 (crédit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPPlus1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditPPlus1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPPlus1Property;
         #endregion
 
         #region TotalSoldeDebitPPlus1
         /// <summary>
         /// Total de l'exercice P+1 (débit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPPlus1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeDebitPPlus1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPPlus1Property;
         #endregion
 
         #region TotalSoldeCreditPPlus1
         /// <summary>
         /// Total de l'exercice P+1 (crédit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPPlus1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeCreditPPlus1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPPlus1Property;
         #endregion
 
         #region TotalSoldePPlus1
         /// <summary>
         /// Total de l'exercice P+1 (écart).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePPlus1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePPlus1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePPlus1Property;
         #endregion
 
         #region TotalCumulDebitPMoins1
         /// <summary>
         /// Total de l'exercice P-1 (débit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPMoins1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPMoins1Property;
         #endregion
 
         #region TotalCumulCreditPMoins1
         /// <summary>
         /// Total de l'exercice P-1 (crédit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPMoins1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPMoins1Property;
         #endregion
 
         #region TotalSoldeDebitPMoins1
         /// <summary>
         /// Total de l'exercice P-1 (débit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPMoins1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeDebitPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPMoins1Property;
         #endregion
 
         #region TotalSoldeCreditPMoins1
         /// <summary>
         /// Total de l'exercice P-1 (crédit uniquement).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPMoins1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeCreditPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPMoins1Property;
         #endregion
 
         #region TotalSoldePMoins1
         /// <summary>
         /// Total de l'exercice P-1 (écart).
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins1Property;
         #endregion
 
         #region TotalSoldePMoins2
         /// <summary>
         /// Total de l'exercice P-2.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins2Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins2");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins2Property;
         #endregion
 
         #region TotalSoldePMoins3
         /// <summary>
         /// Total de l'exercice P-3.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins3Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins3");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins3Property;
         #endregion
 
         #region TotalSoldePMoins4
         /// <summary>
         /// Total de l'exercice P-4.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins4Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins4");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins4Property;
         #endregion
 
         #region TotalSoldePMoins5
         /// <summary>
         /// Total de l'exercice P-5.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins5Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins5");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins5Property;
         #endregion
 
         #region TotalCumulDebitFiscalP
         /// <summary>
         /// Total de l'exercice P (débit uniquement) en mode fiscal.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitFiscalPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitFiscalP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitFiscalPProperty;
         #endregion
 
         #region TotalCumulCreditFiscalP
         /// <summary>
         /// Total de l'exercice P (crédit uniquement) en mode fiscal.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditFiscalPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditFiscalP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditFiscalPProperty;
         #endregion
 
         #region TotalSoldeFiscalP
         /// <summary>
         /// Total de l'exercice P (écart) en mode fiscal.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeFiscalPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeFiscalP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeFiscalPProperty;
         #endregion
 
         #region TotalSoldeFiscalPMoins1
         /// <summary>
         /// Total de l'exercice P-1 (écart) en mode fiscal.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeFiscalPMoins1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeFiscalPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeFiscalPMoins1Property;
         #endregion
 
         #region TotalCumulDebitGestionP
         /// <summary>
         /// Total de l'exercice P (débit uniquement) en mode gestion.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitGestionPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitGestionP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitGestionPProperty;
         #endregion
 
         #region TotalCumulCreditGestionP
         /// <summary>
         /// Total de l'exercice P (crédit uniquement) en mode gestion.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditGestionPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditGestionP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditGestionPProperty;
         #endregion
 
         #region TotalSoldeGestionP
         /// <summary>
         /// Total de l'exercice P (écart) en mode gestion.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeGestionPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeGestionP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeGestionPProperty;
         #endregion
 
         #region TotalSoldeGestionPMoins1
         /// <summary>
         /// Total de l'exercice P-1 (écart) en mode gestion.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeGestionPMoins1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeGestionPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeGestionPMoins1Property;
         #endregion
 
         #region TotalEcartFiscalGestionP
         /// <summary>
         /// Total de l'exercice P (écart) entre le fiscal et la gestion.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalEcartFiscalGestionPProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalEcartFiscalGestionP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalEcartFiscalGestionPProperty;
         #endregion
 
         #region TotalEcartFiscalGestionPMoins1
         /// <summary>
         /// Total de l'exercice P-1 (écart) entre le fiscal et la gestion.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalEcartFiscalGestionPMoins1Property =
-                    Register<ConsultationBalanceModule, decimal>("TotalEcartFiscalGestionPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalEcartFiscalGestionPMoins1Property;
         #endregion
 
         #region totalANCreditPSelection
         /// <summary>
         /// totalANCreditPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANCreditPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalANCreditPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANCreditPSelectionProperty;
         #endregion
 
         #region totalANDebitPSelection
         /// <summary>
         /// totalANDebitPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANDebitPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalANDebitPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANDebitPSelectionProperty;
         #endregion
 
         #region totalANSoldePSelection
         /// <summary>
         /// totalANSoldePSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANSoldePSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalANSoldePSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalANSoldePSelectionProperty;
         #endregion
 
         #region totalMvtsDebitPSelection
         /// <summary>
         /// totalMvtsDebitPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalMvtsDebitPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalMvtsDebitPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalMvtsDebitPSelectionProperty;
         #endregion
 
         #region totalMvtsCreditPSelection
         /// <summary>
         /// totalMvtsCreditPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalMvtsCreditPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalMvtsCreditPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalMvtsCreditPSelectionProperty;
         #endregion
 
         #region totalCumulDebitPSelection
         /// <summary>
         /// totalCumulDebitPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPSelectionProperty;
         #endregion
 
         #region totalCumulCreditPSelection
         /// <summary>
         /// totalCumulCreditPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPSelectionProperty;
         #endregion
 
         #region totalSoldeDebitPSelection
         /// <summary>
         /// totalSoldeDebitPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeDebitPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPSelectionProperty;
         #endregion
 
         #region totalSoldeCreditPSelection
         /// <summary>
         /// totalSoldeCreditPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeCreditPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPSelectionProperty;
         #endregion
 
         #region totalSoldePSelection
         /// <summary>
         /// totalSoldePSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePSelectionProperty;
         #endregion
 
         #region TotalCumulDebitPPlus1Selection
         /// <summary>
         /// TotalCumulDebitPPlus1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPPlus1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitPPlus1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPPlus1SelectionProperty;
         #endregion
 
         #region TotalCumulCreditPPlus1Selection
         /// <summary>
         /// TotalCumulCreditPPlus1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPPlus1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditPPlus1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPPlus1SelectionProperty;
         #endregion
 
         #region TotalSoldeDebitPPlus1Selection
         /// <summary>
         /// TotalSoldeDebitPPlus1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPPlus1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeDebitPPlus1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPPlus1SelectionProperty;
         #endregion
 
         #region TotalSoldeCreditPPlus1Selection
         /// <summary>
         /// TotalSoldeCreditPPlus1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPPlus1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeCreditPPlus1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPPlus1SelectionProperty;
         #endregion
 
         #region TotalSoldePPlus1Selection
         /// <summary>
         /// TotalSoldePPlus1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePPlus1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePPlus1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePPlus1SelectionProperty;
         #endregion
 
         #region TotalCumulDebitPMoins1Selection
         /// <summary>
         /// TotalCumulDebitPMoins1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPMoins1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitPMoins1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitPMoins1SelectionProperty;
         #endregion
 
         #region TotalCumulCreditPMoins1Selection
         /// <summary>
         /// TotalCumulCreditPMoins1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPMoins1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditPMoins1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditPMoins1SelectionProperty;
         #endregion
 
         #region TotalSoldeDebitPMoins1Selection
         /// <summary>
         /// TotalSoldeDebitPMoins1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPMoins1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeDebitPMoins1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeDebitPMoins1SelectionProperty;
         #endregion
 
         #region TotalSoldeCreditPMoins1Selection
         /// <summary>
         /// TotalSoldeCreditPMoins1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPMoins1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeCreditPMoins1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeCreditPMoins1SelectionProperty;
         #endregion
 
         #region TotalSoldePMoins1Selection
         /// <summary>
         /// TotalSoldePMoins1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins1SelectionProperty;
         #endregion
 
         #region TotalSoldePMoins2Selection
         /// <summary>
         /// TotalSoldePMoins2Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins2SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins2Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins2SelectionProperty;
         #endregion
 
         #region TotalSoldePMoins3Selection
         /// <summary>
         /// TotalSoldePMoins3Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins3SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins3Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins3SelectionProperty;
         #endregion
 
         #region TotalSoldePMoins4Selection
         /// <summary>
         /// TotalSoldePMoins4Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins4SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins4Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins4SelectionProperty;
         #endregion
 
         #region TotalSoldePMoins5Selection
         /// <summary>
         /// TotalSoldePMoins5Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins5SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldePMoins5Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldePMoins5SelectionProperty;
         #endregion
 
         #region TotalQ1Selection
         /// <summary>
         /// TotalQ1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalQuantite1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalQuantite1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalQuantite1SelectionProperty;
         #endregion
 
         #region TotalQ2Selection
         /// <summary>
         /// TotalQ2Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalQuantite2SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalQuantite2Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalQuantite2SelectionProperty;
         #endregion
 
         #region TotalCumulDebitFiscalPSelection
         /// <summary>
         /// TotalCumulDebitFiscalPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitFiscalPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitFiscalPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitFiscalPSelectionProperty;
         #endregion
 
         #region TotalCumulCreditFiscalPSelection
         /// <summary>
         /// TotalCumulCreditFiscalPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditFiscalPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditFiscalPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditFiscalPSelectionProperty;
         #endregion
 
         #region TotalSoldeFiscalPSelection
         /// <summary>
         /// TotalSoldeFiscalPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeFiscalPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeFiscalPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeFiscalPSelectionProperty;
         #endregion
 
         #region TotalSoldeFiscalPMoins1Selection
         /// <summary>
         /// TotalSoldeFiscalPMoins1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeFiscalPMoins1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeFiscalPMoins1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeFiscalPMoins1SelectionProperty;
         #endregion
 
         #region TotalCumulDebitGestionPSelection
         /// <summary>
         /// TotalCumulDebitGestionPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitGestionPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulDebitGestionPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulDebitGestionPSelectionProperty;
         #endregion
 
         #region TotalCumulCreditGestionPSelection
         /// <summary>
         /// TotalCumulCreditGestionPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditGestionPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalCumulCreditGestionPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalCumulCreditGestionPSelectionProperty;
         #endregion
 
         #region TotalSoldeGestionPSelection
         /// <summary>
         /// TotalSoldeGestionPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeGestionPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeGestionPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeGestionPSelectionProperty;
         #endregion
 
         #region TotalSoldeGestionPMoins1Selection
         /// <summary>
         /// TotalSoldeGestionPMoins1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeGestionPMoins1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalSoldeGestionPMoins1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalSoldeGestionPMoins1SelectionProperty;
         #endregion
 
         #region TotalEcartFiscalGestionPSelection
         /// <summary>
         /// TotalEcartFiscalGestionPSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalEcartFiscalGestionPSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalEcartFiscalGestionPSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalEcartFiscalGestionPSelectionProperty;
         #endregion
 
         #region TotalEcartFiscalGestionPMoins1Selection
         /// <summary>
         /// TotalEcartFiscalGestionPMoins1Selection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalEcartFiscalGestionPMoins1SelectionProperty =
-                    Register<ConsultationBalanceModule, decimal>("TotalEcartFiscalGestionPMoins1Selection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> TotalEcartFiscalGestionPMoins1SelectionProperty;
         #endregion
 
         #region TotalVarPPlus1PValSelection
         /// <summary>
         /// TotalVarPPlus1PValSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> TotalVarPPlus1PValSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal?>("TotalVarPPlus1PValSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> TotalVarPPlus1PValSelectionProperty;
         #endregion
 
         #region TotalVarPPMoins1ValSelection
         /// <summary>
         /// TotalVarPPMoins1ValSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> TotalVarPPMoins1ValSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal?>("TotalVarPPMoins1ValSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> TotalVarPPMoins1ValSelectionProperty;
         #endregion
 
         #region TotalVarPMoins1PMoins2ValSelection
         /// <summary>
         /// TotalVarPMoins1PMoins2ValSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> TotalVarPMoins1PMoins2ValSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal?>("TotalVarPMoins1PMoins2ValSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> TotalVarPMoins1PMoins2ValSelectionProperty;
         #endregion
 
         #region AssocierDocumentCommand
@@ -916,9 +841,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         public static readonly ViewBase<
             ItemOfEntity<ConsultationBalanceUI>>
-            .ViewCommandProperty<ConsultationBalanceModule> AssocierDocumentCommandProperty =
-             Register<ConsultationBalanceModule>(
-                    "AssocierDocumentCommand");
+            .ViewCommandProperty<ConsultationBalanceModule> AssocierDocumentCommandProperty;
         #endregion
 
         #region VisualiserDocumentCommand
@@ -927,9 +850,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         public static readonly ViewBase<
             ItemOfEntity<ConsultationBalanceUI>>
-            .ViewCommandProperty<ConsultationBalanceModule> VisualiserDocumentCommandProperty =
-             Register<ConsultationBalanceModule>(
-                    "VisualiserDocumentCommand");
+            .ViewCommandProperty<ConsultationBalanceModule> VisualiserDocumentCommandProperty;
 
         /// <summary>
         /// Location of the documents attached to accounts. Nothing in this declaration assigns it,
@@ -942,56 +863,49 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// <summary>
         /// IconeSituation
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationProperty =
-                    Register<ConsultationBalanceModule, string>("IconeSituation");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationProperty;
         #endregion
 
         #region IconeSituationPPlus1
         /// <summary>
         /// IconeSituationPPlus1
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPPlus1Property =
-                    Register<ConsultationBalanceModule, string>("IconeSituationPPlus1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPPlus1Property;
         #endregion
 
         #region IconeSituationPMoins1
         /// <summary>
         /// IconeSituationPMoins1
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins1Property =
-                    Register<ConsultationBalanceModule, string>("IconeSituationPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins1Property;
         #endregion
 
         #region IconeSituationPMoins2
         /// <summary>
         /// IconeSituationPMoins2
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins2Property =
-                    Register<ConsultationBalanceModule, string>("IconeSituationPMoins2");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins2Property;
         #endregion
 
         #region IconeSituationPMoins3
         /// <summary>
         /// IconeSituationPMoins3
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins3Property =
-                    Register<ConsultationBalanceModule, string>("IconeSituationPMoins3");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins3Property;
         #endregion
 
         #region IconeSituationPMoins4
         /// <summary>
         /// IconeSituationPMoins4
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins4Property =
-                    Register<ConsultationBalanceModule, string>("IconeSituationPMoins4");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins4Property;
         #endregion
 
         #region IconeSituationPMoins5
         /// <summary>
         /// IconeSituationPMoins5
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins5Property =
-                    Register<ConsultationBalanceModule, string>("IconeSituationPMoins5");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> IconeSituationPMoins5Property;
         #endregion
 
         #region _formatStateOngletMontants
@@ -1026,200 +940,175 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// <summary>
         /// EstMultiSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstMultiSelectionProperty =
-                    Register<ConsultationBalanceModule, bool>("EstMultiSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstMultiSelectionProperty;
         #endregion
 
         #region DateFinPeriodeP
         /// <summary>
         /// DateFinPeriodeP
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePProperty =
-                    Register<ConsultationBalanceModule, string>("DateFinPeriodeP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePProperty;
         #endregion
 
         #region DateFinPeriodePPlus1
         /// <summary>
         /// DateFinPeriodePPlus1
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePPlus1Property =
-                    Register<ConsultationBalanceModule, string>("DateFinPeriodePPlus1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePPlus1Property;
         #endregion
 
         #region DateFinPeriodePMoins1
         /// <summary>
         /// DateFinPeriodePMoins1
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins1Property =
-                    Register<ConsultationBalanceModule, string>("DateFinPeriodePMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins1Property;
         #endregion
 
         #region DateFinPeriodePMoins2
         /// <summary>
         /// DateFinPeriodePMoins2
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins2Property =
-                    Register<ConsultationBalanceModule, string>("DateFinPeriodePMoins2");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins2Property;
         #endregion
 
         #region DateFinPeriodePMoins3
         /// <summary>
         /// DateFinPeriodePMoins3
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins3Property =
-                    Register<ConsultationBalanceModule, string>("DateFinPeriodePMoins3");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins3Property;
         #endregion
 
         #region DateFinPeriodePMoins4
         /// <summary>
         /// DateFinPeriodePMoins4
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins4Property =
-                    Register<ConsultationBalanceModule, string>("DateFinPeriodePMoins4");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins4Property;
         #endregion
 
         #region DateFinPeriodePMoins5
         /// <summary>
         /// DateFinPeriodePMoins5
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins5Property =
-                    Register<ConsultationBalanceModule, string>("DateFinPeriodePMoins5");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> DateFinPeriodePMoins5Property;
         #endregion
 
         #region EstAutoriseConsultBal
         /// <summary>
         /// EstAutoriseConsultBal
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstAutoriseConsultBalProperty =
-                    Register<ConsultationBalanceModule, bool>("EstAutoriseConsultBal");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstAutoriseConsultBalProperty;
         #endregion
 
         #region EstCriteresCommentaireDisponible
         /// <summary>
         /// EstCriteresCommentaireDisponible
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstCriteresCommentaireDisponibleProperty =
-                    Register<ConsultationBalanceModule, bool>("EstCriteresCommentaireDisponible");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstCriteresCommentaireDisponibleProperty;
         #endregion
 
         #region EstPeriodeClose
         /// <summary>
         /// EstPeriodeClose
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstPeriodeCloseProperty =
-                    Register<ConsultationBalanceModule, bool>("EstPeriodeClose");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstPeriodeCloseProperty;
         #endregion
 
         #region EstExerciceComplet
         /// <summary>
         /// EstExerciceComplet
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstExerciceCompletProperty =
-                    Register<ConsultationBalanceModule, bool>("EstExerciceComplet");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstExerciceCompletProperty;
         #endregion
 
         #region EstPeriodeSurPlusieursExercices
         /// <summary>
         /// EstPeriodeSurPlusieursExercices
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstPeriodeSurPlusieursExercicesProperty =
-                    Register<ConsultationBalanceModule, bool>("EstPeriodeSurPlusieursExercices");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstPeriodeSurPlusieursExercicesProperty;
         #endregion
 
         #region EstPrest
         /// <summary>
         /// EstPrest
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstPrestProperty =
-                    Register<ConsultationBalanceModule, bool>("EstPrest");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstPrestProperty;
         #endregion
 
         #region EstSituationClose
         /// <summary>
         /// EstSituationClose
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstSituationCloseProperty =
-                    Register<ConsultationBalanceModule, bool>("EstSituationClose");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstSituationCloseProperty;
         #endregion
 
         #region EstSupervision
         /// <summary>
         /// EstSupervision
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstSupervisionProperty =
-                    Register<ConsultationBalanceModule, bool>("EstSupervision");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> EstSupervisionProperty;
         #endregion
 
         #region IdPeriodeP
         /// <summary>
         /// IdPeriodeP
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Guid> IdPeriodePProperty =
-                    Register<ConsultationBalanceModule, Guid>("IdPeriodeP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Guid> IdPeriodePProperty;
         #endregion
 
         #region PeriodeId
         /// <summary>
         /// PeriodeId
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Guid> PeriodeIdProperty =
-                    Register<ConsultationBalanceModule, Guid>("PeriodeId");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Guid> PeriodeIdProperty;
         #endregion
 
         #region InfobulleDateFinPeriodeP
         /// <summary>
         /// InfobulleDateFinPeriodeP
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePProperty =
-                    Register<ConsultationBalanceModule, string>("InfobulleDateFinPeriodeP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePProperty;
         #endregion
 
         #region InfobulleDateFinPeriodePPlus1
         /// <summary>
         /// InfobulleDateFinPeriodePPlus1
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePPlus1Property =
-                    Register<ConsultationBalanceModule, string>("InfobulleDateFinPeriodePPlus1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePPlus1Property;
         #endregion
 
         #region InfobulleDateFinPeriodePMoins1
         /// <summary>
         /// InfobulleDateFinPeriodePMoins1
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins1Property =
-                    Register<ConsultationBalanceModule, string>("InfobulleDateFinPeriodePMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins1Property;
         #endregion
 
         #region InfobulleDateFinPeriodePMoins2
         /// <summary>
         /// InfobulleDateFinPeriodePMoins2
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins2Property =
-                    Register<ConsultationBalanceModule, string>("InfobulleDateFinPeriodePMoins2");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins2Property;
         #endregion
 
         #region InfobulleDateFinPeriodePMoins3
         /// <summary>
         /// InfobulleDateFinPeriodePMoins3
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins3Property =
-                    Register<ConsultationBalanceModule, string>("InfobulleDateFinPeriodePMoins3");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins3Property;
         #endregion
 
         #region InfobulleDateFinPeriodePMoins4
         /// <summary>
         /// InfobulleDateFinPeriodePMoins4
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins4Property =
-                    Register<ConsultationBalanceModule, string>("InfobulleDateFinPeriodePMoins4");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins4Property;
         #endregion
 
         #region InfobulleDateFinPeriodePMoins5
         /// <summary>
         /// InfobulleDateFinPeriodePMoins5
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins5Property =
-                    Register<ConsultationBalanceModule, string>("InfobulleDateFinPeriodePMoins5");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> InfobulleDateFinPeriodePMoins5Property;
         #endregion
 
 
@@ -1227,224 +1116,196 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// <summary>
         /// LibelleResultatP
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> LibelleResultatPProperty =
-                    Register<ConsultationBalanceModule, string>("LibelleResultatP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> LibelleResultatPProperty;
         #endregion
 
         #region LibelleResultatPMoins1
         /// <summary>
         /// LibelleResultatPMoins1
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> LibelleResultatPMoins1Property =
-                    Register<ConsultationBalanceModule, string>("LibelleResultatPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> LibelleResultatPMoins1Property;
         #endregion
 
         #region OngletSelectionneIndex
         /// <summary>
         /// OngletSelectionneIndex
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, int> OngletSelectionneIndexProperty =
-                    Register<ConsultationBalanceModule, int>("OngletSelectionneIndex");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, int> OngletSelectionneIndexProperty;
         #endregion
 
         #region PeriodeSituationId
         /// <summary>
         /// PeriodeSituationId
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Guid> PeriodeSituationIdProperty =
-                    Register<ConsultationBalanceModule, Guid>("PeriodeSituationId");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Guid> PeriodeSituationIdProperty;
         #endregion
 
         #region PossedeDroitSupervision
         /// <summary>
         /// PossedeDroitSupervision
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> PossedeDroitSupervisionProperty =
-                    Register<ConsultationBalanceModule, bool>("PossedeDroitSupervision");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> PossedeDroitSupervisionProperty;
         #endregion
 
         #region PossedeIsareviseProperty
         /// <summary>
         /// PossedeIsareviseProperty
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> PossedeIsareviseProperty =
-                    Register<ConsultationBalanceModule, bool>("PossedeIsarevise");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> PossedeIsareviseProperty;
         #endregion
 
         #region PossedeJnlGestion
         /// <summary>
         /// PossedeJnlGestion
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> PossedeJnlGestionProperty =
-                    Register<ConsultationBalanceModule, bool>("PossedeJnlGestion");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> PossedeJnlGestionProperty;
         #endregion
 
         #region PossedeVisaIsarevise
         /// <summary>
         /// PossedeVisaIsarevise
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> PossedeVisaIsareviseProperty =
-                    Register<ConsultationBalanceModule, bool>("PossedeVisaIsarevise");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, bool> PossedeVisaIsareviseProperty;
         #endregion
 
         #region ResultatP
         /// <summary>
         /// ResultatP
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> ResultatPProperty =
-                    Register<ConsultationBalanceModule, decimal>("ResultatP");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> ResultatPProperty;
         #endregion
 
         #region ResultatPMoins1
         /// <summary>
         /// ResultatPMoins1
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> ResultatPMoins1Property =
-                    Register<ConsultationBalanceModule, decimal>("ResultatPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal> ResultatPMoins1Property;
         #endregion
 
         #region TitreFenetreBalance
         /// <summary>
         /// TitreFenetreBalance
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> TitreFenetreBalanceProperty =
-                    Register<ConsultationBalanceModule, string>("TitreFenetreBalance");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, string> TitreFenetreBalanceProperty;
         #endregion
 
         #region TypeFenetreBal
         /// <summary>
         /// TypeFenetreBal
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, TypeFenetreBal> TypeFenetreBalProperty =
-                    Register<ConsultationBalanceModule, TypeFenetreBal>("TypeFenetreBal");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, TypeFenetreBal> TypeFenetreBalProperty;
         #endregion
 
         #region VariationPPPlus1Style
         /// <summary>
         /// VariationPPPlus1Style
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, FontStyle> VariationPPPlus1StyleProperty =
-                    Register<ConsultationBalanceModule, FontStyle>("VariationPPPlus1Style");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, FontStyle> VariationPPPlus1StyleProperty;
         #endregion
 
         #region VariationPPMoins1Style
         /// <summary>
         /// VariationPPMoins1Style
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, FontStyle> VariationPPMoins1StyleProperty =
-                    Register<ConsultationBalanceModule, FontStyle>("VariationPPMoins1Style");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, FontStyle> VariationPPMoins1StyleProperty;
         #endregion
 
         #region VariationPMoins1PMoins2Style
         /// <summary>
         /// VariationPMoins1PMoins2Style
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, FontStyle> VariationPMoins1PMoins2StyleProperty =
-                    Register<ConsultationBalanceModule, FontStyle>("VariationPMoins1PMoins2Style");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, FontStyle> VariationPMoins1PMoins2StyleProperty;
         #endregion
 
         #region VarPPlus1PPrcSelection
         /// <summary>
         /// VarPPlus1PPrcSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> VarPPlus1PPrcSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal?>("VarPPlus1PrcSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> VarPPlus1PPrcSelectionProperty;
         #endregion
 
         #region VarPPMoins1PrcSelection
         /// <summary>
         /// VarPPMoins1PrcSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> VarPPMoins1PrcSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal?>("VarPPMoins1PrcSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> VarPPMoins1PrcSelectionProperty;
         #endregion
 
         #region VarPMoins1PMoins2PrcSelection
         /// <summary>
         /// VarPMoins1PMoins2PrcSelection
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> VarPMoins1PMoins2PrcSelectionProperty =
-                    Register<ConsultationBalanceModule, decimal?>("VarPMoins1PMoins2PrcSelection");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, decimal?> VarPMoins1PMoins2PrcSelectionProperty;
         #endregion
 
         #region VisibiliteOngletQuantites
         /// <summary>
         /// VisibiliteOngletQuantites
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteOngletQuantitesProperty =
-                    Register<ConsultationBalanceModule, Visibility>("VisibiliteOngletQuantites");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteOngletQuantitesProperty;
         #endregion
 
         #region VisibiliteResultatPMoins1
         /// <summary>
         /// VisibiliteResultatPMoins1
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteResultatPMoins1Property =
-                    Register<ConsultationBalanceModule, Visibility>("VisibiliteResultatPMoins1");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteResultatPMoins1Property;
         #endregion
 
         #region VisibiliteBalGeneRuban
         /// <summary>
         /// VisibiliteBalGeneRuban
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteBalGeneRubanProperty =
-                    Register<ConsultationBalanceModule, Visibility>("VisibiliteBalGeneRuban");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteBalGeneRubanProperty;
         #endregion
 
         #region VisibiliteBalFourRuban
         /// <summary>
         /// VisibiliteBalFourRuban
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteBalFourRubanProperty =
-                    Register<ConsultationBalanceModule, Visibility>("VisibiliteBalFourRuban");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteBalFourRubanProperty;
         #endregion
 
         #region VisibiliteBalClientRuban
         /// <summary>
         /// VisibiliteBalClientRuban
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteBalClientRubanProperty =
-                    Register<ConsultationBalanceModule, Visibility>("VisibiliteBalClientRuban");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteBalClientRubanProperty;
         #endregion
 
         #region VisibiliteBalRevisionRuban
         /// <summary>
         /// VisibiliteBalRevisionRuban
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteBalRevisionRubanProperty =
-                    Register<ConsultationBalanceModule, Visibility>("VisibiliteBalRevisionRuban");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteBalRevisionRubanProperty;
         #endregion
 
         #region VisibiliteAssociationDoc
         /// <summary>
         /// VisibiliteAssociationDoc
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteAssociationDocProperty =
-                    Register<ConsultationBalanceModule, Visibility>("VisibiliteAssociationDoc");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewValueProperty<ConsultationBalanceModule, Visibility> VisibiliteAssociationDocProperty;
         #endregion
         
         #region ActualiserCommand
         /// <summary>
         /// Commande Actualiser.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> ActualiserCommandProperty =
-                    Register<ConsultationBalanceModule>("ActualiserCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> ActualiserCommandProperty;
         #endregion
 
         #region AfficherCommentairesCommand
         /// <summary>
         /// Commande Afficher modale Commentaires.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AfficherCommentairesCommandProperty =
-                    Register<ConsultationBalanceModule>("AfficherCommentairesCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AfficherCommentairesCommandProperty;
         #endregion
 
         #region AppliquerFiltreSecondaireCommand
         /// <summary>
         /// Commande pour appliquer le filtre secondaire suite à la double click sur la fenetre des critères.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AppliquerFiltreSecondaireCommandProperty =
-        Register<ConsultationBalanceModule>("AppliquerFiltreSecondaireCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AppliquerFiltreSecondaireCommandProperty;
         #endregion
 
         #region Imprimer
@@ -1458,110 +1319,97 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// <summary>
         /// Commande OuvrirAutreGL.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirAutreGLCommandProperty =
-                    Register<ConsultationBalanceModule>("OuvrirAutreGLCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirAutreGLCommandProperty;
         #endregion
 
         #region OuvrirGLCommand
         /// <summary>
         /// OuvrirGLCommand
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirGLCommandProperty =
-                    Register<ConsultationBalanceModule>("OuvrirGLCommand");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirGLCommandProperty;
         #endregion
 
         #region OuvrirConsultationBalCommand
         /// <summary>
         /// Commande OuvrirConsultationBalCommand.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirConsultationBalCommandProperty =
-                    Register<ConsultationBalanceModule>("OuvrirConsultationBalCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirConsultationBalCommandProperty;
         #endregion
 
         #region OuvrirConsultationBalFourCommand
         /// <summary>
         /// Commande OuvrirConsultationBalFourCommand.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirConsultationBalFourCommandProperty =
-                    Register<ConsultationBalanceModule>("OuvrirConsultationBalFourCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirConsultationBalFourCommandProperty;
         #endregion
 
         #region OuvrirConsultationBalClientCommand
         /// <summary>
         /// Commande OuvrirConsultationBalClientCommand.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirConsultationBalClientCommandProperty =
-                    Register<ConsultationBalanceModule>("OuvrirConsultationBalClientCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirConsultationBalClientCommandProperty;
         #endregion
 
         #region OuvrirConsultationBalRevisionCommand
         /// <summary>
         /// Commande OuvrirConsultationBalRevisionCommand.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirConsultationBalRevisionCommandProperty =
-                    Register<ConsultationBalanceModule>("OuvrirConsultationBalRevisionCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirConsultationBalRevisionCommandProperty;
         #endregion
 
         #region SuperviserCptCommand
         /// <summary>
         /// Commande SuperviserCptCommand.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> SuperviserCptCommandProperty =
-                    Register<ConsultationBalanceModule>("SuperviserCptCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> SuperviserCptCommandProperty;
         #endregion
 
         #region ToutSelectionnerCommand
         /// <summary>
         /// Commande ToutSelectionnerCommand.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> ToutSelectionnerCommandProperty =
-                    Register<ConsultationBalanceModule>("ToutSelectionnerCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> ToutSelectionnerCommandProperty;
         #endregion
 
         #region VirementCptACptCommand
         /// <summary>
         /// Commande Virement Cpt A Cpt.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> VirementCptACptCommandProperty =
-                    Register<ConsultationBalanceModule>("VirementCptACptCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> VirementCptACptCommandProperty;
         #endregion
 
         #region ViserDeviserCptCommand
         /// <summary>
         /// Commande ViserDeviserCptCommand.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> ViserDeviserCptCommandProperty =
-                    Register<ConsultationBalanceModule>("ViserDeviserCptCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> ViserDeviserCptCommandProperty;
         #endregion
 
         #region AjouterCommentaireCommand
         /// <summary>
         /// Commande AjouterCommentaireCommand.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AjouterCommentaireCommandProperty =Register<ConsultationBalanceModule>("AjouterCommentaireCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AjouterCommentaireCommandProperty;
         #endregion
 
         #region AfficherModaleCommentairePMoins1Command
         /// <summary>
         /// Commande AfficherModaleCommentairePMoins1Command.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AfficherModaleCommentairePmoins1CommandProperty =
-                    Register<ConsultationBalanceModule>("AfficherModaleCommentairePmoins1Command");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AfficherModaleCommentairePmoins1CommandProperty;
         #endregion
 
         #region AfficherModaleCommentairePeriodePrecCommand
         /// <summary>
         /// Commande AfficherModaleCommentairePeriodePrec que l'on ajoute car le champs date dans l'entité de la période bal est renseigner avec la période en cours aprés ajout d'un nouveau commentaire
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AfficherModaleCommentairePeriodePrecCommandProperty = Register<ConsultationBalanceModule>("AfficherModaleCommentairePeriodePrecCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> AfficherModaleCommentairePeriodePrecCommandProperty;
         #endregion
         #region OuvrirParametragePlanComptableCommand
         /// <summary>
         /// Command OuvrirParametragePlanComptableCommand.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirParametragePlanComptableCommandProperty =
-                    Register<ConsultationBalanceModule>(
-                        "OuvrirParametragePlanComptableCommand");
+        public static readonly ViewBase<ItemOfEntity<ConsultationBalanceUI>>.ViewCommandProperty<ConsultationBalanceModule> OuvrirParametragePlanComptableCommandProperty;
         #endregion
         /// <summary>
         /// Objet permettant de représenter le formulaire métier de la fonction ConsultationBalance.

@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     {
                         AssistantCondition = null,
                         FormuleCondition = string.Empty,
-                        OperateurAssistantFormule = Operator.OpEqual,
+                        OperateurAssistantFormule = Operator.And,
                         PossedeAssistant = true,
                         PossedeCritereNonIndiv = false,
                         PossedeFormule = false,
@@ -785,7 +785,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // criteria untouched.
             CriteresEditionBase criteresSaisis = CloneableManager.DeepCopy(this.CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.Entity.CriteresGeneration);
 
-            var critereResultat = formFenetreCriteres.AfficherFenetreCriteresAvances(ModeFonctionnementFenetreCriteres.Modification, criteresSaisis, this.CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.TypeFormeId.Value, CurrentItem.TypeEtat, null);
+            var critereResultat = formFenetreCriteres.AfficherFenetreCriteresAvances(ModeFonctionnementFenetreCriteres.CriteresAvances, criteresSaisis, this.CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.TypeFormeId.Value, CurrentItem.TypeEtat, null);
             if (critereResultat != null)
             {
                 BusinessResult finalResult = new BusinessResult();
@@ -1056,7 +1056,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // then.
                 var filtres = new ParamEtatQuery { PerimetreId = e.EntityView.PerimetreId };
 
-                var result = ParamEtatQueryDataProvider.ChargerListeParamEtatSelonFiltreEtStatutVersion(filtres);
+                var result = ParamEtatQueryDataProvider.ChargerListeParamEtatSelonFiltreEtStatutVersion(filtres, null);
                 e.BusinessResult.Merge(result);
 
                 // Vérification au niveau local de l'unicité du code
@@ -1075,7 +1075,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 if (CurrentItem.VersionTravail.ListeEtatForme.Count == 0 ||
                    (CurrentItem.VersionTravail.ListeEtatForme.Count == 1) && CurrentItem.VersionTravail.ListeEtatForme[0].CodeForme.IsNullOrEmpty())
                 {
-                    e.BusinessResult.AddError(p => e.EntityView.VersionTravail.ListeEtatForme,
+                    e.BusinessResult.AddError(() => e.EntityView.VersionTravail.ListeEtatForme,
                                                 COBusinessErrorKinds.DonneeObligatoire,
                                                 "ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtatForm.MsgErrEtatSansLigneComposition");
                     // Returning stops at the first composition error, so only one message is shown
@@ -1088,7 +1088,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                                                                                etatForme.EstCriterePrioritaire.Value &&
                                                                                etatForme.CriteresGeneration == null))
                 {
-                    e.BusinessResult.AddError(p => e.EntityView.VersionTravail.ListeEtatForme, COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtatForm.MsgErrCriteresNonDefinis");
+                    e.BusinessResult.AddError(() =>e.EntityView.VersionTravail.ListeEtatForme, COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtatForm.MsgErrCriteresNonDefinis");
                     return;
                 }
             }
@@ -1750,14 +1750,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             get
             {
-                return TypeMessageNotification.MessageFormEtatEvent;
+                return TypeMessageNotification.Forme;
             }
         }
 
         protected override void TraiterMessagesRecusInterne(TraiterMessagesNotificationRecusEventArgs e)
         {
             // Any form event received makes cached forms stale, so the form cache is cleared.
-            if (!e.ListeMessage.IsNullOrEmpty() && (e.ListeMessage.Any(message => message.TypeMessage == TypeMessageNotification.MessageFormEtatEvent)))
+            if (!e.ListeMessage.IsNullOrEmpty() && (e.ListeMessage.Any(message => message.TypeMessage == TypeMessageNotification.Forme)))
             {
                 // réinitialiser le cache
                 InstanceFor<FormeQueryDataProvider>(FormeQueryDataProvider.Description).ClearCache();

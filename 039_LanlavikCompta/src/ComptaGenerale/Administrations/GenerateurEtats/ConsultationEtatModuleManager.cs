@@ -2,6 +2,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat;
+    using EtatFormeView = Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.EtatFormeView;
+    using ParamVersionEtatView = Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamVersionEtatView;
     using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
     using Lanlavik.Data;
     using Lanlavik.Rights;
@@ -231,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // refreshes the view from that list so both keep the same order.
                 EtatFormeRules.SupprimerEtatFormeComposition(etatFormeCompo, this.Module.CurrentItem.VersionTravail.ListeEtatForme.CurrentPosition);
                 this.Module.CurrentItem.VersionTravail.ListeEtatForme.Clear();
-                this.Module.CurrentItem.VersionTravail.ListeEtatForme.SetValues(etatFormeCompo);
+                this.Module.CurrentItem.VersionTravail.ListeEtatForme.SetValues(etatFormeCompo, false);
             }
             else if (e.Parameter is IEnumerable<GEHistoriqueView> && this.Module.CurrentItem.Historiques != null && this.Module.CurrentItem.Historiques.CurrentItem != null)
             {

@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             {
                 // The module listens to no notifications. It only sends ListeDesFormeMaj after a
                 // save.
-                return TypeMessageNotification.Aucun;
+                return TypeMessageNotification.None;
             }
         }
 
@@ -1242,7 +1242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // On invalide le cache du FormeEditionDataProvider
                 InstanceFor<FormeEditionDataProvider>(FormeEditionDataProvider.DataProviderDescription).InvaliderCache();
                 // Envoi d'une notification pour la mise a jour des formes dans le listes de formes.
-                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ListeDesFormeMaj);
+                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.Forme);
                 // Messages are queued and then flushed immediately, so listeners learn of the
                 // change within this save.
                 NotificationManager.EnvoyerMessages();

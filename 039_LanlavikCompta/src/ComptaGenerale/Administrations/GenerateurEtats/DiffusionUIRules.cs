@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			{
 				resRetour.AddError
 				(
-					LinqExpressionHelper.GetMemberName(() => panier.ListeEtatForme),
+					() => panier.ListeEtatForme,
 					COBusinessErrorKinds.DonneeIncorrecte,
 					"ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrPanierVide"
 				);
@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			{
 				resRetour.AddError
 				(
-					LinqExpressionHelper.GetMemberName(() => panier.Repertoire),
+					() => panier.Repertoire,
 					COBusinessErrorKinds.DonneeIncorrecte,
 					"ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrFichierRepertoireObligatoire"
 				);
@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			{
 				resRetour.AddError
 				(
-					LinqExpressionHelper.GetMemberName(() => panier.NomFichier),
+					() => panier.NomFichier,
 					COBusinessErrorKinds.DonneeIncorrecte,
 					"ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrFichierRepertoireObligatoire"
 				);
@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 				{
 					resRetour.AddError
 					(
-						LinqExpressionHelper.GetMemberName(() => panier.DomaineTransfertPropriete),
+						() => panier.DomaineTransfertPropriete,
 						COBusinessErrorKinds.DonneeIncorrecte,
 						"ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrDomaineObligatoire"
 					);
@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 						{
 							resRetour.AddError
 							(
-								LinqExpressionHelper.GetMemberName(() => panier.DomaineTransfertPropriete),
+								() => panier.DomaineTransfertPropriete,
 								COBusinessErrorKinds.DonneeIncorrecte,
 								"ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrDomaineIncorrect"
 							);
@@ -150,13 +150,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			{
 				// The same error is attached to each of the four version flags so that every
 				// checkbox is marked, not only the first one.
-				resRetour.AddError(LinqExpressionHelper.GetMemberName(() => panier.EstVersionEnCoursSauvegardee),
+				resRetour.AddError(() => panier.EstVersionEnCoursSauvegardee,
 					COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrVersionSvgObligatoire");
-				resRetour.AddError(LinqExpressionHelper.GetMemberName(() => panier.EstVersionEnProductionSauvegardee),
+				resRetour.AddError(() => panier.EstVersionEnProductionSauvegardee,
 					COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrVersionSvgObligatoire");
-				resRetour.AddError(LinqExpressionHelper.GetMemberName(() => panier.EstVersionEnTestSauvegardee),
+				resRetour.AddError(() => panier.EstVersionEnTestSauvegardee,
 					COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrVersionSvgObligatoire");
-				resRetour.AddError(LinqExpressionHelper.GetMemberName(() => panier.EstVersionArchiveeSauvegardee),
+				resRetour.AddError(() => panier.EstVersionArchiveeSauvegardee,
 					COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrVersionSvgObligatoire");
 			}
 			return resRetour;
@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			{
 				resRetour.AddError
 				(
-					LinqExpressionHelper.GetMemberName(() => modele.ListeEtatForme),
+					() => modele.ListeEtatForme,
 					COBusinessErrorKinds.DonneeIncorrecte,
 					"ComptaGenerale.Administrations.GenerateurEtats.SauvegardeModeleGEForm.ErrPanierVide"
 				);
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			{
 				resRetour.AddError
 				(
-					LinqExpressionHelper.GetMemberName(() => modele.NomFichier),
+					() => modele.NomFichier,
 					COBusinessErrorKinds.DonneeIncorrecte,
 					"ComptaGenerale.Administrations.GenerateurEtats.SauvegardeModeleGEForm.ErrFichierObligatoire"
 				);
@@ -197,13 +197,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			// Une version au moins des états/formes doit être sauvegardée
 			if (!modele.EstVersionEnCoursSauvegardee && !modele.EstVersionEnProductionSauvegardee && !modele.EstVersionEnTestSauvegardee && !modele.EstVersionArchiveeSauvegardee)
 			{
-				resRetour.AddError(LinqExpressionHelper.GetMemberName(() => modele.EstVersionEnCoursSauvegardee),
+				resRetour.AddError(() => modele.EstVersionEnCoursSauvegardee,
 					COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrVersionSvgObligatoire");
-				resRetour.AddError(LinqExpressionHelper.GetMemberName(() => modele.EstVersionEnProductionSauvegardee),
+				resRetour.AddError(() => modele.EstVersionEnProductionSauvegardee,
 					COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrVersionSvgObligatoire");
-				resRetour.AddError(LinqExpressionHelper.GetMemberName(() => modele.EstVersionEnTestSauvegardee),
+				resRetour.AddError(() => modele.EstVersionEnTestSauvegardee,
 					COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrVersionSvgObligatoire");
-				resRetour.AddError(LinqExpressionHelper.GetMemberName(() => modele.EstVersionArchiveeSauvegardee),
+				resRetour.AddError(() => modele.EstVersionArchiveeSauvegardee,
 					COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrVersionSvgObligatoire");
 
 			}
@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			{
 				resRetour.AddError
 				(
-					LinqExpressionHelper.GetMemberName(() => modele.Code),
+					() => modele.Code,
 					COBusinessErrorKinds.DonneeIncorrecte,
 					"ComptaGenerale.Administrations.GenerateurEtats.SauvegardeModeleGEForm.ErrCodeVide"
 				);
@@ -323,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 					{
 						resRetour.AddError
 						(
-							LinqExpressionHelper.GetMemberName(() => panier.Repertoire),
+							() => panier.Repertoire,
 							curViolation.ErrorKind,
 							curViolation.Message
 						);
@@ -364,7 +364,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 				{
 					resRetour.AddError
 					(
-						LinqExpressionHelper.GetMemberName(() => (panier.NomFichier)),
+						() => (panier.NomFichier),
 						COBusinessErrorKinds.DonneeIncorrecte,
 						"ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrCheminFichierCompletTropLong",
 						cheminFichierComplet
@@ -402,7 +402,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 						case MessageBoxResult.Cancel:
 							resRetour.AddError
 							(
-								LinqExpressionHelper.GetMemberName(() => (panier.NomFichier)),
+								() => (panier.NomFichier),
 								COBusinessErrorKinds.DonneeIncorrecte,
 								"ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrFichierExiste"
 							);
@@ -425,7 +425,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			BusinessResult resRetour = new BusinessResult();
 			resRetour.AddError
 			(
-				LinqExpressionHelper.GetMemberName(() => panier.NomFichier),
+				() => panier.NomFichier,
 				COBusinessErrorKinds.DonneeIncorrecte,
 				"ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.SuppressionFichierImpossible", message
 			);

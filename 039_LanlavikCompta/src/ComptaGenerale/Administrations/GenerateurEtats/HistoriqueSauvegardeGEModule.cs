@@ -375,7 +375,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // garde ses valeurs pour les corriger.
                 if (e.EntityView.Filtres.IsEditing)
                 {
-                    if (e.EntityView.Filtres.Validate())
+                    if (e.EntityView.Filtres.Validate(System.Globalization.CultureInfo.CurrentCulture))
                     {
                         e.EntityView.Filtres.EndEdit();
                         e.EntityView.AppliquerFiltre();

@@ -105,7 +105,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             if (base.CurrentItems.SelectedItems.IsNullOrEmpty())
             {
-                DialogBox.ShowMessage("ComptaGenerale.Administrations.GenerateurEtats.ModificationStatutVersionEtatEnLotForm.AvertissementAucunEtatSelectionne");
+                DialogBox.ShowMessage("ComptaGenerale.Administrations.GenerateurEtats.ModificationStatutVersionEtatEnLotForm.AvertissementAucunEtatSelectionne", MessageBoxButton.OK);
                 return;
             }
 

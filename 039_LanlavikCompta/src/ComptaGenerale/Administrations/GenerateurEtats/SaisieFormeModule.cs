@@ -271,7 +271,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
                 // The handler is attached to this lookup instance and detached in finally, so it
                 // never stays attached after the dialog, even when the dialog throws.
-                LookupModule<Lanlavik.Compta.Common.DonneeParametrees.SelectionElementParametrableLookupModule, Lanlavik.Compta.Common.DonneeParametrees.NoeudSelectionElementParametrable, Lanlavik.Compta.Common.DonneeParametrees.NoeudSelectionElementParametrableView, string, ParamLookupSelectionElement, Lanlavik.Windows.Data.EntityViewBase<ParamLookupSelectionElement>>.LookupEvents[lookup].Initialize += SaisieFormeModule_Initialize;
+                Lanlavik.Compta.Common.DonneeParametrees.SelectionElementParametrableLookupModule.LookupEvents[lookup].Initialize += SaisieFormeModule_Initialize;
 
                 // Cancelling or selecting nothing changes nothing.
                 if (lookup.ShowDialog() == DialogResult.OK && lookup.SelectedKeys.Count > 0)
@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             }
             finally
             {
-                LookupModule<Lanlavik.Compta.Common.DonneeParametrees.SelectionElementParametrableLookupModule, Lanlavik.Compta.Common.DonneeParametrees.NoeudSelectionElementParametrable, Lanlavik.Compta.Common.DonneeParametrees.NoeudSelectionElementParametrableView, string, ParamLookupSelectionElement, Lanlavik.Windows.Data.EntityViewBase<ParamLookupSelectionElement>>.LookupEvents[lookup].Initialize -= SaisieFormeModule_Initialize;
+                Lanlavik.Compta.Common.DonneeParametrees.SelectionElementParametrableLookupModule.LookupEvents[lookup].Initialize -= SaisieFormeModule_Initialize;
             }
         }
 

@@ -202,10 +202,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
         protected override string ObtenirCodeFenetre()
         {
-            return Constantes.CstVueCodeFenetre.SauvegardeGE;
+            return Transverses.Vues.Constantes.CstVueCodeFenetre.SauvegardeGE;
         }
 
-        protected override TypeMessageNotification TypesMessageAEcouter => TypeMessageNotification.AucunMessage;
+        protected override TypeMessageNotification TypesMessageAEcouter => TypeMessageNotification.None;
 
         /// <summary>
         /// A section of the grid is shown only when its filter box is ticked, and the whole

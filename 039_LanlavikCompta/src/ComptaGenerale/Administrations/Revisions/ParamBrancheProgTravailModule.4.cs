@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                 else
                 {
                     var commentaire = new CommentaireVisuel() { Commentaire = resultat.GetAllViolationMessages() };
-                    UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivated(commentaire);
+                    UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivated(commentaire, RightType.ReadOnly);
                 }
             }
         }
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                 else
                 {
                     var commentaire = new CommentaireVisuel() { Commentaire = resultat.GetAllViolationMessages() };
-                    UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivated(commentaire);
+                    UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivated(commentaire, RightType.ReadOnly);
                 }
             }
         }
@@ -340,7 +340,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
             List<string> resultat;
 
-            if (UIFormProxy<DictionnairesACalculerFormProxy>.Instance.OuvrirDictionnairesACalculer(selection, out resultat, e.EntityView.DroitModificationCaracteristiques) == DialogResult.OK)
+            if (UIFormProxy<DictionnairesACalculerFormProxy>.Instance.OuvrirDictionnairesACalculer(selection, out resultat, e.EntityView.DroitModificationCaracteristiques, false) == DialogResult.OK)
             {
                 resultat.Sort();
                 // The dialog result is sorted before the comparison, so a change in order alone is

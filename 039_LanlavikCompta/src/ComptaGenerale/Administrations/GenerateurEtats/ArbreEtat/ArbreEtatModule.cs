@@ -38,10 +38,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEt
             // With an empty search, every top-level node is accepted. Otherwise a node is kept
             // only if at least one direct child matches the search on its code or label, so a node
             // with no matching child is hidden.
-            e.Accept = StringHelper.IsNullOrEmpty(this.ChaineRechercheEtat) || e.EntityView.ListeNoeudEnfant.FirstOrDefault(x => ArbreEtatUIRules.EstLibelleRechercheDansFeuille(x.CodeEtat, x.Libelle, this.ChaineRechercheEtat)) != null;
+            e.Accept = Lanlavik.StringHelper.IsNullOrEmpty(this.ChaineRechercheEtat) || e.EntityView.ListeNoeudEnfant.FirstOrDefault(x => ArbreEtatUIRules.EstLibelleRechercheDansFeuille(x.CodeEtat, x.Libelle, this.ChaineRechercheEtat)) != null;
             if (e.Accept)
             {
-                if (StringHelper.IsNullOrEmpty(this.ChaineRechercheEtat))
+                if (Lanlavik.StringHelper.IsNullOrEmpty(this.ChaineRechercheEtat))
                 {
                     // When the search is empty, the child list is left unfiltered, so a node keeps
                     // all of its children.
@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEt
             // This rule is applied per child node when a node is expanded, and it matches the test
             // used by the top-level filter, so the visible children stay consistent with why their
             // parent was kept.
-            e.Accept = StringHelper.IsNullOrEmpty(this.ChaineRechercheEtat) || ArbreEtatUIRules.EstLibelleRechercheDansFeuille(e.EntityView.CodeEtat, e.EntityView.Libelle, this.ChaineRechercheEtat);
+            e.Accept = Lanlavik.StringHelper.IsNullOrEmpty(this.ChaineRechercheEtat) || ArbreEtatUIRules.EstLibelleRechercheDansFeuille(e.EntityView.CodeEtat, e.EntityView.Libelle, this.ChaineRechercheEtat);
         }
         #endregion événements sur arbre des états
 

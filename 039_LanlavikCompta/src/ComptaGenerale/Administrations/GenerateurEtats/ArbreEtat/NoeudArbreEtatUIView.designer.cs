@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEt
                     global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.VuePerimetre> perimetre = this.Module.InstanceFor<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.VuePerimetreDataProvider>(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.VuePerimetreDataProvider.DataProviderDescription).ObtenirPerimetreParId(PerimetreId);
                     if (CheckBusinessResult(perimetre) && perimetre.Value != null)
                     {
-                        if (perimetre.Value.TypePerimetre == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumPerimetre.Dossier)
+                        if (perimetre.Value.TypePerimetre == global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumPerimetre.CodeDossier)
                         {
                             iconeName = global::Lanlavik.Compta.Common.ApplicationHelper.EstTortaliaLive() ? "IconeLancementTortaliaLive" : "IconeLancementTortalia";
                         }

@@ -85,8 +85,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
 
         private static void ValeurDomaineProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<ParamCaracteristiqueEtat, ParamCaracteristiqueEtatView, System.Object> e) {
             if (e.EntityView.TypeEnum.Equals(EtatRules.CstProprieteGenerationEtat)) {
-                if (e.EntityView.ProprieteCaracteristique == ProprieteGenerationEtat.Multi && e.CurrentValue != null) {
-                    (e.EntityView.ParentView as ParamVersionEtatView).EstMultiDestinataireRightType = e.CurrentValue.Equals(inDataType.cBoolBon) ? Lanlavik.Rights.RightType.Hidden : Lanlavik.Rights.RightType.Update;
+                if ((ProprieteGenerationEtat)e.EntityView.ProprieteCaracteristique == ProprieteGenerationEtat.EstMultidestinataire && e.CurrentValue != null) {
+                    (e.EntityView.ParentView as ParamVersionEtatView).EstMultiDestinataireRightType = e.CurrentValue.Equals(Lanlavik.Compta.Common.EnumBooleen.Oui) ? Lanlavik.Rights.RightType.Hidden : Lanlavik.Rights.RightType.Update;
                 }
             }
         }

@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PiloteM
                 {
                     // The bar gets one step per (year, script) pair, matching ProgressOne in
                     // ExecuteTraitement. For example, 4 years and 3 scripts give a maximum of 12.
-                    _wait.Start(mode: WaitDialogMode.Jauge, options:WaitOptions.None, max: _listeExercice.Count * _listeScriptExecutable.Count , caption:"ComptaGenerale.Administrations.GenerateurEtats.PiloteMigrationGEVersBramerio.LibelleMigrationValeur");
+                    _wait.Start(displayMode: WaitDialogMode.Jauge, options:WaitOptions.None, maximumStep: _listeExercice.Count * _listeScriptExecutable.Count , title:"ComptaGenerale.Administrations.GenerateurEtats.PiloteMigrationGEVersBramerio.LibelleMigrationValeur");
                     try
                     {
                         BusinessResult<bool> erreur = ExecuteTraitement();

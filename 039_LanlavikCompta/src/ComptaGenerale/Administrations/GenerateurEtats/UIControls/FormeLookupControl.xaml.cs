@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIContr
 		{
 			// Double-click confirms only in single-selection mode, where the current item is the
 			// one choice; with multiple selection or nothing current it does nothing.
-			if (xGrilleListeForme.SelectionMode == DataGridSelectionMode.Single && xGrilleListeForme.CurrentItem != null)
+			if (xGrilleListeForme.SelectionMode == Microsoft.Windows.Controls.DataGridSelectionMode.Single && xGrilleListeForme.CurrentItem != null)
 			{
 				// Passing this as the target routes Ok from this control up to the container that
 				// handles it.

@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationBranc
             }
             else
             {
-                businessResult = ProgTravailRules.ControlerBranche(e.EntityView.Code, e.EntityView.Libelle, () => e.EntityView.Libelle, () => e.EntityView.Code, e.EntityView.FeuilleTrvSelectionneeId);
+                businessResult = ProgTravailRules.ControlerBrancheFeuille(e.EntityView.Code, e.EntityView.Libelle, () => e.EntityView.Libelle, () => e.EntityView.Code, e.EntityView.FeuilleTrvSelectionneeId);
             }
             // Any failure recorded in the result is pushed back onto the view, which blocks
             // validation.

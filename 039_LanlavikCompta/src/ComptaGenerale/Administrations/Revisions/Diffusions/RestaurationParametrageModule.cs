@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                                             // are left untouched so the error is not compounded.
                                             if (operationResult.IsSuccess)
                                             {
-                                                operationResult.Merge(Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTravailRules.ControlerProgrammeTravail(progTrv));
+                                                operationResult.Merge(Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTravailRules.ControlerProgrammeTravail(progTrv, () => progTrv.Infos.Libelle, () => progTrv.Infos.Code));
 
                                                 var resultDate = ServiceProviderHelper<IParamProgTravailService>.Instance.LireDateDerniereModificationProgTravailExistant(progTrv.ProgTravailDomaineId, progTrv.ProgTravailId, progTrv.Infos);
                                                 operationResult.Merge(resultDate);
@@ -483,7 +483,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                         // Answering No skips this programme and leaves it out of the report.
                         if (resultMetier.IsSuccess && resultremplacerProgTrv == MessageBoxResult.Yes)
                         {
-                            resultMetier.Merge(Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTravailRules.ControlerProgrammeTravail(progTrv));
+                            resultMetier.Merge(Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTravailRules.ControlerProgrammeTravail(progTrv, () => progTrv.Infos.Libelle, () => progTrv.Infos.Code));
                             if (resultMetier.IsSuccess && progTrv != null)
                             {
                                 // Each programme is serialised alone and streamed in a separate
@@ -945,7 +945,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                             {
                                 periOwner = perimetreDiffusion.DomaineId;
                                 domaineRestaurationFeuille = periOwner;
-                                bool estPerimetreDiff = perimetreDiffusion.TypePerimetre == Lanlavik.CFGIP.Common.TypePerimetre.Diffusion;
+                                bool estPerimetreDiff = perimetreDiffusion.TypePerimetre == Lanlavik.CFGIP.Common.TypePerimetre.Domaine;
                                 int domaineCourant = ClientContext.Current.DomainId;
                                 // determiner domaine destinataire du fichier de sauvegarde.
                                 Guid perimetreParametrageId = feuille.PerimetreId;
@@ -1082,7 +1082,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                             // throws here, because Find then returns null.
                             periOwner = perimetreDiffusion.DomaineId;
                             domaineRestaurationProgTrv = periOwner;
-                            bool estPerimetreDiff = perimetreDiffusion.TypePerimetre == Lanlavik.CFGIP.Common.TypePerimetre.Diffusion;
+                            bool estPerimetreDiff = perimetreDiffusion.TypePerimetre == Lanlavik.CFGIP.Common.TypePerimetre.Domaine;
 
                             // determiner domaine destinataire du fichier de sauvegarde.
                             Guid perimetreParametrageId = progTrv.Infos.PerimetreId;
@@ -1310,7 +1310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
         private void OuvrirFichier()
         {
             string nomFichier;
-            if (ApplicationParametree.Commun.OpenFileDialogBox.Show(
+            if (Lanlavik.Compta.Common.ApplicationParametree.Commun.OpenFileDialogBox.Show(
                     ApplicationResources.Instance.GetString("//ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrageForm.SelectionFichier"),
                     null,
                     ApplicationResources.Instance.GetString("//ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrageForm.FiltreSelectionFichier"),

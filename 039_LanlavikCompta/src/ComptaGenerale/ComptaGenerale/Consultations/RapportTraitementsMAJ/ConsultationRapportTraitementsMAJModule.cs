@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         {
             // No notification reaches this view, so the list changes only through its own commands
             // and loads.
-            get { return GenericTypeMessageNotificationVue.Aucun; }
+            get { return TypeMessageNotification.None; }
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
                 // Customization is always offered. Save is added only outside FAH mode, so in that
                 // mode the navigator gives no way to save deletions to the server.
                 NavigatorButtons navigatorButtons = NavigatorButtons.Customization;
-                if (!ApplicationHelper.EstModeFAH)
+                if (!Lanlavik.Compta.Common.ApplicationHelper.EstModeFAH)
                 {
                     navigatorButtons = navigatorButtons | NavigatorButtons.Post;
                 }

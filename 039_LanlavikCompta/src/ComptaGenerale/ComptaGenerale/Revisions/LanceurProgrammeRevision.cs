@@ -369,7 +369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 						{
 							DossierId = UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId,
 							PeriodeId = periodebr.Value.Id,
-							NiveauContenu = NiveauContenuFeuilTrvDossier.ProjDossier
+							NiveauContenu = NiveauContenuFeuilTrvDossier.Base
 						};
 
 						var serviceClass = ServiceProviderHelper<IRevisionStreamingService>.Instance;

@@ -929,7 +929,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
       feuilTrv.ListeEtatActivation.Clear();
       feuilTrv.ListeEtatActivation.Add(new ActivationFeuilTrv
       {
-        DomaineActivationId = feuilTrv.DomaineId.EstDomaineCommun() ? ClientContext.Current.DomainId : domaineIdCible,
+        DomaineActivationId = DomaineRules.EstDomaineCommun(feuilTrv.DomaineId) ? ClientContext.Current.DomainId : domaineIdCible,
         EstActifSurDomaine = estActif,
       });
 

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
                                                                     IntervalleCompte = new List<ProgTrvBrancheIntervCpt>(),
                                                                     OrigineCaractBranche = OrigineVersionProgTravail.DirecteurProgTravail,
                                                                     ProgTrvBrancheId = brancheId,
-                                                                    TypeVisa = typeCree != ProgTrvBrancheType.Cycle ? null : (TypeVisa?)Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.TypeVisa.Controle,
+                                                                    TypeVisa = typeCree != ProgTrvBrancheType.Cycle ? null : (TypeVisa?)Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.TypeVisa.Visa2,
                                                                     ConditionAffichage = new Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta(),
                                                                     ConditionVisaAutomatique = new ProgTrvBrancheConditionVisa { Condition = new Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta() },
                                                                     ConditionVisaManuel = new ProgTrvBrancheConditionVisa { Condition = new Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta() },

@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         public void ShowBalFourAvecParam(Object contexteInfo)
         {
-            (contexteInfo as ContexteInformationBal).Parametre.TypeFenetreBal = TypeFenetreBal.BAL_FOUR;
+            (contexteInfo as ContexteInformationBal).Parametre.TypeFenetreBal = TypeFenetreBal.BalanceFournisseur;
 
             this.Show(contexteInfo);
         }
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         public void ShowBalClientAvecParam(Object contexteInfo)
         {
-            (contexteInfo as ContexteInformationBal).Parametre.TypeFenetreBal = TypeFenetreBal.BAL_CLIENT;
+            (contexteInfo as ContexteInformationBal).Parametre.TypeFenetreBal = TypeFenetreBal.BalanceClient;
 
             this.Show(contexteInfo);
         }
@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         public void ShowBalRevisionAvecParam(Object contexteInfo)
         {
-            (contexteInfo as ContexteInformationBal).Parametre.TypeFenetreBal = TypeFenetreBal.BAL_REVISION;
+            (contexteInfo as ContexteInformationBal).Parametre.TypeFenetreBal = TypeFenetreBal.BalanceRevision;
 
             this.Show(contexteInfo);
 
@@ -493,19 +493,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // keeps the blank column created above.
             switch (this.Module.TypeVisaAPoser)
             {
-                case (TypeVisa.Superviseur):
+                case (TypeVisa.VisaSuperviseur):
                     actualColumn = this.xColonneVisaSuperviseur;
                     break;
 
-                case (TypeVisa.ControleurInterne):
+                case (TypeVisa.VisaClient):
                     actualColumn = this.xColonneVisaClient;
                     break;
 
-                case (TypeVisa.ControleurExterne):
+                case (TypeVisa.Visa1):
                     actualColumn = this.xColonneVisaColla;
                     break;
 
-                case (TypeVisa.Aucune):
+                case (TypeVisa.Visa2):
                     actualColumn = this.xColonneVisaSuperviseur;
                     break;
             }

@@ -586,7 +586,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             // Revision data is loaded only for a revision window or a post-closing balance.
             // Loading it marks the lookups for reload.
-            if (TypeFenetreBal == TypeFenetreBal.Revision || Filtres.TypeBalance == TypeBalance.PostClotures)
+            if (TypeFenetreBal == TypeFenetreBal.BalanceRevision || Filtres.TypeBalance == TypeBalance.PostClotures)
             {
                 var brInfoRevPourBalance = Lanlavik.ServiceModel.ServiceProviderHelper<IRevisionService>.Instance.ChargerInfoRevisionPourBalance(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, PeriodeId);
                 // On failure InfoRevision keeps its previous value.
@@ -599,7 +599,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             // Variable balances also get account-range navigation, even though they load no
             // revision data.
-            if (TypeFenetreBal == TypeFenetreBal.Revision || Filtres.TypeBalance == TypeBalance.PostClotures || Filtres.TypeBalance == TypeBalance.Variable)
+            if (TypeFenetreBal == TypeFenetreBal.BalanceRevision || Filtres.TypeBalance == TypeBalance.PostClotures || Filtres.TypeBalance == TypeBalance.Variable)
             {
                 ChargerListeIntervCptPourNavigation();
                 InitialiserFiltreLookupInterv(new IntervLookupParams());

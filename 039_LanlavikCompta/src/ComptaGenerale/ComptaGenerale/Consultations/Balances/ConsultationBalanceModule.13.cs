@@ -175,10 +175,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
       // Other states are left unchanged.
       switch (visaStreaming.EtatVisa)
       {
-        case EtatVisa.NonVisee:
-        case EtatVisa.RetireSupprime:
+        case EtatVisa.NonVise:
+        case EtatVisa.Devise:
           visaStreaming.EtatVisa = EtatVisa.Vise;
-          visaStreaming.OrigineVisa = OrigineVisa.ModeManuel;
+          visaStreaming.OrigineVisa = OrigineVisa.Manuel;
           visaStreaming.DtPoseVisa = DateTime.Now;
           visaStreaming.UtilisateurPoseVisa = UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur;
           brCptPerioVisa = RevisionsRules.EffacerInfoRetraitVisa(RevisionsRules.ConvertirVisaStreamingEnVisa(visaStreaming));
@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
           }
           break;
         case EtatVisa.Vise:
-          visaStreaming.OrigineVisa = OrigineVisa.ModeManuel;
+          visaStreaming.OrigineVisa = OrigineVisa.Manuel;
           brCptPerioVisa = RevisionsRules.ValoriserInfoRetraitVisa(RevisionsRules.ConvertirVisaStreamingEnVisa(visaStreaming), UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur);
           if (CheckBusinessResult(brCptPerioVisa) && brCptPerioVisa.Value != null)
           {
@@ -228,24 +228,24 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
       // Collaborateur, any supervision gives Supervision.
       if (!EstPrest && !EstSupervision)
       {
-        compteEcritureVisaStreaming.TypeVisa = TypeVisa.Client;
+        compteEcritureVisaStreaming.TypeVisa = TypeVisa.VisaClient;
       }
       else if (EstPrest && !EstSupervision)
       {
-        compteEcritureVisaStreaming.TypeVisa = TypeVisa.Collaborateur;
+        compteEcritureVisaStreaming.TypeVisa = TypeVisa.Visa1;
       }
       else
       {
-        compteEcritureVisaStreaming.TypeVisa = TypeVisa.Supervision;
+        compteEcritureVisaStreaming.TypeVisa = TypeVisa.VisaSuperviseur;
       }
 
       compteEcritureVisaStreaming.EtatVisa = EtatVisa.Vise;
-      compteEcritureVisaStreaming.OrigineVisa = OrigineVisa.ModeManuel;
+      compteEcritureVisaStreaming.OrigineVisa = OrigineVisa.Manuel;
       compteEcritureVisaStreaming.DtPoseVisa = DateTime.Now;
       compteEcritureVisaStreaming.UtilisateurPoseVisa = UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur;
       // A fixed placeholder date marks a withdrawal that has not happened.
       compteEcritureVisaStreaming.DtRetraitVisa = new DateTime(1901, 1, 1);
-      compteEcritureVisaStreaming.OrigineVisa = OrigineVisa.ModeManuel;
+      compteEcritureVisaStreaming.OrigineVisa = OrigineVisa.Manuel;
       return compteEcritureVisaStreaming;
     }
     /// <summary>
@@ -396,19 +396,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
       {
         switch (param.ListeCptPerioVisaStreaming[i].TypeVisa)
         {
-          case TypeVisa.Collaborateur:
+          case TypeVisa.Visa1:
             listeCompte[i].VisaColla1 = RevisionsRules.ConvertirVisaStreamingEnVisa(param.ListeCptPerioVisaStreaming[i]);
             AjouterVisaAListe(listeCompte[i], listeCompte[i].VisaColla1);
             //Mise à jour de EtatVisaColla de la ligne de compte
             listeCompte[i].EtatVisaColla = listeCompte[i].VisaColla1.EtatVisa;
             break;
-          case TypeVisa.Client:
+          case TypeVisa.VisaClient:
             listeCompte[i].VisaClient = RevisionsRules.ConvertirVisaStreamingEnVisa(param.ListeCptPerioVisaStreaming[i]);
             AjouterVisaAListe(listeCompte[i], listeCompte[i].VisaClient);
             //Mise à jour de EtatVisaClient de la ligne de compte
             listeCompte[i].EtatVisaClient = listeCompte[i].VisaClient.EtatVisa;
             break;
-          case TypeVisa.Supervision:
+          case TypeVisa.VisaSuperviseur:
             listeCompte[i].Supervisa = RevisionsRules.ConvertirVisaStreamingEnVisa(param.ListeCptPerioVisaStreaming[i]);
             AjouterVisaAListe(listeCompte[i], listeCompte[i].Supervisa);
             //Mise à jour de EtatSupervisa de la ligne de compte

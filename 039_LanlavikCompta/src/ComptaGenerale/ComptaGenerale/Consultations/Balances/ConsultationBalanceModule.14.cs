@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             // Removal happens only in Detaille mode; in any other mode every group is kept as it
             // is.
-            if (modeDetail == ModeDetailCompte.Detaille)
+            if (modeDetail == ModeDetailCompte.Tous)
             {
                 int i = 0;
                 bool vsolriTixteCentralisateurRetire = false;
@@ -189,23 +189,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             switch (typeAction)
             {
-                case TypeActionVisaCptMulti.Viser:
-                    paramBal.EtatVisaCptCentra = EtatVisa.SuppervisaOK;
+                case TypeActionVisaCptMulti.AjouterVisaCpt:
+                    paramBal.EtatVisaCptCentra = EtatVisa.Vise;
                     break;
 
-                case TypeActionVisaCptMulti.Deviser:
-                    paramBal.EtatVisaCptCentra = EtatVisa.ANettoyer;
+                case TypeActionVisaCptMulti.RetirerVisaCpt:
+                    paramBal.EtatVisaCptCentra = EtatVisa.NonVise;
                     break;
 
                 // Inverser starts from SuppervisaOK; the loop below lowers it to ANettoyer as soon
                 // as one resulting approval is SuppervisaNOK or ANettoyer, so the summary account
                 // is approved only when every line is.
-                case TypeActionVisaCptMulti.Inverser:
-                    paramBal.EtatVisaCptCentra = EtatVisa.SuppervisaOK;
+                case TypeActionVisaCptMulti.InverserVisaCpt:
+                    paramBal.EtatVisaCptCentra = EtatVisa.Vise;
                     break;
                 // PasDAction leaves the summary-account state null; any other value not listed
                 // here keeps whatever state paramBal already holds.
-                case TypeActionVisaCptMulti.PasDAction:
+                case TypeActionVisaCptMulti.AucuneAction:
                     paramBal.EtatVisaCptCentra = null;
                     break;
             }
@@ -218,11 +218,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 paramBal.ListeCptPerioVisaStreaming.Add(itemparam);
 
                 // Valorisation de l'état du compte centralisateur
-                if (typeAction == TypeActionVisaCptMulti.Inverser)
+                if (typeAction == TypeActionVisaCptMulti.InverserVisaCpt)
                 {
-                    if (itemparam.EtatVisa == EtatVisa.SuppervisaNOK || itemparam.EtatVisa == EtatVisa.ANettoyer)
+                    if (itemparam.EtatVisa == EtatVisa.Devise || itemparam.EtatVisa == EtatVisa.NonVise)
                     {
-                        paramBal.EtatVisaCptCentra = EtatVisa.ANettoyer;
+                        paramBal.EtatVisaCptCentra = EtatVisa.NonVise;
                     }
                 }
             }
@@ -264,13 +264,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 switch (typeAction)
                 {
-                    case TypeActionVisaCptMulti.Viser:
+                    case TypeActionVisaCptMulti.AjouterVisaCpt:
                         AjouterVisaMultiple(typeAction);
                         break;
-                    case TypeActionVisaCptMulti.Deviser:
+                    case TypeActionVisaCptMulti.RetirerVisaCpt:
                         RetirerVisaMultiple(typeAction);
                         break;
-                    case TypeActionVisaCptMulti.Inverser:
+                    case TypeActionVisaCptMulti.InverserVisaCpt:
                         InverserVisaMultiple(typeAction);
                         break;
                 }
@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 // Accounts already in SuppervisaOK are skipped, and an empty approval list is
                 // created so later lookups can rely on it not being null.
-                if (!compte.EtatSupervisa.Equals(EtatVisa.SuppervisaOK))
+                if (!compte.EtatSupervisa.Equals(EtatVisa.Vise))
                 {
                     if (compte.Entity.ListeCptPerioVisa == null)
                     {
@@ -318,7 +318,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             }
 
             List<CompteConsultationBalanceUIView> listeCompteCentra;
-            List<CptPerioVisa> listeVisa = CreerListeVisa(TypeActionVisaCptMulti.Viser, typeVisa, listeCompte, out listeCompteCentra);
+            List<CptPerioVisa> listeVisa = CreerListeVisa(TypeActionVisaCptMulti.AjouterVisaCpt, typeVisa, listeCompte, out listeCompteCentra);
             // When no approval is produced, nothing is saved and no dialog is shown.
             if (listeVisa.Count > 0)
             {
@@ -340,7 +340,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 // Withdrawal applies the same filter as approval, so accounts already in
                 // SuppervisaOK are not withdrawn here.
-                if (!compte.EtatSupervisa.Equals(EtatVisa.SuppervisaOK))
+                if (!compte.EtatSupervisa.Equals(EtatVisa.Vise))
                 {
                     if (compte.Entity.ListeCptPerioVisa == null)
                     {
@@ -352,7 +352,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             }
 
             List<CompteConsultationBalanceUIView> listeCompteCentra;
-            List<CptPerioVisa> listeVisa = CreerListeVisa(TypeActionVisaCptMulti.Deviser, typeVisa, listeCompte, out listeCompteCentra);
+            List<CptPerioVisa> listeVisa = CreerListeVisa(TypeActionVisaCptMulti.RetirerVisaCpt, typeVisa, listeCompte, out listeCompteCentra);
             if (listeVisa.Count > 0)
             {
                 // Deviser les comptes multiples
@@ -373,7 +373,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             foreach (CompteConsultationBalanceUIView compte in ComptesSelectedItemsHorsSousTotal)
             {
                 // The same SuppervisaOK filter applies to toggling.
-                if (!compte.EtatSupervisa.Equals(EtatVisa.SuppervisaOK))
+                if (!compte.EtatSupervisa.Equals(EtatVisa.Vise))
                 {
                     if (compte.Entity.ListeCptPerioVisa == null)
                     {

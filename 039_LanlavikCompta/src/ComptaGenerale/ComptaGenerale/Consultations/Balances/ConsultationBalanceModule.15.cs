@@ -37,18 +37,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // The same rule appears in SelectionnerVisa and CreerCptPerioVisa.
             if (!EstPrest && !EstSupervision)
             {
-                this.TypeVisaAPoser = TypeVisa.Client;
-                return TypeVisa.Client;
+                this.TypeVisaAPoser = TypeVisa.VisaClient;
+                return TypeVisa.VisaClient;
             }
             else if (EstPrest && !EstSupervision)
             {
-                this.TypeVisaAPoser = TypeVisa.Collaborateur;
-                return TypeVisa.Collaborateur;
+                this.TypeVisaAPoser = TypeVisa.Visa1;
+                return TypeVisa.Visa1;
             }
             else
             {
-                this.TypeVisaAPoser = TypeVisa.Superviseur;
-                return TypeVisa.Superviseur;
+                this.TypeVisaAPoser = TypeVisa.VisaSuperviseur;
+                return TypeVisa.VisaSuperviseur;
             }
         }
 
@@ -61,17 +61,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             //récupération du visa à poser
             if (!EstPrest && !EstSupervision)
             {
-                TypeVisaAPoser = TypeVisa.Client;
+                TypeVisaAPoser = TypeVisa.VisaClient;
                 visaPrincipal = CurrentItem.Comptes.CurrentItem.VisaClient;
             }
             else if (EstPrest && !EstSupervision)
             {
-                TypeVisaAPoser = TypeVisa.Collaborateur;
+                TypeVisaAPoser = TypeVisa.Visa1;
                 visaPrincipal = CurrentItem.Comptes.CurrentItem.VisaColla1;
             }
             else
             {
-                TypeVisaAPoser = TypeVisa.Superviseur;
+                TypeVisaAPoser = TypeVisa.VisaSuperviseur;
                 visaPrincipal = CurrentItem.Comptes.CurrentItem.Supervisa;
             }
 
@@ -117,9 +117,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     case TypeActionVisaCptMulti.MarquerCreeModifie:
                         //Selection des visa pour l'onglet UTILISATEURS
 
-                        visaUtilisateursPourSelection = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && (p.EtatVisa.Equals(EtatVisa.Cree) || p.EtatVisa.Equals(EtatVisa.Retire)));
+                        visaUtilisateursPourSelection = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && (p.EtatVisa.Equals(EtatVisa.Vise) || p.EtatVisa.Equals(EtatVisa.Devise)));
 
-                        CptPerioVisa visaTech = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && p.EtatVisa.Equals(EtatVisa.Technique));
+                        CptPerioVisa visaTech = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && p.EtatVisa.Equals(EtatVisa.NonApplicable));
 
                         // A new visa is created only when the account has neither an editable visa
                         // (created or removed) nor a technical visa of this type. When only a
@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     case TypeActionVisaCptMulti.MarquerCreeValide:
                         // Only technical visas of the requested type are picked up; accounts
                         // without one are skipped.
-                        visaUtilisateursPourSelection = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && p.EtatVisa.Equals(EtatVisa.Technique));
+                        visaUtilisateursPourSelection = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && p.EtatVisa.Equals(EtatVisa.NonApplicable));
                         if (visaUtilisateursPourSelection != null)
                         {
                             listeVisa.Add(visaUtilisateursPourSelection);
@@ -180,20 +180,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             if (!EstPrest && !EstSupervision)
             {
-                cptPerioVisa.TypeVisa = TypeVisa.Client;
+                cptPerioVisa.TypeVisa = TypeVisa.VisaClient;
             }
             else if (EstPrest && !EstSupervision)
             {
-                cptPerioVisa.TypeVisa = TypeVisa.Collaborateur;
+                cptPerioVisa.TypeVisa = TypeVisa.Visa1;
             }
             else
             {
-                cptPerioVisa.TypeVisa = TypeVisa.Superviseur;
+                cptPerioVisa.TypeVisa = TypeVisa.VisaSuperviseur;
             }
 
-            cptPerioVisa.EtatVisa = EtatVisa.Cree;
+            cptPerioVisa.EtatVisa = EtatVisa.Vise;
 
-            cptPerioVisa.OrigineVisa = OrigineVisa.Utilisateur;
+            cptPerioVisa.OrigineVisa = OrigineVisa.Manuel;
 
             cptPerioVisa.DtPoseVisa = DateTime.Now;
             cptPerioVisa.UtilisateurPoseVisa = UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur;
@@ -628,7 +628,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // culture; a missing or non-numeric resource throws here.
             int colCompte = int.Parse(Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
             int colMontant = int.Parse(Application.Current.FindResource("xKeyDataGridLengthMontant").ToString(), CultureInfo.InvariantCulture);
-            if (TypeFenetreBal == TypeFenetreBal.BalanceRevisionMontants)
+            if (TypeFenetreBal == TypeFenetreBal.BalanceRevision)
             {
                 xxDgFormatStateComptes.ColumnFormatStates = FormatStateOngletMontantBalRev(colMontant, colCompte);
             }

@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     // In the detailed-global mode, auxiliary accounts are always hidden by the
                     // secondary filter, whatever FiltrageLigneAcceptee would decide.
                     if (cpt.CompteType == TypeCompte.Auxiliaire &&
-                        Filtres.ModeFiltreCptAuxDetaille == ModeDetailCompte.DetailleGlobal)
+                        Filtres.ModeFiltreCptAuxDetaille == ModeDetailCompte.Tous)
                     {
                         // SetValueWithoutEdit changes only the visibility flag. It does not open
                         // an edit on the row, so filtering does not leave the row marked as

@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 				EstAutoriseConsultBal = ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Consultations.ConsultationBalance);
 				// The comment criteria are offered only when the user has the review-tool right
 				// and the window was opened in review mode.
-				EstCriteresCommentaireDisponible = (PossedeIsarevise && TypeFenetreBal == TypeFenetreBal.Revision);
+				EstCriteresCommentaireDisponible = (PossedeIsarevise && TypeFenetreBal == TypeFenetreBal.BalanceRevision);
 				// Needs the filter dates set above, because the fiscal year used to find the
 				// journals is resolved from the period or the end date.
 				InitialiserInfoGestion();
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 				base.Filtres.SetValueWithoutEdit(CriteresConsultationBalanceUIView.DtConsultationDebutProperty, contexte.Parametre.DateDebutConsultation);
 				base.Filtres.SetValueWithoutEdit(CriteresConsultationBalanceUIView.DtConsultationFinProperty, contexte.Parametre.DateFinConsultation);
 			}
-			if (TypeFenetreBal == TypeFenetreBal.Revision)
+			if (TypeFenetreBal == TypeFenetreBal.BalanceRevision)
 			{
 				// Review windows also listen for comment-period filter notifications; the flag is
 				// combined with the existing ones, not replacing them.

@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // general balance and the revision cycles are loaded. The flag is cleared when the
             // type switches to general, so that switch does not itself send a message.
             if (_estActifEnvoiMessageDossierControle
-                && TypeFenetreBal == TypeFenetreBal.EnConsultation
+                && TypeFenetreBal == TypeFenetreBal.BalancePrincipale
                 && Filtres.TypeBalance == TypeBalance.General
                 && !ListeCycleRevision.IsNullOrEmpty())
             {

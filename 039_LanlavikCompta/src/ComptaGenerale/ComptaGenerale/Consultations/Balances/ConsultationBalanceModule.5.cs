@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 			// amount-selection mode with cycles loaded, drives the cycle selection. Any other
 			// case, including no such message in the list, refreshes unconditionally.
 			if (messageSynchronisationCycleBranche is MessageNotificationAvecContexteEventArgs
-				&& ListeCycleRevision != null && TypeFenetreBal == TypeFenetreBal.BalanceDuDossierControle
+				&& ListeCycleRevision != null && TypeFenetreBal == TypeFenetreBal.BalanceRevision
 				&& Filtres.TypeBalance == TypeBalance.SelectionMontants)
 			{
 				messageContexte = (MessageNotificationAvecContexteEventArgs)messageSynchronisationCycleBranche;

@@ -268,14 +268,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
     {
       bool intervalleOk = true;
       BusinessResult<IntervalleCompte> bilanResult = null;
-      if (TypeFenetreBal.Equals(TypeFenetreBal.BilanFournisseur))
+      if (TypeFenetreBal.Equals(TypeFenetreBal.BalanceFournisseur))
       {
         bilanResult = InstanceFor(IntervallesDataProvider.Description).CodeVersIntervalle(EntreeComptaUIContext.GetContext(this).DossierId, IntervalleRules.CodeInterv_15_ComptesFournisseurs);
         intervalleOk = CheckBusinessResult(bilanResult) && bilanResult.Value.ListeIntervalle != null && IntervalleRules.EstDansIntervalle(compte, bilanResult.Value);
       }
       else
       {
-        if (TypeFenetreBal.Equals(TypeFenetreBal.BilanClient))
+        if (TypeFenetreBal.Equals(TypeFenetreBal.BalanceClient))
         {
           bilanResult = InstanceFor(IntervallesDataProvider.Description).CodeVersIntervalle(EntreeComptaUIContext.GetContext(this).DossierId, IntervalleRules.CodeInterv_16_ComptesClients);
           intervalleOk = CheckBusinessResult(bilanResult) && bilanResult.Value.ListeIntervalle != null && IntervalleRules.EstDansIntervalle(compte, bilanResult.Value);

@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             switch (Filtres.TypeCptSoldes)
             {
-                case TypeCptSoldes.TousComptesSoldes:
+                case TypeCptSoldes.Soldes:
                     // A null PSolde compares as not equal to 0, so an account with no balance is
                     // excluded from TousComptesSoldes. AENonSolde also excludes it, which means a
                     // null balance shows only when no settled-state filter is active.
@@ -206,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                         vRetourPredicat = false;
                     }
                     break;
-                case TypeCptSoldes.AENonSolde:
+                case TypeCptSoldes.NonSoldes:
                     if (ligne.PSolde == 0 || !ligne.PSolde.HasValue)
                     {
                         vRetourPredicat = false;
@@ -214,10 +214,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     break;
                 // EnUsage applies no condition here and accepts every row, the same as TousComptes
                 // and Tous.
-                case TypeCptSoldes.EnUsage:
+                case TypeCptSoldes.TousSoldes:
                     break;
-                case TypeCptSoldes.TousComptes:
-                case TypeCptSoldes.Tous:
                 default:
                     break;
             }
@@ -274,13 +272,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     }
                     break;
                 // This looks only at PNbMvtsHorsAN, whatever the value of pMoins1Present.
-                case TypeMouvemente.MouvementsHorsANs:
+                case TypeMouvemente.MouvementesPHorsAN:
                     if (ligne.PNbMvtsHorsAN == 0)
                     {
                         vRetourPredicat = false;
                     }
                     break;
-                case TypeMouvemente.Tous:
+                case TypeMouvemente.TousMvt:
                 default:
                     break;
             }

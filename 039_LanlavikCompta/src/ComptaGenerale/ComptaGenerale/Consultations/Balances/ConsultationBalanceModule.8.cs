@@ -57,19 +57,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             criteresConsultationBalanceUI.ModeFiltreCptCentralisateur = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgModeFiltreCptCentralisateur, entree, ModeDetailCompte.GeneraEtCollectif);
 
-            criteresConsultationBalanceUI.ModeFiscalGestion = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgModeFiscalGestion, entree, ModeFiscalGestion.Normal);
+            criteresConsultationBalanceUI.ModeFiscalGestion = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgModeFiscalGestion, entree, ModeFiscalGestion.Fiscal);
 
-            criteresConsultationBalanceUI.TypeBalance = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeBalance, entree, TypeBalance.ExerciceEnCours);
+            criteresConsultationBalanceUI.TypeBalance = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeBalance, entree, TypeBalance.General);
 
-            criteresConsultationBalanceUI.TypeCptSoldes = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeCptSoldes, entree, TypeCptSoldes.Tous);
+            criteresConsultationBalanceUI.TypeCptSoldes = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeCptSoldes, entree, TypeCptSoldes.TousSoldes);
 
-            criteresConsultationBalanceUI.TypeMouvemente = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeMouvemente, entree, TypeMouvemente.Actif_Et_Inactif_SoldeScorbac);
+            criteresConsultationBalanceUI.TypeMouvemente = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeMouvemente, entree, TypeMouvemente.TousMvt);
 
             criteresConsultationBalanceUI.TypeSolde = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeSolde, entree, TypeSolde.Cloture);
 
             // The subtotal type is always reset to Classe and is never read from the preferences,
             // unlike the modes around it.
-            criteresConsultationBalanceUI.TypeSousTotaux = TypeSousTotaux.Classe;
+            criteresConsultationBalanceUI.TypeSousTotaux = TypeSousTotaux.SousTotauxDetailes;
 
             criteresConsultationBalanceUI.EtatCompteVisa = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgEtatCompteVisa, entree, EtatCompteVisa.CompteVisePartiellement);
 

@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 ContexteInformationBal contexte = new ContexteInformationBal(new ContexteConsultationBal());
                 // Only the standard window type and the work periods are passed here; the
                 // supplier, customer and review screens also receive the consultation dates.
-                contexte.Parametre.TypeFenetreBal = TypeFenetreBal.Standard;
+                contexte.Parametre.TypeFenetreBal = TypeFenetreBal.BalancePrincipale;
                 // The period list is deep-copied so the opened screen can change its own list
                 // without touching this module's filters.
                 contexte.Parametre.ListePeriodeTravail = CloneableManager.DeepCopy(e.EntityView.Filtres.ListePeriodeTravail);

@@ -433,7 +433,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 }
                 // The balance is opened at second access level and inherits the extra-accounting
                 // inclusion so both screens show the same scope of movements.
-                contexteInformationBal.Parametre.TypeFenetreBal = TypeFenetreBal.AccesNiveau2;
+                contexteInformationBal.Parametre.TypeFenetreBal = TypeFenetreBal.BalancePrincipale;
                 contexteInformationBal.Parametre.EstInclusExtraComptable = e.EntityView.InclusionAnalytique;
 
                 UIFormProxy<ConsultationBalanceFormProxy>.Instance.Show(contexteInformationBal);

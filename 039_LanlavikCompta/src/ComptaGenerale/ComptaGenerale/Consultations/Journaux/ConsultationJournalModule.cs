@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
                     }
 
                     contexte.Parametre.ListePeriodeTravail = e.EntityView.Filtres.ListePeriodeTravail.DeepCopy();
-                    contexte.Parametre.TypeFenetreBal = TypeFenetreBal.ConsultationBal;
+                    contexte.Parametre.TypeFenetreBal = TypeFenetreBal.BalancePrincipale;
 
                     Journal jnlEnCOurs = e.EntityView.ObtenirJournalEnCours();
                     // An extra-comptable journal makes the balance include extra-comptable

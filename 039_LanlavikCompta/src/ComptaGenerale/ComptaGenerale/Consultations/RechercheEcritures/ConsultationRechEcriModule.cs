@@ -1449,7 +1449,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
 
             // The general trial balance is always forced, whatever the default balance type would
             // be.
-            contexte.Parametre.TypeFenetreBal = TypeFenetreBal.ForceBalGenerale;
+            contexte.Parametre.TypeFenetreBal = TypeFenetreBal.BalancePrincipale;
             UIFormProxy<ConsultationBalanceFormProxy>.Instance.Show(contexte);
         }
         #endregion

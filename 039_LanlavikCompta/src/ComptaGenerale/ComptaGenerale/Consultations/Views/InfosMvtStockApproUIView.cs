@@ -239,11 +239,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         {
             switch (typeMvtStockAppro)
             {
-                case TypeMouvementStockAppro.AllPhases:
+                case TypeMouvementStockAppro.Consomme:
                     return AffectationAnalytiqueConsomme;
-                case TypeMouvementStockAppro.Current:
+                case TypeMouvementStockAppro.EnCours:
                     return AffectationAnalytiqueEnCours;
-                case TypeMouvementStockAppro.InStock:
+                case TypeMouvementStockAppro.EnMagasin:
                     return AffectationAnalytiqueEnMagasin;
                 default:
                     throw new InvalidEnumArgumentException("typeMvtStockAppro", (int)typeMvtStockAppro, typeof(TypeMouvementStockAppro));

@@ -447,7 +447,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         {
           if (resultatExercice.Value != null && !ExerciceRules.EstExerciceClosOuArchive(resultatExercice.Value))
           {
-            if (Etat != Enumerations.Etat.MvtBrouillardAnalytique)
+            if (Etat != Enumerations.Etat.Fusion)
             {
               var resultat = FournisseurPeriode.ChargerPeriodeParId(Ecriture.DossierId, Ecriture.PeriodeId);
 

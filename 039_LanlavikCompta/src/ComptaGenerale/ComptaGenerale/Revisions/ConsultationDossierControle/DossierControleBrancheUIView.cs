@@ -551,7 +551,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
             if (EstActifCtrlCoherence.Value)
             {
-                if (this.EtatVisa == Enumerations.EtatVisa.Anomalie)
+                if (this.EtatVisa == Enumerations.EtatVisa.EnAnomalie)
                 {
                     // Le point en suspens est modifié.
                     if (e.ProposedValue != null && ((e.ProposedValue != e.EntityView.TypePointEnSuspensString) || string.IsNullOrEmpty(e.EntityView.TypePointEnSuspensString)))
@@ -574,7 +574,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
             if (EstActifCtrlCoherence.Value)
             {
-                if (this.EtatVisa == Enumerations.EtatVisa.Anomalie)
+                if (this.EtatVisa == Enumerations.EtatVisa.EnAnomalie)
                 {
                     // Le point en suspens ne peut être résolu
                     if (e.ProposedValue == false)
@@ -986,14 +986,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                     return "Supervisé";
                 }
 
-                if ((this.EtatVisa == Enumerations.EtatVisa.Visa) || ((this.EtatVisa == Enumerations.EtatVisa.Visa) && visaAuto && this.EstActifVisaManuelInterdit == true))
+                if ((this.EtatVisa == Enumerations.EtatVisa.Vise) || ((this.EtatVisa == Enumerations.EtatVisa.Vise) && visaAuto && this.EstActifVisaManuelInterdit == true))
                 {
                     return string.Empty;
                 }
 
                 if (this.EtatVisa == Enumerations.EtatVisa.Vise)
                 {
-                    if (this.OrigineVisa == Enumerations.OrigineVisa.Auto)
+                    if (this.OrigineVisa == Enumerations.OrigineVisa.Revision)
                     {
                         return "Visé_Auto";
                     }
@@ -1006,7 +1006,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                     return "NA";
                 }
 
-                if (this.EtatVisa == Enumerations.EtatVisa.Anomalie)
+                if (this.EtatVisa == Enumerations.EtatVisa.EnAnomalie)
                 {
                     if (this.EstCtrlBloquant == true)
                         return "Anomalie_Bloq";
@@ -1018,7 +1018,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                     return "Vérifié";
                 }
 
-                if (this.EtatVisa == Enumerations.EtatVisa.PointEnSuspens)
+                if (this.EtatVisa == Enumerations.EtatVisa.EnSuspens)
                 {
                     return "Suspens";
                 }

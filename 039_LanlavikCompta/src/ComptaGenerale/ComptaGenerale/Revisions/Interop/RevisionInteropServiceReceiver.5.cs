@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             // The visa code is always set, even when the branch has no first visa. The date and
             // author are added only for a visa that counts as signed.
             progTrvQuestionEdiInterop.Donnees.Visa = ConvertirVisaEnVisaEdi(visa1);
-            if ((visa1 != null) && (visa1.EtatVisa.EstConsidereVise()))
+            if ((visa1 != null) && (Lanlavik.Compta.ComptaGenerale.Common.VisaRules.EstConsidereVise(visa1.EtatVisa)))
             {
                 // Requires a pose date on every visa that counts as signed; a missing date throws
                 // here.
@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             if (visa != null)
             {
                 // Nécessité de travailler sur les visa considéré visés
-                if ((visa.EtatVisa.EstConsidereVise()))
+                if ((Lanlavik.Compta.ComptaGenerale.Common.VisaRules.EstConsidereVise(visa.EtatVisa)))
                 {
                     // Requires a pose date on every visa that counts as signed; a missing date
                     // throws here.
@@ -393,7 +393,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             progTrvChapitreEdiInterop.Donnees.Visa = ConvertirVisaEnVisaEdi(visa);
             // Requires a pose date on every visa that counts as signed; a missing date throws
             // here.
-            if ((visa != null) && (visa.EtatVisa.EstConsidereVise()))
+            if ((visa != null) && (Lanlavik.Compta.ComptaGenerale.Common.VisaRules.EstConsidereVise(visa.EtatVisa)))
             {
                 progTrvChapitreEdiInterop.Donnees.DtVisa = visa.DtPoseVisa.Value;
                 progTrvChapitreEdiInterop.Donnees.CollaVisa = visa.UtilisateurPoseVisa;
@@ -404,7 +404,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             // Visa2 is used as the supervision visa; the chapter keeps only its code, date and
             // author.
             progTrvChapitreEdiInterop.Donnees.FlSupervisa = ConvertirVisaEnVisaEdi(visa);
-            if ((visa != null) && (visa.EtatVisa.EstConsidereVise()))
+            if ((visa != null) && (Lanlavik.Compta.ComptaGenerale.Common.VisaRules.EstConsidereVise(visa.EtatVisa)))
             {
                 progTrvChapitreEdiInterop.Donnees.DtSupervisa = visa.DtPoseVisa.Value;
                 progTrvChapitreEdiInterop.Donnees.Superviseur = visa.UtilisateurPoseVisa;
@@ -521,7 +521,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             //Travail pour le compte
             ProgTrvPerioBrancheVisa visa = DonnerVisa1BrancheEdi(brancheCycle);
             progTrvCycleEdiInterop.Donnees.Visa = ConvertirVisaEnVisaEdi(visa);
-            if ((visa != null) && (visa.EtatVisa.EstConsidereVise()))
+            if ((visa != null) && (Lanlavik.Compta.ComptaGenerale.Common.VisaRules.EstConsidereVise(visa.EtatVisa)))
             {
                 progTrvCycleEdiInterop.Donnees.CollaVisa = visa.UtilisateurPoseVisa;
                 // Requires a pose date on every visa that counts as signed; a missing date throws
@@ -532,7 +532,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             //Supervision
             visa = DonnerSuperVisaBrancheEdi(brancheCycle);
             progTrvCycleEdiInterop.Donnees.FlSupervisa = ConvertirVisaEnVisaEdi(visa);
-            if ((visa != null) && (visa.EtatVisa.EstConsidereVise()))
+            if ((visa != null) && (Lanlavik.Compta.ComptaGenerale.Common.VisaRules.EstConsidereVise(visa.EtatVisa)))
             {
                 progTrvCycleEdiInterop.Donnees.Superviseur = visa.UtilisateurPoseVisa;
                 progTrvCycleEdiInterop.Donnees.DtSupervisa = visa.DtPoseVisa.Value;

@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 			// list leaves every visa field at its default.
 			if (branche.ListeVisa != null) {
 				foreach (var visa in branche.ListeVisa) {
-					if (visa.TypeVisa == TypeVisa.EditionListeDeControles) {
+					if (visa.TypeVisa == TypeVisa.Visa1) {
 						dossierControle.EtatVisa = visa.EtatVisa;
 						dossierControle.EtatVisaInitial = visa.EtatVisa;
 						dossierControle.OrigineVisa = visa.OrigineVisa;
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 						dossierControle.UtilisateurPoseVisa = visa.UtilisateurPoseVisa;
 						dossierControle.DateRetraitVisa = visa.DtRetraitVisa;
 						dossierControle.UtilisateurRetraitVisa = visa.UtilisateurRetraitVisa;
-					} else if (visa.TypeVisa == TypeVisa.EditionListeDeControlesSupervision) {
+					} else if (visa.TypeVisa == TypeVisa.VisaSuperviseur) {
 						dossierControle.EtatSuperVisa = visa.EtatVisa;
 						dossierControle.EtatSuperVisaInitial = visa.EtatVisa;
 						dossierControle.DatePoseSuperVisa = visa.DtPoseVisa;
@@ -916,7 +916,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                 // Only a supervision visa whose state is Supervise adds to the counts of the
                 // descendants.
                 if (brancheUI.EtatSuperVisa.HasValue) {
-                    if (brancheUI.EtatSuperVisa.Value == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.EtatVisa.Supervise) {
+                    if (brancheUI.EtatSuperVisa.Value == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.EtatVisa.Vise) {
                         OptimiserNbParentSupervise(brancheUI, listeDossierControle);
                     }
                 }
@@ -930,7 +930,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
         static bool EstEnSuspensNonResolu(DossierControleBrancheUI brancheUI)
         {
             if (brancheUI.EtatVisa != null) {
-                if (brancheUI.EtatVisa.Value == EtatVisa.SuspensNonResolu) {
+                if (brancheUI.EtatVisa.Value == EtatVisa.EnSuspens) {
                     return brancheUI.ValeurConditionAffichage;
                 }
             }
@@ -945,7 +945,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
         {
             if (brancheUI.EstActifCtrlCoherence && brancheUI.EstCtrlBloquant) {
                 if (brancheUI.EtatVisa != null) {
-                    return brancheUI.EtatVisa.Value == Enumerations.EtatVisa.AnomalieNonRetiree;
+                    return brancheUI.EtatVisa.Value == Enumerations.EtatVisa.EnAnomalie;
                 }
             }
             return false;
@@ -1240,7 +1240,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             // If several visas of the same type are present, the last one in the list wins.
             if (branche.ListeVisa != null) {
                 foreach (ProgTrvPerioBrancheVisa visa in branche.ListeVisa) {
-                    if (visa.TypeVisa == TypeVisa.EditionListeDeControles) {
+                    if (visa.TypeVisa == TypeVisa.Visa1) {
                         dossierControle.EtatVisa = visa.EtatVisa;
                         dossierControle.EtatVisaInitial = visa.EtatVisa;
                         dossierControle.OrigineVisa = visa.OrigineVisa;
@@ -1248,7 +1248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                         dossierControle.UtilisateurPoseVisa = visa.UtilisateurPoseVisa;
                         dossierControle.DateRetraitVisa = visa.DtRetraitVisa;
                         dossierControle.UtilisateurRetraitVisa = visa.UtilisateurRetraitVisa;
-                    } else if (visa.TypeVisa == TypeVisa.EditionListeDeControlesSupervision) {
+                    } else if (visa.TypeVisa == TypeVisa.VisaSuperviseur) {
                         dossierControle.EtatSuperVisa = visa.EtatVisa;
                         dossierControle.EtatSuperVisaInitial = visa.EtatVisa;
                         dossierControle.DatePoseSuperVisa = visa.DtPoseVisa;
@@ -1361,7 +1361,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             List<ProgTrvPerioBrancheCommentaire> listeProgTrvPerioBrancheCommentaire = new List<ProgTrvPerioBrancheCommentaire>();
             foreach (DossierControleBrancheUI brancheVisuelle in listeElementFrere) {
                 // A comment whose RTF holds no text is dropped, so it is not saved.
-                if (brancheVisuelle.PossedeCommentaire && !StringHelper.IsNullOrEmpty(RTFHelper.RTFToText(brancheVisuelle.Commentaire.Commentaire))) {
+                if (brancheVisuelle.PossedeCommentaire && !Lanlavik.StringHelper.IsNullOrEmpty(RTFHelper.RTFToText(brancheVisuelle.Commentaire.Commentaire))) {
                     // A comment without an id is new and gets fresh ids. A comment with an id is
                     // sent back as the same object.
                     if (GuidHelper.IsNullOrEmpty(brancheVisuelle.Commentaire.Id)) {
@@ -1417,7 +1417,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                     DossierId = dossierId,
                     PeriodeId = periodeId,
                     BrancheId = elementRacine.IdTechnique,
-                    TypeVisa = TypeVisa.EditionListeDeControles,
+                    TypeVisa = TypeVisa.Visa1,
                     EtatVisa = elementRacine.EtatVisa.GetValueOrDefault(),
                     OrigineVisa = elementRacine.OrigineVisa.GetValueOrDefault(),
                     DtPoseVisa = elementRacine.DatePoseVisa,
@@ -1437,9 +1437,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                     DossierId = dossierId,
                     PeriodeId = periodeId,
                     BrancheId = elementRacine.IdTechnique,
-                    TypeVisa = TypeVisa.EditionListeDeControlesSupervision,
+                    TypeVisa = TypeVisa.VisaSuperviseur,
                     EtatVisa = elementRacine.EtatSuperVisa.GetValueOrDefault(),
-                    OrigineVisa = OrigineVisa.VisaManuelPrestataire,
+                    OrigineVisa = OrigineVisa.Manuel,
                     DtPoseVisa = elementRacine.DatePoseSuperVisa.GetValueOrDefault(),
                     UtilisateurPoseVisa = elementRacine.UtilisateurPoseSuperVisa,
                     DtRetraitVisa = elementRacine.DateRetraitSuperVisa,

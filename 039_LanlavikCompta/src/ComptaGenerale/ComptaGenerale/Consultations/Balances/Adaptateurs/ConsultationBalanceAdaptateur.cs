@@ -210,11 +210,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.A
         {
             // The Detaille mode leaves Regroupement null. The result converter relies on that to
             // skip centralisateur merging.
-            if (filtreConsultation.ModeFiltreCptAuxDetaille != ModeDetailCompte.Detaille)
+            if (filtreConsultation.ModeFiltreCptAuxDetaille != ModeDetailCompte.Tous)
             {
                 paramCalculBalance.Regroupement ??= new RegroupementBalance();
 
-                if (filtreConsultation.ModeFiltreCptAuxDetaille == ModeDetailCompte.Cumule)
+                if (filtreConsultation.ModeFiltreCptAuxDetaille == ModeDetailCompte.Non)
                 {
                     paramCalculBalance.Regroupement.ModeDetailCentralisateur = ModeSelectionPartielleBalance.CentrauxEtAux;
                 }
@@ -267,7 +267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.A
                 case TypeBalance.Globale:
                     // A detailed centralisateur mode asks for all centralisateurs. Any other mode
                     // filters on the user's start and end accounts.
-                    if (filtreConsultation.ModeFiltreCptCentralisateur == ModeDetailCompte.Detaille)
+                    if (filtreConsultation.ModeFiltreCptCentralisateur == ModeDetailCompte.Tous)
                     {
                         FiltreCptCentralisateurBalance filtreCptCentralisateurBalance = new FiltreCptCentralisateurBalance();
                         filtreCptCentralisateurBalance.FiltreComptesCentralisateur = ModeSelectionPartielleBalance.Toutes;
@@ -389,10 +389,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.A
         {
             switch (modeFiscalGestion)
             {
-                case ModeFiscalGestion.Aucun:
+                case ModeFiscalGestion.Fiscal:
                     paramCalculBalance.Filtres.ModeFiscalGestion = ModeCalculFiscalGestion.Aucun;
                     break;
-                case ModeFiscalGestion.FiscalEtGestion:
+                case ModeFiscalGestion.Gestion:
                     paramCalculBalance.Filtres.ModeFiscalGestion = ModeCalculFiscalGestion.FiscalEtGestion;
                     break;
             }

@@ -313,9 +313,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 		{
 			if (Entity.ListeCptPerioVisa != null)
 			{
-				VisaClient = Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(TypeVisa.Client));
-				VisaColla1 = Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(TypeVisa.Collaborateur));
-				Supervisa = Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(TypeVisa.Superviseur));
+				VisaClient = Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(TypeVisa.VisaClient));
+				VisaColla1 = Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(TypeVisa.Visa1));
+				Supervisa = Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(TypeVisa.VisaSuperviseur));
 				if (VisaClient != null)
 				{
 					EtatVisaClient = VisaClient.EtatVisa;
@@ -323,8 +323,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 				else
 				{
 					VisaClient = new EntitesVisa.CptPerioVisa();
-					VisaClient.TypeVisa = TypeVisa.Client;
-					VisaClient.EtatVisa = EtatVisa.NonPose;
+					VisaClient.TypeVisa = TypeVisa.VisaClient;
+					VisaClient.EtatVisa = EtatVisa.NonVise;
 				}
 				if (VisaColla1 != null)
 				{
@@ -333,8 +333,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 				else
 				{
 					VisaColla1 = new EntitesVisa.CptPerioVisa();
-					VisaColla1.TypeVisa = TypeVisa.Collaborateur;
-					VisaColla1.EtatVisa = EtatVisa.NonPose;
+					VisaColla1.TypeVisa = TypeVisa.Visa1;
+					VisaColla1.EtatVisa = EtatVisa.NonVise;
 				}
 				if (Supervisa != null)
 				{
@@ -348,8 +348,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 				else
 				{
 					Supervisa = new EntitesVisa.CptPerioVisa();
-					Supervisa.TypeVisa = TypeVisa.Superviseur;
-					Supervisa.EtatVisa = EtatVisa.NonPose;
+					Supervisa.TypeVisa = TypeVisa.VisaSuperviseur;
+					Supervisa.EtatVisa = EtatVisa.NonVise;
 
 				}
 			}
@@ -364,7 +364,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 		{
 			get
 			{
-				if (EtatVisaClient.Equals(EtatVisa.Pose))
+				if (EtatVisaClient.Equals(EtatVisa.Vise))
 				{
 					return "IconeViserCompte";
 				}
@@ -384,7 +384,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 		{
 			get
 			{
-				if (EtatVisaColla.Equals(EtatVisa.Pose))
+				if (EtatVisaColla.Equals(EtatVisa.Vise))
 				{
 					return "IconeViserCompte";
 				}
@@ -404,7 +404,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 		{
 			get
 			{
-				if (EtatSupervisa.Equals(EtatVisa.Pose))
+				if (EtatSupervisa.Equals(EtatVisa.Vise))
 				{
 					return "IconeSuperviserCompte";
 				}
@@ -420,7 +420,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 		{
 			get
 			{
-				if (EtatVisaClient.Equals(EtatVisa.Pose) || EtatVisaClient.Equals(EtatVisa.Devise))
+				if (EtatVisaClient.Equals(EtatVisa.Vise) || EtatVisaClient.Equals(EtatVisa.Devise))
 				{
 					return VisaClient.UtilisateurPoseVisa;
 				}
@@ -437,7 +437,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 		{
 			get
 			{
-				if (EtatVisaColla.Equals(EtatVisa.Pose) || EtatVisaColla.Equals(EtatVisa.Devise))
+				if (EtatVisaColla.Equals(EtatVisa.Vise) || EtatVisaColla.Equals(EtatVisa.Devise))
 				{
 					return VisaColla1.UtilisateurPoseVisa;
 				}
@@ -454,7 +454,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 		{
 			get
 			{
-				if (EtatSupervisa.Equals(EtatVisa.Pose) || EtatSupervisa.Equals(EtatVisa.Devise))
+				if (EtatSupervisa.Equals(EtatVisa.Vise) || EtatSupervisa.Equals(EtatVisa.Devise))
 				{
 					return Supervisa.UtilisateurPoseVisa;
 				}
@@ -510,7 +510,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 		{
 			get
 			{
-				if (EtatSupervisa.Equals(EtatVisa.Pose))
+				if (EtatSupervisa.Equals(EtatVisa.Vise))
 				{
 					return RightType.ReadOnly;
 				}

@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
             e.CanExecute = !e.EntityView.ListeLigneConsultation.IsEmpty && e.EntityView.ParametrageVisuel.EstDepuisApplicationExterne != true && e.EntityView.ListeLigneConsultation.CurrentItem != null;
 		    // In secure single-user mode the collaborative entry right is also required, on top of
 		    // the line conditions.
-		    if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.MonoUtilisateurSecurise)
+		    if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Collaboratif)
             {
                 e.CanExecute = EstDroitSaisieCollaboratif && e.CanExecute;
             }

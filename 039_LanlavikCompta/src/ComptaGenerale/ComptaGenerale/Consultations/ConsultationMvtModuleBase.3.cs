@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         static void AfficherPeriodeSuivanteCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // Appends the next period to the loaded lines, tagged as a new-period load.
-            e.EntityView.AjouterPeriode(TypeChargementConsultationMvt.NouvellePeriode, false);
+            e.EntityView.AjouterPeriode(TypeChargementConsultationMvt.PeriodeSuivante, false);
         }
 
         public ViewCommand AfficherPeriodeConsultationSeuleCommand { get { return GetValue(AfficherPeriodeConsultationSeuleCommandProperty); } }

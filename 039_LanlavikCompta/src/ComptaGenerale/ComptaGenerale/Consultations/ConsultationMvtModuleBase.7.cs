@@ -478,7 +478,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 				return;
 
 			// A reload has no new period to add, so it exits here before any wait dialog is shown.
-			if ( typeChargement == TypeChargementConsultationMvt.Rechargement )
+			if ( typeChargement == TypeChargementConsultationMvt.PeriodeConsultation )
 			{
 				return;
 			}
@@ -551,7 +551,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			BusinessResult result = new BusinessResult();
 
 			// Ne faire qu'un rechargement de l'affichage courant
-			if ( typeChargement == TypeChargementConsultationMvt.Rechargement )
+			if ( typeChargement == TypeChargementConsultationMvt.PeriodeConsultation )
 			{
 				return result;
 			}
@@ -560,13 +560,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			{
 				// Only the bound on the extended side moves: adding above pulls the start date
 				// back, adding below pushes the end date forward. The other bound keeps its value.
-				case TypeChargementConsultationMvt.AjouterHaut:
+				case TypeChargementConsultationMvt.PeriodePrecedente:
 
 					// Mise à jour des bornes de période d'affichage.
 					DateDebutVisualisation = dateDebutNouvellePeriode;
 					break;
 
-				case TypeChargementConsultationMvt.AjouterBas:
+				case TypeChargementConsultationMvt.PeriodeSuivante:
 
 					// Mise à jour des bornes de période d'affichage.
 					DateFinVisualisation = dateFinNouvellePeriode;
@@ -648,7 +648,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 				// Mise à jour des dates de période de visualisation pour les faire correspondre à la période de consultation initiale.
 				MettreAJourDatesVisualisation( DateDebutConsultation, DateFinConsultation );
 
-				SePositionnerApresChargementPeriode( TypeChargementConsultationMvt.Rechargement );
+				SePositionnerApresChargementPeriode( TypeChargementConsultationMvt.PeriodeConsultation );
 				DonnerFocusGrilleLignes();
 			}
 			finally
@@ -667,7 +667,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			ReinitialiserHistoAffichagePeriode();
 			SupprimerAffichageMvtsHorsPeriodeConsultation();
 			FiltreConsultationMvt filtre = CreerInstanceFiltrePourChargement() as FiltreConsultationMvt;
-			FaireApresAjoutPeriode( TypeChargementConsultationMvt.Rechargement, filtre );
+			FaireApresAjoutPeriode( TypeChargementConsultationMvt.PeriodeConsultation, filtre );
 		}
 
 		#endregion Méthodes attachées aux commandes

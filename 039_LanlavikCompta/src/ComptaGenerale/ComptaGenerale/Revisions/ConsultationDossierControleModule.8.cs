@@ -437,7 +437,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             entite.Commentaire.DtCreation = DateTime.Now;
             entite.Commentaire.UtilisateurCreationCommentaire = UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur;
             // The comment is marked as a client comment except in ComptaOnLine mode.
-            entite.Commentaire.EstCommentaireClient = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.ComptaOnLine;
+            entite.Commentaire.EstCommentaireClient = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Prestataire;
             entite.Commentaire.EstModifiable = true;
             entite.Commentaire.IdFonctionnel = Guid.NewGuid();
             // ChapitreEstSupervision must have a value here, because .Value throws on null.
@@ -474,7 +474,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.UtilisateurCreationCommentaireProperty, UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur);
             // NoOrdre follows the row's Ordre, so both numberings stay aligned.
             tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.NoOrdreProperty, Convert.ToInt16(entityMiseAJour.Ordre));
-            tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.EstCommentaireClientProperty, ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.ComptaOnLine);
+            tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.EstCommentaireClientProperty, ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Prestataire);
             // This uses the same supervision rule as AjouterCommentaire. ChapitreEstSupervision
             // must have a value.
             tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.EstSupervisionProperty, CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision)== RightType.Update);

@@ -626,8 +626,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             xxDgFormatStateComptes.ColumnFormatStates = new List<ExtendedDataGridColumnFormatState>();
             // Column widths come from application resources and are parsed with the invariant
             // culture; a missing or non-numeric resource throws here.
-            int colCompte = int.Parse(Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
-            int colMontant = int.Parse(Application.Current.FindResource("xKeyDataGridLengthMontant").ToString(), CultureInfo.InvariantCulture);
+            int colCompte = int.Parse(System.Windows.Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
+            int colMontant = int.Parse(System.Windows.Application.Current.FindResource("xKeyDataGridLengthMontant").ToString(), CultureInfo.InvariantCulture);
             if (TypeFenetreBal == TypeFenetreBal.BalanceRevision)
             {
                 xxDgFormatStateComptes.ColumnFormatStates = FormatStateOngletMontantBalRev(colMontant, colCompte);

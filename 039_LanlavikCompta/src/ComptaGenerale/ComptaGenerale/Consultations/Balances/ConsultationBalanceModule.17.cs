@@ -47,8 +47,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // text must parse as an integer; otherwise FindResource or int.Parse throws and no
             // layout is built for this tab. The invariant culture keeps the parse independent of
             // the user's regional settings.
-            int largeurCompte = int.Parse(Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
-            int largeurMontant = int.Parse(Application.Current.FindResource("xKeyDataGridLengthMontant").ToString(), CultureInfo.InvariantCulture);
+            int largeurCompte = int.Parse(System.Windows.Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
+            int largeurMontant = int.Parse(System.Windows.Application.Current.FindResource("xKeyDataGridLengthMontant").ToString(), CultureInfo.InvariantCulture);
 
             // Columns are added in the order they should appear, and the quantities tab builds the
             // same column names in the same order. Adding, removing or renaming a column here
@@ -176,8 +176,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 ColumnFormatStates = new List<ExtendedDataGridColumnFormatState>()
             };
 
-            int largeurCompte = int.Parse(Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
-            int largeurMontant = int.Parse(Application.Current.FindResource("xKeyDataGridLengthMontant").ToString(), CultureInfo.InvariantCulture);
+            int largeurCompte = int.Parse(System.Windows.Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
+            int largeurMontant = int.Parse(System.Windows.Application.Current.FindResource("xKeyDataGridLengthMontant").ToString(), CultureInfo.InvariantCulture);
 
             List<ExtendedDataGridColumnFormatState> columnStates = datagrid.ColumnFormatStates;
 

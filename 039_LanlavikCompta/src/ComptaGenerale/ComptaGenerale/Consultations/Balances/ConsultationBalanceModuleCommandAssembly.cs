@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             e.CanExecute = e.EntityView.CurrentItem.Comptes.CurrentItem != null
                     && !e.EntityView.CurrentItem.Comptes.CurrentItem.EstLigneSousTotal.GetValueOrDefault();
 
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Multicabinet)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Collaboratif)
             {
                 e.CanExecute = EstDroitSaisieCollaboratif;
             }
@@ -318,7 +318,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                             && !e.EntityView.CurrentItem.Comptes.CurrentItem.EstLigneSousTotal.GetValueOrDefault()
                             && !e.EntityView.PossedeVisaIsarevise;
 
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Multicabinet)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Collaboratif)
             {
                 // In multi-firm mode, collaborative entry rights are required on top of the
                 // conditions above.

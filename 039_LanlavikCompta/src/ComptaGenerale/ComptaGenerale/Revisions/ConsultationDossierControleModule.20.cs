@@ -221,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             // Find returns null when the working period list has no P-1 entry, and only the first
             // match is returned if several exist. It throws if ListePeriodeTravail itself is null.
-            return this.Filtres.ListePeriodeTravail.Find(x => x.TypePeriodeTravail == TypePeriodeTravail.PeriodePmoins1);
+            return this.Filtres.ListePeriodeTravail.Find(x => x.TypePeriodeTravail == TypePeriodeTravail.PMoins1);
         }
         #endregion
 

@@ -507,7 +507,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // A period with no end date is taken as absent, and its columns are hidden. The P-1
             // tax and management balances are hidden here as well, even when a management journal
             // exists.
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins1).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins1).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneCumulCreditPMoins1", false);
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneCumulDebitPMoins1", false) || majProprietesEcriture;
@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins2).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins2).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneSoldePMoins2", false);
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneVarPMoins1PMoins2Prc", false) || majProprietesEcriture;
@@ -542,7 +542,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins3).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins3).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneSoldePMoins3", false);
             }
@@ -554,7 +554,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins4).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins4).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneSoldePMoins4", false);
             }
@@ -566,7 +566,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins5).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins5).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneSoldePMoins5", false);
             }
@@ -578,7 +578,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodePlus1).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PPlus1).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneCumulCreditPPlus1", false);
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneCumulDebitPPlus1", false) || majProprietesEcriture;

@@ -442,14 +442,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         }        
 
         /// <summary>
-        /// Gets the period that has for type <see cref="TypePeriodeTravail.Exercice_P_Moins_1"/>.
+        /// Gets the period that has for type <see cref="TypePeriodeTravail.PMoins1"/>.
         /// </summary>
-        /// <returns>La période dont le type est <see cref="TypePeriodeTravail.Exercice_P_Moins_1"/>.</returns>
+        /// <returns>La période dont le type est <see cref="TypePeriodeTravail.PMoins1"/>.</returns>
         public PeriodeTravail DonnerPeriodePmoins1()
         {
             // This returns null when no working period of the previous fiscal year type is in the
             // list.
-            return base.Filtres.ListePeriodeTravail.Find(x => x.TypePeriodeTravail == TypePeriodeTravail.Exercice_P_Moins_1);
+            return base.Filtres.ListePeriodeTravail.Find(x => x.TypePeriodeTravail == TypePeriodeTravail.PMoins1);
         }
 
         /// <summary>

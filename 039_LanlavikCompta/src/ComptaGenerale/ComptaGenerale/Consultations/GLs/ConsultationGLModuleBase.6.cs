@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 if (resultatPeriodeTravail.Value != null && resultatPeriodeTravail.Value.HasElement())
                 {
-                    PeriodeTravail periodeCourante = resultatPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.Courant);
+                    PeriodeTravail periodeCourante = resultatPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.P);
                     // An empty PeriodeId on the current working period means the whole exercise. A
                     // set one means a situation period within it.
                     if (periodeCourante.PeriodeId.IsNullOrEmpty())
@@ -472,7 +472,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
             // The previous working period is optional. When it is absent, no P-1 criteria are sent
             // and the P-1 balance is hidden.
-            PeriodeTravail periodeTravailPMoins1 = listePeriodeTravail.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.Precedent);
+            PeriodeTravail periodeTravailPMoins1 = listePeriodeTravail.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.PMoins1);
             if (periodeTravailPMoins1 != null)
             {
                 if (periodeTravailPMoins1.PeriodeId.IsNullOrEmpty())
@@ -525,7 +525,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         /// which controls the "Visibility" property of elements on solde XAML page.</returns>
         private static Visibility DonnerSoldePMoins1Visibility(List<PeriodeTravail> listePeriodeTravail)
         {
-            PeriodeTravail periodeTravailPMoins1 = listePeriodeTravail.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.Precedent);
+            PeriodeTravail periodeTravailPMoins1 = listePeriodeTravail.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.PMoins1);
             // Visible only when a previous working period exists and is active.
             if (periodeTravailPMoins1 != null && periodeTravailPMoins1.EstActive)
             {

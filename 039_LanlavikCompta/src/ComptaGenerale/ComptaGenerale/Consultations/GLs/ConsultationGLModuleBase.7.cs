@@ -296,7 +296,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         public Periodes.PeriodesTravail.PeriodeTravail DonnerPeriodePmoins1()
         {
             // Returns null when the working periods include no PeriodeMoins1 entry.
-            return Filtres.ListePeriodeTravail.Find(x => x.TypePeriodeTravail == Periodes.Enumerations.TypePeriodeTravail.PeriodeMoins1);
+            return Filtres.ListePeriodeTravail.Find(x => x.TypePeriodeTravail == Periodes.Enumerations.TypePeriodeTravail.PMoins1);
         }
 
         /// <summary>

@@ -585,7 +585,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
                     && listeResult.Value.HasElement())
                 {
                     //on sélectionne la période courante
-                    PeriodeTravail periodeCourante = listeResult.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.PeriodeCourante);
+                    PeriodeTravail periodeCourante = listeResult.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.P);
                     // When the current working period has no period id, its own dates are used and
                     // PeriodeSituationId stays null.
                     if (periodeCourante.PeriodeId.IsNullOrEmpty())

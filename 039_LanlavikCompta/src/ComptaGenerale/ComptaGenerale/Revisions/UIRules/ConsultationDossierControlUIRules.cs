@@ -506,25 +506,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             // other period type leaves the info unchanged.
             switch (typePeriodeW)
             {
-                case TypePeriodeTravail.N:
+                case TypePeriodeTravail.PPlus1:
                     infoPeriode.PeriodePPlus1Id = periode.Id;
                     infoPeriode.EstSituationPPlus1= periode.EstSituation;
                     infoPeriode.DateDebutPPlus1 = FormaterDatePourInfoClasseurInterop(dateDebut);
                     infoPeriode.DateFinPPlus1= FormaterDatePourInfoClasseurInterop(dateFin);
                     break;
-                case TypePeriodeTravail.PeriodeP:
+                case TypePeriodeTravail.P:
                     infoPeriode.PeriodePId = periode.Id;
                     infoPeriode.EstSituationP = periode.EstSituation;
                     infoPeriode.DateDebutP = FormaterDatePourInfoClasseurInterop(dateDebut);
                     infoPeriode.DateFinP = FormaterDatePourInfoClasseurInterop(dateFin);
                     break;
-                case TypePeriodeTravail.PeriodeP_1:
+                case TypePeriodeTravail.PMoins1:
                     infoPeriode.PeriodePMoins1Id = periode.Id;
                     infoPeriode.EstSituationPMoins1 = periode.EstSituation;
                     infoPeriode.DateDebutPMoins1 = FormaterDatePourInfoClasseurInterop(dateDebut);
                     infoPeriode.DateFinPMoins1 = FormaterDatePourInfoClasseurInterop(dateFin);
                     break;
-                case TypePeriodeTravail.PeriodeP_2:
+                case TypePeriodeTravail.PMoins2:
                     // Only the P-2 id is converted to a string here.
                     infoPeriode.PeriodePMoins2Id = periode.Id.ToString();
                     infoPeriode.EstSituationPMoins2 = periode.EstSituation;

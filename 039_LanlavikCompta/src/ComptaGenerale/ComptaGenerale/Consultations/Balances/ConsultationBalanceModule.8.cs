@@ -149,27 +149,27 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // never duplicates entries; each saved flag adds exactly one criterion.
             criteresConsultationBalanceUI.CriteresCommentaire = new List<CriteresCommentaireRevision>();
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolus, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolu);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolus);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolusClient, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensClientNonResolu);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolusClient);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolusSuperviseur, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensSuperviseurNonResolu);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolusSuperviseur);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolusARevoir, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResoluRevoir);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolusARevoir);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensResolus, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensResolu);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensResolus);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensTous, entree, false))
                 criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensTous);
             if (VueHelper.ValeurFiltre(ZoneSvgImportants, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.Important);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.Importants);
             if (VueHelper.ValeurFiltre(ZoneSvgNoteSynthese, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.NoteSynthèse);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.NoteSynthese);
             if (VueHelper.ValeurFiltre(ZoneSvgReportables, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.Reportable);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.Reportables);
             if (VueHelper.ValeurFiltre(ZoneSvgExcluDA, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.ExclusDA);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.ExcluDA);
             if (VueHelper.ValeurFiltre(ZoneSvgNonQualifies, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.NonQualifie);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.NonQualifies);
         }
         /// <summary>
         /// Sets the default consultation dates: the balance working period if one exists, otherwise

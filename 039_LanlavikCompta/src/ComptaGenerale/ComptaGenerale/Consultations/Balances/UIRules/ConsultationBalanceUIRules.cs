@@ -861,7 +861,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
 
         private static bool EstCritereCommentaireFiltreExcluDA(CompteCommentairePeriodeView entityView, CriteresConsultationBalanceUIView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.ExclusDA))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.ExcluDA))
             {
                 return entityView.Commentaire.EstExcluDossierAnnuel.GetValueOrDefault(false);
             }
@@ -888,7 +888,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
 
         private static bool EstCritereCommentaireFiltreImportants(CompteCommentairePeriodeView entityView, CriteresConsultationBalanceUIView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.PointsImportants))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.Importants))
             {
                 return entityView.Commentaire.EstPointImportant.GetValueOrDefault(false);
             }
@@ -897,7 +897,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
 
         private static bool EstCritereCommentaireFiltreSuspensNonResolusARevoir(CompteCommentairePeriodeView entityView, CriteresConsultationBalanceUIView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.ARevoir))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusARevoir))
             {
                 if (entityView.Commentaire.TypePointEnSuspens.HasValue)
                 {
@@ -912,11 +912,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
 
         private static bool EstCritereCommentaireFiltreSuspensNonResolusSuperviseur(CompteCommentairePeriodeView entityView, CriteresConsultationBalanceUIView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.AuSuperviseur))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusSuperviseur))
             {
                 if (entityView.Commentaire.TypePointEnSuspens.HasValue)
                 {
-                    if (entityView.Commentaire.TypePointEnSuspens.Value == TypePointEnSuspens.AuSuperviseur)
+                    if (entityView.Commentaire.TypePointEnSuspens.Value == TypePointEnSuspens.Superviseur)
                     {
                         return !entityView.Commentaire.EstResolu.GetValueOrDefault(false);
                     }
@@ -927,11 +927,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
 
         private static bool EstCritereCommentaireFiltreSuspensNonResolusClient(CompteCommentairePeriodeView entityView, CriteresConsultationBalanceUIView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.AuClient))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusClient))
             {
                 if (entityView.Commentaire.TypePointEnSuspens.HasValue)
                 {
-                    if (entityView.Commentaire.TypePointEnSuspens.Value == TypePointEnSuspens.AuClient)
+                    if (entityView.Commentaire.TypePointEnSuspens.Value == TypePointEnSuspens.Client)
                     {
                         return !entityView.Commentaire.EstResolu.GetValueOrDefault(false);
                     }
@@ -944,7 +944,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
         /// </summary>
         private static bool EstCritereCommentaireFiltreSuspensNonResolus(CompteCommentairePeriodeView entityView, CriteresConsultationBalanceUIView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.NonFranchis))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolus))
             {
                 if (entityView.Commentaire.TypePointEnSuspens.HasValue)
                 {
@@ -959,7 +959,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
         /// </summary>
         private static bool EstCritereCommentaireFiltreSuspensTous(CompteCommentairePeriodeView entityView, CriteresConsultationBalanceUIView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.Franchis))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensTous))
             {
                 return entityView.Commentaire.TypePointEnSuspens.HasValue;
             }

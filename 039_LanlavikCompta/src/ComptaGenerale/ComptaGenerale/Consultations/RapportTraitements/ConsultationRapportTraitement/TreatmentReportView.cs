@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 
                     // The "other" type takes its generic label from the screen's own resource key
                     // rather than from the enum resource.
-                    if (treatmentId != EnumTreatmentType.Autre)
+                    if (treatmentId != EnumTreatmentType.Tous)
                     {
                         libelleTypeTraitement = EnumHelper.GetResourceString(treatmentId);
                     }

@@ -37,18 +37,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // The same rule appears in SelectionnerVisa and CreerCptPerioVisa.
             if (!EstPrest && !EstSupervision)
             {
-                this.TypeVisaAPoser = TypeVisa.Client;
-                return TypeVisa.Client;
+                this.TypeVisaAPoser = TypeVisa.VisaClient;
+                return TypeVisa.VisaClient;
             }
             else if (EstPrest && !EstSupervision)
             {
-                this.TypeVisaAPoser = TypeVisa.Collaborateur;
-                return TypeVisa.Collaborateur;
+                this.TypeVisaAPoser = TypeVisa.Visa1;
+                return TypeVisa.Visa1;
             }
             else
             {
-                this.TypeVisaAPoser = TypeVisa.Superviseur;
-                return TypeVisa.Superviseur;
+                this.TypeVisaAPoser = TypeVisa.VisaSuperviseur;
+                return TypeVisa.VisaSuperviseur;
             }
         }
 
@@ -61,17 +61,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             //récupération du visa à poser
             if (!EstPrest && !EstSupervision)
             {
-                TypeVisaAPoser = TypeVisa.Client;
+                TypeVisaAPoser = TypeVisa.VisaClient;
                 visaPrincipal = CurrentItem.Comptes.CurrentItem.VisaClient;
             }
             else if (EstPrest && !EstSupervision)
             {
-                TypeVisaAPoser = TypeVisa.Collaborateur;
+                TypeVisaAPoser = TypeVisa.Visa1;
                 visaPrincipal = CurrentItem.Comptes.CurrentItem.VisaColla1;
             }
             else
             {
-                TypeVisaAPoser = TypeVisa.Superviseur;
+                TypeVisaAPoser = TypeVisa.VisaSuperviseur;
                 visaPrincipal = CurrentItem.Comptes.CurrentItem.Supervisa;
             }
 
@@ -117,9 +117,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     case TypeActionVisaCptMulti.MarquerCreeModifie:
                         //Selection des visa pour l'onglet UTILISATEURS
 
-                        visaUtilisateursPourSelection = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && (p.EtatVisa.Equals(EtatVisa.Cree) || p.EtatVisa.Equals(EtatVisa.Retire)));
+                        visaUtilisateursPourSelection = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && (p.EtatVisa.Equals(EtatVisa.Vise) || p.EtatVisa.Equals(EtatVisa.Devise)));
 
-                        CptPerioVisa visaTech = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && p.EtatVisa.Equals(EtatVisa.Technique));
+                        CptPerioVisa visaTech = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && p.EtatVisa.Equals(EtatVisa.NonApplicable));
 
                         // A new visa is created only when the account has neither an editable visa
                         // (created or removed) nor a technical visa of this type. When only a
@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     case TypeActionVisaCptMulti.MarquerCreeValide:
                         // Only technical visas of the requested type are picked up; accounts
                         // without one are skipped.
-                        visaUtilisateursPourSelection = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && p.EtatVisa.Equals(EtatVisa.Technique));
+                        visaUtilisateursPourSelection = compte.Entity.ListeCptPerioVisa.Find(p => p.TypeVisa.Equals(typeVisa) && p.EtatVisa.Equals(EtatVisa.NonApplicable));
                         if (visaUtilisateursPourSelection != null)
                         {
                             listeVisa.Add(visaUtilisateursPourSelection);
@@ -180,20 +180,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             if (!EstPrest && !EstSupervision)
             {
-                cptPerioVisa.TypeVisa = TypeVisa.Client;
+                cptPerioVisa.TypeVisa = TypeVisa.VisaClient;
             }
             else if (EstPrest && !EstSupervision)
             {
-                cptPerioVisa.TypeVisa = TypeVisa.Collaborateur;
+                cptPerioVisa.TypeVisa = TypeVisa.Visa1;
             }
             else
             {
-                cptPerioVisa.TypeVisa = TypeVisa.Superviseur;
+                cptPerioVisa.TypeVisa = TypeVisa.VisaSuperviseur;
             }
 
-            cptPerioVisa.EtatVisa = EtatVisa.Cree;
+            cptPerioVisa.EtatVisa = EtatVisa.Vise;
 
-            cptPerioVisa.OrigineVisa = OrigineVisa.Utilisateur;
+            cptPerioVisa.OrigineVisa = OrigineVisa.Manuel;
 
             cptPerioVisa.DtPoseVisa = DateTime.Now;
             cptPerioVisa.UtilisateurPoseVisa = UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur;
@@ -507,7 +507,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // A period with no end date is taken as absent, and its columns are hidden. The P-1
             // tax and management balances are hidden here as well, even when a management journal
             // exists.
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins1).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins1).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneCumulCreditPMoins1", false);
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneCumulDebitPMoins1", false) || majProprietesEcriture;
@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins2).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins2).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneSoldePMoins2", false);
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneVarPMoins1PMoins2Prc", false) || majProprietesEcriture;
@@ -542,7 +542,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins3).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins3).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneSoldePMoins3", false);
             }
@@ -554,7 +554,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins4).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins4).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneSoldePMoins4", false);
             }
@@ -566,7 +566,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodeMoins5).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PMoins5).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneSoldePMoins5", false);
             }
@@ -578,7 +578,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             var majProprietesEcriture = false;
 
-            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PeriodePlus1).HasValue)
+            if (!Filtres.DonnerPeriodeTravailDateFinPeriodeActive(TypePeriodeTravail.PPlus1).HasValue)
             {
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneCumulCreditPPlus1", false);
                 majProprietesEcriture = AppliquerVisibiliteSurUneColonne(extendedDataGridFormatState, "xColonneCumulDebitPPlus1", false) || majProprietesEcriture;
@@ -626,9 +626,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             xxDgFormatStateComptes.ColumnFormatStates = new List<ExtendedDataGridColumnFormatState>();
             // Column widths come from application resources and are parsed with the invariant
             // culture; a missing or non-numeric resource throws here.
-            int colCompte = int.Parse(Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
-            int colMontant = int.Parse(Application.Current.FindResource("xKeyDataGridLengthMontant").ToString(), CultureInfo.InvariantCulture);
-            if (TypeFenetreBal == TypeFenetreBal.BalanceRevisionMontants)
+            int colCompte = int.Parse(System.Windows.Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
+            int colMontant = int.Parse(System.Windows.Application.Current.FindResource("xKeyDataGridLengthMontant").ToString(), CultureInfo.InvariantCulture);
+            if (TypeFenetreBal == TypeFenetreBal.BalanceRevision)
             {
                 xxDgFormatStateComptes.ColumnFormatStates = FormatStateOngletMontantBalRev(colMontant, colCompte);
             }

@@ -57,19 +57,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             criteresConsultationBalanceUI.ModeFiltreCptCentralisateur = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgModeFiltreCptCentralisateur, entree, ModeDetailCompte.GeneraEtCollectif);
 
-            criteresConsultationBalanceUI.ModeFiscalGestion = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgModeFiscalGestion, entree, ModeFiscalGestion.Normal);
+            criteresConsultationBalanceUI.ModeFiscalGestion = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgModeFiscalGestion, entree, ModeFiscalGestion.Fiscal);
 
-            criteresConsultationBalanceUI.TypeBalance = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeBalance, entree, TypeBalance.ExerciceEnCours);
+            criteresConsultationBalanceUI.TypeBalance = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeBalance, entree, TypeBalance.General);
 
-            criteresConsultationBalanceUI.TypeCptSoldes = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeCptSoldes, entree, TypeCptSoldes.Tous);
+            criteresConsultationBalanceUI.TypeCptSoldes = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeCptSoldes, entree, TypeCptSoldes.TousSoldes);
 
-            criteresConsultationBalanceUI.TypeMouvemente = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeMouvemente, entree, TypeMouvemente.Actif_Et_Inactif_SoldeScorbac);
+            criteresConsultationBalanceUI.TypeMouvemente = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeMouvemente, entree, TypeMouvemente.TousMvt);
 
             criteresConsultationBalanceUI.TypeSolde = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeSolde, entree, TypeSolde.Cloture);
 
             // The subtotal type is always reset to Classe and is never read from the preferences,
             // unlike the modes around it.
-            criteresConsultationBalanceUI.TypeSousTotaux = TypeSousTotaux.Classe;
+            criteresConsultationBalanceUI.TypeSousTotaux = TypeSousTotaux.SousTotauxDetailes;
 
             criteresConsultationBalanceUI.EtatCompteVisa = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgEtatCompteVisa, entree, EtatCompteVisa.CompteVisePartiellement);
 
@@ -149,27 +149,27 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // never duplicates entries; each saved flag adds exactly one criterion.
             criteresConsultationBalanceUI.CriteresCommentaire = new List<CriteresCommentaireRevision>();
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolus, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolu);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolus);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolusClient, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensClientNonResolu);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolusClient);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolusSuperviseur, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensSuperviseurNonResolu);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolusSuperviseur);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolusARevoir, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResoluRevoir);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolusARevoir);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensResolus, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensResolu);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensResolus);
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensTous, entree, false))
                 criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensTous);
             if (VueHelper.ValeurFiltre(ZoneSvgImportants, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.Important);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.Importants);
             if (VueHelper.ValeurFiltre(ZoneSvgNoteSynthese, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.NoteSynthèse);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.NoteSynthese);
             if (VueHelper.ValeurFiltre(ZoneSvgReportables, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.Reportable);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.Reportables);
             if (VueHelper.ValeurFiltre(ZoneSvgExcluDA, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.ExclusDA);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.ExcluDA);
             if (VueHelper.ValeurFiltre(ZoneSvgNonQualifies, entree, false))
-                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.NonQualifie);
+                criteresConsultationBalanceUI.CriteresCommentaire.Add(CriteresCommentaireRevision.NonQualifies);
         }
         /// <summary>
         /// Sets the default consultation dates: the balance working period if one exists, otherwise

@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 ContexteInformationBal contexte = new ContexteInformationBal(new ContexteConsultationBal());
                 // Only the standard window type and the work periods are passed here; the
                 // supplier, customer and review screens also receive the consultation dates.
-                contexte.Parametre.TypeFenetreBal = TypeFenetreBal.Standard;
+                contexte.Parametre.TypeFenetreBal = TypeFenetreBal.BalancePrincipale;
                 // The period list is deep-copied so the opened screen can change its own list
                 // without touching this module's filters.
                 contexte.Parametre.ListePeriodeTravail = CloneableManager.DeepCopy(e.EntityView.Filtres.ListePeriodeTravail);
@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             e.CanExecute = e.EntityView.CurrentItem.Comptes.CurrentItem != null
                     && !e.EntityView.CurrentItem.Comptes.CurrentItem.EstLigneSousTotal.GetValueOrDefault();
 
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Multicabinet)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Collaboratif)
             {
                 e.CanExecute = EstDroitSaisieCollaboratif;
             }
@@ -318,7 +318,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                             && !e.EntityView.CurrentItem.Comptes.CurrentItem.EstLigneSousTotal.GetValueOrDefault()
                             && !e.EntityView.PossedeVisaIsarevise;
 
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Multicabinet)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Collaboratif)
             {
                 // In multi-firm mode, collaborative entry rights are required on top of the
                 // conditions above.

@@ -26,12 +26,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks
             int ordre = 0;
             foreach(LigneAffectationAnalytique f in mouvementStockAppro.ListeLigneAffectationAnalytiqueEnMagasin)
             {
-                liste.Add(LigneAffectationAnalytiqueToLigneAffectationAnaStockAppro(f, ordre, TypeMouvementStockAppro.Stock));
+                liste.Add(LigneAffectationAnalytiqueToLigneAffectationAnaStockAppro(f, ordre, TypeMouvementStockAppro.EnMagasin));
                 ordre++;
             }
             foreach (LigneAffectationAnalytique f in mouvementStockAppro.ListeLigneAffectationAnalytiqueEnCours)
             {
-                liste.Add(LigneAffectationAnalytiqueToLigneAffectationAnaStockAppro(f, ordre, TypeMouvementStockAppro.AutreStock));
+                liste.Add(LigneAffectationAnalytiqueToLigneAffectationAnaStockAppro(f, ordre, TypeMouvementStockAppro.EnCours));
                 ordre++;
             }
             foreach (LigneAffectationAnalytique f in mouvementStockAppro.ListeLigneAffectationAnalytiqueConsomme)

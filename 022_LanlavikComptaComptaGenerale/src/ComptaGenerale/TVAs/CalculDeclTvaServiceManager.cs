@@ -148,8 +148,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 wait.ProgressOne();
                 // A return already in the Valide state is checked as if it were Cree, so
                 // recalculating a validated return still allows the movement check.
-                var estPossibleControlerMouvement = DeclarationTVARules.EstPossibleControlerTVA((etatDeclTva == EtatDeclarationTVA.Valide)
-                                                           ? EtatDeclarationTVA.Cree
+                var estPossibleControlerMouvement = DeclarationTVARules.EstPossibleControlerTVA((etatDeclTva == EtatDeclarationTVA.Validee)
+                                                           ? EtatDeclarationTVA.Ouverte
                                                            : etatDeclTva, modeCalcDeclTVA);
                 if (operationResult.IsSuccess && estPossibleControlerMouvement)
                 {

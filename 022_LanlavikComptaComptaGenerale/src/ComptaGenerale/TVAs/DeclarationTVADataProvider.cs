@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             }
             else
             {
-                var operationDeclarations = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerListeDeclarationTVA(dossierId, null, NiveauContenuDeclarationTVA.Syntheses);
+                var operationDeclarations = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerListeDeclarationTVA(dossierId, null, NiveauContenuDeclarationTVA.DeclarationTVASynthese);
                 if (operationDeclarations.IsSuccess && operationDeclarations.Value != null)
                 {
                     CacheDeclarationTVACode.Add(operationDeclarations.Value);

@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static bool EstDeclarationTVAPourGenerationAcomptes(DeclarationTVA declarationTVA)
         {
             // Only a declaration that is in progress is eligible for generation.
-            return declarationTVA.EtatDecl == EtatDeclarationTVA.EnCours;
+            return declarationTVA.EtatDecl == EtatDeclarationTVA.Ouverte;
         }
     }
 }

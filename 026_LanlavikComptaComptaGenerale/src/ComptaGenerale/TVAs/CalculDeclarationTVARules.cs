@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     {
       // The calculation is marked done and stamped with the application version that produced it.
       // Definitive validation is reset so a fresh calculation has to be validated again.
-      declarationTVA.EtatDecl = EtatDeclarationTVA.CalculEffectue;
+      declarationTVA.EtatDecl = EtatDeclarationTVA.Calculee;
       declarationTVA.NoVersApplicationCalcul = DeclarationTVARules.DonnerNumeroVersionCompletApplication();
       declarationTVA.EstValidationDefinitive = false;
     }
@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     /// <returns>Renvoie true s'il faut calculer la déclaration, false sinon</returns>
     public static bool DoitCalculerDeclarationTVA(DeclarationTVA declarationTVA)
     {
-      return declarationTVA.EtatDecl == EtatDeclarationTVA.NonCalculee;
+      return declarationTVA.EtatDecl == EtatDeclarationTVA.Ouverte;
     }
 
     /// <summary>
@@ -48,8 +48,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
       // recalculated, whatever the state.
       return
         declarationTVA.EtatDecl != EtatDeclarationTVA.Validee &&
-        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Factures &&
-        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Reglements;
+        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Facturation &&
+        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Encaissement;
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     /// <param name="declarationTVA">Objet à réinitialiser</param>
     public static void ActualiserEtatCalculSupprime(DeclarationTVA declarationTVA)
     {
-      declarationTVA.EtatDecl = EtatDeclarationTVA.NonCalculee;
+      declarationTVA.EtatDecl = EtatDeclarationTVA.Ouverte;
     }
 
     #endregion Fonctions Calcul déclaration TVA
@@ -89,8 +89,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
       // calculated, the cash-basis total is run only if it has not been done yet. Any other state,
       // Validee included, returns false.
       return
-        (etatDeclarationTVA == EtatDeclarationTVA.NonCalculee && !estCalculEncaisManuel) ||
-        (etatDeclarationTVA == EtatDeclarationTVA.CalculEffectue && !estCalculEncais && !estCalculEncaisManuel);
+        (etatDeclarationTVA == EtatDeclarationTVA.Ouverte && !estCalculEncaisManuel) ||
+        (etatDeclarationTVA == EtatDeclarationTVA.Calculee && !estCalculEncais && !estCalculEncaisManuel);
     }
 
     /// <summary>
@@ -108,8 +108,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         declarationTVA.EtatDecl != EtatDeclarationTVA.Validee &&
         !declarationTVA.EstCalculEncaisManuel &&
         (calculPourUnCompte ? declarationTVA.EstCalculEncais : !declarationTVA.EstCalculEncais) &&
-        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Reglements &&
-        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Factures;
+        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Encaissement &&
+        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Facturation;
     }
 
     /// <summary>
@@ -179,8 +179,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
       // The summary needs a completed calculation, so it is refused both before it and once the
       // return is validated. Factures mode never produces one.
       return
-        declarationTVA.EtatDecl == EtatDeclarationTVA.CalculEffectue &&
-        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Factures;
+        declarationTVA.EtatDecl == EtatDeclarationTVA.Calculee &&
+        declarationTVA.ModeCalcul != ModeCalculDeclarationTVA.Facturation;
     }
     #endregion
 

@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
         public static Boolean EstPossibleDecocherSansReglement(EtatEnvoiDeclarationTVA Etat)
         {
-            return (Etat == EtatEnvoiDeclarationTVA.Vide);
+            return (Etat == EtatEnvoiDeclarationTVA.NonGenere);
         }
 
         public static Boolean EstSelectionParDefaut(EtatEnvoiDeclarationTVA Etat)

@@ -29,6 +29,42 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
         Erreur = 4,
 
         [EnumValueDescription("FichierRecupere", 5)]
-        FichierRecupere = 5
+        FichierRecupere = 5,
+
+        /// <summary>
+        /// Fichier transmis (télétransmis)
+        /// </summary>
+        [EnumValueDescription("Transmis", 6)]
+        Transmis = 6,
+
+        /// <summary>
+        /// Fichier généré, demande non finalisée
+        /// </summary>
+        [EnumValueDescription("GenereNonFinalise", 7)]
+        GenereNonFinalise = 7,
+
+        /// <summary>
+        /// Demande finalisée
+        /// </summary>
+        [EnumValueDescription("Finalise", 8)]
+        Finalise = 8,
+
+        /// <summary>
+        /// Télétransmission rejetée
+        /// </summary>
+        [EnumValueDescription("Rejete", 9)]
+        Rejete = 9,
+
+        /// <summary>
+        /// Erreur de télétransmission
+        /// </summary>
+        [EnumValueDescription("ErreurTeletransmission", 10)]
+        ErreurTeletransmission = 10,
+
+        /// <summary>
+        /// Télérèglement effectué
+        /// </summary>
+        [EnumValueDescription("Telereglee", 11)]
+        Telereglee = 11
     }
 }

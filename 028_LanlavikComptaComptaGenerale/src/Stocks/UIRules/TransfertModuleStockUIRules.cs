@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.UIRules
                     {
                         // CreationLigneStock throws EnumException for any type other than Magasin
                         // or EnCours.
-                        LigneStockInterop ligneStockInterop = CreationLigneStock(TypeMouvementStockAppro.Magasin, ligneMvtUI, compte, axe, ligneParamStock);
+                        LigneStockInterop ligneStockInterop = CreationLigneStock(TypeMouvementStockAppro.EnMagasin, ligneMvtUI, compte, axe, ligneParamStock);
                         //Eclatement de la ligne Stock par Activité
                         BusinessResult<List<LigneStockInterop>> resultatEclater = EclaterParActivite(ligneParamStock.EstEclateLigneStockMagasin, ligneStockInterop, axe, dicoActivite);
                         resultat.Merge(resultatEclater);
@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.UIRules
             decimal pourcentageValue;
             switch (typeMouvementStockAppro)
             {
-                case TypeMouvementStockAppro.Magasin:
+                case TypeMouvementStockAppro.EnMagasin:
                     // Percentages are stored on a 0 to 100 scale. For example, 25 becomes 0.25.
                     pourcentageValue = /*Valeurs en pourcents*/ ligneMvtUI.InfosMvtStockAppro.PourcentageEnMagasin.GetValueOrDefault() / 100;
 

@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				  && (tvaEnCours.TypeOperationTVA == null || !tvaEnCours.TypeOperationTVA.EstTvaAutoLiquidation)
 				  && estPrefSurVenteAEncaiss)
 			{
-				result.Value = FaitGenerateurTVA.SurEncaissement;
+				result.Value = FaitGenerateurTVA.Encaissement;
 			}
 			else
 			{
@@ -409,7 +409,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 			// and computed on receipts.
 			DeclarationTVA declarationTVA = new DeclarationTVA();
 			List<DeclarationTVA> listeDeclarationTVAOuverte = listDeclarationTVA.Where(
-				decl => decl.EtatDecl != EtatDeclarationTVA.Close && decl.EstCalculEncais).ToList();
+				decl => decl.EtatDecl != EtatDeclarationTVA.Cloturee && decl.EstCalculEncais).ToList();
 
 			if (!listeDeclarationTVAOuverte.IsNullOrEmpty())
 			{

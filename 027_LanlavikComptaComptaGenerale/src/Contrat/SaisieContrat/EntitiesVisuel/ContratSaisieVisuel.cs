@@ -123,5 +123,52 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel
         public List<ModalitePaiementLoyerVisuel> ModalitesPaiementLoyers { get; set; }
 
         public EnumCategorieVehicule CategorieVehicule { get; set; }
+
+        /// <summary>
+        /// Noms des propriétés, pour rattacher les violations aux champs de l'écran.
+        /// </summary>
+        public static class Propriete
+        {
+            public const string AmortissementsAnterieurs = nameof(ContratSaisieVisuel.AmortissementsAnterieurs);
+            public const string CoefficientSIGRetraite = nameof(ContratSaisieVisuel.CoefficientSIGRetraite);
+            public const string CompteContratId = nameof(ContratSaisieVisuel.CompteContratId);
+            public const string DateAcquisition = nameof(ContratSaisieVisuel.DateAcquisition);
+            public const string DateDebutAmortissement = nameof(ContratSaisieVisuel.DateDebutAmortissement);
+            public const string DateDebutPremierePeriodeLoyer = nameof(ContratSaisieVisuel.DateDebutPremierePeriodeLoyer);
+            public const string DateImmatriculation = nameof(ContratSaisieVisuel.DateImmatriculation);
+            public const string DatePremiereFacture = nameof(ContratSaisieVisuel.DatePremiereFacture);
+            public const string DatePremiereMiseCirculationVP = nameof(ContratSaisieVisuel.DatePremiereMiseCirculationVP);
+            public const string DateRachat = nameof(ContratSaisieVisuel.DateRachat);
+            public const string DateRealisation = nameof(ContratSaisieVisuel.DateRealisation);
+            public const string DateResiliation = nameof(ContratSaisieVisuel.DateResiliation);
+            public const string DenominationCommerciale = nameof(ContratSaisieVisuel.DenominationCommerciale);
+            public const string Etablissement = nameof(ContratSaisieVisuel.Etablissement);
+            public const string Genre = nameof(ContratSaisieVisuel.Genre);
+            public const string Groupe = nameof(ContratSaisieVisuel.Groupe);
+            public const string Immatriculation = nameof(ContratSaisieVisuel.Immatriculation);
+            public const string Libelle = nameof(ContratSaisieVisuel.Libelle);
+            public const string Marque = nameof(ContratSaisieVisuel.Marque);
+            public const string ModalitesPaiementLoyers = nameof(ContratSaisieVisuel.ModalitesPaiementLoyers);
+            public const string MontantAmortissement = nameof(ContratSaisieVisuel.MontantAmortissement);
+            public const string MontantOrigine = nameof(ContratSaisieVisuel.MontantOrigine);
+            public const string MontantOrigineOngletFinancement = "MontantOrigineOngletFinancement";
+            public const string MontantRachat = nameof(ContratSaisieVisuel.MontantRachat);
+            public const string MontantTVA = nameof(ContratSaisieVisuel.MontantTVA);
+            public const string MontantValeurLocativeTaxeFonciere = nameof(ContratSaisieVisuel.MontantValeurLocativeTaxeFonciere);
+            public const string NiveauCO2Emis = nameof(ContratSaisieVisuel.NiveauCO2Emis);
+            public const string NombreAnneeAmortissement = nameof(ContratSaisieVisuel.NombreAnneeAmortissement);
+            public const string NombreMoisAmortissement = nameof(ContratSaisieVisuel.NombreMoisAmortissement);
+            public const string NombrePeriodes = nameof(ContratSaisieVisuel.NombrePeriodes);
+            public const string Numero = nameof(ContratSaisieVisuel.Numero);
+            public const string NumeroOrdre = nameof(ContratSaisieVisuel.NumeroOrdre);
+            public const string OrganismeLoueur = nameof(ContratSaisieVisuel.OrganismeLoueur);
+            public const string Periodicite = nameof(ContratSaisieVisuel.Periodicite);
+            public const string PlafondAmortissementRetenuVP = nameof(ContratSaisieVisuel.PlafondAmortissementRetenuVP);
+            public const string PuissanceFiscale = nameof(ContratSaisieVisuel.PuissanceFiscale);
+            public const string SourceEnergie = nameof(ContratSaisieVisuel.SourceEnergie);
+            public const string TypeBien = nameof(ContratSaisieVisuel.TypeBien);
+            public const string TypeCarrosserie = nameof(ContratSaisieVisuel.TypeCarrosserie);
+            public const string TypeContrat = nameof(ContratSaisieVisuel.TypeContrat);
+        }
     }
 }

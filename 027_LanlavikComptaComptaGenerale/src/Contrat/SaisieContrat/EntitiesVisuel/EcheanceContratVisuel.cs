@@ -24,5 +24,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel
         public decimal MontantAssurance { get; set; }
         public decimal? MontantTVA { get; set; }
         public EnumStatutEcheanceContrat StatutEcheance { get; set; }
+
+        /// <summary>
+        /// Noms des propriétés, pour rattacher les violations aux champs de l'écran.
+        /// </summary>
+        public static class Propriete
+        {
+            public const string DateDebutPeriode = nameof(EcheanceContratVisuel.DateDebutPeriode);
+            public const string DateFacture = nameof(EcheanceContratVisuel.DateFacture);
+            public const string DateFinPeriode = nameof(EcheanceContratVisuel.DateFinPeriode);
+            public const string MontantAssurance = nameof(EcheanceContratVisuel.MontantAssurance);
+            public const string MontantLoyer = nameof(EcheanceContratVisuel.MontantLoyer);
+            public const string MontantPrestationAnnexe = nameof(EcheanceContratVisuel.MontantPrestationAnnexe);
+            public const string MontantTVA = nameof(EcheanceContratVisuel.MontantTVA);
+        }
     }
 }

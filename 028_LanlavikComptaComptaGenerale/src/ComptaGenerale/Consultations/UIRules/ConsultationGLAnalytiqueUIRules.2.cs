@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             else
             {
                 //recuperer les infos de quantite et PU,
-                if (ligneParamStocksApproGL.TypeVentilationStocks != TypeVentilationStocks.ParQte)
+                if (ligneParamStocksApproGL.TypeVentilationStocks != TypeVentilationStocks.ParQuantite)
                 {
                     res.Merge(DefinirQuantiteEtPUVentilation(ligneConsultationMvtUI, ecritureConsultationMvtUI, ligneParamStocksApproGL, consultationMvtUIIntegration));
                 }
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // When the split is not by quantity, a change of amount leaves the quantity and bases
             // as they are and only recomputes the unit price. When it is by quantity, the amount
             // is the base, so the shares are recomputed from it.
-            if (ligneParamStocksApproGL.TypeVentilationStocks != TypeVentilationStocks.ParQte)
+            if (ligneParamStocksApproGL.TypeVentilationStocks != TypeVentilationStocks.ParQuantite)
             {
                 //calcul du nouveau PU de ventilation
                 ligneConsultationMvtUI.InfosMvtStockAppro.PUVentilation = ConsultationMvtRules.ObtenirMontantPUMoyen(ligneConsultationMvtUI.InfosMvtStockAppro.QuantiteVentilation, ligneConsultationMvtUI.MontantDebit, ligneConsultationMvtUI.MontantCredit);
@@ -459,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 
                 ligneConsultationMvtUI.InfosMvtStockAppro.AssietteVentilation = assietteVentilation;
 
-                if (typeVentilationStocks != TypeVentilationStocks.ParQte)
+                if (typeVentilationStocks != TypeVentilationStocks.ParQuantite)
                 {
                     // In a split that is not by quantity, the summed base is the total quantity,
                     // so the unit price is worked out again from the merged amount.

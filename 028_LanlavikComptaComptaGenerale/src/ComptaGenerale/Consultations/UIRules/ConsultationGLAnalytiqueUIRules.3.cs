@@ -194,10 +194,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             {
                 switch (typeMouvementStockAppro)
                 {
-                    case TypeMouvementStockAppro.MvtEnCours:
+                    case TypeMouvementStockAppro.EnCours:
                         infosMvtStockApproUI.PourcentageEnCours = ComptaGeneraleRules.CalculerPourcentageAPartirMontant(infosMvtStockApproUI.AssietteEnCours, infosMvtStockApproUI.AssietteVentilation, NBDECIMALES_POURCVENTILATION, true);
                         break;
-                    case TypeMouvementStockAppro.MvtEnMagasin:
+                    case TypeMouvementStockAppro.EnMagasin:
                         infosMvtStockApproUI.PourcentageEnMagasin = ComptaGeneraleRules.CalculerPourcentageAPartirMontant(infosMvtStockApproUI.AssietteEnMagasin, infosMvtStockApproUI.AssietteVentilation, NBDECIMALES_POURCVENTILATION, true);
                         break;
                     default:
@@ -230,11 +230,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 
             switch (typeMouvementStockAppro)
             {
-                case TypeMouvementStockAppro.MvtEnCours:
+                case TypeMouvementStockAppro.EnCours:
                     infosMvtStockApproUI.AssietteEnCours = ConsultationGLAnalytiqueRules.CalculerAssiette(infosMvtStockApproUI.PourcentageEnCours, infosMvtStockApproUI.AssietteVentilation, typeVentilationStocks, nbDecimalesArrondiMontant);
                     break;
 
-                case TypeMouvementStockAppro.MvtEnMagasin:
+                case TypeMouvementStockAppro.EnMagasin:
                     infosMvtStockApproUI.AssietteEnMagasin = ConsultationGLAnalytiqueRules.CalculerAssiette(infosMvtStockApproUI.PourcentageEnMagasin, infosMvtStockApproUI.AssietteVentilation, typeVentilationStocks, nbDecimalesArrondiMontant);
                     break;
 
@@ -262,13 +262,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             BusinessResult businessResult = new BusinessResult();
 
             // Assiettes
-            if (ligneParamStocksApproGL.TypeVentilationStocks != TypeVentilationStocks.Montant)
+            if (ligneParamStocksApproGL.TypeVentilationStocks != TypeVentilationStocks.ParMontant)
             {
                 // Définir la quantité et le PU
                 businessResult.Merge(DefinirQuantiteEtPUVentilation(ligneConsultationMvtUI, ecritureConsultationMvtUI, ligneParamStocksApproGL, consultationMvtUIIntegration));
 
                 // Mettre à jour la ventilation en fonction de la nouvelle quantité
-                MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUI.InfosMvtStockAppro, TypeMouvementStockAppro.MvtEnMagasin, ligneParamStocksApproGL.TypeVentilationStocks, nbDecimalesArrondiMontant);
+                MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUI.InfosMvtStockAppro, TypeMouvementStockAppro.EnMagasin, ligneParamStocksApproGL.TypeVentilationStocks, nbDecimalesArrondiMontant);
             }
 
             return businessResult;
@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 
             switch (typeMouvementStockAppro)
             {
-                case TypeMouvementStockAppro.MvtEnCours:
+                case TypeMouvementStockAppro.EnCours:
                     if (ventilationEnMagasinEtEnCoursPepareParRapportAuTotal)
                     {
                         // The in-progress percentage the user just entered wins; stored is cut
@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                     }
                     break;
 
-                case TypeMouvementStockAppro.MvtEnMagasin:
+                case TypeMouvementStockAppro.EnMagasin:
                     if (ventilationEnMagasinEtEnCoursPepareParRapportAuTotal)
                     {
                         // The stored percentage the user just entered wins; in-progress is cut
@@ -328,11 +328,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         {
             switch (typeMouvementStockAppro)
             {
-                case TypeMouvementStockAppro.MvtEnCours:
+                case TypeMouvementStockAppro.EnCours:
                     infosMvtStockApproUI.AssietteEnMagasin = ConsultationGLAnalytiqueRules.CalculerAssiette(infosMvtStockApproUI.PourcentageEnMagasin, infosMvtStockApproUI.AssietteVentilation, typeVentilationStocks, nbDecimalesArrondiMontant);
                     break;
 
-                case TypeMouvementStockAppro.MvtEnMagasin:
+                case TypeMouvementStockAppro.EnMagasin:
                     infosMvtStockApproUI.AssietteEnCours = ConsultationGLAnalytiqueRules.CalculerAssiette(infosMvtStockApproUI.PourcentageEnCours, infosMvtStockApproUI.AssietteVentilation, typeVentilationStocks, nbDecimalesArrondiMontant);
                     break;
 
@@ -355,17 +355,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             {
                 // The edited share is passed first and the two other shares follow, so the helper
                 // treats the first one as the share that changed.
-                case TypeMouvementStockAppro.MvtEnCours:
+                case TypeMouvementStockAppro.EnCours:
                     VentilationStockRules.MettreAjourAffectationStock(estDiminutionVentilation, infosMvtStockApproUI.PourcentageEnCours, infosMvtStockApproUI.PourcentageEnMagasin, infosMvtStockApproUI.PourcentageConsomme,
                                                                         infosMvtStockApproUI.AffectationAnalytiqueEnCours.ListeAffectations, infosMvtStockApproUI.AffectationAnalytiqueEnMagasin.ListeAffectations, infosMvtStockApproUI.AffectationAnalytiqueConsomme.ListeAffectations);
                     break;
 
-                case TypeMouvementStockAppro.MvtEnMagasin:
+                case TypeMouvementStockAppro.EnMagasin:
                     VentilationStockRules.MettreAjourAffectationStock(estDiminutionVentilation, infosMvtStockApproUI.PourcentageEnMagasin, infosMvtStockApproUI.PourcentageEnCours, infosMvtStockApproUI.PourcentageConsomme, 
                                                                         infosMvtStockApproUI.AffectationAnalytiqueEnMagasin.ListeAffectations, infosMvtStockApproUI.AffectationAnalytiqueEnCours.ListeAffectations, infosMvtStockApproUI.AffectationAnalytiqueConsomme.ListeAffectations);
                     break;
 
-                case TypeMouvementStockAppro.MvtConsomme:
+                case TypeMouvementStockAppro.Consomme:
                     // Assignments are only copied into the consumed share when that share actually
                     // exists (more than 0).
                     if ((infosMvtStockApproUI.PourcentageConsomme != null) && (infosMvtStockApproUI.PourcentageConsomme.Value > 0m))
@@ -428,15 +428,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             {
                 // Clearing both shares and refreshing after each one leaves 100% on consumed,
                 // since consumed is always the remainder.
-                case TypeMouvementStockAppro.MvtConsomme:
+                case TypeMouvementStockAppro.Consomme:
                     infosMvtStockApproUI.PourcentageEnCours = null;
-                    ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(infosMvtStockApproUI, TypeMouvementStockAppro.MvtEnCours, typeVentilationStocks, nbDecimalesArrondiMontant);
+                    ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(infosMvtStockApproUI, TypeMouvementStockAppro.EnCours, typeVentilationStocks, nbDecimalesArrondiMontant);
 
                     infosMvtStockApproUI.PourcentageEnMagasin = null;
-                    ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(infosMvtStockApproUI, TypeMouvementStockAppro.MvtEnMagasin, typeVentilationStocks, nbDecimalesArrondiMontant);
+                    ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(infosMvtStockApproUI, TypeMouvementStockAppro.EnMagasin, typeVentilationStocks, nbDecimalesArrondiMontant);
                     break;
 
-                case TypeMouvementStockAppro.MvtEnCours:
+                case TypeMouvementStockAppro.EnCours:
                     // The share is set to 100 only when it is not already there, but the refresh
                     // runs either way so the bases are worked out again.
                     if (infosMvtStockApproUI.PourcentageEnCours != 100m)
@@ -445,15 +445,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                         // is reset to null and consumed becomes null.
                         infosMvtStockApproUI.PourcentageEnCours = cent;
                     }
-                    ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(infosMvtStockApproUI, TypeMouvementStockAppro.MvtEnCours, typeVentilationStocks, nbDecimalesArrondiMontant);
+                    ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(infosMvtStockApproUI, TypeMouvementStockAppro.EnCours, typeVentilationStocks, nbDecimalesArrondiMontant);
                     break;
 
-                case TypeMouvementStockAppro.MvtEnMagasin:
+                case TypeMouvementStockAppro.EnMagasin:
                     if (infosMvtStockApproUI.PourcentageEnMagasin != 100m)
                     {
                         infosMvtStockApproUI.PourcentageEnMagasin = cent;
                     }
-                    ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(infosMvtStockApproUI, TypeMouvementStockAppro.MvtEnMagasin, typeVentilationStocks, nbDecimalesArrondiMontant);
+                    ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(infosMvtStockApproUI, TypeMouvementStockAppro.EnMagasin, typeVentilationStocks, nbDecimalesArrondiMontant);
                     break;
 
                 default:
@@ -474,15 +474,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // Récupérer les affectations si > 0
             switch (typeMouvementStockAppro)
             {
-                case TypeMouvementStockAppro.MvtEnCours:
+                case TypeMouvementStockAppro.EnCours:
                     RecopierVentilationLignePrecedenteMvtEnCours(ligneConsultationMvtUI, ligneConsultationMvtUIPrec, typeMouvementStockAppro, typeVentilationStocks, nbDecimalesArrondiMontant);
                     break;
 
-                case TypeMouvementStockAppro.MvtEnMagasin:
+                case TypeMouvementStockAppro.EnMagasin:
                     RecopierVentilationLignePrecedenteMvtEnMagasin(ligneConsultationMvtUI, ligneConsultationMvtUIPrec, typeMouvementStockAppro, typeVentilationStocks, nbDecimalesArrondiMontant);
                     break;
 
-                case TypeMouvementStockAppro.MvtConsomme:
+                case TypeMouvementStockAppro.Consomme:
                     RecopierVentilationLignePrecedenteMvtConsomme(ligneConsultationMvtUI, ligneConsultationMvtUIPrec);
                     break;
             }

@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
       decimal? assiette = ligneAffectation.DonneeAffectation.Quantite1;
       if (ligneParamStocksApproGL != null)
       {
-        if (ligneParamStocksApproGL.TypeVentilationStocks == Stocks.Enumerations.TypeVentilationStocks.Montant)
+        if (ligneParamStocksApproGL.TypeVentilationStocks == Stocks.Enumerations.TypeVentilationStocks.ParMontant)
         {
           assiette = ligneAffectation.DonneeAffectation.Montant;
         }

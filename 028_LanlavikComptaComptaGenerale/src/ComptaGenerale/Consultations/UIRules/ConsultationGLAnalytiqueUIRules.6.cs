@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 		/// <returns>A list of ILigneAffectationAnalytique.</returns>
 		public static IEnumerable<ILigneAffectationAnalytique> RechercherAffectAnaEnMagasin(LigneConsultationMvtUI ligneMvtUI, Axe axeRecherche)
 		{
-			return RechercherAffectationsAnalytiquesMvtUI(TypeMouvementStockAppro.MvtEnMagasin, ligneMvtUI, axeRecherche);
+			return RechercherAffectationsAnalytiquesMvtUI(TypeMouvementStockAppro.EnMagasin, ligneMvtUI, axeRecherche);
 		}
 
 		/// <summary>
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 		/// <returns>A list of ILigneAffectationAnalytique.</returns>
 		public static IEnumerable<ILigneAffectationAnalytique> RechercherAffectAnaEnCours(LigneConsultationMvtUI ligneMvtUI, Axe axeRecherche)
 		{
-			return RechercherAffectationsAnalytiquesMvtUI(TypeMouvementStockAppro.MvtEnCours, ligneMvtUI, axeRecherche);
+			return RechercherAffectationsAnalytiquesMvtUI(TypeMouvementStockAppro.EnCours, ligneMvtUI, axeRecherche);
 		}
 
 		/// <summary>
@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			List<InfosMvtStockApproUI> listeInfosMvtStockApproFusion = ligneMvtFusion.ListeLigneFusionnee.Select(l => l.InfosMvtStockAppro).ToList();
 
 			// Affectations de consommation
-			resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.MvtConso, listeActivitesAffectables, nbDecimalesArrondiMontant);
+			resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.Consomme, listeActivitesAffectables, nbDecimalesArrondiMontant);
 			result.Merge(resultAffectation);
 			if (result.IsSuccess)
 			{
@@ -309,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			if (result.IsSuccess)
 			{
 				// Affectations de stock en magasin
-				resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.MvtEnMagasin, listeActivitesAffectables, nbDecimalesArrondiMontant);
+				resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.EnMagasin, listeActivitesAffectables, nbDecimalesArrondiMontant);
 				result.Merge(resultAffectation);
 				if (result.IsSuccess)
 				{
@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			if (result.IsSuccess)
 			{
 				// Affectations de stock en cours
-				resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.MvtEnCours, listeActivitesAffectables, nbDecimalesArrondiMontant);
+				resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.EnCours, listeActivitesAffectables, nbDecimalesArrondiMontant);
 				result.Merge(resultAffectation);
 				if (result.IsSuccess)
 				{

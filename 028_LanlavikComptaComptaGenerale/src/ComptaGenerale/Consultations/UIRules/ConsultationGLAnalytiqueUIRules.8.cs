@@ -414,7 +414,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         /// </summary>
         private static TypeAutreDonneeCpt? InternalObtenirQuantiteSaisieMouvementLibre(LigneParamStocksApproGL ligneParamStocksApproGL, Compte compte)
         {
-            if (ligneParamStocksApproGL.TypeVentilationStocks == TypeVentilationStocks.UneQuantite)
+            if (ligneParamStocksApproGL.TypeVentilationStocks == TypeVentilationStocks.ParQuantite)
             {
                 CompteDonneeExtraCompta qte = CompteRules.ObtenirCptDonneeExtraCompta(compte, TypeAutreDonneeCpt.Quantite1);
                 if (qte != null && qte.EstSaisie)

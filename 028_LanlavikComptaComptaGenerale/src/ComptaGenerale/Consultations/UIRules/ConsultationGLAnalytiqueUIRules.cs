@@ -327,7 +327,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             }
             // The quantity allocation column is hidden when stock is allocated by amount; Aucune
             // and Quantite both show it.
-            if (ligneParamStocksApproGL.TypeVentilationStocks == TypeVentilationStocks.Montant)
+            if (ligneParamStocksApproGL.TypeVentilationStocks == TypeVentilationStocks.ParMontant)
             {
                 return false;
             }
@@ -377,7 +377,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         /// <returns>Le libellé de l'entete à ajouter</returns>
         private static string ObtenirLibelleEnteteAssiette(LigneParamStocksApproGL ligneParamStocksApproGL)
         {
-            if (ligneParamStocksApproGL.TypeVentilationStocks == TypeVentilationStocks.Montant)
+            if (ligneParamStocksApproGL.TypeVentilationStocks == TypeVentilationStocks.ParMontant)
             {
                 return ObtenirResourceConsultation("EnteteAssietteMontant");
             }
@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             LigneParamStocksApproGL ligneParamStocksApproGL, string typeDossier)
         {
             // Amount allocation uses amount tooltips; every other type uses quantity tooltips.
-            if (ligneParamStocksApproGL.TypeVentilationStocks == TypeVentilationStocks.Montant)
+            if (ligneParamStocksApproGL.TypeVentilationStocks == TypeVentilationStocks.ParMontant)
             {
                 paramVisuelConsultationMvtUI.InfoBulleAssietteEnMagasin = ObtenirResourceConsultation("InfoBulleAssietteMontantEnMagasin");
                 paramVisuelConsultationMvtUI.InfoBulleAssietteConsomme = ObtenirResourceConsultation("InfoBulleAssietteMontantConsomme");
@@ -518,12 +518,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // decimals; an unknown type returns null.
             switch (typeVentilationStocks)
             {
-                case TypeVentilationStocks.Montant:
+                case TypeVentilationStocks.ParMontant:
                     resultat = FormatsHelper.AjouterDecimalesDansFormatText(FormatsHelper.FormatTextMontantPartieEntiere
                         , nbDecimalesArrondiMontant);
                     break;
-                case TypeVentilationStocks.Aucune:
-                case TypeVentilationStocks.Quantite:
+                case TypeVentilationStocks.Indefini:
+                case TypeVentilationStocks.ParQuantite:
                     resultat = FormatsHelper.AjouterDecimalesDansFormatText(FormatsHelper.FormatTextMontantPartieEntiere
                         , 4);
                     break;

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // known types throws InvalidEnumArgumentException rather than returning an empty list.
             switch (typeMvtStockAppro)
             {
-                case TypeMouvementStockAppro.Consommation:
+                case TypeMouvementStockAppro.Consomme:
                     return infosMvtStockUI.AffectationAnalytiqueConsomme.ListeAffectations;
                 case TypeMouvementStockAppro.EnCours:
                     return infosMvtStockUI.AffectationAnalytiqueEnCours.ListeAffectations;
@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // and an unknown type throws.
             switch (typeMvtStockAppro)
             {
-                case TypeMouvementStockAppro.Consommation:
+                case TypeMouvementStockAppro.Consomme:
                     return infosMvtStockUI.AssietteConsomme;
                 case TypeMouvementStockAppro.EnCours:
                     return infosMvtStockUI.AssietteEnCours;
@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // methods above.
             switch (typeMvtStockAppro)
             {
-                case TypeMouvementStockAppro.Consommation:
+                case TypeMouvementStockAppro.Consomme:
                     return infosMvtStockUI.PourcentageConsomme;
                 case TypeMouvementStockAppro.EnCours:
                     return infosMvtStockUI.PourcentageEnCours;

@@ -35,13 +35,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
         {
             return etatGenerationEDISOAPDTO switch
             {
-                EtatGenerationEDISOAPDTO.AGenerer => EtatGenerationEDIUI.AGenerer,
-                EtatGenerationEDISOAPDTO.EnCours => EtatGenerationEDIUI.EnCours,
-                EtatGenerationEDISOAPDTO.EnErreur => EtatGenerationEDIUI.EnErreur,
-                EtatGenerationEDISOAPDTO.Genere => EtatGenerationEDIUI.Genere,
+                EtatGenerationEDISOAPDTO.AGenerer => EtatGenerationEDIUI.GenerationDemandee,
+                EtatGenerationEDISOAPDTO.EnCours => EtatGenerationEDIUI.GenerationEnCours,
+                EtatGenerationEDISOAPDTO.EnErreur => EtatGenerationEDIUI.Erreur,
+                EtatGenerationEDISOAPDTO.Genere => EtatGenerationEDIUI.FichierGenere,
                 EtatGenerationEDISOAPDTO.Transmis => EtatGenerationEDIUI.Transmis,
-                EtatGenerationEDISOAPDTO.Telecharge => EtatGenerationEDIUI.Telecharge,
-                _ => EtatGenerationEDIUI.AGenerer,
+                EtatGenerationEDISOAPDTO.Telecharge => EtatGenerationEDIUI.FichierRecupere,
+                _ => EtatGenerationEDIUI.GenerationDemandee,
             };
         }
     }

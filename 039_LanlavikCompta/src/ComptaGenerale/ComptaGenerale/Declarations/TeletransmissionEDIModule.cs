@@ -454,7 +454,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
                 {
                     // La demande n'existe pas on crée une nouvelle demande temporaire
                     // Cette demande sera rendue persistante que si l'utilisateur génère la liasse avec LancerGenerationFichierEDICommand
-                    liste.Add(new DemandeGenerationEDIUI(Guid.NewGuid(), Guid.NewGuid(), declaration.Code, EtatGenerationEDIUI.SansDemande, DateTime.Now, null, new List<DemandeGenerationEDIParDestinataireUI>(), null, Guid.NewGuid()));
+                    liste.Add(new DemandeGenerationEDIUI(Guid.NewGuid(), Guid.NewGuid(), declaration.Code, EtatGenerationEDIUI.NonGenere, DateTime.Now, null, new List<DemandeGenerationEDIParDestinataireUI>(), null, Guid.NewGuid()));
                 }
             }
             if (this.CheckBusinessResult(result))
@@ -487,7 +487,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
                     this.LiasseSelectionne = e.NewCurrentItem.CodeLiasse;
 
                     // Chargement des demandes pour destinataire (enfants)
-                    if (e.NewCurrentItem.EtatGeneration != EtatGenerationEDIUI.SansDemande)
+                    if (e.NewCurrentItem.EtatGeneration != EtatGenerationEDIUI.NonGenere)
                     {
                         BusinessResult<List<DemandePourDestinataireSOAPDTO>> result = ServiceProviderHelper<IEDISOAPContract>.Instance.ObtenirDemandePourDestinataireEnfants(UIContext.DefaultContext.DossierId, e.NewCurrentItem.Id);
                         if (this.CheckBusinessResult(result))
@@ -568,7 +568,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
             // An existing request is replaced: after confirmation the old one is cancelled, then a
             // new one is prepared. If the user declines, nothing is sent, but the grid is still
             // reloaded.
-            if (e.EntityView.CurrentItems.CurrentItem.EtatGeneration != EtatGenerationEDIUI.SansDemande)
+            if (e.EntityView.CurrentItems.CurrentItem.EtatGeneration != EtatGenerationEDIUI.NonGenere)
             {
                 if (DialogBox.ShowMessage(ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Declarations.TeletransmissionEDIForm.DemandeRemplacementGeneration"), MessageBoxButton.YesNo, DialogResult.Yes) == MessageBoxResult.Yes)
                 {

@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     /// <summary>
     /// Champs statique de bas niveau
     /// </summary>
-    public static readonly ViewValueProperty<AffectationLotCodeTVAModule, ChoixAvecCodeTVA> FiltreAvecCodeTVAProperty = new ViewValueProperty<AffectationLotCodeTVAModule, ChoixAvecCodeTVA>("FiltreAvecCodeTVA", ChoixAvecCodeTVA.SansCodeTVA);
+    public static readonly ViewValueProperty<AffectationLotCodeTVAModule, ChoixAvecCodeTVA> FiltreAvecCodeTVAProperty = new ViewValueProperty<AffectationLotCodeTVAModule, ChoixAvecCodeTVA>("FiltreAvecCodeTVA", ChoixAvecCodeTVA.Sans);
 
     /// <summary>
     /// Champs statique de bas niveau
@@ -299,11 +299,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         List<DeclarationTVATiersMvtDetailUI> mvtAAficher = null;
         // An unrecognised filter value shows every candidate. The default filter shows lines
         // without a tax code.
-        if (this.FiltreAvecCodeTVA == ChoixAvecCodeTVA.SansCodeTVA)
+        if (this.FiltreAvecCodeTVA == ChoixAvecCodeTVA.Sans)
         {
           mvtAAficher = this._mouvementsCandidats.Where(mvt => mvt.TVAId.HasValue == false).ToList();
         }
-        else if (this.FiltreAvecCodeTVA == ChoixAvecCodeTVA.AvecCodeTVA)
+        else if (this.FiltreAvecCodeTVA == ChoixAvecCodeTVA.Avec)
         {
           mvtAAficher = this._mouvementsCandidats.Where(mvt => mvt.TVAId.HasValue == true).ToList();
         }

@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
                         // A code whose trigger event is missing or is not payment-based is not
                         // rejected outright. The user is asked to confirm, and answering No
                         // cancels the proposed value.
-                        if (!result.Value.FaitGenerateurTVA.HasValue || result.Value.FaitGenerateurTVA.Value != FaitGenerateurTVA.TVAEncaissement)
+                        if (!result.Value.FaitGenerateurTVA.HasValue || result.Value.FaitGenerateurTVA.Value != FaitGenerateurTVA.Encaissement)
                         {
                             // Si on à une Taxe autre qu'encaissement on confirme 
                             if (DialogBox.ShowMessage(Cst_ResourcesContext + Cst_ConfirmerCodePasEncaiss, MessageBoxButton.YesNo) == MessageBoxResult.No)
@@ -303,18 +303,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
                             }
                             else
                             {
-                                e.EntityView.CompteType = TypeCompteNonAffecte.Divers;
+                                e.EntityView.CompteType = TypeCompteNonAffecte.Autre;
                             }
                         }
                         else
                         {
-                            e.EntityView.CompteType = TypeCompteNonAffecte.Divers;
+                            e.EntityView.CompteType = TypeCompteNonAffecte.Autre;
                         }
                     }
                 }
                 else
                 {
-                    e.EntityView.CompteType = TypeCompteNonAffecte.Divers;
+                    e.EntityView.CompteType = TypeCompteNonAffecte.Autre;
                 }
             }
             // With no VAT id the code is cleared. When a VAT id is set but its load fails, the
@@ -628,7 +628,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
                 }
                 if (br.IsSuccess)
                 {
-                    atLeastOneAccountUpdated |= module.AffecterCodeTauxTvaACptNonAffectes(br, TypeCompteNonAffecte.Divers, module.Filtres.TvaIdAutres, module.Filtres.TvaTauxAutres);
+                    atLeastOneAccountUpdated |= module.AffecterCodeTauxTvaACptNonAffectes(br, TypeCompteNonAffecte.Autre, module.Filtres.TvaIdAutres, module.Filtres.TvaTauxAutres);
                 }
                 // The single '&' makes CheckBusinessResult run even when no account was updated,
                 // so errors are still reported. The recalculation runs only when the result passes

@@ -28,19 +28,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // A code is required only when at least one selected account of this type exists;
             // unselected accounts of the type never trigger the error.
-            if (listeCptsNonAfectes.Any(i => i.CompteType == TypeCompteNonAffecte.Ventes && i.IsSelected))
+            if (listeCptsNonAfectes.Any(i => i.CompteType == TypeCompteNonAffecte.Client && i.IsSelected))
                 if (!filtre.TvaIdClients.HasValue)
                     result.AddError(() => filtre.TvaIdClients, BusinessErrorKindsCompta.TVA.SelectionnerCodeTva, TVAErrorsCodes.SelectionnerCodeTva);
 
             // Same rule for purchase accounts, checked independently of the sales check so both
             // errors can be reported together.
-            if (listeCptsNonAfectes.Any(i => i.CompteType == TypeCompteNonAffecte.Achats && i.IsSelected))
+            if (listeCptsNonAfectes.Any(i => i.CompteType == TypeCompteNonAffecte.Fournisseur && i.IsSelected))
                 if (!filtre.TvaIdFournisseurs.HasValue)
                     result.AddError(() => filtre.TvaIdFournisseurs, BusinessErrorKindsCompta.TVA.SelectionnerCodeTva, TVAErrorsCodes.SelectionnerCodeTva);
 
             // Same rule for the remaining account type, tied to its own filter field so the error
             // is attached to that field.
-            if (listeCptsNonAfectes.Any(i => i.CompteType == TypeCompteNonAffecte.Autres && i.IsSelected))
+            if (listeCptsNonAfectes.Any(i => i.CompteType == TypeCompteNonAffecte.Autre && i.IsSelected))
                 if (!filtre.TvaIdAutres.HasValue)
                     result.AddError(() => filtre.TvaIdAutres, BusinessErrorKindsCompta.TVA.SelectionnerCodeTva, TVAErrorsCodes.SelectionnerCodeTva);
 

@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // Flat-rate and manual modes cannot start from an existing matching and always exclude
             // opening balances.
-            if (e.CurrentValue == ModeCalculDeclarationTVA.Forfaitaire || e.CurrentValue == ModeCalculDeclarationTVA.SaisieManuelle)
+            if (e.CurrentValue == ModeCalculDeclarationTVA.Forfaitaire || e.CurrentValue == ModeCalculDeclarationTVA.Manuel)
             {
                 this.CurrentItems.CurrentItem.EstCalculAPartirPtageExistant = false;
                 this.CurrentItems.CurrentItem.EstANouveauxExclus = true;
@@ -1235,7 +1235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                     preferences.Value.TVAVenteEncaissement.GetValueOrDefault(),
                                                     tva.TypeOperationTVA.NecessiteCodeAutoLiquidation,
                                                     module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier,
-                                                    (module.TypeExigibiliteTVADossierPermanent.Value == TypeExigibiliteTVA.TVASurEncaissement),
+                                                    (module.TypeExigibiliteTVADossierPermanent.Value == TypeExigibiliteTVA.Encaissement),
                                                     natureOperationTVA.Value.EstConcerneParOptDebit,
                                                     natureOperationTVA.Value.ListNatureOperationTypeDossierFaitTVA
                                                     );
@@ -1529,7 +1529,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     // Entete is ORed in as a neutral value when amounts are hidden, so the level
                     // is Entete|Acompte, or Entete|Acompte|Montants when the amount details are
                     // shown.
-                    NiveauContenuDeclarationTVA niveauContenu = NiveauContenuDeclarationTVA.Entete | NiveauContenuDeclarationTVA.Acompte | (this.EstDetailMontantsVisible ? NiveauContenuDeclarationTVA.Montants : NiveauContenuDeclarationTVA.Entete);
+                    NiveauContenuDeclarationTVA niveauContenu = NiveauContenuDeclarationTVA.Entete | NiveauContenuDeclarationTVA.Acomptes | (this.EstDetailMontantsVisible ? NiveauContenuDeclarationTVA.Montants : NiveauContenuDeclarationTVA.Entete);
                     DeclarationTVA declarationTvaChargee = null;
 
                     // Chargement des canceaux de la déclaration
@@ -1768,7 +1768,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 declarationView.SetValueWithoutEdit(DeclarationTVAView.EstControleMouvementOkProperty, declarationChargee.EstControleMouvementOk);
                 declarationView.SetValueWithoutEdit(DeclarationTVAView.EcriRegulEncaisIdProperty, declarationChargee.EcriRegulEncaisId);
 
-                if ((niveauContenuCharge & NiveauContenuDeclarationTVA.Acompte) == NiveauContenuDeclarationTVA.Acompte)
+                if ((niveauContenuCharge & NiveauContenuDeclarationTVA.Acomptes) == NiveauContenuDeclarationTVA.Acomptes)
                 {
                     // Prepayments are shown sorted by date, and an empty list replaces null.
                     declarationView.SetValueWithoutEdit(DeclarationTVAView.ListeAcompteProperty, declarationChargee.ListeAcompte == null ? new List<AcompteTVA>() : declarationChargee.ListeAcompte.OrderBy(e => e.DtAcompte).ToList());

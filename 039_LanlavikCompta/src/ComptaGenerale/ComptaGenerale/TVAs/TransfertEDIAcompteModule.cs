@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             try
             {
                 // On charge la dclaration TVA avec le contenu nccessaire l'affichage
-                BusinessResult<DeclarationTVA> responseDeclaTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(contexte.Parametre.DeclarationTVA.DossierId, contexte.Parametre.DeclarationTVA.Id, NiveauContenuDeclarationTVA.CptBancaire);
+                BusinessResult<DeclarationTVA> responseDeclaTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(contexte.Parametre.DeclarationTVA.DossierId, contexte.Parametre.DeclarationTVA.Id, NiveauContenuDeclarationTVA.ComptesBancaires);
                 // Failures are merged into one result; each later step runs only while the result
                 // is still a success.
                 result.Merge(responseDeclaTVA);

@@ -17,6 +17,42 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// Generer
         /// </summary>
         [EnumValueDescription("Genere", 1)]
-        Genere = 1
+        Genere = 1,
+
+        /// <summary>
+        /// Envoi à préparer
+        /// </summary>
+        [EnumValueDescription("APreparer", 2)]
+        APreparer = 2,
+
+        /// <summary>
+        /// Envoi en brouillon
+        /// </summary>
+        [EnumValueDescription("Draft", 3)]
+        Draft = 3,
+
+        /// <summary>
+        /// Envoi en cours
+        /// </summary>
+        [EnumValueDescription("EnCours", 4)]
+        EnCours = 4,
+
+        /// <summary>
+        /// Déclaration envoyée
+        /// </summary>
+        [EnumValueDescription("Envoyee", 5)]
+        Envoyee = 5,
+
+        /// <summary>
+        /// Déclaration non envoyée
+        /// </summary>
+        [EnumValueDescription("NonEnvoyee", 6)]
+        NonEnvoyee = 6,
+
+        /// <summary>
+        /// Envoi pris en compte
+        /// </summary>
+        [EnumValueDescription("PriseEnCompte", 7)]
+        PriseEnCompte = 7
     }
 }

@@ -18,6 +18,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// FaitGenerateurTVA Encaissement
         /// </summary>
         [EnumValueDescription("Encaissement", 1)]
-        Encaissement = 1
+        Encaissement = 1,
+
+        /// <summary>
+        /// Fait générateur non défini
+        /// </summary>
+        [EnumValueDescription("NonDefini", 2)]
+        NonDefini = 2
     }
 }

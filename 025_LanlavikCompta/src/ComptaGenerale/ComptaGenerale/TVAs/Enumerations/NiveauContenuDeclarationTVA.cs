@@ -36,6 +36,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// <summary>
         /// Niveau de contenu Déclaration TVA Comptes bancaires
         /// </summary>
-        ComptesBancaires = 32
+        ComptesBancaires = 32,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA En-tête
+        /// </summary>
+        Entete = 64,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA Montants
+        /// </summary>
+        Montants = 128
     }
 }

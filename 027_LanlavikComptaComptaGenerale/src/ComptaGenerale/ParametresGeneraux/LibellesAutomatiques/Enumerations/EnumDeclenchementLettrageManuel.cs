@@ -47,6 +47,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         /// Indique que le User a pour but de créer un nouveau libelle automatique entre plusieurs sociétés sur le critère 'Libelle' (rubrique transactionnelle).
         /// </summary>
         [EnumValueDescription("TransfertLibelle", 2)]
-        TransfertLibelle = 2
+        TransfertLibelle = 2,
+
+        /// <summary>
+        /// Indique que le User a pour but de modifier un libelle automatique existant.
+        /// </summary>
+        [EnumValueDescription("Modification", 3)]
+        Modification = 3
     }
 }

@@ -265,7 +265,7 @@ public class DemandeGenerationEDIParDestinataireUIView : EntityViewBase<DemandeG
             this.SetValueWithoutEdit(DateDerniereMiseAJourProperty, resultatRafraichissement.Value.DateDerniereMiseAJour);
             this.SetValueWithoutEdit(ReferenceIdProperty, resultatRafraichissement.Value.ReferenceId);
             // Any state other than in-progress counts as finished, including rejection.
-            demandeFinalisee = this.EtatGeneration != EtatGenerationEDIUI.EnCoursDeGeneration;
+            demandeFinalisee = this.EtatGeneration != EtatGenerationEDIUI.GenerationEnCours;
         }
 
         // The violations are cleared before the check, so none of them reach CheckBusinessResult.

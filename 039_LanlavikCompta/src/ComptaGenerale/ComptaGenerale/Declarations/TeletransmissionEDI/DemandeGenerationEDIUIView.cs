@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Teletransmi
         private static void RafraichirDemandeCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<DemandeGenerationEDIUIView> e)
         {
             e.CanExecute = false;
-            e.CanExecute = !e.EntityView.Id.IsNullOrEmpty() && e.EntityView.EtatGeneration != EtatGenerationEDIUI.Teletransmise && e.EntityView.EtatGeneration != EtatGenerationEDIUI.Telereglee && e.EntityView.EtatGeneration != EtatGenerationEDIUI.ErreurTeletransmission;
+            e.CanExecute = !e.EntityView.Id.IsNullOrEmpty() && e.EntityView.EtatGeneration != EtatGenerationEDIUI.Transmis && e.EntityView.EtatGeneration != EtatGenerationEDIUI.Telereglee && e.EntityView.EtatGeneration != EtatGenerationEDIUI.ErreurTeletransmission;
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Teletransmi
             bool resultat = true;
             foreach (DemandeGenerationEDIParDestinataireUIView declaration in e.EntityView.ListeDeclarationDestinataire)
             {
-                if (declaration.EtatGeneration != EtatGenerationEDIUI.Teletransmise && declaration.EtatGeneration != EtatGenerationEDIUI.Telereglee && declaration.EtatGeneration != EtatGenerationEDIUI.ErreurTeletransmission)
+                if (declaration.EtatGeneration != EtatGenerationEDIUI.Transmis && declaration.EtatGeneration != EtatGenerationEDIUI.Telereglee && declaration.EtatGeneration != EtatGenerationEDIUI.ErreurTeletransmission)
                 {
                     resultat &= declaration.RafraichirDemande();
                 }

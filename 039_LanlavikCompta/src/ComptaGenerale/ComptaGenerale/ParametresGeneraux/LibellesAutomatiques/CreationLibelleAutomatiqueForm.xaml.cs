@@ -10,6 +10,7 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using LanlavikProgiciel = Lanlavik.Progiciel;
 using Lanlavik.Windows;
+using Lanlavik.Progiciel.Windows;
 using Lanlavik.Rights;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;

@@ -215,13 +215,13 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libe
 
                     // When an existing rule is opened in Creation mode, the new entity is marked
                     // as not recordable.
-                    if (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation)
+                    if (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere)
                     {
                         estAccessibleSansModeEdition = false;
                     }
                 }
                 //Cas d'une création d'un critère en plus d'un libellé
-                else if (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation)
+                else if (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere)
                 {
                     e.NewEntity.EstCritereReconnaissance = true;
                     e.NewEntity.EstLibelleSaisie = false;
@@ -250,7 +250,7 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libe
             LibelleAutomatique libelleLibelleAutomatique = TransformeLibelleUIEnLibelle(RecupLibelleFinal(CurrentEntity));
 
             // Dans le cadre d'une modification d'un libellé automatique
-            if (_parametreLibelleAutomatiqueUI.ModeUtilisationForm != ModeCreationLibelleAutomatique.Creation)
+            if (_parametreLibelleAutomatiqueUI.ModeUtilisationForm != ModeCreationLibelleAutomatique.ParametrageCritere)
             {
                 BusinessResult result = ServiceProviderHelper<ILibelleAutomatiqueService>.Instance.EnregistrerLibelleAutomatique(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, libelleLibelleAutomatique);
                 if (CheckBusinessResult(result))
@@ -555,7 +555,7 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libe
 
 
             //Libellé de reconnaissance
-            bool estLibReconnaissanceActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstLibReconnaissanceActif);
+            bool estLibReconnaissanceActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstLibReconnaissanceActif);
             // The null check stops Trim from throwing when the recognition label was never
             // entered.
             if (estLibReconnaissanceActif && currentEntity.LibelleReconnaissance != null)
@@ -564,77 +564,77 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libe
             }
 
             //Code operation
-            bool estCodeOperationActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstCodeOperationActif);
+            bool estCodeOperationActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstCodeOperationActif);
             if (estCodeOperationActif)
             {
                 libelleEnregistrer.CodeOperation = currentEntity.CodeOperation;
             }
 
             // Code Operation SEPA
-            bool estCodeOperationSEPAActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstCodeOperationSEPAActif);
+            bool estCodeOperationSEPAActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstCodeOperationSEPAActif);
             if (estCodeOperationSEPAActif)
             {
                 libelleEnregistrer.CodeOperationSEPA = currentEntity.CodeOperationSEPA;
             }
 
             //Code Etablissement
-            bool estCodeEtablissementActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstCodeEtablissementActif);
+            bool estCodeEtablissementActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstCodeEtablissementActif);
             if (estCodeEtablissementActif)
             {
                 libelleEnregistrer.CodeEtablissement = currentEntity.CodeEtablissement;
             }
 
             //Numero opération            
-            bool estNumeroOperationActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstNumeroOperationActif);
+            bool estNumeroOperationActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstNumeroOperationActif);
             if (estNumeroOperationActif)
             {
                 libelleEnregistrer.NumeroOperation = currentEntity.NumeroOperation;
             }
 
             //Sens Saisie
-            bool estSensSaisieActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstSensSaisieActif);
+            bool estSensSaisieActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstSensSaisieActif);
             if (estSensSaisieActif)
             {
                 libelleEnregistrer.SensSaisie = currentEntity.SensSaisie;
             }
 
             //Montant Maxi
-            bool estMontantMaxiActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstMontantMaxiActif);
+            bool estMontantMaxiActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstMontantMaxiActif);
             if (estMontantMaxiActif)
             {
                 libelleEnregistrer.MontantMaxi = currentEntity.MontantMaxi;
             }
 
             //Montant Mini
-            bool estMontantMiniActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstMontantMiniActif);
+            bool estMontantMiniActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstMontantMiniActif);
             if (estMontantMiniActif)
             {
                 libelleEnregistrer.MontantMini = currentEntity.MontantMini;
             }
 
             //Compte de tresorerie
-            bool estCptTresorieActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstCodeCptTresorerieActif);
+            bool estCptTresorieActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstCodeCptTresorerieActif);
             if (estCptTresorieActif)
             {
                 libelleEnregistrer.CodeCptTresorerie = currentEntity.CodeCptTresorerie;
             }
 
             //Numero compte autres journaux
-            bool estCptAutresJournauxActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstCodeCptAutresJournauxActif);
+            bool estCptAutresJournauxActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstCodeCptAutresJournauxActif);
             if (estCptAutresJournauxActif)
             {
                 libelleEnregistrer.CodeCptAutresJournaux = currentEntity.CodeCptAutresJournaux;
             }
 
             //Libelle mouvement
-            bool estLibelleMouvementJournal = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstLibMouvementActif);
+            bool estLibelleMouvementJournal = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstLibMouvementActif);
             if (estLibelleMouvementJournal)
             {
                 libelleEnregistrer.LibelleMouvement = currentEntity.LibelleMouvement;
             }
 
             //Numéro mouvement
-            bool estNumeroMouvementActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstNumeroMouvementActif);
+            bool estNumeroMouvementActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstNumeroMouvementActif);
             if (estNumeroMouvementActif)
             {
                 libelleEnregistrer.NumeroMouvement = currentEntity.NumeroMouvement;
@@ -642,40 +642,40 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libe
             // This flag is always copied, with no activation check and whatever the mode.
             libelleEnregistrer.EstAlimentationCommentaireEcritureActif = currentEntity.EstAlimentationCommentaireEcritureActif;
             // Catégorie détectée
-            bool estCategorieDetecteeIdActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstCategorieDetecteeIdActif);
+            bool estCategorieDetecteeIdActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstCategorieDetecteeIdActif);
             if (estCategorieDetecteeIdActif)
             {
                 libelleEnregistrer.CategorieDetecteeId = currentEntity.CategorieDetecteeId;
             }
             // Catégorie alimentée
-            bool estCategorieAlimenteeIdActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstCategorieAlimenteeIdActif);
+            bool estCategorieAlimenteeIdActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstCategorieAlimenteeIdActif);
             if (estCategorieAlimenteeIdActif)
             {
                 libelleEnregistrer.CategorieAlimenteeId = currentEntity.CategorieAlimenteeId;
             }
 
             // Compte engagement
-            bool estCompteEngagementActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstCompteEngagementActif);
+            bool estCompteEngagementActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstCompteEngagementActif);
             if (estCompteEngagementActif)
             {
                 libelleEnregistrer.CompteEngagement = currentEntity.CompteEngagement;
             }
 
             // Type libellé
-            bool estTypeLibelleActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstTypeLibelleActif);
+            bool estTypeLibelleActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstTypeLibelleActif);
             if (estTypeLibelleActif)
             {
                 libelleEnregistrer.TypeLibelle = currentEntity.TypeLibelle;
             }
             // Code journal
-            bool estCodeJournalActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation || currentEntity.EstCodeJournalActif);
+            bool estCodeJournalActif = (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere || currentEntity.EstCodeJournalActif);
             if (estCodeJournalActif)
             {
                 libelleEnregistrer.CodeJournal = currentEntity.CodeJournal;
             }
 
             //Liste des libellés complémentaires
-            if (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.Creation && currentEntity.LibellesComplementaires != null)
+            if (_parametreLibelleAutomatiqueUI.ModeUtilisationForm == ModeCreationLibelleAutomatique.ParametrageCritere && currentEntity.LibellesComplementaires != null)
             {
                 libelleEnregistrer.LibellesComplementaires = new List<LibelleComplementaire>();
                 foreach (LibelleComplementaire libelleComplEnCours in currentEntity.LibellesComplementaires)
@@ -831,7 +831,7 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libe
             // Creation mode shows the extra labels and hides the selection boxes. The transfer
             // modes show the selection boxes and hide the extra labels. Label transfer also clears
             // the criteria and comment rights and shows the other-journals account.
-            if (modeUtilisation == ModeCreationLibelleAutomatique.Creation)
+            if (modeUtilisation == ModeCreationLibelleAutomatique.ParametrageCritere)
             {
                 FormTitle = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.CreationLibelleAutomatiqueForm.FormTitleDefinitionCritereReconnaissance");
                 CriteresReconnaissanceDroit = RightType.ReadOnly;

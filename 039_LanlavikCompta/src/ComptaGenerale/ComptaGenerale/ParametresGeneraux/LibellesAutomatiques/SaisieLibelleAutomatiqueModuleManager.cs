@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
                 ParamCreationLibelleAutomatiqueUI paramCreationBE = new ParamCreationLibelleAutomatiqueUI();
                 paramCreationBE.parentModule = module;
-                paramCreationBE.ModeUtilisationForm = ModeCreationLibelleAutomatique.Creation;
+                paramCreationBE.ModeUtilisationForm = ModeCreationLibelleAutomatique.ParametrageCritere;
                 paramCreationBE.LibelleAutomatique = null;
                 paramCreationBE.ExerciceId = module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut;
                 // The dialog calls this back with the created label; the new row is built only

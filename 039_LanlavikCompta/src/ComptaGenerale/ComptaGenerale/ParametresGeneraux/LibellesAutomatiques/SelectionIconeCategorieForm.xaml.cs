@@ -10,6 +10,7 @@ using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.ComponentModel;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
+using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 

@@ -209,7 +209,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                     BusinessResult<TVA> busRes = Module.InstanceFor(TVADataProvider.Description).ChargerTVA(DossierId, TVAId.Value);
                     if (CheckBusinessResult(busRes))
                     {
-                        if (busRes.Value.FaitGenerateurTVA.HasValue && busRes.Value.FaitGenerateurTVA.Value == FaitGenerateurTVA.Encaissements)
+                        if (busRes.Value.FaitGenerateurTVA.HasValue && busRes.Value.FaitGenerateurTVA.Value == FaitGenerateurTVA.Encaissement)
                         {
                             return RightType.Update;
                         }
@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                 BusinessResult<TVA> busRes = Module.InstanceFor(TVADataProvider.Description).ChargerTVA(DossierId, TVAId.Value);
                 if (CheckBusinessResult(busRes))
                 {
-                    if (!busRes.Value.FaitGenerateurTVA.HasValue || busRes.Value.FaitGenerateurTVA.Value != FaitGenerateurTVA.Encaissements)
+                    if (!busRes.Value.FaitGenerateurTVA.HasValue || busRes.Value.FaitGenerateurTVA.Value != FaitGenerateurTVA.Encaissement)
                     {
                         estIgnore = true;
                     }

@@ -882,7 +882,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                         {
                             // Prorata applies only when the due-date setting is known and equals
                             // Debit. A missing setting counts as false.
-                            bool prorata = e.EntityView.Exigibilite.HasValue && e.EntityView.Exigibilite.Value == TypeExigibiliteTVA.Debit;
+                            bool prorata = e.EntityView.Exigibilite.HasValue && e.EntityView.Exigibilite.Value == TypeExigibiliteTVA.Debits;
 
                             tva.BeginEdit();
                             // PreferencesTVA reloads the preferences from the provider on every

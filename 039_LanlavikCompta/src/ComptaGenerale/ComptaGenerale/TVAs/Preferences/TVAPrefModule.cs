@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
                 case TypeParametrageTVA.Taux1:
                 case TypeParametrageTVA.Taux2:
                 case TypeParametrageTVA.Taux3:
-                case TypeParametrageTVA.SeuilMontantAssuject:
+                case TypeParametrageTVA.SeuilMt:
 
                     decimal montant;
                     // A null value or text that does not parse as a decimal passes this check
@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
             // When a setting is absent, Find returns null and Remove does nothing, so each hide
             // step is harmless on its own. Each search starts again from the list as it stands
             // after the previous removal.
-            PreferenceCompta<TypeParametrageTVA> preference = listePreference.Find(e=>e.EnumIdentifiant==TypeParametrageTVA.SeuilMontantAssuject);
+            PreferenceCompta<TypeParametrageTVA> preference = listePreference.Find(e=>e.EnumIdentifiant==TypeParametrageTVA.SeuilMt);
             listePreference.Remove(preference);
             preference = listePreference.Find(e => e.EnumIdentifiant == TypeParametrageTVA.JournalMobile);
             listePreference.Remove(preference);
@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
             switch (enumIdentifiant)
             {
                 case TypeParametrageTVA.Taux1:
-                case TypeParametrageTVA.SeuilMontantAssuject:
+                case TypeParametrageTVA.SeuilMt:
                     str = PreferenceRules.MasqueSaisieMontant4Decimales;
                     break;
 

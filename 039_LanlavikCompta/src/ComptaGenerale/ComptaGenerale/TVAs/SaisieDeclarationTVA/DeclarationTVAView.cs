@@ -577,10 +577,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
             {
                 SaisieDeclarationTVAModule saisieDeclarationTVAModule = this.Module as SaisieDeclarationTVAModule;
                 if(this.ModeCalcul != ModeCalculDeclarationTVA.Consultation
-                    && this.ModeCalcul != ModeCalculDeclarationTVA.Envoi)
+                    && this.ModeCalcul != ModeCalculDeclarationTVA.EnvoiCerfa)
                 {
                     TypeExigibiliteTVA? typeExigibilite = saisieDeclarationTVAModule?.TypeExigibiliteTVADossierPermanent;
-                    if(typeExigibilite == null || typeExigibilite.Value != TypeExigibiliteTVA.TVAAuxDebits)
+                    if(typeExigibilite == null || typeExigibilite.Value != TypeExigibiliteTVA.Debits)
                     {
                         BusinessResult<List<Parametrages.TVA>> tvaBusinessResult =
                             this.Module.InstanceFor<Parametrages.TVADataProvider>(Parametrages.TVADataProvider.Description)
@@ -619,7 +619,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
             get
             {
                 if(this.ModeCalcul != ModeCalculDeclarationTVA.Consultation
-                    && this.ModeCalcul != ModeCalculDeclarationTVA.Envoi)
+                    && this.ModeCalcul != ModeCalculDeclarationTVA.EnvoiCerfa)
                 {
                     BusinessResult<CO_PrefTVA> businessResult =
                         this.Module.InstanceFor<TVAPrefDataProvider>(PreferenceDataProviderBase
@@ -647,7 +647,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
             get
             {
                 if(this.ModeCalcul != ModeCalculDeclarationTVA.Consultation
-                    && this.ModeCalcul != ModeCalculDeclarationTVA.Envoi)
+                    && this.ModeCalcul != ModeCalculDeclarationTVA.EnvoiCerfa)
                 {
                     return System.Windows.Visibility.Visible;
                 }
@@ -1241,7 +1241,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
             {
                 if(DialogBox.Confirm(Cst_ResourcesContext + Cst_SuppressionCalculQuestion) == System.Windows.MessageBoxResult.OK)
                 {
-                    declarationTVAView.EtatDecl = EtatDeclarationTVA.Calcul;
+                    declarationTVAView.EtatDecl = EtatDeclarationTVA.Calculee;
                 }
                 else
                 {

@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             // The return must be independent of the latest return and be either in progress or to
             // be modified.
             return declarationTVA.EstIndependanteDerniereDecl &&
-                   (declarationTVA.EtatDecl == EtatDeclarationTVA.AModifier || declarationTVA.EtatDecl == EtatDeclarationTVA.EnCours);
+                   (declarationTVA.EtatDecl == EtatDeclarationTVA.AModifier || declarationTVA.EtatDecl == EtatDeclarationTVA.Ouverte);
         }
     }
 }

@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
         {
             // Count is never negative, so any non-null recipient list satisfies the second
             // condition.
-            return declarationTVA.EtatEnvoi == EtatEnvoiDeclarationTVA.NonEnvoye
+            return declarationTVA.EtatEnvoi == EtatEnvoiDeclarationTVA.NonEnvoyee
                    && (listeDestinataires != null && listeDestinataires.Count >= 0);
         }
 

@@ -323,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             // or provisional, and not in the Emcaissement mode.
             if (estIndependanteDerniereDecl &&
                 (etatDeclaration == Enumerations.EtatDeclarationTVA.Acompte || etatDeclaration == Enumerations.EtatDeclarationTVA.Provisoire) &&
-                modeCalcul != Enumerations.ModeCalculDeclarationTVA.Emcaissement)
+                modeCalcul != Enumerations.ModeCalculDeclarationTVA.Encaissement)
             {
                 return true;
             }
@@ -395,8 +395,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             if (dateFinDeclPrecedente.HasValue && etatDeclPrecedente == Enumerations.EtatDeclarationTVA.Cloturee &&
                 modeCalculDeclPrecedente == Enumerations.ModeCalculDeclarationTVA.Completude &&
                 (modeCalculDecl == Enumerations.ModeCalculDeclarationTVA.Independant ||
-                 modeCalculDecl == Enumerations.ModeCalculDeclarationTVA.Emcaissement ||
-                 modeCalculDecl == Enumerations.ModeCalculDeclarationTVA.DonneeManuelle))
+                 modeCalculDecl == Enumerations.ModeCalculDeclarationTVA.Encaissement ||
+                 modeCalculDecl == Enumerations.ModeCalculDeclarationTVA.Manuel))
             {
                 calculEstIndepDerniereDecl = true;
             }
@@ -513,7 +513,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             declarationSyntheseEnCours.CodeTVA = paramTVA.Code;
             declarationSyntheseEnCours.LibelleTVA = paramTVA.Libelle;
             // A missing generating event counts as not cash-based.
-            declarationSyntheseEnCours.EstTVASurEncaissement = paramTVA.FaitGenerateurTVA.HasValue ? paramTVA.FaitGenerateurTVA.Value == Enumerations.FaitGenerateurTVA.Encaissements : false;
+            declarationSyntheseEnCours.EstTVASurEncaissement = paramTVA.FaitGenerateurTVA.HasValue ? paramTVA.FaitGenerateurTVA.Value == Enumerations.FaitGenerateurTVA.Encaissement : false;
             // The existing code id is reused when a line already carries this TVA. Otherwise
             // Guid.Empty marks a new association.
             declarationSyntheseEnCours.DeclTVACodeId = declarationTVAUI.ListeSynthese.FirstOrDefault((x) => x.TVAId.IsEqual(paramTVA.Id)) == null

@@ -218,7 +218,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             tvaSyntheseUI.TVAId = declarationTVACode.TVAId;
             tvaSyntheseUI.CodeTVA = declarationTVACode.Code;
             tvaSyntheseUI.LibelleTVA = declarationTVACode.Libelle;
-            tvaSyntheseUI.EstTVASurEncaissement = declarationTVACode.FaitGenerateurTVA == FaitGenerateurTVA.encaissement;
+            tvaSyntheseUI.EstTVASurEncaissement = declarationTVACode.FaitGenerateurTVA == FaitGenerateurTVA.Encaissement;
             tvaSyntheseUI.Taux = declarationTVASynthese.TauxTVA;
             tvaSyntheseUI.MontantHT = montantHt;
             tvaSyntheseUI.MontantTVA = montantTva;

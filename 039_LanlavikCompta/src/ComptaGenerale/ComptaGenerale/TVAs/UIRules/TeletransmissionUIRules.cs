@@ -459,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
         {
             // Only lines already sent can be cancelled, and only when their return has no state
             // yet or is not validated.
-            List<LigneTransfertEDIUI> listeLignes = teletransmissionUI.ListeLignesEDI.Where(x => x.EtatEnvoi == EtatEnvoiDeclarationTVA.Sent &&
+            List<LigneTransfertEDIUI> listeLignes = teletransmissionUI.ListeLignesEDI.Where(x => x.EtatEnvoi == EtatEnvoiDeclarationTVA.Envoyee &&
                 (!x.EtatDeclaration.HasValue || x.EtatDeclaration.GetValueOrDefault() != EtatDeclarationTVA.Validee)).ToList();
             teletransmissionUI.ListeLignesEDI = listeLignes;
         }

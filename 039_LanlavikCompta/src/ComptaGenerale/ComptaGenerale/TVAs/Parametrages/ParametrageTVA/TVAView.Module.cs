@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
             e.NewEntity.ListeTvaExo = new List<TVAExo>{ tvaExo };
             e.NewEntity.TypeOperationTVA = new Administrations.ParametragesStandards.TVAs.TypeOperationTVA();
             e.NewEntity.TypeTauxTVA = new Administrations.ParametragesStandards.TVAs.TypeTauxTVA();
-            e.NewEntity.FaitGenerateurTVA = ComptaGenerale.TVAs.Enumerations.FaitGenerateurTVA.Aucun;
+            e.NewEntity.FaitGenerateurTVA = ComptaGenerale.TVAs.Enumerations.FaitGenerateurTVA.NonDefini;
             e.NewEntity.DossierId = UIContext.DefaultContext.IdEntreprise;
         }
 
@@ -679,7 +679,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
                 {
                     brFaitGenerateur =
                         ParametrageTVARules.CalculerFaitGenerateurTVAOfficiel(this.UpdatingEntity, typeOperationTVA.NecessiteCodeAutoLiquidation,
-                            Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier, exigibiliteDP == Lanlavik.CFGIP.General.Parametres.Tiers.TypeExigibiliteTVA.Debit, brNatureOperation.Value.EstConcerneParOptDebit, brNatureOperation.Value.ListNatureOperationTypeDossierFaitTVA);
+                            Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier, exigibiliteDP == Lanlavik.CFGIP.General.Parametres.Tiers.TypeExigibiliteTVA.Debits, brNatureOperation.Value.EstConcerneParOptDebit, brNatureOperation.Value.ListNatureOperationTypeDossierFaitTVA);
 
                     brGlobal.Merge(brFaitGenerateur);
                     if (brFaitGenerateur.IsSuccess && brFaitGenerateur != null)
@@ -692,7 +692,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
                             this.BeginEdit();
                             var brFaitGenerateur2 =
                                 ParametrageTVARules.CalculerFaitGenerateurTVA(this.UpdatingEntity, this.PreferencesTVA.TVAVenteEncaissement.GetValueOrDefault(), typeOperationTVA.NecessiteCodeAutoLiquidation,
-                                    Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier , exigibiliteDP == Lanlavik.CFGIP.General.Parametres.Tiers.TypeExigibiliteTVA.Debit, brNatureOperation.Value.EstConcerneParOptDebit, brNatureOperation.Value.ListNatureOperationTypeDossierFaitTVA);
+                                    Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier , exigibiliteDP == Lanlavik.CFGIP.General.Parametres.Tiers.TypeExigibiliteTVA.Debits, brNatureOperation.Value.EstConcerneParOptDebit, brNatureOperation.Value.ListNatureOperationTypeDossierFaitTVA);
                             
 
                             brGlobal.Merge(brFaitGenerateur2);
@@ -702,7 +702,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
                             }
                             else
                             {
-                                this.FaitGenerateurTVA = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.FaitGenerateurTVA.Aucun;
+                                this.FaitGenerateurTVA = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.FaitGenerateurTVA.NonDefini;
                             }
                         }
 
@@ -714,7 +714,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
                         EstFaitGenerateurDifferent = true;
 
                         this.BeginEdit();
-                        this.FaitGenerateurTVA = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.FaitGenerateurTVA.Aucun;
+                        this.FaitGenerateurTVA = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.FaitGenerateurTVA.NonDefini;
                     }
                 }
                 else
@@ -722,7 +722,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
                     EstFaitGenerateurDifferent = true;
 
                     this.BeginEdit();
-                    this.FaitGenerateurTVA = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.FaitGenerateurTVA.Aucun;
+                    this.FaitGenerateurTVA = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.FaitGenerateurTVA.NonDefini;
                     faitGenerateurTVACalcule = null;
                 }
 

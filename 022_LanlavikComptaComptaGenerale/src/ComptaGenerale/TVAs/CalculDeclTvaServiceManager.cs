@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 ApplicationResources.Instance.GetString(Cst_ResourcesContext + ".ChargementDeclaration");
                 // Loading only at the CodesTaux level is enough to read EtatDecl and ModeCalcul
                 // and to apply DoitCalculerDeclarationTVA.
-                var operationDeclarationTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(dossierId, declarationTvaId, NiveauContenuDeclarationTVA.CodesTaux);
+                var operationDeclarationTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(dossierId, declarationTvaId, NiveauContenuDeclarationTVA.DeclarationTVACode);
                 operationResult.Merge(operationDeclarationTVA);
                 wait.ProgressOne();
 

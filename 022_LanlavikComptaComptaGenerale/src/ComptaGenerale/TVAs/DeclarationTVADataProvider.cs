@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // TousNiveauxChilds loads every child level, which may replace a less complete cached
             // copy of this return.
-            BusinessResult<DeclarationTVA> result_chargerDeclaration = this.ChargerDeclarationParNiveau(dossierId, declarationTvaId, NiveauContenuDeclarationTVA.TousNiveauxChilds);
+            BusinessResult<DeclarationTVA> result_chargerDeclaration = this.ChargerDeclarationParNiveau(dossierId, declarationTvaId, NiveauContenuDeclarationTVA.Tout);
             result.Merge(result_chargerDeclaration);
 
             if (result_chargerDeclaration.IsSuccess && result_chargerDeclaration.Value != null)

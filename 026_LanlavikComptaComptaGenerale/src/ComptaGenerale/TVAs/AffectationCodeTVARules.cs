@@ -450,7 +450,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 }
 
                 /// Chercher le compte du mouvement 
-                BusinessResult<Compte> resultatCompte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, mvt.MvtInfosBase.CompteId, NiveauContenuCompte.DetailInfosTVA);
+                BusinessResult<Compte> resultatCompte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, mvt.MvtInfosBase.CompteId, NiveauContenuCompte.ComplExercice);
                 br.Merge(resultatCompte);
 
                 // An account that is not found, or a failed lookup, skips the line. Because br
@@ -601,7 +601,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     tvaExo = tvaDefautRecupere.Value.ListeTvaExo.FirstOrDefault(tvaExo => GuidHelper.IsEqual(tvaExo.ExerciceId, compte.ExerciceId));
                     if (tvaExo != null)
                     {
-                        var compteTVA = this._fournisseurDonneesEcriture.DonnerCompte(mouvementHT.DossierId, compte.ExerciceId, tvaExo.CompteId, NiveauContenuCompte.DetailInfosTVA);
+                        var compteTVA = this._fournisseurDonneesEcriture.DonnerCompte(mouvementHT.DossierId, compte.ExerciceId, tvaExo.CompteId, NiveauContenuCompte.ComplExercice);
                         br.Merge(compteTVA);
 
                         if (br.IsSuccess && compteTVA.Value != null)
@@ -1153,7 +1153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         continue;
                     }
 
-                    var resultatCompte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, mvt.MvtInfosBase.CompteId, NiveauContenuCompte.DetailInfosTVA);
+                    var resultatCompte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, mvt.MvtInfosBase.CompteId, NiveauContenuCompte.ComplExercice);
                     br.Merge(resultatCompte);
                     if (!br.IsSuccess)
                     {

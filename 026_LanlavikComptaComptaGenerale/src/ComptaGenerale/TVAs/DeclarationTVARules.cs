@@ -2136,7 +2136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean VerifierNiveauChargementDeclTVA(DeclarationTVA declarationTVA, NiveauContenuDeclarationTVA niveauContenuDeclarationTVA)
         {
             //vérifie que la valeur passée en paramètre niveauContenuDeclarationTVA est bien un niveau existant
-            if (niveauContenuDeclarationTVA != (niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.TOUS))
+            if (niveauContenuDeclarationTVA != (niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.Tout))
             {
                 throw new NotImplementedException("Niveau de contenu de déclaration TVA inconnu");
             }
@@ -2145,7 +2145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // Each flag narrows the result in turn, so the result is true only if every requested
             // part is present.
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.SANS_SYNTHESE) == NiveauContenuDeclarationTVA.SANS_SYNTHESE)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DeclarationTVA) == NiveauContenuDeclarationTVA.DeclarationTVA)
             {
                 estConforme = (declarationTVA != null);
             }
@@ -2163,7 +2163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // summary list.
                 estConforme = estConforme && ((declarationTVA.ListeTVACode != null) && ((declarationTVA.ListeTVACode.Count == 0) || declarationTVA.ListeTVACode.Any(i => i.ListeTVASynthese != null)));
             }
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.RESULTATS_CALCULS_DECLARATION) == NiveauContenuDeclarationTVA.RESULTATS_CALCULS_DECLARATION)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DeclarationTVASynthese) == NiveauContenuDeclarationTVA.DeclarationTVASynthese)
             {
                 // Calculation results count as loaded when any one of these totals has a value.
                 estConforme = estConforme && ((((((declarationTVA.MontantADecaisser.HasValue) ||
@@ -3224,7 +3224,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // The account is loaded or created by number. A failed or null result becomes a
                 // creation error.
-                BusinessResult<Compte> busInfoCpt = fournisseur.ChargerCreerCompteParNumero(dossierId, exerciceId, compte, NiveauContenuCompte.Minimale, tailleNoCompte);
+                BusinessResult<Compte> busInfoCpt = fournisseur.ChargerCreerCompteParNumero(dossierId, exerciceId, compte, NiveauContenuCompte.Base, tailleNoCompte);
                 bus.Merge(busInfoCpt);                                                  // S'assurer que le résultat du fouurnisseur est bon
                 if (bus.IsSuccess && busInfoCpt.Value != null)
                 {

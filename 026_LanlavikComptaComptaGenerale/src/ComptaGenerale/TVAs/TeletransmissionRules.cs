@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             Data.BusinessResult result = new Data.BusinessResult();
 
             // The tax office partner type must be among the partners.
-            if (!listeTypePartenaire.Contains(TypePartenaire.Impots))
+            if (!listeTypePartenaire.Contains(TypePartenaire.IMPOT))
             {
                 result.AddError(COBusinessErrorKinds.DonneeObligatoire, TVAErrorsCodes.PresenceImpotPourGenerationTVA);
             }

@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
 
         private static ProcedureEdi DeterminerProcedureEdiRule(string codeProcedure)
         {
-            var codeProcedureEnum = ProcedureEdi.TDB;
+            var codeProcedureEnum = ProcedureEdi.Inconnu;
 
             // The match is ordinal and case-sensitive. Any other value, including null, falls back
             // to TDB.

@@ -152,7 +152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                 {
                     // The account is loaded only for failing groups, to show its number; the
                     // exercise of the first item stands for the whole group.
-                    var compte = fournisseurDonnees.ChargerCompte(dossierId, grpEchTiers.First().ExerciceId, grpEchTiers.Key, ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.EnregistrementCompte);
+                    var compte = fournisseurDonnees.ChargerCompte(dossierId, grpEchTiers.First().ExerciceId, grpEchTiers.Key, ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.All);
                     resultat.Merge(compte);
                     // When the account cannot be loaded, the raw account id is shown instead of
                     // the account number, so the line is still listed.
@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             var grpEchParTiers = listeEcheance.GroupBy(echeance => echeance.CompteId);
             foreach (var grpEchTiers in grpEchParTiers)
             {
-                var compte = fournisseurDonnees.ChargerCompte(dossierId, grpEchTiers.First().ExerciceId, grpEchTiers.Key, ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.EnregistrementCompte);
+                var compte = fournisseurDonnees.ChargerCompte(dossierId, grpEchTiers.First().ExerciceId, grpEchTiers.Key, ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.All);
                 resultat.Merge(compte);
                 // IsSuccess is cumulative after Merge, so once one load fails, this group and all
                 // later groups are skipped while the loop still continues.

@@ -22,18 +22,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI
             switch (partenaire == null ? throw new ArgumentNullException(nameof(partenaire)) : partenaire.TypePartenaire)
             {
                 
-                case TypePartenaire.ServiceFinancier:
-                case TypePartenaire.BanqueDepot:
+                case TypePartenaire.BANQ:
+                case TypePartenaire.BDF:
                     // This and the next branch read Immatriculation without a check, so it must be
                     // set for these partner types.
                     identifiant = partenaire.Immatriculation.CodeBanque;
                     break;
                 
-                case TypePartenaire.OrganismeAgreeAdherent:
+                case TypePartenaire.OGA:
                     identifiant = partenaire.Immatriculation.NumeroAgrement;
                     break;
                 
-                case TypePartenaire.ServiceFourniture:
+                case TypePartenaire.EDIProvider:
                     // These partners have no identifier. Callers must handle null.
                     identifiant = null;
                     break;

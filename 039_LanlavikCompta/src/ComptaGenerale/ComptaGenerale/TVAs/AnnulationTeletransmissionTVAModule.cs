@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
       {
          var result = new BusinessResult();
 
-         var newDeclarationTvaResult = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(EntreeComptaUIContext.DefaultContext.DossierId, declarationTVAId, NiveauContenuDeclarationTVA.Complet);
+         var newDeclarationTvaResult = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(EntreeComptaUIContext.DefaultContext.DossierId, declarationTVAId, NiveauContenuDeclarationTVA.Tout);
          result.Merge(newDeclarationTvaResult);
 
          if (newDeclarationTvaResult.IsSuccess)

@@ -735,7 +735,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // The first recap line is the VAT balance computed from the loaded movements.
                 listeRecap.Add(DeclarationTVAUIRules.ObtenirRecapConsultationDetailJnlTVAUI(ApplicationResources.Instance.GetString(Cst_ResourcesContext + Cst_SoldeTvaIssueDesMvts), totalDebit, totalCredit, totalHT));
 
-                var declResult = InstanceFor<DeclarationTVADataProvider>(DeclarationTVADataProvider.Description).ChargerDeclarationParNiveau(DossierId, DeclarationTvaId.Value, NiveauContenuDeclarationTVA.NiveauQuatreCode);
+                var declResult = InstanceFor<DeclarationTVADataProvider>(DeclarationTVADataProvider.Description).ChargerDeclarationParNiveau(DossierId, DeclarationTvaId.Value, NiveauContenuDeclarationTVA.DeclarationTVACode);
 
                 if (CheckBusinessResult(declResult) &&
                     declResult.Value != null)
@@ -794,7 +794,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
                 if (DeclarationTvaId != null)
                 {
-                    var declResult = declTvaDataProvider.ChargerDeclarationParNiveau(DossierId, DeclarationTvaId.Value, NiveauContenuDeclarationTVA.NiveauQuatreCode);
+                    var declResult = declTvaDataProvider.ChargerDeclarationParNiveau(DossierId, DeclarationTvaId.Value, NiveauContenuDeclarationTVA.DeclarationTVACode);
 
                     if (CheckBusinessResult(declResult) &&
                         declResult.Value != null)

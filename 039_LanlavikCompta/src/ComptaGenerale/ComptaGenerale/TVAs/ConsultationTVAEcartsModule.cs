@@ -160,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         protected override NiveauContenuDeclarationTVA NiveauContenuChargement
         {
-            get { return NiveauContenuDeclarationTVA.SyntheseParTauxEtEcartTaux; }
+            get { return NiveauContenuDeclarationTVA.DeclarationTVASynthese; }
         }
 
         #endregion

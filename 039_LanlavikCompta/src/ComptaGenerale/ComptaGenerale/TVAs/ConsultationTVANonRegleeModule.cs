@@ -1106,7 +1106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
         private BusinessResult ChargerInformationsDeclarationTVA()
         {
-            var rDeclaration = Lanlavik.ServiceModel.ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(DossierId, DeclTVACourantId, NiveauContenuDeclarationTVA.ChargerCodesTvaCalcul);
+            var rDeclaration = Lanlavik.ServiceModel.ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(DossierId, DeclTVACourantId, NiveauContenuDeclarationTVA.DeclarationTVACode);
 
             // Evaluation du recalcul avant test de réussite du chargement de la déclaration
             EstPossibleReCalculerTVAEncais = false;

@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
 
     protected override NiveauContenuDeclarationTVA NiveauContenuChargement {
       get {
-        return NiveauContenuDeclarationTVA.Recap;
+        return NiveauContenuDeclarationTVA.DeclarationTVASynthese;
       }
     }
 

@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // The return is loaded with its detail lines. A failed or null result clears
             // CurrentEntity, and then no edition is set up.
-            BusinessResult<DeclarationTVA> resultDeclarationTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(dossierId, declarationId, Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.NiveauContenuDeclarationTVA.DeclarationDetailLigne);
+            BusinessResult<DeclarationTVA> resultDeclarationTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(dossierId, declarationId, Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.NiveauContenuDeclarationTVA.DeclarationTVACode);
             if (this.CheckBusinessResult(resultDeclarationTVA) == true && resultDeclarationTVA.Value != null)
             {
                 this.CurrentEntity = new ImpressionDeclarationTVAUI() { DeclarationTVA = resultDeclarationTVA.Value };

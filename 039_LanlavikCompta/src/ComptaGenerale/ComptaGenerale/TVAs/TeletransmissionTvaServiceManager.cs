@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             BusinessResult<DeclarationTVA> resultDeclTVA = null;
             if (result.IsSuccess)
             {
-                resultDeclTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, declarationTVAId, NiveauContenuDeclarationTVA.TotalByDeclSansCptInfos | NiveauContenuDeclarationTVA.PeriodeIntracommunautaire);
+                resultDeclTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, declarationTVAId, NiveauContenuDeclarationTVA.DeclarationTVA | NiveauContenuDeclarationTVA.PeriodeIntracommunautaire);
                 result.Merge(resultDeclTVA);
             }
 

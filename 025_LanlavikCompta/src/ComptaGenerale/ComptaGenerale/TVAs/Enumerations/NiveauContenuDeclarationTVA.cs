@@ -9,6 +9,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
     public enum NiveauContenuDeclarationTVA
     {
         /// <summary>
+        /// Aucun niveau de contenu
+        /// </summary>
+        Aucun = 0,
+
+        /// <summary>
         /// Niveau de contenu Déclaration TVA
         /// </summary>
         DeclarationTVA = 1,
@@ -46,6 +51,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// <summary>
         /// Niveau de contenu Déclaration TVA Montants
         /// </summary>
-        Montants = 128
+        Montants = 128,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA complet (tous les niveaux)
+        /// </summary>
+        Tout = DeclarationTVA | DeclarationTVACode | DeclarationTVASynthese | Acomptes | DonneesParametrees | ComptesBancaires | Entete | Montants
     }
 }

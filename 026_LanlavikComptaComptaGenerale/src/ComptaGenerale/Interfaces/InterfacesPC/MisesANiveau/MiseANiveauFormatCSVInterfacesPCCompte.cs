@@ -860,13 +860,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
                 case "SI":
                     return TypeJournal.SalaireIndemnite;
                 case "ST":
-                    return TypeJournal.SaisieEnTresorerie;
+                    return TypeJournal.Tresorerie;
                 case "TR":
                     return TypeJournal.TransfertSorties;
                 case "VE":
                     return TypeJournal.Vente;
                 case "CA":
-                    return TypeJournal.CaisseAchat;
+                    return TypeJournal.Caisse;
                 case "CO":
                     return TypeJournal.CongesPayes;
                 case "ED":

@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Listes
             if (brCreerActiviteDepuisEtalon.IsSuccess && brResultatCreation.Value != null)
             {
                 brCreerActiviteDepuisEtalon.Value = brResultatCreation.Value.IdResultat;
-                brCreerActiviteDepuisEtalon.Merge(ResultatCreationCacheManager.Synchroniser(this, Params.Entity.DossierId, Params.Entity.ExerciceId, brResultatCreation.Value, ProvenanceCreation.Lookup));
+                brCreerActiviteDepuisEtalon.Merge(ResultatCreationCacheManager.Synchroniser(this, Params.Entity.DossierId, Params.Entity.ExerciceId, brResultatCreation.Value, ProvenanceCreation.Activite));
             }
 
             return brCreerActiviteDepuisEtalon;

@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Listes
                 resultat.Value = brResultatCreation.Value.IdResultat;
                 // The local cache is synchronised so the newly created quantity can be found by
                 // the lookup without a reload.
-                resultat.Merge(ResultatCreationCacheManager.Synchroniser(this, Params.Entity.DossierId, Params.Entity.ExerciceId, brResultatCreation.Value, ProvenanceCreation.Etalon));
+                resultat.Merge(ResultatCreationCacheManager.Synchroniser(this, Params.Entity.DossierId, Params.Entity.ExerciceId, brResultatCreation.Value, ProvenanceCreation.Quantite));
             }
 
             return resultat;

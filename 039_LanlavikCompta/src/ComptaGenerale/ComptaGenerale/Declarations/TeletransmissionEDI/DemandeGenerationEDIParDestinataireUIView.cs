@@ -575,7 +575,7 @@ public class DemandeGenerationEDIParDestinataireUIView : EntityViewBase<DemandeG
 
         if (result.IsSuccess)
         {
-            var partenaireResult = ServiceProviderHelper<IPartenaireService>.Instance.LireListePartenaires(new CriteresPartenaire { TypePartenaire = TypePartenaire.Imposition });
+            var partenaireResult = ServiceProviderHelper<IPartenaireService>.Instance.LireListePartenaires(new CriteresPartenaire { TypePartenaire = TypePartenaire.IMPOT });
             result.Merge(partenaireResult);
 
             if (result.IsSuccess)

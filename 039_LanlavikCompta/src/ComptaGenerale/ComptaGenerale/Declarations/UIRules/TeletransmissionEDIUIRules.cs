@@ -18,16 +18,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.UIRules
 
 			// Dgfip and PEC both map to the single DGFiP label, so having both in the list still
 			// shows it once.
-			if (typesDestinataires.Contains(TypePartenaire.Dgfip) || typesDestinataires.Contains(TypePartenaire.PEC))
+			if (typesDestinataires.Contains(TypePartenaire.DGFIP) || typesDestinataires.Contains(TypePartenaire.PED))
 			{
 				result += string.Format("{0}, ", ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Declarations.TeletransmissionEDIForm.DGFiP"));
 			}
-			if (typesDestinataires.Contains(TypePartenaire.Administration))
+			if (typesDestinataires.Contains(TypePartenaire.OGA))
 			{
 				result += string.Format("{0}, ", ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Declarations.TeletransmissionEDIForm.OGA"));
 			}
 			// The bank label comes last and has no trailing separator.
-			if (typesDestinataires.Contains(TypePartenaire.Banque) || typesDestinataires.Contains(TypePartenaire.Etat))
+			if (typesDestinataires.Contains(TypePartenaire.BANQ) || typesDestinataires.Contains(TypePartenaire.BDF))
 			{
 				result += string.Format("{0}", ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Declarations.TeletransmissionEDIForm.Banque"));
 			}

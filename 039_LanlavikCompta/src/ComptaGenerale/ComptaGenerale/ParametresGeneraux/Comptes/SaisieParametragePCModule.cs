@@ -302,9 +302,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // limited to base info, last lettering/totalisation date, guarantees and auxiliary
                 // assignment.
                 return NiveauContenuCompte.Base
-                 | NiveauContenuCompte.DateDerniereLettrageTotalisation
-                 | NiveauContenuCompte.Garanties
-                 | NiveauContenuCompte.CompteAffecteAuxiliaire;
+                 | NiveauContenuCompte.Exercice
+                 | NiveauContenuCompte.Compl
+                 | NiveauContenuCompte.Compl;
             }
         }
 

@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             // The editing level is used both when loading and when saving, so the two stay
             // consistent.
-            return NiveauContenuCompte.Edition;
+            return NiveauContenuCompte.All;
         }
         #endregion
     }

@@ -655,7 +655,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             // The screen loads accounts with all of their properties, because the grid edits the
             // extended, entry and settlement fields together.
-            return Enumerations.NiveauContenuCompte.ToutesPropriétés;
+            return Enumerations.NiveauContenuCompte.All;
         }
     }
 }

@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <returns></returns>
         protected virtual NiveauContenuCompte DonnerNiveauContenuCompte()
         {
-            return NiveauContenuCompte.Affichage;
+            return NiveauContenuCompte.All;
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ArbreProcess
                 // This first tick stands for the start of the load.
                 wait.ProgressOne();
 
-                result = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(contexte.TypedContexteBranche.Parametre.DossierId, contexte.TypedContexteBranche.Parametre.DeclarationTVAId, NiveauContenuDeclarationTVA.Complet);
+                result = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(contexte.TypedContexteBranche.Parametre.DossierId, contexte.TypedContexteBranche.Parametre.DeclarationTVAId, NiveauContenuDeclarationTVA.Tout);
 
                 // A failed or empty load skips all recalculation, but the result still reaches the
                 // violation display below.

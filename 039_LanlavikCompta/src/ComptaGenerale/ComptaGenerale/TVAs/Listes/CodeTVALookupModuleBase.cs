@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
                 businessResult.Value = creationResult.Value.IdResultat;
                 // After creation, the local cache is synchronised for all open fiscal years so the
                 // new code appears without a reload.
-                businessResult.Merge(ResultatCreationCacheManager.Synchroniser(this, Params.Entity.DossierId, listeIdExosOuverts, creationResult.Value, ProvenanceCreation.Etalon));
+                businessResult.Merge(ResultatCreationCacheManager.Synchroniser(this, Params.Entity.DossierId, listeIdExosOuverts, creationResult.Value, ProvenanceCreation.Tva));
             }
 
             return businessResult;

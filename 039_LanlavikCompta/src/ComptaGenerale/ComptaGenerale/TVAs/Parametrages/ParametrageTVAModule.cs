@@ -899,7 +899,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                                 // A difference is flagged only for sales codes with no
                                 // reverse-charge code, and only when sales VAT is on a cash basis.
                                 // Every other mismatch is left without a warning.
-                                if (e.EntityView.PreferencesTVA.TVAVenteEncaissement.GetValueOrDefault() && tva.TypeCodeTVA == TypeCodeTVA.Vente)
+                                if (e.EntityView.PreferencesTVA.TVAVenteEncaissement.GetValueOrDefault() && tva.TypeCodeTVA == TypeCodeTVA.Ventes)
                                 {
                                     if (tva.TVAAutoLiquidationId == null)
                                         tva.EstFaitGenerateurDifferent = true;

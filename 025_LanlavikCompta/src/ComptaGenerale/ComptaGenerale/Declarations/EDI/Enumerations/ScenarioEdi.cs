@@ -32,5 +32,29 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.Enumera
 		/// </summary>
 		[EnumValueDescription("TPEVersPED")]
 		TPEVersPED = 3,
+
+		/// <summary>
+		/// Envoi au sein du cloud
+		/// </summary>
+		[EnumValueDescription("EnvoiSureCloud")]
+		EnvoiSureCloud = 4,
+
+		/// <summary>
+		/// Envoi sécurisé depuis un poste local vers le cloud
+		/// </summary>
+		[EnumValueDescription("EnvoiSecuriseDepuisOnPremiseVersCloud")]
+		EnvoiSecuriseDepuisOnPremiseVersCloud = 5,
+
+		/// <summary>
+		/// Envoi sécurisé du cloud vers le cloud
+		/// </summary>
+		[EnumValueDescription("EnvoiSecuriseDepuisCloudVersCloud")]
+		EnvoiSecuriseDepuisCloudVersCloud = 6,
+
+		/// <summary>
+		/// Envoi sécurisé d'un poste local vers un poste local
+		/// </summary>
+		[EnumValueDescription("EnvoiSecuriseDepuisOnPremiseVersOnPremise")]
+		EnvoiSecuriseDepuisOnPremiseVersOnPremise = 7
 	}
 }

@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
                 e.Params.ActiverGestionEtalon = true;
                 e.Params.AutoriseSaisieInexistant = false;
                 e.Params.AutoriseCreationAutomatique = true;
-                e.Params.TypeCodeTVA = TypeCodeTVA.Achat;
+                e.Params.TypeCodeTVA = TypeCodeTVA.Achats;
             }
         }
 

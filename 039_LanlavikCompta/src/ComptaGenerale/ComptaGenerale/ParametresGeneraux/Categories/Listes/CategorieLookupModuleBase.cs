@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
 																		Params.Entity.DossierId,
 																		listeIdExosOuverts,
 																		resultatCreation,
-																		ProvenanceCreation.Lookup));
+																		ProvenanceCreation.Categorie));
 			}
 			return resultat;
 		}

@@ -381,7 +381,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 resultatBusiness.Value = br.Value.IdResultat;
 
                 // attention n'ajouter que les class UI dans le résultat du cache
-                resultatBusiness.Merge(ResultatCreationCacheManager.Synchroniser(this, Params.Entity.Filtres.FiltreCompte.DossierId, listeIdExosOuverts, br.Value, ProvenanceCreation.ProcessusCreation));
+                resultatBusiness.Merge(ResultatCreationCacheManager.Synchroniser(this, Params.Entity.Filtres.FiltreCompte.DossierId, listeIdExosOuverts, br.Value, ProvenanceCreation.Compte));
             }
             if (resultatBusiness.IsSuccess)
             {
@@ -1182,13 +1182,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         protected NiveauContenuCompte DonnerNiveauContenuPourFiltre(FiltreVisuelCompte filtreVisuelCompte)
         {
             //On étend la requette avec les infos de classe
-            NiveauContenuCompte niveau = NiveauContenuCompte.ExerciceBase;
+            NiveauContenuCompte niveau = NiveauContenuCompte.Exercice;
 
             // The accounting-class content level is only added when a lettering or VAT-on-debits
             // filter is set, since those criteria need it.
             if(filtreVisuelCompte.EstLettrable.HasValue || filtreVisuelCompte.EstLettrableAuto.HasValue || filtreVisuelCompte.EstTVADebit.HasValue)
             {
-                niveau |= NiveauContenuCompte.ClasseCompta;
+                niveau |= NiveauContenuCompte.Compl;
             }
             return niveau;
         }

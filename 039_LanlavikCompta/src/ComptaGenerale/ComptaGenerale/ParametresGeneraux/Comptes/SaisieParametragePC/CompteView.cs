@@ -69,11 +69,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 {
                     e.BusinessResult.AddWarning(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCForm.TvaTypeImmobilisation");
                 }
-                else if (tvaDefaut.TypeCodeTVA != TypeCodeTVA.TVAAchat && CompteUIRules.CompteAppartientIntervalle(this.UpdatingEntity, 7, e.EntityView.Module))
+                else if (tvaDefaut.TypeCodeTVA != TypeCodeTVA.Achats && CompteUIRules.CompteAppartientIntervalle(this.UpdatingEntity, 7, e.EntityView.Module))
                 {
                     e.BusinessResult.AddWarning(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCForm.TvaTypeAchat");
                 }
-                else if (tvaDefaut.TypeCodeTVA != TypeCodeTVA.TVAVente && CompteUIRules.CompteAppartientIntervalle(this.UpdatingEntity, 8, e.EntityView.Module))
+                else if (tvaDefaut.TypeCodeTVA != TypeCodeTVA.Ventes && CompteUIRules.CompteAppartientIntervalle(this.UpdatingEntity, 8, e.EntityView.Module))
                 {
                     e.BusinessResult.AddWarning(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCForm.TvaTypeVente");
                 }

@@ -760,7 +760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                             {
                                 var journal =
                                     brListeJournaux.Value.FirstOrDefault(
-                                        jnl => Equals(jnl.CptContrepartieId, brCompte.Value) && jnl.TypeJournal != TypeJournal.SituationBilan);
+                                        jnl => Equals(jnl.CptContrepartieId, brCompte.Value) && jnl.TypeJournal != TypeJournal.Situation);
                                 if (journal != null)
                                 {
                                     br.Value = journal.Code;

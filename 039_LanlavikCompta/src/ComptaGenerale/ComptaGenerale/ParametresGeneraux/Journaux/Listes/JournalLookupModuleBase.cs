@@ -342,7 +342,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                 //Bug 181315 : synchroniser le cache avant de mettre en cache l'entité
                 realisationResult.Merge(ResultatCreationCacheManager.Synchroniser(
                                 this, Params.Entity.Filtres.DossierId, listeIdExosOuverts,
-                                serviceResult.Value, ProvenanceCreation.Gestion));
+                                serviceResult.Value, ProvenanceCreation.Journal));
             }
             return realisationResult;
         }

@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             }
             else
             {
-                var operationDeclarations = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerListeDeclarationTVA(dossierId, null);
+                var operationDeclarations = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerListeDeclarationTVA(dossierId, null, NiveauContenuDeclarationTVA.DeclarationTVA);
                 if (operationDeclarations.IsSuccess && operationDeclarations.Value != null)
                 {
                     CacheDeclarationTVA.Add(operationDeclarations.Value);

@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// </summary>
         /// <param name="codeActivite">Le <paramref name="codeActivite"/> d'activité que l'on souhaite decouper.</param>
         /// <returns>Retourne le <see cref="CodeActivite"/> découpé, ou null si <paramref name="codeActivite"/> est vide.</returns>
-        public static CodeActivite DecouperCodeActivite(string codeActivite) {
+        public static CodeActivite DecouperCodeActivite(this string codeActivite) {
             CodeActivite resultat = null;
 
             if (!string.IsNullOrEmpty(codeActivite)) {

@@ -17,7 +17,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
         AxeVisible,
         ActiviteDecoupe,
         ArretZoneEnSaisie,
-        AffectationObligEnSaisie
+        AffectationObligEnSaisie,
+
+        /// <summary>
+        /// Code du plan analytique
+        /// </summary>
+        AnalytiquesPlanAnalytiqueCode
     }
 
     /// <summary>

@@ -64,11 +64,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
             Boolean estJournalOK = false;
 
             // Pour les règlements on ne peut utiliser que les journaux de règlements et de virements
-            if (journal.TypeJournal == TypeJournal.Reglement)
+            if (journal.TypeJournal == TypeJournal.Tresorerie)
             {
                 estJournalOK = true;
             }
-            else if (typeReglement == TypeReglement.Prelevement && journal.TypeJournal == TypeJournal.Virement)
+            else if (typeReglement == TypeReglement.Prelevement && journal.TypeJournal == TypeJournal.Banque)
             {
                 estJournalOK = true;
             }

@@ -910,7 +910,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             if (CheckBusinessResult(brListePeriodeTravail) && brListePeriodeTravail.Value != null)
             {
                 // On récupère la périodeTravail de consultation
-                PeriodeTravail periode = brListePeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.Consultation);
+                PeriodeTravail periode = brListePeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.P);
                 // Si la consultation est ouverte sur une période
                 if (periode != null)
                 {

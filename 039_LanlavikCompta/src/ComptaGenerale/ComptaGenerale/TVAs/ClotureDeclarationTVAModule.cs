@@ -1260,7 +1260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                             // Accounts are reloaded asynchronously, and only for financial years
                             // in the AV_OUVERT state. Any other financial year keeps its cached
                             // accounts.
-                            foreach ( Exercice exercice in resListExercices.Value.Where( ex => ex.EtatExerciceId == EtatExercice.AV_OUVERT ) )
+                            foreach ( Exercice exercice in resListExercices.Value.Where( ex => ex.EtatExerciceId == EtatExercice.Ouvert ) )
                             {
                                 InstanceFor<CompteDataProvider>( CompteDataProvider.Description ).RechargerListeCompteAsync( CurrentItem.DeclarationTVA.DossierId, exercice.Id );
                             }

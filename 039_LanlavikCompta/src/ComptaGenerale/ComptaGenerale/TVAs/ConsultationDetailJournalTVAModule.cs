@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     // The key is built from the VAT id and rate, the same pair the key-change
                     // handler uses to load movements.
-                    this.Filtres.CodeTauxTvaKey = EntityKey.GetKey(new CodeTauxTVA() { IdTVA = contexte.Parametre.TvaId.Value, TauxTVA = contexte.Parametre.TauxTva });
+                    this.Filtres.CodeTauxTvaKey = EntityKey.Create(new CodeTauxTVA() { IdTVA = contexte.Parametre.TvaId.Value, TauxTVA = contexte.Parametre.TauxTva });
                 }
             }
         }

@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // Order matters: the amount to split, then TTC from net and tax, then each line's
                 // percentage, which depends on both.
-                RepartitionTVANonRegleeRules.MettreAJourMontantARepartir(ligneTVANonReglee, estDebit, montantPourRepartition);
+                RepartitionTVANonRegleeRules.MettreAJourMontantARepartir(ligneTVANonReglee, estDebit, montantPourRepartition, false);
 
                 RepartitionTVANonRegleeRules.MettreAJourMontantTTCAvecHTetTVA(ligneTVANonReglee);
 

@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Consultation
                 nouvelleSelectionPeriode.AddRange(e.EntityView.ListePeriodesTravail);
                 e.EntityView.RemplacerSelectionPeriodeTravail(nouvelleSelectionPeriode);
 
-                PeriodeTravail periodeTravail = nouvelleSelectionPeriode.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.PERIODE);
+                PeriodeTravail periodeTravail = nouvelleSelectionPeriode.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.P);
                 DateTime dateDebut = DateTime.MinValue;
                 DateTime dateFin = DateTime.MinValue;
                 Guid? harmoSituation = null;

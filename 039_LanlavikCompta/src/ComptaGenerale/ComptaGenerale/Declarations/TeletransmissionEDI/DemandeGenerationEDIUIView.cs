@@ -111,11 +111,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Teletransmi
         public void RafraichirDemande()
         {
 
-            var dt = ServiceProviderHelper<Lanlavik.Compta.EDI.SOAPContracts.WCF.IEDISOAPContract>.Instance.ObtenirDemandePourLiasse(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, this.CodeLiasse, this.Millesime, this.PeriodeId);
+            var dt = ServiceProviderHelper<IEDISOAPContract>.Instance.ObtenirDemandePourLiasse(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, this.CodeLiasse, this.Millesime, this.PeriodeId);
 
             if (this.CheckBusinessResult(dt) && dt.Value != null)
             {
-                this.SetValueWithoutEdit(EtatGenerationProperty, Lanlavik.Compta.EDI.ComptaGenerale.UIRules.TeletransmissionEDIConverter.EtatGenerationEDISOAPDTOVersEtatGenerationEDIUI(dt.Value.EtatGenerationEdi));
+                this.SetValueWithoutEdit(EtatGenerationProperty, TeletransmissionEDIConverter.EtatGenerationEDISOAPDTOVersEtatGenerationEDIUI(dt.Value.EtatGenerationEdi));
                 this.SetValueWithoutEdit(DateDerniereMiseAJourProperty, dt.Value.DateDerniereMiseAJour);
             }
 
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Teletransmi
                     Id = this.TreatmentReportId.Value
                 };
 
-                report.TreatmentType.Id = (short)EnumHelper.GetNumericValue(Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.CM_EDI_ARBRE_VERIFICATION);
+                report.TreatmentType.Id = (short)EnumHelper.GetNumericValue(Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.GenerationEDI);
 
                 Progiciel.Treatment.TreatmentReportParameters reportParameters = new Progiciel.Treatment.TreatmentReportParameters()
                 {

@@ -229,7 +229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             if (e.Success)
             {
                 // Only a year in the OuvertSaisie state counts as open for the save call.
-                bool exerciceOuvert = Exercice.EtatExerciceId == EtatExercice.OuvertSaisie;
+                bool exerciceOuvert = Exercice.EtatExerciceId == EtatExercice.Ouvert;
 
                 // The service receives a copy, so clearing the partner list below for GC accounts
                 // does not empty the list shown on screen.

@@ -229,7 +229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                                 // Sauvegarde d'envoi des messages à l'UI lors de la création d'un compte générique à partir du compte centralisateur externe
                                 if (saisieCorrecte)
                                 {
-                                    ((IEditableObject)e.EntityView.Module).EndEdit();
+                                    ((System.ComponentModel.IEditableObject)e.EntityView.Module).EndEdit();
                                     Manager_AfterSaveExecuted(this, null);
                                 }
                             }

@@ -7,6 +7,7 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
@@ -167,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
             if (resultatEtalon.IsSuccess)
             {
                 // The reference ranges are merged into the entries already in the list.
-                System.Collections.Generic.List<IntervalleCompteUI> listeIntervalleUI = IntervalleDeCpteUIRules.AjouterDossierICVersICUI(resultatEtalon.Value, this.CurrentEntity.ListeIntervalleDeCpt);
+                System.Collections.Generic.List<IntervalleCompteUI> listeIntervalleUI = IntervalleDeCpteUIRules.AjouterDossierICVersICUI(resultatEtalon.Value, this.CurrentEntity.ListeIntervalleDeCpt, null);
                 
                 BusinessResult<System.Collections.Generic.List<DossierEtalon>> resultatDossierEtalon = this.InstanceFor<DossierEtalonDataProvider>(DossierEtalonDataProvider.Description).ChargerListeDossierEtalon();
                 CheckBusinessResult(resultatDossierEtalon);

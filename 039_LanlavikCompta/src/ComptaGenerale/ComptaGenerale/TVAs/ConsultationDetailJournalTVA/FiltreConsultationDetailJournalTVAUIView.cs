@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationDetailJ
 
 		private static void TauxTVAProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltreConsultationDetailJournalTVAUI, FiltreConsultationDetailJournalTVAUIView, decimal?> e)
 		{
-			e.EntityView.CodeTauxTvaKey = EntityKey.GetKey(new CodeTauxTVA {IdTVA = e.EntityView.IdTVA.GetValueOrDefault(), TauxTVA = e.EntityView.TauxTVA});
+			e.EntityView.CodeTauxTvaKey = EntityKey.Create(new CodeTauxTVA {IdTVA = e.EntityView.IdTVA.GetValueOrDefault(), TauxTVA = e.EntityView.TauxTVA});
 		}
 
 		private static void IdTVAProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltreConsultationDetailJournalTVAUI, FiltreConsultationDetailJournalTVAUIView, System.Guid?> e)
@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationDetailJ
 		private void ListeCodeTauxTvaProperty_CurrentItemChange(object sender, CurrentItemChangeEventArgs<CodeTauxTVAView> e)
 		{
             this.BeginEdit();
-            CodeTauxTvaKey = EntityKey.GetKey(e.NewCurrentItem.Entity);
+            CodeTauxTvaKey = EntityKey.Create(e.NewCurrentItem.Entity);
         }
 
 		private static void CodeTauxTvaKeyProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltreConsultationDetailJournalTVAUI, FiltreConsultationDetailJournalTVAUIView, EntityKey> e)

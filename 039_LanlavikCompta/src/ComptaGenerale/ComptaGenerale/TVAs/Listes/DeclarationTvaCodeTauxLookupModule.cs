@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
         {
             // The key comes from the entity itself, so it must match the key that KeyToEntity
             // tests with Match.
-            return EntityKey.GetKey(entity);
+            return EntityKey.Create(entity);
         }
 
         /// <summary>

@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
             // Invalide le cache pour l'exercice de la situation
             objectContext.InstanceFor<CompteDataProvider>(CompteDataProvider.Description).InvaliderCache(dossierId, exercice.Id);
             // si l'exercice de la situation est clos, on recharge les comptes du premier exercice créé et ouvert
-            if (exercice.EtatExerciceId == EtatExercice.Close)
+            if (exercice.EtatExerciceId == EtatExercice.Clos)
             {
                 BusinessResult<Exercice> brPremierExoOuvert = objectContext.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerPremierExerciceOuvert(dossierId);
                 retour.Merge(brPremierExoOuvert);

@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
         TreatmentType = new TreatmentType(),
         Id = this.IdentifiantRapport
       };
-      tr.TreatmentType.Id = (short)Data.EnumHelper.GetNumericValue(Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.InterfacesPCImportPC);
+      tr.TreatmentType.Id = (short)Data.EnumHelper.GetNumericValue(Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.InterfacesPC);
       TreatmentReportParameters trParams = new TreatmentReportParameters()
       {
         TreatmentReports = new List<TreatmentReport>()
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
         ContexteFichierFormatCSVVersSQLInterfacesPC contexteFichierFormatCSVVersSQL = new ContexteFichierFormatCSVVersSQLInterfacesPC(new FournisseurSupportFichierDonneesInterfacesPC(new Version(), RepertoireTravailBrique), new FournisseurSupportSQLDonneesInterfacesPC(new Version()));
         contexteFichierFormatCSVVersSQL.Definition = defPlaced;
 
-        Notifieur = new ProgressionEchange(Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.InterfacesPCImportPC, ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.InterfacesPCRapportTraitement.TitreImportPC", System.Globalization.CultureInfo.CurrentUICulture), ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.InterfacesPCRapportTraitement.TraitementComptes", System.Globalization.CultureInfo.CurrentUICulture), ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.InterfacesPCRapportTraitement.TraitementEnCours", System.Globalization.CultureInfo.CurrentUICulture));
+        Notifieur = new ProgressionEchange(Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.InterfacesPC, ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.InterfacesPCRapportTraitement.TitreImportPC", System.Globalization.CultureInfo.CurrentUICulture), ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.InterfacesPCRapportTraitement.TraitementComptes", System.Globalization.CultureInfo.CurrentUICulture), ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.InterfacesPCRapportTraitement.TraitementEnCours", System.Globalization.CultureInfo.CurrentUICulture));
         // The Id is generated once and then kept for the life of the module. A second import from
         // the same screen writes under the same report Id.
         if(IdentifiantRapport.IsNullOrEmpty())

@@ -321,7 +321,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             if (DossierEtalonRules.PossedeRole(DossierCourant, RoleEtalon.ProprietaireEtalon))
             {
                 var br = ExerciceDataProvider.ChargerExercice(Params.Entity.Filtres.FiltreCompte.DossierId, Params.Entity.Filtres.FiltreCompte.ExerciceId);
-                if (CheckBusinessResult(br) && br.Value != null && br.Value.EtatExerciceId == EtatExercice.OuvertToutesEcrituresAutorisees)
+                if (CheckBusinessResult(br) && br.Value != null && br.Value.EtatExerciceId == EtatExercice.Ouvert)
                 {
                     return true;
                 }

@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             FiltreExercice filtreExercice = new FiltreExercice()
             {
                 DossierId = dossierId,
-                EtatExercice = FiltreEtatExercice.ExerciceEnCourAndNonCloture
+                EtatExercice = FiltreEtatExercice.Ouvert
             };
 
             var result1 = ((IObjectProvider)this.Module).InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerListeExercice(filtreExercice);

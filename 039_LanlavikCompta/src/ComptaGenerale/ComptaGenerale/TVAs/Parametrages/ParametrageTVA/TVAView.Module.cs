@@ -350,7 +350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
                 return;
             }
 
-            if (brExercice.Value.EtatExerciceId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.OuvertEnConsultation)
+            if (brExercice.Value.EtatExerciceId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Ouvert)
             {
                 //on ne peut pas changer le compte avec un exercice ouvert sur le code TVA
                 DialogBox.Warning(Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Erreurs.ModificationCompteSurExerciceOuvert"));
@@ -437,7 +437,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
                 return;
             }
 
-            if (brExercice.Value.EtatExerciceId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.OuvertEnConsultation)
+            if (brExercice.Value.EtatExerciceId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Ouvert)
             {
                 DialogBox.Warning(Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Erreurs.ModificationTauxLibreSurExerciceOuvert"));
                 e.CancelValue = true;

@@ -1214,7 +1214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         {
             switch (typeDonnee)
             {
-                case TypeDonneePreference.Boolean:
+                case TypeDonneePreference.Binaire:
                     return LookupKindsManager.GetKind("EnumBooleenLookupCombo");
                 case TypeDonneePreference.DelaisPurgeRapportTraitement:
                     return LookupKindsManager.GetKind("CO.PreferenceGenerales.EnumDelaisPurgeRapportTraitement");
@@ -1232,11 +1232,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         {
             switch (typeDonnee)
             {
-                case TypeDonneePreference.Boolean:
+                case TypeDonneePreference.Binaire:
                     return DynamicDataType.Boolean;
-                case TypeDonneePreference.Decimal:
+                case TypeDonneePreference.Montant:
                     return DynamicDataType.Decimal;
-                case TypeDonneePreference.Int:
+                case TypeDonneePreference.Entier:
                     return DynamicDataType.Integer;
                 case TypeDonneePreference.IntervalleCompte:
                     return DynamicDataType.String;
@@ -1272,15 +1272,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             {
                 switch (typeDonnee)
                 {
-                    case TypeDonneePreference.Boolean:
+                    case TypeDonneePreference.Binaire:
                         // The displayed value is expected to be an EnumBooleen. Anything else
                         // passes null to the converter.
                         retour = EnumBooleenHelper.EnumBooleenVersBool(valeurAffichee as EnumBooleen?);
                         break;
-                    case TypeDonneePreference.Int:
+                    case TypeDonneePreference.Entier:
                         retour = Int32.Parse(valeurAffichee.ToString(), CultureInfo.CurrentCulture);
                         break;
-                    case TypeDonneePreference.Decimal:
+                    case TypeDonneePreference.Montant:
                         retour = Decimal.Parse(valeurAffichee.ToString(), CultureInfo.CurrentCulture);
                         break;
                     default:
@@ -1302,7 +1302,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             object retour = null;
             if (valeur != null)
             {
-                if (typeDonnee == TypeDonneePreference.Boolean)
+                if (typeDonnee == TypeDonneePreference.Binaire)
                 {
                     retour = EnumBooleenHelper.BoolVersEnumBooleen(valeur as bool?);
                 }

@@ -56,9 +56,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             // the base command, which may be null.
             switch (preferenceComptaView.TypeDonnee)
             {
-                case TypeDonneePreference.CheminExecutable:
+                case TypeDonneePreference.Executable:
                     return ObtenirExecutedCommandPourExecutable;
-                case TypeDonneePreference.CheminRepertoire:
+                case TypeDonneePreference.Repertoire:
                     return ObtenirExecutedCommandPourRepertoire;
                 default:
                     return base.ObtenirExecutedCommandeDePreference(preferenceComptaView);

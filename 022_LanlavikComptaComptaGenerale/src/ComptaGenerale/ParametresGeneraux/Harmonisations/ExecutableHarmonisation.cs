@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 {
 
                     // On s'apprête à lancer le traitement d'harmo auto, il nous faut créer un répertoire de sauvegarde dédié pour la session courante
-                    var resultRepertoireSauvegarde = ServiceProviderHelper<ISauvegardeService>.Instance.DonnerRepertoireSauvegardeAuto(ModuleAppelantSauvegarde.HarmoAuto, ApplicationHelper.ObtenirRepertoireDossiers());
+                    var resultRepertoireSauvegarde = ServiceProviderHelper<ISauvegardeService>.Instance.DonnerRepertoireSauvegardeAuto(ModuleAppelantSauvegarde.HarmonisationDossier, ApplicationHelper.ObtenirRepertoireDossiers());
                     result.Merge(resultRepertoireSauvegarde);
                     if (result.IsSuccess)
                     {

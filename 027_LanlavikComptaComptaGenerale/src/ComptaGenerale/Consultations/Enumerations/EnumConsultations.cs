@@ -14,7 +14,61 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumeratio
         [EnumValueDescription("Fusion", 0)]
         Fusion = 0,
         [EnumValueDescription("Saisie", 1)]
-        Saisie = 1  
+        Saisie = 1,
+
+        /// <summary>
+        /// Mouvement dans son état initial
+        /// </summary>
+        [EnumValueDescription("Initial", 2)]
+        Initial = 2,
+
+        /// <summary>
+        /// Mouvement libre de stock
+        /// </summary>
+        [EnumValueDescription("MvtLibre", 3)]
+        MvtLibre = 3,
+
+        /// <summary>
+        /// Fusion par article
+        /// </summary>
+        [EnumValueDescription("FusionByPacArticle", 4)]
+        FusionByPacArticle = 4,
+
+        /// <summary>
+        /// Mouvement créé
+        /// </summary>
+        [EnumValueDescription("Creation", 5)]
+        Creation = 5,
+
+        /// <summary>
+        /// Mouvement supprimé
+        /// </summary>
+        [EnumValueDescription("Suppression", 6)]
+        Suppression = 6,
+
+        /// <summary>
+        /// Mouvement en cours de traitement
+        /// </summary>
+        [EnumValueDescription("EnCours", 7)]
+        EnCours = 7,
+
+        /// <summary>
+        /// Mouvement
+        /// </summary>
+        [EnumValueDescription("Mouvement", 8)]
+        Mouvement = 8,
+
+        /// <summary>
+        /// Mouvement validé
+        /// </summary>
+        [EnumValueDescription("Valide", 9)]
+        Valide = 9,
+
+        /// <summary>
+        /// Mouvement du brouillard analytique
+        /// </summary>
+        [EnumValueDescription("MvtBrouillardAnalytique", 10)]
+        MvtBrouillardAnalytique = 10  
     }
 
     /// <summary>

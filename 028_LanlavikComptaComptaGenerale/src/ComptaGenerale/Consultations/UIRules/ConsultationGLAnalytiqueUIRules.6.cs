@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 		/// <returns>A LigneConsultationMvtUI.</returns>
 		public static LigneConsultationMvtUI ObtenirLigneConsultationMvtFusionMaitre(LigneConsultationMvtUI ligneConsultationMvtUI)
 		{
-			if (ligneConsultationMvtUI.Etat.HasValue && ligneConsultationMvtUI.Etat.Value == Etat.Fusionne)
+			if (ligneConsultationMvtUI.Etat.HasValue && ligneConsultationMvtUI.Etat.Value == Etat.Fusion)
 			{
 				// A merged line shares its Id with its master line, so the master is found in
 				// ListeLigneFusionnee by Id. The result is null if the master is missing, and
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			List<LigneConsultationMvtUI> listeFusion = new List<LigneConsultationMvtUI>();
 			foreach (LigneConsultationMvtUI ligneConsultationMvtUI in listeLigneConsultationMvtUI)
 			{
-				if (ligneConsultationMvtUI.Etat.HasValue && ligneConsultationMvtUI.Etat.Value == Etat.Fusionne)
+				if (ligneConsultationMvtUI.Etat.HasValue && ligneConsultationMvtUI.Etat.Value == Etat.Fusion)
 				{
 					// Merged lines are expanded into their source lines, so the result holds no
 					// merged line at the top level.

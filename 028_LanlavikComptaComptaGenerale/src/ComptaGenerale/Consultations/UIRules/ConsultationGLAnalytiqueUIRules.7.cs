@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             ReconstruireLesAffectationsAPartirMouvementsEclates(mouvementOrigine, mouvementsEclates, activites, donnerAssietteEnMagasin, donnerAssietteEnCours, donnerAssietteConsomme);
 
             //Si l'origine est au statut fusionné
-            if (mouvementOrigine.Etat == Etat.Fusionne)
+            if (mouvementOrigine.Etat == Etat.Fusion)
             {
                 // This must run after the origin's percentages and stage allocations are rebuilt,
                 // because merged lines copy them as they stand.
@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             {
                 affectationOrigine.ListeAffectations.AddRange(resultListAffectationRes.Value);
 
-                if (mouvementOrigine.Etat == Etat.Fusionne)
+                if (mouvementOrigine.Etat == Etat.Fusion)
                 {
                     foreach (LigneConsultationMvtUI m in mouvementOrigine.ListeLigneFusionnee)
                     {

@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 		{
 			get
 			{
-                return NiveauContenuDeclarationTVA.DonneesDeclarationTVAEtDonneesEditionDetailletesTVA;
+                return NiveauContenuDeclarationTVA.Tout;
 			}
 		}
 

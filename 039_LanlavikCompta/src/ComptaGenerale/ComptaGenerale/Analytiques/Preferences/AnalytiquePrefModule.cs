@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences
 		{
 			switch (typeDonnee)
 			{
-				case TypeDonneePreference.Booleen:
+				case TypeDonneePreference.Binaire:
 					// Booleans use the shared yes/no combo. The "Non" test above relies on the
 					// displayed value of this combo.
 					return LookupKindsManager.GetKind("EnumBooleenLookupCombo");

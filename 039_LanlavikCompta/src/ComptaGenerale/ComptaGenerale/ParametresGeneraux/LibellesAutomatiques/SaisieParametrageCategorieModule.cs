@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             // Filtre "Afficher les rubriques étalon" présent le premier coup mais pas coché par défaut
             this.EstParametrageEtalonActive = false;
             this.FiltreLibelle = string.Empty;
-            this.FiltreTypeRubrique = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.TousLesTypes;
+            this.FiltreTypeRubrique = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.Tous;
         }
 
         /// <summary>
@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             // because the type check is only reached inside this test.
             if (e.EntityView.Rubrique != null)
             {
-                if (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.TousLesTypes
+                if (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.Tous
                     || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.TypeDebit
                         && e.EntityView.Rubrique.TypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.TypeRubrique.Debit)
                     || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.TypeCredit

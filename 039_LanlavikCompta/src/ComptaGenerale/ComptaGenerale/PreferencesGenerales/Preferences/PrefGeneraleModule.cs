@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                     IdRubrique = preferenceCompteAchatAutreUE.IdRubrique,
                     NumeroOrdre = listePreference.Count + 1,
                     EnumIdentifiant = TypeParametragePrefGenerale.PresenceCleAuth,
-                    TypeDonnee = TypeDonneePreference.BooleenCombo,
+                    TypeDonnee = TypeDonneePreference.Binaire,
                     Id = Guid.NewGuid(),
                     Regroupement = preferenceCompteAchatAutreUE.Regroupement,
                 };
@@ -671,17 +671,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
         {
             switch (typeDonnee)
             {
-                case TypeDonneePreference.BooleenCombo:
+                case TypeDonneePreference.Binaire:
                     return LookupKindsManager.GetKind("EnumBooleenLookupCombo");
-                case TypeDonneePreference.Intervalle:
+                case TypeDonneePreference.IntervalleCompte:
                     // A handler is attached for each cell every time its lookup kind is requested.
                     // The handler fills the file and default exercise filters.
                     CompteIntervalleLookupModule.LookupEvents[cellule].Initialize += LettragePrefModule_Initialize;
                     return LookupKindsManager.GetKind("CO.Comptes.CompteIntervalleLookupKind");
-                case TypeDonneePreference.Journaux:
+                case TypeDonneePreference.Journal:
                     JournalIntervalleLookupModule.LookupEvents[cellule].Initialize += LettragePrefModule_Initialize;
                     return LookupKindsManager.GetKind("CO.Journaux.JournalIntervalleLookupKind");
-                case TypeDonneePreference.QualiteImpressionEdition:
+                case TypeDonneePreference.QualiteImpressionParDefaut:
                     return LookupKindsManager.GetKind("CO.PreferenceGenerales.QualiteImpressionLookupKind");
                 case TypeDonneePreference.EditionNormale:
                     // The three print-layout kinds share one lookup. Each handler restricts it to
@@ -696,9 +696,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                     return LookupKindsManager.GetKind("CO.Common.PrefCEtatLookupKind");
                 case TypeDonneePreference.GestExports:
                     return LookupKindsManager.GetKind("CO.General.Export");
-                case TypeDonneePreference.FormatNombre:
+                case TypeDonneePreference.FormatAffichageNombre:
                     return LookupKindsManager.GetKind("CO.PreferenceGenerales.EnumFormatNombre");
-                case TypeDonneePreference.FormatLibelle:
+                case TypeDonneePreference.FormatAffichageLibelle:
                     return LookupKindsManager.GetKind("CO.PreferenceGenerales.EnumFormatLibelle");
                 default:
                     return base.ObtenirLookupKindDepuisTypeDonnee(typeDonnee, preferenceEnum, cellule);
@@ -749,11 +749,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
         {
             switch (typeDonnee)
             {
-                case TypeDonneePreference.QualiteImpressionEdition:
+                case TypeDonneePreference.QualiteImpressionParDefaut:
                     return DynamicDataType.Integer;
-                case TypeDonneePreference.FormatNombre:
+                case TypeDonneePreference.FormatAffichageNombre:
                     return DynamicDataType.Integer;
-                case TypeDonneePreference.FormatLibelle:
+                case TypeDonneePreference.FormatAffichageLibelle:
                     return DynamicDataType.Integer;
                 case TypeDonneePreference.FormatSaisiePartielleQte:
                     return DynamicDataType.Decimal;

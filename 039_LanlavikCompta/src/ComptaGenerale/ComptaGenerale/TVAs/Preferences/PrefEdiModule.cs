@@ -47,11 +47,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 		/// <returns>Le lookupKind à appliquer</returns>
 		public override LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TypePrefEdi preferenceEnum, DynamicCell cellule) {
 			switch (typeDonnee) {
-				case TypeDonneePreference.BooleenOuiNon:
+				case TypeDonneePreference.Binaire:
 					// Yes/no preferences use a combo lookup, which matches the Enumeration data
 					// type given to them below.
 					return LookupKindsManager.GetKind("EnumBooleenLookupCombo");
-				case TypeDonneePreference.QualiteImpression:
+				case TypeDonneePreference.QualiteImpressionParDefaut:
 					return LookupKindsManager.GetKind("CO.PreferenceGenerales.QualiteImpressionLookupKind");
 				case TypeDonneePreference.PreferencesDossierJoker:
 					// A handler is added for this cell each time the kind is requested, so
@@ -76,11 +76,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 		/// <returns>Le type de donnée à appliquer</returns>
 		public override DynamicDataType ObtenirDataTypeDepuisTypeDonnee(TypeDonneePreference typeDonnee) {
 			switch (typeDonnee) {
-				case TypeDonneePreference.BooleenOuiNon:
+				case TypeDonneePreference.Binaire:
 					return DynamicDataType.TypedEnum;
 				// A folder path is stored as plain text; the choice itself goes through the
 				// command below, not a lookup.
-				case TypeDonneePreference.FolderBrowserDialog:
+				case TypeDonneePreference.Repertoire:
 					return DynamicDataType.String;
 				default:
 					return base.ObtenirDataTypeDepuisTypeDonnee(typeDonnee);
@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 		public override bool ObtenirCanExecuteCommandeDePreference(PreferenceComptaView<TypePrefEdi> preferenceComptaView) {
 			// Folder preferences can always run their command, whatever the base class would
 			// decide.
-			if (preferenceComptaView.TypeDonnee == TypeDonneePreference.FolderBrowserDialog) {
+			if (preferenceComptaView.TypeDonnee == TypeDonneePreference.Repertoire) {
 				return true;
 			}
 
@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 		/// <param name="preferenceComptaView">la vue préférence selectionnée</param>
 		/// <returns>La commande à executer</returns>
 		protected override Action<PreferenceComptaView<TypePrefEdi>> ObtenirExecutedCommandeDePreference(PreferenceComptaView<TypePrefEdi> preferenceComptaView) {
-			if (preferenceComptaView.TypeDonnee == TypeDonneePreference.FolderBrowserDialog) {
+			if (preferenceComptaView.TypeDonnee == TypeDonneePreference.Repertoire) {
 				return this.ObtenirExecutedCommandePourCheminRepertoire;
 			}
 

@@ -166,7 +166,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
             {
                 // Boolean settings return straight away with the shared yes/no combo, and no
                 // per-cell handler is attached.
-                case TypeDonneePreference.Booleen:
+                case TypeDonneePreference.Binaire:
                    return  LookupKindsManager.GetKind("EnumBooleenLookupCombo");
 
                 case TypeDonneePreference.Compte:
@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
                     kind = LookupKindsManager.GetKind("CO.Comptes.CompteIntervalleLookupKind");
                     break;
 
-                case TypeDonneePreference.CodeTVA:
+                case TypeDonneePreference.TVA:
                     CodeTVAIntervalleLookupModule.LookupEvents[cellule].Initialize += new EventHandler<InitializeLookupModuleEventArgs<CodeTVALookupParams>>(TVAPrefModule_Initialize);
                     kind = LookupKindsManager.GetKind("CO.TVA.CodeTVAIntervalleLookupKind");
                     break;

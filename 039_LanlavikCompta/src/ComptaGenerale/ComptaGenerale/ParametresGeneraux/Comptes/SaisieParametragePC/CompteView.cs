@@ -374,7 +374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// </summary>
         private void TypeCompteProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CompteInfosBase, CompteInfosBaseView, TypeCompte> e)
         {
-            if (e.CurrentValue != TypeCompte.GrandLivre)
+            if (e.CurrentValue != TypeCompte.General)
             {
                 this.CompteInfosCompl.BeginEdit();
                 this.CompteInfosCompl.CompteCentralisateurId = null;

@@ -30,24 +30,24 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             // The output order is fixed at Prevu, DefinitifAnterieur, Definitif, Simulation,
             // whatever the input order. Duplicates collapse to one entry, and values outside these
             // four are dropped.
-            if (listeTypeExercice.Contains(TypeExercice.Prevu))
+            if (listeTypeExercice.Contains(TypeExercice.Nmoins2))
             {
-                yield return TypeExercice.Prevu;
+                yield return TypeExercice.Nmoins2;
             }
 
-            if (listeTypeExercice.Contains(TypeExercice.DefinitifAnterieur))
+            if (listeTypeExercice.Contains(TypeExercice.Nmoins1))
             {
-                yield return TypeExercice.DefinitifAnterieur;
+                yield return TypeExercice.Nmoins1;
             }
 
-            if (listeTypeExercice.Contains(TypeExercice.Definitif))
+            if (listeTypeExercice.Contains(TypeExercice.N))
             {
-                yield return TypeExercice.Definitif;
+                yield return TypeExercice.N;
             }
 
-            if (listeTypeExercice.Contains(TypeExercice.Simulation))
+            if (listeTypeExercice.Contains(TypeExercice.Nplus1))
             {
-                yield return TypeExercice.Simulation;
+                yield return TypeExercice.Nplus1;
             }
         }
         #endregion
@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
         {
             // Prevu counts as prior together with DefinitifAnterieur; Definitif and Simulation do
             // not.
-            if (typeExercice == TypeExercice.DefinitifAnterieur || typeExercice == TypeExercice.Prevu)
+            if (typeExercice == TypeExercice.Nmoins1 || typeExercice == TypeExercice.Nmoins2)
             {
                 return true;
             }

@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// </summary>
         /// <param name="compte"></param>
         /// <returns></returns>
-        public static bool EstCompteAlpha(string compte)
+        public static bool EstCompteAlpha(this string compte)
         {
             // Null and empty are not alpha. Any non-digit character, including punctuation, makes
             // the account alpha.
@@ -873,7 +873,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <param name="enumCaractere"></param>
         /// <param name="taille"></param>
         /// <returns></returns>
-        public static string MettreAJourLongueurCompte(string compte, CaractereCompletionCompte? enumCaractere, int taille)
+        public static string MettreAJourLongueurCompte(this string compte, CaractereCompletionCompte? enumCaractere, int taille)
         {
             // Null or unknown enum values fall back to '0' padding, as in CompleterCompte.
             var caracere = enumCaractere.HasValue ? enumCaractere.Value : CaractereCompletionCompte.Compte0;

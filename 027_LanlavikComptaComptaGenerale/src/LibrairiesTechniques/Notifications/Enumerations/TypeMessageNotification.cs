@@ -101,7 +101,12 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		///  Suppression d'exercice clos
 		/// </summary>
-		SuppressionExerciceClos = 131072
+		SuppressionExerciceClos = 131072,
+
+		/// <summary>
+		/// Demande de validation d'un document
+		/// </summary>
+		DemandeValidation = 262144
 	}
 
 	/// <summary>
@@ -117,6 +122,11 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		/// Immédia d'envoyer la notification
 		/// </summary>
-		Immediat
+		Immediat,
+
+		/// <summary>
+		/// Urgence moyenne
+		/// </summary>
+		Moyenne
 	}
 }

@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
 					}
 
 					// on met à jour les valeurs (affectation manuelle)
-					SaisieRepartitionAnalytiqueRules.MettreAJourValeursSelonValeurModifiee(Enumerations.TotalAffectationColonne.Montant, ligne, saisieRepartition.TotalARepartir);
+					SaisieRepartitionAnalytiqueRules.MettreAJourValeursSelonValeurModifiee(Enumerations.TotalAffectationColonne.Montant, ligne, saisieRepartition.TotalARepartir, saisieRepartition.PrecisionDevise, System.DecimalExtensions.NBDECIMALESDEFAUTQUANTITE, System.DecimalExtensions.NBDECIMALESDEFAUTPOURCENTAGE);
 				}
 
 				// The entity must be set before CurrentItem is used, since those properties are

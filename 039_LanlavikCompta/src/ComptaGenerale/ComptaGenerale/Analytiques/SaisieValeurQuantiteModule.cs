@@ -701,7 +701,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             // default template still has columns.
             if (listeTypeExercicePrecharge.Count == 0)
             {
-                listeTypeExercicePrecharge.Add(TypeExercice.Courant);
+                listeTypeExercicePrecharge.Add(TypeExercice.N);
             }
 
             // Year types are made distinct and put in order so the provider is asked for each year
@@ -769,11 +769,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                 // The dynamic template always targets the current year; the dictionary is expected
                 // to contain Courant, which ObtenirCorrespondanceExercice requests for an empty
                 // template list.
-                Exercice exercice = listeCorrespondanceExercice[TypeExercice.Courant];
+                Exercice exercice = listeCorrespondanceExercice[TypeExercice.N];
                 if (exercice != null)
                 {
 
-                    IEnumerable<TypeExercice> listeExercice = new List<TypeExercice>() { TypeExercice.Courant };
+                    IEnumerable<TypeExercice> listeExercice = new List<TypeExercice>() { TypeExercice.N };
 
                     List<LigneModeleActivite> listeModeleActivite = new List<LigneModeleActivite>();
 

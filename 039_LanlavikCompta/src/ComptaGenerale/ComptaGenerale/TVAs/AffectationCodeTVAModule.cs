@@ -565,7 +565,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     _notificationManager = new NotificationManager();
                     // This module sends change notifications but listens to none. That is why
                     // TraiterMessagesRecus does nothing.
-                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.Aucun;
+                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.None;
                 }
                 return _notificationManager;
             }

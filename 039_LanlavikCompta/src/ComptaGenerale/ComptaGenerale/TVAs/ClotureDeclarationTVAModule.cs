@@ -1465,7 +1465,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
                     _notificationManager.TypesMessageAEcouter = TypeMessageNotification.ModificationEcritureManuel |
                         TypeMessageNotification.CalculerMontantDeclarationTVA |
-                        TypeMessageNotification.EnregistrerCaracDeclTVA;
+                        TypeMessageNotification.CaracteristiqueDeclTVA;
                 }
                 return _notificationManager;
             }
@@ -1516,7 +1516,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         private void NotifierCaracDeclTVA()
         {
-            NotificationManager.AjouterMessageAEnvoyer( TypeMessageNotification.EnregistrerCaracDeclTVA );
+            NotificationManager.AjouterMessageAEnvoyer( TypeMessageNotification.CaracteristiqueDeclTVA );
             NotificationManager.EnvoyerMessages();
         }
 

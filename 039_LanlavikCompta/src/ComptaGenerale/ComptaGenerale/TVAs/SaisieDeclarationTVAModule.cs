@@ -1822,7 +1822,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 if (_notificationManager == null)
                 {
                     _notificationManager = new NotificationManager();
-                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.CaracteristiqueDeclarationTVA;
+                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.CaracteristiqueDeclTVA;
                 }
                 return _notificationManager;
             }
@@ -1847,7 +1847,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         private void AjouterNotificationCaracDeclTVA()
         {            
-            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.CaracteristiqueDeclarationTVA);
+            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.CaracteristiqueDeclTVA);
         }
 
         /// <summary>

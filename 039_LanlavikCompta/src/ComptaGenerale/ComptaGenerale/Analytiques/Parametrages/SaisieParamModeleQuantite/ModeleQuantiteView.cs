@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 			if (e.NewItem != null)
 				e.NewItem.Ordre = e.ListView.Count;
 
-			e.NewItem.TypeExercice =  Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypeExercice.Normal;
+			e.NewItem.TypeExercice =  Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypeExercice.N;
 		}
 
 		private void IdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ModeleQuantite, ModeleQuantiteView, Guid> e)

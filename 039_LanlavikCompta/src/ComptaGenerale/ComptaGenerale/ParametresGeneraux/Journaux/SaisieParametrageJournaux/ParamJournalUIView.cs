@@ -447,7 +447,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             get
             {
                 // TypeExtourne est seulement autorisé pour les journaux Achats et Ventes
-                return this.TypeJournal == TypeJournal.AchatsOD || this.TypeJournal == TypeJournal.VentesOD
+                return this.TypeJournal == TypeJournal.Achat || this.TypeJournal == TypeJournal.Vente
                            ? RightType.Update : RightType.Update;
             }
         }

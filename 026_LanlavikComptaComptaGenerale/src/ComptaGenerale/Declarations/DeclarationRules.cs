@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
             // evaluated results come back keyed the same way and are read by the Obtenir methods.
             return new Dictionary<string, ExpressionAEvaluer>
             {
-                {CstDonneeTestDeCreation, new ExpressionAEvaluer(declCritGen.DonneeTestDeCreation, EnumTypeDonnee.Booleen)},
+                {CstDonneeTestDeCreation, new ExpressionAEvaluer(declCritGen.DonneeTestDeCreation, EnumTypeDonnee.Bool)},
                 {CstDonneeDate, new ExpressionAEvaluer(declCritGen.DonneeDate, EnumTypeDonnee.Date)},
                 {CstDonneeMtInitial, new ExpressionAEvaluer(declCritGen.DonneeMontantInitial, EnumTypeDonnee.Decimal)},
                 {CstDonneeDateLimiteEnvoi, new ExpressionAEvaluer(declCritGen.DonneeDateLimiteEnvoi, EnumTypeDonnee.Date)},

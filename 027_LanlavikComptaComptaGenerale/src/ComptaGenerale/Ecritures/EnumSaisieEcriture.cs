@@ -30,7 +30,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <summary>
         /// Saisie en mode document
         /// </summary>
-        SaisieDocument = 5
+        SaisieDocument = 5,
+
+        /// <summary>
+        /// Affichage des montants et quantités avec leur signe (positif ou négatif)
+        /// </summary>
+        DevisePositifOuNegatif = 6
     }
     
     /// <summary>

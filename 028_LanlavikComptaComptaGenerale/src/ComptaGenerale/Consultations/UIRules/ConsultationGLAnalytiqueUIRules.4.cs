@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                     switch (typeMouvementStockAppro)
                     {
                         // Work in progress copies only the work-in-progress percentage.
-                        case TypeMouvementStockAppro.EnCoursGestionStock:
+                        case TypeMouvementStockAppro.EnCours:
                             ligneConsultationMvtUIFusionne.InfosMvtStockAppro.PourcentageEnCours = ligneConsultationMvtUIFusion.InfosMvtStockAppro.PourcentageEnCours;
                             break;
                         case TypeMouvementStockAppro.EnMagasin:
@@ -153,8 +153,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                     {
                         // This second switch must follow the first: each amount is recalculated
                         // from the percentage just copied onto the merged line.
-                        case TypeMouvementStockAppro.EnCoursGestionStock:
-                            MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUIFusionne.InfosMvtStockAppro, TypeMouvementStockAppro.EnCoursGestionStock, typeVentilationStocks, nbDecimalesArrondiMontant);
+                        case TypeMouvementStockAppro.EnCours:
+                            MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUIFusionne.InfosMvtStockAppro, TypeMouvementStockAppro.EnCours, typeVentilationStocks, nbDecimalesArrondiMontant);
                             break;
                         case TypeMouvementStockAppro.EnMagasin:
                             MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUIFusionne.InfosMvtStockAppro, TypeMouvementStockAppro.EnMagasin, typeVentilationStocks, nbDecimalesArrondiMontant);
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                         case TypeMouvementStockAppro.Consomme:
                             // For consumed, both the work-in-progress and in-store amounts are
                             // recalculated, matching the two percentages copied above.
-                            MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUIFusionne.InfosMvtStockAppro, TypeMouvementStockAppro.EnCoursGestionStock, typeVentilationStocks, nbDecimalesArrondiMontant);
+                            MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUIFusionne.InfosMvtStockAppro, TypeMouvementStockAppro.EnCours, typeVentilationStocks, nbDecimalesArrondiMontant);
                             MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUIFusionne.InfosMvtStockAppro, TypeMouvementStockAppro.EnMagasin, typeVentilationStocks, nbDecimalesArrondiMontant);
                             break;
                         default: throw new System.ComponentModel.InvalidEnumArgumentException("typeMouvementStockAppro", (int)typeMouvementStockAppro, typeof(TypeMouvementStockAppro));
@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 {
                     if (ligneMvtUI.InfosMvtStockAppro.PourcentageEnCours.GetValueOrDefault() != 0)
                     {
-                        result.Merge(EclaterParActivite(exerciceMvt, TypeMouvementStockAppro.EnCoursGestionStock, coupleMvtCompte, ligneMvtUI, axeCourant, dicoActivite, dicMvtUIEclateAvecSonActivite, estAffectationAnalytiqueModifiable, ligneParamStocksApproGL));
+                        result.Merge(EclaterParActivite(exerciceMvt, TypeMouvementStockAppro.EnCours, coupleMvtCompte, ligneMvtUI, axeCourant, dicoActivite, dicMvtUIEclateAvecSonActivite, estAffectationAnalytiqueModifiable, ligneParamStocksApproGL));
                         estMvtEclate = true;
                     }
                 }

@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 ligne.EstCompteLie = !string.Equals(ligne.Compte, compte);
                 if (ligne.EstCompteLie)
                 {
-                    ligne!.OrigineCompteLie = Enumerations.OrigineCompteLie.CompteDetailDonneeComptable;
+                    ligne!.OrigineCompteLie = Enumerations.OrigineCompteLie.PlanComptable;
                 }
             }
 
@@ -143,15 +143,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 // the two configured stock linked accounts; the store account is checked first.
                 if (ligne.EstCompteLie)
                 {
-                    ligne!.OrigineCompteLie = Enumerations.OrigineCompteLie.CompteDetailDonneeComptable;
+                    ligne!.OrigineCompteLie = Enumerations.OrigineCompteLie.PlanComptable;
 
                     if (GuidHelper.IsEqual(ligne!.CompteId, consultationMvtUIIntegration.CompteLieStockMagasinId))
                     {
-                        ligne!.OrigineCompteLie = Enumerations.OrigineCompteLie.CompteLieStockMagasin;
+                        ligne!.OrigineCompteLie = Enumerations.OrigineCompteLie.StockMagasin;
                     }
                     else if (GuidHelper.IsEqual(ligne!.CompteId, consultationMvtUIIntegration.CompteLieStockEnCoursId))
                     {
-                        ligne!.OrigineCompteLie = Enumerations.OrigineCompteLie.CompteLieStockEnCours;
+                        ligne!.OrigineCompteLie = Enumerations.OrigineCompteLie.StockEnCours;
                     }
                 }
 

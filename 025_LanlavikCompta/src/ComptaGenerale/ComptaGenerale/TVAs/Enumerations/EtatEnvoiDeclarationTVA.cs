@@ -53,6 +53,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// Envoi pris en compte
         /// </summary>
         [EnumValueDescription("PriseEnCompte", 7)]
-        PriseEnCompte = 7
+        PriseEnCompte = 7,
+
+        /// <summary>
+        /// Envoi choisi (sélectionné par défaut)
+        /// </summary>
+        [EnumValueDescription("Choix", 8)]
+        Choix = 8
     }
 }

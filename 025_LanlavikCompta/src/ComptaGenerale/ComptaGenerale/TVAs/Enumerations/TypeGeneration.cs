@@ -30,5 +30,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         [EnumValueDescription("Acompte", 2)]
         [EnumMember]
         Acompte = 2,
+
+        /// <summary>
+        /// Avoir
+        /// </summary>
+        [EnumValueDescription("Avoir", 3)]
+        [EnumMember]
+        Avoir = 3,
     }
 }

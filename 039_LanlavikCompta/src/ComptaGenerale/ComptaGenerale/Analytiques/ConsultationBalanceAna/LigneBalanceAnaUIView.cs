@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Consultation
                 // it null, so the lookup runs again on each read. Only a non-empty unit is cached.
                 if ( _libelleUniteQuantite1 == null )
                 {
-                    var uniteQte = CompteRules.ObtenirCptDonneeExtraCompta( Compte, TypeAutreDonneeCpt.QuantiteDefaut1 );
+                    var uniteQte = CompteRules.ObtenirCptDonneeExtraCompta( Compte, TypeAutreDonneeCpt.Quantite1 );
                     if ( uniteQte != null && !string.IsNullOrEmpty( uniteQte.Unite ) )
                     {
                         _libelleUniteQuantite1 = uniteQte.Unite;
@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Consultation
                 // the account.
                 if ( _libelleUniteQuantite2 == null )
                 {
-                    var uniteQte = CompteRules.ObtenirCptDonneeExtraCompta( Compte, TypeAutreDonneeCpt.QuantiteDefaut2 );
+                    var uniteQte = CompteRules.ObtenirCptDonneeExtraCompta( Compte, TypeAutreDonneeCpt.Quantite2 );
                     if ( uniteQte != null && !string.IsNullOrEmpty( uniteQte.Unite ) )
                     {
                         _libelleUniteQuantite2 = uniteQte.Unite;

@@ -157,9 +157,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             e.NewEntity.Date1 = new CompteDonneeExtraCompta() { Id = System.Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Date1 };
             e.NewEntity.Date2 = new CompteDonneeExtraCompta() { Id = System.Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Date2 };
-            e.NewEntity.Quantite1 = new CompteDonneeExtraCompta() { Id = System.Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Quant1 };
-            e.NewEntity.Quantite2 = new CompteDonneeExtraCompta() { Id = System.Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Quant2 };
-            e.NewEntity.Numero = new CompteDonneeExtraCompta() { Id = System.Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Numero1 };
+            e.NewEntity.Quantite1 = new CompteDonneeExtraCompta() { Id = System.Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Quantite1 };
+            e.NewEntity.Quantite2 = new CompteDonneeExtraCompta() { Id = System.Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Quantite2 };
+            e.NewEntity.Numero = new CompteDonneeExtraCompta() { Id = System.Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Numero };
             e.NewEntity.SaisieCompte = new SaisieCompte();
             e.NewEntity.SaisieCompte.ListeTiersPartenaire = new List<SaisieCompteInfosTiers>();
             e.NewEntity.SaisieCompte.Compte = new Compte();

@@ -395,7 +395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                     dicoCompteACreerTmp = new Dictionary<string, string>();
                     dicoCompteACreerTmp.AddRange(ktup);
                     // WS de création des comptes
-                    br = ServiceProviderHelper<ICompteService>.Instance.CreerListeNouveauCompte(dossier.Id, exercice.Id, false, (short)dossier.DossierParam.LongueurCompte, dossier.DossierParam.NbCaracRadicalTiers, dicoCompteACreerTmp, exercice.EstExerciceClos());
+                    br = ServiceProviderHelper<ICompteService>.Instance.CreerListeNouveauCompte(dossier.Id, exercice.Id, false, (short)dossier.DossierParam.LongueurCompte, dossier.DossierParam.NbCaracRadicalTiers, dicoCompteACreerTmp, ExerciceRules.EstExerciceClos(exercice));
                     retour.Merge(br);
                     if (!br.IsSuccess)
                     {
@@ -619,13 +619,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                             situation.ExerciceId = exercice.Id;
                             if (situationBrute.EnteteSituation.EstOuverte)
                             {
-                                situation.EtatPeriodeId = EtatPeriode.Classic;
+                                situation.EtatPeriodeId = EtatPeriode.Ouverte;
                                 situation.ModeAlimentationSituId = ModeAlimentationSituation.Manually;
                                 situationOuvertureDejaCree = true;
                                 // An opening situation is never created twice. If the dossier
                                 // already has a Classic, manually fed period, this one is dropped
                                 // without any error.
-                                if (brListePeriodeDossier.Value.Any(p => (p.EtatPeriodeId == EtatPeriode.Classic) && (p.ModeAlimentationSituId == ModeAlimentationSituation.Manually)))
+                                if (brListePeriodeDossier.Value.Any(p => (p.EtatPeriodeId == EtatPeriode.Ouverte) && (p.ModeAlimentationSituId == ModeAlimentationSituation.Manually)))
                                 {
                                     creerSituation = false;
                                 }

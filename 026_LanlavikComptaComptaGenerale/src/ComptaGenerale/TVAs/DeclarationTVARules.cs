@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             declarationTVA.Id = Guid.NewGuid();
             declarationTVA.DossierId = dossierId;
 
-            declarationTVA.TypeAssujeti = InformationAssujetissement.ASSUJETI;
+            declarationTVA.TypeAssujeti = InformationAssujetissement.Total;
             declarationTVA.EtatDecl = EtatDeclarationTVA.Ouverte;
             declarationTVA.EtatEnvoi = EtatEnvoiDeclarationTVA.NonGenere;
 
@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // The preference restrictions do not apply to annual or occasional periodicity.
             if (preferencesTva != null && preferencesTva.AutoriserTousModesCalcul == false
-                && periodiciteDeclarationCourante != PeriodiciteTVA.Annuelle && periodiciteDeclarationCourante !=PeriodiciteTVA.OCCASIONNELLE)
+                && periodiciteDeclarationCourante != PeriodiciteTVA.Annuelle && periodiciteDeclarationCourante !=PeriodiciteTVA.Occasionnelle)
             {
                 modesCalculSortie = FiltrerListeModesCalculPreferences(modesCalculSortie, preferencesTva);
             }
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // Only the two cash-basis modes with invoices or entries count as a manual cash
             // calculation.
-            Boolean estCalculEncaisManuel = modeRegulEncaiss == ModeRegulEncais.ENCAISSEMENTS_AVEC_FACTURES || modeRegulEncaiss == ModeRegulEncais.ENCAISSEMENTS_AVEC_ECRITURES;
+            Boolean estCalculEncaisManuel = modeRegulEncaiss == ModeRegulEncais.Manuel || modeRegulEncaiss == ModeRegulEncais.ManuelDefaut;
             if (derniereDeclarationTVACloturee == null)
             {
                 declarationTVA.EstCalculAPartirPtageExistant = false;
@@ -308,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // declaration is on or after it), or when moving from annual to occasional. Otherwise
             // the last declaration's periodicity carries on.
             if (derniereDeclarationTVACloturee == null || !datePeriodiciteTVADossierPermanent.HasValue || derniereDeclarationTVACloturee.DateDeclaration.AddDays(1).IsGreaterThanOrEqualTo(datePeriodiciteTVADossierPermanent.Value)
-                                                               || (derniereDeclarationTVACloturee.Periodicite == PeriodiciteTVA.Annuelle && periodiciteTVADossierPermanent == PeriodiciteTVA.OCCASIONNELLE))
+                                                               || (derniereDeclarationTVACloturee.Periodicite == PeriodiciteTVA.Annuelle && periodiciteTVADossierPermanent == PeriodiciteTVA.Occasionnelle))
             {
                 periodiciteTVA = periodiciteTVADossierPermanent;
             }
@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateDeclaration = dateDeclaration.AddDays(-1);
 
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Occasionnelle:
                         //Récupérer du dernier exercice de la pile
                         exerciceN = listeExercice.OrderBy(e => e.DtDeb).Last();
 
@@ -475,7 +475,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateDeclaration = dateDeclaration.AddMonths(2);
                         dateDeclaration = dateDeclaration.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Occasionnelle:
                         DateTime jourSuivantDateDerniereDeclaration = dateDerniereDeclaration.AddDays(1);
                         // This finds the financial year that contains the day after the last
                         // declaration. The declaration ends at the earlier of that year's end and
@@ -608,7 +608,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                             dateDeclaration = dateDeclaration.AddMonths(2);
                             dateDeclaration = dateDeclaration.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Occasionnelle:
                         // When the last declaration closed a financial year, the next one ends
                         // with the following year. Without a following year, it ends one year
                         // later. When it fell inside a year, it ends at that year's end. If no
@@ -718,7 +718,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateRefTvaAvant = new DateTime(dateDeclarationTVA.Year, dateDeclarationTVA.Month, 1);
                         dateRefTvaAvant = dateRefTvaAvant.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Occasionnelle:
                         Exercice exercice = listeExercice.Where(e => e.DtDeb.IsLessThanOrEqualTo(dateDeclarationTVA) && e.DtFin.IsGreaterThanOrEqualTo(dateDeclarationTVA)).FirstOrDefault();
                         if (exercice != null)
                         {
@@ -1177,7 +1177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                             busRes.Value = TVAErrorsCodes.DeclarationTVADateDeclPerioMensuelIncompatible;
                         }
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Occasionnelle:
                         // Récupérer la dernière déclaration
                         DeclarationTVA derniereDeclaration = listeDeclarationsAnterieures.OrderByDescending(decl => decl.DateDeclaration).FirstOrDefault();
                         DateTime? dateDerniereDeclaration = null;
@@ -1833,7 +1833,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // CONGE is only possible for monthly periods, and never for the first declaration.
             if (periodiciteDeclarationCourante == PeriodiciteTVA.Annuelle ||
-                periodiciteDeclarationCourante == PeriodiciteTVA.OCCASIONNELLE ||
+                periodiciteDeclarationCourante == PeriodiciteTVA.Occasionnelle ||
                 periodiciteDeclarationCourante == PeriodiciteTVA.Trimestrielle)
             {
                 return false;
@@ -1916,7 +1916,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                                 DateTime dateReferenceTVADeclarationCourante, DateTime? dateDeclarationDeclarationPrecedente, DateTime? dateDeclarationDeclarationPrecedantLaPrecedente)
         {
             // Le mode delta n'est pas autorisé pour les périodicités annuelle et occasionnelle
-            if (periodiciteDeclarationCourante == PeriodiciteTVA.Annuelle || periodiciteDeclarationCourante == PeriodiciteTVA.OCCASIONNELLE)
+            if (periodiciteDeclarationCourante == PeriodiciteTVA.Annuelle || periodiciteDeclarationCourante == PeriodiciteTVA.Occasionnelle)
             {
                 return false;
             }
@@ -2511,7 +2511,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateLimite = dateLimite.AddDays(1);
                     }
                     break;
-                case PeriodiciteTVA.OCCASIONNELLE:
+                case PeriodiciteTVA.Occasionnelle:
                     switch (typeDossier)
                     {
                         case TypeDossier.DIRECT_REEL_NORMAL:

@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             // RestoreDirectory keeps the process working directory unchanged after browsing, so
             // relative paths elsewhere still resolve.
             openFileDialog.RestoreDirectory = true;
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // The chosen path is written to whichever level the user may modify, not
                 // necessarily the slave level shown in the dialog.
@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             // at its default location.
             folderBrowser.SelectedPath = preferenceComptaView.ValeurEsclave.Valeur as string;
             folderBrowser.ShowNewFolderButton = true;
-            if (folderBrowser.ShowDialog() == DialogResult.OK)
+            if (folderBrowser.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 var SelectedPreferenceComptaValeurView = this.ObtenirPreferenceComptaValeurViewPourNiveauModifiable(preferenceComptaView);
                 SelectedPreferenceComptaValeurView.BeginEdit();

@@ -106,7 +106,17 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		/// Demande de validation d'un document
 		/// </summary>
-		DemandeValidation = 262144
+		DemandeValidation = 262144,
+
+		/// <summary>
+		/// Libellé d'une rubrique modifié
+		/// </summary>
+		LibelleRubrique = 524288,
+
+		/// <summary>
+		/// Données modifiées
+		/// </summary>
+		DonneesModifiees = 1048576
 	}
 
 	/// <summary>

@@ -36,6 +36,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parametrag
 using System.Globalization;
 using TVAView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TVAView;
 using TypeTauxTVAView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TypeTauxTVAView;
+using TypeOperationTVAView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TypeOperationTVAView;
+using TVAExoView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TVAExoView;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 {

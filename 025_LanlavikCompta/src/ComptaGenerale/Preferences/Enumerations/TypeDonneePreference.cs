@@ -520,6 +520,27 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Type de compte pour le paramétrage Cynebex Fact", 72)]
         [EnumMember]
-        TypeCompteCynebexFact = 72
+        TypeCompteCynebexFact = 72,
+
+        /// <summary>
+        /// Délai de purge des rapports de traitement
+        /// </summary>
+        [EnumValueDescription("Délai de purge des rapports de traitement", 73)]
+        [EnumMember]
+        DelaisPurgeRapportTraitement = 73,
+
+        /// <summary>
+        /// Image désignée par une URL
+        /// </summary>
+        [EnumValueDescription("Image désignée par une URL", 74)]
+        [EnumMember]
+        ImageURL = 74,
+
+        /// <summary>
+        /// Image désignée par un fichier
+        /// </summary>
+        [EnumValueDescription("Image désignée par un fichier", 75)]
+        [EnumMember]
+        ImageFichier = 75
     }
 }

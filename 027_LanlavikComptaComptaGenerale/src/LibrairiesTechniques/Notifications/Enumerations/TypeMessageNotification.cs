@@ -116,7 +116,27 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		/// Données modifiées
 		/// </summary>
-		DonneesModifiees = 1048576
+		DonneesModifiees = 1048576,
+
+		/// <summary>
+		/// Notification SIAJ TVA
+		/// </summary>
+		SiajTva = 2097152,
+
+		/// <summary>
+		/// Compteur TVA
+		/// </summary>
+		CompteurTva = 4194304,
+
+		/// <summary>
+		/// Encaissements RT facile
+		/// </summary>
+		RTFacileEncaissement = 8388608,
+
+		/// <summary>
+		/// Saisie des valeurs de quantités
+		/// </summary>
+		SaisieValeurQuantite = 16777216
 	}
 
 	/// <summary>

@@ -460,7 +460,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                 ExerciceId = InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut;
                 ExerciceCodeAlpha = InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).CodeAlphaExerciceParDefaut;
 
-                var listeModeleResult = ModeleQuantiteService.Instance.ChargerListeModeleQuantiteFusionEtalon(DossierId);
+                var listeModeleResult = ModeleQuantiteServiceProxy.Instance.ChargerListeModeleQuantiteFusionEtalon(DossierId);
 
                 result.Merge(listeModeleResult);
 
@@ -488,7 +488,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                           
 
                             result.Merge(
-                                SaisieValeurQuantiteService.Instance.SynchroniserCumulValeurQuantite(
+                                SaisieValeurQuantiteServiceProxy.Instance.SynchroniserCumulValeurQuantite(
                                     DossierId,
                                     listeExercice.Where(o => o.Value != null).Select(o => o.Value.Id)));
                         }
@@ -601,7 +601,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     if (CheckBusinessResult(listeAxe_Result) && (listeAxe_Result.Value != null)
                         && listeAxe_Result.Value.Count() == 1)
                     {
-                        var result = SaisieActiviteFormProxy.Instance.ShowModale(DossierId, ExerciceId, listeAxe_Result.Value.ToList().First().Id);
+                        var result = SaisieActiviteFormProxy.Instance.ShowModale(DossierId, ExerciceId, listeAxe_Result.Value.ToList().First().Id, null);
                         if (result != null)
                         {
                             base.Manager.LoadExecutedDefault(e.Module);
@@ -1087,7 +1087,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                         // list holds both the rolled-up sums and the values actually entered.
                         listeActiviteQuantiteAMettreAJour.AddRange(listeActiviteQuantite);
 
-                        var listeSauvegardeResult = SaisieValeurQuantiteService.Instance.EnregistrerListeValeurQuantite(
+                        var listeSauvegardeResult = SaisieValeurQuantiteServiceProxy.Instance.EnregistrerListeValeurQuantite(
                           DossierId, ExerciceId, listeActiviteQuantiteAMettreAJour, validerExerciceSuivant);
 
                         resultat.Merge(listeSauvegardeResult);

@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     // Only TVA codes of type TVACollectee are passed on as internal VAT accounts;
                     // other code types are left out of the list given to the transformation.
-                    List<Guid> listeComptesTVAInternes = resultTVA.Value.Where(t => t.TypeCodeTVA == TypeCodeTVA.TVACollectee).Select(t => t.Id).ToList();
+                    List<Guid> listeComptesTVAInternes = resultTVA.Value.Where(t => t.TypeCodeTVA == TypeCodeTVA.Ventes).Select(t => t.Id).ToList();
 
                     BusinessResult<DeclarationTVAUI> resultasUI = DeclarationTVAUITransformation.DeclarationTVAVersDeclarationTVAUI(dossierId, exerciceId, result.Value, PreferencesTVA, listeComptesTVAInternes, ChargeRecap, this);
                     if (CheckBusinessResult(resultasUI))

@@ -148,8 +148,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 wait.ProgressOne();
                 // A return already in the Valide state is checked as if it were Cree, so
                 // recalculating a validated return still allows the movement check.
-                var estPossibleControlerMouvement = DeclarationTVARules.EstPossibleControlerTVA((etatDeclTva == EtatDeclarationTVA.Valide)
-                                                           ? EtatDeclarationTVA.Cree
+                var estPossibleControlerMouvement = DeclarationTVARules.EstPossibleControlerTVA((etatDeclTva == EtatDeclarationTVA.Validee)
+                                                           ? EtatDeclarationTVA.Ouverte
                                                            : etatDeclTva, modeCalcDeclTVA);
                 if (operationResult.IsSuccess && estPossibleControlerMouvement)
                 {
@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 ApplicationResources.Instance.GetString(Cst_ResourcesContext + ".ChargementDeclaration");
                 // Loading only at the CodesTaux level is enough to read EtatDecl and ModeCalcul
                 // and to apply DoitCalculerDeclarationTVA.
-                var operationDeclarationTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(dossierId, declarationTvaId, NiveauContenuDeclarationTVA.CodesTaux);
+                var operationDeclarationTVA = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerDeclarationTVA(dossierId, declarationTvaId, NiveauContenuDeclarationTVA.DeclarationTVACode);
                 operationResult.Merge(operationDeclarationTVA);
                 wait.ProgressOne();
 

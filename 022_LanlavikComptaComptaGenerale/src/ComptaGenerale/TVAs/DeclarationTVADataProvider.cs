@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // TousNiveauxChilds loads every child level, which may replace a less complete cached
             // copy of this return.
-            BusinessResult<DeclarationTVA> result_chargerDeclaration = this.ChargerDeclarationParNiveau(dossierId, declarationTvaId, NiveauContenuDeclarationTVA.TousNiveauxChilds);
+            BusinessResult<DeclarationTVA> result_chargerDeclaration = this.ChargerDeclarationParNiveau(dossierId, declarationTvaId, NiveauContenuDeclarationTVA.Tout);
             result.Merge(result_chargerDeclaration);
 
             if (result_chargerDeclaration.IsSuccess && result_chargerDeclaration.Value != null)
@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             }
             else
             {
-                var operationDeclarations = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerListeDeclarationTVA(dossierId, null);
+                var operationDeclarations = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerListeDeclarationTVA(dossierId, null, NiveauContenuDeclarationTVA.DeclarationTVA);
                 if (operationDeclarations.IsSuccess && operationDeclarations.Value != null)
                 {
                     CacheDeclarationTVA.Add(operationDeclarations.Value);
@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             }
             else
             {
-                var operationDeclarations = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerListeDeclarationTVA(dossierId, null, NiveauContenuDeclarationTVA.Syntheses);
+                var operationDeclarations = ServiceProviderHelper<IDeclarationTVAService>.Instance.ChargerListeDeclarationTVA(dossierId, null, NiveauContenuDeclarationTVA.DeclarationTVASynthese);
                 if (operationDeclarations.IsSuccess && operationDeclarations.Value != null)
                 {
                     CacheDeclarationTVACode.Add(operationDeclarations.Value);

@@ -101,7 +101,42 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		///  Suppression d'exercice clos
 		/// </summary>
-		SuppressionExerciceClos = 131072
+		SuppressionExerciceClos = 131072,
+
+		/// <summary>
+		/// Demande de validation d'un document
+		/// </summary>
+		DemandeValidation = 262144,
+
+		/// <summary>
+		/// Libellé d'une rubrique modifié
+		/// </summary>
+		LibelleRubrique = 524288,
+
+		/// <summary>
+		/// Données modifiées
+		/// </summary>
+		DonneesModifiees = 1048576,
+
+		/// <summary>
+		/// Notification SIAJ TVA
+		/// </summary>
+		SiajTva = 2097152,
+
+		/// <summary>
+		/// Compteur TVA
+		/// </summary>
+		CompteurTva = 4194304,
+
+		/// <summary>
+		/// Encaissements RT facile
+		/// </summary>
+		RTFacileEncaissement = 8388608,
+
+		/// <summary>
+		/// Saisie des valeurs de quantités
+		/// </summary>
+		SaisieValeurQuantite = 16777216
 	}
 
 	/// <summary>
@@ -117,6 +152,11 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		/// Immédia d'envoyer la notification
 		/// </summary>
-		Immediat
+		Immediat,
+
+		/// <summary>
+		/// Urgence moyenne
+		/// </summary>
+		Moyenne
 	}
 }

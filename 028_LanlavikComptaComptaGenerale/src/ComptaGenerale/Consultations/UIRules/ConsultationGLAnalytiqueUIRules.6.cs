@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 		/// <returns>A list of ILigneAffectationAnalytique.</returns>
 		public static IEnumerable<ILigneAffectationAnalytique> RechercherAffectAnaEnMagasin(LigneConsultationMvtUI ligneMvtUI, Axe axeRecherche)
 		{
-			return RechercherAffectationsAnalytiquesMvtUI(TypeMouvementStockAppro.MvtEnMagasin, ligneMvtUI, axeRecherche);
+			return RechercherAffectationsAnalytiquesMvtUI(TypeMouvementStockAppro.EnMagasin, ligneMvtUI, axeRecherche);
 		}
 
 		/// <summary>
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 		/// <returns>A list of ILigneAffectationAnalytique.</returns>
 		public static IEnumerable<ILigneAffectationAnalytique> RechercherAffectAnaEnCours(LigneConsultationMvtUI ligneMvtUI, Axe axeRecherche)
 		{
-			return RechercherAffectationsAnalytiquesMvtUI(TypeMouvementStockAppro.MvtEnCours, ligneMvtUI, axeRecherche);
+			return RechercherAffectationsAnalytiquesMvtUI(TypeMouvementStockAppro.EnCours, ligneMvtUI, axeRecherche);
 		}
 
 		/// <summary>
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 		/// <returns>A LigneConsultationMvtUI.</returns>
 		public static LigneConsultationMvtUI ObtenirLigneConsultationMvtFusionMaitre(LigneConsultationMvtUI ligneConsultationMvtUI)
 		{
-			if (ligneConsultationMvtUI.Etat.HasValue && ligneConsultationMvtUI.Etat.Value == Etat.Fusionne)
+			if (ligneConsultationMvtUI.Etat.HasValue && ligneConsultationMvtUI.Etat.Value == Etat.Fusion)
 			{
 				// A merged line shares its Id with its master line, so the master is found in
 				// ListeLigneFusionnee by Id. The result is null if the master is missing, and
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			List<LigneConsultationMvtUI> listeFusion = new List<LigneConsultationMvtUI>();
 			foreach (LigneConsultationMvtUI ligneConsultationMvtUI in listeLigneConsultationMvtUI)
 			{
-				if (ligneConsultationMvtUI.Etat.HasValue && ligneConsultationMvtUI.Etat.Value == Etat.Fusionne)
+				if (ligneConsultationMvtUI.Etat.HasValue && ligneConsultationMvtUI.Etat.Value == Etat.Fusion)
 				{
 					// Merged lines are expanded into their source lines, so the result holds no
 					// merged line at the top level.
@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			List<InfosMvtStockApproUI> listeInfosMvtStockApproFusion = ligneMvtFusion.ListeLigneFusionnee.Select(l => l.InfosMvtStockAppro).ToList();
 
 			// Affectations de consommation
-			resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.MvtConso, listeActivitesAffectables, nbDecimalesArrondiMontant);
+			resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.Consomme, listeActivitesAffectables, nbDecimalesArrondiMontant);
 			result.Merge(resultAffectation);
 			if (result.IsSuccess)
 			{
@@ -309,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			if (result.IsSuccess)
 			{
 				// Affectations de stock en magasin
-				resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.MvtEnMagasin, listeActivitesAffectables, nbDecimalesArrondiMontant);
+				resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.EnMagasin, listeActivitesAffectables, nbDecimalesArrondiMontant);
 				result.Merge(resultAffectation);
 				if (result.IsSuccess)
 				{
@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			if (result.IsSuccess)
 			{
 				// Affectations de stock en cours
-				resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.MvtEnCours, listeActivitesAffectables, nbDecimalesArrondiMontant);
+				resultAffectation = CalculerAffectationFusion(listeInfosMvtStockApproFusion, axeStockApprosId, TypeMouvementStockAppro.EnCours, listeActivitesAffectables, nbDecimalesArrondiMontant);
 				result.Merge(resultAffectation);
 				if (result.IsSuccess)
 				{

@@ -1260,7 +1260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                             // Accounts are reloaded asynchronously, and only for financial years
                             // in the AV_OUVERT state. Any other financial year keeps its cached
                             // accounts.
-                            foreach ( Exercice exercice in resListExercices.Value.Where( ex => ex.EtatExerciceId == EtatExercice.AV_OUVERT ) )
+                            foreach ( Exercice exercice in resListExercices.Value.Where( ex => ex.EtatExerciceId == EtatExercice.Ouvert ) )
                             {
                                 InstanceFor<CompteDataProvider>( CompteDataProvider.Description ).RechargerListeCompteAsync( CurrentItem.DeclarationTVA.DossierId, exercice.Id );
                             }
@@ -1465,7 +1465,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
                     _notificationManager.TypesMessageAEcouter = TypeMessageNotification.ModificationEcritureManuel |
                         TypeMessageNotification.CalculerMontantDeclarationTVA |
-                        TypeMessageNotification.EnregistrerCaracDeclTVA;
+                        TypeMessageNotification.CaracteristiqueDeclTVA;
                 }
                 return _notificationManager;
             }
@@ -1516,7 +1516,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         private void NotifierCaracDeclTVA()
         {
-            NotificationManager.AjouterMessageAEnvoyer( TypeMessageNotification.EnregistrerCaracDeclTVA );
+            NotificationManager.AjouterMessageAEnvoyer( TypeMessageNotification.CaracteristiqueDeclTVA );
             NotificationManager.EnvoyerMessages();
         }
 

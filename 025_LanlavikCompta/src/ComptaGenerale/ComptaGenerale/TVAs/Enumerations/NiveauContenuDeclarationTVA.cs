@@ -9,6 +9,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
     public enum NiveauContenuDeclarationTVA
     {
         /// <summary>
+        /// Aucun niveau de contenu
+        /// </summary>
+        Aucun = 0,
+
+        /// <summary>
         /// Niveau de contenu Déclaration TVA
         /// </summary>
         DeclarationTVA = 1,
@@ -36,6 +41,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// <summary>
         /// Niveau de contenu Déclaration TVA Comptes bancaires
         /// </summary>
-        ComptesBancaires = 32
+        ComptesBancaires = 32,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA En-tête
+        /// </summary>
+        Entete = 64,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA Montants
+        /// </summary>
+        Montants = 128,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA complet (tous les niveaux)
+        /// </summary>
+        Tout = DeclarationTVA | DeclarationTVACode | DeclarationTVASynthese | Acomptes | DonneesParametrees | ComptesBancaires | Entete | Montants
     }
 }

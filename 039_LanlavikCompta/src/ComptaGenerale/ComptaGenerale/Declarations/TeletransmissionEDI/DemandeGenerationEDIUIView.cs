@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Teletransmi
         private static void RafraichirDemandeCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<DemandeGenerationEDIUIView> e)
         {
             e.CanExecute = false;
-            e.CanExecute = !e.EntityView.Id.IsNullOrEmpty() && e.EntityView.EtatGeneration != EtatGenerationEDIUI.Teletransmise && e.EntityView.EtatGeneration != EtatGenerationEDIUI.Telereglee && e.EntityView.EtatGeneration != EtatGenerationEDIUI.ErreurTeletransmission;
+            e.CanExecute = !e.EntityView.Id.IsNullOrEmpty() && e.EntityView.EtatGeneration != EtatGenerationEDIUI.Transmis && e.EntityView.EtatGeneration != EtatGenerationEDIUI.Telereglee && e.EntityView.EtatGeneration != EtatGenerationEDIUI.ErreurTeletransmission;
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Teletransmi
             bool resultat = true;
             foreach (DemandeGenerationEDIParDestinataireUIView declaration in e.EntityView.ListeDeclarationDestinataire)
             {
-                if (declaration.EtatGeneration != EtatGenerationEDIUI.Teletransmise && declaration.EtatGeneration != EtatGenerationEDIUI.Telereglee && declaration.EtatGeneration != EtatGenerationEDIUI.ErreurTeletransmission)
+                if (declaration.EtatGeneration != EtatGenerationEDIUI.Transmis && declaration.EtatGeneration != EtatGenerationEDIUI.Telereglee && declaration.EtatGeneration != EtatGenerationEDIUI.ErreurTeletransmission)
                 {
                     resultat &= declaration.RafraichirDemande();
                 }
@@ -111,11 +111,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Teletransmi
         public void RafraichirDemande()
         {
 
-            var dt = ServiceProviderHelper<Lanlavik.Compta.EDI.SOAPContracts.WCF.IEDISOAPContract>.Instance.ObtenirDemandePourLiasse(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, this.CodeLiasse, this.Millesime, this.PeriodeId);
+            var dt = ServiceProviderHelper<IEDISOAPContract>.Instance.ObtenirDemandePourLiasse(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, this.CodeLiasse, this.Millesime, this.PeriodeId);
 
             if (this.CheckBusinessResult(dt) && dt.Value != null)
             {
-                this.SetValueWithoutEdit(EtatGenerationProperty, Lanlavik.Compta.EDI.ComptaGenerale.UIRules.TeletransmissionEDIConverter.EtatGenerationEDISOAPDTOVersEtatGenerationEDIUI(dt.Value.EtatGenerationEdi));
+                this.SetValueWithoutEdit(EtatGenerationProperty, TeletransmissionEDIConverter.EtatGenerationEDISOAPDTOVersEtatGenerationEDIUI(dt.Value.EtatGenerationEdi));
                 this.SetValueWithoutEdit(DateDerniereMiseAJourProperty, dt.Value.DateDerniereMiseAJour);
             }
 
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Teletransmi
                     Id = this.TreatmentReportId.Value
                 };
 
-                report.TreatmentType.Id = (short)EnumHelper.GetNumericValue(Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.CM_EDI_ARBRE_VERIFICATION);
+                report.TreatmentType.Id = (short)EnumHelper.GetNumericValue(Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.GenerationEDI);
 
                 Progiciel.Treatment.TreatmentReportParameters reportParameters = new Progiciel.Treatment.TreatmentReportParameters()
                 {

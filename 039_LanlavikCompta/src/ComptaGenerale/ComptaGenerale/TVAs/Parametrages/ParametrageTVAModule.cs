@@ -36,6 +36,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parametrag
 using System.Globalization;
 using TVAView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TVAView;
 using TypeTauxTVAView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TypeTauxTVAView;
+using TypeOperationTVAView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TypeOperationTVAView;
+using TVAExoView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA.TVAExoView;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 {
@@ -882,7 +884,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                         {
                             // Prorata applies only when the due-date setting is known and equals
                             // Debit. A missing setting counts as false.
-                            bool prorata = e.EntityView.Exigibilite.HasValue && e.EntityView.Exigibilite.Value == TypeExigibiliteTVA.Debit;
+                            bool prorata = e.EntityView.Exigibilite.HasValue && e.EntityView.Exigibilite.Value == TypeExigibiliteTVA.Debits;
 
                             tva.BeginEdit();
                             // PreferencesTVA reloads the preferences from the provider on every
@@ -899,7 +901,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                                 // A difference is flagged only for sales codes with no
                                 // reverse-charge code, and only when sales VAT is on a cash basis.
                                 // Every other mismatch is left without a warning.
-                                if (e.EntityView.PreferencesTVA.TVAVenteEncaissement.GetValueOrDefault() && tva.TypeCodeTVA == TypeCodeTVA.Vente)
+                                if (e.EntityView.PreferencesTVA.TVAVenteEncaissement.GetValueOrDefault() && tva.TypeCodeTVA == TypeCodeTVA.Ventes)
                                 {
                                     if (tva.TVAAutoLiquidationId == null)
                                         tva.EstFaitGenerateurDifferent = true;

@@ -1141,7 +1141,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			bool temp = false;
 			// Contracts of Moulinettes origin are judged on the Moulinettes year only. All other
 			// contracts are judged on their creation year only.
-			if (provenance == EnumProvenanceContrat.Moulinettes)
+			if (provenance == EnumProvenanceContrat.MoulinetteDonnees)
 			{
 				temp = !exerciceMoulinetteClos;
 				if (exerciceMoulinetteClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModificationContratExerciceMoulinetteClos, BusinessViolationLevel.Error, ContratsErrorsCodes.ModificationContratExerciceMoulinetteClos); }
@@ -1194,7 +1194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			if (estSimulation) { return true; }
 
 			bool temp = false;
-			if (provenance == EnumProvenanceContrat.Moulinettes)
+			if (provenance == EnumProvenanceContrat.MoulinetteDonnees)
 			{
 				temp = !exerciceMoulinetteClos;
 				if (exerciceMoulinetteClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SuppressionContratExerciceMoulinetteClos, BusinessViolationLevel.Error, ContratsErrorsCodes.SuppressionContratExerciceMoulinetteClos); }

@@ -633,7 +633,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // For a payment from Creation, only exerciceMoulinetteClos decides whether to stop
             // early. For any other source, only exerciceCreationOuvert does. The date check below
             // runs only when that early exit is not taken.
-            if (provenance == EnumProvenanceContrat.Creation)
+            if (provenance == EnumProvenanceContrat.Saisie)
             {
                 if (!exerciceMoulinetteClos)
                 {

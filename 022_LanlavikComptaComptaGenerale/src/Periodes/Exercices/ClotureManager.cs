@@ -1715,7 +1715,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             TreatmentState = ClotureEtatProcessusRules.ObtenirEtatTraitementResultat(brResultatCloture),
                             Grouping = this.Dossier.Code,
                             UserCode = ClientContext.Current.AuthenticatedUser.Login,
-                            TreatmentType = new TreatmentType() { Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.CloturerExercice) },
+                            TreatmentType = new TreatmentType() { Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.Cloture) },
                             TreatmentReportInformations = new System.Collections.ObjectModel.Collection<TreatmentReportInformation>(),
                             VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString()
                         };

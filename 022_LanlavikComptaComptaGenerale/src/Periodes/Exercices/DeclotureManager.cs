@@ -470,7 +470,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             report.Grouping = Dossier.Code;
             report.UserCode = ClientContext.Current.AuthenticatedUser.Login;
             // The report type id is the numeric value of the enum, stored as a short.
-            report.TreatmentType = new TreatmentType { Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.DeclotureExercice) };
+            report.TreatmentType = new TreatmentType { Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.AnnulationCloture) };
             report.TreatmentReportInformations = new System.Collections.ObjectModel.Collection<TreatmentReportInformation>();
             report.VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 

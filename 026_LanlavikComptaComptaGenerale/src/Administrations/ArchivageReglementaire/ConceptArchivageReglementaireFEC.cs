@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire
                 if (CategorieRevenu.Equals("BA", System.StringComparison.InvariantCulture)
                 || CategorieRevenu.Equals("BNC", System.StringComparison.InvariantCulture))
                     if (ModeTenueCompta != null)
-                        return ModeTenueCompta.Equals(ModeTenueComptabilite.Regime_Recettes_Depenses_Encaissees_Decaissees);
+                        return ModeTenueCompta.Equals(ModeTenueComptabilite.Tresorerie);
 
             return false;
         }

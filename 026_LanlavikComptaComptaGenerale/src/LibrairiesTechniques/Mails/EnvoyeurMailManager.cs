@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Mails
                 // Any format other than Text or HTML sends nothing and returns the empty result.
                 switch (typeFormatMail)
                 {
-                    case TypeFormatCorpsEmail.Text:
+                    case TypeFormatCorpsEmail.TexteBrut:
                         // Subject and body are read from the content provider on every send. The
                         // last argument is passed as null.
                         resultat.Merge(envoyeurMail.Envoyer(_contenuMail.DonnerSujet(), _contenuMail.DonnerCorps(), listeDestinataire, null));

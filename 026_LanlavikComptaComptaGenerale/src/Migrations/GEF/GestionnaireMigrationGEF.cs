@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.GEF
                 if(brResult.IsSuccess)
                 {
                     // Migrates every document type of the file.
-                    brResult.Merge(_migrationGEFService.LancerMigrationDossier(dossierId, TypeDocumentMigrationGEF.All));
+                    brResult.Merge(_migrationGEFService.LancerMigrationDossier(dossierId, TypeDocumentMigrationGEF.Tous));
                 }
             }
             else

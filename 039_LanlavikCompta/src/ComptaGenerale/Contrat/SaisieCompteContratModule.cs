@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
                 switch (this.Mode)
                 {
-                    case EnumProvenance.Standard:
+                    case EnumProvenance.Lanlavik:
                         return false;
 
                     case EnumProvenance.Etalon:
@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             get
             {
-                if (this.Mode != EnumProvenance.Standard)
+                if (this.Mode != EnumProvenance.Lanlavik)
                 {
                     return Visibility.Visible;
                 }
@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             get
             {
-                if (this.Mode == EnumProvenance.Standard)
+                if (this.Mode == EnumProvenance.Lanlavik)
                 {
                     // En standard => Invisible
                     return Visibility.Collapsed;
@@ -752,7 +752,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             switch (this.Mode)
             {
-                case EnumProvenance.Standard:
+                case EnumProvenance.Lanlavik:
                     this.ChargerPlanComptableContratStandard();
                     break;
                 case EnumProvenance.Etalon:
@@ -783,7 +783,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             }
 
             //Ajout du radical dans la collection complete, sauf en mode standard
-            if (this._mode != EnumProvenance.Standard)
+            if (this._mode != EnumProvenance.Lanlavik)
             {
                 // In standard mode the full root account list is not used, so the new root account
                 // is not added to it.
@@ -793,11 +793,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             //Ajout du radical dans la collection dictionnaire de radicaux adapté
             switch (vueRadicalContrat.Provenance)
             {
-                case EnumProvenance.Standard:
+                case EnumProvenance.Lanlavik:
                     // A root account is put only in the dictionary of another level. The current
                     // level's root accounts are already the grid rows. Dossier root accounts are
                     // kept in every mode.
-                    if (this._mode != EnumProvenance.Standard)
+                    if (this._mode != EnumProvenance.Lanlavik)
                     {
                         this.radicauxStandard.Add(vueRadicalContrat.Code, vueRadicalContrat.Id);
                     }
@@ -851,10 +851,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             //Retrait du radical de la collection dictionnaire de radicaux adapté
             switch (radicalVisuel.Provenance)
             {
-                case EnumProvenance.Standard:
+                case EnumProvenance.Lanlavik:
                     // This mirrors the checks in AjoutRadical so the same dictionaries are emptied
                     // that were filled. Remove does nothing when the code is missing.
-                    if (this._mode != EnumProvenance.Standard)
+                    if (this._mode != EnumProvenance.Lanlavik)
                     {
                         this.radicauxStandard.Remove(radicalVisuel.Code);
                     }
@@ -983,7 +983,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     {
                         switch (compte.Provenance)
                         {
-                            case EnumProvenance.Standard:
+                            case EnumProvenance.Lanlavik:
                                 this.RadicauxStandard.Add(compte.Code, compte.Id);
                                 break;
                             case EnumProvenance.Etalon:

@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     // editable, and company-file charts depend on the state of the fiscal year.
                     switch (Mode)
                     {
-                        case EnumProvenance.Standard:
+                        case EnumProvenance.Lanlavik:
                             return false;
                         case EnumProvenance.Etalon:
                             return true;
@@ -242,13 +242,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         [DependOn("Mode")]
         public Visibility VisibiliteParametrageStandard
         {
-            get { return Mode != EnumProvenance.Standard ? Visibility.Visible : Visibility.Collapsed; }
+            get { return Mode != EnumProvenance.Lanlavik ? Visibility.Visible : Visibility.Collapsed; }
         }
 
         [DependOn("Mode")]
         public Visibility VisibiliteAffecterCellulePrecedenteCommand
         {
-            get { return Mode == EnumProvenance.Standard ? Visibility.Collapsed : Visibility.Visible; }
+            get { return Mode == EnumProvenance.Lanlavik ? Visibility.Collapsed : Visibility.Visible; }
         }
 
 
@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         this.ListeRadical.Add(info);
                         switch (Mode)
                         {
-                            case EnumProvenance.Standard:
+                            case EnumProvenance.Lanlavik:
                                 this.RadicauxStandards.Add(info.Code, info.Id);
                                 break;
 
@@ -514,7 +514,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             switch (Mode)
             {
-                case EnumProvenance.Standard:
+                case EnumProvenance.Lanlavik:
                     ChargerPlanComptableEmpruntStandard();
                     break;
                 case EnumProvenance.Etalon:
@@ -596,14 +596,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 {
                     // In template and standard modes, and when creating a radical, a new row
                     // starts as a root. Standard rows are also tagged with the standard level.
-                    if (ModeCreationRadical == true || Mode == EnumProvenance.Etalon || Mode == EnumProvenance.Standard)
+                    if (ModeCreationRadical == true || Mode == EnumProvenance.Etalon || Mode == EnumProvenance.Lanlavik)
                     {
                         item.Entity.Niveau = EnumNiveauCompte.Racine;
                     }
 
-                    if (Mode == EnumProvenance.Standard)
+                    if (Mode == EnumProvenance.Lanlavik)
                     {
-                        item.Entity.NiveauCompte = EnumProvenance.Standard;
+                        item.Entity.NiveauCompte = EnumProvenance.Lanlavik;
                     }
                 }
             }
@@ -694,7 +694,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     {
                         switch (vue.NiveauCompte)
                         {
-                            case EnumProvenance.Standard:
+                            case EnumProvenance.Lanlavik:
                                 this.RadicauxStandards.Add(vue.Code, vue.Id);
                                 break;
 
@@ -901,7 +901,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // The level checked here must match the one assigned in
             // Manager_PreviewCommandExecuted. Otherwise an addition could be validated as a child
             // account and then created as a root.
-            if (ModeCreationRadical || Mode == EnumProvenance.Etalon || Mode == EnumProvenance.Standard)
+            if (ModeCreationRadical || Mode == EnumProvenance.Etalon || Mode == EnumProvenance.Lanlavik)
             {
                 niveau = EnumNiveauCompte.Racine;
             }
@@ -953,7 +953,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         {
                             switch (Mode)
                             {
-                                case EnumProvenance.Standard:
+                                case EnumProvenance.Lanlavik:
                                     RadicauxStandards.Remove(item.Code);
                                     break;
                                 case EnumProvenance.Etalon:
@@ -1027,7 +1027,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 {
                     switch (compteEmprunt.NiveauCompte)
                     {
-                        case EnumProvenance.Standard:
+                        case EnumProvenance.Lanlavik:
                             RadicauxStandards.Remove(compteEmprunt.Code);
                             break;
 

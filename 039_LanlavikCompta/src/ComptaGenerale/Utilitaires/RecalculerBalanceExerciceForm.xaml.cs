@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
             e.Params.DossierId = Module.InstanceFor<ContextDossierCourant>().DossierCourant.Id;
             // Only exercices in progress are offered, so a closed exercice cannot be picked for
             // recomputation.
-            e.Params.EtatExercice = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.FiltreEtatExercice.EnCours;
+            e.Params.EtatExercice = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.FiltreEtatExercice.Ouvert;
         }
 
 

@@ -679,7 +679,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
                 DateTime champ;
                 // The liquidation date is set only when the procedure nature is Liquidation and
                 // the cessation date is a real date, not the Delphi minimum date.
-                if (MigrationsHelper.ConvertirStringEnNatureProcedure(varLiquidation.Valeur.ToString()) == Lanlavik.CFGIP.General.Parametres.Tiers.NatureProcedure.Liquidation
+                if (MigrationsHelper.ConvertirStringEnNatureProcedure(varLiquidation.Valeur.ToString()) == Lanlavik.CFGIP.General.Parametres.Tiers.NatureProcedure.LiquidationJudiciaire
                     && DateTimeHelper.TryConvertToDateTime(varCessation.Valeur, out champ) && !DateTime.Equals(champ, MigrationsHelper.MIN_DATE_DELPHI))
                 {
                     this.Entite.DateLiquidation = champ;

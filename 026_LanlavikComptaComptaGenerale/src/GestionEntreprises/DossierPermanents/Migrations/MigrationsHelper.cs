@@ -190,11 +190,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
                 // null rather than an enum value. A procedure code outside 2 to 5, or null, is
                 // treated the same way.
                 case CODE_NATURE_PROCEDURE_2:
-                    return NatureProcedure.Conciliation;
+                    return NatureProcedure.ConciliationAvecAccordHomologue;
                 case CODE_NATURE_PROCEDURE_3:
-                    return NatureProcedure.Redressement;
+                    return NatureProcedure.RedressementJudiciaire;
                 case CODE_NATURE_PROCEDURE_4:
-                    return NatureProcedure.Sauvegarde;
+                    return NatureProcedure.JugementSauvegarde;
                 case CODE_NATURE_PROCEDURE_5:
                     return NatureProcedure.LiquidationJudiciaire;
                 default:
@@ -387,11 +387,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
                 // NatureProcedure value becomes null.
                 switch (natureProcedure)
                 {
-                    case NatureProcedure.Conciliation:
+                    case NatureProcedure.ConciliationAvecAccordHomologue:
                         return NatureProcedureV1.Conciliation;
-                    case NatureProcedure.Redressement:
+                    case NatureProcedure.RedressementJudiciaire:
                         return NatureProcedureV1.Redressement;
-                    case NatureProcedure.Sauvegarde:
+                    case NatureProcedure.JugementSauvegarde:
                         return NatureProcedureV1.Sauvegarde;
                     case NatureProcedure.LiquidationJudiciaire:
                         return NatureProcedureV1.LiquidationJudiciaire;

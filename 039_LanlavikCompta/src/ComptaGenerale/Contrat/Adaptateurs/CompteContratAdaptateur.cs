@@ -515,7 +515,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			{
 				Id = radicalContratStandardMetier.Id,
 				NiveauCompte = EnumNiveauCompte.RadicalContrat,
-				Provenance = Lanlavik.Compta.Common.EnumProvenance.Standard,
+				Provenance = Lanlavik.Compta.Common.EnumProvenance.Lanlavik,
 				Code = radicalContratStandardMetier.Radical,
 				Libelle = radicalContratStandardMetier.Libelle,
 				CompteContratComptable = ParametresGeneraux.Comptes.CompteRules.MettreAJourLongueurCompte(radicalContratStandardMetier.CompteContratComptable,
@@ -894,7 +894,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				case EnumNiveauCompte.RadicalContrat:
 					switch (compteContrat.Provenance)
 					{
-						case Lanlavik.Compta.Common.EnumProvenance.Standard:
+						case Lanlavik.Compta.Common.EnumProvenance.Lanlavik:
 							EnregistrerRadicalContratStandard(compteContrat, contexte, out br);
 
 							break;
@@ -942,7 +942,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				case EnumNiveauCompte.RadicalContrat:
 					switch (compteContrat.Provenance)
 					{
-						case Lanlavik.Compta.Common.EnumProvenance.Standard:
+						case Lanlavik.Compta.Common.EnumProvenance.Lanlavik:
 							SupprimerRadicalContratStandard(compteContrat, out br);
 
 							break;

@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders
             // Loads every contract account of the current file; the same call returns the
             // reference-file domain and id read from the file's reference links.
             var result = ServiceProviderHelper<ICompteContratService>.Instance.ChargerListeCompteContratComplet(
-                EnumCriteresEtendueCompteContrat.Tout,
+                EnumCriteresEtendueCompteContrat.Complete,
                 dossierCourant.DossierCourant.Id,
                 ContratRules.ObtenirDomaineEtalonEmpruntContratId(dossierCourant.DossierCourant.ListeLienDossierEtalon),
                 ContratRules.ObtenirEtalonEmpruntContratId(dossierCourant.DossierCourant.ListeLienDossierEtalon),

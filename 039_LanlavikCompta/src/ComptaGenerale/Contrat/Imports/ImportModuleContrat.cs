@@ -1197,7 +1197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports
         /// <param name="exercice">Exercice ouvert à la réalisation du contrat.</param>
         private static void CopierImportContratVersEntiteContrat(Contrat contratMetier, Exercice exercice)
         {
-            contratMetier.ProvenanceContrat = EnumProvenanceContrat.Import;
+            contratMetier.ProvenanceContrat = EnumProvenanceContrat.ImportDonnees;
             // Each modification date is read separately from DateTime.Now, so they may differ by a
             // few ticks.
             contratMetier.DateModifAnalytique = DateTime.Now;

@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Lookups
 
 				BusinessResult result;
 				ServiceProviderHelper<ICompteContratService>.Instance.EnregistrerCompteContrat(newEntity,
-				                                                                       EnumCriteresEtendueCompteContrat.AucunCriterePlan, out result);
+				                                                                       EnumCriteresEtendueCompteContrat.Base, out result);
 				if(result.HasViolations())
 				{
 					ThrowBusinessResult(result);

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
         /// </summary>
         private static void ValiderCodeEstSousCompteDeRadicalStandard(CompteContratSaisieVisuel compteContrat, Dictionary<string, Guid> radicauxStandards, IObjectProvider contexte, ref BusinessResult br)
         {
-            if (compteContrat.Provenance == EnumProvenance.Standard)
+            if (compteContrat.Provenance == EnumProvenance.Lanlavik)
             {
                 return;
             }
@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
         private static BusinessResult ValiderCodeEstSousCompteDeRadicalStandard(string code, Dictionary<string, Guid> radicauxStandards, EnumProvenance provenance, IObjectProvider contexte)
         {
             var br = new BusinessResult();
-            if (provenance == EnumProvenance.Standard)
+            if (provenance == EnumProvenance.Lanlavik)
             {
                 return br;
             }
@@ -531,7 +531,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
 
             // Only new non-standard prefixes get defaults. The analytic list is still empty here,
             // so the two ForEach calls change nothing for now.
-            if (nouvelleEntite.NiveauCompte == EnumNiveauCompte.Radical && nouvelleEntite.Provenance != EnumProvenance.Standard)
+            if (nouvelleEntite.NiveauCompte == EnumNiveauCompte.Radical && nouvelleEntite.Provenance != EnumProvenance.Lanlavik)
             {
                 nouvelleEntite.TVANonRecuperable = false;
                 nouvelleEntite.AnalytiqueCompteContrat.ForEach(i => { i.EstAffectObligEnSaisie = false; });
@@ -861,7 +861,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
         public static CompteContratSaisieVisuel RetirerRadicalSuperfluxDepuisRadical(CompteContratSaisieVisuelView nouveauRadicalVisuel, EntityCollection<CompteContratSaisieVisuel> entitesPlanComptable)
         {
             var radicalSupprimable = entitesPlanComptable.FirstOrDefault(ancienRadical => ancienRadical.NiveauCompte == EnumNiveauCompte.Radical
-                                                                && ancienRadical.Provenance == EnumProvenance.Standard && ancienRadical.Code.Equals(nouveauRadicalVisuel.Code));
+                                                                && ancienRadical.Provenance == EnumProvenance.Lanlavik && ancienRadical.Code.Equals(nouveauRadicalVisuel.Code));
             if (radicalSupprimable != null)
             {
                 entitesPlanComptable.Remove(radicalSupprimable);

@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 					{
 						Id = Guid.NewGuid(),
 						Simulation = false,
-						Provenance = EnumProvenanceContrat.ModuleContrat,
+						Provenance = EnumProvenanceContrat.Saisie,
 						TVANonRecuperable = !gereTVA,
 						PlafonnementDeductabiliteLoyers=false,
 						FinPeriodeFinMois=true,

@@ -400,7 +400,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 CompteChgeInteret = TronquerNumeroCompte(radicalEmpruntStandardMetier.CompteChgeInteret, contexte),
                 Id = radicalEmpruntStandardMetier.Id,
                 Niveau = EnumNiveauCompte.NiveauRadicalEmprunt,
-                NiveauCompte = EnumProvenance.Standard,
+                NiveauCompte = EnumProvenance.Lanlavik,
                 Code = radicalEmpruntStandardMetier.Radical,
                 Libelle = radicalEmpruntStandardMetier.Libelle,
                 CategorieEmprunt = EnumCategorieEmprunt.AnuiteConstante,
@@ -885,7 +885,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 case EnumNiveauCompte.NiveauRadicalEmprunt:
                     switch (compteEmprunt.NiveauCompte)
                     {
-                        case EnumProvenance.Standard:
+                        case EnumProvenance.Lanlavik:
                             EnregistrerRadicalEmpruntStandard(compteEmprunt, contexte, out br);
                             break;
                         case EnumProvenance.Etalon:
@@ -941,7 +941,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 case EnumNiveauCompte.NiveauRadicalEmprunt:
                     switch (compteEmprunt.NiveauCompte)
                     {
-                        case EnumProvenance.Standard:
+                        case EnumProvenance.Lanlavik:
                             SupprimerRadicalEmpruntStandard(compteEmprunt, out br);
                             break;
                         case EnumProvenance.Etalon:

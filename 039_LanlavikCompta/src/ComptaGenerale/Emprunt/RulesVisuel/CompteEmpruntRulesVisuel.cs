@@ -480,7 +480,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             // Puis initialisation de l'origine
             nouveauCompteEmprunt.NiveauCompte = mode;
             // Puis initialisation du niveau à partir du mode
-            if (modeCreationRadical || mode == Compta.Common.EnumProvenance.Etalon || mode == Compta.Common.EnumProvenance.Standard)
+            if (modeCreationRadical || mode == Compta.Common.EnumProvenance.Etalon || mode == Compta.Common.EnumProvenance.Lanlavik)
             {
                 nouveauCompteEmprunt.Niveau = Common.EnumNiveauCompte.Detail;
             }
@@ -506,7 +506,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             // AjoutCompteInterditNiveau.
             switch (mode)
             {
-                case Compta.Common.EnumProvenance.Standard:
+                case Compta.Common.EnumProvenance.Lanlavik:
                     {
                         switch (niveauCompteEmprunt)
                         {
@@ -521,7 +521,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                                 {
                                     switch (modeCompteEmprunt)
                                     {
-                                        case Compta.Common.EnumProvenance.Standard:
+                                        case Compta.Common.EnumProvenance.Lanlavik:
                                             {
                                                 // Un radical standard ne peut pas être ajouté en mode standard
                                                 AutoriserAjoutRadicalStandardEnModeStandard(compteEmprunt, out br);
@@ -562,7 +562,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                                 {
                                     switch (modeCompteEmprunt)
                                     {
-                                        case Compta.Common.EnumProvenance.Standard:
+                                        case Compta.Common.EnumProvenance.Lanlavik:
                                             {
                                                 // Ajout d'un radical standard n'est pas possible
                                                 AutoriserAjoutRadicalStandardEnModeEtalon(compteEmprunt, out br);
@@ -624,7 +624,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                                 {
                                     switch (modeCompteEmprunt)
                                     {
-                                        case Compta.Common.EnumProvenance.Standard:
+                                        case Compta.Common.EnumProvenance.Lanlavik:
                                             {
                                                 // Ajout d'un radical standard en mode dossier est interdit
                                                 AutoriserAjoutRadicalStandardEnModeDossier(compteEmprunt, out br);
@@ -687,7 +687,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             // accounts. Everything else is refused.
             switch (mode)
             {
-                case Compta.Common.EnumProvenance.Standard:
+                case Compta.Common.EnumProvenance.Lanlavik:
                     {
                         switch (compteEmprunt.Niveau)
                         {
@@ -702,7 +702,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                                 {
                                     switch (compteEmprunt.NiveauCompte)
                                     {
-                                        case Compta.Common.EnumProvenance.Standard:
+                                        case Compta.Common.EnumProvenance.Lanlavik:
                                             {
                                                 // Un radical standard ne peut pas être modifié en mode standard
                                                 AutoriserModificationRadicalStandardEnModeStandard(compteEmprunt, out br);
@@ -744,7 +744,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                                 {
                                     switch (compteEmprunt.NiveauCompte)
                                     {
-                                        case Compta.Common.EnumProvenance.Standard:
+                                        case Compta.Common.EnumProvenance.Lanlavik:
                                             {
                                                 // Un radical Standard ne peut pas être modifié
                                                 AutoriserModificationRadicalStandardEnModeEtalon(compteEmprunt, out br);
@@ -807,7 +807,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                                 {
                                     switch (compteEmprunt.NiveauCompte)
                                     {
-                                        case Compta.Common.EnumProvenance.Standard:
+                                        case Compta.Common.EnumProvenance.Lanlavik:
                                             {
                                                 // Un radical standard ne peut pas être modifié en mode dossier
                                                 AutoriserModificationRadicalStandardEnModeDossier(compteEmprunt, out br);
@@ -867,7 +867,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             // refused when a loan is linked to it.
             switch (mode)
             {
-                case Compta.Common.EnumProvenance.Standard:
+                case Compta.Common.EnumProvenance.Lanlavik:
                     {
                         switch (compteEmprunt.Niveau)
                         {
@@ -882,7 +882,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                                 {
                                     switch (compteEmprunt.NiveauCompte)
                                     {
-                                        case Compta.Common.EnumProvenance.Standard:
+                                        case Compta.Common.EnumProvenance.Lanlavik:
                                             {
                                                 // Suppression d'un radical standard en mode standard est interdite
                                                 AutoriserSuppressionRadicalStandardEnModeStandard(compteEmprunt, out br);
@@ -920,7 +920,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                                 {
                                     switch (compteEmprunt.NiveauCompte)
                                     {
-                                        case Compta.Common.EnumProvenance.Standard:
+                                        case Compta.Common.EnumProvenance.Lanlavik:
                                             {
                                                 // Suppression d'un radical standard en mode étalon est interdit
                                                 AutoriserSuppressionRadicalStandardEnModeEtalon(compteEmprunt, out br);
@@ -978,7 +978,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                                 {
                                     switch (compteEmprunt.NiveauCompte)
                                     {
-                                        case Compta.Common.EnumProvenance.Standard:
+                                        case Compta.Common.EnumProvenance.Lanlavik:
                                             {
                                                 // Suppression des radicaux standard en mode dossier est interdit
                                                 AutoriserSuppressionRadicalStandardEnModeDossier(compteEmprunt, out br);
@@ -1118,7 +1118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
 
             switch (mode)
             {
-                case Compta.Common.EnumProvenance.Standard:
+                case Compta.Common.EnumProvenance.Lanlavik:
                 case Compta.Common.EnumProvenance.Etalon:
                 case Compta.Common.EnumProvenance.Dossier:
                     {

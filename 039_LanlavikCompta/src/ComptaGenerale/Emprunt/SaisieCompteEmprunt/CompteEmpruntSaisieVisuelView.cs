@@ -359,7 +359,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
                         {
                             return (System.Windows.Media.DrawingImage)dictRessourcesLocal["IconeParamLiensEtalon"];
                         }
-                    case EnumProvenance.Standard:
+                    case EnumProvenance.Lanlavik:
                         {
                             return (System.Windows.Media.DrawingImage)dictRessourcesLocal["IconeLancementTortalia"];
                         }
@@ -783,7 +783,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             {
                 // Hidden rather than Collapsed, so the layout keeps its space for standard-level
                 // accounts.
-                if (NiveauCompte == EnumProvenance.Standard)
+                if (NiveauCompte == EnumProvenance.Lanlavik)
                 {
                     return Visibility.Hidden;
                 }
@@ -916,7 +916,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             var entiteModule = Module as SaisieCompteEmpruntModule;
             // At the standard level only the standard label is looked up; otherwise the folder
             // label is tried first, then the reference label when the folder gives none.
-            if (NiveauCompte == EnumProvenance.Standard)
+            if (NiveauCompte == EnumProvenance.Lanlavik)
             {
                 return entiteModule.LibelleCompteStandard(numeroCompteRadical);
             }
@@ -958,7 +958,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             {
                 switch (LienRadical.NiveauCompte)
                 {
-                    case EnumProvenance.Standard:
+                    case EnumProvenance.Lanlavik:
                         return string.Format(CultureInfo.CurrentCulture, "{0} : {1}", numeroCompteRadical, entiteModule.LibelleCompteStandard(numeroCompteRadical));
                     case EnumProvenance.Etalon:
                         return string.Format(CultureInfo.CurrentCulture, "{0} : {1}", numeroCompteRadical, entiteModule.ObtenirLibelleDepuisNumeroCompteEtalon(numeroCompteRadical));
@@ -1262,7 +1262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             view.Entity.CompteChgeFrais = view.CompteChgeFrais;
             view.Entity.CompteChgeInteret = view.CompteChgeInteret;
             // Save rules are skipped in standard mode.
-            if (module.Mode != EnumProvenance.Standard)
+            if (module.Mode != EnumProvenance.Lanlavik)
             {
                 CompteEmpruntRulesVisuel.ValiderEnregistrement(view, module, br);
             }
@@ -1369,7 +1369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             SaisieCompteEmpruntModule comptesEmpruntModule = e.EntityView.Module as SaisieCompteEmpruntModule;
             // Linked accounts are created on change only when the closest radical comes from the
             // standard level.
-            if (e.EntityView.LienRadical != null && e.EntityView.LienRadical.NiveauCompte == EnumProvenance.Standard)
+            if (e.EntityView.LienRadical != null && e.EntityView.LienRadical.NiveauCompte == EnumProvenance.Lanlavik)
             {
                 // The label is looked up from the radical's own account number for the property
                 // that changed; a property not listed here keeps an empty label.

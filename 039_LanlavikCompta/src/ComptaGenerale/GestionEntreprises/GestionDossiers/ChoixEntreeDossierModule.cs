@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         #endregion
         #region ChoixUtilisateur
 
-        private TypeActionUtilisateurEntreeDossier _choixUtilisateur = TypeActionUtilisateurEntreeDossier.OuvrirDossier;
+        private TypeActionUtilisateurEntreeDossier _choixUtilisateur = TypeActionUtilisateurEntreeDossier.SelectionDossier;
 
         #endregion
 
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                 // Blocks Ok only for a normal open request with no selection. Restore and no-file
                 // actions set _choixUtilisateur beforehand, so they go through without a selected
                 // row.
-                if (_choixUtilisateur == TypeActionUtilisateurEntreeDossier.OuvrirDossier && CurrentItems.CurrentItem == null)
+                if (_choixUtilisateur == TypeActionUtilisateurEntreeDossier.SelectionDossier && CurrentItems.CurrentItem == null)
                 {
                     e.CanExecute = false;
                     DialogBox.Warning(ApplicationResources.Instance.GetString("ChoixEntreprise.ChoixEntrepriseLookup.AucunDossierSelectionne"),
@@ -310,7 +310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// <param name="choixEntreeDossierModule">module du ChoixEntreeDossierForm</param>
         private static void RemonterSauvegarde(ChoixEntreeDossierModule choixEntreeDossierModule)
         {
-            choixEntreeDossierModule.ValideModale(TypeActionUtilisateurEntreeDossier.RemonterSauvegarde);
+            choixEntreeDossierModule.ValideModale(TypeActionUtilisateurEntreeDossier.RemonteeDossier);
         }
         #endregion
 
@@ -334,7 +334,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         private static void ContexteHorsDossierCommandProperty_Execute(object sender,
             ViewCommandExecutedEventArgs<ChoixEntreeDossierModule> e)
         {
-            e.EntityView.ValideModale(TypeActionUtilisateurEntreeDossier.OuvrirContexteHorsDossier);
+            e.EntityView.ValideModale(TypeActionUtilisateurEntreeDossier.ContexteHorsDossier);
         }
 
         #endregion
@@ -385,10 +385,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             TypeActionUtilisateurEntreeDossier actionUtilisateur;
             // Ok with no row selected is treated as a request to open the application outside any
             // file, not as an error.
-            if (_choixUtilisateur == TypeActionUtilisateurEntreeDossier.OuvrirDossier && CurrentItems.CurrentItem == null)
+            if (_choixUtilisateur == TypeActionUtilisateurEntreeDossier.SelectionDossier && CurrentItems.CurrentItem == null)
             {
                 // Si on clique sur Ok sans avoir sélectionné une entreprise dans le lookup on est dans le cas par défaut
-                actionUtilisateur = TypeActionUtilisateurEntreeDossier.OuvrirContexteHorsDossier;
+                actionUtilisateur = TypeActionUtilisateurEntreeDossier.ContexteHorsDossier;
             }
             else
             {
@@ -397,7 +397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 
             switch (actionUtilisateur)
             {
-                case TypeActionUtilisateurEntreeDossier.OuvrirDossier:
+                case TypeActionUtilisateurEntreeDossier.SelectionDossier:
                     // This is safe to dereference because a null current item was redirected to
                     // OuvrirContexteHorsDossier above.
                     var dossierId = CurrentItems.CurrentItem.Id;
@@ -539,14 +539,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                         }
                     }
                     break;
-                case TypeActionUtilisateurEntreeDossier.OuvrirContexteHorsDossier:
+                case TypeActionUtilisateurEntreeDossier.ContexteHorsDossier:
                     br.Merge(ChoixEntreeDossierHelper.OuvrirContexteHorsDossier(true));
                     br.Value = false;
                     break;
                 // The flag stays set for the life of the module, so the caller can tell a restore
                 // was asked for even if it failed. The list is reloaded so a restored file appears
                 // at once.
-                case TypeActionUtilisateurEntreeDossier.RemonterSauvegarde:
+                case TypeActionUtilisateurEntreeDossier.RemonteeDossier:
                     _remonteeSauvegardeDemandee = true;
                     br.Merge(ChoixEntreeDossierHelper.RemonterDossier());
                     // A successful restore returns true, so the dialog stays open and the restored
@@ -560,7 +560,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             }
             // The choice is reset after every request, so a later Ok with no explicit action goes
             // back to opening a file.
-            _choixUtilisateur = TypeActionUtilisateurEntreeDossier.OuvrirDossier;
+            _choixUtilisateur = TypeActionUtilisateurEntreeDossier.SelectionDossier;
             return br;
         }
 

@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.GEDs
 			FiltreExercice filtreExercice = new FiltreExercice ()
 			{
 				DossierId = dossierId,
-				EtatExercice = FiltreEtatExercice.EnCours
+				EtatExercice = FiltreEtatExercice.Ouvert
 			};
 			Data.BusinessResult<List<Exercice>> brExercice = objContext.InstanceFor<ExerciceDataProvider> (ExerciceDataProvider.Description).ChargerListeExercice (filtreExercice);
 			_ = brRapport.Merge (brExercice);

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.Interop;
 
 [assembly: ContractNamespace(Constantes.CompteDossierInteropNamespace, ClrNamespace = "Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.Interop")]
 

@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 EnumRadicalOrigine radicalOrigine;
                 // br is overwritten again by the radical search, so a violation from this search
                 // is the only one kept before the checks below.
-                Guid? radicalId = ConsultationModuleRules.RechercherRadicalCompteLePlusProche(code, tailleNumeroCompte, null, null, radicauxLanlavik, out radicalOrigine, out br);
+                Guid? radicalId = ConsultationModuleRules.RechercherRadicalCompteLePlusProche(code, tailleNumeroCompte, null, null, radicauxLanlavik, out radicalOrigine, out br)?.Value;
                 // A code with no matching radical among the dossier's radicals is rejected.
                 if (radicalId == null)
                 {

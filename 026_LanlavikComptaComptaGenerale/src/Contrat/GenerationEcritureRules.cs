@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // The account is looked up by number in the entry's own dossier and exercise, with the
             // full content level, and may be created when missing; tailleNoCompte is passed
             // through as the account number length.
-            BusinessResult<Compte> brCompte =
+            var brCompte =
                     fournisseurDonneesEcriture.ChargerCreerCompteParNumero(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, compte, NiveauContenuCompte.All, tailleNoCompte);
             brMouvement.Merge(brCompte);
             if (brMouvement.IsSuccess)

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // ComparerNumeroAvecComptabilite, not by plain equality.
             foreach (var cum in listeCumulMouvement.FindAll(cum => string.Equals(cum.Compte, compteCharge)))
             {
-                if (ConsultationModuleRules.ComparerNumeroAvecComptabilite(numeroEmprunt, cum.Numero) == false)
+                if (ConsultationModuleRules.ComparerNumeroAvecComptabilite(numeroEmprunt, cum.Numero, false) == false)
                 {
                     continue;
                 }

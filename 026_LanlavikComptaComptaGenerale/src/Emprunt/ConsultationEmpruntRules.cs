@@ -331,7 +331,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 {
                     // When interest is capitalised at the end of the deferral, the whole amount
                     // counts only in the period where the deferral ends.
-                    if (emprunt.CriteresCalculEcheancier.CriteresSimples.CapitalisationFinDiffere.GetValueOrDefault())
+                    if (emprunt.CriteresCalculEcheancier.CriteresSimples.CapitalisationFinDiffere)
                     {
                         IEnumerable<EcheanceEmprunt> echsAvecIC = echeances.Where(ech => ech.EcheanceComptable.MontantInteretsCapitalises != new decimal());
                         // Instalments with capitalised interest whose origin date is after dateFin

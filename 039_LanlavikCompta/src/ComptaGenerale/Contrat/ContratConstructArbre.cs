@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             get
             {
                 //On ajoute le module contrat s'il a les droits (sinon pas besoin ajoute à la liste des dossiers)
-                return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Contrats.ContratsEtiquette) == RightType.ReadOnly;
+                return FunctionManagerHelper.GetFunctionRightType(Modules.Contrats.ContratsEtiquette) == RightType.ReadOnly;
             }
         }
 

@@ -31,8 +31,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 	{
 		#region Attributs
 
-        public static readonly RoutedCommand AffecterCellulePrecedenteCommand = new RoutedCommand("AffecterCellulePrecedenteCommand", typeof(Action));
-        public static readonly RoutedCommand AfficherParametrageStandardCommand = new RoutedCommand("AfficherParametrageStandardCommand", typeof(Action));
+        public static readonly RoutedCommand AffecterCellulePrecedenteCommand = new RoutedCommand("AffecterCellulePrecedenteCommand", typeof(System.Action));
+        public static readonly RoutedCommand AfficherParametrageStandardCommand = new RoutedCommand("AfficherParametrageStandardCommand", typeof(System.Action));
 
 		private SaisieCompteContratForm _instanceParametrageStandard;
 
@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
 				//on met le focus sur la premiere cellule de la premiere ligne
 				Dispatcher.BeginInvoke(
-					new Action(
+					new System.Action(
 						delegate
 						{
 							// SelectionnerPremiereCelluleEditable returns a nullable: false means
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			//on replace le focus sur la zone de saisie du compte
 			Application.Current.Dispatcher.BeginInvoke(
-				new Action(
+				new System.Action(
 					delegate
 					{
 						// The account column is not kept as the edit target after a save; focus

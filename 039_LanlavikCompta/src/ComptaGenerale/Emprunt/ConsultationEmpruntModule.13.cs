@@ -26,82 +26,82 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// <summary>
         /// Gets the CreerEmpruntCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand CreerEmpruntCommand = new RoutedCommand("CreerEmpruntCommand", typeof(Action));
+        public static readonly RoutedCommand CreerEmpruntCommand = new RoutedCommand("CreerEmpruntCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the PasserEnModificationOngletListeDesEmpruntsCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand PasserEnModificationOngletListeDesEmpruntsCommand = new RoutedCommand("PasserEnModificationOngletListeDesEmpruntsCommand", typeof(Action));
+        public static readonly RoutedCommand PasserEnModificationOngletListeDesEmpruntsCommand = new RoutedCommand("PasserEnModificationOngletListeDesEmpruntsCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the PasserEnModificationOngletOperationsClotureCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand PasserEnModificationOngletOperationsClotureCommand = new RoutedCommand("PasserEnModificationOngletListeDesEmpruntsCommand", typeof(Action));
+        public static readonly RoutedCommand PasserEnModificationOngletOperationsClotureCommand = new RoutedCommand("PasserEnModificationOngletListeDesEmpruntsCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the SelectionExerciceCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand SelectionExerciceCommand = new RoutedCommand("SelectionExerciceCommand", typeof(Action));
+        public static readonly RoutedCommand SelectionExerciceCommand = new RoutedCommand("SelectionExerciceCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the LancerGrandLivreEmpruntCourantSituationCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand LancerGrandLivreEmpruntCourantSituationCommand = new RoutedCommand("LancerGrandLivreEmpruntCourantSituationCommand", typeof(Action));
+        public static readonly RoutedCommand LancerGrandLivreEmpruntCourantSituationCommand = new RoutedCommand("LancerGrandLivreEmpruntCourantSituationCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the LancerEmpruntModificationCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand LancerEmpruntModificationCommand = new RoutedCommand("LancerEmpruntModificationCommand", typeof(Action));
+        public static readonly RoutedCommand LancerEmpruntModificationCommand = new RoutedCommand("LancerEmpruntModificationCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the ActualiserConsultationCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand ActualiserConsultationCommand = new RoutedCommand("ActualiserConsultationCommand", typeof(Action));
+        public static readonly RoutedCommand ActualiserConsultationCommand = new RoutedCommand("ActualiserConsultationCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the AjusterEmpruntCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand AjusterEmpruntCommand = new RoutedCommand("AjusterEmpruntCommand", typeof(Action));
+        public static readonly RoutedCommand AjusterEmpruntCommand = new RoutedCommand("AjusterEmpruntCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the ValiderEmpruntCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand ValiderEmpruntCommand = new RoutedCommand("ValiderEmpruntCommand", typeof(Action));
+        public static readonly RoutedCommand ValiderEmpruntCommand = new RoutedCommand("ValiderEmpruntCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the PoserAnnulerVisaEntiteCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand PoserAnnulerVisaEntiteCommand = new RoutedCommand("PoserAnnulerVisaEntiteCommand", typeof(Action));
+        public static readonly RoutedCommand PoserAnnulerVisaEntiteCommand = new RoutedCommand("PoserAnnulerVisaEntiteCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the AfficherCommentaireVisaCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand AfficherCommentaireVisaCommand = new RoutedCommand("AfficherCommentaireVisaCommand", typeof(Action));
+        public static readonly RoutedCommand AfficherCommentaireVisaCommand = new RoutedCommand("AfficherCommentaireVisaCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the AfficherEmpruntAvecEcartCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand AfficherEmpruntAvecEcartCommand = new RoutedCommand("AfficherEmpruntAvecEcartCommand", typeof(Action));
+        public static readonly RoutedCommand AfficherEmpruntAvecEcartCommand = new RoutedCommand("AfficherEmpruntAvecEcartCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the AssocierDissocierDocumentCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand AssocierDissocierDocumentCommand = new RoutedCommand("AssocierDissocierDocumentCommand", typeof(Action));
+        public static readonly RoutedCommand AssocierDissocierDocumentCommand = new RoutedCommand("AssocierDissocierDocumentCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the VisualiserDocumentCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand VisualiserDocumentCommand = new RoutedCommand("VisualiserDocumentCommand", typeof(Action));
+        public static readonly RoutedCommand VisualiserDocumentCommand = new RoutedCommand("VisualiserDocumentCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the CopierTableauCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand CopierTableauCommand = new RoutedCommand("CopierTableauCommand", typeof(Action));
+        public static readonly RoutedCommand CopierTableauCommand = new RoutedCommand("CopierTableauCommand", typeof(System.Action));
 
         /// <summary>
         /// Gets the RemboursementEcheancesModuleEmpruntPourPeriodeConsultationCommand command (in this module it gets the RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly RoutedCommand RemboursementEcheancesModuleEmpruntPourPeriodeConsultationCommand = new RoutedCommand("RemboursementEcheancesModuleEmpruntPourPeriodeConsultationCommand", typeof(Action));
+        public static readonly RoutedCommand RemboursementEcheancesModuleEmpruntPourPeriodeConsultationCommand = new RoutedCommand("RemboursementEcheancesModuleEmpruntPourPeriodeConsultationCommand", typeof(System.Action));
 
 
         /// <summary>

@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif
             sfdFileName.DefaultExt = ".csv";
             sfdFileName.FileName = "Export_Historique_Connexion";
             // Nothing is done if the user cancels the dialog.
-            if (sfdFileName.ShowDialog() == DialogResult.OK)
+            if (sfdFileName.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 var br = new BusinessResult();
 

@@ -417,7 +417,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                     empruntVisuel.Date1ereEcheanceInterets  = criteresCalculEcheancierEmprunt.CriteresSimples.DatePremiereEcheanceInterets;
                     // PaiementDernierJourMois is read with .Value, so the simple criteria must
                     // always carry it.
-                    empruntVisuel.InteretsPayesFinMois      = criteresCalculEcheancierEmprunt.CriteresSimples.PaiementDernierJourMois.Value;
+                    empruntVisuel.InteretsPayesFinMois      = criteresCalculEcheancierEmprunt.CriteresSimples.PaiementDernierJourMois;
                     empruntVisuel.PeriodiciteCapital        = criteresCalculEcheancierEmprunt.CriteresSimples.PeriodiciteCapital;
                     empruntVisuel.MontantVersementForce     = criteresCalculEcheancierEmprunt.CriteresSimples.MontantVersementForce;
                     empruntVisuel.TypePaiementInterets      = criteresCalculEcheancierEmprunt.CriteresSimples.TypePaiementInterets;

@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// Holds a node separately from the current-node property, so the two can differ while
         /// navigating; keep them in step when changing the selection logic.
         /// </summary>
-        private TypeNoeudArbreFicheEntreprise _noeudCourantSav = null;
+        private TypeNoeudArbreFicheEntreprise? _noeudCourantSav = null;
 
         /// <summary>
         /// This flag and the next are kept separately, so one check can be due without the other.

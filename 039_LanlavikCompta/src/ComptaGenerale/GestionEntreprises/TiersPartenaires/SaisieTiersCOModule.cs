@@ -834,14 +834,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 
                     // The load is queued on the dispatcher instead of running inline, so the
                     // partner's data is reloaded once the current delete has finished.
-                    ApplicationBase.Current.Dispatcher.BeginInvoke( new Action( () => this.ChargerTiers( tiersId ) ),
+                    ApplicationBase.Current.Dispatcher.BeginInvoke( new System.Action( () => this.ChargerTiers( tiersId ) ),
                         System.Windows.Threading.DispatcherPriority.Normal );
                     TiersCourantId = brTiers.Value.Id;
                 }
                 else
                 {
                     // Sinon il n'y a pas de tiers => ajout d'un tiers.
-                    ApplicationBase.Current.Dispatcher.BeginInvoke( new Action( () => this.Manager.Add() ),
+                    ApplicationBase.Current.Dispatcher.BeginInvoke( new System.Action( () => this.Manager.Add() ),
                         System.Windows.Threading.DispatcherPriority.Normal );
                     TiersCourantId = Guid.Empty;
                 }

@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
             OpenFileDialog ofd = new OpenFileDialog();
 
             ofd.InitialDirectory = e.EntityView.CurrentItem.RepertoireFichierListeDossier;
-            if (ofd.ShowDialog() == DialogResult.OK)
+            if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // The full path of the chosen file is stored, despite the property name; Cancel
                 // leaves the previous value.
@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
             fbd.SelectedPath = e.EntityView.CurrentItem.RepertoireDestination;
             // Lets the user create the destination folder from the dialog.
             fbd.ShowNewFolderButton = true;
-            if (fbd.ShowDialog() == DialogResult.OK)
+            if (fbd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 e.EntityView.CurrentItem.RepertoireDestination = fbd.SelectedPath;
             }

@@ -216,7 +216,7 @@ namespace  Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
 				// user confirms with OK.
 				folderBrowserDialog.SelectedPath = e.EntityView.CurrentItem.RepertoireParadoxGC;
 				folderBrowserDialog.ShowNewFolderButton = true;
-				if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+				if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					e.EntityView.CurrentItem.RepertoireParadoxGC = folderBrowserDialog.SelectedPath;
 				}
@@ -239,7 +239,7 @@ namespace  Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
 			{
 				folderBrowserDialog.SelectedPath = e.EntityView.CurrentItem.RepertoireParadoxCoInd;
 				folderBrowserDialog.ShowNewFolderButton = true;
-				if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+				if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					e.EntityView.CurrentItem.RepertoireParadoxCoInd = folderBrowserDialog.SelectedPath;
 				}
@@ -263,7 +263,7 @@ namespace  Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
 				// The current exchange file is preselected; the value is kept unless the user
 				// confirms with OK.
 				openFileDialog.FileName = e.EntityView.CurrentItem.FichierEchangePrest;
-				if (openFileDialog.ShowDialog() == DialogResult.OK)
+				if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					e.EntityView.CurrentItem.FichierEchangePrest = openFileDialog.FileName;
 				}

@@ -607,7 +607,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
 
                 // The report window opens once the application is idle, after the wait cursor and
                 // the current command have finished, instead of inside the command handler.
-                Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() =>
+                Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(() =>
                 {
                     TreatmentDetailForm.ShowDialog(param);
                 }), System.Windows.Threading.DispatcherPriority.ApplicationIdle);

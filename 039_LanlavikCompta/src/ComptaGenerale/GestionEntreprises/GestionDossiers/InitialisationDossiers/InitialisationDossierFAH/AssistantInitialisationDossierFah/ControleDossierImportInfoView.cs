@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 			using(var openFileDialog = new OpenFileDialog())
 			{
 				openFileDialog.DefaultExt=".txt";
-				if(openFileDialog.ShowDialog() == DialogResult.OK)
+				if(openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					e.EntityView.VisibiliteMessageFichierIntrouvable = Visibility.Hidden;
 					e.EntityView.EstVolumetrieDepassee = false;

@@ -14,6 +14,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervall
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
+using ComptaGeneraleUIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
 
 namespace Lanlavik.Compta.ComptaGenerale
 {

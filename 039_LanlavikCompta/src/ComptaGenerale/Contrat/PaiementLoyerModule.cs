@@ -10,6 +10,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
+using UIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
 
 // ReSharper disable once CheckNamespace
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

@@ -11,6 +11,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.ServiceModel;
+using UIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
 
 #pragma warning disable CA2214
 

@@ -5,6 +5,7 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
+using UIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise.Lookup
 {

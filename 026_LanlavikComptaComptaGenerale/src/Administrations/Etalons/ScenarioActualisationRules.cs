@@ -1896,7 +1896,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 EndDate = null,
                 Grouping = codeDossier,                
                 TreatmentState = Progiciel.Data.Treatment.TreatmentState.InProgress,
-                TreatmentType = new Progiciel.Data.Treatment.TreatmentType() { Id = (short)Lanlavik.Data.EnumHelper.GetNumericValue(Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.ScenarioActualisation) },
+                TreatmentType = new Progiciel.Data.Treatment.TreatmentType() { Id = (short)Lanlavik.Data.EnumHelper.GetNumericValue(Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.ActualisationEtalon) },
                 VersionApplication = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()
             };
 

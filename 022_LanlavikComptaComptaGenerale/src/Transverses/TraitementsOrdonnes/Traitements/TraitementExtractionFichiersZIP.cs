@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
             if (cheminSource.Length > 0)
             {
                 // Chemin absolu ou chemin commençant par un séparateur : on le conserve tel quel.
-                if (StringHelper.EqualsIgnoreCase(IO.Path.GetFullPath(cheminSource), cheminSource) ||
+                if (Lanlavik.StringHelper.EqualsIgnoreCase(IO.Path.GetFullPath(cheminSource), cheminSource) ||
                     cheminSource.StartsWith(IO.Path.DirectorySeparatorChar.ToString(), StringComparison.OrdinalIgnoreCase))
                 {
                     cheminArrange = cheminSource;

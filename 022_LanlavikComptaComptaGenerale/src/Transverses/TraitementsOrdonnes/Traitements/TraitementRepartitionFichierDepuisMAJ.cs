@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                 SimpleBusinessResultV2<string> execution = ServiceProvider.Instance.GetService<IParametresServiceV1>().LireServeurIntegration(ExternalServicesHelper.ExternalContextV1);
                 if (execution.IsSuccess && !string.IsNullOrEmpty(execution.Value))
                 {
-                    copierFihier = StringHelper.EqualsIgnoreCase(System.Environment.MachineName, execution.Value);
+                    copierFihier = Lanlavik.StringHelper.EqualsIgnoreCase(System.Environment.MachineName, execution.Value);
                 }
             }
 

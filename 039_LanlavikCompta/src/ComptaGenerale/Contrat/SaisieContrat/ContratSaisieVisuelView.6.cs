@@ -3,6 +3,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using Lanlavik.ComponentModel;
     public partial class ContratSaisieVisuelView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel.ContratSaisieVisuel>, Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged.IGedInterop
     {
         static void TVANonRecuperableProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel.ContratSaisieVisuel, Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.ContratSaisieVisuelView, bool> e)

@@ -8,6 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieTransfertEcrituresContrat
 
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
     using Lanlavik.Compta.ComptaGenerale.Contrat.PassageEcritures.EntitiesVisuel;
+    using Lanlavik.ComponentModel;
 
     /// <summary>
     /// Vue associée à la saisie du transfert des écritures contrat.

@@ -20,6 +20,7 @@ using Lanlavik.Windows.Data.Internal;
 using static Lanlavik.Windows.DialogBox;
 using Lanlavik.Windows.Themes;
 using Journaux = Lanlavik.Compta.Common.BusinessErrorKindsCompta.Journaux;
+using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieTransfertEcrituresContrat
 {

@@ -10,6 +10,7 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 using System.Windows.Media;
+using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
 {

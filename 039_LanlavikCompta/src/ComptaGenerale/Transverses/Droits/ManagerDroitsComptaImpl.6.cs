@@ -5,6 +5,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Droits;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
+using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {

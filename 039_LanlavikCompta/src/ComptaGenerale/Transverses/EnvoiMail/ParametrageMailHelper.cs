@@ -8,6 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Security;
+	using Lanlavik.ComponentModel;
 
 	/// <summary>
 	/// Classe d'aidant à le transformation des entités de paramétrage de l'envoi de mail

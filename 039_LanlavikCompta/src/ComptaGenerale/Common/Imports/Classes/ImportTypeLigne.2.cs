@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using Lanlavik.Exceptions;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Common.Imports.Classes
 {

@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         public ClotureManager(IObjectProvider context, Guid dossierId, Guid exerciceId, TypeCloture typesCloture, ClotureParam paramCloture, IExportateurFichierFEC exportateurFichierFEC)
             : this(context, dossierId, exerciceId, paramCloture, exportateurFichierFEC)
         {
-            if (typesCloture == TypeCloture.Aucun)
+            if (typesCloture == TypeCloture.None)
             {
                 throw new ArgumentException("Aucun type de clôture n'est renseigné", "typesCloture");
             }
@@ -437,20 +437,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (!brEstPossibleLancerCloture.Value)
                 {
-                    brClo.Value = ResultatCloture.ImpossibleExecuter;
+                    brClo.Value = ResultatCloture.ErreurAvantTraitement;
                 }
                 else
                 {
-                    brClo.Value = ResultatCloture.SuccesExecution;
+                    brClo.Value = ResultatCloture.Succes;
                 }
             }
             else if (!brEstPossibleLancerCloture.Value)
             {
-                brClo.Value = ResultatCloture.ErreurExecution;
+                brClo.Value = ResultatCloture.ErreurTraitement;
             }
             else
             {
-                brClo.Value = ResultatCloture.SuccesAvecErreurs;
+                brClo.Value = ResultatCloture.SuccesAvecAvertissement;
             }
 
             // The report is built for every outcome; GenererRapportTraitement itself keeps only
@@ -589,7 +589,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     if (periode.EstSituation)
                     {
                         possedeSituation = true;
-                        if (periode.EtatPeriodeId == EtatPeriode.EnCours)
+                        if (periode.EtatPeriodeId == EtatPeriode.Ouverte)
                         {
                             dateSituation = periode.DtFin;
                         }
@@ -1151,7 +1151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult br = new BusinessResult();
             TypeReportValeur typeReportValeur = ClotureRules.DonnerTypeReportValeur(this.ClotureParam);
-            if (typeReportValeur != TypeReportValeur.Aucun && this.ExerciceN1 != null)
+            if (typeReportValeur != TypeReportValeur.None && this.ExerciceN1 != null)
             {
                 #region Interop pour valeurs extra-comp os stocks...
                 // The stocks carry-forward is tied to the CapitalStatutaire flag, as written.
@@ -1696,7 +1696,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // ignored so the finished closing is not reported as failed.
             if (this.TypesCloture.HasFlag(TypeCloture.Recurrente))
             {
-                if (brResultatCloture.Value == ResultatCloture.SuccesExecution || brResultatCloture.Value == ResultatCloture.SuccesAvecErreurs)
+                if (brResultatCloture.Value == ResultatCloture.Succes || brResultatCloture.Value == ResultatCloture.SuccesAvecAvertissement)
                 {
                     try
                     {

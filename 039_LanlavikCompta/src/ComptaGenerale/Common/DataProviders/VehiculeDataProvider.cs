@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.DataProviders
 			// it.
 			List<Contrat.Contrat> contrats = Lanlavik.ServiceModel.ServiceProviderHelper<IContratService>.Instance.ChargerListeVehicule(
 				Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
-				EnumCriteresEtendueContrat.AvecEcheancier
+				EnumCriteresEtendueContrat.Echeancier
 					| EnumCriteresEtendueContrat.AvecVehiculeParticulier
 					| EnumCriteresEtendueContrat.AvecVentilationAnalytique
 					| EnumCriteresEtendueContrat.AvecCompteBancaire, out br);

@@ -658,7 +658,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			// The whole contract is saved with the full schedule scope, so every instalment in the
 			// copy is written, not only the one changed.
 			ServiceModel.ServiceProviderHelper<IContratService>.Instance.EnregistrerContrat
-				(contratAEnregistrer, idExercice, EnumCriteresEtendueContrat.EcheancierComplet, out br);
+				(contratAEnregistrer, idExercice, EnumCriteresEtendueContrat.Echeancier, out br);
 		}
 
         private String GetLibelleCompte(IObjectProvider contexte, String numeroCompte, ref BusinessResult br)

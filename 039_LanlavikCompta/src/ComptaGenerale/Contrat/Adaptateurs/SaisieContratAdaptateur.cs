@@ -2020,7 +2020,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			Contrat contrat;
 			VisaEntite visaEntite;
 			IServiceProvider<IContratService> proxyContrat = ServiceProviderHelper<IContratService>.Instance;
-			proxyContrat.ChargerContrat(contratId, EnumCriteresEtendueContrat.TousCriteres,
+			proxyContrat.ChargerContrat(contratId, EnumCriteresEtendueContrat.ContratComplet,
 				Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, idExercice,
 				out contrat, out visaEntite, out br);
 				
@@ -2052,13 +2052,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				return;
 			}
 
-			EnumCriteresEtendueContrat ctr = EnumCriteresEtendueContrat.TousCriteres;
+			EnumCriteresEtendueContrat ctr = EnumCriteresEtendueContrat.ContratComplet;
       
 			// Removes the analytics flag so that the service does not overwrite stored analytics
 			// with the part left unset during conversion.
 			if(!ManagerDroitsCompta.Droit(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Modules.Analytique.AnalytiqueEtiquette))
       {
-        ctr &= ~ EnumCriteresEtendueContrat.Analytique;
+        ctr &= ~ EnumCriteresEtendueContrat.EntiteAnalytiqueContrat;
       }
 			// Only the service outcome is returned to the caller; conversion messages without
 			// violations are dropped.

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders
         {
             // Unlike the prefix caches, the service result is returned without a violation check.
             // This cache uses session-wide and component scope.
-            return ServiceProviderHelper<IContratService>.Instance.ChargerListeContrat(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, null, EnumCriteresEtendueContrat.Tout, out br);
+            return ServiceProviderHelper<IContratService>.Instance.ChargerListeContrat(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, null, EnumCriteresEtendueContrat.ContratComplet, out br);
         }
 	}
 }

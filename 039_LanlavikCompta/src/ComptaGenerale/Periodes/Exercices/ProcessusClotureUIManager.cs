@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // Lors de cette restauration, si l'exo n+1 (=> interopérabilité) n'existe plus (ex: crash au milieu du trt cloture où exo n+1 supprimé avant recréation)
             // -> affiche les écrans de création d'exo  
             // -> plus besoin d'aller créer l'exo n+1 via interap donc retire le flag correspondant
-            if ((EtapesAFaire & EtapeProcessusCloture.CreerExercice) == EtapeProcessusCloture.CreerExercice)
+            if ((EtapesAFaire & EtapeProcessusCloture.CreationExercice) == EtapeProcessusCloture.CreationExercice)
             {
                 // During a restore the next year can be missing, for example when a crash happened
                 // after it was deleted and before it was recreated. The creation screen is shown
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     {
                         // The step is cleared only if the user actually created a year. Cancelling
                         // the modal dialog leaves it pending.
-                        EtapesAFaire &= ~EtapeProcessusCloture.CreerExercice;
+                        EtapesAFaire &= ~EtapeProcessusCloture.CreationExercice;
                     }
                 }
                 else
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     // still handles it.
                     if (brInterop.IsSuccess)
                     {
-                        EtapesAFaire &= ~EtapeProcessusCloture.CreerExercice;
+                        EtapesAFaire &= ~EtapeProcessusCloture.CreationExercice;
                     }
                 }
             }
@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             br.Value = true;
 
             // Planned loan repayments matter only when the next year is still to be created.
-            if ((EtapesAFaire & EtapeProcessusCloture.CreerExerciceNpUn) == EtapeProcessusCloture.CreerExerciceNpUn)
+            if ((EtapesAFaire & EtapeProcessusCloture.CreationExercice) == EtapeProcessusCloture.CreationExercice)
             {
                 BusinessResult<Exercice> brRecupExo = Context.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExercice(DossierId, ExerciceId);
                 br.Merge(brRecupExo);
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             br.Value = true;
 
             // Stock lines matter only while the opening entries are still to be generated.
-            if ((EtapesAFaire & EtapeProcessusCloture.GenererEcrituresAN) == EtapeProcessusCloture.GenererEcrituresAN)
+            if ((EtapesAFaire & EtapeProcessusCloture.GenererANouveaux) == EtapeProcessusCloture.GenererANouveaux)
             {
                 BusinessResult<Periode> brPeriode = ServiceProviderHelper<IPeriodeService>.Instance.ChargerPeriodePourExercice(
                         this.DossierId,

@@ -706,7 +706,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         private void NotifierModifEcriture()
         {
             // The message is queued first and then sent with any others already queued.
-            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.EcrituresModifiees);
+            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.Ecriture);
             NotificationManager.EnvoyerMessages();
         }
 

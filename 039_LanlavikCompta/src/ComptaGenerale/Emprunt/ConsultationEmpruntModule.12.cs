@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 {
                     _notificationManager = new NotificationManager();
                     // The module listens to no message type; it only sends.
-                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.Aucun;
+                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.None;
                 }
 
                 return _notificationManager;

@@ -723,7 +723,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 if (this._notificationManager.IsNull())
                 {
                     this._notificationManager = new NotificationManager();
-                    this._notificationManager.TypesMessageAEcouter = TypeMessageNotification.Aucun;
+                    this._notificationManager.TypesMessageAEcouter = TypeMessageNotification.None;
                 }
                 return _notificationManager;
             }

@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif
         protected override TypeMessageNotification TypesMessageAEcouter
         {
             // This window reacts to no notification messages.
-            get { return TypeMessageNotification.Aucun; }
+            get { return TypeMessageNotification.None; }
         }
 
         #region Implémentation des méthodes

@@ -379,7 +379,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
                             // notified immediately, so they stop showing the old default.
                             this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).InvaliderExerciceParDefaut();
 
-                            this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ChangementExerciceParDefaut, TypeUrgenceMessageNotification.NecessiteTraitementImmediat);
+                            this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ExerciceParDefaut, TypeUrgenceMessageNotification.NecessiteTraitementImmediat);
                             this.NotificationManager.EnvoyerMessages();
 
                             ObjectContext objectContext = new ObjectContext();

@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
             {
                 using PassePlatNotification passePlat = new PassePlatNotification();
                 passePlat.NotificationManager.AjouterMessageAEnvoyer(
-                    TypeMessageNotification.FermetureFormSuppressionExercices,
+                    TypeMessageNotification.SuppressionExerciceClos,
                     TypeUrgenceMessageNotification.Transversal
                 );
                 passePlat.NotificationManager.EnvoyerMessages();

@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 
             // ReSharper disable once ConditionIsAlwaysTrueOrFalse
-            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) && ExerciceCloture.EtatExerciceId == EtatExercice.Termine)
+            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) && ExerciceCloture.EtatExerciceId == EtatExercice.Clos)
             {
                 this.EtapesTerminees |= EtapeProcessusCloture.FinalisationClotureExercice;
             }
@@ -817,7 +817,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             etape = EtapeProcessusCloture.FinalisationClotureExercice;
                             // A definitive closing moves the exercise to Termine; a provisional
                             // closing keeps its current state and only sets the provisional flag.
-                            etatExercice = EtatExercice.Termine;	//	Soit on clôture
+                            etatExercice = EtatExercice.Clos;	//	Soit on clôture
                             estClotureProvisoire = false;
                         }
                         else
@@ -1198,7 +1198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // Dans une immo web, on fait la cloture mais pas la bascule des immos envoyées en cessation vers l'exercice N+1
                 if (ModuleAccesImmobilisationsVersWebRules.EstActivable(brPrefCoGen.Value))
                 {
-                    br.Merge(ServiceProviderHelper<IExerciceService>.Instance.MettreAJourEtatExerciceImmos(DossierId, ExerciceId, EtatExercice.Termine));
+                    br.Merge(ServiceProviderHelper<IExerciceService>.Instance.MettreAJourEtatExerciceImmos(DossierId, ExerciceId, EtatExercice.Clos));
                 }
                 else if (ApplicationHelper.EstInteropAutorise)
                 {

@@ -945,7 +945,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     CodeAlpha = exercice.CodeAlpha,
                     DateDebut = exercice.DtDeb,
                     DateFin = exercice.DtFin,
-                    Clos = (exercice.EtatExerciceId == EtatExercice.ExerciceCloture) || (exercice.EtatExerciceId == EtatExercice.PeriodeCloture),
+                    Clos = (exercice.EtatExerciceId == EtatExercice.Clos) || (exercice.EtatExerciceId == EtatExercice.Clos),
                     Defaut = GuidHelper.IsEqual(exercice.Id, idExoDefaut)
                 };
             }

@@ -254,7 +254,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                     case Administrations.Enumerations.ModeExerciceScenario.ExerciceEnCoursUniquement:                        
                         // Every year in the current state is kept, so more than one can be
                         // processed if the service returns several.
-                        listeExercice.AddRange(exerciceResult.Value.Where(p => p.EtatExerciceId == EtatExercice.Courant));
+                        listeExercice.AddRange(exerciceResult.Value.Where(p => p.EtatExerciceId == EtatExercice.Ouvert));
                         break;
 
                     case Administrations.Enumerations.ModeExerciceScenario.DernierExerciceClotureUniquement:

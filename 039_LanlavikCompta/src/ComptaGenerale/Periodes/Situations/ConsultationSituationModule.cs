@@ -624,7 +624,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
                                 // state, no exercise found, or no end date gives false.
                                 return CurrentItems.CurrentItem.EtatPeriode == EtatPeriode.Close &&
                                        (exercice.Value.EtatExerciceId == EtatExercice.Ouvert ||
-                                        exercice.Value.EtatExerciceId == EtatExercice.Ferme);
+                                        exercice.Value.EtatExerciceId == EtatExercice.Clos);
                             }
                         }
                     }

@@ -732,7 +732,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (!DossierRules.EstDossierGI(this.Dossier))
                 {
-                    BusinessResult<string> brRepSvg = ServiceProviderHelper<ISauvegardeService>.Instance.DonnerRepertoireSauvegardeAuto(ModuleAppelantSauvegarde.Cloture, ApplicationHelper.ObtenirRepertoireDossiers());
+                    BusinessResult<string> brRepSvg = ServiceProviderHelper<ISauvegardeService>.Instance.DonnerRepertoireSauvegardeAuto(ModuleAppelantSauvegarde.ClotureExercice, ApplicationHelper.ObtenirRepertoireDossiers());
                     br.Merge(brRepSvg);
                     if (br.IsSuccess && !String.IsNullOrEmpty(brRepSvg.Value))
                     {

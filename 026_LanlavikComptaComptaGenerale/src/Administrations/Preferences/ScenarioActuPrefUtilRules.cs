@@ -411,7 +411,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
 		/// <returns>Le rapport de traitement.</returns>
 		public static TreatmentReport CreerRapport(int domaineId, string logOn)
 		{
-			return RapportTraitementHelper.Creer(domaineId, null, logOn, ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Administrations.Preferences.ParametrerScenarioActuPrefUtilForm.RapportTitre", System.Globalization.CultureInfo.CurrentUICulture), Environment.MachineName, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.Discipline);
+			return RapportTraitementHelper.Creer(domaineId, null, logOn, ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Administrations.Preferences.ParametrerScenarioActuPrefUtilForm.RapportTitre", System.Globalization.CultureInfo.CurrentUICulture), Environment.MachineName, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.ActualisationUtilisateur);
 		}
 
 		/// <summary>

@@ -1590,7 +1590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 
 			switch (moduleAppelant)
 			{
-				case ModuleAppelantSauvegarde.EchangePrestationServices:
+				case ModuleAppelantSauvegarde.EchangesPrestataires:
 
 					// The backup is done unless the preference is explicitly false. A null value
 					// counts as requested, but a null preferenceSvg disables it.
@@ -1600,7 +1600,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 					}
 
 					break;
-				case ModuleAppelantSauvegarde.SauvegardeClotureExercice:
+				case ModuleAppelantSauvegarde.ClotureExercice:
 
 					if (preferenceSvg != null && !(preferenceSvg.SvgAvantClotureDossier.HasValue && !preferenceSvg.SvgAvantClotureDossier.GetValueOrDefault()))
 					{
@@ -1608,19 +1608,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 					}
 					break;
 
-				case ModuleAppelantSauvegarde.SauvegardeHarmonisationAuto:
+				case ModuleAppelantSauvegarde.HarmonisationDossier:
 
 					repertoire = Path.Combine(repertoireLocal, ApplicationResources.Instance.GetString("Common.Sauvegarde.SousRepertoireSauvegardeHarmonisation"));
 
 					break;
 
-				case ModuleAppelantSauvegarde.SauvegardeHarmonisationANouveau:
+				case ModuleAppelantSauvegarde.HarmonisationANClientPrest:
 
 					repertoire = Path.Combine(repertoireLocal, ApplicationResources.Instance.GetString("Common.Sauvegarde.SousRepertoireSauvegardeHarmoANouveau"));
 
 					break;
 
-				case ModuleAppelantSauvegarde.SauvegardeDeclotureExercice:
+				case ModuleAppelantSauvegarde.DeclotureExercice:
 					repertoire = Path.Combine(repertoireLocal, ApplicationResources.Instance.GetString("Common.Sauvegarde.SousRepertoireSauvegardeDeclotureExercice"));
 
 					break;

@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                     // neither backed up nor blocked.
                     if (!DossierRules.EstDossierGI(brDossier.Value))
                     {
-                        BusinessResult<String> brRepSauveGI = ServiceProviderHelper<ISauvegardeService>.Instance.DonnerRepertoireSauvegardeAuto(ModuleAppelantSauvegarde.HarmoAnouveauClientPrestataire, ApplicationHelper.ObtenirRepertoireDossiers());
+                        BusinessResult<String> brRepSauveGI = ServiceProviderHelper<ISauvegardeService>.Instance.DonnerRepertoireSauvegardeAuto(ModuleAppelantSauvegarde.HarmonisationANClientPrest, ApplicationHelper.ObtenirRepertoireDossiers());
                         if (CheckBusinessResult(brRepSauveGI))
                         {
                             if (!string.IsNullOrEmpty(brRepSauveGI.Value))

@@ -459,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		private bool VerifierPremierContratSelectionValide()
 		{
 			var premierContrat = GetContratsCourant().FirstOrDefault();
-			return premierContrat != null && !premierContrat.HasViolations();
+			return premierContrat != null && !premierContrat.HasViolation();
 		}
 
 		/// <summary>
@@ -476,7 +476,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// </summary>
 		private bool VerifierTousContratsValides()
 		{
-			return !GetContratsCourant().Any(c => c.HasViolations());
+			return !GetContratsCourant().Any(c => c.HasViolation());
 		}
 
 		/// <summary>
@@ -485,7 +485,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// </summary>
 		private bool VerifierToutesChargesValides()
 		{
-			return !LignesCloture.Any(c => c.HasViolations());
+			return !LignesCloture.Any(c => c.HasViolation());
 		}
 
 		/// <summary>

@@ -1304,7 +1304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
         public bool VerifierRachatAnnulationPossible()
         {
             // A buy-out can be cancelled only when one is recorded and the view has no violations.
-            if (!this.HasViolations())
+            if (!this.HasViolation())
             {
                 return this.DateRachat.HasValue;
             }
@@ -1327,7 +1327,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
             // Simulation must be exactly false, so null also refuses. The contract must be neither
             // terminated nor already bought out. Buy-out and termination share the same
             // conditions.
-            if (!this.HasViolations() && this.Simulation == false && !this.DateResiliation.HasValue)
+            if (!this.HasViolation() && this.Simulation == false && !this.DateResiliation.HasValue)
             {
                 return !this.DateRachat.HasValue;
             }
@@ -1368,7 +1368,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
 
         public bool VerifierResiliationAnnulationPossible()
         {
-            if (!this.HasViolations())
+            if (!this.HasViolation())
             {
                 // A termination can be cancelled only when one is recorded and the view has no
                 // violations.
@@ -1390,7 +1390,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
 
         public bool VerifierResiliationPossible()
         {
-            if (!this.HasViolations() && this.Simulation == false && !this.DateResiliation.HasValue)
+            if (!this.HasViolation() && this.Simulation == false && !this.DateResiliation.HasValue)
             {
                 return !this.DateRachat.HasValue;
             }

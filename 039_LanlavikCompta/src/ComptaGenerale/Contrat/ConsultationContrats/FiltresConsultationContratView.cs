@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
         {
             // Any violation or warning sets IsError and returns before OnFiltresChanged is raised.
             // Listeners are notified only when the whole filter is valid.
-            if (this.HasViolations() || this.HasWarnings())
+            if (this.HasViolation() || this.HasViolation(BusinessViolationLevel.Warning))
             {
                 IsError = true;
                 return;

@@ -296,7 +296,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
 			// The null test must come first: the && short-circuit keeps HasViolations and
 			// DetailsCloture from being called on a null line.
 			return ligneClotureConsultationContratVisuelView != null
-		           && ligneClotureConsultationContratVisuelView.HasViolations() == false
+		           && ligneClotureConsultationContratVisuelView.HasViolation() == false
 		           && ligneClotureConsultationContratVisuelView.DetailsCloture.Any();
 		}
 

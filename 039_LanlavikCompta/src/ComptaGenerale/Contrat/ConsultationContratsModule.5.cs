@@ -515,7 +515,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
         public bool VerifierFiltreValide()
         {
-            return !Filtre.IsError && !Filtre.HasViolations();
+            return !Filtre.IsError && !Filtre.HasViolation();
         }
 
 		/// <summary>

@@ -302,7 +302,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 filtre.TypeDossierACharger = TypeDossierChoixEntreprise.Entreprise;
                 // Password-protected companies are listed too, because the password is asked for
                 // afterwards and not by this filter.
-                filtre.VisibiliteEntreprises = ChoixEntrepriseVisible.Tous; // On affiche les mot de passes, la demande d'authentification sera dans la fenêtre suivante si nécessaire
+                filtre.VisibiliteEntreprises = ChoixEntrepriseVisible.TousDossier; // On affiche les mot de passes, la demande d'authentification sera dans la fenêtre suivante si nécessaire
                 filtre.UniquementDossiersPresents = false;
                 filtre.UniquementEntreprisesTenuesSurTortalia = true;
 

@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
             // exclusion list.
             e.Params.OutrepasserGestionDroits = true;
             e.Params.FiltresASauvegarder = true;
-            e.Params.VisibiliteEntreprises = ChoixEntrepriseVisible.Tous;
+            e.Params.VisibiliteEntreprises = ChoixEntrepriseVisible.TousDossier;
         }
 
         /// <summary>

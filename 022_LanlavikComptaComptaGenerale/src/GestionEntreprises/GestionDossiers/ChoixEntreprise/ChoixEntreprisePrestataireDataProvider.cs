@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 			// Client files are loaded only when the filter asks for files and not for templates
 			// only; the template block below needs the opposite setting, so one call never runs
 			// both.
-			if (choixEntrepriseFiltre.TypeDossierACharger.HasFlag(TypeDossierChoixEntreprise.Dossier) && !choixEntrepriseFiltre.VoirUniquementEtalons)
+			if (choixEntrepriseFiltre.TypeDossierACharger.HasFlag(TypeDossierChoixEntreprise.Entreprise) && !choixEntrepriseFiltre.VoirUniquementEtalons)
 			{
 				var serviceV1 = ServiceProvider.Instance.GetService<IChoixEntrepriseServiceV1>();
 				var criteresChargerListeClientChoixEntr = ChoixEntrepriseRules.TransformerVersEntiteChoixEntrepriseV1(choixEntrepriseFiltre, dateEntreeAppli, idCollaborateurEntree.Value);
@@ -161,11 +161,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 				}
 			}
 
-			if (choixEntrepriseFiltre.TypeDossierACharger.HasFlag(TypeDossierChoixEntreprise.DossierEtalon) && choixEntrepriseFiltre.VoirUniquementEtalons)
+			if (choixEntrepriseFiltre.TypeDossierACharger.HasFlag(TypeDossierChoixEntreprise.Etalon) && choixEntrepriseFiltre.VoirUniquementEtalons)
 			{
 				// Cas, Partage liste d'entreprise
 				ChoixEntrepriseFiltre choixEntrepriseFiltreLocal = choixEntrepriseFiltre.DeepCopy();
-				choixEntrepriseFiltreLocal.TypeDossierACharger = TypeDossierChoixEntreprise.DossierEtalon;
+				choixEntrepriseFiltreLocal.TypeDossierACharger = TypeDossierChoixEntreprise.Etalon;
 
 				BusinessResult<List<EntiteChoixEntreprise>> listeDossierEtalon = ServiceProviderHelper<IChoixEntrepriseService>.Instance.ChargerListeEntiteChoixEntreprise(choixEntrepriseFiltreLocal);
 

@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         {
             BusinessResult businessResult = new BusinessResult();
             // NonRenseigne is the only value rejected.
-            if (typeEntrepriseCOGC == TypeFonctionnaliteEntreprise.NonRenseigne)
+            if (typeEntrepriseCOGC == TypeFonctionnaliteEntreprise.Aucun)
             {
                 businessResult.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierErrors.TypeEntrepriseNonRenseigne");
             }

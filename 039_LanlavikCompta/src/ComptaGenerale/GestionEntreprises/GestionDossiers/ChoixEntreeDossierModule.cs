@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         {
             return new ChoixEntrepriseFiltre()
             {
-                TypeDossierACharger = TypeDossierChoixEntreprise.Dossiers
+                TypeDossierACharger = TypeDossierChoixEntreprise.Entreprise
             };
         }
 
@@ -627,7 +627,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             {
                 if (Filtres.VoirUniquementEtalons.Value)
                 {
-                    Filtres.TypeDossierACharger |= TypeDossierChoixEntreprise.Etalons;
+                    Filtres.TypeDossierACharger |= TypeDossierChoixEntreprise.Etalon;
                 }
             }
             // These two values are forced on every opening, whatever the saved filter holds.
@@ -697,11 +697,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // chargement. Il faut mettre à jour le filtre sur le type de dossier à charger
             if (Filtres.VoirUniquementEtalons == true)
             {
-                Filtres.TypeDossierACharger |= TypeDossierChoixEntreprise.Etalons;
+                Filtres.TypeDossierACharger |= TypeDossierChoixEntreprise.Etalon;
             }
             else
             {
-                Filtres.TypeDossierACharger = TypeDossierChoixEntreprise.Dossiers;
+                Filtres.TypeDossierACharger = TypeDossierChoixEntreprise.Entreprise;
             }
 
             var entreprises = ChargerListeFiltree();

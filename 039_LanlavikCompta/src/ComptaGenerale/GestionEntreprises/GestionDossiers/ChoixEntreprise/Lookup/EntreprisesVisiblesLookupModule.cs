@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 			// hides it.
 			if (retourDroitGroupe.IsSuccess && retourDroitGroupe.Value == RightType.ReadOnly)
 			{
-				 liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.Groupe));
+				 liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.MonGroupe));
 			}
 
 			BusinessResult<RightType> retourDroitSite = _uiRules.DonnerDroitAffichageSite();
@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 
 			if (retourDroitSite.IsSuccess && retourDroitSite.Value == RightType.ReadOnly)
 			{
-				liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.Site));
+				liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.MonSite));
 			}
 
 			BusinessResult<RightType> retourDroitSecteur = _uiRules.DonnerDroitAffichageSecteur();
@@ -108,11 +108,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 
 			if (retourDroitSecteur.IsSuccess && retourDroitSecteur.Value == RightType.ReadOnly)
 			{
-				liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.Secteur));
+				liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.MonSecteur));
 			}
 
 			// "All files" is always offered and always last.
-			liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.Tous));
+			liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.TousDossier));
 
 			return liste;
 		}
@@ -133,16 +133,16 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 				case ChoixEntrepriseVisible.Visible:
 					etsVisiblesResultat.Libelle = ApplicationResources.Instance.GetStringByLanguage("ChoixEntreprise.ChoixEntrepriseLookup.MesDossiers", CultureInfo.CurrentCulture);
 					break;
-				case ChoixEntrepriseVisible.Groupe:
+				case ChoixEntrepriseVisible.MonGroupe:
 					RecupererLibelleGroupe(etsVisiblesResultat);
 					break;
-				case ChoixEntrepriseVisible.Secteur:
+				case ChoixEntrepriseVisible.MonSecteur:
 					RecupererLibelleSecteur(etsVisiblesResultat);
 					break;
-				case ChoixEntrepriseVisible.Site:
+				case ChoixEntrepriseVisible.MonSite:
 					RecupererLibelleSite(etsVisiblesResultat);
 					break;
-				case ChoixEntrepriseVisible.Tous:
+				case ChoixEntrepriseVisible.TousDossier:
 					etsVisiblesResultat.Libelle = ApplicationResources.Instance.GetStringByLanguage("ChoixEntreprise.ChoixEntrepriseLookup.TousDossiers", CultureInfo.CurrentCulture);
 					break;
 				default:

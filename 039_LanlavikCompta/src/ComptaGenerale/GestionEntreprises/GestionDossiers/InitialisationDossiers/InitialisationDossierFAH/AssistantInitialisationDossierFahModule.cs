@@ -601,7 +601,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         private void ControlerVolumetrieCO()
         {
-            if (CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.ComptaPetiteEntreprise || CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Les2)
+            if (CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.ComptaPetiteEntreprise || CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Tous)
             {
                 // The first argument is true outside Live, so the rule is told which licence
                 // context to apply.
@@ -615,7 +615,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         private void ControlerVolumetrieGC()
         {
-            if (CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Assurance || CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Les2)
+            if (CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Assurance || CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Tous)
             {
                 // The GC check calls the external services twice: first the number of billed
                 // companies, then the licence. If either call fails, EstDemandeFacturationGC keeps

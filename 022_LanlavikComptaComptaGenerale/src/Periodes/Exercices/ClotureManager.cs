@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 
             // ReSharper disable once ConditionIsAlwaysTrueOrFalse
-            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) && ExerciceCloture.EtatExerciceId == EtatExercice.Termine)
+            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) && ExerciceCloture.EtatExerciceId == EtatExercice.Clos)
             {
                 this.EtapesTerminees |= EtapeProcessusCloture.FinalisationClotureExercice;
             }
@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         public ClotureManager(IObjectProvider context, Guid dossierId, Guid exerciceId, TypeCloture typesCloture, ClotureParam paramCloture, IExportateurFichierFEC exportateurFichierFEC)
             : this(context, dossierId, exerciceId, paramCloture, exportateurFichierFEC)
         {
-            if (typesCloture == TypeCloture.Aucun)
+            if (typesCloture == TypeCloture.None)
             {
                 throw new ArgumentException("Aucun type de clôture n'est renseigné", "typesCloture");
             }
@@ -437,20 +437,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (!brEstPossibleLancerCloture.Value)
                 {
-                    brClo.Value = ResultatCloture.ImpossibleExecuter;
+                    brClo.Value = ResultatCloture.ErreurAvantTraitement;
                 }
                 else
                 {
-                    brClo.Value = ResultatCloture.SuccesExecution;
+                    brClo.Value = ResultatCloture.Succes;
                 }
             }
             else if (!brEstPossibleLancerCloture.Value)
             {
-                brClo.Value = ResultatCloture.ErreurExecution;
+                brClo.Value = ResultatCloture.ErreurTraitement;
             }
             else
             {
-                brClo.Value = ResultatCloture.SuccesAvecErreurs;
+                brClo.Value = ResultatCloture.SuccesAvecAvertissement;
             }
 
             // The report is built for every outcome; GenererRapportTraitement itself keeps only
@@ -589,7 +589,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     if (periode.EstSituation)
                     {
                         possedeSituation = true;
-                        if (periode.EtatPeriodeId == EtatPeriode.EnCours)
+                        if (periode.EtatPeriodeId == EtatPeriode.Ouverte)
                         {
                             dateSituation = periode.DtFin;
                         }
@@ -732,7 +732,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (!DossierRules.EstDossierGI(this.Dossier))
                 {
-                    BusinessResult<string> brRepSvg = ServiceProviderHelper<ISauvegardeService>.Instance.DonnerRepertoireSauvegardeAuto(ModuleAppelantSauvegarde.Cloture, ApplicationHelper.ObtenirRepertoireDossiers());
+                    BusinessResult<string> brRepSvg = ServiceProviderHelper<ISauvegardeService>.Instance.DonnerRepertoireSauvegardeAuto(ModuleAppelantSauvegarde.ClotureExercice, ApplicationHelper.ObtenirRepertoireDossiers());
                     br.Merge(brRepSvg);
                     if (br.IsSuccess && !String.IsNullOrEmpty(brRepSvg.Value))
                     {
@@ -817,7 +817,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             etape = EtapeProcessusCloture.FinalisationClotureExercice;
                             // A definitive closing moves the exercise to Termine; a provisional
                             // closing keeps its current state and only sets the provisional flag.
-                            etatExercice = EtatExercice.Termine;	//	Soit on clôture
+                            etatExercice = EtatExercice.Clos;	//	Soit on clôture
                             estClotureProvisoire = false;
                         }
                         else
@@ -1151,7 +1151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult br = new BusinessResult();
             TypeReportValeur typeReportValeur = ClotureRules.DonnerTypeReportValeur(this.ClotureParam);
-            if (typeReportValeur != TypeReportValeur.Aucun && this.ExerciceN1 != null)
+            if (typeReportValeur != TypeReportValeur.None && this.ExerciceN1 != null)
             {
                 #region Interop pour valeurs extra-comp os stocks...
                 // The stocks carry-forward is tied to the CapitalStatutaire flag, as written.
@@ -1198,7 +1198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // Dans une immo web, on fait la cloture mais pas la bascule des immos envoyées en cessation vers l'exercice N+1
                 if (ModuleAccesImmobilisationsVersWebRules.EstActivable(brPrefCoGen.Value))
                 {
-                    br.Merge(ServiceProviderHelper<IExerciceService>.Instance.MettreAJourEtatExerciceImmos(DossierId, ExerciceId, EtatExercice.Termine));
+                    br.Merge(ServiceProviderHelper<IExerciceService>.Instance.MettreAJourEtatExerciceImmos(DossierId, ExerciceId, EtatExercice.Clos));
                 }
                 else if (ApplicationHelper.EstInteropAutorise)
                 {
@@ -1696,7 +1696,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // ignored so the finished closing is not reported as failed.
             if (this.TypesCloture.HasFlag(TypeCloture.Recurrente))
             {
-                if (brResultatCloture.Value == ResultatCloture.SuccesExecution || brResultatCloture.Value == ResultatCloture.SuccesAvecErreurs)
+                if (brResultatCloture.Value == ResultatCloture.Succes || brResultatCloture.Value == ResultatCloture.SuccesAvecAvertissement)
                 {
                     try
                     {
@@ -1715,7 +1715,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             TreatmentState = ClotureEtatProcessusRules.ObtenirEtatTraitementResultat(brResultatCloture),
                             Grouping = this.Dossier.Code,
                             UserCode = ClientContext.Current.AuthenticatedUser.Login,
-                            TreatmentType = new TreatmentType() { Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.CloturerExercice) },
+                            TreatmentType = new TreatmentType() { Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.Cloture) },
                             TreatmentReportInformations = new System.Collections.ObjectModel.Collection<TreatmentReportInformation>(),
                             VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString()
                         };

@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif
         protected override TypeMessageNotification TypesMessageAEcouter
         {
             // This window reacts to no notification messages.
-            get { return TypeMessageNotification.Aucun; }
+            get { return TypeMessageNotification.None; }
         }
 
         #region Implémentation des méthodes
@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif
             sfdFileName.DefaultExt = ".csv";
             sfdFileName.FileName = "Export_Historique_Connexion";
             // Nothing is done if the user cancels the dialog.
-            if (sfdFileName.ShowDialog() == DialogResult.OK)
+            if (sfdFileName.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 var br = new BusinessResult();
 

@@ -33,6 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
     using Lanlavik.IO;
     using Ionic.Zip;
     using Lanlavik.Security.Cryptography;
+    using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 
     /// <summary>
     /// Classe des règles des échanges
@@ -223,11 +224,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             switch (importFichierECRParam.TypeFluxFichier)
             {
                 // Le fichier reçu est un ECR-DAT-AFB => Il est juste renommé pour le moteur
-                case TypeFluxFichier.TypeEcriture:
+                case TypeFluxFichier.Ecritures:
                     TransformerFichierSourcePourTypeEcriture(repertoireTravail, importFichierECRParam);
                     break;
                 // Le fichier reçu est un zip de fichiers numérisés => il est dézippé et renommé pour le moteur comptable.
-                case TypeFluxFichier.TypeDematerialise:
+                case TypeFluxFichier.Dematerialise:
                     resultat.Merge(TransformerFichierSourcePourTypeDematerialise(repertoireTravail, importFichierECRParam.CheminFichier));
                     break;
             }

@@ -24,11 +24,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
 		{ }
 
 		public EnvoiClientPiloteEchangeCynebex(ContexteSQLVersFichierEchangeCynebex contexte, INotifiable<NotificationEchangesPrest> notifiable)
-			: base(ModeExtractionIntegration.Ecritures, contexte, notifiable)
+			: base(ModeExtractionIntegration.Extraction, contexte, notifiable)
 		{ }
 
 		public EnvoiClientPiloteEchangeCynebex(ContexteSQLVersFichierEchangeCynebex contexte, INotifiable<NotificationEchangesPrest> notifiable, Guid identifiantTraitement)
-			: base(ModeExtractionIntegration.Ecritures, contexte, notifiable, identifiantTraitement)
+			: base(ModeExtractionIntegration.Extraction, contexte, notifiable, identifiantTraitement)
 		{ }
 
 		/// <summary>

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
 		/// Runs in Ecritures mode, the same mode as the pilot that creates it.
 		/// </summary>
 		public FeuillePiloteExtractionClientEchangeCynebex(ContexteSQLVersFichierEchangeCynebex contexte, Guid identifiantTraitement, INotifiable<NotificationEchangesPrest> notifiable)
-			: base(notifiable, contexte, ModeExtractionIntegration.Ecritures, identifiantTraitement)
+			: base(notifiable, contexte, ModeExtractionIntegration.Extraction, identifiantTraitement)
 		{ }
 
 		protected override TypeModule TypeModule

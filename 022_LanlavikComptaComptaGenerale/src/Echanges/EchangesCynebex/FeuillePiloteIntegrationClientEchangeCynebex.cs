@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
 		/// extraction.
 		/// </summary>
 		public FeuillePiloteIntegrationClientEchangeCynebex(ContexteFichierVersSQLEchangeCynebex contexte,Guid identifiantTraitement,INotifiable<NotificationEchangesPrest> notifiable)
-			: base(notifiable,contexte, ModeExtractionIntegration.AjouterLigne,identifiantTraitement)
+			: base(notifiable,contexte, ModeExtractionIntegration.Integration,identifiantTraitement)
 		{ }
 
 		/// <summary>

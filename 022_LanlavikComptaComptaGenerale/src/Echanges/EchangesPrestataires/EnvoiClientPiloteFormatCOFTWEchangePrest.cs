@@ -22,11 +22,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{ }
 
 		public EnvoiClientPiloteFormatCOFTWEchangePrest(ContexteSQLVersFichierFormatCOFTWEchangePrest contexte, INotifiable<NotificationEchangesPrest> notifiable)
-			: base(ModeExtractionIntegration.Ecritures, contexte, notifiable)
+			: base(ModeExtractionIntegration.Extraction, contexte, notifiable)
 		{ }
 
 		public EnvoiClientPiloteFormatCOFTWEchangePrest(ContexteSQLVersFichierFormatCOFTWEchangePrest contexte, INotifiable<NotificationEchangesPrest> notifiable, Guid identifiantTraitement)
-			: base(ModeExtractionIntegration.Ecritures, contexte, notifiable, identifiantTraitement)
+			: base(ModeExtractionIntegration.Extraction, contexte, notifiable, identifiantTraitement)
 		{ }
 
 		/// <summary>

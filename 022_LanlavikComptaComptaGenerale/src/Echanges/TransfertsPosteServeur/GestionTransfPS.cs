@@ -93,12 +93,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         /// <summary>
         /// Informations d'upload
         /// </summary>
-        private WebTransfertService.TInfosEnvoi _uploadInfos;
+        private External.WebTransfertService.TInfosEnvoi _uploadInfos;
 
         /// <summary>
         /// Informations de download
         /// </summary>
-        private WebTransfertService.TDownloadInfos _downloadInfos;
+        private External.WebTransfertService.TDownloadInfos _downloadInfos;
 
         /// <summary>
         /// Préférences pour les envois et receptions web

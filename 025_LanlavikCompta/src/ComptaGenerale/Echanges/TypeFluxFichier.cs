@@ -39,7 +39,67 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// Flux lié à la sauvegarde des dossiers tout en passant par la plateforme A2.
         /// </summary>
         [EnumValueDescription("SauvegardeTortaliaLive", 4)]
-        SauvegardeTortaliaLive = 4
+        SauvegardeTortaliaLive = 4,
+
+        /// <summary>
+        /// Flux de chargement d'un dossier sur la plateforme.
+        /// </summary>
+        [EnumValueDescription("ChargementDossier")]
+        ChargementDossier,
+
+        /// <summary>
+        /// Flux de déchargement d'un dossier depuis la plateforme.
+        /// </summary>
+        [EnumValueDescription("Dechargement")]
+        Dechargement,
+
+        /// <summary>
+        /// Flux lié aux sauvegardes des dossiers étalons comptables.
+        /// </summary>
+        [EnumValueDescription("EtalonComptable")]
+        EtalonComptable,
+
+        /// <summary>
+        /// Flux lié à l'envoi d'un dossier vers l'application TortaLiaLive.
+        /// </summary>
+        [EnumValueDescription("DossierTortaliaLive")]
+        DossierTortaliaLive,
+
+        /// <summary>
+        /// Flux des fichiers déposés pour l'application TortaLiaLive.
+        /// </summary>
+        [EnumValueDescription("Flux")]
+        Flux,
+
+        /// <summary>
+        /// Flux des fichiers comptabilisés.
+        /// </summary>
+        [EnumValueDescription("FluxComptabilise")]
+        FluxComptabilise,
+
+        /// <summary>
+        /// Flux des fichiers pris en compte.
+        /// </summary>
+        [EnumValueDescription("FluxPriseCompte")]
+        FluxPriseCompte,
+
+        /// <summary>
+        /// Flux lié aux échanges de comptabilité.
+        /// </summary>
+        [EnumValueDescription("Comptabilite")]
+        Comptabilite,
+
+        /// <summary>
+        /// Flux lié à l'archivage électronique (SAE).
+        /// </summary>
+        [EnumValueDescription("Sae")]
+        Sae,
+
+        /// <summary>
+        /// Flux lié à la structure du dossier.
+        /// </summary>
+        [EnumValueDescription("Structure")]
+        Structure
     }
     #endregion
 }

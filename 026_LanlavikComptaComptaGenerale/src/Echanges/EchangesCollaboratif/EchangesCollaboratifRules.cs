@@ -38,6 +38,7 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 {

@@ -30,6 +30,7 @@ using Lanlavik.Data.Internal;
 using Lanlavik.Data.Transfer;
 using Lanlavik.Progiciel.Data.PostalAddress;
 using COMsg = Lanlavik.Compta.Common.COBusinessErrorKinds;
+using Activite = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Activite;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau
 {

@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
                     reponse = new EnvoyeurFichierSauvegardePlateforme(fournisseurDonneesEchangePlateformeEnvoie, contexte, codeDossier, cheminRepertoireFichier, nomFichier, typeFlux, libelleLibre);
                     break;
 
-                case TypeFluxFichier.SauvegardeManuelleILive:
+                case TypeFluxFichier.SauvegardeTortaliaLive:
                     reponse = new EnvoyeurFichierSauvegardeTortaliaLivePlateforme(fournisseurDonneesEchangePlateformeEnvoie, contexte, codeDossier, cheminRepertoireFichier, nomFichier, typeFlux, libelleLibre);
                     break;
 
@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
                     // dossier save and uses the dossier's own trust key.
                     reponse = new ReceveurFichierSauvegardePlateforme(fournisseurDonneesEchangePlateformeReception, contexte, codeDossier, cheminRepertoireFichier, descriptionFichier, true);
                     break;
-                case TypeFluxFichier.SauvegardeManuelleILive:
+                case TypeFluxFichier.SauvegardeTortaliaLive:
                     reponse = new ReceveurFichierSauvegardeTortaliaLivePlateforme(fournisseurDonneesEchangePlateformeReception, contexte, codeDossier, cheminRepertoireFichier, descriptionFichier, false);
                     break;
                 default:

@@ -24,6 +24,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerati
         /// Synchro
         /// </summary>
         [EnumValueDescription("Synchro", 2)]
-        Synchro
+        Synchro,
+
+        /// <summary>
+        /// HubLanlavik
+        /// </summary>
+        [EnumValueDescription("HubLanlavik", 3)]
+        HubLanlavik
     }
 }

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
+using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.CynebexFact
 {

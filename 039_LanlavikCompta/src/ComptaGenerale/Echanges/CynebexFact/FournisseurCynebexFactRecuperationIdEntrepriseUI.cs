@@ -9,6 +9,7 @@ using Lanlavik.Windows.Data;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.CynebexFact
 {

@@ -17,6 +17,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollabor
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.Windows.Lookups;
 using UIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
+using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 {
@@ -158,9 +159,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             // On vérifie si tous les paramètres sont bien remplis.
             var tachesExecutables = EchangesCollaboratifRules.EstTraitementSynchroExecutableBase(fournisseurEchangesCollaboratif,
                                                                                                  TypeSynchro.EnvoiCollaboratif,
-                                                                                                 estAffichageModele: false, afficherMessageSiNonValide: true,
+                                                                                                 estPublication: false, doitAjouterErreur: true,
                                                                                                  dossierId: dossierId,
-                                                                                                 idEntreprise: UIContext.DefaultContext.IdEntreprise);
+                                                                                                 entrepriseId: UIContext.DefaultContext.IdEntreprise);
             result.Merge(tachesExecutables);
             if (result.IsSuccess && tachesExecutables.Value)
             {
@@ -307,9 +308,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             // On vérifie si tous les paramètres sont bien remplis.
             var tachesExecutables = EchangesCollaboratifRules.EstTraitementSynchroExecutableBase(fournisseurEchangesCollaboratif,
                                                                                                  TypeSynchro.ReceptionCollaboratifSurCompta,
-                                                                                                 estAffichageModele: false, afficherMessageSiNonValide: true,
+                                                                                                 estPublication: false, doitAjouterErreur: true,
                                                                                                  dossierId: dossierId,
-                                                                                                 idEntreprise: UIContext.DefaultContext.IdEntreprise);
+                                                                                                 entrepriseId: UIContext.DefaultContext.IdEntreprise);
             result.Merge(tachesExecutables);
             if (result.IsSuccess && tachesExecutables.Value)
             {
@@ -411,9 +412,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             // On vérifie si tous les paramètres sont bien remplis.
             var tachesExecutables = EchangesCollaboratifRules.EstTraitementSynchroExecutableBase(fournisseurEchangesCollaboratif,
                                                                                                  TypeSynchro.EnvoiCollaboratif,
-                                                                                                 estAffichageModele: true, afficherMessageSiNonValide: true,
+                                                                                                 estPublication: true, doitAjouterErreur: true,
                                                                                                  dossierId: dossierId,
-                                                                                                 idEntreprise: UIContext.DefaultContext.IdEntreprise);
+                                                                                                 entrepriseId: UIContext.DefaultContext.IdEntreprise);
             result.Merge(tachesExecutables);
             if (result.IsSuccess && tachesExecutables.Value)
             {

@@ -3,6 +3,7 @@ using System.Net;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
@@ -148,6 +149,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
         public BusinessResult<bool> ExisteExerciceClotureProvisoire(Guid dossierId)
         {
             return ServiceProviderHelper<IEchangesCollaboratifService>.Instance.ExisteExerciceClotureProvisoire(dossierId);
+        }
+
+        /// <summary>
+        /// Demande à l'utilisateur le paramétrage de la synchronisation des données de la comptabilité.
+        /// </summary>
+        /// <param name="typeSynchro">Sens de la synchronisation</param>
+        /// <param name="typeMessageConseilSynchro">Message de conseil affiché dans la saisie</param>
+        /// <returns>Le filtre saisi, null si l'utilisateur abandonne</returns>
+        public ParamFiltreSynchroDonneesCompta ParametrerSynchroDonneesCompta(TypeSynchro typeSynchro, TypeMessageConseilSynchro typeMessageConseilSynchro = TypeMessageConseilSynchro.Aucun)
+        {
+            return new SaisieFiltreSynchroDonneesComptaFormProxy().ShowModal(typeSynchro, typeMessageConseilSynchro);
         }
     }
 }

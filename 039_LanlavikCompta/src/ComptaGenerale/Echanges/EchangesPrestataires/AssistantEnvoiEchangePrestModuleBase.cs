@@ -686,7 +686,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 
                 if (CurrentItem != null)
                 {
-                    if (CurrentItem.TypeDestinationEchange != TypeDestinationEchange.Fichier)
+                    if (CurrentItem.TypeDestinationEchange != TypeDestinationEchange.Repertoire)
                     {
                         return RightType.ReadOnly;
                     }
@@ -1084,7 +1084,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             String repertoireDestination = "";
 
-            if (CurrentItem.TypeDestinationEchange == TypeDestinationEchange.Fichier)
+            if (CurrentItem.TypeDestinationEchange == TypeDestinationEchange.Repertoire)
             {
                 // The folder gets a trailing backslash. Path.Combine would add one anyway; the
                 // added backslash is also written back to the item.
@@ -1257,7 +1257,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             StringBuilder msgTraitementTermine = new StringBuilder();
             msgTraitementTermine.AppendLine(ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesPrestataires.EchangeRapportTraitement.LignePointillee", CultureInfo.CurrentUICulture));
 
-            String messageGenereEnvoye = CurrentItem.TypeDestinationEchange == TypeDestinationEchange.Fichier
+            String messageGenereEnvoye = CurrentItem.TypeDestinationEchange == TypeDestinationEchange.Repertoire
                                              ? ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.EchangesPrestataires.EchangeRapportTraitement.Genere")
                                              : ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.EchangesPrestataires.EchangeRapportTraitement.Envoye");
 
@@ -1333,7 +1333,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             // In this mode the destination is forced to file, whatever was stored before.
             if (ApplicationHelper.EstModeFAH)
             {
-                CurrentItem.TypeDestinationEchange = TypeDestinationEchange.Fichier;
+                CurrentItem.TypeDestinationEchange = TypeDestinationEchange.Repertoire;
             }
         }
         #endregion Params
@@ -1523,7 +1523,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             // An existing file at the target path is only offered for deletion when the
             // destination is a file. E-mail and synchronisation write into a temporary folder
             // instead.
-            if (succes && CurrentItem.TypeDestinationEchange == TypeDestinationEchange.Fichier && File.Exists(_cheminUtilisateurDepotFichierEchange.FullName))
+            if (succes && CurrentItem.TypeDestinationEchange == TypeDestinationEchange.Repertoire && File.Exists(_cheminUtilisateurDepotFichierEchange.FullName))
             {
                 if (DialogBox.Warning(ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.EchangesPrestataires.EnvoiEchangePrestErrors.FichierDejaExistant", _cheminUtilisateurDepotFichierEchange.FullName), MessageBoxButton.OKCancel) == MessageBoxResult.OK)
                 {
@@ -1564,7 +1564,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 
                 // The file is only sent when it was generated and the destination is e-mail or
                 // synchronisation.
-                if (succes && CurrentItem.TypeDestinationEchange != TypeDestinationEchange.Fichier)
+                if (succes && CurrentItem.TypeDestinationEchange != TypeDestinationEchange.Repertoire)
                 {
                     EnvoyerFichierGenereeParInternet();
                 }
@@ -1610,7 +1610,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             // The destination folder is stored under a separate setting for each kind of call,
             // consolidation or otherwise.
             ParametersEchangesPrestataires.Default.TypeDestinationEchange = (Int32)CurrentItem.TypeDestinationEchange;
-            if (CurrentItem.TypeDestinationEchange == TypeDestinationEchange.Fichier)
+            if (CurrentItem.TypeDestinationEchange == TypeDestinationEchange.Repertoire)
             {
                 if (Appelant == TypeAppelantEchange.ConsolidationDossier)
                 {

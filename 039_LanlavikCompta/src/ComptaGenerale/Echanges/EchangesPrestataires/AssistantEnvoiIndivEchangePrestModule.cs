@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     {
                         bool testPasseCommentaires = true;
 
-                        if (vpdUI.TypeDestinationEchange == TypeDestinationEchange.SynchroWeb)
+                        if (vpdUI.TypeDestinationEchange == TypeDestinationEchange.Synchro)
                         {
                             // Web sync only proceeds to the comment page when
                             // ControlerSynchroEstPossible succeeds; otherwise the wizard stays on
@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             // E-mail information applies only to web sync, so any other destination turns it off
             // before the change is applied.
-            if (e.ProposedValue != TypeDestinationEchange.SynchroWeb)
+            if (e.ProposedValue != TypeDestinationEchange.Synchro)
             {
                 e.EntityView.EmailInformation = false;
             }

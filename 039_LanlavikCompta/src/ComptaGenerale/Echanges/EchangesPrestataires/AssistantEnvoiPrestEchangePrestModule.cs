@@ -1339,7 +1339,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         if (step.Id == PageChoixTypeDestination)
         {
           // For a Duo destination the sync check replaces any earlier result.
-          if (echangesPrest.TypeDestinationEchange == TypeDestinationEchange.Duo)
+          if (echangesPrest.TypeDestinationEchange == TypeDestinationEchange.Synchro)
           {
             resultat = ControlerSynchroEstPossible(echangesPrest);
           }

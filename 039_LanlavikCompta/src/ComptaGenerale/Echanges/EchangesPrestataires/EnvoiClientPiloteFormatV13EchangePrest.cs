@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         ///     </para>
         /// </param>
         public EnvoiClientPiloteFormatV13EchangePrest(ContexteSQLVersFichierFormatV13EchangePrest contexte, NotifiableLinkedToIdBase<NotificationEchangesPrest> notifiable) :
-            base(ModeExtractionIntegration.Envoi, contexte, notifiable)
+            base(ModeExtractionIntegration.Extraction, contexte, notifiable)
         {
             ((NotifiableLinkedToIdBase<NotificationEchangesPrest>)this.Notifiable).LinkedId = this.IdentifiantTraitement;
         }
@@ -101,7 +101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         ///     </para>
         /// </param>
         public EnvoiClientPiloteFormatV13EchangePrest(ContexteSQLVersFichierFormatV13EchangePrest contexte, INotifiable<NotificationEchangesPrest> notifiable, Guid identifiantTraitement) :
-            base(ModeExtractionIntegration.Envoi, contexte, notifiable, identifiantTraitement)
+            base(ModeExtractionIntegration.Extraction, contexte, notifiable, identifiantTraitement)
         {
         }
         #endregion Constructeurs

@@ -16,6 +16,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
+    using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
+    using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 
     /// <summary>
     /// Vue de l'entité ExportFichierFECUIView

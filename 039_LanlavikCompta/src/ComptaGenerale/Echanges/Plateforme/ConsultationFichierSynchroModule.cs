@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme
 			ValoriserParamDossierPlateforme(param, paramDossier);
 
 			// Only SAE, entry and structure flows are listed on this screen.
-			param.TypesFluxFichier = new List<TypeFluxFichier>() { TypeFluxFichier.Sae, TypeFluxFichier.Ecriture, TypeFluxFichier.Structure };
+			param.TypesFluxFichier = new List<TypeFluxFichier>() { TypeFluxFichier.Sae, TypeFluxFichier.Ecritures, TypeFluxFichier.Structure };
 			ValoriserFiltresEtatFichier(param);
 
 

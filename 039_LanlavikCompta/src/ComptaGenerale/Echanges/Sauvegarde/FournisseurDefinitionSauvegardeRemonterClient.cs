@@ -16,6 +16,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.ServiceModel;
+using Application = Lanlavik.Progiciel.Windows.Application;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde
 {

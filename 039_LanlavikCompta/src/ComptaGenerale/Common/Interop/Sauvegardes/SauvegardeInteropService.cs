@@ -28,6 +28,7 @@ using ApplicationContext = Lanlavik.Compta.Common.ApplicationContext;
 using BusinessResult = Lanlavik.Data.BusinessResult;
 using IApplicationContext = Lanlavik.Compta.Common.IApplicationContext;
 using IPerimetreService = Lanlavik.CFGIP.Common.IPerimetreService;
+using ISauvegardeService = Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes.ISauvegardeService;
 
 #endregion
 

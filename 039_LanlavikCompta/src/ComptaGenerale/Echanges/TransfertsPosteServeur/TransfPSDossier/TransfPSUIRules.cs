@@ -2,6 +2,7 @@ using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
+using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Resources;
@@ -117,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfP
                     serviceProviderCentral);
                 // The updater is started only in silent mode; in any other mode the received setup
                 // is left for a later install.
-                if (miseajourSetup && modeInstallation == ModeInstallationSetup.InstallationSetupEnSilencieux)
+                if (miseajourSetup && modeInstallation == ModeInstallationSetup.InstallerSuiteReception)
                 {
                     //on arrête le service et on lance la MAJ du setup
                     LanceurUpdateurHelper.VerifierEtLancerInstallationSetupUpdater();
@@ -164,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfP
                         string idMessage = "ComptaGenerale.Echanges.TransfertsPosteServeur.Messages.TelechargementSetupRealiserRelanceAppli";
                         // The restart message applies only to a silent install; any other mode
                         // asks about copying the update.
-                        if (modeInstallation != ModeInstallationSetup.InstallationSetupEnSilencieux)
+                        if (modeInstallation != ModeInstallationSetup.InstallerSuiteReception)
                         {
                             idMessage = "ComptaGenerale.Echanges.TransfertsPosteServeur.Messages.CopierMAJ";
                         }
@@ -206,7 +207,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfP
             // The updater starts only when the download both succeeded and reported true.
             if (retour.IsSuccess && retour.Value)
             {
-                if (modeInstallation == ModeInstallationSetup.InstallationSetupEnSilencieux)
+                if (modeInstallation == ModeInstallationSetup.InstallerSuiteReception)
                 {
                     //on arrête le service et on lance la MAJ du setup
                     LanceurUpdateurHelper.VerifierEtLancerInstallationSetupUpdater();
@@ -231,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfP
 
             // installerSuiteReception picks between a silent install after download and a download
             // with no install.
-            ModeInstallationSetup modeInstallation = installerSuiteReception ? ModeInstallationSetup.InstallationSetupEnSilencieux : ModeInstallationSetup.PasInstallationSetup;
+            ModeInstallationSetup modeInstallation = installerSuiteReception ? ModeInstallationSetup.InstallerSuiteReception : ModeInstallationSetup.InformerReceptionReussi;
 
             // false: standard updates are not fetched when no setup is needed, because this path
             // only handles an older workstation version.

@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 utilisateur.Identification.Login,
                 ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.PublicationFichier.TitreRapport", CultureInfo.CurrentUICulture),
                 Environment.MachineName,
-                EnumTreatmentType.MassFileToCenter);
+                EnumTreatmentType.PublicationFichiers);
         }
 
         /// <summary>

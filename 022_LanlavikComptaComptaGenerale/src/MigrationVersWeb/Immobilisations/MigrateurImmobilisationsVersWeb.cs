@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
                     (
                     ApplicationResources.Instance.GetString(@"MigrationsVersWeb.MigrationImmobilisationsVersWeb.TitreRapportTraitement"),
                     dossier.Code,
-                    EnumTreatmentType.MigrationImmobilisationsVersWeb);
+                    EnumTreatmentType.MigrationImmobilisationsWeb);
 
                 if (brRetour.IsSuccess)
                 {

@@ -99,7 +99,31 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// Flux lié à la structure du dossier.
         /// </summary>
         [EnumValueDescription("Structure")]
-        Structure
+        Structure,
+
+        /// <summary>
+        /// Flux lié aux échanges avec le prestataire.
+        /// </summary>
+        [EnumValueDescription("EchangePrestataire")]
+        EchangePrestataire,
+
+        /// <summary>
+        /// Flux lié aux consultations du prestataire.
+        /// </summary>
+        [EnumValueDescription("ConsultationPrestataire")]
+        ConsultationPrestataire,
+
+        /// <summary>
+        /// Flux lié au dossier NetCV.
+        /// </summary>
+        [EnumValueDescription("DossierNetCV")]
+        DossierNetCV,
+
+        /// <summary>
+        /// Flux lié au référentiel.
+        /// </summary>
+        [EnumValueDescription("Referencial")]
+        Referencial
     }
     #endregion
 }

@@ -1314,8 +1314,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                     string messageFinOk = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifMessages.MessageReceptionOk", CultureInfo.CurrentCulture, rapportTraitement.Grouping);
 
                     // Synchronisation Ecritures
-                    if (typeTraitement == EnumTreatmentType.SynchDossierEnvoyer ||
-                        typeTraitement == EnumTreatmentType.SynchDossierRecevoir)
+                    if (typeTraitement == EnumTreatmentType.EchangeSynchroEnvoi ||
+                        typeTraitement == EnumTreatmentType.EchangeSynchroReception)
                     {
                         messageFinOk = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifMessages.SynchronisationOk", CultureInfo.CurrentCulture, rapportTraitement.Grouping);
                     }
@@ -1336,8 +1336,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 case TreatmentState.Error:
                     string messageFinKo = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifMessages.MessageReceptionKo", CultureInfo.CurrentCulture);
 
-                    if (typeTraitement == EnumTreatmentType.SynchDossierEnvoyer ||
-                        typeTraitement == EnumTreatmentType.SynchDossierRecevoir)
+                    if (typeTraitement == EnumTreatmentType.EchangeSynchroEnvoi ||
+                        typeTraitement == EnumTreatmentType.EchangeSynchroReception)
                     {
                         messageFinKo = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifMessages.SynchronisationKo", CultureInfo.CurrentCulture);
                     }

@@ -60,14 +60,14 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 				case "oc":
 					return AcquisitionTypeImport.ImmobilisationInProgress;
 				case "av":
-					return AcquisitionTypeImport.Transfert;
+					return AcquisitionTypeImport.StationToStationTransfer;
 				case "ac":
-					return AcquisitionTypeImport.Acquisition;
+					return AcquisitionTypeImport.Purchase;
 				default:
 					// An unrecognised or empty acquisition code falls back to Acquisition and is
 					// reported. The "ac" case gives the same value with no warning.
 					businessResult.AddWarning(COBusinessErrorKinds.DonneExportableAvecAvertissement, "MigrationsVersWeb.MigrationImmobilisationsVersWeb.MessageModificationModeAcquisition", ObtenirIdentiteImmobilisation(iMMOMigrationVersWebInterop));
-					return AcquisitionTypeImport.Acquisition;
+					return AcquisitionTypeImport.Purchase;
 			}
 		}
 		/// <summary>
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 				case "av":
 					return VehicleCategoryImport.UsedCar;
 				case "cm":
-					return VehicleCategoryImport.Other;
+					return VehicleCategoryImport.OtherVehicles;
 				case "m1":
 					return VehicleCategoryImport.Category1;
 				case "m2":
@@ -103,11 +103,11 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 				case "n1":
 					return VehicleCategoryImport.Category3;
 				case "n2":
-					return VehicleCategoryImport.Other;
+					return VehicleCategoryImport.OtherVehicles;
 				case "tc":
 					return VehicleCategoryImport.Category2;
 				case "tm":
-					return VehicleCategoryImport.Other;
+					return VehicleCategoryImport.OtherVehicles;
 				case "tp":
 					return VehicleCategoryImport.Category2;
 				case "vp":
@@ -169,10 +169,10 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 					// EstImmobilisationEligibleSelonModeAmortissement excludes "dd" assets, so
 					// this branch only matters if that check is skipped.
 					businessResult.AddWarning(COBusinessErrorKinds.DonneExportableAvecAvertissement, "MigrationsVersWeb.MigrationImmobilisationsVersWeb.MessageModificationModeAmortissementDegressif", ObtenirIdentiteImmobilisation(iMMOMigrationVersWebInterop));
-					return DepreciationModeImport.Droit;
+					return DepreciationModeImport.Descreasing;
 
 				case "de":
-					return DepreciationModeImport.Droit;
+					return DepreciationModeImport.Descreasing;
 
 				case "lb":
 					businessResult.AddWarning(COBusinessErrorKinds.DonneExportableAvecAvertissement, "MigrationsVersWeb.MigrationImmobilisationsVersWeb.MessageModificationModeAmortissementLineaire", ObtenirIdentiteImmobilisation(iMMOMigrationVersWebInterop));
@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 					return DepreciationModeImport.Linear;
 
 				case "na":
-					return DepreciationModeImport.Nothing;
+					return DepreciationModeImport.NoDepreciable;
 
 				// Unrecognised modes, including "at", map to Unknown with no warning. The
 				// eligibility check is what excludes "at".
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 				// "ma" and any unrecognised code both map to Accountant silently.
 				case "ma":
 				default:
-					return DepreciationTypeImport.Accountant;
+					return DepreciationTypeImport.Accounting;
 			}
 		}
 
@@ -267,13 +267,13 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 					return AssignementTypeImport.ExchangeWithoutMortgage;
 
 				case "ce":
-					return AssignementTypeImport.StandardSale;
+					return AssignementTypeImport.Sale;
 
 				default:
 					// An unknown or empty disposal code still migrates, as StandardSale, with a
 					// warning. Only "ce" maps there silently.
 					businessResult.AddWarning(COBusinessErrorKinds.DonneExportableAvecAvertissement, "MigrationsVersWeb.MigrationImmobilisationsVersWeb.MessageModificationTypeCession", ObtenirIdentiteImmobilisation(iMMOMigrationVersWebInterop));
-					return AssignementTypeImport.StandardSale;
+					return AssignementTypeImport.Sale;
 			}
 		}
 

@@ -378,13 +378,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 //--Affichage -> URL cynebex
                 TreatmentDetailParameters param = new TreatmentDetailParameters();
                 param.TreatmentReport = rapport;
-                if (param.TreatmentReport.TreatmentType.Id == (int)EnumTreatmentType.TraitementPrestExpert)
+                if (param.TreatmentReport.TreatmentType.Id == (int)EnumTreatmentType.EchangeCynebexEnvoi)
                 {
                     // Construction adresse activation prestataire
                     string adresseAide = AideEnLigneRules.ConstruireAdresseVersionnee("Cynebex_Url", "Cynebex_signet_envoi");
                     param.TreatmentHelpUrl = new Uri(adresseAide);
                 }
-                else if (param.TreatmentReport.TreatmentType.Id == (int)EnumTreatmentType.TraitementPrestClient)
+                else if (param.TreatmentReport.TreatmentType.Id == (int)EnumTreatmentType.EchangeCynebexReception)
                 {
                     string adresseAide = AideEnLigneRules.ConstruireAdresseVersionnee("Cynebex_Url", "Cynebex_signet_reception");
                     param.TreatmentHelpUrl = new Uri(adresseAide);

@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 
         protected override EnumTreatmentType DonnerTypeRapportTraitement()
         {
-            return EnumTreatmentType.RapportEnvoiFichiersEntreClientContientaxOffice;
+            return EnumTreatmentType.SynchroEnvoiFichier;
         }
 
         protected override string DonnerTitreRapport()

@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers {
 		}
 
 		protected override EnumTreatmentType DonnerTypeRapportTraitement() {
-			return EnumTreatmentType.ReceptionDossierPlateforme;
+			return EnumTreatmentType.SynchroReceptionFichier;
 		}
 
 		protected override string DonnerTitreRapport() {

@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.CynebexFact
                         Id = idRapport,
                         TreatmentType = new TreatmentType
                         {
-                            Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.VSI113386IntegrationECRDansCompta)
+                            Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.CynebexFactReception)
                         },
                     }
                 }

@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 
             // The report is shown after the wait dialog closes, whether the synchronisation
             // succeeded or failed.
-            result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EnvoiDonnees));
+            result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroEnvoi));
 
             return result;
         }
@@ -387,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 }
 
                 // The report uses the ReceptionDonnees type and the identifier created above.
-                result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.ReceptionDonnees));
+                result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroReception));
             }
             else if (!result.HasViolations())
             {
@@ -465,7 +465,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 
             // The report is shown only on failure. A success shows a confirmation message instead.
             if (!result.IsSuccess)
-                result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EnvoiDonnees));
+                result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroEnvoi));
             else
                 DialogBox.ShowMessage("ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifMessages.PublicationOk", System.Windows.MessageBoxButton.OK);
             return result;
@@ -496,7 +496,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 UIBusinessResultHelper.ShowViolations(result, false);
 
             // The report is shown with the ReceptionDonnees type, although this method publishes.
-            result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.ReceptionDonnees));
+            result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroReception));
         }
 
         public static void RepublierConceptsCollaboratifHorsDossier()
@@ -550,7 +550,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 
 
                     // The report is shown using the identifier stored in the context.
-                    resultRetour.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(contexteSynchro.TraitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EnvoiDonnees));
+                    resultRetour.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(contexteSynchro.TraitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroEnvoi));
                     if (!resultRetour.IsSuccess)
                         UIBusinessResultHelper.ShowViolations(resultRetour, false);
                 }

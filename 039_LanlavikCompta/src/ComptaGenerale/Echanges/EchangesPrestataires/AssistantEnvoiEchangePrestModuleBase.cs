@@ -1456,7 +1456,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 DomainId = UIContextBase<EntreeComptaUIContext>.GetContext(this).IdDomaine,
                 TreatmentType = new TreatmentType()
             };
-            reportClose.TreatmentType.Id = (Int16)EnumHelper.GetNumericValue(EnumTreatmentType.EnvoiEchange);
+            reportClose.TreatmentType.Id = (Int16)EnumHelper.GetNumericValue(EnumTreatmentType.EchangePrestEnvoi);
             reportClose.Id = IdentifiantRapport;
             reportClose.VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             // On commence par récupérer le rapport et vérifié s'il a un comment sinon on n'affiche pas le rapport

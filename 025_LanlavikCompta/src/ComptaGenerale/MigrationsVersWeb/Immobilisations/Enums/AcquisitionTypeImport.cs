@@ -39,6 +39,21 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Enums
         /// <summary>
         /// Virement station à station
         /// </summary>
-        StationToStationTransfer = 6
+        StationToStationTransfer = 6,
+
+        /// <summary>
+        /// Acquisition en cours
+        /// </summary>
+        InProgressAcquisition,
+
+        /// <summary>
+        /// Regroupement
+        /// </summary>
+        Aggregation,
+
+        /// <summary>
+        /// Immobilisation en cours
+        /// </summary>
+        ImmobilisationInProgress
     }
 }

@@ -69,6 +69,46 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Enums
         /// <summary>
         /// Corps de métiers cessation d'activité
         /// </summary>
-        SaleActivity = 12
+        SaleActivity = 12,
+
+        /// <summary>
+        /// Remboursement
+        /// </summary>
+        Reimbursement,
+
+        /// <summary>
+        /// Réduction de moitié de l'impôt
+        /// </summary>
+        HalfTaxReduction,
+
+        /// <summary>
+        /// Vente avec caution
+        /// </summary>
+        SaleCaution,
+
+        /// <summary>
+        /// Vente avec dépôt
+        /// </summary>
+        SaleDeposit,
+
+        /// <summary>
+        /// Vente professionnelle
+        /// </summary>
+        SalePro,
+
+        /// <summary>
+        /// Vente avec TVA
+        /// </summary>
+        SaleVAT,
+
+        /// <summary>
+        /// Échange avec soulte
+        /// </summary>
+        ExchangeMortgage,
+
+        /// <summary>
+        /// Échange sans soulte
+        /// </summary>
+        ExchangeWithoutMortgage
     }
 }

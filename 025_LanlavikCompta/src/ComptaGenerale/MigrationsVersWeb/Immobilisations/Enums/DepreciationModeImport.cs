@@ -34,6 +34,11 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Enums
         /// <summary>
         /// Échéancier libre
         /// </summary>
-        Free = 5
+        Free = 5,
+
+        /// <summary>
+        /// Mode inconnu
+        /// </summary>
+        Unknown
     }
 }

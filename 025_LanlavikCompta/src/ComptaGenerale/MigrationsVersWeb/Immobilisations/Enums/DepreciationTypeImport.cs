@@ -34,6 +34,26 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Enums
         /// <summary>
         /// Exploitation et Comptable
         /// </summary>
-        FiscalAccounting = 5
+        FiscalAccounting = 5,
+
+        /// <summary>
+        /// Fiscal budgété
+        /// </summary>
+        FiscalBudgeted,
+
+        /// <summary>
+        /// Fiscal utilisé
+        /// </summary>
+        FiscalUsed,
+
+        /// <summary>
+        /// Fonds commercial
+        /// </summary>
+        Goodwill,
+
+        /// <summary>
+        /// Composant
+        /// </summary>
+        Component
     }
 }

@@ -64,6 +64,26 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Enums
         /// <summary>
         /// Véhicules N2
         /// </summary>
-        VehiclesN2 = 11
+        VehiclesN2 = 11,
+
+        /// <summary>
+        /// Catégorie 1
+        /// </summary>
+        Category1,
+
+        /// <summary>
+        /// Catégorie 2
+        /// </summary>
+        Category2,
+
+        /// <summary>
+        /// Catégorie 3
+        /// </summary>
+        Category3,
+
+        /// <summary>
+        /// Véhicule d'occasion
+        /// </summary>
+        UsedCar
     }
 }

@@ -354,7 +354,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
                 // Guid string.
                 result.Merge(CompleterRapport(EnumTreatmentType.IntegrationEcriture, ref tr, new Guid(e.Arguments)));
                 result.Merge(CompleterRapport(EnumTreatmentType.IntegrationImmobilisation, ref tr, new Guid(e.Arguments)));
-                result.Merge(CompleterRapport(EnumTreatmentType.EnvoiCynebex, ref tr, new Guid(e.Arguments)));
+                result.Merge(CompleterRapport(EnumTreatmentType.EchangeCynebexEnvoi, ref tr, new Guid(e.Arguments)));
                 result.Merge(CompleterRapport(EnumTreatmentType.IntegrationGED, ref tr, new Guid(e.Arguments)));
 
                 if (!result.IsSuccess)
@@ -480,7 +480,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
                 SoapFormater.DeserializeString(e.Arguments, out rEchangeIB);
                 if (rEchangeIB.ListeLigne != null)
                 {
-                    TreatmentReport tr = DonnerRapportCynebexDepuisIdFonctionnel(new Guid(rEchangeIB.IdRapport), EnumTreatmentType.EnvoiCynebex);
+                    TreatmentReport tr = DonnerRapportCynebexDepuisIdFonctionnel(new Guid(rEchangeIB.IdRapport), EnumTreatmentType.EchangeCynebexEnvoi);
 
                     if (tr != null)
                     {
@@ -501,7 +501,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
                             Id = tr.Id,
                             VersionApplication = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()
                         };
-                        tr_new.TreatmentType.Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.EnvoiCynebex);
+                        tr_new.TreatmentType.Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.EchangeCynebexEnvoi);
 
                         TreatmentReportParameters trp = new TreatmentReportParameters();
                         trp.TreatmentReports = new List<TreatmentReport>();
@@ -559,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
             // reloaded, so the state below is saved on top of the comment just added. A reception
             // report is saved as it is. rapport.Id is read without a null check, so a send needs
             // an existing report.
-            EnumTreatmentType typeRapport = estEnvoi ? EnumTreatmentType.EnvoiCynebex : EnumTreatmentType.ReceptionCynebex;
+            EnumTreatmentType typeRapport = estEnvoi ? EnumTreatmentType.EchangeCynebexEnvoi : EnumTreatmentType.EchangeCynebexReception;
             RapportEchangeCynebexInterop rEchangeIB;
             SoapFormater.DeserializeString(argument, out rEchangeIB);
             if (!rEchangeIB.IdRapport.IsNullOrEmpty())
@@ -590,7 +590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
 
                     // The reload always uses the online send type; this branch only runs for a
                     // send.
-                    rapport = DonnerRapportCynebexDepuisIdFonctionnel(new Guid(rEchangeIB.IdRapport), EnumTreatmentType.EnvoiCynebex);
+                    rapport = DonnerRapportCynebexDepuisIdFonctionnel(new Guid(rEchangeIB.IdRapport), EnumTreatmentType.EchangeCynebexEnvoi);
                 }
 
                 if (rapport != null)

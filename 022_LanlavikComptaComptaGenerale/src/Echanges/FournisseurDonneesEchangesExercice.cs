@@ -526,7 +526,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         public BusinessResult<Periode> DonnerPeriode(Guid dossierId, Guid periodeId)
         {
             BusinessResult<Periode> resultat = new BusinessResult<Periode>();
-            BusinessResult<List<Periode>> resultatPeriodes = ServiceProviderHelper<IPeriodeService>.Instance.ChargerListePeriodeDossier(dossierId, NiveauContenuPeriode.BaseSTD);
+            BusinessResult<List<Periode>> resultatPeriodes = ServiceProviderHelper<IPeriodeService>.Instance.ChargerListePeriodeDossier(dossierId, NiveauContenuPeriode.InfoBase);
             resultat.Merge(resultatPeriodes);
 
             // The full period list of the file is loaded each call and searched in memory; an
@@ -562,7 +562,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// <param name="dossierId">identifiant du dossier </param>
         public BusinessResult<List<Periode>> DonnerListePeriodeSituation(Guid dossierId)
         {
-            BusinessResult<List<Periode>> resultat = ServiceProviderHelper<IPeriodeService>.Instance.ChargerListePeriodeDossier(dossierId, NiveauContenuPeriode.BaseSTD);
+            BusinessResult<List<Periode>> resultat = ServiceProviderHelper<IPeriodeService>.Instance.ChargerListePeriodeDossier(dossierId, NiveauContenuPeriode.InfoBase);
 
             if (resultat.IsSuccess && resultat.Value != null)
             {

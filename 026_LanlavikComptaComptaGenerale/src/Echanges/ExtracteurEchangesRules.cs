@@ -161,9 +161,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             // The codes "ac" and "ve" match the journal-type codes for purchase and sale journals.
             switch(typeCodeTVA)
             {
-                case TypeCodeTVA.Achat:
+                case TypeCodeTVA.Achats:
                     return "ac";
-                case TypeCodeTVA.Vente:
+                case TypeCodeTVA.Ventes:
                     return "ve";
                 case TypeCodeTVA.Importation:
                     return "im";

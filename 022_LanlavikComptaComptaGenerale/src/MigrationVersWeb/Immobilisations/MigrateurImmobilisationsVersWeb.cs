@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
 
             if (brEnvoyerSubvention.IsSuccess)
             {
-                brEnvoyerSubvention.Merge(ServiceProviderHelper<IMigrationGEFService>.Instance.LancerMigrationDossier(dossier.Id, TypeDocumentMigrationGEF.Immobilisations));
+                brEnvoyerSubvention.Merge(ServiceProviderHelper<IMigrationGEFService>.Instance.LancerMigrationDossier(dossier.Id, TypeDocumentMigrationGEF.Immobilisation));
 
                 if (brEnvoyerSubvention.IsSuccess)
                 {
@@ -400,7 +400,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
 
             if (brEnvoyerListeImmobilisations.IsSuccess)
             {
-                brEnvoyerListeImmobilisations.Merge(ServiceProviderHelper<IMigrationGEFService>.Instance.LancerMigrationDossier(dossier.Id, TypeDocumentMigrationGEF.Immobilisations));
+                brEnvoyerListeImmobilisations.Merge(ServiceProviderHelper<IMigrationGEFService>.Instance.LancerMigrationDossier(dossier.Id, TypeDocumentMigrationGEF.Immobilisation));
 
                 if (brEnvoyerListeImmobilisations.IsSuccess)
                 {

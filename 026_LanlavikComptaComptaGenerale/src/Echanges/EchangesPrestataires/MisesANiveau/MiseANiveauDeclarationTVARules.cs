@@ -28,9 +28,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
       // For an individual, an open declaration may always be replaced. A closed one may be
       // replaced only when both closure dates are known and the incoming date is not earlier than
       // the existing one.
-      if (declarationExistante == null || declarationExistante.EtatDecl == EtatDeclarationTVA.Closed)
+      if (declarationExistante == null || declarationExistante.EtatDecl == EtatDeclarationTVA.Cloturee)
       {
-        if (declarationExistante != null && declarationExistante.EtatDecl == EtatDeclarationTVA.Closed && dateCloture.HasValue)
+        if (declarationExistante != null && declarationExistante.EtatDecl == EtatDeclarationTVA.Cloturee && dateCloture.HasValue)
         {
           if (declarationExistante.DateCloture.HasValue)
             return dateCloture.Value.ComparesDates(declarationExistante.DateCloture.Value) >= 0;
@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
     private static bool EstDeclarationIntegrablePrest(DeclarationTVA declarationExistante)
     {
       // The provider version never replaces a closed declaration, whatever the dates.
-      return declarationExistante != null && declarationExistante.EtatDecl != EtatDeclarationTVA.Closed;
+      return declarationExistante != null && declarationExistante.EtatDecl != EtatDeclarationTVA.Cloturee;
     }
   }
 }

@@ -139,7 +139,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 // open; otherwise the years holding each date are looked up.
                 if (exerciceDossier.Value != null && exerciceCourant.DtDeb.IsGreaterThanOrEqualTo(exerciceDossier.Value.DtDeb)
                     && exerciceCourant.DtFin.IsLessThanOrEqualTo(exerciceDossier.Value.DtFin)
-                    && exerciceDossier.Value.EtatExerciceId == EtatExercice.NonClos)
+                    && exerciceDossier.Value.EtatExerciceId == EtatExercice.Ouvert)
                 {
                     Definition.Exercice1Id = exerciceDossier.Value.Id;
                     Definition.DateDebutExercice1 = exerciceDossier.Value.DtDeb;
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     if (typeActionSurExercice.IsSuccess && exerciceEnCoursDecechange.Value != null
                         && exerciceFinEnCoursDecechange.Value != null && exerciceEnCoursDecechange.Value.Id.IsEqual(exerciceFinEnCoursDecechange.Value.Id))
                     {
-                        if (exerciceEnCoursDecechange.Value.EtatExerciceId == EtatExercice.NonClos)
+                        if (exerciceEnCoursDecechange.Value.EtatExerciceId == EtatExercice.Ouvert)
                         {
                             Definition.Exercice1Id = exerciceEnCoursDecechange.Value.Id;
                             Definition.DateDebutExercice1 = exerciceEnCoursDecechange.Value.DtDeb;
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                             if (interResultatRules.IsSuccess)
                             {
                                 // A year created through this exchange always starts open.
-                                exerciceCourant.EtatExerciceId = EtatExercice.NonClos;
+                                exerciceCourant.EtatExerciceId = EtatExercice.Ouvert;
                             }
                         }
                         else
@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                             typeActionSurExercice.Merge(interResultatRules);
                             if (interResultatRules.IsSuccess)
                             {
-                                exerciceCourant.EtatExerciceId = EtatExercice.NonClos;
+                                exerciceCourant.EtatExerciceId = EtatExercice.Ouvert;
                             }
                             else
                             {

@@ -195,11 +195,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 						// selects VAT on debits.
 						if (ligneTVACOFTW.Field<int?>(_echangeCOFTWTVA.TVAEncaissement.InfosChamp.ColumnName) == 1)
 						{
-							tvaCourante.FaitGenerateurTVA = FaitGenerateurTVA.TVAEncaissement;
+							tvaCourante.FaitGenerateurTVA = FaitGenerateurTVA.Encaissement;
 						}
 						else
 						{
-							tvaCourante.FaitGenerateurTVA = FaitGenerateurTVA.TVADebit;
+							tvaCourante.FaitGenerateurTVA = FaitGenerateurTVA.Debit;
 						}
 
 						// Alimenter l'objet tvaExo.
@@ -290,18 +290,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 		private static TypeCodeTVA DonnerTypeCodeTVA(string typeCodeTVA)
 		{
 			// Any value other than "ac", "ve" or "im", including null, falls back to purchase.
-			var codeTVATrouve = TypeCodeTVA.Achat;
+			var codeTVATrouve = TypeCodeTVA.Achats;
 
 			switch (typeCodeTVA)
 			{
 				case "ac":
-					codeTVATrouve = TypeCodeTVA.Achat;
+					codeTVATrouve = TypeCodeTVA.Achats;
 					break;
 				case "ve":
-					codeTVATrouve = TypeCodeTVA.Vente;
+					codeTVATrouve = TypeCodeTVA.Ventes;
 					break;
 				case "im":
-					codeTVATrouve = TypeCodeTVA.Immobilisation;
+					codeTVATrouve = TypeCodeTVA.Immobilisations;
 					break;
 				default:
 					break;

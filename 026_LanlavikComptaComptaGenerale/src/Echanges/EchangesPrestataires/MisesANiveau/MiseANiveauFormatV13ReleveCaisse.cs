@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         {
             // The entry link from the file is kept only for accounted statements; for any other
             // state EcritureId keeps its default.
-            if (releveCaisseCourant.EtatReleve == EtatReleveCaisse.Comptabilisee)
+            if (releveCaisseCourant.EtatReleve == EtatReleveCaisse.Comptabilise)
             {
                 Guid? ecritureId = ligneReleveCaisse.Field<Guid?>(_echangeReleveCaisse.EcritureId.ColumnName);
                 if (!ecritureId.IsNullOrEmpty())
@@ -409,11 +409,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     TypeStockId = EnumHelper.GetValueOfEnum<TypeStock>(ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName))
                 };
 
-                if (EnumHelper.GetValueOfEnum<TypeStock>(ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName)) == TypeStock.Initial)
+                if (EnumHelper.GetValueOfEnum<TypeStock>(ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName)) == TypeStock.FondInitial)
                 {
                     releveCaisseCourant.ListeStockCaisseInitial.Add(ligneStockCourant);
                 }
-                if (EnumHelper.GetValueOfEnum<TypeStock>(ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName)) == TypeStock.Final)
+                if (EnumHelper.GetValueOfEnum<TypeStock>(ligneStockCaisse.Field<Int32>(_echangeStockCaisse.TypeStockId.ColumnName)) == TypeStock.FondFinal)
                 {
                     releveCaisseCourant.ListeStockCaisseFinal.Add(ligneStockCourant);
                 }

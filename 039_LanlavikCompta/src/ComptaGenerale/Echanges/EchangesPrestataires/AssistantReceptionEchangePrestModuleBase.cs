@@ -1041,7 +1041,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             // The cache is always dropped and a notification is always sent, even when the import
             // failed.
             InvaliderCacheExercice();
-			NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ReceptionEchanges, TypeUrgenceMessageNotification.Normale);
+			NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ReceptionEchanges, TypeUrgenceMessageNotification.None);
 			NotificationManager.EnvoyerMessages();
 			return result;
 		}
@@ -1160,7 +1160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					RemonterBusinessResultDansNotifieur(result);
 				}
 				// Sent whenever the user confirmed, even when the import failed.
-				NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ReceptionEchanges, TypeUrgenceMessageNotification.Normale);
+				NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ReceptionEchanges, TypeUrgenceMessageNotification.None);
 				NotificationManager.EnvoyerMessages();
 			}
 			return result;

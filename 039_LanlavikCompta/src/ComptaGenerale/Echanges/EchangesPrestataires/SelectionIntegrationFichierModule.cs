@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             if (result.Value == ModeIntegrationEchangePrest.Aucun)
             {
                 EchangeManagerBase.RechargerLesCaches(result.Value, this);
-                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.Echanges, TypeUrgenceMessageNotification.AfficherPopup);
+                NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.Echanges, TypeUrgenceMessageNotification.Immediat);
                 NotificationManager.EnvoyerMessages();
             }
 

@@ -207,6 +207,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
     /// Répertoire où le fichier dématérialisé est archivé après intégration.
     /// </summary>
     [DataMember]
-    public string RepertoireArchivageDemat { get; set; }
+    public System.IO.DirectoryInfo RepertoireArchivageDemat { get; set; }
   }
 }

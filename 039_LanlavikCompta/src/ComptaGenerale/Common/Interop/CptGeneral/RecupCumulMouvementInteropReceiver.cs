@@ -10,6 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.CptGeneral
     using Lanlavik.Data;
     using Lanlavik.Runtime.InteropServices.Serialization;
     using Lanlavik.ServiceModel;
+    using EntreeComptaUIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
 
     /// <summary>
     /// Classe pour la gestion des requêtes envoyées depuis VB6 pour les méthodes concernant le cumul des mouvements.

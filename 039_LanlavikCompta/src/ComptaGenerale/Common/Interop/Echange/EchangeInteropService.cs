@@ -848,7 +848,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
                 // it failed.
                 using (PassePlatNotification notifPassePlat = new PassePlatNotification())
                 {
-                    notifPassePlat.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.TypeMessageSilencieux, TypeUrgenceMessageNotification.Information);
+                    notifPassePlat.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.TypeMessageSilencieux, TypeUrgenceMessageNotification.None);
                     notifPassePlat.NotificationManager.EnvoyerMessages();
                 }
             }

@@ -1,3 +1,4 @@
+using System;
 using Lanlavik.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data;

@@ -13,6 +13,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.ComponentModel;
 using Lanlavik.ServiceModel;
 using GC = System.Diagnostics.CodeAnalysis;
+using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables.UIRules;
 

@@ -17,6 +17,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollabor
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.Windows.Lookups;
 using UIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
+using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 {
@@ -158,9 +159,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             // On vérifie si tous les paramètres sont bien remplis.
             var tachesExecutables = EchangesCollaboratifRules.EstTraitementSynchroExecutableBase(fournisseurEchangesCollaboratif,
                                                                                                  TypeSynchro.EnvoiCollaboratif,
-                                                                                                 estAffichageModele: false, afficherMessageSiNonValide: true,
+                                                                                                 estPublication: false, doitAjouterErreur: true,
                                                                                                  dossierId: dossierId,
-                                                                                                 idEntreprise: UIContext.DefaultContext.IdEntreprise);
+                                                                                                 entrepriseId: UIContext.DefaultContext.IdEntreprise);
             result.Merge(tachesExecutables);
             if (result.IsSuccess && tachesExecutables.Value)
             {
@@ -233,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 
             // The report is shown after the wait dialog closes, whether the synchronisation
             // succeeded or failed.
-            result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EnvoiDonnees));
+            result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroEnvoi));
 
             return result;
         }
@@ -307,9 +308,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             // On vérifie si tous les paramètres sont bien remplis.
             var tachesExecutables = EchangesCollaboratifRules.EstTraitementSynchroExecutableBase(fournisseurEchangesCollaboratif,
                                                                                                  TypeSynchro.ReceptionCollaboratifSurCompta,
-                                                                                                 estAffichageModele: false, afficherMessageSiNonValide: true,
+                                                                                                 estPublication: false, doitAjouterErreur: true,
                                                                                                  dossierId: dossierId,
-                                                                                                 idEntreprise: UIContext.DefaultContext.IdEntreprise);
+                                                                                                 entrepriseId: UIContext.DefaultContext.IdEntreprise);
             result.Merge(tachesExecutables);
             if (result.IsSuccess && tachesExecutables.Value)
             {
@@ -386,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 }
 
                 // The report uses the ReceptionDonnees type and the identifier created above.
-                result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.ReceptionDonnees));
+                result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroReception));
             }
             else if (!result.HasViolations())
             {
@@ -411,9 +412,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             // On vérifie si tous les paramètres sont bien remplis.
             var tachesExecutables = EchangesCollaboratifRules.EstTraitementSynchroExecutableBase(fournisseurEchangesCollaboratif,
                                                                                                  TypeSynchro.EnvoiCollaboratif,
-                                                                                                 estAffichageModele: true, afficherMessageSiNonValide: true,
+                                                                                                 estPublication: true, doitAjouterErreur: true,
                                                                                                  dossierId: dossierId,
-                                                                                                 idEntreprise: UIContext.DefaultContext.IdEntreprise);
+                                                                                                 entrepriseId: UIContext.DefaultContext.IdEntreprise);
             result.Merge(tachesExecutables);
             if (result.IsSuccess && tachesExecutables.Value)
             {
@@ -464,7 +465,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 
             // The report is shown only on failure. A success shows a confirmation message instead.
             if (!result.IsSuccess)
-                result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EnvoiDonnees));
+                result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroEnvoi));
             else
                 DialogBox.ShowMessage("ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifMessages.PublicationOk", System.Windows.MessageBoxButton.OK);
             return result;
@@ -495,7 +496,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 UIBusinessResultHelper.ShowViolations(result, false);
 
             // The report is shown with the ReceptionDonnees type, although this method publishes.
-            result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.ReceptionDonnees));
+            result.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(traitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroReception));
         }
 
         public static void RepublierConceptsCollaboratifHorsDossier()
@@ -549,7 +550,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 
 
                     // The report is shown using the identifier stored in the context.
-                    resultRetour.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(contexteSynchro.TraitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EnvoiDonnees));
+                    resultRetour.Merge(EchangeManagerBase.AfficherRapportSuivantIdFonctionnel(contexteSynchro.TraitementId, TypeRapportAffiche.Ecran, Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EchangeSynchroEnvoi));
                     if (!resultRetour.IsSuccess)
                         UIBusinessResultHelper.ShowViolations(resultRetour, false);
                 }

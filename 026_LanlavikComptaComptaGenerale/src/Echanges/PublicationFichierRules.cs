@@ -969,7 +969,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             {
                 CodeUtilisateur = utilisateur.Identification.Login,
                 DomaineId = domaineId,
-                EstVersionPrestataire = mode == ModeFonctionnementApplication.Site || mode == ModeFonctionnementApplication.SiteCentral,
+                EstVersionPrestataire = mode == ModeFonctionnementApplication.Prestataire,
                 NomPoste = Environment.MachineName,
                 VersionCourante = Assembly.GetExecutingAssembly().GetName().Version,
                 UtilisateurId = utilisateur.Id

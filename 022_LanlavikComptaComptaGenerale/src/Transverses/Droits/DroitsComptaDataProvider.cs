@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             br = new BusinessResult();
             switch (modeFonctionnement)
             {
-                case ModeFonctionnementApplication.CabinetIntegre:
+                case ModeFonctionnementApplication.Prestataire:
 					// The service result is merged first, so a failed lookup is treated like an
 					// inactive rights management and falls back to the GI list below.
 					var estActifFgt = DroitDataProviderCfgip.GestionDesDroitsActivee(Lanlavik.CFGIP.Common.Application.Tortalia, out var brFgt);
@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                     listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.Tortalia, codeCollaborateur, dossierId, out var brListFonctionnalitesInd);
                     br.Merge(brListFonctionnalitesInd);
                     break;
-                case ModeFonctionnementApplication.InterfacesCloud:
+                case ModeFonctionnementApplication.Partenaire:
                     // Partner mode derives the list from the collaborative client file rather than
                     // from collaborator rights.
                     listFonctionnalites = ObtenirListeFonctionnaliteAccessibleModePartenaireInterfaceWindows(dossierId, br);
@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
             // Outside integrated firm mode the module is always reported inactive, with no service
             // call.
-            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.CabinetIntegre)
+            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Prestataire)
             {
                 result.Value = false;
             }
@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             BusinessResult<bool> result = new BusinessResult<bool>();
 
-            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.CabinetIntegre)
+            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Prestataire)
             {
                 result.Value = false;
             }

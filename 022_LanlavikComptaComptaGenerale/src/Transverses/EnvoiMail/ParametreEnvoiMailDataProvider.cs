@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
             // unless the user is an internal collaborator.
             switch (ApplicationHelper.ModeFonctionnement)
             {
-                case ModeFonctionnementApplication.Individuelle:          
+                case ModeFonctionnementApplication.Individuel:          
                     if (ApplicationGCHelper.EstIndivBaseGC())
                         resultat = LireParametreEnvoiMailGC();
                     else
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
                 case ModeFonctionnementApplication.Prestataire:
                     resultat = LireParametreEnvoiMailPrest();
                     break;
-                case ModeFonctionnementApplication.Collaborateur:
+                case ModeFonctionnementApplication.Partenaire:
                     BusinessResult<bool> resUtilisateurCollab = EstCollaborateur();
                     resultat.Merge(resUtilisateurCollab);
                     // If the collaborator check fails, no read is attempted and the result carries
@@ -103,13 +103,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
             // default error.
             switch (ApplicationHelper.ModeFonctionnement)
             {
-                case ModeFonctionnementApplication.Individuelle:
+                case ModeFonctionnementApplication.Individuel:
                     if (ApplicationGCHelper.EstIndivBaseGC())
                         result.Merge(AjouterModifierGC(parametre));
                     else
                         result.Merge(AjouterModifierIndiv(parametre));
                     break;
-                case ModeFonctionnementApplication.Collaborateur:
+                case ModeFonctionnementApplication.Partenaire:
                     result.Merge(AjouterModifierPartenaire(parametre, dossierId));
                     break;
                 default:

@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 			// otherwise, so RIB files are handled without user interaction in an automatic run. A
 			// failure stops the tasks that follow.
 			return new TraitementIntegrationFichiersBancaires( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees,
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees,
 				DefinitionTraitementOrdonne.CodeDossier + "-*.RIB",
 				!CommandLineHelper.GetBooleanFlag( CstLigneCommandeTechnique.QUITAUTO, false ),
 				ApplicationResources.Instance.GetString( "ComptaGenerale.Transverses.TraitementsOrdonnes.LibelleTraitementIntegrationFichiersRIB" ) );
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementIntegrationFichiersBAN()
 		{
 			return new TraitementIntegrationFichiersBancaires( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees,
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees,
 				DefinitionTraitementOrdonne.CodeDossier + "-*.BAN", true,
 				ApplicationResources.Instance.GetString( "ComptaGenerale.Transverses.TraitementsOrdonnes.LibelleTraitementIntegrationFichiersBAN" ) );
 		}
@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementIntegrationFichiersPGD()
 		{
 			return new TraitementIntegrationFichiersPGD( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		/// <summary>
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementIntegrationFichiersXGE()
 		{
 			return new TraitementIntegrationFichiersXGE( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreurEtAfficherPopup, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		/// <summary>
@@ -141,7 +141,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementMigrationDonneesDossier()
 		{
 			return new TraitementMigrationDonneesDossier( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreurEtAfficherPopup );
+				TypeComportementEnErreur.ArreterAutresTraitements );
 		}
 
 		/// <summary>
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		/// </summary>
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementHistorisationFichiers()
 		{
-			return new TraitementHistorisationFichiersApresChoixDossier( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes, TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+			return new TraitementHistorisationFichiersApresChoixDossier( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes, TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 	}
 }

@@ -151,32 +151,32 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementCopieEtalonV13()
 		{
 			return new TraitementCopieEtalonV13( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreurEtAfficherPopup, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementRecuperationEtalonsPlateforme()
 		{
 			return new TraitementRecuperationEtalonsPlateforme( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementExtractionFichiersZIP()
 		{
 			return new TraitementExtractionFichiersZIP( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreurEtAfficherPopup );
+				TypeComportementEnErreur.ArreterAutresTraitements );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementRepartitionFichierDepuisMAJ()
 		{
 			return new TraitementRepartitionFichierDepuisMAJ( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreurEtAfficherPopup );
+				TypeComportementEnErreur.ArreterAutresTraitements );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementSuppressionReadOnlySurFichiers()
 		{
 			return new TraitementSuppressionReadOnlySurFichiers( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreurEtAfficherPopup, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		/// <summary>
@@ -186,31 +186,31 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementSuppressionFichiersHistorises()
 		{
 			return new TraitementSuppressionFichiersHistorises( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur );
+				TypeComportementEnErreur.ArreterAutresTraitements );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementPurgeFichierTraitementMAJ()
 		{
 			return new TraitementPurgeFichierTraitementMAJ( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur );
+				TypeComportementEnErreur.ArreterAutresTraitements );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementMigrationDonneesHorsDossier()
 		{
 			return new TraitementMigrationDonneesHorsDossier( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreurEtAfficherPopup );
+				TypeComportementEnErreur.ArreterAutresTraitements );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersIXM()
 		{
 			return new TraitementIntegrationFichiersIXM( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersIEF()
 		{
 			return new TraitementIntegrationFichiersIEF( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreurEtAfficherPopup, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		/// <summary>
@@ -220,13 +220,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersParametrageTransfert()
 		{
 			return new TraitementIntegrationFichiersParametrageTransfert( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur );
+				TypeComportementEnErreur.ArreterAutresTraitements );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersInd()
 		{
 			return new TraitementIntegrationFichiersIND( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		/// <summary>
@@ -236,54 +236,54 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementMajResx()
 		{
 			return new TraitementMajResx( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreurEtAfficherPopup, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersScu()
 		{
 			return new TraitementIntegrationFichiersSCU( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersSWE()
 		{
 			return new TraitementIntegrationFichiersSWE( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersWEZ()
 		{
 			return new TraitementIntegrationFichiersWEZ( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersCVU()
 		{
 			return new TraitementIntegrationFichiersCVU( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementHistorisationFichiers()
 		{
-			return new TraitementHistorisationFichiersAvantChoixDossier( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes, TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+			return new TraitementHistorisationFichiersAvantChoixDossier( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes, TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 		
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementRecuperationUpdateParam()
 		{
 			return new TraitementRecuperationUpdateParam( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur );
+				TypeComportementEnErreur.ArreterAutresTraitements );
 		}
 		
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementCopieUpdatePatch()
 		{
 			return new TraitementCopieUpdatePatch( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur );
+				TypeComportementEnErreur.ArreterAutresTraitements );
 		}
 
 		protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersTDB()
 		{
 			return new TraitementIntegrationFichiersTDB( DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
-				TypeComportementEnErreur.ArreterTraitementsSuivantsEnCasDErreur, donneesPartagees );
+				TypeComportementEnErreur.ArreterAutresTraitements, donneesPartagees );
 		}
 	}
 }

@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GEF
         private bool EstModeFonctionnementAvecGestionInterne()
         {
             return _modeFonctionnement == ModeFonctionnementApplication.SocieteDeGestion ||
-                   _modeFonctionnement == ModeFonctionnementApplication.Cabinet;
+                   _modeFonctionnement == ModeFonctionnementApplication.Prestataire;
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             // Both conditions are needed: internal users get the internal local target only in
             // collaborative mode. Every other combination, including internal users in other
             // modes, falls back to the plain local target.
-            if (modeFonctionnement == ModeFonctionnementApplication.Collaborative && estUtilisateurInterne)
+            if (modeFonctionnement == ModeFonctionnementApplication.Collaboratif && estUtilisateurInterne)
             {
                 return TypePersonnalisation.LocalInterne;
             }

@@ -546,7 +546,7 @@ namespace Lanlavik.Compta.Common.Interop
                 // Only type 1 is treated as a pilot dossier. Every other value counts as
                 // non-pilot.
                 var typeDossierPilote = suppressionDossier.TypeDossier == 1;
-                var estModeCentralise = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Centralisé;
+                var estModeCentralise = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Central;
                 // The partial-removal flag selects both the deletion definition and which deletion
                 // call runs below.
                 var estSuppressionModuleVantail = suppressionDossier.EstSuppressionPartielleAFaire;

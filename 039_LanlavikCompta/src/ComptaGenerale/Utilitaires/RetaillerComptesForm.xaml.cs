@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
             this.InitializeComponent();  
             this.DataContext = this;
             this.DialogButtonClick += RetailleCptForm_DialogButtonClick;
-            this.DefaultDialogHostButton = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Compta ? DialogHostButton.OKCancel : DialogHostButton.OK;
+            this.DefaultDialogHostButton = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Comptabilite ? DialogHostButton.OKCancel : DialogHostButton.OK;
 
             this.TailleCpt = TailleCompte.Huit;
         }

@@ -18,6 +18,16 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumer
         /// <summary>
         /// Erreur qui entraîne l'arrêt de l'exécution des traitements et la sortie de l'application.
         /// </summary>
-        SortirApplication = 2
+        SortirApplication = 2,
+
+        /// <summary>
+        /// Erreur d'un traitement enchaîné séquentiellement avec les autres traitements.
+        /// </summary>
+        EtTraitementsSequentielles,
+
+        /// <summary>
+        /// Erreur d'un traitement mené en parallèle des autres traitements.
+        /// </summary>
+        EtTraitementsParalleles
     }
 }

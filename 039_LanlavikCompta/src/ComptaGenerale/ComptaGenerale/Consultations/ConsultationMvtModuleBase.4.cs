@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                 && (!e.EntityView.ListeLigneConsultation.IsEmpty
                     && !e.EntityView.ParametrageVisuel.EstDepuisApplicationExterne.GetValueOrDefault());
 
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.ComptaCollaborative)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Collaboratif)
             {
                 e.CanExecute = EstDroitSaisieCollaboratif && e.CanExecute;
             }

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents
 		{
 			// In individual FAH mode any given location is replaced by this fixed path, so the
 			// caller's value is ignored.
-			if (ApplicationHelper.EstModeFAH && ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.FAHIndividuel)
+			if (ApplicationHelper.EstModeFAH && ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
 			{
 				cheminGed = new InfosEmplacementDocumentsGed()
 				{

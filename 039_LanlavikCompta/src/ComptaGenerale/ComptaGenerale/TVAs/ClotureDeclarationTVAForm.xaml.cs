@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
 
             // The help address depends on the mode: the accounting-firm mode uses "TVA_Url", every
             // other mode uses "TVA_Url_Indiv".
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.ServiceComptable) {
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire) {
                 x_ToolBarButtonActionAideEnLigne_1.Url = AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
             }
             else {

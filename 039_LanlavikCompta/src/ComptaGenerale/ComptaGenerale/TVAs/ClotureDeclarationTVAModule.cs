@@ -624,7 +624,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             get
             {
-                if ( ApplicationHelper.ModeFonctionnement.Equals( ModeFonctionnementApplication.INDIV ) )
+                if ( ApplicationHelper.ModeFonctionnement.Equals( ModeFonctionnementApplication.Individuel ) )
                 {
                     return AideEnLigneRules.ConstruireAdresseVersionnee( "TVA_Url_Indiv" );
                 }

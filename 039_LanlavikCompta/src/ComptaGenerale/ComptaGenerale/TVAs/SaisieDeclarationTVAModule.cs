@@ -1485,7 +1485,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // Without a VAT periodicity the screen cannot work; partner mode only warns,
                 // otherwise the user may open the company sheet on its VAT node.
-                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.IDGPartenaire)
+                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Partenaire)
                 {
                     DialogBox.Warning(Cst_ResourcesContext + Cst_PartenaireInfosTvaNonRenseigne, System.Windows.MessageBoxButton.OK);
                 }

@@ -445,7 +445,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 				// follows the TVA declaration validation. Caches are reloaded and the wizard
 				// stopped only while it is true and the result has no errors.
 				var isEcriSupprimeesSurExoEchange = true;
-				if (TypeFichierImporte == TypeFichierEchangeImporte.FormatWwXxxx && ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Autonome)
+				if (TypeFichierImporte == TypeFichierEchangeImporte.FormatWwXxxx && ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Individuel)
 				{
 					// The pre-reception backup runs before any data is changed. A failed backup is
 					// merged into result, so it blocks the preference update and the import

@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
                                                                                                 {"redirection", _urlFormulaireInitDomaine} };
                 // The tab title is formatted with "cabinet" in Cabinet mode and "client" in every
                 // other mode.
-                var titreOngletPageWeb = ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.MideVo.ElreNex.ElreNexMessages.TitreOngletInitDomaine", ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Cabinet ? "cabinet" : "client");
+                var titreOngletPageWeb = ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.MideVo.ElreNex.ElreNexMessages.TitreOngletInitDomaine", ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire ? "cabinet" : "client");
                 UIBusinessResultHelper.ShowViolations(PageWebHelper.AfficherPage(objectContext, "/", corpsContenu, titreOngletPageWeb));
             }
             finally

@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde
                 CodeDossier = estRemontee ? sauvegardeDossier.CodeDossier : EntreeComptaUIContext.DefaultContext.CodeDossier,
                 DomaineDestination = sauvegardeDossier.DomaineDestination,
                 EstNouveauDossier = sauvegardeDossier.EstNouveauDossier,
-                EstVersionPrestataire = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Cabinet,
+                EstVersionPrestataire = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire,
                 ListeInfosSocieteId = sauvegardeDossier.ListeInfosSocieteId,
                 RecodificationId = sauvegardeDossier.RecodificationId,
                 TransfertDePropriete = sauvegardeDossier.TransfertDePropriete,
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde
             {
                 // In Cabinet mode, IdCollaborateur is unwrapped with .Value and so must be set.
                 // Other modes use the user id.
-                this.InfoDefinitionSauvegardeDossier.CollaborateurId = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Cabinet ? EntreeComptaUIContext.DefaultContext.IdCollaborateur.Value : EntreeComptaUIContext.DefaultContext.UtilisateurId;
+                this.InfoDefinitionSauvegardeDossier.CollaborateurId = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire ? EntreeComptaUIContext.DefaultContext.IdCollaborateur.Value : EntreeComptaUIContext.DefaultContext.UtilisateurId;
             }
 
 

@@ -369,7 +369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                         // The notes pad does not open in Autonome mode, nor in Collaboratif mode
                         // when EstModeFAH is true. This matches the cases where
                         // ModifierAffichageIconeBlocNotes hides the notes icon.
-                        if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement != Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Autonome)
+                        if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement != Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Individuel)
                         {
                             if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement != Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Collaboratif || !Lanlavik.Compta.Common.ApplicationHelper.EstModeFAH)
                             {
@@ -919,7 +919,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// </summary>
         public static void ModifierAffichageIconeBlocNotes(Guid dossierId)
         {
-            if (Compta.Common.ApplicationHelper.ModeFonctionnement == Compta.Common.Enumerations.ModeFonctionnementApplication.Autonome ||
+            if (Compta.Common.ApplicationHelper.ModeFonctionnement == Compta.Common.Enumerations.ModeFonctionnementApplication.Individuel ||
                 Compta.Common.ApplicationHelper.ModeFonctionnement == Compta.Common.Enumerations.ModeFonctionnementApplication.Collaboratif && Compta.Common.ApplicationHelper.EstModeFAH)
             {
                 Lanlavik.Compta.Menus.InfosDiversesMenu.Instance.VisibiliteIconeBlocNotes = System.Windows.Visibility.Hidden;

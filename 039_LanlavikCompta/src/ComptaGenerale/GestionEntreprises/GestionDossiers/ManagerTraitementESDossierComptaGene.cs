@@ -289,7 +289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         private void ExecuteGI()
         {
             // #18888 : mémoriser le pilotage d'ouverture de la charge lors de la sortie du GI depuis la compta
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Compta &&
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Comptabilite &&
                 UIContextBase<EntreeComptaUIContext>.DefaultContext.CollaGereOuvertureChargeSortieDossierCo)
             {
                 // The GI prompt appears only when a connection time is recorded in the context.
@@ -326,7 +326,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             BusinessResult res = new BusinessResult();
 
             // Checks run only in Compta and ElreNex modes; any other mode always allows entry.
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Compta || ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.ElreNex) // #38072 : contrôles uniquement si pas ouverture par BellatroPad
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Comptabilite || ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.ElreNex) // #38072 : contrôles uniquement si pas ouverture par BellatroPad
             {
                 res.Merge(VerifierDossierEntrepriseBloque(entrepriseId, typeEntreeDossier));
                 // The copy-file check is reached only if the entreprise is not blocked, so a

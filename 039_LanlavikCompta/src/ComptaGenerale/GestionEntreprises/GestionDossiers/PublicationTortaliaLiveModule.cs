@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         {
             // The account name is added as a signature only in modes other than Client, and only
             // when it is not empty.
-            if (!string.IsNullOrEmpty(nomCompteParent) && ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Client)
+            if (!string.IsNullOrEmpty(nomCompteParent) && ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Individuel)
             {
                 corps += Environment.NewLine + nomCompteParent;
             }

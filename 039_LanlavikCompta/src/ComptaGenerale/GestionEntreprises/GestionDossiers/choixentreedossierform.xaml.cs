@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
                 // The current filter is saved only after a successful choice so the next list
                 // opens with it.
                 ChoixEntrepriseHelper.SauvegardeFiltre = this.Module.Filtres.UpdatingEntity;
-                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.PrestEC){
+                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire){
                     BusinessResult<bool> resultTraitePretEC = TraiterChoixDossierPrest(ouvreANouveau);
                     businessResult.Merge(resultTraitePretEC);
                     if (businessResult.IsSuccess){

@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			{
 				// The column is hidden only in FAH mode combined with the internal operating mode;
 				// every other combination shows it.
-				if (!ApplicationHelper.EstModeFAH || ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.ModeInterne)
+				if (!ApplicationHelper.EstModeFAH || ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Interne)
 				{
 					return RightType.Update;
 				} 

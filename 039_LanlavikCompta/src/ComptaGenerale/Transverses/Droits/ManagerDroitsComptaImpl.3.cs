@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // The revision date needs a known collaborator and the collaborator-file operating
             // mode together.
             bool hasCollab = !GuidHelper.IsNullOrEmpty(EntreeComptaUIContext.DefaultContext.IdCollaborateur);
-            bool modeIndiv = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CollaborateurDossier;
+            bool modeIndiv = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel;
 
             bool actif = hasCollab && modeIndiv;
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.DateDeRevision, actif);
@@ -288,7 +288,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                             // list.
                             verifAutorisation = listeFonctionnaliteCollaPourGI.Any(fct => string.Equals(fct.Code, "PADR", StringComparison.OrdinalIgnoreCase));
                         }
-                        else if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CollaborateurCabinet)
+                        else if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
                         {
                             var verifDroit = FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Administration.GestionDroitsAdministration);
                             verifAutorisation = (verifDroit != null && verifDroit.Value == Rights.RightType.Update);
@@ -361,7 +361,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             return ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Utilitaires.UtilitairesDossier.Maintenance) && 
                 !estDossierGC && 
-                (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CollaborateurCabinet || estEtalon);
+                (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire || estEtalon);
         }
 
         private static void MettreAJourDroitParametreImportPC(bool estEtalon)

@@ -377,7 +377,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.NonPartenaire, true);
                 FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.ModePartenaire, false);
 
-                if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Autonome
+                if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Individuel
                     && !Lanlavik.Compta.Common.ApplicationHelper.EstModeFAH)
                 {
                     // NonPartenaireAutonome is only ever switched on here and is never reset to

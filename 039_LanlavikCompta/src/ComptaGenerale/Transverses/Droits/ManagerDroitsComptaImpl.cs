@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             {
                 // Both conditions are needed: individual operating mode alone, or hosted mode
                 // alone, leaves only the common restrictions above.
-                if (ApplicationHelper.ModeFonctionnement == Enumerations.ModeFonctionnementApplication.INDIVIDUEL && ApplicationHelper.EstModeFAH)
+                if (ApplicationHelper.ModeFonctionnement == Enumerations.ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH)
                 {
                     //Accroche SAAS
                     MettreAJourDroitsIndivFAH();

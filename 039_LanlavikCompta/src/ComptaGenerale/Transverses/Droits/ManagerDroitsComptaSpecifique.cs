@@ -336,7 +336,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// </summary>
         private static void ActiverModuleImmobilisationDelphi()
         {
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Autonome)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
             {
                 FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Modules.Immobilisations.ImmobilisationsSaisie, ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Composites.ModuleImmobilisationsDelphi));
                 FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Modules.Immobilisations.ImmobilisationsPlanComptable, ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Composites.ModuleImmobilisationsDelphi));

@@ -72,62 +72,62 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // This step is built with quitte, as are the entry, initialisation, module,
             // miscellaneous-update and end-of-entry steps. Most other steps here use traite.
-            return new TraitementDossierInitialisationAvantTraitementMAJ(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.quitte, this._entreeAppliInteropService);
+            return new TraitementDossierInitialisationAvantTraitementMAJ(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.SortirApplication, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierFichiersStocksBellatroRuminant()
         {
-            return new TraitementDossierFichiersStocksBellatroRuminant(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierFichiersStocksBellatroRuminant(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierFichiersInterface()
         {
-            return new TraitementDossierFichiersInterface(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierFichiersInterface(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierFichiersCotis()
         {
-            return new TraitementDossierFichiersCotis(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierFichiersCotis(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierCopieFichiersEDE()
         {
-            return new TraitementDossierCopieFichiersEDE(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierCopieFichiersEDE(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierVentilationStatsGi()
         {
-            return new TraitementDossierVentilationStatsGi(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierVentilationStatsGi(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierRemonteePlaquettesAuto()
         {
-            return new TraitementDossierRemonteePlaquettesAuto(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierRemonteePlaquettesAuto(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierHistorisationPlaquettesAuto()
         {
             // This step takes the shared data object instead of the interop service.
-            return new TraitementDossierHistorisationPlaquettesAuto(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this.donneesPartagees);
+            return new TraitementDossierHistorisationPlaquettesAuto(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this.donneesPartagees);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierFichierEGE()
         {
-            return new TraitementDossierFichierEGE(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierFichierEGE(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierImportFactures()
         {
-            return new TraitementDossierImportFactures(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierImportFactures(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
@@ -135,13 +135,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // This step uses quitte, unlike the other file and module steps around it, which use
             // traite.
-            return new TraitementDossierMoulinettesModules(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.quitte, this._entreeAppliInteropService);
+            return new TraitementDossierMoulinettesModules(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.SortirApplication, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierActuaEtalonAuto()
         {
-            return new TraitementDossierActuaEtalonAuto(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierActuaEtalonAuto(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // This step takes the shared data object instead of the interop service. The method is
             // not virtual, so a subclass cannot replace it.
-            return new TraitementFichiersEchangePrestMAJ(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this.donneesPartagees);
+            return new TraitementFichiersEchangePrestMAJ(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this.donneesPartagees);
         }
 
         /// <inheritdoc/>
@@ -159,7 +159,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
             // sixth argument is true unless the QUITAUTO command-line flag is set, and the flag
             // defaults to false when it is absent. Passing QUITAUTO therefore turns that argument
             // to false for RIB files only.
-            return new TraitementIntegrationFichiersBancairesUI(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this.donneesPartagees, this.DefinitionTraitementOrdonne.CodeDossier + "-*.RIB", !CommandLineHelper.GetBooleanFlag(Lanlavik.Compta.Common.CstLigneCommandeTechnique.QUITAUTO, false), Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.LibelleTraitementIntegrationFichiersRIB"));
+            return new TraitementIntegrationFichiersBancairesUI(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this.donneesPartagees, this.DefinitionTraitementOrdonne.CodeDossier + "-*.RIB", !CommandLineHelper.GetBooleanFlag(Lanlavik.Compta.Common.CstLigneCommandeTechnique.QUITAUTO, false), Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.LibelleTraitementIntegrationFichiersRIB"));
         }
 
         /// <inheritdoc/>
@@ -167,13 +167,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // Unlike the RIB step, the sixth argument is always true here, whatever the command
             // line holds. The mask for code D01 is "D01-*.BAN".
-            return new TraitementIntegrationFichiersBancairesUI(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this.donneesPartagees, this.DefinitionTraitementOrdonne.CodeDossier + "-*.BAN", true, Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.LibelleTraitementIntegrationFichiersBAN"));
+            return new TraitementIntegrationFichiersBancairesUI(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this.donneesPartagees, this.DefinitionTraitementOrdonne.CodeDossier + "-*.BAN", true, Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.LibelleTraitementIntegrationFichiersBAN"));
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierFichiersITBDossier()
         {
-            return new TraitementDossierFichiersITBDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierFichiersITBDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // This step takes the shared data object instead of the interop service. The method is
             // not virtual, so a subclass cannot replace it.
-            return new TraitementIntegrationFichiersSIT(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this.donneesPartagees);
+            return new TraitementIntegrationFichiersSIT(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this.donneesPartagees);
         }
 
         /// <inheritdoc/>
@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // This is the only step here that receives both the shared data object and the interop
             // service.
-            return new TraitementDossierFichiersIPA(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this.donneesPartagees, this._entreeAppliInteropService);
+            return new TraitementDossierFichiersIPA(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this.donneesPartagees, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // This method is private, so subclasses cannot change this step. It receives neither
             // the interop service nor the shared data.
-            return new TraitementEnvoiSurCollaboratifDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite);
+            return new TraitementEnvoiSurCollaboratifDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements);
         }
 
         /// <inheritdoc/>
@@ -205,20 +205,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // This method is private, so subclasses cannot change this step. It receives neither
             // the interop service nor the shared data.
-            return new TraitementReceptionnerDepuisCollaboratifSurCompta(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite);
+            return new TraitementReceptionnerDepuisCollaboratifSurCompta(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierFichiersMPT()
         {
-            return new TraitementDossierFichiersMPT(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite, this._entreeAppliInteropService);
+            return new TraitementDossierFichiersMPT(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements, this._entreeAppliInteropService);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementMigrationGEVersBramerio()
         {
             // This step receives neither the interop service nor the shared data.
-            return new TraitementMigrationGEVersBramerio(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite);
+            return new TraitementMigrationGEVersBramerio(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements);
         }
 
         /// <inheritdoc/>
@@ -254,7 +254,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         protected TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementInitialisationSuiteEntreeDossier()
         {
             // This method is not virtual and uses quitte, the same as the entry step.
-            return new TraitementInitialisationSuiteEntreeDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.quitte);
+            return new TraitementInitialisationSuiteEntreeDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.SortirApplication);
         }
 
         /// <inheritdoc/>
@@ -262,14 +262,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // This method is not virtual, so the entry step cannot be replaced by a subclass. It
             // uses quitte.
-            return new TraitementEntreeDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.quitte);
+            return new TraitementEntreeDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.SortirApplication);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementFinEntreeDossier()
         {
             // This step uses quitte and receives no interop service.
-            return new TraitementFinEntreeDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.quitte);
+            return new TraitementFinEntreeDossier(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.SortirApplication);
         }
 
         /// <inheritdoc/>
@@ -277,25 +277,25 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             // The step class is TraitementEntreeDossierMajDivers. It uses quitte, while the
             // Cynebex, synchronisation and platform steps below use traite.
-            return new TraitementEntreeDossierMajDivers(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.quitte);
+            return new TraitementEntreeDossierMajDivers(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.SortirApplication);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierCynebex()
         {
-            return new TraitementEntreeDossierCynebex(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite);
+            return new TraitementEntreeDossierCynebex(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementDossierEchangeFichierSynchro()
         {
-            return new TraitementEntreeDossierEchangeFichierSynchro(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite);
+            return new TraitementEntreeDossierEchangeFichierSynchro(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements);
         }
 
         /// <inheritdoc/>
         protected virtual TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier> CreerTraitementTransitionVersPlateforme()
         {
-            return new TraitementEntreeDossierTransitionVersPlateforme(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.traite);
+            return new TraitementEntreeDossierTransitionVersPlateforme(this.DefinitionTraitementOrdonne, this.NotifiableTraitementsOrdonnes, Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations.TypeComportementEnErreur.ContinuerAutresTraitements);
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
             // only in accounting-only mode with the flag set.
             typesSynchro.Add(TypeSynchro.Historique);
 
-            if (modeFonctionnement == ModeFonctionnementApplication.COMPTA_SEULE && estFAH)
+            if (modeFonctionnement == ModeFonctionnementApplication.ComptaSeule && estFAH)
             {
                 typesSynchro.Add(TypeSynchro.Flux);
             }
@@ -105,11 +105,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
         {
             switch (modeFonctionnementApplication)
             {
-                case ModeFonctionnementApplication.COMPTA_SEULE:
+                case ModeFonctionnementApplication.ComptaSeule:
                     return "COMPTA_SEULE";
-                case ModeFonctionnementApplication.LANLAVIK_INTEGRE:
+                case ModeFonctionnementApplication.Chainee:
                 // Both integrated modes are sent to the partner as the same platform constant.
-                case ModeFonctionnementApplication.FAH:
+                case ModeFonctionnementApplication.FahSeul:
                     return "CHAINE_INTERNE";
                 case ModeFonctionnementApplication.MENAGE:
                 // The remaining mode and any unknown value throw rather than sending an undefined

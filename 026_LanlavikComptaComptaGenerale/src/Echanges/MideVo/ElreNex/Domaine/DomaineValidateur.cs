@@ -63,8 +63,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
         {
             // The structure type is required only in the two modes named here; other modes accept
             // a null value.
-            if ((modeFonctionnement == ModeFonctionnementApplication.COMPTA_SEULE && !typeStructure.HasValue) || 
-                (modeFonctionnement == ModeFonctionnementApplication.LANLAVIK_INTEGRE && !typeStructure.HasValue))
+            if ((modeFonctionnement == ModeFonctionnementApplication.ComptaSeule && !typeStructure.HasValue) || 
+                (modeFonctionnement == ModeFonctionnementApplication.Chainee && !typeStructure.HasValue))
             {
                 businessResult.AddError(COBusinessErrorKinds.DonneeIncorrecte,
                     "ComptaGenerale.Echanges.MideVo.ElreNex.Domaine.ElreNexDomaine.ErreurTypeStructureRequis");

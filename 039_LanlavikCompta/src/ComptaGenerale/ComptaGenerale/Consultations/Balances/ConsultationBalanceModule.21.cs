@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 					base.Filtres.Refresh();
 				}
 				ValoriserFiltreVVPPardefaut(base.Filtres);
-				EstPrest = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestation;
+				EstPrest = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire;
 				PossedeIsarevise = ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Revision.RevisionAccesIsarevise);
 				PossedeDroitSupervision = ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Revision.RevisionSupervision);
 				EstAutoriseConsultBal = ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Consultations.ConsultationBalance);

@@ -371,7 +371,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
 				// Account comments are shown by default only when the application runs in client
 				// mode.
-				_commentairesEstAffCmtClient = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Client;
+				_commentairesEstAffCmtClient = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel;
 				InitialiserCommentaires();
 
 				if (DonnerFocusSurLookupComboCompte != null)

@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             List<ConsultationRapportTraitementUI> resultat = new List<ConsultationRapportTraitementUI>();
             if (listeTreatmentReport != null)
             {
-                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestation)
+                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
                 {
                     resultat = ConstruireListeConsultationRapportTraitementUIPrest(listeTreatmentReport, listeClient);
                 }

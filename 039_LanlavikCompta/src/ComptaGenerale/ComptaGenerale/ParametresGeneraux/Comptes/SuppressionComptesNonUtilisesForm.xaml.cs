@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             this.DialogButtonClick += new DialogHostButtonClickEventHandler(SuppressionComptesNonUtilisesForm_DialogButtonClick);
 
             // In SaaS mode the left button is the default; in any other mode it is the right one.
-            this.DefaultDialogHostButton = (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Saas) ? DialogHostButton.OKCancel : DialogHostButton.OKCancel;
+            this.DefaultDialogHostButton = (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.SaaS) ? DialogHostButton.OKCancel : DialogHostButton.OKCancel;
 		}
 		#endregion
 

@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                     case ModeCreationLibelleAutomatique.ErreurSaisie:
                         // The same statement screen has separate help pages for firm (Cabinet)
                         // mode and individual mode.
-                        if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Cabinet)
+                        if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
                         {
                             idSignet = "ReleveBancaire_Url";
                         }

@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
     public static Visibility EstCategorieVisible
     {
       // Category fields are hidden in Entreprise mode and shown in every other mode.
-      get { return (Compta.Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Entreprise) ? Visibility.Collapsed : Visibility.Visible; }
+      get { return (Compta.Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel) ? Visibility.Collapsed : Visibility.Visible; }
     }
 
     /// <summary>

@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
         /// </summary>
         protected override void ApresChargementListePreferenceCompta(List<PreferenceCompta<TypeParametragePrefGenerale>> listePreference)
         {
-            if (ApplicationHelper.ModeFonctionnement is ModeFonctionnementApplication.AcomptaLive or ModeFonctionnementApplication.AcomptaService)
+            if (ApplicationHelper.ModeFonctionnement is ModeFonctionnementApplication.AF or ModeFonctionnementApplication.AcomptaService)
             {
                 // Find returns null when the preference is absent, and List.Remove(null) just
                 // returns false, so each of these removals is a no-op on a missing entry.
@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
             }
             // Outside live mode, the client-portal preferences are kept only for the reference
             // (étalon) file.
-            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AcomptaLive
+            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AF
                 && this.InstanceFor<ContextDossierCourant>().EstDossierEtalon == false)
             {
                 var preferenceIdentifiantPortailClient = listePreference.Find(
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
             listePreference.Remove(preferenceModeAffichageAdressse550);
             // This has the same condition as the portal block above, so outside live mode the
             // non-EU purchase account is only shown on the reference file.
-            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AcomptaLive
+            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AF
                 && this.InstanceFor<ContextDossierCourant>().EstDossierEtalon == false)
             {
                 var preferenceCompteAchatAutreUE = listePreference.Find(
@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
             // Live mode always keeps CompteAchatAutreUE, because the removal above excludes live
             // mode. The new preference copies its section and grouping, so it throws if that
             // preference is missing from the loaded list.
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.AcomptaLive)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.AF)
             {
                 var preferenceCompteAchatAutreUE = listePreference.Find(
                     pref => pref.EnumIdentifiant == TypeParametragePrefGenerale.CompteAchatAutreUE);
@@ -314,7 +314,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
         {
             // The test command is enabled only in live mode or on a reference file. These are the
             // same cases in which the portal address is shown.
-            e.CanExecute = ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.AcomptaLive)
+            e.CanExecute = ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.AF)
                 || e.EntityView.InstanceFor<ContextDossierCourant>().EstDossierEtalon;
         }
 
@@ -337,7 +337,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
             }
             else
             {
-                if (ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.AcomptaLive)
+                if (ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.AF)
                     && preferencePortailClient is
                     {
                         ValeurEsclave: { } esclave
@@ -811,7 +811,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                     case TypeParametragePrefGenerale.DemandeConfirmationDocsEnLigne:
                         // Only live mode with the value set to true loads the document location
                         // and then starts the immobilisation-lock migration in the background.
-                        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.AcomptaLive
+                        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.AF
                             && pref.ValeurEsclave.Valeur != null
                             && pref.ValeurEsclave.Valeur.Equals(true))
                         {

@@ -351,7 +351,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                 filtreDotnet.NumPage = filtreDelphi.NumPage;
                 // These two values come from the local application and the current file context,
                 // not from the caller's filter.
-                filtreDotnet.EstPrestataire = ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.EditionPrestataire;
+                filtreDotnet.EstPrestataire = ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire;
                 filtreDotnet.TailleNumeroCompte = ContexteInstance
                     .InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description)
                     .TailleNumeroCompte;

@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Listes
                     // The filter takes the period's fiscal year and the CFGIP dossier;
                     // DossierCFGIP is null when the current dossier has no linked company or its
                     // load fails, and that null is passed on as is.
-                    FiltreEvolueComptaUIParam filtre = new FiltreEvolueComptaUIParam(this, ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.PRODUCTION, false, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.E, resultExercice.Value, this.DossierCFGIP, dossierId);
+                    FiltreEvolueComptaUIParam filtre = new FiltreEvolueComptaUIParam(this, ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Production, false, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.E, resultExercice.Value, this.DossierCFGIP, dossierId);
 
                     //On récupère l'id du périmetre
                     Guid perimetreId = Guid.Empty;

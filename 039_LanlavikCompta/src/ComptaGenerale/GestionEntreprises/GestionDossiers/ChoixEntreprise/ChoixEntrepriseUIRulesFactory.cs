@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
             ModeFonctionnementApplication modeFonctionnement = ApplicationHelper.ModeFonctionnement;
             switch (modeFonctionnement)
             {
-                case ModeFonctionnementApplication.Prestation:
+                case ModeFonctionnementApplication.Prestataire:
                     choixEntrepriseRules = ChoixEntreprisePrestataireUIRules.Instance;                    
                     break;
 

@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         private static void InitDossierCommandExecuted(object parameter)
         {
             // In FAH mode, company initialisation replaces the folder initialisation dialog.
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.FAH)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.FahSeul)
             {
                 LanceurInitEntreprise.CreerDelegateCommandOuvrirFenetreInitialisationEntreprise(null).Execute(null);
             }

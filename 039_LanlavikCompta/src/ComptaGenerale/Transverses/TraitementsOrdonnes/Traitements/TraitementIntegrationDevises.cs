@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
     /// </summary>
     private static bool EstIndivFAH()
     {
-      return ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Indiv && ApplicationHelper.EstModeFAH;
+      return ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH;
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                 // Unlike the interop steps, base.NeedExecute is not consulted here. The step is
                 // due only when the application is not itself running on the collaborative side
                 // and the dossier entry type is collaborative-to-accounting.
-                return ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.SurCollaboratif &&
+                return ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Collaboratif &&
                     Definition.TypeEntreeDossier.Equals(TypeEntreeDossier.CollaboratifVersCompta);
             }
         }

@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.A
         /// <param name="paramCalculBalance">paramétrage de calcul que l'on souhaite remplir</param>
         private static void ValoriserParametrageCalculBalanceFiltreTypeCommentaire(ParamCalculBalance paramCalculBalance)
         {
-            paramCalculBalance.TypeCommentaires = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Pratique
+            paramCalculBalance.TypeCommentaires = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire
                 ? paramCalculBalance.TypeCommentaires = TypeCommentaireAttendu.Commun
                 : paramCalculBalance.TypeCommentaires = TypeCommentaireAttendu.Revision;
         }
@@ -763,7 +763,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.A
                             RenseignerSoldePMoinsx(PeriodeCalculBalance.PMoins4, parametreCalcul, ligne, compteConsultationBalance);
                             RenseignerSoldePMoinsx(PeriodeCalculBalance.PMoins5, parametreCalcul, ligne, compteConsultationBalance);
 
-                            compteConsultationBalance.CommentairesCompte.EstPrest = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Pratique;
+                            compteConsultationBalance.CommentairesCompte.EstPrest = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire;
                             // The comment balance is credit minus credit-side solde, the opposite
                             // sign of PSolde. With solde credit 30 and debit 10 it is 20.
                             compteConsultationBalance.CommentairesCompte.Solde = compteConsultationBalance.PSoldeCredit.GetValueOrDefault() - compteConsultationBalance.PSoldeDebit.GetValueOrDefault();
@@ -1258,7 +1258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.A
             compteConsultationBalance.SoldePMoins3 = 0;
             compteConsultationBalance.SoldePMoins4 = 0;
             compteConsultationBalance.SoldePMoins5 = 0;
-            compteConsultationBalance.CommentairesCompte = ConsultationBalanceUIRules.CreeCommentairesCompteUI(estAssocieIsarevise, ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Pratique);
+            compteConsultationBalance.CommentairesCompte = ConsultationBalanceUIRules.CreeCommentairesCompteUI(estAssocieIsarevise, ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire);
         }
 
         /// <summary> Méthode pour retourner la valeur ou Null si égal 0

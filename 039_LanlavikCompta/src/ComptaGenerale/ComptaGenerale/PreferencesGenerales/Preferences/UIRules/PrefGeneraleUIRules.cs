@@ -77,13 +77,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
 
             switch (ApplicationHelper.ModeFonctionnement)
             {
-                case Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.COMPTABLE:
+                case Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire:
                     typeLectureClefAuth = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.PreferencesGenerales.PrefGeneraleUIRules.Comptable");
                     break;
-                case Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.CLIENT:
+                case Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Individuel:
                     typeLectureClefAuth = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.PreferencesGenerales.PrefGeneraleUIRules.Client");
                     break;
-                case Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.COLLABORATEUR:
+                case Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Partenaire:
                     typeLectureClefAuth = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.PreferencesGenerales.PrefGeneraleUIRules.Collaborateur");
                     break;
                 default:

@@ -1406,7 +1406,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
         /// </summary>
         /// <param name="entreprise">L'entreprise.</param>
         private static void AlimenterInfosAdresseCorrespondance(Entreprise entreprise) {
-            if(entreprise.Description.TypeAdresseCorrespondance == TypeAdresseCorrespondance.MemeQueSiegeSocial) {
+            if(entreprise.Description.TypeAdresseCorrespondance == TypeAdresseCorrespondance.IdemAdrSiegeSocial) {
                 Guid idAdresse;
                 if(entreprise.Description.AdresseCorrespondance is not null && !entreprise.Description.AdresseCorrespondance.Id.IsNullOrEmpty()) {
                     idAdresse = entreprise.Description.AdresseCorrespondance.Id;

@@ -1080,7 +1080,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     DossierId = gestionnaireMaj.DossierCourant.Id,
                     Id = Guid.NewGuid(),
                     Libelle = libelle,
-                    TypePerimetreId = TypePerimetre.Dossier,
+                    TypePerimetreId = TypePerimetre.Entreprise,
                     Suffixe = "DOS",
                 };
                 BusinessResult result = gestionnaireMaj.AjouterPerimetre(periDossier);

@@ -79,12 +79,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             {
                 // The key must hold a TypeAdresseCorrespondance value, because it is cast directly
                 // to that enum.
-                if ((TypeAdresseCorrespondance)this.xTypeAdresseCorrespondanceLookup.SelectedKey == TypeAdresseCorrespondance.AucuneAdresse)
+                if ((TypeAdresseCorrespondance)this.xTypeAdresseCorrespondanceLookup.SelectedKey == TypeAdresseCorrespondance.Aucune)
                 {
                     // With no correspondence address, the address editor gets no rights at all.
                     return RightType.None;
                 }
-                else if ((TypeAdresseCorrespondance)this.xTypeAdresseCorrespondanceLookup.SelectedKey == TypeAdresseCorrespondance.AdresseIdentification)
+                else if ((TypeAdresseCorrespondance)this.xTypeAdresseCorrespondanceLookup.SelectedKey == TypeAdresseCorrespondance.IdemAdrSiegeSocial)
                 {
                     // When the correspondence address is the identification address, it is shown
                     // read-only.
@@ -250,7 +250,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 "TypeAdresseCorrespondance",
                 typeof(TypeAdresseCorrespondance),
                 typeof(AdressesEntrepriseControl),
-                new UIPropertyMetadata(TypeAdresseCorrespondance.AucuneAdresse, TypeAdresseCorrespondance_PropertyChanged));
+                new UIPropertyMetadata(TypeAdresseCorrespondance.Aucune, TypeAdresseCorrespondance_PropertyChanged));
         #endregion
     }
 }

@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                     // nothing, Value is null and the access throws.
                     if (lienDossierEtalon.DossierEtalonId.HasValue && !lienDossierEtalon.DossierEtalonId.Value.IsNullOrEmpty())
                     {
-                        if (contexte.InstanceFor(DossierEtalonDataProvider.Description).ChargerDossierEtalon(lienDossierEtalon.DossierEtalonId.Value).Value.PerimetreDossier != TypePerimetre.Ferme)
+                        if (contexte.InstanceFor(DossierEtalonDataProvider.Description).ChargerDossierEtalon(lienDossierEtalon.DossierEtalonId.Value).Value.PerimetreDossier != TypePerimetre.Entreprise)
                         {
                             lienDossierEtalon1 = lienDossierEtalon;
                             entiteAEnvoyer.Etalon1Code = lienDossierEtalon1.DossierEtalonCode;

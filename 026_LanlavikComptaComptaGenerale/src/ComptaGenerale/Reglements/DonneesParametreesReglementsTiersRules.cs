@@ -251,12 +251,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     nomDonneeDateFin = CstCodeDonneeDateEcheanceAucunFin;
                     break;
 
-                case TypeReglement.Autre:
+                case TypeReglement.Autres:
                     nomDonneeDateDebut = CstCodeDonneeDateEcheanceAutreDebut;
                     nomDonneeDateFin = CstCodeDonneeDateEcheanceAutreFin;
                     break;
 
-                case TypeReglement.BilletOrdre:
+                case TypeReglement.BilletAOrdre:
                     nomDonneeNumerotation  = CstCodeDonneeNumeroOrdreTraite;
                     nomDonneeDateDefault = CstCodeDonneeDateEcheanceTraiteGlobal;
                     donneeDateDefault = lot.DateEcheanceTraite;
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     nomDonneeDateFin = CstCodeDonneeDateEcheanceChequeFin;
                     break;
 
-                case TypeReglement.Espece:
+                case TypeReglement.Especes:
                     nomDonneeDateDebut = CstCodeDonneeDateEcheanceEspeceDebut;
                     nomDonneeDateFin = CstCodeDonneeDateEcheanceEspeceFin;
                     break;
@@ -372,7 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
         private static BusinessResult ValiderNumReglement(TypeReglement typeReglement, string numeroReglementCalcule)
         {
             BusinessResult result = new BusinessResult();
-            if (typeReglement== TypeReglement.Cheque || typeReglement == TypeReglement.BilletOrdre ||
+            if (typeReglement== TypeReglement.Cheque || typeReglement == TypeReglement.BilletAOrdre ||
                 typeReglement == TypeReglement.Traite || typeReglement == TypeReglement.Virement)
             {
                 int dummy = 0;
@@ -386,7 +386,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     string nomType = "";
                     switch (typeReglement)
                     {
-                        case TypeReglement.BilletOrdre:
+                        case TypeReglement.BilletAOrdre:
                             nomType = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Reglements.ReglementTiersForm.BilletAOrdre");
                             break;
                         case TypeReglement.Cheque:

@@ -18,16 +18,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             TypeReglement? typeReglement = null;
             switch (codeReglement)
             {
-                case "au": typeReglement = TypeReglement.Autre; break;
-                case "bo": typeReglement = TypeReglement.BonAchat; break;
-                case "cb": typeReglement = TypeReglement.BonAchatCarte; break;
+                case "au": typeReglement = TypeReglement.Autres; break;
+                case "bo": typeReglement = TypeReglement.BilletAOrdre; break;
+                case "cb": typeReglement = TypeReglement.CarteBancaire; break;
                 case "ch": typeReglement = TypeReglement.Cheque; break;
                 case "es": typeReglement = TypeReglement.Especes; break;
-                case "pa": typeReglement = TypeReglement.Autre; break;
+                case "pa": typeReglement = TypeReglement.Autres; break;
                 case "pr": typeReglement = TypeReglement.Prelevement; break;
-                case "ta": typeReglement = TypeReglement.TraiteAcceptee; break;
-                case "ti": typeReglement = TypeReglement.Autre; break;
-                case "tn": typeReglement = TypeReglement.TraiteAcceptee; break;
+                case "ta": typeReglement = TypeReglement.Traite; break;
+                case "ti": typeReglement = TypeReglement.Autres; break;
+                case "tn": typeReglement = TypeReglement.Traite; break;
                 case "vi": typeReglement = TypeReglement.Virement; break;
             }
 
@@ -59,11 +59,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                 // The enum default and any unlisted value map to "au", so the switch always
                 // returns a code; "pa", "ti" and "tn" are never produced from a type.
                 case default(TypeReglement):
-                case TypeReglement.Autre:
+                case TypeReglement.Autres:
                     return "au";
-                case TypeReglement.BonAchat:
+                case TypeReglement.BilletAOrdre:
                     return "bo";
-                case TypeReglement.BonAchatCarte:
+                case TypeReglement.CarteBancaire:
                     return "cb";
                 case TypeReglement.Cheque:
                     return "ch";
@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     return "es";
                 case TypeReglement.Prelevement:
                     return "pr";
-                case TypeReglement.TraiteAcceptee:
+                case TypeReglement.Traite:
                     return "ta";
                 case TypeReglement.Virement:
                     return "vi";

@@ -2103,7 +2103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 if (!listeModeReglement.IsNullOrEmpty())
                 {
                     var mode = listeModeReglement.FirstOrDefault(p => p.Id.IsEqual(stockCaisseInitial.ModeReglementId));
-                    if (mode != null && mode.TypeReglementId == TypeReglement.Espece)
+                    if (mode != null && mode.TypeReglementId == TypeReglement.Especes)
                     {
                         reglementDepense = SoldeCalculDepenseApportSorties(listeDepenseApportSorties);
                     }

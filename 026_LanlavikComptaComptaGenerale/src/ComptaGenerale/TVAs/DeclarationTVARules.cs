@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // The preference restrictions do not apply to annual or occasional periodicity.
             if (preferencesTva != null && preferencesTva.AutoriserTousModesCalcul == false
-                && periodiciteDeclarationCourante != PeriodiciteTVA.ANNUELLE && periodiciteDeclarationCourante !=PeriodiciteTVA.OCCASIONNELLE)
+                && periodiciteDeclarationCourante != PeriodiciteTVA.Annuelle && periodiciteDeclarationCourante !=PeriodiciteTVA.Exercice)
             {
                 modesCalculSortie = FiltrerListeModesCalculPreferences(modesCalculSortie, preferencesTva);
             }
@@ -308,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // declaration is on or after it), or when moving from annual to occasional. Otherwise
             // the last declaration's periodicity carries on.
             if (derniereDeclarationTVACloturee == null || !datePeriodiciteTVADossierPermanent.HasValue || derniereDeclarationTVACloturee.DateDeclaration.AddDays(1).IsGreaterThanOrEqualTo(datePeriodiciteTVADossierPermanent.Value)
-                                                               || (derniereDeclarationTVACloturee.Periodicite == PeriodiciteTVA.ANNUELLE && periodiciteTVADossierPermanent == PeriodiciteTVA.OCCASIONNELLE))
+                                                               || (derniereDeclarationTVACloturee.Periodicite == PeriodiciteTVA.Annuelle && periodiciteTVADossierPermanent == PeriodiciteTVA.Exercice))
             {
                 periodiciteTVA = periodiciteTVADossierPermanent;
             }
@@ -371,12 +371,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
                 switch (periodiciteTVA)
                 {
-                    case PeriodiciteTVA.ANNUELLE:
+                    case PeriodiciteTVA.Annuelle:
                         //Récupérer du dernier exercice de la pile
                         exerciceN = listeExercice.OrderBy(e => e.DtDeb).Last();
                         dateDeclaration = new DateTime(exerciceN.DtDeb.Year,12,31);
                         break;
-                    case PeriodiciteTVA.TRIMESTRIELLE:
+                    case PeriodiciteTVA.Trimestrielle:
                         //Récupérer du dernier exercice de la pile
                         exerciceN = listeExercice.OrderBy(e => e.DtDeb).Last();
 
@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         }
 
                         break;
-                    case PeriodiciteTVA.MENSUELLE:
+                    case PeriodiciteTVA.Mensuelle:
                         //Récupérer du dernier exercice de la pile
                         exerciceN = listeExercice.OrderBy(e => e.DtDeb).Last();
 
@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateDeclaration = dateDeclaration.AddDays(-1);
 
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Exercice:
                         //Récupérer du dernier exercice de la pile
                         exerciceN = listeExercice.OrderBy(e => e.DtDeb).Last();
 
@@ -456,26 +456,26 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 DateTime dateDerniereDeclaration = derniereDeclarationTVACloturee.DateDeclaration;
                 switch (periodiciteTVA)
                 {
-                    case PeriodiciteTVA.ANNUELLE:
+                    case PeriodiciteTVA.Annuelle:
                             // For annual periodicity the next declaration is always 31/12 of the
                             // year after the last one.
                             dateDeclaration = new DateTime(dateDerniereDeclaration.Year + 1, 12, 31);
                         break;
-                    case PeriodiciteTVA.TRIMESTRIELLE:
+                    case PeriodiciteTVA.Trimestrielle:
                             // For quarterly, the date is the end of the third month after the last
                             // declaration's month. 31/03 gives 01/03 + 4 months - 1 day = 30/06.
                             dateDeclaration = new DateTime(dateDerniereDeclaration.Year, dateDerniereDeclaration.Month, 1);
                             dateDeclaration = dateDeclaration.AddMonths(4);
                             dateDeclaration = dateDeclaration.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.MENSUELLE:
+                    case PeriodiciteTVA.Mensuelle:
                             // For monthly, the date is the end of the following month. 31/01 gives
                             // 01/01 + 2 months - 1 day = 28/02, or 29/02 in a leap year.
                             dateDeclaration = new DateTime(dateDerniereDeclaration.Year, dateDerniereDeclaration.Month, 1);
                         dateDeclaration = dateDeclaration.AddMonths(2);
                         dateDeclaration = dateDeclaration.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Exercice:
                         DateTime jourSuivantDateDerniereDeclaration = dateDerniereDeclaration.AddDays(1);
                         // This finds the financial year that contains the day after the last
                         // declaration. The declaration ends at the earlier of that year's end and
@@ -559,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
                 switch (periodiciteTVA)
                 {
-                    case PeriodiciteTVA.ANNUELLE:
+                    case PeriodiciteTVA.Annuelle:
                         //Si date de dernière dellaration = 31/12/YYYY 
                         if (dateDerniereDeclaration.Month == 12)
                         {
@@ -571,7 +571,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                             dateDeclaration = new DateTime(dateDerniereDeclaration.Year, 12, 31);
                         }
                         break;
-                    case PeriodiciteTVA.TRIMESTRIELLE:
+                    case PeriodiciteTVA.Trimestrielle:
                         // For quarterly, the month of the last declaration is mapped to the next
                         // calendar quarter end. A March declaration goes to 30/06 and a December
                         // one to 31/03 of the next year.
@@ -601,14 +601,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                 break;
                         }
                         break;
-                    case PeriodiciteTVA.MENSUELLE:
+                    case PeriodiciteTVA.Mensuelle:
                             // For monthly, the result is the end of the month after the last
                             // declaration, as in the same-periodicity case.
                             dateDeclaration = new DateTime(dateDerniereDeclaration.Year, dateDerniereDeclaration.Month, 1);
                             dateDeclaration = dateDeclaration.AddMonths(2);
                             dateDeclaration = dateDeclaration.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Exercice:
                         // When the last declaration closed a financial year, the next one ends
                         // with the following year. Without a following year, it ends one year
                         // later. When it fell inside a year, it ends at that year's end. If no
@@ -701,24 +701,24 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (periodiciteTVA)
                 {
-                    case PeriodiciteTVA.ANNUELLE:
+                    case PeriodiciteTVA.Annuelle:
                         // For annual, the reference is 31/12 of the previous year.
                         dateRefTvaAvant = new DateTime(dateDeclarationTVA.Year - 1, 12, 31);
                         break;
-                    case PeriodiciteTVA.TRIMESTRIELLE:
+                    case PeriodiciteTVA.Trimestrielle:
                         // For quarterly, the reference is the day before the quarter starts. 30/06
                         // gives 01/06 - 2 months - 1 day = 31/03.
                         dateRefTvaAvant = new DateTime(dateDeclarationTVA.Year, dateDeclarationTVA.Month, 1);
                         dateRefTvaAvant = dateRefTvaAvant.AddMonths(-2);
                         dateRefTvaAvant = dateRefTvaAvant.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.MENSUELLE:
+                    case PeriodiciteTVA.Mensuelle:
                         // For monthly, the reference is the last day of the previous month. 31/01
                         // gives 31/12.
                         dateRefTvaAvant = new DateTime(dateDeclarationTVA.Year, dateDeclarationTVA.Month, 1);
                         dateRefTvaAvant = dateRefTvaAvant.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Exercice:
                         Exercice exercice = listeExercice.Where(e => e.DtDeb.IsLessThanOrEqualTo(dateDeclarationTVA) && e.DtFin.IsGreaterThanOrEqualTo(dateDeclarationTVA)).FirstOrDefault();
                         if (exercice != null)
                         {
@@ -1156,28 +1156,28 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (declarationTVA.Periodicite)
                 {
-                    case PeriodiciteTVA.ANNUELLE:
+                    case PeriodiciteTVA.Annuelle:
                         // Vérifier date de déclaration périodicité annuelle incompatible
                         if (!EstDateDeclarationPerioAnnuelleCompatible(dateDeclaration, declarationTVA.Periodicite, periodiciteTVADossierPermanent, datePeriodiciteTVADossierPermanent, listeExercices))
                         {
                             busRes.Value = TVAErrorsCodes.DeclarationTVADateDeclPerioAnnuelIncompatible;
                         }
                         break;
-                    case PeriodiciteTVA.TRIMESTRIELLE:
+                    case PeriodiciteTVA.Trimestrielle:
                         // Vérifier date de déclaration périodicité trimestrielle incompatible
                         if (!EstDateDeclarationPerioTrimestrielleCompatible(dateDeclaration, declarationTVA.Periodicite, periodiciteTVADossierPermanent, datePeriodiciteTVADossierPermanent, listeExercices))
                         {
                             busRes.Value = TVAErrorsCodes.DeclarationTVADateDeclPerioTrimestrielIncompatible;
                         }
                         break;
-                    case PeriodiciteTVA.MENSUELLE:
+                    case PeriodiciteTVA.Mensuelle:
                         // Vérifier date de déclaration périodicité mensuelle incompatible
                         if (!EstDateDeclarationPerioMensuelleCompatible(dateDeclaration, declarationTVA.Periodicite, periodiciteTVADossierPermanent, datePeriodiciteTVADossierPermanent, listeExercices))
                         {
                             busRes.Value = TVAErrorsCodes.DeclarationTVADateDeclPerioMensuelIncompatible;
                         }
                         break;
-                    case PeriodiciteTVA.OCCASIONNELLE:
+                    case PeriodiciteTVA.Exercice:
                         // Récupérer la dernière déclaration
                         DeclarationTVA derniereDeclaration = listeDeclarationsAnterieures.OrderByDescending(decl => decl.DateDeclaration).FirstOrDefault();
                         DateTime? dateDerniereDeclaration = null;
@@ -1750,7 +1750,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         private static bool EstModeCalculManuelAutorise(ModeCalculDeclarationTVA? modeCalculDeclarationPrecedente, PeriodiciteTVA periodiciteDeclarationCourante, DateTime dateReferenceTVADeclarationCourante, DateTime? dateDeclarationDeclarationPrecedente, DateTime? dateDeclarationDeclarationPrecedantLaPrecedente)
         {
             //Le mode de calcul MANUEL ne peut être sélectionné en déclaratif que si la périodicité est MENSUELLE ou TRIMESTRIELLE.
-            if(periodiciteDeclarationCourante != PeriodiciteTVA.MENSUELLE && periodiciteDeclarationCourante != PeriodiciteTVA.TRIMESTRIELLE)
+            if(periodiciteDeclarationCourante != PeriodiciteTVA.Mensuelle && periodiciteDeclarationCourante != PeriodiciteTVA.Trimestrielle)
                 return false;
             // MANUEL is only available for monthly or quarterly periods. It is always allowed for
             // a first declaration.
@@ -1832,9 +1832,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                             DateTime dateReferenceTVADeclarationCourante, DateTime? dateDeclarationDeclarationPrecedente)
         {
             // CONGE is only possible for monthly periods, and never for the first declaration.
-            if (periodiciteDeclarationCourante == PeriodiciteTVA.ANNUELLE ||
-                periodiciteDeclarationCourante == PeriodiciteTVA.OCCASIONNELLE ||
-                periodiciteDeclarationCourante == PeriodiciteTVA.TRIMESTRIELLE)
+            if (periodiciteDeclarationCourante == PeriodiciteTVA.Annuelle ||
+                periodiciteDeclarationCourante == PeriodiciteTVA.Exercice ||
+                periodiciteDeclarationCourante == PeriodiciteTVA.Trimestrielle)
             {
                 return false;
             }
@@ -1916,7 +1916,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                                 DateTime dateReferenceTVADeclarationCourante, DateTime? dateDeclarationDeclarationPrecedente, DateTime? dateDeclarationDeclarationPrecedantLaPrecedente)
         {
             // Le mode delta n'est pas autorisé pour les périodicités annuelle et occasionnelle
-            if (periodiciteDeclarationCourante == PeriodiciteTVA.ANNUELLE || periodiciteDeclarationCourante == PeriodiciteTVA.OCCASIONNELLE)
+            if (periodiciteDeclarationCourante == PeriodiciteTVA.Annuelle || periodiciteDeclarationCourante == PeriodiciteTVA.Exercice)
             {
                 return false;
             }
@@ -2500,7 +2500,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             switch (periodicite)
             {
-                case PeriodiciteTVA.ANNUELLE:
+                case PeriodiciteTVA.Annuelle:
                     //Deuxième jour ouvré à partir du 2 mai de l'année suivante
                     dateLimite = new DateTime(dateDeclarationTva.Year + 1, 5, 2);
 
@@ -2511,7 +2511,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateLimite = dateLimite.AddDays(1);
                     }
                     break;
-                case PeriodiciteTVA.OCCASIONNELLE:
+                case PeriodiciteTVA.Exercice:
                     switch (typeDossier)
                     {
                         case TypeDossier.DIRECT_REEL_NORMAL:
@@ -2535,14 +2535,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         default: throw new NotImplementedException();
                     }
                     break;
-                case PeriodiciteTVA.MENSUELLE:
+                case PeriodiciteTVA.Mensuelle:
                     // For a monthly period, the deadline is in the month after the declaration, on
                     // the folder's filing day. A declaration dated 31/01 with filing day 19 gives
                     // 19/02.
                     dateTemp = new DateTime(dateDeclarationTva.Year, dateDeclarationTva.Month, 1);
                     dateLimite = ObtenirDateDepotDeclTva(dateTemp.AddMonths(1), jourLimiteDepot);
                     break;
-                case PeriodiciteTVA.TRIMESTRIELLE:
+                case PeriodiciteTVA.Trimestrielle:
                     switch (typeDossier)
                     {
                         case TypeDossier.DIRECT_REEL_NORMAL:
@@ -3090,7 +3090,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 case EnumMouvementOdTVA.CHARGE_ADAR:
                     // The ADAR charge uses a separate account for annual declarations. A missing
                     // periodicity falls back to the non-annual account.
-                    if(periodicite != null && periodicite.Value.Equals(PeriodiciteTVA.ANNUELLE))
+                    if(periodicite != null && periodicite.Value.Equals(PeriodiciteTVA.Annuelle))
                     {
                         compte = prefTVA.CptTaxeADAR;
                     }

@@ -863,9 +863,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// <returns>Guid du périmètre renseigné au domaine</returns>
         private static Guid DonnePerimetreId(TypePerimetre typePerimetre, Guid perimetreDossierId, Guid perimetreDomaineId)
         {
-            // Only TypePerimetre.Dossier chooses the dossier. Every other value, including ones
+            // Only TypePerimetre.Entreprise chooses the dossier. Every other value, including ones
             // added later, falls back to the domain.
-            return (typePerimetre == TypePerimetre.Dossier) ? perimetreDossierId : perimetreDomaineId;
+            return (typePerimetre == TypePerimetre.Entreprise) ? perimetreDossierId : perimetreDomaineId;
         }
 
         /// <summary>

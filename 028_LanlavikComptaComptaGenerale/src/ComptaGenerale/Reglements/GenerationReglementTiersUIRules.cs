@@ -96,9 +96,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             switch (typeReglement)
             {
                 case TypeReglement.Cheque:
-                case TypeReglement.LettreDeChange:
                 case TypeReglement.Traite:
-                case TypeReglement.ValeurAOrdre:
+                case TypeReglement.BilletAOrdre:
                     texte = ObtenirTexteReglement(typeReglement);
                     break;
                 default:

@@ -107,8 +107,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrage
             // type cannot be duplicated; any mode is skipped when a destination mode has the same
             // type and the same label, ignoring case.
             Func<ModeReglementCaisse, bool> modeReglementASupprimer =
-                mrc => (mrc.TypeReglementId != TypeReglement.EspecesVariables
-                    || modesReglementDossierDestination.Find(mr => mr.TypeReglementId == TypeReglement.EspecesVariables && string.Equals(mr.DeviseCurrencyId, mrc.DeviseCurrencyId, StringComparison.OrdinalIgnoreCase)) == null)
+                mrc => (mrc.TypeReglementId != TypeReglement.Especes
+                    || modesReglementDossierDestination.Find(mr => mr.TypeReglementId == TypeReglement.Especes && string.Equals(mr.DeviseCurrencyId, mrc.DeviseCurrencyId, StringComparison.OrdinalIgnoreCase)) == null)
                     && modesReglementDossierDestination.Find(mrd => mrd.TypeReglementId == mrc.TypeReglementId && string.Equals(mrc.Libelle, mrd.Libelle, StringComparison.OrdinalIgnoreCase)) == null;
 
             // Each copy gets a fresh Id in the destination file; its IdFonctionnel is taken from

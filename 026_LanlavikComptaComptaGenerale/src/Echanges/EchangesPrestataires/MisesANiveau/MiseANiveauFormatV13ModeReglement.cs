@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                                 modeReglementCOCourant.PerimetreId = perimetreDomaineResultat.Value.Id;
                             }
                         }
-                        else if (typePerimetreLigne == TypePerimetre.Dossier)
+                        else if (typePerimetreLigne == TypePerimetre.Entreprise)
                         {
                             // A file-scope row reuses the file scope read before the loop, so no
                             // extra read is done per row.
@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     modeReglementCOCourant.PerimetreId = perimetreDossier;
                     resultat.Value = ExisteModeReglement(modeReglementCOCourant, modeReglementCode, listeModeReglement);
                 }
-                else if (!Definition.EstVersionPrestataire && typePerimetre == TypePerimetre.Dossier)
+                else if (!Definition.EstVersionPrestataire && typePerimetre == TypePerimetre.Entreprise)
                 {
                     // Récupère le périmètre Id
                     BusinessResult<Perimetre> perimetreDomaineResultat = Fournisseur.LirePerimetreDomaine(modeReglementDomaine);

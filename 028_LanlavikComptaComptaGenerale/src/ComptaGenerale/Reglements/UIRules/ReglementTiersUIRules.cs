@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
             string typeCheque = null;
             switch (typeReglement)
             {
-                case TypeReglement.BilletOrdre:
+                case TypeReglement.BilletAOrdre:
                 case TypeReglement.Traite:
                     typeCheque = ApplicationResources.Instance.GetString(RESX_FiltreSecondaire + "LibelleNumeroTypeReglementBilletOrdreOuTraite");
                     break;
@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
                     typeReglement = TypeReglement.Traite;
                     break;
                 case TypeImpressionReglementTiers.BordereauRemisesBilletOrdre:
-                    typeReglement = TypeReglement.BilletOrdre;
+                    typeReglement = TypeReglement.BilletAOrdre;
                     break;
                 case TypeImpressionReglementTiers.Virement:
                     typeReglement = null;

@@ -57,8 +57,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 				var lResultPremierLienEstEtalonStandard = InstanceFor<DossierEtalonDataProvider>(DossierEtalonDataProvider.Description).ChargerDossierEtalon(CurrentItem.UpdatingEntity.ListeLienDossierEtalon.Find(et => et.NoOrdre == 0).DossierEtalonId.Value);
 
 				// Any one failure rejects the save: the load fails, the perimeter is not
-				// TypePerimetre.Dossier, or the code is not a standard template.
-				if (!lResultPremierLienEstEtalonStandard.IsSuccess || lResultPremierLienEstEtalonStandard.Value.PerimetreDossier != TypePerimetre.Dossier || !Common.EtalonRules.EstEtalonStandardAvecIntervalle(lTmp.DossierEtalonCode))
+				// TypePerimetre.Entreprise, or the code is not a standard template.
+				if (!lResultPremierLienEstEtalonStandard.IsSuccess || lResultPremierLienEstEtalonStandard.Value.PerimetreDossier != TypePerimetre.Entreprise || !Common.EtalonRules.EstEtalonStandardAvecIntervalle(lTmp.DossierEtalonCode))
 				{
 					lResult.AddError(() => e, BusinessErrorKindsCompta.Administrations.DossierEtalon.PremierLienEstEtalonStandard,
 						 BusinessErrorResCompta.Administrations.DossierEtalon.PermierLienEstEtalonStandard);

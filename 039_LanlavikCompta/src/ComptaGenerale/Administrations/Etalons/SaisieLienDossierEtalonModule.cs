@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 // The first link (NoOrdre 0) must point to a reference file whose perimeter is the
                 // accounting agency and whose code is a standard reference with an interval; a
                 // failed load also counts as a breach of this rule.
-                if (!dossierEtalon.IsSuccess || dossierEtalon.Value.PerimetreDossier != TypePerimetre.AgenceComptable || !EtalonRules.EstEtalonStandardAvecIntervalle(etalon.DossierEtalonCode))
+                if (!dossierEtalon.IsSuccess || dossierEtalon.Value.PerimetreDossier != TypePerimetre.Domaine || !EtalonRules.EstEtalonStandardAvecIntervalle(etalon.DossierEtalonCode))
                 {
                     result.AddError(() => e, BusinessErrorKindsCompta.Administrations.DossierEtalon.PremierLienEstEtalonStandard, BusinessErrorResCompta.Administrations.DossierEtalon.PermierLienEstEtalonStandard);
                     e.Success &= this.CheckBusinessResult(result);
@@ -492,12 +492,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         {
             // A link to an accounting-agency reference can be removed only if another agency link
             // remains; otherwise the deletion is marked handled and an error is shown.
-            if (e.DeleteItems[0].dossierEtalonEnCours != null && e.DeleteItems[0].dossierEtalonEnCours.PerimetreDossier == TypePerimetre.AgenceComptable)
+            if (e.DeleteItems[0].dossierEtalonEnCours != null && e.DeleteItems[0].dossierEtalonEnCours.PerimetreDossier == TypePerimetre.Domaine)
             {
                 bool autreDossierEtalonAgenceComptable = false;
                 foreach (var item in this.CurrentItems)
                 {
-                    if (item.dossierEtalonEnCours != null && item.dossierEtalonEnCours.PerimetreDossier == TypePerimetre.AgenceComptable && !e.DeleteItems[0].DossierEtalonId.IsEqual(item.DossierEtalonId))
+                    if (item.dossierEtalonEnCours != null && item.dossierEtalonEnCours.PerimetreDossier == TypePerimetre.Domaine && !e.DeleteItems[0].DossierEtalonId.IsEqual(item.DossierEtalonId))
                     {
                         autreDossierEtalonAgenceComptable = true;
                         break;
@@ -571,12 +571,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         {
             // Unchecking the general-parameter role on an agency link is refused unless another
             // agency link still holds that role, so at least one agency link keeps it.
-            if (!e.ProposedValue.Value && this.CurrentItems.CurrentItem.dossierEtalonEnCours.PerimetreDossier == TypePerimetre.AgenceComptable)
+            if (!e.ProposedValue.Value && this.CurrentItems.CurrentItem.dossierEtalonEnCours.PerimetreDossier == TypePerimetre.Domaine)
             {
                 bool autreDossierEtalonAgenceComptable = false;
                 foreach (var item in this.CurrentItems)
                 {
-                    if (item.PossedeRoleParamGen.Value && !item.DossierEtalonId.IsEqual(this.CurrentItems.CurrentItem.DossierEtalonId) && item.dossierEtalonEnCours != null && item.dossierEtalonEnCours.PerimetreDossier == TypePerimetre.AgenceComptable)
+                    if (item.PossedeRoleParamGen.Value && !item.DossierEtalonId.IsEqual(this.CurrentItems.CurrentItem.DossierEtalonId) && item.dossierEtalonEnCours != null && item.dossierEtalonEnCours.PerimetreDossier == TypePerimetre.Domaine)
                     {
                         autreDossierEtalonAgenceComptable = true;
                         break;

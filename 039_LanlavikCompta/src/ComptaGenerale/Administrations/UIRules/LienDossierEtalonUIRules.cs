@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
             // The check passes only if at least one link has the generic-settings role on a
             // current template whose scope is Dossier; an empty list therefore fails and shows the
             // warning.
-            if(!listeLienDossierEtalon.Any(l => l.PossedeRoleParamGen == true && l.dossierEtalonEnCours != null && l.dossierEtalonEnCours.PerimetreDossier == CFGIP.Common.TypePerimetre.Dossier))
+            if(!listeLienDossierEtalon.Any(l => l.PossedeRoleParamGen == true && l.dossierEtalonEnCours != null && l.dossierEtalonEnCours.PerimetreDossier == CFGIP.Common.TypePerimetre.Entreprise))
             {
                 result = false;
                 DialogBox.Warning(BusinessErrorResCompta.Administrations.DossierEtalon.DecochageParamGenImpossible);

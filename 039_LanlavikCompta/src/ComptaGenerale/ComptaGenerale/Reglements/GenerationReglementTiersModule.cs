@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 
             // Only bills of exchange (Traite, LCR) get a due date, taken as the end of the
             // due-date range.
-            if (contexte.TypeReglement == TypeReglement.Traite || contexte.TypeReglement == TypeReglement.LCR)
+            if (contexte.TypeReglement == TypeReglement.Traite)
             {
                 base.CurrentItem.DateEchance = contexte.DateFinEcheance;
             }

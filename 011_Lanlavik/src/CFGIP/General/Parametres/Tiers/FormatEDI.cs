@@ -48,6 +48,48 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Format EDI PART
         /// </summary>
         [EnumValueDescription("PART", 6)]
-        PART = 6
+        PART = 6,
+
+        /// <summary>
+        /// Format EDI Transit GT
+        /// </summary>
+        [EnumValueDescription("TransitGT", 7)]
+        TransitGT = 7,
+
+        /// <summary>
+        /// Format EDI Sprint 40
+        /// </summary>
+        [EnumValueDescription("Sprint_40", 8)]
+        Sprint_40 = 8,
+
+        /// <summary>
+        /// Format EDI Sprint FT
+        /// </summary>
+        [EnumValueDescription("SprintFT", 9)]
+        SprintFT = 9,
+
+        /// <summary>
+        /// Format EDI CSV SIADE
+        /// </summary>
+        [EnumValueDescription("CSV_SIADE", 10)]
+        CSV_SIADE = 10,
+
+        /// <summary>
+        /// Format EDI Esabora
+        /// </summary>
+        [EnumValueDescription("Esabora", 11)]
+        Esabora = 11,
+
+        /// <summary>
+        /// Format EDI Avelia
+        /// </summary>
+        [EnumValueDescription("Avelia", 12)]
+        Avelia = 12,
+
+        /// <summary>
+        /// Format EDI Nouveau
+        /// </summary>
+        [EnumValueDescription("Nouveau", 13)]
+        Nouveau = 13
     }
 }

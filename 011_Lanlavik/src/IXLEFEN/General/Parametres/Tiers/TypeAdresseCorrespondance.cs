@@ -25,5 +25,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         [EnumValueDescription("Autre", "C")]
         Autre = 2,
+
+        /// <summary>
+        /// Aucune adresse de correspondance
+        /// </summary>
+        [EnumValueDescription("Aucune", "N")]
+        Aucune = 3,
     }
 }

@@ -223,12 +223,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 
 		private static void PerimetreDossierProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ProprietesDossierEtalonUI, ProprietesDossierEtalonUIView, TypePerimetre> e)
 		{
-			if (e.EntityView.PerimetreDossier == TypePerimetre.Général)
+			if (e.EntityView.PerimetreDossier == TypePerimetre.Standard)
 				e.EntityView.SetValue(PossedeRoleParametresGenerauxProperty, true);
 		}
 
 		/// <summary>
-		/// Obtient le type de droit à appliquer au rôle "Paramètres généraux", le rôle étant forcé à vrai si <see cref="P:Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieProprietesEtalon.ProprietesDossierEtalonUIView.PerimetreDossier" /> est égal à <see cref="F:Lanlavik.CFGIP.Common.TypePerimetre.Général" />.
+		/// Obtient le type de droit à appliquer au rôle "Paramètres généraux", le rôle étant forcé à vrai si <see cref="P:Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieProprietesEtalon.ProprietesDossierEtalonUIView.PerimetreDossier" /> est égal à <see cref="F:Lanlavik.CFGIP.Common.TypePerimetre.Standard" />.
 		/// </summary>
 		/// <value>
 		/// <para>La valeur de <see cref="P:Lanlavik.Rights.EntityViewRights.ParametresGenerauxRightType" />.</para>
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 		{
 			get
 			{
-				if (this.PerimetreDossier == TypePerimetre.Général)
+				if (this.PerimetreDossier == TypePerimetre.Standard)
 					return RightType.ReadOnly;
 				return RightType.Update;
 			}

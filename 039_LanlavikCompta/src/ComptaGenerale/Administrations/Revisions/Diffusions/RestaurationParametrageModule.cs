@@ -945,7 +945,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                             {
                                 periOwner = perimetreDiffusion.DomaineId;
                                 domaineRestaurationFeuille = periOwner;
-                                bool estPerimetreDiff = perimetreDiffusion.TypePerimetre == Lanlavik.CFGIP.Common.TypePerimetre.Diffusion;
+                                bool estPerimetreDiff = perimetreDiffusion.TypePerimetre == Lanlavik.CFGIP.Common.TypePerimetre.Domaine;
                                 int domaineCourant = ClientContext.Current.DomainId;
                                 // determiner domaine destinataire du fichier de sauvegarde.
                                 Guid perimetreParametrageId = feuille.PerimetreId;
@@ -1082,7 +1082,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                             // throws here, because Find then returns null.
                             periOwner = perimetreDiffusion.DomaineId;
                             domaineRestaurationProgTrv = periOwner;
-                            bool estPerimetreDiff = perimetreDiffusion.TypePerimetre == Lanlavik.CFGIP.Common.TypePerimetre.Diffusion;
+                            bool estPerimetreDiff = perimetreDiffusion.TypePerimetre == Lanlavik.CFGIP.Common.TypePerimetre.Domaine;
 
                             // determiner domaine destinataire du fichier de sauvegarde.
                             Guid perimetreParametrageId = progTrv.Infos.PerimetreId;

@@ -477,7 +477,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 					}
 					// Monthly-other and quarterly returns take the refund state from position 1;
 					// the others from position 2.
-					if (declaration.Periodicite == PeriodiciteTVA.MensuelleAutre || declaration.Periodicite == PeriodiciteTVA.Trimestrielle)
+					if (declaration.Periodicite == PeriodiciteTVA.Mensuelle || declaration.Periodicite == PeriodiciteTVA.Trimestrielle)
 					{
 						if (EstValeurEntiereRenseignee(listValeurs[1]))
 						{
@@ -677,7 +677,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 		private BusinessResult TraiterAcomptes(Guid dossierId, DeclarationTVA declaration, int anneePourLectureSubdivision, bool declarationClose, bool agricole, int indiceVariable, UtiliserValeursBase utiliserDonneesParametrees)
 		{
 			var result = new BusinessResult();
-			if (declaration.Periodicite == PeriodiciteTVA.MensuelleAutre || declaration.Periodicite == PeriodiciteTVA.Trimestrielle)
+			if (declaration.Periodicite == PeriodiciteTVA.Mensuelle || declaration.Periodicite == PeriodiciteTVA.Trimestrielle)
 			{
 				// Création des objets historisés
 				var resultAcompte = CreationAcompteTVA(dossierId, declaration, declarationClose, agricole, indiceVariable, anneePourLectureSubdivision);
@@ -1331,7 +1331,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 			int typeDeclaration = 0;
 			// Monthly-other and quarterly periodicities go to the annual columns 0 or 1 depending
 			// on the farm flag; every other periodicity uses column 2.
-			if (periodicite == PeriodiciteTVA.MensuelleAutre || periodicite == PeriodiciteTVA.Trimestrielle)
+			if (periodicite == PeriodiciteTVA.Mensuelle || periodicite == PeriodiciteTVA.Trimestrielle)
 			{
 				if (agricole)
 				{

@@ -317,7 +317,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     }
                     else if (dossierCourant.EstEtalon)
                     {
-                        if (dossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.ToutesStructures)
+                        if (dossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.Domaine)
                         {
                             paramCpteVisu = uiParamSaisieAssisteeCompte.ParamStandard;
                         }
@@ -526,7 +526,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
             }
             else
             {
-                if (this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier != TypePerimetre.ToutesStructures)
+                if (this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier != TypePerimetre.Domaine)
                 {
                     if (entiteVisu.ParamEtalon.LibelleCredit == null && entiteVisu.ParamEtalon.LibelleDebit == null && entiteVisu.ParamEtalon.CommentaireBasEcran == null && entiteVisu.ParamEtalon.ValeurObligatoire == false)
                     {
@@ -534,7 +534,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                         return;
                     }
                 }
-                else if (this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.ToutesStructures)
+                else if (this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.Domaine)
                 {
                     if (entiteVisu.ParamStandard.LibelleCredit == null && entiteVisu.ParamStandard.LibelleDebit == null && entiteVisu.ParamStandard.CommentaireBasEcran == null && entiteVisu.ParamStandard.ValeurObligatoire == false)
                     {
@@ -566,7 +566,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                 {
                     if (this.DossierCourant.EstEtalon)
                     {
-                        if (this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.ToutesStructures)
+                        if (this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.Domaine)
                         {
                             dossierQualifie.TypeDossierChoixEntreprise = TypeDossierChoixEntreprise.Standard;
                         }
@@ -585,11 +585,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     // When several links match the same file, the last one in the list wins.
                     foreach (LienDossierEtalon lienDossierEtalon in listLienDossierEtalon)
                     {
-                        if (GuidHelper.IsEqual(entiteBO.DossierId, lienDossierEtalon.DossierEtalonId) && lienDossierEtalon.PerimetreDossier != TypePerimetre.ToutesStructures)
+                        if (GuidHelper.IsEqual(entiteBO.DossierId, lienDossierEtalon.DossierEtalonId) && lienDossierEtalon.PerimetreDossier != TypePerimetre.Domaine)
                         {
                             dossierQualifie.TypeDossierChoixEntreprise = TypeDossierChoixEntreprise.Etalon;
                         }
-                        else if (GuidHelper.IsEqual(entiteBO.DossierId, lienDossierEtalon.DossierEtalonId) && lienDossierEtalon.PerimetreDossier == TypePerimetre.ToutesStructures)
+                        else if (GuidHelper.IsEqual(entiteBO.DossierId, lienDossierEtalon.DossierEtalonId) && lienDossierEtalon.PerimetreDossier == TypePerimetre.Domaine)
                         {
                             dossierQualifie.TypeDossierChoixEntreprise = TypeDossierChoixEntreprise.Standard;
                         }
@@ -688,7 +688,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     radiVODossierEtalonParamCpteVisuRightType = RightType.ReadOnly;
                 }
 
-                if (this.DossierCourant != null && this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier != TypePerimetre.ToutesStructures)
+                if (this.DossierCourant != null && this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier != TypePerimetre.Domaine)
                 {
                     radiVODossierEtalonParamCpteVisuRightType = RightType.Update;
                 }
@@ -711,7 +711,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     radiVODossierStandardParamCpteVisuRightType = RightType.ReadOnly;
                 }
 
-                if (this.DossierCourant != null && this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.ToutesStructures)
+                if (this.DossierCourant != null && this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.Domaine)
                 {
                     radiVODossierStandardParamCpteVisuRightType = RightType.Update;
                 }
@@ -749,7 +749,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                 RightType dossierEtalonParamCpteModifRightType = this.DossierEtalonParamCpteVisuRightType;
                 if (this.DossierCourant != null && this.DossierCourant.EstEtalon)
                 {
-                    if (this.DossierCourant.DossierEtalon.PerimetreDossier != TypePerimetre.ToutesStructures)
+                    if (this.DossierCourant.DossierEtalon.PerimetreDossier != TypePerimetre.Domaine)
                     {
                         dossierEtalonParamCpteModifRightType = RightType.Update;
                     }
@@ -768,7 +768,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                 RightType dossierStandardCpteModifRightType = this.DossierStandardParamCpteVisuRightType;
                 if (this.DossierCourant != null && this.DossierCourant.EstEtalon)
                 {
-                    if (this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.ToutesStructures)
+                    if (this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.Domaine)
                     {
                         dossierStandardCpteModifRightType = RightType.Update;
                     }

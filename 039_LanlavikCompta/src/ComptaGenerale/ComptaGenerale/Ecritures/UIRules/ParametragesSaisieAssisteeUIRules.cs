@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
             // A template limited to some folders shows both its own settings and the standard
             // ones; this does not depend on the company branch above.
-            if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier != TypePerimetre.TousLesDossiers)
+            if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier != TypePerimetre.Domaine)
             {
                 dossierEtalonParamCptRightType = RightType.Update;
                 dossierStandardParamCptRightType = RightType.Update;
@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
             // A template covering every folder shows only the standard settings, and its own
             // template right stays NotAccessible.
-            if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier == TypePerimetre.TousLesDossiers)
+            if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier == TypePerimetre.Domaine)
             {
                 dossierStandardParamCptRightType = RightType.Update;
             }
@@ -152,14 +152,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
             // A template limited to some folders creates journal settings at template level; the
             // standard ones are read-only.
-            if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier != TypePerimetre.TousLesDossiers)
+            if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier != TypePerimetre.Domaine)
             {
                 dossierEtalonParamJnlRightType = RightType.Update;
                 dossierStandardParamJnlRightType = RightType.Update;
             }
 
             // A template covering every folder creates journal settings at standard level.
-            if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier == TypePerimetre.TousLesDossiers)
+            if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier == TypePerimetre.Domaine)
             {
                 dossierStandardParamJnlRightType = RightType.Update;
             }

@@ -728,7 +728,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
                             dateFinDeclPrecedente = new DateTime(this.DateFinDeclPrecedente.GetValueOrDefault().Year + 1, 12, 31);
                             break;
                         }
-                        case PeriodiciteTVA.AuRealDesDebits:
+                        case PeriodiciteTVA.Exercice:
                         {
                             BusinessResult<Exercice> exerciceBusinessResult = ExercicesDataProvider
                                 .ChargerExerciceParDate(this.DossierId, this.DateDeclarationPourVisibiliteEstIndependante);

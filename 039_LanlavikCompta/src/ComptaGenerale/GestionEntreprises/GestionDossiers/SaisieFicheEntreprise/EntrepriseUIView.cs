@@ -321,11 +321,11 @@ private void MiseAJourLibelleDossierComptable(Guid? idTitre, string nom, string 
                           e.EntityView.IdAssocieAdresseCorrespondance = (Guid?)listeIdentificationseleccionnees[0];
                     }
                     break;
-                case TypeAdresseCorrespondance.Libre:
+                case TypeAdresseCorrespondance.Autre:
                     ViderAdresseUIView(e.EntityView.AdresseCorrespondance);
                     e.EntityView.IdAssocieAdresseCorrespondance = null;
                     break;
-                case TypeAdresseCorrespondance.AdresseSiege:
+                case TypeAdresseCorrespondance.IdemAdrSiegeSocial:
                     CopieAdresseUIView(Identification.AdresseSiegeSocial, e.EntityView.AdresseCorrespondance);
                     e.EntityView.IdAssocieAdresseCorrespondance = null;
                     break;

@@ -422,7 +422,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 			e.NewEntity.Adresse = new Adresse { Id = System.Guid.NewGuid() };
 			e.NewEntity.AdresseCorrespondance = new Adresse { Id = System.Guid.NewGuid() };
 			e.NewEntity.CoordonneesId = Guid.NewGuid();
-			e.NewEntity.TypeAdresseCorrespondance = Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.Siege;
+			e.NewEntity.TypeAdresseCorrespondance = Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.IdemAdrSiegeSocial;
 			// IsRecordable is set so that the new entity can be saved.
 			e.IsRecordable = true;
 		}
@@ -443,7 +443,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 				EstSiegeSocial = true,
 				Adresse = new Adresse { Pays = "FR" },
 				AdresseCorrespondance = new Adresse { Pays = "FR" },
-				TypeAdresseCorrespondance = Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.Siege,
+				TypeAdresseCorrespondance = Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.IdemAdrSiegeSocial,
 				CoordonneesId = Guid.NewGuid()
 			};
 			return etablissement;
@@ -554,7 +554,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 				switch (this.TypeAdresseCorrespondance)
 				{
 					// Définit comme indisponible
-					case Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.Siege:
+					case Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.IdemAdrSiegeSocial:
 						return RightType.Hidden;
 					// Définit comme lecture seule
 					case Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.Associe:
@@ -662,7 +662,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
                 // The correspondence type is forced to Siege because the headquarters address is
                 // copied into Adresse just below.
-                this.SetValueWithoutEdit(TypeAdresseCorrespondanceProperty, Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.Siege);
+                this.SetValueWithoutEdit(TypeAdresseCorrespondanceProperty, Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.IdemAdrSiegeSocial);
 
                 // The address is copied only when the company has a headquarters address.
                 // Otherwise Adresse keeps whatever it held.
@@ -770,7 +770,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 					this.Email = entrepriseUIView.Identification.Coordonnees.Email;
 					this.SiteWeb = entrepriseUIView.Identification.Coordonnees.SiteWeb;
 					
-					this.TypeAdresseCorrespondance = Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.Siege;
+					this.TypeAdresseCorrespondance = Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.IdemAdrSiegeSocial;
 					
 					if (entrepriseUIView.Identification.AdresseSiegeSocial != null)
 					{

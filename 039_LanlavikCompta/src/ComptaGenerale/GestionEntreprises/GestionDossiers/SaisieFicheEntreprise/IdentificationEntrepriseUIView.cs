@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             // A new record starts with the fiscal domicile as its correspondence type and with its
             // own contact details, which have a new Id.
-            e.NewEntity.TypeAdresseCorrespondance = Parametres.Tiers.TypeAdresseCorrespondance.DomicileFiscal;
+            e.NewEntity.TypeAdresseCorrespondance = Parametres.Tiers.TypeAdresseCorrespondance.Autre;
             e.NewEntity.Coordonnees = new Tiers.Coordonnees() { Id = Guid.NewGuid() };
         }
         private static void EmailProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Tiers.Coordonnees, Tiers.CoordonneesView, string> e)
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         #region EvtTypeAdresseCorrespondance
         private static void TypeAdresseCorrespondanceProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<IdentificationEntrepriseUI, IdentificationEntrepriseUIView, TypeAdresseCorrespondance?> e)
         {
-            if (e.ProposedValue.HasValue && e.ProposedValue.Value == Parametres.Tiers.TypeAdresseCorrespondance.FicheRepresentant)
+            if (e.ProposedValue.HasValue && e.ProposedValue.Value == Parametres.Tiers.TypeAdresseCorrespondance.Associe)
             {
                 var associes = e.EntityView.Module.InstanceFor<AssocieDataProvider>(AssocieDataProvider.Description).ChargerListeAssocie();
 
@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
             switch (newValue)
             {
-                case Parametres.Tiers.TypeAdresseCorrespondance.FicheRepresentant:
+                case Parametres.Tiers.TypeAdresseCorrespondance.Associe:
                     // INC17197466 Recopier l'adresse associée à un SIRET quand le type de correspondance passe à FicheRepresentant.
                     var associeSelectionne = LookupHelper.CreateHelper(e.EntityView.Module);
                     associeSelectionne.KindId = "CO.ComptaGenerale.Associe";
@@ -297,13 +297,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                         e.EntityView.IdAssocieAdresseCorrespondance = liste[0];
                     }
                     break;
-                case Parametres.Tiers.TypeAdresseCorrespondance.AdresseCorrespondance:
+                case Parametres.Tiers.TypeAdresseCorrespondance.IdemAdrSiegeSocial:
                     // Vider les coordonnées de l'adresse de correspondance. (Lié à une adresse connue de la base.)
                     ViderAdresseUIView(e.EntityView.AdresseCorrespondance);
                     // Vider l'Id de l'association si le type de correspondance change.
                     e.EntityView.IdAssocieAdresseCorrespondance = null;
                     break;
-                case Parametres.Tiers.TypeAdresseCorrespondance.DomicileFiscal:
+                case Parametres.Tiers.TypeAdresseCorrespondance.Autre:
                     // Vider l'Id de l'association si le type de correspondance change.
                     e.EntityView.IdAssocieAdresseCorrespondance = null;
                     break;
@@ -395,10 +395,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 // it is hidden, and any other value, including null, makes it read-only.
                 switch (this.TypeAdresseCorrespondance)
                 {
-                    case Parametres.Tiers.TypeAdresseCorrespondance.DomicileFiscal:
+                    case Parametres.Tiers.TypeAdresseCorrespondance.Autre:
                         rightType = RightType.Update;
                         break;
-                    case Parametres.Tiers.TypeAdresseCorrespondance.FicheRepresentant:
+                    case Parametres.Tiers.TypeAdresseCorrespondance.Associe:
                         rightType = RightType.Hidden;
                         break;
                     default:

@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
             if (string.IsNullOrWhiteSpace(e.EntityView.Libelle))
                 e.EntityView.CheckBusinessError(() => e.EntityView.Libelle, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglementForm.SaisieObligatoire", e.EntityView.Libelle);
             // RienDuTout counts as "no payment type chosen" and is rejected like an empty field.
-            if (e.EntityView.TypeReglementId == Lanlavik.CFGIP.General.Reglements.TypeReglement.RienDuTout)
+            if (e.EntityView.TypeReglementId == Lanlavik.CFGIP.General.Reglements.TypeReglement.Aucun)
                 e.EntityView.CheckBusinessError(() => e.EntityView.TypeReglementId, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglementForm.SaisieObligatoire", e.EntityView.TypeReglementId);
             // New entities get false in SetDefaultValues, so this can only fire on a value that
             // was cleared or loaded as null.

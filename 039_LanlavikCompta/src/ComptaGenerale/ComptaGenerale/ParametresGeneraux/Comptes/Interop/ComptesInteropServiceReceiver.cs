@@ -889,28 +889,28 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 {
                     case Lanlavik.CFGIP.General.Reglements.TypeReglement.Aucun:
                         break;
-                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Auto:
+                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Autres:
                         retour = "au";
                         break;
-                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.BOR:
+                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.BilletAOrdre:
                         retour = "bo";
                         break;
-                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.CB:
+                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.CarteBancaire:
                         retour = "cb";
                         break;
-                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.CHQ:
+                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Cheque:
                         retour = "ch";
                         break;
-                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.ESP:
+                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Especes:
                         retour = "es";
                         break;
                     case Lanlavik.CFGIP.General.Reglements.TypeReglement.Prelevement:
                         retour = "pr";
                         break;
-                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Ticket:
+                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Traite:
                         retour = "ta";
                         break;
-                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.VIR:
+                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Virement:
                         retour = "vi";
                         break;
                     default:

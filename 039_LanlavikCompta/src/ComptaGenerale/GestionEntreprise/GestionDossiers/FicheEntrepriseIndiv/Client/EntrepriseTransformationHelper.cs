@@ -1349,7 +1349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 					// The associate link for the correspondence address is kept only for the
 					// AdresseEntrepriseAssocie type; other types leave it unset, although the
 					// correspondence address itself is always copied.
-					if (item.TypeAdresseCorrespondance == TypeAdresseCorrespondance.AdresseEntrepriseAssocie)
+					if (item.TypeAdresseCorrespondance == TypeAdresseCorrespondance.Associe)
 					{
 						etablissement.Description.AssocieAdresseCorrespondanceTiersId = item.IdAssocieAdresseCorrespondance;
 					}

@@ -1477,7 +1477,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
 
             // Filtre.
             var where = WhereQueryHelper.CreateParamConditionWhereClause(DbDescription.DbDescription.CFGIP.VueEntrepriseV2.DomaineId, DbDescription.DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.DomaineId, DbDescription.DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.EstTenuSurTortalia);
-            where = where + string.Format(CultureInfo.InvariantCulture, " AND {0} in ('{1}', '{2}')", DbDescription.DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.TypeComptabiliteClientId.SqlName, TypeComptaClient.ComptaCynebex.GetNumericValue(), TypeComptaClient.ComptaCynebexSynchronisation.GetNumericValue());
+            where = where + string.Format(CultureInfo.InvariantCulture, " AND {0} in ('{1}', '{2}')", DbDescription.DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.TypeComptabiliteClientId.SqlName, TypeComptaClient.CynebexCompta.GetNumericValue(), TypeComptaClient.CynebexCompta.GetNumericValue());
             requete = requete + where;
 
             return requete;

@@ -160,13 +160,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     break;
                 case TypeComptaClient.ModeManager:
                 case TypeComptaClient.SiteCentralCompta:
-                case TypeComptaClient.Vide:
+                case TypeComptaClient.Neant:
                 case TypeComptaClient.Mixte:
                     // These types never go to the platform. They are published to the
                     // collaborative base or to production.
                     res.MergeAll(DonnerTypePublicationHorsPlateforme(dossier, typeComptaClient));
                     break;
-                case TypeComptaClient.Autonome:
+                case TypeComptaClient.TortaliaAutonome:
                     res.MergeAll(DonnerTypePublicationTortaLiaAutonome(dossier));
                     break;
             }

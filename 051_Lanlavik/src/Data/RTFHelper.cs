@@ -34,7 +34,7 @@ namespace Lanlavik.Data
         /// <summary>
         /// Texte brut d'un texte RTF, ses lignes jointes par un espace ; un texte qui n'est pas RTF est rendu tel quel.
         /// </summary>
-        public static string RTFToText(string rtf)
+        public static string RTFToText(this string rtf)
         {
             if (!IsRtf(rtf))
             {

@@ -224,7 +224,7 @@ namespace System
         /// <param name="value">Date a vérifier</param>
         /// <param name="valeur">valeur de la date</param>
         /// <returns>True si date valide</returns>
-        public static bool TryConvertToDateTime(object value, out DateTime valeur)
+        public static bool TryConvertToDateTime(this object value, out DateTime valeur)
         {
             // The value is parsed from ToString() under the current culture. On failure the out
             // value is DateTime.MinValue rather than default.

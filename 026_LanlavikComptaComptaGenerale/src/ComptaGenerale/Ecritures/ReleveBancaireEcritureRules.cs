@@ -645,8 +645,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Bit test: the bank statement module may be combined with other module flags.
                 if (infosComptables.ListeParametreComptaCollaboratif.Any(t =>
-                    (t.TypeModuleComptaCollaboratifId & TypeModuleComptaCollaboratif.ComptaRelevesBancaires)
-                    == TypeModuleComptaCollaboratif.ComptaRelevesBancaires))
+                    (t.TypeModuleComptaCollaboratifId & TypeModuleComptaCollaboratif.QualiBanq)
+                    == TypeModuleComptaCollaboratif.QualiBanq))
                 {
                     if (infosComptables.TypeComptaClientId == TypeComptaClient.IsabaseCollaboratif)
                     {
@@ -681,8 +681,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 && infosComptables.TypeComptaClientId == TypeComptaClient.IsabaseCollaboratif)
             {
                 if (infosComptables.ListeParametreComptaCollaboratif.Any(t =>
-                    (t.TypeModuleComptaCollaboratifId & TypeModuleComptaCollaboratif.ComptaRelevesBancaires)
-                    == TypeModuleComptaCollaboratif.ComptaRelevesBancaires))
+                    (t.TypeModuleComptaCollaboratifId & TypeModuleComptaCollaboratif.QualiBanq)
+                    == TypeModuleComptaCollaboratif.QualiBanq))
                 {
                     var boolResult = fournisseurDonneesSaisieEcriture.ExisteOperationMiseADispoCollaboratif(dossierId, operationReleveBancaireFiltre);
                     result.Merge(boolResult);

@@ -1703,7 +1703,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			resultat.Value = false;
 
 			if (entreprise != null && entreprise.Description != null && entreprise.Description.InformationsComptables != null 
-				&& entreprise.Description.InformationsComptables.TypeComptaClientId == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.Collab)
+				&& entreprise.Description.InformationsComptables.TypeComptaClientId == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.TortaliaCollaboratif)
 			{
 				bool moduleCollaboratifActif = DroitsRules.EstModuleActifSurEntreprise(entreprise, Lanlavik.CFGIP.General.Parametres.Tiers.TypeModuleComptaCollaboratif.Collaboratif);
 				resultat.Value = true;

@@ -1836,7 +1836,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             // and on a dedicated base.
             if (modeFonctionnement.Equals(ModeFonctionnementApplication.CollaborateurSecondaire) && !estModeFAH && !estEtalon)
             {
-                if (typeClientCompta == TypeComptaClient.Collaboratif || typeClientCompta == TypeComptaClient.Secondaire)
+                if (typeClientCompta == TypeComptaClient.TortaliaCollaboratif || typeClientCompta == TypeComptaClient.TortaliaAuxiliaire)
                 {
                     // Le dossier doit être accessible depuis le  poste client
                     if (DossierClientCollaboratifRules.EstDossierAccessibleDepuisCollaboratif(fournisseur.ChargerDossierCollaboratif(dossierId)))
@@ -1874,7 +1874,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 
             //// on vérifie que l'on est dans le contexte Poste prestataire, ou poste collab ou collab web pour la synchro
             if (modeFonctionnement.Equals(ModeFonctionnementApplication.CollaborateurSecondaire)
-                && (typeComptaClient.Equals(TypeComptaClient.Collaboratif) || typeComptaClient.Equals(TypeComptaClient.Secondaire)))
+                && (typeComptaClient.Equals(TypeComptaClient.TortaliaCollaboratif) || typeComptaClient.Equals(TypeComptaClient.TortaliaAuxiliaire)))
             {
                 // brVal is replaced by the dedicated-base result, so its messages are kept and its
                 // value is then overwritten by the accessibility check.
@@ -1925,7 +1925,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             bool estTortaLiaAutonome = false;
 
             if (modeFonctionnement.Equals(ModeFonctionnementApplication.CollaborateurSecondaire)
-                && typeComptaClient.Equals(TypeComptaClient.Autonome))
+                && typeComptaClient.Equals(TypeComptaClient.TortaliaAutonome))
             {
                 estTortaLiaAutonome = true;
             }

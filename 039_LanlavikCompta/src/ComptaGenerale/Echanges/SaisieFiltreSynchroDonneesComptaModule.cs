@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 				// but is not equal to the lone flag, so it counts as another module. A null type
 				// id fails the first test and also counts as another module.
 				if (p.TypeModuleComptaCollaboratifId!= null && ((p.TypeModuleComptaCollaboratifId.Value |
-					  TypeModuleComptaCollaboratif.QualificationBancaire) == TypeModuleComptaCollaboratif.QualificationBancaire
+					  TypeModuleComptaCollaboratif.QualiBanq) == TypeModuleComptaCollaboratif.QualiBanq
 					|| p.TypeModuleComptaCollaboratifId.Value == 0)) continue;
 				qualifierEstDéjàActif = false;
 			}
@@ -376,7 +376,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 			get
 			{
 				if (null == _regltFournisseurTiersVisibilite)
-					_regltFournisseurTiersVisibilite = Transverses.Droits.DroitsRules.EstModuleActifSurEntreprise(_entreprise, TypeModuleComptaCollaboratif.ReglementFournisseur);
+					_regltFournisseurTiersVisibilite = Transverses.Droits.DroitsRules.EstModuleActifSurEntreprise(_entreprise, TypeModuleComptaCollaboratif.RegltFournisseur);
 				return _regltFournisseurTiersVisibilite.Value;
 			}
 			private set

@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Dossiers
         /// <returns>bool</returns>
         private static bool EstEnSaisie(Entreprise entreprise, TypeAccesComptaCollaboratif typeAccesComptaCollaboratif)
         {
-            return DroitsRules.EstModuleActifSurEntreprise(entreprise, TypeModuleComptaCollaboratif.SaisieCollaborative, typeAccesComptaCollaboratif);
+            return DroitsRules.EstModuleActifSurEntreprise(entreprise, TypeModuleComptaCollaboratif.SaisieWeb, typeAccesComptaCollaboratif);
         }
     }
 }

@@ -1052,10 +1052,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             {
                 var listeParametre = infosComptables.ListeParametreComptaCollaboratif;
                 if (!listeParametre.Any(t => t.TypeAccesComptaCollaboratifId == TypeAccesComptaCollaboratif.Aucun
-                                            && (t.TypeModuleComptaCollaboratifId & TypeModuleComptaCollaboratif.Banque) == TypeModuleComptaCollaboratif.Banque))
+                                            && (t.TypeModuleComptaCollaboratifId & TypeModuleComptaCollaboratif.QualiBanq) == TypeModuleComptaCollaboratif.QualiBanq))
                 {
                     if (listeParametre.Any(t => t.TypeAccesComptaCollaboratifId == TypeAccesComptaCollaboratif.Aucun
-                                                && (t.TypeModuleComptaCollaboratifId & TypeModuleComptaCollaboratif.Ventes) == TypeModuleComptaCollaboratif.Ventes)
+                                                && (t.TypeModuleComptaCollaboratifId & TypeModuleComptaCollaboratif.ZCaisse) == TypeModuleComptaCollaboratif.ZCaisse)
                     )
                         estModifiable = false;
                 }

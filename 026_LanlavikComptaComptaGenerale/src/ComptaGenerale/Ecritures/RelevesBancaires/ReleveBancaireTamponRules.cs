@@ -874,7 +874,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         public static bool EstClientAutonome(TypeComptaClient? typeComptaClient)
         {
             // A null client type is never treated as autonomous.
-            return typeComptaClient.HasValue && Equals(TypeComptaClient.Autonome, typeComptaClient.Value);
+            return typeComptaClient.HasValue && Equals(TypeComptaClient.TortaliaAutonome, typeComptaClient.Value);
         }
 
         /// <summary>

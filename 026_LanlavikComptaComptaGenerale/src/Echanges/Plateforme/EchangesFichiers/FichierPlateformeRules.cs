@@ -256,8 +256,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 				res.Merge(result);
 				if (res.IsSuccess && result.Value != null)
 				{
-					res.Value = result.Value.TypeComptaClientId == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.TortaLia
-						|| result.Value.TypeComptaClientId == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.TortaLiaAuxiliaire;
+					res.Value = result.Value.TypeComptaClientId == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.TortaliaCollaboratif
+						|| result.Value.TypeComptaClientId == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.TortaliaAuxiliaire;
 				}
 			}
 			return res;

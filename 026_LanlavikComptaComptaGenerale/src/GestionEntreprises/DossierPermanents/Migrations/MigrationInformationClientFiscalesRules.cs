@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
                 }
                 else
                 {
-                    Entite.Perimetre = PerimetreIntegrationFiscale.Integration;
+                    Entite.Perimetre = PerimetreIntegrationFiscale.FilialeIntegree;
                 }
             }
         }

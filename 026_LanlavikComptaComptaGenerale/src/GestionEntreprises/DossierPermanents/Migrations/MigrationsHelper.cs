@@ -413,20 +413,20 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
                 // matching case or it will be dropped.
                 switch (perimetreIntegrationFiscale)
                 {
-                    case PerimetreIntegrationFiscale.Tva:
-                        return PerimetreIntegrationFiscaleV1.Tva;
-                    case PerimetreIntegrationFiscale.ResultaObjetSocial:
-                        return PerimetreIntegrationFiscaleV1.ResultaObjetSocial;
-                    case PerimetreIntegrationFiscale.AllEntreprisesJumelles:
-                        return PerimetreIntegrationFiscaleV1.AllEntreprisesJumelles;
-                    case PerimetreIntegrationFiscale.ActiviteProfessionnelle:
-                        return PerimetreIntegrationFiscaleV1.ActiviteProfessionnelle;
-                    case PerimetreIntegrationFiscale.ChiffreAffaire:
-                        return PerimetreIntegrationFiscaleV1.ChiffreAffaire;
-                    case PerimetreIntegrationFiscale.Holding:
-                        return PerimetreIntegrationFiscaleV1.Holding;
-                    case PerimetreIntegrationFiscale.ResultatExploitationAvantImpot:
-                        return PerimetreIntegrationFiscaleV1.ResultatExploitationAvantImpot;
+                    case PerimetreIntegrationFiscale.SocieteHorsGroupe:
+                        return PerimetreIntegrationFiscaleV1.SocieteHorsGroupe;
+                    case PerimetreIntegrationFiscale.TeteDeGroupe:
+                        return PerimetreIntegrationFiscaleV1.TeteDeGroupe;
+                    case PerimetreIntegrationFiscale.FilialeIntegree:
+                        return PerimetreIntegrationFiscaleV1.FilialeIntegree;
+                    case PerimetreIntegrationFiscale.SocieteIntermediaire:
+                        return PerimetreIntegrationFiscaleV1.SocieteIntermediaire;
+                    case PerimetreIntegrationFiscale.SocieteMere:
+                        return PerimetreIntegrationFiscaleV1.SocieteMere;
+                    case PerimetreIntegrationFiscale.SocieteEtrangere:
+                        return PerimetreIntegrationFiscaleV1.SocieteEtrangere;
+                    case PerimetreIntegrationFiscale.EntiteMereNonResidente:
+                        return PerimetreIntegrationFiscaleV1.EntiteMereNonResidente;
                 }
             }
             return null;

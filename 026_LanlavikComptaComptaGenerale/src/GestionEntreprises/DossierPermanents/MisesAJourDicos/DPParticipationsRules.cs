@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
         /// <returns>True si le noeud fiscal doit être traitée pour le périmètre, false sinon.</returns>
         public static bool EstTraitementNoeudFiscalNecessaire(PerimetreIntegrationFiscale perimetre)
         {
-            return perimetre == PerimetreIntegrationFiscale.TEG || perimetre == PerimetreIntegrationFiscale.TEGSuivie;
+            return perimetre == PerimetreIntegrationFiscale.TeteDeGroupe;
         }
 
         /// <summary>
@@ -488,7 +488,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
         {
             // Only the tracked-subsidiary perimeter code can match; every other code returns
             // false.
-            if (String.Equals(codePerim, EnumHelper.GetNumericValue(PerimetreIntegrationFiscale.TEGSuivie).ToString()))
+            if (String.Equals(codePerim, EnumHelper.GetNumericValue(PerimetreIntegrationFiscale.TeteDeGroupe).ToString()))
             {
                 //Cas particulier pour gérer si la fiche client du dossier permanent courant n'est pas dans le même périmètre fiscal quand la valeur du noeud fiscal est à filiale intégrée.
                 return participation != null &&  participation.Id == idClient;

@@ -395,11 +395,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                     Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient typeComptaClient = entreprise.Description.InformationsComptables.TypeComptaClientId;
                     string texteInformationDansRapport = string.Empty;
 
-                    if (typeComptaClient == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.Autonome)
+                    if (typeComptaClient == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.TortaliaAutonome)
                     {
                         texteInformationDansRapport = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.ScenarioActualisationExecution.RapportTypeComptaAutonome");
                     }
-                    else if (typeComptaClient == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.LanlaVik)
+                    else if (typeComptaClient == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.CynebexCompta)
                     {
                         texteInformationDansRapport = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.ScenarioActualisationExecution.RapportTypeComptaCyneBex");
                     }

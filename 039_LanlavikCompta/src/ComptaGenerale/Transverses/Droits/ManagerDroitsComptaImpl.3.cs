@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 (entreprise != null &&
                  entreprise.Description != null &&
                  entreprise.Description.InformationsComptables != null &&
-                 (entreprise.Description.InformationsComptables.TypeComptaClientId != CFGIP.General.Parametres.Tiers.TypeComptaClient.EchangeAutonome
+                 (entreprise.Description.InformationsComptables.TypeComptaClientId != CFGIP.General.Parametres.Tiers.TypeComptaClient.CynebexCompta
                  || entreprise.Description.InformationsComptables.TypeCynebexNiveau.GetValueOrDefault() ==
                  CFGIP.General.Parametres.Tiers.TypeCynebexNiveau.BELLATRO)))
             {
@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 sortieComptableOuStandalone = entreprise.Description.InformationsComptables.TypeComptaClientId == CFGIP.General.Parametres.Tiers.TypeComptaClient.SortieComptableAuto ||
                    entreprise.Description.InformationsComptables.TypeComptaClientId == CFGIP.General.Parametres.Tiers.TypeComptaClient.SortieComptableManuel;
                 bellatro0 = entreprise.Description.InformationsComptables.TypeComptaClientId == CFGIP.General.Parametres.Tiers.TypeComptaClient.Bellatro0;
-                cynebex = entreprise.Description.InformationsComptables.TypeComptaClientId == CFGIP.General.Parametres.Tiers.TypeComptaClient.EchangeAutonome &&
+                cynebex = entreprise.Description.InformationsComptables.TypeComptaClientId == CFGIP.General.Parametres.Tiers.TypeComptaClient.CynebexCompta &&
                         (entreprise.Description.InformationsComptables.TypeCynebexNiveau.GetValueOrDefault() == CFGIP.General.Parametres.Tiers.TypeCynebexNiveau.BELLATRO
                             || entreprise.Description.InformationsComptables.TypeCynebexNiveau.GetValueOrDefault() == CFGIP.General.Parametres.Tiers.TypeCynebexNiveau.ISANG);
             }

@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 && (entreprise.Description.InformationsComptables != null)
                 )
             {
-                if (DroitsRules.EstModuleActifSurEntreprise(entreprise, CFGIP.General.Parametres.Tiers.TypeModuleComptaCollaboratif.MenuComptabiliteImportParametrable))
+                if (DroitsRules.EstModuleActifSurEntreprise(entreprise, CFGIP.General.Parametres.Tiers.TypeModuleComptaCollaboratif.InterfaceParam))
                     estComptaCollaboratif = true;
             }
 
@@ -308,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                     estImportAvec = true;
                 }
 
-                if (DroitsRules.EstModuleActifSurEntreprise(entreprise, CFGIP.General.Parametres.Tiers.TypeModuleComptaCollaboratif.MenuComptabiliteImportParametrable))
+                if (DroitsRules.EstModuleActifSurEntreprise(entreprise, CFGIP.General.Parametres.Tiers.TypeModuleComptaCollaboratif.InterfaceParam))
                 {
                     estComptaCollaboratif = true;
                 }
@@ -440,7 +440,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             Compta.ComptaGenerale.Echanges.EchangesCollaboratif.IFournisseurEchangesCollaboratifUI fournisseurEchangesCollaboratifUI = new ComptaGenerale.Echanges.EchangesCollaboratif.FournisseurEchangesCollaboratif();
             // Aucune is used when the company or its accounting information is missing, and it is
             // passed on to the compatibility rule.
-            CFGIP.General.Parametres.Tiers.TypeComptaClient typeComptaClient = CFGIP.General.Parametres.Tiers.TypeComptaClient.Aucune;
+            CFGIP.General.Parametres.Tiers.TypeComptaClient typeComptaClient = CFGIP.General.Parametres.Tiers.TypeComptaClient.Neant;
             if (entreprise?.Description?.InformationsComptables != null)
             {
                 typeComptaClient = entreprise.Description.InformationsComptables.TypeComptaClientId;

@@ -63,7 +63,7 @@ namespace Lanlavik.Runtime.InteropServices.Serialization
         /// <summary>
         /// Désérialise un objet écrit au format SOAP d'interop.
         /// </summary>
-        public static T DeserializeSoap<T>(string serializedValue)
+        public static T DeserializeSoap<T>(this string serializedValue)
         {
             T result;
             SoapFormater.DeserializeString(serializedValue, out result);

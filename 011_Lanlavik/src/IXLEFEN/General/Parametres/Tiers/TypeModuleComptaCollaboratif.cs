@@ -56,7 +56,103 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Analytique
         /// </summary>
         [EnumValueDescription("Analytique", "ANALYTIQUE")]
-        Analytique = 1 << 7
+        Analytique = 1 << 7,
+
+        /// <summary>
+        /// Module Sauvegardes
+        /// </summary>
+        [EnumValueDescription("Sauvegardes", "SAUVEGARDES")]
+        Sauvegardes = 1 << 8,
+
+        /// <summary>
+        /// Module SaisieDesTableauxActivité
+        /// </summary>
+        [EnumValueDescription("SaisieDesTableauxActivité", "SAISIEDESTABLEAUXACTIVITÉ")]
+        SaisieDesTableauxActivité = 1 << 9,
+
+        /// <summary>
+        /// Module PublicationEcritures
+        /// </summary>
+        [EnumValueDescription("PublicationEcritures", "PUBLICATIONECRITURES")]
+        PublicationEcritures = 1 << 10,
+
+        /// <summary>
+        /// Module OutilsExploitation
+        /// </summary>
+        [EnumValueDescription("OutilsExploitation", "OUTILSEXPLOITATION")]
+        OutilsExploitation = 1 << 11,
+
+        /// <summary>
+        /// Module ModuleStandard
+        /// </summary>
+        [EnumValueDescription("ModuleStandard", "MODULESTANDARD")]
+        ModuleStandard = 1 << 12,
+
+        /// <summary>
+        /// Module ModuleMinimum
+        /// </summary>
+        [EnumValueDescription("ModuleMinimum", "MODULEMINIMUM")]
+        ModuleMinimum = 1 << 13,
+
+        /// <summary>
+        /// Module Mobilite
+        /// </summary>
+        [EnumValueDescription("Mobilite", "MOBILITE")]
+        Mobilite = 1 << 14,
+
+        /// <summary>
+        /// Module MenucomptaCollaboratifEcritENVOINDOSSIER
+        /// </summary>
+        [EnumValueDescription("MenucomptaCollaboratifEcritENVOINDOSSIER", "MENUCOMPTACOLLABORATIFECRITENVOINDOSSIER")]
+        MenucomptaCollaboratifEcritENVOINDOSSIER = 1 << 15,
+
+        /// <summary>
+        /// Module MenuComptaCollaboratifEcritAFFAIREDOSSIER
+        /// </summary>
+        [EnumValueDescription("MenuComptaCollaboratifEcritAFFAIREDOSSIER", "MENUCOMPTACOLLABORATIFECRITAFFAIREDOSSIER")]
+        MenuComptaCollaboratifEcritAFFAIREDOSSIER = 1 << 16,
+
+        /// <summary>
+        /// Module MenuCCImportAvecAvanceeCompta
+        /// </summary>
+        [EnumValueDescription("MenuCCImportAvecAvanceeCompta", "MENUCCIMPORTAVECAVANCEECOMPTA")]
+        MenuCCImportAvecAvanceeCompta = 1 << 17,
+
+        /// <summary>
+        /// Module ComptaGenerale
+        /// </summary>
+        [EnumValueDescription("ComptaGenerale", "COMPTAGENERALE")]
+        ComptaGenerale = 1 << 18,
+
+        /// <summary>
+        /// Module CollaboratifComptaReimputation
+        /// </summary>
+        [EnumValueDescription("CollaboratifComptaReimputation", "COLLABORATIFCOMPTAREIMPUTATION")]
+        CollaboratifComptaReimputation = 1 << 19,
+
+        /// <summary>
+        /// Module CollaboratifComptaOdg
+        /// </summary>
+        [EnumValueDescription("CollaboratifComptaOdg", "COLLABORATIFCOMPTAODG")]
+        CollaboratifComptaOdg = 1 << 20,
+
+        /// <summary>
+        /// Module CollaboratifComptaLivresAuxiliaires
+        /// </summary>
+        [EnumValueDescription("CollaboratifComptaLivresAuxiliaires", "COLLABORATIFCOMPTALIVRESAUXILIAIRES")]
+        CollaboratifComptaLivresAuxiliaires = 1 << 21,
+
+        /// <summary>
+        /// Module CollaboratifComptaClients
+        /// </summary>
+        [EnumValueDescription("CollaboratifComptaClients", "COLLABORATIFCOMPTACLIENTS")]
+        CollaboratifComptaClients = 1 << 22,
+
+        /// <summary>
+        /// Module Collaboratif
+        /// </summary>
+        [EnumValueDescription("Collaboratif", "COLLABORATIF")]
+        Collaboratif = 1 << 23
 
     }
 }

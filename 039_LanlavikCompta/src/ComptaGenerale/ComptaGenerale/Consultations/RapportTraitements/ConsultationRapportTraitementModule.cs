@@ -105,7 +105,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 
             // The client cache is only needed, and only loaded, in progiciel mode; in other modes
             // _listeClient stays null for the life of the process.
-            if (ApplicationHelper.ModeFonctionnement == ISModeFonctionCompta.ModeProgiciel)
+            if (ApplicationHelper.ModeFonctionnement == ISModeFonctionCompta.Prestataire)
 			{
 				// Runs once per process and pages through every client, so the first use of the
 				// screen pays for the whole download.
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 				e.EntityView.SetValueWithoutEdit(FiltreConsultationRapportTraitementUIView.ListeTypeTraitementProperty, businessResult.Value);
 			}
 
-			if (ApplicationHelper.ModeFonctionnement == ISModeFonctionCompta.ModeProgiciel)
+			if (ApplicationHelper.ModeFonctionnement == ISModeFonctionCompta.Prestataire)
 			{
 				// Group, site and sector labels and visibility come from the client classification
 				// settings, which only exist in progiciel mode.
@@ -626,7 +626,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 				string sEnvEP;
 				// The help base and page depend on the mode: progiciel and individual
 				// installations point to different sites.
-				if (ApplicationHelper.ModeFonctionnement == ISModeFonctionCompta.ModeProgiciel)
+				if (ApplicationHelper.ModeFonctionnement == ISModeFonctionCompta.Prestataire)
 				{
 					sEnvEP = AideEnLigneRules.ConstruireAdresseVersionnee("EP_Url", "EP_Prest_Signet_envoi_traitement");
 				}
@@ -639,7 +639,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 			else if (treatmentDetailParameters.TreatmentReport.TreatmentType.Id == EnumHelper.GetNumericValue(EnumTreatmentType.ReceptionTransfertReceptionEP))
 			{
 				string sRecEP;
-				if (ApplicationHelper.ModeFonctionnement == ISModeFonctionCompta.ModeProgiciel)
+				if (ApplicationHelper.ModeFonctionnement == ISModeFonctionCompta.Prestataire)
 				{
 					sRecEP = AideEnLigneRules.ConstruireAdresseVersionnee("EP_Url", "EP_Prest_Signet_recevoir_traitement");
 				}

@@ -324,13 +324,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 					resultEntreprise.Value.Description.InformationsComptables.TypeComptaClientId == TypeComptaClient.ComptaClientDflow)
 				{
 					// Any single one of these seven modules is enough.
-					if (DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.CollaboratifComptaSaisie)
+					if (DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.SaisieWeb)
 						|| DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.CollaboratifComptaReimputation)
 						|| DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.CollaboratifComptaOdg)
-						|| DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.CollaboratifComptaRelevesBancaires)
+						|| DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.QualiBanq)
 						|| DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.CollaboratifComptaClients)
 						|| DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.CollaboratifComptaLivresAuxiliaires)
-						|| DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.CollaboratifComptaConsultation))
+						|| DroitsRules.EstModuleActifSurEntreprise(resultEntreprise.Value, TypeModuleComptaCollaboratif.ConsultationWeb))
 					{
 						BusinessResult<ParamCollaboratif> resultatParametrageCollab = ServiceProviderHelper<IParamCollaboratifService>.Instance.ChargerParametrageCollaboratif();
 						resultat.Merge(resultatParametrageCollab);

@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 // A null perimeter and the Maison perimeter both leave the dates read-only. Only
                 // the Filiale and SousFiliale perimeters make them required.
                 if ((IntegrationFiscale.PerimetreIntegrationFiscale != null) &&
-                    (IntegrationFiscale.PerimetreIntegrationFiscale != Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Maison))
+                    (IntegrationFiscale.PerimetreIntegrationFiscale != Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.SocieteMere))
                 {
                     rightType = RightType.Update;
                 }
@@ -413,9 +413,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             // would otherwise propose.
             e.Params.Perimetres = new List<PerimetreIntegrationFiscale>()
             {
-                PerimetreIntegrationFiscale.Maison,
-                PerimetreIntegrationFiscale.Filiale,
-                PerimetreIntegrationFiscale.SousFiliale
+                PerimetreIntegrationFiscale.SocieteMere,
+                PerimetreIntegrationFiscale.FilialeIntegree,
+                PerimetreIntegrationFiscale.SocieteIntermediaire
             };
         }
 

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 // changes.
                 if (IntegrationFiscale.PerimetreIntegrationFiscale != null)
                 {
-                    if (IntegrationFiscale.PerimetreIntegrationFiscale != PerimetreIntegrationFiscale.Rien)
+                    if (IntegrationFiscale.PerimetreIntegrationFiscale != PerimetreIntegrationFiscale.SocieteHorsGroupe)
                     {
                         retour = RightType.Update;
                     }
@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         private void ParticipationJuridiqueUIView_Initialize(object sender, InitializeLookupModuleEventArgs<PerimetreIntegrationFiscaleLookupParams> e)
         {
             // On souhaite afficher que ceux nécessitant une saisie manuelle des participations
-            e.Params.Perimetres = new List<PerimetreIntegrationFiscale>() { PerimetreIntegrationFiscale.Rien, PerimetreIntegrationFiscale.Groupe, PerimetreIntegrationFiscale.IntragroupeHorsGroupe };
+            e.Params.Perimetres = new List<PerimetreIntegrationFiscale>() { PerimetreIntegrationFiscale.SocieteHorsGroupe, PerimetreIntegrationFiscale.TeteDeGroupe, PerimetreIntegrationFiscale.IntragroupeHorsGroupe };
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// </summary>
         private void PerimetreIntegrationFiscaleProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Lanlavik.CFGIP.General.Tiers.IntegrationFiscale, Lanlavik.CFGIP.General.Tiers.IntegrationFiscaleView, System.Nullable<PerimetreIntegrationFiscale>> e)
         {
-            if (e.CurrentValue != null && e.CurrentValue != PerimetreIntegrationFiscale.Rien)
+            if (e.CurrentValue != null && e.CurrentValue != PerimetreIntegrationFiscale.SocieteHorsGroupe)
             {
                 if (PourcentageDetentionDirecte != null && PourcentageVotes != null)
                 {
@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             // This runs when the tax consolidation instance is initialised, so the direct rate is
             // filled even if the perimeter is never edited. DetentionIndirecte is not set here.
-            if (e.EntityView.PerimetreIntegrationFiscale != null && e.EntityView.PerimetreIntegrationFiscale != PerimetreIntegrationFiscale.Rien)
+            if (e.EntityView.PerimetreIntegrationFiscale != null && e.EntityView.PerimetreIntegrationFiscale != PerimetreIntegrationFiscale.SocieteHorsGroupe)
             {
                 if (PourcentageDetentionDirecte != null && PourcentageVotes != null)
                 {

@@ -43,8 +43,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static bool EstPossibleSupprimerDeclarationTVA(DeclarationTVA declarationTVAASupprimer )
         {
             // Etat déclaration est : ouverte ou contrôlée & l'état d'envoi est initial & tous les acomptes éventuels doivent être supprimables
-            if ((declarationTVAASupprimer.EtatDecl == EtatDeclarationTVA.Ouverte || declarationTVAASupprimer.EtatDecl == EtatDeclarationTVA.Controlee) && 
-                declarationTVAASupprimer.EtatEnvoi == EtatEnvoiDeclarationTVA.NonGenere)
+            if ((declarationTVAASupprimer.EtatDecl == EtatDeclarationTVA.OUVERTE || declarationTVAASupprimer.EtatDecl == EtatDeclarationTVA.CONTROLEE) && 
+                declarationTVAASupprimer.EtatEnvoi == EtatEnvoiDeclarationTVA.INITIAL)
             {
                 // Instalments must each be deletable on their own. An empty or missing list does
                 // not block deletion.
@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // A new declaration needs the folder periodicity to be set, and every existing
             // declaration to be closed. An empty list satisfies this.
             if( periodiciteTVADossierPermanent.HasValue &&
-                (listeDeclarationTVAExistantes.Count == 0 || listeDeclarationTVAExistantes.All(d => d.EtatDecl == EtatDeclarationTVA.Cloturee)))
+                (listeDeclarationTVAExistantes.Count == 0 || listeDeclarationTVAExistantes.All(d => d.EtatDecl == EtatDeclarationTVA.CLOTUREE)))
             {
                 return true;
             }
@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static DeclarationTVA ObtenirDeclarationTVACalcule( List<DeclarationTVA> listeDeclarationTVA )
         {
             // Only the first checked declaration is returned. Null means none has been checked.
-            return listeDeclarationTVA.FirstOrDefault(x => x.EtatDecl.Equals(EtatDeclarationTVA.Controlee));
+            return listeDeclarationTVA.FirstOrDefault(x => x.EtatDecl.Equals(EtatDeclarationTVA.CONTROLEE));
         }
 
         /// <summary>
@@ -100,16 +100,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             declarationTVA.Id = Guid.NewGuid();
             declarationTVA.DossierId = dossierId;
 
-            declarationTVA.TypeAssujeti = InformationAssujetissement.Total;
-            declarationTVA.EtatDecl = EtatDeclarationTVA.Ouverte;
-            declarationTVA.EtatEnvoi = EtatEnvoiDeclarationTVA.NonGenere;
+            declarationTVA.TypeAssujeti = InformationAssujetissement.ASSUJETI;
+            declarationTVA.EtatDecl = EtatDeclarationTVA.OUVERTE;
+            declarationTVA.EtatEnvoi = EtatEnvoiDeclarationTVA.INITIAL;
 
             declarationTVA.NoVersApplicationCalcul = DonnerNumeroVersionCompletApplication();
 
             // Only the latest closed declaration by date feeds the derived values below. Open or
             // checked ones are ignored.
             DeclarationTVA derniereDeclarationTVACloturee = listeDeclarationTVAExistantes
-                                                            .Where(d => d.EtatDecl == EtatDeclarationTVA.Cloturee)
+                                                            .Where(d => d.EtatDecl == EtatDeclarationTVA.CLOTUREE)
                                                             .OrderBy(d => d.DateDeclaration).LastOrDefault();
             // This must run before the dates, because it sets EstIndependanteDerniereDecl, which
             // is read just below.
@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // The preference restrictions do not apply to annual or occasional periodicity.
             if (preferencesTva != null && preferencesTva.AutoriserTousModesCalcul == false
-                && periodiciteDeclarationCourante != PeriodiciteTVA.Annuelle && periodiciteDeclarationCourante !=PeriodiciteTVA.Occasionnelle)
+                && periodiciteDeclarationCourante != PeriodiciteTVA.Annuelle && periodiciteDeclarationCourante !=PeriodiciteTVA.Exercice)
             {
                 modesCalculSortie = FiltrerListeModesCalculPreferences(modesCalculSortie, preferencesTva);
             }
@@ -233,20 +233,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     if (modesCalculFiltres.IsNullOrEmpty())
                     {
                         //on applique l'ordre de priorité sur le modes de calcul trouvés initialement : Période > Delta > Manuel
-                        ModeCalculDeclarationTVA modeCalculATrouver = ModeCalculDeclarationTVA.EnvoiCerfa;
-                        if (modesCalculBase.Contains(ModeCalculDeclarationTVA.Periodique))
+                        ModeCalculDeclarationTVA modeCalculATrouver = ModeCalculDeclarationTVA.CERFA;
+                        if (modesCalculBase.Contains(ModeCalculDeclarationTVA.PERIODE))
                         {
-                            modeCalculATrouver = ModeCalculDeclarationTVA.Periodique;
+                            modeCalculATrouver = ModeCalculDeclarationTVA.PERIODE;
                         }
                         else
-                            if (modesCalculBase.Contains(ModeCalculDeclarationTVA.Delta))
+                            if (modesCalculBase.Contains(ModeCalculDeclarationTVA.DELTA))
                         {
-                            modeCalculATrouver = ModeCalculDeclarationTVA.Delta;
+                            modeCalculATrouver = ModeCalculDeclarationTVA.DELTA;
                         }
                         else
-                            if (modesCalculBase.Contains(ModeCalculDeclarationTVA.Manuel))
+                            if (modesCalculBase.Contains(ModeCalculDeclarationTVA.MANUEL))
                         {
-                            modeCalculATrouver = ModeCalculDeclarationTVA.Manuel;
+                            modeCalculATrouver = ModeCalculDeclarationTVA.MANUEL;
                         }
 
                         modesCalculFiltres = new List<ModeCalculDeclarationTVA>() { modeCalculATrouver };                        
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // Only the two cash-basis modes with invoices or entries count as a manual cash
             // calculation.
-            Boolean estCalculEncaisManuel = modeRegulEncaiss == ModeRegulEncais.Manuel || modeRegulEncaiss == ModeRegulEncais.ManuelDefaut;
+            Boolean estCalculEncaisManuel = modeRegulEncaiss == ModeRegulEncais.ENCAISSEMENTS_AVEC_FACTURES || modeRegulEncaiss == ModeRegulEncais.ENCAISSEMENTS_AVEC_ECRITURES;
             if (derniereDeclarationTVACloturee == null)
             {
                 declarationTVA.EstCalculAPartirPtageExistant = false;
@@ -308,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // declaration is on or after it), or when moving from annual to occasional. Otherwise
             // the last declaration's periodicity carries on.
             if (derniereDeclarationTVACloturee == null || !datePeriodiciteTVADossierPermanent.HasValue || derniereDeclarationTVACloturee.DateDeclaration.AddDays(1).IsGreaterThanOrEqualTo(datePeriodiciteTVADossierPermanent.Value)
-                                                               || (derniereDeclarationTVACloturee.Periodicite == PeriodiciteTVA.Annuelle && periodiciteTVADossierPermanent == PeriodiciteTVA.Occasionnelle))
+                                                               || (derniereDeclarationTVACloturee.Periodicite == PeriodiciteTVA.Annuelle && periodiciteTVADossierPermanent == PeriodiciteTVA.Exercice))
             {
                 periodiciteTVA = periodiciteTVADossierPermanent;
             }
@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateDeclaration = dateDeclaration.AddDays(-1);
 
                         break;
-                    case PeriodiciteTVA.Occasionnelle:
+                    case PeriodiciteTVA.Exercice:
                         //Récupérer du dernier exercice de la pile
                         exerciceN = listeExercice.OrderBy(e => e.DtDeb).Last();
 
@@ -475,7 +475,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateDeclaration = dateDeclaration.AddMonths(2);
                         dateDeclaration = dateDeclaration.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.Occasionnelle:
+                    case PeriodiciteTVA.Exercice:
                         DateTime jourSuivantDateDerniereDeclaration = dateDerniereDeclaration.AddDays(1);
                         // This finds the financial year that contains the day after the last
                         // declaration. The declaration ends at the earlier of that year's end and
@@ -608,7 +608,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                             dateDeclaration = dateDeclaration.AddMonths(2);
                             dateDeclaration = dateDeclaration.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.Occasionnelle:
+                    case PeriodiciteTVA.Exercice:
                         // When the last declaration closed a financial year, the next one ends
                         // with the following year. Without a following year, it ends one year
                         // later. When it fell inside a year, it ends at that year's end. If no
@@ -718,7 +718,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateRefTvaAvant = new DateTime(dateDeclarationTVA.Year, dateDeclarationTVA.Month, 1);
                         dateRefTvaAvant = dateRefTvaAvant.AddDays(-1);
                         break;
-                    case PeriodiciteTVA.Occasionnelle:
+                    case PeriodiciteTVA.Exercice:
                         Exercice exercice = listeExercice.Where(e => e.DtDeb.IsLessThanOrEqualTo(dateDeclarationTVA) && e.DtFin.IsGreaterThanOrEqualTo(dateDeclarationTVA)).FirstOrDefault();
                         if (exercice != null)
                         {
@@ -751,18 +751,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <returns></returns>
         public static ModeCalculDeclarationTVA CalculerModeCalcul( List<DeclarationTVA> listeDeclarationTVAExistantes, DeclarationTVA derniereDeclarationTVACloturee)
         {
-            ModeCalculDeclarationTVA modeCalcul = ModeCalculDeclarationTVA.Periodique;
+            ModeCalculDeclarationTVA modeCalcul = ModeCalculDeclarationTVA.PERIODE;
 
             if (derniereDeclarationTVACloturee != null)
             {
                 ModeCalculDeclarationTVA derniereModeCalcul = derniereDeclarationTVACloturee.ModeCalcul;
                 // A leave-mode declaration does not set the mode. The mode comes from the closed
                 // declaration before it, identified by a different date.
-                if (derniereModeCalcul == ModeCalculDeclarationTVA.Conges)
+                if (derniereModeCalcul == ModeCalculDeclarationTVA.CONGE)
                 {
                     // Declarations sharing the last one's date are excluded, so equal dates are
                     // never taken as the one before.
-                    DeclarationTVA declarationTVANMoins1 = listeDeclarationTVAExistantes.Where(d => d.EtatDecl == EtatDeclarationTVA.Cloturee && !(d.DateDeclaration.IsEqualTo(derniereDeclarationTVACloturee.DateDeclaration)))
+                    DeclarationTVA declarationTVANMoins1 = listeDeclarationTVAExistantes.Where(d => d.EtatDecl == EtatDeclarationTVA.CLOTUREE && !(d.DateDeclaration.IsEqualTo(derniereDeclarationTVACloturee.DateDeclaration)))
                                                             .OrderBy(d => d.DateDeclaration).LastOrDefault();
                     if (declarationTVANMoins1 != null)
                     {
@@ -774,15 +774,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // with nothing before it keeps the default PERIODE.
                 switch (derniereModeCalcul)
                 {
-                    case ModeCalculDeclarationTVA.Conges:
+                    case ModeCalculDeclarationTVA.CONGE:
                         break;
-                    case ModeCalculDeclarationTVA.Delta:
-                    case ModeCalculDeclarationTVA.Periodique:
-                    case ModeCalculDeclarationTVA.Manuel:
-                        modeCalcul = ModeCalculDeclarationTVA.Periodique;
+                    case ModeCalculDeclarationTVA.DELTA:
+                    case ModeCalculDeclarationTVA.PERIODE:
+                    case ModeCalculDeclarationTVA.MANUEL:
+                        modeCalcul = ModeCalculDeclarationTVA.PERIODE;
                         break;
-                    case ModeCalculDeclarationTVA.EnvoiCerfa:
-                        modeCalcul = ModeCalculDeclarationTVA.EnvoiCerfa;
+                    case ModeCalculDeclarationTVA.CERFA:
+                        modeCalcul = ModeCalculDeclarationTVA.CERFA;
                         break;
                     default: throw new EnumException(derniereModeCalcul);
                 }
@@ -831,7 +831,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean EstPossibleModifierDeclarationTVA(EtatDeclarationTVA etatDeclarationTVA)
         {
             // Peux modifier la Declaration si elle n'est pas clôturée
-            return etatDeclarationTVA != EtatDeclarationTVA.Cloturee;
+            return etatDeclarationTVA != EtatDeclarationTVA.CLOTUREE;
         }
 
         /// <summary>
@@ -844,9 +844,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // Vérifier si peux modifier l'état de la déclaration
             Boolean aModifie = false;
             // A closed declaration is never reopened. An already open one reports no change.
-            if (declarationTVA.EtatDecl != EtatDeclarationTVA.Ouverte && DeclarationTVARules.EstPossibleModifierDeclarationTVA(declarationTVA.EtatDecl))
+            if (declarationTVA.EtatDecl != EtatDeclarationTVA.OUVERTE && DeclarationTVARules.EstPossibleModifierDeclarationTVA(declarationTVA.EtatDecl))
             {
-                declarationTVA.EtatDecl = EtatDeclarationTVA.Ouverte;
+                declarationTVA.EtatDecl = EtatDeclarationTVA.OUVERTE;
                 aModifie = true;
             }
 
@@ -1177,7 +1177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                             busRes.Value = TVAErrorsCodes.DeclarationTVADateDeclPerioMensuelIncompatible;
                         }
                         break;
-                    case PeriodiciteTVA.Occasionnelle:
+                    case PeriodiciteTVA.Exercice:
                         // Récupérer la dernière déclaration
                         DeclarationTVA derniereDeclaration = listeDeclarationsAnterieures.OrderByDescending(decl => decl.DateDeclaration).FirstOrDefault();
                         DateTime? dateDerniereDeclaration = null;
@@ -1623,7 +1623,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // A previous declaration in a computed mode binds the reference to the value saved
                 // before modification. CERFA or CONGE previous declarations are checked only for
                 // an independent declaration.
-                if (declTvaPrec.ModeCalcul != ModeCalculDeclarationTVA.EnvoiCerfa && declTvaPrec.ModeCalcul != ModeCalculDeclarationTVA.Conges)
+                if (declTvaPrec.ModeCalcul != ModeCalculDeclarationTVA.CERFA && declTvaPrec.ModeCalcul != ModeCalculDeclarationTVA.CONGE)
                 {
                     busRes.Merge(VerifierDateRefEtDateRefAvantModif(nouvDateRef, declEnCours.DateReferenceTVAAvantModif.GetValueOrDefault(), declEnCours.EstIndependanteDerniereDecl, declTvaPrec));
                 }
@@ -1653,7 +1653,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             foreach (var item in listeDeclTVA)
             {
-                if (item.ModeCalcul == ModeCalculDeclarationTVA.EnvoiCerfa || item.ModeCalcul == ModeCalculDeclarationTVA.Conges)
+                if (item.ModeCalcul == ModeCalculDeclarationTVA.CERFA || item.ModeCalcul == ModeCalculDeclarationTVA.CONGE)
                 {
                     // Walking back from the most recent, CERFA and CONGE declarations pass on
                     // their own reference date, so the oldest such one sets the lower bound.
@@ -1723,23 +1723,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             switch (modeCalcul)
             {
-                case ModeCalculDeclarationTVA.Delta:
+                case ModeCalculDeclarationTVA.DELTA:
                     {
                         return EstModeCalculDeltaAutorise(modeCalculDeclarationPrecedente, periodiciteDeclarationCourante, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente, dateDeclarationDeclarationPrecedantLaPrecedente);
                     }
-                case ModeCalculDeclarationTVA.Periodique:
+                case ModeCalculDeclarationTVA.PERIODE:
                     {
                         return EstModeCalculPeriodiqueAutorise(modeCalculDeclarationPrecedente, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente, dateDeclarationDeclarationPrecedantLaPrecedente);
                     }
-                case ModeCalculDeclarationTVA.Conges:
+                case ModeCalculDeclarationTVA.CONGE:
                     {
                         return EstModeCalculCongesAutorise(modeCalculDeclarationPrecedente, periodiciteDeclarationCourante, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente);
                     }
-                case ModeCalculDeclarationTVA.EnvoiCerfa:
+                case ModeCalculDeclarationTVA.CERFA:
                     {
                         return EstModeCalculCerfaAutorise(modeCalculDeclarationPrecedente, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente);
                     }
-                case ModeCalculDeclarationTVA.Manuel:
+                case ModeCalculDeclarationTVA.MANUEL:
                     {
                         return EstModeCalculManuelAutorise(modeCalculDeclarationPrecedente, periodiciteDeclarationCourante, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente, dateDeclarationDeclarationPrecedantLaPrecedente);
                     }
@@ -1760,23 +1760,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.Delta:
-                    case ModeCalculDeclarationTVA.EnvoiCerfa:
+                    case ModeCalculDeclarationTVA.DELTA:
+                    case ModeCalculDeclarationTVA.CERFA:
                     {
                         return true;
                     }
-                    case ModeCalculDeclarationTVA.Conges:
+                    case ModeCalculDeclarationTVA.CONGE:
                     {
                         // After CONGE, the reference date must not pass the declaration before the
                         // leave one. After PERIODE, it must equal the previous declaration date.
                         // After MANUEL, it must be strictly earlier.
                         return dateDeclarationDeclarationPrecedantLaPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThanOrEqualTo(dateDeclarationDeclarationPrecedantLaPrecedente.Value);
                     }
-                    case ModeCalculDeclarationTVA.Periodique:
+                    case ModeCalculDeclarationTVA.PERIODE:
                     {
                         return dateDeclarationDeclarationPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.Value);
                     }
-                    case ModeCalculDeclarationTVA.Manuel:
+                    case ModeCalculDeclarationTVA.MANUEL:
                         return dateDeclarationDeclarationPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThan(dateDeclarationDeclarationPrecedente.Value);
                 }
             }
@@ -1802,17 +1802,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.Delta:
+                    case ModeCalculDeclarationTVA.DELTA:
                         // After DELTA, CERFA requires the reference date to equal the previous
                         // declaration date. A missing date is compared as MinValue.
                         return dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.GetValueOrDefault()); 
-                    case ModeCalculDeclarationTVA.EnvoiCerfa:
+                    case ModeCalculDeclarationTVA.CERFA:
                         return true;
-                    case ModeCalculDeclarationTVA.Conges:
+                    case ModeCalculDeclarationTVA.CONGE:
                         return false;
-                    case ModeCalculDeclarationTVA.Periodique:
+                    case ModeCalculDeclarationTVA.PERIODE:
                         return true;
-                    case ModeCalculDeclarationTVA.Manuel:                    
+                    case ModeCalculDeclarationTVA.MANUEL:                    
                         return false;
                 }
             }
@@ -1833,7 +1833,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // CONGE is only possible for monthly periods, and never for the first declaration.
             if (periodiciteDeclarationCourante == PeriodiciteTVA.Annuelle ||
-                periodiciteDeclarationCourante == PeriodiciteTVA.Occasionnelle ||
+                periodiciteDeclarationCourante == PeriodiciteTVA.Exercice ||
                 periodiciteDeclarationCourante == PeriodiciteTVA.Trimestrielle)
             {
                 return false;
@@ -1848,17 +1848,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.Delta:
+                    case ModeCalculDeclarationTVA.DELTA:
                         return true;
-                    case ModeCalculDeclarationTVA.EnvoiCerfa:
+                    case ModeCalculDeclarationTVA.CERFA:
                         return false;
-                    case ModeCalculDeclarationTVA.Conges:
+                    case ModeCalculDeclarationTVA.CONGE:
                         return false;
-                    case ModeCalculDeclarationTVA.Periodique:
+                    case ModeCalculDeclarationTVA.PERIODE:
                         // After PERIODE or MANUEL, the previous declaration date is read with
                         // .Value, so callers must pass it whenever there is a previous mode.
                         return dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.Value);
-                    case ModeCalculDeclarationTVA.Manuel:
+                    case ModeCalculDeclarationTVA.MANUEL:
                         return dateReferenceTVADeclarationCourante.IsLessThan(dateDeclarationDeclarationPrecedente.Value);
                 }
             }
@@ -1886,17 +1886,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.Delta:
+                    case ModeCalculDeclarationTVA.DELTA:
                         // After DELTA, PERIODE requires the reference not to be later than the
                         // previous declaration. After PERIODE, they must be equal.
                         return dateDeclarationDeclarationPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThanOrEqualTo(dateDeclarationDeclarationPrecedente.Value);
-                    case ModeCalculDeclarationTVA.EnvoiCerfa:
+                    case ModeCalculDeclarationTVA.CERFA:
                         return true;
-                    case ModeCalculDeclarationTVA.Conges:
+                    case ModeCalculDeclarationTVA.CONGE:
                         return dateDeclarationDeclarationPrecedantLaPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThanOrEqualTo(dateDeclarationDeclarationPrecedantLaPrecedente.Value);
-                    case ModeCalculDeclarationTVA.Periodique:
+                    case ModeCalculDeclarationTVA.PERIODE:
                         return dateDeclarationDeclarationPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.Value);
-                    case ModeCalculDeclarationTVA.Manuel:
+                    case ModeCalculDeclarationTVA.MANUEL:
                         return true;
                 }
             }
@@ -1916,7 +1916,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                                 DateTime dateReferenceTVADeclarationCourante, DateTime? dateDeclarationDeclarationPrecedente, DateTime? dateDeclarationDeclarationPrecedantLaPrecedente)
         {
             // Le mode delta n'est pas autorisé pour les périodicités annuelle et occasionnelle
-            if (periodiciteDeclarationCourante == PeriodiciteTVA.Annuelle || periodiciteDeclarationCourante == PeriodiciteTVA.Occasionnelle)
+            if (periodiciteDeclarationCourante == PeriodiciteTVA.Annuelle || periodiciteDeclarationCourante == PeriodiciteTVA.Exercice)
             {
                 return false;
             }
@@ -1931,15 +1931,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch(modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.Delta:
+                    case ModeCalculDeclarationTVA.DELTA:
                         return true;
-                    case ModeCalculDeclarationTVA.EnvoiCerfa:
+                    case ModeCalculDeclarationTVA.CERFA:
                         return true;
-                    case ModeCalculDeclarationTVA.Conges:
+                    case ModeCalculDeclarationTVA.CONGE:
                         return dateDeclarationDeclarationPrecedantLaPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThanOrEqualTo(dateDeclarationDeclarationPrecedantLaPrecedente.Value);
-                    case ModeCalculDeclarationTVA.Periodique:
+                    case ModeCalculDeclarationTVA.PERIODE:
                         return dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.Value);
-                    case ModeCalculDeclarationTVA.Manuel:
+                    case ModeCalculDeclarationTVA.MANUEL:
                         return dateReferenceTVADeclarationCourante.IsLessThan(dateDeclarationDeclarationPrecedente.Value);
                 }
             }
@@ -1996,7 +1996,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                                         PeriodiciteTVA periodiciteTVADossierPermanent, DateTime? datePeriodiciteTVADossierPermanent)
         {
             // Periodicité différente de la périodicité du dossier et date périodicité TVA inférieur à la date de déclaration TVA
-            return ((periodiciteTVA != periodiciteTVADossierPermanent) && datePeriodiciteTVADossierPermanent.HasValue && datePeriodiciteTVADossierPermanent.Value.IsLessThan(dateDeclarationTVA) && (etatDeclarationTVA != EtatDeclarationTVA.Cloturee));
+            return ((periodiciteTVA != periodiciteTVADossierPermanent) && datePeriodiciteTVADossierPermanent.HasValue && datePeriodiciteTVADossierPermanent.Value.IsLessThan(dateDeclarationTVA) && (etatDeclarationTVA != EtatDeclarationTVA.CLOTUREE));
         }
 
         /// <summary>
@@ -2012,7 +2012,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean EstNecessaireViderFormulaireTVA(FormulaireTVA formulaireTVA, PeriodiciteTVA periodiciteTVA, EtatDeclarationTVA etatDeclarationTVA, String typeDossierCode, DateTime dateDeclaration)
         {
             // A closed declaration keeps its form even when the form no longer matches.
-            return (formulaireTVA != null && !EstFormulaireCompatibleAvecDeclaration(formulaireTVA, periodiciteTVA, typeDossierCode, dateDeclaration) && (etatDeclarationTVA != EtatDeclarationTVA.Cloturee));
+            return (formulaireTVA != null && !EstFormulaireCompatibleAvecDeclaration(formulaireTVA, periodiciteTVA, typeDossierCode, dateDeclaration) && (etatDeclarationTVA != EtatDeclarationTVA.CLOTUREE));
         }
 
         /// <summary>
@@ -2023,7 +2023,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <returns></returns>
         public static Boolean EstDossierComporteUneTVAFaitGenerateurEncaissement(List<TVA> listeTVADossier)
         {
-            TVA tvaTrouve = listeTVADossier.Find(tva => tva.FaitGenerateurTVA.GetValueOrDefault() == FaitGenerateurTVA.Encaissement);
+            TVA tvaTrouve = listeTVADossier.Find(tva => tva.FaitGenerateurTVA.GetValueOrDefault() == FaitGenerateurTVA.ENCAISSEMENT);
 
             return tvaTrouve != null;
         }
@@ -2120,8 +2120,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // Only instalments not yet filed, and with any refund not filed either, are
                 // listed. The result is null when there are no instalments.
-                listeAcompteASupprimer = declarationTVA.ListeAcompte.Where(x => x.EtatDepotDGFIP.Equals(EtatEnvoiDeclarationTVA.NonGenere) 
-                                                                                &&  (!x.EtatDepotRembDGFIP.HasValue || (x.EtatDepotRembDGFIP.Equals(EtatEnvoiDeclarationTVA.NonGenere)) )).Select(x => x.Id).ToList();
+                listeAcompteASupprimer = declarationTVA.ListeAcompte.Where(x => x.EtatDepotDGFIP.Equals(EtatEnvoiDeclarationTVA.INITIAL) 
+                                                                                &&  (!x.EtatDepotRembDGFIP.HasValue || (x.EtatDepotRembDGFIP.Equals(EtatEnvoiDeclarationTVA.INITIAL)) )).Select(x => x.Id).ToList();
             }
             return listeAcompteASupprimer;
         }
@@ -2136,7 +2136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean VerifierNiveauChargementDeclTVA(DeclarationTVA declarationTVA, NiveauContenuDeclarationTVA niveauContenuDeclarationTVA)
         {
             //vérifie que la valeur passée en paramètre niveauContenuDeclarationTVA est bien un niveau existant
-            if (niveauContenuDeclarationTVA != (niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.Tout))
+            if (niveauContenuDeclarationTVA != (niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.TOUS))
             {
                 throw new NotImplementedException("Niveau de contenu de déclaration TVA inconnu");
             }
@@ -2145,25 +2145,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // Each flag narrows the result in turn, so the result is true only if every requested
             // part is present.
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DeclarationTVA) == NiveauContenuDeclarationTVA.DeclarationTVA)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.SANS_SYNTHESE) == NiveauContenuDeclarationTVA.SANS_SYNTHESE)
             {
                 estConforme = (declarationTVA != null);
             }
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.Acomptes) == NiveauContenuDeclarationTVA.Acomptes)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.LISTE_ACOMPTES) == NiveauContenuDeclarationTVA.LISTE_ACOMPTES)
             {
                 estConforme = estConforme && (declarationTVA.ListeAcompte != null);
             }
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DeclarationTVACode) == NiveauContenuDeclarationTVA.DeclarationTVACode)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DECLTVACODE) == NiveauContenuDeclarationTVA.DECLTVACODE)
             {
                 estConforme = estConforme && (declarationTVA.ListeTVACode != null);
             }
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DeclarationTVASynthese) == NiveauContenuDeclarationTVA.DeclarationTVASynthese)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DECLTVASYNTHESE) == NiveauContenuDeclarationTVA.DECLTVASYNTHESE)
             {
                 // An empty code list counts as loaded. Otherwise at least one code must carry its
                 // summary list.
                 estConforme = estConforme && ((declarationTVA.ListeTVACode != null) && ((declarationTVA.ListeTVACode.Count == 0) || declarationTVA.ListeTVACode.Any(i => i.ListeTVASynthese != null)));
             }
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DeclarationTVASynthese) == NiveauContenuDeclarationTVA.DeclarationTVASynthese)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.RESULTATS_CALCULS_DECLARATION) == NiveauContenuDeclarationTVA.RESULTATS_CALCULS_DECLARATION)
             {
                 // Calculation results count as loaded when any one of these totals has a value.
                 estConforme = estConforme && ((((((declarationTVA.MontantADecaisser.HasValue) ||
@@ -2511,7 +2511,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         dateLimite = dateLimite.AddDays(1);
                     }
                     break;
-                case PeriodiciteTVA.Occasionnelle:
+                case PeriodiciteTVA.Exercice:
                     switch (typeDossier)
                     {
                         case TypeDossier.DIRECT_REEL_NORMAL:
@@ -2724,24 +2724,24 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // the miscellaneous charges account.
             if (soldeEcr > 0)
             {
-                String compteTVA = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.MvtProduitDivGestion);
+                String compteTVA = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.BASCULE_AU_PASSIF);
                 // Le montant du mouvement est toujours positif
-                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.MvtProduitDivGestion, dossierId, exerciceId, tailleNoCompte, compteTVA);
+                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.BASCULE_AU_PASSIF, dossierId, exerciceId, tailleNoCompte, compteTVA);
                 busInfoRes.Merge(busResCompte);
                 if (busInfoRes.IsSuccess)
                 {
-                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, soldeEcr, EnumMouvementOdTVA.MvtProduitDivGestion, busResCompte.Value));
+                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, soldeEcr, EnumMouvementOdTVA.BASCULE_AU_PASSIF, busResCompte.Value));
                 }
             }
             else if (soldeEcr < 0)
             {
                 // Le montant du mouvement est toujours positif
-                String compteVTA = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.MvtChargeDivGestion);
-                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.MvtChargeDivGestion, dossierId, exerciceId, tailleNoCompte, compteVTA);
+                String compteVTA = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.BASCULE_ANALYTIQUE);
+                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.BASCULE_ANALYTIQUE, dossierId, exerciceId, tailleNoCompte, compteVTA);
                 busInfoRes.Merge(busResCompte);
                 if (busInfoRes.IsSuccess)
                 {
-                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, soldeEcr * -1, EnumMouvementOdTVA.MvtChargeDivGestion, busResCompte.Value));
+                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, soldeEcr * -1, EnumMouvementOdTVA.BASCULE_ANALYTIQUE, busResCompte.Value));
                 }
             }
 
@@ -2771,8 +2771,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // These three natures are excluded from the loop. The two balancing ones are
                 // posted after everything else, and the amount to pay is posted below with
                 // deferred instalments added in.
-                if ((!natureMouvement.Equals(EnumMouvementOdTVA.MvtChargeDivGestion)) && (!natureMouvement.Equals(EnumMouvementOdTVA.MvtProduitDivGestion)) &&
-                     (!natureMouvement.Equals(EnumMouvementOdTVA.MvtTVAaDecaisser)))
+                if ((!natureMouvement.Equals(EnumMouvementOdTVA.BASCULE_ANALYTIQUE)) && (!natureMouvement.Equals(EnumMouvementOdTVA.BASCULE_AU_PASSIF)) &&
+                     (!natureMouvement.Equals(EnumMouvementOdTVA.CREDIT_A_DECAISSER)))
                 {
                     // Déterminer la valeur du montant sur la donnée paramétrée
                     Decimal mtDpEncours = DonnerValeurDonneeParametree(listeDP, DonnerNomValeurDonneeParametree(natureMouvement, formulaireTVA));
@@ -2781,7 +2781,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     if (!mtDpEncours.Equals(0.0m))
                     {
                         // Si les mouvements d'acomptes ne sont pas à générer, le montant des acomptes est reporté sur le mouvement de TVA à décaisser
-                        if (natureMouvement.Equals(EnumMouvementOdTVA.MvtAcompteTVA) && !(prefTVA.GenMvtAcompte ?? false))
+                        if (natureMouvement.Equals(EnumMouvementOdTVA.ACOMPTES) && !(prefTVA.GenMvtAcompte ?? false))
                         {
                             mtAcomptesNonGeneres = mtDpEncours;
                             continue;
@@ -2807,21 +2807,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             }
 
             // Déterminer la valeur du montant TVA à décaisser sur la donnée paramétrée
-            Decimal mtDP = DonnerValeurDonneeParametree(listeDP, DonnerNomValeurDonneeParametree(EnumMouvementOdTVA.MvtTVAaDecaisser, formulaireTVA));
+            Decimal mtDP = DonnerValeurDonneeParametree(listeDP, DonnerNomValeurDonneeParametree(EnumMouvementOdTVA.CREDIT_A_DECAISSER, formulaireTVA));
 
             // Si montant dp != 0 ou montant des acomptes non générés != 0 alors affecter des mouvements pour le montant TVA à décaisser
             if (!mtDP.Equals(0.0m) || (!mtAcomptesNonGeneres.Equals(0.0m)))
             {
                 // Obtenir le compte comptable dans les prefTVA
-                String compteTva = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.MvtTVAaDecaisser);
+                String compteTva = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.CREDIT_A_DECAISSER);
 
                 // Vérifier que le compte n'est pas null
-                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.MvtTVAaDecaisser, declTVA.DossierId, exerciceId, tailleNoCompte, compteTva);
+                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.CREDIT_A_DECAISSER, declTVA.DossierId, exerciceId, tailleNoCompte, compteTva);
                 busInfoRes.Merge(busResCompte);
                 if (busInfoRes.IsSuccess)
                 {
                     // Generer le montant TVA decaisser selon montant TVA + montant des acomptes non générés
-                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, mtAcomptesNonGeneres + mtDP, EnumMouvementOdTVA.MvtTVAaDecaisser, busResCompte.Value, listeDP));
+                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, mtAcomptesNonGeneres + mtDP, EnumMouvementOdTVA.CREDIT_A_DECAISSER, busResCompte.Value, listeDP));
                 }
             }
 
@@ -3006,49 +3006,49 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             String nomDonnee = String.Empty;
             switch (natureMouvement)
             {
-                case EnumMouvementOdTVA.MvtCreditTVAAnterieur:
+                case EnumMouvementOdTVA.CREDIT_A_REPORTER:
                     nomDonnee = formulaireTVA.DonneeMtCreditTvaAnterieur;
                     break;
-                case EnumMouvementOdTVA.MvtCreditTVAaReporter:
+                case EnumMouvementOdTVA.CREDIT_A_RECUPERER:
                     nomDonnee = DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD, DonneesParametreesTVARules.CstCodeClasseTVADeclaration, DonneesParametreesTVARules.CstCodeDonneeMtCreditReporte, DonneesParametreesTVARules.CstCodeAssociationTVARbt);
                     break;
-                case EnumMouvementOdTVA.MvtTVAaRembourser:
+                case EnumMouvementOdTVA.CREDIT_A_REMBOURSER:
                     nomDonnee = formulaireTVA.DonneeMtRemboursement;
                     break;
-                case EnumMouvementOdTVA.MvtTVAaDecaisser:
+                case EnumMouvementOdTVA.CREDIT_A_DECAISSER:
                     nomDonnee = DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD, DonneesParametreesTVARules.CstCodeClasseTVADeclaration, DonneesParametreesTVARules.CstCodeDonneeMtTotalAPayer, DonneesParametreesTVARules.CstCodeAssociationTVAPayee);
                     break;
-                case EnumMouvementOdTVA.MvtAcompteTVA:
+                case EnumMouvementOdTVA.ACOMPTES:
                     nomDonnee = formulaireTVA.DonneeMtAcomptes;
                     break;
-                case EnumMouvementOdTVA.MvtTVAAntDeduite:
+                case EnumMouvementOdTVA.TVA_DEDUCTIBLE:
                     nomDonnee = formulaireTVA.DonneeTVAAntDeduite;
                     break;
-                case EnumMouvementOdTVA.MvtMtSommeAjout:
+                case EnumMouvementOdTVA.SUPPLEMENT_OU_REMB:
                     nomDonnee = formulaireTVA.DonneeMtSommeAjout;
                     break;
-                case EnumMouvementOdTVA.MvtMtTVAAutreDeduire:
+                case EnumMouvementOdTVA.REMBOURSEMENT_RETENU:
                     nomDonnee = formulaireTVA.DonneeMtTVAAutreDeduire;
                     break;
-                case EnumMouvementOdTVA.MvtSommeAImputer:
+                case EnumMouvementOdTVA.DERNIER_VERSEMENT:
                     nomDonnee = formulaireTVA.DonneeSommeAImputer;
                     break;
-                case EnumMouvementOdTVA.MvtRembtProvisionnel:
+                case EnumMouvementOdTVA.REMBT_PROVISIONNEL:
                     nomDonnee = formulaireTVA.DonneeRembtProvisionnel;
                     break;
-                case EnumMouvementOdTVA.MvtTaxeADAR:
+                case EnumMouvementOdTVA.CHARGE_ADAR:
                     nomDonnee = formulaireTVA.DonneeTaxeADAR;
                     break;
-                case EnumMouvementOdTVA.MvtAutresTaxesAssimilees:
+                case EnumMouvementOdTVA.TAXES_ASSIMILEES:
                     nomDonnee = formulaireTVA.DonneeAutresTaxesAssimilees;
                     break;
-                case EnumMouvementOdTVA.MvtCreditTVAAReporterAcpte:
+                case EnumMouvementOdTVA.CREDIT_IMPUTE_SUR_ACOMPTES:
                     nomDonnee = DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD, DonneesParametreesTVARules.CstCodeClasseTVADeclaration, DonneesParametreesTVARules.CstCodeDonneeMtCreditImputeAcpte, DonneesParametreesTVARules.CstCodeAssociationTVARbt);
                     break;
-                case EnumMouvementOdTVA.MvtCreditTVAExcedentsAcomptes:
+                case EnumMouvementOdTVA.EXCEDENTS_ACOMPTES:
                     nomDonnee = formulaireTVA.DonneeExcedentsAcomptes;
                     break;
-                case EnumMouvementOdTVA.MvtTVAADecaisserBtoC:
+                case EnumMouvementOdTVA.MONTANT_TVA_COLLECTEE_BTOC:
                     nomDonnee = formulaireTVA.DonneeMontantTVABtoC;
                     break;
             }
@@ -3069,25 +3069,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             String compte = String.Empty;
             switch (mvtOdTVA)
             {
-                case EnumMouvementOdTVA.MvtAcompteTVA:
+                case EnumMouvementOdTVA.ACOMPTES:
                     compte = prefTVA.CptAcompteTVA;
                     break;
-                case EnumMouvementOdTVA.MvtTVAAntDeduite:
+                case EnumMouvementOdTVA.TVA_DEDUCTIBLE:
                     compte = prefTVA.CptTVAAntDeduite;
                     break;
-                case EnumMouvementOdTVA.MvtMtSommeAjout:
+                case EnumMouvementOdTVA.SUPPLEMENT_OU_REMB:
                     compte = prefTVA.CptSommeAjout;
                     break;
-                case EnumMouvementOdTVA.MvtMtTVAAutreDeduire:
+                case EnumMouvementOdTVA.REMBOURSEMENT_RETENU:
                     compte = prefTVA.CptTVAAutrededuire;
                     break;
-                case EnumMouvementOdTVA.MvtSommeAImputer:
+                case EnumMouvementOdTVA.DERNIER_VERSEMENT:
                     compte = prefTVA.CptSommeAImputer;
                     break;
-                case EnumMouvementOdTVA.MvtRembtProvisionnel:
+                case EnumMouvementOdTVA.REMBT_PROVISIONNEL:
                     compte = prefTVA.CptRembtProvisionnel;
                     break;
-                case EnumMouvementOdTVA.MvtTaxeADAR:
+                case EnumMouvementOdTVA.CHARGE_ADAR:
                     // The ADAR charge uses a separate account for annual declarations. A missing
                     // periodicity falls back to the non-annual account.
                     if(periodicite != null && periodicite.Value.Equals(PeriodiciteTVA.Annuelle))
@@ -3100,29 +3100,29 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     }                 
                  
                     break;
-                case EnumMouvementOdTVA.MvtAutresTaxesAssimilees:
+                case EnumMouvementOdTVA.TAXES_ASSIMILEES:
                     compte = prefTVA.CptAutresTaxesAssimilees;
                     break;
-                case EnumMouvementOdTVA.MvtTVAaDecaisser:
+                case EnumMouvementOdTVA.CREDIT_A_DECAISSER:
                     compte = prefTVA.CptTVAADecaisser;
                     break;
-                case EnumMouvementOdTVA.MvtCreditTVAAnterieur:
+                case EnumMouvementOdTVA.CREDIT_A_REPORTER:
                 // All credit carry-forward kinds share one account.
-                case EnumMouvementOdTVA.MvtCreditTVAaReporter:
-                case EnumMouvementOdTVA.MvtCreditTVAAReporterAcpte:
-                case EnumMouvementOdTVA.MvtCreditTVAExcedentsAcomptes:
+                case EnumMouvementOdTVA.CREDIT_A_RECUPERER:
+                case EnumMouvementOdTVA.CREDIT_IMPUTE_SUR_ACOMPTES:
+                case EnumMouvementOdTVA.EXCEDENTS_ACOMPTES:
                     compte = prefTVA.CptCreditTVAAReporter;
                     break;
-                case EnumMouvementOdTVA.MvtTVAaRembourser:
+                case EnumMouvementOdTVA.CREDIT_A_REMBOURSER:
                     compte = prefTVA.CptCreditTVAARembourser;
                     break;
-                case EnumMouvementOdTVA.MvtChargeDivGestion:
+                case EnumMouvementOdTVA.BASCULE_ANALYTIQUE:
                     compte = prefTVA.CptChargeDiversGestion;
                     break;
-                case EnumMouvementOdTVA.MvtProduitDivGestion:
+                case EnumMouvementOdTVA.BASCULE_AU_PASSIF:
                     compte = prefTVA.CptProduitDiversGestion;
                     break;
-                case EnumMouvementOdTVA.MvtTVAADecaisserBtoC:
+                case EnumMouvementOdTVA.MONTANT_TVA_COLLECTEE_BTOC:
                     compte = prefTVA.CptTVAADecaisserBtoC;
                     break;
             }
@@ -3150,25 +3150,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // The side depends only on the nature. A nature not listed here keeps DEBIT.
             switch (mvtOdTVA)
             {
-                case EnumMouvementOdTVA.MvtCreditTVAAnterieur:
-                case EnumMouvementOdTVA.MvtTVAaDecaisser:
-                case EnumMouvementOdTVA.MvtAcompteTVA:
-                case EnumMouvementOdTVA.MvtProduitDivGestion:
-                case EnumMouvementOdTVA.MvtMtTVAAutreDeduire:
-                case EnumMouvementOdTVA.MvtSommeAImputer:
-                case EnumMouvementOdTVA.MvtCreditTVAExcedentsAcomptes:
-                case EnumMouvementOdTVA.MvtTVAADecaisserBtoC:
+                case EnumMouvementOdTVA.CREDIT_A_REPORTER:
+                case EnumMouvementOdTVA.CREDIT_A_DECAISSER:
+                case EnumMouvementOdTVA.ACOMPTES:
+                case EnumMouvementOdTVA.BASCULE_AU_PASSIF:
+                case EnumMouvementOdTVA.REMBOURSEMENT_RETENU:
+                case EnumMouvementOdTVA.DERNIER_VERSEMENT:
+                case EnumMouvementOdTVA.EXCEDENTS_ACOMPTES:
+                case EnumMouvementOdTVA.MONTANT_TVA_COLLECTEE_BTOC:
                     sens = SensMontant.Credit;
                     break;
-                case EnumMouvementOdTVA.MvtCreditTVAaReporter:
-                case EnumMouvementOdTVA.MvtTVAaRembourser:
-                case EnumMouvementOdTVA.MvtChargeDivGestion:
-                case EnumMouvementOdTVA.MvtTVAAntDeduite:
-                case EnumMouvementOdTVA.MvtMtSommeAjout:
-                case EnumMouvementOdTVA.MvtRembtProvisionnel:
-                case EnumMouvementOdTVA.MvtTaxeADAR:
-                case EnumMouvementOdTVA.MvtAutresTaxesAssimilees:
-                case EnumMouvementOdTVA.MvtCreditTVAAReporterAcpte:
+                case EnumMouvementOdTVA.CREDIT_A_RECUPERER:
+                case EnumMouvementOdTVA.CREDIT_A_REMBOURSER:
+                case EnumMouvementOdTVA.BASCULE_ANALYTIQUE:
+                case EnumMouvementOdTVA.TVA_DEDUCTIBLE:
+                case EnumMouvementOdTVA.SUPPLEMENT_OU_REMB:
+                case EnumMouvementOdTVA.REMBT_PROVISIONNEL:
+                case EnumMouvementOdTVA.CHARGE_ADAR:
+                case EnumMouvementOdTVA.TAXES_ASSIMILEES:
+                case EnumMouvementOdTVA.CREDIT_IMPUTE_SUR_ACOMPTES:
                     sens = SensMontant.Debit;
                     break;
                 
@@ -3193,7 +3193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         mvt.MvtInfosSaisie.Libelle = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVAForm.Lib" + Enum.GetName(typeof(EnumMouvementOdTVA), mvtOdTVA));
                         // When the balance still to pay is zero, the amount to pay is given the
                         // tax-to-pay label instead.
-                        if(mvtOdTVA.Equals(EnumMouvementOdTVA.MvtTVAaDecaisser) && DonnerValeurDonneeParametree(listeDP,DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD,DonneesParametreesTVARules.CstCodeClasseTVADeclaration,DonneesParametreesTVARules.CstCodeDonneeMtSoldeAPayer, DonneesParametreesTVARules.CstCodeAssociationTVAPayee)).Equals(0.0m))
+                        if(mvtOdTVA.Equals(EnumMouvementOdTVA.CREDIT_A_DECAISSER) && DonnerValeurDonneeParametree(listeDP,DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD,DonneesParametreesTVARules.CstCodeClasseTVADeclaration,DonneesParametreesTVARules.CstCodeDonneeMtSoldeAPayer, DonneesParametreesTVARules.CstCodeAssociationTVAPayee)).Equals(0.0m))
                         {
                             mvt.MvtInfosSaisie.Libelle = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVAForm.LibMvtTaxeADecaisser");
                         }
@@ -3224,7 +3224,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // The account is loaded or created by number. A failed or null result becomes a
                 // creation error.
-                BusinessResult<Compte> busInfoCpt = fournisseur.ChargerCreerCompteParNumero(dossierId, exerciceId, compte, NiveauContenuCompte.Base, tailleNoCompte);
+                BusinessResult<Compte> busInfoCpt = fournisseur.ChargerCreerCompteParNumero(dossierId, exerciceId, compte, NiveauContenuCompte.Minimale, tailleNoCompte);
                 bus.Merge(busInfoCpt);                                                  // S'assurer que le résultat du fouurnisseur est bon
                 if (bus.IsSuccess && busInfoCpt.Value != null)
                 {
@@ -3404,8 +3404,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean EstDeclarationRequalifiable(DeclarationTVA declaration)
         {
             // Only checked declarations in DELTA or PERIODE mode can be requalified.
-            return (declaration != null && declaration.EtatDecl == EtatDeclarationTVA.Controlee
-                && (declaration.ModeCalcul == ModeCalculDeclarationTVA.Delta || declaration.ModeCalcul == ModeCalculDeclarationTVA.Periodique));
+            return (declaration != null && declaration.EtatDecl == EtatDeclarationTVA.CONTROLEE
+                && (declaration.ModeCalcul == ModeCalculDeclarationTVA.DELTA || declaration.ModeCalcul == ModeCalculDeclarationTVA.PERIODE));
         }
 
         /// <summary>
@@ -3480,8 +3480,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean EstPossibleControlerTVA(EtatDeclarationTVA etatDecl, ModeCalculDeclarationTVA modeCalcul)
         {
             // Only open declarations in DELTA or PERIODE mode can be checked.
-            return (etatDecl == EtatDeclarationTVA.Ouverte)
-                   && ((modeCalcul == ModeCalculDeclarationTVA.Delta) || (modeCalcul == ModeCalculDeclarationTVA.Periodique));
+            return (etatDecl == EtatDeclarationTVA.OUVERTE)
+                   && ((modeCalcul == ModeCalculDeclarationTVA.DELTA) || (modeCalcul == ModeCalculDeclarationTVA.PERIODE));
         }
 
         /// <summary>

@@ -889,7 +889,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 {
                     case Lanlavik.CFGIP.General.Reglements.TypeReglement.Aucun:
                         break;
-                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Auto:
+                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Autres:
                         retour = "au";
                         break;
                     case Lanlavik.CFGIP.General.Reglements.TypeReglement.BilletAOrdre:
@@ -907,7 +907,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     case Lanlavik.CFGIP.General.Reglements.TypeReglement.Prelevement:
                         retour = "pr";
                         break;
-                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Ticket:
+                    case Lanlavik.CFGIP.General.Reglements.TypeReglement.Traite:
                         retour = "ta";
                         break;
                     case Lanlavik.CFGIP.General.Reglements.TypeReglement.Virement:

@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques
         /// Lit la donnée suivante avec son type : un entier 8 bits donne un sbyte, 16 bits un short, 32 bits un int,
         /// 64 bits un long, les chaînes une string, les booléens un bool, une date un DateTime, une monnaie un decimal,
         /// les réels un double (un float pour le type simple), un binaire un byte[], un ensemble ou une liste une liste ;
-        /// la fin de liste et nil donnent null.
+        /// la fin de liste et nil donnent null ; une collection ou un type inconnu lève <see cref="NotImplementedException"/>.
         /// </summary>
         /// <param name="reader">Lecteur positionné sur l'octet de type de la donnée suivante</param>
         public static object LitDonneeSuivante(BinaryReader reader)
@@ -134,7 +134,8 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques
                     }
                     return ensemble;
                 default:
-                    throw new InvalidDataException(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Type de donnée {0} non lisible dans le blob.", (byte)type));
+                    // Collections et types inconnus : non pris en charge
+                    throw new NotImplementedException(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Type de donnée {0} non lisible dans le blob.", (byte)type));
             }
         }
 

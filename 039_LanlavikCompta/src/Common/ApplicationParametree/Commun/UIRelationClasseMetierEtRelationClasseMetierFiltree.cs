@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     {
         public string Libelle { get; set; }
 
-        public object CardinaliteEnfant { get; set; }
+        public EnumCardinalite? CardinaliteEnfant { get; set; }
 
         public Guid? ClasseMetierParentId { get; set; }
 

@@ -408,7 +408,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             {
                 if (_parametrage.EstReprisSaisieMouvement)
                 {
-                    if (listeModeReglement.Exists(mrc => mrc.TypeReglementId == TypeReglement.Esp))
+                    if (listeModeReglement.Exists(mrc => mrc.TypeReglementId == TypeReglement.Especes))
                     {
                         caisse.DoitSaisirApport = _caisseSource.DoitSaisirApport;
                         caisse.DoitSaisirDepense = _caisseSource.DoitSaisirDepense;

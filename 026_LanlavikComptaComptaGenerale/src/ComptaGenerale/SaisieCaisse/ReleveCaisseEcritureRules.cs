@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 			br.Merge(retPeriode);
 			// Only periods in the "not reviewed" or "to check" states allow posting. A missing
 			// period or a missing review record passes this check.
-			if (retPeriode.Value != null && retPeriode.Value.PerioVisa != null && retPeriode.Value.PerioVisa.EtatVisaId != EtatVisa.NonVisa && retPeriode.Value.PerioVisa.EtatVisaId != EtatVisa.AVerifier)
+			if (retPeriode.Value != null && retPeriode.Value.PerioVisa != null && retPeriode.Value.PerioVisa.EtatVisaId != EtatVisa.NonVise && retPeriode.Value.PerioVisa.EtatVisaId != EtatVisa.AVerifier)
 			{
                 if (contexteAppel == ContexteAppel.Decomptabilisation)
                 {
@@ -734,7 +734,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 
 			// The cash counterpart is created up front but added to the entry only when the first
 			// expense qualifies. Its credit grows by each expense and, later, by each tax total.
-			Mouvement mvtContrepartie = this.InitialiserMouvementAvecRessourceFormatee(compteCaisse, ecriture,
+			Mouvement mvtContrepartie = InitialiserMouvementAvecRessourceFormatee(compteCaisse, ecriture,
 				"Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtDepenseExterne", caisse.Libelle);
 			mvtContrepartie.MvtInfosBase.MontantCredit = 0;
 			bool creationMouvementContrepartie = false;
@@ -764,7 +764,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 					break;
 				}
 
-				Mouvement mouvement = this.InitialiserMouvementAvecFormat(categorie.CompteId.Value, ecriture,
+				Mouvement mouvement = InitialiserMouvementAvecFormat(categorie.CompteId.Value, ecriture,
 					"{0}", (String.IsNullOrEmpty(item.Libelle)) ? categorie.Libelle : item.Libelle);
 				mouvement.MvtInfosBase.MontantDebit = item.MontantHT.Value;
 
@@ -815,7 +815,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 			// loads. It starts at zero so later additions have a value to add to.
 			if (mvtTVA == null && !compteTvaId.IsNullOrEmpty())
 			{
-				mvtTVA = this.InitialiserMouvementAvecRessourceFormatee(compteTvaId, ecriture,
+				mvtTVA = InitialiserMouvementAvecRessourceFormatee(compteTvaId, ecriture,
 					"Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtTvaSurDepenses");
 				var compte = ChargerCompte(br, dossierId, exerciceId, compteTvaId);
 				if (br.IsSuccess && compte != null)
@@ -1057,7 +1057,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 					// an error.
 					if (br.IsSuccess && !compteEcartId.IsNullOrEmpty())
 					{
-						Mouvement mouvement = this.InitialiserMouvementAvecRessourceFormatee(compteEcartId.Value,
+						Mouvement mouvement = InitialiserMouvementAvecRessourceFormatee(compteEcartId.Value,
 							ecriture, "Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtEcartPositif", caisseBase.Libelle);
 						mouvement.MvtInfosBase.MontantCredit = releveCaisse.Ecart.Value;
 						ecriture.ListeMouvement.Add(mouvement);
@@ -1090,7 +1090,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 					}
 					if (br.IsSuccess && !compteEcartId.IsNullOrEmpty())
 					{
-						var mouvement = this.InitialiserMouvementAvecRessourceFormatee(compteEcartId.Value,
+						var mouvement = InitialiserMouvementAvecRessourceFormatee(compteEcartId.Value,
 							ecriture, "Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtEcartNegatif", caisseBase.Libelle);
 						mouvement.MvtInfosBase.MontantDebit = -releveCaisse.Ecart.Value;
 						ecriture.ListeMouvement.Add(mouvement);
@@ -1148,7 +1148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     //Création mouvement sur compte client au DEBIT
                     if (releveCaisse.MontantCredit != null && releveCaisse.MontantCredit.Value != 0)
                     {
-                        Mouvement mouvement2 = this.InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value,
+                        Mouvement mouvement2 = InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value,
                             ecriture, "Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtClientCredit", "");
                         mouvement2.MvtInfosBase.MontantDebit = releveCaisse.MontantCredit.Value;
                         ecriture.ListeMouvement.Add(mouvement2);
@@ -1161,7 +1161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     //Création mouvement sur compte client au CREDIT
                     if (releveCaisse.MontantRembt != null && releveCaisse.MontantRembt.Value != 0)
                     {
-                        Mouvement mouvement3 = this.InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value,
+                        Mouvement mouvement3 = InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value,
                             ecriture, "Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtClientRemboursement", "");
                         mouvement3.MvtInfosBase.MontantCredit = releveCaisse.MontantRembt.Value;
                         ecriture.ListeMouvement.Add(mouvement3);
@@ -1172,7 +1172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     //Création mouvement sur compte client Avance au CREDIT
                     if (releveCaisse.MontantAvance != null && releveCaisse.MontantAvance.Value != 0)
                     {
-                        Mouvement mouvement4 = this.InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value,
+                        Mouvement mouvement4 = InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value,
                             ecriture, "Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtClientAvance", "");
                         mouvement4.MvtInfosBase.MontantCredit = releveCaisse.MontantAvance.Value;
                         ecriture.ListeMouvement.Add(mouvement4);
@@ -1228,7 +1228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 				//Création mouvement sur compte client au DEBIT
 				if (item.MouvementCreditCaisse.MontantCredit != null && item.MouvementCreditCaisse.MontantCredit != 0)
 				{
-					Mouvement mouvement2 = this.InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value, ecriture,
+					Mouvement mouvement2 = InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value, ecriture,
 						"Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtClientCredit", item.Libelle);
 					mouvement2.MvtInfosBase.MontantDebit = item.MouvementCreditCaisse.MontantCredit.Value;
 					listeMouvementsCredits.Add(mouvement2);
@@ -1240,7 +1240,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 				//Création mouvement sur compte client au CREDIT
 				if (item.MouvementCreditCaisse.MontantRemboursement != null && item.MouvementCreditCaisse.MontantRemboursement != 0)
 				{
-					Mouvement mouvement3 = this.InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value, ecriture,
+					Mouvement mouvement3 = InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value, ecriture,
 						"Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtClientRemboursement", item.Libelle);
 					mouvement3.MvtInfosBase.MontantCredit = item.MouvementCreditCaisse.MontantRemboursement.Value;
 					listeMouvementsRemboursements.Add(mouvement3);
@@ -1251,7 +1251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 				//Création mouvement sur compte client Avance au CREDIT
 				if (item.MouvementCreditCaisse.MontantAvance != null && item.MouvementCreditCaisse.MontantAvance != 0)
 				{
-					Mouvement mouvement4 = this.InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value, ecriture,
+					Mouvement mouvement4 = InitialiserMouvementAvecRessourceFormatee(compteCreditId.Value, ecriture,
 						"Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtClientAvance", item.Libelle);
 					mouvement4.MvtInfosBase.MontantCredit = item.MouvementCreditCaisse.MontantAvance.Value;
 					listeMouvementsAvances.Add(mouvement4);
@@ -1380,7 +1380,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 
 					if (br.IsSuccess && compteBanque != null)
 					{
-						Mouvement mouvementBanque = this.InitialiserMouvement(modeReglement.CompteRemise, ecriture,
+						Mouvement mouvementBanque = InitialiserMouvement(modeReglement.CompteRemise, ecriture,
 							this.ConstruireLibelleMouvementRemiseBanque(modeReglement, br, remiseLocale.MontantDevise));
 						mouvementBanque.MvtInfosBase.MontantDebit = remiseLocale.Montant.Value;
 						ecriture.ListeMouvement.Add(mouvementBanque);
@@ -1689,7 +1689,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 			Guid compteTvaId = tvaV1.ListeTvaExo.DonnerCompteTVAId(exerciceId);
 			if (mvtTVA == null && !compteTvaId.IsNullOrEmpty())
 			{
-				mvtTVA = this.InitialiserMouvementAvecRessourceFormatee(compteTvaId, ecriture,
+				mvtTVA = InitialiserMouvementAvecRessourceFormatee(compteTvaId, ecriture,
 					"Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.LibelleMvtTvaSurVente");
 				// The line starts at a credit of zero so the nullable additions below have a value
 				// to add to.
@@ -1961,7 +1961,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 			releveCaisse.DtModifReleve = DateTime.Now;
 			// Posting stamps the posting date. Any other state stamps the validation date and
 			// clears the posting date.
-			if (etatReleveCaisse == EtatReleveCaisse.Compte)
+			if (etatReleveCaisse == EtatReleveCaisse.Comptabilise)
 			{
 				releveCaisse.DtComptaReleve = DateTime.Now;
 			}

@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             {
                 var stockFinal = new StockCaisse
                                      {
-                                         TypeStockId = TypeStock.Final,
+                                         TypeStockId = TypeStock.FondFinal,
                                          CaisseId = stock.CaisseId,
                                          DomaineId = stock.DomaineId,
                                          DossierId = stock.DossierId,
@@ -1519,7 +1519,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                                    ModeReglementId = stockCaisseInitial.ModeReglementId,
                                    Id = Guid.NewGuid(),
                                    ReleveId = stockCaisseInitial.ReleveId,
-                                   TypeStockId = TypeStock.Final,
+                                   TypeStockId = TypeStock.FondFinal,
                                    EstACree = true,
                                    Montant = stockCaisseInitial.Montant,
                                    MontantDevise = stockCaisseInitial.MontantDevise,
@@ -2103,7 +2103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 if (!listeModeReglement.IsNullOrEmpty())
                 {
                     var mode = listeModeReglement.FirstOrDefault(p => p.Id.IsEqual(stockCaisseInitial.ModeReglementId));
-                    if (mode != null && mode.TypeReglementId == TypeReglement.Espece)
+                    if (mode != null && mode.TypeReglementId == TypeReglement.Especes)
                     {
                         reglementDepense = SoldeCalculDepenseApportSorties(listeDepenseApportSorties);
                     }

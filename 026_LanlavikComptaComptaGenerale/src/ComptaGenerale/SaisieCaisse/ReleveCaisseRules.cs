@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             {
                 var stockFinal = new StockCaisse
                                      {
-                                         TypeStockId = TypeStock.Final,
+                                         TypeStockId = TypeStock.FondFinal,
                                          CaisseId = stock.CaisseId,
                                          DomaineId = stock.DomaineId,
                                          DossierId = stock.DossierId,
@@ -1519,7 +1519,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                                    ModeReglementId = stockCaisseInitial.ModeReglementId,
                                    Id = Guid.NewGuid(),
                                    ReleveId = stockCaisseInitial.ReleveId,
-                                   TypeStockId = TypeStock.Final,
+                                   TypeStockId = TypeStock.FondFinal,
                                    EstACree = true,
                                    Montant = stockCaisseInitial.Montant,
                                    MontantDevise = stockCaisseInitial.MontantDevise,

@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // for folders outside management mode.
             if (((IObjectProvider)moduleGL).InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).EstEnGestion)
             {
-                BusinessResult<bool> result = ServiceProviderHelper<IJournalService>.Instance.ExisteClasseEcriJnl(UIContextBase<EntreeComptaUIContext>.GetContext((IObjectProvider)moduleGL).DossierId, ClasseEcriture.AOuvrir);
+                BusinessResult<bool> result = ServiceProviderHelper<IJournalService>.Instance.ExisteClasseEcriJnl(UIContextBase<EntreeComptaUIContext>.GetContext((IObjectProvider)moduleGL).DossierId, ClasseEcriture.Gestion);
                 // A failed service call is handled by CheckBusinessResult and then treated like
                 // "no such journal", so the area stays collapsed. The value is read only after the
                 // result check passes.

@@ -136,7 +136,22 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		/// Saisie des valeurs de quantités
 		/// </summary>
-		SaisieValeurQuantite = 16777216
+		SaisieValeurQuantite = 16777216,
+
+		/// <summary>
+		/// Échanges
+		/// </summary>
+		Echanges = 33554432,
+
+		/// <summary>
+		/// Réception d'échanges
+		/// </summary>
+		ReceptionEchanges = 67108864,
+
+		/// <summary>
+		/// Message silencieux
+		/// </summary>
+		TypeMessageSilencieux = 134217728
 	}
 
 	/// <summary>

@@ -24,6 +24,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// Types de Code TVA " Immobilisations "
         /// </summary>
         [EnumValueDescription("Immobilisation", 2)]
-        Immobilisations = 2
+        Immobilisations = 2,
+
+        /// <summary>
+        /// Types de Code TVA " TVA "
+        /// </summary>
+        [EnumValueDescription("TVA", 3)]
+        TVA = 3
     }
 }

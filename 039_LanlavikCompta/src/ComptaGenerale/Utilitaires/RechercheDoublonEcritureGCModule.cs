@@ -388,7 +388,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                         }
 
                         echangePrestUI.NomFichier = CstEchangePrest.FichierCOFTW;
-                        echangePrestUI.TypeDestinationEchange = TypeDestinationEchange.Fichier;
+                        echangePrestUI.TypeDestinationEchange = TypeDestinationEchange.Repertoire;
                     }
                 }
 

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
         {
             BusinessResult br = new BusinessResult();
 
-            using (EchangeFichierPlateformeHelperUI echangeFichierPlateformeHelper = new EchangeFichierPlateformeHelperUI(new ObjectContext(), ModefonctionnementMoteur.Ordonnanceur))
+            using (EchangeFichierPlateformeHelperUI echangeFichierPlateformeHelper = new EchangeFichierPlateformeHelperUI(new ObjectContext(), ModefonctionnementMoteur.Synchrone))
             {
                 // ROD38525 le traitement doit s'exécuter
                 BusinessResult<bool> estClassiqueUiquement = echangeFichierPlateformeHelper.EstSynchroPlateformeSeuleAccessible(Definition.DossierId);

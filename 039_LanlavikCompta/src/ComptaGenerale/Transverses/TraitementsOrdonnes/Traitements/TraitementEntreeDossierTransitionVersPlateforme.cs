@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 
             // The helper is disposed as soon as the transition is handled, so it never outlives
             // this step.
-            using (EchangeFichierPlateformeHelperUI echangeFichierPlateformeHelper = new EchangeFichierPlateformeHelperUI(new ObjectContext(), ModefonctionnementMoteur.Ordonnanceur))
+            using (EchangeFichierPlateformeHelperUI echangeFichierPlateformeHelper = new EchangeFichierPlateformeHelperUI(new ObjectContext(), ModefonctionnementMoteur.Synchrone))
             {
                 br.Merge(echangeFichierPlateformeHelper.TraiterTransitionVersPlateforme(Definition.DossierId));
             }

@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
                 {
                     CodeUtilisateur = ClientContext.Current.AuthenticatedUser.Login,
                     DomaineId = ClientContext.Current.DomainId,
-                    EstVersionPrestataire = modeFonctionnement == ModeFonctionnementApplication.Controleur_Prestataire || modeFonctionnement == ModeFonctionnementApplication.GestionInterne_Prestataire,
+                    EstVersionPrestataire = modeFonctionnement == ModeFonctionnementApplication.Prestataire,
                     NomPoste = Environment.MachineName,
                     VersionCourante = Assembly.GetExecutingAssembly().GetName().Version,
                     UtilisateurId = utilisateurId

@@ -79,6 +79,16 @@ namespace Lanlavik
         }
 
         /// <summary>
+        /// Starts the specified wait, with no title and an empty first status.
+        /// </summary>
+        /// <param name="options">The options.</param>
+        /// <param name="maximumStep">The maximum step.</param>
+        public void Start( WaitOptions options, int maximumStep )
+        {
+            _innerWaitService.Start( options, maximumStep, string.Empty, string.Empty );
+        }
+
+        /// <summary>
         /// Starts the specified wait.
         /// </summary>
         /// <param name="displayMode">The display mode.</param>

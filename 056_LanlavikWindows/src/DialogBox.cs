@@ -430,6 +430,16 @@ namespace Lanlavik.Windows
 		}
 
 		/// <summary>
+		/// Display a message with the OK button.
+		/// </summary>
+		/// <param name="messageOrResourceId">The message or the resource identifier of the message to display.</param>
+		/// <returns>The button which answer.</returns>
+		public static MessageBoxResult ShowMessage(string messageOrResourceId)
+		{
+			return ShowMessage(messageOrResourceId, MessageBoxButton.OK);
+		}
+
+		/// <summary>
 		/// Display a message.
 		/// </summary>
 		/// <param name="messageOrResourceId">The message or the resource identifier of the message to display.</param>

@@ -439,7 +439,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             {
                 // An empty or missing code is read as Actionnaire, so a link saved without a code
                 // comes back as a shareholder.
-                associe.TypeAffiliationCode = TypeAffiliation.Actionnaire;
+                associe.TypeAffiliationCode = TypeAffiliation.Aucune;
             }
             else
             {

@@ -191,7 +191,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                         // IN list is empty, and what that yields depends on
                         // AjouteConditionInAClauseWhere.
                         var mesInterlocuteurs = criteresListeCarnetAdresses.ListeInterlocuteur
-                                              .Where(item => item.TypeInterlocuteur == TypeTiers.PersonnePhysique)
+                                              .Where(item => item.TypeInterlocuteur == TypeTiers.Particulier)
                                               .Select(item => item.IdInterlocuteur).ToList();
 
                         whereClauseComplet = WhereQueryHelper.AjouteConditionInAClauseWhere(whereClauseComplet,

@@ -24,5 +24,15 @@ namespace Lanlavik.Windows.Rights
         {
             return visible ? RightType.Update : RightType.Hidden;
         }
+
+        /// <summary>
+        /// Le plus restrictif des deux droits (l'ordre de <see cref="RightType"/> va du plus restrictif au plus large).
+        /// </summary>
+        /// <param name="rightType1">Premier droit.</param>
+        /// <param name="rightType2">Second droit.</param>
+        public static RightType GetMoreRestritive(RightType rightType1, RightType rightType2)
+        {
+            return rightType1 < rightType2 ? rightType1 : rightType2;
+        }
     }
 }

@@ -109,7 +109,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                 //Liste tiers Client commun
                 if (res.IsSuccess
                     && criteresListeCarnetAdresses.TypeTiers.HasValue
-                    && criteresListeCarnetAdresses.TypeTiers.Value.HasFlag(TypeTiers.TiersPrincipal))
+                    && criteresListeCarnetAdresses.TypeTiers.Value.HasFlag(TypeTiers.TousEtAutres))
                 {
                     var tiersService = new Lanlavik.CFGIP.General.Tiers.TiersService();
                     var resultTiers = tiersService.LireListeTiersPourCarnetAdresses(session.Connection, criteresListeCarnetAdresses);

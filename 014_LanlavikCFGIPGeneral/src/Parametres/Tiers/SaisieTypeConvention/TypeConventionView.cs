@@ -130,7 +130,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
             e.NewEntity.Id = Guid.NewGuid();
             e.NewEntity.ListeFormatEDI = new List<TypeConventionFormatEDI>();
             e.NewEntity.ListeTypePartenaire = new List<TypeConventionTypePartenaire>();
-            e.NewEntity.TypeFlux = TypeFlux.Sortant;
+            e.NewEntity.TypeFlux = TypeFlux.EnvoiEDI;
         }
 
         private static void CodeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<TypeConvention, TypeConventionView, string> e)

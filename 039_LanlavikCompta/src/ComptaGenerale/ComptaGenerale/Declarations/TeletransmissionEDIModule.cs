@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
             this.DestinatairesTDFC = string.Empty;
 
             // Récupère les conventions sociétés
-            BusinessResult<List<Convention>> resultConventions = ServiceProviderHelper<IPartenaireService>.Instance.ChargerListeConvention(UIContext.DefaultContext.DossierId, TypeFlux.Entree, FormatEDI.EncoursSoldeDebitClient);
+            BusinessResult<List<Convention>> resultConventions = ServiceProviderHelper<IPartenaireService>.Instance.ChargerListeConvention(UIContext.DefaultContext.DossierId, TypeFlux.ReceptionEDI, FormatEDI.EncoursSoldeDebitClient);
             if (this.CheckBusinessResult(resultConventions))
             {
                 List<TypePartenaire> typePartenaires = this.AlimenterListeTypesDestinatairesTDFC(resultConventions.Value);

@@ -23,6 +23,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Par le web
         /// </summary>
-        Web = 2
+        Web = 2,
+
+        /// <summary>
+        /// Aucun accès
+        /// </summary>
+        Aucun = 3
     }
 }

@@ -5,15 +5,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
   /// </summary>
   public class InterpreteurFormatCFonbMultiReleves : InterpreteurFormatCfonb
   {
-    private readonly IFournisseurImportMultiReleves _fournisseur;
-
     /// <summary>
-    /// Initialise l'interpréteur avec le fournisseur des données de l'import.
+    /// Initialise l'interpréteur pour le fournisseur des données de l'import ; le format Cfonb
+    /// se lit sans lui : il n'en demande rien.
     /// </summary>
     /// <param name="fournisseur">Le fournisseur des données de l'import</param>
     public InterpreteurFormatCFonbMultiReleves(IFournisseurImportMultiReleves fournisseur)
     {
-      _fournisseur = fournisseur;
     }
 
     /// <summary>

@@ -2,18 +2,11 @@ namespace Lanlavik.Data
 {
     /// <summary>
     /// Jokers des modèles de chemins de fichiers, remplacés par les valeurs du dossier, de l'exercice, de la période,
-    /// de l'état et de l'utilisateur.
+    /// de l'état et de l'utilisateur, remplacés dans l'ordre de l'énumération : l'année seule (Y) vient après
+    /// les jokers plus longs qui commencent comme elle (YM, YMD).
     /// </summary>
     public enum TypeJokerCheminFichier
     {
-        DateDebutExoY,
-
-        DateFinExoY,
-
-        DateDebutPeriodeY,
-
-        DateFinPeriodeY,
-
         CategorieRevenu,
 
         CodeEtat,
@@ -66,6 +59,14 @@ namespace Lanlavik.Data
 
         Site,
 
-        CodeUtilisateurCourant
+        CodeUtilisateurCourant,
+
+        DateDebutExoY,
+
+        DateFinExoY,
+
+        DateDebutPeriodeY,
+
+        DateFinPeriodeY
     }
 }

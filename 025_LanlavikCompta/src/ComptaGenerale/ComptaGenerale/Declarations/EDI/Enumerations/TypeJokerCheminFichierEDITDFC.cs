@@ -1,7 +1,8 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.Enumerations
 {
     /// <summary>
-    /// Enumération TypeJokerCheminFichierEDITDFC (valeurs nommées par le code).
+    /// Enumération TypeJokerCheminFichierEDITDFC (valeurs nommées par le code). Les jokers sont remplacés dans l'ordre de
+    /// l'énumération : MillesimeExo avant Millesime, qui commence comme lui.
     /// </summary>
     public enum TypeJokerCheminFichierEDITDFC
     {
@@ -11,8 +12,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.Enumera
         CodePED,
         DateDebutPeriode,
         DateFinPeriode,
-        Millesime,
         MillesimeExo,
+        Millesime,
         NomDestinataire,
         NomPED,
         NumSiret

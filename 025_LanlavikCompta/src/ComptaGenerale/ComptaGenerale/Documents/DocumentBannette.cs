@@ -55,6 +55,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents
         [DataMember]
         public DateTime? DateEnvoiPrestataire { get; set; }
 
+        /// <summary>
+        /// Données de la facture du document (chargées à la demande)
+        /// </summary>
+        [DataMember]
+        public Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.InvoiceSync.InvoiceSyncDonneesFacture DonneesFacture { get; set; }
+
         #endregion
     }
 }

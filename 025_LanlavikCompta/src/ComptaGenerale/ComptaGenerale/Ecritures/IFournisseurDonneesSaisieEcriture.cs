@@ -284,5 +284,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         ///<param name="dossierId">identifiant du dossier</param>
         ///<returns>le mode de tenue comptable</returns>
         ModeTenueComptabilite? DonnerModeTenueComptabilite(Guid dossierId);
+
+        /// <summary>
+        /// Initialise le contexte de paramétrage (données paramétrées) des règles d'écriture
+        /// </summary>
+        /// <param name="ecritureRulesManagerParam">Paramètres du gestionnaire des règles d'écriture</param>
+        /// <param name="ecriRules">Règles d'écriture</param>
+        /// <returns>Le résultat fonctionnel</returns>
+        BusinessResult InitialiserContexteParametrage(EcritureRulesManagerParam ecritureRulesManagerParam, EcritureRules ecriRules);
     }
 }

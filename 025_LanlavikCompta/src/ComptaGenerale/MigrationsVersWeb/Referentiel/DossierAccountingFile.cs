@@ -21,5 +21,10 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
         /// Liste des exercices du dossier
         /// </summary>
         public List<ExerciceAccountingFile> Exercices { get; set; }
+
+        /// <summary>
+        /// Le dossier est-il soumis à l'impôt sur les sociétés ?
+        /// </summary>
+        public bool IsSubjectToCorporateTax { get; set; }
     }
 }

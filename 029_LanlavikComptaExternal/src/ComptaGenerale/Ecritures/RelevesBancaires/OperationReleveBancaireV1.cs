@@ -138,6 +138,48 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Ecritures.RelevesBancaires
         public bool RecoAuto1 { get; set; }
 
         /// <summary>
+        /// Reconnaissance automatique de niveau 2
+        /// </summary>
+        [DataMember]
+        public bool RecoAuto2 { get; set; }
+
+        /// <summary>
+        /// Reconnaissance automatique de niveau 3
+        /// </summary>
+        [DataMember]
+        public bool RecoAuto3 { get; set; }
+
+        /// <summary>
+        /// État de l'opération
+        /// </summary>
+        [DataMember]
+        public EtatOperationReleveBancaireV1 Etat { get; set; }
+
+        /// <summary>
+        /// Numéro de l'opération
+        /// </summary>
+        [DataMember]
+        public string NumeroOperation { get; set; }
+
+        /// <summary>
+        /// Identifiant du relevé bancaire
+        /// </summary>
+        [DataMember]
+        public Guid ReleveBancaireId { get; set; }
+
+        /// <summary>
+        /// Identifiant de la devise
+        /// </summary>
+        [DataMember]
+        public string DeviseId { get; set; }
+
+        /// <summary>
+        /// L'opération est-elle qualifiée (collaboratif) ?
+        /// </summary>
+        [DataMember]
+        public bool EstQualifiee { get; set; }
+
+        /// <summary>
         /// Libellés de l'opération
         /// </summary>
         [DataMember]

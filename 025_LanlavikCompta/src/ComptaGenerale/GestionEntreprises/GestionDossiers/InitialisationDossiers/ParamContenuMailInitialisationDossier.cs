@@ -42,5 +42,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// Le mainteneur qui a paramétré le fournisseur du site
         /// </summary>
         public TiersMainteneur TiersMainteneur { get; set; }
+
+        /// <summary>
+        /// Le distributeur du site
+        /// </summary>
+        public Distributeur Distributeur { get; set; }
     }
 }

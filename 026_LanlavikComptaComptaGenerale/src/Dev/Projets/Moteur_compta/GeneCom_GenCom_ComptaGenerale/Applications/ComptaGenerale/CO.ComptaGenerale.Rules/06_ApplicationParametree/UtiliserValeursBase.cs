@@ -1851,7 +1851,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				{
 					noeudPourRecuperationInstance = noeudInstanceNupleParRelation.NoeudRelation.InstancePorteuseAbsolue;
 					donneeOuRelationNupleId = noeudInstanceNupleParRelation.NoeudRelation.Id;
-					typeAttendu = EnumTypeDonnee.NupleId;
+					typeAttendu = EnumTypeDonnee.InstanceNuple;
 				}
 				// sinon erreur : la donnée / n'existe pas / n'est pas valorisable
 				else
@@ -1924,7 +1924,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
 			// For a nuple target, the compiled value must designate the same child nuple as the
 			// relation. Otherwise the entry is treated as an input mismatch.
-			if (result.IsSuccess && typeAttendu == EnumTypeDonnee.NupleId)
+			if (result.IsSuccess && typeAttendu == EnumTypeDonnee.InstanceNuple)
 			{
 				NoeudInstanceClasseOuNuple noeudInstanceClasseOuNuple = noeudBr.Value as NoeudInstanceClasseOuNuple;
 				NoeudRelationNuple noeudRelationNuple = noeudBr.Value as NoeudRelationNuple;
@@ -1976,7 +1976,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		{
 			bool instanceAModifier = false;
 
-			if (typeAttendu == EnumTypeDonnee.NupleId)
+			if (typeAttendu == EnumTypeDonnee.InstanceNuple)
 			{
 				// A missing nuple relation entry is created on the instance before it is filled,
 				// so this always marks the instance as changed.
@@ -2093,7 +2093,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 					else
 					{
 						// Entered data is writable unless its carrying instance is a nuple id.
-						if (noeudDonnee is NoeudDonneeSaisie noeudDonneeSaisie && noeudDonneeSaisie.InstancePorteuseAbsolue.TypeNoeud != EnumTypeDonnee.NupleId)
+						if (noeudDonnee is NoeudDonneeSaisie noeudDonneeSaisie && noeudDonneeSaisie.InstancePorteuseAbsolue.TypeNoeud != EnumTypeDonnee.InstanceNuple)
 						{
 							// Les données sont forçable par défaut
 							estExpressionModifiable = true;

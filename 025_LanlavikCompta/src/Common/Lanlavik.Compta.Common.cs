@@ -826,6 +826,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// </summary>
 		[EnumValueDescriptionAttribute("FonctionComptable_Tous", 12, Param0="TOUS", VisibleInLookup=false)]
 		Tous = 12,
+		/// <summary>
+		/// Compter les enfants
+		/// </summary>
+		[EnumValueDescriptionAttribute("FonctionComptable_CompterEnfants", 13, Param0="COMPTERENFANTS", VisibleInLookup=false)]
+		CompterEnfants = 13,
+		/// <summary>
+		/// Cumul sur les enfants
+		/// </summary>
+		[EnumValueDescriptionAttribute("FonctionComptable_CumulSurEnfants", 14, Param0="CUMULSURENFANTS", VisibleInLookup=false)]
+		CumulSurEnfants = 14,
+		/// <summary>
+		/// Extraction
+		/// </summary>
+		[EnumValueDescriptionAttribute("FonctionComptable_Extrac", 15, Param0="EXTRAC", VisibleInLookup=false)]
+		Extrac = 15,
 	}
 	/// <summary>
 	/// Opérateur pour les fonctions (+ , -) référençant un compte

@@ -11,6 +11,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Windows.Data.Internal;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
+    using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
     public class AdministrerActionPamlModule : UIItemModule<UIPamlAction, UIPamlActionView>
     {

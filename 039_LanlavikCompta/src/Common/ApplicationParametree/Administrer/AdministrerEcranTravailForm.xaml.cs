@@ -8,6 +8,7 @@ using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Media;
 using Lanlavik.Windows.Transformer.Paml.Designer;
 using System;
@@ -205,7 +206,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
           ClasseMaitrePresenteeId = null
         }
       };
-      ExtendedTreeView treeView = xPamlDesigner.GetChildByName<ExtendedTreeView>("xPamlDesignerElementsTreeview");
+      ExtendedTreeView treeView = ExtendedVisualTreeHelper.GetChildByName<ExtendedTreeView>(xPamlDesigner, "xPamlDesignerElementsTreeview");
       if (treeView != null)
       {
         // The dialog is told whether the selected tree node is a dynamic entity list setting,
@@ -403,7 +404,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     private void RecupererInputSetting(ParamAdministrerDataValueForm parametres)
     {
       AttributeBase setting = null;
-      ExtendedTreeView arbreDesigner = xPamlDesigner.GetChildByName<ExtendedTreeView>("xPamlDesignerElementsTreeview");
+      ExtendedTreeView arbreDesigner = ExtendedVisualTreeHelper.GetChildByName<ExtendedTreeView>(xPamlDesigner, "xPamlDesignerElementsTreeview");
       if (arbreDesigner != null)
       {
         InputElementView inputElement = arbreDesigner.SelectedItem as InputElementView;

@@ -29,6 +29,7 @@ using Lanlavik.Windows.Transformer.Paml;
 using Lanlavik.Windows.Transformer.Paml.Designer;
 
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
+using Lanlavik.Compta.ComptaGenerale.Calculs;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -397,6 +397,34 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
             e.CanExecute = false;
 		}
+
+		/// <summary>
+		/// La consultation ne modifie pas l'application : la duplication n'y fait rien.
+		/// </summary>
+		private static void DupliquerBrancheCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsulterApplicationModule> e)
+		{
+		}
+
+		/// <summary>
+		/// La consultation ne modifie pas l'application : le déplacement n'y fait rien.
+		/// </summary>
+		private static void DeplacerBrancheCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsulterApplicationModule> e)
+		{
+		}
+
+		/// <summary>
+		/// La consultation ne modifie pas l'application : le renommage n'y fait rien.
+		/// </summary>
+		private static void RenommerBrancheUtiliseeDansPlusieursArbresCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsulterApplicationModule> e)
+		{
+		}
+
+		/// <summary>
+		/// La consultation ne modifie pas l'application : le changement d'attachement d'écran n'y fait rien.
+		/// </summary>
+		private static void ModifierAttachementEcranPourPlusieursArbresCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsulterApplicationModule> e)
+		{
+		}
 		#endregion
 
 		#region Constructeur

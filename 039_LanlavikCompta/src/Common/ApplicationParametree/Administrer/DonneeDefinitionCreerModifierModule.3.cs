@@ -38,8 +38,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                 // written twice but ends with the same value. Any failure during
                                 // this is ignored, and the event for the property is still raised
                                 // below.
-                                donneeDefinition.SetValueWithoutEdit(e.DescripteurPropriete, null);
-                                donneeDefinition.SetValueWithoutEdit(e.DescripteurPropriete, idObjetLie);
+                                donneeDefinition.SetValueWithoutEdit((EntityValueProperty<DonneeDefinition, DonneeDefinitionView, Guid?>)e.DescripteurPropriete, null);
+                                donneeDefinition.SetValueWithoutEdit((EntityValueProperty<DonneeDefinition, DonneeDefinitionView, Guid?>)e.DescripteurPropriete, idObjetLie);
                             }
                             catch
                             {

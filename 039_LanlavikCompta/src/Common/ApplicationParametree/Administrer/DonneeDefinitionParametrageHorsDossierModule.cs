@@ -8,6 +8,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using System.Windows;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
+    using Lanlavik.Compta.ComptaGenerale.Calculs;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
     using Lanlavik.Configuration;

@@ -99,6 +99,38 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         #endregion
 
+        #region Déclaration des propriétés
+
+        /// <summary>
+        /// Déclare une propriété de vue du module, nommée comme la propriété que l'expression désigne.
+        /// </summary>
+        /// <typeparam name="TValue">Type de la valeur de la propriété.</typeparam>
+        /// <param name="propriete">Expression désignant la propriété (u => u.Propriete).</param>
+        /// <returns>La description de la propriété.</returns>
+        private static ViewValueProperty<DonneeDefinitionRechercherModule, TValue> RegisterViewValueProperty<TValue>(System.Linq.Expressions.Expression<Func<DonneeDefinitionRechercherModule, TValue>> propriete)
+        {
+            return new ViewValueProperty<DonneeDefinitionRechercherModule, TValue>(((System.Linq.Expressions.MemberExpression)propriete.Body).Member.Name);
+        }
+
+        /// <summary>
+        /// Déclare une commande de vue du module, nommée comme la propriété que l'expression désigne.
+        /// </summary>
+        /// <param name="commande">Expression désignant la propriété de la commande (t => t.Commande).</param>
+        /// <param name="execute">Traitement de la commande.</param>
+        /// <param name="canExecute">Condition d'exécution de la commande, aucune si null.</param>
+        /// <returns>La description de la commande.</returns>
+        private static ViewCommandProperty<DonneeDefinitionRechercherModule> RegisterViewCommandProperty(System.Linq.Expressions.Expression<Func<DonneeDefinitionRechercherModule, ViewCommand>> commande,
+            EventHandler<ViewCommandExecutedEventArgs<DonneeDefinitionRechercherModule>> execute,
+            EventHandler<ViewCommandCanExecuteEventArgs<DonneeDefinitionRechercherModule>> canExecute = null)
+        {
+            string nom = ((System.Linq.Expressions.MemberExpression)commande.Body).Member.Name;
+            return canExecute == null
+                ? new ViewCommandProperty<DonneeDefinitionRechercherModule>(nom, execute)
+                : new ViewCommandProperty<DonneeDefinitionRechercherModule>(nom, execute, canExecute);
+        }
+
+        #endregion
+
         #region Propriétés en lecture seule
 
         #region FiltreOuvertProperty

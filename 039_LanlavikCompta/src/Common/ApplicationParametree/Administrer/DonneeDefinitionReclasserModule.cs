@@ -28,6 +28,33 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         #region Définition des ViewProperties
         /// <summary>
+        /// Déclare une propriété de vue, nommée comme la propriété que l'expression désigne.
+        /// </summary>
+        /// <typeparam name="TView">Type de la vue.</typeparam>
+        /// <typeparam name="TValue">Type de la valeur de la propriété.</typeparam>
+        /// <param name="propriete">Expression désignant la propriété (x => x.Propriete).</param>
+        /// <returns>La description de la propriété.</returns>
+        private static ViewValueProperty<TView, TValue> RegisterViewProperty<TView, TValue>(System.Linq.Expressions.Expression<Func<TView, TValue>> propriete)
+            where TView : Lanlavik.Windows.Data.Internal.ViewBase<ListOfEntities<UIDonneeDefinitionReclassement>>
+        {
+            return new ViewValueProperty<TView, TValue>(((System.Linq.Expressions.MemberExpression)propriete.Body).Member.Name);
+        }
+
+        /// <summary>
+        /// Déclare une propriété de vue avec ses options, nommée comme la propriété que l'expression désigne.
+        /// </summary>
+        /// <typeparam name="TView">Type de la vue.</typeparam>
+        /// <typeparam name="TValue">Type de la valeur de la propriété.</typeparam>
+        /// <param name="propriete">Expression désignant la propriété (x => x.Propriete).</param>
+        /// <param name="options">Options de la propriété dans la vue.</param>
+        /// <returns>La description de la propriété.</returns>
+        private static ViewValueProperty<TView, TValue> RegisterViewProperty<TView, TValue>(System.Linq.Expressions.Expression<Func<TView, TValue>> propriete, ViewPropertyOptions options)
+            where TView : Lanlavik.Windows.Data.Internal.ViewBase<ListOfEntities<UIDonneeDefinitionReclassement>>
+        {
+            return new ViewValueProperty<TView, TValue>(((System.Linq.Expressions.MemberExpression)propriete.Body).Member.Name, options);
+        }
+
+        /// <summary>
         /// ClearValueOnInitView resets the chosen type each time the view is initialised, so a new
         /// session starts with no choice.
         /// </summary>

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
       get { return this.GetValue<bool>(ActivationAutoVersionProperty); }
       set { this.SetValue<bool>(ActivationAutoVersionProperty, value); }
     }
-    public static readonly ViewValueProperty<ListeVersionsModule, bool> ActivationAutoVersionProperty = RegisterViewValueProperty<ListeVersionsModule, bool>("ActivationAutoVersion");
+    public static readonly ViewValueProperty<ListeVersionsModule, bool> ActivationAutoVersionProperty;
 
     /// <summary>
     /// Index de l'onglet sélectionné
@@ -105,14 +105,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
       get { return this.GetValue<int>(OngletSelectionneProperty); }
       set { this.SetValue<int>(OngletSelectionneProperty, value); }
     }
-    public static readonly ViewValueProperty<ListeVersionsModule, int> OngletSelectionneProperty = RegisterViewValueProperty<ListeVersionsModule, int>("OngletSelectionne");
+    public static readonly ViewValueProperty<ListeVersionsModule, int> OngletSelectionneProperty;
 
     #region Commande AfficherLivraisonEnCours
 
     [DependOn("CurrentItems[AnyItems].IsSelected")]
     [DependOn("OngletSelectionne")]
     public ViewCommand AfficherLivrerVersionCommand { get { return this.GetValue<ViewCommand>(AfficherLivrerVersionCommandProperty); } }
-    public static readonly ViewCommandProperty<ListeVersionsModule> AfficherLivrerVersionCommandProperty = RegisterViewCommandProperty<ListeVersionsModule>("AfficherLivrerVersionCommand", false, AfficherLivrerVersionCommandProperty_Execute, AfficherLivrerVersionCommandProperty_CanExecute);
+    public static readonly ViewCommandProperty<ListeVersionsModule> AfficherLivrerVersionCommandProperty;
     /// <summary>
     /// Permet de verifier si la commande afficher les éléments en cours peut s'excuter
     /// </summary>
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 
     #region Commande Importer
     public ViewCommand ImporterVersionCommand { get { return this.GetValue<ViewCommand>(ImporterVersionCommandProperty); } }
-    public static readonly ViewCommandProperty<ListeVersionsModule> ImporterVersionCommandProperty = RegisterViewCommandProperty<ListeVersionsModule>("ImporterVersionCommand", false, ImporterVersionCommandProperty_Execute);
+    public static readonly ViewCommandProperty<ListeVersionsModule> ImporterVersionCommandProperty;
     /// <summary>
     /// Exécute le transfert d'un BrameRio package 
     /// </summary>
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     [DependOn("CurrentItems.Count")]
     [DependOn("OngletSelectionne")]
     public ViewCommand ActiverVersionCommand { get { return this.GetValue<ViewCommand>(ActiverVersionCommandProperty); } }
-    public static readonly ViewCommandProperty<ListeVersionsModule> ActiverVersionCommandProperty = RegisterViewCommandProperty<ListeVersionsModule>("ActiverVersionCommand", false, ActiverVersionCommandProperty_Execute, ActiverVersionCommandProperty_CanExecute);
+    public static readonly ViewCommandProperty<ListeVersionsModule> ActiverVersionCommandProperty;
 
     /// <summary>
     /// Permet de verifier si la commande activer peut s'excuter
@@ -302,7 +302,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     [DependOn("CurrentItems.CurrentItem.DefinitionVersion.Statut")]
     [DependOn("OngletSelectionne")]
     public ViewCommand AbandonnerVersionCommand { get { return this.GetValue<ViewCommand>(AbandonnerVersionCommandProperty); } }
-    public static readonly ViewCommandProperty<ListeVersionsModule> AbandonnerVersionCommandProperty = RegisterViewCommandProperty<ListeVersionsModule>("AbandonnerVersionCommand", false, AbandonnerVersionCommandProperty_Execute, AbandonnerVersionCommandProperty_CanExecute);
+    public static readonly ViewCommandProperty<ListeVersionsModule> AbandonnerVersionCommandProperty;
 
     /// <summary>
     /// Permet de verifier si la commande abandonner la version peut s'excuter

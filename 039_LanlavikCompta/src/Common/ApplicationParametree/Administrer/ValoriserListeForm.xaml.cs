@@ -9,6 +9,7 @@ using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel.Windows.Host;
 using System.Windows;
 using Lanlavik.Windows.Host;
+using Lanlavik.Windows;
 using System;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Primitives;

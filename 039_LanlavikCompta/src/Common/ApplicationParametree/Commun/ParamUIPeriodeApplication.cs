@@ -6,6 +6,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     public class ParamUIPeriodeApplication
     {
         /// <summary>
+        /// Type de date d'application demandant l'affichage de toutes les périodes (Aucune, Vide et tous les jours),
+        /// passé pour un élément sans type de date d'application
+        /// </summary>
+        public const EnumTypeDateApplication PeriodeApplicationSansTypeDate = EnumTypeDateApplication.Indifferent;
+
+        /// <summary>
         /// Obtient ou définit la liste des périodes d'application de l'élément
         /// </summary>
         public IEnumerable<IDateApplication> ListeDateApplication

@@ -1878,6 +1878,26 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// Zone
 		/// </summary>
 		Zone,
+		/// <summary>
+		/// Formule
+		/// </summary>
+		Formule,
+		/// <summary>
+		/// Instance unique
+		/// </summary>
+		InstanceUnique,
+		/// <summary>
+		/// Nuple non répertorié
+		/// </summary>
+		NupleNonRepertorie,
+		/// <summary>
+		/// Monétaire sans conversion
+		/// </summary>
+		MonetaireAucuneConversion,
+		/// <summary>
+		/// Durée
+		/// </summary>
+		TypeDuree,
 	}
 	/// <summary>
 	/// Types d&#39;écran

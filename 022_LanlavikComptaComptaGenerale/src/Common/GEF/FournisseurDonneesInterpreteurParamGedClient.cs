@@ -101,7 +101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GEF
 
             // _dossier must already be loaded, because its DossierEntreprise supplies the company
             // id; calling this before ChargerDonneesDossier dereferences a null.
-            var brEntreprise = ServiceProviderHelper<IEntrepriseService>.Instance.LireEntreprise(_dossier.DossierEntreprise.EntrepriseId);
+            var brEntreprise = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IEntrepriseService>.Instance.LireEntreprise(_dossier.DossierEntreprise.EntrepriseId);
 
             result.Merge(brEntreprise);
 

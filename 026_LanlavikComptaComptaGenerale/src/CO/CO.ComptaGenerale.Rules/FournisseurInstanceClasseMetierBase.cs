@@ -483,7 +483,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 							donneesAutoInstanciation.DicoInstancesClasses.Add(classeAInstancierId, listeInstances);
 						}
 
-						if (autoI.NoeudCondition.TypeNoeud == EnumTypeDonnee.Nuple)
+						if (autoI.NoeudCondition.TypeNoeud == EnumTypeDonnee.InstanceNuple)
 						{
 							brResultat.MergeAndAddRange(AutoInstancierPremierNiveauSelonNuple(autoI.NoeudCondition, classeAInstancierId, donneesAutoInstanciation));
 							if (!brResultat.IsSuccess)
@@ -764,7 +764,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 							instanceDeclencheuse.InstancesFilles.Add(noeudInstance.NoeudRelation.Id, new List<InstanceClasseMetier>());
 						}
 
-						if (autoInstanciation.NoeudCondition.TypeNoeud == EnumTypeDonnee.Nuple)
+						if (autoInstanciation.NoeudCondition.TypeNoeud == EnumTypeDonnee.InstanceNuple)
 						{
 							BusinessResult<bool> brInstanceExistanteAjoutee = AutoInstancierInternalSelonNuple(autoInstanciation.NoeudCondition, instanceDeclencheuse, relation, donneesAutoInstanciation, brAutoInst.Value);
 							resultat.Merge(brInstanceExistanteAjoutee);

@@ -1043,11 +1043,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
                     object valeurChamp = DonneeValoriseeRules.ObtenirValeur(donnee);
                     // An unset boolean is read as false, so a boolean condition can still be
                     // evaluated.
-                    if (valeurChamp == null && donnee != null && donnee.TypeDonnee == EnumTypeDonnee.TypeBooleen)
+                    if (valeurChamp == null && donnee != null && donnee.TypeDonnee == EnumTypeDonnee.Bool)
                     {
                         valeurChamp = false;
                     }
-                    else if (donnee != null && donnee.TypeDonnee == EnumTypeDonnee.TypeEntier && valeurChamp != null && valeurChamp is decimal)
+                    else if (donnee != null && donnee.TypeDonnee == EnumTypeDonnee.Entier && valeurChamp != null && valeurChamp is decimal)
                     {
                         // Dans le WCF le fait de renvoyer la valeur passe par un redécimal pour la sérialisation
                         valeurChamp = Convert.ToInt32(valeurChamp, CultureInfo.InvariantCulture);
@@ -1164,18 +1164,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 
             switch (typeDonnee)
             {
-                case EnumTypeDonnee.TypeBooleen:
+                case EnumTypeDonnee.Bool:
                     retour = FieldType.Boolean;
                     break;
-                case EnumTypeDonnee.TypeDate:
-                case EnumTypeDonnee.TypeDateHeure:
+                case EnumTypeDonnee.Date:
+                case EnumTypeDonnee.DateTime:
                     retour = FieldType.Date;
                     break;
-                case EnumTypeDonnee.TypeDecimal:
-                case EnumTypeDonnee.TypeMontant:
+                case EnumTypeDonnee.Decimal:
+                case EnumTypeDonnee.Monetaire:
                     retour = FieldType.Decimal;
                     break;
-                case EnumTypeDonnee.TypeEntier:
+                case EnumTypeDonnee.Entier:
                     retour = FieldType.Integer;
                     break;
                 // Any other type of configured data is treated as a string.

@@ -709,7 +709,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                 {
                     // Dans le cas où le mappage est incorrect, le résultat peut être null.
                     // Cas des variables similaires qui référence une classe métier avec un préfixe de périmètre par exemple EUM-CLT-PERSO dans un autre périmètre.
-                    bisr.AddWarning(BusinessViolationType.Undefined, "ApplicationParametree.DonneeParametrees.Selection.SelectionElementParametrableUIControl.MsgWarningClasseMetierNonTrouvee", classeRacine);
+                    bisr.AddWarning(BusinessErrorKinds.Empty, "ApplicationParametree.DonneeParametrees.Selection.SelectionElementParametrableUIControl.MsgWarningClasseMetierNonTrouvee", classeRacine);
                 }
 
                 // Stops at the first real failure, so roots after it are not tried.

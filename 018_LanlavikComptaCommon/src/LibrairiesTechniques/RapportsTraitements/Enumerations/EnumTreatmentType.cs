@@ -320,6 +320,402 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumer
         /// Type des tâches de migration des données paramétrées
         /// </summary>
         [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.MigrationDonneesParametrees", 5102)]
-        MigrationDonneesParametrees = 5102
+        MigrationDonneesParametrees = 5102,
+
+        /// <summary>
+        /// Type de traitement ImportEnMasseEchangeGestionCommercial
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportEnMasseEchangeGestionCommercial", 58)]
+        ImportEnMasseEchangeGestionCommercial = 58,
+
+        /// <summary>
+        /// Type de traitement SuppressionDossier
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.SuppressionDossier", 59)]
+        SuppressionDossier = 59,
+
+        /// <summary>
+        /// Type de traitement EchangeAssistantEnvoi
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.EchangeAssistantEnvoi", 60)]
+        EchangeAssistantEnvoi = 60,
+
+        /// <summary>
+        /// Type de traitement WithoutImpactOnData
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.WithoutImpactOnData", 61)]
+        WithoutImpactOnData = 61,
+
+        /// <summary>
+        /// Type de traitement ModifierTypeCompte
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ModifierTypeCompte", 62)]
+        ModifierTypeCompte = 62,
+
+        /// <summary>
+        /// Type de traitement IntegrationEcriture
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.IntegrationEcriture", 63)]
+        IntegrationEcriture = 63,
+
+        /// <summary>
+        /// Type de traitement ImportationESI
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportationESI", 64)]
+        ImportationESI = 64,
+
+        /// <summary>
+        /// Type de traitement ImportDonneesP4Silae
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportDonneesP4Silae", 65)]
+        ImportDonneesP4Silae = 65,
+
+        /// <summary>
+        /// Type de traitement ElreNex_ExportParametrage
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ElreNex_ExportParametrage", 66)]
+        ElreNex_ExportParametrage = 66,
+
+        /// <summary>
+        /// Type de traitement inconnu
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.inconnu", 67)]
+        inconnu = 67,
+
+        /// <summary>
+        /// Type de traitement eAssistantExportImportInterfaceParam
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.eAssistantExportImportInterfaceParam", 68)]
+        eAssistantExportImportInterfaceParam = 68,
+
+        /// <summary>
+        /// Type de traitement TransfertSignetReception
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TransfertSignetReception", 69)]
+        TransfertSignetReception = 69,
+
+        /// <summary>
+        /// Type de traitement TransfertSignetEnvoi
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TransfertSignetEnvoi", 70)]
+        TransfertSignetEnvoi = 70,
+
+        /// <summary>
+        /// Type de traitement TransfertDossier
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TransfertDossier", 71)]
+        TransfertDossier = 71,
+
+        /// <summary>
+        /// Type de traitement TraitementPrestExterne
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TraitementPrestExterne", 72)]
+        TraitementPrestExterne = 72,
+
+        /// <summary>
+        /// Type de traitement TraitementPrestAutrePrestataire
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TraitementPrestAutrePrestataire", 73)]
+        TraitementPrestAutrePrestataire = 73,
+
+        /// <summary>
+        /// Type de traitement TelechargementReleveBancairePourClient
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TelechargementReleveBancairePourClient", 74)]
+        TelechargementReleveBancairePourClient = 74,
+
+        /// <summary>
+        /// Type de traitement TRAIMPIPA
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TRAIMPIPA", 75)]
+        TRAIMPIPA = 75,
+
+        /// <summary>
+        /// Type de traitement TIRecreationExerciceSuppression
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TIRecreationExerciceSuppression", 76)]
+        TIRecreationExerciceSuppression = 76,
+
+        /// <summary>
+        /// Type de traitement SynchroExerciceEnvoyer
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.SynchroExerciceEnvoyer", 77)]
+        SynchroExerciceEnvoyer = 77,
+
+        /// <summary>
+        /// Type de traitement SupprimerDoublonsRapprochementBancaire
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.SupprimerDoublonsRapprochementBancaire", 78)]
+        SupprimerDoublonsRapprochementBancaire = 78,
+
+        /// <summary>
+        /// Type de traitement RemonteeSauvegardeTDB
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.RemonteeSauvegardeTDB", 79)]
+        RemonteeSauvegardeTDB = 79,
+
+        /// <summary>
+        /// Type de traitement RemonteeSauvegardeGE
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.RemonteeSauvegardeGE", 80)]
+        RemonteeSauvegardeGE = 80,
+
+        /// <summary>
+        /// Type de traitement RejetEcritureBanqueExterneCAST
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.RejetEcritureBanqueExterneCAST", 81)]
+        RejetEcritureBanqueExterneCAST = 81,
+
+        /// <summary>
+        /// Type de traitement ReceptionTransfertReceptionEP
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ReceptionTransfertReceptionEP", 82)]
+        ReceptionTransfertReceptionEP = 82,
+
+        /// <summary>
+        /// Type de traitement ReceptionTransfertEnvoiEP
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ReceptionTransfertEnvoiEP", 83)]
+        ReceptionTransfertEnvoiEP = 83,
+
+        /// <summary>
+        /// Type de traitement RaReprise_DossierComptaGeneraleFluxMigrationVersWeb
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.RaReprise_DossierComptaGeneraleFluxMigrationVersWeb", 84)]
+        RaReprise_DossierComptaGeneraleFluxMigrationVersWeb = 84,
+
+        /// <summary>
+        /// Type de traitement RaOutils_SuppressionExerciceDossierFluxGestionFinanciereWeb
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.RaOutils_SuppressionExerciceDossierFluxGestionFinanciereWeb", 85)]
+        RaOutils_SuppressionExerciceDossierFluxGestionFinanciereWeb = 85,
+
+        /// <summary>
+        /// Type de traitement MigrationDocumentsWebApiGED
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.MigrationDocumentsWebApiGED", 87)]
+        MigrationDocumentsWebApiGED = 87,
+
+        /// <summary>
+        /// Type de traitement ManageByFilters
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ManageByFilters", 88)]
+        ManageByFilters = 88,
+
+        /// <summary>
+        /// Type de traitement Location
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.Location", 89)]
+        Location = 89,
+
+        /// <summary>
+        /// Type de traitement LettrageEcheancierLoyer
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.LettrageEcheancierLoyer", 90)]
+        LettrageEcheancierLoyer = 90,
+
+        /// <summary>
+        /// Type de traitement LANLAVIK
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.LANLAVIK", 91)]
+        LANLAVIK = 91,
+
+        /// <summary>
+        /// Type de traitement IpaInterface
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.IpaInterface", 92)]
+        IpaInterface = 92,
+
+        /// <summary>
+        /// Type de traitement IntegrationReceptiondepuisLeServeur
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.IntegrationReceptiondepuisLeServeur", 93)]
+        IntegrationReceptiondepuisLeServeur = 93,
+
+        /// <summary>
+        /// Type de traitement IntegrationImmobilisation
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.IntegrationImmobilisation", 94)]
+        IntegrationImmobilisation = 94,
+
+        /// <summary>
+        /// Type de traitement IntegrationGED
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.IntegrationGED", 95)]
+        IntegrationGED = 95,
+
+        /// <summary>
+        /// Type de traitement ImportTfe
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportTfe", 96)]
+        ImportTfe = 96,
+
+        /// <summary>
+        /// Type de traitement ImportSilaeWeb
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportSilaeWeb", 97)]
+        ImportSilaeWeb = 97,
+
+        /// <summary>
+        /// Type de traitement ImportSilae
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportSilae", 98)]
+        ImportSilae = 98,
+
+        /// <summary>
+        /// Type de traitement ImportExistencesEcritures
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportExistencesEcritures", 99)]
+        ImportExistencesEcritures = 99,
+
+        /// <summary>
+        /// Type de traitement ImportEcrituresWeb
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportEcrituresWeb", 100)]
+        ImportEcrituresWeb = 100,
+
+        /// <summary>
+        /// Type de traitement ImportDonneesP4OLEDB
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportDonneesP4OLEDB", 101)]
+        ImportDonneesP4OLEDB = 101,
+
+        /// <summary>
+        /// Type de traitement ImportDonneesP4ODBC
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportDonneesP4ODBC", 102)]
+        ImportDonneesP4ODBC = 102,
+
+        /// <summary>
+        /// Type de traitement HarmoAnouveauClientPrestataire
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.HarmoAnouveauClientPrestataire", 103)]
+        HarmoAnouveauClientPrestataire = 103,
+
+        /// <summary>
+        /// Type de traitement GenerationSoldeCommunDossier
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.GenerationSoldeCommunDossier", 104)]
+        GenerationSoldeCommunDossier = 104,
+
+        /// <summary>
+        /// Type de traitement FusionComptesBancaires
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.FusionComptesBancaires", 105)]
+        FusionComptesBancaires = 105,
+
+        /// <summary>
+        /// Type de traitement ExportVersCoprofiBase
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ExportVersCoprofiBase", 106)]
+        ExportVersCoprofiBase = 106,
+
+        /// <summary>
+        /// Type de traitement ExportVersCoprofiAvecMatchingResidus
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ExportVersCoprofiAvecMatchingResidus", 107)]
+        ExportVersCoprofiAvecMatchingResidus = 107,
+
+        /// <summary>
+        /// Type de traitement ExportVersCoprofiAvecMatching
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ExportVersCoprofiAvecMatching", 108)]
+        ExportVersCoprofiAvecMatching = 108,
+
+        /// <summary>
+        /// Type de traitement ExportVersCoprofiAvecEcarts
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ExportVersCoprofiAvecEcarts", 109)]
+        ExportVersCoprofiAvecEcarts = 109,
+
+        /// <summary>
+        /// Type de traitement ExportVersCoprofi
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ExportVersCoprofi", 110)]
+        ExportVersCoprofi = 110,
+
+        /// <summary>
+        /// Type de traitement ExportGestionCommercialWebStandard
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ExportGestionCommercialWebStandard", 111)]
+        ExportGestionCommercialWebStandard = 111,
+
+        /// <summary>
+        /// Type de traitement ExportGestionCommercialWebAdvanceSelected
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ExportGestionCommercialWebAdvanceSelected", 112)]
+        ExportGestionCommercialWebAdvanceSelected = 112,
+
+        /// <summary>
+        /// Type de traitement EchangesPrestatairesManager
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.EchangesPrestatairesManager", 113)]
+        EchangesPrestatairesManager = 113,
+
+        /// <summary>
+        /// Type de traitement EXERCICE_SUPPRESSION
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.EXERCICE_SUPPRESSION", 114)]
+        EXERCICE_SUPPRESSION = 114,
+
+        /// <summary>
+        /// Type de traitement ComptaReleveBancaire
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ComptaReleveBancaire", 115)]
+        ComptaReleveBancaire = 115,
+
+        /// <summary>
+        /// Type de traitement CompensationEntreDossiers
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.CompensationEntreDossiers", 116)]
+        CompensationEntreDossiers = 116,
+
+        /// <summary>
+        /// Type de traitement CheckErrorsImmobilisations
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.CheckErrorsImmobilisations", 117)]
+        CheckErrorsImmobilisations = 117,
+
+        /// <summary>
+        /// Type de traitement CalculTauxPrestation
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.CalculTauxPrestation", 118)]
+        CalculTauxPrestation = 118,
+
+        /// <summary>
+        /// Type de traitement CalculTaux
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.CalculTaux", 119)]
+        CalculTaux = 119,
+
+        /// <summary>
+        /// Type de traitement CONTROL_IMPORTEDATA_ECR
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.CONTROL_IMPORTEDATA_ECR", 120)]
+        CONTROL_IMPORTEDATA_ECR = 120,
+
+        /// <summary>
+        /// Type de traitement AucunTratement
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.AucunTratement", 121)]
+        AucunTratement = 121,
+
+        /// <summary>
+        /// Type de traitement ArchivageExterne
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ArchivageExterne", 122)]
+        ArchivageExterne = 122,
+
+        /// <summary>
+        /// Type de traitement AnalyseEcriturePrestation
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.AnalyseEcriturePrestation", 123)]
+        AnalyseEcriturePrestation = 123,
+
+        /// <summary>
+        /// Type de traitement AgregationTiers
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.AgregationTiers", 124)]
+        AgregationTiers = 124
     }
 }

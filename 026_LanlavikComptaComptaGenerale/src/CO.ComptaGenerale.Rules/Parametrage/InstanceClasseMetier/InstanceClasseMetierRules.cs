@@ -634,7 +634,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				DonneeValorisee uneDonneeAAjouter;
 				// Rich-text data get their own type, with fresh ids for the entered long text and
 				// the frozen long text.
-				if (uneDon.TypeDonnee != EnumTypeDonnee.TexteEnrichi)
+				if (uneDon.TypeDonnee != EnumTypeDonnee.TextEnrichi)
 				{
 					uneDonneeAAjouter = new DonneeValorisee
 					{
@@ -663,7 +663,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 					};
 				}
 
-				if (uneDonneeAAjouter.TypeDonnee == EnumTypeDonnee.Booleen && !uneDonneeAAjouter.EstCalculee)
+				if (uneDonneeAAjouter.TypeDonnee == EnumTypeDonnee.Bool && !uneDonneeAAjouter.EstCalculee)
 				{
 					// Calculée au premier GET, nécessaire de l'avoir ici sur l'instance pour la décoration de classe métier
 					if (!estClasseEtalon)
@@ -1866,7 +1866,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 						DonneeValoriseeRules.AffecterValeur(donnee, donnee.ValeurFigee == null ? null : Convert.ChangeType(donnee.ValeurFigee, typeof(int), CultureInfo.InvariantCulture)
 							, EnumTypeValeur.ValeurFigee);
 					}
-					else if (donnee.TypeDonnee == EnumTypeDonnee.Booleen && !donnee.EstCalculee && !brDefinition.Value.ClasseMetier.EstEtalon)
+					else if (donnee.TypeDonnee == EnumTypeDonnee.Bool && !donnee.EstCalculee && !brDefinition.Value.ClasseMetier.EstEtalon)
 					{
 						// A non-calculated boolean with no valid value becomes false, except in
 						// standard classes.
@@ -2071,7 +2071,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		private static void ValoriserDonneeBoolVideAFaux(InstanceClasseMetier instance)
 		{
 			// Empty booleans become false, including calculated ones.
-			foreach (DonneeValorisee donneeValoriseeBool in instance.DonneesValorisees.Where(dv => dv.TypeDonnee == EnumTypeDonnee.Booleen))
+			foreach (DonneeValorisee donneeValoriseeBool in instance.DonneesValorisees.Where(dv => dv.TypeDonnee == EnumTypeDonnee.Bool))
 			{
 				if (DonneeValorisee.EstNullOuVide(donneeValoriseeBool.ValeurSaisie))
 				{

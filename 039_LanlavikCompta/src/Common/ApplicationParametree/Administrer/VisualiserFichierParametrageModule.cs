@@ -46,6 +46,64 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Gets l'action fournissant une liste d'identifiants de version.
         /// </summary>
         public Action<IEnumerable<Guid>> FournitListeVersionId { get; private set; }
+
+        /// <summary>
+        /// Initialise le module avec les paramètres de la fenêtre : les modifications en cours de la version administrée,
+        /// les éléments d'une version pris dans un processus dépendant, ou sinon le contenu du fichier package choisi.
+        /// </summary>
+        /// <param name="parametres">Les paramètres de la fenêtre</param>
+        public void Initialiser(ParamVisualiserFichier parametres)
+        {
+            if (parametres == null)
+            {
+                return;
+            }
+
+            _onValidate = parametres.OnValidate;
+            _nomFichier = parametres.NomFichier;
+            _memorisation.Clear();
+            FournitListeVersionId = parametres.FournitListeVersionIdAObtenir;
+
+            BusinessResult<UIConteneurPackage> contenuBr;
+            if (parametres.ObtenirModificationEnCours)
+            {
+                // Modifications en cours : pas de conteneur de versions, annulation possible
+                EstConteneurVisible = false;
+                EstBtnUndoVisible = true;
+                contenuBr = ObtenirContenuPackagePourModificationEnCours();
+            }
+            else if (parametres.VersionIdPourElementDansProcessusDependant.HasValue)
+            {
+                EstConteneurVisible = false;
+                EstBtnUndoVisible = false;
+                contenuBr = ObtenirContenuPackagePourProcessusDependant(parametres.VersionIdPourElementDansProcessusDependant.Value);
+            }
+            else
+            {
+                // Fichier package : ses versions sont listées, plusieurs peuvent être choisies quand l'appelant les attend
+                EstConteneurVisible = true;
+                EstBtnUndoVisible = false;
+                EstMultiSelectionVersion = FournitListeVersionId != null;
+                contenuBr = new BusinessResult<UIConteneurPackage>();
+                var enteteBr = PackagerRules.ObtenirInformationsEntete(_nomFichier);
+                contenuBr.Merge(enteteBr);
+                if (contenuBr.IsSuccess)
+                {
+                    contenuBr.Value = new UIConteneurPackage { Conteneur = enteteBr.Value };
+                }
+            }
+
+            if (CheckBusinessResult(contenuBr) && contenuBr.Value != null)
+            {
+                CurrentEntity = contenuBr.Value;
+
+                if (parametres.ObtenirModificationEnCours && CurrentItem.ListeElementContenuVersion != null)
+                {
+                    // Type de modification de chaque élément selon les versions existantes
+                    CheckBusinessResult(InitialiserListeElementEncours());
+                }
+            }
+        }
         
         /// <summary>
         /// Obtient la liste des correspondances entre l'identifiant de l'élément et son type.
@@ -470,7 +528,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     }
                     // GetValue is expected to hand back the list for that type, creating it on
                     // first use, so each type gets its own list of identifiers.
-                    listeNomAffiche.GetValue(typeElement).Add((Guid)dataReader["Id"]);
+                    Lanlavik.Compta.ComptaGenerale.Common.DictionaryHelper.GetValue(listeNomAffiche, typeElement).Add((Guid)dataReader["Id"]);
                 }
             }
 

@@ -172,15 +172,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
         {
             switch (typeNoeudATransformer)
             {
-                case EnumTypeDonnee.Booleen:
+                case EnumTypeDonnee.Bool:
                     return FieldType.Boolean;
                 case EnumTypeDonnee.Decimal:
-                case EnumTypeDonnee.Montant:
+                case EnumTypeDonnee.Monetaire:
                     return FieldType.Decimal;
                 case EnumTypeDonnee.Date:
-                case EnumTypeDonnee.DateHeure:
+                case EnumTypeDonnee.DateTime:
                     return FieldType.Date;
-                case EnumTypeDonnee.Texte:
+                case EnumTypeDonnee.String:
                     return FieldType.String;
                 // Types not listed map to FieldType.Unknown rather than failing, so the field can
                 // still be added.

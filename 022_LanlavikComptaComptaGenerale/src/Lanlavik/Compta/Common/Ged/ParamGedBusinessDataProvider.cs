@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.Common.Ged
                 // the Where predicate reads.
                 foreach (TypeEtatInterop t in listeTypeEtatInterop.Where(t => paramGedEtat.TypeEtatDetails.FirstOrDefault(ted => string.Equals(ted.CodeTypeEtat, t.Code)) == null).ToList())
                 {
-                    ParamGedTypeEtatDetail ajout = t.TypeEtatInteropVersParamGedTypeEtatDetail();
+                    ParamGedTypeEtatDetail ajout = ParamGedTransformation.TypeEtatInteropVersParamGedTypeEtatDetail(t);
                     paramGedEtat.TypeEtatDetails.Add(ajout);
                     listeTypeEtatAjout.Add(ajout);
                 }
@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.Common.Ged
             {
                 foreach (EtatInterop t in typeEtatInteropCorresp.Items.Where(t => paramTypeEtatCourant.EtatDetails.FirstOrDefault(ted => string.Equals(ted.CodeEtat, t.Code) && ted.OrigineEtat == t.Origine) == null).ToList())
                 {
-                    ParamGedEtatDetail ajout = t.EtatInteropVersParamGedEtatDetail();
+                    ParamGedEtatDetail ajout = ParamGedTransformation.EtatInteropVersParamGedEtatDetail(t);
                     paramTypeEtatCourant.EtatDetails.Add(ajout);
                     // The new report is keyed to its parent type's Id; for a type created in this
                     // same pass, that is the Id of the freshly built object.
@@ -443,7 +443,7 @@ namespace Lanlavik.Compta.Common.Ged
                 // ToList snapshots the missing bundles, because Details grows inside the loop.
                 foreach (PlaquetteInterop t in listePlaquetteInterop.Where(t => paramGedPlaquette.Details.FirstOrDefault(ted => string.Equals(ted.CodePlaquette, t.Code) && ted.OriginePlaquette == t.Origine) == null).ToList())
                 {
-                    ParamGedPlaquetteDetail ajout = t.PlaquetteInteropVersParamGedPlaquetteDetail();
+                    ParamGedPlaquetteDetail ajout = ParamGedTransformation.PlaquetteInteropVersParamGedPlaquetteDetail(t);
                     paramGedPlaquette.Details.Add(ajout);
                     listePlaquetteAjout.Add(ajout);
                 }

@@ -552,7 +552,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                 DomainId = ClientContext.Current.DomainId,
                 TreatmentType = new TreatmentType
                 {
-                    Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.SynchronisationEnvoi)
+                    Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.EchangeSynchroEnvoi)
                 },
                 Id = traitementId
             };
@@ -563,7 +563,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                 DomainId = ClientContext.Current.DomainId,
                 TreatmentType = new TreatmentType
                 {
-                    Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.SynchronisationReception)
+                    Id = (short)EnumHelper.GetNumericValue(EnumTreatmentType.EchangeSynchroReception)
                 },
                 Id = traitementId
             };
@@ -586,12 +586,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                 // Each report is matched by its treatment type. If several share a type, the last
                 // one wins. The items are deep-copied so that changing the comment later does not
                 // touch the loaded list.
-                if (rapport.TreatmentType.Id == EnumHelper.GetNumericValue(EnumTreatmentType.SynchronisationEnvoi))
+                if (rapport.TreatmentType.Id == EnumHelper.GetNumericValue(EnumTreatmentType.EchangeSynchroEnvoi))
                 {
                     rapportEnvoi = rapport.DeepCopy();
                 }
 
-                if (rapport.TreatmentType.Id == EnumHelper.GetNumericValue(EnumTreatmentType.SynchronisationReception))
+                if (rapport.TreatmentType.Id == EnumHelper.GetNumericValue(EnumTreatmentType.EchangeSynchroReception))
                 {
                     rapportReception = rapport.DeepCopy();
                 }

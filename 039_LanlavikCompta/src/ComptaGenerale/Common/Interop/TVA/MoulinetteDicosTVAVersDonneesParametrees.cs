@@ -1508,7 +1508,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 
 		private static object ConvertirDonneeLuEnDonneeParametree(object valeurExpressionConcatennee, EnumTypeDonnee typeDonnee)
 		{
-			if (typeDonnee == EnumTypeDonnee.Chaine)
+			if (typeDonnee == EnumTypeDonnee.String)
 			{
 				// Le faire devenir une chaine
 				if (valeurExpressionConcatennee is int)
@@ -1534,7 +1534,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 					valeurExpressionConcatennee = decimal.ToInt32((decimal) valeurExpressionConcatennee);
 				}
 			}
-			else if (typeDonnee == EnumTypeDonnee.PourcentageDeuxDecimales || typeDonnee == EnumTypeDonnee.Decimal)
+			else if (typeDonnee == EnumTypeDonnee.Pourcentage || typeDonnee == EnumTypeDonnee.Decimal)
 			{
 				// Le faire devenir un décimal
 				if (valeurExpressionConcatennee is string)
@@ -1546,7 +1546,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 					valeurExpressionConcatennee = (decimal) (int) valeurExpressionConcatennee;
 				}
 			}
-			else if (typeDonnee == EnumTypeDonnee.Booleen)
+			else if (typeDonnee == EnumTypeDonnee.Bool)
 			{
 				// Le faire devenir un booléen
 				if (valeurExpressionConcatennee is string)

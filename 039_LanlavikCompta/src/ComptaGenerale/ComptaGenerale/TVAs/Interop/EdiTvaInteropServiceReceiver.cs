@@ -449,26 +449,26 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Interop
             string valeurInterop = valeurSaisie;
             switch (typeDonneeValorisee)
             {
-                case EnumTypeDonnee.TypeEntier:
+                case EnumTypeDonnee.Entier:
                     valeurInterop = valeurSaisie == null ? "0" : valeurSaisie;
                     break;
 
-                case EnumTypeDonnee.TypeTexte:
+                case EnumTypeDonnee.String:
                     valeurInterop = valeurSaisie == null ? string.Empty : valeurSaisie;
                     valeurInterop = SupprimerCRLF(valeurInterop);
                     break;
 
-                case EnumTypeDonnee.TypeLogique:
+                case EnumTypeDonnee.Bool:
                     // Only the exact, case-sensitive "True" gives "1". Anything else, null
                     // included, gives "0".
                     valeurInterop = string.Equals(valeurSaisie, bool.TrueString) ? "1" : "0";
                     break;
 
-                case EnumTypeDonnee.TypeMontant:
+                case EnumTypeDonnee.Monetaire:
                     valeurInterop = valeurSaisie == null ? "0" : valeurSaisie;
                     break;
 
-                case EnumTypeDonnee.TypeTaux:
+                case EnumTypeDonnee.Pourcentage:
                     valeurInterop = valeurSaisie == null ? "0" : valeurSaisie;
                     break;
             }
@@ -484,31 +484,31 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Interop
             var typeVariableInterop = EnumTypeDonneeInterop.Sans;
             switch (typeDonneeValorisee)
             {
-                case EnumTypeDonnee.TypeEntier:
+                case EnumTypeDonnee.Entier:
                     typeVariableInterop = EnumTypeDonneeInterop.TypeEntier;
                     break;
 
-                case EnumTypeDonnee.TypeTexte:
+                case EnumTypeDonnee.String:
                     typeVariableInterop = EnumTypeDonneeInterop.TypeTexte;
                     break;
 
-                case EnumTypeDonnee.TypeLogique:
+                case EnumTypeDonnee.Bool:
                     typeVariableInterop = EnumTypeDonneeInterop.TypeBooleen;
                     break;
 
-                case EnumTypeDonnee.TypeDate:
+                case EnumTypeDonnee.Date:
                     typeVariableInterop = EnumTypeDonneeInterop.TypeDate;
                     break;
 
-                case EnumTypeDonnee.TypeHeure:
+                case EnumTypeDonnee.Heure:
                     typeVariableInterop = EnumTypeDonneeInterop.TypeHeure;
                     break;
 
-                case EnumTypeDonnee.TypeMontant:
+                case EnumTypeDonnee.Monetaire:
                     typeVariableInterop = EnumTypeDonneeInterop.TypeMontant;
                     break;
 
-                case EnumTypeDonnee.TypeTaux:
+                case EnumTypeDonnee.Pourcentage:
                     typeVariableInterop = EnumTypeDonneeInterop.TypeTaux;
                     break;
 

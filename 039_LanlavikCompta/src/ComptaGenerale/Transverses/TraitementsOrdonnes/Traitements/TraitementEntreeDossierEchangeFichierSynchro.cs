@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                 {
                     // Platform reception is skipped for entries other than normal, and when the
                     // dossier settings do not offer sync on entry.
-                    if (Definition.TypeEntreeDossier == TypeEntreeDossier.EntreeDossierNormale)
+                    if (Definition.TypeEntreeDossier == TypeEntreeDossier.EntreeClassique)
                     {
                         BusinessResult<DossierParamPlateformeIntermediation> paramDossier = echangeFichierPlateformeHelper.DonnerParamDossierPlateforme(Definition.DomaineId, Definition.DossierId);
                         if (paramDossier.IsSuccess && paramDossier.Value != null && paramDossier.Value.EstProposerSynchroEntreeDossier)

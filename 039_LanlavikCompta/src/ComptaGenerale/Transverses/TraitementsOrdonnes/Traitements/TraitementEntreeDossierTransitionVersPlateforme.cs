@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                 return 
                         !GuidHelper.IsNullOrEmpty(Definition.DossierId) &&
                         !Definition.EstTraitementSilencieux &&
-                        Definition.TypeEntreeDossier == TypeEntreeDossier.EntreeDossierNormale &&
+                        Definition.TypeEntreeDossier == TypeEntreeDossier.EntreeClassique &&
                         (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Presentation
                         ||
                         ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Orchestration);

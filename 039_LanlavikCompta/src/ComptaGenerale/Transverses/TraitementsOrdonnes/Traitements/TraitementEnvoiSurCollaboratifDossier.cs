@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 				bool existeClotureADeclencher = false;
 				// The closing check is only worth its service calls on a normal dossier entry;
 				// other entry types skip it entirely.
-				if (Definition.TypeEntreeDossier.Equals(TypeEntreeDossier.EntreeDossierNormale))
+				if (Definition.TypeEntreeDossier.Equals(TypeEntreeDossier.EntreeClassique))
 				{
 					BusinessResult<bool> isExisteClotureADeclencherResult = EstClotureADeclencher();
 					if (isExisteClotureADeclencherResult.IsSuccess)
@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 
 				// The entry type is tested again here so the result does not depend on the flag
 				// alone staying false for other entry types.
-				return base.NeedExecute && Definition.TypeEntreeDossier.Equals(TypeEntreeDossier.EntreeDossierNormale) && existeClotureADeclencher;
+				return base.NeedExecute && Definition.TypeEntreeDossier.Equals(TypeEntreeDossier.EntreeClassique) && existeClotureADeclencher;
 			}
 		}
 

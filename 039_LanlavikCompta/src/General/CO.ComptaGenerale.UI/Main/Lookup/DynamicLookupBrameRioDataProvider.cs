@@ -94,17 +94,17 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 {
                     switch (column.TypeDonnee)
                     {
-                        case EnumTypeDonnee.Chaine:
+                        case EnumTypeDonnee.String:
                             descriptions.Add(view.Entity.GetValue<string>(column.CodeMetier));
                             break;
-                        case EnumTypeDonnee.Booleen:
+                        case EnumTypeDonnee.Bool:
                             if (view.Entity.GetValue<bool>(column.CodeMetier))
                                 descriptions.Add('☑'.ToString(CultureInfo.CurrentCulture));
                             else
                                 descriptions.Add('☐'.ToString(CultureInfo.CurrentCulture));
                             break;
                         case EnumTypeDonnee.Date:
-                        case EnumTypeDonnee.DateHeure:
+                        case EnumTypeDonnee.DateTime:
                             descriptions.Add(view.Entity.GetValue<DateTime?>(column.CodeMetier)?.ToShortDateString());
                             break;
                         case EnumTypeDonnee.Decimal:
@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                         case EnumTypeDonnee.Monetaire:
                         case EnumTypeDonnee.MonetaireAucuneConversion:
                             break;
-                        case EnumTypeDonnee.Rtf:
+                        case EnumTypeDonnee.TextEnrichi:
                             break;
                     }
                 }
@@ -512,13 +512,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                         break;
                     }
 
-                    if (column.TypeDonnee == EnumTypeDonnee.Date || column.TypeDonnee == EnumTypeDonnee.DateHeure)
+                    if (column.TypeDonnee == EnumTypeDonnee.Date || column.TypeDonnee == EnumTypeDonnee.DateTime)
                     {
                         // Dates are stored as short-date text, matching the String column type
                         // chosen for them in ConvertEnumTypeDonneeToColumnType.
                         container[column.CodeMetier] = ((DateTime?)valeurResult.Value)?.ToShortDateString();
                     }
-                    else if (column.TypeDonnee == EnumTypeDonnee.Rtf)
+                    else if (column.TypeDonnee == EnumTypeDonnee.TextEnrichi)
                     {
                         container[column.CodeMetier] = RTFHelper.RTFToText(valeurResult.Value?.ToString());
                     }
@@ -701,12 +701,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             {
                 // Date and RTF columns are sent as strings because their values are turned into
                 // text before they are written to the grid.
-                case EnumTypeDonnee.Chaine:
-                case EnumTypeDonnee.Rtf:
+                case EnumTypeDonnee.String:
+                case EnumTypeDonnee.TextEnrichi:
                 case EnumTypeDonnee.Date:
-                case EnumTypeDonnee.DateHeure:
+                case EnumTypeDonnee.DateTime:
                     return ColumnType.String;
-                case EnumTypeDonnee.Booleen:
+                case EnumTypeDonnee.Bool:
                     return ColumnType.Boolean;
                 case EnumTypeDonnee.Pourcentage:
                 case EnumTypeDonnee.Decimal:

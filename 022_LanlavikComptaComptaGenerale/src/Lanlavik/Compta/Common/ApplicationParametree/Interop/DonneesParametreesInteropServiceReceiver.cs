@@ -63,9 +63,39 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Interop
             br.Value.EstUnique = source.EstUnique;
             br.Value.Format = source.Format;
             br.Value.Suffixe = source.Suffixe;
-            br.Value.TypeDonnee = source.TypeDonnee;
+            br.Value.TypeDonnee = ObtenirTypeDonneeInterop(source.TypeDonnee);
 
             return br;
+        }
+
+        /// <summary>
+        /// Type de donnée transmis au monde natif pour le type d'une donnée définition ; Sans pour un type qu'il ne connaît pas.
+        /// </summary>
+        /// <param name="typeDonnee">Type de la donnée définition</param>
+        /// <returns>Le type de donnée interop</returns>
+        private static EnumTypeDonneeInterop ObtenirTypeDonneeInterop(EnumTypeDonnee typeDonnee)
+        {
+            switch (typeDonnee)
+            {
+                case EnumTypeDonnee.Monetaire:
+                case EnumTypeDonnee.Decimal:
+                    return EnumTypeDonneeInterop.TypeMontant;
+                case EnumTypeDonnee.Pourcentage:
+                    return EnumTypeDonneeInterop.TypeTaux;
+                case EnumTypeDonnee.Entier:
+                case EnumTypeDonnee.CompteurAutomatique:
+                    return EnumTypeDonneeInterop.TypeEntier;
+                case EnumTypeDonnee.String:
+                case EnumTypeDonnee.TextEnrichi:
+                    return EnumTypeDonneeInterop.TypeTexte;
+                case EnumTypeDonnee.Bool:
+                    return EnumTypeDonneeInterop.TypeBooleen;
+                case EnumTypeDonnee.Date:
+                case EnumTypeDonnee.DateTime:
+                    return EnumTypeDonneeInterop.TypeDate;
+                default:
+                    return EnumTypeDonneeInterop.Sans;
+            }
         }
         
         /// <summary>

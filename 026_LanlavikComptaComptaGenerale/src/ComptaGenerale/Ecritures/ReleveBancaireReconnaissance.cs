@@ -1705,7 +1705,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			if (entreprise != null && entreprise.Description != null && entreprise.Description.InformationsComptables != null 
 				&& entreprise.Description.InformationsComptables.TypeComptaClientId == Lanlavik.CFGIP.General.Parametres.Tiers.TypeComptaClient.TortaliaCollaboratif)
 			{
-				bool moduleCollaboratifActif = DroitsRules.EstModuleActifSurEntreprise(entreprise, Lanlavik.CFGIP.General.Parametres.Tiers.TypeModuleComptaCollaboratif.Collaboratif);
+				bool moduleCollaboratifActif = DroitsRules.EstModuleActifSurEntreprise(entreprise, Lanlavik.CFGIP.General.Parametres.Tiers.TypeModuleComptaCollaboratif.Collaboratif, null);
 				resultat.Value = true;
 
 				if (moduleCollaboratifActif)

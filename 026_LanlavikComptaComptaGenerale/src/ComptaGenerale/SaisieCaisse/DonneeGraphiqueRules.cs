@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                         }
                         break;
 
-                    case ComparaisonGraphiqueCaisse.MemePeriodeAnneePrecedente:
+                    case ComparaisonGraphiqueCaisse.MoisAnneePrecedente:
                         // No day check here. 29 February maps to 28 February, so the comparison is
                         // always filled.
                         dateCorrespondante = date.AddYears(modeCalculPrecedent ? -1 : 1);
@@ -623,7 +623,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                         intervalle.DateFin = new DateTime(dateLundi.Year, dateLundi.Month, DateTime.DaysInMonth(dateLundi.Year, dateLundi.Month)).AddYears(-1);
                         break;
 
-                    case ComparaisonGraphiqueCaisse.MemePeriodeAnneePrecedente:
+                    case ComparaisonGraphiqueCaisse.MoisAnneePrecedente:
                         // The whole previous calendar year.
                         intervalle.DateDebut = new DateTime(dateLundi.Year, 1, 1).AddYears(-1);
                         intervalle.DateFin = new DateTime(dateLundi.Year, 12, 31).AddYears(-1);
@@ -718,7 +718,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             GraphiquePreferenceCaisse preference = new GraphiquePreferenceCaisse();
             /// comparaison => N-1
             preference.ComparaisonGraphiqueCaisse = ComparaisonGraphiqueCaisse.AnneePrecedente;
-            preference.FormatGraphiqueCaisse = FormatGraphiqueCaisse.CourbeSurface;
+            preference.FormatGraphiqueCaisse = FormatGraphiqueCaisse.Courbe;
             preference.Periodicite = Periodicite.Mois;
             preference.TypeDonneeGraphiqueCaisse = TypeDonneeGraphiqueCaisse.ChiffreAffaire;
             preference.LibelleGraphique = string.Format(CultureInfo.InvariantCulture, "Chiffre d'affaires {0} (Saisie Caisse)", deviseParDefaut);

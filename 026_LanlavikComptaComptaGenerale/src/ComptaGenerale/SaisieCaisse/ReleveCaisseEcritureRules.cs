@@ -543,7 +543,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 			}
 			Guid exerciceId = retExercice.Value.Id;
 
-			var retJnl = Charger(() => _fournisseur.DonnerJournal(releveCaisse.DossierId, exerciceId, caisseBase.JnlAssocieId),
+			var retJnl = Charger(() => _fournisseur.DonnerJournal(releveCaisse.DossierId, exerciceId, caisseBase.JnlAssocieId.GetValueOrDefault()),
 				"Collaboratif.SaisieCaisse.ReleveCaisseComptabilisation.ErreurJournalNonTrouve", caisseBase.JnlAssocieId.ToString());
 			br.Merge(retJnl);
 
@@ -810,7 +810,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 			// Tax lines are grouped by tax code and rate together. The same code at two rates
 			// gives two lines.
 			var mvtTVA = listeMvtCumulTVA.FirstOrDefault(mvtTVA2 => object.Equals(mvtTVA2.MvtInfosTVA.TVAId, mvt.MvtInfosTVA.TVAId) && mvtTVA2.MvtInfosTVA.TauxTVA == mvt.MvtInfosTVA.TauxTVA);
-			Guid compteTvaId = tvaV1.ListeTvaExo.DonnerCompteTVAId(exerciceId);
+			Guid compteTvaId = TVARules.DonnerCompteTVAId(tvaV1.ListeTvaExo, exerciceId);
 			// A new tax line is kept only when the fiscal year has a tax account and that account
 			// loads. It starts at zero so later additions have a value to add to.
 			if (mvtTVA == null && !compteTvaId.IsNullOrEmpty())
@@ -1686,7 +1686,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 			// Sales tax is grouped by tax code and rate, like expense tax, but is kept on the
 			// credit side.
 			var mvtTVA = listeMvtCumulTVA.FirstOrDefault(mvtTVA2 => object.Equals(mvtTVA2.MvtInfosTVA.TVAId, mvt.MvtInfosTVA.TVAId) && mvtTVA2.MvtInfosTVA.TauxTVA == mvt.MvtInfosTVA.TauxTVA);
-			Guid compteTvaId = tvaV1.ListeTvaExo.DonnerCompteTVAId(exerciceId);
+			Guid compteTvaId = TVARules.DonnerCompteTVAId(tvaV1.ListeTvaExo, exerciceId);
 			if (mvtTVA == null && !compteTvaId.IsNullOrEmpty())
 			{
 				mvtTVA = InitialiserMouvementAvecRessourceFormatee(compteTvaId, ecriture,

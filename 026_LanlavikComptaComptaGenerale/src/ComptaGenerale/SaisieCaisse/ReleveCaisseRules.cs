@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             // that is already set is kept.
             if (!releveCourant.TypeControleCaisse.HasValue)
             {
-                releveCourant.TypeControleCaisse = NiveauControleCaisse.ControleCaissePhysique;
+                releveCourant.TypeControleCaisse = NiveauControleCaisse.ControlesComplets;
             }
         }
 
@@ -1238,7 +1238,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             var releveCoffre = this._releveCaisseService.ChargerListeReleve(
                 filtre,
                 domaineId,
-                NiveauContenuReleveCaisse.PiedDePage);
+                NiveauContenuReleveCaisse.Base,
+                null,
+                false);
             if (!releveCoffre.IsSuccess)
             {
                 resultat.Merge(releveCoffre);
@@ -1637,7 +1639,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             else
             {
                 montantFondCalculStock = releveCaisseCourant.TypeControleCaisse.GetValueOrDefault()
-                                         != NiveauControleCaisse.ControleFondEnDeviseSimplifie
+                                         != NiveauControleCaisse.ControleFondCaisse
                                              ? releveReglementCaisse?.MontantDeviseFondConstate.GetValueOrDefault()
                                                ?? 0
                                              : releveReglementCaisse?.FondTheoriqueDevise.GetValueOrDefault() ?? 0;
@@ -1670,9 +1672,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 // Simplified currency control uses the theoretical count and other levels use the
                 // counted one. In simplified control, an opening count present is added to the
                 // theoretical count.
-                nombreFond = releveCaisseCourant.TypeControleCaisse == NiveauControleCaisse.ControleFondEnDeviseSimplifie ?
+                nombreFond = releveCaisseCourant.TypeControleCaisse == NiveauControleCaisse.ControleFondCaisse ?
                              releveReglementCaisse?.NbFondTheorique : releveReglementCaisse?.NbFondConstate;
-                if (releveCaisseCourant.TypeControleCaisse == NiveauControleCaisse.ControleFondEnDeviseSimplifie && stockCaisseInitial != null)
+                if (releveCaisseCourant.TypeControleCaisse == NiveauControleCaisse.ControleFondCaisse && stockCaisseInitial != null)
                 {
                     if (stockCaisseInitial.Nombre != null)
                     {
@@ -1737,7 +1739,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             // These cases, and a missing line at the simplified or physical levels, rebuild the
             // fund from the opening currency value plus incoming transfers. Any other case takes
             // the counted or theoretical currency fund from the line.
-            if (releveCaisseCourant.EstSansActivite.GetValueOrDefault() || releveCaisseCourant.Coffre != null || (releveReglementCaisse == null && (releveCaisseCourant.TypeControleCaisse.GetValueOrDefault() == NiveauControleCaisse.ControleFondEnDeviseSimplifie || releveCaisseCourant.TypeControleCaisse.GetValueOrDefault() == NiveauControleCaisse.ControleCaissePhysique)))
+            if (releveCaisseCourant.EstSansActivite.GetValueOrDefault() || releveCaisseCourant.Coffre != null || (releveReglementCaisse == null && (releveCaisseCourant.TypeControleCaisse.GetValueOrDefault() == NiveauControleCaisse.ControleFondCaisse || releveCaisseCourant.TypeControleCaisse.GetValueOrDefault() == NiveauControleCaisse.ControlesComplets)))
             {
                 montantFondCalculStock = CalculNouveauFondCaisseTheoriqueDevise(
                     null,
@@ -1748,7 +1750,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             {
                 montantFondCalculStock =
                     releveCaisseCourant.TypeControleCaisse.GetValueOrDefault()
-                    != NiveauControleCaisse.ControleFondEnDeviseSimplifie
+                    != NiveauControleCaisse.ControleFondCaisse
                         ? releveReglementCaisse?.MontantDeviseFondConstate.GetValueOrDefault()
                           ?? 0
                         : releveReglementCaisse?.FondTheoriqueDevise.GetValueOrDefault()
@@ -1772,7 +1774,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
         {
             // Same choice for the amount. A missing line falls back to the rebuilt fund only at
             // the simplified currency level, so at other levels the fund is 0.
-            if (releveCaisseCourant.EstSansActivite.GetValueOrDefault() || releveCaisseCourant.Coffre != null || (releveReglementCaisse == null && releveCaisseCourant.TypeControleCaisse.GetValueOrDefault() == NiveauControleCaisse.ControleFondEnDeviseSimplifie))
+            if (releveCaisseCourant.EstSansActivite.GetValueOrDefault() || releveCaisseCourant.Coffre != null || (releveReglementCaisse == null && releveCaisseCourant.TypeControleCaisse.GetValueOrDefault() == NiveauControleCaisse.ControleFondCaisse))
             {
                 montantFondCalculStock = CalculNouveauFondCaisseTheorique(
                     null,
@@ -1785,7 +1787,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             {
                 montantFondCalculStock =
                     releveCaisseCourant.TypeControleCaisse.GetValueOrDefault()
-                    != NiveauControleCaisse.ControleFondEnDeviseSimplifie
+                    != NiveauControleCaisse.ControleFondCaisse
                         ? releveReglementCaisse?.MontantFondConstate.GetValueOrDefault()
                           ?? 0
                         : releveReglementCaisse?.FondTheorique.GetValueOrDefault()
@@ -1931,7 +1933,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 // activity, unless the level is simplified control.
                 if (
                     (!releveCaisseEnCours.EstSansActivite.GetValueOrDefault() ||
-                     releveCaisseEnCours.TypeControleCaisse == NiveauControleCaisse.ControleSimplifie) &&
+                     releveCaisseEnCours.TypeControleCaisse == NiveauControleCaisse.ControleReglements) &&
                     (releveReglementCaisse = releveCaisseEnCours.ListeReleveReglementCaisses.FirstOrDefault(
                         p => p.ModeReglementId.IsEqual(stockCaisseInitial.ModeReglementId))) != null)
                 {
@@ -1961,7 +1963,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 }
 
                 if (
-                    releveCaisseEnCours.TypeControleCaisse != NiveauControleCaisse.NiveauAucun)
+                    releveCaisseEnCours.TypeControleCaisse != NiveauControleCaisse.AucunControle)
                 {
                     // With no line processed, the stock counts as default currency when its
                     // opening rate is null.
@@ -2042,8 +2044,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 
             // At the simplified currency level and at no level, nothing is counted, so the counted
             // fund is set equal to the theoretical one.
-            if (releveCaisseEnCours.TypeControleCaisse != NiveauControleCaisse.ControleFondEnDeviseSimplifie
-                && releveCaisseEnCours.TypeControleCaisse != NiveauControleCaisse.NiveauAucun)
+            if (releveCaisseEnCours.TypeControleCaisse != NiveauControleCaisse.ControleFondCaisse
+                && releveCaisseEnCours.TypeControleCaisse != NiveauControleCaisse.AucunControle)
             {
                 return estTauxReleveModifie;
             }
@@ -2191,7 +2193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             // At no control level, the theoretical fund is rebuilt from the final stocks plus
             // remittances plus transfers sent by this caisse. The counted fund equals it, so the
             // gap is 0.
-            if (releveCaisse.TypeControleCaisse == NiveauControleCaisse.NiveauAucun)
+            if (releveCaisse.TypeControleCaisse == NiveauControleCaisse.AucunControle)
             {
                 releveCaisse.FondCaisseTheorique =
                     releveCaisse.ListeStockCaisseFinal.Sum(p => p.Montant)
@@ -2228,7 +2230,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                         // Only at the simplified currency level does a temporary line count its
                         // theoretical fund as counted. At other levels, its counted fund adds
                         // nothing.
-                        if (releveCaisse.TypeControleCaisse == NiveauControleCaisse.ControleFondEnDeviseSimplifie)
+                        if (releveCaisse.TypeControleCaisse == NiveauControleCaisse.ControleFondCaisse)
                         {
                             releveReglementCaisse.MontantFondConstate = releveReglementCaisse.FondTheorique;
                         }
@@ -2241,7 +2243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 }
             }
 
-            if (releveCaisse.TypeControleCaisse == NiveauControleCaisse.ControleSimplifie)
+            if (releveCaisse.TypeControleCaisse == NiveauControleCaisse.ControleReglements)
             {
                 // Example: repayment 30 + advance 20 − credit 10 gives 40.
                 releveCaisse.TotalVenteACredit = releveCaisse.MontantRembt.GetValueOrDefault() + releveCaisse.MontantAvance.GetValueOrDefault()

@@ -58,8 +58,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrage
                 DossierId = dossierId,
                 LibelleGraphique = "Chiffre d'affaires",
                 Ordre = 1,
-                ComparaisonGraphiqueCaisse = ComparaisonGraphiqueCaisse.EvolutionPeriodePrecedente,
-                FormatGraphiqueCaisse = FormatGraphiqueCaisse.EnProgression,
+                ComparaisonGraphiqueCaisse = ComparaisonGraphiqueCaisse.MoisPrecedent,
+                FormatGraphiqueCaisse = FormatGraphiqueCaisse.Courbe,
                 Periodicite = Periodicite.Mois,
                 TypeDonneeGraphiqueCaisse = TypeDonneeGraphiqueCaisse.ChiffreAffaire,
                 EstACreer = true
@@ -75,10 +75,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrage
                     DossierId = dossierId,
                     LibelleGraphique = "Nombre de clients",
                     Ordre = 2,
-                    ComparaisonGraphiqueCaisse = ComparaisonGraphiqueCaisse.EvolutionPeriodePrecedente,
-                    FormatGraphiqueCaisse = FormatGraphiqueCaisse.EnBarres,
+                    ComparaisonGraphiqueCaisse = ComparaisonGraphiqueCaisse.MoisPrecedent,
+                    FormatGraphiqueCaisse = FormatGraphiqueCaisse.Barre,
                     Periodicite = Periodicite.Mois,
-                    TypeDonneeGraphiqueCaisse = TypeDonneeGraphiqueCaisse.NbClients,
+                    TypeDonneeGraphiqueCaisse = TypeDonneeGraphiqueCaisse.NombreClient,
                     EstACreer = true
                 });
                 result.Add(new GraphiquePreferenceCaisse
@@ -88,8 +88,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrage
                     DossierId = dossierId,
                     LibelleGraphique = "Panier moyen",
                     Ordre = 3,
-                    ComparaisonGraphiqueCaisse = ComparaisonGraphiqueCaisse.EvolutionPeriodePrecedente,
-                    FormatGraphiqueCaisse = FormatGraphiqueCaisse.EnBarres,
+                    ComparaisonGraphiqueCaisse = ComparaisonGraphiqueCaisse.MoisPrecedent,
+                    FormatGraphiqueCaisse = FormatGraphiqueCaisse.Barre,
                     Periodicite = Periodicite.Mois,
                     TypeDonneeGraphiqueCaisse = TypeDonneeGraphiqueCaisse.PanierMoyen,
                     EstACreer = true
@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrage
                 DossierId = dossierId,
                 LibelleGraphique = "Chiffre d'affaires",
                 Ordre = 4,
-                ComparaisonGraphiqueCaisse = ComparaisonGraphiqueCaisse.EvolutionAnneePrecedente,
+                ComparaisonGraphiqueCaisse = ComparaisonGraphiqueCaisse.AnneePrecedente,
                 FormatGraphiqueCaisse = FormatGraphiqueCaisse.Cumulatif,
                 Periodicite = Periodicite.Annee,
                 TypeDonneeGraphiqueCaisse = TypeDonneeGraphiqueCaisse.ChiffreAffaire,
@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrage
             {
                 // Period-over-period and cumulative comparisons are valid only with a monthly
                 // period.
-                if ((graphiqueCaisse.ComparaisonGraphiqueCaisse == ComparaisonGraphiqueCaisse.EvolutionPeriodePrecedente ||
+                if ((graphiqueCaisse.ComparaisonGraphiqueCaisse == ComparaisonGraphiqueCaisse.MoisPrecedent ||
                     graphiqueCaisse.ComparaisonGraphiqueCaisse == ComparaisonGraphiqueCaisse.CompareCumul) &&
                     graphiqueCaisse.Periodicite != Periodicite.Mois)
                 {
@@ -138,9 +138,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrage
 
                 // A previous-year comparison requires a yearly period, and no comparison requires
                 // no period; other comparison values are not checked.
-                if ((graphiqueCaisse.ComparaisonGraphiqueCaisse == ComparaisonGraphiqueCaisse.EvolutionAnneePrecedente &&
+                if ((graphiqueCaisse.ComparaisonGraphiqueCaisse == ComparaisonGraphiqueCaisse.AnneePrecedente &&
                     graphiqueCaisse.Periodicite != Periodicite.Annee) ||
-                    (graphiqueCaisse.ComparaisonGraphiqueCaisse == ComparaisonGraphiqueCaisse.None &&
+                    (graphiqueCaisse.ComparaisonGraphiqueCaisse == null &&
                     graphiqueCaisse.Periodicite != Periodicite.None))
                 {
                     result.AddError(1, "Erreur cohérence préférence graphique caisse");

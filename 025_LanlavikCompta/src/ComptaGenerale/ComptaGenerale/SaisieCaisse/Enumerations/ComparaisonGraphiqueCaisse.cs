@@ -27,6 +27,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumeration
         /// Comparer avec l'année précédente
         /// </summary>
         [EnumValueDescription("AnneePrecedente", 3)]
-        AnneePrecedente = 3
+        AnneePrecedente = 3,
+        /// <summary>
+        /// Comparer les cumuls
+        /// </summary>
+        [EnumValueDescription("CompareCumul", 4)]
+        CompareCumul = 4
     }
 }

@@ -22,6 +22,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumeration
         /// Comptabilisé
         /// </summary>
         [EnumValueDescription("Comptabilise", 2)]
-        Comptabilise = 2
+        Comptabilise = 2,
+        /// <summary>
+        /// Aucun état (le relevé est laissé tel quel)
+        /// </summary>
+        [EnumValueDescription("Aucun", 3)]
+        Aucun = 3
     }
 }

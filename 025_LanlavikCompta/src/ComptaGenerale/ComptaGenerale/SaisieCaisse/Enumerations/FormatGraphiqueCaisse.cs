@@ -27,6 +27,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumeration
         /// Format Courbe
         /// </summary>
         [EnumValueDescription("Courbe", 3)]
-        Courbe = 3
+        Courbe = 3,
+        /// <summary>
+        /// Format Cumulatif
+        /// </summary>
+        [EnumValueDescription("Cumulatif", 4)]
+        Cumulatif = 4
     }
 }

@@ -12,6 +12,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumeration
         /// <summary>
         /// Règles s'adressant au coffre
         /// </summary>
-        Coffre
+        Coffre,
+        /// <summary>
+        /// Règles s'adressant à la caisse et au coffre simultanément
+        /// </summary>
+        CaisseCoffreSimultanee
     }
 }

@@ -24,6 +24,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumeration
         /// Periodicité année
         /// </summary>
         [EnumValueDescription("Annee", 2)]
-        Annee = 2
+        Annee = 2,
+
+        /// <summary>
+        /// Aucune périodicité
+        /// </summary>
+        [EnumValueDescription("None", 3)]
+        None = 3
     }
 }

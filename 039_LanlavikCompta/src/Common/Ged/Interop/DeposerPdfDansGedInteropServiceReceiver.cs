@@ -326,8 +326,8 @@ namespace Lanlavik.Compta.Common.Ged.Interop
                 DateFin = deposePdfParametreInterop.DateFinEdition,
                 Emetteur = deposePdfParametreInterop.Emetteur,
                 Annee = deposePdfParametreInterop.DateFinEdition.Year,
-                AnneeMois = deposePdfParametreInterop.DateFinEdition.FormatAnneeMois(),
-                Mois = deposePdfParametreInterop.DateFinEdition.FormatMois(),
+                AnneeMois = SectionGedRules.FormatAnneeMois(deposePdfParametreInterop.DateFinEdition),
+                Mois = SectionGedRules.FormatMois(deposePdfParametreInterop.DateFinEdition),
                 TypeDocument = deposePdfParametreInterop.CodeTypeEtat,
                 Infos = new InfosDocumentGed()
                 {

@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
                             // Declared here but also reused by the section code branch below,
                             // which shares the switch scope.
                             string cheminTemp = null;
-                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.V2_01)
+                            if (versionGed.Value == Lanlavik.CFGIP.General.Tiers.GED.VersionGed.V2_01)
                             {
                                 var documentGed = this.JalneNorBusinessDataProvider.ObtenirDocumentGedParIdV201(reference.Id.Value, obtenirFichierGedParametreInterop.CheminDossierTemp, out cheminTemp, brVersionGed);
                                 reference.CheminCompletFichier = cheminTemp;
@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
 
                         case EnumModeRecherche.CheminComplet:
 
-                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.V2_01)
+                            if (versionGed.Value == Lanlavik.CFGIP.General.Tiers.GED.VersionGed.V2_01)
                             {
                                 // The end-of-period date filter is passed only when
                                 // ActiverDateFiltreFinPeriode is set; otherwise null means no date
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
                                     else
                                     {
                                         cheminTemp = null;
-                                        if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.V2_01)
+                                        if (versionGed.Value == Lanlavik.CFGIP.General.Tiers.GED.VersionGed.V2_01)
                                         {
                                             // The stored document is looked up by file name and
                                             // extension split from CheminCompletGED; e.g.

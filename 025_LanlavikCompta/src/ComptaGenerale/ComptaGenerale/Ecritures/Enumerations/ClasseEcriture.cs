@@ -193,6 +193,51 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Classe d'écriture R de l'état (ClasseEcritureEtat.R).
         /// </summary>
-        R
+        R,
+
+        /// <summary>
+        /// Ecritures d'opération.
+        /// </summary>
+        Operation,
+
+        /// <summary>
+        /// Ecritures de saisie.
+        /// </summary>
+        Saisie,
+
+        /// <summary>
+        /// Ecritures récapitulatives.
+        /// </summary>
+        Recapitulative,
+
+        /// <summary>
+        /// Ecritures de solde.
+        /// </summary>
+        Solde,
+
+        /// <summary>
+        /// Ecritures de report à nouveau (RUAN).
+        /// </summary>
+        RUAN,
+
+        /// <summary>
+        /// Ecritures en attente.
+        /// </summary>
+        EcrituresEnAttente,
+
+        /// <summary>
+        /// Ecritures de règlement.
+        /// </summary>
+        Reglement,
+
+        /// <summary>
+        /// Ecritures de fermeture.
+        /// </summary>
+        Fermeture,
+
+        /// <summary>
+        /// Ecritures de synthèse.
+        /// </summary>
+        Synthese
     }
 }

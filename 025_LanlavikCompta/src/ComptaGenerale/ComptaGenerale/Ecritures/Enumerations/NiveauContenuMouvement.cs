@@ -44,6 +44,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Tout le contenu du mouvement
         /// </summary>
-        All = 127
+        All = 127,
+
+        /// <summary>
+        /// Assiette de l'opération du mouvement
+        /// </summary>
+        AvecAssietteOperation = 128,
+        /// <summary>
+        /// Assiette de l'opération avec les axes d'affectation analytique
+        /// </summary>
+        AvecAssietteOperationAvecAxesAfectation = AvecAssietteOperation | InfoAnalytique,
+        /// <summary>
+        /// Mouvements auxiliaires
+        /// </summary>
+        MouvementAuxiliaire = 256,
+        /// <summary>
+        /// Mouvements statistiques
+        /// </summary>
+        MouvementStatistique = 512
     }
 }

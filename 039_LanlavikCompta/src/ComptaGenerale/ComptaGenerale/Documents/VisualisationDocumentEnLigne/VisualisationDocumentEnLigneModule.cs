@@ -21,7 +21,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations;
 using System.IO;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Documents;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents.VisualisationDocumentEnLigne
 {

@@ -118,8 +118,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
 		{
 			// A null state counts as not stamped. Only VisaChoisi, SurMouline and Obligatoire
 			// count as stamped; any other or new enum value falls on the "not stamped" side.
-			return !etatVisa.HasValue || (etatVisa != EtatVisa.VisaChoisi
-				&& etatVisa != EtatVisa.SurMouline && etatVisa != EtatVisa.Obligatoire);
+			return !etatVisa.HasValue || (etatVisa != EtatVisa.Vise
+				&& etatVisa != EtatVisa.Vise && etatVisa != EtatVisa.Vise);
 		}
 
 		/// <summary>

@@ -782,7 +782,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             resultat.Merge(periodeVisaRes);
             if (resultat.IsSuccess && periodeVisaRes.Value != null && periodeVisaRes.Value.PerioVisa != null)
             {
-                if (periodeVisaRes.Value.PerioVisa.EtatVisaId == EtatVisa.VisaPourClotureExercice)
+                if (periodeVisaRes.Value.PerioVisa.EtatVisaId == EtatVisa.Vise)
                 {
                     resultat.AddError(BusinessErrorKindsCompta.Common.EchangeErrorsBase, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.PeriodeVisee", dateDebutExercice, periodeVisaRes.Value.DtFin);
                 }

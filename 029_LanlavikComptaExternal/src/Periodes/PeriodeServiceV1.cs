@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.External.Periodes
 					case CORevisionsEnumerations.EtatVisa.Inconnu:
 						periodeV1.PerioVisa.EtatVisaId = 0;
 						break;
-					case CORevisionsEnumerations.EtatVisa.NonVisee:
+					case CORevisionsEnumerations.EtatVisa.NonVise:
 						periodeV1.PerioVisa.EtatVisaId = 1;
 						break;
 					case CORevisionsEnumerations.EtatVisa.NonVisee_Echue:

@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 			br.Merge(retPeriode);
 			// Only periods in the "not reviewed" or "to check" states allow posting. A missing
 			// period or a missing review record passes this check.
-			if (retPeriode.Value != null && retPeriode.Value.PerioVisa != null && retPeriode.Value.PerioVisa.EtatVisaId != EtatVisa.NonVise && retPeriode.Value.PerioVisa.EtatVisaId != EtatVisa.AVerifier)
+			if (retPeriode.Value != null && retPeriode.Value.PerioVisa != null && retPeriode.Value.PerioVisa.EtatVisaId != EtatVisa.NonVise && retPeriode.Value.PerioVisa.EtatVisaId != EtatVisa.Verifie)
 			{
                 if (contexteAppel == ContexteAppel.Decomptabilisation)
                 {

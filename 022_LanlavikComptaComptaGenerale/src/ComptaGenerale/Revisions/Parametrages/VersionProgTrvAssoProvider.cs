@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
             {
                 DossierId = dossierId,
                 PeriodeId = periodeId,
-                NiveauContenu = NiveauContenuFeuilTrvDossier.ContenuMinimum
+                NiveauContenu = NiveauContenuFeuilTrvDossier.Base
             };
 
             IRevisionStreamingService service = ServiceProviderHelper<IRevisionStreamingService>.Instance;

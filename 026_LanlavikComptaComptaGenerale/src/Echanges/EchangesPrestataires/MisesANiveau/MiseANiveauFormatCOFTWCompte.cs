@@ -1033,7 +1033,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     // VisaPresta there.
                     if (Definition.EstVersionPrestataire)
                     {
-                        cptPerioVisa.TypeVisa = TypeVisa.VisaPresta;
+                        cptPerioVisa.TypeVisa = TypeVisa.Visa1;
                     }
                     else
                     {
@@ -1059,13 +1059,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                         // depending on the preference.
                         if (cptPerioVisaResult.Value != null && !possedeVisa)
                         {
-                            if (cptPerioVisaResult.Value.EtatVisa == EtatVisa.Revise)
+                            if (cptPerioVisaResult.Value.EtatVisa == EtatVisa.Vise)
                             {
                                 BusinessResult<CO_PrefRevision> resPref = Fournisseur.DonnerPreferenceBellatroRevise(cptPerioVisa.DossierId);
                                 ret.Merge(resPref);
                                 if (ret.IsSuccess && resPref.Value != null && resPref.Value.EstDistinguerCptDeviseObligatoire)
                                 {
-                                    cptPerioVisa.EtatVisa = EtatVisa.RetireRegleCompta;
+                                    cptPerioVisa.EtatVisa = EtatVisa.NonVise;
                                     // Time of the withdrawal, local time.
                                     cptPerioVisa.DtRetraitVisa = DateTime.Now;
                                     conteneur.AddRow(_echangeCptPerioVisa.NomEntite, cptPerioVisa, false);
@@ -1078,7 +1078,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                         }
                         else if (possedeVisa)
                         {
-                            cptPerioVisa.EtatVisa = EtatVisa.Revise;
+                            cptPerioVisa.EtatVisa = EtatVisa.Vise;
                             cptPerioVisa.OrigineVisa = OrigineVisa.Presta;
                             cptPerioVisa.UtilisateurPoseVisa = ligneCompteCOFTW.Field<string>(_echangeCOFTWCompte.UtilisateurPoseVisa.InfosChamp.ColumnName);
 
@@ -1120,11 +1120,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             ret.Merge(periodeResult);
             if (periodeResult.IsSuccess && periodeResult.Value != null)
             {
-                BusinessResult<CptPerioVisa> cptPerioVisaResult = Fournisseur.ChargerCptPerioVisa(Definition.DossierId, compte.Id, periodeResult.Value.Id, TypeVisa.VisaGC);
+                BusinessResult<CptPerioVisa> cptPerioVisaResult = Fournisseur.ChargerCptPerioVisa(Definition.DossierId, compte.Id, periodeResult.Value.Id, TypeVisa.Visa1);
                 ret.Merge(cptPerioVisaResult);
                 // A missing GC visa is treated as not reviewed when deciding whether a comment may
                 // be entered.
-                EtatVisa? etatVisa = cptPerioVisaResult.Value == null ? EtatVisa.NonRevise : cptPerioVisaResult.Value.EtatVisa;
+                EtatVisa? etatVisa = cptPerioVisaResult.Value == null ? EtatVisa.NonVise : cptPerioVisaResult.Value.EtatVisa;
                 if (cptPerioVisaResult.IsSuccess && CommentaireRules.EstCommentaireSaisissable(periodeResult.Value, periodeResult.Value, etatVisa))
                 {
                     BusinessResult<List<CompteCommentairePeriode>> listComments = Fournisseur.ChargerListeCompleteCompteCommentairePeriode(Definition.DossierId, periodeResult.Value.Id, compte.Id);

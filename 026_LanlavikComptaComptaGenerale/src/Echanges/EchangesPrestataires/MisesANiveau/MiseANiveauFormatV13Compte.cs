@@ -853,7 +853,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 		{
 			BusinessResult<Boolean> resultat = new BusinessResult<Boolean> { Value = true };
 			// Collaborator visas are never overwritten by the import.
-			if (comptePerioVisa.TypeVisa == TypeVisa.Collaborateur)
+			if (comptePerioVisa.TypeVisa == TypeVisa.Visa1)
 			{
 				resultat.Value = false;
 			}

@@ -128,11 +128,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 		// A visa entering PointEnSuspens adds 1 to the parents' pending-item count, and one
 		// leaving it removes 1; for example Anomalie to PointEnSuspens gives +1 pending and, on a
 		// blocking active control, -1 blocking anomaly.
-		if (entityMiseAJour.EtatVisa.Value == EtatVisa.PointEnSuspens)
+		if (entityMiseAJour.EtatVisa.Value == EtatVisa.EnSuspens)
 		{
 		    incrementeurPe = 1;
 		}
-		else if (entityMiseAJour.EtatVisaInitial == EtatVisa.PointEnSuspens)
+		else if (entityMiseAJour.EtatVisaInitial == EtatVisa.EnSuspens)
 		{
 		    incrementeurPe = -1;
 		}
@@ -141,11 +141,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 		// and blocking.
 		if (entityMiseAJour.EstActifCtrlCoherence && entityMiseAJour.EstCtrlBloquant)
 		{
-		    if (entityMiseAJour.EtatVisa == EtatVisa.Anomalie)
+		    if (entityMiseAJour.EtatVisa == EtatVisa.EnAnomalie)
 		    {
 		        incrementeurBloquantEnAnomalie = 1;
 		    }
-		    else if (entityMiseAJour.EtatVisaInitial == EtatVisa.Anomalie)
+		    else if (entityMiseAJour.EtatVisaInitial == EtatVisa.EnAnomalie)
 		    {
 		        incrementeurBloquantEnAnomalie = -1;
 		    }
@@ -489,16 +489,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             // skipping those already in that state.
             if (entityMiseAJour.BrancheType == ProgTrvBrancheType.Point
                 && entityMiseAJour.EtatSuperVisa != entityMiseAJour.EtatSuperVisaInitial
-                && entityMiseAJour.EtatSuperVisa.Value == EtatVisa.AVerifier)
+                && entityMiseAJour.EtatSuperVisa.Value == EtatVisa.Verifie)
             {
                 DossierControleBrancheUI brancheCourante = DonnerDernierEnfant(entityMiseAJour);
 
                 while (brancheCourante != null)
                 {
-                    if (brancheCourante.EtatSuperVisa == null || brancheCourante.EtatSuperVisa != EtatVisa.AVerifier)
+                    if (brancheCourante.EtatSuperVisa == null || brancheCourante.EtatSuperVisa != EtatVisa.Verifie)
                     {
                         result.Value.Add(brancheCourante.IdFonctionnel);
-                        ModifierSuperVisaView(brancheCourante, EtatVisa.AVerifier);
+                        ModifierSuperVisaView(brancheCourante, EtatVisa.Verifie);
                     }
 
                     brancheCourante = DonnerBranchePrecedent(brancheCourante);
@@ -506,18 +506,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             }
             else if (entityMiseAJour.BrancheType == ProgTrvBrancheType.Cycle
                 && entityMiseAJour.EtatSuperVisaInitial != null
-                && entityMiseAJour.EtatSuperVisaInitial == EtatVisa.AVerifier
+                && entityMiseAJour.EtatSuperVisaInitial == EtatVisa.Verifie
                 && entityMiseAJour.EtatSuperVisa.Value != entityMiseAJour.EtatSuperVisaInitial.Value)
             {
                 DossierControleBrancheUI branchePointDeControle = DonnerBrancheCycle(entityMiseAJour);
                 if (branchePointDeControle.EtatSuperVisaInitial != null
-                    && branchePointDeControle.EtatSuperVisaInitial == EtatVisa.AVerifier)
+                    && branchePointDeControle.EtatSuperVisaInitial == EtatVisa.Verifie)
                 {
                     //NB: on n'est pas obligé d'enregistrer la branche car la liste des sept branches prendra en
                     //compte la modification du point de controle automatiquement 
                     //côté client CD ET côté serveur CD
                     result.Value.Add(branchePointDeControle.IdFonctionnel);
-                    ModifierSuperVisaView(branchePointDeControle, EtatVisa.TraiterSous);
+                    ModifierSuperVisaView(branchePointDeControle, EtatVisa.Verifie);
                 }
             }
 

@@ -311,7 +311,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions {
 
                     if (brancheAnomalie.EstActifCtrlCoherence && (brancheAnomalie.EstCtrlBloquant)) {
                         // ce ensemble permet de determiner si un incrément des Niveaux doit etre communiqué (cas Annulation partiel)
-                        bool branAffecteeValicataion = (brancheAnomalie.EtatVisa.HasValue && brancheAnomalie.EtatVisa.Value == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.EtatVisa.EnAnomalieBloquant) ? true : false;
+                        bool branAffecteeValicataion = (brancheAnomalie.EtatVisa.HasValue && brancheAnomalie.EtatVisa.Value == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.EtatVisa.EnAnomalie) ? true : false;
                         DossierControleBrancheUI cycleObj = DonnerBrancheParent(brancheAnomalie);
                         if (cycleObj != null) {
 

@@ -57,12 +57,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         if (dossierControleBrancheView.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur)
                         {
                             resultCharger = this.ChargerFeuilTrv(dossierId, perioId, idTech,
-                                                                            NiveauContenuFeuilTrvDossier.FeuilTrvSeulementTableur);
+                                                                            NiveauContenuFeuilTrvDossier.Tableur);
                         }
                         else
                         {
                             resultCharger = this.ChargerFeuilTrv(dossierId, perioId, idTech,
-                                                                            NiveauContenuFeuilTrvDossier.FeuilTrvSeulementConnexion);
+                                                                            NiveauContenuFeuilTrvDossier.Base);
 
                         }
                     }
@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.ModeAjoutFeuilTrv modeAjout;
             if (UIFormProxy<SelectionModeAjoutFeuilTrvDossierFormProxy>.Instance.OuvrirModale(out modeAjout) == DialogResult.OK)
             {
-                if (modeAjout == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.ModeAjoutFeuilTrv.ParSelectionFeuilExistante)
+                if (modeAjout == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.ModeAjoutFeuilTrv.Recherche)
                     this.ChercherFeuilTrvExistante();
                 else
                     this.CreerFeuilTrvDossier();
@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                                                                                                                    UIContextBase<EntreeComptaUIContext>.GetContext(this).IdDomaine);
 
                 //Sauvegarde en base
-                BusinessResult result2 = this.EnregistrerListeBranche(new List<ProgTrvPerioBranche>() { brancheCourante }, null, null, NiveauContenuProgTrvPerioBranche.AvecStructureFeuilTrv);
+                BusinessResult result2 = this.EnregistrerListeBranche(new List<ProgTrvPerioBranche>() { brancheCourante }, null, null, NiveauContenuProgTrvPerioBranche.FeuilTrv);
                 if (this.CheckBusinessResult(result2))
                 {
                     this.ActualiserDossierControle(false);
@@ -334,7 +334,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 {
                     brancheDupliquer.FeuilTrv.Tableur = result.Value; //nouveau Tableau
 
-                    brancheDupliquer = RevisionsRules.DupliquerProgTrvPerioBranche(brancheDupliquer, NiveauContenuProgTrvPerioBranche.AvecStructureFeuilTrv);
+                    brancheDupliquer = RevisionsRules.DupliquerProgTrvPerioBranche(brancheDupliquer, NiveauContenuProgTrvPerioBranche.FeuilTrv);
                     listeBranchesDupliquees.Add(brancheDupliquer);
 
                     if (brancheSuivante != null)
@@ -355,7 +355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     }
                     // The new branch and the relinked next branch are saved in a single call, so
                     // the chain is not left half updated.
-                    BusinessResult serveurResult = this.EnregistrerListeBranche(listeBranchesDupliquees, listeBrancheModifiees, null, NiveauContenuProgTrvPerioBranche.AvecStructureFeuilTrv);
+                    BusinessResult serveurResult = this.EnregistrerListeBranche(listeBranchesDupliquees, listeBrancheModifiees, null, NiveauContenuProgTrvPerioBranche.FeuilTrv);
                     if (this.CheckBusinessResult(serveurResult))
                     {
                         this.ActualiserDossierControle(false);
@@ -417,7 +417,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         // neighbour, is first brought down one level.
                         if (brancheCourante.BrancheType == ProgTrvBrancheType.Theme &&
                             ((brancheVoisineDansDossier != null && brancheVoisineDansDossier.BrancheType == ProgTrvBrancheType.Chapitre) ||
-                            (brancheVoisineDansDossier == null && directionDeplacement == Enumerations.DirectionDeplacement.Monter)) &&
+                            (brancheVoisineDansDossier == null && directionDeplacement == Enumerations.DirectionDeplacement.Haut)) &&
                             brancheCourante.BrancheParenteType == ProgTrvBrancheType.Cycle)
                         {
                             this.DescendreNiveauHierarchiqueBranche(brancheCourante, brancheVoisineDansDossier, directionDeplacement);
@@ -433,11 +433,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         }
                         // Both direction tests run after any level change, so the swap works on
                         // the branch as it stands after that change.
-                        if (directionDeplacement == Enumerations.DirectionDeplacement.Monter)
+                        if (directionDeplacement == Enumerations.DirectionDeplacement.Haut)
                         {
                             listeBranchesModifiees = this.MonterBrancheDossier(brancheCourante, brancheVoisineDansDossier, brancheImpacte, out listeIdFonctionnelItemsModifies);
                         }
-                        if (directionDeplacement == Enumerations.DirectionDeplacement.Descendre)
+                        if (directionDeplacement == Enumerations.DirectionDeplacement.Bas)
                         {
                             listeBranchesModifiees = this.DescendreBrancheDossier(brancheCourante, brancheVoisineDansDossier, brancheImpacte, out listeIdFonctionnelItemsModifies, this._estBrancheInvisibleImpactee);
                         }
@@ -464,7 +464,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             // null means the move stays inside the file and is not possible.
             ConsultationDossierControle.DossierControleBrancheUIView brancheVoisine = new ConsultationDossierControle.DossierControleBrancheUIView(); // Branche (dossierControle) à vue qui sera visible dans le datagrid.au sens du deplacement 
 
-            if (directionDeplacement == Enumerations.DirectionDeplacement.Monter)
+            if (directionDeplacement == Enumerations.DirectionDeplacement.Haut)
             {
                 // For the first visible branch under a chapter, the parent chapter is the
                 // neighbour.

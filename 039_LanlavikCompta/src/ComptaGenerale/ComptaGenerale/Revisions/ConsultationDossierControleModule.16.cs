@@ -308,14 +308,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             DossierControleBrancheUIView brancheVoisine,
             DirectionDeplacement directionDeplacement)
         {
-            if (brancheVoisine != null && directionDeplacement == DirectionDeplacement.Descendre &&
+            if (brancheVoisine != null && directionDeplacement == DirectionDeplacement.Bas &&
                 brancheCourante.BrancheType == ProgTrvBrancheType.Paragraphe &&
                 brancheVoisine.BrancheType == ProgTrvBrancheType.SousParagraphe)
             {
                 return CurrentItems.FirstOrDefault(ci => ci.IdFonctionnelParent.IsEqual(brancheVoisine.IdFonctionnel));
             }
 
-            if (brancheVoisine == null && directionDeplacement == DirectionDeplacement.Descendre &&
+            if (brancheVoisine == null && directionDeplacement == DirectionDeplacement.Bas &&
                 brancheCourante.BrancheType == ProgTrvBrancheType.Paragraphe)
             {
                 return DonnerBrancheSuivanteView(brancheCourante.IdFonctionnelParent.Value);
@@ -323,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
             // This path reads brancheVoisine without a null check, so moving down must pass a
             // neighbour here unless the paragraph case above applies.
-            if (directionDeplacement == DirectionDeplacement.Descendre)
+            if (directionDeplacement == DirectionDeplacement.Bas)
             {                
                 return DonnerBrancheSuivanteView(brancheVoisine.IdFonctionnel);
             }
@@ -340,12 +340,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         private void DescendreNiveauHierarchiqueBranche(DossierControleBrancheUIView brancheCourante, DossierControleBrancheUIView brancheVoisine, DirectionDeplacement directionDeplacement)
         {
             brancheCourante.BeginEdit();
-            if (directionDeplacement == DirectionDeplacement.Monter)
+            if (directionDeplacement == DirectionDeplacement.Haut)
             {
                 brancheCourante.IdFonctionnelParent = DonnerBranchePrecedenteVisible(brancheCourante).IdFonctionnel;
                 brancheCourante.BrancheParenteType = DonnerBrancheView(brancheCourante.IdFonctionnelPrecedent.Value, 1).BrancheType;
             }
-            else if (directionDeplacement == DirectionDeplacement.Descendre)
+            else if (directionDeplacement == DirectionDeplacement.Bas)
             { 
                 //seulement si c'est un paragraphe
                 brancheCourante.IdFonctionnelParent = brancheVoisine.IdFonctionnel;
@@ -392,7 +392,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     null,
                     listeAEnregistrer,
                     null,
-                    NiveauContenuProgTrvPerioBranche.DossierComplet);
+                    NiveauContenuProgTrvPerioBranche.Complet);
 
                 // The refresh runs only when both the save result and the validation pass, so a
                 // failure leaves the screen as it is.

@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     {
                         if (view.EtatVisa.HasValue)
                         {
-                            if (view.EtatVisa == EtatVisa.ViseAutomatique || view.EtatVisa == EtatVisa.NonVise)
+                            if (view.EtatVisa == EtatVisa.Vise || view.EtatVisa == EtatVisa.NonVise)
                             {
                                 resultat = false;
                             }
@@ -238,11 +238,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         OrigineVisa origineVisa;
                         if (this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault())
                         {
-                            origineVisa = OrigineVisa.AnomalieValidee;
+                            origineVisa = OrigineVisa.Revision;
                         }
                         else
                         {
-                            origineVisa = OrigineVisa.Manuelle;
+                            origineVisa = OrigineVisa.Manuel;
                         }
 
                         this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(false, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), origineVisa));
@@ -290,13 +290,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     // An existing manual or automatic approval is withdrawn; anything else,
                     // including no initial state, is approved manually.
                     if (this.CurrentItems.CurrentItem.EtatVisaInitial.HasValue &&
-                        ((this.CurrentItems.CurrentItem.EtatVisaInitial.Value == EtatVisa.Vise && this.CurrentItems.CurrentItem.OrigineVisa.GetValueOrDefault() == OrigineVisa.Manuelle) || this.CurrentItems.CurrentItem.EtatVisaInitial.Value == EtatVisa.ViseAutomatique))
+                        ((this.CurrentItems.CurrentItem.EtatVisaInitial.Value == EtatVisa.Vise && this.CurrentItems.CurrentItem.OrigineVisa.GetValueOrDefault() == OrigineVisa.Manuel) || this.CurrentItems.CurrentItem.EtatVisaInitial.Value == EtatVisa.Vise))
                     {
-                        this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(false, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), OrigineVisa.Manuelle));
+                        this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(false, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), OrigineVisa.Manuel));
                     }
                     else
                     {
-                        this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(true, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), OrigineVisa.Manuelle));
+                        this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(true, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), OrigineVisa.Manuel));
                     }
                 }
                 else
@@ -470,7 +470,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         /// </summary>
         private bool EstFiltreParDefaut()
         {
-            return (Filtres.EtatBrancheVisa == EtatBrancheVisa.Tous && Filtres.CriteresCommentaire.IsEmpty());
+            return (Filtres.EtatBrancheVisa == EtatBrancheVisa.TousVisas && Filtres.CriteresCommentaire.IsEmpty());
         }
 
         /// <summary>

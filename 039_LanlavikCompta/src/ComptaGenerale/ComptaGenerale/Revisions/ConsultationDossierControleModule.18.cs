@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			// This branch runs when the branch is not considered signed, or when it is in the
 			// Viser state, so placing a sign-off is checked. The else branch handles removing an
 			// existing sign-off.
-			if (!DossierControleRules.EstBrancheConsidereeVisee(branche.EtatVisa) || (branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.Viser))
+			if (!DossierControleRules.EstBrancheConsidereeVisee(branche.EtatVisa) || (branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.Vise))
 			{
 				BusinessResult<bool> val = EstVisaManuelVerifierEnfantEnSuspens(branche);
 				ret.Merge(val);
@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				// The initial sign-off state is tested here, not the current one. A blocking
 				// consistency check that was still pending when loaded keeps refusing even after
 				// the current state has changed.
-				if (branche.EstActifCtrlCoherence && branche.EstCtrlBloquant && (branche.EtatVisaInitial.HasValue && branche.EtatVisaInitial.Value == EtatVisa.EnAttente))
+				if (branche.EstActifCtrlCoherence && branche.EstCtrlBloquant && (branche.EtatVisaInitial.HasValue && branche.EtatVisaInitial.Value == EtatVisa.EnSuspens))
 				{
 					ret.Value = false;
 					return ret;
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				// Removal is refused outright when the initial state is NonAutorise. Otherwise the
 				// refusal depends on an ancestor that was signed manually in error and requires
 				// signed sub-branches.
-				if (branche.EtatVisaInitial.HasValue && branche.EtatVisaInitial.Value == EtatVisa.NonAutorise)
+				if (branche.EtatVisaInitial.HasValue && branche.EtatVisaInitial.Value == EtatVisa.NonApplicable)
 				{
 					ret.Value = false;
 					ret.AddWarning(BusinessErrorKindsCompta.DossierControl.VisaManuelInterdit, ObtenirResource("MsgPoseVisaInterditNonAutorise"));
@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				// A match needs the EnErreur state with manual origin, and parameters whose manual
 				// condition requires signed sub-branches. Missing parameters or characteristics
 				// make the ancestor skipped, never a match.
-				if (dossierControleBrancheUI.EtatVisa.GetValueOrDefault() == EtatVisa.EnErreur && dossierControleBrancheUI.OrigineVisa.GetValueOrDefault() == OrigineVisa.Manuelle && progTrvBranche != null && progTrvBranche.CaracteristiquesBranche != null && progTrvBranche.CaracteristiquesBranche.ConditionVisaManuel != null && progTrvBranche.CaracteristiquesBranche.ConditionVisaManuel.EstActifSousBrancheVises)
+				if (dossierControleBrancheUI.EtatVisa.GetValueOrDefault() == EtatVisa.EnAnomalie && dossierControleBrancheUI.OrigineVisa.GetValueOrDefault() == OrigineVisa.Manuel && progTrvBranche != null && progTrvBranche.CaracteristiquesBranche != null && progTrvBranche.CaracteristiquesBranche.ConditionVisaManuel != null && progTrvBranche.CaracteristiquesBranche.ConditionVisaManuel.EstActifSousBrancheVises)
 				{
 					return dossierControleBrancheUI;
 				}
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			DossierControleBrancheUI dossierControleBrancheUI = DonnerBrancheParent(branche);
 			if (dossierControleBrancheUI != null)
 			{
-				if (dossierControleBrancheUI.EtatSuperVisa.HasValue && dossierControleBrancheUI.EtatSuperVisa.Value == EtatVisa.EnErreur)
+				if (dossierControleBrancheUI.EtatSuperVisa.HasValue && dossierControleBrancheUI.EtatSuperVisa.Value == EtatVisa.EnAnomalie)
 				{
 					return true;
 				}
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			if (dossierControleBrancheUI != null)
 			{
 				// An ancestor in EnErreur, NonAutorise or Viser counts as signed.
-				if (dossierControleBrancheUI.EtatVisa.HasValue && (dossierControleBrancheUI.EtatVisa.Value == EtatVisa.EnErreur || dossierControleBrancheUI.EtatVisa.Value == EtatVisa.NonAutorise || dossierControleBrancheUI.EtatVisa.Value == EtatVisa.Viser))
+				if (dossierControleBrancheUI.EtatVisa.HasValue && (dossierControleBrancheUI.EtatVisa.Value == EtatVisa.EnAnomalie || dossierControleBrancheUI.EtatVisa.Value == EtatVisa.NonApplicable || dossierControleBrancheUI.EtatVisa.Value == EtatVisa.Vise))
 				{
 					return true;
 				}
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 		{
 			for (DossierControleBrancheUI dossierControleBrancheUI = DonnerDernierEnfant(branche); dossierControleBrancheUI != null; dossierControleBrancheUI = DonnerBranchePrecedent(dossierControleBrancheUI))
 			{
-				if (dossierControleBrancheUI.EstActifCtrlCoherence && dossierControleBrancheUI.EstCtrlBloquant && dossierControleBrancheUI.EtatVisa.HasValue && dossierControleBrancheUI.EtatVisa.Value == EtatVisa.EnAttente)
+				if (dossierControleBrancheUI.EstActifCtrlCoherence && dossierControleBrancheUI.EstCtrlBloquant && dossierControleBrancheUI.EtatVisa.HasValue && dossierControleBrancheUI.EtatVisa.Value == EtatVisa.EnSuspens)
 				{
 					return true;
 				}
@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			base.CurrentItems.CurrentItem.CompteurPourMiseEnEdit++;
 			// The user and date are chosen from the state before the change. EnErreur at that
 			// moment means the action is a removal.
-			if (base.CurrentItems.CurrentItem.EtatSuperVisa.HasValue && base.CurrentItems.CurrentItem.EtatSuperVisa.Value == EtatVisa.EnErreur)
+			if (base.CurrentItems.CurrentItem.EtatSuperVisa.HasValue && base.CurrentItems.CurrentItem.EtatSuperVisa.Value == EtatVisa.EnAnomalie)
 			{
 				base.CurrentItems.CurrentItem.SetValueWithoutEdit(ConsultationDossierControle.DossierControleBrancheUIView.UtilisateurRetraitSuperVisaProperty, UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur);
 				base.CurrentItems.CurrentItem.SetValueWithoutEdit(ConsultationDossierControle.DossierControleBrancheUIView.DateRetraitSuperVisaProperty, DateTime.Now);
@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			}
 			// EnErreur means a supervisor sign-off was placed, which is +1 to the descendants'
 			// parent count. Any other new state is -1.
-			int compteurNbParentSupervise = ((nouvelEtatSuperVisa == EtatVisa.EnErreur) ? 1 : (-1));
+			int compteurNbParentSupervise = ((nouvelEtatSuperVisa == EtatVisa.EnAnomalie) ? 1 : (-1));
 			ModifierViewNbParentSupervise(base.CurrentItems.CurrentItem.IdFonctionnel, compteurNbParentSupervise);
 			base.Manager.SaveExecutedDefault(this);
 		}

@@ -608,7 +608,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 String utilisateur;
                 // A manual approval records the connected collaborator. Every other origin records
                 // the automatic review user code.
-                if (origineVisa == OrigineVisa.Manuelle)
+                if (origineVisa == OrigineVisa.Manuel)
                 {
                     utilisateur = EntreeComptaUIContext.DefaultContext.CodeCollaborateur;
                 }

@@ -66,37 +66,37 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             critere.TousCycles = VueHelper.ValeurFiltre(ZoneSvgTousCycles, valeursFiltre, false);
             critere.ControlesSansAnomalie = VueHelper.ValeurFiltre(ZoneSvgCtrlCoheSsAno, valeursFiltre, false);
             critere.ReplierOuverture = VueHelper.ValeurFiltre(ZoneSvgReplierOuv, valeursFiltre, false);
-            critere.EtatBrancheVisa = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgEtat, valeursFiltre, EtatBrancheVisa.TousEtats);
+            critere.EtatBrancheVisa = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgEtat, valeursFiltre, EtatBrancheVisa.TousVisas);
             critere.CriteresCommentaire = new List<CriteresCommentaireRevision>();
 
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolus, valeursFiltre, false))
             {
-                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.NonResolus);
+                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolus);
             }
 
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolusClient, valeursFiltre, false))
             {
-                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.NonResolusClient);
+                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolusClient);
             }
 
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolusSuperviseur, valeursFiltre, false))
             {
-                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.NonResolusSuperviseur);
+                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolusSuperviseur);
             }
 
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensNonResolusARevoir, valeursFiltre, false))
             {
-                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.NonResolusARevoir);
+                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensNonResolusARevoir);
             }
 
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensResolus, valeursFiltre, false))
             {
-                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.Resolus);
+                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensResolus);
             }
 
             if (VueHelper.ValeurFiltre(ZoneSvgSuspensTous, valeursFiltre, false))
             {
-                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.Tous);
+                critere.CriteresCommentaire.Add(CriteresCommentaireRevision.SuspensTous);
             }
 
             if (VueHelper.ValeurFiltre(ZoneSvgImportants, valeursFiltre, false))

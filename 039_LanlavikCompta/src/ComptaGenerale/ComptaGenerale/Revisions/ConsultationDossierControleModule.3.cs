@@ -637,7 +637,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             var parent = DonnerBrancheParent(item.Entity);
             while (parent != null)
             {
-                if (parent.EtatVisa == EtatVisa.Present || parent.EtatVisa == EtatVisa.NonApplicable)
+                if (parent.EtatVisa == EtatVisa.Vise || parent.EtatVisa == EtatVisa.NonApplicable)
                 {
                     return parent;
                 }

@@ -544,7 +544,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 					br = ChargerFeuilTrv(EntreeComptaUIContext.GetContext(this).DossierId,
 																	_dernierPeriodeIdApplique,
 																	brancheId,
-																	NiveauContenuFeuilTrvDossier.Entete);
+																	NiveauContenuFeuilTrvDossier.Base);
 				}
 
 				// The loaded sheet is stored on the current branch entity, so later displays reuse

@@ -160,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 					
 					// Only the modified list is filled, and the level is FT_Onglets. So only this
 					// branch's worksheet tabs are saved, and no branch is added or removed.
-					CheckBusinessResult(EnregistrerListeBranche(null, branches, null, NiveauContenuProgTrvPerioBranche.FT_Onglets));
+					CheckBusinessResult(EnregistrerListeBranche(null, branches, null, NiveauContenuProgTrvPerioBranche.FeuilTrv));
 				}
 			}
 			// on a au moins une edition (ou un tableur) dans le FT
@@ -433,12 +433,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				// Si au niveau supervision, la branche est visée ou plus haut
 				// ou + de 1 branche au niveau visa
 				if((CurrentItems.CurrentItem.EtatSuperVisa.HasValue
-				    && CurrentItems.CurrentItem.EtatSuperVisa.Value == EtatVisa.Visa)
+				    && CurrentItems.CurrentItem.EtatSuperVisa.Value == EtatVisa.Vise)
 				   ||
 				   (CurrentItems.CurrentItem.EtatVisa.HasValue
-				    && (CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.Visa
-				        || CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.MisAJour
-				        || CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.PbACorriger))
+				    && (CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.Vise
+				        || CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.Verifie
+				        || CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.EnAnomalie))
 				    || ((!GuidHelper.IsNullOrEmpty(CurrentItems.CurrentItem.IdFonctionnel)
 				            && PossedeParentSupervise(this.DonnerBranche(CurrentItems.CurrentItem.IdFonctionnel)))
 				        || (!GuidHelper.IsNullOrEmpty(CurrentItems.CurrentItem.IdFonctionnel)
@@ -485,12 +485,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				if(GuidHelper.IsNullOrEmpty(CurrentItems.CurrentItem.FeuilTrv.IdFonctionnelFeuilTrv)
 				   || !EstConsultationModifiable
 				   || (CurrentItems.CurrentItem.EtatSuperVisa.HasValue
-				       && CurrentItems.CurrentItem.EtatSuperVisa.Value == EtatVisa.Visa)
+				       && CurrentItems.CurrentItem.EtatSuperVisa.Value == EtatVisa.Vise)
 				   ||
 				   (CurrentItems.CurrentItem.EtatVisa.HasValue
-				    && (CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.Visa
-				        || CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.MisAJour
-				        || CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.PbACorriger))
+				    && (CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.Vise
+				        || CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.Verifie
+				        || CurrentItems.CurrentItem.EtatVisa.Value == EtatVisa.EnAnomalie))
 				   || (CurrentItems.CurrentItem.FeuilTrv.ListeFeuilTrvEcriture != null && CurrentItems.CurrentItem.FeuilTrv.ListeFeuilTrvEcriture.HasElement())
 				   || ((!GuidHelper.IsNullOrEmpty(CurrentItems.CurrentItem.IdFonctionnel)
 				        && PossedeParentSupervise(this.DonnerBranche(CurrentItems.CurrentItem.IdFonctionnel)))

@@ -458,17 +458,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // and blocking counts never change the visa.
                 if (compteurEnSuspensNonResolu > 0)
                 {
-                    if (parent.EtatVisa != null && (parent.EtatVisa == EtatVisa.RequiertSuspens || parent.EtatVisa == EtatVisa.ValideAvecReserve || parent.EtatVisa == EtatVisa.SuspensAvecReserve))
+                    if (parent.EtatVisa != null && (parent.EtatVisa == EtatVisa.EnSuspens || parent.EtatVisa == EtatVisa.EnSuspens || parent.EtatVisa == EtatVisa.EnSuspens))
                     {
                         // The visa origin depends on whether the coherence check is active on the
                         // ancestor: Auto when it is, content update otherwise.
                         if (parent.EstActifCtrlCoherence)
                         {
-                            ModifierVisaView(parent, DossierControleRules.ConvertirEtatVisa(false, parent.EstActifCtrlCoherence, OrigineVisa.Auto), OrigineVisa.Auto);
+                            ModifierVisaView(parent, DossierControleRules.ConvertirEtatVisa(false, parent.EstActifCtrlCoherence, OrigineVisa.Revision), OrigineVisa.Revision);
                         }
                         else
                         {
-                            ModifierVisaView(parent, DossierControleRules.ConvertirEtatVisa(false, parent.EstActifCtrlCoherence, OrigineVisa.MAJContenu), OrigineVisa.MAJContenu);
+                            ModifierVisaView(parent, DossierControleRules.ConvertirEtatVisa(false, parent.EstActifCtrlCoherence, OrigineVisa.Revision), OrigineVisa.Revision);
                         }
                         resultPropagationBrancheParent.Value.Add(parent.IdFonctionnel);
                     }
@@ -496,7 +496,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // most one of the two messages appears.
                 if (!e.BusinessResult.HasViolations())
                 {
-                    if (e.EntityView.EtatVisa.GetValueOrDefault() == EtatVisa.SuspensAvecReserve)
+                    if (e.EntityView.EtatVisa.GetValueOrDefault() == EtatVisa.EnSuspens)
                     {
                         // Only anomaly and thematic branches can be exempted from the comment, and
                         // only when the rule allows a visa of not applicable.

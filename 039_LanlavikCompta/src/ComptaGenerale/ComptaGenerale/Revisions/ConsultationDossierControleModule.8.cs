@@ -55,14 +55,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     if (entityMiseAJour.EtatVisaInitial == EtatVisa.EnSuspens
                         && !EvaluerCommentaireFrerePointEnSuspensNonResolu(entityMiseAJour))
                     {
-                        nouveauEtat = DossierControleRules.ConvertirEtatVisa(false, entityMiseAJour.EstActifCtrlCoherence, OrigineVisa.Utilisateur);
+                        nouveauEtat = DossierControleRules.ConvertirEtatVisa(false, entityMiseAJour.EstActifCtrlCoherence, OrigineVisa.Manuel);
                     }
                 }
                 else
                 {
                     // A risk visa stays as it is while coherence control is active, so a pending
                     // point does not override it.
-                    if(entityMiseAJour.EtatVisa == EtatVisa.Risque && entityMiseAJour.EstActifCtrlCoherence)
+                    if(entityMiseAJour.EtatVisa == EtatVisa.EnAnomalie && entityMiseAJour.EstActifCtrlCoherence)
                     {
                         nouveauEtat = entityMiseAJour.EtatVisa;
                     }
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                             {
                                 if (entityMiseAJour.EtatVisaInitial == EtatVisa.EnSuspens)
                                 {
-                                    nouveauEtat = DossierControleRules.ConvertirEtatVisa(false, entityMiseAJour.EstActifCtrlCoherence, OrigineVisa.Utilisateur);
+                                    nouveauEtat = DossierControleRules.ConvertirEtatVisa(false, entityMiseAJour.EstActifCtrlCoherence, OrigineVisa.Manuel);
                                 }
                             }
                             else
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                             }
                             else
                             {
-                                nouveauEtat = DossierControleRules.ConvertirEtatVisa(false, entityMiseAJour.EstActifCtrlCoherence, OrigineVisa.Utilisateur);
+                                nouveauEtat = DossierControleRules.ConvertirEtatVisa(false, entityMiseAJour.EstActifCtrlCoherence, OrigineVisa.Manuel);
                             }
                         }
                     }
@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 if (nouveauEtat != null
                     && entityMiseAJour.EtatVisaInitial != nouveauEtat)
                 {
-                    ModifierVisaView(entityMiseAJour, nouveauEtat.Value, OrigineVisa.Utilisateur);
+                    ModifierVisaView(entityMiseAJour, nouveauEtat.Value, OrigineVisa.Manuel);
                     guidsViewsAFocus = new List<Guid>();
                     // Only the branch whose visa changed is returned for focus.
                     guidsViewsAFocus.Add(entityMiseAJour.IdFonctionnel);

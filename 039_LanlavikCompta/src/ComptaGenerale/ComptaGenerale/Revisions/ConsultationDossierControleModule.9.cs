@@ -574,11 +574,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // never counts it twice.
                 if (entite.EtatVisaInitial != entite.EtatVisa)
                 {
-                    if (entite.EtatVisa == EtatVisa.ControlBloquant)
+                    if (entite.EtatVisa == EtatVisa.EnAnomalie)
                     {
                         return 1;
                     }
-                    else if (entite.EtatVisaInitial.HasValue && entite.EtatVisaInitial.Value == EtatVisa.ControlBloquant)
+                    else if (entite.EtatVisaInitial.HasValue && entite.EtatVisaInitial.Value == EtatVisa.EnAnomalie)
                     {
                         return -1;
                     }

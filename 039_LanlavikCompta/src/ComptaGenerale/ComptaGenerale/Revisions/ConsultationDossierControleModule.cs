@@ -362,7 +362,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // Each comment criterion is stored as its own true or false zone based on
                 // membership in the criteria collection, so an unchecked criterion is saved
                 // explicitly as false rather than left out.
-                e.DictionnaireDonnees.Add(ZoneSvgSuspensNonResolus, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusCourants)));
+                e.DictionnaireDonnees.Add(ZoneSvgSuspensNonResolus, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolus)));
                 e.DictionnaireDonnees.Add(ZoneSvgSuspensNonResolusClient, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusClient)));
                 e.DictionnaireDonnees.Add(ZoneSvgSuspensNonResolusSuperviseur, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusSuperviseur)));
                 e.DictionnaireDonnees.Add(ZoneSvgSuspensNonResolusARevoir, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusARevoir)));
@@ -370,12 +370,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // The "all suspense items" zone is fed by the SuspensEmis criterion, not by a
                 // criterion named for all items; the pairing between zone and criterion is what
                 // restores it.
-                e.DictionnaireDonnees.Add(ZoneSvgSuspensTous, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensEmis)));
+                e.DictionnaireDonnees.Add(ZoneSvgSuspensTous, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensTous)));
                 e.DictionnaireDonnees.Add(ZoneSvgImportants, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.Importants)));
-                e.DictionnaireDonnees.Add(ZoneSvgNoteSynthese, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.NotesSynthese)));
+                e.DictionnaireDonnees.Add(ZoneSvgNoteSynthese, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.NoteSynthese)));
                 e.DictionnaireDonnees.Add(ZoneSvgReportables, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.Reportables)));
-                e.DictionnaireDonnees.Add(ZoneSvgExcluDA, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.ExclusionDossierDeControle)));
-                e.DictionnaireDonnees.Add(ZoneSvgNonQualifies, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SsnQualifies)));
+                e.DictionnaireDonnees.Add(ZoneSvgExcluDA, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.ExcluDA)));
+                e.DictionnaireDonnees.Add(ZoneSvgNonQualifies, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.NonQualifies)));
             } else {
                 // A new result object is created here because the event arguments arrive without
                 // one on this path.

@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     List<ProgTrvPerioBranche> programmeTravail = new List<ProgTrvPerioBranche>();
                     programmeTravail.Add(nouvelleBrancheFeuil);
 
-                    var br = EnregistrerListeBranche(programmeTravail, null, null, NiveauContenuProgTrvPerioBranche.TouteBranche);
+                    var br = EnregistrerListeBranche(programmeTravail, null, null, NiveauContenuProgTrvPerioBranche.Complet);
                     CheckBusinessResult(br);
                 }
             }

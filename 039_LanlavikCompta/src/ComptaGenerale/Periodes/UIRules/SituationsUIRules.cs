@@ -99,11 +99,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.UIRules
         /// <returns>Le libellé de l'image stockée dans les ressouces</returns>
         public static string ImageStatutBranche(SituationUI situation)
         {
-            if (situation.EtatVisa.HasValue && situation.EtatVisa.Value == EtatVisa.HorsisaRevisee)
+            if (situation.EtatVisa.HasValue && situation.EtatVisa.Value == EtatVisa.NePasUtiliser)
                 return "IconeHorsIsarevise";
-            if (situation.EtatVisa.HasValue && situation.EtatVisa.Value == EtatVisa.NonAutorise)
+            if (situation.EtatVisa.HasValue && situation.EtatVisa.Value == EtatVisa.NonApplicable)
                 return "IconeNonAutoriser";
-            if (situation.EtatVisa.HasValue && situation.EtatVisa.Value == EtatVisa.JalonRouge)
+            if (situation.EtatVisa.HasValue && situation.EtatVisa.Value == EtatVisa.EnAnomalie)
                 return "IconeJalonRouge";
 
             // An empty key means no icon applies, including when there is no review status.

@@ -57,6 +57,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations
         /// </summary>
         [EnumValueDescription("EnSuspens", 7)]
         EnSuspens = 7,
+
+        /// <summary>
+        /// Le point a été revu sans observation
+        /// </summary>
+        [EnumValueDescription("RevueSansObservation", 8)]
+        RevueSansObservation = 8,
+
+        /// <summary>
+        /// Le visa a été consulté
+        /// </summary>
+        [EnumValueDescription("VisaConsulte", 9)]
+        VisaConsulte = 9,
     }
 
 }

@@ -25,6 +25,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations
         /// <summary>
         /// Contenu spécifique pour la mise à jour des constatations
         /// </summary>
-        SpecifiqueMAJProgTrv = 8
+        SpecifiqueMAJProgTrv = 8,
+
+        /// <summary>
+        /// Contenu complet de la feuille de travail (données de base, critères et tableur)
+        /// </summary>
+        Complet = Base | Criteres | Tableur
     }
 }

@@ -25,6 +25,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations
         /// Branche du programme de travail des comptes d'une période  et les feuilles de travail rattachées
         /// </summary>
         [EnumValueDescription("BrancheEtFeuilTrv", 4)]
-        FeuilTrv = 4
+        FeuilTrv = 4,
+
+        /// <summary>
+        /// Branche du programme de travail des comptes d'une période avec les réponses et les feuilles de travail rattachées
+        /// </summary>
+        Complet = Base | Reponse | FeuilTrv
     }
 }

@@ -42,6 +42,30 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations
         /// Visa de la modification du compte
         /// </summary>
         [EnumValueDescription("ModifCompte", 5)]
-        ModifCompte
+        ModifCompte,
+
+        /// <summary>
+        /// Visa de la société donneuse d'ordre
+        /// </summary>
+        [EnumValueDescription("SociétéADonneur", 6)]
+        SociétéADonneur,
+
+        /// <summary>
+        /// Visa archivé de la société donneuse d'ordre
+        /// </summary>
+        [EnumValueDescription("SociétéADonneurArchivé", 7)]
+        SociétéADonneurArchivé,
+
+        /// <summary>
+        /// Visa de la société receveuse
+        /// </summary>
+        [EnumValueDescription("SociétéAReceveur", 8)]
+        SociétéAReceveur,
+
+        /// <summary>
+        /// Visa imposé sur la branche
+        /// </summary>
+        [EnumValueDescription("VisaImpose", 9)]
+        VisaImpose
     }
 }

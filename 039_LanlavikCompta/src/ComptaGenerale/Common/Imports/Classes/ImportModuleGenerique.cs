@@ -613,7 +613,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Imports.Classes
             {
                 br.Violations.Add(BusinessErrorKindsCompta.Common.ImportsExerciceCloture, BusinessViolationLevel.Error, ImportErrorsCodes.ImportsExerciceCloture, exercice.DtDeb.ToShortDateString(), exercice.DtFin.ToShortDateString());
             }
-            else if (perioVisa != null && perioVisa.EtatVisaId == EtatVisa.EtatVisaTotal)
+            else if (perioVisa != null && perioVisa.EtatVisaId == EtatVisa.Vise)
             {
                 //Vise
                 br.Violations.Add(BusinessErrorKindsCompta.Common.ImportsExerciceVise, BusinessViolationLevel.Error, ImportErrorsCodes.ImportsExerciceVise, exercice.DtDeb.ToShortDateString(), exercice.DtFin.ToShortDateString());

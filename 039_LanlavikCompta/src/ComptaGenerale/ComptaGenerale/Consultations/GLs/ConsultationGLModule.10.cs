@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 return _iconeVisaVise;
             }
-            else if (etatVisa.Equals(EtatVisa.Sensitivité) && DistinguerCptDevise)
+            else if (etatVisa.Equals(EtatVisa.Devise) && DistinguerCptDevise)
             {
                 return _iconeVisaDeviseAvecPref;
             }
@@ -246,17 +246,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                         // records who did it and when; any previous removal information is
                         // cleared.
                         case EtatVisa.NonVise:
-                        case EtatVisa.Sensitivité:
+                        case EtatVisa.Devise:
                             visa.EtatVisa = EtatVisa.Vise;
                             visa.DtPoseVisa = DateTime.Now;
                             visa.UtilisateurPoseVisa = UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur;
-                            visa.OrigineVisa = OrigineVisa.Consultation;
+                            visa.OrigineVisa = OrigineVisa.Manuel;
                             visa = RevisionsRules.EffacerInfoRetraitVisa(visa).Value;
                             break;
                         // Clicking on an already marked account removes the mark: the removal
                         // information is filled in with the current user.
                         case EtatVisa.Vise:
-                            visa.OrigineVisa = OrigineVisa.Consultation;
+                            visa.OrigineVisa = OrigineVisa.Manuel;
                             visa = RevisionsRules.ValoriserInfoRetraitVisa(visa, UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur).Value;
                             break;
                     }

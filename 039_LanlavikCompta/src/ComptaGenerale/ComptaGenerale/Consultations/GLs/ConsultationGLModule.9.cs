@@ -414,11 +414,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 DossierId = this.DossierId,
                 Id = Guid.NewGuid(),
                 CompteId = this.CompteId,
-                EtatVisa = EtatVisa.VisaSimple,
+                EtatVisa = EtatVisa.Vise,
                 DtPoseVisa = DateTime.Now,
                 UtilisateurPoseVisa = UIContextBase<EntreeComptaUIContext>.GetContext(this).CodeCollaborateur,
                 DtRetraitVisa = new DateTime(1901, 1, 1),
-                OrigineVisa = OrigineVisa.PosedeCompta
+                OrigineVisa = OrigineVisa.SaisieEcriture
             };
 
             // Récupère l'id de la période
@@ -434,11 +434,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             // A service-provider user sets a client stamp; any other user sets a firm stamp.
             if (!this.EstPrestataire)
             {
-                visa.TypeVisa = TypeVisa.Cabinet;
+                visa.TypeVisa = TypeVisa.Visa1;
             }
             else
             {
-                visa.TypeVisa = TypeVisa.Client;
+                visa.TypeVisa = TypeVisa.VisaClient;
             }
 
             return visa;
@@ -446,9 +446,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
         private void ValoriserPropVisa(List<CptPerioVisa> listeVisa)
         {
-            var visaCabinet = listeVisa.Find(p => p.TypeVisa.Equals(TypeVisa.Cabinet));
-            var visaClient = listeVisa.Find(p => p.TypeVisa.Equals(TypeVisa.Client));
-            var visaSupervision = listeVisa.Find(p => p.TypeVisa.Equals(TypeVisa.Supervision));
+            var visaCabinet = listeVisa.Find(p => p.TypeVisa.Equals(TypeVisa.Visa1));
+            var visaClient = listeVisa.Find(p => p.TypeVisa.Equals(TypeVisa.VisaClient));
+            var visaSupervision = listeVisa.Find(p => p.TypeVisa.Equals(TypeVisa.VisaSuperviseur));
             // Only the stamp type that matches the user's role drives the main icon. If it is
             // missing, the icon shows no stamp and the tooltip is left as it was.
             if (!this.EstPrestataire && visaCabinet != null)
@@ -464,7 +464,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             }
             else
             {
-                this.IconeVisa = this.ValoriserIconeVisa(EtatVisa.PasDeVisaRevision);
+                this.IconeVisa = this.ValoriserIconeVisa(EtatVisa.NePasUtiliser);
             }
 
             // The supervision stamp is shown only to service-provider users who have the revision
@@ -476,8 +476,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             }
             else
             {
-                this.EtatSupervisa = EtatVisa.PasDeVisaRevision;
-                this.IconeSupervisa = this.ValoriserIconeSupervisa(EtatVisa.PasDeVisaRevision);
+                this.EtatSupervisa = EtatVisa.NePasUtiliser;
+                this.IconeSupervisa = this.ValoriserIconeSupervisa(EtatVisa.NePasUtiliser);
             }
         }
         #endregion

@@ -781,7 +781,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
                     {
                         if (result.Value != null)
                         {
-                            if (result.Value.EtatPeriodeId == EtatPeriode.Close || (result.Value.PerioVisa != null && result.Value.PerioVisa.EtatVisaId == EtatVisa.Issue))
+                            if (result.Value.EtatPeriodeId == EtatPeriode.Close || (result.Value.PerioVisa != null && result.Value.PerioVisa.EtatVisaId == EtatVisa.Vise))
                             {
                                 droitSaisieCommentaire = RightType.ReadOnly;
                             }
@@ -806,7 +806,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
                 
                 if (EtatVisaSuperviseur.HasValue)
                 {
-                    if (EtatVisaSuperviseur.Value == EtatVisa.Issue)
+                    if (EtatVisaSuperviseur.Value == EtatVisa.Vise)
                     {
                         droitSaisieCommentaire = RightType.ReadOnly;
                     }

@@ -621,7 +621,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 			if (param.InfoPeriode != null && !GuidHelper.IsNullOrEmpty(param.InfoPeriode.PeriodePMoins1Id) && !string.IsNullOrEmpty(param.IdFonctionnelBranche))
 			{
 				//récupérer la dernière version du FT de la périodeP-1, si succès
-				BusinessResult<ProgTrvPerio> brPtpPMoins1 = ChargerProgTrvPerio(param.DossierId, param.InfoPeriode.PeriodePMoins1Id, NiveauContenuFeuilTrvDossier.MiseAJour);
+				BusinessResult<ProgTrvPerio> brPtpPMoins1 = ChargerProgTrvPerio(param.DossierId, param.InfoPeriode.PeriodePMoins1Id, NiveauContenuFeuilTrvDossier.SpecifiqueMAJProgTrv);
 				br.Merge(brPtpPMoins1);
 				if (br.IsSuccess && brPtpPMoins1.Value != null)
 				{

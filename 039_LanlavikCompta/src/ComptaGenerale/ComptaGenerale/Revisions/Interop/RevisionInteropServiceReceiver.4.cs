@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                 if (brancheFeuille.EstSpecifiqueDossier || brancheFeuille.EstSpecifiqueExo)
                 {
                     //Reprendre dans ce cas-là les paramètres de la feuille pour prendre ceux spécifiques
-                    BusinessResult<ProgTrvPerioBrancheFeuilTrv> brFeuille = ChargerFeuilTrv(brancheFeuille.DossierId, brancheFeuille.PeriodeId, brancheFeuille.Id, NiveauContenuFeuilTrvDossier.Critere);
+                    BusinessResult<ProgTrvPerioBrancheFeuilTrv> brFeuille = ChargerFeuilTrv(brancheFeuille.DossierId, brancheFeuille.PeriodeId, brancheFeuille.Id, NiveauContenuFeuilTrvDossier.Criteres);
                     br.Merge(brFeuille);
 
                     if (br.IsSuccess && brFeuille.Value != null)
@@ -409,11 +409,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
         {
             switch(typePointEnSuspens)
             {
-                case TypePointEnSuspens.PointTemporaire:
+                case TypePointEnSuspens.Superviseur:
                     return 2;
-                case TypePointEnSuspens.PointEnSuspension:
+                case TypePointEnSuspens.ARevoir:
                     return 0;
-                case TypePointEnSuspens.ClientSuspension:
+                case TypePointEnSuspens.Client:
                     return 1;
             }
             return 0;
@@ -609,13 +609,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                 {
                     case EtatVisa.NonVise:
                         break;
-                    case EtatVisa.VisePremier:
+                    case EtatVisa.Vise:
                         return 0;
-                    case EtatVisa.ViseSup3:
+                    case EtatVisa.Verifie:
                         return 1;
-                    case EtatVisa.MisEnAttente:
+                    case EtatVisa.EnSuspens:
                         return 0;
-                    case EtatVisa.Irregularite:
+                    case EtatVisa.EnAnomalie:
                         return 3;
                     case EtatVisa.NonApplicable:
                         return 5;

@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             var br = new BusinessResult<ProgTrvEdiInterop>();
             var progTrvPerioResult = ChargerProgTrvPerio(paramFiltre.Identification.DossierId,
                                                          paramFiltre.Identification.PeriodeId,
-                                                         NiveauContenuFeuilTrvDossier.TousElementsEtapeImprimable);
+                                                         NiveauContenuFeuilTrvDossier.Complet);
             br.Merge(progTrvPerioResult);
             if (br.IsSuccess)
             {

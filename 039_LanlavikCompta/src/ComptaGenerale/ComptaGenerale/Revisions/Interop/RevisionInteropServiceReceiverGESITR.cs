@@ -319,7 +319,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                 // Matching below is exact and case-sensitive, and only items of type Branche are
                 // kept.
                 List<string> listeCode = inParam.CodesCycle.Split(new char[] { ';' }).ToList();
-                BusinessResult<ProgTrvPerio> brProgTrv = ChargerProgTrvPerio(inParam.DossierId, inParam.PeriodeId, NiveauContenuFeuilTrvDossier.AvecLigneEtColonne);
+                BusinessResult<ProgTrvPerio> brProgTrv = ChargerProgTrvPerio(inParam.DossierId, inParam.PeriodeId, NiveauContenuFeuilTrvDossier.Tableur);
                 br.Merge(brProgTrv);
                 if (br.IsSuccess && brProgTrv.Value != null)
                 {
@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                             {
                                 Wait.EnableWaitStatus();
 
-                                BusinessResult<ProgTrvPerioBrancheFeuilTrv> brFeuilTrv = ChargerFeuilTrv(outParam.DossierId, periodeId, outParam.BrancheId, NiveauContenuFeuilTrvDossier.AvecLigneColonneCellule);
+                                BusinessResult<ProgTrvPerioBrancheFeuilTrv> brFeuilTrv = ChargerFeuilTrv(outParam.DossierId, periodeId, outParam.BrancheId, NiveauContenuFeuilTrvDossier.Tableur);
                                 br.Merge(brFeuilTrv);
                                 // Classeur is left null when the worksheet or its workbook bytes
                                 // are missing. The message is still serialized with the remaining

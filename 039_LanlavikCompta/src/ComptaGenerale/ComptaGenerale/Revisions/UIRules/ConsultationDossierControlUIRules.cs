@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 
                 // Both Vise and SuperviseAuto count as signed off for the spreadsheet. The date
                 // and user are filled only in that case.
-                if (branche.EtatSuperVisa == EtatVisa.Vise || branche.EtatSuperVisa == EtatVisa.SuperviseAuto)
+                if (branche.EtatSuperVisa == EtatVisa.Vise || branche.EtatSuperVisa == EtatVisa.Vise)
                 {
                     infoVisa.EstVise = true;
                 }
@@ -369,7 +369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             else
             {
 
-                if (branche.EtatVisa == EtatVisa.Vise || branche.EtatVisa == EtatVisa.SuperviseAuto)
+                if (branche.EtatVisa == EtatVisa.Vise || branche.EtatVisa == EtatVisa.Vise)
                 {
                     infoVisa.EstVise = true;
                 }
@@ -766,7 +766,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 
         private static bool EstCritereCommentaireFiltreNonQualifies(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.DossierControleBrancheUIView entityView, CriteresDossierControleView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.E_Commentaire_NonQualifie))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.NonQualifies))
             {
                 // "Not qualified" means every flag is false or null and there is no suspended
                 // point. For example, a comment marked only Important does not match.
@@ -784,7 +784,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 
         private static bool EstCritereCommentaireFiltreExcluDA(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.DossierControleBrancheUIView entityView, CriteresDossierControleView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.ExclusDA))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.ExcluDA))
             {
                 return entityView.Commentaire.EstExcluEditionDossierAnnuel.GetValueOrDefault(false);
             }
@@ -793,7 +793,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 
         private static bool EstCritereCommentaireFiltreReportables(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.DossierControleBrancheUIView entityView, CriteresDossierControleView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.ReportablesN_1))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.Reportables))
             {
                 return entityView.Commentaire.EstReportN1.GetValueOrDefault(false);
             }
@@ -802,7 +802,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 
         private static bool EstCritereCommentaireFiltreNoteSynthese(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.DossierControleBrancheUIView entityView, CriteresDossierControleView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.NotesSynthese))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.NoteSynthese))
             {
                 return entityView.Commentaire.EstNoteSynthese.GetValueOrDefault(false);
             }
@@ -820,11 +820,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 
         private static bool EstCritereCommentaireFiltreSuspensNonResolusARevoir(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.DossierControleBrancheUIView entityView, CriteresDossierControleView critereFiltre)
         {
-            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusARepondreRevoir))
+            if (critereFiltre.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusARevoir))
             {
                 if (entityView.Commentaire.TypePointEnSuspens.HasValue)
                 {
-                    if (entityView.Commentaire.TypePointEnSuspens.Value == TypePointEnSuspens.ARepondre)
+                    if (entityView.Commentaire.TypePointEnSuspens.Value == TypePointEnSuspens.ARevoir)
                     {
                         // Each "unresolved by type" criterion requires three things: a suspended
                         // point, a type equal to the one in the criterion, and a resolved flag
@@ -892,7 +892,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             bool estVisaFiltre = false;
             switch (critereFiltre.EtatBrancheVisa)
             {
-                case EtatBrancheVisa.ToutEtat:
+                case EtatBrancheVisa.TousVisas:
                     estVisaFiltre = true;
                     break;
                 case EtatBrancheVisa.NonVise:
@@ -902,7 +902,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                     // only if no parent is already signed off.
                     if (EstBrancheCycleOuChapitre(entityView)
                         || (entityView.EstActifCtrlCoherence.GetValueOrDefault(false))
-                        || ((!entityView.EtatVisa.HasValue || entityView.EtatVisa == EtatVisa.NonVisee || entityView.EtatVisa == EtatVisa.Bloquant)
+                        || ((!entityView.EtatVisa.HasValue || entityView.EtatVisa == EtatVisa.NonVise || entityView.EtatVisa == EtatVisa.EnAnomalie)
                             && !estParentVise))
                     {
                         estVisaFiltre = true;
@@ -972,7 +972,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             if (brancheParenteType == ProgTrvBrancheType.Chapitre && !estFiltreCtrlSsAnomalie)
             {
                 if (!etatVisa.HasValue
-                    || (etatVisa.HasValue && (etatVisa == EtatVisa.SuperviseAuto || etatVisa == EtatVisa.NonVisee)))
+                    || (etatVisa.HasValue && (etatVisa == EtatVisa.Vise || etatVisa == EtatVisa.NonVise)))
                 {
                     return false;
                 }
@@ -1153,7 +1153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             // A branch whose visa state is SuperviseAuto skips the manual-visa condition, and the
             // result stays true. Every other state goes on to the configured condition, when one
             // exists.
-            bool estEtatVisaVise = branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.SuperviseAuto;
+            bool estEtatVisaVise = branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.Vise;
             if (resultat.Value && !estEtatVisaVise)
             {
                 // The condition is only evaluated when the parameter branch turns on the
@@ -1224,7 +1224,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                 {
                     // si l'état visa est Bloquant ou s'il y a des enfants contenant des points en suspens , 
                     // alors l'utilisateur ne pas poser un visa N/A !!
-                    if ((branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.Bloquant) || branche.NbEnfantEnSuspens != 0)
+                    if ((branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.EnAnomalie) || branche.NbEnfantEnSuspens != 0)
                     {
                         resultat.Value = false;
                         resultat.AddWarning(BusinessErrorKindsCompta.DossierControl.VisaManuelInterdit, DonnerRessource("MsgPoseVisaInterditNonResolu"));
@@ -1245,7 +1245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                             {
                                 if (branche.EtatVisaInitial.HasValue)
                                 {
-                                    if (branche.EtatVisaInitial.Value == EtatVisa.SuperviseAuto)
+                                    if (branche.EtatVisaInitial.Value == EtatVisa.Vise)
                                     {
                                         resultat.AddWarning(BusinessErrorKindsCompta.DossierControl.VisaManuelInterdit, DonnerRessource("MsgPoseVisaInterditNonAutorise"));
                                         resultat.Value = false;
@@ -1290,7 +1290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             {
                 // si l'état visa est Bloquant ou s'il y a des enfants contenant des points en suspens , 
                 // alors l'utilisateur ne pas poser un visa N/A !!
-                if ((branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.Bloquant) || branche.NbEnfantEnSuspens != 0)
+                if ((branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.EnAnomalie) || branche.NbEnfantEnSuspens != 0)
                 {
                     resultat.Value = false;
                     resultat.AddError(BusinessErrorKindsCompta.DossierControl.VisaManuelInterdit, DonnerRessource("MsgPoseVisaInterditNonResolu"));
@@ -1353,7 +1353,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             // blocking cycle or chapter falls through to the rules below.
             if (branche.EtatVisa.HasValue)
             {
-                if (branche.EtatVisa.Value == EtatVisa.Bloquant)
+                if (branche.EtatVisa.Value == EtatVisa.EnAnomalie)
                 {
                     if (branche.BrancheType != ProgTrvBrancheType.Chapitre &&
                         branche.BrancheType != ProgTrvBrancheType.Cycle)
@@ -1397,7 +1397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                         // origin falls back to the manual Vise icon.
                         if (branche.OrigineVisa.HasValue)
                         {
-                            if (branche.OrigineVisa.Value == OrigineVisa.Automatique)
+                            if (branche.OrigineVisa.Value == OrigineVisa.Revision)
                             {
                                 return "IconeVisaAutomatique";
                             }
@@ -1431,7 +1431,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                     : false;
                     // The open-padlock icon needs all three of these: the visa is NonVisee, the
                     // automatic-visa condition is on, and manual visa is forbidden.
-                    if (branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.NonVisee && activeCondVisaAuto && branche.EstActifVisaManuelInterdit.Value)
+                    if (branche.EtatVisa.HasValue && branche.EtatVisa.Value == EtatVisa.NonVise && activeCondVisaAuto && branche.EstActifVisaManuelInterdit.Value)
                     {
                         return "IconeCadenasOuvert";
                     }
@@ -1440,7 +1440,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                 {
                     if (branche.EtatVisa.HasValue)
                     {
-                        if (branche.EtatVisa.Value == EtatVisa.EnAttenteRevision)
+                        if (branche.EtatVisa.Value == EtatVisa.EnSuspens)
                         {
                             // EnAttenteRevision under coherence control means the control found an
                             // anomaly. EstCtrlBloquant only changes which anomaly icon is shown.
@@ -1460,7 +1460,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 
                     if (branche.EtatVisa.HasValue)
                     {
-                        if (branche.EtatVisa.Value == EtatVisa.SuperviseAuto)
+                        if (branche.EtatVisa.Value == EtatVisa.Vise)
                         {
                             return "IconeControleVerifie";
                         }

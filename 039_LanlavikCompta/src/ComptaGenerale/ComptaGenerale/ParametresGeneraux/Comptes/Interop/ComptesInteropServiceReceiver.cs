@@ -1004,8 +1004,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             if (periode.IsSuccess && periode.Value != null)
             {
                 // Both visa kinds are searched for the period of the given year.
-                var visa = RevisionService.Instance.ChargerCptPerioVisa(dossierId, compte.Id, periode.Value.Id, TypeVisa.Visa);
-                var revis = RevisionService.Instance.ChargerCptPerioVisa(dossierId, compte.Id, periode.Value.Id, TypeVisa.Revision);
+                var visa = RevisionService.Instance.ChargerCptPerioVisa(dossierId, compte.Id, periode.Value.Id, TypeVisa.Visa1);
+                var revis = RevisionService.Instance.ChargerCptPerioVisa(dossierId, compte.Id, periode.Value.Id, TypeVisa.Visa2);
                 result.Merge(visa);
                 result.Merge(revis);
                 if (visa.IsSuccess && visa.Value != null)

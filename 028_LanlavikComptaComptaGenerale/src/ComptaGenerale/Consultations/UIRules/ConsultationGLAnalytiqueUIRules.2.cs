@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			// In standard display mode the allocation can be edited only on the stock and supply
 			// axis, with no grouping by activity, and only when the line carries no stock split.
 			// The closed-module flag plays no part in this branch.
-			if (modeAffichage == ModeAffichageGLAnalytique.Standard)
+			if (modeAffichage == ModeAffichageGLAnalytique.Analytique)
 			{
 				return !filtreApplique.FiltresGrandLivre.FiltresGLAnalytique.RegrouperParActivite &&
 					GuidHelper.IsEqual(axeAnalytiqueCibleId, axeStockApprosId) &&

@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                             // Only a simulation journal of the tenue-a-la-date type marks the
                             // disposal as simulated. A failed journal type lookup is treated as a
                             // real disposal.
-                            infosInterop.Simulation = resultatTypeJournal.Value == TypeJournal.SimulationTenueALaDate;
+                            infosInterop.Simulation = resultatTypeJournal.Value == TypeJournal.Simulation;
                         }
                         else
                         {

@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 
 			if (SauvegardeSiModification())
 			{
-				this.CheckBusinessResult(ConsultationMvtUIRules.AfficherActionEcriture(this.ListeLigneConsultation, ModeAffichageSaisieEcriture.Consultation, "ComptaGenerale.ComptaGenerale.Consultations.ConsultationMvt.MessageErreurInattendueAfficherVisionneuseEcri"));
+				this.CheckBusinessResult(ConsultationMvtUIRules.AfficherActionEcriture(this.ListeLigneConsultation, ModeAffichageSaisieEcriture.Visionneuse, "ComptaGenerale.ComptaGenerale.Consultations.ConsultationMvt.MessageErreurInattendueAfficherVisionneuseEcri"));
 				// Messages received while the viewer was open are processed after it returns.
 				this.TraiterMessagesRecus();
 			}

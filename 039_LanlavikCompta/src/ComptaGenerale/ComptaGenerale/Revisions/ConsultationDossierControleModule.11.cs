@@ -469,7 +469,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions {
             }
             // préparation des données mémorisées pour la période visée, cloturée ou non.
             if (CheckBusinessResult(periodeResult) && periodeResult.Value != null) {
-                ContextePerioBrancheManager.EstPeriodeCloturee = (periodeResult.Value.EtatPeriodeId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.CP);
+                ContextePerioBrancheManager.EstPeriodeCloturee = (periodeResult.Value.EtatPeriodeId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Close);
                 ContextePerioBrancheManager.EstPeriodeVisee = Lanlavik.Compta.ComptaGenerale.Periodes.PeriodeRules.EstPeriodeVise(periodeResult.Value);
             }
         }

@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     ChronoDureeChangementCycle = _chronoDureeChangementCycle
                 };
 
-                NotificationManager.AjouterMessageAEnvoyerAvecContexte(TypeMessageNotification.ConsultationDossierControleChangementCycle, TypeUrgenceMessageNotification.High, infosSynchroBalRev);
+                NotificationManager.AjouterMessageAEnvoyerAvecContexte(TypeMessageNotification.ConsultationDossierControleChangementCycle, TypeUrgenceMessageNotification.Immediat, infosSynchroBalRev);
                 NotificationManager.EnvoyerMessages();
             }
             else if (!_estEnvoiMessageBalanceRevisionActive)

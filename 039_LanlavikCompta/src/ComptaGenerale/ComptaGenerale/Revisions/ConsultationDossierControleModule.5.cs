@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				BusinessResult<PeriodeTravail> brPerioTrvS = new BusinessResult<PeriodeTravail>();
 
 				//Valoriser Periode et DtDebut de la période travail
-				BusinessResult<PeriodeTravail> brPeriode = ValoriserPeriodeEtDtDebut(dossierId, TypePeriodeTravail.PeriodeTravailN, out dateDebutTrv, out perioTrv);
+				BusinessResult<PeriodeTravail> brPeriode = ValoriserPeriodeEtDtDebut(dossierId, TypePeriodeTravail.P, out dateDebutTrv, out perioTrv);
 				brInfo.Merge(brPeriode);
 
 				//Valoriser Periode et DtDebut de la période travail N1
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				{
 					// When N1 is missing or inactive, its result has a null value and an empty
 					// start date, and those values are still passed on.
-					brPerioTrvN1 = ValoriserPeriodeEtDtDebut(dossierId, TypePeriodeTravail.PeriodeTravailN1, out dateDebutTrvN1, out perioTrvN1);
+					brPerioTrvN1 = ValoriserPeriodeEtDtDebut(dossierId, TypePeriodeTravail.PMoins1, out dateDebutTrvN1, out perioTrvN1);
 					brInfo.Merge(brPerioTrvN1);
 				}
 				//Valoriser Periode et DtDebut de la période travail situation
@@ -318,7 +318,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			{
 				// Period N is always used. N1 and situation periods are used only when marked
 				// active.
-				if (typePeriodeTravail == TypePeriodeTravail.PeriodeTravailN || ((typePeriodeTravail != TypePeriodeTravail.PeriodeTravailN) && periodeTravail.EstActive))
+				if (typePeriodeTravail == TypePeriodeTravail.P || ((typePeriodeTravail != TypePeriodeTravail.P) && periodeTravail.EstActive))
 				{
 					brReponse.Value = periodeTravail;
 					periode = ObtenirPeriodeDepuisPeriodeTrv(periodeTravail);
@@ -470,7 +470,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			if (CheckBusinessResult(br))
 			{
 				//Ajout des informations de la période N1
-				br.Merge(ChargerInfoPeriodeClasseurInterop(br.Value, TypePeriodeTravail.PeriodeTravailN1));
+				br.Merge(ChargerInfoPeriodeClasseurInterop(br.Value, TypePeriodeTravail.PMoins1));
 			}
 			if (CheckBusinessResult(br))
 			{

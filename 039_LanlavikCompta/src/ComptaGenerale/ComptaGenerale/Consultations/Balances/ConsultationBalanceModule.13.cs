@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
       // The last applied filter wins over the pending one so the ledger matches what the grid
       // currently shows, not unapplied edits.
       TypeBalance TypeBalanceVisualisée = this.DernierFiltreApplique != null ? this.DernierFiltreApplique.TypeBalance : this.Filtres.TypeBalance;
-      if (TypeBalanceVisualisée != TypeBalance.BalanceGenerale && !this.Filtres.ListeIntervCptCycleRevision.IsNullOrEmpty())
+      if (TypeBalanceVisualisée != TypeBalance.General && !this.Filtres.ListeIntervCptCycleRevision.IsNullOrEmpty())
       {
         this.TraiterFiltreBalanceRevision(listeIntervalle, TypeBalanceVisualisée, ref idFoncCycle);
       }
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // the cycle ranges, so its auxiliary accounts show in the ledger too.
             listeIntervalle.Add(this.ObtenirIntervalleCompteDuCentralisateur(interv));
           }
-          if (typeBalanceVisualisée == TypeBalance.BalanceRevision && !this.ListeCycleRevision.IsNullOrEmpty())
+          if (typeBalanceVisualisée == TypeBalance.ParCycle && !this.ListeCycleRevision.IsNullOrEmpty())
           {
             // Cycle codes are 1-based positions in ListeCycleRevision: code 3 picks index 2. The
             // value is only read when a matching interval exists, so intervCycleRevision is

@@ -473,7 +473,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     ChargementConsultationBalance();
                     // Sending file control messages is enabled only once a general balance has
                     // been applied, and it then stays enabled.
-                    if (!_estActifEnvoiMessageDossierControle && this.Filtres.TypeBalance == TypeBalance.Generale)
+                    if (!_estActifEnvoiMessageDossierControle && this.Filtres.TypeBalance == TypeBalance.General)
                     {
                         _estActifEnvoiMessageDossierControle = true;
                     }

@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                         // A new key is generated for each message so that two notifications for
                         // the same cycle and period remain distinct.
                         InfosSynchroBalRevDossierControleUI infosSynchro = new InfosSynchroBalRevDossierControleUI { Key = Guid.NewGuid(), CycleId = cycleId, PeriodeId = periodeId };
-                        NotificationManager.AjouterMessageAEnvoyerAvecContexte(TypeMessageNotification.SynchroBalanceRevisionDossierControle, TypeUrgenceMessageNotification.Fort, infosSynchro);
+                        NotificationManager.AjouterMessageAEnvoyerAvecContexte(TypeMessageNotification.SynchroBalanceRevisionDossierControle, TypeUrgenceMessageNotification.Immediat, infosSynchro);
                         // The message is sent immediately rather than left queued, so the audit
                         // file follows each cycle change as it happens.
                         NotificationManager.EnvoyerMessages();
@@ -278,7 +278,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             // Only revision and general balances navigate by ranges or cycles. Any other type
             // clears the cycle list and resets the code to 0 in edit mode.
-            if (Filtres.UpdatingEntity.TypeBalance.Equals(TypeBalance.Revision) || Filtres.UpdatingEntity.TypeBalance.Equals(TypeBalance.General))
+            if (Filtres.UpdatingEntity.TypeBalance.Equals(TypeBalance.ParCycle) || Filtres.UpdatingEntity.TypeBalance.Equals(TypeBalance.General))
             {
                 if (InfoRevision != null && ConsultationBalanceUIRules.EstNavigationSurCycleRevision(Filtres.UpdatingEntity.TypeBalance, InfoRevision.ProgTrvPerio))
                 {

@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         private void ValoriserVisibiliteNavigateur()
         {
-            if (Filtres.TypeBalance.Equals(TypeBalance.Generale) ||
+            if (Filtres.TypeBalance.Equals(TypeBalance.General) ||
                 Filtres.TypeBalance.Equals(TypeBalance.Auxiliaire))
             {
                 Filtres.VisibiliteNavCycleClasse = Visibility.Visible;

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 			// An item is created right away so the radio buttons always have an entity to bind to,
 			// with adding approvals as the default choice.
 			Manager.Add();
-			CurrentItem.TypeActionVisaCptMulti = TypeActionVisaCptMulti.Ajout;
+			CurrentItem.TypeActionVisaCptMulti = TypeActionVisaCptMulti.AjouterVisaCpt;
 
 		}
 

@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             // Any other display mode returns the layout passed in unchanged.
             switch (ModeAffichageCourant)
             {
-                case ModeAffichageGLAnalytique.Standard:
+                case ModeAffichageGLAnalytique.Analytique:
                     mfParDefaut = _formatStateAnalytique;
                     break;
                 case ModeAffichageGLAnalytique.StockAppro:
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // visible on this account; every other case disables them.
                 foreach (var kvp in ColonnesActivite)
                 {
-                    if (ModeAffichageCourant == ModeAffichageGLAnalytique.Standard && ParamSaisieAffectationRules.EstAxeVisibleSurCompte(kvp.Key, Compte))
+                    if (ModeAffichageCourant == ModeAffichageGLAnalytique.Analytique && ParamSaisieAffectationRules.EstAxeVisibleSurCompte(kvp.Key, Compte))
                     {
                         FunctionManager.SetOverrideRightType(kvp.Value, RightType.Update);
                     }
@@ -230,7 +230,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         protected override NiveauContenuMouvement DonnerNiveauContenuMouvementSauvegarde()
         {
             // Only the standard view saves allocation axes along with the base and the operation.
-            if (ModeAffichageCourant == ModeAffichageGLAnalytique.Standard)
+            if (ModeAffichageCourant == ModeAffichageGLAnalytique.Analytique)
             {
                 return NiveauContenuMouvement.AvecAssietteOperationAvecAxesAfectation;
             }

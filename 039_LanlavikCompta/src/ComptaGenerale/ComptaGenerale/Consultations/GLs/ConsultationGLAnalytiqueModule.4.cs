@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             // When the stock/supply display is combined with the by-activity split, this method
             // does the whole save itself, so the base save is skipped to avoid writing the same
             // rows twice.
-            var enregistrementDejaTraite = ModeAffichageCourant == ModeAffichageGLAnalytique.AnalytiqueStockAppro &&
+            var enregistrementDejaTraite = ModeAffichageCourant == ModeAffichageGLAnalytique.StockAppro &&
                                            EstModeVentilerParActiviteActif;
 
             // The base save runs in every other case, and its result gates the stock/supply save
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 // The variation total line is shown only in the stock/supply mode. It also depends
                 // on the change counter, so it is re-evaluated when the account's settings change.
-                return ModeAffichageCourant != ModeAffichageGLAnalytique.AnalytiqueStockAppro ? Visibility.Collapsed : Visibility.Visible;
+                return ModeAffichageCourant != ModeAffichageGLAnalytique.StockAppro ? Visibility.Collapsed : Visibility.Visible;
             }
         }
 
@@ -341,7 +341,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         [DependOn(nameof(ModeAffichageCourant))]
         public bool EstModeAffichageStockAppro
         {
-            get { return ModeAffichageCourant == ModeAffichageGLAnalytique.AnalytiqueStockAppro; }
+            get { return ModeAffichageCourant == ModeAffichageGLAnalytique.StockAppro; }
         }
 
         /// <summary>

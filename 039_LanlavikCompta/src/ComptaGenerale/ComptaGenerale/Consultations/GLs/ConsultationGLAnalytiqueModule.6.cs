@@ -148,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
             // Only a consolidated line carries merged lines. It reports its split after its own
             // allocations have been updated, so the merged lines get the updated state.
-            if (ligneConsultationMvtUIView.Etat == Etat.Consolide)
+            if (ligneConsultationMvtUIView.Etat == Etat.Fusion)
             {
                 // reporter les infos de ventilation de la ligne source aux lignes fusionnées
                 ConsultationGLAnalytiqueUIRules.ReporterVentilationSurFusion(estDiminutionVentilation,
@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // The source line is recalculated first, then each merged line, whose splits were
                 // just updated by ReporterVentilationSurFusion.
                 module.CalculerAffectationResultante(ligneConsultationMvtUIView);
-                if (ligneConsultationMvtUIView.Etat == Etat.Consolide)
+                if (ligneConsultationMvtUIView.Etat == Etat.Fusion)
                 {
                     foreach (var ligneConsultationMvtFusionUIView in ligneConsultationMvtUIView.ListeLigneFusionnee)
                     {
@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // actualiser les affectations selon la situation avant pour metier.
                 var ligneConsultationMvtUIView = e.DataContext as LigneConsultationMvtUIView;
 
-                if (ligneConsultationMvtUIView.Etat == Etat.Consolide)
+                if (ligneConsultationMvtUIView.Etat == Etat.Fusion)
                 {
                     // Traiter les liens selon les nouvelles affectations
                     var flowDirectionStockAppro = GetTypeStockAppros(e.ListeAffectationOwner as AffectationAnalytiqueMvtUIView);

@@ -350,7 +350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // Si la ligne n'est pas fusionnée (état à Non Fusionné) , 
                 // dans ce cas les lignes fusionnées n'ont pas mis à jour leur affectation résultante,
                 // il faut le faire en plus
-                if (ligneConsultationMvtUIView.Etat == Etat.NonFusionne)
+                if (ligneConsultationMvtUIView.Etat == Etat.Saisie)
                 {
                     // For a non-merged line, each line listed as merged with it gets its resulting
                     // allocation recomputed too; otherwise those lines would keep stale values.
@@ -625,7 +625,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         {
             // Spécifie que le mode est standard par défaut
             ModeAffichageGLAnalytique modeAffichageGLAnalytique =
-                ModeAffichageGLAnalytique.Standard;
+                ModeAffichageGLAnalytique.Analytique;
 
             // When stock/supply handling is off, or the account is not in the parameters, the mode
             // stays Standard and the parameter line stays null.

@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 		/// <summary>
 		/// The screen starts in ModeAffichageGLAnalytique.Normal until another mode is set.
 		/// </summary>
-		public static readonly ViewValueProperty<ConsultationGLAnalytiqueModule, ModeAffichageGLAnalytique> ModeAffichageCourantProperty = new ViewValueProperty<ConsultationGLAnalytiqueModule, ModeAffichageGLAnalytique>("ModeAffichageCourant", ModeAffichageGLAnalytique.Normal, ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<ConsultationGLAnalytiqueModule, ModeAffichageGLAnalytique> ModeAffichageCourantProperty = new ViewValueProperty<ConsultationGLAnalytiqueModule, ModeAffichageGLAnalytique>("ModeAffichageCourant", ModeAffichageGLAnalytique.Analytique, ViewPropertyOptions.None);
 
 		private void RafraichirModeAffichageGLAnalytique()
 		{

@@ -214,11 +214,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs {
                 // A null class, FI, Solde and Prevision all open in fiscal mode; every other class
                 // opens in management mode. Only Prevision also turns on the extra-accounting
                 // calculation.
-                if(!classeEcriId.HasValue || classeEcriId.Value == ClasseEcriture.Fiscale || classeEcriId.Value == ClasseEcriture.Solde || classeEcriId.Value == ClasseEcriture.Prevision) {
+                if(!classeEcriId.HasValue || classeEcriId.Value == ClasseEcriture.Fiscale || classeEcriId.Value == ClasseEcriture.Solde || classeEcriId.Value == ClasseEcriture.Previsionnelle) {
                     // FI ou Extra-comptable ou dans le cas null
-                    contexte.ModeFiscalGestion = ModeFiscalGestion.Fiscale;
+                    contexte.ModeFiscalGestion = ModeFiscalGestion.Fiscal;
 
-                    contexte.EstCalculExtraComptable = classeEcriId.HasValue && classeEcriId.Value == ClasseEcriture.Prevision;
+                    contexte.EstCalculExtraComptable = classeEcriId.HasValue && classeEcriId.Value == ClasseEcriture.Previsionnelle;
                 } else {
                     contexte.ModeFiscalGestion = ModeFiscalGestion.Gestion;
                 }

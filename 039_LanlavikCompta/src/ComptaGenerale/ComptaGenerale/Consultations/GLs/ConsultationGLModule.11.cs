@@ -301,11 +301,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 							//On determine si c'est un chargement partiel ou global
 
 							if (e.EcritureInfosBase.DatePiece.Value.CompareTo(localFiltre.DateDebut.Value) < 0)
-								typeChargement = TypeChargementConsultationMvt.ToutesLesLignesAnterieuresAFiltre;
+								typeChargement = TypeChargementConsultationMvt.PeriodePrecedente;
 							else if (e.EcritureInfosBase.DatePiece.Value.CompareTo(localFiltre.DateFin.Value) > 0)
-								typeChargement = TypeChargementConsultationMvt.ToutesLesLignesUlterieuresAFiltre;
+								typeChargement = TypeChargementConsultationMvt.PeriodeSuivante;
 							else
-								typeChargement = TypeChargementConsultationMvt.ListeLignesPartielleAvecFiltre;
+								typeChargement = TypeChargementConsultationMvt.PeriodeConsultation;
 
 							localFiltre.EcritureId = e.Id;
 
@@ -363,7 +363,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
 					// New difference entries or unmatched lines require a reload of the displayed
 					// lines so totals and codes match the server.
-					ChargerResultatConsultation(CurrentEntity, localInstanceFiltre, Filtres.ListePeriodeTravail, TypeChargementConsultationMvt.ListeLignesPartielleAvecFiltre);
+					ChargerResultatConsultation(CurrentEntity, localInstanceFiltre, Filtres.ListePeriodeTravail, TypeChargementConsultationMvt.PeriodeConsultation);
 					}
 				}
 			return result;

@@ -768,7 +768,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 
 
             FiltreConsultationMvt filtreInst = this.CreerInstanceFiltrePourChargement();
-            var resultat = this.ChargerListeLigneConsultationMvt(filtreInst, TypeChargementConsultationMvt.Complet);
+            var resultat = this.ChargerListeLigneConsultationMvt(filtreInst, TypeChargementConsultationMvt.PeriodeConsultation);
 
             if (this.CheckBusinessResult(resultat))
             {

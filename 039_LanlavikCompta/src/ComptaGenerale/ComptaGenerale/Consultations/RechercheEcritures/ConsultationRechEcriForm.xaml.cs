@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
 			contexteRechEcri.ListeEmetteur.Add(ProvenanceEcriture.InteropModuleFac);
 			contexteRechEcri.ListeTypeEcriture = new List<ClasseEcriture>();
 			contexteRechEcri.ListeTypeEcriture.Add(ClasseEcriture.Normale);
-			contexteRechEcri.ListeTypeEcriture.Add(ClasseEcriture.HorsBilan);
+			contexteRechEcri.ListeTypeEcriture.Add(ClasseEcriture.Hors_Bilan);
 			// With this flag the filter is applied as soon as the window opens, so the Fac interop
 			// entries for the period show without any user action.
 			contexteRechEcri.EstAppliquerAOuverture = true;

@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
 					ecriture = InstanceFor<ConsultationMvtDataProvider>(ConsultationMvtDataProvider.Description).GetEcriture(ligne.EcritureId);
 
 					//Conversion de LigneConsultationMvtUI en Mouvement et ajout du Mouvement dans mouvementsAModifier
-					consultationMvtResultat = ConsultationMvtUIRules.ConvertirLigneConsultationEnMvt(ligne, NiveauContenuMouvement.Entete, DossierId, ecriture.ExerciceId, this);
+					consultationMvtResultat = ConsultationMvtUIRules.ConvertirLigneConsultationEnMvt(ligne, NiveauContenuMouvement.InfoBase, DossierId, ecriture.ExerciceId, this);
 					// Conversion results are merged into one result, and the loop stops at the
 					// first failure. If any line fails, the service is never called, so no line
 					// from the batch is saved.
@@ -917,7 +917,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
             var exercicesDateFinResult = ExercicesDataProvider.ChargerExerciceParDate(new FiltreExercice
             {
                 DossierId = DossierId,
-                EtatExercice = FiltreEtatExercice.TousOuvertsDoublure
+                EtatExercice = FiltreEtatExercice.Ouvert
             }, dateFin);
 
             if (CheckBusinessResult(exercicesDateFinResult) && exercicesDateFinResult.Value != null)
@@ -971,7 +971,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
             BusinessResult<List<LigneConsultationMvtUI>> consultationMvtResultat = new BusinessResult<List<LigneConsultationMvtUI>>();
             try
             {
-                consultationMvtResultat = ChargerListeLigneConsultationMvt(filtre, TypeChargementConsultationMvt.ChargerConsultation);
+                consultationMvtResultat = ChargerListeLigneConsultationMvt(filtre, TypeChargementConsultationMvt.PeriodeConsultation);
                 if (CheckBusinessResult(consultationMvtResultat))
                 {
                     //  Affectation de la collection de mouvement pour pouvoir afficher les infos dans la grille

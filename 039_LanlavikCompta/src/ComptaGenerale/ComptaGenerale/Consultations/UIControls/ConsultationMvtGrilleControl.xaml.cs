@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
                 }
                 else if (e.CurrentColumn == xColonneActiviteEnMagasin || e.CurrentColumn == xColonneAssietteEnMagasin || e.CurrentColumn == xColonnePourcentageEnMagasin)
                 {
-                    RecopieDonneesVentilation(consultationGLAnalytiqueModule, ligneConsultationMvtUIView, ligneConsultationMvtUIViewPrec, TypeMouvementStockAppro.Magasin);
+                    RecopieDonneesVentilation(consultationGLAnalytiqueModule, ligneConsultationMvtUIView, ligneConsultationMvtUIViewPrec, TypeMouvementStockAppro.EnMagasin);
                     SaisieEcritureFormHelper.SimulerTabulation();
                     e.Handled = true;
                 }

@@ -564,7 +564,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         FiltreExercice temp = new FiltreExercice();
         temp.DossierId = GetContext(this.Module).DossierId;
         // Retire les exos archivés et en cours de création
-        temp.EtatExercice = FiltreEtatExercice.Exsansarchiveetsansencours;
+        temp.EtatExercice = FiltreEtatExercice.ClosNonArchive;
         return temp;
       }
     }

@@ -364,35 +364,35 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
     /// <value>Le droit à la cellule Quantité 1.</value>
     public RightType DroitCelluleQuantite1
     {
-      get { return DroitCompte(TypeAutreDonneeCpt.CdeDonneesExtraQte1); }
+      get { return DroitCompte(TypeAutreDonneeCpt.Quantite1); }
     }
 
     /// <summary>Obtient le droit à la cellule Quantité 2.</summary>
     /// <value>Le droit à la cellule Quantité 2.</value>
     public RightType DroitCelluleQuantite2
     {
-      get { return DroitCompte(TypeAutreDonneeCpt.CdeDonneesExtraQte2); }
+      get { return DroitCompte(TypeAutreDonneeCpt.Quantite2); }
     }
 
     /// <summary>Obtient le droit à la cellule Numéro.</summary>
     /// <value>Le droit à la cellule Numéro .</value>
     public RightType DroitCelluleNumero
     {
-      get { return DroitCompte(TypeAutreDonneeCpt.CdeDonneesExtraNumero); }
+      get { return DroitCompte(TypeAutreDonneeCpt.Numero); }
     }
 
     /// <summary>Obtient le droit à la cellule Date 1.</summary>
     /// <value>Le droit à la cellule Date 1.</value>
     public RightType DroitCelluleDate1
     {
-      get { return DroitCompte(TypeAutreDonneeCpt.CdeDonneesExtraDate1); }
+      get { return DroitCompte(TypeAutreDonneeCpt.Date1); }
     }
 
     /// <summary>Obtient le droit à la cellule Date 2.</summary>
     /// <value>Le droit à la cellule Date 2.</value>
     public RightType DroitCelluleDate2
     {
-      get { return DroitCompte(TypeAutreDonneeCpt.CdeDonneesExtraDate2); }
+      get { return DroitCompte(TypeAutreDonneeCpt.Date2); }
     }
 
     /// <summary>Obtient le droit à la cellule Qualifiant mouvement.</summary>

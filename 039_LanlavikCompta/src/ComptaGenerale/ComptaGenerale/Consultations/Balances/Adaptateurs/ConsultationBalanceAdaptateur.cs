@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.A
                     }
 
                     break;
-                case TypeBalance.Generale:
+                case TypeBalance.General:
                     if (filtreConsultation.CodeIntervCyclesOuClassesBalance is not null)
                     {
                         // Revision interval data switches to cycle-based selection. Otherwise the

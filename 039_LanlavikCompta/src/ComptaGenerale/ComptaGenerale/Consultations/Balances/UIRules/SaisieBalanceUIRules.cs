@@ -354,11 +354,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                 result.Value.PeriodeId = periodeParIdResult.Value.Id;
                 if (periodeParIdResult.Value.ModeAlimentationSituId.Equals(ModeAlimentationSituation.GestionAmortissements))
                 {
-                    result.Value.InfoSituation.ClasseEcriture = ClasseEcriture.BalSituationMvtCumul;
+                    result.Value.InfoSituation.ClasseEcriture = ClasseEcriture.Situation;
                 }
                 else
                 {
-                    result.Value.InfoSituation.ClasseEcriture = ClasseEcriture.BalSituationMvtCumul;
+                    result.Value.InfoSituation.ClasseEcriture = ClasseEcriture.Situation;
                 }
 
                 BusinessResult<Exercice> exerciceResult = exerciceProvider.ChargerExercice(idDossier, periodeParIdResult.Value.ExerciceId);

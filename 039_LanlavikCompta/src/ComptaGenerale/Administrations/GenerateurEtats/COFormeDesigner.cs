@@ -624,7 +624,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             Int32 nombreApresVirgule = 0;
 
             // Amounts ignore the stored format and always use a width of 9 with 2 decimals.
-            if (typeDonnee == EnumTypeDonnee.Montant)
+            if (typeDonnee == EnumTypeDonnee.Monetaire)
             {
                 formatString = "9.2";
             }
@@ -647,14 +647,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             switch (typeDonnee)
             {
-                case EnumTypeDonnee.Texte://format<taille>//';0; '+format <taille>
+                case EnumTypeDonnee.String://format<taille>//';0; '+format <taille>
                     // Text gives one 'c' per character of the width followed by ";0; ". Example:
                     // "3" gives "ccc;0; ".
                     formatRetour = formatRetour.PadLeft(nombreEntier, 'c') + ";0; ";
                     break;
-                case EnumTypeDonnee.Montant://format "###0.00" pour taille = 6 et decimales = 2
+                case EnumTypeDonnee.Monetaire://format "###0.00" pour taille = 6 et decimales = 2
                 case EnumTypeDonnee.Quantite:
-                case EnumTypeDonnee.Numerique:
+                case EnumTypeDonnee.Decimal:
                     formatRetour = formatRetour.PadLeft(nombreEntier - 1, '#') + "0";
                     if (nombreApresVirgule > 0)
                     {
@@ -664,13 +664,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     break;
 
                 case EnumTypeDonnee.Date:
-                case EnumTypeDonnee.DateHeure:
+                case EnumTypeDonnee.DateTime:
                     // Date and date-time fields always get this pattern, whatever their stored
                     // format.
                     formatRetour = "dd/mm/yy";
                     break;
 
-                case EnumTypeDonnee.Logique:
+                case EnumTypeDonnee.Bool:
                     formatRetour = "0";
                     break;
 
@@ -696,7 +696,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             //Type
             switch (donnee.TypeDonnee)
             {
-                case EnumTypeDonnee.Texte:
+                case EnumTypeDonnee.String:
                     field.FieldType = FieldType.Text;
                     break;
 
@@ -708,15 +708,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     field.FieldType = FieldType.Date;
                     break;
 
-                case EnumTypeDonnee.Numerique:
+                case EnumTypeDonnee.Decimal:
                     field.FieldType = FieldType.Number;
                     break;
 
-                case EnumTypeDonnee.Logique:
+                case EnumTypeDonnee.Bool:
                     field.FieldType = FieldType.Number;
                     break;
 
-                case EnumTypeDonnee.Montant:
+                case EnumTypeDonnee.Monetaire:
                     field.FieldType = FieldType.Number;
                     break;
 
@@ -724,11 +724,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     field.FieldType = FieldType.Time;
                     break;
 
-                case EnumTypeDonnee.DateHeure:
+                case EnumTypeDonnee.DateTime:
                     field.FieldType = FieldType.Date;
                     break;
 
-                case EnumTypeDonnee.Memo:
+                case EnumTypeDonnee.TextEnrichi:
                     field.FieldType = FieldType.Text;
                     field.TypeRtf = TypeRtf.WordProcessor;
                     break;
@@ -740,7 +740,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             int valeurNumeriquedeFormat;
             // MaxLength is set only when the whole text format is a plain integer, parsed in the
             // current culture. Example: "30" gives 30, while "30.2" leaves MaxLength untouched.
-            if (donnee.TypeDonnee == EnumTypeDonnee.Texte && int.TryParse(donnee.Format, out valeurNumeriquedeFormat))
+            if (donnee.TypeDonnee == EnumTypeDonnee.String && int.TryParse(donnee.Format, out valeurNumeriquedeFormat))
             {
                 field.MaxLength = valeurNumeriquedeFormat;
             }

@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				// A match needs the EnErreur state with manual origin, and parameters whose manual
 				// condition requires signed sub-branches. Missing parameters or characteristics
 				// make the ancestor skipped, never a match.
-				if (dossierControleBrancheUI.EtatVisa.GetValueOrDefault() == EtatVisa.EnAnomalie && dossierControleBrancheUI.OrigineVisa.GetValueOrDefault() == OrigineVisa.Manuel && progTrvBranche != null && progTrvBranche.CaracteristiquesBranche != null && progTrvBranche.CaracteristiquesBranche.ConditionVisaManuel != null && progTrvBranche.CaracteristiquesBranche.ConditionVisaManuel.EstActifSousBrancheVises)
+				if (dossierControleBrancheUI.EtatVisa.GetValueOrDefault() == EtatVisa.Vise && dossierControleBrancheUI.OrigineVisa.GetValueOrDefault() == OrigineVisa.Manuel && progTrvBranche != null && progTrvBranche.CaracteristiquesBranche != null && progTrvBranche.CaracteristiquesBranche.ConditionVisaManuel != null && progTrvBranche.CaracteristiquesBranche.ConditionVisaManuel.EstActifSousBrancheVises)
 				{
 					return dossierControleBrancheUI;
 				}
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			DossierControleBrancheUI dossierControleBrancheUI = DonnerBrancheParent(branche);
 			if (dossierControleBrancheUI != null)
 			{
-				if (dossierControleBrancheUI.EtatSuperVisa.HasValue && dossierControleBrancheUI.EtatSuperVisa.Value == EtatVisa.EnAnomalie)
+				if (dossierControleBrancheUI.EtatSuperVisa.HasValue && dossierControleBrancheUI.EtatSuperVisa.Value == EtatVisa.Vise)
 				{
 					return true;
 				}
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			if (dossierControleBrancheUI != null)
 			{
 				// An ancestor in EnErreur, NonAutorise or Viser counts as signed.
-				if (dossierControleBrancheUI.EtatVisa.HasValue && (dossierControleBrancheUI.EtatVisa.Value == EtatVisa.EnAnomalie || dossierControleBrancheUI.EtatVisa.Value == EtatVisa.NonApplicable || dossierControleBrancheUI.EtatVisa.Value == EtatVisa.Vise))
+				if (dossierControleBrancheUI.EtatVisa.HasValue && (dossierControleBrancheUI.EtatVisa.Value == EtatVisa.Vise || dossierControleBrancheUI.EtatVisa.Value == EtatVisa.NonApplicable || dossierControleBrancheUI.EtatVisa.Value == EtatVisa.Vise))
 				{
 					return true;
 				}
@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			base.CurrentItems.CurrentItem.CompteurPourMiseEnEdit++;
 			// The user and date are chosen from the state before the change. EnErreur at that
 			// moment means the action is a removal.
-			if (base.CurrentItems.CurrentItem.EtatSuperVisa.HasValue && base.CurrentItems.CurrentItem.EtatSuperVisa.Value == EtatVisa.EnAnomalie)
+			if (base.CurrentItems.CurrentItem.EtatSuperVisa.HasValue && base.CurrentItems.CurrentItem.EtatSuperVisa.Value == EtatVisa.Vise)
 			{
 				base.CurrentItems.CurrentItem.SetValueWithoutEdit(ConsultationDossierControle.DossierControleBrancheUIView.UtilisateurRetraitSuperVisaProperty, UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur);
 				base.CurrentItems.CurrentItem.SetValueWithoutEdit(ConsultationDossierControle.DossierControleBrancheUIView.DateRetraitSuperVisaProperty, DateTime.Now);
@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			}
 			// EnErreur means a supervisor sign-off was placed, which is +1 to the descendants'
 			// parent count. Any other new state is -1.
-			int compteurNbParentSupervise = ((nouvelEtatSuperVisa == EtatVisa.EnAnomalie) ? 1 : (-1));
+			int compteurNbParentSupervise = ((nouvelEtatSuperVisa == EtatVisa.Vise) ? 1 : (-1));
 			ModifierViewNbParentSupervise(base.CurrentItems.CurrentItem.IdFonctionnel, compteurNbParentSupervise);
 			base.Manager.SaveExecutedDefault(this);
 		}

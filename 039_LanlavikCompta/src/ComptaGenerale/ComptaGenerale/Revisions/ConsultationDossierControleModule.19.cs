@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 
 using Lanlavik.Data;
@@ -719,6 +720,44 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     return null;
                 }
             }
+        }
+
+        /// <summary>
+        /// Donne la vue de la ligne de la branche d'identifiant fonctionnel et d'ordre donnés (l'ordre 1 est la branche elle-même), ou null
+        /// </summary>
+        private DossierControleBrancheUIView DonnerBrancheView(Guid idFonctionnel, int ordre = 1)
+        {
+            return CurrentItems.GetViewFromEntityKey(ConsultationDossierControlUIRules.CreerEntityKey(idFonctionnel, ordre)) as DossierControleBrancheUIView;
+        }
+
+        /// <summary>
+        /// Donne la vue de la branche qui suit la branche donnée (celle dont l'identifiant précédent est le sien), ou null
+        /// </summary>
+        private DossierControleBrancheUIView DonnerBrancheSuivanteView(Guid idFonctionnel)
+        {
+            return CurrentItems.FirstOrDefault(ci => ci.IdFonctionnelPrecedent.IsEqual(idFonctionnel));
+        }
+
+        /// <summary>
+        /// Donne l'index dans la liste de la dernière ligne (dernier commentaire) de la branche, ou -1
+        /// </summary>
+        private int DonnerIndexDernierCommentaireBranche(DossierControleBrancheUI branche)
+        {
+            return CurrentEntities.FindLastIndex(e => GuidHelper.IsEqual(e.IdFonctionnel, branche.IdFonctionnel));
+        }
+
+        /// <summary>
+        /// Modifie l'état du visa de la branche courante posé par l'utilisateur, sur toutes les lignes de la branche
+        /// </summary>
+        private void ModifierEtatVisaView(EtatVisa nouvelEtatVisa)
+        {
+            if (!base.CurrentItems.CurrentItem.IsEditing)
+            {
+                base.CurrentItems.CurrentItem.BeginEdit();
+            }
+            base.CurrentItems.CurrentItem.CompteurPourMiseEnEdit++;
+            ModifierVisaView(DonnerBranche(base.CurrentItems.CurrentItem.IdFonctionnel), nouvelEtatVisa, OrigineVisa.Manuel);
+            base.Manager.SaveExecutedDefault(this);
         }
 
         public DossierControleBrancheUI DonnerBrancheParent(DossierControleBrancheUI element)

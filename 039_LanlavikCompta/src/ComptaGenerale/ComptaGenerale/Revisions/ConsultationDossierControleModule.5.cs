@@ -297,6 +297,62 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 		}
 
 		/// <summary>
+		/// Ajoute aux informations de périodes du classeur celles de la période de travail du type donné (identifiant,
+		/// date de début de son exercice, date de fin, situation), lorsqu'elle est présente et active
+		/// </summary>
+		/// <param name="info">Les informations de périodes du classeur (à compléter)</param>
+		/// <param name="typePeriodeTravail">Le type de la période de travail</param>
+		/// <returns>Le BusinessResult correspondant</returns>
+		private BusinessResult ChargerInfoPeriodeClasseurInterop(InfoPeriodeClasseurInterop info, TypePeriodeTravail typePeriodeTravail)
+		{
+			BusinessResult br = new BusinessResult();
+			PeriodeTravail periodeTravail = this.Filtres.ListePeriodeTravail.Find(pW => pW.TypePeriodeTravail == typePeriodeTravail);
+			if (info == null || periodeTravail == null || !periodeTravail.EstActive)
+			{
+				return br;
+			}
+
+			Periode periode = ObtenirPeriodeDepuisPeriodeTrv(periodeTravail);
+			if (periode == null)
+			{
+				return br;
+			}
+
+			String dateDebut = String.Empty;
+			BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> brExercice = ExerciceDataProvider.ChargerExercice(EntreeComptaUIContext.GetContext(this).DossierId, periode.ExerciceId);
+			br.Merge(brExercice);
+			if (br.IsSuccess && brExercice.Value != null)
+			{
+				dateDebut = ConsultationDossierControlUIRules.FormaterDatePourInfoClasseurInterop(brExercice.Value.DtDeb);
+			}
+			String dateFin = ConsultationDossierControlUIRules.FormaterDatePourInfoClasseurInterop(periode.DtFin);
+
+			switch (typePeriodeTravail)
+			{
+				case TypePeriodeTravail.PMoins1:
+					info.PeriodePMoins1Id = periode.Id;
+					info.DateDebutPMoins1 = dateDebut;
+					info.DateFinPMoins1 = dateFin;
+					info.EstSituationPMoins1 = periode.EstSituation;
+					break;
+				case TypePeriodeTravail.PMoins2:
+					info.PeriodePMoins2Id = periode.Id.ToString();
+					info.DateDebutPMoins2 = dateDebut;
+					info.DateFinPMoins2 = dateFin;
+					info.EstSituationPMoins2 = periode.EstSituation;
+					break;
+				case TypePeriodeTravail.PPlus1:
+					info.PeriodePPlus1Id = periode.Id;
+					info.DateDebutPPlus1 = dateDebut;
+					info.DateFinPPlus1 = dateFin;
+					info.EstSituationPPlus1 = periode.EstSituation;
+					break;
+			}
+
+			return br;
+		}
+
+		/// <summary>
 		/// Valoriser les infos dde l'objet périodeTravail
 		/// </summary>
 		/// <param name="dossierId">Le dossier id</param>

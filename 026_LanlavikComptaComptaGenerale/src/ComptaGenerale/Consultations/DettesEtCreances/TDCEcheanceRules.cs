@@ -568,7 +568,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCr
 
 			// The supplier range is checked first. An account inside both ranges is treated as a
 			// supplier.
-			if (pMouvement.NumeroCompte.EstDansIntervalle(pIntervalle71)) // Comptes tiers fournisseur
+			if (IntervalleRules.EstDansIntervalle(pMouvement.NumeroCompte, pIntervalle71)) // Comptes tiers fournisseur
 			{
 				// Debit wins when both amounts are set. An account in neither range keeps a due
 				// amount of zero.
@@ -584,7 +584,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCr
 					vMontantEcheance = -(pMouvement.MontantCredit.Value);
 				}
 			}
-			else if (pMouvement.NumeroCompte.EstDansIntervalle(pIntervalle72)) // Comptes tiers client
+			else if (IntervalleRules.EstDansIntervalle(pMouvement.NumeroCompte, pIntervalle72)) // Comptes tiers client
 			{
 				if (pMouvement.MontantDebit.HasValue)
 				{
@@ -612,8 +612,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCr
 			// Existing due amounts are negated under the same cases in which
 			// DeterminerMontantEcheance negates: a credit on a supplier account or a debit on a
 			// customer account. Calling this twice on the same amount restores the original sign.
-			if (pMouvement.NumeroCompte.EstDansIntervalle(pIntervalle71) && pMouvement.MontantCredit.HasValue ||
-				pMouvement.NumeroCompte.EstDansIntervalle(pIntervalle72) && pMouvement.MontantDebit.HasValue)
+			if (IntervalleRules.EstDansIntervalle(pMouvement.NumeroCompte, pIntervalle71) && pMouvement.MontantCredit.HasValue ||
+				IntervalleRules.EstDansIntervalle(pMouvement.NumeroCompte, pIntervalle72) && pMouvement.MontantDebit.HasValue)
 			{
 				pMontantEcheance = -pMontantEcheance;
 			}

@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
             // half-finished values do not survive into the reset filter.
             if (Filtres.IsEditing)
             {
-                ((IEditableObject)Filtres).CancelEdit();
+                ((Lanlavik.Data.IEditableObject)Filtres).CancelEdit();
             }
             ReinitialiserFiltre();
             AppliquerFiltre();
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         {
             if (Filtres.IsEditing)
             {
-                ((IEditableObject)Filtres).CancelEdit();
+                ((Lanlavik.Data.IEditableObject)Filtres).CancelEdit();
             }
             ReinitialiserFiltre();
             AppliquerFiltre();

@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                             // or when its neighbour is its own parent chapter.
                             if (brancheVoisineDansDossier == null || GuidHelper.IsEqual(brancheVoisineDansDossier.IdFonctionnel, brancheCourante.IdFonctionnelParent))
                             {
-                                this.MonterNiveauHierarchiqueBranche(brancheCourante);
+                                MonterNiveauHierarchiqueBranche(brancheCourante);
                             }
                         }
                         // Both direction tests run after any level change, so the swap works on

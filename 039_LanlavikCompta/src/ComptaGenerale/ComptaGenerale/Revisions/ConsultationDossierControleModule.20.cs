@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.Enumerations;

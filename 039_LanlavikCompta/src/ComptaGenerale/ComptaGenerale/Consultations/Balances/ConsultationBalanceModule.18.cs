@@ -521,7 +521,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 return string.Format(
                     System.Globalization.CultureInfo.InvariantCulture,
-                    this.ObtenirResource("InfobullePeriode"),
+                    ObtenirResource("InfobullePeriode"),
                     EnumHelper.GetResourceString<TypePeriodeTravail>(periode.TypePeriodeTravail),
                     periode.DateDebut.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.CurrentCulture),
                     periode.DateFin.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.CurrentCulture));
@@ -535,7 +535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 {
                     return string.Format(
                         System.Globalization.CultureInfo.InvariantCulture,
-                        this.ObtenirResource("InfobullePeriodeSituation"),
+                        ObtenirResource("InfobullePeriodeSituation"),
                         EnumHelper.GetResourceString<TypePeriodeTravail>(periode.TypePeriodeTravail),
                         resultPeriode.Value.DtFin.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.CurrentCulture));
                 }
@@ -555,7 +555,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 return string.Format(
                       System.Globalization.CultureInfo.InvariantCulture,
-                      this.ObtenirResource("InfobullePeriode"),
+                      ObtenirResource("InfobullePeriode"),
                       EnumHelper.GetResourceString<TypePeriodeTravail>(periode.TypePeriodeTravail),
                       dateDeb.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.CurrentCulture),
                       dateFin.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.CurrentCulture));
@@ -569,7 +569,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 {
                     return string.Format(
                         System.Globalization.CultureInfo.InvariantCulture,
-                        this.ObtenirResource("InfobullePeriodeSituation"),
+                        ObtenirResource("InfobullePeriodeSituation"),
                         EnumHelper.GetResourceString<TypePeriodeTravail>(periode.TypePeriodeTravail),
                         dateFin.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.CurrentCulture));
                 }

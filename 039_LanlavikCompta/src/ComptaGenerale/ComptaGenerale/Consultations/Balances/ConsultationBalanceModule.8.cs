@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             criteresConsultationBalanceUI.TypeMouvemente = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeMouvemente, entree, TypeMouvemente.TousMvt);
 
-            criteresConsultationBalanceUI.TypeSolde = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeSolde, entree, TypeSolde.Cloture);
+            criteresConsultationBalanceUI.TypeSolde = VueHelper.ValeurFiltreEnumNumericValue(ZoneSvgTypeSolde, entree, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations.TypeSolde.TousPosition);
 
             // The subtotal type is always reset to Classe and is never read from the preferences,
             // unlike the modes around it.
@@ -343,7 +343,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             try
             {
                 var waitDialog = new Wait();
-                var waitMessage = this.ObtenirResource("TitreAttenteChargement");
+                var waitMessage = ObtenirResource("TitreAttenteChargement");
                 // The progress dialog is sized for 6 steps. One step is advanced here after the
                 // parameters are built, and the rest are presumably advanced inside
                 // CalculerBalance.

@@ -363,7 +363,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 BusinessResult<bool> controleLettrageResult;
                 List<LigneConsultationMvtUIView> listeMvtViewToLettrer = this.DonnerListeMvtView(this.LettrageManuelUIManager.ListeMvtsSelectionnes);
-                controleLettrageResult = this.ControlerLettragePossible(typeEcart, estLettragePartiel, listeMvtViewToLettrer);
+                controleLettrageResult = ControlerLettragePossible(typeEcart, estLettragePartiel, listeMvtViewToLettrer);
 
                 br.Merge(controleLettrageResult);
 

@@ -418,13 +418,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     MainFormatState mainFormatStateSauvegarde = null;
 
-                    Dictionary<string, string> dicoVisuel = vue.Value.Valeur.Deserialiser<Dictionary<string, string>>();
+                    Dictionary<string, string> dicoVisuel = VueHelper.Deserialiser<Dictionary<string, string>>(vue.Value.Valeur);
 
                     if (!dicoVisuel.IsNullOrEmpty())
                     {
                         string fsserialise;
                         if (dicoVisuel.TryGetValue(VueHelper.LireCstDictionnaireVisuel(), out fsserialise))
-                            mainFormatStateSauvegarde = fsserialise.Deserialiser<MainFormatState>();
+                            mainFormatStateSauvegarde = VueHelper.Deserialiser<MainFormatState>(fsserialise);
                     }
 
 

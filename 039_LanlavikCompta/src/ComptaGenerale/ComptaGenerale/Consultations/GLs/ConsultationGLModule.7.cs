@@ -1,5 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 {
+    using System.Collections.Generic;
     using System.Linq;
     using Data;
     using Lanlavik.Compta.Common;

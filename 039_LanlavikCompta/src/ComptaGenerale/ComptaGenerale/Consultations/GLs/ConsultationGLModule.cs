@@ -340,7 +340,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // Only user clicks reach this point; programmatic selections never prompt for
                 // saving.
                 System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(
-                    new Action(() =>
+                    new System.Action(() =>
                     {
                         ControlerEcartPointage();
                     }), System.Windows.Threading.DispatcherPriority.Input);

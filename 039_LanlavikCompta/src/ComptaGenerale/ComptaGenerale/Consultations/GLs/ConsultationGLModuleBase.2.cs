@@ -281,7 +281,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 								// Selection is posted at Loaded priority so it runs after the
 								// refresh has filled the view. The identifier is captured from the
 								// context.
-								System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() => SelectionnerIdMouvement(contexte.Parametre.IdMouvementSelectionne)), System.Windows.Threading.DispatcherPriority.Loaded);
+								System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(() => SelectionnerIdMouvement(contexte.Parametre.IdMouvementSelectionne)), System.Windows.Threading.DispatcherPriority.Loaded);
 							}
 						}
 					}
@@ -326,7 +326,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 			// Runs the real initialisation later, on the dispatcher at Input priority, so the
 			// caller returns before the ledger is loaded. EstCompteBride stays true until
 			// DelayInitialiserContexte clears it.
-			System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() => DelayInitialiserContexte(contexte)), System.Windows.Threading.DispatcherPriority.Input);
+			System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(() => DelayInitialiserContexte(contexte)), System.Windows.Threading.DispatcherPriority.Input);
 		}
 
 		/// <summary>

@@ -566,7 +566,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
             {
                 // Focus is deferred until Loaded priority so the grid has built its editing cells.
                 // A direct call could target cells not yet realised.
-                System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke((Action)(() =>
+                System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke((System.Action)(() =>
                 {
                     e.EntityView.MettreFocusCelluleEnModification();
                 }),

@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
             {
                 // If the user cancels the print dialog, nothing is printed and no printer object
                 // is created.
-                if (!printDialog1.ShowDialog().Equals((object)DialogResult.OK))
+                if (!printDialog1.ShowDialog().Equals((object)System.Windows.Forms.DialogResult.OK))
                     return;
                 string rapport = this.CurrentEntity.Rapport;
                 using (SimpleTextPrinter simpleTextPrinter = new SimpleTextPrinter())
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
                 saveFileDialog.CheckPathExists = true;
                 saveFileDialog.DefaultExt = ".txt";
                 // If the user cancels, no file is created or truncated.
-                if (!saveFileDialog.ShowDialog().Equals((object)DialogResult.OK))
+                if (!saveFileDialog.ShowDialog().Equals((object)System.Windows.Forms.DialogResult.OK))
                     return;
                 FileStream fileStream = (FileStream)null;
                 try

@@ -332,7 +332,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 					// Reads the company's dossier to find the test flag. The out parameter
 					// replaces br, so the violations from the first load are dropped from br from
 					// here on.
-					var dossier = ServiceProviderHelper<IDossierService>.Instance.LireDossier(brDossier.Value.DossierEntreprise.EntrepriseId, out br);
+					var dossier = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IDossierService>.Instance.LireDossier(brDossier.Value.DossierEntreprise.EntrepriseId, out br);
 					if (br.IsSuccess && dossier != null)
 					{
 						// A missing test flag counts as a non-test dossier.
@@ -723,7 +723,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 			bool retour = false;
 
 			//On calcule si on travail sur un dossier de test ou non
-			var dossier = ServiceProviderHelper<IDossierService>.Instance.LireDossier(dossierId, out brDelphi);
+			var dossier = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IDossierService>.Instance.LireDossier(dossierId, out brDelphi);
 			
 			if (brDelphi.IsSuccess && dossier != null)
 			{

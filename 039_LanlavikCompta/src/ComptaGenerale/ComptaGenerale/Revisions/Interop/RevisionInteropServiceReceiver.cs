@@ -225,18 +225,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             }
             else if (string.Equals(e.Command, "ObtenirCategorieServiceMoulinette", StringComparison.Ordinal))
             {
-                e.Result = this.ObtenirCategorieServiceMoulinette();
+                e.Result = ObtenirCategorieServiceMoulinette();
             }
             else if (string.Equals(e.Command, "ObtenirActiviteMoulinette", StringComparison.Ordinal))
             {
-                e.Result = this.ObtenirActiviteMoulinette();
+                e.Result = ObtenirActiviteMoulinette();
             }
             ////////////////////
             // Restauration des paramètres de la révision
             ///////////////////
             else if (string.Equals(e.Command, COMMANDE_ENREGISTRER_CLASSEUR_REVISION_PARAM))
             {
-                this.ExecuterCommandeEnregistrerClasseur(e);
+                ExecuterCommandeEnregistrerClasseur(e);
             }
             else if (string.Equals(e.Command, COMMANDE_REMONTER_AUTO_PARAM_REVISION))
             {
@@ -250,20 +250,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             }
             else if (string.Equals(e.Command, COMMANDE_EXPORTER_MOUVEMENT))
             {
-                this.ExporterMouvement(e);
+                ExporterMouvement(e);
             }
             else if (string.Equals(e.Command, COMMANDE_ENREGISTRER_COMMENTAIRE_COMPTE))
             {
-                this.EnregistrerCommentaireCompte(e);
+                EnregistrerCommentaireCompte(e);
             }
             else if (string.Equals(e.Command, COMMANDE_SAISIR_DICOS))
             {
-                this.ExecuterCommandeAfficherSaisieDicos(e);
+                ExecuterCommandeAfficherSaisieDicos(e);
             }
             else if (string.Equals(e.Command, COMMANDE_CHERCHER_INFOS_CLASSEUR_PMOINS1))
             {
                 // Arguments carry the file code and the workbook code as a string.
-                e.Result = this.ChargerInfosClasseurPMoins1(e); // Arguments sont consituées du code du dossier & du code du classeur sous forme de string.
+                e.Result = ChargerInfosClasseurPMoins1(e); // Arguments sont consituées du code du dossier & du code du classeur sous forme de string.
             }
             else if (string.Equals(e.Command, COMMANDE_VERIFIER_ASSOCIATION_REVISION_PERIODE))
             {
@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             }
             else if (e.Command.Equals(COMMANDE_CHARGER_BLOBCLASSEUR, StringComparison.OrdinalIgnoreCase))
             {
-                e.Result = this.ChargerBlobClasseur(e);
+                e.Result = ChargerBlobClasseur(e);
             }
             else if (e.Command.Equals(COMMANDE_SELECTIONNER_CLASSEUR_POUR_RESTAURATION, StringComparison.OrdinalIgnoreCase))
             {
@@ -342,7 +342,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             }
             else if (e.Command.Equals(COMMANDE_CHOIX_DEVISE, StringComparison.OrdinalIgnoreCase))
             {
-                e.Result = this.OuvrirListeDevise(e);
+                e.Result = OuvrirListeDevise(e);
             }
             else if (e.Command.Equals(COMMANDE_DETECTER_DOUBLON_CODE_FT, StringComparison.OrdinalIgnoreCase))
             {
@@ -354,7 +354,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             }
             else if (string.Equals(e.Command, COMMANDE_ENREGISTRER_CLASSEUR_REVISION_DOSSIER))
             {
-                this.ExecuterCommandeEnregistrerClasseurDossier(e);
+                ExecuterCommandeEnregistrerClasseurDossier(e);
             }
             else if (e.Command.Equals(COMMANDE_LISTER_FT_EDITION_EDI_FORM_OBSOLETE, StringComparison.OrdinalIgnoreCase))
             {

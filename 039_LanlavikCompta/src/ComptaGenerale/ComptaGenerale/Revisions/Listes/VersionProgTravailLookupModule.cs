@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Listes
 
                         // The service reports errors through the out result rather than by
                         // throwing; CheckBusinessResult surfaces them.
-                        this._dossierCFGIP = Lanlavik.ServiceModel.ServiceProviderHelper<IDossierService>.Instance.LireDossier(
+                        this._dossierCFGIP = Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IDossierService>.Instance.LireDossier(
                               resultCourant.Value.DossierEntreprise.EntrepriseId, out result);
                         this.CheckBusinessResult(result);
                     }

@@ -654,7 +654,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                 var dossierResultW = InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(UIContextBase<EntreeComptaUIContext>.GetContext(this).DossierId);
                 if(CheckBusinessResult(dossierResultW) && dossierResultW.Value != null && dossierResultW.Value.DossierEntreprise != null && !GuidHelper.IsNullOrEmpty(dossierResultW.Value.DossierEntreprise.EntrepriseId)) {
                     BusinessResult resultW;
-                    CFGIP.General.Tiers.Dossier dossieCFGIP = ServiceProviderHelper<IDossierService>.Instance.LireDossier(dossierResultW.Value.DossierEntreprise.EntrepriseId, out resultW);
+                    CFGIP.General.Tiers.Dossier dossieCFGIP = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IDossierService>.Instance.LireDossier(dossierResultW.Value.DossierEntreprise.EntrepriseId, out resultW);
                     dossierResultW.Merge(resultW);
                     if(CheckBusinessResult(dossierResultW) && dossieCFGIP != null) {
                         // A null flag counts as a file that is not a test file.
@@ -1096,7 +1096,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                     var dossierResultW = InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(CurrentItem.DossierId);
                     if(CheckBusinessResult(dossierResultW) && dossierResultW.Value != null && dossierResultW.Value.DossierEntreprise != null) {
                         BusinessResult resultW;
-                        _dossierCFGIP = ServiceProviderHelper<IDossierService>.Instance.LireDossier(dossierResultW.Value.DossierEntreprise.EntrepriseId, out resultW);
+                        _dossierCFGIP = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IDossierService>.Instance.LireDossier(dossierResultW.Value.DossierEntreprise.EntrepriseId, out resultW);
                         CheckBusinessResult(resultW);
                     }
                 }

@@ -493,6 +493,65 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
         #endregion Commande AssocierDocumentCommand
 
+        #region ViewCommand AfficherAide
+
+        /// <summary>
+        /// Méthode permettant de savoir si la commande peut être exécutée : une branche est sélectionnée.
+        /// </summary>
+        /// <param name="sender">Instance de la vue gérant la commande.</param>
+        /// <param name="e">Données complémentaires pour l'exécution de la commande.</param>
+        private static void AfficherAideCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationDossierControleModule> e)
+        {
+            e.CanExecute = e.EntityView.CurrentItems.CurrentItem != null;
+        }
+
+        /// <summary>
+        /// Méthode permettant d'executer la commande.
+        /// </summary>
+        /// <param name="sender">Instance de la vue gérant la commande.</param>
+        /// <param name="e">Données complémentaires pour l'exécution de la commande.</param>
+        private static void AfficherAideCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationDossierControleModule> e)
+        {
+            e.EntityView.AfficherAide();
+        }
+
+        /// <summary>
+        /// Ouvre la fenêtre d'aide de la branche courante : l'aide de la branche, ou son commentaire automatique
+        /// lorsque son contrôle de cohérence est actif.
+        /// </summary>
+        public void AfficherAide()
+        {
+            DossierControleBrancheUIView brancheCourante = this.CurrentItems.CurrentItem;
+            if (brancheCourante == null)
+            {
+                return;
+            }
+
+            var aideBranche = new ConsultationAideBrancheUI()
+            {
+                Key = Guid.NewGuid(),
+                DossierId = EntreeComptaUIContext.DefaultContext.DossierId,
+                ExerciceId = this.ContextePerioBrancheManager.ExerciceP.Id,
+                CodeBranche = brancheCourante.CodeBranche,
+                LibelleBranche = brancheCourante.Libelle,
+                BrancheId = brancheCourante.IdTechnique,
+                PeriodeId = _dernierPeriodeIdApplique,
+                TypeBranche = brancheCourante.BrancheType
+            };
+
+            Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTrvBranche brancheFluxAttributs = this.DonnerParametreBranche(brancheCourante.IdFonctionnel);
+            if (ConsultationDossierControlUIRules.ProgTrvBranchePossedAideOuCommentaireAuto(brancheFluxAttributs))
+            {
+                aideBranche.Aide = brancheCourante.EstActifCtrlCoherence.GetValueOrDefault()
+                    ? brancheFluxAttributs.CaracteristiquesBranche.Proprietes.CommentaireAuto
+                    : brancheFluxAttributs.CaracteristiquesBranche.Aide;
+            }
+
+            ConsultationAideBrancheFormProxy.Instance.OuvrirNonModale(aideBranche);
+        }
+
+        #endregion ViewCommand AfficherAide
+
         #region ViewCommand VisualiserDocument
 
         /// <summary>

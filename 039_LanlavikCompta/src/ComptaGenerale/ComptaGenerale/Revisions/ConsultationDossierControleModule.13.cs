@@ -504,6 +504,51 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         }
         #endregion
 
+        /// <summary>
+        /// Construit la branche spécifique au dossier à créer sous la question donnée : nouvel identifiant,
+        /// rattachée à la question, à son cycle et à son chapitre, placée après le dernier enfant de la question.
+        /// </summary>
+        /// <param name="question">La question à laquelle la branche est rattachée</param>
+        /// <param name="typeBranche">Le type de la branche à créer</param>
+        /// <returns>La branche spécifique à créer</returns>
+        private BrancheSpecifiqueDossierUI ConstruireBrancheSpeciqueDossierUICreee(DossierControleBrancheUI question, ProgTrvBrancheType typeBranche)
+        {
+            return new BrancheSpecifiqueDossierUI()
+            {
+                Id = Guid.NewGuid(),
+                IdFonctionnel = Guid.NewGuid(),
+                BrancheType = typeBranche,
+                IdFonctionnelParent = question.IdFonctionnel,
+                IdFonctionnelCycle = question.IdFonctionnelCycle,
+                IdFonctionnelChapitre = question.IdFonctionnelChapitre,
+                IdFonctionnelPrecedent = question.IdFonctionnelDernierEnfant.GetValueOrDefault(),
+                PeriodeId = _dernierPeriodeIdApplique
+            };
+        }
+
+        /// <summary>
+        /// Construit la branche spécifique au dossier à modifier à partir de la branche donnée.
+        /// </summary>
+        /// <param name="branche">La branche du dossier de contrôle</param>
+        /// <returns>La branche spécifique à modifier</returns>
+        private BrancheSpecifiqueDossierUI ConstruireBrancheSpecifiqueDossierUIModifiee(DossierControleBrancheUI branche)
+        {
+            return new BrancheSpecifiqueDossierUI()
+            {
+                Id = branche.IdTechnique,
+                IdFonctionnel = branche.IdFonctionnel,
+                BrancheType = branche.BrancheType,
+                Code = branche.CodeBranche,
+                Libelle = branche.Libelle,
+                EstSpecifiqueExo = branche.EstSpecifiqueExo,
+                IdFonctionnelParent = branche.IdFonctionnelParent,
+                IdFonctionnelCycle = branche.IdFonctionnelCycle,
+                IdFonctionnelChapitre = branche.IdFonctionnelChapitre,
+                IdFonctionnelPrecedent = branche.IdFonctionnelPrecedent.GetValueOrDefault(),
+                PeriodeId = _dernierPeriodeIdApplique
+            };
+        }
+
         #region ModifierQuestionHorsProgTrvCommand
         [DependOn("CurrentItems.CurrentPosition")]
         [DependOn("CurrentItems.CurrentItem.EtatVisa")]

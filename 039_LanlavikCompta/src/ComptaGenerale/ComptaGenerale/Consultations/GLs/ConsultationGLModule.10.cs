@@ -199,11 +199,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
                 if (_LienDossierEtalonInfoSpecifique != null)
                 {
-                    idEtalon = new Guid?(_LienDossierEtalonInfoSpecifique.DossierEtalonId);
+                    idEtalon = _LienDossierEtalonInfoSpecifique.DossierEtalonId;
                 }
                 if (_LienDossierEtalonStandard != null)
                 {
-                    idStandard = new Guid?(_LienDossierEtalonStandard.DossierEtalonId);
+                    idStandard = _LienDossierEtalonStandard.DossierEtalonId;
                 }
 
                 // Si l'étalon trouvé est l'étalon standard, on ne garde pas l'id de l'étalon (idEtalon)

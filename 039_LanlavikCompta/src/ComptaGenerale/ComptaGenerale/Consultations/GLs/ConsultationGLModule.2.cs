@@ -622,7 +622,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             if (this.DoitRafraichirRapprochement == true)
             {
                 var intervalleDate = this.DonnerIntervalleDateConsultationGL();
-                var listeRapprochements = PointageUIRules.RecalculeCumulRapprochement(CompteId, DossierId, this.PointageUIManager.ListeMvtParPointageIdPourIntervalDate(intervalleDate), (bool)this.EstCompteTVA());
+                var listeRapprochements = PointageUIRules.RecalculeCumulRapprochement(CompteId, DossierId, this.PointageUIManager.ListeMvtParPointageIdPourIntervalDate(intervalleDate), this.EstCompteTVA().Value);
 
                 if (!EnumerableHelper.IsNullOrEmpty(listeRapprochements))
                 {

@@ -555,14 +555,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
          filtres.FiltresGrandLivre = new FiltresConsultationMvtGL
          {
             AfficherMouvementsComptesLies = VueHelper.ValeurFiltre<bool>(Constantes.CstVueFiltreGL.ZoneSvgAfficherMouvementsComptesLies, dictionnaireDonneesVue, false),
-            CompteMouvemente = VueHelper.ValeurFiltreEnumNumericValue<EtatCompteMouvemente>(Constantes.CstVueFiltreGL.ZoneSvgCompteMouvemente, dictionnaireDonneesVue),
+            CompteMouvemente = VueHelper.ValeurFiltreEnumNumericValue<EtatCompteMouvemente>(Constantes.CstVueFiltreGL.ZoneSvgCompteMouvemente, dictionnaireDonneesVue, default(EtatCompteMouvemente)),
             TailleNumeroCompte = InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte,
             ContextePrestataire = Compta.Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire,
             ListeIntervallesAutorises = new List<short>(),
             ListeIntervallesInterdits = new List<short>()
          };
 
-         this.SelectionClasseEcriture = VueHelper.ValeurFiltreEnumNumericValue<ClasseEcriture>(Constantes.CstVueFiltreGL.ZoneSvgSelectionClasseEcriture, dictionnaireDonneesVue);
+         this.SelectionClasseEcriture = VueHelper.ValeurFiltreEnumNumericValue<ClasseEcriture>(Constantes.CstVueFiltreGL.ZoneSvgSelectionClasseEcriture, dictionnaireDonneesVue, default(ClasseEcriture));
          this.EstAfficheCommentaireCompte = VueHelper.ValeurFiltre<bool>(Constantes.CstVueFiltreGL.ZoneSvgEstAfficheCommentaireCompte, dictionnaireDonneesVue, false);
          this.EstAfficheCommentaireEcriture = VueHelper.ValeurFiltre<bool>(Constantes.CstVueFiltreGL.ZoneSvgEstAfficheCommentaireEcriture, dictionnaireDonneesVue, false);
          this.InclusionAnalytique = VueHelper.ValeurFiltre<bool>(Constantes.CstVueFiltreGL.ZoneSvgInclusionAnalytique, dictionnaireDonneesVue, false);

@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 }
             }
 
-            IDictionary<string, string> dicoFiltres = null;
+            Dictionary<string, string> dicoFiltres = null;
             // Under remoting the saved user filters are skipped, and an empty dictionary is passed
             // instead.
             if (!ApplicationBase.IsRemoting)

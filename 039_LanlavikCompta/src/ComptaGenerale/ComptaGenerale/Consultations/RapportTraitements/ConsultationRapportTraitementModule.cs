@@ -657,7 +657,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 				try
 				{
 					ParametreObtenirLigneRapport param = new ParametreObtenirLigneRapport();
-					param.DomaineId = treatmentDetailParameters.TreatmentReport.DomainId;
+					param.DomaineId = treatmentDetailParameters.TreatmentReport.DomainId.GetValueOrDefault();
 					param.ReportId = treatmentDetailParameters.TreatmentReport.Id;
 
 					using (StreamResponse response = service.ObtenirCommentaireRapport(param))

@@ -803,7 +803,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
         /// </summary>
         public static bool EstNavigationSurCycleRevision(TypeBalance typeBalance, ProgTrvPerio progTravail)
         {
-            if (typeBalance.Equals(TypeBalance.DetailParCompte) && (progTravail != null))
+            if (typeBalance.Equals(TypeBalance.ParCycle) && (progTravail != null))
             {
                 return true;
             }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Journaux.SaisieVirmtMvtSurJournal
 {
     /// <summary>

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             Module.CurrentItem.BrancheType = typeBrancheCreee;
             
             // si une instance de creationInfos a été passé en paramètre avec des valeurs on l'affiches sur la fenêtre de création
-            if (creationInfos != null && !creationInfos.Code.IsNullOrEmpty() && !creationInfos.Libelle.IsNullOrEmpty())
+            if (creationInfos != null && !string.IsNullOrEmpty(creationInfos.Code) && !string.IsNullOrEmpty(creationInfos.Libelle))
             {
                 // Edit the updating copy, then push it back with SetValues, so the values go
                 // through the edit mechanism rather than being written straight to the entity.

@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       : base(UIListModuleOptions.ItemSaveMode, UIListModuleOptions.ItemSaveConfirm)
     {
       Manager.LoadExecuted += Manager_LoadExecuted;
-      Manager.LoadExecutedDefault();
+      Manager.LoadExecutedDefault(this);
 
       Manager.RefreshExecuted += Manager_RefreshExecuted;
       Manager.PreviewCommandExecuted += Manager_PreviewCommandExecuted;
@@ -348,15 +348,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     /// </summary>
     private void Manager_SaveExecuted(object sender, ExecutedEventArgs e)
     {
-        if (CurrentEntities.GetRemovedItems(CurrentItems).HasElement())
+        if (DeletedEntities.HasElement())
         {
             BusinessResult<List<InfoSuppressionFeuilTrv>> listResult = new BusinessResult<List<InfoSuppressionFeuilTrv>>();
             Wait.EnableWaitStatus();
             try
             {
                 listResult = ServiceProviderHelper<IParamFeuilTrvService>.Instance.
-                             SuppressionFeuilleTravail(CurrentEntities.GetRemovedItems(CurrentItems).First().Id,
-                                                        CurrentEntities.GetRemovedItems(CurrentItems).First().DomaineId);
+                             SuppressionFeuilleTravail(DeletedEntities.First().Id,
+                                                        DeletedEntities.First().DomaineId);
             }
             finally
             {
@@ -385,7 +385,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                 }
                 else
                 {
-                    InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description).SupprimerFeuilleDansCache(CurrentEntities.GetRemovedItems(CurrentItems).First().Id);
+                    InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description).SupprimerFeuilleDansCache(DeletedEntities.First().Id);
                 }
             }
         }
@@ -1076,7 +1076,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     private void AfficherClasseur()
     {
       bool resultSave = true;
-      if (CurrentEntities.GetAddedItems(CurrentItems).HasElement())
+      if (AddedEntities.HasElement())
       {
         resultSave = Manager.SaveExecutedDefault(this);
       }

@@ -319,7 +319,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
 
         // Only the current version is sent, and only when it is modified or being edited. An empty
         // list tells EnregistrerProgTravail to save the programme information alone.
-        if (!uVersion.IsUnmodified || uVersion.IsModifying)
+        if (uVersion.IsModified || uVersion.IsModifying)
         {
             prog.ListeVersion.Add(uVersion.UpdatingEntity);
         }

@@ -609,7 +609,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // The format context is reset and refreshed only when the column visibilities
                 // actually changed.
                 UIFormatStateManager.SetFormatStateContext(this, this.Module.FormatStateCourant());
-                FormatStateManager.RefreshFormatState();
+                FormatStateManager.RefreshFormatState(FormatStateRefreshLevel.RefreshWithOutReLoadFormat);
             }
         }
         

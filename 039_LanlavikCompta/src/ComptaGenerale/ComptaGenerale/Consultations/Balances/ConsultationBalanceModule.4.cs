@@ -110,12 +110,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // The code is 1-based: code N selects ListeCycleRevision[N - 1], so with 4 cycles
                 // only codes 1 to 4 send a message and code 0 sends nothing.
                 if (Filtres.CodeIntervCyclesOuClassesBalance.HasValue
-                    && e.InputValue.Value != 0
-                    && e.InputValue.Value - 1 >= 0
-                    && e.InputValue.Value - 1 < ListeCycleRevision.Count)
+                    && e.CurrentValue.Value != 0
+                    && e.CurrentValue.Value - 1 >= 0
+                    && e.CurrentValue.Value - 1 < ListeCycleRevision.Count)
                 {
 
-                    Guid cycleId = ListeCycleRevision[e.InputValue.Value - 1].Id;
+                    Guid cycleId = ListeCycleRevision[e.CurrentValue.Value - 1].Id;
                     Guid periodeId = DonnerPeriodeId();
 
                     // No message is sent without a period, because the receiving file could not

@@ -241,11 +241,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 			ReinitialiserFiltre(); // On initialise avec les valeurs par défaut (dans le class diagram)
 			// When the wait indicator is active it is paused around AppliquerFiltre and restarted
 			// afterwards, so the indicator's state is the same after the call as before it.
-			if (DefaultWaitService.Active)
+			if (Wait.DefaultWaitService.Active)
 			{
-				DefaultWaitService.Stop();
+				Wait.DefaultWaitService.Stop();
 				AppliquerFiltre(); // On applique la validation
-				DefaultWaitService.Start();
+				Wait.DefaultWaitService.Start(WaitOptions.None, 0, Wait.DefaultWaitService.Title, Wait.DefaultWaitService.Status);
 			}
 			else
 				AppliquerFiltre(); // On applique la validation

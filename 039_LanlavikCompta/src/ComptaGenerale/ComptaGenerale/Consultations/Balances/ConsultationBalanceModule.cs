@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     // Rights are loaded for the dossier and user current at first read; a later
                     // change of dossier or user in the default context is not picked up while the
                     // flag is set.
-                    BusinessResult<List<Fonctionnalite>> listeFonctionnalite = ServiceProviderHelper<IDroitCollaboratifService>.Instance.ChargerListeDroitActifUtilisateurDossierCourant(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId, Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.UtilisateurId, true);
+                    BusinessResult<List<Fonctionnalite>> listeFonctionnalite = Lanlavik.ServiceModel.ServiceProviderHelper<IDroitCollaboratifService>.Instance.ChargerListeDroitActifUtilisateurDossierCourant(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId, Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.UtilisateurId, true);
                     if (listeFonctionnalite.IsSuccess)
                     {
                         // The flag is set only on success, so after a failed load the next read
@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                         // Violations are shown with false as the second argument, and the getter
                         // still returns the default false, so a failed load denies shared entry
                         // rather than granting it.
-                        UIBusinessResultHelper.ShowViolations(listeFonctionnalite, false);
+                        Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(listeFonctionnalite, false);
                     }
                 }
 
@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 {
                     // The operating mode decides whether accounting documents can be handled, with
                     // false passed as the second argument.
-                    _estPossibleManipulerDocumentCompte = DocumentRules.EstPossibleManipulerDocumentCompte(ApplicationHelper.ModeFonctionnement, false);
+                    _estPossibleManipulerDocumentCompte = DocumentRules.EstPossibleManipulerDocumentCompte(Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement, false);
                 }
                 // Value cannot throw here because the branch above always assigns the nullable
                 // before it is read.

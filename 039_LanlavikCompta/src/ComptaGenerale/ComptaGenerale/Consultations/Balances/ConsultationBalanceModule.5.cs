@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 		{
 			bool raffraichirBalance = false;
 			MessageNotificationAvecContexteEventArgs messageContexte = null;
-			MessageNotificationEventArgs messageSynchronisationCycleBranche = e.ListeMessage.Find(p => p.TypeMessage == GestionnaireMessagesNotifications.SynchronisationCycleBranche);
+			MessageNotificationEventArgs messageSynchronisationCycleBranche = e.ListeMessage.Find(p => p.TypeMessage == Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.ConsultationDossierControleChangementCycle);
 
 			// Only a context-carrying synchronisation message, on the control-file balance in
 			// amount-selection mode with cycles loaded, drives the cycle selection. Any other

@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             ContexteInformationGL contextGl = null;
 
             // On recupere le contexte de la fenetre GL.
-            contextGl = Module.ObtenirContexteInformationGLDefaut();
+            contextGl = Module.ObtenirContexteInformationGLDefaut(false);
 
             // On force la consultation des comptes des lignes de demande de stock.
             contextGl.Parametre.GLAnaEstGestionStockApproActivee = true;

@@ -38,9 +38,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
             // Enums are saved as their integer value, so renumbering these enums would change what
             // old saved filters mean.
-            dictionnaireDonnees.Add(CstVueFiltreGL.ZoneSvgSelectionEtatAffectationAnalytique, VueHelper.Serialiser(SelectionEtatAffectationAnalytique.GetNumericValue<int>()));
+            dictionnaireDonnees.Add(CstVueFiltreGL.ZoneSvgSelectionEtatAffectationAnalytique, VueHelper.Serialiser(SelectionEtatAffectationAnalytique.GetNumericValue()));
             dictionnaireDonnees.Add(CstVueFiltreGL.ZoneSvgRegrouperParActivite, VueHelper.Serialiser(Filtres.FiltresGrandLivre.FiltresGLAnalytique.RegrouperParActivite));
-            dictionnaireDonnees.Add(CstVueFiltreGL.ZoneSvgEtatCompteStockAppros, VueHelper.Serialiser(Filtres.FiltresGrandLivre.FiltresGLAnalytique.FiltreEtatCompteStockAppro.GetNumericValue<int>()));
+            dictionnaireDonnees.Add(CstVueFiltreGL.ZoneSvgEtatCompteStockAppros, VueHelper.Serialiser(Filtres.FiltresGrandLivre.FiltresGLAnalytique.FiltreEtatCompteStockAppro.GetNumericValue()));
             dictionnaireDonnees.Add(CstVueFiltreGL.ZoneSvgEstGestionStockApproActivee, VueHelper.Serialiser(Filtres.FiltresGrandLivre.FiltresGLAnalytique.EstGestionStockApproActivee));
             dictionnaireDonnees.Add(CstVueFiltreGL.ZoneSvgVentilerParActivite, VueHelper.Serialiser(Filtres.FiltresGrandLivre.FiltresGLAnalytique.VentilerParActivite));
         }
@@ -76,13 +76,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // and the stock element is then dropped, so the standard view only sees its own
                 // columns.
                 VueHelper.RenommerElement(_formatStateAnalytique, FORMATSTATENAMEDataGridMvtAna, FORMATSTATENAMEDataGridMvt);
-                VueHelper.SupprimerToutSauf(_formatStateAnalytique, new String[] { FORMATSTATENAMEDataGridMvtStockAppro });
+                VueHelper.SupprimerToutSauf(_formatStateAnalytique, FORMATSTATENAMEDataGridMvtStockAppro);
 
                 _formatStateStockAppro = mfParDefaut.DeepCopy();
                 // Mirror of the analytic branch: the stock grid element becomes the movement grid
                 // and the analytic element is discarded.
                 VueHelper.RenommerElement(_formatStateStockAppro, FORMATSTATENAMEDataGridMvtStockAppro, FORMATSTATENAMEDataGridMvt);
-                VueHelper.SupprimerToutSauf(_formatStateStockAppro, new String[] { FORMATSTATENAMEDataGridMvtAna });
+                VueHelper.SupprimerToutSauf(_formatStateStockAppro, FORMATSTATENAMEDataGridMvtAna);
             }
 
             // Any other display mode returns the layout passed in unchanged.
@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             SauvegarderFormatStateCourant();
             // Only the movement grid element is kept; the two per-view elements are added again
             // below under their own names.
-            VueHelper.SupprimerToutSauf(mfCourant, new String[] { FORMATSTATENAMEDataGridMvt });
+            VueHelper.SupprimerToutSauf(mfCourant, FORMATSTATENAMEDataGridMvt);
 
             // A view whose layout was never built is left out of the save.
             if (_formatStateAnalytique != null)

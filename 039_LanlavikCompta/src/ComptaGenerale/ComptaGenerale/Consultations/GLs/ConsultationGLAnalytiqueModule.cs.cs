@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 			// The refresh path passes true, so the stock keyword may change without asking the
 			// user to confirm. Other callers of OnModeAffichageGLAnalytiqueChanged can pass false
 			// to require confirmation.
-			OnModeAffichageGLAnalytiqueChanged(estPossibleChangerMotCleStockSansConfirmation: true);
+			OnModeAffichageGLAnalytiqueChanged(true);
 		}
 
 		public static readonly ViewValueProperty<ConsultationGLAnalytiqueModule, Periodes.Periode> PeriodeCompleteConsultationProperty = new ViewValueProperty<ConsultationGLAnalytiqueModule, Periodes.Periode>("PeriodeCompleteConsultation", ViewPropertyOptions.None);

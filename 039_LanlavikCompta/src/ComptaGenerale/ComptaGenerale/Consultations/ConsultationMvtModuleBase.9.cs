@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 					InstanceFor<DocumentDataProvider>(DocumentDataProvider.Description).ViderCache(contexteAttachement.EntiteId, ligne.Ecriture.PeriodeId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId);
 					InstanceFor<DocumentDataProvider>(DocumentDataProvider.Description).MettreAJourCache(contexteAttachement.EntiteId, ligne.Ecriture.PeriodeId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId, documentsResult.Value);
 					// The viewer is refreshed last so that it reads the updated cache and flag.
-					GEDHelper.ActualiserVisionneuse(DossierId, contexteAttachement.EntiteId, ligne.Ecriture.PeriodeId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId, documentsResult.Value, GEDModuleAppelant.ConsultationMvt);
+					GEDHelper.ActualiserVisionneuse(DossierId, contexteAttachement.EntiteId, ligne.Ecriture.PeriodeId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId, documentsResult.Value, GEDModuleAppelant.ConsultationMvt, AlimenterCheminGED(ligne.Ecriture.ExerciceId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId));
 					return;
 				}
 

@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                     ListeLigneConsultation.CurrentItem.EcritureId,
                     ListeLigneConsultation.CurrentItem.Ecriture.PeriodeId,
                     ComptaGenerale.GED.Enumerations.TypeAssociationDocument.Ecriture,
-                    (Guid?)null,
+                    null,
                     ComptaGenerale.GED.Enumerations.GEDModuleAppelant.GLs,
                     ObtenirCheminGEDComptaGene(ListeLigneConsultation.CurrentItem.Ecriture.ExerciceId));
             }
@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                         CompteId,
                         InitialiserPeriodeId(),
                         ComptaGenerale.GED.Enumerations.TypeAssociationDocument.Compte,
-                        (Guid?)null,
+                        null,
                         ComptaGenerale.GED.Enumerations.GEDModuleAppelant.Consultations,
                         ObtenirCheminGEDComptaGene(IdentifiantExerciceP.Value));
                 }

@@ -560,7 +560,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     List<string> variablesNonTrouvees = null;
                     // dossier is dereferenced here, so it must not be null once the filter has an
                     // assistant condition.
-                    valRef = FiltreEvolueComptaRules.DonnerValeurReference(elementFiltreEvolue, TypeEcriture.Reel, exerciceP, fournisseurValDico, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, (modeFonctionnementAppli == ModeFonctionnementApplication.Prestataire), exerciceP.DossierId, dossier.Entreprise, out variablesNonTrouvees, false);
+                    valRef = FiltreEvolueComptaRules.DonnerValeurReference(elementFiltreEvolue, TypeEcriture.Reel, exerciceP, fournisseurValDico, fournisseurFiltreEvolueCompta, fournisseurDictionnaire, (modeFonctionnementAppli == ModeFonctionnementApplication.Prestataire), exerciceP.DossierId, dossier.Entreprise, out variablesNonTrouvees, false, null);
 
                     resultat.Merge(valRef);
                     BusinessResult<IList<FilterField>> result = null;

@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
                     // il y a une condition d'affichage
                     if (asso.ConditionAffichageCaracteristiques.PossedeAssistant)
                     {
-                        var filtreResult = FiltreEvolueComptaUIHelper.EstFiltreVerifie(asso.ConditionAffichageCaracteristiques, this, param);
+                        var filtreResult = FiltreEvolueComptaUIHelper.EstFiltreVerifie(asso.ConditionAffichageCaracteristiques, this, param, false, null);
                         result.Merge(filtreResult);
 
                         if (!filtreResult.IsSuccess)

@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                         ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CentreAssociation,
                         false,
                         fournisseurCptaManager,
-                        fournisseurDico);
+                        fournisseurDico, false);
                     resultW.Merge(listeChampW);
 
                     if(resultW.IsSuccess) {

@@ -308,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                             ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CentreAssociation,
                             CurrentItem.DossierId,
                             DossierCFGIP.Entreprise,
-                            out champsFiltrable);
+                            out champsFiltrable, false, null);
                         resultW.Merge(valeurReferenceResult);
 
                         if(resultW.IsSuccess) {

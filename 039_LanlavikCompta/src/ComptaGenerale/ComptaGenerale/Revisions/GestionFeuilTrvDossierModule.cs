@@ -394,7 +394,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             // The cast assumes TypeFormeFiltre has a value; the command's CanExecute only checks
             // TypeFeuil and FormeKey.
-            var byteCriteres = ParamFeuilTrvUIRules.SelectionnerCriteresEdition((TypeForme)CurrentItem.TypeFormeFiltre, CurrentItem.Criteres.Criteres, isParamFeuilTrv: false);
+            var byteCriteres = ParamFeuilTrvUIRules.SelectionnerCriteresEdition((TypeForme)CurrentItem.TypeFormeFiltre, CurrentItem.Criteres.Criteres, false);
             // A null result (the selection was left without a choice) leaves the current criteria
             // untouched.
             if (this.CheckBusinessResult(byteCriteres) && byteCriteres.Value != null)

@@ -768,7 +768,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 				}
 			}
 
-			if (UIFormProxy<DictionnairesACalculerFormProxy>.Instance.OuvrirDictionnairesACalculer(listeInit, out listeTriee) == DialogResult.OK)
+			if (UIFormProxy<DictionnairesACalculerFormProxy>.Instance.OuvrirDictionnairesACalculer(listeInit, out listeTriee, Lanlavik.Rights.RightType.Update, false) == DialogResult.OK)
 			{
 				// The returned list is sorted before the comparison, while the initial list is
 				// not. An unsorted initial list can therefore count as changed even when the same

@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       base.OnInitialized();
       this.EstFiltreDeplie = true;
 
-      this.InstanceFor<UINotifier<MajDateModifFeuilTrvEventArgs>>(MajDateModifFeuilTrvUINotifier.Description).Notified += new EventHandler<MajDateModifFeuilTrvEventArgs>(ParamFeuilTrvModule_Notified);
+      this.InstanceFor<UINotifier<MajDateModifFeuilTrvEventArgs>>(Lanlavik.CFGIP.General.Administrations.MajDateModifFeuilTrvUINotifier.Description).Notified += new EventHandler<MajDateModifFeuilTrvEventArgs>(ParamFeuilTrvModule_Notified);
       this.CurrentItems.MoveCurrentToFirst();
     }
 

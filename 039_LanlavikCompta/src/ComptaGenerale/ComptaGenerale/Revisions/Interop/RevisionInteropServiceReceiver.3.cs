@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             args.DateModification = feuilleTravail.DateModification;
 
             var obj = new ObjectContext();
-            obj.InstanceFor<UINotifier<MajDateModifFeuilTrvEventArgs>>(MajDateModifFeuilTrvUINotifier.Description).Notify(args);
+            obj.InstanceFor<UINotifier<MajDateModifFeuilTrvEventArgs>>(Lanlavik.CFGIP.General.Administrations.MajDateModifFeuilTrvUINotifier.Description).Notify(args);
         }
         #region Ecriture compta
         /// <summary>

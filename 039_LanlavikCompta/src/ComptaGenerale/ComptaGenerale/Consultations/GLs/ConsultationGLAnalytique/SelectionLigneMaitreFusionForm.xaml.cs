@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
 
         private void InitializeModule()
         {
-            InternalModule = UIModuleFactory.CreateModule<SelectionLigneMaitreFusionModule>();
+            InternalModule = Lanlavik.Windows.Data.UIModuleFactory.CreateModule<SelectionLigneMaitreFusionModule>();
         }
 
         #endregion

@@ -516,7 +516,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
         {
             get
             {
-                if (this.TypeBalance == TypeBalance.Compte)
+                if (this.TypeBalance == TypeBalance.General)
                 {
                     return Visibility.Visible;
                 }

@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 			BusinessResult<IEnumerable<Journal>> businessResult3 = InstanceFor<JournalDataProvider>(JournalDataProvider.Description).ObtenirListeJournauxFiltree(filter);
 			if (CheckBusinessResult(businessResult3) && !EnumerableHelper.IsNullOrEmpty(businessResult3.Value))
 			{
-				bool flag = JournalRules.ExisteJournalClasseEcriture(businessResult3.Value.ToList(), ClasseEcriture.GestionInterne);
+				bool flag = JournalRules.ExisteJournalClasseEcriture(businessResult3.Value.ToList(), ClasseEcriture.Gestion);
 				// The flag is only ever raised here, so an earlier true value survives a call that
 				// finds no internal management journal.
 				if (flag)

@@ -993,7 +993,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 
                     // Each line is converted with the exercice of its own écriture, loaded one by
                     // one. That exercice can differ from the one behind the current filter dates.
-                    BusinessResult<Mouvement> resulTMvt = UIRules.ConsultationMvtUIRules.ConvertirLigneConsultationEnMvt(ligneModifiee, NiveauContenuMouvement.PecAnalytiqueComplet, DossierId, ecritureConsultationMvtUI.ExerciceId, this);
+                    BusinessResult<Mouvement> resulTMvt = UIRules.ConsultationMvtUIRules.ConvertirLigneConsultationEnMvt(ligneModifiee, NiveauContenuMouvement.InfoAnalytique, DossierId, ecritureConsultationMvtUI.ExerciceId, this);
                     resultSave.Merge(resulTMvt);
 
                     // Conversion stops at the first line that fails, so the service is never

@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     // Precedence is the last applied filter, then the filter being edited, then
                     // false.
                     var replierOuverture = DernierFiltreApplique?.ReplierOuverture ?? Filtres.ReplierOuverture ?? false;
-                    entiteUI = listeBrancheFiltrer.ProgTrvPerioBrancheVersDossierCtrlBrancheUI(_tousCycles, replierOuverture);
+                    entiteUI = ProgTrvBrancheUITransformation.ProgTrvPerioBrancheVersDossierCtrlBrancheUI(listeBrancheFiltrer, _tousCycles, replierOuverture);
                 }
             }
             AnnulerNotificationFiltreEnModification();

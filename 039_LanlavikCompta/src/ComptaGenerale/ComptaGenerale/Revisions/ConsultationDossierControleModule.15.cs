@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             if ( resultat == DialogResult.OK)
             {
                 // The tree is reloaded only when the add dialog is confirmed.
-                this.ActualiserDossierControle(false);
+                this.ActualiserDossierControle(false, false);
             }
         }
 
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 BusinessResult result2 = this.EnregistrerListeBranche(new List<ProgTrvPerioBranche>() { brancheCourante }, null, null, NiveauContenuProgTrvPerioBranche.FeuilTrv);
                 if (this.CheckBusinessResult(result2))
                 {
-                    this.ActualiserDossierControle(false);
+                    this.ActualiserDossierControle(false, false);
                 }
             }
         }
@@ -358,7 +358,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     BusinessResult serveurResult = this.EnregistrerListeBranche(listeBranchesDupliquees, listeBrancheModifiees, null, NiveauContenuProgTrvPerioBranche.FeuilTrv);
                     if (this.CheckBusinessResult(serveurResult))
                     {
-                        this.ActualiserDossierControle(false);
+                        this.ActualiserDossierControle(false, false);
                     }
                 }
             }

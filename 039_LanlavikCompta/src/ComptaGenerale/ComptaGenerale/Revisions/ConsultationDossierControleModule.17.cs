@@ -209,6 +209,33 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             return result;
         }
 
+        /// <summary>
+        /// Donne les codes des dictionnaires à calculer de toutes les branches paramétrées du programme de travail,
+        /// sans doublon, dans l'ordre où ils sont rencontrés.
+        /// </summary>
+        /// <returns>La liste des codes des dictionnaires à calculer</returns>
+        private List<string> ChargerDictionnaires()
+        {
+            List<string> codesDicos = new List<string>();
+            if (_parametrageBranche != null)
+            {
+                foreach (ProgTrvBranche branche in _parametrageBranche.Values)
+                {
+                    if (branche.CaracteristiquesBranche != null && branche.CaracteristiquesBranche.DictionnairesACalculer != null)
+                    {
+                        foreach (string code in branche.CaracteristiquesBranche.DictionnairesACalculer)
+                        {
+                            if (!codesDicos.Contains(code))
+                            {
+                                codesDicos.Add(code);
+                            }
+                        }
+                    }
+                }
+            }
+            return codesDicos;
+        }
+
         public ProgTrvBranche DonnerParametreBranche(Guid idFonctionnel)
         {
             ProgTrvBranche find;

@@ -254,7 +254,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 decimal montantRestantALettrer;
                 // montantRestantALettrer is the signed balance still to letter. Only its magnitude
                 // is used below.
-                ContexteSaisieEcartLettrageUI contexteSaisieEcartLettrage = LettrageUIRules.ConstruireContexteSaisieEcritureEcart(listeMvtALettrerView, TypeEcartLettrage.Règlement, CompteId, out montantRestantALettrer, estEcartReglementGenererParEcartChange: estEcartReglementGenererParEcartChange);
+                ContexteSaisieEcartLettrageUI contexteSaisieEcartLettrage = LettrageUIRules.ConstruireContexteSaisieEcritureEcart(listeMvtALettrerView, TypeEcartLettrage.Règlement, CompteId, out montantRestantALettrer, estEcartReglementGenererParEcartChange, null);
 
                 //On calcule la différence entre la solde du lettrage et l'ecart d'arrondis pour demander confirmation de l'utilisateur
                 decimal montantEcartAValider = System.Math.Abs(montantRestantALettrer) - System.Math.Abs(resultat1.Value.MontantEcartReglementManuel ?? 0);
@@ -317,7 +317,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 // The remaining amount is not needed for an exchange gap, so it is discarded.
                 decimal _;
-                ContexteSaisieEcartLettrageUI contexteSaisieEcartLettrage = LettrageUIRules.ConstruireContexteSaisieEcritureEcart(listeMvtALettrerView, TypeEcartLettrage.Change, CompteId, out _, estLettragePartiel: this.LettrageManuelUIManager.EstCodeLettragePartiel);
+                ContexteSaisieEcartLettrageUI contexteSaisieEcartLettrage = LettrageUIRules.ConstruireContexteSaisieEcritureEcart(listeMvtALettrerView, TypeEcartLettrage.Change, CompteId, out _, null, this.LettrageManuelUIManager.EstCodeLettragePartiel);
                 //On peut ajouter l'écart règlement au contexte si elle existe
                 if (lettrageManuel.ListeEcritureEcart.IsNullOrEmpty() == false)
                     contexteSaisieEcartLettrage.EcritureEcart = lettrageManuel.ListeEcritureEcart[0];

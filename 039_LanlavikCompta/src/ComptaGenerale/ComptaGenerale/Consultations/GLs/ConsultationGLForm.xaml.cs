@@ -63,9 +63,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
       InitializeComponent();
          if (ApplicationBase.IsRemoting)
          {
-            if (ThemeHelper.Theme != ThemeHelper.StringToTheme(Parameters.Default.UI.Skin))
+            if (ThemeHelper.Theme != ThemeHelper.StringToTheme(Progiciel.Windows.Parameters.Default.UI.Skin))
             {
-               ThemeHelper.Load(ThemeHelper.StringToTheme(Parameters.Default.UI.Skin));
+               ThemeHelper.Load(ThemeHelper.StringToTheme(Progiciel.Windows.Parameters.Default.UI.Skin));
             }
             // Under remoting the window may arrive with no explicit size, so a default of 500 by
             // 960 is applied only when Height or Width is NaN, and resizing is forced on.

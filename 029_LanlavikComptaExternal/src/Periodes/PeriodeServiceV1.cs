@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.External.Periodes
 					case CORevisionsEnumerations.EtatVisa.Bloque:
 						periodeV1.PerioVisa.EtatVisaId = 3;
 						break;
-					case CORevisionsEnumerations.EtatVisa.Inconnu:
+					case CORevisionsEnumerations.EtatVisa.NePasUtiliser:
 						periodeV1.PerioVisa.EtatVisaId = 0;
 						break;
 					case CORevisionsEnumerations.EtatVisa.NonVise:
@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.External.Periodes
 					case CORevisionsEnumerations.EtatVisa.VisaReglementaire:
 						periodeV1.PerioVisa.EtatVisaId = 5;
 						break;
-					case CORevisionsEnumerations.EtatVisa.Visee:
+					case CORevisionsEnumerations.EtatVisa.Vise:
 						periodeV1.PerioVisa.EtatVisaId = 6;
 						break;
 					case CORevisionsEnumerations.EtatVisa.VisaProvisoire_Echue:

@@ -69,6 +69,36 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations
         /// </summary>
         [EnumValueDescription("VisaConsulte", 9)]
         VisaConsulte = 9,
+
+        /// <summary>
+        /// La période est bloquée
+        /// </summary>
+        [EnumValueDescription("Bloque", 10)]
+        Bloque = 10,
+
+        /// <summary>
+        /// La période n'est pas visée et son échéance est passée
+        /// </summary>
+        [EnumValueDescription("NonVisee_Echue", 11)]
+        NonVisee_Echue = 11,
+
+        /// <summary>
+        /// La période a un visa provisoire
+        /// </summary>
+        [EnumValueDescription("VisaProvisoire", 12)]
+        VisaProvisoire = 12,
+
+        /// <summary>
+        /// La période a un visa réglementaire
+        /// </summary>
+        [EnumValueDescription("VisaReglementaire", 13)]
+        VisaReglementaire = 13,
+
+        /// <summary>
+        /// Le visa provisoire de la période est échu
+        /// </summary>
+        [EnumValueDescription("VisaProvisoire_Echue", 14)]
+        VisaProvisoire_Echue = 14,
     }
 
 }

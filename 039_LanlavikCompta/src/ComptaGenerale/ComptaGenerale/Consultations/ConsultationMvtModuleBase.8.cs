@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
             // half-finished values do not survive into the reset filter.
             if (Filtres.IsEditing)
             {
-                ((IEditableObject)Filtres).CancelEdit();
+                ((Lanlavik.Data.IEditableObject)Filtres).CancelEdit();
             }
             ReinitialiserFiltre();
             AppliquerFiltre();
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         {
             if (Filtres.IsEditing)
             {
-                ((IEditableObject)Filtres).CancelEdit();
+                ((Lanlavik.Data.IEditableObject)Filtres).CancelEdit();
             }
             ReinitialiserFiltre();
             AppliquerFiltre();
@@ -353,7 +353,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                         // Cherche exo passé.
                         var filtreExercice = new FiltreExercice();
                         filtreExercice.DossierId = DossierId;
-                        filtreExercice.EtatExercice = FiltreEtatExercice.SaisiePermise;
+                        filtreExercice.EtatExercice = FiltreEtatExercice.Ouvert;
                         exerciceResult = ExerciceDataProvider.ObtenirExercicePrecedent(filtreExercice, exercice.Id);
                         if (exerciceResult.IsSuccess)
                         {
@@ -471,7 +471,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                         // Cherche exo suivant.
                         var filtreExercice = new FiltreExercice();
                         filtreExercice.DossierId = DossierId;
-                        filtreExercice.EtatExercice = FiltreEtatExercice.SaisiePermise;
+                        filtreExercice.EtatExercice = FiltreEtatExercice.Ouvert;
                         exerciceResult = ExerciceDataProvider.ObtenirExerciceSuivant(filtreExercice, exercice.Id);
                         if (exerciceResult.IsSuccess)
                         {

@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 					InstanceFor<DocumentDataProvider>(DocumentDataProvider.Description).ViderCache(contexteAttachement.EntiteId, ligne.Ecriture.PeriodeId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId);
 					InstanceFor<DocumentDataProvider>(DocumentDataProvider.Description).MettreAJourCache(contexteAttachement.EntiteId, ligne.Ecriture.PeriodeId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId, documentsResult.Value);
 					// The viewer is refreshed last so that it reads the updated cache and flag.
-					GEDHelper.ActualiserVisionneuse(DossierId, contexteAttachement.EntiteId, ligne.Ecriture.PeriodeId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId, documentsResult.Value, GEDModuleAppelant.ConsultationMvt);
+					GEDHelper.ActualiserVisionneuse(DossierId, contexteAttachement.EntiteId, ligne.Ecriture.PeriodeId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId, documentsResult.Value, GEDModuleAppelant.ConsultationMvt, AlimenterCheminGED(ligne.Ecriture.ExerciceId, TypeAssociationDocument.ParentEcritureIdEgalAEcrituerId));
 					return;
 				}
 
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 
 			if (SauvegardeSiModification())
 			{
-				this.CheckBusinessResult(ConsultationMvtUIRules.AfficherActionEcriture(this.ListeLigneConsultation, ModeAffichageSaisieEcriture.Consultation, "ComptaGenerale.ComptaGenerale.Consultations.ConsultationMvt.MessageErreurInattendueAfficherVisionneuseEcri"));
+				this.CheckBusinessResult(ConsultationMvtUIRules.AfficherActionEcriture(this.ListeLigneConsultation, ModeAffichageSaisieEcriture.Visionneuse, "ComptaGenerale.ComptaGenerale.Consultations.ConsultationMvt.MessageErreurInattendueAfficherVisionneuseEcri"));
 				// Messages received while the viewer was open are processed after it returns.
 				this.TraiterMessagesRecus();
 			}

@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     {
                         if (view.EtatVisa.HasValue)
                         {
-                            if (view.EtatVisa == EtatVisa.ViseAutomatique || view.EtatVisa == EtatVisa.NonVise)
+                            if (view.EtatVisa == EtatVisa.Vise || view.EtatVisa == EtatVisa.NonVise)
                             {
                                 resultat = false;
                             }
@@ -209,6 +209,33 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             return result;
         }
 
+        /// <summary>
+        /// Donne les codes des dictionnaires à calculer de toutes les branches paramétrées du programme de travail,
+        /// sans doublon, dans l'ordre où ils sont rencontrés.
+        /// </summary>
+        /// <returns>La liste des codes des dictionnaires à calculer</returns>
+        private List<string> ChargerDictionnaires()
+        {
+            List<string> codesDicos = new List<string>();
+            if (_parametrageBranche != null)
+            {
+                foreach (ProgTrvBranche branche in _parametrageBranche.Values)
+                {
+                    if (branche.CaracteristiquesBranche != null && branche.CaracteristiquesBranche.DictionnairesACalculer != null)
+                    {
+                        foreach (string code in branche.CaracteristiquesBranche.DictionnairesACalculer)
+                        {
+                            if (!codesDicos.Contains(code))
+                            {
+                                codesDicos.Add(code);
+                            }
+                        }
+                    }
+                }
+            }
+            return codesDicos;
+        }
+
         public ProgTrvBranche DonnerParametreBranche(Guid idFonctionnel)
         {
             ProgTrvBranche find;
@@ -238,11 +265,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         OrigineVisa origineVisa;
                         if (this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault())
                         {
-                            origineVisa = OrigineVisa.AnomalieValidee;
+                            origineVisa = OrigineVisa.Revision;
                         }
                         else
                         {
-                            origineVisa = OrigineVisa.Manuelle;
+                            origineVisa = OrigineVisa.Manuel;
                         }
 
                         this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(false, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), origineVisa));
@@ -290,13 +317,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     // An existing manual or automatic approval is withdrawn; anything else,
                     // including no initial state, is approved manually.
                     if (this.CurrentItems.CurrentItem.EtatVisaInitial.HasValue &&
-                        ((this.CurrentItems.CurrentItem.EtatVisaInitial.Value == EtatVisa.Vise && this.CurrentItems.CurrentItem.OrigineVisa.GetValueOrDefault() == OrigineVisa.Manuelle) || this.CurrentItems.CurrentItem.EtatVisaInitial.Value == EtatVisa.ViseAutomatique))
+                        ((this.CurrentItems.CurrentItem.EtatVisaInitial.Value == EtatVisa.Vise && this.CurrentItems.CurrentItem.OrigineVisa.GetValueOrDefault() == OrigineVisa.Manuel) || this.CurrentItems.CurrentItem.EtatVisaInitial.Value == EtatVisa.Vise))
                     {
-                        this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(false, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), OrigineVisa.Manuelle));
+                        this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(false, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), OrigineVisa.Manuel));
                     }
                     else
                     {
-                        this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(true, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), OrigineVisa.Manuelle));
+                        this.ModifierEtatVisaView(DossierControleRules.ConvertirEtatVisa(true, this.CurrentItems.CurrentItem.EstActifCtrlCoherence.GetValueOrDefault(), OrigineVisa.Manuel));
                     }
                 }
                 else
@@ -470,7 +497,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         /// </summary>
         private bool EstFiltreParDefaut()
         {
-            return (Filtres.EtatBrancheVisa == EtatBrancheVisa.Tous && Filtres.CriteresCommentaire.IsEmpty());
+            return (Filtres.EtatBrancheVisa == EtatBrancheVisa.TousVisas && Filtres.CriteresCommentaire.IsEmpty());
         }
 
         /// <summary>

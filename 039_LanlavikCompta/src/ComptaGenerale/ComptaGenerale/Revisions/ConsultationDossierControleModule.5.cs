@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				BusinessResult<PeriodeTravail> brPerioTrvS = new BusinessResult<PeriodeTravail>();
 
 				//Valoriser Periode et DtDebut de la période travail
-				BusinessResult<PeriodeTravail> brPeriode = ValoriserPeriodeEtDtDebut(dossierId, TypePeriodeTravail.PeriodeTravailN, out dateDebutTrv, out perioTrv);
+				BusinessResult<PeriodeTravail> brPeriode = ValoriserPeriodeEtDtDebut(dossierId, TypePeriodeTravail.P, out dateDebutTrv, out perioTrv);
 				brInfo.Merge(brPeriode);
 
 				//Valoriser Periode et DtDebut de la période travail N1
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				{
 					// When N1 is missing or inactive, its result has a null value and an empty
 					// start date, and those values are still passed on.
-					brPerioTrvN1 = ValoriserPeriodeEtDtDebut(dossierId, TypePeriodeTravail.PeriodeTravailN1, out dateDebutTrvN1, out perioTrvN1);
+					brPerioTrvN1 = ValoriserPeriodeEtDtDebut(dossierId, TypePeriodeTravail.PMoins1, out dateDebutTrvN1, out perioTrvN1);
 					brInfo.Merge(brPerioTrvN1);
 				}
 				//Valoriser Periode et DtDebut de la période travail situation
@@ -297,6 +297,62 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 		}
 
 		/// <summary>
+		/// Ajoute aux informations de périodes du classeur celles de la période de travail du type donné (identifiant,
+		/// date de début de son exercice, date de fin, situation), lorsqu'elle est présente et active
+		/// </summary>
+		/// <param name="info">Les informations de périodes du classeur (à compléter)</param>
+		/// <param name="typePeriodeTravail">Le type de la période de travail</param>
+		/// <returns>Le BusinessResult correspondant</returns>
+		private BusinessResult ChargerInfoPeriodeClasseurInterop(InfoPeriodeClasseurInterop info, TypePeriodeTravail typePeriodeTravail)
+		{
+			BusinessResult br = new BusinessResult();
+			PeriodeTravail periodeTravail = this.Filtres.ListePeriodeTravail.Find(pW => pW.TypePeriodeTravail == typePeriodeTravail);
+			if (info == null || periodeTravail == null || !periodeTravail.EstActive)
+			{
+				return br;
+			}
+
+			Periode periode = ObtenirPeriodeDepuisPeriodeTrv(periodeTravail);
+			if (periode == null)
+			{
+				return br;
+			}
+
+			String dateDebut = String.Empty;
+			BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> brExercice = ExerciceDataProvider.ChargerExercice(EntreeComptaUIContext.GetContext(this).DossierId, periode.ExerciceId);
+			br.Merge(brExercice);
+			if (br.IsSuccess && brExercice.Value != null)
+			{
+				dateDebut = ConsultationDossierControlUIRules.FormaterDatePourInfoClasseurInterop(brExercice.Value.DtDeb);
+			}
+			String dateFin = ConsultationDossierControlUIRules.FormaterDatePourInfoClasseurInterop(periode.DtFin);
+
+			switch (typePeriodeTravail)
+			{
+				case TypePeriodeTravail.PMoins1:
+					info.PeriodePMoins1Id = periode.Id;
+					info.DateDebutPMoins1 = dateDebut;
+					info.DateFinPMoins1 = dateFin;
+					info.EstSituationPMoins1 = periode.EstSituation;
+					break;
+				case TypePeriodeTravail.PMoins2:
+					info.PeriodePMoins2Id = periode.Id.ToString();
+					info.DateDebutPMoins2 = dateDebut;
+					info.DateFinPMoins2 = dateFin;
+					info.EstSituationPMoins2 = periode.EstSituation;
+					break;
+				case TypePeriodeTravail.PPlus1:
+					info.PeriodePPlus1Id = periode.Id;
+					info.DateDebutPPlus1 = dateDebut;
+					info.DateFinPPlus1 = dateFin;
+					info.EstSituationPPlus1 = periode.EstSituation;
+					break;
+			}
+
+			return br;
+		}
+
+		/// <summary>
 		/// Valoriser les infos dde l'objet périodeTravail
 		/// </summary>
 		/// <param name="dossierId">Le dossier id</param>
@@ -318,7 +374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			{
 				// Period N is always used. N1 and situation periods are used only when marked
 				// active.
-				if (typePeriodeTravail == TypePeriodeTravail.PeriodeTravailN || ((typePeriodeTravail != TypePeriodeTravail.PeriodeTravailN) && periodeTravail.EstActive))
+				if (typePeriodeTravail == TypePeriodeTravail.P || ((typePeriodeTravail != TypePeriodeTravail.P) && periodeTravail.EstActive))
 				{
 					brReponse.Value = periodeTravail;
 					periode = ObtenirPeriodeDepuisPeriodeTrv(periodeTravail);
@@ -470,7 +526,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			if (CheckBusinessResult(br))
 			{
 				//Ajout des informations de la période N1
-				br.Merge(ChargerInfoPeriodeClasseurInterop(br.Value, TypePeriodeTravail.PeriodeTravailN1));
+				br.Merge(ChargerInfoPeriodeClasseurInterop(br.Value, TypePeriodeTravail.PMoins1));
 			}
 			if (CheckBusinessResult(br))
 			{
@@ -544,7 +600,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 					br = ChargerFeuilTrv(EntreeComptaUIContext.GetContext(this).DossierId,
 																	_dernierPeriodeIdApplique,
 																	brancheId,
-																	NiveauContenuFeuilTrvDossier.Entete);
+																	NiveauContenuFeuilTrvDossier.Base);
 				}
 
 				// The loaded sheet is stored on the current branch entity, so later displays reuse

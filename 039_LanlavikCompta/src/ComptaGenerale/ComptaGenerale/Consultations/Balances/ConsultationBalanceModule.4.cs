@@ -110,12 +110,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // The code is 1-based: code N selects ListeCycleRevision[N - 1], so with 4 cycles
                 // only codes 1 to 4 send a message and code 0 sends nothing.
                 if (Filtres.CodeIntervCyclesOuClassesBalance.HasValue
-                    && e.InputValue.Value != 0
-                    && e.InputValue.Value - 1 >= 0
-                    && e.InputValue.Value - 1 < ListeCycleRevision.Count)
+                    && e.CurrentValue.Value != 0
+                    && e.CurrentValue.Value - 1 >= 0
+                    && e.CurrentValue.Value - 1 < ListeCycleRevision.Count)
                 {
 
-                    Guid cycleId = ListeCycleRevision[e.InputValue.Value - 1].Id;
+                    Guid cycleId = ListeCycleRevision[e.CurrentValue.Value - 1].Id;
                     Guid periodeId = DonnerPeriodeId();
 
                     // No message is sent without a period, because the receiving file could not
@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                         // A new key is generated for each message so that two notifications for
                         // the same cycle and period remain distinct.
                         InfosSynchroBalRevDossierControleUI infosSynchro = new InfosSynchroBalRevDossierControleUI { Key = Guid.NewGuid(), CycleId = cycleId, PeriodeId = periodeId };
-                        NotificationManager.AjouterMessageAEnvoyerAvecContexte(TypeMessageNotification.SynchroBalanceRevisionDossierControle, TypeUrgenceMessageNotification.Fort, infosSynchro);
+                        NotificationManager.AjouterMessageAEnvoyerAvecContexte(TypeMessageNotification.SynchroBalanceRevisionDossierControle, TypeUrgenceMessageNotification.Immediat, infosSynchro);
                         // The message is sent immediately rather than left queued, so the audit
                         // file follows each cycle change as it happens.
                         NotificationManager.EnvoyerMessages();
@@ -278,7 +278,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             // Only revision and general balances navigate by ranges or cycles. Any other type
             // clears the cycle list and resets the code to 0 in edit mode.
-            if (Filtres.UpdatingEntity.TypeBalance.Equals(TypeBalance.Revision) || Filtres.UpdatingEntity.TypeBalance.Equals(TypeBalance.General))
+            if (Filtres.UpdatingEntity.TypeBalance.Equals(TypeBalance.ParCycle) || Filtres.UpdatingEntity.TypeBalance.Equals(TypeBalance.General))
             {
                 if (InfoRevision != null && ConsultationBalanceUIRules.EstNavigationSurCycleRevision(Filtres.UpdatingEntity.TypeBalance, InfoRevision.ProgTrvPerio))
                 {

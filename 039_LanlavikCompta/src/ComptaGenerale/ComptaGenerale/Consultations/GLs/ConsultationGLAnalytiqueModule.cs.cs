@@ -21,14 +21,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 		/// <summary>
 		/// The screen starts in ModeAffichageGLAnalytique.Normal until another mode is set.
 		/// </summary>
-		public static readonly ViewValueProperty<ConsultationGLAnalytiqueModule, ModeAffichageGLAnalytique> ModeAffichageCourantProperty = new ViewValueProperty<ConsultationGLAnalytiqueModule, ModeAffichageGLAnalytique>("ModeAffichageCourant", ModeAffichageGLAnalytique.Normal, ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<ConsultationGLAnalytiqueModule, ModeAffichageGLAnalytique> ModeAffichageCourantProperty = new ViewValueProperty<ConsultationGLAnalytiqueModule, ModeAffichageGLAnalytique>("ModeAffichageCourant", ModeAffichageGLAnalytique.Analytique, ViewPropertyOptions.None);
 
 		private void RafraichirModeAffichageGLAnalytique()
 		{
 			// The refresh path passes true, so the stock keyword may change without asking the
 			// user to confirm. Other callers of OnModeAffichageGLAnalytiqueChanged can pass false
 			// to require confirmation.
-			OnModeAffichageGLAnalytiqueChanged(estPossibleChangerMotCleStockSansConfirmation: true);
+			OnModeAffichageGLAnalytiqueChanged(true);
 		}
 
 		public static readonly ViewValueProperty<ConsultationGLAnalytiqueModule, Periodes.Periode> PeriodeCompleteConsultationProperty = new ViewValueProperty<ConsultationGLAnalytiqueModule, Periodes.Periode>("PeriodeCompleteConsultation", ViewPropertyOptions.None);

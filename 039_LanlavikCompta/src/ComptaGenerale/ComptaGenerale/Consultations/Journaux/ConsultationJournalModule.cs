@@ -566,7 +566,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
             {
                 // Focus is deferred until Loaded priority so the grid has built its editing cells.
                 // A direct call could target cells not yet realised.
-                System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke((Action)(() =>
+                System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke((System.Action)(() =>
                 {
                     e.EntityView.MettreFocusCelluleEnModification();
                 }),
@@ -768,7 +768,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 
 
             FiltreConsultationMvt filtreInst = this.CreerInstanceFiltrePourChargement();
-            var resultat = this.ChargerListeLigneConsultationMvt(filtreInst, TypeChargementConsultationMvt.Complet);
+            var resultat = this.ChargerListeLigneConsultationMvt(filtreInst, TypeChargementConsultationMvt.PeriodeConsultation);
 
             if (this.CheckBusinessResult(resultat))
             {
@@ -993,7 +993,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 
                     // Each line is converted with the exercice of its own écriture, loaded one by
                     // one. That exercice can differ from the one behind the current filter dates.
-                    BusinessResult<Mouvement> resulTMvt = UIRules.ConsultationMvtUIRules.ConvertirLigneConsultationEnMvt(ligneModifiee, NiveauContenuMouvement.PecAnalytiqueComplet, DossierId, ecritureConsultationMvtUI.ExerciceId, this);
+                    BusinessResult<Mouvement> resulTMvt = UIRules.ConsultationMvtUIRules.ConvertirLigneConsultationEnMvt(ligneModifiee, NiveauContenuMouvement.InfoAnalytique, DossierId, ecritureConsultationMvtUI.ExerciceId, this);
                     resultSave.Merge(resulTMvt);
 
                     // Conversion stops at the first line that fails, so the service is never

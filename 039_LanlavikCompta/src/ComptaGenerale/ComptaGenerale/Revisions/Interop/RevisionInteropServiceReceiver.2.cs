@@ -332,7 +332,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 					// Reads the company's dossier to find the test flag. The out parameter
 					// replaces br, so the violations from the first load are dropped from br from
 					// here on.
-					var dossier = ServiceProviderHelper<IDossierService>.Instance.LireDossier(brDossier.Value.DossierEntreprise.EntrepriseId, out br);
+					var dossier = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IDossierService>.Instance.LireDossier(brDossier.Value.DossierEntreprise.EntrepriseId, out br);
 					if (br.IsSuccess && dossier != null)
 					{
 						// A missing test flag counts as a non-test dossier.
@@ -621,7 +621,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 			if (param.InfoPeriode != null && !GuidHelper.IsNullOrEmpty(param.InfoPeriode.PeriodePMoins1Id) && !string.IsNullOrEmpty(param.IdFonctionnelBranche))
 			{
 				//récupérer la dernière version du FT de la périodeP-1, si succès
-				BusinessResult<ProgTrvPerio> brPtpPMoins1 = ChargerProgTrvPerio(param.DossierId, param.InfoPeriode.PeriodePMoins1Id, NiveauContenuFeuilTrvDossier.MiseAJour);
+				BusinessResult<ProgTrvPerio> brPtpPMoins1 = ChargerProgTrvPerio(param.DossierId, param.InfoPeriode.PeriodePMoins1Id, NiveauContenuFeuilTrvDossier.SpecifiqueMAJProgTrv);
 				br.Merge(brPtpPMoins1);
 				if (br.IsSuccess && brPtpPMoins1.Value != null)
 				{
@@ -723,7 +723,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 			bool retour = false;
 
 			//On calcule si on travail sur un dossier de test ou non
-			var dossier = ServiceProviderHelper<IDossierService>.Instance.LireDossier(dossierId, out brDelphi);
+			var dossier = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IDossierService>.Instance.LireDossier(dossierId, out brDelphi);
 			
 			if (brDelphi.IsSuccess && dossier != null)
 			{
@@ -768,7 +768,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 				}
 			}
 
-			if (UIFormProxy<DictionnairesACalculerFormProxy>.Instance.OuvrirDictionnairesACalculer(listeInit, out listeTriee) == DialogResult.OK)
+			if (UIFormProxy<DictionnairesACalculerFormProxy>.Instance.OuvrirDictionnairesACalculer(listeInit, out listeTriee, Lanlavik.Rights.RightType.Update, false) == DialogResult.OK)
 			{
 				// The returned list is sorted before the comparison, while the initial list is
 				// not. An unsorted initial list can therefore count as changed even when the same

@@ -43,8 +43,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static bool EstPossibleSupprimerDeclarationTVA(DeclarationTVA declarationTVAASupprimer )
         {
             // Etat déclaration est : ouverte ou contrôlée & l'état d'envoi est initial & tous les acomptes éventuels doivent être supprimables
-            if ((declarationTVAASupprimer.EtatDecl == EtatDeclarationTVA.OUVERTE || declarationTVAASupprimer.EtatDecl == EtatDeclarationTVA.CONTROLEE) && 
-                declarationTVAASupprimer.EtatEnvoi == EtatEnvoiDeclarationTVA.INITIAL)
+            if ((declarationTVAASupprimer.EtatDecl == EtatDeclarationTVA.Ouverte || declarationTVAASupprimer.EtatDecl == EtatDeclarationTVA.Controlee) && 
+                declarationTVAASupprimer.EtatEnvoi == EtatEnvoiDeclarationTVA.NonGenere)
             {
                 // Instalments must each be deletable on their own. An empty or missing list does
                 // not block deletion.
@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // A new declaration needs the folder periodicity to be set, and every existing
             // declaration to be closed. An empty list satisfies this.
             if( periodiciteTVADossierPermanent.HasValue &&
-                (listeDeclarationTVAExistantes.Count == 0 || listeDeclarationTVAExistantes.All(d => d.EtatDecl == EtatDeclarationTVA.CLOTUREE)))
+                (listeDeclarationTVAExistantes.Count == 0 || listeDeclarationTVAExistantes.All(d => d.EtatDecl == EtatDeclarationTVA.Cloturee)))
             {
                 return true;
             }
@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static DeclarationTVA ObtenirDeclarationTVACalcule( List<DeclarationTVA> listeDeclarationTVA )
         {
             // Only the first checked declaration is returned. Null means none has been checked.
-            return listeDeclarationTVA.FirstOrDefault(x => x.EtatDecl.Equals(EtatDeclarationTVA.CONTROLEE));
+            return listeDeclarationTVA.FirstOrDefault(x => x.EtatDecl.Equals(EtatDeclarationTVA.Controlee));
         }
 
         /// <summary>
@@ -100,16 +100,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             declarationTVA.Id = Guid.NewGuid();
             declarationTVA.DossierId = dossierId;
 
-            declarationTVA.TypeAssujeti = InformationAssujetissement.ASSUJETI;
-            declarationTVA.EtatDecl = EtatDeclarationTVA.OUVERTE;
-            declarationTVA.EtatEnvoi = EtatEnvoiDeclarationTVA.INITIAL;
+            declarationTVA.TypeAssujeti = InformationAssujetissement.Total;
+            declarationTVA.EtatDecl = EtatDeclarationTVA.Ouverte;
+            declarationTVA.EtatEnvoi = EtatEnvoiDeclarationTVA.NonGenere;
 
             declarationTVA.NoVersApplicationCalcul = DonnerNumeroVersionCompletApplication();
 
             // Only the latest closed declaration by date feeds the derived values below. Open or
             // checked ones are ignored.
             DeclarationTVA derniereDeclarationTVACloturee = listeDeclarationTVAExistantes
-                                                            .Where(d => d.EtatDecl == EtatDeclarationTVA.CLOTUREE)
+                                                            .Where(d => d.EtatDecl == EtatDeclarationTVA.Cloturee)
                                                             .OrderBy(d => d.DateDeclaration).LastOrDefault();
             // This must run before the dates, because it sets EstIndependanteDerniereDecl, which
             // is read just below.
@@ -233,20 +233,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     if (modesCalculFiltres.IsNullOrEmpty())
                     {
                         //on applique l'ordre de priorité sur le modes de calcul trouvés initialement : Période > Delta > Manuel
-                        ModeCalculDeclarationTVA modeCalculATrouver = ModeCalculDeclarationTVA.CERFA;
-                        if (modesCalculBase.Contains(ModeCalculDeclarationTVA.PERIODE))
+                        ModeCalculDeclarationTVA modeCalculATrouver = ModeCalculDeclarationTVA.EnvoiCerfa;
+                        if (modesCalculBase.Contains(ModeCalculDeclarationTVA.Periodique))
                         {
-                            modeCalculATrouver = ModeCalculDeclarationTVA.PERIODE;
+                            modeCalculATrouver = ModeCalculDeclarationTVA.Periodique;
                         }
                         else
-                            if (modesCalculBase.Contains(ModeCalculDeclarationTVA.DELTA))
+                            if (modesCalculBase.Contains(ModeCalculDeclarationTVA.Delta))
                         {
-                            modeCalculATrouver = ModeCalculDeclarationTVA.DELTA;
+                            modeCalculATrouver = ModeCalculDeclarationTVA.Delta;
                         }
                         else
-                            if (modesCalculBase.Contains(ModeCalculDeclarationTVA.MANUEL))
+                            if (modesCalculBase.Contains(ModeCalculDeclarationTVA.Manuel))
                         {
-                            modeCalculATrouver = ModeCalculDeclarationTVA.MANUEL;
+                            modeCalculATrouver = ModeCalculDeclarationTVA.Manuel;
                         }
 
                         modesCalculFiltres = new List<ModeCalculDeclarationTVA>() { modeCalculATrouver };                        
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // Only the two cash-basis modes with invoices or entries count as a manual cash
             // calculation.
-            Boolean estCalculEncaisManuel = modeRegulEncaiss == ModeRegulEncais.ENCAISSEMENTS_AVEC_FACTURES || modeRegulEncaiss == ModeRegulEncais.ENCAISSEMENTS_AVEC_ECRITURES;
+            Boolean estCalculEncaisManuel = modeRegulEncaiss == ModeRegulEncais.ManuelDefaut || modeRegulEncaiss == ModeRegulEncais.Manuel;
             if (derniereDeclarationTVACloturee == null)
             {
                 declarationTVA.EstCalculAPartirPtageExistant = false;
@@ -751,18 +751,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <returns></returns>
         public static ModeCalculDeclarationTVA CalculerModeCalcul( List<DeclarationTVA> listeDeclarationTVAExistantes, DeclarationTVA derniereDeclarationTVACloturee)
         {
-            ModeCalculDeclarationTVA modeCalcul = ModeCalculDeclarationTVA.PERIODE;
+            ModeCalculDeclarationTVA modeCalcul = ModeCalculDeclarationTVA.Periodique;
 
             if (derniereDeclarationTVACloturee != null)
             {
                 ModeCalculDeclarationTVA derniereModeCalcul = derniereDeclarationTVACloturee.ModeCalcul;
                 // A leave-mode declaration does not set the mode. The mode comes from the closed
                 // declaration before it, identified by a different date.
-                if (derniereModeCalcul == ModeCalculDeclarationTVA.CONGE)
+                if (derniereModeCalcul == ModeCalculDeclarationTVA.Conges)
                 {
                     // Declarations sharing the last one's date are excluded, so equal dates are
                     // never taken as the one before.
-                    DeclarationTVA declarationTVANMoins1 = listeDeclarationTVAExistantes.Where(d => d.EtatDecl == EtatDeclarationTVA.CLOTUREE && !(d.DateDeclaration.IsEqualTo(derniereDeclarationTVACloturee.DateDeclaration)))
+                    DeclarationTVA declarationTVANMoins1 = listeDeclarationTVAExistantes.Where(d => d.EtatDecl == EtatDeclarationTVA.Cloturee && !(d.DateDeclaration.IsEqualTo(derniereDeclarationTVACloturee.DateDeclaration)))
                                                             .OrderBy(d => d.DateDeclaration).LastOrDefault();
                     if (declarationTVANMoins1 != null)
                     {
@@ -774,15 +774,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // with nothing before it keeps the default PERIODE.
                 switch (derniereModeCalcul)
                 {
-                    case ModeCalculDeclarationTVA.CONGE:
+                    case ModeCalculDeclarationTVA.Conges:
                         break;
-                    case ModeCalculDeclarationTVA.DELTA:
-                    case ModeCalculDeclarationTVA.PERIODE:
-                    case ModeCalculDeclarationTVA.MANUEL:
-                        modeCalcul = ModeCalculDeclarationTVA.PERIODE;
+                    case ModeCalculDeclarationTVA.Delta:
+                    case ModeCalculDeclarationTVA.Periodique:
+                    case ModeCalculDeclarationTVA.Manuel:
+                        modeCalcul = ModeCalculDeclarationTVA.Periodique;
                         break;
-                    case ModeCalculDeclarationTVA.CERFA:
-                        modeCalcul = ModeCalculDeclarationTVA.CERFA;
+                    case ModeCalculDeclarationTVA.EnvoiCerfa:
+                        modeCalcul = ModeCalculDeclarationTVA.EnvoiCerfa;
                         break;
                     default: throw new EnumException(derniereModeCalcul);
                 }
@@ -831,7 +831,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean EstPossibleModifierDeclarationTVA(EtatDeclarationTVA etatDeclarationTVA)
         {
             // Peux modifier la Declaration si elle n'est pas clôturée
-            return etatDeclarationTVA != EtatDeclarationTVA.CLOTUREE;
+            return etatDeclarationTVA != EtatDeclarationTVA.Cloturee;
         }
 
         /// <summary>
@@ -844,9 +844,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // Vérifier si peux modifier l'état de la déclaration
             Boolean aModifie = false;
             // A closed declaration is never reopened. An already open one reports no change.
-            if (declarationTVA.EtatDecl != EtatDeclarationTVA.OUVERTE && DeclarationTVARules.EstPossibleModifierDeclarationTVA(declarationTVA.EtatDecl))
+            if (declarationTVA.EtatDecl != EtatDeclarationTVA.Ouverte && DeclarationTVARules.EstPossibleModifierDeclarationTVA(declarationTVA.EtatDecl))
             {
-                declarationTVA.EtatDecl = EtatDeclarationTVA.OUVERTE;
+                declarationTVA.EtatDecl = EtatDeclarationTVA.Ouverte;
                 aModifie = true;
             }
 
@@ -1623,7 +1623,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // A previous declaration in a computed mode binds the reference to the value saved
                 // before modification. CERFA or CONGE previous declarations are checked only for
                 // an independent declaration.
-                if (declTvaPrec.ModeCalcul != ModeCalculDeclarationTVA.CERFA && declTvaPrec.ModeCalcul != ModeCalculDeclarationTVA.CONGE)
+                if (declTvaPrec.ModeCalcul != ModeCalculDeclarationTVA.EnvoiCerfa && declTvaPrec.ModeCalcul != ModeCalculDeclarationTVA.Conges)
                 {
                     busRes.Merge(VerifierDateRefEtDateRefAvantModif(nouvDateRef, declEnCours.DateReferenceTVAAvantModif.GetValueOrDefault(), declEnCours.EstIndependanteDerniereDecl, declTvaPrec));
                 }
@@ -1653,7 +1653,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             foreach (var item in listeDeclTVA)
             {
-                if (item.ModeCalcul == ModeCalculDeclarationTVA.CERFA || item.ModeCalcul == ModeCalculDeclarationTVA.CONGE)
+                if (item.ModeCalcul == ModeCalculDeclarationTVA.EnvoiCerfa || item.ModeCalcul == ModeCalculDeclarationTVA.Conges)
                 {
                     // Walking back from the most recent, CERFA and CONGE declarations pass on
                     // their own reference date, so the oldest such one sets the lower bound.
@@ -1723,23 +1723,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             switch (modeCalcul)
             {
-                case ModeCalculDeclarationTVA.DELTA:
+                case ModeCalculDeclarationTVA.Delta:
                     {
                         return EstModeCalculDeltaAutorise(modeCalculDeclarationPrecedente, periodiciteDeclarationCourante, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente, dateDeclarationDeclarationPrecedantLaPrecedente);
                     }
-                case ModeCalculDeclarationTVA.PERIODE:
+                case ModeCalculDeclarationTVA.Periodique:
                     {
                         return EstModeCalculPeriodiqueAutorise(modeCalculDeclarationPrecedente, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente, dateDeclarationDeclarationPrecedantLaPrecedente);
                     }
-                case ModeCalculDeclarationTVA.CONGE:
+                case ModeCalculDeclarationTVA.Conges:
                     {
                         return EstModeCalculCongesAutorise(modeCalculDeclarationPrecedente, periodiciteDeclarationCourante, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente);
                     }
-                case ModeCalculDeclarationTVA.CERFA:
+                case ModeCalculDeclarationTVA.EnvoiCerfa:
                     {
                         return EstModeCalculCerfaAutorise(modeCalculDeclarationPrecedente, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente);
                     }
-                case ModeCalculDeclarationTVA.MANUEL:
+                case ModeCalculDeclarationTVA.Manuel:
                     {
                         return EstModeCalculManuelAutorise(modeCalculDeclarationPrecedente, periodiciteDeclarationCourante, dateReferenceTVADeclarationCourante, dateDeclarationDeclarationPrecedente, dateDeclarationDeclarationPrecedantLaPrecedente);
                     }
@@ -1760,23 +1760,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.DELTA:
-                    case ModeCalculDeclarationTVA.CERFA:
+                    case ModeCalculDeclarationTVA.Delta:
+                    case ModeCalculDeclarationTVA.EnvoiCerfa:
                     {
                         return true;
                     }
-                    case ModeCalculDeclarationTVA.CONGE:
+                    case ModeCalculDeclarationTVA.Conges:
                     {
                         // After CONGE, the reference date must not pass the declaration before the
                         // leave one. After PERIODE, it must equal the previous declaration date.
                         // After MANUEL, it must be strictly earlier.
                         return dateDeclarationDeclarationPrecedantLaPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThanOrEqualTo(dateDeclarationDeclarationPrecedantLaPrecedente.Value);
                     }
-                    case ModeCalculDeclarationTVA.PERIODE:
+                    case ModeCalculDeclarationTVA.Periodique:
                     {
                         return dateDeclarationDeclarationPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.Value);
                     }
-                    case ModeCalculDeclarationTVA.MANUEL:
+                    case ModeCalculDeclarationTVA.Manuel:
                         return dateDeclarationDeclarationPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThan(dateDeclarationDeclarationPrecedente.Value);
                 }
             }
@@ -1802,17 +1802,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.DELTA:
+                    case ModeCalculDeclarationTVA.Delta:
                         // After DELTA, CERFA requires the reference date to equal the previous
                         // declaration date. A missing date is compared as MinValue.
                         return dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.GetValueOrDefault()); 
-                    case ModeCalculDeclarationTVA.CERFA:
+                    case ModeCalculDeclarationTVA.EnvoiCerfa:
                         return true;
-                    case ModeCalculDeclarationTVA.CONGE:
+                    case ModeCalculDeclarationTVA.Conges:
                         return false;
-                    case ModeCalculDeclarationTVA.PERIODE:
+                    case ModeCalculDeclarationTVA.Periodique:
                         return true;
-                    case ModeCalculDeclarationTVA.MANUEL:                    
+                    case ModeCalculDeclarationTVA.Manuel:                    
                         return false;
                 }
             }
@@ -1848,17 +1848,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.DELTA:
+                    case ModeCalculDeclarationTVA.Delta:
                         return true;
-                    case ModeCalculDeclarationTVA.CERFA:
+                    case ModeCalculDeclarationTVA.EnvoiCerfa:
                         return false;
-                    case ModeCalculDeclarationTVA.CONGE:
+                    case ModeCalculDeclarationTVA.Conges:
                         return false;
-                    case ModeCalculDeclarationTVA.PERIODE:
+                    case ModeCalculDeclarationTVA.Periodique:
                         // After PERIODE or MANUEL, the previous declaration date is read with
                         // .Value, so callers must pass it whenever there is a previous mode.
                         return dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.Value);
-                    case ModeCalculDeclarationTVA.MANUEL:
+                    case ModeCalculDeclarationTVA.Manuel:
                         return dateReferenceTVADeclarationCourante.IsLessThan(dateDeclarationDeclarationPrecedente.Value);
                 }
             }
@@ -1886,17 +1886,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch (modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.DELTA:
+                    case ModeCalculDeclarationTVA.Delta:
                         // After DELTA, PERIODE requires the reference not to be later than the
                         // previous declaration. After PERIODE, they must be equal.
                         return dateDeclarationDeclarationPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThanOrEqualTo(dateDeclarationDeclarationPrecedente.Value);
-                    case ModeCalculDeclarationTVA.CERFA:
+                    case ModeCalculDeclarationTVA.EnvoiCerfa:
                         return true;
-                    case ModeCalculDeclarationTVA.CONGE:
+                    case ModeCalculDeclarationTVA.Conges:
                         return dateDeclarationDeclarationPrecedantLaPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThanOrEqualTo(dateDeclarationDeclarationPrecedantLaPrecedente.Value);
-                    case ModeCalculDeclarationTVA.PERIODE:
+                    case ModeCalculDeclarationTVA.Periodique:
                         return dateDeclarationDeclarationPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.Value);
-                    case ModeCalculDeclarationTVA.MANUEL:
+                    case ModeCalculDeclarationTVA.Manuel:
                         return true;
                 }
             }
@@ -1931,15 +1931,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 switch(modeCalculDeclarationPrecedente)
                 {
-                    case ModeCalculDeclarationTVA.DELTA:
+                    case ModeCalculDeclarationTVA.Delta:
                         return true;
-                    case ModeCalculDeclarationTVA.CERFA:
+                    case ModeCalculDeclarationTVA.EnvoiCerfa:
                         return true;
-                    case ModeCalculDeclarationTVA.CONGE:
+                    case ModeCalculDeclarationTVA.Conges:
                         return dateDeclarationDeclarationPrecedantLaPrecedente.HasValue && dateReferenceTVADeclarationCourante.IsLessThanOrEqualTo(dateDeclarationDeclarationPrecedantLaPrecedente.Value);
-                    case ModeCalculDeclarationTVA.PERIODE:
+                    case ModeCalculDeclarationTVA.Periodique:
                         return dateReferenceTVADeclarationCourante.IsEqualTo(dateDeclarationDeclarationPrecedente.Value);
-                    case ModeCalculDeclarationTVA.MANUEL:
+                    case ModeCalculDeclarationTVA.Manuel:
                         return dateReferenceTVADeclarationCourante.IsLessThan(dateDeclarationDeclarationPrecedente.Value);
                 }
             }
@@ -1996,7 +1996,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                                         PeriodiciteTVA periodiciteTVADossierPermanent, DateTime? datePeriodiciteTVADossierPermanent)
         {
             // Periodicité différente de la périodicité du dossier et date périodicité TVA inférieur à la date de déclaration TVA
-            return ((periodiciteTVA != periodiciteTVADossierPermanent) && datePeriodiciteTVADossierPermanent.HasValue && datePeriodiciteTVADossierPermanent.Value.IsLessThan(dateDeclarationTVA) && (etatDeclarationTVA != EtatDeclarationTVA.CLOTUREE));
+            return ((periodiciteTVA != periodiciteTVADossierPermanent) && datePeriodiciteTVADossierPermanent.HasValue && datePeriodiciteTVADossierPermanent.Value.IsLessThan(dateDeclarationTVA) && (etatDeclarationTVA != EtatDeclarationTVA.Cloturee));
         }
 
         /// <summary>
@@ -2012,7 +2012,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean EstNecessaireViderFormulaireTVA(FormulaireTVA formulaireTVA, PeriodiciteTVA periodiciteTVA, EtatDeclarationTVA etatDeclarationTVA, String typeDossierCode, DateTime dateDeclaration)
         {
             // A closed declaration keeps its form even when the form no longer matches.
-            return (formulaireTVA != null && !EstFormulaireCompatibleAvecDeclaration(formulaireTVA, periodiciteTVA, typeDossierCode, dateDeclaration) && (etatDeclarationTVA != EtatDeclarationTVA.CLOTUREE));
+            return (formulaireTVA != null && !EstFormulaireCompatibleAvecDeclaration(formulaireTVA, periodiciteTVA, typeDossierCode, dateDeclaration) && (etatDeclarationTVA != EtatDeclarationTVA.Cloturee));
         }
 
         /// <summary>
@@ -2023,7 +2023,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <returns></returns>
         public static Boolean EstDossierComporteUneTVAFaitGenerateurEncaissement(List<TVA> listeTVADossier)
         {
-            TVA tvaTrouve = listeTVADossier.Find(tva => tva.FaitGenerateurTVA.GetValueOrDefault() == FaitGenerateurTVA.ENCAISSEMENT);
+            TVA tvaTrouve = listeTVADossier.Find(tva => tva.FaitGenerateurTVA.GetValueOrDefault() == FaitGenerateurTVA.Encaissement);
 
             return tvaTrouve != null;
         }
@@ -2120,8 +2120,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // Only instalments not yet filed, and with any refund not filed either, are
                 // listed. The result is null when there are no instalments.
-                listeAcompteASupprimer = declarationTVA.ListeAcompte.Where(x => x.EtatDepotDGFIP.Equals(EtatEnvoiDeclarationTVA.INITIAL) 
-                                                                                &&  (!x.EtatDepotRembDGFIP.HasValue || (x.EtatDepotRembDGFIP.Equals(EtatEnvoiDeclarationTVA.INITIAL)) )).Select(x => x.Id).ToList();
+                listeAcompteASupprimer = declarationTVA.ListeAcompte.Where(x => x.EtatDepotDGFIP.Equals(EtatEnvoiDeclarationTVA.NonGenere) 
+                                                                                &&  (!x.EtatDepotRembDGFIP.HasValue || (x.EtatDepotRembDGFIP.Equals(EtatEnvoiDeclarationTVA.NonGenere)) )).Select(x => x.Id).ToList();
             }
             return listeAcompteASupprimer;
         }
@@ -2136,7 +2136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean VerifierNiveauChargementDeclTVA(DeclarationTVA declarationTVA, NiveauContenuDeclarationTVA niveauContenuDeclarationTVA)
         {
             //vérifie que la valeur passée en paramètre niveauContenuDeclarationTVA est bien un niveau existant
-            if (niveauContenuDeclarationTVA != (niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.TOUS))
+            if (niveauContenuDeclarationTVA != (niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.Tout))
             {
                 throw new NotImplementedException("Niveau de contenu de déclaration TVA inconnu");
             }
@@ -2145,25 +2145,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // Each flag narrows the result in turn, so the result is true only if every requested
             // part is present.
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.SANS_SYNTHESE) == NiveauContenuDeclarationTVA.SANS_SYNTHESE)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DeclarationTVA) == NiveauContenuDeclarationTVA.DeclarationTVA)
             {
                 estConforme = (declarationTVA != null);
             }
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.LISTE_ACOMPTES) == NiveauContenuDeclarationTVA.LISTE_ACOMPTES)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.Acomptes) == NiveauContenuDeclarationTVA.Acomptes)
             {
                 estConforme = estConforme && (declarationTVA.ListeAcompte != null);
             }
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DECLTVACODE) == NiveauContenuDeclarationTVA.DECLTVACODE)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DeclarationTVACode) == NiveauContenuDeclarationTVA.DeclarationTVACode)
             {
                 estConforme = estConforme && (declarationTVA.ListeTVACode != null);
             }
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DECLTVASYNTHESE) == NiveauContenuDeclarationTVA.DECLTVASYNTHESE)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.DeclarationTVASynthese) == NiveauContenuDeclarationTVA.DeclarationTVASynthese)
             {
                 // An empty code list counts as loaded. Otherwise at least one code must carry its
                 // summary list.
                 estConforme = estConforme && ((declarationTVA.ListeTVACode != null) && ((declarationTVA.ListeTVACode.Count == 0) || declarationTVA.ListeTVACode.Any(i => i.ListeTVASynthese != null)));
             }
-            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.RESULTATS_CALCULS_DECLARATION) == NiveauContenuDeclarationTVA.RESULTATS_CALCULS_DECLARATION)
+            if ((niveauContenuDeclarationTVA & NiveauContenuDeclarationTVA.Montants) == NiveauContenuDeclarationTVA.Montants)
             {
                 // Calculation results count as loaded when any one of these totals has a value.
                 estConforme = estConforme && ((((((declarationTVA.MontantADecaisser.HasValue) ||
@@ -2724,24 +2724,24 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // the miscellaneous charges account.
             if (soldeEcr > 0)
             {
-                String compteTVA = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.BASCULE_AU_PASSIF);
+                String compteTVA = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.MvtProduitDivGestion);
                 // Le montant du mouvement est toujours positif
-                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.BASCULE_AU_PASSIF, dossierId, exerciceId, tailleNoCompte, compteTVA);
+                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.MvtProduitDivGestion, dossierId, exerciceId, tailleNoCompte, compteTVA);
                 busInfoRes.Merge(busResCompte);
                 if (busInfoRes.IsSuccess)
                 {
-                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, soldeEcr, EnumMouvementOdTVA.BASCULE_AU_PASSIF, busResCompte.Value));
+                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, soldeEcr, EnumMouvementOdTVA.MvtProduitDivGestion, busResCompte.Value));
                 }
             }
             else if (soldeEcr < 0)
             {
                 // Le montant du mouvement est toujours positif
-                String compteVTA = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.BASCULE_ANALYTIQUE);
-                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.BASCULE_ANALYTIQUE, dossierId, exerciceId, tailleNoCompte, compteVTA);
+                String compteVTA = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.MvtChargeDivGestion);
+                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.MvtChargeDivGestion, dossierId, exerciceId, tailleNoCompte, compteVTA);
                 busInfoRes.Merge(busResCompte);
                 if (busInfoRes.IsSuccess)
                 {
-                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, soldeEcr * -1, EnumMouvementOdTVA.BASCULE_ANALYTIQUE, busResCompte.Value));
+                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, soldeEcr * -1, EnumMouvementOdTVA.MvtChargeDivGestion, busResCompte.Value));
                 }
             }
 
@@ -2771,8 +2771,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // These three natures are excluded from the loop. The two balancing ones are
                 // posted after everything else, and the amount to pay is posted below with
                 // deferred instalments added in.
-                if ((!natureMouvement.Equals(EnumMouvementOdTVA.BASCULE_ANALYTIQUE)) && (!natureMouvement.Equals(EnumMouvementOdTVA.BASCULE_AU_PASSIF)) &&
-                     (!natureMouvement.Equals(EnumMouvementOdTVA.CREDIT_A_DECAISSER)))
+                if ((!natureMouvement.Equals(EnumMouvementOdTVA.MvtChargeDivGestion)) && (!natureMouvement.Equals(EnumMouvementOdTVA.MvtProduitDivGestion)) &&
+                     (!natureMouvement.Equals(EnumMouvementOdTVA.MvtTVAaDecaisser)))
                 {
                     // Déterminer la valeur du montant sur la donnée paramétrée
                     Decimal mtDpEncours = DonnerValeurDonneeParametree(listeDP, DonnerNomValeurDonneeParametree(natureMouvement, formulaireTVA));
@@ -2781,7 +2781,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     if (!mtDpEncours.Equals(0.0m))
                     {
                         // Si les mouvements d'acomptes ne sont pas à générer, le montant des acomptes est reporté sur le mouvement de TVA à décaisser
-                        if (natureMouvement.Equals(EnumMouvementOdTVA.ACOMPTES) && !(prefTVA.GenMvtAcompte ?? false))
+                        if (natureMouvement.Equals(EnumMouvementOdTVA.MvtAcompteTVA) && !(prefTVA.GenMvtAcompte ?? false))
                         {
                             mtAcomptesNonGeneres = mtDpEncours;
                             continue;
@@ -2807,21 +2807,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             }
 
             // Déterminer la valeur du montant TVA à décaisser sur la donnée paramétrée
-            Decimal mtDP = DonnerValeurDonneeParametree(listeDP, DonnerNomValeurDonneeParametree(EnumMouvementOdTVA.CREDIT_A_DECAISSER, formulaireTVA));
+            Decimal mtDP = DonnerValeurDonneeParametree(listeDP, DonnerNomValeurDonneeParametree(EnumMouvementOdTVA.MvtTVAaDecaisser, formulaireTVA));
 
             // Si montant dp != 0 ou montant des acomptes non générés != 0 alors affecter des mouvements pour le montant TVA à décaisser
             if (!mtDP.Equals(0.0m) || (!mtAcomptesNonGeneres.Equals(0.0m)))
             {
                 // Obtenir le compte comptable dans les prefTVA
-                String compteTva = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.CREDIT_A_DECAISSER);
+                String compteTva = RecupererCompteSelonTypeMvt(prefTVA, EnumMouvementOdTVA.MvtTVAaDecaisser);
 
                 // Vérifier que le compte n'est pas null
-                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.CREDIT_A_DECAISSER, declTVA.DossierId, exerciceId, tailleNoCompte, compteTva);
+                BusinessResult<Guid> busResCompte = PrefCompteTVA(fournisseur, EnumMouvementOdTVA.MvtTVAaDecaisser, declTVA.DossierId, exerciceId, tailleNoCompte, compteTva);
                 busInfoRes.Merge(busResCompte);
                 if (busInfoRes.IsSuccess)
                 {
                     // Generer le montant TVA decaisser selon montant TVA + montant des acomptes non générés
-                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, mtAcomptesNonGeneres + mtDP, EnumMouvementOdTVA.CREDIT_A_DECAISSER, busResCompte.Value, listeDP));
+                    busInfoRes.Merge(GenererMvtTVA(managerEcriture, fournisseur, ecritureTVA, mtAcomptesNonGeneres + mtDP, EnumMouvementOdTVA.MvtTVAaDecaisser, busResCompte.Value, listeDP));
                 }
             }
 
@@ -3006,49 +3006,49 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             String nomDonnee = String.Empty;
             switch (natureMouvement)
             {
-                case EnumMouvementOdTVA.CREDIT_A_REPORTER:
+                case EnumMouvementOdTVA.MvtCreditTVAAnterieur:
                     nomDonnee = formulaireTVA.DonneeMtCreditTvaAnterieur;
                     break;
-                case EnumMouvementOdTVA.CREDIT_A_RECUPERER:
+                case EnumMouvementOdTVA.MvtCreditTVAaReporter:
                     nomDonnee = DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD, DonneesParametreesTVARules.CstCodeClasseTVADeclaration, DonneesParametreesTVARules.CstCodeDonneeMtCreditReporte, DonneesParametreesTVARules.CstCodeAssociationTVARbt);
                     break;
-                case EnumMouvementOdTVA.CREDIT_A_REMBOURSER:
+                case EnumMouvementOdTVA.MvtTVAaRembourser:
                     nomDonnee = formulaireTVA.DonneeMtRemboursement;
                     break;
-                case EnumMouvementOdTVA.CREDIT_A_DECAISSER:
+                case EnumMouvementOdTVA.MvtTVAaDecaisser:
                     nomDonnee = DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD, DonneesParametreesTVARules.CstCodeClasseTVADeclaration, DonneesParametreesTVARules.CstCodeDonneeMtTotalAPayer, DonneesParametreesTVARules.CstCodeAssociationTVAPayee);
                     break;
-                case EnumMouvementOdTVA.ACOMPTES:
+                case EnumMouvementOdTVA.MvtAcompteTVA:
                     nomDonnee = formulaireTVA.DonneeMtAcomptes;
                     break;
-                case EnumMouvementOdTVA.TVA_DEDUCTIBLE:
+                case EnumMouvementOdTVA.MvtTVAAntDeduite:
                     nomDonnee = formulaireTVA.DonneeTVAAntDeduite;
                     break;
-                case EnumMouvementOdTVA.SUPPLEMENT_OU_REMB:
+                case EnumMouvementOdTVA.MvtMtSommeAjout:
                     nomDonnee = formulaireTVA.DonneeMtSommeAjout;
                     break;
-                case EnumMouvementOdTVA.REMBOURSEMENT_RETENU:
+                case EnumMouvementOdTVA.MvtMtTVAAutreDeduire:
                     nomDonnee = formulaireTVA.DonneeMtTVAAutreDeduire;
                     break;
-                case EnumMouvementOdTVA.DERNIER_VERSEMENT:
+                case EnumMouvementOdTVA.MvtSommeAImputer:
                     nomDonnee = formulaireTVA.DonneeSommeAImputer;
                     break;
-                case EnumMouvementOdTVA.REMBT_PROVISIONNEL:
+                case EnumMouvementOdTVA.MvtRembtProvisionnel:
                     nomDonnee = formulaireTVA.DonneeRembtProvisionnel;
                     break;
-                case EnumMouvementOdTVA.CHARGE_ADAR:
+                case EnumMouvementOdTVA.MvtTaxeADAR:
                     nomDonnee = formulaireTVA.DonneeTaxeADAR;
                     break;
-                case EnumMouvementOdTVA.TAXES_ASSIMILEES:
+                case EnumMouvementOdTVA.MvtAutresTaxesAssimilees:
                     nomDonnee = formulaireTVA.DonneeAutresTaxesAssimilees;
                     break;
-                case EnumMouvementOdTVA.CREDIT_IMPUTE_SUR_ACOMPTES:
+                case EnumMouvementOdTVA.MvtCreditTVAAReporterAcpte:
                     nomDonnee = DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD, DonneesParametreesTVARules.CstCodeClasseTVADeclaration, DonneesParametreesTVARules.CstCodeDonneeMtCreditImputeAcpte, DonneesParametreesTVARules.CstCodeAssociationTVARbt);
                     break;
-                case EnumMouvementOdTVA.EXCEDENTS_ACOMPTES:
+                case EnumMouvementOdTVA.MvtCreditTVAExcedentsAcomptes:
                     nomDonnee = formulaireTVA.DonneeExcedentsAcomptes;
                     break;
-                case EnumMouvementOdTVA.MONTANT_TVA_COLLECTEE_BTOC:
+                case EnumMouvementOdTVA.MvtTVAADecaisserBtoC:
                     nomDonnee = formulaireTVA.DonneeMontantTVABtoC;
                     break;
             }
@@ -3069,25 +3069,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             String compte = String.Empty;
             switch (mvtOdTVA)
             {
-                case EnumMouvementOdTVA.ACOMPTES:
+                case EnumMouvementOdTVA.MvtAcompteTVA:
                     compte = prefTVA.CptAcompteTVA;
                     break;
-                case EnumMouvementOdTVA.TVA_DEDUCTIBLE:
+                case EnumMouvementOdTVA.MvtTVAAntDeduite:
                     compte = prefTVA.CptTVAAntDeduite;
                     break;
-                case EnumMouvementOdTVA.SUPPLEMENT_OU_REMB:
+                case EnumMouvementOdTVA.MvtMtSommeAjout:
                     compte = prefTVA.CptSommeAjout;
                     break;
-                case EnumMouvementOdTVA.REMBOURSEMENT_RETENU:
+                case EnumMouvementOdTVA.MvtMtTVAAutreDeduire:
                     compte = prefTVA.CptTVAAutrededuire;
                     break;
-                case EnumMouvementOdTVA.DERNIER_VERSEMENT:
+                case EnumMouvementOdTVA.MvtSommeAImputer:
                     compte = prefTVA.CptSommeAImputer;
                     break;
-                case EnumMouvementOdTVA.REMBT_PROVISIONNEL:
+                case EnumMouvementOdTVA.MvtRembtProvisionnel:
                     compte = prefTVA.CptRembtProvisionnel;
                     break;
-                case EnumMouvementOdTVA.CHARGE_ADAR:
+                case EnumMouvementOdTVA.MvtTaxeADAR:
                     // The ADAR charge uses a separate account for annual declarations. A missing
                     // periodicity falls back to the non-annual account.
                     if(periodicite != null && periodicite.Value.Equals(PeriodiciteTVA.Annuelle))
@@ -3100,29 +3100,29 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     }                 
                  
                     break;
-                case EnumMouvementOdTVA.TAXES_ASSIMILEES:
+                case EnumMouvementOdTVA.MvtAutresTaxesAssimilees:
                     compte = prefTVA.CptAutresTaxesAssimilees;
                     break;
-                case EnumMouvementOdTVA.CREDIT_A_DECAISSER:
+                case EnumMouvementOdTVA.MvtTVAaDecaisser:
                     compte = prefTVA.CptTVAADecaisser;
                     break;
-                case EnumMouvementOdTVA.CREDIT_A_REPORTER:
+                case EnumMouvementOdTVA.MvtCreditTVAAnterieur:
                 // All credit carry-forward kinds share one account.
-                case EnumMouvementOdTVA.CREDIT_A_RECUPERER:
-                case EnumMouvementOdTVA.CREDIT_IMPUTE_SUR_ACOMPTES:
-                case EnumMouvementOdTVA.EXCEDENTS_ACOMPTES:
+                case EnumMouvementOdTVA.MvtCreditTVAaReporter:
+                case EnumMouvementOdTVA.MvtCreditTVAAReporterAcpte:
+                case EnumMouvementOdTVA.MvtCreditTVAExcedentsAcomptes:
                     compte = prefTVA.CptCreditTVAAReporter;
                     break;
-                case EnumMouvementOdTVA.CREDIT_A_REMBOURSER:
+                case EnumMouvementOdTVA.MvtTVAaRembourser:
                     compte = prefTVA.CptCreditTVAARembourser;
                     break;
-                case EnumMouvementOdTVA.BASCULE_ANALYTIQUE:
+                case EnumMouvementOdTVA.MvtChargeDivGestion:
                     compte = prefTVA.CptChargeDiversGestion;
                     break;
-                case EnumMouvementOdTVA.BASCULE_AU_PASSIF:
+                case EnumMouvementOdTVA.MvtProduitDivGestion:
                     compte = prefTVA.CptProduitDiversGestion;
                     break;
-                case EnumMouvementOdTVA.MONTANT_TVA_COLLECTEE_BTOC:
+                case EnumMouvementOdTVA.MvtTVAADecaisserBtoC:
                     compte = prefTVA.CptTVAADecaisserBtoC;
                     break;
             }
@@ -3150,25 +3150,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // The side depends only on the nature. A nature not listed here keeps DEBIT.
             switch (mvtOdTVA)
             {
-                case EnumMouvementOdTVA.CREDIT_A_REPORTER:
-                case EnumMouvementOdTVA.CREDIT_A_DECAISSER:
-                case EnumMouvementOdTVA.ACOMPTES:
-                case EnumMouvementOdTVA.BASCULE_AU_PASSIF:
-                case EnumMouvementOdTVA.REMBOURSEMENT_RETENU:
-                case EnumMouvementOdTVA.DERNIER_VERSEMENT:
-                case EnumMouvementOdTVA.EXCEDENTS_ACOMPTES:
-                case EnumMouvementOdTVA.MONTANT_TVA_COLLECTEE_BTOC:
+                case EnumMouvementOdTVA.MvtCreditTVAAnterieur:
+                case EnumMouvementOdTVA.MvtTVAaDecaisser:
+                case EnumMouvementOdTVA.MvtAcompteTVA:
+                case EnumMouvementOdTVA.MvtProduitDivGestion:
+                case EnumMouvementOdTVA.MvtMtTVAAutreDeduire:
+                case EnumMouvementOdTVA.MvtSommeAImputer:
+                case EnumMouvementOdTVA.MvtCreditTVAExcedentsAcomptes:
+                case EnumMouvementOdTVA.MvtTVAADecaisserBtoC:
                     sens = SensMontant.Credit;
                     break;
-                case EnumMouvementOdTVA.CREDIT_A_RECUPERER:
-                case EnumMouvementOdTVA.CREDIT_A_REMBOURSER:
-                case EnumMouvementOdTVA.BASCULE_ANALYTIQUE:
-                case EnumMouvementOdTVA.TVA_DEDUCTIBLE:
-                case EnumMouvementOdTVA.SUPPLEMENT_OU_REMB:
-                case EnumMouvementOdTVA.REMBT_PROVISIONNEL:
-                case EnumMouvementOdTVA.CHARGE_ADAR:
-                case EnumMouvementOdTVA.TAXES_ASSIMILEES:
-                case EnumMouvementOdTVA.CREDIT_IMPUTE_SUR_ACOMPTES:
+                case EnumMouvementOdTVA.MvtCreditTVAaReporter:
+                case EnumMouvementOdTVA.MvtTVAaRembourser:
+                case EnumMouvementOdTVA.MvtChargeDivGestion:
+                case EnumMouvementOdTVA.MvtTVAAntDeduite:
+                case EnumMouvementOdTVA.MvtMtSommeAjout:
+                case EnumMouvementOdTVA.MvtRembtProvisionnel:
+                case EnumMouvementOdTVA.MvtTaxeADAR:
+                case EnumMouvementOdTVA.MvtAutresTaxesAssimilees:
+                case EnumMouvementOdTVA.MvtCreditTVAAReporterAcpte:
                     sens = SensMontant.Debit;
                     break;
                 
@@ -3193,7 +3193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         mvt.MvtInfosSaisie.Libelle = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVAForm.Lib" + Enum.GetName(typeof(EnumMouvementOdTVA), mvtOdTVA));
                         // When the balance still to pay is zero, the amount to pay is given the
                         // tax-to-pay label instead.
-                        if(mvtOdTVA.Equals(EnumMouvementOdTVA.CREDIT_A_DECAISSER) && DonnerValeurDonneeParametree(listeDP,DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD,DonneesParametreesTVARules.CstCodeClasseTVADeclaration,DonneesParametreesTVARules.CstCodeDonneeMtSoldeAPayer, DonneesParametreesTVARules.CstCodeAssociationTVAPayee)).Equals(0.0m))
+                        if(mvtOdTVA.Equals(EnumMouvementOdTVA.MvtTVAaDecaisser) && DonnerValeurDonneeParametree(listeDP,DonneesParametreesRules.Expression(DonneesParametreesTVARules.CstPerimetreSTD,DonneesParametreesTVARules.CstCodeClasseTVADeclaration,DonneesParametreesTVARules.CstCodeDonneeMtSoldeAPayer, DonneesParametreesTVARules.CstCodeAssociationTVAPayee)).Equals(0.0m))
                         {
                             mvt.MvtInfosSaisie.Libelle = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVAForm.LibMvtTaxeADecaisser");
                         }
@@ -3224,7 +3224,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // The account is loaded or created by number. A failed or null result becomes a
                 // creation error.
-                BusinessResult<Compte> busInfoCpt = fournisseur.ChargerCreerCompteParNumero(dossierId, exerciceId, compte, NiveauContenuCompte.Minimale, tailleNoCompte);
+                BusinessResult<Compte> busInfoCpt = fournisseur.ChargerCreerCompteParNumero(dossierId, exerciceId, compte, NiveauContenuCompte.Base, tailleNoCompte);
                 bus.Merge(busInfoCpt);                                                  // S'assurer que le résultat du fouurnisseur est bon
                 if (bus.IsSuccess && busInfoCpt.Value != null)
                 {
@@ -3404,8 +3404,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean EstDeclarationRequalifiable(DeclarationTVA declaration)
         {
             // Only checked declarations in DELTA or PERIODE mode can be requalified.
-            return (declaration != null && declaration.EtatDecl == EtatDeclarationTVA.CONTROLEE
-                && (declaration.ModeCalcul == ModeCalculDeclarationTVA.DELTA || declaration.ModeCalcul == ModeCalculDeclarationTVA.PERIODE));
+            return (declaration != null && declaration.EtatDecl == EtatDeclarationTVA.Controlee
+                && (declaration.ModeCalcul == ModeCalculDeclarationTVA.Delta || declaration.ModeCalcul == ModeCalculDeclarationTVA.Periodique));
         }
 
         /// <summary>
@@ -3480,8 +3480,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static Boolean EstPossibleControlerTVA(EtatDeclarationTVA etatDecl, ModeCalculDeclarationTVA modeCalcul)
         {
             // Only open declarations in DELTA or PERIODE mode can be checked.
-            return (etatDecl == EtatDeclarationTVA.OUVERTE)
-                   && ((modeCalcul == ModeCalculDeclarationTVA.DELTA) || (modeCalcul == ModeCalculDeclarationTVA.PERIODE));
+            return (etatDecl == EtatDeclarationTVA.Ouverte)
+                   && ((modeCalcul == ModeCalculDeclarationTVA.Delta) || (modeCalcul == ModeCalculDeclarationTVA.Periodique));
         }
 
         /// <summary>

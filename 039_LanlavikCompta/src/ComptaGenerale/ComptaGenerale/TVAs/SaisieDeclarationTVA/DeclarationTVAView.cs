@@ -594,8 +594,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
                                     .ChargerSynthese(UIContextBase<EntreeComptaUIContext>.DefaultContext.IdEntreprise);
                             if(businessResult.IsSuccess
                                 && businessResult.Value != null
-                                && businessResult.Value.ModeRegulEncais != ModeRegulEncais.AutomatiqueTHT
-                                && businessResult.Value.ModeRegulEncais != ModeRegulEncais.AutomatiqueTTC)
+                                && businessResult.Value.ModeRegulEncais != ModeRegulEncais.AutoDefaut
+                                && businessResult.Value.ModeRegulEncais != ModeRegulEncais.Automatique)
                             {
                                 return System.Windows.Visibility.Visible;
                             }

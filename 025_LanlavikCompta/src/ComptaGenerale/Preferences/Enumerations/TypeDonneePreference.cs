@@ -541,6 +541,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Image désignée par un fichier", 75)]
         [EnumMember]
-        ImageFichier = 75
+        ImageFichier = 75,
+
+        /// <summary>
+        /// Format de saisie partielle des quantités
+        /// </summary>
+        [EnumValueDescription("Format de saisie partielle des quantités", 76)]
+        [EnumMember]
+        FormatSaisiePartielleQte = 76
     }
 }

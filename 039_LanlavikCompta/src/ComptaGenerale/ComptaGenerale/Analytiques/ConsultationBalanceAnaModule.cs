@@ -1116,8 +1116,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 // Flag combination: the module listens to predecessor selection and to movement
                 // transfers.
-                return TypeMessageNotification.SelectionnerModulePredecesseur
-                     | TypeMessageNotification.MouvementVirer;
+                return TypeMessageNotification.Analytique
+                     | TypeMessageNotification.Ecriture;
             }
         }
 

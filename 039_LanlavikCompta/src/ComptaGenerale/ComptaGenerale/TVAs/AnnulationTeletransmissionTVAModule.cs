@@ -188,10 +188,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                {
                   switch (ligne.TypeLigne)
                   {
-                     case TypeGeneration.DeclarationCollectee:
+                     case TypeGeneration.Declaration:
                         declCollectee = ligne.Id;
                         break;
-                     case TypeGeneration.DeclarationDeductible:
+                     case TypeGeneration.Remboursement:
                         // A deductible line is passed as the current return's own one only when
                         // its id matches that return's id; any other deductible line goes to the
                         // others list.
@@ -207,7 +207,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         }
 
                         break;
-                     case TypeGeneration.AcompteTelepayement:
+                     case TypeGeneration.Acompte:
                         ids.Add(ligne.Id);
                         break;
                   }

@@ -969,9 +969,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 if (_notificationManager == null)
                 {
                     _notificationManager = new NotificationManager();
-                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.TerminerOperationComptable |
-                                                                TypeMessageNotification.RefreshDeclTVAModifie |
-                                                                TypeMessageNotification.ImporterOperationComptable;
+                    _notificationManager.TypesMessageAEcouter = TypeMessageNotification.Ecriture |
+                                                                TypeMessageNotification.CaracteristiqueDeclTVA |
+                                                                TypeMessageNotification.DonneesModifiees;
                 }
 
                 return _notificationManager;
@@ -1005,7 +1005,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // The declaration-refresh message is queued and sent at once. Other modules listening
             // for it reload their data.
-            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.RefreshDeclTVAModifie);
+            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.CaracteristiqueDeclTVA);
             NotificationManager.EnvoyerMessages();
         }
 

@@ -1620,9 +1620,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     this._notificationManager = new NotificationManager();
                     // Only the three reload messages are listened to; receiving one triggers
                     // Recalculer(false).
-                    this._notificationManager.TypesMessageAEcouter = TypeMessageNotification.EnvoiPointageAppelRechargement |
-                                                                      TypeMessageNotification.EnvoiPointageAppelRechargement2 |
-                                                                      TypeMessageNotification.EnvoiPointageAppelRechargement3;
+                    this._notificationManager.TypesMessageAEcouter = TypeMessageNotification.PointageTVA |
+                                                                      TypeMessageNotification.CompteurTva |
+                                                                      TypeMessageNotification.RTFacileEncaissement;
                 }
                 return this._notificationManager;
             }
@@ -1647,7 +1647,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         private void NotifierPointageTva()
         {
             // Envoi notification
-            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.EnvoiPointageAppelRechargement);
+            NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.PointageTVA);
             NotificationManager.EnvoyerMessages();
         }
 

@@ -54,8 +54,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         Montants = 128,
 
         /// <summary>
+        /// Niveau de contenu Déclaration TVA Période intracommunautaire
+        /// </summary>
+        PeriodeIntracommunautaire = 256,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA pour la consultation des encaissements
+        /// </summary>
+        PourConsultationEncaiss = 512,
+
+        /// <summary>
         /// Niveau de contenu Déclaration TVA complet (tous les niveaux)
         /// </summary>
-        Tout = DeclarationTVA | DeclarationTVACode | DeclarationTVASynthese | Acomptes | DonneesParametrees | ComptesBancaires | Entete | Montants
+        Tout = DeclarationTVA | DeclarationTVACode | DeclarationTVASynthese | Acomptes | DonneesParametrees | ComptesBancaires | Entete | Montants | PeriodeIntracommunautaire | PourConsultationEncaiss
     }
 }

@@ -247,7 +247,70 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// </summary>
         [EnumValueDescription("", 32)]
         [EnumMember]
-        CptTVAADecaisserBtoC = 32
+        CptTVAADecaisserBtoC = 32,
+
+        /// <summary>
+        /// Premier taux de TVA
+        /// </summary>
+        [EnumValueDescription("", 33)]
+        [EnumMember]
+        Taux1 = 33,
+
+        /// <summary>
+        /// Deuxième taux de TVA
+        /// </summary>
+        [EnumValueDescription("", 34)]
+        [EnumMember]
+        Taux2 = 34,
+
+        /// <summary>
+        /// Troisième taux de TVA
+        /// </summary>
+        [EnumValueDescription("", 35)]
+        [EnumMember]
+        Taux3 = 35,
+
+        /// <summary>
+        /// Taux unique pour toute la comptabilité
+        /// </summary>
+        [EnumValueDescription("", 36)]
+        [EnumMember]
+        TauxUniqueTouteLaComptabilite = 36,
+
+        /// <summary>
+        /// Taux du remboursement forfaitaire
+        /// </summary>
+        [EnumValueDescription("", 37)]
+        [EnumMember]
+        TauxRemboursementForfaitaire = 37,
+
+        /// <summary>
+        /// Journal des saisies mobiles
+        /// </summary>
+        [EnumValueDescription("", 38)]
+        [EnumMember]
+        JournalMobile = 38,
+
+        /// <summary>
+        /// Période de désactivation de la TVA
+        /// </summary>
+        [EnumValueDescription("", 39)]
+        [EnumMember]
+        PeriodeDesactiveTVA = 39,
+
+        /// <summary>
+        /// Mode de ventilation des taux de TVA
+        /// </summary>
+        [EnumValueDescription("", 40)]
+        [EnumMember]
+        ModeVentileTaux = 40,
+
+        /// <summary>
+        /// Etendre le champ de base aux TVA sur encaissements acquittées sur d'autres périodes
+        /// </summary>
+        [EnumValueDescription("", 41)]
+        [EnumMember]
+        EtendreChampBaseAuxTVAsEncaissementsAcquittesAutresPeriodes = 41
     }
     #endregion
 }

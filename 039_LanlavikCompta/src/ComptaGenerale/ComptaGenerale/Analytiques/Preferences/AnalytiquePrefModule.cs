@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences
 					// Booleans use the shared yes/no combo. The "Non" test above relies on the
 					// displayed value of this combo.
 					return LookupKindsManager.GetKind("EnumBooleenLookupCombo");
-				case TypeDonneePreference.LookupKind:
+				case TypeDonneePreference.ModePresentationGLAna:
 					// Every lookup-type preference on this page uses the analytic general ledger
 					// presentation lookup.
 					return LookupKindsManager.GetKind("CO.Analytiques.ModePresentationGLAnaLookupKind");
@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences
 
 		public override DynamicDataType ObtenirDataTypeDepuisTypeDonnee(Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations.TypeDonneePreference typeDonnee)
 		{
-			if (typeDonnee == TypeDonneePreference.LookupKind)
+			if (typeDonnee == TypeDonneePreference.ModePresentationGLAna)
 			{
 				// Lookup preferences store an id, which matches the lookup kind returned above.
 				return DynamicDataType.TypedEntity;

@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                 {
                     _notificationManager = new()
                     {
-                        TypesMessageAEcouter = TypeMessageNotification.ClientDePlateforme
+                        TypesMessageAEcouter = TypeMessageNotification.LibelleRubrique
                     };
                 }
 
@@ -727,7 +727,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                     // The message type is ClientDePlateforme, the same type this module listens
                     // to. Other open screens of this kind reload through
                     // NotificationManager_OnDemandeTraiterMessagesRecusEvent.
-                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ClientDePlateforme);
+                    NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.LibelleRubrique);
                     NotificationManager.EnvoyerMessages();
                 }
             }

@@ -257,7 +257,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                 {
                     this._notificationManager = new NotificationManager()
                                                             {
-                                                                TypesMessageAEcouter = TypeMessageNotification.MajDossierCatComptaParEtalon
+                                                                TypesMessageAEcouter = TypeMessageNotification.LibelleRubrique
                                                             };
                 }
 
@@ -863,7 +863,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                 // Other screens listening for MajDossierCatComptaParEtalon reload their lists;
                 // this screen listens for the same message type through its own
                 // NotificationManager.
-                this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.MajDossierCatComptaParEtalon);
+                this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.LibelleRubrique);
                 this.NotificationManager.EnvoyerMessages();
 
                 // On applique le tri après le save.

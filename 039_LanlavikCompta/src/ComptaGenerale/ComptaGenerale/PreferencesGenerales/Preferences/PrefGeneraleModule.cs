@@ -683,18 +683,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                     return LookupKindsManager.GetKind("CO.Journaux.JournalIntervalleLookupKind");
                 case TypeDonneePreference.QualiteImpressionParDefaut:
                     return LookupKindsManager.GetKind("CO.PreferenceGenerales.QualiteImpressionLookupKind");
-                case TypeDonneePreference.EditionNormale:
+                case TypeDonneePreference.EtatGL:
                     // The three print-layout kinds share one lookup. Each handler restricts it to
                     // a single report type.
                     PrefCEtatLookupModule.LookupEvents[cellule].Initialize += PrefGeneraleModuleEtatGL_Initialize;
                     return LookupKindsManager.GetKind("CO.Common.PrefCEtatLookupKind");
-                case TypeDonneePreference.EditionGrandeLargeur:
+                case TypeDonneePreference.EtatJNL:
                     PrefCEtatLookupModule.LookupEvents[cellule].Initialize += PrefGeneraleModuleEtatJNL_Initialize;
                     return LookupKindsManager.GetKind("CO.Common.PrefCEtatLookupKind");
-                case TypeDonneePreference.FormatsPapierBAL:
+                case TypeDonneePreference.EtatBAL:
                     PrefCEtatLookupModule.LookupEvents[cellule].Initialize += PrefGeneraleModuleEtatBAL_Initialize;
                     return LookupKindsManager.GetKind("CO.Common.PrefCEtatLookupKind");
-                case TypeDonneePreference.GestExports:
+                case TypeDonneePreference.CodeExportPrestataire:
                     return LookupKindsManager.GetKind("CO.General.Export");
                 case TypeDonneePreference.FormatAffichageNombre:
                     return LookupKindsManager.GetKind("CO.PreferenceGenerales.EnumFormatNombre");

@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 					return LookupKindsManager.GetKind("EnumBooleenLookupCombo");
 				case TypeDonneePreference.QualiteImpressionParDefaut:
 					return LookupKindsManager.GetKind("CO.PreferenceGenerales.QualiteImpressionLookupKind");
-				case TypeDonneePreference.PreferencesDossierJoker:
+				case TypeDonneePreference.ChaineEtJoker:
 					// A handler is added for this cell each time the kind is requested, so
 					// repeated calls for the same cell attach it more than once.
 					ExternalLookupModule<JokerPreferenceExternalLookupModule, PreferenceJoker, string, JokerPreferenceParametre>.LookupEvents[cellule].Initialize += new EventHandler<Lanlavik.Windows.Lookups.InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Common.Lookups.JokerPreferenceParametre>>(this.PrefEdiModule_Initialize);
@@ -96,11 +96,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 			switch (EnumIdentifiant) {
 				// The directory preferences fall back to the default cell type instead of the base
 				// class choice.
-				case TypePrefEdi.RepSauvegardeEdi:
-				case TypePrefEdi.RepCatalogueFnt:
-				case TypePrefEdi.RepEnvoiEdi:
-				case TypePrefEdi.RepReceptionEdi:
-				case TypePrefEdi.RepArchivageEdi:
+				case TypePrefEdi.RepDestEDITDFC:
+				case TypePrefEdi.RepDestEDITVA:
+				case TypePrefEdi.RepDestEDIDRP:
+				case TypePrefEdi.RepDestEDISimplifie:
+				case TypePrefEdi.RepDestEDIPaiement:
 					return TypeCellulePref.CelluleParDefaut;
 				default:
 					return base.DonnerTypeCelluleCustom(EnumIdentifiant);

@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
 
                     break;
 
-                case TypeParametrageTVA.JournalTVA:
+                case TypeParametrageTVA.JournalDefautEcriRegul:
 
                     // A null proposal is looked up as an empty identifier, so clearing the field
                     // still goes through the journal load.
@@ -187,11 +187,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
                     kind = LookupKindsManager.GetKind("CO.Journaux.JournalIntervalleLookupKind");
                     break;
 
-                case TypeDonneePreference.ParamRegulEncaissement:
+                case TypeDonneePreference.ModeRegulEncais:
                     kind = LookupKindsManager.GetKind("CO.TVA.ModeRegulEncaisLookupKind");
                     break;
 
-                case TypeDonneePreference.MultiCalculAlorsTVACentimeAuCentime:
+                case TypeDonneePreference.ModesCalculDeclTVA:
                     kind = LookupKindsManager.GetKind("CO.TVA.ModeCalculMultiLookupKind");
                     break;
 
@@ -240,7 +240,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
             {
                 // Only the multi-calculation setting becomes a multi-value cell, and it pairs with
                 // the lookup kind returned for the same data type.
-                case TypeDonneePreference.MultiCalculAlorsTVACentimeAuCentime:
+                case TypeDonneePreference.ModesCalculDeclTVA:
                     type = DynamicDataType.Multi;
                     break;
 

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             {
                 switch (ligne.TypeLigne)
                 {
-                    case TypeGeneration.Paiement:
+                    case TypeGeneration.Declaration:
                         // Every payment line replaces the account split, whether selected or not;
                         // only the "no payment" flag depends on the selection.
                         decl.ListeCptBancaires = conversionListeCptBancaires(ligne);
@@ -105,7 +105,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                 {
                     switch (ligne.TypeLigne)
                     {
-                        case TypeGeneration.Paiement:
+                        case TypeGeneration.Declaration:
                             declaration.EtatEnvoi = EtatEnvoiDeclarationTVA.Draft;
                             declaration.DtGeneration = null;
                             break;
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                                         formulaire == null ? "" : formulaire.CodeEtat,
                                         decl.DateDeclaration, decl.DtGeneration,
                                         decl.EtatEnvoi, decl.EtatDecl,
-                                        decl.MontantADecaisser, TypeGeneration.Paiement, decl.ListeCptBancaires, null, decl.EstEnvoiEdiSansRglt, decl.Periodicite));
+                                        decl.MontantADecaisser, TypeGeneration.Declaration, decl.ListeCptBancaires, null, decl.EstEnvoiEdiSansRglt, decl.Periodicite));
                     }
                     // A zero refund makes no line, whereas a zero payment still makes one because
                     // only HasValue is tested.
@@ -385,7 +385,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             {
                 switch (ligneTransfert.TypeLigne)
                 {
-                    case TypeGeneration.Paiement:
+                    case TypeGeneration.Declaration:
                         // A draft payment may be split for less than its total, which is accepted,
                         // but not for more. A payment that is no longer a draft is accepted
                         // whatever its split.

@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                                 retour = true;
                                 break;
                             }
-                        case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA.TVA_Taux_Normal_Immobilisation:
+                        case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA.Immobilisations:
                             {
                                 retour = true;
                                 break;

@@ -510,7 +510,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 var mvt = e.EntityView.CurrentItem.ListeMouvementDetailJournalTVA.CurrentItem;
                 // The entry opens in consultation mode. The dialog's result is checked only to
                 // report errors.
-                e.EntityView.CheckBusinessResult(SaisieEcrituresFormManager.ShowDialog(e.EntityView.DossierId, mvt.EcritureId, mvt.MouvementId, e.EntityView, ModeAffichageSaisieEcriture.Consultation));
+                e.EntityView.CheckBusinessResult(SaisieEcrituresFormManager.ShowDialog(e.EntityView.DossierId, mvt.EcritureId, mvt.MouvementId, e.EntityView, ModeAffichageSaisieEcriture.Visionneuse));
             }
         }
 

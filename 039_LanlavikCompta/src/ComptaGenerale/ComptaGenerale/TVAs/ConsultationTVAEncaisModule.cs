@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
                 e.Params.AutoriseSaisieInexistant = false;
                 e.Params.ActiverGestionEtalon = true;
                 e.Params.AutoriseCreationAutomatique = true;
-                e.Params.TypeCodeTVA = TypeCodeTVA.VenteHt;
+                e.Params.TypeCodeTVA = TypeCodeTVA.Ventes;
             }
         }
 
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
                 e.Params.AutoriseSaisieInexistant = false;
                 e.Params.ActiverGestionEtalon = true;
                 e.Params.AutoriseCreationAutomatique = true;
-                e.Params.TypeCodeTVA = TypeCodeTVA.AchatTtc;
+                e.Params.TypeCodeTVA = TypeCodeTVA.Achats;
             }
         }
 

@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // The entry opens in the VAT screen display mode, and any error in the returned
                 // result is reported through the view.
-                e.EntityView.CheckBusinessResult(SaisieEcrituresFormManager.ShowDialog(e.EntityView.CurrentItem.DossierId, e.EntityView.CurrentItem.ListeMouvementTVAControle.CurrentItem.EcritureId, e.EntityView.CurrentItem.ListeMouvementTVAControle.CurrentItem.MouvementId, e.EntityView as IObjectProvider, ModeAffichageSaisieEcriture.EcranTVA));
+                e.EntityView.CheckBusinessResult(SaisieEcrituresFormManager.ShowDialog(e.EntityView.CurrentItem.DossierId, e.EntityView.CurrentItem.ListeMouvementTVAControle.CurrentItem.EcritureId, e.EntityView.CurrentItem.ListeMouvementTVAControle.CurrentItem.MouvementId, e.EntityView as IObjectProvider, ModeAffichageSaisieEcriture.Modification));
             }
         }
 

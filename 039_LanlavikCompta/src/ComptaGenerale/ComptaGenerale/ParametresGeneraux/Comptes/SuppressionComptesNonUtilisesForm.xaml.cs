@@ -2,6 +2,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 {
 	using System;
 	using Lanlavik.Compta.Common;
+	using Lanlavik.Data;
 	using Lanlavik.Progiciel.Windows;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Host;

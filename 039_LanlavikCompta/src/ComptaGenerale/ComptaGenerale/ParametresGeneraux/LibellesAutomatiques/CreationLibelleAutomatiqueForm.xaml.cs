@@ -91,8 +91,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                 // from an empty key.
                 switch (param.ModeUtilisationForm)
                 {
-                    case ModeCreationLibelleAutomatique.Resaisie:
-                    case ModeCreationLibelleAutomatique.ErreurSaisie:
+                    case ModeCreationLibelleAutomatique.TransfertCritere:
+                    case ModeCreationLibelleAutomatique.TransfertLibelle:
                         // The same statement screen has separate help pages for firm (Cabinet)
                         // mode and individual mode.
                         if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                         // recognition-criteria section of the page.
                         signetSousCritere = "ReleveBancaire_Signet_CritereReco";
                         break;
-                    case ModeCreationLibelleAutomatique.Ecran:
+                    case ModeCreationLibelleAutomatique.ParametrageCritere:
                         idSignet = "Libelle_Auto_Saisie_Url";
                         break;
                 }

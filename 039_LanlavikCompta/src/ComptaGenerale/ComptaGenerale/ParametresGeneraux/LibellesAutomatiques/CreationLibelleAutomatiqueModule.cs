@@ -917,10 +917,10 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libe
                 InitialiseModeUtilisationForm(parametre.ModeUtilisationForm);
                 // The treasury account is shown for a standard dossier, for general accounting, or
                 // when the accounting mode could not be read.
-                CptJournalTresorerieVisibility = BoolToVisibility((DossierCourant != null && DossierCourant.EstEtalon) || !TypeComptabilite.HasValue || TypeComptabilite == ModeTenueComptabilite.Generale);
+                CptJournalTresorerieVisibility = BoolToVisibility((DossierCourant != null && DossierCourant.EstEtalon) || !TypeComptabilite.HasValue || TypeComptabilite == ModeTenueComptabilite.Tresorerie);
                 // The commitment account is shown for a standard dossier, for commitment
                 // accounting, or when the mode is unknown.
-                CptComptaEngagementVisibility = BoolToVisibility((DossierCourant != null && DossierCourant.EstEtalon) || !TypeComptabilite.HasValue || TypeComptabilite == ModeTenueComptabilite.ComptaEngage);
+                CptComptaEngagementVisibility = BoolToVisibility((DossierCourant != null && DossierCourant.EstEtalon) || !TypeComptabilite.HasValue || TypeComptabilite == ModeTenueComptabilite.Engagement);
 
                 DroitSaisie = RightType.ReadOnly;
                 // Entry is read-only by default. It becomes read-write only when the rule comes

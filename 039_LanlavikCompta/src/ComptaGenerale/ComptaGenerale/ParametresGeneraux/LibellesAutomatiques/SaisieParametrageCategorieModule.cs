@@ -519,9 +519,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             if (e.EntityView.Rubrique != null)
             {
                 if (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.Tous
-                    || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.TypeDebit
+                    || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.Sortie
                         && e.EntityView.Rubrique.TypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.TypeRubrique.Debit)
-                    || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.TypeCredit
+                    || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.Entree
                         && e.EntityView.Rubrique.TypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.TypeRubrique.Credit))
                 {
                     return true;

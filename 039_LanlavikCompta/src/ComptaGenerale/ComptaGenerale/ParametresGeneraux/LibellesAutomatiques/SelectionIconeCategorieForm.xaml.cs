@@ -13,6 +13,7 @@ using Lanlavik.Windows;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Input;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques
 {

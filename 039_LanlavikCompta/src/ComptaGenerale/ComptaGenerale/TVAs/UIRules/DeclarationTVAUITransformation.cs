@@ -536,7 +536,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             // The single signed UI amount goes back entirely to the credit side or entirely to the
             // debit side, depending on the type of the VAT code. The other side's fields are left
             // unset, and the four unpaid amounts below are written on both sides regardless.
-            if (paramTVA.TypeCodeTVA == TypeCodeTVA.Credit)
+            if (paramTVA.TypeCodeTVA == TypeCodeTVA.Ventes)
             {
                 // Each amount is rounded to the file's number of decimals before it is stored.
                 declarationTVASynthese.MontantHTMvtCredit = declarationTVASyntheseUI.MontantHT.ArrondirMontant(nbDecimales);

@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
             if (tvaDefaut != null)
             {
-                if (tvaDefaut.TypeCodeTVA != TypeCodeTVA.TVA724 && CompteUIRules.CompteAppartientIntervalle(this.UpdatingEntity, 3, e.EntityView.Module))
+                if (tvaDefaut.TypeCodeTVA != TypeCodeTVA.Immobilisations && CompteUIRules.CompteAppartientIntervalle(this.UpdatingEntity, 3, e.EntityView.Module))
                 {
                     e.BusinessResult.AddWarning(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCForm.TvaTypeImmobilisation");
                 }

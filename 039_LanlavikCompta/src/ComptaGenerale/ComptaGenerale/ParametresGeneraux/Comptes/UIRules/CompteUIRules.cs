@@ -73,11 +73,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             }
             else if (CompteAppartientIntervalle(compte, 114, provider))
             {
-                role = EnumRoleTiers.OrganismeSocial;
+                role = EnumRoleTiers.Partenaire;
             }
             else if (CompteAppartientIntervalle(compte, 137, provider))
             {
-                role = EnumRoleTiers.Personnel;
+                role = EnumRoleTiers.Salarie;
             }
             // Null means the account is in none of the four ranges, or the account is null, so no
             // third-party role should be set.

@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
                 {
                     // Only a yes/no data item is accepted here; any other type, even when valid,
                     // keeps the dialog open with an error.
-                    if (resExpression.Value.TypeDonnee != EnumTypeDonnee.Booleen)
+                    if (resExpression.Value.TypeDonnee != EnumTypeDonnee.Bool)
                     {
                         DialogBox.Error("ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.SaisieDonneeParametreeForm.DonneeNonBooleenne", CheminDonneeParametree);
                         e.DialogResult = DialogResult.None;

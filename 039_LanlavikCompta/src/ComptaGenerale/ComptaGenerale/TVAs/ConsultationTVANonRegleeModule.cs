@@ -1182,7 +1182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             if (CurrentItem != null)
             {
                 // Utilisation de dispatcher asynchrone pour retarder le focus (plutôt que de repasser par la boucle d'affichage)
-                Action DispatcherMethod = () =>
+                System.Action DispatcherMethod = () =>
                 {
                     bool existeFocus;
                     if (declarationTVATiersMvtDetailUIView == null)

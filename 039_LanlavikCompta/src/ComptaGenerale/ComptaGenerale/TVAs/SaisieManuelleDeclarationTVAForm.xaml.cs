@@ -8,6 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
    using Lanlavik.Data;
    using Lanlavik.ServiceModel;
    using Lanlavik.Windows;
+   using Lanlavik.Windows.Data;
    using Lanlavik.Windows.Lookups;
    using System.Diagnostics.CodeAnalysis;
 

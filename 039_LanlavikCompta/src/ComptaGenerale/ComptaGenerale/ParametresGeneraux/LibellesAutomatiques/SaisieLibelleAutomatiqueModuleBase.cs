@@ -524,7 +524,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                 e.EntityView.ImportDossierSource = guidEntrepriseSource.Value;
 
                 // Charger le dossier source
-                var dossierSource = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(
+                var dossierSource = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance.ChargerDossierParId(
                     guidEntrepriseSource.Value, NiveauContenuDossier.Aucun);
 
                 if (e.EntityView.CheckBusinessResult(dossierSource))

@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 			fbg.SelectedPath = preferenceComptaView.ValeurEsclave.Valeur as string;
 			fbg.ShowNewFolderButton = true;
 
-			if (fbg.ShowDialog() == DialogResult.OK) {
+			if (fbg.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 				// The value written is the one at the editable level, which may differ from the
 				// displayed ValeurEsclave.
 				var valView = this.ObtenirPreferenceComptaValeurViewPourNiveauModifiable(preferenceComptaView);

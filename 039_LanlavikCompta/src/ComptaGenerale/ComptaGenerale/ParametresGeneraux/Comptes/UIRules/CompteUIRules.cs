@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 {
                     // The cooperative test is made on the short label of the legal category, not
                     // on the INSEE code itself.
-                    estCoopCree = CategorieJuridiqueRules.DeterminerCategJuridiqueCorrespondCooperative(businessResultCategorieJuridique.Value.LibelleCourt);
+                    estCoopCree = Lanlavik.CFGIP.General.Rules.Parametres.Tiers.CategorieJuridiqueRules.DeterminerCategJuridiqueCorrespondCooperative(businessResultCategorieJuridique.Value.LibelleCourt);
                 }
             }
             businessResult.Value = estCoopCree;

@@ -79,14 +79,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     // Recipient names are compared exactly against the TypePartenaire names. The
                     // Vneg partner maps to the tax authority. Unknown names are dropped, so the
                     // list can be empty.
-                    if (string.Equals(typeDest, TypePartenaire.Vneg.ToString()))
+                    if (string.Equals(typeDest, TypePartenaire.DGFIP.ToString()))
                     {
                         listeDestinataireInterop.Add(new DestinataireEDIInterop()
                         {
                             TypeDestinataire = TTeleTransDest.Dgfip
                         });
                     }
-                    else if (string.Equals(typeDest, TypePartenaire.Client.ToString()))
+                    else if (string.Equals(typeDest, TypeTiers.Client.ToString()))
                     {
                         listeDestinataireInterop.Add(new DestinataireEDIInterop()
                         {

@@ -257,7 +257,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                 {
                     this._notificationManager = new NotificationManager()
                                                             {
-                                                                TypesMessageAEcouter = TypeMessageNotification.MajDossierCatComptaParEtalon
+                                                                TypesMessageAEcouter = TypeMessageNotification.LibelleRubrique
                                                             };
                 }
 
@@ -519,9 +519,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             if (e.EntityView.Rubrique != null)
             {
                 if (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.Tous
-                    || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.TypeDebit
+                    || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.Sortie
                         && e.EntityView.Rubrique.TypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.TypeRubrique.Debit)
-                    || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.TypeCredit
+                    || (this.FiltreTypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.FiltreTypeRubrique.Entree
                         && e.EntityView.Rubrique.TypeRubrique == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.TypeRubrique.Credit))
                 {
                     return true;
@@ -863,7 +863,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                 // Other screens listening for MajDossierCatComptaParEtalon reload their lists;
                 // this screen listens for the same message type through its own
                 // NotificationManager.
-                this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.MajDossierCatComptaParEtalon);
+                this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.LibelleRubrique);
                 this.NotificationManager.EnvoyerMessages();
 
                 // On applique le tri après le save.

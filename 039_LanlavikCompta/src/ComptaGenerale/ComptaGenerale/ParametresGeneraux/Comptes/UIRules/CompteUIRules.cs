@@ -73,11 +73,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             }
             else if (CompteAppartientIntervalle(compte, 114, provider))
             {
-                role = EnumRoleTiers.OrganismeSocial;
+                role = EnumRoleTiers.Partenaire;
             }
             else if (CompteAppartientIntervalle(compte, 137, provider))
             {
-                role = EnumRoleTiers.Personnel;
+                role = EnumRoleTiers.Salarie;
             }
             // Null means the account is in none of the four ranges, or the account is null, so no
             // third-party role should be set.
@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 {
                     // The cooperative test is made on the short label of the legal category, not
                     // on the INSEE code itself.
-                    estCoopCree = CategorieJuridiqueRules.DeterminerCategJuridiqueCorrespondCooperative(businessResultCategorieJuridique.Value.LibelleCourt);
+                    estCoopCree = Lanlavik.CFGIP.General.Rules.Parametres.Tiers.CategorieJuridiqueRules.DeterminerCategJuridiqueCorrespondCooperative(businessResultCategorieJuridique.Value.LibelleCourt);
                 }
             }
             businessResult.Value = estCoopCree;

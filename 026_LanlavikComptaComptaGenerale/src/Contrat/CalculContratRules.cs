@@ -432,13 +432,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				AssurancesPrestationsAnnexe = true,
 				ComptesFournisseurs = false,
 				TypesDeBienDesContrats = { 
-					EnumTypeBienContrat.Chantier, 
-					EnumTypeBienContrat.Location,
-					EnumTypeBienContrat.Immobilisation,
-					EnumTypeBienContrat.Individualisation,
-					EnumTypeBienContrat.Personne,
+					EnumTypeBienContrat.InstallationsMateriels, 
+					EnumTypeBienContrat.VP,
+					EnumTypeBienContrat.Constructions,
+					EnumTypeBienContrat.Terrains,
+					EnumTypeBienContrat.AutresImmosCorporelles,
 					EnumTypeBienContrat.VU,
-					EnumTypeBienContrat.Station
+					EnumTypeBienContrat.ImmobilisationsIncorporelles
 				}
 			};
 			return filtres;

@@ -27,10 +27,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			return new List<EnumCategorieVehicule>()
 				{
-					EnumCategorieVehicule.M1,
-					EnumCategorieVehicule.M2,
-					EnumCategorieVehicule.N1,
-					EnumCategorieVehicule.N2,
+					EnumCategorieVehicule.VehiculesM1,
+					EnumCategorieVehicule.VehiculesM2,
+					EnumCategorieVehicule.VehiculesN1,
+					EnumCategorieVehicule.VehiculesN2,
 				};
 		}
 		/// <summary>
@@ -41,14 +41,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			return new List<EnumCategorieVehicule>()
 				{
-					EnumCategorieVehicule.A,
-					EnumCategorieVehicule.B,
-					EnumCategorieVehicule.C,
-					EnumCategorieVehicule.D,
-					EnumCategorieVehicule.E,
-					EnumCategorieVehicule.F,
-					EnumCategorieVehicule.G,
-					EnumCategorieVehicule.H,
+					EnumCategorieVehicule.AutresVehicules,
+					EnumCategorieVehicule.Camion,
+					EnumCategorieVehicule.TransportEnCommun,
+					EnumCategorieVehicule.TransportDeMarchandises,
+					EnumCategorieVehicule.TransportDuPublic,
+					EnumCategorieVehicule.VehiculesParticuliers,
+					EnumCategorieVehicule.VehiculesRemorques,
+					EnumCategorieVehicule.VehiculesUtilitaires,
 				};
 		}
 		/// <summary>
@@ -58,18 +58,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			return new List<EnumCategorieVehicule>()
 				{
-					EnumCategorieVehicule.A,
-					EnumCategorieVehicule.B,
-					EnumCategorieVehicule.C,
-					EnumCategorieVehicule.D,
-					EnumCategorieVehicule.E,
-					EnumCategorieVehicule.M1,
-					EnumCategorieVehicule.M2,
-					EnumCategorieVehicule.N1,
-					EnumCategorieVehicule.N2,
-					EnumCategorieVehicule.F,
-					EnumCategorieVehicule.G,
-					EnumCategorieVehicule.H,
+					EnumCategorieVehicule.AutresVehicules,
+					EnumCategorieVehicule.Camion,
+					EnumCategorieVehicule.TransportEnCommun,
+					EnumCategorieVehicule.TransportDeMarchandises,
+					EnumCategorieVehicule.TransportDuPublic,
+					EnumCategorieVehicule.VehiculesM1,
+					EnumCategorieVehicule.VehiculesM2,
+					EnumCategorieVehicule.VehiculesN1,
+					EnumCategorieVehicule.VehiculesN2,
+					EnumCategorieVehicule.VehiculesParticuliers,
+					EnumCategorieVehicule.VehiculesRemorques,
+					EnumCategorieVehicule.VehiculesUtilitaires,
 				};
 		}
 		#endregion

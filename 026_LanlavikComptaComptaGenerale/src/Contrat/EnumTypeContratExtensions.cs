@@ -19,21 +19,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // Returns null for any type without a radical, which callers must handle.
             switch (typeContrat)
             {
-                case EnumTypeContrat.CreditBailMobilierAgricole:
+                case EnumTypeContrat.CreditBailMobilier:
                     return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Contrat.Enumerations.RadicalCreditBailMobilier", culture);
-                case EnumTypeContrat.CreditBailImmobilierAgricole:
+                case EnumTypeContrat.CreditBailImmobilier:
                     return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Contrat.Enumerations.RadicalCreditBailImmobilier", culture);
                 case EnumTypeContrat.LocationMateriel:
                     return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Contrat.Enumerations.RadicalLocationMateriel", culture);
-                case EnumTypeContrat.AutresLocationsAgricole:
+                case EnumTypeContrat.AutresLocations:
                     return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Contrat.Enumerations.RadicalAutresLocations", culture);
-                case EnumTypeContrat.AutreCreditBailImmobilierNonAgricole:
+                case EnumTypeContrat.AutreCreditBailImmobilier:
                     return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Contrat.Enumerations.RadicalAutreCreditBailImmobilier", culture);
-                case EnumTypeContrat.AutreCreditBailMobilierNonAgricole:
+                case EnumTypeContrat.AutreCreditBailMobilier:
                     return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Contrat.Enumerations.RadicalAutreCreditBailMobilier", culture);
-                case EnumTypeContrat.LocationProprieteImmobiliereNonAgricole:
+                case EnumTypeContrat.LocationsImmobilieres:
                     return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Contrat.Enumerations.RadicalLocationsImmobilieres", culture);
-                case EnumTypeContrat.LocationProprieteMobiliereNonAgricole:
+                case EnumTypeContrat.LocationsMobilieres:
                     return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Contrat.Enumerations.RadicalLocationsMobilieres", culture);
                 default:
                     return null;
@@ -64,17 +64,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // non-agricultural types.
             if (string.Equals(typeDossier, Lanlavik.Compta.ComptaGenerale.Common.ParametragesTypes.Agricole))
             {
-                return typeContrat == EnumTypeContrat.CreditBailMobilierAgricole ||
-                       typeContrat == EnumTypeContrat.CreditBailImmobilierAgricole ||
+                return typeContrat == EnumTypeContrat.CreditBailMobilier ||
+                       typeContrat == EnumTypeContrat.CreditBailImmobilier ||
                        typeContrat == EnumTypeContrat.LocationMateriel ||
-                       typeContrat == EnumTypeContrat.AutresLocationsAgricole;
+                       typeContrat == EnumTypeContrat.AutresLocations;
             }
             else
             {
-                return typeContrat == EnumTypeContrat.AutreCreditBailImmobilierNonAgricole ||
-                    typeContrat == EnumTypeContrat.AutreCreditBailMobilierNonAgricole ||
-                    typeContrat == EnumTypeContrat.LocationProprieteImmobiliereNonAgricole ||
-                    typeContrat == EnumTypeContrat.LocationProprieteMobiliereNonAgricole;
+                return typeContrat == EnumTypeContrat.AutreCreditBailImmobilier ||
+                    typeContrat == EnumTypeContrat.AutreCreditBailMobilier ||
+                    typeContrat == EnumTypeContrat.LocationsImmobilieres ||
+                    typeContrat == EnumTypeContrat.LocationsMobilieres;
             }
         }
 

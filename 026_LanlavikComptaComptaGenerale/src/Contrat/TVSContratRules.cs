@@ -206,29 +206,29 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// </summary>
         private static string ObtenirSourceEnergie(EnumSourceEnergieVehicule e) {
             switch (e) {
-                case EnumSourceEnergieVehicule.EssencePlombee:
+                case EnumSourceEnergieVehicule.BicarbucationEssenceGazNaturel:
                     return "EN";
-                case EnumSourceEnergieVehicule.EssenceSansPlomb:
+                case EnumSourceEnergieVehicule.BicarburationEssenceGPL:
                     return "EG";
-                case EnumSourceEnergieVehicule.GazoleGasoil:
+                case EnumSourceEnergieVehicule.Electricite:
                     return "EL";
-                case EnumSourceEnergieVehicule.Ethanol:
+                case EnumSourceEnergieVehicule.Essence:
                     return "ES";
-                case EnumSourceEnergieVehicule.GPL:
+                case EnumSourceEnergieVehicule.ExclusivementGPL:
                     return "GP";
-                case EnumSourceEnergieVehicule.FiouletDomestique:
+                case EnumSourceEnergieVehicule.FlexFuel:
                     return "FE";
-                case EnumSourceEnergieVehicule.GNC:
+                case EnumSourceEnergieVehicule.GazNaturel:
                     return "GN";
-                case EnumSourceEnergieVehicule.GNL:
+                case EnumSourceEnergieVehicule.Gazole:
                     return "GO";
-                case EnumSourceEnergieVehicule.ElectriqueCarburantGazeux:
+                case EnumSourceEnergieVehicule.GazoleElectricite:
                     return "GH";
-                case EnumSourceEnergieVehicule.ElectriqueEssence:
+                case EnumSourceEnergieVehicule.ElectriqueEssenceRech:
                     return "EE";
-                case EnumSourceEnergieVehicule.ElectriqueGazole:
+                case EnumSourceEnergieVehicule.ElectriqueEssenceNonRech:
                     return "EH";
-                case EnumSourceEnergieVehicule.GazLiquide:
+                case EnumSourceEnergieVehicule.ElectriqueDieselRech:
                     return "GL";
                 default:
                     throw new Exceptions.EnumException(e);

@@ -425,7 +425,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         DateFin = dateFin,
                         Simulation = false,
                         ComptesFournisseurs = false,
-                        EtatContrat = EnumEtatContrat.Aucun
+                        EtatContrat = EnumEtatContrat.Tous
                     };
 
                     // Every value of EnumTypeBienContrat is selected by default, so no property
@@ -442,7 +442,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     this.Entity.Filtre.DateDebut = dateDebut;
                     this.Entity.Filtre.DateFin = dateFin;
                     this.Entity.Filtre.Simulation = false;
-                    this.Entity.Filtre.EtatContrat = EnumEtatContrat.Aucun;
+                    this.Entity.Filtre.EtatContrat = EnumEtatContrat.Tous;
                     this.Entity.Filtre.TypesDeBienDesContrats.Clear();
                     this.Entity.Filtre.TypesDeBienDesContrats.AddRange(Enum.GetValues(typeof(EnumTypeBienContrat)).Cast<EnumTypeBienContrat>().Select(e => e));
                     FiltreProperty.RaiseProperty(this);

@@ -357,7 +357,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 						return;
 
 					Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Contrat.ICompteContratService>.Instance.
-						EnregistrerCompteContrat(compteContrat, EnumCriteresEtendueCompteContrat.Agence, out businessResult);
+						EnregistrerCompteContrat(compteContrat, EnumCriteresEtendueCompteContrat.Complete, out businessResult);
 					if (businessResult.HasViolations())
 					{
 						ThrowBusinessResult(businessResult);

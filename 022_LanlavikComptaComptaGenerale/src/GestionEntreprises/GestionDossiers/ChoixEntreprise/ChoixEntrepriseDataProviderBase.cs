@@ -43,11 +43,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
             {
                 if (choixEntrepriseFiltre.AfficherUniquementOriginal)
                 {
-                    listeEntreprises.RemoveWhere(e => e.PartiePrestataire != null && e.PartiePrestataire.EtatDossier != TypeDossierTransfert.Aucun);
+                    listeEntreprises.RemoveWhere(e => e.PartiePrestataire != null && e.PartiePrestataire.EtatDossier != TypeDossierTransfert.Original);
                 }
                 if (choixEntrepriseFiltre.AfficherUniquementCopie)
                 {
-                    listeEntreprises.RemoveWhere(e => e.PartiePrestataire != null && e.PartiePrestataire.EtatDossier != TypeDossierTransfert.Prestataire);
+                    listeEntreprises.RemoveWhere(e => e.PartiePrestataire != null && e.PartiePrestataire.EtatDossier != TypeDossierTransfert.Copie);
                 }
             }
             return listeEntreprises;
@@ -110,8 +110,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
                 // including hidden ones.
                 var filtre = new ChoixEntrepriseFiltre
                 {
-                    TypeDossierACharger = TypeDossierChoixEntreprise.TousLesDossiers,
-                    VisibiliteEntreprises = ChoixEntrepriseVisible.VisibleEtToutesEntreprises,
+                    TypeDossierACharger = TypeDossierChoixEntreprise.Entreprise | TypeDossierChoixEntreprise.Etalon | TypeDossierChoixEntreprise.Standard,
+                    VisibiliteEntreprises = ChoixEntrepriseVisible.TousDossier,
                     VoirEntreprisesMasquees = true
                 };
                 result.Merge(LireListeEntiteChoixEntreprise(filtre, dateEntreeAppli, idCollaborateurEntree));

@@ -48,12 +48,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 			{
 				case ClientEtatDossierV1.Transfere:
 					{
-						entite.PartiePrestataire.EtatDossier = Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Transfere;
+						entite.PartiePrestataire.EtatDossier = Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Copie;
 						break;
 					}
 				default:
 					{
-						entite.PartiePrestataire.EtatDossier = Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.EnCours;
+						entite.PartiePrestataire.EtatDossier = Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Original;
 						break;
 					}
 			}
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 				// so a round trip keeps only the transferred/in-progress distinction.
 				switch (entiteSource.PartiePrestataire.EtatDossier)
 				{
-					case Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Transfere:
+					case Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Copie:
 						{
 							client.EtatDossier = ClientEtatDossierV1.Transfere;
 							break;

@@ -15,6 +15,7 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;
 using Lanlavik.Security;
 using StringHelper = Lanlavik.StringHelper;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers
 {
@@ -614,7 +615,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             return new ParametreInitialisationDossierSauvegardePfI
             {
                 DossierId = dossierId,
-                TypeInitialisationDossier = TypeInitialisationDossier.Vierge,
+                TypeInitialisationDossier = TypeInitialisationDossier.InitialisationAMinima,
                 EstEntrepriseFacturante = true
             };
         }

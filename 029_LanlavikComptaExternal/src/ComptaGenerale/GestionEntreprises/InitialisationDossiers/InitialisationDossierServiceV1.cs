@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.GestionEntreprises.Initialisat
                 },
                 DtDebutExo = initParametre.DateDebutExo1.Value,
                 DtFinExo = initParametre.DateFinExo1.Value,
-                TypeInitialisationDossier = TypeInitialisationDossier.AMinima,
+                TypeInitialisationDossier = TypeInitialisationDossier.InitialisationAMinima,
                 Pays = initParametre.Pays,
                 Application = initParametre.Application,
                 TypeDossier = ConvertirTypeDossierV1EnTypeDossier(initParametre.TypeDossierId)

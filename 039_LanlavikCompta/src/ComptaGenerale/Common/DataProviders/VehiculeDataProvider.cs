@@ -52,9 +52,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.DataProviders
 			List<Contrat.Contrat> contrats = Lanlavik.ServiceModel.ServiceProviderHelper<IContratService>.Instance.ChargerListeVehicule(
 				Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
 				EnumCriteresEtendueContrat.Echeancier
-					| EnumCriteresEtendueContrat.AvecVehiculeParticulier
-					| EnumCriteresEtendueContrat.AvecVentilationAnalytique
-					| EnumCriteresEtendueContrat.AvecCompteBancaire, out br);
+					| EnumCriteresEtendueContrat.VehiculeParticulier
+					| EnumCriteresEtendueContrat.EntiteAnalytiqueContrat
+					| EnumCriteresEtendueContrat.ModalitePaiement, out br);
 			// A null list from the service is treated as a failure rather than as an empty vehicle
 			// list.
 			if(contrats == null)

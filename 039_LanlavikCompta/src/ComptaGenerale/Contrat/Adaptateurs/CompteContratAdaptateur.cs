@@ -582,7 +582,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 		{
 			bool retoucheEffectuee;
 			List<CompteContrat> compteContratList = ServiceProviderHelper<ICompteContratService>.Instance.ChargerListeCompteContratEtSupprimerComptesMauvaisTypeDossier(
-				EnumCriteresEtendueCompteContrat.Dossier,
+				EnumCriteresEtendueCompteContrat.Base,
 				UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
 				contexte.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier,
 				out retoucheEffectuee,
@@ -617,7 +617,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			if (businessResult.IsSuccess && businessResult.Value != null)
 			{
 				BusinessResult brEnregistrement;
-				ServiceProviderHelper<ICompteContratService>.Instance.EnregistrerCompteContrat(businessResult.Value, EnumCriteresEtendueCompteContrat.Dossier, out brEnregistrement);
+				ServiceProviderHelper<ICompteContratService>.Instance.EnregistrerCompteContrat(businessResult.Value, EnumCriteresEtendueCompteContrat.Complete, out brEnregistrement);
 				// Merging keeps the build result and the service result in one object handed back
 				// through br.
 				businessResult.Merge(brEnregistrement);
@@ -651,7 +651,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 		{
 			bool retoucheEffectuee;
 			List<RadicalContrat> radicalContratList = ServiceProviderHelper<IRadicalContratService>.Instance.ChargerListeRadicalContratAvecSuppressionRadicauxMauvaisTypeDossier(
-				EnumCriteresEtendueRadicalContrat.Dossier,
+				EnumCriteresEtendueRadicalContrat.Base,
 				UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
 				contexte.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier,
 				out retoucheEffectuee,
@@ -679,7 +679,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			if (businessResult.IsSuccess && businessResult.Value != null)
 			{
 				BusinessResult brEnregistrementRadicalContrat;
-				ServiceProviderHelper<IRadicalContratService>.Instance.EnregistrerRadicalContrat(businessResult.Value, EnumCriteresEtendueRadicalContrat.Dossier, out brEnregistrementRadicalContrat);
+				ServiceProviderHelper<IRadicalContratService>.Instance.EnregistrerRadicalContrat(businessResult.Value, EnumCriteresEtendueRadicalContrat.Complete, out brEnregistrementRadicalContrat);
 				businessResult.Merge(brEnregistrementRadicalContrat);
 				// The cache is cleared even when the save failed, so the next read always goes
 				// back to the service.
@@ -718,7 +718,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			bool retoucheEffectuee;
 			BusinessResult brChargementRadicalContratEtalon;
             List<RadicalContratEtalon> radicalContratEtalonList = ServiceProviderHelper<IRadicalContratEtalonService>.Instance.ChargerListeRadicalContratEtalonAvecSuppressionRadicauxMauvaisTypeDossier(
-				EnumCriteresEtendueRadicalContratEtalon.Dossier,
+				EnumCriteresEtendueRadicalContratEtalon.Base,
 				dossierDomaineId,
 				dossierId,
 				out retoucheEffectuee,
@@ -757,7 +757,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 		{
 			// The template radical is built with the current file and domain from context.
 			RadicalContratEtalon radicalContratEtalon = ValoriserRadicalContratEtalonMetierAPartirCompteContratVisuel(compteContrat);
-			ServiceProviderHelper<IRadicalContratEtalonService>.Instance.EnregistrerRadicalContratEtalon(radicalContratEtalon, EnumCriteresEtendueRadicalContratEtalon.Dossier, out br);
+			ServiceProviderHelper<IRadicalContratEtalonService>.Instance.EnregistrerRadicalContratEtalon(radicalContratEtalon, EnumCriteresEtendueRadicalContratEtalon.Complete, out br);
 			// Saving or deleting a template radical clears the template cache, while loading it
 			// clears the file-level one.
 			CacheHelper.ClearAllCache(RadicalContratEtalonDataProvider.RadicalContratEtalonCacheDescription);

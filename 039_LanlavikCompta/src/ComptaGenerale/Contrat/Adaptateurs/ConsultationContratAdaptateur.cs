@@ -482,7 +482,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 
             List<CompteContrat> listeCompte = Lanlavik.ServiceModel.ServiceProviderHelper<ICompteContratService>.Instance
                 .ChargerListeCompteContrat(
-                EnumCriteresEtendueCompteContrat.DescriptionContrat,
+                EnumCriteresEtendueCompteContrat.Base,
                 UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId,
                 out reportBr);
             br.Merge(reportBr);
@@ -1738,7 +1738,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             Contrat contrat = ServiceProviderHelper<IContratService>.Instance
                     .ChargerContrat(
                     contratId,
-                    EnumCriteresEtendueContrat.AucunContratEnsemble,
+                    EnumCriteresEtendueContrat.EntiteContrat,
                     UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId,
                     exercice.Id,
                     out reportBr);
@@ -2117,7 +2117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             Contrat contrat = ServiceProviderHelper<IContratService>.Instance
                 .ChargerContrat(
                 contratVisuel.ContratId,
-                EnumCriteresEtendueContrat.CriteresCalculDescription,
+                EnumCriteresEtendueContrat.DescriptionContrat | EnumCriteresEtendueContrat.CriteresCompletCalculEcheancier,
                 UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId,
                 null,
                 out reportBr);
@@ -2135,7 +2135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             ServiceProviderHelper<IContratService>.Instance.EnregistrerContrat(
                 contrat,
                 null, // Pas besoin de l'exercice ici car on modifie juste le commentaire
-                EnumCriteresEtendueContrat.CriteresCalculDescription,
+                EnumCriteresEtendueContrat.DescriptionContrat | EnumCriteresEtendueContrat.CriteresCompletCalculEcheancier,
                 out reportBr);
             br.Merge(reportBr);
         }
@@ -2164,7 +2164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             Contrat contrat = ServiceProviderHelper<IContratService>.Instance
                 .ChargerContrat(
                 contratVisuel.ContratId,
-                EnumCriteresEtendueContrat.CriteresCalculDescription,
+                EnumCriteresEtendueContrat.DescriptionContrat | EnumCriteresEtendueContrat.CriteresCompletCalculEcheancier,
                 UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId,
                 exercice.Id,
                 out reportBr);
@@ -2202,7 +2202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             ServiceProviderHelper<IContratService>.Instance.EnregistrerContrat(
                 contrat,
                 exercice.Id,
-                EnumCriteresEtendueContrat.CriteresCalculDescriptionEtAnalytique,
+                EnumCriteresEtendueContrat.DescriptionContrat | EnumCriteresEtendueContrat.CriteresCompletCalculEcheancier | EnumCriteresEtendueContrat.EntiteAnalytiqueContrat,
                 out contrat,
                 out br); // Update se fait toujours depuis le contrat ensemble.
 
@@ -2497,7 +2497,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
                 }
 
                 // On controle que les critères ne sont pas filtrés
-                if (!DateHelper.IsEqualTo(filtre.DateDebut, exerciceTraite.DtDeb) || !DateHelper.IsEqualTo(filtre.DateFin, exerciceTraite.DtFin) || filtre.EtatContrat != EnumEtatContrat.AuCsq)
+                if (!DateHelper.IsEqualTo(filtre.DateDebut, exerciceTraite.DtDeb) || !DateHelper.IsEqualTo(filtre.DateFin, exerciceTraite.DtFin) || filtre.EtatContrat != EnumEtatContrat.Tous)
                 {
                     businessResult.Violations.Add(
                         BusinessErrorKindsCompta.Contrats.ContratVisaModuleDonneesFiltrees,

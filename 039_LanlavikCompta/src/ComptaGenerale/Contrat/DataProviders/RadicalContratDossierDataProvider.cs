@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders
         protected override IEnumerable<RadicalContrat> LoadEntities(out BusinessResult br)
         {
             // Loads only the prefixes of the file currently open in the UI context.
-            var result = ServiceProviderHelper<IRadicalContratService>.Instance.ChargerListeRadicalContrat(EnumCriteresEtendueRadicalContrat.DossierCourant, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, out br);
+            var result = ServiceProviderHelper<IRadicalContratService>.Instance.ChargerListeRadicalContrat(EnumCriteresEtendueRadicalContrat.Base, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, out br);
 
             if (BusinessResultHelperCompta.HasViolations(br))
                 return null;

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders
             // Uses the reference-file domain and id from the current file; a missing id is sent as
             // Guid.Empty.
             var result = ServiceProviderHelper<IRadicalContratEtalonService>.Instance.ChargerListeRadicalContratEtalon(
-                EnumCriteresEtendueRadicalContratEtalon.DossierCourant, 
+                EnumCriteresEtendueRadicalContratEtalon.Base, 
                 InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DomaineEtalonEmpruntContrat,
                 InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdEtalonEmpruntContrat.GetValueOrDefault(),
                 out br);

@@ -271,15 +271,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports
             // Child types name their parent in CleParent: amortization lines hang under
             // Immobilisation, all others under Contrat.
             this.TypeLignes.Add(new ImportTypeLigne<ContratImport>(this.StockerContrat) { Cle = EnumTypeContratImport.Contrat.ToString(), CleParent = null, IsRepetable = true, Obligatoire = true, NombreEntiteParLot = 100 });
-            this.TypeLignes.Add(new ImportTypeLigne<ModalitePaiementContratImport>(this.StockerModalitePaiement) { Cle = EnumTypeContratImport.Modalite.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = true, Obligatoire = false });
-            this.TypeLignes.Add(new ImportTypeLigne<EcheanceContratImport>(this.StockerEcheance) { Cle = EnumTypeContratImport.Echeance.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = true, Obligatoire = false });
-            this.TypeLignes.Add(new ImportTypeLigne<ImmoContratImport>(this.StockerImmobilisation) { Cle = EnumTypeContratImport.Immobilisation.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = false, Obligatoire = false });
+            this.TypeLignes.Add(new ImportTypeLigne<ModalitePaiementContratImport>(this.StockerModalitePaiement) { Cle = EnumTypeContratImport.ModalitePaiementContrat.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = true, Obligatoire = false });
+            this.TypeLignes.Add(new ImportTypeLigne<EcheanceContratImport>(this.StockerEcheance) { Cle = EnumTypeContratImport.EcheanceContrat.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = true, Obligatoire = false });
+            this.TypeLignes.Add(new ImportTypeLigne<ImmoContratImport>(this.StockerImmobilisation) { Cle = EnumTypeContratImport.ImmoContrat.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = false, Obligatoire = false });
             // An amortization line's parent is the asset line, not the contract.
             // StockerAmortissement keeps it only when an asset line was stored before it in the
             // same group.
-            this.TypeLignes.Add(new ImportTypeLigne<AmortImmoContratImport>(this.StockerAmortissement) { Cle = EnumTypeContratImport.LigneAmort.ToString(), CleParent = EnumTypeContratImport.Immobilisation.ToString(), IsRepetable = true, Obligatoire = false });
-            this.TypeLignes.Add(new ImportTypeLigne<AnalytiqueImport>(this.StockerAnalytique) { Cle = EnumTypeContratImport.Analytique.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = true, Obligatoire = false });
-            this.TypeLignes.Add(new ImportTypeLigne<VehiculeParticulierContratImport>(this.StockerVehicule) { Cle = EnumTypeContratImport.Vehicule.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = false, Obligatoire = false });
+            this.TypeLignes.Add(new ImportTypeLigne<AmortImmoContratImport>(this.StockerAmortissement) { Cle = EnumTypeContratImport.AmortImmoContrat.ToString(), CleParent = EnumTypeContratImport.ImmoContrat.ToString(), IsRepetable = true, Obligatoire = false });
+            this.TypeLignes.Add(new ImportTypeLigne<AnalytiqueImport>(this.StockerAnalytique) { Cle = EnumTypeContratImport.AnaContrat.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = true, Obligatoire = false });
+            this.TypeLignes.Add(new ImportTypeLigne<VehiculeParticulierContratImport>(this.StockerVehicule) { Cle = EnumTypeContratImport.VehiculeParticulierContrat.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = false, Obligatoire = false });
             this.TypeLignes.Add(new ImportTypeLigne<ChargesDebutContratImport>(this.StockerChargesDebut) { Cle = EnumTypeContratImport.ChargesDebut.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = false, Obligatoire = false });
             this.TypeLignes.Add(new ImportTypeLigne<PieceJointeImport>(this.StockerPieceJointe) { Cle = EnumTypeContratImport.PieceJointe.ToString(), CleParent = EnumTypeContratImport.Contrat.ToString(), IsRepetable = true, Obligatoire = false });
         }
@@ -1050,11 +1050,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports
             {
                 if (string.Equals(Context.InstanceFor<Lanlavik.Compta.ComptaGenerale.ContextDossierCourant>(Lanlavik.Compta.ComptaGenerale.ContextDossierCourant.Description).TypeDossier, Lanlavik.Compta.ComptaGenerale.Common.ParametragesTypes.Agricole))
                 {
-                    descriptionContrat.TypeContrat = EnumTypeContrat.Bail;
+                    descriptionContrat.TypeContrat = EnumTypeContrat.CreditBailMobilier;
                 }
                 else
                 {
-                    descriptionContrat.TypeContrat = EnumTypeContrat.Standard;
+                    descriptionContrat.TypeContrat = EnumTypeContrat.AutreCreditBailMobilier;
                 }
             }
             else
@@ -1263,7 +1263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports
                     // The new account is saved right away through its own service call. It is not
                     // part of the batch persisted later by Persister, so it stays even if the
                     // contract itself is later rejected.
-                    ServiceProviderHelper<ICompteContratService>.Instance.EnregistrerCompteContrat(compteContrat, EnumCriteresEtendueCompteContrat.AvecCompteAuxilliaire, out br2);
+                    ServiceProviderHelper<ICompteContratService>.Instance.EnregistrerCompteContrat(compteContrat, EnumCriteresEtendueCompteContrat.Complete, out br2);
 
                     br.Merge(br2);
 

@@ -113,29 +113,29 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             switch (categorieVehicule)
             {
                 case "av":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.AV;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.AutresVehicules;
                 case "cm":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.CM;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.Camion;
                 case "tc":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.TC;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.TransportEnCommun;
                 case "tm":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.TM;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.TransportDeMarchandises;
                 case "tp":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.TP;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.TransportDuPublic;
                 case "vp":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VP;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VehiculesParticuliers;
                 case "vr":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VR;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VehiculesRemorques;
                 case "vu":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VU;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VehiculesUtilitaires;
                 case "m1":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.M1;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VehiculesM1;
                 case "m2":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.M2;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VehiculesM2;
                 case "n1":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.N1;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VehiculesN1;
                 case "n2":
-                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.N2;
+                    return Lanlavik.Compta.ComptaGenerale.Contrat.EnumCategorieVehicule.VehiculesN2;
             }
 
             throw new InvalidOperationException("codeCategorieVersEnum : code categorie vehicule");
@@ -227,31 +227,31 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             // empty, and the service decides what an empty type filter means.
             if (criteres.TypAutrImCorp)
             {
-                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.AUTREIMMCORPO);
+                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.AutresImmosCorporelles);
             }
             if (criteres.TypConstr)
             {
-                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.CONSTR);
+                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.Constructions);
             }
             if (criteres.TypImInCorp)
             {
-                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.IMMINCORPO);
+                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.ImmobilisationsIncorporelles);
             }
             if (criteres.TypInstMat)
             {
-                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.INSTMAT);
+                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.InstallationsMateriels);
             }
             if (criteres.TypTerrain)
             {
-                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.TERRAIN);
+                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.Terrains);
             }
             if (criteres.TypVeh)
             {
-                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.VEH);
+                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.VU);
             }
             if (criteres.TypVehPart)
             {
-                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.VEHPART);
+                filtreConsultationContratN.TypesDeBienDesContrats.Add(EnumTypeBienContrat.VP);
             }
 
             filtreConsultationContratN.CompteDebut = criteres.CompteDebut;
@@ -491,7 +491,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 // The incoming selection is replaced outright by the accounts reloaded from the
                 // service, so stale entries never survive.
                 comptes.Comptes.Clear();
-                var tempListeCompteContrat = Lanlavik.ServiceModel.ServiceProviderHelper<ICompteContratService>.Instance.ChargerListeComptesContrats(EnumCriteresEtendueCompteContrat.COMPTECONTRAT, result.ToList(), UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, out br);
+                var tempListeCompteContrat = Lanlavik.ServiceModel.ServiceProviderHelper<ICompteContratService>.Instance.ChargerListeComptesContrats(EnumCriteresEtendueCompteContrat.Base, result.ToList(), UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, out br);
 
                 if (BusinessResultHelperCompta.HasViolations(br))
                     return string.Empty;
@@ -537,7 +537,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             // empty string, which the caller reads as no change.
             if (result.Count > 0 && !result[0].Equals(comptes.Id))
             {
-                CompteContrat compteContrat = Lanlavik.ServiceModel.ServiceProviderHelper<ICompteContratService>.Instance.ChargerCompteContrat(EnumCriteresEtendueCompteContrat.COMPTECONTRAT, result[0], UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, out br);
+                CompteContrat compteContrat = Lanlavik.ServiceModel.ServiceProviderHelper<ICompteContratService>.Instance.ChargerCompteContrat(EnumCriteresEtendueCompteContrat.Base, result[0], UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, out br);
 
                 if (compteContrat != null)
                 {
@@ -596,7 +596,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             // Edition figures are always computed in simulation mode over non-closed contracts,
             // whatever the request's own Simulation flag.
             filtreConsultationContratN.Simulation = true;
-            filtreConsultationContratN.EtatContrat = EnumEtatContrat.NonClos;
+            filtreConsultationContratN.EtatContrat = EnumEtatContrat.EnCours;
             List<CalculContrat> listeCalculContrat;
             List<InfoClotureContrat> listeInfoClotureContrat;
             List<Contrat> listeContrats;
@@ -1021,7 +1021,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             List<RadicalContratStandard> listeRadicalStandard;
 
             ContextDossierCourant contextDossierCourant = Context.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description);
-            List<CompteContrat> listeCompteContrat = Lanlavik.ServiceModel.ServiceProviderHelper<ICompteContratService>.Instance.ChargerListeCompteContratCompletAvecRetourRadicaux(EnumCriteresEtendueCompteContrat.COMPTERADICAL,
+            List<CompteContrat> listeCompteContrat = Lanlavik.ServiceModel.ServiceProviderHelper<ICompteContratService>.Instance.ChargerListeCompteContratCompletAvecRetourRadicaux(EnumCriteresEtendueCompteContrat.Complete,
                                                                                                                                                                         contextDossierCourant.DossierCourant.Id,
                                                                                                                                                                         ContratRules.ObtenirDomaineEtalonEmpruntContratId(contextDossierCourant.DossierCourant.ListeLienDossierEtalon),
                                                                                                                                                                         ContratRules.ObtenirEtalonEmpruntContratId(contextDossierCourant.DossierCourant.ListeLienDossierEtalon),

@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             }
 
             List<CompteContrat> listeComptesContrat = ServiceProviderHelper<ICompteContratService>.Instance.ChargerListeCompteContratComplet(
-                EnumCriteresEtendueCompteContrat.Description,
+                EnumCriteresEtendueCompteContrat.Complete,
                 ctx.DossierCourant.Id,
                 ContratRules.ObtenirDomaineEtalonEmpruntContratId(ctx.DossierCourant.ListeLienDossierEtalon),
                 ContratRules.ObtenirEtalonEmpruntContratId(ctx.DossierCourant.ListeLienDossierEtalon),
@@ -301,8 +301,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                     // Reloads the contract with the vehicle tax data and the technical data. brVP
                     // is not merged into br, so failures here do not show in the result.
                     Contrat contratVP = ServiceProviderHelper<IContratService>.Instance.ChargerContrat(contrat.Id,
-                        EnumCriteresEtendueContrat.VpInfosTVTS |
-                        EnumCriteresEtendueContrat.VpInfoTechnique,
+                        EnumCriteresEtendueContrat.EntiteInfoTVTS |
+                        EnumCriteresEtendueContrat.EntiteVehiculeParticulierContrat,
                         UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, exercice.Id, out brVP);
 
                     // A missing depreciation ceiling counts as 0.
@@ -383,7 +383,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             BusinessResult brExterne = new BusinessResult();
             // brExterne is not merged. If the load fails, the depreciation columns receive
             // whatever the reloaded contract holds.
-            Contrat contratExterne = ServiceProviderHelper<IContratService>.Instance.ChargerContrat(contrat.Id, EnumCriteresEtendueContrat.ImmoAmortissementExercice, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, exercice.Id, out brExterne);
+            Contrat contratExterne = ServiceProviderHelper<IContratService>.Instance.ChargerContrat(contrat.Id, EnumCriteresEtendueContrat.ImmoComplet, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, exercice.Id, out brExterne);
 
             AmortissementImmoContrat amort = ObtenirAmortissementImmoPourExercice(exercice, contratExterne);
             // Without a depreciation line for this exercise, 0 is added, so the row keeps only the
@@ -465,7 +465,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 if (br.IsSuccess)
                 {
                     List<CompteContrat> listeComptesContrat = ServiceProviderHelper<ICompteContratService>.Instance.ChargerListeCompteContratComplet(
-                        EnumCriteresEtendueCompteContrat.Description,
+                        EnumCriteresEtendueCompteContrat.Complete,
                         ctx.DossierCourant.Id,
                         ContratRules.ObtenirDomaineEtalonEmpruntContratId(ctx.DossierCourant.ListeLienDossierEtalon),
                         ContratRules.ObtenirEtalonEmpruntContratId(ctx.DossierCourant.ListeLienDossierEtalon),
@@ -534,7 +534,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                     // Reloads the contract with the DEI extent, using the company id rather than
                     // the dossier id used in the other loads. Only the reloaded copy feeds the
                     // container.
-                    Contrat contratExterne = ServiceProviderHelper<IContratService>.Instance.ChargerContrat(contrat.Id, EnumCriteresEtendueContrat.DEI, UIContextBase<EntreeComptaUIContext>.DefaultContext.IdEntreprise, idExercice, out brExterne);
+                    Contrat contratExterne = ServiceProviderHelper<IContratService>.Instance.ChargerContrat(contrat.Id, EnumCriteresEtendueContrat.ContratComplet, UIContextBase<EntreeComptaUIContext>.DefaultContext.IdEntreprise, idExercice, out brExterne);
                     br.Merge(brExterne);
 
                     // br builds up across the whole loop, so after the first failed load every

@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SuppressionContrat
         private void InitialiserContrat(Guid idContrat, Guid idExercice, Lanlavik.Data.BusinessResult businessResult)
         {
             Lanlavik.Data.BusinessResult resultGetContrat;
-            Lanlavik.Compta.ComptaGenerale.Contrat.Contrat contrat = Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Contrat.IContratService>.Instance.ChargerContrat(idContrat, Lanlavik.Compta.ComptaGenerale.Contrat.EnumCriteresEtendueContrat.TotalCeduCompte, Lanlavik.Windows.UIContextBase<C.EntreeComptaUIContext>.DefaultContext.DossierId, idExercice, out resultGetContrat);
+            Lanlavik.Compta.ComptaGenerale.Contrat.Contrat contrat = Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Contrat.IContratService>.Instance.ChargerContrat(idContrat, Lanlavik.Compta.ComptaGenerale.Contrat.EnumCriteresEtendueContrat.ContratComplet, Lanlavik.Windows.UIContextBase<C.EntreeComptaUIContext>.DefaultContext.DossierId, idExercice, out resultGetContrat);
 
             businessResult.Merge(resultGetContrat);
             if (businessResult.IsSuccess)

@@ -339,7 +339,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
             // The list is always rebuilt with fixed criteria: visible companies kept on the
             // accounting side, including files not present locally, for the current date and
             // collaborator.
-            ChoixEntrepriseFiltre filtre = new ChoixEntrepriseFiltre { TypeDossierACharger = TypeDossierChoixEntreprise.Isavision, VisibiliteEntreprises = ChoixEntrepriseVisible.EntrepriseVisible, UniquementDossiersPresents = false, UniquementEntreprisesTenuesSurTortalia = true };
+            ChoixEntrepriseFiltre filtre = new ChoixEntrepriseFiltre { TypeDossierACharger = TypeDossierChoixEntreprise.Entreprise, VisibiliteEntreprises = ChoixEntrepriseVisible.MesDossiers, UniquementDossiersPresents = false, UniquementEntreprisesTenuesSurTortalia = true };
             return new ObjectContext().InstanceFor<IChoixEntrepriseDataProvider>(ChoixEntrepriseDataProviderHelper.ChoixEntrepriseDataProviderDescription).LireListeEntiteChoixEntreprise(filtre, UIContextBase<EntreeComptaUIContext>.DefaultContext.DateJour, UIContextBase<EntreeComptaUIContext>.DefaultContext.IdCollaborateur);
         }
 

@@ -37,5 +37,35 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// </summary>
         [EnumValueDescription("TousDossiers")]
         TousDossier,
+
+        /// <summary>
+        /// Aucune visibilité choisie.
+        /// </summary>
+        [EnumValueDescription("Aucune")]
+        Aucune,
+
+        /// <summary>
+        /// Entreprises en création.
+        /// </summary>
+        [EnumValueDescription("VoirEntrepriseEnCreation")]
+        VoirEntrepriseEnCreation,
+
+        /// <summary>
+        /// Entreprises créées.
+        /// </summary>
+        [EnumValueDescription("VoirEntreprisesCreees")]
+        VoirEntreprisesCreees,
+
+        /// <summary>
+        /// Entreprises en création et créées.
+        /// </summary>
+        [EnumValueDescription("VoirEntreprisesEnCreationEtCreees")]
+        VoirEntreprisesEnCreationEtCreees,
+
+        /// <summary>
+        /// Uniquement les entreprises en création.
+        /// </summary>
+        [EnumValueDescription("VoirUniquementEntreprisesEnCreation")]
+        VoirUniquementEntreprisesEnCreation,
     }
 }

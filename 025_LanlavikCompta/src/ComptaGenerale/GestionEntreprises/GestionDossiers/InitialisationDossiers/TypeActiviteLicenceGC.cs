@@ -24,5 +24,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// Isaétablissement pour le mode Test.
         /// </summary>
         BellatroETA = 3,
+
+        /// <summary>
+        /// Activité BACO (code de licence par défaut).
+        /// </summary>
+        BACO = 4,
     }
 }

@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             paramMinima.CodeEntreprise = param.NomEntrepriseInfo?.CodeDossier;
             paramMinima.DtDebutExo = param.ExerciceInfo.DateDebutExercice.Value;
             paramMinima.DtFinExo = param.ExerciceInfo.DateFinExercice.Value;
-            paramMinima.TypeInitialisationDossier = TypeInitialisationDossier.FonctionnaliteGcAvecNumeroSiren;
+            paramMinima.TypeInitialisationDossier = TypeInitialisationDossier.InitialisationAMinima;
             paramMinima.EntrepriseSiren = param.EntrepriseSirenInfo.EntrepriseSiren;
             // The label is written onto the same EntrepriseSiren instance held by the context, so
             // the context sees the new label too.
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
              * Fait A
              * ET donc si on a le flag Gc la on ajoute l'application visa viti dans tous les cas */
 
-            if (contexte.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise.HasFlag(TypeFonctionnaliteEntreprise.Gestion))
+            if (contexte.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise.HasFlag(TypeFonctionnaliteEntreprise.Facturation))
             {
                 // A bitwise or, so the result stays a combined value and callers must test it with
                 // HasFlag rather than equality.
@@ -133,13 +133,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             switch (typeActivite)
             {
                 case "ETA":
-                    result = TypeActiviteLicenceGC.ETA;
+                    result = TypeActiviteLicenceGC.BellatroETA;
                     break;
                 case "VITI":
-                    result = TypeActiviteLicenceGC.VITI;
+                    result = TypeActiviteLicenceGC.BellatroVigne;
                     break;
                 case "GENE":
-                    result = TypeActiviteLicenceGC.GENE;
+                    result = TypeActiviteLicenceGC.BellatroFact;
                     break;
                 default:
                     result = TypeActiviteLicenceGC.BACO;
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             // before Gestion is added.
             if (estFacturationCO && estFacturationGC)
             {
-                return TypeFonctionnaliteEntreprise.Comptabilite | TypeFonctionnaliteEntreprise.Gestion;
+                return TypeFonctionnaliteEntreprise.Comptabilite | TypeFonctionnaliteEntreprise.Facturation;
             }
 
             if (estFacturationCO)
@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
             if (estFacturationGC)
             {
-                return TypeFonctionnaliteEntreprise.Gestion;
+                return TypeFonctionnaliteEntreprise.Facturation;
             }
 
             // Both flags false returns default, with no functionality flag set.

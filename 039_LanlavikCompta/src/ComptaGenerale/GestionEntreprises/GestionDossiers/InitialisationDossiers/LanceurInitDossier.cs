@@ -12,6 +12,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
     using Lanlavik.Windows.Input;
     using Lanlavik.CFGIP.Common;
     using Lanlavik.ServiceModel;
+    using Lanlavik.Windows.Data;
+    using Application = Lanlavik.Progiciel.Windows.Application;
 
     /// <summary>
     /// Lanceur de l'initialisation des dossiers.

@@ -347,13 +347,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 			// The first three DVISA variables are stored only for the dossier's default entry year
 			// (ExoDefaultSaisieId). ActivationIntegrationFiscale below is written for every open
 			// year instead.
-			AjouterVariableEtValeurDansDictionnaire(dictionnaire, EnumVariableDicoDvisa.EstStockCalculeSurMarge.GetDataValue(),
+			AjouterVariableEtValeurDansDictionnaire(dictionnaire, EnumVariableDicoDvisa.DecoteRN.GetDataValue(),
 				fiscaliteEntrepriseUi.EstStockCalculeSurMarge, dossierBr.Value.ExoDefaultSaisieId);
-			AjouterVariableEtValeurDansDictionnaire(dictionnaire, EnumVariableDicoDvisa.EstStockCdj.GetDataValue(),
+			AjouterVariableEtValeurDansDictionnaire(dictionnaire, EnumVariableDicoDvisa.DecoteRS.GetDataValue(),
 				fiscaliteEntrepriseUi.EstStockCdj, dossierBr.Value.ExoDefaultSaisieId);
 			AjouterVariableEtValeurDansDictionnaire(dictionnaire, EnumVariableDicoDvisa.TauxDecote.GetDataValue(),
 				fiscaliteEntrepriseUi.TauxDecote, dossierBr.Value.ExoDefaultSaisieId);
-			AjouterVariableEtValeurDansDictionnaire(dictionnaire, EnumVariableDicoDvisa.ActivationIntegrationFiscale.GetDataValue(),
+			AjouterVariableEtValeurDansDictionnaire(dictionnaire, EnumVariableDicoDvisa.EstIntegrationFiscale.GetDataValue(),
 				fiscaliteEntrepriseUi.EstIntegrationFiscaleActive, exercicesActifsId);
 
 			return dictionnaire;
@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 				ListeVariables = new List<Variable>()
 			};
 
-			AjouterVariableEtValeurDansDictionnaire(dictionnaire, EnumVariableDicoDdisa.EstEcretementVariationPrix.GetDataValue(), fiscaliteEntrepriseUi.EstEcretementVariationPrix);
+			AjouterVariableEtValeurDansDictionnaire(dictionnaire, EnumVariableDicoDdisa.EcretementStock.GetDataValue(), fiscaliteEntrepriseUi.EstEcretementVariationPrix);
 
 			return dictionnaire;
 		}
@@ -997,21 +997,21 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 				// never loaded here; the consolidation state comes from InformationsFiscales
 				// instead.
 				object valeur = ExtraireValeurDepuisListeDictionnaire(listeDictionnaire, _codeDictionnairePermanent,
-						EnumVariableDicoDdisa.EstEcretementVariationPrix.GetDataValue());
+						EnumVariableDicoDdisa.EcretementStock.GetDataValue());
 				if (valeur != null)
 				{
 					fiscalite.EstEcretementVariationPrix = Convert.ToBoolean(valeur, CultureInfo.CurrentCulture);
 				}
 
 				valeur = ExtraireValeurDepuisListeDictionnaire(listeDictionnaire, _codeDictionnaireVariable,
-						EnumVariableDicoDvisa.EstStockCalculeSurMarge.GetDataValue());
+						EnumVariableDicoDvisa.DecoteRN.GetDataValue());
 				if (valeur != null)
 				{
 					fiscalite.EstStockCalculeSurMarge = Convert.ToBoolean(valeur, CultureInfo.CurrentCulture);
 				}
 
 				valeur = ExtraireValeurDepuisListeDictionnaire(listeDictionnaire, _codeDictionnaireVariable,
-						EnumVariableDicoDvisa.EstStockCdj.GetDataValue());
+						EnumVariableDicoDvisa.DecoteRS.GetDataValue());
 				if (valeur != null)
 				{
 					fiscalite.EstStockCdj = Convert.ToBoolean(valeur, CultureInfo.CurrentCulture);

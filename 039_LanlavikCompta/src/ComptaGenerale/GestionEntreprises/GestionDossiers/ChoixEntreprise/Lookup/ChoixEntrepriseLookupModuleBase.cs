@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 
             if (queryParams != null)
             {
-                queryParams.TypeDossierACharger = TypeDossierChoixEntreprise.ACavec;
+                queryParams.TypeDossierACharger = TypeDossierChoixEntreprise.Entreprise;
                 queryParams.VisibiliteEntreprises = ChoixEntrepriseVisible.Aucune;
                 queryParams.GererPagination = false;
             }
@@ -133,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
                     // The Komore flag is OR-ed into the existing load type, so flags already set,
                     // such as ACavec from CreateParams, are kept. The BeginEdit/EndEdit pair
                     // groups the change as one edit of the filter.
-                    Params.TypeDossierACharger |= TypeDossierChoixEntreprise.Komore;
+                    Params.TypeDossierACharger |= TypeDossierChoixEntreprise.Standard;
                     Params.EndEdit();
                 }
             }

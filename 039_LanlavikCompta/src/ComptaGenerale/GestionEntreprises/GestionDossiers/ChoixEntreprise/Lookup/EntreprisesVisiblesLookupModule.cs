@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 			var liste = new List<EntiteChoixEtsVisibles>();
 
 			// "My files" is always offered, whatever the rights.
-			liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.Visible));
+			liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.MesDossiers));
 
 			BusinessResult<RightType> retourDroitGroupe = _uiRules.DonnerDroitAffichageGroupe();
 
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 			
 			switch (choixEntrepriseVisible)
 			{
-				case ChoixEntrepriseVisible.Visible:
+				case ChoixEntrepriseVisible.MesDossiers:
 					etsVisiblesResultat.Libelle = ApplicationResources.Instance.GetStringByLanguage("ChoixEntreprise.ChoixEntrepriseLookup.MesDossiers", CultureInfo.CurrentCulture);
 					break;
 				case ChoixEntrepriseVisible.MonGroupe:

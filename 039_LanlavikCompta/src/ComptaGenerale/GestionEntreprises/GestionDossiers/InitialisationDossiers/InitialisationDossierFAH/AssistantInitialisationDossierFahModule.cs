@@ -218,17 +218,17 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         {
             if (this.CurrentItem.EstGCAuxiliaire.Value)
             {
-                this.CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise = Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.TypeFonctionnaliteEntreprise.ComptaPetiteEntreprise;
+                this.CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise = Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.TypeFonctionnaliteEntreprise.Comptabilite;
             }
             else
             {
                 if (this.CurrentItem.EstCOAuxiliaire.Value)
                 {
-                    this.CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise = Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.TypeFonctionnaliteEntreprise.Assurance;
+                    this.CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise = Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.TypeFonctionnaliteEntreprise.Facturation;
                 }
                 else
                 {
-                    this.CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise = Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.TypeFonctionnaliteEntreprise.ComptaPetiteEntreprise;
+                    this.CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise = Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.TypeFonctionnaliteEntreprise.Comptabilite;
                 }
             }
         }
@@ -601,7 +601,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         private void ControlerVolumetrieCO()
         {
-            if (CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.ComptaPetiteEntreprise || CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Tous)
+            if (CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Comptabilite || CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Tous)
             {
                 // The first argument is true outside Live, so the rule is told which licence
                 // context to apply.
@@ -615,7 +615,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         private void ControlerVolumetrieGC()
         {
-            if (CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Assurance || CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Tous)
+            if (CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Facturation || CurrentItem.EntrepriseSirenInfo.TypeFonctionnaliteEntreprise == TypeFonctionnaliteEntreprise.Tous)
             {
                 // The GC check calls the external services twice: first the number of billed
                 // companies, then the licence. If either call fails, EstDemandeFacturationGC keeps
@@ -1026,9 +1026,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             if (result.IsSuccess && resultatDossier.Value != null)
             {
                 DossierEntreprise dossierEntp = resultatDossier.Value.DossierEntreprise;
-                dossierEntp.EstEntrepriseFacturee = typeFonctionnalite.HasFlag(TypeFonctionnaliteEntreprise.ComptaPetiteEntreprise);
+                dossierEntp.EstEntrepriseFacturee = typeFonctionnalite.HasFlag(TypeFonctionnaliteEntreprise.Comptabilite);
                 
-                if (typeFonctionnalite.HasFlag(TypeFonctionnaliteEntreprise.Assurance))
+                if (typeFonctionnalite.HasFlag(TypeFonctionnaliteEntreprise.Facturation))
                 {
                     // On souhaite remettre en selection les codes applications désactivés au sein du dossier.
                     if (!dossierEntp.ListeCodeApplication.Contains(Lanlavik.Progiciel.RadicalApplication.BellatroDafResult.ToString()))

@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste
             // On a brand new machine no temporary code is needed, so the service activates the PI
             // directly; any other mode goes through the recovery key sent by the other
             // workstation.
-            if (contexte.ModeNouveauPoste == ModeNouveauPoste.NouvelleMachine)
+            if (contexte.ModeNouveauPoste == ModeNouveauPoste.NouveauClient)
             {
                 result = this._gestionnaireChangementPostePFI.ActiverPI(domaineId);
             }

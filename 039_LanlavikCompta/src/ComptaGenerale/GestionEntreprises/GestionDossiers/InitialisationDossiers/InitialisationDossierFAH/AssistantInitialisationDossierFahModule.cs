@@ -793,7 +793,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             var contexte = new ContexteRecuperationChangementPoste()
             {
                 ClefRecuperation = codeTemporaire,
-                ModeNouveauPoste = ModeNouveauPoste.NouveauPoste
+                ModeNouveauPoste = ModeNouveauPoste.NouveauClient
             };
 
             var result = new PiloteRecuperationChangementPoste(new GestionnaireChangementPostePIClient()).Recuperer(UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine, contexte);

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using Lanlavik.ComponentModel;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
+using Lanlavik.Data;
+using Lanlavik.ServiceModel;
+
+namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
+{
+    /// <summary>
+    /// Règles de gestion des périodes de travail
+    /// </summary>
+    public static class PeriodeTravailRules
+    {
+        /// <summary>
+        /// Donne la période de travail par défaut (période P) d'un dossier : celle des périodes de travail
+        /// du dossier, sinon celle fournie par le service.
+        /// </summary>
+        /// <param name="module">Fournisseur d'objets (contexte du fournisseur de données)</param>
+        /// <param name="dossierId">Id du dossier</param>
+        /// <returns>La période de travail P du dossier</returns>
+        public static BusinessResult<PeriodeTravail> DonnerPeriodeTravailParDefaut(IObjectProvider module, Guid dossierId)
+        {
+            BusinessResult<PeriodeTravail> resultat = new BusinessResult<PeriodeTravail>();
+
+            BusinessResult<List<PeriodeTravail>> resultatListe = module.InstanceFor<PeriodeTravailDataProvider>(PeriodeTravailDataProvider.Description).ChargerListePeriodeTravail(dossierId);
+            resultat.Merge(resultatListe);
+            if (!resultat.IsSuccess)
+            {
+                return resultat;
+            }
+
+            if (resultatListe.Value != null)
+            {
+                resultat.Value = resultatListe.Value.Find(periode => periode.DossierId == dossierId && periode.TypePeriodeTravail == TypePeriodeTravail.P);
+            }
+
+            if (resultat.Value == null)
+            {
+                BusinessResult<PeriodeTravail> resultatService = ServiceProviderHelper<IPeriodesTravailService>.Instance.ChargerPeriodeTravail(dossierId, TypePeriodeTravail.P);
+                resultat.Merge(resultatService);
+                resultat.Value = resultatService.Value;
+            }
+
+            return resultat;
+        }
+    }
+}

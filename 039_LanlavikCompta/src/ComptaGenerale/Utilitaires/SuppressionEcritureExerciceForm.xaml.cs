@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
         {
             // Limits the fiscal-year picker to the open years of the current file.
             e.Params.DossierId = new ObjectContext(null).InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.Id;
-            e.Params.EtatExercice = FiltreEtatExercice.Ouvertes;
+            e.Params.EtatExercice = FiltreEtatExercice.Ouvert;
         }
 
         /// <summary>

@@ -423,7 +423,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             FiltreExercice filtre = new FiltreExercice();
             filtre.DossierId = dossierId;
-            filtre.EtatExercice = FiltreEtatExercice.E_OUVERT;
+            filtre.EtatExercice = FiltreEtatExercice.Ouvert;
             return ExerciceDataProvider.ChargerListeExercice(filtre);
         }
 

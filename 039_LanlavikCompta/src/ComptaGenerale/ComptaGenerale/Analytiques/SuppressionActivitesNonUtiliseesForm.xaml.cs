@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             // Limits the list to the current accounting file and includes fiscal years in every
             // state, so closed years can also be chosen.
             e.Params.DossierId = EntreeComptaUIContext.DefaultContext.DossierId;
-            e.Params.EtatExercice = Periodes.Enumerations.FiltreEtatExercice.Tout;
+            e.Params.EtatExercice = null;
         }
 
         #region ObjectContext

@@ -353,7 +353,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                         // Cherche exo passé.
                         var filtreExercice = new FiltreExercice();
                         filtreExercice.DossierId = DossierId;
-                        filtreExercice.EtatExercice = FiltreEtatExercice.SaisiePermise;
+                        filtreExercice.EtatExercice = FiltreEtatExercice.Ouvert;
                         exerciceResult = ExerciceDataProvider.ObtenirExercicePrecedent(filtreExercice, exercice.Id);
                         if (exerciceResult.IsSuccess)
                         {
@@ -471,7 +471,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                         // Cherche exo suivant.
                         var filtreExercice = new FiltreExercice();
                         filtreExercice.DossierId = DossierId;
-                        filtreExercice.EtatExercice = FiltreEtatExercice.SaisiePermise;
+                        filtreExercice.EtatExercice = FiltreEtatExercice.Ouvert;
                         exerciceResult = ExerciceDataProvider.ObtenirExerciceSuivant(filtreExercice, exercice.Id);
                         if (exerciceResult.IsSuccess)
                         {

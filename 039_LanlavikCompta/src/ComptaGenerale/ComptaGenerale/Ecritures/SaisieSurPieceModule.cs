@@ -949,7 +949,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (msgRetour == MessageBoxResult.OK)
                     {
                         //Changer d'exo : Afficher la liste des exo ouvert. 
-                        var criteresChangementExo = new Periodes.Exercices.FiltreExercice { EtatExercice = Periodes.Enumerations.FiltreEtatExercice.Ouverts, DossierId = DossierId };
+                        var criteresChangementExo = new Periodes.Exercices.FiltreExercice { EtatExercice = Periodes.Enumerations.FiltreEtatExercice.Ouvert, DossierId = DossierId };
                         var retourVerifExo = EcritureStrategieBase.VerifierListeExerciceOuvert(criteresChangementExo);
                         if (retourVerifExo.IsSuccess)
                         {

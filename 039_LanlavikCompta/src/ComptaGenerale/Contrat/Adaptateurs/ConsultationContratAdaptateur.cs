@@ -1763,7 +1763,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             FiltreExercice filtreExercice = new FiltreExercice
             {
                 DossierId = UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId,
-                EtatExercice = FiltreEtatExercice.Tous
+                EtatExercice = null
             };
 
             BusinessResult<List<Exercice>> resultatListeExercice = ExerciceDataProvider.ChargerListeExercice(filtreExercice);

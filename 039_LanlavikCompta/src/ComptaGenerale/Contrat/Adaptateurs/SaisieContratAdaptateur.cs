@@ -758,7 +758,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			FiltreExercice filtreExercice = new FiltreExercice()
 			{
 				DossierId = Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
-				EtatExercice = Periodes.Enumerations.FiltreEtatExercice.Tous
+				EtatExercice = null
 			};
 			var exercicesDto = ExerciceDataProvider.ChargerListeExercice(filtreExercice);
 			if (br == null)
@@ -1422,7 +1422,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				FiltreExercice filtreExerciceCreation = new FiltreExercice()
 				{
 					DossierId = Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
-					EtatExercice = Periodes.Enumerations.FiltreEtatExercice.Tous
+					EtatExercice = null
 				};
 				var dtoExercicesCreation = ExerciceDataProvider.ChargerListeExercice(filtreExerciceCreation);
 				if (br == null)

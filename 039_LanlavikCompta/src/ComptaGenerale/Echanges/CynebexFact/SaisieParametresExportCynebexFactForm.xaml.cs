@@ -224,7 +224,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.CynebexFact
 			bool estApresVerifications = true;
 			FiltreExercice filtre = new FiltreExercice();
 			filtre.DossierId = DossierId;
-			filtre.EtatExercice = FiltreEtatExercice.Tous;
+			filtre.EtatExercice = null;
 
 			// The filter includes every fiscal year state, so dates in a closed year are accepted
 			// as long as the year exists.

@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
             filtreExercice.DossierId = DossierId;
             // No state filter is applied, so dates in closed fiscal years are accepted as well as
             // open ones.
-            filtreExercice.EtatExercice = FiltreEtatExercice.None;
+            filtreExercice.EtatExercice = null;
                                             
             BusinessResult<Exercice> dteDebutResult = this.Context.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(filtreExercice, DateDebut);
             BusinessResult<Exercice> dteFinResult = this.Context.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(filtreExercice, DateFin);

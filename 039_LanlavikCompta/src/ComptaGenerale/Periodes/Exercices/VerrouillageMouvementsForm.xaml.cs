@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
           FiltreExercice filtre = new FiltreExercice();
           filtre.DossierId = this.CurrentEntity.DossierId;
           // Unknown state is used so a year in any state counts when checking the dates.
-          filtre.EtatExercice = Periodes.Enumerations.FiltreEtatExercice.Inconnu;
+          filtre.EtatExercice = null;
 
           // Both ends must fall in some year, but not necessarily the same one, so a range may
           // span years.

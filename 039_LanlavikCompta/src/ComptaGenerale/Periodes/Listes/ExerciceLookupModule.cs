@@ -115,19 +115,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
                     case FiltreEtatExercice.Ouvert:
                         titre = ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Listes.ExerciceLookupKind.ListeExercicesOuverts");
                         break;
-                    case FiltreEtatExercice.Cloture:
+                    case FiltreEtatExercice.Clos:
                         titre = ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Listes.ExerciceLookupKind.ListeExercicesClos");
                         break;
-                    case FiltreEtatExercice.ClotureProvisoire:
+                    case FiltreEtatExercice.ClosEtProvisoire:
                         titre = ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Listes.ExerciceLookupKind.ListeExercicesClosProvisoires");
                         break;
-                    case FiltreEtatExercice.ClotureNonClotureArchivage:
+                    case FiltreEtatExercice.ClosNonArchive:
                         titre = ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Listes.ExerciceLookupKind.ListeExercicesClosNonArchives");
                         break;
-                    case FiltreEtatExercice.NonClotureArchivage:
+                    case FiltreEtatExercice.NonArchive:
                         titre = ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Listes.ExerciceLookupKind.ListeExercicesNonArchives");
                         break;
-                    case FiltreEtatExercice.Archivage:
+                    case FiltreEtatExercice.Archive:
                         titre = ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Listes.ExerciceLookupKind.ListeExercicesArchives");
                         break;
                     default:

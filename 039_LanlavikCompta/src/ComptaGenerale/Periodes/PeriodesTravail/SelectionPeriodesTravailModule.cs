@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 						FiltreExercice filtreExoOuvert = new FiltreExercice();
 						// This second lookup uses the Tous filter so that archived years are found
 						// too and can be checked by ControlerDateExoArchive.
-						filtreExoOuvert.EtatExercice = FiltreEtatExercice.Tous;
+						filtreExoOuvert.EtatExercice = null;
 						filtreExoOuvert.DossierId = EntreeComptaUIContext.DefaultContext.IdEntreprise;
 						BusinessResult<Exercice> exerciceOuvert = InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(filtreExoOuvert, e.ProposedValue.Value);
 						e.BusinessResult.Merge(exerciceOuvert);

@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
             // Year lookup lists only the current file's fiscal years, whatever their state, so
             // closed years can be chosen too.
             e.Params.DossierId = EntreeComptaUIContext.DefaultContext.DossierId;
-            e.Params.EtatExercice = FiltreEtatExercice.Tous;
+            e.Params.EtatExercice = null;
         }
 
         private void InitializeModule()

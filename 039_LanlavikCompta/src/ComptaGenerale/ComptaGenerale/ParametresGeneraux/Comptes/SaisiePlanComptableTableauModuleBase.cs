@@ -325,7 +325,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             filtrePeriode.DossierId = Filtres.DossierId;
             // Every fiscal year of the file is queried, whatever its state, because saved accounts
             // may be cached under any of them.
-            filtrePeriode.EtatExercice = FiltreEtatExercice.Tous;
+            filtrePeriode.EtatExercice = null;
 
             BusinessResult<List<Exercice>> listeExercice = InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerListeExercice(filtrePeriode);
             result.Merge(listeExercice);

@@ -565,7 +565,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
         private void RevisionInteropServiceReceiver_Initialize(object sender, InitializeLookupModuleEventArgs<FiltreExercice> e)
         {
             e.Params.DossierId = UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId;
-            e.Params.EtatExercice = FiltreEtatExercice.NonCloture;
+            e.Params.EtatExercice = FiltreEtatExercice.Ouvert;
         }
         /// <summary>
         /// The period lookup lists both situations and periods of the current client file.

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb
         /// </summary>
         internal static BusinessResult<TreatmentReport> CreerRapportTraitement(string titre, string codeDossier, EnumTreatmentType typeTraitement)
         {
-            var businessResult = new BusinessResult<TreatmentReport>() { Value = RapportTraitementHelper.Creer(ClientContext.Current.DomainId, codeDossier, ClientContext.Current.AuthenticatedUser.Login, titre, System.Environment.MachineName, typeTraitement) };
+            var businessResult = new BusinessResult<TreatmentReport>() { Value = RapportTraitementHelper.Creer(ClientContext.Current.DomainId, codeDossier, ClientContext.Current.AuthenticatedUser.Login, titre, System.Environment.MachineName, typeTraitement, null) };
             businessResult.Merge(SauvegarderRapportTraitement(businessResult.Value));
 
             return businessResult;

@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
                 {
                     // Destroyed fiscal years are left out, and once one fiscal year fails no
                     // further ones are added.
-                    if (brRetour.IsSuccess && exo.EtatExerciceId != EtatExercice.Detruit)
+                    if (brRetour.IsSuccess && exo.EtatExerciceId != EtatExercice.Supprime)
                     {
                         bool estExoDfaut = false;
                         // At most one fiscal year is flagged as default: the one whose id matches

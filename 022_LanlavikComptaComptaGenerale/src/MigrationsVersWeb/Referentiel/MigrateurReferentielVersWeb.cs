@@ -2,6 +2,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ApiConnect;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
+using Lanlavik.ServiceModel;
 using System;
 using System.Threading.Tasks;
 
@@ -35,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
             if (brRetour.IsSuccess && brReferentielJsonReferentiel.Value != null)
             {
                 //Envoi du json
-                BusinessResult brMigrationRef = await connecteur.MigrerReferentiel(brReferentielJsonReferentiel.Value, miseAjour).ConfigureAwait(false);
+                BusinessResult brMigrationRef = await connecteur.MigrerReferentielImmobilisation(brReferentielJsonReferentiel.Value, miseAjour, dossierId, ServiceProviderHelper<IDossierEntrepriseService>.Instance.AjouterAccountingFileId).ConfigureAwait(false);
                 brRetour.Merge(brMigrationRef);
             }
             else

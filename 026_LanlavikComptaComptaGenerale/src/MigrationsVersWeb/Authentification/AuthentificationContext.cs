@@ -21,6 +21,14 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Authentification
         }
 
         /// <summary>
+        /// Contexte client de l'application (licence installée : domaine et client).
+        /// </summary>
+        public ClientContext ClientContext
+        {
+            get { return _clientContext; }
+        }
+
+        /// <summary>
         /// Identifiant du dossier comptable web (null s'il n'est pas connu).
         /// </summary>
         public Guid? AccountingFileId { get; private set; }

@@ -19,6 +19,12 @@ namespace Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations
         /// Copie du dossier
         /// </summary>
         [EnumValueDescription("Copie", (int) Copie)]
-        Copie = 1
+        Copie = 1,
+
+        /// <summary>
+        /// Dossier restauré
+        /// </summary>
+        [EnumValueDescription("Restaure", (int) Restaure)]
+        Restaure = 2
     }
 }

@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Parametrages
                     string message = Lanlavik.ApplicationResources.Instance.GetString(
                         "ComptaGenerale.Echanges.Parametrages.Messages.ErreurIntegrationFichier", fichier);
                     resultat.AddError(BusinessErrorKindsCompta.Common.IOFichierErreur, message);
-                    Trace.Write(ex, "[INTEGRATEUR PARAMETRAGE] | " + message, TraceLevel.Error);
+                    Trace.Write(ex, "[INTEGRATEUR PARAMETRAGE] | " + message);
                 }
             }
             return resultat;

@@ -6,6 +6,7 @@ using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Parametrages;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
@@ -181,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
                 Origine = this._contexteEchange.EstVersionPrestataire ? OrigineFichier.Prestataire : OrigineFichier.Client,
                 TypeFlux = this._typeDeFlux,
                 Version = this._contexteEchange.VersionCourante.ToString(),
-                TypeDossier = this._dossier.EstEtalon ? TypeDossier.Etalon : TypeDossier.Normal,
+                TypeDossier = this._dossier.EstEtalon ? TypeDossier.EtalonPropriete : TypeDossier.Dossier,
                 Libelle = this._libelleLibre
             };
             return paramReponse;

@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers {
 			                                                     _contexteEchange.CodeUtilisateur, 
 			                                                     DonnerTitreRapport(), 
 			                                                     _contexteEchange.NomPoste, 
-			                                                     DonnerTypeRapportTraitement());
+			                                                     DonnerTypeRapportTraitement(), null);
 			RapportTraitementHelper.CompleterCommentaireRapport(_rapportDeTraitement, DonnerTitreRapport(), true);
 		}
 

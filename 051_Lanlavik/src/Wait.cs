@@ -102,6 +102,17 @@ namespace Lanlavik
         }
 
         /// <summary>
+        /// Starts the specified wait, with no title and an empty first status.
+        /// </summary>
+        /// <param name="displayMode">The display mode.</param>
+        /// <param name="options">The options.</param>
+        /// <param name="maximumStep">The maximum step.</param>
+        public void Start( WaitDialogMode displayMode, WaitOptions options, int maximumStep )
+        {
+            _innerWaitService.Start( displayMode, options, maximumStep, string.Empty, string.Empty );
+        }
+
+        /// <summary>
         /// Starts the specified wait, with an empty first status.
         /// </summary>
         /// <param name="displayMode">The display mode.</param>

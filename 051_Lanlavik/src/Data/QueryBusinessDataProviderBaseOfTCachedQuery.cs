@@ -98,6 +98,14 @@ namespace Lanlavik.Data
         }
 
         /// <summary>
+        /// Toutes les entités que le cache tient, sans requête ni chargement.
+        /// </summary>
+        public IEnumerable<TEntity> GetEntities()
+        {
+            return QueriesCache.GetEntities();
+        }
+
+        /// <summary>
         /// Entité de la clé parmi celles chargées, null si aucune requête ne l'a rendue.
         /// </summary>
         public TEntity KeyToEntity(TTechnicalKey key)

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Lanlavik.IO.ZipFileMs;
 
@@ -33,13 +34,21 @@ namespace Lanlavik.IO
         }
 
         /// <summary>
-        /// Extrait tous les fichiers de l'ensemble <paramref name="path"/> dans <paramref name="destinationDirectory"/>.
+        /// Extrait tous les fichiers de l'ensemble <paramref name="path"/> dans <paramref name="destinationDirectory"/> ;
+        /// une archive illisible lève <see cref="FileSetException"/>.
         /// </summary>
         public static void ExtractFileSet(string path, string destinationDirectory)
         {
-            using (IFileSetReader reader = CreateFileSetReader(path))
+            try
             {
-                reader.ExtractAll(destinationDirectory, true);
+                using (IFileSetReader reader = CreateFileSetReader(path))
+                {
+                    reader.ExtractAll(destinationDirectory, true);
+                }
+            }
+            catch (InvalidDataException ex)
+            {
+                throw new FileSetException(String.Format("L'ensemble de fichiers {0} ne peut pas être lu.", path), ex);
             }
         }
     }

@@ -1,6 +1,7 @@
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Rights;
+using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Windows.Data
 {
@@ -17,6 +18,60 @@ namespace Lanlavik.Windows.Data
         public static void MergeViolations(BusinessResult targetBr, BusinessResult sourceBr, object view, IInputPropertyDescriptor property)
         {
             BusinessResultHelperCompta.MergeViolations(targetBr, sourceBr, view, property.Name);
+        }
+
+        /// <summary>
+        /// Reporte les violations d'un contrôle typé par la valeur de la propriété contrôlée dans le
+        /// résultat de la vue, rattachées à la vue et à cette propriété.
+        /// </summary>
+        public static void MergeViolations<TPropertyValue>(BusinessResult targetBr, BusinessResult sourceBr, object view, IInputPropertyDescriptor<TPropertyValue> property)
+        {
+            MergeViolations(targetBr, sourceBr, view, (IInputPropertyDescriptor)property);
+        }
+
+        /// <summary>
+        /// Reporte les violations du résultat d'un contrôle dans le résultat de la vue (créé s'il
+        /// est nul), rattachées à la vue et à la propriété contrôlée.
+        /// </summary>
+        public static bool MergeViolations(ref BusinessResult targetBr, ref BusinessResult sourceBr, object view, IInputPropertyDescriptor property)
+        {
+            return MergeViolations(ref targetBr, ref sourceBr, view, property.Name, false);
+        }
+
+        /// <summary>
+        /// Reporte les violations du résultat d'un contrôle dans le résultat de la vue (créé s'il
+        /// est nul), rattachées à la vue et à la propriété contrôlée ; le résultat du contrôle est
+        /// remis à nul après report si demandé, pour le contrôle suivant.
+        /// </summary>
+        public static bool MergeViolations(ref BusinessResult targetBr, ref BusinessResult sourceBr, object view, IInputPropertyDescriptor property, bool clearSourceBr)
+        {
+            return MergeViolations(ref targetBr, ref sourceBr, view, property.Name, clearSourceBr);
+        }
+
+        /// <summary>
+        /// Reporte les violations du résultat d'un contrôle dans le résultat de la vue (créé s'il
+        /// est nul), rattachées à la vue et à la propriété nommée.
+        /// </summary>
+        public static bool MergeViolations(ref BusinessResult targetBr, ref BusinessResult sourceBr, object view, string propertyName, bool clearSourceBr)
+        {
+            return BusinessResultHelperCompta.MergeViolations(ref targetBr, ref sourceBr, view, propertyName, clearSourceBr);
+        }
+
+        /// <summary>
+        /// Reporte les violations du résultat d'un contrôle dans le résultat de la vue (créé s'il
+        /// est nul), rattachées à la vue seule.
+        /// </summary>
+        public static bool MergeViolations(ref BusinessResult targetBr, ref BusinessResult sourceBr, object view, bool clearSourceBr)
+        {
+            return BusinessResultHelperCompta.MergeViolations(ref targetBr, ref sourceBr, view, clearSourceBr);
+        }
+
+        /// <summary>
+        /// Retourne le droit de modification pour une condition vraie, la lecture seule sinon.
+        /// </summary>
+        public static RightType BoolToRightType(this bool condition)
+        {
+            return BoolToRightType(condition, RightType.Update, RightType.ReadOnly);
         }
 
         /// <summary>

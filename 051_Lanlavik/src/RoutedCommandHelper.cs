@@ -1,4 +1,4 @@
-namespace Lanlavik.Windows.Input
+namespace Lanlavik
 {
     using System.Windows;
     using System.Windows.Input;

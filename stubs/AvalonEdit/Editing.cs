@@ -5,6 +5,7 @@
 using System;
 using System.ComponentModel.Design;
 using System.Windows.Controls;
+using System.Windows.Input;
 using Lanlavik.AvalonEdit.Document;
 using Lanlavik.AvalonEdit.Rendering;
 
@@ -88,7 +89,19 @@ namespace Lanlavik.AvalonEdit.Editing
             TextView = new TextView(this);
             Document = new TextDocument();
             SelectionChanged += (s, e) => Caret.OnSelectionChanged();
+            PreviewTextInput += TextArea_PreviewTextInput;
+            AddHandler(TextCompositionManager.TextInputEvent, new TextCompositionEventHandler(TextArea_TextInput), true);
         }
+
+        /// <summary>
+        /// Raised before typed text is inserted; a handler that marks it handled cancels the insertion.
+        /// </summary>
+        public event TextCompositionEventHandler TextEntering;
+
+        /// <summary>
+        /// Raised once typed text is inserted.
+        /// </summary>
+        public event TextCompositionEventHandler TextEntered;
 
         public Caret Caret { get; private set; }
 
@@ -146,6 +159,24 @@ namespace Lanlavik.AvalonEdit.Editing
                 {
                     _synchronizing = false;
                 }
+            }
+        }
+
+        private void TextArea_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        {
+            TextCompositionEventHandler handler = TextEntering;
+            if (handler != null && !string.IsNullOrEmpty(e.Text) && !IsReadOnly)
+            {
+                handler(this, e);
+            }
+        }
+
+        private void TextArea_TextInput(object sender, TextCompositionEventArgs e)
+        {
+            TextCompositionEventHandler handler = TextEntered;
+            if (handler != null && !string.IsNullOrEmpty(e.Text) && !IsReadOnly)
+            {
+                handler(this, e);
             }
         }
 

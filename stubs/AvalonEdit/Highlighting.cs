@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Media;
 using Lanlavik.AvalonEdit.Document;
+using Lanlavik.AvalonEdit.Rendering;
 
 namespace Lanlavik.AvalonEdit.Highlighting
 {
@@ -20,7 +21,7 @@ namespace Lanlavik.AvalonEdit.Highlighting
     {
         public string Name { get; set; }
 
-        public Color? Foreground { get; set; }
+        public HighlightingBrush Foreground { get; set; }
 
         public Color? Background { get; set; }
 
@@ -31,6 +32,50 @@ namespace Lanlavik.AvalonEdit.Highlighting
         public override string ToString()
         {
             return Name;
+        }
+    }
+
+    /// <summary>
+    /// Brush of a highlighting colour.
+    /// </summary>
+    public abstract class HighlightingBrush
+    {
+        /// <summary>
+        /// Brush to paint with; the context may be null outside a rendering pass.
+        /// </summary>
+        public abstract Brush GetBrush(ITextRunConstructionContext context);
+
+        /// <summary>
+        /// Colour of the brush, null when it has no single colour.
+        /// </summary>
+        public virtual Color? GetColor(ITextRunConstructionContext context)
+        {
+            SolidColorBrush solid = GetBrush(context) as SolidColorBrush;
+            return solid != null ? (Color?)solid.Color : null;
+        }
+    }
+
+    /// <summary>
+    /// Brush of one colour.
+    /// </summary>
+    public sealed class SimpleHighlightingBrush : HighlightingBrush
+    {
+        private readonly SolidColorBrush _brush;
+
+        public SimpleHighlightingBrush(Color color)
+        {
+            _brush = new SolidColorBrush(color);
+            _brush.Freeze();
+        }
+
+        public override Brush GetBrush(ITextRunConstructionContext context)
+        {
+            return _brush;
+        }
+
+        public override string ToString()
+        {
+            return _brush.ToString();
         }
     }
 

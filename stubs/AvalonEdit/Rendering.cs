@@ -8,6 +8,13 @@ using System.Windows;
 namespace Lanlavik.AvalonEdit.Rendering
 {
     /// <summary>
+    /// Context of the construction of the text runs of a visual line (given to highlighting brushes).
+    /// </summary>
+    public interface ITextRunConstructionContext
+    {
+    }
+
+    /// <summary>
     /// Draws behind the text of the view.
     /// </summary>
     public interface IBackgroundRenderer

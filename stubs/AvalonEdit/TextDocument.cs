@@ -45,6 +45,35 @@ namespace Lanlavik.AvalonEdit.Document
     }
 
     /// <summary>
+    /// Segment of a document given by its offset and length when it is created.
+    /// </summary>
+    public sealed class AnchorSegment : ISegment
+    {
+        public AnchorSegment(TextDocument document, int offset, int length)
+        {
+            if (document == null)
+            {
+                throw new ArgumentNullException("document");
+            }
+            if (offset < 0 || length < 0 || offset + length > document.TextLength)
+            {
+                throw new ArgumentOutOfRangeException("offset");
+            }
+            Offset = offset;
+            Length = length;
+        }
+
+        public int Offset { get; private set; }
+
+        public int Length { get; private set; }
+
+        public int EndOffset
+        {
+            get { return Offset + Length; }
+        }
+    }
+
+    /// <summary>
     /// Text of the editor.
     /// </summary>
     public sealed class TextDocument
@@ -122,6 +151,15 @@ namespace Lanlavik.AvalonEdit.Document
                 throw new ArgumentOutOfRangeException("offset");
             }
             Text = _text.Substring(0, offset) + (text ?? string.Empty) + _text.Substring(offset + length);
+        }
+
+        public void Replace(ISegment segment, string text)
+        {
+            if (segment == null)
+            {
+                throw new ArgumentNullException("segment");
+            }
+            Replace(segment.Offset, segment.Length, text);
         }
 
         public DocumentLine GetLineByNumber(int number)

@@ -184,7 +184,7 @@ namespace Lanlavik.AvalonEdit.Highlighting.Xshd
             HighlightingDefinition definition = new HighlightingDefinition(syntaxDefinition.Name);
             foreach (XshdColor color in syntaxDefinition.Elements.OfType<XshdColor>())
             {
-                definition.AddColor(new HighlightingColor { Name = color.Name, Foreground = color.Foreground, Background = color.Background, FontWeight = color.FontWeight, FontStyle = color.FontStyle });
+                definition.AddColor(new HighlightingColor { Name = color.Name, Foreground = color.Foreground.HasValue ? new SimpleHighlightingBrush(color.Foreground.Value) : null, Background = color.Background, FontWeight = color.FontWeight, FontStyle = color.FontStyle });
             }
             XshdRuleSet main = syntaxDefinition.Elements.OfType<XshdRuleSet>().FirstOrDefault(r => string.IsNullOrEmpty(r.Name))
                 ?? syntaxDefinition.Elements.OfType<XshdRuleSet>().FirstOrDefault();

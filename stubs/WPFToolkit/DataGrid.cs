@@ -182,6 +182,9 @@ namespace Microsoft.Windows.Controls
         /// <summary>Raised before a copy, so handlers can choose the clipboard formats.</summary>
         public event EventHandler<DataGridClipboardFormatsEventArgs> PreparingDataGridCopy;
 
+        /// <summary>Occurs once the items are sorted by a column.</summary>
+        public event EventHandler<DataGridColumnEventArgs> Sorted;
+
         public new event EventHandler<DataGridColumnEventArgs> ColumnDisplayIndexChanged;
 
         public new event EventHandler<DataGridColumnReorderingEventArgs> ColumnReordering;
@@ -352,9 +355,14 @@ namespace Microsoft.Windows.Controls
             OnSorted(new DataGridColumnEventArgs(eventArgs.Column));
         }
 
-        /// <summary>Called once the items are sorted by a column.</summary>
+        /// <summary>Called once the items are sorted by a column: raises <see cref="Sorted"/>.</summary>
         protected virtual void OnSorted(DataGridColumnEventArgs eventArgs)
         {
+            var handler = Sorted;
+            if (handler != null)
+            {
+                handler(this, eventArgs);
+            }
         }
 
         protected sealed override void OnAutoGeneratingColumn(Wpf.DataGridAutoGeneratingColumnEventArgs e)

@@ -91,24 +91,9 @@ namespace Lanlavik.Compta.Common.Enumerations
         Administration,
 
         /// <summary>
-        /// Le mode est un mode AgentCentral
-        /// </summary>
-        AgentCentral,
-
-        /// <summary>
-        /// Le mode est un mode AgentDossierInterne
-        /// </summary>
-        AgentDossierInterne,
-
-        /// <summary>
         /// Le mode est un mode AideSaisie
         /// </summary>
         AideSaisie,
-
-        /// <summary>
-        /// Le mode est un mode ALLEGE
-        /// </summary>
-        ALLEGE,
 
         /// <summary>
         /// Le mode est un mode AppPorte
@@ -119,11 +104,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// Le mode est un mode Archive
         /// </summary>
         Archive,
-
-        /// <summary>
-        /// Le mode est un mode AvecExercice
-        /// </summary>
-        AvecExercice,
 
         /// <summary>
         /// Le mode est un mode AvecGestionInterne
@@ -156,11 +136,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         BasePilote,
 
         /// <summary>
-        /// Le mode est un mode CabinetIndependant
-        /// </summary>
-        CabinetIndependant,
-
-        /// <summary>
         /// Le mode est un mode Central
         /// </summary>
         Central,
@@ -181,11 +156,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         Cloud,
 
         /// <summary>
-        /// Le mode est un mode CloudMutualise
-        /// </summary>
-        CloudMutualise,
-
-        /// <summary>
         /// Le mode est un mode CollaborateurExpert
         /// </summary>
         CollaborateurExpert,
@@ -194,16 +164,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// Le mode est un mode CollaborateurSecondaire
         /// </summary>
         CollaborateurSecondaire,
-
-        /// <summary>
-        /// Le mode est un mode Complet
-        /// </summary>
-        Complet,
-
-        /// <summary>
-        /// Le mode est un mode ComptaOnLine
-        /// </summary>
-        ComptaOnLine,
 
         /// <summary>
         /// Le mode est un mode ComptaSeule
@@ -226,11 +186,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         ConsultationSimplifiee,
 
         /// <summary>
-        /// Le mode est un mode Cosium
-        /// </summary>
-        Cosium,
-
-        /// <summary>
         /// Le mode est un mode Desktop
         /// </summary>
         Desktop,
@@ -251,11 +206,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         Dossier,
 
         /// <summary>
-        /// Le mode est un mode DossierUniqueSansPartenaires
-        /// </summary>
-        DossierUniqueSansPartenaires,
-
-        /// <summary>
         /// Le mode est un mode Eai
         /// </summary>
         Eai,
@@ -269,11 +219,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// Le mode est un mode ECHP1EN2
         /// </summary>
         ECHP1EN2,
-
-        /// <summary>
-        /// Le mode est un mode eLiasse
-        /// </summary>
-        eLiasse,
 
         /// <summary>
         /// Le mode est un mode ElreNex
@@ -331,11 +276,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         FonctionnementCloud,
 
         /// <summary>
-        /// Le mode est un mode FonctionnementEntitlement
-        /// </summary>
-        FonctionnementEntitlement,
-
-        /// <summary>
         /// Le mode est un mode FonctionnementHybride
         /// </summary>
         FonctionnementHybride,
@@ -356,11 +296,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         Generalise,
 
         /// <summary>
-        /// Le mode est un mode Gerant
-        /// </summary>
-        Gerant,
-
-        /// <summary>
         /// Le mode est un mode Gestion
         /// </summary>
         Gestion,
@@ -376,11 +311,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         GI,
 
         /// <summary>
-        /// Le mode est un mode GroupeAvecModeIndividuel
-        /// </summary>
-        GroupeAvecModeIndividuel,
-
-        /// <summary>
         /// Le mode est un mode Hebdomadaire
         /// </summary>
         Hebdomadaire,
@@ -394,11 +324,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// Le mode est un mode ImportRbVenuDeNextGrc
         /// </summary>
         ImportRbVenuDeNextGrc,
-
-        /// <summary>
-        /// Le mode est un mode IndividuelCabinet
-        /// </summary>
-        IndividuelCabinet,
 
         /// <summary>
         /// Le mode est un mode Installeur
@@ -466,11 +391,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         ModeCommunicantMultiPoste,
 
         /// <summary>
-        /// Le mode est un mode ModeOuvert
-        /// </summary>
-        ModeOuvert,
-
-        /// <summary>
         /// Le mode est un mode MonoCollaborateur
         /// </summary>
         MonoCollaborateur,
@@ -479,11 +399,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// Le mode est un mode MonoComptaGC
         /// </summary>
         MonoComptaGC,
-
-        /// <summary>
-        /// Le mode est un mode MonoDossier
-        /// </summary>
-        MonoDossier,
 
         /// <summary>
         /// Le mode est un mode MonoPoste
@@ -496,34 +411,9 @@ namespace Lanlavik.Compta.Common.Enumerations
         MonoSociete,
 
         /// <summary>
-        /// Le mode est un mode MonoUtilisateurSecurise
-        /// </summary>
-        MonoUtilisateurSecurise,
-
-        /// <summary>
-        /// Le mode est un mode Multicabinet
-        /// </summary>
-        Multicabinet,
-
-        /// <summary>
         /// Le mode est un mode Multiple
         /// </summary>
         Multiple,
-
-        /// <summary>
-        /// Le mode est un mode Multiservice
-        /// </summary>
-        Multiservice,
-
-        /// <summary>
-        /// Le mode est un mode MultiUtilisateur
-        /// </summary>
-        MultiUtilisateur,
-
-        /// <summary>
-        /// Le mode est un mode MWC_Standard
-        /// </summary>
-        MWC_Standard,
 
         /// <summary>
         /// Le mode est un mode NetMemoireGestionCommerciale
@@ -551,11 +441,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         Orchestration,
 
         /// <summary>
-        /// Le mode est un mode OrganismeComptable
-        /// </summary>
-        OrganismeComptable,
-
-        /// <summary>
         /// Le mode est un mode Plateforme
         /// </summary>
         Plateforme,
@@ -564,11 +449,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// Le mode est un mode Portail
         /// </summary>
         Portail,
-
-        /// <summary>
-        /// Le mode est un mode Portefeuille
-        /// </summary>
-        Portefeuille,
 
         /// <summary>
         /// Le mode est un mode Poste
@@ -629,11 +509,6 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// Le mode est un mode Saisie
         /// </summary>
         Saisie,
-
-        /// <summary>
-        /// Le mode est un mode Salarie
-        /// </summary>
-        Salarie,
 
         /// <summary>
         /// Le mode est un mode SellsyComptable

@@ -435,7 +435,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                             // On previent l'utilisateur que le dossier n'a plus de lien avec le référentiel
                             MessageBoxResult mbrResult;
                             // On diffère le message d'avertissement en l'envoyant à l'utilisateur uniquement s'il s'agit d'un utilisateur IndividuelCabinet
-                            if (ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.IndividuelCabinet) && !GuidHelper.IsNullOrEmpty(UIContextBase<EntreeComptaUIContext>.DefaultContext.IdCollaborateur))
+                            if (ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.Individuel) && !GuidHelper.IsNullOrEmpty(UIContextBase<EntreeComptaUIContext>.DefaultContext.IdCollaborateur))
                             {
                                 mbrResult = DialogBox.ShowMessage("ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossierForm.LienEtalonNonValide", MessageBoxButton.YesNo);
                             }

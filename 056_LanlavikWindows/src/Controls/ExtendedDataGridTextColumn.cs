@@ -61,6 +61,12 @@ namespace Lanlavik.Windows.Controls
             DependencyProperty.Register("MaxLength", typeof(int), typeof(ExtendedDataGridTextColumn), new FrameworkPropertyMetadata(0));
 
         /// <summary>
+        /// Identifie la propriété SpinButtonsMinValue.
+        /// </summary>
+        public static readonly DependencyProperty SpinButtonsMinValueProperty =
+            DependencyProperty.Register("SpinButtonsMinValue", typeof(object), typeof(ExtendedDataGridTextColumn), new FrameworkPropertyMetadata(null));
+
+        /// <summary>
         /// Identifie la propriété AutoDisplayTotal.
         /// </summary>
         public static readonly DependencyProperty AutoDisplayTotalProperty =
@@ -157,6 +163,15 @@ namespace Lanlavik.Windows.Controls
         {
             get { return (int)GetValue(MaxLengthProperty); }
             set { SetValue(MaxLengthProperty, value); }
+        }
+
+        /// <summary>
+        /// Obtient ou définit la valeur minimale des boutons d'incrément de la zone de saisie.
+        /// </summary>
+        public object SpinButtonsMinValue
+        {
+            get { return GetValue(SpinButtonsMinValueProperty); }
+            set { SetValue(SpinButtonsMinValueProperty, value); }
         }
 
         /// <summary>
@@ -284,6 +299,10 @@ namespace Lanlavik.Windows.Controls
             if (ReadLocalValue(MaxLengthProperty) != DependencyProperty.UnsetValue)
             {
                 ExtendedDataGridUtils.ApplyBinding(textBox, TextBox.MaxLengthProperty, new Binding(MaxLengthProperty.Name) { Source = this });
+            }
+            if (ReadLocalValue(SpinButtonsMinValueProperty) != DependencyProperty.UnsetValue)
+            {
+                ExtendedDataGridUtils.ApplyBinding(textBox, ExtendedTextBox.SpinButtonsMinValueProperty, new Binding(SpinButtonsMinValueProperty.Name) { Source = this });
             }
 
             MultiBinding timeBinding = ExtendedDataGridUtils.GenerateTimeBindingInternal(this);

@@ -20,7 +20,7 @@ using Lanlavik.ComponentModel;
 /// </summary>
 /// <typeparam name="TRootModel">The type of the root data model.</typeparam>
 public class UIModuleBase<TRootModel, TModuleManager> :
-        ViewBase<TRootModel>, IUIModuleInternal
+        ViewBase<TRootModel>, IUIModuleInternal, IHandlersRepository
                 where TRootModel : class
                 where TModuleManager : UIModuleManager, new()
     {
@@ -669,6 +669,27 @@ public class UIModuleBase<TRootModel, TModuleManager> :
 
                 return _context;
             }
+        }
+        #endregion
+
+        #region IHandlersRepository Members
+
+        /// <summary>
+        /// The module keeps the weak-event handlers whose target it is: they live as long as the module.
+        /// </summary>
+        void IHandlersRepository.AddHandler(WeakEvent weakEvent, Delegate handler)
+        {
+            Lanlavik.ComponentModel.Internal.TargetHandlersRepository.For(this).AddHandler(weakEvent, handler);
+        }
+
+        void IHandlersRepository.RemoveHandler(WeakEvent weakEvent, Delegate handler)
+        {
+            Lanlavik.ComponentModel.Internal.TargetHandlersRepository.For(this).RemoveHandler(weakEvent, handler);
+        }
+
+        void IHandlersRepository.GetHandlers(WeakEvent weakEvent, object sender, ref List<Delegate> result)
+        {
+            Lanlavik.ComponentModel.Internal.TargetHandlersRepository.For(this).GetHandlers(weakEvent, sender, ref result);
         }
         #endregion
 

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
 					}
                     break;
-                case ModeFonctionnementApplication.CabinetIndependant:
+                case ModeFonctionnementApplication.Individuel:
                     listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.Tortalia, codeCollaborateur, dossierId, out var brListFonctionnalitesInd);
                     br.Merge(brListFonctionnalitesInd);
                     break;

@@ -229,6 +229,15 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             get { return _cultureInfo; }
         }
 
+        /// <summary>
+        /// Shallow copy of these arguments (same view, culture and business result), for use in
+        /// expressions that outlive the event.
+        /// </summary>
+        public EntityInstancePropertyValidatingEventArgs<TEntity, TEntityView> WithClone()
+        {
+            return (EntityInstancePropertyValidatingEventArgs<TEntity, TEntityView>)MemberwiseClone();
+        }
+
 
 
         /// <summary>

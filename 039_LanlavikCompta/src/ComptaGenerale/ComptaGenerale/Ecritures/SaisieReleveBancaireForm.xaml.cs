@@ -417,7 +417,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             string urlAide = "";
             // Multiservice mode uses the "ReleveBancaire_Url" key, and every other mode uses
             // "ReleveBancaire_Url_Indiv".
-            if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Multiservice) {
+            if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire) {
                 urlAide = AideEnLigneRules.ConstruireAdresseVersionnee("ReleveBancaire_Url");
             }
             else {

@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             this.Closed += new EventHandler(this.ConsultationTVAEcartsForm_Closed);
             // The help address depends on the application mode: single-folder mode uses one key,
             // every other mode falls back to the individual key.
-            if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.MonoDossier)
+            if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire)
             {
                 this.x_ToolBarButtonActionAideEnLigne_1.Url = AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
             }

@@ -52,7 +52,7 @@ public partial class ConsultationTVAEncaisForm : ContexteFormBase {
         Closed += ConsultationTVAEncaisForm_Closed;
         // Networked mode uses the "TVA_Url" help key and any other mode falls back to the
         // standalone key "TVA_Url_Indiv".
-        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Reseau) {
+        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire) {
             //On réinitialise l'adresse url de l'aide en ligne svp en fonction du code "application"
             xToolBarButtonActionAideEnLigne.Url = AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
         }

@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // any new mode falls to the default page.
             switch (ApplicationHelper.ModeFonctionnement)
             {
-                case ModeFonctionnementApplication.FonctionnementEntitlement:
+                case ModeFonctionnementApplication.Prestataire:
                     x_ToolBarButtonActionAideEnLigne_1.Url = AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
                     break;
                 default:

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // Entitlement mode uses its own help page; every other mode gets the individual page.
             switch (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement)
             {
-                case Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.FonctionnementEntitlement:
+                case Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire:
                     x_ToolBarButtonActionAideEnLigne_1.Url = Lanlavik.Compta.Common.Transverses.AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
                     break;
                 default:

@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // In group mode with individual mode, the individual help button is denied. Otherwise
             // it is allowed and shares the main help URL.
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.GroupeAvecModeIndividuel)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
             {
                 xAideEnLigne.Url = AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
                 Module.AideEnLigneBigIndivRightType = RightType.None;

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
          InitializeComponent();
          InitializeModule();
          // The shared cloud mode and the single-install mode use different help address keys.
-         if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CloudMutualise)
+         if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
          {
             this.x_ToolBarButtonActionAideEnLigne_1.Url = AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
          }

@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     _email = new Message(new Sender());
                     _email.Title = ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.EchangesPrestataires.EnvoiEchangePrestForm.MailSujetIndiv");
                     // Complete mode overwrites the single-user subject set just above.
-                    if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Complet)
+                    if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
                     {
                         _email.Title = ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.EchangesPrestataires.EnvoiEchangePrestForm.MailSujet");
                     }
@@ -1480,7 +1480,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     parameters.TreatmentReport = reponse.TreatmentReports[0];
 
                     String url;
-                    if (Equals(ApplicationHelper.ModeFonctionnement, ModeFonctionnementApplication.Complet))
+                    if (Equals(ApplicationHelper.ModeFonctionnement, ModeFonctionnementApplication.Prestataire))
                     {
                         url = AideEnLigneRules.ConstruireAdresseVersionnee("EP_Url", "EP_Prest_Signet_envoi_traitement");
                     }

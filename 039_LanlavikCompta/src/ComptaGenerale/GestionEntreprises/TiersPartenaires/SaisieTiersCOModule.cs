@@ -935,7 +935,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                     filtreRechercheTiers.RoleTiers = contexte.Parametre.Role;
                     // Only partners of the dossier's own perimeter are listed, and only when the
                     // application runs with accounting periods.
-                    filtreRechercheTiers.UniquementTiersDuPerimetreDossier = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.AvecExercice;
+                    filtreRechercheTiers.UniquementTiersDuPerimetreDossier = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Partenaire;
                     BusinessResult<TiersInfosListe> brTiers = TiersProvider.ObtenirPremierTiers( filtreRechercheTiers );
                     resultat.Merge( brTiers );
                     if( CheckBusinessResult( resultat ) && brTiers.Value != null )

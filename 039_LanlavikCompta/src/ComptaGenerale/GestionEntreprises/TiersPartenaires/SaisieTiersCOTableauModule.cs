@@ -299,10 +299,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 
             // Only the internal folder agent mode restricts the list to partners of the folder
             // perimeter.
-            filtre.UniquementTiersDuPerimetreDossier = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.AgentDossierInterne;
+            filtre.UniquementTiersDuPerimetreDossier = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Partenaire;
             // The individual version applies to every mode other than the central agent and the
             // internal folder agent.
-            filtre.EstVersionIndividuelle = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AgentCentral && ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AgentDossierInterne;
+            filtre.EstVersionIndividuelle = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Prestataire && ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Partenaire;
 
             // Charger EntrepriseId par défaut. Le critère entrepriseId doit toujours être valoriser. 
             filtre.EntrepriseId = this.UIContext.IdEntreprise;

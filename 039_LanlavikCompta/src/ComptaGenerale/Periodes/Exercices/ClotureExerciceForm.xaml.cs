@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             string url = "";
 
             // On choisit l'aide d'après le mode utilisateur
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.ModeOuvert)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
             {
                 // Mode ouvert
                 url = AideEnLigneRules.ConstruireAdresseVersionnee("Cloture_Url");

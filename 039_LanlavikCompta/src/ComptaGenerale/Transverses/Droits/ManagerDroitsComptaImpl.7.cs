@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
             // Outside server mode this method sets nothing, so InitialisationDossier keeps
             // whatever state it already had.
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Serveur)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
             {
                 if (ApplicationHelper.EstModeFAH)
                 {
@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                             {
                                 result.Merge(MettreAJourDroitEntreeHorsDossier(droitsFonctionnaliteV2.Value));
 
-                                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Serveur && ApplicationHelper.EstModeFAH)
+                                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH)
                                 {
                                     MettreAJourDroitsPartenaireEtIndivFAH();
                                 }
@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                                     // Checks result.IsSuccess directly, so a failure in the
                                     // preferences or composite step skips the partner and FAH
                                     // rights.
-                                    if (result.IsSuccess && (EstPartenaire() || (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Serveur && ApplicationHelper.EstModeFAH)))
+                                    if (result.IsSuccess && (EstPartenaire() || (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH)))
                                     {
                                         MettreAJourDroitsPartenaireEtIndivFAH();
                                     }

@@ -396,7 +396,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
                             string adresseSignet;
                             // In the lighter operating mode, send reports use the provider help
                             // pages. Otherwise they use the individual help pages.
-                            if (ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.ALLEGE))
+                            if (ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.Prestataire))
                                 adresseSignet = AideEnLigneRules.ConstruireAdresseVersionnee("EP_Url", "EP_Prest_Signet_envoi_traitement");
                             else
                                 adresseSignet = AideEnLigneRules.ConstruireAdresseVersionnee("EP_Url_Indiv", "EP_Indiv_Signet_envoi_traitement");
@@ -406,7 +406,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
                         else if (par.TreatmentReport.TreatmentType.Id == IdTypeTraitementReception)
                         {
                             string adresseSignet;
-                            if (ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.ALLEGE))
+                            if (ApplicationHelper.ModeFonctionnement.Equals(ModeFonctionnementApplication.Prestataire))
                                 adresseSignet = AideEnLigneRules.ConstruireAdresseVersionnee("EP_Url", "EP_Prest_Signet_recevoir_traitement");
                             else
                                 adresseSignet = AideEnLigneRules.ConstruireAdresseVersionnee("EP_Url_Indiv", "EP_Prest_Signet_recevoir_traitement");

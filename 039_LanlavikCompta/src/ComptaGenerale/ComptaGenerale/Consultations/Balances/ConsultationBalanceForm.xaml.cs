@@ -619,7 +619,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
            
             // Multi-user installations and single-user installations point to different help
             // pages.
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.MultiUtilisateur)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
             {
                 url = AideEnLigneRules.ConstruireAdresseVersionnee("Consultation_Url");
             }

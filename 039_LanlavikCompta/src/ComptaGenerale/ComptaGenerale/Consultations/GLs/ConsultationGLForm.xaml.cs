@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
       private static string ObtenirAideSelonLicence()
       {
          string urlAideEnLigne = "";
-         if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.MWC_Standard)
+         if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
          {
             urlAideEnLigne = AideEnLigneRules.ConstruireAdresseVersionnee("Consultation_Url");
          }

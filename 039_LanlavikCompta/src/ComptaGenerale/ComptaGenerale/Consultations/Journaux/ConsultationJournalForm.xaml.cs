@@ -276,7 +276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 			string url = "";
 			// Only the Salarie mode uses "Consultation_Url"; every other mode falls back to
 			// "Consultation_Url_Indiv".
-			if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Salarie)
+			if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
 			{
 				//version Salarial
 				url = AideEnLigneRules.ConstruireAdresseVersionnee("Consultation_Url");

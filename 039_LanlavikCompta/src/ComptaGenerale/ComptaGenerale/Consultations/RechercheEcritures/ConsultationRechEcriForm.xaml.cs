@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
 
 			// Portfolio mode gets the "Consultation_Url" help key; every other mode gets
 			// "Consultation_Url_Indiv".
-			if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Portefeuille)
+			if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire)
 			{
 				adresseAide = AideEnLigneRules.ConstruireAdresseVersionnee("Consultation_Url");
 			}

@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			filtre.RoleTiers = default(EnumRoleTiers);
 			// In accounting-firm mode the lookup is restricted to third parties of the current
 			// file's scope; in any other mode every third party of the company is offered.
-			filtre.UniquementTiersDuPerimetreDossier = Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.OrganismeComptable;
+			filtre.UniquementTiersDuPerimetreDossier = Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Partenaire;
 
 			BusinessResult<TiersInfosListe> resultat = lkpTiers.InstanceFor<TiersInfosListeDataProvider>(TiersInfosListeDataProvider.Description).ObtenirTiersInfosListeParCode(this.CurrentItem.SaisieCompte.Compte.CompteInfosBase.CodeAlpha, filtre);
 			// Only the case where the lookup by code fails with exactly one violation, and that

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
             this.InitializeModule();
 
             ////Maj en mode individuel ou en standalone
-            if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Serveur)
+            if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire)
             {
                 // Server installs use the TVA_Url help key; every other mode falls back to the
                 // single-user key.

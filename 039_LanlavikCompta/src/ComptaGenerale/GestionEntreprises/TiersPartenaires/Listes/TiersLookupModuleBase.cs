@@ -159,8 +159,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Lis
 				RoleTiers = Params.Entity.RoleTiers,
 				Telephone = Params.Entity.Telephone,
 				EntrepriseId = UIContextBase<EntreeComptaUIContext>.GetContext(this).IdEntreprise,
-				EstVersionIndividuelle = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Cosium,
-				UniquementTiersDuPerimetreDossier = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.DossierUniqueSansPartenaires,
+				EstVersionIndividuelle = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Prestataire,
+				UniquementTiersDuPerimetreDossier = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Partenaire,
 			};
 
 			var contextDossierCourant = InstanceFor(ContextDossierCourant.Description);

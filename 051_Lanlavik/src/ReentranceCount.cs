@@ -67,7 +67,8 @@ namespace Lanlavik
         /// Includes a state.
         /// </summary>
         /// <param name="state">state to include.</param>
-        public void Include(State state)
+        /// <returns>An object that excludes the state when disposed.</returns>
+        public IDisposable Include(State state)
         {
             var stateManager = GetStateManager(state);
             // The first include adds an entry; later includes of the same Id only raise its Count,
@@ -79,6 +80,31 @@ namespace Lanlavik
             else
             {
                 stateManager.Count++;
+            }
+            return new StateInclusion(this, state);
+        }
+
+        /// <summary>
+        /// Excludes its state once, when disposed.
+        /// </summary>
+        private sealed class StateInclusion : IDisposable
+        {
+            private StatesManager _owner;
+            private readonly State _state;
+
+            public StateInclusion(StatesManager owner, State state)
+            {
+                _owner = owner;
+                _state = state;
+            }
+
+            public void Dispose()
+            {
+                if (_owner != null)
+                {
+                    _owner.Exclude(_state);
+                    _owner = null;
+                }
             }
         }
 

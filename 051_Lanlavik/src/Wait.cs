@@ -79,6 +79,24 @@ namespace Lanlavik
         }
 
         /// <summary>
+        /// Starts a wait without option, of 100 steps, with no title and an empty first status.
+        /// </summary>
+        public void Start()
+        {
+            _innerWaitService.Start( WaitOptions.None, 100, string.Empty, string.Empty );
+        }
+
+        /// <summary>
+        /// Starts a wait in the given display mode, without option, of 100 steps, with no title and
+        /// an empty first status.
+        /// </summary>
+        /// <param name="displayMode">The display mode.</param>
+        public void Start( WaitDialogMode displayMode )
+        {
+            _innerWaitService.Start( displayMode, WaitOptions.None, 100, string.Empty, string.Empty );
+        }
+
+        /// <summary>
         /// Starts the specified wait, with no title and an empty first status.
         /// </summary>
         /// <param name="options">The options.</param>

@@ -31,6 +31,23 @@ namespace Microsoft.Windows.Controls
         /// <summary>Binding that gives the value of a cell in a report, else the clipboard binding.</summary>
         internal BindingBase ReportContentBindingInternal { get; set; }
 
+        /// <summary>Raised when a cell of the column is copied: handlers may change the copied content.</summary>
+        public new event System.EventHandler<DataGridCellClipboardEventArgs> CopyingCellClipboardContent;
+
+        /// <summary>Content copied for the item's cell: the WPF column's, then the toolkit handlers' change.</summary>
+        public override object OnCopyingCellClipboardContent(object item)
+        {
+            object content = base.OnCopyingCellClipboardContent(item);
+            var handler = CopyingCellClipboardContent;
+            if (handler != null)
+            {
+                var args = new DataGridCellClipboardEventArgs(item, this, content);
+                handler(this, args);
+                content = args.Content;
+            }
+            return content;
+        }
+
         /// <summary>Path of the property that the column shows: its sort path unless a derived column knows better.</summary>
         public virtual string GetBindingPath()
         {

@@ -222,6 +222,12 @@ namespace Lanlavik.Windows.Data
         /// </summary>
         public event EventHandler<FormatStateAppliedEventArgs> FormatStateApplied;
 
+        /// <summary>
+        /// Se produit une fois la mise en forme d'une interface chargée et remise à l'interface.
+        /// L'émetteur est l'interface.
+        /// </summary>
+        public event EventHandler AfterLoadFormatState;
+
         #endregion
 
         #region Méthodes statiques
@@ -266,6 +272,10 @@ namespace Lanlavik.Windows.Data
             {
                 UIFormatStateManager.SetFormatStateContext(form, args.MainFormatState);
                 UIFormatStateManager.SetAfterLoadFormatState(form, args.MainFormatState.DeepCopy());
+                if (manager.AfterLoadFormatState != null)
+                {
+                    manager.AfterLoadFormatState(form, EventArgs.Empty);
+                }
             }
         }
 

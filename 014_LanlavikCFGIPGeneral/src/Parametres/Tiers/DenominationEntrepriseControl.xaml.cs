@@ -269,7 +269,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 case ElementAFocuser.Titre:
                     UIFocusManager.SetFocus(xTitreLookup);
                     break;
-                case ElementAFocuser.TypeDenominationEntreprise:
+                case ElementAFocuser.TypeEntreprise:
                     UIFocusManager.SetFocus(xTypeDenominationLookup);
                     break;
             }

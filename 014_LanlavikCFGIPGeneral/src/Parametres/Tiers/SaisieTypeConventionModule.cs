@@ -40,7 +40,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
       Manager.SaveExecuted += new EventHandler<ExecutedEventArgs>(Manager_SaveExecuted);
 
       // permet de rafraichir le filtre quand on fait add
-      CurrentItems.CurrentItemsProperty.AddItem += new EventHandler<AddItemEventArgs<TypeConventionView>>(CurrentItemsProperty_AddItem);
+      CurrentItemsProperty.AddItem += new EventHandler<AddItemEventArgs<TypeConventionView>>(CurrentItemsProperty_AddItem);
 
       // Any change to a filter criterion marks the filter as modified but not yet applied.
       FiltreTypeConventionView.DateDebutProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<FiltreTypeConvention, FiltreTypeConventionView, DateTime?>>(DateDebutProperty_Changed);
@@ -51,8 +51,8 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
       FiltreTypeConventionView.ListeTypeFluxProperty.ItemsChanged += new EventHandler<PrimitiveItemsChangedEventArgs<TypeFlux>>(ListeTypeFluxProperty_ItemsChanged);
 
       // permet de pouvoir modifier le contenu du message de confirmation de suppression
-      CurrentItems.CurrentItemsProperty.PreviewDeleteItems += new EventHandler<PreviewDeleteItemsEventArgs<TypeConventionView>>(CurrentItemsProperty_PreviewDeleteItems);
-      CurrentItems.CurrentItemsProperty.DeleteRequestMessage += new EventHandler<DeleteRequestMessageEventArgs<TypeConventionView>>(CurrentItemsProperty_DeleteRequestMessage);
+      CurrentItemsProperty.PreviewDeleteItems += new EventHandler<PreviewDeleteItemsEventArgs<TypeConventionView>>(CurrentItemsProperty_PreviewDeleteItems);
+      CurrentItemsProperty.DeleteRequestMessage += new EventHandler<DeleteRequestMessageEventArgs<TypeConventionView>>(CurrentItemsProperty_DeleteRequestMessage);
     }
     #endregion
 
@@ -138,7 +138,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
       using (CurrentItems.DeferRefresh())
       {
         CurrentItems.SortDescriptions.Clear();
-        CurrentItems.SortDescriptions.Add(new SortDescription(TypeConvention.CodeProperty.Description.Name, ListSortDirection.Ascending));
+        CurrentItems.SortDescriptions.Add(new SortDescription(TypeConventionView.CodeProperty.Name, ListSortDirection.Ascending));
       }
       // Selects the first row by code, so the Description panel shows an entry on opening.
       CurrentItems.MoveCurrentToFirst();

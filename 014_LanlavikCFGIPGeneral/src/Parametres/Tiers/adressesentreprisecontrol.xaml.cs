@@ -38,7 +38,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             // The rights on the correspondence address are read from this lookup's SelectedKey,
             // not from the TypeAdresseCorrespondance property. This link is what keeps the two in
             // step.
-            CreateDataLink(this.xTypeAdresseCorrespondanceLookup, Lookup.SelectedKeyProperty, "TypeAdresseCorrespondance");
+            CreateDataLink(this.xTypeAdresseCorrespondanceLookup, global::Lanlavik.Windows.Controls.Lookup.SelectedKeyProperty, "TypeAdresseCorrespondance");
 
             // The tab rights are applied once here. They follow the current
             // GestionAdresseCorrespondance value, whose default is true, so the tab starts

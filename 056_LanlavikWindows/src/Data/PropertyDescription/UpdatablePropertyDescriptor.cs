@@ -230,6 +230,14 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         }
 
         /// <summary>
+        /// The entity being validated (the edited entity of the view).
+        /// </summary>
+        public TEntity UpdatedValue
+        {
+            get { return EntityView.UpdatingEntity; }
+        }
+
+        /// <summary>
         /// Shallow copy of these arguments (same view, culture and business result), for use in
         /// expressions that outlive the event.
         /// </summary>

@@ -205,19 +205,19 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
 
         private void LookupEventsManager_TiersDeclarantId(object sender, InitializeLookupModuleEventArgs<PartenairesParams> e)
         {
-            e.Params.TypePartenaire = TypePartenaire.Cabinet;
+            e.Params.TypePartenaire = TypePartenaire.CEC;
             e.Params.TypePartenaireModifiableRightType = RightType.ReadOnly;
         }
 
         private void LookupEventsManager_PartenaireEDIId(object sender, InitializeLookupModuleEventArgs<PartenairesParams> e)
         {
-            e.Params.TypePartenaire = TypePartenaire.PDP;
+            e.Params.TypePartenaire = TypePartenaire.EDIProvider;
             e.Params.TypePartenaireModifiableRightType = RightType.ReadOnly;
         }
 
         private void LookupEventsManager_EmetteurId(object sender, InitializeLookupModuleEventArgs<PartenairesParams> e)
         {
-            e.Params.TypePartenaire = TypePartenaire.Fournisseur;
+            e.Params.TypePartenaire = TypePartenaire.EMETT;
             e.Params.TypePartenaireModifiableRightType = RightType.ReadOnly;
         }
 

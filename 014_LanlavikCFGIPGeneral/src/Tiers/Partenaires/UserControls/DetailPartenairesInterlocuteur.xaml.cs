@@ -625,7 +625,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 			// code
 			CreateDataLink(xCodePartenaire, TextBox.TextProperty, CodeProperty.Name);
 			// type partenaire
-			CreateDataLink(xTypePartenaire, Lookup.SelectedKeyProperty, TypePartenaireProperty.Name);
+			CreateDataLink(xTypePartenaire, global::Lanlavik.Windows.Controls.Lookup.SelectedKeyProperty, TypePartenaireProperty.Name);
 			// siret
 			CreateDataLink(xSIRET, TextBox.TextProperty, SIRETProperty.Name);
 			// email
@@ -641,7 +641,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 			// repertoireEDI
 			CreateDataLink(xRepertoireEDI, TextBox.TextProperty, RepertoireEDIProperty.Name);
 			// categorie juridique
-			CreateDataLink(xDenominationPartenaire.xCategorieJuridiqueLookup, Lookup.SelectedKeyProperty, CategorieJuridiqueProperty.Name);
+			CreateDataLink(xDenominationPartenaire.xCategorieJuridiqueLookup, global::Lanlavik.Windows.Controls.Lookup.SelectedKeyProperty, CategorieJuridiqueProperty.Name);
 
 			// Dates Adhesion
 			CreateDataLink(xDateDebutAdhesion, DatePicker.SelectedDateProperty, DateDebutAdhesionProperty.Name);

@@ -55,7 +55,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
             {
                 // Without an ISaisieUtilisateursCFGIP data context the search does nothing and the
                 // selection is left unchanged.
-                ISaisieUtilisateursCFGIP view = this.DataContext as ISaisieUtilisateursCFGIP;
+                SaisieUtilisateursIxlefen.ISaisieUtilisateursIXLEFEN view = this.DataContext as SaisieUtilisateursIxlefen.ISaisieUtilisateursIXLEFEN;
                 if (view != null)
                 {
                     ListView<EntrepriseEtablissementRolesVisuelView> listeRoles = view.ObtenirListeDesRolesParEntreprise();

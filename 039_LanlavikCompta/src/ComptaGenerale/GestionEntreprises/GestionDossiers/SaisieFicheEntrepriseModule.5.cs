@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 		{
 			foreach (var etablissement in
 					 CurrentItem.ListeEtablissement.Where(
-						 etab => etab.TypeAdresseCorrespondance.GetValueOrDefault() == TypeAdresseCorrespondance.AdresserCorrespondanceAssocie))
+						 etab => etab.TypeAdresseCorrespondance.GetValueOrDefault() == TypeAdresseCorrespondance.Associe))
 			{
 				etablissement.RecopieDonneesAdresseCorrespondanceAssocie(
 					CurrentItem.ListeAssocie.FirstOrDefault(a => object.Equals(a.Id, etablissement.IdAssocieAdresseCorrespondance)));
@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 			if (logosTiersView.Logo != null)
 			{
 				BusinessResult BResultLogoTiers;
-				MiseAJourVisuelImage(new MemoryStream(logosTiersView.Logo.ToArray()), Lanlavik.CFGIP.General.Tiers.TypeLogoTiers.LogoEtablissement, out BResultLogoTiers);
+				MiseAJourVisuelImage(new MemoryStream(logosTiersView.Logo.ToArray()), Lanlavik.CFGIP.General.Tiers.TypeLogoTiers.Logo, out BResultLogoTiers);
 				BResult.Merge(BResultLogoTiers);
 			}
 			if (BResult.IsSuccess)
@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 				if (logosTiersView.VisuelEntreprise != null)
 				{
 					BusinessResult BResultVisuelEntreprise;
-					MiseAJourVisuelImage(new MemoryStream(logosTiersView.VisuelEntreprise.ToArray()), Lanlavik.CFGIP.General.Tiers.TypeLogoTiers.LogoEntreprise, out BResultVisuelEntreprise);
+					MiseAJourVisuelImage(new MemoryStream(logosTiersView.VisuelEntreprise.ToArray()), Lanlavik.CFGIP.General.Tiers.TypeLogoTiers.VisuelEntreprise, out BResultVisuelEntreprise);
 					BResult.Merge(BResultVisuelEntreprise);
 				}
 			}

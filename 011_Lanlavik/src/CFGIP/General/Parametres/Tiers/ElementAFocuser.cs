@@ -21,5 +21,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Type de partenaire
         /// </summary>
         TypePartenaire = 2,
+
+        /// <summary>
+        /// Nom
+        /// </summary>
+        Nom = 3,
     }
 }

@@ -150,7 +150,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 {
                     Conventions = new List<AssociationEntrepriseTiersTypeConvention>()
                 },
-                TypeAffiliation = TypeAffiliation.NonRenseigne
+                TypeAffiliation = TypeAffiliation.Aucune
             };
 
             // By default a new partner takes part in the business and is not a non-partner
@@ -279,7 +279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             {
                 // The convention effective date can be edited only for a Particulier partner
                 // affiliated to the MSA fund; in every other case it has no right at all.
-                if (Identification.TypeDenomination != TypeDenomination.Particulier || Immatriculation.TypeAffiliation != TypeAffiliation.AssujettiCaisseMSA)
+                if (Identification.TypeDenomination != TypeDenomination.Particulier || Immatriculation.TypeAffiliation != TypeAffiliation.MSA)
                 {
                     return RightType.None;
                 }

@@ -470,7 +470,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 				if (this.EstPrincipal == true)
 					return NatureEtablissement.Principal;
 				else
-					return NatureEtablissement.NonPrincipal;
+					return NatureEtablissement.Secondaire;
 			}
 			set
 			{

@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         [DependOn("InformationAssujetissementId")]
         public RightType NonAssujetiRightType
         {
-            get { return this.InformationAssujetissementId == InformationAssujetissement.NON ? RightType.ReadOnly : RightType.Update; }
+            get { return this.InformationAssujetissementId == InformationAssujetissement.NonAssujetti ? RightType.ReadOnly : RightType.Update; }
         }
 
         #endregion // Autres/Non generated extensions zone
@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         private static void InformationAssujetissementIdProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<c::TvaEntrepriseUI, TvaEntrepriseUIView, System.Nullable<Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement>> e)
         {
-            if (e.CurrentValue == InformationAssujetissement.NON)
+            if (e.CurrentValue == InformationAssujetissement.NonAssujetti)
             {
                 e.EntityView.OptionAssujetissementId = null;
                 e.EntityView.AssujetissementDateDebut = null;
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         private static void TvaEntrepriseUIViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<c::TvaEntrepriseUI, TvaEntrepriseUIView> e)
         {
             e.NewEntity.Id = Guid.NewGuid();
-            e.NewEntity.InformationAssujetissementId = InformationAssujetissement.NON;
+            e.NewEntity.InformationAssujetissementId = InformationAssujetissement.NonAssujetti;
         }
 
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]

@@ -631,7 +631,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 			// A missing subjection information is shown as Aucun rather than empty.
 			if (!entreprise.EntrepriseCFGIP.Description.InformationsTva.InformationAssujetissementId.HasValue)
 			{
-				entrepriseUi.Tva.InformationAssujetissementId = InformationAssujetissement.Aucun;
+				entrepriseUi.Tva.InformationAssujetissementId = InformationAssujetissement.NonAssujetti;
 			}
 			else
 			{
@@ -1267,7 +1267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 
 				// The MSA partner and conventions are read only for an MSA affiliation; any other
 				// affiliation leaves them empty.
-				if (association.TypeAffiliationCode.HasValue && association.TypeAffiliationCode == TypeAffiliation.Msa)
+				if (association.TypeAffiliationCode.HasValue && association.TypeAffiliationCode == TypeAffiliation.MSA)
 				{
 					associeUI.Immatriculation.PartenaireMSA.Partenaire = association.PartenaireMSAId;
 
@@ -1748,7 +1748,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 
 			// The MSA partner and conventions are saved only for an MSA affiliation, and
 			// conventions only when at least one is listed.
-			if (associeUI.Immatriculation.TypeAffiliation.HasValue && associeUI.Immatriculation.TypeAffiliation == TypeAffiliation.Msa)
+			if (associeUI.Immatriculation.TypeAffiliation.HasValue && associeUI.Immatriculation.TypeAffiliation == TypeAffiliation.MSA)
 			{
 				association.PartenaireMSAId = associeUI.Immatriculation.PartenaireMSA.Partenaire;
 

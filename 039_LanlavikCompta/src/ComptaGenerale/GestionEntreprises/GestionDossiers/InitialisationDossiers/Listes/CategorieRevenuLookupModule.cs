@@ -44,12 +44,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 			{
 				// A null TypeDossier, or a type other than TD_SCP and TD_SCI, keeps the full list
 				// unfiltered.
-				if (Params.Entity.TypeDossier == TypeDossier.TD_SCP)
+				if (Params.Entity.TypeDossier == TypeDossier.Agricole)
 				{
 					// TD_SCP keeps only the BA and BIC categories, compared case-sensitively.
 					result = result.Where(cat => string.Equals(cat.Id, _BA, StringComparison.Ordinal) || string.Equals(cat.Id, _BIC, StringComparison.Ordinal));
 				}
-				else if (Params.Entity.TypeDossier == TypeDossier.TD_SCI)
+				else if (Params.Entity.TypeDossier == TypeDossier.General)
 				{
 					result = result.Where(cat => !string.Equals(cat.Id, _BA));
 				}

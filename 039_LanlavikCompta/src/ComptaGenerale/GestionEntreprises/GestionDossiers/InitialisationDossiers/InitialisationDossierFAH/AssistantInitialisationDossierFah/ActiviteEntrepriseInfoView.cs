@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             {
                 if (e.ProposedValue != null)
                 {
-                    if (e.ProposedValue == Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier.BenefAgricole)
+                    if (e.ProposedValue == Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier.Agricole)
                     {
                         // Catégorie de revenu par défaut pour les professionnels = BA
                         e.EntityView.CategorieRevenu = _BA;
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         {
             get
             {
-                if (this.UpdatingEntity?.TypeDossier == Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier.BenefAgricole)
+                if (this.UpdatingEntity?.TypeDossier == Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier.Agricole)
                 {
                     return ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.SaisieActiviteEntrepriseControl.ActiviteAgricoleOui");
                 }

@@ -229,6 +229,23 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             get { return _cultureInfo; }
         }
 
+        /// <summary>
+        /// The entity being validated (the edited entity of the view).
+        /// </summary>
+        public TEntity UpdatedValue
+        {
+            get { return EntityView.UpdatingEntity; }
+        }
+
+        /// <summary>
+        /// Shallow copy of these arguments (same view, culture and business result), for use in
+        /// expressions that outlive the event.
+        /// </summary>
+        public EntityInstancePropertyValidatingEventArgs<TEntity, TEntityView> WithClone()
+        {
+            return (EntityInstancePropertyValidatingEventArgs<TEntity, TEntityView>)MemberwiseClone();
+        }
+
 
 
         /// <summary>

@@ -235,6 +235,28 @@ namespace Lanlavik.Compta.Common
                             NbErrorKindsMaxParPlage);
 
         #endregion
+        #region ELRENEX
+        /// <summary>
+        /// Plage des échanges de factures ElreNex, à la suite de la synchronisation.
+        /// </summary>
+        private static readonly int ElreNexErrorsBase =
+            Lanlavik.Data.BusinessErrorKinds.GetNewBaseId(
+                            ApplicationsBusinessErrorKinds.COBase,
+                            SynchroErrorsBase + NbErrorKindsMaxParPlage + 1,
+                            NbErrorKindsMaxParPlage);
+
+        #endregion
+        #region INVOICESYNC
+        /// <summary>
+        /// Plage de la synchronisation des factures électroniques, à la suite d'ElreNex.
+        /// </summary>
+        private static readonly int InvoiceSyncErrorsBase =
+            Lanlavik.Data.BusinessErrorKinds.GetNewBaseId(
+                            ApplicationsBusinessErrorKinds.COBase,
+                            ElreNexErrorsBase + NbErrorKindsMaxParPlage + 1,
+                            NbErrorKindsMaxParPlage);
+
+        #endregion
         #endregion
 
         #region CommonBusinessErrorKinds
@@ -264,6 +286,10 @@ namespace Lanlavik.Compta.Common
         /// </summary>
         public static readonly int DonneNonExportable = GetNewId(COBusinessErrorBase, 15);
         public static readonly int DonneExportableAvecAvertissement = GetNewId(COBusinessErrorBase, 16);
+        /// <summary>
+        /// Dossier dont la moulinette n'a pas été passée.
+        /// </summary>
+        public static readonly int DossierNonMoulinee = GetNewId(COBusinessErrorBase, 17);
         #endregion
         #region Plages
         #region Echanges
@@ -439,6 +465,32 @@ namespace Lanlavik.Compta.Common
                 public static readonly int ErreurSupprimable = GetNewId(COBusinessErrorKinds.SynchroErrorsBase, 1);
                 public static readonly int ErreurDoublonscoordonneesBancaires = GetNewId(COBusinessErrorKinds.SynchroErrorsBase, 2);
                 public static readonly int ErreurClotureProvisoireExistante = GetNewId(COBusinessErrorKinds.SynchroErrorsBase, 3);
+            }
+            #endregion
+            #region ElreNex
+
+            /// <summary>
+            /// Codes d'erreur des échanges de factures ElreNex.
+            /// </summary>
+            public sealed class ElreNex
+            {
+                private ElreNex()
+                { }
+                public static readonly int ErreurDossierInconnu = GetNewId(COBusinessErrorKinds.ElreNexErrorsBase, 1);
+                public static readonly int ErrorDuplicateFile = GetNewId(COBusinessErrorKinds.ElreNexErrorsBase, 2);
+            }
+            #endregion
+            #region InvoiceSync
+
+            /// <summary>
+            /// Codes d'erreur de la synchronisation des factures électroniques.
+            /// </summary>
+            public sealed class InvoiceSync
+            {
+                private InvoiceSync()
+                { }
+                public static readonly int ChangerConnecteur = GetNewId(COBusinessErrorKinds.InvoiceSyncErrorsBase, 1);
+                public static readonly int SupprimerDossier = GetNewId(COBusinessErrorKinds.InvoiceSyncErrorsBase, 2);
             }
             #endregion
         }

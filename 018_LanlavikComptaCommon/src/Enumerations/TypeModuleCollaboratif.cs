@@ -41,6 +41,15 @@ namespace Lanlavik.Compta.Common.Enumerations
         InterfaceWindows = 8,
 
         [EnumValueDescription("GestionDroits", (int) GestionDroits)]
-        GestionDroits = 9
+        GestionDroits = 9,
+
+        [EnumValueDescription("Mobile", (int) Mobile)]
+        Mobile = 10,
+
+        [EnumValueDescription("GestionFraisCalculPaie", (int) GestionFraisCalculPaie)]
+        GestionFraisCalculPaie = 11,
+
+        [EnumValueDescription("ComptaEnLigne", (int) ComptaEnLigne)]
+        ComptaEnLigne = 12
     }
 }

@@ -19,6 +19,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.Metrics
       Premier,
       Deuxieme,
       Troisieme,
-      Methode
+      Methode,
+      Detail
    }
 }

@@ -11,18 +11,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree
     /// DonneeValoriseeEtalon
     /// </summary>
     [DataContract]
-    public class DonneeValoriseeEtalon
+    public class DonneeValoriseeEtalon : DonneeValorisee
     {
         [DataMember]
-        public Guid DonneeDefinitionId { get; set; }
-
-        [DataMember]
-        public object ValeurSaisie { get; set; }
-
-        [DataMember]
         public bool EstValeurObligatoire { get; set; }
-
-        [DataMember]
-        public EnumTypeDonnee TypeDonnee { get; set; }
     }
 }

@@ -602,7 +602,7 @@ namespace Lanlavik.Compta.Common.Ged
 
           // When the settings leave these unset, the defaults are to overwrite and to ask the
           // user.
-          EnumTypeAction choixEnregistrement = donneesEtatGed.Action.HasValue ? donneesEtatGed.Action.Value : EnumTypeAction.Ecraser;
+          EnumTypeAction choixEnregistrement = donneesEtatGed.Action.HasValue ? donneesEtatGed.Action.Value : EnumTypeAction.Remplacement;
           bool confirmationUtilisateur = donneesEtatGed.ConfirmationUtilisateur.HasValue ? donneesEtatGed.ConfirmationUtilisateur.Value : true;
           remotingDocument = AjouterDocumentV201(null, codeSection, documentGed.Infos.CheminLocal, dicProprietes, choixEnregistrement, modeAutomatique, confirmationUtilisateur, br);
 
@@ -617,7 +617,7 @@ namespace Lanlavik.Compta.Common.Ged
             else if (!string.Equals(donneesEtatGed.CodeSectionPdf, donneesEtatGed.CodeSectionPublication))
             {
               Data.BusinessResult br3 = new Data.BusinessResult();
-              choixEnregistrement = donneesEtatGed.Action.HasValue ? donneesEtatGed.Action.Value : EnumTypeAction.Ecraser;
+              choixEnregistrement = donneesEtatGed.Action.HasValue ? donneesEtatGed.Action.Value : EnumTypeAction.Remplacement;
               confirmationUtilisateur = donneesEtatGed.ConfirmationUtilisateur.HasValue ? donneesEtatGed.ConfirmationUtilisateur.Value : true;
               remotingDocument = AjouterDocumentV201(null, donneesEtatGed.CodeSectionPublication, documentGed.Infos.CheminLocal, dicProprietes, choixEnregistrement, modeAutomatique, confirmationUtilisateur, br3);
               br.Merge(br3);
@@ -668,7 +668,7 @@ namespace Lanlavik.Compta.Common.Ged
 
           // When the settings leave these unset, the defaults are to overwrite and to ask the
           // user.
-          EnumTypeAction choixEnregistrement = donneesEtatGed.Action.HasValue ? donneesEtatGed.Action.Value : EnumTypeAction.Ecraser;
+          EnumTypeAction choixEnregistrement = donneesEtatGed.Action.HasValue ? donneesEtatGed.Action.Value : EnumTypeAction.Remplacement;
           bool confirmationUtilisateur = donneesEtatGed.ConfirmationUtilisateur.HasValue ? donneesEtatGed.ConfirmationUtilisateur.Value : true;
           remotingDocument = AjouterDocumentV220(null, codeSection, documentGed.Infos.CheminLocal, dicProprietes, choixEnregistrement, modeAutomatique, confirmationUtilisateur, br);
 
@@ -683,7 +683,7 @@ namespace Lanlavik.Compta.Common.Ged
             else if (!string.Equals(donneesEtatGed.CodeSectionPdf, donneesEtatGed.CodeSectionPublication))
             {
               Data.BusinessResult br3 = new Data.BusinessResult();
-              choixEnregistrement = donneesEtatGed.Action.HasValue ? donneesEtatGed.Action.Value : EnumTypeAction.Ecraser;
+              choixEnregistrement = donneesEtatGed.Action.HasValue ? donneesEtatGed.Action.Value : EnumTypeAction.Remplacement;
               confirmationUtilisateur = donneesEtatGed.ConfirmationUtilisateur.HasValue ? donneesEtatGed.ConfirmationUtilisateur.Value : true;
               remotingDocument = AjouterDocumentV220(null, donneesEtatGed.CodeSectionPublication, documentGed.Infos.CheminLocal, dicProprietes, choixEnregistrement, modeAutomatique, confirmationUtilisateur, br3);
               br.Merge(br3);
@@ -725,7 +725,7 @@ namespace Lanlavik.Compta.Common.Ged
 
           // When the settings leave these unset, the defaults are to overwrite and to ask the
           // user.
-          EnumTypeAction choixEnregistrement = donneesPlaquette.Action.HasValue ? donneesPlaquette.Action.Value : EnumTypeAction.Ecraser;
+          EnumTypeAction choixEnregistrement = donneesPlaquette.Action.HasValue ? donneesPlaquette.Action.Value : EnumTypeAction.Remplacement;
           bool confirmationUtilisateur = donneesPlaquette.ConfirmationUtilisateur.HasValue ? donneesPlaquette.ConfirmationUtilisateur.Value : true;
           remotingDocument = AjouterDocumentV201(null, donneesPlaquette.CodeSectionPdf, documentGed.Infos.CheminLocal, dicProprietes, choixEnregistrement, modeAutomatique, confirmationUtilisateur, br);
         }
@@ -764,7 +764,7 @@ namespace Lanlavik.Compta.Common.Ged
 
           // When the settings leave these unset, the defaults are to overwrite and to ask the
           // user.
-          EnumTypeAction choixEnregistrement = donneesPlaquette.Action.HasValue ? donneesPlaquette.Action.Value : EnumTypeAction.Ecraser;
+          EnumTypeAction choixEnregistrement = donneesPlaquette.Action.HasValue ? donneesPlaquette.Action.Value : EnumTypeAction.Remplacement;
           bool confirmationUtilisateur = donneesPlaquette.ConfirmationUtilisateur.HasValue ? donneesPlaquette.ConfirmationUtilisateur.Value : true;
           remotingDocument = AjouterDocumentV220(null, donneesPlaquette.CodeSectionPdf, documentGed.Infos.CheminLocal, dicProprietes, choixEnregistrement, modeAutomatique, confirmationUtilisateur, br);
         }
@@ -795,7 +795,7 @@ namespace Lanlavik.Compta.Common.Ged
       // The existing document is searched for only when overwriting is requested, or when
       // Inexistant comes with a confirmation request. Any other action skips the search and leaves
       // doc null, so a new document is always created.
-      if (action == EnumTypeAction.Ecraser || (action == EnumTypeAction.Inexistant && isConfirmationUtilisateur))
+      if (action == EnumTypeAction.Remplacement || (action == EnumTypeAction.Ajout && isConfirmationUtilisateur))
       {
         if (!string.IsNullOrEmpty(codeSection))
         {
@@ -832,7 +832,7 @@ namespace Lanlavik.Compta.Common.Ged
         // The requested action is replaced by what the search found. A hit means the existing
         // document is overwritten, no hit means a new document is created. A caller asking for
         // Ecraser on an absent document therefore still gets a new one.
-        action = doc == null ? EnumTypeAction.Inexistant : EnumTypeAction.Ecraser;
+        action = doc == null ? EnumTypeAction.Ajout : EnumTypeAction.Remplacement;
 
         // A confirmation dialog is shown only when a matching document was found, the call is not
         // silent, and the caller asked for confirmation. In every other case the action found by
@@ -845,7 +845,7 @@ namespace Lanlavik.Compta.Common.Ged
           // No when only creation was.
           MessageBoxResult defaultResult = MessageBoxResult.No;
 
-          if (choixInitial == EnumTypeAction.Ecraser)
+          if (choixInitial == EnumTypeAction.Remplacement)
           {
             defaultResult = MessageBoxResult.Yes;
           }
@@ -864,16 +864,16 @@ namespace Lanlavik.Compta.Common.Ged
 
           if (result == MessageBoxResult.Yes)
           {
-            action = EnumTypeAction.Ecraser;
+            action = EnumTypeAction.Remplacement;
           }
           else
           {
-            action = EnumTypeAction.Inexistant;
+            action = EnumTypeAction.Ajout;
           }
         }
       }
 
-      if (action == EnumTypeAction.Ecraser)
+      if (action == EnumTypeAction.Remplacement)
       {
         // Overwriting keeps the properties of the stored document that the caller did not supply.
         // Caller values win on shared keys: stored {A=1, B=2} merged with new {A=9} gives {A=9,
@@ -916,7 +916,7 @@ namespace Lanlavik.Compta.Common.Ged
       GEDRemotingV2_20.RemotingDocument doc = null;
       EnumTypeAction choixInitial = action;
 
-      if (action == EnumTypeAction.Ecraser || (action == EnumTypeAction.Inexistant && isConfirmationUtilisateur))
+      if (action == EnumTypeAction.Remplacement || (action == EnumTypeAction.Ajout && isConfirmationUtilisateur))
       {
         if (!string.IsNullOrEmpty(codeSection))
         {
@@ -952,7 +952,7 @@ namespace Lanlavik.Compta.Common.Ged
 
         // The requested action is replaced by what the search found. A hit means overwrite, no hit
         // means a new document.
-        action = doc == null ? EnumTypeAction.Inexistant : EnumTypeAction.Ecraser;
+        action = doc == null ? EnumTypeAction.Ajout : EnumTypeAction.Remplacement;
 
         // The dialog is shown only when a document was found, the call is not silent, and
         // confirmation was requested.
@@ -962,7 +962,7 @@ namespace Lanlavik.Compta.Common.Ged
         {
           MessageBoxResult defaultResult = MessageBoxResult.No;
 
-          if (choixInitial == EnumTypeAction.Ecraser)
+          if (choixInitial == EnumTypeAction.Remplacement)
           {
             defaultResult = MessageBoxResult.Yes;
           }
@@ -979,16 +979,16 @@ namespace Lanlavik.Compta.Common.Ged
 
           if (result == MessageBoxResult.Yes)
           {
-            action = EnumTypeAction.Ecraser;
+            action = EnumTypeAction.Remplacement;
           }
           else
           {
-            action = EnumTypeAction.Inexistant;
+            action = EnumTypeAction.Ajout;
           }
         }
       }
 
-      if (action == EnumTypeAction.Ecraser)
+      if (action == EnumTypeAction.Remplacement)
       {
         // Overwriting keeps stored properties the caller did not supply. Caller values win on
         // shared keys.
@@ -1077,7 +1077,7 @@ namespace Lanlavik.Compta.Common.Ged
     public GEDRemotingV2_01.RemotingDocument AjouterDocumentModeleV201(Guid? id, string cheminFichier, bool isModeSilencieux, Data.BusinessResult br)
     {
       // Le codeSection, codeDossier, libelle, extension sont null car il sont géré au dessus en fonction des éventuelles propriétés
-      return AjouterDocumentV201(id, null, cheminFichier, null, null, new Dictionary<string, object>(), EnumTypeAction.Ecraser, isModeSilencieux, true, br);
+      return AjouterDocumentV201(id, null, cheminFichier, null, null, new Dictionary<string, object>(), EnumTypeAction.Remplacement, isModeSilencieux, true, br);
     }
 
     /// <summary>
@@ -1091,7 +1091,7 @@ namespace Lanlavik.Compta.Common.Ged
     public GEDRemotingV2_20.RemotingDocument AjouterDocumentModeleV220(Guid? id, string cheminFichier, bool isModeSilencieux, Data.BusinessResult br)
     {
       // Le codeSection, codeDossier, libelle, extension sont null car il sont géré au dessus en fonction des éventuelles propriétés
-      return AjouterDocumentV220(id, null, cheminFichier, null, null, new Dictionary<string, object>(), EnumTypeAction.Ecraser, isModeSilencieux, true, br);
+      return AjouterDocumentV220(id, null, cheminFichier, null, null, new Dictionary<string, object>(), EnumTypeAction.Remplacement, isModeSilencieux, true, br);
     }
 
     /// <summary>
@@ -1110,7 +1110,7 @@ namespace Lanlavik.Compta.Common.Ged
       string libelleDocument = Path.GetFileNameWithoutExtension(cheminFichier);
       string extensionDocument = Path.GetExtension(cheminFichier);
 
-      return AjouterDocumentV201(null, codeSection, cheminFichier, libelleDocument, extensionDocument, dicProprietes, EnumTypeAction.Ecraser, isModeSilencieux, true, br);
+      return AjouterDocumentV201(null, codeSection, cheminFichier, libelleDocument, extensionDocument, dicProprietes, EnumTypeAction.Remplacement, isModeSilencieux, true, br);
     }
 
     /// <summary>
@@ -1127,7 +1127,7 @@ namespace Lanlavik.Compta.Common.Ged
       string libelleDocument = Path.GetFileNameWithoutExtension(cheminFichier);
       string extensionDocument = Path.GetExtension(cheminFichier);
 
-      return AjouterDocumentV220(null, codeSection, cheminFichier, libelleDocument, extensionDocument, dicProprietes, EnumTypeAction.Ecraser, isModeSilencieux, true, br);
+      return AjouterDocumentV220(null, codeSection, cheminFichier, libelleDocument, extensionDocument, dicProprietes, EnumTypeAction.Remplacement, isModeSilencieux, true, br);
     }
 
     /// <summary>

@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises
 
                     if (Equals(typeNoeud, CstFicheEntrepriseClientNoeudTVA))
                     {
-                        PilotageCalreLixHelper.LancementCalreLix(OptionCalreLix.AccesModuleTVAEntrepriseClient,
+                        PilotageCalreLixHelper.LancementCalreLix(OptionCalreLix.SaisieClientsTva,
                             EntreeComptaUIContext.DefaultContext.CodeDossier);
                         return;
                     }
@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises
                     if (Equals(typeNoeud, CstFicheEntrepriseClientNoeudComptabilite))
                     {
                         PilotageCalreLixHelper.LancementCalreLix(
-                            OptionCalreLix.AccesModuleComptabiliteEntrepriseClient,
+                            OptionCalreLix.SaisieClientsComptabilite,
                             EntreeComptaUIContext.DefaultContext.CodeDossier);
                         return;
                     }
@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises
                 else
                 {
                     // Null or non-string parameters open the client company folder itself.
-                    PilotageCalreLixHelper.LancementCalreLix(OptionCalreLix.AccesDossierEntrepriseClient,
+                    PilotageCalreLixHelper.LancementCalreLix(OptionCalreLix.SaisieClients,
                         EntreeComptaUIContext.DefaultContext.CodeDossier);
                 }
             }

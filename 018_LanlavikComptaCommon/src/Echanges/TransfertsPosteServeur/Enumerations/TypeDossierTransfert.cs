@@ -19,6 +19,24 @@ namespace Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations
         /// Copie du dossier
         /// </summary>
         [EnumValueDescription("Copie", (int) Copie)]
-        Copie = 1
+        Copie = 1,
+
+        /// <summary>
+        /// Type de dossier inconnu
+        /// </summary>
+        [EnumValueDescription("Inconnu", (int) Inconnu)]
+        Inconnu = 2,
+
+        /// <summary>
+        /// Dossier serveur transféré sur un poste
+        /// </summary>
+        [EnumValueDescription("DossierServeurPoste", (int) DossierServeurPoste)]
+        DossierServeurPoste = 3,
+
+        /// <summary>
+        /// Dossier transféré sans blocage
+        /// </summary>
+        [EnumValueDescription("Ok", (int) Ok)]
+        Ok = 4
     }
 }

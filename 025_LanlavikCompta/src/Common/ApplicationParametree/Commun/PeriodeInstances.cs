@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         public DateTime? DateDebut { get; set; }
 
         [DataMember]
-        public IEnumerable<Guid> ListeIdPeriodiques { get; set; }
+        public List<Guid> ListeIdPeriodiques { get; set; }
 
         [DataMember]
         public bool EstActive { get; set; }

@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		/// <returns>Instance de la classe métier nouvellement créée - Les erreurs survenues pendant l'opération</returns>
 		public static BusinessResult<InstanceClasseMetier> InitialiserNouvelleInstance(Guid classeMetierId, FournisseurValeursBase fournisseurValeur)
 		{
-			return InitialiserNouvelleInstance(classeMetierId, EnumProfondeurChargement.AProfondeurMaximale, null, null, fournisseurValeur);
+			return InitialiserNouvelleInstance(classeMetierId, EnumProfondeurChargement.Tous, null, null, fournisseurValeur);
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			Dictionary<Guid, InstanceClasseMetier> instancesClassesAjoutees, ICollection<InstanceRelationClasseMetier> listeRelationAjoutee,
 			FournisseurValeursBase fournisseurValeur, bool verifierAutorisation = true)
 		{
-			return InitialiserNouvelleInstance(classeMetierId, EnumProfondeurChargement.AProfondeurMaximale, instancesClassesAjoutees, listeRelationAjoutee, fournisseurValeur, verifierAutorisation);
+			return InitialiserNouvelleInstance(classeMetierId, EnumProfondeurChargement.Tous, instancesClassesAjoutees, listeRelationAjoutee, fournisseurValeur, verifierAutorisation);
 		}
 
 		/// <summary>
@@ -538,11 +538,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				}
 
 				// Toujours rien ou simplement le premier niveau
-				if (profondeurchargement != EnumProfondeurChargement.AProfondeurMinimale)
+				if (profondeurchargement != EnumProfondeurChargement.Aucun)
 				{
-					if (profondeurchargement == EnumProfondeurChargement.AProfondeurMoyenne)
+					if (profondeurchargement == EnumProfondeurChargement.Profondeur1)
 					{
-						profondeurchargement = EnumProfondeurChargement.AProfondeurMinimale;
+						profondeurchargement = EnumProfondeurChargement.Aucun;
 					}
 					BusinessResult<DefinitionClasse> classeFilleBr = fournisseur.FournisseurParametrage.ObtenirDefinitionClasse(uneRelation.ClasseMetierEnfantId, false, contexte);
 					result.Merge(classeFilleBr);
@@ -598,7 +598,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		private static bool EstInstanceManquantOuBoutDeRelationUnitaire(List<InstanceClasseMetier> listeFille, EnumProfondeurChargement profondeurchargement, RelationClasseMetierPourUtilisation uneRelation,
 			BusinessResult<DefinitionClasse> classeFilleBr, ContextePourFormuleOuValeur contexte)
 		{
-			if (listeFille.Count == 0 && profondeurchargement != EnumProfondeurChargement.AProfondeurMinimale && uneRelation.CardinaliteEnfant == EnumCardinalite.Unitaire && classeFilleBr.Value.ClasseMetier.TypeClasseMappage == null)
+			if (listeFille.Count == 0 && profondeurchargement != EnumProfondeurChargement.Aucun && uneRelation.CardinaliteEnfant == EnumCardinalite.Unitaire && classeFilleBr.Value.ClasseMetier.TypeClasseMappage == null)
 			{
 				return ContexteSuffisant(contexte, classeFilleBr.Value.ClasseMetier.Periodicite);
 			}
@@ -886,7 +886,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			// Removable only if no instance in the list shares the same period instance id and the
 			// instance has no period, or its period ends on or before that reference date.
 			return !listeInstance.Where(i => i.InstanceClasseMetierPeriodeInstanceId.IsEqual(instance.InstanceClasseMetierPeriodeInstanceId)).Any() &&
-				(instance.PeriodeInstanceId.IsNullOrEmpty() || ObtenirDatePeriode(instance, EnumDonneesVirtuelles.PeriodeFin).IsLessThanOrEqualTo(dtExercicePrecedent));
+				(instance.PeriodeInstanceId.IsNullOrEmpty() || ObtenirDatePeriode(instance, EnumDonneesVirtuelles.DateFinPeriode).IsLessThanOrEqualTo(dtExercicePrecedent));
 		}
 
 		public static void ReconstituerGrappe(Dictionary<Guid, InstanceClasseMetier> instancesCompletes)
@@ -979,8 +979,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				return resultat;
 			}
 			EnumTypeDateApplication periodicite = definitionClasse.Value.ClasseMetier.Periodicite;
-			DateTime? valPeriodeDebut = ObtenirDatePeriode(icm, EnumDonneesVirtuelles.PeriodeDebut);
-			DateTime? valPeriodeFin = ObtenirDatePeriode(icm, EnumDonneesVirtuelles.PeriodeFin);
+			DateTime? valPeriodeDebut = ObtenirDatePeriode(icm, EnumDonneesVirtuelles.DateDebutPeriode);
+			DateTime? valPeriodeFin = ObtenirDatePeriode(icm, EnumDonneesVirtuelles.DateFinPeriode);
 			resultat.MergeAll(ObtenirDateAPrendreEnCompte(valPeriodeDebut, valPeriodeFin, periodicite, contexte));
 			return resultat;
 		}
@@ -988,7 +988,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		/// <summary>
 		/// retourne la date de début ou de fin de période de l'instance selon la valeur EnumDonneesVirtuelles.PeriodeXXX
 		/// </summary>
-		/// <param name="periode">EnumDonneesVirtuelles.PeriodeDebut ou EnumDonneesVirtuelles.PeriodeFin</param>
+		/// <param name="periode">EnumDonneesVirtuelles.DateDebutPeriode ou EnumDonneesVirtuelles.DateFinPeriode</param>
 		public static DateTime? ObtenirDatePeriode(InstanceClasseMetier icm, EnumDonneesVirtuelles periode)
 		{
 			return icm.ObtenirValeurNullablePourDonneeVirtuelle<DateTime>(periode.GetResourceId());
@@ -1157,8 +1157,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			bool estDansPeriode = false;
 
 			// Les périodes sont en théorie alignées sur les périodes d'instance, mais pour les exercices par exemple on recoit un liste de période créée par Nhib avec des décalages
-			var periodeInstanceDebut = ObtenirDatePeriode(instance, EnumDonneesVirtuelles.PeriodeDebut);
-			var periodeInstanceFin = ObtenirDatePeriode(instance, EnumDonneesVirtuelles.PeriodeFin);
+			var periodeInstanceDebut = ObtenirDatePeriode(instance, EnumDonneesVirtuelles.DateDebutPeriode);
+			var periodeInstanceFin = ObtenirDatePeriode(instance, EnumDonneesVirtuelles.DateFinPeriode);
 			if (periodeInstanceDebut != null && periodeInstanceFin != null)
 			{
 				// In enclosing mode the instance date must fall inside the requested range: its
@@ -1559,7 +1559,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			{ return resultat; }
 			// When the process can freeze data, an inactive current period or a frozen process
 			// blocks creation; without freezing, creation is always allowed.
-			if (brProcessus.Value.EvenementFigeageDonnee != EnumEvenementFigeageDonnee.Aucun)
+			if (brProcessus.Value.EvenementFigeageDonnee != EnumEvenementFigeageDonnee.PasDeFigeage)
 			{
 				BusinessResult<PeriodePourUtilisation> brPeriode = fournisseur.FournisseurPeriode.ObtenirPeriodeInstanceEnCours(classeMBr.Value.ClasseMetier.Periodicite);
 				resultat.Merge(brPeriode);
@@ -1595,7 +1595,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			resultat.Merge(brProcessus);
 			if (!resultat.IsSuccess)
 			{ return resultat; }
-			if (brProcessus.Value.EvenementFigeageDonnee != EnumEvenementFigeageDonnee.Aucun)
+			if (brProcessus.Value.EvenementFigeageDonnee != EnumEvenementFigeageDonnee.PasDeFigeage)
 			{
 				BusinessResult<PeriodePourUtilisation> brPeriode = fournisseur.FournisseurPeriode.ObtenirPeriodeInstanceEnCours(classeMBr.Value.ClasseMetier.Periodicite);
 				resultat.Merge(brPeriode);

@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             }
             else
             {
-                periodiciteClasse = EnumTypeDateApplication.PourToujours;
+                periodiciteClasse = EnumTypeDateApplication.Permanente;
             }
 
             var resPeriodes = ObtenirListePeriodesTriees(periodiciteClasse, instanceAAjouter.ClasseId);
@@ -150,7 +150,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             List<PeriodeInstances> listePeriodeInstances = new List<PeriodeInstances>();
             // A periodicity that has no list of periods, or a null list, falls back to a single
             // period built from this record's own dates.
-            if (periodiciteClasse != EnumTypeDateApplication.PourToujours && resPeriodes.Value != null)
+            if (periodiciteClasse != EnumTypeDateApplication.Permanente && resPeriodes.Value != null)
             {
                 listePeriodeInstances.AddRange(resPeriodes.Value.Select(periode => new PeriodeInstances
                 {
@@ -351,8 +351,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
             switch (periodicite)
             {
-                case EnumTypeDateApplication.AnneePasToujours:
-                case EnumTypeDateApplication.Exercice:
+                case EnumTypeDateApplication.Annee:
+                case EnumTypeDateApplication.ExerciceFiscal:
                     resultPeriodes = _fournisseurPeriode.ObtenirListePeriodeExerciceDansContexte();
                     result.Merge(resultPeriodes);
                     break;
@@ -486,7 +486,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             List<Guid> result = new List<Guid>();
 
             List<EnumTypeDateApplication> listePeriodeSansRelatif = new List<EnumTypeDateApplication>
-                {EnumTypeDateApplication.PourToujours, EnumTypeDateApplication.Aucune, EnumTypeDateApplication.Ponctuelle};
+                {EnumTypeDateApplication.Permanente, EnumTypeDateApplication.Aucun, EnumTypeDateApplication.Individuelle};
 
             // Only the current or earlier periods can be asked for, never later ones.
             // Periodicities without relative periods answer only for rang 0.

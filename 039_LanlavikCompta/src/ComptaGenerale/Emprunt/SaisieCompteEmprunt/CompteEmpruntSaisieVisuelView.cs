@@ -842,11 +842,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
         /// </param>
         private static bool? EnumBooleenVersBool(EnumBooleen? source)
         {
-            if (source == EnumBooleen.Vrai)
+            if (source == EnumBooleen.Oui)
             {
                 return true;
             }
-            else if (source == EnumBooleen.Faux)
+            else if (source == EnumBooleen.Non)
             {
                 return false;
             }
@@ -865,11 +865,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
         {
             if (source == true)
             {
-                return EnumBooleen.Vrai;
+                return EnumBooleen.Oui;
             }
             else if (source == false)
             {
-                return EnumBooleen.Faux;
+                return EnumBooleen.Non;
             }
             return null;
         }

@@ -298,7 +298,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                     // GI opens only on an explicit Yes; any other answer closes without launching
                     // it.
                     if (DialogBox.ShowMessage(ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.ManagerTraitementESDossierComptaGene.ChoixSaisieTempsGI"), MessageBoxButton.YesNo) == MessageBoxResult.Yes)
-                        PilotageCalreLixHelper.LancementCalreLix(OptionCalreLix.OptionChargesPersonnelDivers, UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeDossier);
+                        PilotageCalreLixHelper.LancementCalreLix(OptionCalreLix.SaisieCharges, UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeDossier);
                 }
             }
         }

@@ -117,9 +117,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
             // static-wide, so it fires for every value edit on the screen.
             if (CurrentItems.CurrentItem.EnumIdentifiant == TypePrefCloture.Cloturer)
             {
-                // Any proposed value other than EnumBooleen.Vrai, including null or a
+                // Any proposed value other than EnumBooleen.Oui, including null or a
                 // non-EnumBooleen value, makes the dependent closing options read-only.
-                RightType accessibiliteCloture = (e.ProposedValue as EnumBooleen?) == EnumBooleen.Vrai ? RightType.Update : RightType.ReadOnly;
+                RightType accessibiliteCloture = (e.ProposedValue as EnumBooleen?) == EnumBooleen.Oui ? RightType.Update : RightType.ReadOnly;
                 PreferenceComptaView<TypePrefCloture> preference = CurrentItems.FirstOrDefault(pref => pref.EnumIdentifiant == TypePrefCloture.JournalSpecial);
                 if (preference != null) preference.Accessibilite = accessibiliteCloture;
                 preference = CurrentItems.FirstOrDefault(pref => pref.EnumIdentifiant == TypePrefCloture.JournalAFOuvrir);

@@ -16,14 +16,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.UIRu
         {
             // Null or non-bool input gives N; only true gives O.
             bool? valeur = value as bool?;
-            return valeur.HasValue && valeur.Value ? EnumBooleen.O : EnumBooleen.N;
+            return valeur.HasValue && valeur.Value ? EnumBooleen.Oui : EnumBooleen.Non;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Anything other than O, including null, converts back to false.
             EnumBooleen? valeur = value as EnumBooleen?;
-            return valeur.HasValue && valeur.Value == EnumBooleen.O;
+            return valeur.HasValue && valeur.Value == EnumBooleen.Oui;
         }
     }
 }

@@ -25,6 +25,24 @@ namespace Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations
         /// Dossier restauré
         /// </summary>
         [EnumValueDescription("Restaure", (int) Restaure)]
-        Restaure = 2
+        Restaure = 2,
+
+        /// <summary>
+        /// Type de dossier inconnu
+        /// </summary>
+        [EnumValueDescription("Inconnu", (int) Inconnu)]
+        Inconnu = 3,
+
+        /// <summary>
+        /// Dossier serveur transféré sur un poste
+        /// </summary>
+        [EnumValueDescription("DossierServeurPoste", (int) DossierServeurPoste)]
+        DossierServeurPoste = 4,
+
+        /// <summary>
+        /// Dossier transféré sans blocage
+        /// </summary>
+        [EnumValueDescription("Ok", (int) Ok)]
+        Ok = 5
     }
 }

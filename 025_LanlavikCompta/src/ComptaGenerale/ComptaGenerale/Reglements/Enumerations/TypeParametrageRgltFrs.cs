@@ -203,6 +203,55 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
         /// </summary>
         [EnumValueDescription("", 26)]
         [EnumMember]
-        EtatBilletOrdre = 26
+        EtatBilletOrdre = 26,
+
+        /// <summary>
+        /// Calculer la date de règlement avec report
+        /// </summary>
+        [EnumValueDescription("", 27)]
+        [EnumMember]
+        CalculerDateAvecReport = 27,
+
+        /// <summary>
+        /// Report maximal de la date
+        /// </summary>
+        [EnumValueDescription("", 28)]
+        [EnumMember]
+        ReportDateMaxi = 28,
+
+        /// <summary>
+        /// Périodicité du report maximal
+        /// </summary>
+        [EnumValueDescription("", 29)]
+        [EnumMember]
+        PeriodiciteReporterMax = 29,
+
+        /// <summary>
+        /// Utiliser la périodicité de la catégorie
+        /// </summary>
+        [EnumValueDescription("", 30)]
+        [EnumMember]
+        UtiliserPeriodiciteCategorie = 30,
+
+        /// <summary>
+        /// Préavis de la périodicité de la catégorie
+        /// </summary>
+        [EnumValueDescription("", 31)]
+        [EnumMember]
+        PeriodCateoPreavis = 31,
+
+        /// <summary>
+        /// Analytique du règlement
+        /// </summary>
+        [EnumValueDescription("", 32)]
+        [EnumMember]
+        Analytique = 32,
+
+        /// <summary>
+        /// Saisir la codification analytique (paye prévisionnelle)
+        /// </summary>
+        [EnumValueDescription("", 33)]
+        [EnumMember]
+        SaisirCodificationAnalytiquePayePrev = 33
     }
 }

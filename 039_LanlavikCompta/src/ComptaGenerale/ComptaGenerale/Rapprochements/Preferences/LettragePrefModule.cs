@@ -107,16 +107,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Preferenc
             // JournalLookupParams for journals.
             switch (typeDonnee)
             {
-                case TypeDonneePreference.Boolean:
+                case TypeDonneePreference.Binaire:
                     resultat = Windows.Lookups.LookupKinds.LookupKindsManager.GetKind("EnumBooleenLookupCombo");
                     break;
-                case TypeDonneePreference.CompteIntervallePlageDebCompte:
+                case TypeDonneePreference.IntervalleCompte:
                     // Subscribed each time a lookup kind is requested for this cell, so repeated
                     // requests on the same cell add the handler again.
                     CompteIntervalleLookupModule.LookupEvents[cellule].Initialize += this.LettragePrefModule_Initialize;
                     resultat = Windows.Lookups.LookupKinds.LookupKindsManager.GetKind("CO.Comptes.CompteIntervalleLookupKind");
                     break;
-                case TypeDonneePreference.JournalTresorerieOD:
+                case TypeDonneePreference.Journal:
                     JournalIntervalleLookupModule.LookupEvents[cellule].Initialize += this.LettragePrefModule_Initialize;
                     resultat = Windows.Lookups.LookupKinds.LookupKindsManager.GetKind("CO.Journaux.JournalIntervalleLookupKind");
                     break;
@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Preferenc
 
             //Renseignement de la liste des Classes des écritures
             e.Params.Filtres.ListeClassesEcriture = new List<ClasseEcriture>();
-            e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.Comptabilisation);
+            e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.Normale);
             e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.TVA);
         }
 

@@ -99,14 +99,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences
             // access: its editable level first, then the master level, then the standard value.
             var preferenceVerif = CurrentItems.FirstOrDefault(x => { return x.EnumIdentifiant == typeParamVerif; });
 
-            if (preference.Accessibilite != ParametreVisibiliteType.Lecture)
+            if (preference.Accessibilite != RightType.ReadOnly)
             {
                 if (preferenceVerif != null && preferenceVerif.ValeurEsclave != null)
                 {
                     valeur = preferenceVerif.ValeurEsclave.Valeur as bool?;
                 }
             } 
-            else if(preference.AccessibiliteMaitre != ParametreVisibiliteType.Lecture) 
+            else if(preference.AccessibiliteMaitre != RightType.ReadOnly) 
             {
                 if (preferenceVerif != null && preferenceVerif.ValeurMaitre != null)
                 {                    
@@ -133,14 +133,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences
             var preferenceVerif = CurrentItems.FirstOrDefault(x => { return x.EnumIdentifiant == typeParamVerif; });
             object valeur = null;
 
-            if (preference.Accessibilite != ParametreVisibiliteType.Lecture)
+            if (preference.Accessibilite != RightType.ReadOnly)
             {
                 if (preferenceVerif != null && preferenceVerif.ValeurEsclave != null)
                 {
                     valeur = preferenceVerif.ValeurEsclave.Valeur;
                 }
             }
-            else if (preference.AccessibiliteMaitre != ParametreVisibiliteType.Lecture)
+            else if (preference.AccessibiliteMaitre != RightType.ReadOnly)
             {
                 if (preferenceVerif != null && preferenceVerif.ValeurMaitre != null)
                 {
@@ -167,11 +167,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences
             {
                 // A nullable boolean is edited as a plain boolean, and its three states come from
                 // the combo returned by the lookup mapping.
-                case TypeDonneePreference.BooleanNull:
+                case TypeDonneePreference.Binaire:
                     return DynamicDataType.Boolean;                    
                 // A directory path is stored as a plain string and filled in through the folder
                 // command.
-                case TypeDonneePreference.CheminRepertoire:
+                case TypeDonneePreference.Repertoire:
                     return DynamicDataType.String;
                 default:
                     return base.ObtenirDataTypeDepuisTypeDonnee(typeDonnee);                    
@@ -182,18 +182,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences
 		{
             switch (typeDonnee)
             {
-                case TypeDonneePreference.BooleanNull:
+                case TypeDonneePreference.Binaire:
                     return LookupKindsManager.GetKind("EnumBooleenLookupCombo");
-                case TypeDonneePreference.EnumEtatCompta:
+                case TypeDonneePreference.EtatRF:
                     // The handler is attached for this cell every time the lookup kind is
                     // requested, so repeated calls for the same cell can add it more than once.
                     PrefEtatLookupModule.LookupEvents[cellule].Initialize += RgltFrsPrefModule_Initialize;                    
                     return (LookupKindBase)LookupKindsManager.GetKind("CO.Common.PrefEtatLookupKind");                    
-                case TypeDonneePreference.EnumModeRemplitNum:
+                case TypeDonneePreference.ModeGenNoPiece:
                     return LookupKindsManager.GetKind("CO.Reglements.ModeGenererNoPiece");
-                case TypeDonneePreference.EnumModeRemplitDate:
+                case TypeDonneePreference.ModeGenDtPiece:
                     return LookupKindsManager.GetKind("CO.Reglements.ModeGenererDtPiece");
-                case TypeDonneePreference.EnumTypeCodification:
+                case TypeDonneePreference.ModeAlimLibSEPA:
                     return LookupKindsManager.GetKind("CO.Reglements.ModeAlimLibelleSepa");
                 default:
                     return base.ObtenirLookupKindDepuisTypeDonnee(typeDonnee, preferenceEnum, cellule);
@@ -204,7 +204,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences
         {
             // The folder command is always available for directory settings, whatever access the
             // base would grant.
-            if (preferenceComptaView.TypeDonnee == TypeDonneePreference.CheminRepertoire)
+            if (preferenceComptaView.TypeDonnee == TypeDonneePreference.Repertoire)
             {
                 return true;
             }
@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences
 
         protected override Action<PreferenceComptaView<TypeParametrageRgltFrs>> ObtenirExecutedCommandeDePreference(PreferenceComptaView<TypeParametrageRgltFrs> preferenceComptaView)
         {
-            if (preferenceComptaView.TypeDonnee == TypeDonneePreference.CheminRepertoire)
+            if (preferenceComptaView.TypeDonnee == TypeDonneePreference.Repertoire)
             {
                 return ObtenirExecutedCommandePourCheminRepertoire;
             }

@@ -213,12 +213,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 
             switch (TypeDeCategorie)
             {
-                case TypeCategorieCaisse.Budget:
+                case TypeCategorieCaisse.Depense:
                     e.Params.Filtres.ListeIntervalleComptes = new List<short> { IntervalleRules.CodeInterv_7_ComptesDeCharges };
                     break;
 
-                case TypeCategorieCaisse.Cheque:
-                case TypeCategorieCaisse.ChequeADepoter:
+                case TypeCategorieCaisse.Apport:
+                case TypeCategorieCaisse.Sortie:
                     e.Params.Filtres.ListeIntervalleComptes = new List<short> { IntervalleRules.CodeInterv_1_CptesDebutEtFinCptaGene };
                     break;
 
@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
         /// </summary>
         private void LookupTVA_Initialize(object sender, InitializeLookupModuleEventArgs<CodeTVALookupParams> e)
         {
-            if (TypeDeCategorie == TypeCategorieCaisse.Budget)
+            if (TypeDeCategorie == TypeCategorieCaisse.Depense)
             {
                 e.Params.ExerciceId = Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut;
                 e.Params.DossierId = Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId;

@@ -86,19 +86,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
             e.NewItem.Ordre = e.ListView.Count;
             // The category type is set from the list the entry was added to. Each of the three
             // lists stamps its own type.
-            e.NewItem.TypeDeCategorie = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.TypeCategorieCaisse.ENTREE_D_ARGENT;
+            e.NewItem.TypeDeCategorie = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.TypeCategorieCaisse.Depense;
         }
 
         static void ListeCategorieApportProperty_AddItem(object sender, Lanlavik.Windows.Data.PropertyDescription.AddItemEventArgs<CategorieGeneraleCaisseView> e)
         {
             e.NewItem.Ordre = e.ListView.Count;
-            e.NewItem.TypeDeCategorie = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.TypeCategorieCaisse.APPORT_D_ARGENT;
+            e.NewItem.TypeDeCategorie = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.TypeCategorieCaisse.Apport;
         }
 
         static void ListeCategorieSortieProperty_AddItem(object sender, Lanlavik.Windows.Data.PropertyDescription.AddItemEventArgs<CategorieGeneraleCaisseView> e)
         {
             e.NewItem.Ordre = e.ListView.Count;
-            e.NewItem.TypeDeCategorie = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.TypeCategorieCaisse.SORTIE_D_ARGENT;
+            e.NewItem.TypeDeCategorie = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.TypeCategorieCaisse.Sortie;
         }
 
 

@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 														 | NiveauContenuMouvement.MouvementStatistique
 														 | NiveauContenuMouvement.InfoTVA;
 
-                result = contexte.InstanceFor<EcritureDataProvider>(EcritureDataProvider.Description).ChargerEcriture(dossierId, ecritureId, filtreEcriture, filtreMouvement, TypeControleChargementEcriture.Instances);
+                result = contexte.InstanceFor<EcritureDataProvider>(EcritureDataProvider.Description).ChargerEcriture(dossierId, ecritureId, filtreEcriture, filtreMouvement, TypeControleChargementEcriture.ChargerSiNonEquilibreAvecWarning);
 				// Data-inconsistency violations are shown to the user and then cleared, so the
 				// entry still opens when loading otherwise worked.
 				if (result.IsSuccess && result.HasViolations(COBusinessErrorKinds.DonneeIncorrecte))
@@ -530,7 +530,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                                          | NiveauContenuMouvement.MouvementStatistique
                                                          | NiveauContenuMouvement.InfoTVA;
 
-                result = contexte.InstanceFor<EcritureDataProvider>(EcritureDataProvider.Description).ChargerEcriture(dossierId, ecritureId, filtreEcriture, filtreMouvement, TypeControleChargementEcriture.Instances);
+                result = contexte.InstanceFor<EcritureDataProvider>(EcritureDataProvider.Description).ChargerEcriture(dossierId, ecritureId, filtreEcriture, filtreMouvement, TypeControleChargementEcriture.ChargerSiNonEquilibreAvecWarning);
                 if (result.IsSuccess && result.HasViolations(COBusinessErrorKinds.DonneeIncorrecte))
                 {
                     UIBusinessResultHelper.ShowViolations(result);

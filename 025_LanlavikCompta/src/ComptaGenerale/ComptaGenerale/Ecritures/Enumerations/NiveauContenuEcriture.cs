@@ -48,6 +48,26 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Tout le contenu de l'écriture
         /// </summary>
-        All = 255
+        All = 255,
+        /// <summary>
+        /// Informations auxiliaires (tiers) de l'écriture
+        /// </summary>
+        EcritureAuxiliaire = 256,
+        /// <summary>
+        /// Immobilisations de l'écriture
+        /// </summary>
+        EcritureImmobilisation = 512,
+        /// <summary>
+        /// Informations complémentaires des immobilisations de l'écriture
+        /// </summary>
+        EcritureInfosComplementaireImmo = 1024,
+        /// <summary>
+        /// Informations complémentaires de TVA de l'écriture
+        /// </summary>
+        EcritureInfosComplementaireTVA = 2048,
+        /// <summary>
+        /// TVA de l'écriture
+        /// </summary>
+        EcritureTVA = 4096
     }
 }

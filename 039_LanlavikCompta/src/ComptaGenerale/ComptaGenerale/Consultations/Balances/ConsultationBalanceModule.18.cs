@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // short-circuit, so EtatSupervisa is read only when an account is selected. Any
                 // one of these conditions forbids the visa, whatever the client and collaborator
                 // rights say.
-                if (this.CurrentItem == null || this.CurrentItem.Comptes == null || this.CurrentItem.Comptes.CurrentItem == null || this.CurrentItem.Comptes.CurrentItem != null && this.EstPrest && this.CurrentItem.Comptes.CurrentItem.EtatSupervisa.Equals(Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.EtatVisa.DatePrestFamille))
+                if (this.CurrentItem == null || this.CurrentItem.Comptes == null || this.CurrentItem.Comptes.CurrentItem == null || this.CurrentItem.Comptes.CurrentItem != null && this.EstPrest && this.CurrentItem.Comptes.CurrentItem.EtatSupervisa.Equals(Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.EtatVisa.Vise))
                 {
                     return RightType.Hidden;
                 }

@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCr
 					vMouvement.TypeJournal == TypeJournal.OD) || 
 					(vMouvement.ListeEcheance.IsNullOrEmpty() || 
 					vMouvement.TypeJournal == TypeJournal.Paye || 
-					vMouvement.TypeJournal == TypeJournal.Immobilisation))
+					vMouvement.TypeJournal == TypeJournal.AchatImmobilisation))
 				{
 					// When the default due date falls outside the filter's due-date range, the
 					// list is left as it was, and it may stay empty.

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
         //Si le journal  sources est un journal à-nouveaux
         public static MessageBoxResult ConfirmJnlOrigAN(TypeJournal typeJournal, string codeJournal)
         {
-            if (typeJournal == TypeJournal.AvantOuverture)
+            if (typeJournal == TypeJournal.AN)
             {
                 return DialogBox.Confirm(ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Virements.Journaux.SaisieVirmtMvtSurJournalForm.ConfJnlOrigAN"),
                                          codeJournal);
@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
             // This check only applies when an opening journal is the source and the destination is
             // of another type. It calls the service, so it runs last, after the cheaper local
             // checks.
-            if (typeJnlSrc == TypeJournal.AvantOuverture && typeJnlDest != typeJnlSrc)
+            if (typeJnlSrc == TypeJournal.AN && typeJnlDest != typeJnlSrc)
             {
                 var resultat = ServiceProviderHelper<IVirementJournalService>.Instance.ExisteAutreClasseEcritureSurMvt(classeEcriJnlDest.GetNumericValue(), listeIdEcriture);
                 result.Merge(resultat);

@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ApiConnect;
-using Lanlavik.Compta.FixedAssets.Domain.Import.ObjetDossier.FixedAsset;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;

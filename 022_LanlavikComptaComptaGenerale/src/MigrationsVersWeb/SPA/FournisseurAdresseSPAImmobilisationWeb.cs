@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.SPA
     /// <summary>
     /// Fournisseur Adresse SPA Immobilisation Web
     /// </summary>
-    public class FournisseurAdresseSPAImmobilisationWeb : FournisseurConfigHttpBase<ConfigurationHttp>, IFournisseurConfigHttpComptaWeb
+    public class FournisseurAdresseSPAImmobilisationWeb : FournisseurConfigHttpBase, IFournisseurConfigHttpComptaWeb
     {
         /// <summary>
         /// Obtient l'URL de base.
@@ -24,10 +24,10 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.SPA
         /// </summary>
         protected override Dictionary<EnvironnementSystemInformation, ConfigurationHttp> Configurations { get; set; } = new Dictionary<EnvironnementSystemInformation, ConfigurationHttp>() {
             { EnvironnementSystemInformation.Prod, new() { BaseUrl = "https://immo-web.example/" } },
-            { EnvironnementSystemInformation.Preprod, new() { BaseUrl = "https://immo-web-preprod.example/" } },
-            { EnvironnementSystemInformation.Qa, new() { BaseUrl = "https://immo-web-qa.example/" } },
+            { EnvironnementSystemInformation.PreProd, new() { BaseUrl = "https://immo-web-preprod.example/" } },
+            { EnvironnementSystemInformation.Test, new() { BaseUrl = "https://immo-web-qa.example/" } },
             { EnvironnementSystemInformation.Dev, new() { BaseUrl = "https://immo-web-dev.example/" } },
-            { EnvironnementSystemInformation.Home, new() { BaseUrl = "http://localhost:4201/" } },
+            { EnvironnementSystemInformation.Debug, new() { BaseUrl = "http://localhost:4201/" } },
         };
 
         /// <summary>

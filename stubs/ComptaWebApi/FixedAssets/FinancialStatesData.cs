@@ -11,9 +11,9 @@ namespace Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues
     {
         public string accountDepreciation { get; set; }
 
-        public int accumulationPreviousDepreciationAmount { get; set; }
+        public int? accumulationPreviousDepreciationAmount { get; set; }
 
-        public int assetDisposalAmount { get; set; }
+        public int? assetDisposalAmount { get; set; }
 
         public DateTimeOffset? assetDisposalDate { get; set; }
 
@@ -21,11 +21,11 @@ namespace Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues
 
         public string assetName { get; set; }
 
-        public int capitalLongTermAmount { get; set; }
+        public int? capitalLongTermAmount { get; set; }
 
-        public int capitalShortTermAmount { get; set; }
+        public int? capitalShortTermAmount { get; set; }
 
-        public int depreciationAcquiredFixedAssetAmount { get; set; }
+        public int? depreciationAcquiredFixedAssetAmount { get; set; }
 
         public string depreciationMethod { get; set; }
 
@@ -33,30 +33,30 @@ namespace Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues
 
         public DateTimeOffset? depreciationStartDate { get; set; }
 
-        public int economicDecliningBalanceDepreciationAmount { get; set; }
+        public int? economicDecliningBalanceDepreciationAmount { get; set; }
 
-        public int economicExceptionalDepreciationAccumulationAmount { get; set; }
+        public int? economicExceptionalDepreciationAccumulationAmount { get; set; }
 
-        public int economicLinearDepreciationAmount { get; set; }
+        public int? economicLinearDepreciationAmount { get; set; }
 
-        public int exceptionalDecliningBalanceDepreciationAmount { get; set; }
+        public int? exceptionalDecliningBalanceDepreciationAmount { get; set; }
 
-        public int exceptionalLinearDepreciationAmount { get; set; }
+        public int? exceptionalLinearDepreciationAmount { get; set; }
 
-        public int excessDepreciationAmount { get; set; }
+        public int? excessDepreciationAmount { get; set; }
 
         public string orderNumber { get; set; }
 
         public DateTimeOffset periodEndDate { get; set; }
 
-        public int previousExcessDepreciationAmount { get; set; }
+        public int? previousExcessDepreciationAmount { get; set; }
 
-        public int purchaseAmount { get; set; }
+        public int? purchaseAmount { get; set; }
 
         public DateTimeOffset purchaseDate { get; set; }
 
         public string purchaseMethod { get; set; }
 
-        public int vatAmount { get; set; }
+        public int? vatAmount { get; set; }
     }
 }

@@ -41,7 +41,7 @@ namespace Lanlavik.Windows
 	///    <para>Forms managed by the <see cref="UIManager" /> must be compiled inside an assembly containing the *.form
 	///    suffix in its name.</para>
 	/// </remarks>
-	public class UIFormBase : UserControl, INativeAware, IDisposable, IUIModuleSource, IWizardControlHost
+	public class UIFormBase : UserControl, INativeAware, IDisposable, IUIModuleSource, IWizardControlHost, IUIForm
 	{
 		public static readonly DependencyProperty TitleProperty;
 
@@ -430,6 +430,12 @@ namespace Lanlavik.Windows
 					}
 				}
 			}
+		}
+
+		IUIModule IUIForm.InternalModule
+		{
+			get { return InternalModule; }
+			set { InternalModule = value; }
 		}
 
 		IUIModule IUIModuleSource.Module

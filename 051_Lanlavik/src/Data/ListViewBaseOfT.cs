@@ -251,6 +251,14 @@ namespace Lanlavik.Data
             get { return Entity.Count; }
         }
 
+        /// <summary>
+        /// Indique si la liste a au moins un élément.
+        /// </summary>
+        public bool HasElement()
+        {
+            return Count > 0;
+        }
+
         public T this[int index]
         {
             get { return GetView(GetEntityFromIndex(index)); }

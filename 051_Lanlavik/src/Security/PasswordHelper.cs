@@ -14,7 +14,7 @@ namespace Lanlavik.Security
         /// </summary>
         /// <param name="password">The unencrypted password.</param>
         /// <returns>The crypted password with PBKDF2 using 2000 rounds.</returns>
-        public static string CryptPassword(string password)
+        public static string CryptPassword(this string password)
         {
             if (password == null)
             {
@@ -28,7 +28,7 @@ namespace Lanlavik.Security
         /// </summary>
         /// <param name="cryptedPassword">The password crypted using CryptPassword.</param>
         /// <returns>Base64 representation of randomly salted SHA256 encoded password.</returns>
-        public static string EncodePassword(string cryptedPassword)
+        public static string EncodePassword(this string cryptedPassword)
         {
             return PasswordSecurity.EncodePassword(
                 EncodePasswordType.SHA256,
@@ -43,7 +43,7 @@ namespace Lanlavik.Security
         /// <param name="cryptedPassword">Encrypted data as with <see cref="CryptPassword"/></param>
         /// <param name="encodedPassword">This must be the result of <see cref="EncodePassword"/></param>
         /// <returns></returns>
-        public static bool CheckPassword(string cryptedPassword, string encodedPassword)
+        public static bool CheckPassword(this string cryptedPassword, string encodedPassword)
         {
             return PasswordSecurity.CheckPassword(
                 EncodePasswordType.SHA256,

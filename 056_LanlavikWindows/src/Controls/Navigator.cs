@@ -20,6 +20,7 @@ namespace Lanlavik.Windows.Controls
 	/// A navigation and editing bar. What it shows comes from Buttons, and what it lets the user do
 	/// is limited by AcceptButton, which follows rights and read-only state.
 	/// </summary>
+	[System.Windows.Markup.ContentProperty("LinkedDataGrid")]
 	public class Navigator : Control, IComponentFunction, IViewKeyGesture
 	{
 		#region Variables globales

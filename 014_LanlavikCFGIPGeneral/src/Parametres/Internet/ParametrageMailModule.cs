@@ -56,7 +56,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet {
 		}
 		private static MessagingParameter OuvrirFenetreParametrage()
 		{
-			return new MessagingConfigurationWizardForm().ShowDialog(null);
+			return new MessagingConfigurationWizardForm().ShowDialog((MessagingParameter)null);
 		}
 		/// <summary>
 		/// True only when the user list loads and holds at least two users. With a single user

@@ -367,9 +367,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 e.DictionnaireDonnees.Add(ZoneSvgSuspensNonResolusSuperviseur, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusSuperviseur)));
                 e.DictionnaireDonnees.Add(ZoneSvgSuspensNonResolusARevoir, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensNonResolusARevoir)));
                 e.DictionnaireDonnees.Add(ZoneSvgSuspensResolus, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensResolus)));
-                // The "all suspense items" zone is fed by the SuspensEmis criterion, not by a
-                // criterion named for all items; the pairing between zone and criterion is what
-                // restores it.
                 e.DictionnaireDonnees.Add(ZoneSvgSuspensTous, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.SuspensTous)));
                 e.DictionnaireDonnees.Add(ZoneSvgImportants, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.Importants)));
                 e.DictionnaireDonnees.Add(ZoneSvgNoteSynthese, VueHelper.Serialiser(this.Filtres.CriteresCommentaire.Contains(CriteresCommentaireRevision.NoteSynthese)));

@@ -13,6 +13,7 @@ using Lanlavik.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Helper;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ApiConnect;

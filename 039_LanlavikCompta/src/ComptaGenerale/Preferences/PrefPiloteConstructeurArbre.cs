@@ -31,6 +31,9 @@ using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Action = Lanlavik.Windows.Input.Action;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
+using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
+using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
 
 namespace Lanlavik.Compta.ComptaGenerale.Preferences
 {

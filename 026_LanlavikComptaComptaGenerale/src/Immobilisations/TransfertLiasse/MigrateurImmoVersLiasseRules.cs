@@ -1,5 +1,4 @@
 using Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues;
-using Lanlavik.Compta.FixedAssets.WebAPI.Domain.FixedAssets;
 using Lanlavik.Compta.ComptaGenerale.Migrations.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Migrations.Immobilisations.TransfertLiasse;
 using Lanlavik.Data;

@@ -76,5 +76,25 @@ namespace Lanlavik
                 return true;
             return false;
         }
+
+        /// <summary>
+        /// Indique si le Guid est renseigné (ni null ni égal à Guid.Empty)
+        /// </summary>
+        /// <param name="value">Guid à tester</param>
+        /// <returns>True si le Guid est renseigné</returns>
+        public static bool IsNotNullOrEmpty(this Guid? value)
+        {
+            return !value.IsNullOrEmpty();
+        }
+
+        /// <summary>
+        /// Indique si le Guid est différent de Guid.Empty
+        /// </summary>
+        /// <param name="value">Guid à tester</param>
+        /// <returns>True si le Guid n'est pas vide</returns>
+        public static bool IsNotNullOrEmpty(this Guid value)
+        {
+            return !value.IsNullOrEmpty();
+        }
     }
 }

@@ -162,6 +162,15 @@ namespace Lanlavik.Data
         }
 
         /// <summary>
+        /// Ajoute au résultat les violations d'un résultat simplifié d'un service externe, sous le
+        /// code d'erreur donné ; un résultat null n'ajoute rien.
+        /// </summary>
+        public void Merge(SimpleBusinessResultV2 simpleBusinessResult, int errorKind)
+        {
+            Merge(BusinessResultHelper.CreateFrom(simpleBusinessResult, errorKind));
+        }
+
+        /// <summary>
         /// Ajoute au résultat les violations d'un autre résultat, les violations générales de
         /// celui-ci étant portées par la propriété désignée par l'expression (par exemple
         /// <c>() => vue.Code</c>) ; un résultat null n'ajoute rien.

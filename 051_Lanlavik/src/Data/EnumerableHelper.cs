@@ -70,5 +70,21 @@ namespace Lanlavik.Data
         {
             return !source.Any();
         }
+
+        /// <summary>
+        /// Vrai si la séquence, non null, contient au moins un élément.
+        /// </summary>
+        public static bool IsNotEmpty<T>(this IEnumerable<T> source)
+        {
+            return !IsEmpty(source);
+        }
+
+        /// <summary>
+        /// Vrai si la séquence n'est pas null et contient au moins un élément.
+        /// </summary>
+        public static bool IsNotNullAndHasElement<T>(this IEnumerable<T> source)
+        {
+            return source != null && source.Any();
+        }
     }
 }

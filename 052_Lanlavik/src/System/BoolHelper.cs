@@ -16,6 +16,16 @@ namespace System
         }
 
         /// <summary>
+        /// Donne la négation de la valeur
+        /// </summary>
+        /// <param name="value">valeur à inverser</param>
+        /// <returns>True si la valeur est false</returns>
+        public static bool Not(this bool value)
+        {
+            return !value;
+        }
+
+        /// <summary>
         /// Fonction servant à tester la validité d'un booléen
         /// </summary>
         /// <param name="value">valeur a tester (booléen, ou texte tel que true/false, vrai/faux, oui/non, 1/0)</param>

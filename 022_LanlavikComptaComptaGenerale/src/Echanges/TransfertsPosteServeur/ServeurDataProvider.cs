@@ -1043,7 +1043,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // A cached provider is reused only for the same remote service version. Versions
                 // are compared case-insensitively, and null and empty count as the same, so ""
                 // matches null.
-                if (StringHelper.EqualsIgnoreCase(this.VersionServiceDistant, versionServiceDistant) || (string.IsNullOrEmpty(versionServiceDistant) && string.IsNullOrEmpty(this.VersionServiceDistant)))
+                if (Lanlavik.StringHelper.EqualsIgnoreCase(this.VersionServiceDistant, versionServiceDistant) || (string.IsNullOrEmpty(versionServiceDistant) && string.IsNullOrEmpty(this.VersionServiceDistant)))
                 {
                     BusinessResult<ServeurTransfert> br;
                     // The lookup may fill _infosServeurCentral as a side effect, through either

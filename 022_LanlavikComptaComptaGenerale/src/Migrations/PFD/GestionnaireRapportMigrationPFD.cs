@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
                         ClientContext.Current.AuthenticatedUser.Login,
                         ConstruireTitreRapport(),
                         Environment.MachineName,
-                        Enumerations.EnumTreatmentType.Location);
+                        Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.Location);
 
                 // Gives the new report an empty information collection before it is first saved.
                 _rapportTraitement.TreatmentReportInformations = new System.Collections.ObjectModel.Collection<Progiciel.Data.Treatment.TreatmentReportInformation>();

@@ -12,6 +12,7 @@ using Lanlavik.GI.External.GestionInterne.Parametres.Droits;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.ServiceModel;
+using TypeAccesComptaCollaboratif = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.TypeAccesComptaCollaboratif;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {

@@ -123,7 +123,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// Flux lié au référentiel.
         /// </summary>
         [EnumValueDescription("Referencial")]
-        Referencial
+        Referencial,
+
+        /// <summary>
+        /// Flux de migration de la compta.
+        /// </summary>
+        [EnumValueDescription("MigrationCompta")]
+        MigrationCompta
     }
     #endregion
 }

@@ -32,5 +32,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Production
         [EnumValueDescription("EnErreur", 2)]
         [EnumMember]
         EnErreur = 2,
+        /// <summary>
+        /// Demande en attente de traitement par le central.
+        /// </summary>
+        [EnumValueDescription("EnAttenteTraitementCentral", 3)]
+        [EnumMember]
+        EnAttenteTraitementCentral = 3,
+        /// <summary>
+        /// Demande satisfaite.
+        /// </summary>
+        [EnumValueDescription("Satisfait", 4)]
+        [EnumMember]
+        Satisfait = 4,
     }
 }

@@ -648,7 +648,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// are optional (nullable), and so is the account type. The dossier's account-number length
         /// is required so that the new number fits the dossier format.
         /// </summary>
-        BusinessResult<Compte> CreerCompteDepuisEtalon(Guid dossierCibleId, Guid exerciceCibleId, string codeCompte, Guid? dossierEtalonMaitreId, int? domaineEtalonMaitreId, int tailleNumeroCompteDossier, TypeCompte? typeCompte);
+        BusinessResult<Compte> CreerCompteDepuisEtalon(Guid dossierCibleId, Guid exerciceCibleId, string codeCompte, Guid? dossierEtalonMaitreId, int? domaineEtalonMaitreId, int tailleNumeroCompteDossier, TypeCompte? typeCompte = null);
         #endregion
 
         #region IFournisseurDonneesEchangePrest
@@ -1188,7 +1188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// <summary>
         /// Charger un compte depuis sa liste de numéro
         /// </summary>
-        BusinessResult<List<Compte>> ChargerListeCompteParListeNumero(FiltreCompte filtreCompte, IEnumerable<string> listeNumeroCompte, NiveauContenuCompte niveauContenuCompte);
+        BusinessResult<List<Compte>> ChargerListeCompteParListeNumero(FiltreCompte filtreCompte, IEnumerable<string> listeNumeroCompte, NiveauContenuCompte niveauContenuCompte = NiveauContenuCompte.All);
         #endregion
         #region comptagenerale.comptabilité.saisiescaisse
         /// <summary>

@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme
 
             // The body is sent as HTML because DonnerChaineErreursConnexion produces paragraph
             // tags.
-            breResult.Merge(envoyeur.EnvoyerMail(sujet, corps, destinataires, EnvoyeursMailNotification.TypeFormatCorpsEmail.Html));
+            breResult.Merge(envoyeur.EnvoyerMail(sujet, corps, destinataires, Lanlavik.Compta.Common.EmailsNotification.EnvoyeursMailNotification.TypeFormatCorpsEmail.HTML));
 
             return breResult;
         }

@@ -496,7 +496,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module analytique du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleAnalytiquePartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleAnalytiquePartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, DroitsRules.CodeModuleCollaboratifAnalytique, typeAcces);
         }
@@ -507,7 +507,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module de consultation du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleConsultationPartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleConsultationPartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, "CONSULTWEB", typeAcces);
         }
@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module de saisie du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleSaisiePartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleSaisiePartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, "SAISIEWEB", typeAcces);
         }
@@ -529,7 +529,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module declaration TVA du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleDeclTVAPartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleDeclTVAPartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, IdentifiantsFonctionnalites.TVA.TVADeclaration, typeAcces);
         }
@@ -540,7 +540,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module reglement fournisseur du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleRegltFournisseurPartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleRegltFournisseurPartenaireActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, IdentifiantsFonctionnalites.Tiers.ReglementsFournisseurs, typeAcces);
         }
@@ -551,7 +551,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module caisse collaboratif de Tortalia est actif sinon false</returns>
-        public static bool EstModuleCaisseCollaboratifActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleCaisseCollaboratifActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, CodeModuleCollaboratifCaisse, typeAcces);
         }
@@ -562,7 +562,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module qualification RBQ collaboratif de Tortalia est actif sinon false</returns>
-        public static bool EstModuleQualifRBqCollaboratifActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleQualifRBqCollaboratifActif(IEnumerable<ModuleComptaCollaboratifV1> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, CodeModuleCollaboratifQualificationReleveBancaire, typeAcces);
         }
@@ -685,7 +685,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module analytique du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleAnalytiquePartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleAnalytiquePartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, DroitsRules.CodeModuleCollaboratifAnalytique, typeAcces);
         }
@@ -696,7 +696,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module de consultation du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleConsultationPartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleConsultationPartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, "CONSULTWEB", typeAcces);
         }
@@ -707,7 +707,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module de saisie du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleSaisiePartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleSaisiePartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, "SAISIEWEB", typeAcces);
         }
@@ -718,7 +718,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module declaration TVA du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleDeclTVAPartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleDeclTVAPartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             // This overload looks for "TVAWEB". The V1 overload with the same name looks up
             // IdentifiantsFonctionnalites.TVA.TVADeclaration, so the two overloads do not test the
@@ -732,7 +732,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module reglement fournisseur du partenaire (Explorateur ou Premium) est actif sinon false</returns>
-        public static bool EstModuleRegltFournisseurPartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleRegltFournisseurPartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             // Uses the literal "REGFRAVANCEWEB". The V1 overload uses
             // IdentifiantsFonctionnalites.Tiers.ReglementsFournisseurs.
@@ -745,7 +745,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module reglement fournisseur interface partenaire est actif sinon false</returns>
-        public static bool EstModuleInterfaceParametrablePartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleInterfaceParametrablePartenaireActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, "INTERFPARAMWEB", typeAcces);
         }
@@ -786,7 +786,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module de caisse collaboratif d'Tortalia est actif sinon false</returns>
-        public static bool EstModuleCaisseCollaboratifActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleCaisseCollaboratifActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, CodeModuleCollaboratifCaisse, typeAcces);
         }
@@ -797,7 +797,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="listeModuleCollaboratif">Module collaboratif de l'entreprise</param>
         /// <param name="typeAcces">Type access de la compta collaboratif</param>
         /// <returns>True si le module de qualification RBQ collaboratif d'Tortalia est actif sinon false</returns>
-        public static bool EstModuleQualifRBqCollaboratifActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces)
+        public static bool EstModuleQualifRBqCollaboratifActif(IEnumerable<ModuleComptaCollaboratif> listeModuleCollaboratif, TypeAccesComptaCollaboratif? typeAcces = null)
         {
             return EstModuleCollaboratifActif(listeModuleCollaboratif, CodeModuleCollaboratifQualificationReleveBancaire, typeAcces);
         }
@@ -909,7 +909,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="entreprise">L'entreprise</param>
         /// <param name="module">Le module dont on calcule le droit</param>
         /// <param name="accesATester">Soit Null si la case Compta collaboratif est cochée, soit le type d'accès si une case à cocher est présente.</param>
-        public static bool EstModuleActifSurEntreprise(Entreprise entreprise, TypeModuleComptaCollaboratif module, TypeAccesParametreComptaCollaboratif? accesATester)
+        public static bool EstModuleActifSurEntreprise(Entreprise entreprise, TypeModuleComptaCollaboratif module, TypeAccesParametreComptaCollaboratif? accesATester = null)
         {
             bool estModuleActifSurEntreprise = false;
             // A null company, a null description, null accounting information or a null parameter

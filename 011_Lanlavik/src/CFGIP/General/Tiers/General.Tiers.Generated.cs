@@ -70,6 +70,11 @@ namespace Lanlavik.CFGIP.General.Tiers
 		/// </summary>
 		[EnumValueDescription("Pain_001_001_03", 3)]
 		Pain_001_001_03 = 1,
+
+		/// <summary>
+		/// Aucune norme SEPA
+		/// </summary>
+		Sans = 2
 	}
 
 	/// <summary>

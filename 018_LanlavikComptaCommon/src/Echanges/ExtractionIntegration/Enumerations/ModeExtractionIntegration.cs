@@ -13,7 +13,12 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Enumerations
         /// <summary>
         /// Mode integration
         /// </summary>
-        Integration = 1
+        Integration = 1,
+
+        /// <summary>
+        /// Intégration via des tables intermédiaires
+        /// </summary>
+        IntegrationStagingTable = 2
     }
 
     /// <summary>

@@ -49,6 +49,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Constantes
 		public static readonly string EstSynchroPlateformeActive = "EstSynchroPlateformeActive";
 
 		/// <summary>
+		/// Header key for the PFD connection state of the source file.
+		/// </summary>
+		public static readonly string EstPfdActive = "EstPfdActive";
+
+		/// <summary>
 		/// Header key for the provider trust key value.
 		/// </summary>
 		public static readonly string CleConfiancePrestataire = "CleConfiancePrestataire";

@@ -59,5 +59,30 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.GEF
         /// Tous les documents.
         /// </summary>
         Tous = Compte | Contrat | Ecriture | Emprunt | Immobilisation | Revision,
+
+        /// <summary>
+        /// Tous les documents du dossier.
+        /// </summary>
+        Documents = Tous,
+
+        /// <summary>
+        /// Les documents du dossier GEF à migrer vers PFD.
+        /// </summary>
+        DocumentDossierGEFVersPFD = 1 << 6,
+
+        /// <summary>
+        /// Les documents du dossier CoCI à migrer vers PFD.
+        /// </summary>
+        DocumentDossierCoCIVersPFD = 1 << 7,
+
+        /// <summary>
+        /// Les documents des dossiers étalons.
+        /// </summary>
+        Compet = 1 << 8,
+
+        /// <summary>
+        /// Les documents du dossier.
+        /// </summary>
+        Dossier = Tous
     }
 }

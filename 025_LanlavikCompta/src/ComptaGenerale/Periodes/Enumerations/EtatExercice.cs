@@ -35,5 +35,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Exercice annexe
         /// </summary>
         Annexe,
+
+        /// <summary>
+        /// Exercice dont les périodes sont clôturées, hors clôture de l'exercice
+        /// </summary>
+        CloturePeriodesHorsCloture,
+
+        /// <summary>
+        /// Exercice à exercer
+        /// </summary>
+        AExercer
     }
 }

@@ -43,5 +43,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("Archive", (uint)FiltreEtatExercice.Archive)]
         Archive,
+
+        /// <summary>
+        /// Exercices à exercer (ouverts ou à venir)
+        /// </summary>
+        AExercer
     }
 }

@@ -29,5 +29,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// L'opération réussit avec des avertissements.
         /// </summary>
         SuccesAvecAvertissement,
+
+        /// <summary>
+        /// Clôture effectuée avec création de la PFD
+        /// </summary>
+        PfdCreee,
+
+        /// <summary>
+        /// Clôture effectuée
+        /// </summary>
+        ClotureEffectuee
     }
 }

@@ -36,5 +36,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Cloture extra compta emprunts et contrat.
         /// </summary>
         EmpruntsContrats = 1 << 4,
+
+        /// <summary>
+        /// Clôture réalisée par le prestataire
+        /// </summary>
+        Prestataire = 1 << 5
     }
 }

@@ -548,6 +548,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Format de saisie partielle des quantités", 76)]
         [EnumMember]
-        FormatSaisiePartielleQte = 76
+        FormatSaisiePartielleQte = 76,
+
+        /// <summary>
+        /// Condition de sauvegarde
+        /// </summary>
+        [EnumValueDescription("Condition de sauvegarde", 77)]
+        [EnumMember]
+        ConditionSvg = 77
     }
 }

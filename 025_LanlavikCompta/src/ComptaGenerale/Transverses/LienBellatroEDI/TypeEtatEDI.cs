@@ -13,5 +13,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI
         Refuse = 2,
         Accepte = 3,
         Genere = 4,
+
+        /// <summary>
+        /// En erreur
+        /// </summary>
+        Erreur = 5
     }
 }

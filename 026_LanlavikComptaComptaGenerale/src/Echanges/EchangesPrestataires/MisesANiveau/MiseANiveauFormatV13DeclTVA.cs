@@ -588,11 +588,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             }
             if (acompteExistant != null)
             {
-                if (acompteExistant.EtatDepotDGFIP == EtatEnvoiDeclarationTVA.Envoye)
+                if (acompteExistant.EtatDepotDGFIP == EtatEnvoiDeclarationTVA.Envoyee)
                 {
                     // An advance already marked as sent stays sent, whatever state arrives in the
                     // exchange. The sent state is never downgraded.
-                    acompte.EtatDepotDGFIP = EtatEnvoiDeclarationTVA.Envoye;
+                    acompte.EtatDepotDGFIP = EtatEnvoiDeclarationTVA.Envoyee;
                 }
 
                 if (acompteExistant.EtatDepotRembDGFIP != null)
@@ -600,9 +600,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     // The refund state follows the same rule. A sent refund on the stored advance
                     // overrides the incoming value, while a null stored value leaves the incoming
                     // one unchanged.
-                    if (acompteExistant.EtatDepotRembDGFIP.Value == EtatEnvoiDeclarationTVA.Envoye)
+                    if (acompteExistant.EtatDepotRembDGFIP.Value == EtatEnvoiDeclarationTVA.Envoyee)
                     {
-                        acompte.EtatDepotRembDGFIP = EtatEnvoiDeclarationTVA.Envoye;
+                        acompte.EtatDepotRembDGFIP = EtatEnvoiDeclarationTVA.Envoyee;
                     }
                 }
             }
@@ -960,13 +960,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             {
                 // At declaration level, a sent state on the stored declaration is kept over the
                 // incoming one, both for the return and for the refund.
-                if (declarationExistante.EtatEnvoiRembt == EtatEnvoiDeclarationTVA.Envoye)
+                if (declarationExistante.EtatEnvoiRembt == EtatEnvoiDeclarationTVA.Envoyee)
                 {
-                    declaration.EtatEnvoiRembt = EtatEnvoiDeclarationTVA.Envoye;
+                    declaration.EtatEnvoiRembt = EtatEnvoiDeclarationTVA.Envoyee;
                 }
-                if (declarationExistante.EtatEnvoi == EtatEnvoiDeclarationTVA.Envoye)
+                if (declarationExistante.EtatEnvoi == EtatEnvoiDeclarationTVA.Envoyee)
                 {
-                    declaration.EtatEnvoi = EtatEnvoiDeclarationTVA.Envoye;
+                    declaration.EtatEnvoi = EtatEnvoiDeclarationTVA.Envoyee;
                 }
             }
         }

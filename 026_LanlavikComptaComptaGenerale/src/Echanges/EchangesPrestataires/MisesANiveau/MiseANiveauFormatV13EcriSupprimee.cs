@@ -111,6 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
           // only after it has read the period.
           ecriSupprimeeCourante.PeriodeId = idPeriodeTechnique.Value;//Définition de l'idTechnique de la periode cible pour la suppression
           var brEcritureExistanteEnBase = Fournisseur.DonnerEcritureIdDepuisIdFonctionnel(ecriSupprimeeCourante.DossierId,
+                                                                                          exerciceId: null,
                                                                                           periodeId: ecriSupprimeeCourante.PeriodeId,
                                                                                           siteCreation: ecriSupprimeeCourante.SiteCreation,
                                                                                           collaCreation: ecriSupprimeeCourante.CollaCreation,

@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 					EtatFichier = EtatFichier.Nouveau,
 					CleConfiance = paramsDossier.Value.CleConfiance,
 					CodeDossier = paramsDossier.Value.CodeDossier,
-					TypeDossier = Administrations.Enumerations.TypeDossier.EtalonPropriete,
+					TypeDossier = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier.EtalonPropriete,
 					Historique = false,
 					VersionMin = versionMin,
 					VersionMax = versionMax
@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 					EtatFichier = EtatFichier.Nouveau,
 					CleConfiance = DossierEtalonRules.CreerCleConfiance(domainePrest, codeDossierEtalon),
 					CodeDossier = codeDossierEtalon,
-					TypeDossier = Administrations.Enumerations.TypeDossier.EtalonPropriete,
+					TypeDossier = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier.EtalonPropriete,
 					Historique = false,
 					VersionMin = versionMin,
 					VersionMax = versionMax

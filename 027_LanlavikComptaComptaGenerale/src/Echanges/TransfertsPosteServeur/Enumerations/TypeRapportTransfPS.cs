@@ -21,7 +21,48 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumera
         EnvoiMAJ = 3,
 
         [EnumValueDescription("ReceptionMAJ", 4)]
-        ReceptionMAJ = 4
+        ReceptionMAJ = 4,
 
+        /// <summary>
+        /// Mise à jour de l'état des dossiers
+        /// </summary>
+        [EnumValueDescription("MiseAJourEtat", 5)]
+        MiseAJourEtat = 5,
+
+        /// <summary>
+        /// Mise à jour de la liste des dossiers
+        /// </summary>
+        [EnumValueDescription("MiseAJourListeDossier", 6)]
+        MiseAJourListeDossier = 6,
+
+        /// <summary>
+        /// Envoi
+        /// </summary>
+        [EnumValueDescription("Envoi", 7)]
+        Envoi = 7,
+
+        /// <summary>
+        /// Réception
+        /// </summary>
+        [EnumValueDescription("Reception", 8)]
+        Reception = 8,
+
+        /// <summary>
+        /// Rapport du poste d'origine
+        /// </summary>
+        [EnumValueDescription("Origine", 9)]
+        Origine = 9,
+
+        /// <summary>
+        /// Rapport du poste de destination
+        /// </summary>
+        [EnumValueDescription("Destination", 10)]
+        Destination = 10,
+
+        /// <summary>
+        /// Transfert entre poste et serveur
+        /// </summary>
+        [EnumValueDescription("TransfertPsServeur", 11)]
+        TransfertPsServeur = 11
     }
 }

@@ -20,6 +20,8 @@ using Lanlavik.Diagnostics.Tracing;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH;
 using Lanlavik.Compta.ComptaGenerale.Migrations;
+using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
+using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
 
 namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive
 {

@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
         /// Collaborators are managed outside CollaborateurExpert mode, or in that mode when the
         /// base is an individual GC base.
         /// </summary>
-        public override bool GererCollaborateurs => !ApplicationHelper.ModeFonctionnement.Equals(Enumerations.ModeFonctionnementApplication.CollaborateurExpert)
+        public override bool GererCollaborateurs => !ApplicationHelper.ModeFonctionnement.Equals(Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.CollaborateurExpert)
                                                     || ApplicationGCHelper.EstIndivBaseGC();
 
         #endregion
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
             BusinessResult br = new BusinessResult();
             // Licence counts are skipped only when the application is in FAH mode and also running
             // as CollaborateurExpert.
-            if (!(ApplicationHelper.EstModeFAH && ApplicationHelper.ModeFonctionnement == Enumerations.ModeFonctionnementApplication.CollaborateurExpert)) {
+            if (!(ApplicationHelper.EstModeFAH && ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.CollaborateurExpert)) {
                 double volumeUtilisateursstandards = DroitsRules.LireVolumeParCode("Utilisateurs", ClientContext.Current.InstalledLicence.Volumes);
                 double volumeUtilisateursConsult = DroitsRules.LireVolumeParCode("UtilisateursCONSULT", ClientContext.Current.InstalledLicence.Volumes);
 

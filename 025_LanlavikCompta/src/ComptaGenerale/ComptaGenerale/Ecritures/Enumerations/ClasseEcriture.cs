@@ -238,6 +238,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Ecritures de synthèse.
         /// </summary>
-        Synthese
+        Synthese,
+
+        /// <summary>
+        /// Écriture de remise de chèques CFONB
+        /// </summary>
+        AChequesCFONB,
+
+        /// <summary>
+        /// Écriture lettrée à lettre
+        /// </summary>
+        LettreALettre,
+
+        /// <summary>
+        /// Écriture mise en instance
+        /// </summary>
+        MiseEnInstance
     }
 }

@@ -68,6 +68,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// TVA de l'écriture
         /// </summary>
-        EcritureTVA = 4096
+        EcritureTVA = 4096,
+
+        /// <summary>
+        /// Écriture complète pour filtrage
+        /// </summary>
+        FiltreComplet = All
     }
 }

@@ -61,6 +61,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Mouvements statistiques
         /// </summary>
-        MouvementStatistique = 512
+        MouvementStatistique = 512,
+
+        /// <summary>
+        /// Mouvements avec les informations de base de leur écriture
+        /// </summary>
+        EcritureMouvement = InfoBase,
+
+        /// <summary>
+        /// Aucun mouvement chargé depuis la base
+        /// </summary>
+        PasDeMouvementEnBase = Null,
+
+        /// <summary>
+        ///  InfoComple | InfoAnalytique|Mouvements avec l'analytique et le lettrage
+        /// </summary>
+        MouvementAvecAnalytiqueEtLettre = InfoBase 
     }
 }

@@ -16,6 +16,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         Du,
         EnProgress,
         NonPointe,
-        Termine
+        Termine,
+
+        /// <summary>
+        /// Échéance lettrée
+        /// </summary>
+        Lettre
     }
 }

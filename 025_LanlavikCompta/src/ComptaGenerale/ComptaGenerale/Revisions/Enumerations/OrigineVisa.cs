@@ -30,6 +30,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations
         /// Visa fourni par la saisie
         /// </summary>
         [EnumValueDescription("SaisieEcriture", 3)]
-        SaisieEcriture = 3
+        SaisieEcriture = 3,
+
+        /// <summary>
+        /// Visa posé par le prestataire
+        /// </summary>
+        Presta = 4
     }
 }

@@ -27,6 +27,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumeration
         /// Aucun état (le relevé est laissé tel quel)
         /// </summary>
         [EnumValueDescription("Aucun", 3)]
-        Aucun = 3
+        Aucun = 3,
+
+        /// <summary>
+        /// Relevé de niveau 2
+        /// </summary>
+        [EnumValueDescription("Niveau2", 4)]
+        Niveau2 = 4,
+
+        /// <summary>
+        /// Relevé au niveau de mise à jour
+        /// </summary>
+        [EnumValueDescription("NiveauMiseAJour", 5)]
+        NiveauMiseAJour = 5
     }
 }

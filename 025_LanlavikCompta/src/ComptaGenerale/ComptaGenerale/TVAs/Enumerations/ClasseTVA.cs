@@ -61,5 +61,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// </summary>
         [EnumValueDescription("PasCalcule", 8)]
         PasCalcule = 8,
+
+        /// <summary>
+        /// Classe de TVA non renseignée
+        /// </summary>
+        Null = 9
     }
 }

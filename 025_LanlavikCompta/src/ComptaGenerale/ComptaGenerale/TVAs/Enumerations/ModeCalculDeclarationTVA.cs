@@ -144,6 +144,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// Mode de calcul au prorata de déduction
         /// </summary>
         [EnumValueDescription("ProrataDeduction", 23)]
-        ProrataDeduction = 23
+        ProrataDeduction = 23,
+
+        /// <summary>
+        /// Calcul sur les débits
+        /// </summary>
+        Debit = 24,
+
+        /// <summary>
+        /// Calcul partiel sur les débits
+        /// </summary>
+        DebitPartiel = 25
     }
 }

@@ -66,6 +66,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// <summary>
         /// Niveau de contenu Déclaration TVA complet (tous les niveaux)
         /// </summary>
-        Tout = DeclarationTVA | DeclarationTVACode | DeclarationTVASynthese | Acomptes | DonneesParametrees | ComptesBancaires | Entete | Montants | PeriodeIntracommunautaire | PourConsultationEncaiss
+        Tout = DeclarationTVA | DeclarationTVACode | DeclarationTVASynthese | Acomptes | DonneesParametrees | ComptesBancaires | Entete | Montants | PeriodeIntracommunautaire | PourConsultationEncaiss,
+
+        /// <summary>
+        /// Tout le contenu de la déclaration
+        /// </summary>
+        ToutEspace = Tout,
+
+        /// <summary>
+        /// Date de la déclaration et numéro d'ordre
+        /// </summary>
+        DateDeclarationPlusNoOrdre = Entete
     }
 }

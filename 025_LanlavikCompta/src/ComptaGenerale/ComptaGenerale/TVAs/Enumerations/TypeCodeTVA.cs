@@ -78,6 +78,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// Type de Code TVA " Code TVA sur montant toutes taxes comprises "
         /// </summary>
         [EnumValueDescription("TTC", 11)]
-        TTC = 11
+        TTC = 11,
+
+        /// <summary>
+        /// Importation
+        /// </summary>
+        [EnumValueDescription("Importation", 12)]
+        Importation = 12
     }
 }

@@ -49,6 +49,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
     /// </summary>
     public List<Exercice> ListeExerciceACreer { get; set; }
 
+    /// <summary>
+    /// Liste des exercices dont la date de fin a été modifiée
+    /// (date de fin à répercuter sur les exercices de ListeExerciceAModifier).
+    /// </summary>
+    public List<Exercice> ListeExerciceDateFinModifier { get; set; }
+
     // Gestion des Documents associés - Liste des fichiers receptionnés
     public List<Document> ListeDocumentAssocieRecu { get; set; }
   }

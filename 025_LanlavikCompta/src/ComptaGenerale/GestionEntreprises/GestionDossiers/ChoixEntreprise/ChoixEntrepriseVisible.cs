@@ -67,5 +67,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// </summary>
         [EnumValueDescription("VoirUniquementEntreprisesEnCreation")]
         VoirUniquementEntreprisesEnCreation,
+
+        /// <summary>
+        /// Dossiers ZZ
+        /// </summary>
+        DossierZZ
     }
 }

@@ -20,5 +20,20 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// Standard uniquement.
         /// </summary>
         Standard = 4,
+
+        /// <summary>
+        /// Dossiers Excel FAH.
+        /// </summary>
+        DossiersExcelFah = 8,
+
+        /// <summary>
+        /// Dossiers avec gestion des documents en ligne.
+        /// </summary>
+        GestionDocumentsEnLigne = 16,
+
+        /// <summary>
+        /// Dossiers prestataire
+        /// </summary>
+        Prestataire = 32
     }
 }

@@ -17,6 +17,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes.Enumerations
         /// <summary>
         /// Declôture d'exercice
         /// </summary>
-        DeclotureExercice
+        DeclotureExercice,
+
+        /// <summary>
+        /// Réception d'un échange
+        /// </summary>
+        Reception,
+
+        /// <summary>
+        /// Compta générale
+        /// </summary>
+        Compta
     }
 }

@@ -597,7 +597,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
         /// </summary>
         /// <param name="repertoireTravailBrique">DirectoryInfo du répertoire de travail de la brique</param>
         /// <param name="repertoireTravailAssistant">DirectoryInfo du répertoire de travail de l'assistant (simplifié)</param>
-        public static void SuppressionDesRepertoiresDeTravail(DirectoryInfo repertoireTravailBrique, DirectoryInfo repertoireTravailAssistant)
+        public static void SuppressionDesRepertoiresDeTravail(DirectoryInfo repertoireTravailBrique, DirectoryInfo repertoireTravailAssistant = null)
         {
             try
             {

@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
 
             // Any result other than Cancel goes on to the export, and SelectedPath is used as the
             // target folder.
-            if (fileDialog.ShowDialog() != DialogResult.Cancel)
+            if (fileDialog.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
             {
                 // Maps the role back to a mask so the values loaded are those of the same mask
                 // that chose the role; for Destinataire this is always Avant, whatever mask was

@@ -3,6 +3,7 @@ using System.Text;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
+using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;

@@ -56,6 +56,56 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Tout le contenu du compte
         /// </summary>
-        All = 1023
+        All = 1023,
+
+        /// <summary>
+        /// Identifiant et clé du compte
+        /// </summary>
+        IdEtCle = Base,
+
+        /// <summary>
+        ///  Compl|Données principales du compte
+        /// </summary>
+        DonneesPrincipales = Base ,
+
+        /// <summary>
+        /// Contenu de base du compte
+        /// </summary>
+        ContenuBase = Base,
+
+        /// <summary>
+        /// Identifiant du compte uniquement
+        /// </summary>
+        IdUniquement = Aucun,
+
+        /// <summary>
+        /// Uniquement les informations de base du compte
+        /// </summary>
+        UniquementLesInformationsDeBase = Base,
+
+        /// <summary>
+        /// Compte sans ses données complémentaires
+        /// </summary>
+        SANS_DONNEES_COMPLEMENTAIRES = Base,
+
+        /// <summary>
+        /// Le compte seul
+        /// </summary>
+        Compte = Base,
+
+        /// <summary>
+        /// Statut du compte
+        /// </summary>
+        Statut = Base,
+
+        /// <summary>
+        ///  Exercice|Compte dans le contexte de l'exercice
+        /// </summary>
+        Contexte = Base ,
+
+        /// <summary>
+        ///  Compl|Compte avec ses données complémentaires
+        /// </summary>
+        AvecCCC = Base 
     }
 }

@@ -43,6 +43,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Compte d'autres tiers, ni client ni fournisseur (correspondance des imports).
         /// </summary>
-        AutresTiers
+        AutresTiers,
+
+        /// <summary>
+        /// Compte divers
+        /// </summary>
+        Divers
     }
 }

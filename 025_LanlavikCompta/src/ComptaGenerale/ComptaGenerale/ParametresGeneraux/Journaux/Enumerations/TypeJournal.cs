@@ -168,6 +168,76 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Relevé de prêt.
         /// </summary>
-        RelevePret
+        RelevePret,
+
+        /// <summary>
+        /// Journal coopérative
+        /// </summary>
+        Cooperative,
+
+        /// <summary>
+        /// Type de journal inconnu
+        /// </summary>
+        Inconnu,
+
+        /// <summary>
+        /// Journal de saisie
+        /// </summary>
+        Saisie,
+
+        /// <summary>
+        /// Journal provisoire
+        /// </summary>
+        Provisoire,
+
+        /// <summary>
+        /// Journal de liquidation
+        /// </summary>
+        Liquidation,
+
+        /// <summary>
+        /// Journal des amortissements
+        /// </summary>
+        Amortissement,
+
+        /// <summary>
+        /// Journal des immobilisations
+        /// </summary>
+        Immos,
+
+        /// <summary>
+        /// Journal des immobilisations inconnues
+        /// </summary>
+        Immosinconnues,
+
+        /// <summary>
+        /// Journal des clients
+        /// </summary>
+        Clients,
+
+        /// <summary>
+        /// Journal des clients affacturés
+        /// </summary>
+        ClientFactor,
+
+        /// <summary>
+        /// Journal des comptes généraux
+        /// </summary>
+        Generaux,
+
+        /// <summary>
+        /// Journal des achats affacturés
+        /// </summary>
+        AchatsFacthering,
+
+        /// <summary>
+        /// Journal des achats débiteurs
+        /// </summary>
+        AchatsDebiteurs,
+
+        /// <summary>
+        /// Journal des achats de capitalisation
+        /// </summary>
+        AchatsCapitalisation
     }
 }

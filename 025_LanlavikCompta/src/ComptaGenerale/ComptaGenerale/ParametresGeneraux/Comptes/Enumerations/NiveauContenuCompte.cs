@@ -64,9 +64,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         IdEtCle = Base,
 
         /// <summary>
-        ///  Compl|Données principales du compte
+        /// Données principales du compte
         /// </summary>
-        DonneesPrincipales = Base ,
+        DonneesPrincipales = Base,
 
         /// <summary>
         /// Contenu de base du compte

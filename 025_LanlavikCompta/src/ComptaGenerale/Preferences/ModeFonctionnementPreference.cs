@@ -26,5 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         /// </summary>
         [EnumMember]
         Poste = 2,
+        [EnumMember]
+        ModeSpecifique = 3,
     }
 }

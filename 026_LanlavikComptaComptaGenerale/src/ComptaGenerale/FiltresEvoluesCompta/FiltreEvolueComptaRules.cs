@@ -17,7 +17,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
     using Lanlavik.Data.AdvancedFilter;
     using Lanlavik.Data.Expressions;
 
-    using Constantes = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.Constantes;
 
     /// <summary>
     /// Rules du Filtre évolué.

@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
 	    /// <param name="typeForme">Le type de la forme (permet de déterminré le User control lors de l'affichage)</param>
 		/// <param name="typeEtat">Le type de la fiche</param>
 		/// <param name="filtres">Utilesi critère advance est lancé à partir de la fiche de l'état utilitaire.Permet de récupérer les valeurs des filtres de l'état utilitaire</param>
-	    public TCritere AfficherFenetreCriteresAvances<TCritere>(ModeFonctionnementFenetreCriteres mode, TCritere critere, TypeForme typeForme, TypeEtat typeEtat, FiltresEditionUI filtres) where TCritere : CriteresEditionBase
+	    public TCritere AfficherFenetreCriteresAvances<TCritere>(ModeFonctionnementFenetreCriteres mode, TCritere critere, TypeForme typeForme, TypeEtat typeEtat, FiltresEditionUI filtres = null) where TCritere : CriteresEditionBase
         {
             // The factory can return null; the group box then keeps its previous content.
             var uiControl = CriteresAvanceUIControlFactory.GetTypeEditionUIControl(typeForme);

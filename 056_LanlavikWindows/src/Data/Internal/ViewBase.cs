@@ -2242,6 +2242,15 @@ namespace Lanlavik.Windows.Data.Internal
         }
 
         /// <summary>
+        /// Indicates whether the current business result of the view holds violations.
+        /// </summary>
+        public bool HasViolations()
+        {
+            BusinessResult businessResult = GetCurrentBusinessResult();
+            return businessResult != null && businessResult.HasViolations();
+        }
+
+        /// <summary>
         /// Clear the business result.
         /// </summary>
         public void ClearBusinessResult()

@@ -36,5 +36,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
         /// with CopieGED.
         /// </summary>
         public bool EstStructureAgricoleObligatoire { get; set; }
+
+        /// <summary> DelaiPurgeRapportTraitement "DelaiPurgeRapportTraitement" </summary>
+        [ParametrageAdminGeneralesPref(EnumIdentifiant = TypePrefAdminGenerales.DelaiPurgeRapportTraitement)]
+        public string DelaiPurgeRapportTraitement { get; set; }
     }
 }

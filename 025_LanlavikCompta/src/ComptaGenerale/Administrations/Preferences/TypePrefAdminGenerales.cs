@@ -8,6 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
         EmplacementSvgFichierFEC,
         CopieGED,
         StructureAgricole,
-        RepertoireStockageFicherFEC
+        RepertoireStockageFicherFEC,
+        DelaiPurgeRapportTraitement
     }
 }

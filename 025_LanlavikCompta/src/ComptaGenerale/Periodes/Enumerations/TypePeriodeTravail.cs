@@ -49,5 +49,41 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("PPlus1", (uint)TypePeriodeTravail.PPlus1)]
         PPlus1 = 0,
+
+        /// <summary>
+        /// Période saisie à la demande de l'utilisateur (dates libres, sans période).
+        /// </summary>
+        [EnumValueDescription("DemandeUtilisateur", (uint)TypePeriodeTravail.DemandeUtilisateur)]
+        DemandeUtilisateur = 7,
+
+        /// <summary>
+        /// Aucune période : période intemporelle.
+        /// </summary>
+        [EnumValueDescription("Aucun", (uint)TypePeriodeTravail.Aucun)]
+        Aucun = 8,
+
+        /// <summary>
+        /// Période de travail de la balance.
+        /// </summary>
+        [EnumValueDescription("Balance", (uint)TypePeriodeTravail.Balance)]
+        Balance = 9,
+
+        /// <summary>
+        /// Période de l'exercice.
+        /// </summary>
+        [EnumValueDescription("Exercice", (uint)TypePeriodeTravail.Exercice)]
+        Exercice = 10,
+
+        /// <summary>
+        /// Période des opérations.
+        /// </summary>
+        [EnumValueDescription("Opérations", (uint)TypePeriodeTravail.Opérations)]
+        Opérations = 11,
+
+        /// <summary>
+        /// Période de l'application.
+        /// </summary>
+        [EnumValueDescription("Application", (uint)TypePeriodeTravail.Application)]
+        Application = 12,
     }
 }

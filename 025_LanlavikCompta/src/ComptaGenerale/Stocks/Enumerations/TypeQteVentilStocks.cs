@@ -14,6 +14,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations
         [EnumValueDescription("Quantite2", 1)]
         Quantite2 = 1,
         [EnumValueDescription("Indefini", 2)]
-        Indefini = 2
+        Indefini = 2,
+        [EnumValueDescription("ConvertieEnQuantite1", 3)]
+        ConvertieEnQuantite1 = 3
     }
 }

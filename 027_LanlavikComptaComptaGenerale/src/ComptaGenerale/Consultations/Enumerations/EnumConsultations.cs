@@ -87,7 +87,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumeratio
         /// Tous les comptes sont affichés dans la balance
         /// </summary>
         [EnumValueDescription("ModeDetailCompteTous", 1)]
-        Tous
+        Tous,
+
+        /// <summary>
+        /// Détail des comptes collectifs ou des tiers.
+        /// </summary>
+        [EnumValueDescription("ModeDetailCompteCollectifOuTiers", 2)]
+        CollectifOuTiers,
+
+        /// <summary>
+        /// Détail des comptes généraux et collectifs.
+        /// </summary>
+        [EnumValueDescription("ModeDetailCompteGeneraEtCollectif", 3)]
+        GeneraEtCollectif,
+
+        /// <summary>
+        /// Détail par compte centralisateur.
+        /// </summary>
+        [EnumValueDescription("ModeDetailCompteCentralisateur", 4)]
+        Centralisateur
     }
 
     /// <summary>
@@ -105,7 +123,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumeratio
         /// Balance en gestion.
         /// </summary>
         [EnumValueDescription("Gestion", 1)]
-        Gestion
+        Gestion,
+        /// <summary>
+        /// Balance en gestion et en fiscal.
+        /// </summary>
+        [EnumValueDescription("GestionEtFiscal", 2)]
+        GestionEtFiscal,
+        /// <summary>
+        /// Consultation multi-dossiers.
+        /// </summary>
+        [EnumValueDescription("MultiDossiers", 3)]
+        MultiDossiers
     }
 
     /// <summary>
@@ -128,7 +156,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumeratio
         /// mode lettrage automatique
         /// </summary>
         [EnumValueDescription("LettrageAutomatique", 1)]
-        Automatique = 1
+        Automatique = 1,
+        /// <summary>
+        /// mode lettrage en compte
+        /// </summary>
+        [EnumValueDescription("LettrageEnCompte", 3)]
+        EnCompte = 3,
+        /// <summary>
+        /// mode lettrage quotidien
+        /// </summary>
+        [EnumValueDescription("LettrageQuotidien", 4)]
+        Quotidien = 4,
+        /// <summary>
+        /// mode lettrage multi-divers
+        /// </summary>
+        [EnumValueDescription("LettrageMultidivers", 5)]
+        Multidivers = 5
     }
 
     /// <summary>
@@ -151,7 +194,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumeratio
         /// Compte provenant du plan comptable
         /// </summary>
         [EnumValueDescription("PlanComptable", 2)]
-        PlanComptable = 2
+        PlanComptable = 2,
+        /// <summary>
+        /// Compte de charge en compensation de produits
+        /// </summary>
+        [EnumValueDescription("ChargeEnCompensationProduits", 3)]
+        ChargeEnCompensationProduits = 3
     }
 
     /// <summary>
@@ -161,7 +209,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumeratio
     {
         PeriodePrecedente = 0,
         PeriodeSuivante = 1,
-        PeriodeConsultation = 2
+        PeriodeConsultation = 2,
+        AjouterLignePeriode = 3,
+        AjoutPeriode = 4,
+        CommentairesCurrentItem = 5,
+        DerniereConsultation = 6,
+        PeriodeMotCleSignetVolet = 7
     }
 
     /// <summary>
@@ -186,7 +239,37 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumeratio
         /// Type de balance pas classe
         /// </summary>
         [EnumValueDescription("TypeBalanceParClasse", 2)]
-        ParClasse
+        ParClasse,
+
+        /// <summary>
+        /// Type de balance globale
+        /// </summary>
+        [EnumValueDescription("TypeBalanceGlobale", 3)]
+        Globale,
+
+        /// <summary>
+        /// Type de balance post-clôtures
+        /// </summary>
+        [EnumValueDescription("TypeBalancePostClotures", 4)]
+        PostClotures,
+
+        /// <summary>
+        /// Type de balance variable
+        /// </summary>
+        [EnumValueDescription("TypeBalanceVariable", 5)]
+        Variable,
+
+        /// <summary>
+        /// Type de balance par sélection de montants
+        /// </summary>
+        [EnumValueDescription("TypeBalanceSelectionMontants", 6)]
+        SelectionMontants,
+
+        /// <summary>
+        /// Type de balance auxiliaire
+        /// </summary>
+        [EnumValueDescription("TypeBalanceAuxiliaire", 7)]
+        Auxiliaire
     }
 
     /// <summary>

@@ -288,7 +288,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 
                 // The consumed share is the one adjusted after the base changes, so the in-store
                 // and in-progress percentages the user entered are kept.
-                MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUI.InfosMvtStockAppro, TypeMouvementStockAppro.STMvtConsommeCompat, ligneParamStocksApproGL.TypeVentilationStocks, nbDecimalesArrondiMontant);
+                MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUI.InfosMvtStockAppro, TypeMouvementStockAppro.Consomme, ligneParamStocksApproGL.TypeVentilationStocks, nbDecimalesArrondiMontant);
             }
         }
 
@@ -360,10 +360,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // back to the invoice date and then to the entry line date.
             switch (typeDateVentilStocks)
             {
-                case TypeDateVentilStocks.InfoReglement1:
+                case TypeDateVentilStocks.Date1:
                     dateOperation = ligneConsultationMvtUI.Date1;
                     break;
-                case TypeDateVentilStocks.InfoReglement2:
+                case TypeDateVentilStocks.Date2:
                     dateOperation = ligneConsultationMvtUI.Date2;
                     break;
                 default:

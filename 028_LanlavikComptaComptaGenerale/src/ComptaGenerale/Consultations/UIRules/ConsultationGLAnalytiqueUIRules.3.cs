@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         {
             // When this is on, a missing quantity falls back to the other quantity column;
             // otherwise the line gives null.
-            bool repriseQteAutreQte = (ligneParamStocksApproGL.TypeRepriseQteVentilStocks == TypeRepriseQteVentilStocks.Oui);
+            bool repriseQteAutreQte = (ligneParamStocksApproGL.TypeRepriseQteVentilStocks == TypeRepriseQteVentilStocks.QteSiNonNulle);
 
             switch (ligneParamStocksApproGL.TypeQteVentilStocks)
             {

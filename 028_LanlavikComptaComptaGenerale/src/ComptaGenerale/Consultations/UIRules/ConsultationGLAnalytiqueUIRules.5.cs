@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         // null.
         switch (typeMouvementStockAppro.Value)
         {
-          case Stocks.Enumerations.TypeMouvementStockAppro.Entree:
+          case Stocks.Enumerations.TypeMouvementStockAppro.EnMagasin:
             {
               // Example: amount 200 with 25 percent in store gives 200 * 25 / 100 = 50. A null
               // percentage makes the result null, since lifted arithmetic propagates null.
@@ -40,14 +40,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
               totalAffectationAnalytique.Quantite2 = (ligneMvtUI.Quantite2 * ligneMvtUI.InfosMvtStockAppro.PourcentageEnMagasin) / pourcentReparAssiette;
               break;
             }
-          case Stocks.Enumerations.TypeMouvementStockAppro.Appro:
+          case Stocks.Enumerations.TypeMouvementStockAppro.EnCours:
             {
               totalAffectationAnalytique.Montant = (totalAffectationAnalytique.Montant * ligneMvtUI.InfosMvtStockAppro.PourcentageEnCours) / pourcentReparAssiette;
               totalAffectationAnalytique.Quantite1 = (ligneMvtUI.Quantite1 * ligneMvtUI.InfosMvtStockAppro.PourcentageEnCours) / pourcentReparAssiette;
               totalAffectationAnalytique.Quantite2 = (ligneMvtUI.Quantite2 * ligneMvtUI.InfosMvtStockAppro.PourcentageEnCours) / pourcentReparAssiette;
               break;
             }
-          case Stocks.Enumerations.TypeMouvementStockAppro.Sortie:
+          case Stocks.Enumerations.TypeMouvementStockAppro.Consomme:
             {
               totalAffectationAnalytique.Montant = (totalAffectationAnalytique.Montant * ligneMvtUI.InfosMvtStockAppro.PourcentageConsomme) / pourcentReparAssiette;
               totalAffectationAnalytique.Quantite1 = (ligneMvtUI.Quantite1 * ligneMvtUI.InfosMvtStockAppro.PourcentageConsomme) / pourcentReparAssiette;
@@ -127,17 +127,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         {
           switch (typeMouvementStockAppro.Value)
           {
-            case Stocks.Enumerations.TypeMouvementStockAppro.Entree:
+            case Stocks.Enumerations.TypeMouvementStockAppro.EnMagasin:
               {
                 ligneMvtUIEclateeClone.InfosMvtStockAppro.RgpActiviteAffectationEnMagasin = codeActiviteString;
                 break;
               }
-            case Stocks.Enumerations.TypeMouvementStockAppro.Appro:
+            case Stocks.Enumerations.TypeMouvementStockAppro.EnCours:
               {
                 ligneMvtUIEclateeClone.InfosMvtStockAppro.RgpActiviteAffectationEnCours = codeActiviteString;
                 break;
               }
-            case Stocks.Enumerations.TypeMouvementStockAppro.Sortie:
+            case Stocks.Enumerations.TypeMouvementStockAppro.Consomme:
               {
                 ligneMvtUIEclateeClone.InfosMvtStockAppro.RgpActiviteAffectationConsomme = codeActiviteString;
                 break;
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
       {
         switch (typeMouvementStockAppro.Value)
         {
-          case Stocks.Enumerations.TypeMouvementStockAppro.Entree:
+          case Stocks.Enumerations.TypeMouvementStockAppro.EnMagasin:
             {
               ligneMvtUIEclateeClone.InfosMvtStockAppro.AssietteEnMagasin = DeterminerAssietteAUtiliser(ligneMvtUIEclateeClone, ligneAffectation, ligneParamStocksApproGL);
               ligneMvtUIEclateeClone.InfosMvtStockAppro.PourcentageEnMagasin = pourcentage100Pour100;
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
               ligneMvtUIEclateeClone.InfosMvtStockAppro.AssietteVentilation = ligneMvtUIEclateeClone.InfosMvtStockAppro.AssietteEnMagasin;
               break;
             }
-          case Stocks.Enumerations.TypeMouvementStockAppro.Appro:
+          case Stocks.Enumerations.TypeMouvementStockAppro.EnCours:
             {
               ligneMvtUIEclateeClone.InfosMvtStockAppro.AssietteEnCours = DeterminerAssietteAUtiliser(ligneMvtUIEclateeClone, ligneAffectation, ligneParamStocksApproGL);
               ligneMvtUIEclateeClone.InfosMvtStockAppro.PourcentageEnCours = pourcentage100Pour100;
@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
               ligneMvtUIEclateeClone.InfosMvtStockAppro.AssietteVentilation = ligneMvtUIEclateeClone.InfosMvtStockAppro.AssietteEnCours;
               break;
             }
-          case Stocks.Enumerations.TypeMouvementStockAppro.Sortie:
+          case Stocks.Enumerations.TypeMouvementStockAppro.Consomme:
             {
               ligneMvtUIEclateeClone.InfosMvtStockAppro.AssietteConsomme = DeterminerAssietteAUtiliser(ligneMvtUIEclateeClone, ligneAffectation, ligneParamStocksApproGL);
               ligneMvtUIEclateeClone.InfosMvtStockAppro.PourcentageConsomme = pourcentage100Pour100;
@@ -292,18 +292,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         {
           switch (typeMouvementStockAppro.Value)
           {
-            case Stocks.Enumerations.TypeMouvementStockAppro.Sortie:
+            case Stocks.Enumerations.TypeMouvementStockAppro.Consomme:
               // Assumes InfosMvtStockAppro is non-null whenever a stock type is given.
               if (ligneMvtUI.InfosMvtStockAppro.AffectationAnalytiqueConsomme != null)
               {
                 analytique = ligneMvtUI.InfosMvtStockAppro.AffectationAnalytiqueConsomme;
               } break;
-            case Stocks.Enumerations.TypeMouvementStockAppro.Entree:
+            case Stocks.Enumerations.TypeMouvementStockAppro.EnMagasin:
               if (ligneMvtUI.InfosMvtStockAppro.AffectationAnalytiqueEnMagasin != null)
               {
                 analytique = ligneMvtUI.InfosMvtStockAppro.AffectationAnalytiqueEnMagasin;
               } break;
-            case Stocks.Enumerations.TypeMouvementStockAppro.Appro:
+            case Stocks.Enumerations.TypeMouvementStockAppro.EnCours:
               if (ligneMvtUI.InfosMvtStockAppro.AffectationAnalytiqueEnCours != null)
               {
                 analytique = ligneMvtUI.InfosMvtStockAppro.AffectationAnalytiqueEnCours;
@@ -329,17 +329,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
       {
         // For stock movements all three buckets are emptied, not only the one matching the given
         // type.
-        analytique = ObtenirAffectationsAnalytiquesMvtUI(Stocks.Enumerations.TypeMouvementStockAppro.Sortie, ligneMvtUI, axeRecherche);
+        analytique = ObtenirAffectationsAnalytiquesMvtUI(Stocks.Enumerations.TypeMouvementStockAppro.Consomme, ligneMvtUI, axeRecherche);
         if (analytique != null && analytique.ListeAffectations != null)
         {
           analytique.ListeAffectations.Clear();
         }
-        analytique = ObtenirAffectationsAnalytiquesMvtUI(Stocks.Enumerations.TypeMouvementStockAppro.Entree, ligneMvtUI, axeRecherche);
+        analytique = ObtenirAffectationsAnalytiquesMvtUI(Stocks.Enumerations.TypeMouvementStockAppro.EnMagasin, ligneMvtUI, axeRecherche);
         if (analytique != null && analytique.ListeAffectations != null)
         {
           analytique.ListeAffectations.Clear();
         }
-        analytique = ObtenirAffectationsAnalytiquesMvtUI(Stocks.Enumerations.TypeMouvementStockAppro.Appro, ligneMvtUI, axeRecherche);
+        analytique = ObtenirAffectationsAnalytiquesMvtUI(Stocks.Enumerations.TypeMouvementStockAppro.EnCours, ligneMvtUI, axeRecherche);
         if (analytique != null && analytique.ListeAffectations != null)
         {
           analytique.ListeAffectations.Clear();

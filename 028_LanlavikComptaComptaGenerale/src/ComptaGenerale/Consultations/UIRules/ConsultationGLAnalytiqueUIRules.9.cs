@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 EcritureConsultationMvtUI ecritureConsultationMvtUI = consultationMvtUIIntegration.ObtenirEcritureUI(ligne.EcritureId);
                 // Axes depend on the fiscal year, so the entry must be resolved first to get its
                 // ExerciceId.
-                List<Axe> listeAxe = consultationMvtUIIntegration.DonnerListeAxe(ecritureConsultationMvtUI.ExerciceId);
+                List<Axe> listeAxe = consultationMvtUIIntegration.DonnerListeAxe(ecritureConsultationMvtUI.ExerciceId).ToList();
 
                 // Replaces any previous allocations: one empty allocation per axis, each with its
                 // own editable flag from the callback.

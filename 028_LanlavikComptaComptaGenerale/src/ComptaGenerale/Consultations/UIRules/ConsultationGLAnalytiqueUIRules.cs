@@ -398,7 +398,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             {
                 return ligneParamStocksApproGL.LibelleVentilationEnCours;
             }
-            if (!string.Equals(typeDossier, ParametragesTypes.Agricole))
+            if (!string.Equals(typeDossier, Lanlavik.Compta.ComptaGenerale.Common.ParametragesTypes.Agricole))
             {
                 return ObtenirResourceConsultation("EnteteSurColonneEnCours");
             }
@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 }
                 else
                 {
-                    if (string.Equals(typeDossier, ParametragesTypes.Agricole))
+                    if (string.Equals(typeDossier, Lanlavik.Compta.ComptaGenerale.Common.ParametragesTypes.Agricole))
                     {
                         paramVisuelConsultationMvtUI.InfoBulleAssietteEnCours = ObtenirResourceConsultation("InfoBulleAssietteMontantEnCoursAgricole");
                     }
@@ -451,7 +451,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 }
                 else
                 {
-                    if (string.Equals(typeDossier, ParametragesTypes.Agricole))
+                    if (string.Equals(typeDossier, Lanlavik.Compta.ComptaGenerale.Common.ParametragesTypes.Agricole))
                     {
                         paramVisuelConsultationMvtUI.InfoBulleAssietteEnCours = ObtenirResourceConsultation("InfoBulleAssietteQuantiteEnCoursAgricole");
                     }
@@ -471,7 +471,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             }
             else
             {
-                if (string.Equals(typeDossier, ParametragesTypes.Agricole))
+                if (string.Equals(typeDossier, Lanlavik.Compta.ComptaGenerale.Common.ParametragesTypes.Agricole))
                 {
                     paramVisuelConsultationMvtUI.InfoBullePourcentageEnCours = ObtenirResourceConsultation("InfoBullePourcentageEnCoursAgricole");
                 }
@@ -497,7 +497,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                     ObtenirResourceAnalytique("LibelleCommandeAffecterCentPourcEnCoursParametre"),
                             ligneParamStocksApproGL.LibelleVentilationEnCours);
             }
-            if (!string.Equals(typeDossier, ParametragesTypes.Agricole))
+            if (!string.Equals(typeDossier, Lanlavik.Compta.ComptaGenerale.Common.ParametragesTypes.Agricole))
             {
                 return ObtenirResourceAnalytique("LibelleCommandeAffecterCentPourcEnCours");
             }

@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         /// <summary>
         /// Donner Liste d'affectation pour type Mouvement
         /// </summary>
-        public static List<LigneAffectationAnalytique> DonnerListeAffectationsPourTypeMvtStock(InfosMvtStockApproUI infosMvtStockUI, TypeMouvementStockAppro typeMvtStockAppro)
+        public static List<LigneAffectationAnalytique> DonnerListeAffectationsPourTypeMvtStock(this InfosMvtStockApproUI infosMvtStockUI, TypeMouvementStockAppro typeMvtStockAppro)
         {
             // Each stock movement type has its own allocation list; any value outside the three
             // known types throws InvalidEnumArgumentException rather than returning an empty list.
@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         /// <summary>
         /// Donner Assiette pour type Mouvement
         /// </summary>
-        public static decimal? DonnerAssiettePourTypeMvtStock(InfosMvtStockApproUI infosMvtStockUI, TypeMouvementStockAppro typeMvtStockAppro)
+        public static decimal? DonnerAssiettePourTypeMvtStock(this InfosMvtStockApproUI infosMvtStockUI, TypeMouvementStockAppro typeMvtStockAppro)
         {
             // Same mapping as for the allocations: the base amount for the type, possibly null,
             // and an unknown type throws.
@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         /// <summary>
         /// Donner Pourcentage pour type Mouvement
         /// </summary>
-        public static decimal? DonnerPourcentagePourTypeMvtStock(InfosMvtStockApproUI infosMvtStockUI, TypeMouvementStockAppro typeMvtStockAppro)
+        public static decimal? DonnerPourcentagePourTypeMvtStock(this InfosMvtStockApproUI infosMvtStockUI, TypeMouvementStockAppro typeMvtStockAppro)
         {
             // The percentage for the type, possibly null; an unknown type throws, as in the two
             // methods above.

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
             string nomFichier = GetNomFichierUnique();
             using (FileStream writer = new FileStream(nomFichier, FileMode.Create))
             {
-                resultat.Stream.CopyStream(writer);
+                StreamHelper.CopyStream(resultat.Stream, writer);
             }
 
             BusinessResult<ReglementTiersUI> result = new BusinessResult<ReglementTiersUI>();

@@ -63,6 +63,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
+using ITiersService = Lanlavik.CFGIP.General.Tiers.ITiersService;
+using Compte = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte;
+using FiltreCompte = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.FiltreCompte;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 {

@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.DAS2
 		private static BusinessResult<ModeTenueComptabilite?> ObtenirModeTenueComptabilite(Guid dossierId)
 		{
 			BusinessResult<ModeTenueComptabilite?> modeTenueComptaResult = new BusinessResult<ModeTenueComptabilite?>();
-			BusinessResult<Entreprise> lireEntrepriseResult = ServiceProviderHelper<IEntrepriseService>.Instance.LireEntreprise(dossierId);
+			BusinessResult<Entreprise> lireEntrepriseResult = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IEntrepriseService>.Instance.LireEntreprise(dossierId);
 			modeTenueComptaResult.Merge(lireEntrepriseResult);
 
 			// A missing company, or a missing description or accounting block, leaves Value null,

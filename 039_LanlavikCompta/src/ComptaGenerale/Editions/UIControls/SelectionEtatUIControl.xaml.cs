@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls
         /// <summary> 
         /// Identifie le double-clic sur un etat. Cet évenement est declanche par la méthode <see cref="RaiseListeEtatDoubleClickEvent"/>.
         /// </summary>
-        public static readonly RoutedEvent ListeEtatDoubleClickEvent = EventManager.RegisterRoutedEvent("ListeEtatDoubleClick", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(SelectionEtatUIControl));
+        public static readonly RoutedEvent ListeEtatDoubleClickEvent = EventManager.RegisterRoutedEvent("ListeEtatDoubleClick", System.Windows.RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(SelectionEtatUIControl));
 
         /// <summary>
         /// Déclenchement, faisant suite au double-clic sur un état, de l'evenement <see cref="ListeEtatDoubleClickEvent"/> à l'attention du parent du contrôle

@@ -238,6 +238,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Ecritures de synthèse.
         /// </summary>
-        Synthese
+        Synthese,
+        Autre,
+        MouvementLibreStock,
+        Prioritaire
     }
 }

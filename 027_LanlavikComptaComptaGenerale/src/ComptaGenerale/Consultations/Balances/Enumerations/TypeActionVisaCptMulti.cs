@@ -32,7 +32,27 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.E
         /// Action nulle sur le visa comptable
         /// </summary>
         [EnumValueDescription("AucuneAction", 4)]
-        AucuneAction
+        AucuneAction,
+
+        /// <summary>
+        /// Sélectionner le visa du compte.
+        /// </summary>
+        Selectionner = 5,
+
+        /// <summary>
+        /// Marquer les visas utilisateurs visés ou dévisés.
+        /// </summary>
+        MarquerCreeModifie = 6,
+
+        /// <summary>
+        /// Marquer les visas techniques non applicables.
+        /// </summary>
+        MarquerCreeValide = 7,
+
+        /// <summary>
+        /// Action active sur le visa du compte.
+        /// </summary>
+        Actif = 8
     }
 
     /// <summary>
@@ -48,6 +68,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.E
         BalancePrincipale = 0,
         BalanceClient = 1,
         BalanceFournisseur = 2,
-        BalanceRevision = 3
+        BalanceRevision = 3,
+        Analytique = 4,
+        SD = 5
     }
 }

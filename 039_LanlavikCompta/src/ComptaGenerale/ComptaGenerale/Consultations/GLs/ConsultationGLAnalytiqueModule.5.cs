@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                     // recomputed split matches the amounts stored elsewhere.
                     ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(
                             parent.UpdatingEntity.InfosMvtStockAppro,
-                            TypeMouvementStockAppro.Transfert,
+                            TypeMouvementStockAppro.EnMagasin,
                             module.LigneParamStocksApproGLCompte.TypeVentilationStocks,
                             e.EntityView.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).NombreDecimalesArrondiMontant);
 
@@ -310,7 +310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                     // decrease.
                     FaireApresModificationVentilation(
                         e.OldValue.GetValueOrDefault() > e.CurrentValue.GetValueOrDefault(),
-                        parent, TypeMouvementStockAppro.Transfert, module.LigneParamStocksApproGLCompte.TypeVentilationStocks);
+                        parent, TypeMouvementStockAppro.EnMagasin, module.LigneParamStocksApproGLCompte.TypeVentilationStocks);
                 }
             }
         }

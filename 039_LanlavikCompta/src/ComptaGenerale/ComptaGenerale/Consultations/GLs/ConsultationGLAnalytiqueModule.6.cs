@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     // Mettre à jour les montant de ventilation après modification du pourcentage
                     ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationPourcentage(ligneConsultationMvtUI.UpdatingEntity.InfosMvtStockAppro,
-                                                                                                                TypeMouvementStockAppro.In,
+                                                                                                                TypeMouvementStockAppro.EnCours,
                                                                                                                 module.LigneParamStocksApproGLCompte.TypeVentilationStocks,
                                                                                                                 e.EntityView.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).NombreDecimalesArrondiMontant);
                     // A null old or new percentage counts as zero, so going from null to a
@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                     // decrease. The percentage drives the In (en cours) split.
                     FaireApresModificationVentilation(e.OldValue.GetValueOrDefault() > e.CurrentValue.GetValueOrDefault(),
                                                       ligneConsultationMvtUI,
-                                                      TypeMouvementStockAppro.In,
+                                                      TypeMouvementStockAppro.EnCours,
                                                       module.LigneParamStocksApproGLCompte.TypeVentilationStocks);
                 }
             }
@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     // Mettre à jour les montant de ventilation après modification de l'assiette
                     ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationAssiette(ligneConsultationMvtUI.UpdatingEntity.InfosMvtStockAppro,
-                                                                                                       TypeMouvementStockAppro.Out,
+                                                                                                       TypeMouvementStockAppro.EnMagasin,
                                                                                                        module.LigneParamStocksApproGLCompte.TypeVentilationStocks,
                                                                                                        e.EntityView.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).NombreDecimalesArrondiMontant);
                     // The magasin assiette drives the Out split, unlike the en cours assiette and
@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                     // deciding whether the split went down.
                     FaireApresModificationVentilation(e.OldValue.GetValueOrDefault() > e.CurrentValue.GetValueOrDefault(),
                                                       ligneConsultationMvtUI,
-                                                      TypeMouvementStockAppro.Out,
+                                                      TypeMouvementStockAppro.EnMagasin,
                                                       module.LigneParamStocksApproGLCompte.TypeVentilationStocks);
                 }
             }
@@ -115,14 +115,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     // Mettre à jour les montant de ventilation après modification de l'assiette
                     ConsultationGLAnalytiqueUIRules.MettreAJourVentilationSuiteModificationAssiette(ligneConsultationMvtUI.UpdatingEntity.InfosMvtStockAppro,
-                                                                                                       TypeMouvementStockAppro.In,
+                                                                                                       TypeMouvementStockAppro.EnCours,
                                                                                                        module.LigneParamStocksApproGLCompte.TypeVentilationStocks,
                                                                                                        e.EntityView.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).NombreDecimalesArrondiMontant);
                     // A null old or new value counts as zero when deciding whether the split went
                     // down.
                     FaireApresModificationVentilation(e.OldValue.GetValueOrDefault() > e.CurrentValue.GetValueOrDefault(),
                                                       ligneConsultationMvtUI,
-                                                      TypeMouvementStockAppro.In,
+                                                      TypeMouvementStockAppro.EnCours,
                                                       module.LigneParamStocksApproGLCompte.TypeVentilationStocks);
                 }
             }

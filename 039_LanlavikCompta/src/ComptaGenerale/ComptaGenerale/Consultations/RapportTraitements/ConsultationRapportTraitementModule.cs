@@ -18,6 +18,7 @@ using Lanlavik.GI.External.GestionInterne.Parametres;
 using Lanlavik.GI.External.GestionInterne.Tiers.Clients;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Treatment;
+using Lanlavik.Progiciel.Windows.Controls.Treatment;
 using Lanlavik.Reporting.Windows;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;

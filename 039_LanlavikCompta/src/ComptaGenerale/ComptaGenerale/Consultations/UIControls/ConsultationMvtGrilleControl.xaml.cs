@@ -87,13 +87,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
                 // entered; the copy is then skipped past with a simulated Tab.
                 if (e.CurrentColumn == xColonneActiviteConsomme || e.CurrentColumn == xColonneAssietteConsomme || e.CurrentColumn == xColonnePourcentageConsomme)
                 {
-                    RecopieDonneesVentilation(consultationGLAnalytiqueModule, ligneConsultationMvtUIView, ligneConsultationMvtUIViewPrec, TypeMouvementStockAppro.Reel);
+                    RecopieDonneesVentilation(consultationGLAnalytiqueModule, ligneConsultationMvtUIView, ligneConsultationMvtUIViewPrec, TypeMouvementStockAppro.Consomme);
                     SaisieEcritureFormHelper.SimulerTabulation();
                     e.Handled = true;
                 }
                 else if (e.CurrentColumn == xColonneActiviteEnCours || e.CurrentColumn == xColonneAssietteEnCours || e.CurrentColumn == xColonnePourcentageEnCours)
                 {
-                    RecopieDonneesVentilation(consultationGLAnalytiqueModule, ligneConsultationMvtUIView, ligneConsultationMvtUIViewPrec, TypeMouvementStockAppro.Previsionnel);
+                    RecopieDonneesVentilation(consultationGLAnalytiqueModule, ligneConsultationMvtUIView, ligneConsultationMvtUIViewPrec, TypeMouvementStockAppro.EnCours);
                     SaisieEcritureFormHelper.SimulerTabulation();
                     e.Handled = true;
                 }

@@ -484,7 +484,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
             }
             else // Donner la période de travail par défaut
             {
-              BusinessResult<PeriodeTravail> periodeParDefaut = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, GetContext(this.Module).DossierId);
+              BusinessResult<PeriodeTravail> periodeParDefaut = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this.Module, GetContext(this.Module).DossierId);
 
               if (CheckBusinessResult(periodeParDefaut))
               {

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                         {
                             // When the file has no working period, a single default period is used
                             // instead, so the list is empty only if a check fails.
-                            BusinessResult<PeriodeTravail> resultPeriode = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+                            BusinessResult<PeriodeTravail> resultPeriode = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this.Module, UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
                             if (CheckBusinessResult(resultPeriode))
                             {
                                 _listePeriodeTravail.Add(resultPeriode.Value);

@@ -43,6 +43,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Compte d'autres tiers, ni client ni fournisseur (correspondance des imports).
         /// </summary>
-        AutresTiers
+        AutresTiers,
+
+        /// <summary>
+        /// Sous-compte auxiliaire par lots.
+        /// </summary>
+        AuxiliaireLots,
+
+        /// <summary>
+        /// Sous-compte auxiliaire analytique.
+        /// </summary>
+        AuxiliaireAnal
     }
 }

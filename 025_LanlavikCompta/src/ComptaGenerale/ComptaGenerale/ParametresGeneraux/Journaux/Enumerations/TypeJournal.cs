@@ -168,6 +168,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Relevé de prêt.
         /// </summary>
-        RelevePret
+        RelevePret,
+        Imputation,
+        Reglement
     }
 }

@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
                         }
                         else
                         {
-                            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravail> resultatDonnerPdtTrvPardefaut = Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, UIContextBase<EntreeComptaUIContext>.GetContext(this.Module).DossierId);
+                            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravail> resultatDonnerPdtTrvPardefaut = Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this.Module, UIContextBase<EntreeComptaUIContext>.GetContext(this.Module).DossierId);
                             if (this.CheckBusinessResult(resultatDonnerPdtTrvPardefaut))
                             {
                                 this._listePeriodeTravail.Add(resultatDonnerPdtTrvPardefaut.Value);

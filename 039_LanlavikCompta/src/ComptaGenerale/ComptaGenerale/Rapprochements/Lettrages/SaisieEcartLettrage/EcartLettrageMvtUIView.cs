@@ -85,8 +85,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         
         static EcartLettrageMvtUIView()
         {
-            CreditProperty.ParametrerPropertyMontant();
-            DebitProperty.ParametrerPropertyMontant();
+            ComptaViewHelper.Montant.ParametrerPropertyMontant(CreditProperty);
+            ComptaViewHelper.Montant.ParametrerPropertyMontant(DebitProperty);
         }
 
         public EcartLettrageMvtUIView()

@@ -253,6 +253,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Écriture mise en instance
         /// </summary>
-        MiseEnInstance
+        MiseEnInstance,
+
+        /// <summary>
+        /// Autre écriture
+        /// </summary>
+        Autre,
+
+        /// <summary>
+        /// Mouvement libre de stock
+        /// </summary>
+        MouvementLibreStock,
+
+        /// <summary>
+        /// Écriture prioritaire
+        /// </summary>
+        Prioritaire
     }
 }

@@ -48,6 +48,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Compte divers
         /// </summary>
-        Divers
+        Divers,
+
+        /// <summary>
+        /// Sous-compte auxiliaire par lots.
+        /// </summary>
+        AuxiliaireLots,
+
+        /// <summary>
+        /// Sous-compte auxiliaire analytique.
+        /// </summary>
+        AuxiliaireAnal
     }
 }

@@ -238,6 +238,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Journal des achats de capitalisation
         /// </summary>
-        AchatsCapitalisation
+        AchatsCapitalisation,
+
+        /// <summary>
+        /// Journal d'imputation
+        /// </summary>
+        Imputation,
+
+        /// <summary>
+        /// Journal de règlement
+        /// </summary>
+        Reglement
     }
 }

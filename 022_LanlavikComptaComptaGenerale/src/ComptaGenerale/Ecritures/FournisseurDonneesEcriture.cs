@@ -2319,7 +2319,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public BusinessResult<string> ObtenirNumeroCompte(Guid dossierId, Guid exerciceId, Guid compteId)
         {
             BusinessResult<string> record = new BusinessResult<string>();
-            BusinessResult<Compte> brCompte = DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Essential);
+            BusinessResult<Compte> brCompte = DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
             record.Merge(brCompte);
 
             if (record.IsSuccess && brCompte.Value != null)
@@ -2350,7 +2350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult<Guid> resultat = new BusinessResult<Guid>();
 
-            BusinessResult<Compte> brCompte = DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Detail);
+            BusinessResult<Compte> brCompte = DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base | NiveauContenuCompte.ParamSaisie);
             resultat.Merge(brCompte);
 
             // The payment mode is taken from the account's entry settings; when it is missing, the

@@ -55,6 +55,21 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations
         /// <param name="dossierId"></param>
         /// <param name="exerciceId"></param>
         /// <param name="resultat"></param>
+        /// <returns></returns>
+        public static BusinessResult Synchroniser(IObjectProvider provider, Guid dossierId, Guid exerciceId, ResultatCreation resultat)
+        {
+            // Sans provenance, seules les listes d'éléments créés sont synchronisées.
+            ResultatCreationInstanceManager instanceManager = new ResultatCreationInstanceManager(provider, dossierId, exerciceId, resultat);
+            return instanceManager.Executer();
+        }
+
+        /// <summary>
+        /// Synchronise le cache des créations étalon.
+        /// </summary>
+        /// <param name="provider"></param>
+        /// <param name="dossierId"></param>
+        /// <param name="exerciceId"></param>
+        /// <param name="resultat"></param>
         /// <param name="provenance"></param>
         /// <returns></returns>
         public static BusinessResult Synchroniser(IObjectProvider provider, Guid dossierId, Guid exerciceId, ResultatCreation resultat, ProvenanceCreation provenance)
@@ -103,6 +118,15 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations
             {
                 get;
                 private set;
+            }
+
+            // constructeur sans provenance : seules les listes d'éléments créés sont synchronisées
+            public ResultatCreationInstanceManager(IObjectProvider provider, Guid dossierId, Guid exerciceId, ResultatCreation resultat)
+            {
+                this.Provider = provider;
+                this.DossierId = dossierId;
+                this.ExerciceId = exerciceId;
+                this.ResultatCreation = resultat;
             }
 
             // constructeur
@@ -174,6 +198,19 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations
                         return this.ResultatCreation.ListeAxeCree;
                     case ProvenanceCreation.Categorie:
                         return this.ResultatCreation.ListeCategorieCree;
+                    case ProvenanceCreation.IntegrationValeurParDefaut:
+                        return this.ResultatCreation.ListeJournalCree;
+                    case ProvenanceCreation.IntegrationComptable:
+                        return this.ResultatCreation.ListeTvaCree;
+                    case ProvenanceCreation.CopieAnalytiqueAxeN1:
+                    case ProvenanceCreation.CREATION_LIAISON_AXE_ACTIVITE:
+                        return this.ResultatCreation.ListeAxeCree;
+                    case ProvenanceCreation.CopieAnalytiqueActiviteN1:
+                    case ProvenanceCreation.CREATION_LIAISON_EVENEMENT_ACTIVITE:
+                        return this.ResultatCreation.ListeActiviteCree;
+                    case ProvenanceCreation.CopieAnalytiqueQuantiteN1:
+                    case ProvenanceCreation.CREATION_LIAISON_ACTIVITE_QUANTITE:
+                        return this.ResultatCreation.ListeQuantiteCree;
                     default:
                         // A new ProvenanceCreation value must be added here; otherwise the
                         // constructor throws for that provenance, but only when the result has an

@@ -57,6 +57,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     public enum TypeSaisieEcriture
     {
         SaisieSurPiece = 0,
-        SaisiePourModele = 1
+        SaisiePourModele = 1,
+
+        /// <summary>
+        /// Saisie de mes OD
+        /// </summary>
+        SaisieMesOd,
+
+        /// <summary>
+        /// Saisie du relevé bancaire
+        /// </summary>
+        ReleveBancaire
     }
 }

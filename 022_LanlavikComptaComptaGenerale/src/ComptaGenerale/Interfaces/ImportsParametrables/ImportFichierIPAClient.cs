@@ -63,5 +63,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 
             return retour;
         }
+
+        /// <summary>
+        /// Donne le service distant de copie et d'import du fichier IPA.
+        /// </summary>
+        private static Func<IPADataTransfert, IPADataTransfertResponse> Integrateur_AddServiceDistant()
+        {
+            return Lanlavik.ServiceModel.ServiceProviderHelper<IEchangesIpaService>.Instance.CopierEtImporterIPA;
+        }
     }
 }

@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             // Only the entries marked as miscellaneous settings that have a domain identifier are
             // kept; for example, from three entries where one is not miscellaneous and one has no
             // identifier, one identifier is returned.
-            var domaineAutorise = ServiceProviderHelper<IPerimetreService>.Instance.ChargementListeDomaineAutorise();
+            var domaineAutorise = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres.IPerimetreService>.Instance.ChargementListeDomaineAutorise();
             businessResult.Merge(domaineAutorise);
             if (businessResult.IsSuccess && !domaineAutorise.Value.IsNullOrEmpty())
             {
@@ -109,6 +109,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             }
 
             return businessResult;
+        }
+
+        /// <summary>
+        /// Donne le service distant d'export IPA.
+        /// </summary>
+        private static Func<ContexteEchangeBasique<FournisseurSupportSQLEchangeBasique, FournisseurSupportFichierEchangeBasique, DefinitionEchangeIpa>, Guid, BusinessResult<ParametreRetourEchangeBasique>> Extracteur_AddServiceDistant()
+        {
+            return ServiceProviderHelper<IEchangesIpaService>.Instance.ExporterIpa;
         }
     }
 }

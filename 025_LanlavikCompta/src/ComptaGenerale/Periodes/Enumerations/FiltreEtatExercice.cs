@@ -43,5 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("Archive", (uint)FiltreEtatExercice.Archive)]
         Archive,
+        [EnumValueDescription("Courant", (uint)FiltreEtatExercice.Courant)]
+        Courant,
     }
 }

@@ -210,8 +210,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         public static readonly ViewCommandProperty<StatistiquesEcritureModule> RecupererCheminFichierSortiCommandProperty =
             new ViewCommandProperty<StatistiquesEcritureModule>(
-                viewCommandName: "RecupererCheminFichierSortiCommand",
-                executed: RecupererCheminFichierSortiCommandProperty_Execute);
+                commandName: "RecupererCheminFichierSortiCommand",
+                executeMethod: RecupererCheminFichierSortiCommandProperty_Execute);
 
         public ViewCommand RecupererCheminFichierSortiCommand
         {

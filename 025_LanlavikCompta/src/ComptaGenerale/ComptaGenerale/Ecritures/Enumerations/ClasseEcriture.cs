@@ -238,6 +238,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Ecritures de synthèse.
         /// </summary>
-        Synthese
+        Synthese,
+
+        /// <summary>
+        /// Classe commune (ne peut pas être choisie comme classe d'écriture).
+        /// </summary>
+        Commune,
+
+        /// <summary>
+        /// Ecritures de virement.
+        /// </summary>
+        Virement,
+
+        /// <summary>
+        /// Ecritures de virement IBAN.
+        /// </summary>
+        VirementIBAN
     }
 }

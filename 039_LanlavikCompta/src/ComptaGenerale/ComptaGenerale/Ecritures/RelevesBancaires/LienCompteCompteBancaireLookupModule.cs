@@ -4,6 +4,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Lookups;
     using System.Collections.Generic;
+    using Lanlavik.Data;
 
     public class LienCompteCompteBancaireView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.LienCompteCompteBancaire>
     {

@@ -47,6 +47,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// <summary>
         /// Exercices à exercer (ouverts ou à venir)
         /// </summary>
-        AExercer
+        AExercer,
+
+        /// <summary>
+        /// Exercice courant.
+        /// </summary>
+        [EnumValueDescription("Courant", (uint)FiltreEtatExercice.Courant)]
+        Courant,
     }
 }

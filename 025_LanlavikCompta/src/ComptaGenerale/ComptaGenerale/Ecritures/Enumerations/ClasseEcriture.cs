@@ -268,6 +268,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Écriture prioritaire
         /// </summary>
-        Prioritaire
+        Prioritaire,
+
+        /// <summary>
+        /// Classe commune (ne peut pas être choisie comme classe d'écriture).
+        /// </summary>
+        Commune,
+
+        /// <summary>
+        /// Ecritures de virement.
+        /// </summary>
+        Virement,
+
+        /// <summary>
+        /// Ecritures de virement IBAN.
+        /// </summary>
+        VirementIBAN
     }
 }

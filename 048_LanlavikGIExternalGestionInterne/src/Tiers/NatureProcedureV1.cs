@@ -20,6 +20,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
     /// <summary>
     /// Redressement judiciaire.
     /// </summary>
-    RedressementJudiciaire
+    RedressementJudiciaire,
+    Conciliation = ConciliationAvecAccordHomologue,
+    Redressement = RedressementJudiciaire,
+    Sauvegarde = JugementSauvegarde
   }
 }

@@ -24,6 +24,11 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
         /// <summary>
         /// Séparation de biens.
         /// </summary>
-        SeparationBiens
+        SeparationBiens,
+        CommunautaireAvecAvenant = CommunauteMeubleAcquets,
+        CommunautaireReduiteAuxAcquets = CommunauteReduiteAcquets,
+        CommunautaireReduiteAuxSansAvenant = CommunauteUniverselle,
+        Participatif = ParticipationAcquets,
+        Separatiste = SeparationBiens
     }
 }

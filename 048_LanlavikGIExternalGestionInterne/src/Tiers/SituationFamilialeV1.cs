@@ -36,6 +36,10 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
         /// <summary>
         /// PACSé.
         /// </summary>
-        Pacse
+        Pacse,
+        Concubin = VieMaritale,
+        Divocre = Divorce,
+        Pacs = Pacse,
+        Autre = NonConnue
     }
 }

@@ -24,6 +24,8 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
     /// <summary>
     /// Ne travail pas dans l'entreprise.
     /// </summary>
-    NeTravailPasDansEntreprise = 4
+    NeTravailPasDansEntreprise = 4,
+    ConjointPowerEntrepreneur = 5,
+    Aucun = SansStatut
   }
 }

@@ -20,6 +20,10 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
         /// <summary>
         /// Aucune affiliation.
         /// </summary>
-        Aucune
+        Aucune,
+        AffiliationMSA = MSA,
+        AffiliationRSAC = SS,
+        AffiliationCFE = TNS,
+        Ignore = Aucune
     }  
 }

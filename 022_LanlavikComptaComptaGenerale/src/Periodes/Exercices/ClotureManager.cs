@@ -36,6 +36,8 @@ using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
+using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
+using IEntrepriseService = Lanlavik.CFGIP.General.Tiers.IEntrepriseService;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.ServiceModel;
@@ -510,7 +512,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     if (brPrefCoGen.IsSuccess && !ModuleAccesImmobilisationsVersWebRules.EstActivable(brPrefCoGen.Value))
                     {
                         // A missing management journal is sent as 0.
-                        br.Merge(clotureInteropServiceSender.ControlerImmoAvantCloture(brPrefCoGen.Value.JnlGestion ?? 0));
+                        br.Merge(clotureInteropServiceSender.ControlerImmoAvantCloture(brPrefCoGen.Value.JnlGestion ?? false));
                     }
                 }
 

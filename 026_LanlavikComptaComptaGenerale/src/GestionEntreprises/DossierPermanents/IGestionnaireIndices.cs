@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents
         /// Ajout d'un indice libre 
         /// </summary>
         /// <param name="indice">indice</param>
-        void AjouterIndiceLibre(int indice, object parametre = null);
+        void AjouterIndiceLibre(int? indice, object parametre = null);
 
         /// <summary>
         /// Ajout d'un indice occupé (doit être exclu du dictionnaire de création d'indices libres)

@@ -1276,7 +1276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             else
             {
                 //si le solde est négatif, on doit multiplier par -1 pour avoir un solde positif
-                montantSolde = montantSoldePositif.Multiply(-1);
+                montantSolde = DecimalHelper.Multiply(montantSoldePositif, -1);
                 sensMontantSolde = SensMontant.Debit;
             }
         }

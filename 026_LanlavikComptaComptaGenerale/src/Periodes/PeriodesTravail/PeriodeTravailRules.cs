@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.ComponentModel;
+using Lanlavik.Compta.Common;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
@@ -40,6 +42,31 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
                 BusinessResult<PeriodeTravail> resultatService = ServiceProviderHelper<IPeriodesTravailService>.Instance.ChargerPeriodeTravail(dossierId, TypePeriodeTravail.P);
                 resultat.Merge(resultatService);
                 resultat.Value = resultatService.Value;
+            }
+
+            return resultat;
+        }
+
+        /// <summary>
+        /// Contrôle qu'une date de début ou de fin de période de travail n'appartient pas à un exercice archivé.
+        /// </summary>
+        /// <param name="date">Date saisie</param>
+        /// <param name="estDateDebut">Vrai pour la date de début, faux pour la date de fin</param>
+        /// <param name="exercice">Exercice auquel appartient la date</param>
+        /// <returns>Le résultat du contrôle, en erreur si l'exercice est archivé</returns>
+        public static BusinessResult ControlerDateExoArchive(DateTime date, bool estDateDebut, Exercice exercice)
+        {
+            BusinessResult resultat = new BusinessResult();
+            if (exercice != null && exercice.EstSvgArchive)
+            {
+                if (estDateDebut)
+                {
+                    resultat.Violations.Add(BusinessErrorKindsCompta.PeriodesTravail.ErreurPeriodeTravailDateDebutExoArchive, BusinessViolationLevel.Error, BusinessErrorResCompta.PeriodesTravail.DateDebutExoArchive, date.ToShortDateString());
+                }
+                else
+                {
+                    resultat.Violations.Add(BusinessErrorKindsCompta.PeriodesTravail.ErreurPeriodeTravailDateFinExoArchive, BusinessViolationLevel.Error, BusinessErrorResCompta.PeriodesTravail.DateFinExoArchive, date.ToShortDateString());
+                }
             }
 
             return resultat;

@@ -23,6 +23,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// <summary>
         /// Contexte hors dossier
         /// </summary>
-        ContexteHorsDossier
+        ContexteHorsDossier,
+
+        /// <summary>
+        /// Gestion du dossier en cours : même valeur que la sélection d'un dossier
+        /// </summary>
+        GererDossierEnCours = SelectionDossier
     }
 }

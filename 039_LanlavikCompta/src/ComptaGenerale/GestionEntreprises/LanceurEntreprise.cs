@@ -9,6 +9,7 @@ using Lanlavik.Windows;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Input;
+using CategorieJuridiqueRules = Lanlavik.CFGIP.General.Rules.Parametres.Tiers.CategorieJuridiqueRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises
 {
@@ -101,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises
                 : string.Empty;
             if (!StringHelper.IsNullOrEmpty(codeCategorie))
             {
-                IParametresTiersBusinessDataProvider categorieJuridiqueDataProvider = objectContext
+                ParametresTiersBusinessDataProvider categorieJuridiqueDataProvider = objectContext
                     .InstanceFor<ParametresTiersBusinessDataProvider>();
 
                 // The legal category is looked up by its INSEE code.

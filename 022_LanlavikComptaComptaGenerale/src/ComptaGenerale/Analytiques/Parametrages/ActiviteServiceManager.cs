@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// <summary>
         /// Suppression des activités non utilisées
         /// </summary>
-        public static BusinessResult<List<CodeActivite>> SuppressionActivitesNonUtilisees(Guid dossierId, Exercice exercice, List<CodeActivite> listeActSupExoN)
+        public static BusinessResult<List<CodeActivite>> SuppressionActivitesNonUtilisees(Guid dossierId, Exercice exercice, List<CodeActivite> listeActSupExoN = null)
         {
             BusinessResult<List<CodeActivite>> returnValue = new BusinessResult<List<CodeActivite>>();
             //Recuperation de la liste des activités utilisée en compta.

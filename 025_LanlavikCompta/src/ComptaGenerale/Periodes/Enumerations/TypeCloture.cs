@@ -36,5 +36,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Cloture extra compta emprunts et contrat.
         /// </summary>
         EmpruntsContrats = 1 << 4,
+
+        /// <summary>
+        /// Cloture récurrente (annuelle) de l'exercice : même bit que la cloture définitive.
+        /// </summary>
+        Recurrente = Exercice,
     }
 }

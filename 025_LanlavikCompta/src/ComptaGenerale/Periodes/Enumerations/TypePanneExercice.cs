@@ -34,5 +34,35 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Panne de migration(s) engendrée(s) par la création de l'exercice antérieur.
         /// </summary>
         CreationExerciceAnterieur,
+
+        /// <summary>
+        /// Panne posée par la création provisoire de l'exercice.
+        /// </summary>
+        CreerProvisoire,
+
+        /// <summary>
+        /// Panne posée par la modification exceptionnelle de l'exercice.
+        /// </summary>
+        ModificationException,
+
+        /// <summary>
+        /// Panne posée par la clôture de l'exercice et l'ouverture du suivant.
+        /// </summary>
+        CloturerOuvrir,
+
+        /// <summary>
+        /// Panne posée par l'intégration manuelle d'un exercice dans un autre.
+        /// </summary>
+        IntegrationManuelle,
+
+        /// <summary>
+        /// Panne posée par l'intégration manuelle lors de la clôture.
+        /// </summary>
+        IntegrationManuelleCloture,
+
+        /// <summary>
+        /// Panne posée en bout de clôture de l'exercice.
+        /// </summary>
+        VueBout,
     }
 }

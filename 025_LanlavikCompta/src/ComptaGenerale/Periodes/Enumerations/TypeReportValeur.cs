@@ -36,5 +36,35 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Reporte les stocks.
         /// </summary>
         Stocks = 1 << 4,
+
+        /// <summary>
+        /// Indique que l'exercice N+1 est créé par la clôture de l'exercice N.
+        /// </summary>
+        EstExerciceCloture = 1 << 5,
+
+        /// <summary>
+        /// Création de l'exercice N+1 demandée directement par le monde natif, sans report.
+        /// </summary>
+        EcritureDirecte = 1 << 6,
+
+        /// <summary>
+        /// Report des informations juridiques : même bit que le dictionnaire extra-comptable.
+        /// </summary>
+        InformationsJuridiques = DicoExtraComptable,
+
+        /// <summary>
+        /// Report du capital statutaire : même bit que les stocks.
+        /// </summary>
+        CapitalStatutaire = Stocks,
+
+        /// <summary>
+        /// Report des comptes (valeurs quantité / analytique) : même bit que ValeursQtesAnalytiqueReportN1.
+        /// </summary>
+        CPTRAN = ValeursQtesAnalytiqueReportN1,
+
+        /// <summary>
+        /// Report des comptes (répartition par activité) : même bit que RepartitionActiviteReportN1.
+        /// </summary>
+        CPTREL = RepartitionActiviteReportN1,
     }
 }

@@ -40,6 +40,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
       /// </summary>
       [DataMember(Order = 5)]
       public int EstClosProvisoire { get; set; }
+      /// <summary>
+      /// Ancienne date de fin
+      /// </summary>
+      [DataMember(Order = 6)]
+      public DateTime DateFinOld { get; set; }
       #endregion
    }
 }

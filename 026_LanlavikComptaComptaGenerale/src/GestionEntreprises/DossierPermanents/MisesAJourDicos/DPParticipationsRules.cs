@@ -474,7 +474,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
             // A null company or any missing level in the chain gives false instead of throwing.
             return entreprise != null && entreprise.Description
                        ?.InformationsFiscales?.IntegrationFiscale?.PerimetreIntegrationFiscale == PerimetreIntegrationFiscale
-                       .TEG;
+                       .TeteDeGroupe;
         }
 
         /// <summary>

@@ -6,12 +6,27 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 	public enum ModeInitialisationDossierFah
 	{
 		SauvegardePFI,
-		ParametrageUtilisateur
+		ParametrageUtilisateur,
+
+		/// <summary>
+		/// Restauration d'une sauvegarde : même valeur que SauvegardePFI.
+		/// </summary>
+		Miniature = SauvegardePFI,
+
+		/// <summary>
+		/// Saisie manuelle dans l'assistant : même valeur que ParametrageUtilisateur.
+		/// </summary>
+		AssistantInitialisationManuel = ParametrageUtilisateur
 	}
 
 	public enum ModeInitialisationNouveauClientDossierFah
 	{
 		NouveauClient,
-		ClientExistant
+		ClientExistant,
+
+		/// <summary>
+		/// Initialisation synchrone, sans choix du nouveau client.
+		/// </summary>
+		InitialisationSynchrone
 	}
 }

@@ -19,5 +19,20 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		/// </summary>
 		[EnumValueDescription("Participation")]
 		Participation,
+
+		/// <summary>
+		/// Associé : même valeur que Associe.
+		/// </summary>
+		Associé = Associe,
+
+		/// <summary>
+		/// Personne associée : même valeur que Associe.
+		/// </summary>
+		Personne = Associe,
+
+		/// <summary>
+		/// Filiale : même valeur que Participation.
+		/// </summary>
+		Filiale = Participation,
 	}
 }

@@ -84,6 +84,31 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		/// Facture électronique
 		/// </summary>
 		[EnumValueDescription("NoeudFactureElectronique")]
-		FactureElectronique
+		FactureElectronique,
+
+		/// <summary>
+		/// Noeud des RIB / IBAN : même valeur que CoordonneesBancaires.
+		/// </summary>
+		RibIban = CoordonneesBancaires,
+
+		/// <summary>
+		/// Noeud des associés : même valeur que Associes.
+		/// </summary>
+		Associe = Associes,
+
+		/// <summary>
+		/// Noeud des associés ou de l'individu selon le type d'entreprise : même valeur que Associes.
+		/// </summary>
+		AssocieIndividu = Associes,
+
+		/// <summary>
+		/// Noeud des établissements : même valeur que Etablissement.
+		/// </summary>
+		TypeNoeudArbM = Etablissement,
+
+		/// <summary>
+		/// Noeud de l'entreprise : même valeur que Identification.
+		/// </summary>
+		ENTE = Identification
 	}
 }

@@ -151,7 +151,12 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		/// Message silencieux
 		/// </summary>
-		TypeMessageSilencieux = 134217728
+		TypeMessageSilencieux = 134217728,
+
+		/// <summary>
+		/// Définition de la structure.
+		/// </summary>
+		DefinitionStructure = 268435456
 	}
 
 	/// <summary>

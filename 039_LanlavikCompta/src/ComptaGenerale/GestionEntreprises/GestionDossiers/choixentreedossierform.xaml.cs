@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
         private static bool EstLicenceGCAuxiliaire(){
             BusinessResult<bool> licenceGCAuxiliaire = ApplicationGCHelper.EstLicenceGCAuxiliaire();
             if (!licenceGCAuxiliaire.IsSuccess){
-                DialogBoxService.Warning(licenceGCAuxiliaire.Format(), MessageBoxButton.OK);
+                DialogBox.Warning(licenceGCAuxiliaire.Format(), MessageBoxButton.OK);
             }
             return licenceGCAuxiliaire.Value;
         }
@@ -296,11 +296,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
             if (resultatTraitePretEC.IsSuccess.IsFalse()){
                 // On failure only the first violation is traced; the merged result carries them
                 // all back to the caller.
-                Trace.WriteLine("Verification des anomalies transferts Postes/Serveurs : " + resultatExisteAnomalies.Violations[0].Message, TraceLevel.Error);
+                Lanlavik.Diagnostics.Trace.WriteLine("Verification des anomalies transferts Postes/Serveurs : " + resultatExisteAnomalies.Violations[0].Message, TraceLevel.Error);
                 return resultatTraitePretEC;
             }
             if (resultatExisteAnomalies.Value){
-                if (DialogBoxService.Warning("ComptaGenerale.Echanges.TransfertsPosteServeur.Messages.AnomaliesTransfertPS", MessageBoxButton.OKCancel) == MessageBoxResult.OK){
+                if (DialogBox.Warning("ComptaGenerale.Echanges.TransfertsPosteServeur.Messages.AnomaliesTransfertPS", MessageBoxButton.OKCancel) == MessageBoxResult.OK){
                     Wait attente = new Wait(new WaitService());
                     attente.Start();
                     try {
@@ -310,13 +310,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
                         //On ne pas rembarquer de restauration au remonté du dossier
                         resultatTraitePretEC.Merge(ChoixEntreeDossierHelper.OuvrirContexteHorsDossier(false));
                         if (resultatTraitePretEC.IsSuccess.IsFalse()){
-                            DialogBoxService.Error(resultatTraitePretEC.Violations[0].Message);
+                            DialogBox.Error(resultatTraitePretEC.Violations[0].Message);
                             return resultatTraitePretEC;
                         }
                         BusinessResult resultCorrection = TransfPSHelper.CorrigeAnomaliesTransfertPS(rapportAnomaliesServeur, rapportAnomaliesPoste, UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur, attente);
                         resultatTraitePretEC.Merge(resultCorrection);
                         if (resultCorrection.IsSuccess.IsFalse()){
-                            DialogBoxService.Error(resultCorrection.Violations[0].Message);
+                            DialogBox.Error(resultCorrection.Violations[0].Message);
                             return resultatTraitePretEC;
                         }
                         resultatTraitePretEC.Value = true;

@@ -713,7 +713,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         void InvaliderCacheTiers()
         {
             this.TiersProvider.InvaliderCache();
-            this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.Tiers, TypeUrgenceMessageNotification.Moyen);
+            this.NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.Tiers, TypeUrgenceMessageNotification.Moyenne);
             this.NotificationManager.EnvoyerMessages();
         }
         #endregion

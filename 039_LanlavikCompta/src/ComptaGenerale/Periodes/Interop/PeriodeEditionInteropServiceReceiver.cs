@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
             if (result.IsSuccess && resultChargerPeriodeTravail.Value != null && resultChargerPeriodeTravail.Value.HasElement())
             {
                 //P
-                PeriodeTravail periodePeriodeTravail = resultChargerPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.Periode);
+                PeriodeTravail periodePeriodeTravail = resultChargerPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.P);
 
                 result.Value.P = new PeriodeEditionInterop();
 
@@ -354,7 +354,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
 
 
                 //PMoins1
-                PeriodeTravail periodePeriodeTravailMoins1 = resultChargerPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.PeriodeMoins1);
+                PeriodeTravail periodePeriodeTravailMoins1 = resultChargerPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.PMoins1);
                 //On ne met pas la période -1 sur l'entrepot si elle n'est pas définie :
                 if (periodePeriodeTravailMoins1 != null && periodePeriodeTravailMoins1.EstActive)
                 {
@@ -395,7 +395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                 }
 
                 //PMoins2
-                PeriodeTravail periodePeriodeTravailMoins2 = resultChargerPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.PeriodeMoins2);
+                PeriodeTravail periodePeriodeTravailMoins2 = resultChargerPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.PMoins2);
                 //On ne met pas la période -2 sur l'entrepot si elle n'est pas définie :
                 if (periodePeriodeTravailMoins2 != null && periodePeriodeTravailMoins2.EstActive)
                 {

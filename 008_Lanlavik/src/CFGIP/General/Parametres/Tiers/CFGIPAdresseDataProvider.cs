@@ -584,6 +584,21 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         }
 
         /// <summary>
+        /// Permet de récupérer un objet "City" à partir du filtre, dans un résultat métier.
+        /// </summary>
+        /// <param name="filter">objet qui contient des critères de filtrage sur la lecture des villes.</param>
+        /// <returns>Le résultat de la lecture, avec la ville trouvée (ou null) comme valeur.</returns>
+        public BusinessResult<City> GetCity(LocationFilter filter)
+        {
+            BusinessResult br;
+            City city = GetCity(filter, out br);
+            BusinessResult<City> resultat = new BusinessResult<City>();
+            resultat.Merge(br);
+            resultat.Value = city;
+            return resultat;
+        }
+
+        /// <summary>
         /// Permet de récupérer un objet "City" à partir du code commune de la ville cherchée dans le filtre
         /// </summary>
         /// <param name="filter">objet qui contient des critères de filtrage sur la lecture des villes.</param>

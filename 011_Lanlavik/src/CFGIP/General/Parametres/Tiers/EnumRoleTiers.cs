@@ -42,6 +42,23 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Tiers de la catégorie salarié
         /// </summary>
         [EnumValueDescription("Salarie", "5")]
-        Salarie = 5
+        Salarie = 5,
+
+        /// <summary>
+        /// Aucun rôle
+        /// </summary>
+        [EnumValueDescription("AucunRole", "6")]
+        AucunRole = 6,
+
+        /// <summary>
+        /// Autre rôle
+        /// </summary>
+        [EnumValueDescription("Autre", "7")]
+        Autre = 7,
+
+        /// <summary>
+        /// Rôle par défaut : même valeur que Tous
+        /// </summary>
+        Defaut = Tous
     }
 }

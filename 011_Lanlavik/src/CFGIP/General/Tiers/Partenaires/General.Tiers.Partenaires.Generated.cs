@@ -183,6 +183,26 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 		/// DGFIP
 		/// </summary>
 		DGFIP = 16777216,
+
+		/// <summary>
+		/// Client comptable
+		/// </summary>
+		ClientComptable = 33554432,
+
+		/// <summary>
+		/// Prescripteur
+		/// </summary>
+		Prescripteur = 67108864,
+
+		/// <summary>
+		/// Tarif
+		/// </summary>
+		Tarif = 134217728,
+
+		/// <summary>
+		/// Autre tiers externe
+		/// </summary>
+		AutreTiersExterne = 268435456,
 	}
 
 

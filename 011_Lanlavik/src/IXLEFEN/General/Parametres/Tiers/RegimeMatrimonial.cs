@@ -33,6 +33,26 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Séparation de biens
         /// </summary>
         [EnumValueDescription("SeparationBiens", 4)]
-        SeparationBiens = 4
+        SeparationBiens = 4,
+        /// <summary>
+        /// Communauté de meubles et acquêts : même valeur que CommunauteMeubleAcquets.
+        /// </summary>
+        CommunautaireAvecAvenant = CommunauteMeubleAcquets,
+        /// <summary>
+        /// Communauté réduite aux acquêts : même valeur que CommunauteReduiteAcquets.
+        /// </summary>
+        CommunautaireReduiteAuxAcquets = CommunauteReduiteAcquets,
+        /// <summary>
+        /// Communauté universelle : même valeur que CommunauteUniverselle.
+        /// </summary>
+        CommunautaireSansAvenant = CommunauteUniverselle,
+        /// <summary>
+        /// Participation aux acquêts : même valeur que ParticipationAcquets.
+        /// </summary>
+        Participatif = ParticipationAcquets,
+        /// <summary>
+        /// Séparation de biens : même valeur que SeparationBiens.
+        /// </summary>
+        Separatiste = SeparationBiens,
     }
 }

@@ -48,5 +48,21 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         [EnumValueDescription("Pacse")]
         Pacse = 7,
+        /// <summary>
+        /// Concubinage : même valeur que VieMaritale.
+        /// </summary>
+        Concubin = VieMaritale,
+        /// <summary>
+        /// Divorcé : même valeur que Divorce.
+        /// </summary>
+        Divocre = Divorce,
+        /// <summary>
+        /// Pacsé : même valeur que Pacse.
+        /// </summary>
+        Pacs = Pacse,
+        /// <summary>
+        /// Autre situation : même valeur que NonConnue.
+        /// </summary>
+        Autre = NonConnue,
     }
 }

@@ -37,5 +37,16 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         [EnumValueDescription("NeTravailPasDansEntreprise", 4)]
         NeTravailPasDansEntreprise = 4,
+
+        /// <summary>
+        /// Conjoint entrepreneur
+        /// </summary>
+        [EnumValueDescription("ConjointPowerEntrepreneur", 5)]
+        ConjointPowerEntrepreneur = 5,
+
+        /// <summary>
+        /// Aucun statut : même valeur que SansStatut.
+        /// </summary>
+        Aucun = SansStatut,
     }
 }

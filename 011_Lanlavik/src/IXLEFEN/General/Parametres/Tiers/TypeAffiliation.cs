@@ -32,5 +32,25 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         [EnumValueDescription("Aucun", "AUC")]
         Aucune = 3,
+
+        /// <summary>
+        /// Affiliation MSA : même valeur que MSA.
+        /// </summary>
+        AffiliationMSA = MSA,
+
+        /// <summary>
+        /// Affiliation au régime des salariés : même valeur que SS.
+        /// </summary>
+        AffiliationRSAC = SS,
+
+        /// <summary>
+        /// Affiliation des non salariés (TNS, BTP, autres, ENIM) : même valeur que TNS.
+        /// </summary>
+        AffiliationCFE = TNS,
+
+        /// <summary>
+        /// Affiliation ignorée : même valeur que Aucune.
+        /// </summary>
+        Ignore = Aucune,
     }
 }

@@ -167,7 +167,139 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Prestataire EDI
         /// </summary>
         [EnumValueDescription("EDIProvider", 26)]
-        EDIProvider = 26
+        EDIProvider = 26,
+
+        /// <summary>
+        /// Client comptable
+        /// </summary>
+        [EnumValueDescription("ClientComptable", 27)]
+        ClientComptable = 27,
+
+        /// <summary>
+        /// Client ou fournisseur professionnel
+        /// </summary>
+        [EnumValueDescription("ClientFournisseurPro", 28)]
+        ClientFournisseurPro = 28,
+
+        /// <summary>
+        /// Collaborateur
+        /// </summary>
+        [EnumValueDescription("Collaborateur", 29)]
+        Collaborateur = 29,
+
+        /// <summary>
+        /// Cabinet comptable
+        /// </summary>
+        [EnumValueDescription("CabinetComptable", 30)]
+        CabinetComptable = 30,
+
+        /// <summary>
+        /// Comptable
+        /// </summary>
+        [EnumValueDescription("Comptable", 31)]
+        Comptable = 31,
+
+        /// <summary>
+        /// Commissaire aux comptes et tenue des comptes
+        /// </summary>
+        [EnumValueDescription("CommissaireComptesEtTenueComptes", 32)]
+        CommissaireComptesEtTenueComptes = 32,
+
+        /// <summary>
+        /// Centre de gestion agréé
+        /// </summary>
+        [EnumValueDescription("CentreGestionAgree", 33)]
+        CentreGestionAgree = 33,
+
+        /// <summary>
+        /// EOC
+        /// </summary>
+        [EnumValueDescription("EOC", 34)]
+        EOC = 34,
+
+        /// <summary>
+        /// Employeur habitat
+        /// </summary>
+        [EnumValueDescription("EmployeurHabitat", 35)]
+        EmployeurHabitat = 35,
+
+        /// <summary>
+        /// Expert
+        /// </summary>
+        [EnumValueDescription("Expert", 36)]
+        Expert = 36,
+
+        /// <summary>
+        /// Mandant
+        /// </summary>
+        [EnumValueDescription("Mandant", 37)]
+        Mandant = 37,
+
+        /// <summary>
+        /// Tiers
+        /// </summary>
+        [EnumValueDescription("Tiers", 38)]
+        Tiers = 38,
+
+        /// <summary>
+        /// Opérateur
+        /// </summary>
+        [EnumValueDescription("Operateur", 39)]
+        Operateur = 39,
+
+        /// <summary>
+        /// Tarif
+        /// </summary>
+        [EnumValueDescription("Tarif", 40)]
+        Tarif = 40,
+
+        /// <summary>
+        /// Autre tiers externe
+        /// </summary>
+        [EnumValueDescription("AutreTiersExterne", 41)]
+        AutreTiersExterne = 41,
+
+        /// <summary>
+        /// Sans objet
+        /// </summary>
+        [EnumValueDescription("SansObjet", 42)]
+        SansObjet = 42,
+
+        /// <summary>
+        /// Vendeur
+        /// </summary>
+        [EnumValueDescription("Vendeur", 43)]
+        Vendeur = 43,
+
+        /// <summary>
+        /// Centre d'exploitation
+        /// </summary>
+        [EnumValueDescription("CentreExploitation", 44)]
+        CentreExploitation = 44,
+
+        /// <summary>
+        /// Organisme de financement
+        /// </summary>
+        [EnumValueDescription("OrganismeFinancement", 45)]
+        OrganismeFinancement = 45,
+
+        /// <summary>
+        /// Locataire
+        /// </summary>
+        [EnumValueDescription("Locataire", 46)]
+        Locataire = 46,
+
+        /// <summary>
+        /// Banque
+        /// </summary>
+        [EnumValueDescription("Banque", 47)]
+        Banque = 47,
+
+        /// <summary>
+        /// DGFP
+        /// </summary>
+        [EnumValueDescription("DGFP", 48)]
+        DGFP = 48,
     }
 
     /// <summary>

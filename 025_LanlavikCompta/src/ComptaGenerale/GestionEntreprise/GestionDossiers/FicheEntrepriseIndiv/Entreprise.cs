@@ -73,6 +73,16 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
         /// </summary>
         public DossierEntreprise DossierEntreprise { get; set; }
 
+        /// <summary>
+        /// Informations de la plateforme de facturation électronique de l'entreprise
+        /// </summary>
+        public Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntreprise PlateformeInfosEntreprise { get; set; }
+
+        /// <summary>
+        /// Indique si les informations de la plateforme de facturation électronique sont à supprimer
+        /// </summary>
+        public bool PlateformeInfosEntrepriseASupprimer { get; set; }
+
         #endregion
     }
 }

@@ -6,6 +6,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Initi
 	public enum ModeInitialisationDossier
 	{
 		DossierBase,
-		Modele
+		Modele,
+
+		/// <summary>
+		/// Création du dossier à partir d'un dossier de base : même valeur que DossierBase.
+		/// </summary>
+		CreationDossier = DossierBase
 	}
 }

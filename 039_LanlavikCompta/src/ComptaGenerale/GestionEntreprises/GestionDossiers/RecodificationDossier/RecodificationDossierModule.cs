@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.ServiceModel;
 using UIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
+using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
 
 #pragma warning disable CA2214
 

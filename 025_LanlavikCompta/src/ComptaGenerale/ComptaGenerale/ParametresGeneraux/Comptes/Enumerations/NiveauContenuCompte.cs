@@ -56,6 +56,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Tout le contenu du compte
         /// </summary>
-        All = 1023
+        All = 1023,
+
+        /// <summary>
+        /// Informations du compte au plan comptable (base) et de l'exercice
+        /// </summary>
+        InformationsExerciceAvecPlanComptable = Base | Exercice
     }
 }

@@ -28,6 +28,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Extourne à la date de saisie (code "de").
         /// </summary>
-        DateSaisie
+        DateSaisie,
+
+        /// <summary>
+        /// Extourne au deuxième jour de la période.
+        /// </summary>
+        Et
     }
 }

@@ -46,6 +46,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         public CaractereCompletionCompte? CaractereCompletion { get; set; }
 
         /// <summary>
+        /// Filtre personnalisé appliqué aux comptes du dossier.
+        /// </summary>
+        public Func<Compte, bool> FiltrePersoLookup { get; set; }
+
+        /// <summary>
         /// Filtre personnalisé appliqué aux comptes du plan comptable étalon.
         /// </summary>
         public Func<CompteEtalon, bool> FiltrePersoLookupEtalon { get; set; }

@@ -336,7 +336,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 				ListeVariables = new List<Variable>()
 			};
 
-			BusinessResult<Dossier> dossierBr = ServiceProviderHelper<IDossierService>.Instance
+			BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> dossierBr = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance
 				.ChargerDossierParId(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, NiveauContenuDossier.Minimal);
 
 			// If the dossier cannot be loaded, DVISA is returned with no variables, while the

@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                     // this code closed the windows itself.
                     if (businessResult.IsSuccess && !contexte.AppelantGereFenetre)
                     {
-                        businessResult.Merge(UIFormProxy<ChoixEntreeDossierFormProxy>.Instance.LancerChoixDossier());
+                        businessResult.Merge(UIFormProxy<ChoixEntreeDossierFormProxy>.Instance.LancerChoixDossier(null));
                     }
                 }
             }

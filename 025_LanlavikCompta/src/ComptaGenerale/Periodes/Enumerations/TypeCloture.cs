@@ -40,6 +40,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// <summary>
         /// Clôture réalisée par le prestataire
         /// </summary>
-        Prestataire = 1 << 5
+        Prestataire = 1 << 5,
+
+        /// <summary>
+        /// Cloture récurrente (annuelle) de l'exercice : même bit que la cloture définitive.
+        /// </summary>
+        Recurrente = Exercice,
     }
 }

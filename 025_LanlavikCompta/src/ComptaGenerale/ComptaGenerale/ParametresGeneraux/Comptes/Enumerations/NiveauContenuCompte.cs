@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Données principales du compte
         /// </summary>
-        DonneesPrincipales = Base,
+        DonneesPrincipales = Base | Compl,
 
         /// <summary>
         /// Contenu de base du compte
@@ -99,13 +99,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         Statut = Base,
 
         /// <summary>
-        ///  Exercice|Compte dans le contexte de l'exercice
+        /// Compte dans le contexte de l'exercice
         /// </summary>
-        Contexte = Base ,
+        Contexte = Base | Exercice,
 
         /// <summary>
-        ///  Compl|Compte avec ses données complémentaires
+        /// Compte avec ses données complémentaires
         /// </summary>
-        AvecCCC = Base 
+        AvecCCC = Base | Compl,
+
+        /// <summary>
+        /// Informations du compte au plan comptable (base) et de l'exercice
+        /// </summary>
+        InformationsExerciceAvecPlanComptable = Base | Exercice
     }
 }

@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
             {
                 // The service path requests hydrated accounts, with null as the third filter
                 // argument.
-                brResultatCharger.MergeAll(ServiceProviderHelper<ICompteService>.Instance.ChargerListeCompteParId(dossierId, exerciceId, null, NiveauContenuCompte.Hydrate));
+                brResultatCharger.MergeAll(ServiceProviderHelper<ICompteService>.Instance.ChargerListeCompteParId(dossierId, exerciceId, null, NiveauContenuCompte.All));
             }
             brRetour.Merge(brResultatCharger);
 

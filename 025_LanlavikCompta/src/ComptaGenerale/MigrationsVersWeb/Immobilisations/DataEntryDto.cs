@@ -12,6 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
         public decimal? CreditAmount { get; set; }
         public decimal? DebitAmount { get; set; }
         public string MovementLabel { get; set; }
+        public decimal? Quantity { get; set; }
     }
 
     /// <summary>

@@ -24,5 +24,9 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
         public IEnumerable<Document> Documents { get; set; }
 
         public int PropertyType { get; set; }
+
+        public decimal VATAmount { get; set; }
+
+        public decimal? Quantity { get; set; }
     }
 }

@@ -19,6 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
         public DateTime? DateFacture { get; set; }
         public decimal? MontantTVADebit { get; set; }
         public decimal? MontantTVACredit { get; set; }
+        public decimal? Quantite { get; set; }
 
     }
 }

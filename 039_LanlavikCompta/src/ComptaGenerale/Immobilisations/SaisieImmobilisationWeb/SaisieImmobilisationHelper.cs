@@ -357,7 +357,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb
 				if (ecriture.TauxChange.HasValue)
 				{
 					isDeviseDossierBase =
-						DevisesRules.EstDeviseBase(deviseDossierBr.Value, ecriture.DeviseId);
+						Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.DevisesRules.EstDeviseBase(deviseDossierBr.Value, ecriture.DeviseId);
 				}
 			}
 
@@ -440,7 +440,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb
 
 				//Récupérer compte
 				var compteBr = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.ExerciceId, mvtCourant.CompteId,
-					NiveauContenuCompte.NumeroCompte);
+					NiveauContenuCompte.Base);
 				businessResult.Merge(compteBr);
 
 				// The desktop entry is opened only once the account number has been resolved.

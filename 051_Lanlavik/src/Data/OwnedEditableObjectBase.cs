@@ -416,6 +416,14 @@ namespace Lanlavik.Data
         #region Validation
 
         /// <summary>
+        /// Valide l'objet et ses enfants dans la culture courante.
+        /// </summary>
+        public bool Validate()
+        {
+            return Validate(CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
         /// Valide l'objet et ses enfants.
         /// </summary>
         public bool Validate(CultureInfo cultureInfo)

@@ -313,7 +313,7 @@ namespace System
         /// </summary>
         /// <param name="value">la valeur à tester</param>
         /// <returns>true si la valeur est soiit null, soit egale a 0</returns>
-        public static bool IsNullOrEmpty(decimal? value)
+        public static bool IsNullOrEmpty(this decimal? value)
         {
             // Zero is treated the same as null here.
             if (!value.HasValue || value.Value == decimal.Zero)

@@ -647,6 +647,15 @@ public class UIModuleBase<TRootModel, TModuleManager> :
         }
 
         /// <summary>
+        /// Contexte utilisateur de type <typeparamref name="TContext"/> associé à ce module
+        /// </summary>
+        /// <typeparam name="TContext">type du contexte</typeparam>
+        protected TContext GetCurrentContext<TContext>() where TContext : UIContextBase<TContext>, new()
+        {
+            return UIContextBase<TContext>.GetContext(((IObjectProviderOwner)this).Context);
+        }
+
+        /// <summary>
         /// Do the translation between objects, a pre association between a key and an object to return (this mechanism is only for one item only reference)
         /// </summary>
         /// <param name="refDescription">description of request object</param>

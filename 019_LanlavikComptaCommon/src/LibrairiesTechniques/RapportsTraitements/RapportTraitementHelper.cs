@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
         /// <param name="typeTraitement">Identifiant du type de traitement.</param>
         /// <param name="idFonctionnel">Identifiant de l'objet fonctionnel concerné.</param>
         /// <returns>Un rapport de traitement</returns>
-        public static TreatmentReport Creer(int domaineId, string grouping, string codeUtilisateur, string titre, string nomOrdinateur, EnumTreatmentType typeTraitement, Guid? idFonctionnel)
+        public static TreatmentReport Creer(int domaineId, string grouping, string codeUtilisateur, string titre, string nomOrdinateur, EnumTreatmentType typeTraitement, Guid? idFonctionnel = null)
         {
             // Each call creates a new report identifier.
             return Creer(domaineId, grouping, codeUtilisateur, titre, nomOrdinateur, typeTraitement, idFonctionnel, Guid.NewGuid());

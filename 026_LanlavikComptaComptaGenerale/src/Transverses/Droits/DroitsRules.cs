@@ -909,7 +909,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="entreprise">L'entreprise</param>
         /// <param name="module">Le module dont on calcule le droit</param>
         /// <param name="accesATester">Soit Null si la case Compta collaboratif est cochée, soit le type d'accès si une case à cocher est présente.</param>
-        public static bool EstModuleActifSurEntreprise(Entreprise entreprise, TypeModuleComptaCollaboratif module, TypeAccesParametreComptaCollaboratif? accesATester)
+        public static bool EstModuleActifSurEntreprise(Entreprise entreprise, TypeModuleComptaCollaboratif module, TypeAccesParametreComptaCollaboratif? accesATester = null)
         {
             bool estModuleActifSurEntreprise = false;
             // A null company, a null description, null accounting information or a null parameter

@@ -79,6 +79,11 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Enumerations
         /// <summary>
         /// Module d'échanges basique
         /// </summary>
-        EchangeBasique
+        EchangeBasique,
+
+        /// <summary>
+        /// Module des étalons de la comptabilité générale
+        /// </summary>
+        CompGene_Etalon
     }
 }

@@ -548,6 +548,69 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Format de saisie partielle des quantités", 76)]
         [EnumMember]
-        FormatSaisiePartielleQte = 76
+        FormatSaisiePartielleQte = 76,
+
+        /// <summary>
+        /// Masque d'export
+        /// </summary>
+        [EnumValueDescription("Masque d'export", 77)]
+        [EnumMember]
+        EnumMasqueExport = 77,
+
+        /// <summary>
+        /// Masque d'import
+        /// </summary>
+        [EnumValueDescription("Masque d'import", 78)]
+        [EnumMember]
+        EnumMasqueImport = 78,
+
+        /// <summary>
+        /// Mode de qualification
+        /// </summary>
+        [EnumValueDescription("Mode de qualification", 79)]
+        [EnumMember]
+        TypeModeQualification = 79,
+
+        /// <summary>
+        /// Intervalle de comptes permis
+        /// </summary>
+        [EnumValueDescription("Intervalle de comptes permis", 80)]
+        [EnumMember]
+        TypeCompteIntervallePermis = 80,
+
+        /// <summary>
+        /// Mode d'utilisation
+        /// </summary>
+        [EnumValueDescription("Mode d'utilisation", 81)]
+        [EnumMember]
+        TypeModeUtilisation = 81,
+
+        /// <summary>
+        /// Type de montant de caisse
+        /// </summary>
+        [EnumValueDescription("Type de montant de caisse", 82)]
+        [EnumMember]
+        TypeMontantCaisse = 82,
+
+        /// <summary>
+        /// Type de compte de facturation permis
+        /// </summary>
+        [EnumValueDescription("Type de compte de facturation permis", 83)]
+        [EnumMember]
+        TypeCompteCynebexFactPermis = 83,
+
+        /// <summary>
+        /// Intervalle de codes TVA permis
+        /// </summary>
+        [EnumValueDescription("Intervalle de codes TVA permis", 84)]
+        [EnumMember]
+        TypeTVAIntervallePermis = 84,
+
+        /// <summary>
+        /// Intervalle de journaux permis
+        /// </summary>
+        [EnumValueDescription("Intervalle de journaux permis", 85)]
+        [EnumMember]
+        TypeJournalIntervallePermis = 85
     }
 }

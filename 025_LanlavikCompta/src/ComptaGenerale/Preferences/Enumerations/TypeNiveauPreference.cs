@@ -27,5 +27,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// Les valeurs de la préférence sont définies dans les dossiers.
         /// </summary>
         Standard = 4,
+
+        /// <summary>
+        /// Les valeurs de la préférence sont définies au niveau du poste.
+        /// </summary>
+        NiveauPoste = 8,
     }
 }

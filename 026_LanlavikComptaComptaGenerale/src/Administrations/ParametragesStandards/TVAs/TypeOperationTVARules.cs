@@ -1,4 +1,5 @@
 #region USING STATEMENTS
+using System;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using System.Collections.Generic;

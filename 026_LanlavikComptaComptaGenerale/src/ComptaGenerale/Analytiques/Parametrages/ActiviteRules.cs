@@ -314,7 +314,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// <param name="activiteGroupe">Activité sur laquelle on veut ajouter un groupe d'activité : </param>
         /// <param name="proposedActivite">Activité que l'on souhaite ajouté au groupe d'activité</param>
         /// <returns></returns>
-        public static BusinessResult ControlerAjoutActiviteDansGroupe(IActivite activiteGroupe, IActivite proposedActivite)
+        public static BusinessResult ControlerAjoutActiviteDansGroupe(this IActivite activiteGroupe, IActivite proposedActivite)
         {
             var result = new BusinessResult();
 
@@ -501,7 +501,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             return result;
         }
 
-        public static void Dupliquer<T>(T activiteDestination, IActivite activiteSource, Guid nouvelId, bool dupliquerActQte, 
+        public static void Dupliquer<T>(this T activiteDestination, IActivite activiteSource, Guid nouvelId, bool dupliquerActQte, 
                                                             bool estRepriseValeurQuantite, bool estReprisCumulAuto, bool dupliquerLigneGroupe) where T : IActivite, new()
         {
             if (activiteDestination == null)
@@ -699,7 +699,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// <typeparam name="T"></typeparam>
         /// <param name="listeActivites">List d'activite <see cref="IActivite"/></param>
         /// <returns>Enumerable d'<see cref="IActivite"/></returns>
-        public static IEnumerable<T> TrierListeActivites<T>(IEnumerable<T> listeActivites)
+        public static IEnumerable<T> TrierListeActivites<T>(this IEnumerable<T> listeActivites)
             where T : IActivite
         {
             // OrderBy is stable, so activities the comparer sees as equal keep their input order.

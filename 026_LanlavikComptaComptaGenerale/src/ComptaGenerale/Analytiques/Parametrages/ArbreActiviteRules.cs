@@ -284,7 +284,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// <param name="activite"> activité pour laquelle chercher l'activité parente</param>
         /// <param name="arbreActivite"> arbre </param>
         /// <returns> Retourne le noeud activité parent ou null s'il n'y en un pas</returns>
-        public static NoeudActivite DonnerNoeudActiviteParent(IActivite activite, ArbreActivite arbreActivite) {
+        public static NoeudActivite DonnerNoeudActiviteParent(this IActivite activite, ArbreActivite arbreActivite) {
             return DonnerNoeudActiviteParent(activite, arbreActivite.Root);
         }
 

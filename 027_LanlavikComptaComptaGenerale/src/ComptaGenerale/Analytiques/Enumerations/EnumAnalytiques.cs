@@ -45,7 +45,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
         /// Activité Operationnelle.
         /// </summary>
         [EnumValueDescription("Operationnelle", 2)]
-        Operationnelle = 2
+        Operationnelle = 2,
+        /// <summary>
+        /// Avec et sans activité.
+        /// </summary>
+        [EnumValueDescription("AvecSans", 3)]
+        AvecSans = 3,
+        /// <summary>
+        /// Avec activité.
+        /// </summary>
+        [EnumValueDescription("AvecAct", 4)]
+        AvecAct = 4,
+        /// <summary>
+        /// Sans activité.
+        /// </summary>
+        [EnumValueDescription("SansAct", 5)]
+        SansAct = 5
     }
 
     /// <summary>
@@ -68,6 +83,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
         /// Uniquement affectations indirectes.
         /// </summary>
         [EnumValueDescription("Indirecte", 2)]
-        Indirecte = 2
+        Indirecte = 2,
+        /// <summary>
+        /// Toutes les lignes.
+        /// </summary>
+        [EnumValueDescription("Toutes", 3)]
+        Toutes = 3,
+        /// <summary>
+        /// Lignes affectées.
+        /// </summary>
+        [EnumValueDescription("Affectées", 4)]
+        Affectées = 4,
+        /// <summary>
+        /// Lignes non affectées.
+        /// </summary>
+        [EnumValueDescription("NonAffectees", 5)]
+        NonAffectees = 5
     }
 }

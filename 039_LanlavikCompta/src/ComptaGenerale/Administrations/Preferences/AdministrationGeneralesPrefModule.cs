@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
 		{
 			get
 			{
-				return InstanceFor<AdminGeneralesPrefDataProvider>(Description);
+				return InstanceFor<AdminGeneralesPrefDataProvider>(AdminGeneralesPrefDataProvider.Description);
 			}
 		}
 

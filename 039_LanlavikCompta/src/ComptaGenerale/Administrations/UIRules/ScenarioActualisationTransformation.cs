@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
             // Only the distinct account Ids referenced by the cash categories are passed on. The
             // account lookup therefore loads just those accounts, and each Id is requested once
             // even when several categories share an account.
-            List<Guid> categoriesCompteCaisse = resultatListeCategCaisse.Value.Select(cat => cat.CompteId).Distinct().ToList();
+            List<Guid> categoriesCompteCaisse = resultatListeCategCaisse.Value.Where(cat => cat.CompteId.HasValue).Select(cat => cat.CompteId.Value).Distinct().ToList();
 
             // This call must come after the cash categories are loaded, because it depends on the
             // account Ids collected from them.

@@ -28,6 +28,16 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Aucun accès
         /// </summary>
-        Aucun = 3
+        Aucun = 3,
+
+        /// <summary>
+        /// Via l'appli mobile Datawork
+        /// </summary>
+        MobileDatawork = 4,
+
+        /// <summary>
+        /// Par la gestion interne Express
+        /// </summary>
+        ExpressGestionInterne = 5
     }
 }

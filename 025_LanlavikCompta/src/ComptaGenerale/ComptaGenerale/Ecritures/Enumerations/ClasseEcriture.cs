@@ -238,6 +238,41 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Ecritures de synthèse.
         /// </summary>
-        Synthese
+        Synthese,
+
+        /// <summary>
+        /// Ecritures statistiques.
+        /// </summary>
+        Statistique,
+
+        /// <summary>
+        /// Ecritures d'extourne.
+        /// </summary>
+        Extourne,
+
+        /// <summary>
+        /// Ecritures d'harmonisation.
+        /// </summary>
+        Harmonisation,
+
+        /// <summary>
+        /// Ecritures d'inventaire.
+        /// </summary>
+        Inventaire,
+
+        /// <summary>
+        /// Ecritures de clôture saisies.
+        /// </summary>
+        ClotureSaisie,
+
+        /// <summary>
+        /// Ecritures d'ouverture saisies.
+        /// </summary>
+        OuvertureSaisie,
+
+        /// <summary>
+        /// Ecritures fictives.
+        /// </summary>
+        Fictif
     }
 }

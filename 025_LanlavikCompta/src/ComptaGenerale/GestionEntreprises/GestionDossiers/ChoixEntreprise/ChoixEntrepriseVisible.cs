@@ -67,5 +67,20 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// </summary>
         [EnumValueDescription("VoirUniquementEntreprisesEnCreation")]
         VoirUniquementEntreprisesEnCreation,
+        /// <summary>
+        /// Dossiers non masqués.
+        /// </summary>
+        [EnumValueDescription("DossierNonMasquee")]
+        DossierNonMasquee,
+        /// <summary>
+        /// Toutes les entreprises.
+        /// </summary>
+        [EnumValueDescription("ToutesEntreprises")]
+        ToutesEntreprises,
+        /// <summary>
+        /// Tous les dossiers, masqués compris.
+        /// </summary>
+        [EnumValueDescription("IncludeAll")]
+        IncludeAll,
     }
 }

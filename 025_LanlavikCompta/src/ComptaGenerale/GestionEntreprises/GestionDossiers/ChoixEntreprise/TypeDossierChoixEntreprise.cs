@@ -20,5 +20,29 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// Standard uniquement.
         /// </summary>
         Standard = 4,
+        /// <summary>
+        /// Dossiers clients.
+        /// </summary>
+        Client = 8,
+        /// <summary>
+        /// Dossiers associés.
+        /// </summary>
+        Associe = 16,
+        /// <summary>
+        /// Dossier courant uniquement.
+        /// </summary>
+        DossierCourant = 32,
+        /// <summary>
+        /// Dossiers en résidence ou en réception.
+        /// </summary>
+        EnResidenceOuReception = 64,
+        /// <summary>
+        /// Dossiers étalons.
+        /// </summary>
+        DossierEtalon = 128,
+        /// <summary>
+        /// Dossiers de gestion commerciale.
+        /// </summary>
+        GC = 256,
     }
 }

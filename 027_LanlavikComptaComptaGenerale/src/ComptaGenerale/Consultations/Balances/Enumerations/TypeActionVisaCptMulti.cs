@@ -48,6 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.E
         BalancePrincipale = 0,
         BalanceClient = 1,
         BalanceFournisseur = 2,
-        BalanceRevision = 3
+        BalanceRevision = 3,
+        BalanceComptes = 4
     }
 }

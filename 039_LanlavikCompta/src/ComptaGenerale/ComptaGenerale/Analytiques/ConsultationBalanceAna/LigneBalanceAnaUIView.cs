@@ -9,6 +9,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 using System.Collections.Generic;
 using System.Windows.Media;
+using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.ConsultationBalanceAna
 {

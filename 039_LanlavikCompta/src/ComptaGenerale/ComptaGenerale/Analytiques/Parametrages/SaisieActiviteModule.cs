@@ -19,6 +19,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
 using CO.Res.Unlocalized.ComptaGenerale.Common;
+using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 {
@@ -155,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             if (!string.IsNullOrEmpty(codeActivite))
                 codeActiviteEcranAppelant = CodeActiviteRules.DecouperCodeActivite(codeActivite);
             var listeActivite = new BusinessResult<IEnumerable<Activite>>();
-            listeActivite = InstanceFor<ActiviteDataProvider>().ChargerListeActivite(dossierId: dossierId, exerciceId: exerciceId);
+            listeActivite = InstanceFor<ActiviteDataProvider>().ChargerListeActivite(domaineId: null, dossierId: dossierId, exerciceId: exerciceId);
             if (CheckBusinessResult(listeActivite) && listeActivite.Value != null)
                 listeActiviteEcranAppelant = listeActivite.Value.ToList();
             else

@@ -689,7 +689,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         {
             // Changes are backed up before load, so a cancel restores the state as it was when the
             // list was loaded.
-            this.BackupType = BackupType.BeforeLoad;
+            this.BackupType = Lanlavik.Data.BackupType.BeforeLoad;
 
             this.Manager.LoadExecuted += this.Manager_LoadExecuted;
             this.Manager.SaveExecuted += this.Manager_SaveExecuted;

@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 			// The result is true only when the client accounting type is one of the two listed, at
 			// least one collaborative module is active and the collaborative settings mark the
 			// base as dedicated. A failed read or any missing level gives false.
-			BusinessResult<Entreprise> resultEntreprise = ServiceProviderHelper<IEntrepriseService>.Instance.LireEntreprise(entrepriseId);
+			BusinessResult<Entreprise> resultEntreprise = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IEntrepriseService>.Instance.LireEntreprise(entrepriseId);
 			resultat.Merge(resultEntreprise);
 
 			if (resultEntreprise.IsSuccess && resultEntreprise.Value != null

@@ -56,6 +56,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Tout le contenu du compte
         /// </summary>
-        All = 1023
+        All = 1023,
+
+        /// <summary>
+        /// Paramétrage de base du compte
+        /// </summary>
+        ParametrageDeBase = Base,
+
+        /// <summary>
+        /// Référence minimale du compte
+        /// </summary>
+        ReferenceMinimal = Base
     }
 }

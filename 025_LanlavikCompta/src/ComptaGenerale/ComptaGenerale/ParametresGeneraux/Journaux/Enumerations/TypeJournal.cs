@@ -168,6 +168,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Relevé de prêt.
         /// </summary>
-        RelevePret
+        RelevePret,
+
+        /// <summary>
+        /// Journal de coopérative.
+        /// </summary>
+        Cooperative,
+
+        /// <summary>
+        /// Journal EDI fournisseurs.
+        /// </summary>
+        EDIFournisseurs
     }
 }

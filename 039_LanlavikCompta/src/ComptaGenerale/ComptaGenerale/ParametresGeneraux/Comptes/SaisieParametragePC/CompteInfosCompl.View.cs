@@ -9,6 +9,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.Common;
+using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC
 {

@@ -555,6 +555,69 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Condition de sauvegarde", 77)]
         [EnumMember]
-        ConditionSvg = 77
+        ConditionSvg = 77,
+
+        /// <summary>
+        /// Masque d'export
+        /// </summary>
+        [EnumValueDescription("Masque d'export", 78)]
+        [EnumMember]
+        EnumMasqueExport = 78,
+
+        /// <summary>
+        /// Masque d'import
+        /// </summary>
+        [EnumValueDescription("Masque d'import", 79)]
+        [EnumMember]
+        EnumMasqueImport = 79,
+
+        /// <summary>
+        /// Mode de qualification
+        /// </summary>
+        [EnumValueDescription("Mode de qualification", 80)]
+        [EnumMember]
+        TypeModeQualification = 80,
+
+        /// <summary>
+        /// Intervalle de comptes permis
+        /// </summary>
+        [EnumValueDescription("Intervalle de comptes permis", 81)]
+        [EnumMember]
+        TypeCompteIntervallePermis = 81,
+
+        /// <summary>
+        /// Mode d'utilisation
+        /// </summary>
+        [EnumValueDescription("Mode d'utilisation", 82)]
+        [EnumMember]
+        TypeModeUtilisation = 82,
+
+        /// <summary>
+        /// Type de montant de caisse
+        /// </summary>
+        [EnumValueDescription("Type de montant de caisse", 83)]
+        [EnumMember]
+        TypeMontantCaisse = 83,
+
+        /// <summary>
+        /// Type de compte de facturation permis
+        /// </summary>
+        [EnumValueDescription("Type de compte de facturation permis", 84)]
+        [EnumMember]
+        TypeCompteCynebexFactPermis = 84,
+
+        /// <summary>
+        /// Intervalle de codes TVA permis
+        /// </summary>
+        [EnumValueDescription("Intervalle de codes TVA permis", 85)]
+        [EnumMember]
+        TypeTVAIntervallePermis = 85,
+
+        /// <summary>
+        /// Intervalle de journaux permis
+        /// </summary>
+        [EnumValueDescription("Intervalle de journaux permis", 86)]
+        [EnumMember]
+        TypeJournalIntervallePermis = 86
     }
 }

@@ -31,6 +31,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// <summary>
         /// Préférence système
         /// </summary>
-        Systeme = 8
+        Systeme = 8,
+
+        /// <summary>
+        /// Les valeurs de la préférence sont définies au niveau du poste.
+        /// </summary>
+        NiveauPoste = 16,
     }
 }

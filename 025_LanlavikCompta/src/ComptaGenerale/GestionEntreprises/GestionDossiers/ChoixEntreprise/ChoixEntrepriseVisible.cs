@@ -71,6 +71,21 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// <summary>
         /// Dossiers ZZ
         /// </summary>
-        DossierZZ
+        DossierZZ,
+        /// <summary>
+        /// Dossiers non masqués.
+        /// </summary>
+        [EnumValueDescription("DossierNonMasquee")]
+        DossierNonMasquee,
+        /// <summary>
+        /// Toutes les entreprises.
+        /// </summary>
+        [EnumValueDescription("ToutesEntreprises")]
+        ToutesEntreprises,
+        /// <summary>
+        /// Tous les dossiers, masqués compris.
+        /// </summary>
+        [EnumValueDescription("IncludeAll")]
+        IncludeAll,
     }
 }

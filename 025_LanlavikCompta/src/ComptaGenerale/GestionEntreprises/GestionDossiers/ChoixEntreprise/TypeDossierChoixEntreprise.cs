@@ -34,6 +34,30 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// <summary>
         /// Dossiers prestataire
         /// </summary>
-        Prestataire = 32
+        Prestataire = 32,
+        /// <summary>
+        /// Dossiers clients.
+        /// </summary>
+        Client = 64,
+        /// <summary>
+        /// Dossiers associés.
+        /// </summary>
+        Associe = 128,
+        /// <summary>
+        /// Dossier courant uniquement.
+        /// </summary>
+        DossierCourant = 256,
+        /// <summary>
+        /// Dossiers en résidence ou en réception.
+        /// </summary>
+        EnResidenceOuReception = 512,
+        /// <summary>
+        /// Dossiers étalons.
+        /// </summary>
+        DossierEtalon = 1024,
+        /// <summary>
+        /// Dossiers de gestion commerciale.
+        /// </summary>
+        GC = 2048,
     }
 }

@@ -70,6 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.E
         BalanceFournisseur = 2,
         BalanceRevision = 3,
         Analytique = 4,
-        SD = 5
+        SD = 5,
+        BalanceComptes = 6
     }
 }

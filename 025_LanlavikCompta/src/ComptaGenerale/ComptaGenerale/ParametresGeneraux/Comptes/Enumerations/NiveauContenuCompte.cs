@@ -111,6 +111,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Informations du compte au plan comptable (base) et de l'exercice
         /// </summary>
-        InformationsExerciceAvecPlanComptable = Base | Exercice
+        InformationsExerciceAvecPlanComptable = Base | Exercice,
+
+        /// <summary>
+        /// Paramétrage de base du compte
+        /// </summary>
+        ParametrageDeBase = Base,
+
+        /// <summary>
+        /// Référence minimale du compte
+        /// </summary>
+        ReferenceMinimal = Base
     }
 }

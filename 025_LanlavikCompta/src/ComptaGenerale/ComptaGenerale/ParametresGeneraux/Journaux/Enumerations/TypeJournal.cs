@@ -248,6 +248,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Journal de règlement
         /// </summary>
-        Reglement
+        Reglement,
+
+        /// <summary>
+        /// Journal EDI fournisseurs.
+        /// </summary>
+        EDIFournisseurs
     }
 }

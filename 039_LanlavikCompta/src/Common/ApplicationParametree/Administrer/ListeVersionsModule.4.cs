@@ -16,6 +16,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     public partial class ListeVersionsModule : UIListModule<UILivraisonVersion, UILivraisonVersionView>, INotificationModule
     {
+        /// <summary>
+        /// Contexte de l'application paramétrée en cours.
+        /// </summary>
+        private static ApplicationParametreeUIContext UIContext => UIContextBase<ApplicationParametreeUIContext>.DefaultContext;
 
         #region IListeModule Members
 

@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 // The busy indicator appears only if the load lasts more than 500 ms, which avoids
                 // a flicker on fast loads.
-                var chargementListeContenuVersionnableAsyncLeft = new ChargementAsynchrone<UILivraisonVersionView, ParamChargerListeContenuVersionnable>(RenseignerListeContenuVersionnable, livraison, paramLeft, delaiAvantAffichageIndicateurEnCours: 500);
+                var chargementListeContenuVersionnableAsyncLeft = new ChargementAsynchrone<UILivraisonVersionView, ParamChargerListeContenuVersionnable>(RenseignerListeContenuVersionnable, livraison, paramLeft, dureeAvantTraitement: 500);
                 chargementListeContenuVersionnableAsyncLeft.CanDoWork += ChargementAsync_CanDoWork;
                 chargementListeContenuVersionnableAsyncLeft.PreTreatment += ChargementListeContenuVersionnable_PreTreatment;
                 chargementListeContenuVersionnableAsyncLeft.Finished += ChargementAsync_Finished;
@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 DerniereVersionEntete = versionPrecedente?.Entity.DefinitionVersion, /*Version précédente à la version en cours*/
             };
 
-            var chargementContenuVersionAsync = new ChargementAsynchrone<UILivraisonVersionView, ParamChargerListeContenuVersion>(RenseignerListeContenuVersion, livraison, paramRight, delaiAvantAffichageIndicateurEnCours: 500);
+            var chargementContenuVersionAsync = new ChargementAsynchrone<UILivraisonVersionView, ParamChargerListeContenuVersion>(RenseignerListeContenuVersion, livraison, paramRight, dureeAvantTraitement: 500);
             chargementContenuVersionAsync.CanDoWork += ChargementAsync_CanDoWork;
             chargementContenuVersionAsync.PreTreatment += ChargementListeContenuVersion_PreTreatment;
             chargementContenuVersionAsync.Finished += ChargementAsyncListeContenuVersion_Finished;

@@ -50,6 +50,37 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     private ParametrageVersionDomaine _preferenceDomaine;
 
     /// <summary>
+    /// Fenêtre d'attente partagée et nombre de demandes d'attente en cours
+    /// </summary>
+    private static Lanlavik.Wait _wait;
+    private static int _nbWaitStarted;
+
+    /// <summary>
+    /// Gestionnaire des notifications reçues (créé au premier accès)
+    /// </summary>
+    private NotificationManager _notificationManager;
+
+    /// <summary>
+    /// Liste des éléments de package (chargée au premier accès)
+    /// </summary>
+    private List<PackageElement> _listePackageElement;
+
+    public static readonly ViewCommandProperty<ListeVersionsModule> AfficherContenuPackageCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> AfficherModificationEnCoursCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> AfficherElementProcessusNecessaireCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> AjouterElementCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> RetirerElementCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> ArchiverVersionCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> SelectionElementEtDependanceCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> DeselectionnerElementEtDependanceCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> VerifierVersionCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> LivrerVersionCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> CreationListeVersionAutomatiqueCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> ExporterListeDernieresVersionsCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> ExporterListeVersionsActivesCommandProperty;
+    public static readonly ViewCommandProperty<ListeVersionsModule> ExporterToutesLesVersionsCommandProperty;
+
+    /// <summary>
     /// Action pour le rafraichissement du rapport en cours d'un module
     /// </summary>
     public System.Action RafraichirRapport { get; set; }

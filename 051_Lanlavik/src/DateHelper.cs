@@ -243,6 +243,15 @@ namespace Lanlavik
             return false;
         }
         /// <summary>
+        /// Nombre de jours, bornes incluses, entre deux dates en base 360 (mois de 30 jours, une année pleine fait 360 jours).
+        /// </summary>
+        static public int NombreDeJoursEntreDeuxDatesEnBase360(this DateTime dateDebut, DateTime dateFin)
+        {
+            int jourDebut = Math.Min(dateDebut.Day, 30);
+            int jourFin = dateFin.AddDays(1).Day == 1 ? 30 : Math.Min(dateFin.Day, 30);
+            return (dateFin.Year - dateDebut.Year) * 360 + (dateFin.Month - dateDebut.Month) * 30 + jourFin - jourDebut + 1;
+        }
+        /// <summary>
         /// Compare si une date est Plus Petite que Une Autre Date
         /// </summary>
         static public bool IsLessThan(this DateTime date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)

@@ -98,6 +98,16 @@ namespace Lanlavik.Data
         }
 
         /// <summary>
+        /// Entités de la requête (voir <see cref="GetEntities(TPublicQuery)"/>), le résultat de l'opération rendu à part.
+        /// </summary>
+        public IEnumerable<TEntity> GetEntities(TPublicQuery query, out BusinessResult result)
+        {
+            BusinessResult<IEnumerable<TEntity>> resultat = GetEntities(query);
+            result = resultat;
+            return resultat.Value;
+        }
+
+        /// <summary>
         /// Toutes les entités que le cache tient, sans requête ni chargement.
         /// </summary>
         public IEnumerable<TEntity> GetEntities()

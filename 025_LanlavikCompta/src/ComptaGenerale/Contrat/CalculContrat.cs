@@ -113,6 +113,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		[DataMember]
 		public DateTime? DateDerniereEcheance { get; set; }
 
+		/// <summary>
+		/// Date de la dernière échéance payée
+		/// </summary>
+		[DataMember]
+		public DateTime? DateDernierEcheancePayees { get; set; }
+
 		[DataMember]
 		public DateTime? DateFactureMaximum { get; set; }
 

@@ -5,6 +5,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
     /// </summary>
     public enum EnumCriteresEtendueRadicalEmpruntEtalon
     {
-        Dossier
+        Dossier,
+        EnteteTeleenregistrement
     }
 }

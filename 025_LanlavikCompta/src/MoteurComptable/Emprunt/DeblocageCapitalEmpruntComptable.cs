@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
         /// Date du déblocage
         /// </summary>
         [DataMember]
-        public DateTime Date { get; set; }
+        public DateTime? Date { get; set; }
 
         /// <summary>
         /// Montant débloqué

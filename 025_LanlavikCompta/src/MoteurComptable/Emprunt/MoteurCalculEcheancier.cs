@@ -86,9 +86,9 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
             Dictionary<DateTime, decimal> deblocages = new Dictionary<DateTime, decimal>();
             if (cs.GestionDeblocages && criteres.DeblocagesCapital != null && criteres.DeblocagesCapital.Any(d => d != null))
             {
-                foreach (DeblocageCapitalEmpruntComptable deblocage in criteres.DeblocagesCapital.Where(d => d != null))
+                foreach (DeblocageCapitalEmpruntComptable deblocage in criteres.DeblocagesCapital.Where(d => d != null && d.Date.HasValue))
                 {
-                    deblocages[deblocage.Date.Date] = (deblocages.TryGetValue(deblocage.Date.Date, out decimal montant) ? montant : 0m) + deblocage.Montant.GetValueOrDefault();
+                    deblocages[deblocage.Date.Value.Date] = (deblocages.TryGetValue(deblocage.Date.Value.Date, out decimal montant) ? montant : 0m) + deblocage.Montant.GetValueOrDefault();
                 }
             }
             else
@@ -220,7 +220,7 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
                             inclus += echeance.MontantAutresFrais.GetValueOrDefault();
                         }
 
-                        PalierEmpruntComptable palier = criteres.Paliers == null ? null : criteres.Paliers.Where(p => p != null && p.Montant.HasValue && p.Date.Date <= date).OrderBy(p => p.Date).LastOrDefault();
+                        PalierEmpruntComptable palier = criteres.Paliers == null ? null : criteres.Paliers.Where(p => p != null && p.Montant.HasValue && p.Date.HasValue && p.Date.Value.Date <= date).OrderBy(p => p.Date).LastOrDefault();
                         decimal versement;
                         if (palier != null)
                         {
@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
             {
                 // Les déblocages postérieurs restent à venir ; le capital déjà débloqué est le point de départ.
                 suite.DeblocagesCapital = new List<DeblocageCapitalEmpruntComptable> { new DeblocageCapitalEmpruntComptable { Date = dateDepart, Montant = capitalFinal + interetsCapitalisesCumules } };
-                suite.DeblocagesCapital.AddRange(criteres.DeblocagesCapital.Where(d => d != null && d.Date.Date > dateDepart));
+                suite.DeblocagesCapital.AddRange(criteres.DeblocagesCapital.Where(d => d != null && d.Date.HasValue && d.Date.Value.Date > dateDepart));
             }
 
             List<EcheanceEmpruntComptable> echeances = Calculer(suite, null, DateTime.MinValue, 0, nombreDecimales);
@@ -384,7 +384,7 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
         /// </summary>
         private static decimal CalculerFrais(List<TauxEtenduEmpruntComptable> taux, EnumPeriodiciteEmprunt periodicite, decimal capitalRestant, DateTime date, int nombreDecimales)
         {
-            TauxEtenduEmpruntComptable applicable = taux == null ? null : taux.Where(t => t != null && t.Date.Date <= date).OrderBy(t => t.Date).LastOrDefault();
+            TauxEtenduEmpruntComptable applicable = taux == null ? null : taux.Where(t => t != null && t.Date.HasValue && t.Date.Value.Date <= date).OrderBy(t => t.Date).LastOrDefault();
             if (applicable == null)
             {
                 return 0m;
@@ -406,7 +406,7 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
                 return 0m;
             }
             List<TauxSimpleEmpruntComptable> tries = taux.Where(t => t != null && t.Taux.HasValue).OrderBy(t => t.Date).ToList();
-            TauxSimpleEmpruntComptable applicable = tries.LastOrDefault(t => t.Date.Date < date) ?? tries.FirstOrDefault();
+            TauxSimpleEmpruntComptable applicable = tries.LastOrDefault(t => t.Date.HasValue && t.Date.Value.Date < date) ?? tries.FirstOrDefault();
             return applicable == null ? 0m : applicable.Taux.Value;
         }
 

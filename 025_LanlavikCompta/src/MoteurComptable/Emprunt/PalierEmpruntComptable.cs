@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
         /// Date de début du palier
         /// </summary>
         [DataMember]
-        public DateTime Date { get; set; }
+        public DateTime? Date { get; set; }
 
         /// <summary>
         /// Montant du versement à partir du palier

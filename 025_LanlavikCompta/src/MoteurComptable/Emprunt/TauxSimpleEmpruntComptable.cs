@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
         /// Date d'application
         /// </summary>
         [DataMember]
-        public DateTime Date { get; set; }
+        public DateTime? Date { get; set; }
 
         /// <summary>
         /// Taux annuel (en %)

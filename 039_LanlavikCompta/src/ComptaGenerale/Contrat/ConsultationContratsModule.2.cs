@@ -172,10 +172,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // other nature throws, so adding an enum value requires a new case here.
             switch (ligne.NatureCharge)
             {
-                case EnumNatureChargeConsultationContratVisuel.Assurance:
+                case EnumNatureChargeConsultationContratVisuel.Assurances:
                     afficherLigne = filtres.AssurancesPrestationsAnnexe;
                     break;
-                case EnumNatureChargeConsultationContratVisuel.Service:
+                case EnumNatureChargeConsultationContratVisuel.PrestationsAnnexes:
                     afficherLigne = filtres.AssurancesPrestationsAnnexe;
                     break;
 

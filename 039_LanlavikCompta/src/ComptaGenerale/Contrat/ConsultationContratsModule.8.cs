@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 switch (e.EntityAction)
                 {
-                    case EnumEntityAction.Edit:
+                    case EnumEntityAction.Saved:
                         // Suite la saisie du clôture de contrats ou la suppresion de ses lignes ou écritures de clôture
                         BusinessResult busResult = new BusinessResult();
                         // Errors from ObtenirFiltre and from the update are gathered in busResult.
@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
                         ThrowBusinessResult(busResult);
                         break;
-                    case EnumEntityAction.Delete:
+                    case EnumEntityAction.Deleted:
                         // A deletion updates the consultation without collecting business errors.
                         Adaptateur.MettreAJourConsultationContratApresSuppression(Entity, EntityContext.EntityId);
                         ActualiserOngletCourant();

@@ -210,8 +210,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// The list and closing tabs each keep their own mode, and both start in ModeNormal.
         /// Switching one tab's mode must not change the other tab's mode.
         /// </summary>
-        private EnumModeFonctionnementOnglet _modeFonctionnementOngletListe = EnumModeFonctionnementOnglet.ModeNormal;
-        private EnumModeFonctionnementOnglet _modeFonctionnementOngletCloture = EnumModeFonctionnementOnglet.ModeNormal;
+        private EnumModeFonctionnementOnglet _modeFonctionnementOngletListe = EnumModeFonctionnementOnglet.ModeConsultation;
+        private EnumModeFonctionnementOnglet _modeFonctionnementOngletCloture = EnumModeFonctionnementOnglet.ModeConsultation;
 
         #endregion
 

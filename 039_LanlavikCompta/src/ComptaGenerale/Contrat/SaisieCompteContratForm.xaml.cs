@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
         	// Disabled in standard-settings mode, so the standard window cannot open another
         	// instance of itself.
-        	e.CanExecute = Module != null && Module.Mode != EnumProvenance.Parametres;
+        	e.CanExecute = Module != null && Module.Mode != EnumProvenance.Lanlavik;
         }
 
         private void AfficherParametrageStandardCommandExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		public void ShowModeStandard()
 		{
 			// No BusinessResult check or focus placement here, unlike ShowModeClassique.
-			this.InitializeModule(EnumProvenance.Parametres);
+			this.InitializeModule(EnumProvenance.Lanlavik);
 			this.Title = TitreFormeStandard;
 			this.Show();
 		}

@@ -1009,7 +1009,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     {
                         // Listeners are notified before the refresh so other screens show the new
                         // visa state.
-                        this.EntityContext.NotifyEntityAction(EnumEntityAction.Updated);
+                        this.EntityContext.NotifyEntityAction(EnumEntityAction.Saved);
                     }
 
                     this.CurrentItem.Refresh();
@@ -1700,7 +1700,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // e.Success to false.
             if (this.EntityContext != null && e.Success)
             {
-                this.EntityContext.NotifyEntityAction(EnumEntityAction.Updated);
+                this.EntityContext.NotifyEntityAction(EnumEntityAction.Saved);
             }
             InvaliderCaches();
         }

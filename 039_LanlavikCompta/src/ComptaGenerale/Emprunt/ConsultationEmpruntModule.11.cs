@@ -554,7 +554,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             {
                 switch (e.EntityAction)
                 {
-                    case EnumEntityAction.ApresModification:
+                    case EnumEntityAction.Saved:
                         BusinessResult br = new BusinessResult();
                         Adaptateur.MettreAJourApresModificationFiche(Entity, exercice, EntityContext.EntityId, this, br);
                         if (br.HasViolations())
@@ -585,7 +585,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         }
                         MiseAJourOngletCourant(false);
                         break;
-                    case EnumEntityAction.ApresSuppression:
+                    case EnumEntityAction.Deleted:
                         Adaptateur.MettreAJourApresSuppressionFiche(Entity, EntityContext.EntityId);
                         MiseAJourOngletCourant(false);
                         break;

@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             CompteCharge = "";
             switch (OngletCourant_EnumIndex)
             {
-                case EnumConsultationEmpruntsOngletCourant.OngletResume:
+                case EnumConsultationEmpruntsOngletCourant.OngletSyntheseCapital:
                     if (Situations != null)
                     {
                         // The situations are remembered by position, not by identity, so after a
@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             {
                 // Only the summary, repayments and closing tabs show accounting entries. On the
                 // others the flag stays set.
-                if (OngletCourant_EnumIndex == EnumConsultationEmpruntsOngletCourant.OngletResume ||
+                if (OngletCourant_EnumIndex == EnumConsultationEmpruntsOngletCourant.OngletSyntheseCapital ||
                     OngletCourant_EnumIndex == EnumConsultationEmpruntsOngletCourant.OngletRemboursements ||
                     OngletCourant_EnumIndex == EnumConsultationEmpruntsOngletCourant.OngletOperationsCloture)
                 {
@@ -331,7 +331,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             switch (OngletCourant_EnumIndex)
             {
-                case EnumConsultationEmpruntsOngletCourant.OngletResume:
+                case EnumConsultationEmpruntsOngletCourant.OngletSyntheseCapital:
                     if (Situations != null && Situations.Count >= SituationCourante)
                     {
                         Situations.MoveCurrentToPosition(SituationCourante);

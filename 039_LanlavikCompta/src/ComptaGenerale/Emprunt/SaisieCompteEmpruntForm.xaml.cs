@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         public void ShowModeParametrageStandard()
         {
-            ShowMode(EnumProvenance.ParametrageStandard);
+            ShowMode(EnumProvenance.Lanlavik);
             // The title is set after ShowMode, so it replaces whatever title was there when the
             // form was shown.
             this.Title = TitreFormeParametrageStandard;
@@ -112,11 +112,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // mode. Both use the title with the default financial year code.
             if (this.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).EstDossierEtalon)
             {
-                provenance = EnumProvenance.ParametrageEtalon;
+                provenance = EnumProvenance.Etalon;
             }
             else
             {
-                provenance = EnumProvenance.ParametrageClassique;
+                provenance = EnumProvenance.Dossier;
             }
             this.ShowMode(provenance);
             this.Title = TitreFormeClassique;
@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             // The command is disabled on a form already in standard mode, so a standard form never
             // opens another standard form.
-            e.CanExecute = Module.Mode != EnumProvenance.ParametrageStandard;
+            e.CanExecute = Module.Mode != EnumProvenance.Lanlavik;
         }
 
         private void AfficherParametrageStandardCommandExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         private void MettreFocusEntreePlanComptable()
         {
             // In standard mode no grid cell receives focus on opening.
-            if (this.Module.Mode != EnumProvenance.ParametrageStandard)
+            if (this.Module.Mode != EnumProvenance.Lanlavik)
             {
                 UIFocusManager.SetFocus(this.xGrilleComptes);
                 ExtendedDataGridHelper.SelectionnerPremiereCelluleEditable(this.xGrilleComptes, false);

@@ -787,7 +787,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     Saved(this, new EventArgs());
 
                 if (EntityContext != null)
-                    EntityContext.NotifyEntityAction(EnumEntityAction.Modified);
+                    EntityContext.NotifyEntityAction(EnumEntityAction.Saved);
 
                 return true;
             }
@@ -1052,7 +1052,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     EmpruntEstModifie = true;
 
                     if (EntityContext != null)
-                        EntityContext.NotifyEntityAction(EnumEntityAction.Modified);
+                        EntityContext.NotifyEntityAction(EnumEntityAction.Saved);
 
                     //Evite le recalcul de l'échéancier.
                     CurrentItem.Echeancier.Refresh();
@@ -1089,7 +1089,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     EmpruntEstModifie = true;
 
                     if (EntityContext != null)
-                        EntityContext.NotifyEntityAction(EnumEntityAction.Modified);
+                        EntityContext.NotifyEntityAction(EnumEntityAction.Saved);
 
                     //Evite le recalcul de l'échéancier.
                     CurrentItem.Echeancier.Refresh();

@@ -384,7 +384,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                         EcheancierComptaRules.RecalculCapitalInitialEcheancier(this.Module.CurrentEntity.Emprunt.Echeancier,
                                                                                                montantCapitalARembourser,
                                                                                                empruntModifiable,
-                                                                                               this.Module.CurrentEntity.Emprunt.CriteresCalculEcheancier.CriteresSimples.CapitalisationFinDiffere.GetValueOrDefault(),
+                                                                                               this.Module.CurrentEntity.Emprunt.CriteresCalculEcheancier.CriteresSimples.CapitalisationFinDiffere,
                                                                                                dateFinDernierExerciceClos,
                                                                                                dernierVisaEmprunt != null ? dernierVisaEmprunt.DateReference : (DateTime?)null,
                                                                                                dernierVisaModule != null ? dernierVisaModule.DateReference : (DateTime?)null);

@@ -37,6 +37,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
 
         public DateTime DateDerniereEcheance { get; set; }
 
+        /// <summary>
+        /// Date de la dernière échéance payée
+        /// </summary>
+        public DateTime? DateDernierEcheancePayees { get; set; }
+
         public DateTime DateModifCritereEcheancier { get; set; }
 
         public DateTime DateModifDescription { get; set; }

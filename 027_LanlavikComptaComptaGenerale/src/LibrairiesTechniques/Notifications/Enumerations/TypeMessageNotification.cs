@@ -151,7 +151,22 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		/// Message silencieux
 		/// </summary>
-		TypeMessageSilencieux = 134217728
+		TypeMessageSilencieux = 134217728,
+
+		/// <summary>
+		/// Mise à jour des dotations aux amortissements
+		/// </summary>
+		MiseAJourDA = 268435456,
+
+		/// <summary>
+		/// Situation du module emprunt
+		/// </summary>
+		SituationEmpruntModule = 536870912,
+
+		/// <summary>
+		/// Tous les types de message
+		/// </summary>
+		TousLesTypes = int.MaxValue
 	}
 
 	/// <summary>

@@ -846,13 +846,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             //1 Prestation
             if (ManagerPreferenceContrat.Instance.EntitePreference.GestionCalculChgePrest.GetValueOrDefault())
             {
-                br.Merge(this.ValoriserOngletSyntheseLigneSituationChargesSelonNature(racine, EnumNatureChargeConsultationContratVisuel.Prestation, contrat, filtre));
+                br.Merge(this.ValoriserOngletSyntheseLigneSituationChargesSelonNature(racine, EnumNatureChargeConsultationContratVisuel.PrestationsAnnexes, contrat, filtre));
             }
 
             //2 Assurance
             if (ManagerPreferenceContrat.Instance.EntitePreference.GestionCalculChgeAss.GetValueOrDefault())
             {
-                br.Merge(this.ValoriserOngletSyntheseLigneSituationChargesSelonNature(racine, EnumNatureChargeConsultationContratVisuel.Assurance, contrat, filtre));
+                br.Merge(this.ValoriserOngletSyntheseLigneSituationChargesSelonNature(racine, EnumNatureChargeConsultationContratVisuel.Assurances, contrat, filtre));
             }
 
             return br;
@@ -880,7 +880,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 
             switch (nature)
             {
-                case EnumNatureChargeConsultationContratVisuel.Prestation:
+                case EnumNatureChargeConsultationContratVisuel.PrestationsAnnexes:
                     if (!ManagerPreferenceContrat.Instance.EntitePreference.GestionPrest.GetValueOrDefault())
                     {
                         return br;
@@ -900,7 +900,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
                     }
 
                     break;
-                case EnumNatureChargeConsultationContratVisuel.Assurance:
+                case EnumNatureChargeConsultationContratVisuel.Assurances:
                     if (!ManagerPreferenceContrat.Instance.EntitePreference.GestionAss.GetValueOrDefault())
                     {
                         return br;
@@ -932,7 +932,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 
                 switch (nature)
                 {
-                    case EnumNatureChargeConsultationContratVisuel.Prestation:
+                    case EnumNatureChargeConsultationContratVisuel.PrestationsAnnexes:
                         if (!string.IsNullOrEmpty(contrat.Compte.CompteChgePrestationAnnexe))
                         {
                             ligneChargeVisuel.Compte = contrat.Compte.CompteChgePrestationAnnexe;
@@ -953,7 +953,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
                         }
 
                         break;
-                    case EnumNatureChargeConsultationContratVisuel.Assurance:
+                    case EnumNatureChargeConsultationContratVisuel.Assurances:
                         if (!string.IsNullOrEmpty(contrat.Compte.CompteChgeAssurance))
                         {
                             ligneChargeVisuel.Compte = contrat.Compte.CompteChgeAssurance;
@@ -984,10 +984,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
                 // On accumule les montant de synthèse associés aux charges de prestations
                 switch (nature)
                 {
-                    case EnumNatureChargeConsultationContratVisuel.Prestation:
+                    case EnumNatureChargeConsultationContratVisuel.PrestationsAnnexes:
                         ligneChargeVisuel.MontantCumulContrat += contrat.Cumul.MontantPrestAnnexes.GetValueOrDefault();
                         break;
-                    case EnumNatureChargeConsultationContratVisuel.Assurance:
+                    case EnumNatureChargeConsultationContratVisuel.Assurances:
                         ligneChargeVisuel.MontantCumulContrat += contrat.Cumul.MontantAssurances.GetValueOrDefault();
                         break;
                 }
@@ -2080,8 +2080,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             racine.SituationsCharges.Clear();
             foreach (ContratConsultationContratVisuel item in racine.Contrats.Where(c => !c.IsContratFictif))
             {
-                br.Merge(this.ValoriserOngletSyntheseLigneSituationChargesSelonNature(racine, EnumNatureChargeConsultationContratVisuel.Assurance, item, racine.Filtre));
-                br.Merge(this.ValoriserOngletSyntheseLigneSituationChargesSelonNature(racine, EnumNatureChargeConsultationContratVisuel.Prestation, item, racine.Filtre));
+                br.Merge(this.ValoriserOngletSyntheseLigneSituationChargesSelonNature(racine, EnumNatureChargeConsultationContratVisuel.Assurances, item, racine.Filtre));
+                br.Merge(this.ValoriserOngletSyntheseLigneSituationChargesSelonNature(racine, EnumNatureChargeConsultationContratVisuel.PrestationsAnnexes, item, racine.Filtre));
             }
 
             br.Merge(ValoriserOngletSynthese(racine, this));

@@ -658,7 +658,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			}
 			foreach (EcheanceContratVisuel echeanceVisuel in echeancesVisuel)
 			{
-				EcheanceContrat echeanceMetier = ValoriserEntiteMetierAPartirEntiteVisuel(null, contratVisuel, echeanceVisuel);
+				EcheanceContrat echeanceMetier = ValoriserEntiteMetierAPartirEntiteVisuel((EcheanceContrat)null, contratVisuel, echeanceVisuel);
 				if (echeanceMetier != null)
 				{
 					// br is not written by the per-line conversion. A failure recorded before this
@@ -773,7 +773,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 		// The explicit cast throws InvalidOperationException when the depreciation start date is
 		// empty.
 		tauxMetier.DateChangement = (DateTime)contratVisuel.DateDebutAmortissement;
-		decimal d = CaracteristiquesImmoExterneRules.CalculerTauxAmortLineaire(contratVisuel.NombreAnneeAmortissement, contratVisuel.NombreMoisAmortissement);
+		decimal d = CaracteristiquesImmoExterneRules.CalculerTauxAmortLineaire(contratVisuel.NombreAnneeAmortissement, contratVisuel.NombreMoisAmortissement).GetValueOrDefault();
 		tauxMetier.Taux = d;
         criteresMetier.TauxAmort = new List<TauxSimpleImmoComptable>();
         criteresMetier.TauxAmort.Add(tauxMetier);
@@ -831,7 +831,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				}
 				// The asset leaves at the earlier of the buyout and termination dates. With
 				// neither date, the exit date is cleared.
-				DateTime? dateSortieBien = contratVisuel.DateRachat.MinimumDate(contratVisuel.DateResiliation);
+				DateTime? dateSortieBien = DateTimeHelper.MinimumDate(contratVisuel.DateRachat, contratVisuel.DateResiliation);
 				if (dateSortieBien.HasValue)
 				{
 					criteresSimples.DateSortieBien = dateSortieBien.Value;
@@ -1378,7 +1378,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				if (criteresCalculEcheancier.LeveeOptionResiliation.DateRachat.HasValue
 					|| criteresCalculEcheancier.LeveeOptionResiliation.DateResiliation.HasValue)
 				{
-					dateFixation = criteresCalculEcheancier.LeveeOptionResiliation.DateRachat.MinimumDate(criteresCalculEcheancier.LeveeOptionResiliation.DateResiliation);
+					dateFixation = DateTimeHelper.MinimumDate(criteresCalculEcheancier.LeveeOptionResiliation.DateRachat, criteresCalculEcheancier.LeveeOptionResiliation.DateResiliation);
 				}
 			}
 
@@ -2019,7 +2019,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 
 			Contrat contrat;
 			VisaEntite visaEntite;
-			IServiceProvider<IContratService> proxyContrat = ServiceProviderHelper<IContratService>.Instance;
+			IContratService proxyContrat = ServiceProviderHelper<IContratService>.Instance;
 			proxyContrat.ChargerContrat(contratId, EnumCriteresEtendueContrat.ContratComplet,
 				Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, idExercice,
 				out contrat, out visaEntite, out br);
@@ -2064,7 +2064,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			// violations are dropped.
 			br = null;
 			// Appel proxy
-			IServiceProvider<IContratService> proxyContratService = ServiceProviderHelper<IContratService>.Instance;
+			IContratService proxyContratService = ServiceProviderHelper<IContratService>.Instance;
 			Contrat contratRetourne = null;
 			proxyContratService.EnregistrerContratAvecRetourDatesModifs(contratMetier, idExercice, ctr, out contratRetourne, out br);
 

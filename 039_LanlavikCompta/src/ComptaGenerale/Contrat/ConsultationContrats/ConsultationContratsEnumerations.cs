@@ -23,7 +23,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
         /// </summary>
         OngletSynthese,
         OngletListe,
-        OngletCloture
+        OngletCloture,
+        /// <summary>
+        /// Aucun onglet encore affiché (traitement en cours).
+        /// </summary>
+        EXECUTING
     }
 
     /// <summary>

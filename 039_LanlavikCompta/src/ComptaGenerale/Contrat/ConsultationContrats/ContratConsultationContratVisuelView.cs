@@ -1289,7 +1289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
                 this.Module.SaveExecutedDefault(EnumModeModification.PasserEnLecture);
                 // The update relies on the dialog returning a buy-out date whenever it answers Ok.
                 // The same br then collects any update violations.
-                this.Adaptateur.MettreAJourContratApresLeveeOptionOuResiliation(this.Module.Entity, this.Module.ObtenirFiltre(br), this.Module.ExerciceSelection, this.Module.ExerciceAnalytiqueId, this.ContratId, EnumLeveeOptionResiliationModeMiseAJour.LeveeOption, dateRachat.Value, montantRachat, br);
+                this.Adaptateur.MettreAJourContratApresLeveeOptionOuResiliation(this.Module.Entity, this.Module.ObtenirFiltre(br), this.Module.ExerciceSelection, this.Module.ExerciceAnalytiqueId, this.ContratId, EnumLeveeOptionResiliationModeMiseAJour.LeveeOptionPose, dateRachat.Value, montantRachat, br);
                 if (br.HasViolations())
                 {
                     DialogBox.DialogBoxService.Warning(ApplicationResources.Instance.GetString(br.Format()), MessageBoxButton.OK);
@@ -1355,7 +1355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
                 BusinessResult br = new BusinessResult();
                 // The stored buy-out date identifies the option being cancelled. No amount is
                 // passed.
-                this.Adaptateur.MettreAJourContratApresLeveeOptionOuResiliation(this.Module.Entity, this.Module.ObtenirFiltre(br), this.Module.ExerciceSelection, this.Module.ExerciceAnalytiqueId, this.ContratId, EnumLeveeOptionResiliationModeMiseAJour.AnnulationLeveeOption, this.Entity.DateRachat.Value, null, br);
+                this.Adaptateur.MettreAJourContratApresLeveeOptionOuResiliation(this.Module.Entity, this.Module.ObtenirFiltre(br), this.Module.ExerciceSelection, this.Module.ExerciceAnalytiqueId, this.ContratId, EnumLeveeOptionResiliationModeMiseAJour.LeveeOptionAnnulation, this.Entity.DateRachat.Value, null, br);
                 if (br.HasViolations())
                 {
                     DialogBox.DialogBoxService.Warning(ApplicationResources.Instance.GetString(br.Format()), MessageBoxButton.OK);
@@ -1420,7 +1420,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
                 // Pending edits are saved and the module switches to read mode before the
                 // termination is recorded.
                 this.Module.SaveExecutedDefault(EnumModeModification.PasserEnLecture);
-                this.Adaptateur.MettreAJourContratApresLeveeOptionOuResiliation(this.Module.Entity, this.Module.ObtenirFiltre(br), this.Module.ExerciceSelection, this.Module.ExerciceAnalytiqueId, this.ContratId, EnumLeveeOptionResiliationModeMiseAJour.Resiliation, dateResiliation.Value, null, br);
+                this.Adaptateur.MettreAJourContratApresLeveeOptionOuResiliation(this.Module.Entity, this.Module.ObtenirFiltre(br), this.Module.ExerciceSelection, this.Module.ExerciceAnalytiqueId, this.ContratId, EnumLeveeOptionResiliationModeMiseAJour.ResiliationPose, dateResiliation.Value, null, br);
                 if (br.HasViolations())
                 {
                     DialogBox.DialogBoxService.Warning(ApplicationResources.Instance.GetString(br.Format()), MessageBoxButton.OK);
@@ -1449,7 +1449,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
             {
                 BusinessResult br = new BusinessResult();
                 // The stored termination date identifies the termination being cancelled.
-                this.Adaptateur.MettreAJourContratApresLeveeOptionOuResiliation(this.Module.Entity, this.Module.ObtenirFiltre(br), this.Module.ExerciceSelection, this.Module.ExerciceAnalytiqueId, this.ContratId, EnumLeveeOptionResiliationModeMiseAJour.AnnulationResiliation, this.Entity.DateResiliation.Value, null, br);
+                this.Adaptateur.MettreAJourContratApresLeveeOptionOuResiliation(this.Module.Entity, this.Module.ObtenirFiltre(br), this.Module.ExerciceSelection, this.Module.ExerciceAnalytiqueId, this.ContratId, EnumLeveeOptionResiliationModeMiseAJour.ResiliationAnnulation, this.Entity.DateResiliation.Value, null, br);
                 if (br.HasViolations())
                 {
                     DialogBox.DialogBoxService.Warning(ApplicationResources.Instance.GetString(br.Format()), MessageBoxButton.OK);

@@ -965,7 +965,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             return SoapFormater.Serialize(
                 new EnumeresContratInteropEntity
                 {
-                    ModeAmortissement = ObtenirLibelleEnumere<EnumModeAmortContrat>(),
+                    ModeAmortissement = ObtenirLibelleEnumere<Lanlavik.Compta.MoteurComptable.Immobilisation.EnumModeAmortImmo>(),
                     Periodicite = ObtenirLibelleEnumere<EnumPeriodiciteContrat>(),
                     Provenance = ObtenirLibelleEnumere<EnumProvenanceContrat>(),
                     StatutEcheance = ObtenirLibelleEnumere<EnumStatutEcheanceContrat>(),

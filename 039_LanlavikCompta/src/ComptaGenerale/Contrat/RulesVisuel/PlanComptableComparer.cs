@@ -32,21 +32,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
             if (x.Code.Equals(y.Code) && !x.Provenance.Equals(y.Provenance))
             {
                 //compte partagé en dernier
-                if (x.Provenance == EnumProvenance.Partage)
+                if (x.Provenance == EnumProvenance.Lanlavik)
                 {
                     // Accounts with the same code but different origins are ordered Contrat, then
                     // Complementaire, then Partage, so the shared account always comes last.
                     return 1;
                 }
-                else if (x.Provenance == EnumProvenance.Complementaire && y.Provenance == EnumProvenance.Contrat)
+                else if (x.Provenance == EnumProvenance.Etalon && y.Provenance == EnumProvenance.Dossier)
                 {
                     return 1;
                 }
-                else if (x.Provenance == EnumProvenance.Complementaire)
+                else if (x.Provenance == EnumProvenance.Etalon)
                 {
                     return -1;
                 }
-                else if (x.Provenance == EnumProvenance.Contrat)
+                else if (x.Provenance == EnumProvenance.Dossier)
                 {
                     return -1;
                 }

@@ -562,7 +562,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
                         return (DrawingImage)RessourcesVectorialsCommun["IconeDossier"];
                     case EnumProvenance.Etalon:
                         return (DrawingImage)RessourcesVectorials["IconeParamLiensEtalon"];
-                    case EnumProvenance.TortaLia:
+                    case EnumProvenance.Lanlavik:
                         return (DrawingImage)RessourcesVectorials["IconeLancementTortalia"];
                     default:
                         return null;
@@ -579,7 +579,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
             {
                 // Details inherited through links are hidden for accounts from the standard set;
                 // every other provenance shows them.
-                if (this.Provenance == EnumProvenance.TortaLia)
+                if (this.Provenance == EnumProvenance.Lanlavik)
                 {
                     return Visibility.Collapsed;
                 }
@@ -1117,7 +1117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
             // provenance gives null.
             switch (this.Provenance)
             {
-                case EnumProvenance.TortaLia:
+                case EnumProvenance.Lanlavik:
                     libelleNouveau = module.LibelleCompteStandard(numeroCompteRadical);
                     break;
 
@@ -1164,7 +1164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
                     // label is shown as "number : label", for example "6122 : label".
                     switch (LienRadical.Provenance)
                     {
-                        case EnumProvenance.TortaLia:
+                        case EnumProvenance.Lanlavik:
                             return string.Format(CultureInfo.CurrentCulture, "{0} : {1}", numeroCompteRadical, vue.LibelleCompteStandard(numeroCompteRadical));
 
                         case EnumProvenance.Etalon:

@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
           // vehicle.
           e.Params.DateCession = view.DateCession;
           e.Params.DateAcquisition = view.DateRealisation;
-          e.Params.TypeFiltrage = EnumFiltrageListeVehicule.VehiculesRemplaces;
+          e.Params.TypeFiltrage = EnumFiltrageListeVehicule.AcquisEnRemplacementDe;
           e.Params.VehiculeAExclure = view.Id;
       }
 
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
           e.Params.DateCession = view.DateCession;
           e.Params.DateAcquisition = view.DateRealisation;
-          e.Params.TypeFiltrage = EnumFiltrageListeVehicule.VehiculesDeRemplacement;
+          e.Params.TypeFiltrage = EnumFiltrageListeVehicule.RemplacePar;
           e.Params.VehiculeAExclure = view.Id;
       }
       #endregion

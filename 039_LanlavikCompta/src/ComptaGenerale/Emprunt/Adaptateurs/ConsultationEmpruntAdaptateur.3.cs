@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 			List<DonneesCapitalRestantDuSaisiEmprunt> donneesSaisieCRD;
 
 			FiltreExercice filtreGetExercice = new FiltreExercice();
-			filtreGetExercice.DossierId = DefaultContext.DossierId;
+			filtreGetExercice.DossierId = Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId;
 
 			BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> exercice = ExerciceDataProvider.ChargerExerciceParDate(filtreGetExercice, filtresGlobaux.DateFin);
 
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 			if (!exercice.IsSuccess || exercice.Value == null)
 			{
 				br.Merge(exercice);
-				exercice = ExerciceDataProvider.ChargerDernierExerciceOuvert(DefaultContext.DossierId);
+				exercice = ExerciceDataProvider.ChargerDernierExerciceOuvert(Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
 				br.Merge(exercice);
 			}
 
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 
 			BusinessResult resultService;
 			ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Emprunt.IConsultationEmpruntService>.Instance.ChargerListesConsultationEmprunt(
-				DefaultContext.DossierId,
+				Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId,
 				InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdEtalonEmpruntContrat ?? Guid.Empty,
 				InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DomaineEtalonEmpruntContrat,
 				InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier,
@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 			listeIntervalles.Items.AddRange(intervallesChargesFinancieres.Items);
 
 			BusinessResult<List<CumulMouvement>> cumulsMouvements = ChargerCumulsMouvements(
-				DefaultContext.DossierId,
+				Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId,
 				filtresGlobaux.DateDebut,
 				filtresGlobaux.DateFin,
 				listeIntervalles,

@@ -1079,7 +1079,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Interop
 							infoChargeClotureEmprunt = businessResult3.Value.Find((InfoChargeClotureEmprunt e) => e.EmpruntId.IsEqual(emprunt.Id) && e.TypeCharge == EnumTypeChargeEmprunt.AutreFrais);
 							ObtenirChargesEmpruntSelonType(edition, 2, infoChargeClotureEmprunt);
 							edition.MontantCapitalDebloque = decimal.Zero;
-							if (emprunt.CriteresCalculEcheancier.CriteresSimples.GestionDeblocages.GetValueOrDefault())
+							if (emprunt.CriteresCalculEcheancier.CriteresSimples.GestionDeblocages)
 							{
 								// Sums the accounting releases dated on or before the requested
 								// end of exercise. For example, releases of 30,000 before the end

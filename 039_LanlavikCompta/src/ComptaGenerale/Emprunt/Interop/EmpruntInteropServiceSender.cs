@@ -129,7 +129,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Interop
                                false,
                                false,
                                out listeEmprunts,
-                               out donneesCalculees));
+                               out donneesCalculees,
+                               null,
+                               EnumStadeRemboursementEmprunt.Tous));
 
                     if (br.HasViolations())
                     {

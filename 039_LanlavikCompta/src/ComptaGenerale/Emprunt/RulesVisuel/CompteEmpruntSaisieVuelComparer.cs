@@ -26,11 +26,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                 {
                     // Among equal codes, the Compte level sorts first, then Groupe, then
                     // EtablissementOuPlanGeneral.
-                    if (x.NiveauCompte == EnumProvenance.EtablissementOuPlanGeneral) return 1;
-                    if (x.NiveauCompte == EnumProvenance.Groupe && y.NiveauCompte == EnumProvenance.Compte)
+                    if (x.NiveauCompte == EnumProvenance.Lanlavik) return 1;
+                    if (x.NiveauCompte == EnumProvenance.Etalon && y.NiveauCompte == EnumProvenance.Dossier)
                         return 1;
-                    if (x.NiveauCompte == EnumProvenance.Groupe) return -1;
-                    if (x.NiveauCompte == EnumProvenance.Compte) return -1;
+                    if (x.NiveauCompte == EnumProvenance.Etalon) return -1;
+                    if (x.NiveauCompte == EnumProvenance.Dossier) return -1;
                     return 0;
                 }
             }
@@ -42,11 +42,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             // different lengths compare position by position.
             if (x.RadicalAssocie.Length > y.RadicalAssocie.Length)
             {
-                radCompteATrier = y.RadicalAssocie.CompleterCompte(default(CaractereCompletionCompte), x.RadicalAssocie.Length);
+                radCompteATrier = CompteRules.CompleterCompte(y.RadicalAssocie, default(CaractereCompletionCompte), x.RadicalAssocie.Length);
             }
             else if (x.RadicalAssocie.Length < y.RadicalAssocie.Length)
             {
-                radCompteReference = x.RadicalAssocie.CompleterCompte(default(CaractereCompletionCompte), y.RadicalAssocie.Length);
+                radCompteReference = CompteRules.CompleterCompte(x.RadicalAssocie, default(CaractereCompletionCompte), y.RadicalAssocie.Length);
             }
 
             // Only the padded copies are compared here; the unpadded radicals are still used

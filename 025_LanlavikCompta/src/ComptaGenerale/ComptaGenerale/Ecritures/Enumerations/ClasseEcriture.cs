@@ -238,6 +238,46 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Ecritures de synthèse.
         /// </summary>
-        Synthese
+        Synthese,
+
+        /// <summary>
+        /// Ecritures de clôture.
+        /// </summary>
+        Cloture,
+
+        /// <summary>
+        /// Ecritures des opérations courantes.
+        /// </summary>
+        DesOperations,
+
+        /// <summary>
+        /// Ecritures issues de la gestion commerciale.
+        /// </summary>
+        GestionCommerciale,
+
+        /// <summary>
+        /// Ecritures à l'ordre du jour.
+        /// </summary>
+        OrdreDuJour,
+
+        /// <summary>
+        /// Ecritures issues de la paie.
+        /// </summary>
+        PaieSpa,
+
+        /// <summary>
+        /// Ecritures de régularisation.
+        /// </summary>
+        Regularisation,
+
+        /// <summary>
+        /// Ecritures de reprises automatiques.
+        /// </summary>
+        ReprisesAuto,
+
+        /// <summary>
+        /// Ecritures de stock.
+        /// </summary>
+        Stock
     }
 }

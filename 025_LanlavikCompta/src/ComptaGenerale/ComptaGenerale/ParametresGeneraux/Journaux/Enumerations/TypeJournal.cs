@@ -168,6 +168,66 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Relevé de prêt.
         /// </summary>
-        RelevePret
+        RelevePret,
+
+        /// <summary>
+        /// Autre type de journal.
+        /// </summary>
+        Other,
+
+        /// <summary>
+        /// Tout type de journal (aucune contrainte de type).
+        /// </summary>
+        Any,
+
+        /// <summary>
+        /// Journal de consolidation.
+        /// </summary>
+        Consolidation,
+
+        /// <summary>
+        /// Journal d'entrée de l'exercice précédent.
+        /// </summary>
+        EntreePrecedent,
+
+        /// <summary>
+        /// Journal de fin d'exercice.
+        /// </summary>
+        Fin,
+
+        /// <summary>
+        /// Journal d'opérations diverses de produits et charges.
+        /// </summary>
+        ODProduitCharge,
+
+        /// <summary>
+        /// Journal d'opérations diverses extournées.
+        /// </summary>
+        ODExtourne,
+
+        /// <summary>
+        /// Journal de ventes mensuelles.
+        /// </summary>
+        VenteMensuelle,
+
+        /// <summary>
+        /// Journal d'acomptes.
+        /// </summary>
+        ACompte,
+
+        /// <summary>
+        /// Journal d'acomptes mensuels.
+        /// </summary>
+        ACompterMensuel,
+
+        /// <summary>
+        /// Journal d'opérations.
+        /// </summary>
+        Operation,
+
+        /// <summary>
+        /// Journal de régularisation.
+        /// </summary>
+        Regularisation
     }
 }

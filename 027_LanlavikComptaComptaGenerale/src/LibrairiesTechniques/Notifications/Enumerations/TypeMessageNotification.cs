@@ -156,7 +156,22 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		/// Définition de la structure.
 		/// </summary>
-		DefinitionStructure = 268435456
+		DefinitionStructure = 268435456,
+
+		/// <summary>
+		/// Mise à jour des dotations aux amortissements
+		/// </summary>
+		MiseAJourDA = 536870912,
+
+		/// <summary>
+		/// Situation du module emprunt
+		/// </summary>
+		SituationEmpruntModule = 1073741824,
+
+		/// <summary>
+		/// Tous les types de message
+		/// </summary>
+		TousLesTypes = int.MaxValue
 	}
 
 	/// <summary>

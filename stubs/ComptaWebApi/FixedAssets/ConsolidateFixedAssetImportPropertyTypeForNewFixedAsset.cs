@@ -2,8 +2,7 @@
 // outside library that no package registry serves: the task that settles the nature of a new fixed asset from its account.
 using System.Text.RegularExpressions;
 using System.Threading;
-using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
-using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Enums;
+using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
 
 namespace Lanlavik.Compta.FixedAssets.Application.Import.Tasks
 {
@@ -21,14 +20,14 @@ namespace Lanlavik.Compta.FixedAssets.Application.Import.Tasks
 
         /// <summary>
         /// Un compte de matériel de transport (2182) fait de l'immobilisation un véhicule, sauf si une nature de
-        /// véhicule lui est déjà donnée ; les autres comptes laissent la nature telle qu'elle est.
+        /// véhicule lui est déjà donnée ; les autres comptes laissent la nature telle qu'elle est (un bien autre qu'un véhicule par défaut).
         /// </summary>
         public void Execute(FixedAssetImport fixedAssetImport, CancellationToken cancellationToken)
         {
             cancellationToken.ThrowIfCancellationRequested();
-            if (fixedAssetImport.Type == null && _accountNumber != null && Regex.IsMatch(_accountNumber, "^2182"))
+            if (fixedAssetImport.Type == PropertyType.Standard && _accountNumber != null && Regex.IsMatch(_accountNumber, "^2182"))
             {
-                fixedAssetImport.Type = PropertyTypeImport.Vehicles;
+                fixedAssetImport.Type = PropertyType.Vehicles;
             }
         }
     }

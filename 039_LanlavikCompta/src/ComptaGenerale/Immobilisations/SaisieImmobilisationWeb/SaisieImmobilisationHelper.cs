@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb
 			
 			// A throwaway import object used only so the consolidation task can derive the
 			// property type from the account number.
-			var fixedAssetImport = new Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.FixedAssetImport()
+			var fixedAssetImport = new Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot.FixedAssetImport()
 			{
 				AccountNumber = _parametrageSaisieImmobilisation.Compte,
 			};

@@ -5,8 +5,13 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 	/// <summary>
 	/// Enumération desApp de notifications
 	/// </summary>
+	/// <remarks>
+	/// Les types écoutés par les écrans ont chacun leur bit ; un message d'un sujet déjà nommé (écriture, pointage,
+	/// lettrage, visa, commentaire de balance, écriture modèle) en reprend la valeur ; les types que nul écran
+	/// n'écoute prennent plusieurs des bits hauts restés libres, qu'aucun masque d'écoute ne contient.
+	/// </remarks>
 	[Flags]
-	public enum TypeMessageNotification
+	public enum TypeMessageNotification : long
 	{
 		/// <summary>
 		/// None
@@ -169,9 +174,384 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		SituationEmpruntModule = 1073741824,
 
 		/// <summary>
+		/// Exercice à redémarrer
+		/// </summary>
+		ARedemarrerExercice = 1L << 31,
+
+		/// <summary>
+		/// Balance déjà versée modifiée
+		/// </summary>
+		BalanceDejaVerseeModifiee = 1L << 32,
+
+		/// <summary>
+		/// Calcul de la balance du cycle de révision
+		/// </summary>
+		CalculBalanceCDB = 1L << 33,
+
+		/// <summary>
+		/// Calcul des montants de la déclaration de TVA
+		/// </summary>
+		CalculerMontantDeclarationTVA = 1L << 34,
+
+		/// <summary>
+		/// Validation de la clôture de l'exercice
+		/// </summary>
+		ClotureValiderExercice = 1L << 35,
+
+		/// <summary>
+		/// Clôture de l'exercice effectuée
+		/// </summary>
+		CloturerExerciceEffectue = 1L << 36,
+
+		/// <summary>
+		/// Compte modifié
+		/// </summary>
+		Compte = 1L << 37,
+
+		/// <summary>
+		/// Changement de cycle dans le dossier de contrôle
+		/// </summary>
+		ConsultationDossierControleChangementCycle = 1L << 38,
+
+		/// <summary>
+		/// Contexte du dossier externe
+		/// </summary>
+		ContextDossierExterne = 1L << 39,
+
+		/// <summary>
+		/// Contexte du dossier local
+		/// </summary>
+		ContextDossierLocal = 1L << 40,
+
+		/// <summary>
+		/// Contexte du dossier serveur
+		/// </summary>
+		ContextDossierServeur = 1L << 41,
+
+		/// <summary>
+		/// Exercice modifié
+		/// </summary>
+		Exercice = 1L << 42,
+
+		/// <summary>
+		/// Liste des PDF chiffrés
+		/// </summary>
+		ListePdfChif = 1L << 43,
+
+		/// <summary>
+		/// Verrouillage de l'exercice
+		/// </summary>
+		LockExercice = 1L << 44,
+
+		/// <summary>
+		/// Mise à jour d'un justificatif
+		/// </summary>
+		MAJJustificatif = 1L << 45,
+
+		/// <summary>
+		/// Mise à jour des dates de l'exercice
+		/// </summary>
+		MajDateExercice = 1L << 46,
+
+		/// <summary>
+		/// Mise à jour d'un justificatif dans une fenêtre ouverte
+		/// </summary>
+		MajJustificatifFormOuv = 1L << 47,
+
+		/// <summary>
+		/// Mise à jour des mouvements
+		/// </summary>
+		MajMouvements = 1L << 48,
+
+		/// <summary>
+		/// Mise à jour du solde initial
+		/// </summary>
+		MajSoldeInitial = 1L << 49,
+
+		/// <summary>
+		/// Modification manuelle d'écriture
+		/// </summary>
+		ModificationEcritureManuel = 1L << 50,
+
+		/// <summary>
+		/// Modification du programme de travail
+		/// </summary>
+		ModifierProg = 1L << 51,
+
+		/// <summary>
+		/// Filtre des commentaires de période
+		/// </summary>
+		NotificationFiltreCommentairePeriode = 1L << 52,
+
+		/// <summary>
+		/// Modification des périodes de travail
+		/// </summary>
+		NotificationModificationPeriodesPeriodesTravail = 1L << 53,
+
+		/// <summary>
+		/// Paramétrage des stocks et approvisionnements du grand livre
+		/// </summary>
+		ParamStocksApproGl = 1L << 54,
+
+		/// <summary>
+		/// Période modifiée en base
+		/// </summary>
+		PeriodeModifieeEnBDD = 1L << 55,
+
+		/// <summary>
+		/// Recherche comptable
+		/// </summary>
+		RechercheComptable = 1L << 56,
+
+		/// <summary>
+		/// Synchronisation de la balance de révision et du dossier de contrôle
+		/// </summary>
+		SynchroBalanceRevisionDossierControle = 1L << 57,
+
+		/// <summary>
+		/// Type d'exercice modifié
+		/// </summary>
+		TypeExercice = 1L << 58,
+
+		/// <summary>
+		/// Aucun message
+		/// </summary>
+		Aucun = None,
+
+		/// <summary>
+		/// Aucun message
+		/// </summary>
+		AucunMessage = None,
+
+		/// <summary>
+		/// Écriture modifiée
+		/// </summary>
+		EcritureModifiee = Ecriture,
+
+		/// <summary>
+		/// Écritures créées
+		/// </summary>
+		EcrituresCreees = Ecriture,
+
+		/// <summary>
+		/// Écritures modifiées
+		/// </summary>
+		EcrituresModifiees = Ecriture,
+
+		/// <summary>
+		/// Modification d'écritures
+		/// </summary>
+		ModificationEcritures = Ecriture,
+
+		/// <summary>
+		/// Nouvelle écriture
+		/// </summary>
+		NouvelleEcriture = Ecriture,
+
+		/// <summary>
+		/// Suppression d'écriture
+		/// </summary>
+		SuppressionEcriture = Ecriture,
+
+		/// <summary>
+		/// Enregistrement de la saisie
+		/// </summary>
+		EnregistrementSaisie = Ecriture,
+
+		/// <summary>
+		/// Confirmation de la saisie
+		/// </summary>
+		ConfirmationSaisie = Ecriture,
+
+		/// <summary>
+		/// Mise à jour d'écritures lancée
+		/// </summary>
+		MiseAJourEcritureLance = Ecriture,
+
+		/// <summary>
+		/// Écritures passées à l'état disponible en comptabilité
+		/// </summary>
+		PasserEcrituresAlEtatDisponibleComptable = Ecriture,
+
+		/// <summary>
+		/// Modification de mouvement
+		/// </summary>
+		ModificationMouvement = Ecriture,
+
+		/// <summary>
+		/// Mouvement pointé
+		/// </summary>
+		MouvementPointe = PointageBanque,
+
+		/// <summary>
+		/// Mouvement dépointé
+		/// </summary>
+		MouvementDepointe = PointageBanque,
+
+		/// <summary>
+		/// Modification de pointage faite
+		/// </summary>
+		ModificationPointageFaite = PointageBanque,
+
+		/// <summary>
+		/// Modification de pointage TVA faite
+		/// </summary>
+		ModificationPointageTVAFaite = PointageTVA,
+
+		/// <summary>
+		/// Pointage TVA
+		/// </summary>
+		NotificationPointageTva = PointageTVA,
+
+		/// <summary>
+		/// Mouvement lettré
+		/// </summary>
+		MouvementLettre = Lettrage,
+
+		/// <summary>
+		/// Mouvement délettré
+		/// </summary>
+		MouvementDelettre = Lettrage,
+
+		/// <summary>
+		/// Mise à jour du lettrage
+		/// </summary>
+		MAJLettre = Lettrage,
+
+		/// <summary>
+		/// Modification de lettrage
+		/// </summary>
+		ModificationLettrage = Lettrage,
+
+		/// <summary>
+		/// Mouvement vérifié
+		/// </summary>
+		MouvementVerifie = Visa,
+
+		/// <summary>
+		/// Mouvement non vérifié
+		/// </summary>
+		MouvementPasVerifie = Visa,
+
+		/// <summary>
+		/// Gestion des visas
+		/// </summary>
+		EvenementGestionVisa = Visa,
+
+		/// <summary>
+		/// Commentaire de balance modifié
+		/// </summary>
+		ComptaConsultationBalance_ModificationCommentaire = CommentaireBalance,
+
+		/// <summary>
+		/// Import des commentaires de compte terminé
+		/// </summary>
+		ImportCommentairesCompteTerminee = CommentaireBalance,
+
+		/// <summary>
+		/// Écritures modèles créées
+		/// </summary>
+		EcrituresModelesCreees = ModeleEcriture,
+
+		/// <summary>
+		/// Écritures modèles modifiées
+		/// </summary>
+		EcrituresModelesModifiees = ModeleEcriture,
+
+		/// <summary>
+		/// Aide comptable
+		/// </summary>
+		AideComptable = (1L << 59) | (1L << 60),
+
+		/// <summary>
+		/// Annulation de la clôture provisoire
+		/// </summary>
+		AnnulerClotureProvisoire = (1L << 59) | (1L << 61),
+
+		/// <summary>
+		/// Document attaché
+		/// </summary>
+		AttachementDocument = (1L << 59) | (1L << 62),
+
+		/// <summary>
+		/// Calcul des soldes
+		/// </summary>
+		CalculSoldes = (1L << 59) | (1L << 63),
+
+		/// <summary>
+		/// Fusion de clés des mouvements effectuée
+		/// </summary>
+		ConsultationMouvementsModifierFusionCleEffectue = (1L << 60) | (1L << 61),
+
+		/// <summary>
+		/// Document détaché
+		/// </summary>
+		DetachementDocument = (1L << 60) | (1L << 62),
+
+		/// <summary>
+		/// Événement modifié
+		/// </summary>
+		EvenementChanged = (1L << 60) | (1L << 63),
+
+		/// <summary>
+		/// Fichier
+		/// </summary>
+		Fichier = (1L << 61) | (1L << 62),
+
+		/// <summary>
+		/// Liste des documents attachés enregistrée
+		/// </summary>
+		ListeDocumentsAttachesEnregistree = (1L << 61) | (1L << 63),
+
+		/// <summary>
+		/// Messages
+		/// </summary>
+		Messages = (1L << 62) | (1L << 63),
+
+		/// <summary>
+		/// Mise à jour de la barre du catalogue de paramétrage
+		/// </summary>
+		MiseAJourBarreCatalogueParam = (1L << 59) | (1L << 60) | (1L << 61),
+
+		/// <summary>
+		/// Dossier modifié avec son programme de travail
+		/// </summary>
+		NotificationDossierModifieAvecProgTrv = (1L << 59) | (1L << 60) | (1L << 62),
+
+		/// <summary>
+		/// Période modifiée
+		/// </summary>
+		Periode = (1L << 59) | (1L << 60) | (1L << 63),
+
+		/// <summary>
+		/// Rafraîchissement du dossier
+		/// </summary>
+		RafraichirDossier = (1L << 59) | (1L << 61) | (1L << 62),
+
+		/// <summary>
+		/// Rechargement de la vue avant validation
+		/// </summary>
+		RechargerViewEntityAvantValidation = (1L << 59) | (1L << 61) | (1L << 63),
+
+		/// <summary>
+		/// Changement des tableaux de bord
+		/// </summary>
+		TableauxBordChangement = (1L << 59) | (1L << 62) | (1L << 63),
+
+		/// <summary>
+		/// Transaction
+		/// </summary>
+		Transaction = (1L << 60) | (1L << 61) | (1L << 62),
+
+		/// <summary>
+		/// Valeurs du filtre des règlements
+		/// </summary>
+		ValeursFiltreReglements = (1L << 60) | (1L << 61) | (1L << 63),
+
+		/// <summary>
 		/// Tous les types de message
 		/// </summary>
-		TousLesTypes = int.MaxValue
+		TousLesTypes = ~0L
 	}
 
 	/// <summary>

@@ -1303,6 +1303,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 		/// Tous
 		/// </summary>
 		Tous = 2,
+		/// <summary>
+		/// Parent
+		/// </summary>
+		Parent = 3,
+		/// <summary>
+		/// Standard
+		/// </summary>
+		Standard = 4,
 	}
 	/// <summary>
 	/// Sens de trie

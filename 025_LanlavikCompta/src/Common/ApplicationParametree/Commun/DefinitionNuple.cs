@@ -12,5 +12,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     [DataContract]
     public class DefinitionNuple
     {
+        /// <summary>
+        /// Le n-uple.
+        /// </summary>
+        [DataMember]
+        public NupleParametre Nuple { get; set; }
+
+        /// <summary>
+        /// Les données (colonnes) du n-uple.
+        /// </summary>
+        [DataMember]
+        public IEnumerable<DonneeDefinitionPourUtilisation> ListeDonnee { get; set; }
     }
 }

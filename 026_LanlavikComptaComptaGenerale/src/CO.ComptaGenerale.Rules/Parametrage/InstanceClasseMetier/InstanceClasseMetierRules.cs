@@ -1268,7 +1268,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			// ascending.
 			if (resultSensTri.Value == null)
 			{
-				resultSensTri.AddWarning(EnumBusinessErrorsApplicationParametree.ErreurSyntaxe, string.Format(string.Format(ApplicationParametreeRessources.ObtenirMessageParseur("CritereTriIncorrect"), resultSensTri.Value, EnumSensTri.Ascendant)));
+				resultSensTri.AddWarning(BusinessErrorKindsApplicationParametree.ErreurSyntaxe, string.Format(string.Format(ApplicationResources.Instance.GetString("ApplicationParametree.Commun.MessagesParseur.CritereTriIncorrect"), resultSensTri.Value, EnumSensTri.Ascendant)));
 			}
 			br.Merge(resultSensTri);
 

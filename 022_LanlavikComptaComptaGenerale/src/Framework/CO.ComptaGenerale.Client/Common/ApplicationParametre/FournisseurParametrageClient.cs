@@ -70,5 +70,114 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		{
 			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirProcessusPourListeClasse(listeClasseMetierId, contexte);
 		}
+
+		protected override Data.BusinessResult<List<Guid>> ObtenirListeNupleIdInternal(string perimetre, string codeNuple, ContextePourFormuleOuValeur contexte)
+		{
+			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirListeNupleId(perimetre, codeNuple, contexte);
+		}
+
+		protected override Data.BusinessResult<List<DefinitionNuple>> ObtenirListeDefinitionNupleInternal(Guid nupleId, ContextePourFormuleOuValeur contexte)
+		{
+			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirListeDefinitionNuple(nupleId, contexte);
+		}
+
+		protected override Data.BusinessResult<List<Guid>> ObtenirListeClasseMetierParentIdInternal(Guid classeMetierEnfantId, Guid? relationClasseMetierId, string nomRelation, ContextePourFormuleOuValeur contexte)
+		{
+			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirListeClasseMetierParentId(classeMetierEnfantId, relationClasseMetierId, nomRelation, contexte);
+		}
+
+		/// <summary>
+		/// Paramétrages des données lus depuis leurs définitions (formules compilées de calcul, d'initialisation et de reprise) :
+		/// un paramétrage par paramétrage de donnée calculée ou saisie.
+		/// </summary>
+		protected override Data.BusinessResult<List<ParametrageDonnee>> ObtenirListeParametrageDonneeInternal(Guid classeMetierId, IEnumerable<Guid> listeDonneeDefinitionId, ContextePourFormuleOuValeur contexte)
+		{
+			Data.BusinessResult<List<ParametrageDonnee>> result = new Data.BusinessResult<List<ParametrageDonnee>> { Value = new List<ParametrageDonnee>() };
+			Data.BusinessResult<List<Administrer.DonneeDefinition>> resultDonnees = ServiceProviderHelper<Administrer.IParametrerDonneesService>.Instance.ObtenirListeDonneeDefinitionPourDonneeDefinitionId(
+				new HashSet<Guid>(listeDonneeDefinitionId), false, true, contexte.ListePerimetreIdAutorise, contexte.PerimetreVersionId, null);
+			result.Merge(resultDonnees);
+			if (!result.IsSuccess || resultDonnees.Value == null)
+				return result;
+
+			foreach (Administrer.DonneeDefinition donnee in resultDonnees.Value)
+			{
+				if (donnee.ListeDonneeCalculeeParametrage != null)
+				{
+					foreach (Administrer.DonneeCalculeeParametrage parametrage in donnee.ListeDonneeCalculeeParametrage)
+					{
+						result.Value.Add(new ParametrageDonnee
+						{
+							DonneeDefinitionId = donnee.Id,
+							DateDebutApplication = parametrage.DateDebutApplication,
+							EstPlanComptableAgricole = parametrage.EstPlanComptableAgricole,
+							FormuleCalcul = parametrage.DonneeFormule?.ExpressionCompilee
+						});
+					}
+				}
+
+				if (donnee.ListeDonneeSaisieParametrage != null)
+				{
+					foreach (Administrer.DonneeSaisieParametrage parametrage in donnee.ListeDonneeSaisieParametrage)
+					{
+						result.Value.Add(new ParametrageDonnee
+						{
+							DonneeDefinitionId = donnee.Id,
+							DateDebutApplication = parametrage.DateDebutApplication,
+							EstPlanComptableAgricole = parametrage.EstPlanComptableAgricole,
+							FormuleInitialisation = parametrage.DonneeFormuleInitialisation?.ExpressionCompilee,
+							FormuleReprise = parametrage.DonneeFormuleReprise?.ExpressionCompilee
+						});
+					}
+				}
+			}
+
+			return result;
+		}
+
+		/// <summary>
+		/// Lignes du n-uple avec leurs valeurs, restreintes à celles dont la date de début d'application n'est pas postérieure
+		/// à la date et au plan comptable (agricole ou non) du contexte ; chaque ligne est rendue comme une instance dont
+		/// les données valorisées sont ses valeurs saisies.
+		/// </summary>
+		protected override Data.BusinessResult<List<InstanceNuple>> ObtenirListeInstanceNupleInternal(Guid nupleId, DateTime dateAPrendreEnCompte, ContextePourFormuleOuValeur contexte)
+		{
+			Data.BusinessResult<List<InstanceNuple>> result = new Data.BusinessResult<List<InstanceNuple>> { Value = new List<InstanceNuple>() };
+			var resultLignes = ServiceProviderHelper<Administrer.IParametrerDonneesService>.Instance.ObtenirListeInstanceNupleAvecValeur(nupleId, contexte.PerimetreVersionId, null);
+			result.Merge(resultLignes);
+			if (!result.IsSuccess || resultLignes.Value == null)
+				return result;
+
+			foreach (var ligne in resultLignes.Value)
+			{
+				if (ligne.DateDebutApplication != null && ligne.DateDebutApplication.Value.Date > dateAPrendreEnCompte.Date)
+					continue;
+				if (ligne.EstPlanComptableAgricole && !contexte.PlanComptableAgricole)
+					continue;
+
+				InstanceNuple instance = new InstanceNuple
+				{
+					Id = ligne.Id,
+					InstanceClasseMetierPeriodeInstanceId = ligne.Id,
+					ClasseId = ligne.NupleId,
+					DonneesValorisees = new List<DonneeValorisee>()
+				};
+				if (ligne.ListeDonneeValeurInstanceNuple != null)
+				{
+					foreach (var valeur in ligne.ListeDonneeValeurInstanceNuple)
+					{
+						instance.DonneesValorisees.Add(new DonneeValorisee
+						{
+							DonneeDefinitionId = valeur.DonneeDefinitionId,
+							TypeDonnee = valeur.TypeDonneeDefinition,
+							ValeurSaisie = (object)valeur.ValeurString ?? (object)valeur.ValeurDecimal ?? (object)valeur.ValeurDate ?? valeur.ValeurBool
+						});
+					}
+				}
+
+				result.Value.Add(instance);
+			}
+
+			return result;
+		}
 	}
 }

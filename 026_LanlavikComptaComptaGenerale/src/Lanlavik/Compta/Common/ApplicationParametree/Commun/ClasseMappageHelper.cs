@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <param name="listeInstance">les instances</param>
         /// <param name="relationName">le nom de la relation</param>
         /// <returns> tous les enfants des instances fournies ayant le nom de relation spécifié</returns>
-        public static List<object> GetChildren(IEnumerable<object> listeInstance, string relationName)
+        public static List<object> GetChildren(this IEnumerable<object> listeInstance, string relationName)
         {
             List<object> result = new List<object>();
             foreach (var instance in listeInstance)
@@ -567,7 +567,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <param name="listeInstance">les instances fournies</param>
         /// <param name="propertyName">le nom de mappage de la propriété</param>
         /// <returns>la queryability de la propriété ayant un nom de mappage donné</returns>
-        public static bool? GetIsQueryable(IEnumerable<object> listeInstance, string propertyName)
+        public static bool? GetIsQueryable(this IEnumerable<object> listeInstance, string propertyName)
         {
             var instancePropInfo = GetInstancePropertyInfo(listeInstance, propertyName);
             if (instancePropInfo != null)

@@ -64,6 +64,31 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         protected abstract BusinessResult<Dictionary<Guid, ProcessusPourUtilisation>> ObtenirProcessusPourListeClasseInternal(IEnumerable<Guid> listeClasseMetierId, ContextePourFormuleOuValeur contexte);
 
+        /// <summary>
+        /// Obtient les paramétrages (formules de calcul, d'initialisation et de reprise, dates d'application) des données.
+        /// </summary>
+        protected abstract BusinessResult<List<ParametrageDonnee>> ObtenirListeParametrageDonneeInternal(Guid classeMetierId, IEnumerable<Guid> listeDonneeDefinitionId, ContextePourFormuleOuValeur contexte);
+
+        /// <summary>
+        /// Obtient les lignes d'un n-uple valables à une date.
+        /// </summary>
+        protected abstract BusinessResult<List<Exploiter.InstanceNuple>> ObtenirListeInstanceNupleInternal(Guid nupleId, DateTime dateAPrendreEnCompte, ContextePourFormuleOuValeur contexte);
+
+        /// <summary>
+        /// Obtient les identifiants des n-uples d'un code dans un périmètre.
+        /// </summary>
+        protected abstract BusinessResult<List<Guid>> ObtenirListeNupleIdInternal(string perimetre, string codeNuple, ContextePourFormuleOuValeur contexte);
+
+        /// <summary>
+        /// Obtient la définition d'un n-uple (n-uple et données).
+        /// </summary>
+        protected abstract BusinessResult<List<DefinitionNuple>> ObtenirListeDefinitionNupleInternal(Guid nupleId, ContextePourFormuleOuValeur contexte);
+
+        /// <summary>
+        /// Obtient les identifiants des classes mères d'une classe, pour une relation donnée par son identifiant ou son nom.
+        /// </summary>
+        protected abstract BusinessResult<List<Guid>> ObtenirListeClasseMetierParentIdInternal(Guid classeMetierEnfantId, Guid? relationClasseMetierId, string nomRelation, ContextePourFormuleOuValeur contexte);
+
         #endregion Méthodes abstraites
 
         #region Méthodes
@@ -249,6 +274,162 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Obtient la définition d'une donnée d'une classe ; une donnée que la classe ne définit pas est une erreur.
+        /// </summary>
+        /// <param name="classeMetierId">L'identifiant de la classe propriétaire.</param>
+        /// <param name="donneeDefinitionId">L'identifiant de la donnée.</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>La définition de la donnée.</returns>
+        public BusinessResult<DonneeDefinitionPourUtilisation> ObtenirDonneeDefinition(Guid classeMetierId, Guid donneeDefinitionId, ContextePourFormuleOuValeur contexte)
+        {
+            BusinessResult<DonneeDefinitionPourUtilisation> result = new BusinessResult<DonneeDefinitionPourUtilisation>();
+
+            BusinessResult<DefinitionClasse> resultDefinition = ObtenirDefinitionClasse(classeMetierId, contexte);
+            result.Merge(resultDefinition);
+            if (!result.IsSuccess)
+                return result;
+
+            result.Value = resultDefinition.Value.ListeDonnee?.FirstOrDefault(d => d != null && d.Id == donneeDefinitionId);
+            if (result.Value == null)
+                result.AddError(BusinessErrorKindsApplicationParametree.InstanceNonTrouvee, BusinessErrorResApplicationParametree.Parseur.DonneeSaisieOuCalculeeInexistante, donneeDefinitionId);
+
+            return result;
+        }
+
+        /// <summary>
+        /// Obtient une relation de n-uple parmi les définitions de classes déjà en cache ; null si aucune ne la porte.
+        /// </summary>
+        /// <param name="relationNupleId">L'identifiant de la relation.</param>
+        /// <returns>La relation, ou null.</returns>
+        public RelationNuplePourUtilisation ObtenirRelationNupleDepuisCache(Guid relationNupleId)
+        {
+            lock (_verrou)
+            {
+                return _cacheDefinitionClasse.Values
+                    .Where(d => d != null && d.ListeRelationNuple != null)
+                    .SelectMany(d => d.ListeRelationNuple)
+                    .FirstOrDefault(r => r != null && r.Id == relationNupleId);
+            }
+        }
+
+        /// <summary>
+        /// Obtient, pour chaque donnée, le paramétrage applicable à la date : le plus récent dont la date de début
+        /// d'application n'est pas postérieure à la date, propre au dossier du contexte de préférence, et du plan
+        /// comptable (agricole ou non) du contexte. Seuls les paramétrages portant une formule du type demandé sont rendus.
+        /// </summary>
+        /// <param name="classeMetierId">L'identifiant de la classe des données.</param>
+        /// <param name="listeDonneeDefinitionId">Les identifiants des données.</param>
+        /// <param name="typeFormule">Le type de formule recherché.</param>
+        /// <param name="dateAPrendreEnCompte">La date d'application.</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>Les paramétrages applicables, un au plus par donnée.</returns>
+        public BusinessResult<List<ParametrageDonnee>> ObtenirListeFormule(Guid classeMetierId, IEnumerable<Guid> listeDonneeDefinitionId, EnumTypeFormule typeFormule, DateTime dateAPrendreEnCompte, ContextePourFormuleOuValeur contexte)
+        {
+            BusinessResult<List<ParametrageDonnee>> result = new BusinessResult<List<ParametrageDonnee>> { Value = new List<ParametrageDonnee>() };
+            List<Guid> listeId = listeDonneeDefinitionId == null ? new List<Guid>() : listeDonneeDefinitionId.Distinct().ToList();
+            if (listeId.Count == 0)
+                return result;
+
+            BusinessResult<List<ParametrageDonnee>> resultParametrage = ObtenirListeParametrageDonneeInternal(classeMetierId, listeId, contexte);
+            result.Merge(resultParametrage);
+            if (!result.IsSuccess || resultParametrage.Value == null)
+                return result;
+
+            bool planComptableAgricole = contexte != null && contexte.PlanComptableAgricole;
+            Guid? dossierId = contexte?.DossierId;
+            foreach (IGrouping<Guid, ParametrageDonnee> parametragesDonnee in resultParametrage.Value.Where(p => p != null && ObtenirFormule(p, typeFormule) != null).GroupBy(p => p.DonneeDefinitionId))
+            {
+                ParametrageDonnee parametrage = parametragesDonnee
+                    .Where(p => p.DateDebutApplication == null || p.DateDebutApplication.Value.Date <= dateAPrendreEnCompte.Date)
+                    .Where(p => p.EstPlanComptableAgricole == null || p.EstPlanComptableAgricole.Value == planComptableAgricole)
+                    .Where(p => p.DossierId == null || p.DossierId == dossierId)
+                    .OrderByDescending(p => p.DossierId != null)
+                    .ThenByDescending(p => p.EstPlanComptableAgricole != null)
+                    .ThenByDescending(p => p.DateDebutApplication ?? DateTime.MinValue)
+                    .FirstOrDefault();
+                if (parametrage != null)
+                    result.Value.Add(parametrage);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Obtient une ligne d'un n-uple valable à la date ; null si la ligne n'est pas valable à cette date.
+        /// </summary>
+        /// <param name="instanceNupleId">L'identifiant de la ligne.</param>
+        /// <param name="nupleId">L'identifiant du n-uple.</param>
+        /// <param name="dateAPrendreEnCompte">La date d'application.</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>La ligne.</returns>
+        public BusinessResult<Exploiter.InstanceNuple> ObtenirInstanceNuple(Guid instanceNupleId, Guid nupleId, DateTime dateAPrendreEnCompte, ContextePourFormuleOuValeur contexte)
+        {
+            BusinessResult<Exploiter.InstanceNuple> result = new BusinessResult<Exploiter.InstanceNuple>();
+            BusinessResult<List<Exploiter.InstanceNuple>> resultListe = ObtenirListeInstanceNupleInternal(nupleId, dateAPrendreEnCompte, contexte);
+            result.Merge(resultListe);
+            if (result.IsSuccess && resultListe.Value != null)
+                result.Value = resultListe.Value.FirstOrDefault(i => i != null && (i.Id == instanceNupleId || i.InstanceClasseMetierPeriodeInstanceId == instanceNupleId));
+
+            return result;
+        }
+
+        /// <summary>
+        /// Obtient les identifiants des classes d'un code ; un périmètre nul ne restreint pas la recherche.
+        /// </summary>
+        public BusinessResult<List<Guid>> ObtenirListeClasseMetierId(string perimetre, string codeClasse, ContextePourFormuleOuValeur contexte)
+        {
+            return ObtenirListeClasseMetierIdInternal(perimetre, codeClasse, contexte);
+        }
+
+        /// <summary>
+        /// Obtient les identifiants des n-uples d'un code ; un périmètre nul ne restreint pas la recherche.
+        /// </summary>
+        public BusinessResult<List<Guid>> ObtenirListeNupleId(string perimetre, string codeNuple, ContextePourFormuleOuValeur contexte)
+        {
+            return ObtenirListeNupleIdInternal(perimetre, codeNuple, contexte);
+        }
+
+        /// <summary>
+        /// Obtient la définition d'un n-uple ; null s'il est inconnu.
+        /// </summary>
+        public BusinessResult<DefinitionNuple> ObtenirDefinitionNuple(Guid nupleId, ContextePourFormuleOuValeur contexte)
+        {
+            BusinessResult<DefinitionNuple> result = new BusinessResult<DefinitionNuple>();
+            BusinessResult<List<DefinitionNuple>> resultListe = ObtenirListeDefinitionNupleInternal(nupleId, contexte);
+            result.Merge(resultListe);
+            if (result.IsSuccess && resultListe.Value != null)
+                result.Value = resultListe.Value.FirstOrDefault(d => d != null && d.Nuple != null && d.Nuple.Id == nupleId);
+
+            return result;
+        }
+
+        /// <summary>
+        /// Obtient les identifiants des classes mères d'une classe pour une relation donnée par son identifiant ou son nom.
+        /// </summary>
+        public BusinessResult<List<Guid>> ObtenirListeClasseMetierParentId(Guid classeMetierEnfantId, Guid? relationClasseMetierId, string nomRelation, ContextePourFormuleOuValeur contexte)
+        {
+            return ObtenirListeClasseMetierParentIdInternal(classeMetierEnfantId, relationClasseMetierId, nomRelation, contexte);
+        }
+
+        /// <summary>
+        /// La formule du type demandé d'un paramétrage.
+        /// </summary>
+        private static Noeud ObtenirFormule(ParametrageDonnee parametrage, EnumTypeFormule typeFormule)
+        {
+            switch (typeFormule)
+            {
+                case EnumTypeFormule.Calcul:
+                    return parametrage.FormuleCalcul;
+                case EnumTypeFormule.InitialisationSaisie:
+                    return parametrage.FormuleInitialisation;
+                case EnumTypeFormule.RepriseSaisie:
+                    return parametrage.FormuleReprise;
+                default:
+                    return null;
+            }
         }
 
         /// <summary>

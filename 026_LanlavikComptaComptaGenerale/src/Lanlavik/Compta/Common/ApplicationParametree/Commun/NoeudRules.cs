@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         /// <param name="cheminInstance">Chemin de l'instance pour laquelle on souhaite construire une pile.</param>
         /// <returns>Pile d'instances.</returns>
-        public static List<NoeudInstanceClasseOuNuple> ConstruirePileCompilation(NoeudInstanceClasseOuNuple cheminInstance)
+        public static List<NoeudInstanceClasseOuNuple> ConstruirePileCompilation(this NoeudInstanceClasseOuNuple cheminInstance)
         {
             var pileSauvegarde = new List<NoeudInstanceClasseOuNuple>();
             // Only instances reached through a relation recurse. A root instance ends the
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             return pileSauvegarde;
         }
 
-        public static bool EstFormuleDonneeMappee(Noeud formuleCalcul)
+        public static bool EstFormuleDonneeMappee(this Noeud formuleCalcul)
         {
             return EstFormuleDonneeMappee(formuleCalcul as NoeudUnaire);
         }

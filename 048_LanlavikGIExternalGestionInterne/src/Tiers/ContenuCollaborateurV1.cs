@@ -6,7 +6,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
   /// Initialise les propriétés de la structure Collaborateur selon la liste des valeurs mentionnées.
   /// </summary>
   [Flags]
-  public enum ContenuCollaborateurV1
+  public enum ContenuCollaborateurV1 : long
   {
     /// <summary>
     /// Clé.
@@ -107,6 +107,71 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
     /// <summary>
     /// Rôles collaboratifs.
     /// </summary>
-    RolesCollaboratifs = 0x1000000
+    RolesCollaboratifs = 0x1000000,
+
+    /// <summary>
+    /// Donne les informations générales (contrat de synchronisation).
+    /// </summary>
+    DonnerInformationsGenerales = 1L << 32,
+
+    /// <summary>
+    /// Donne les références spécifiques (contrat de synchronisation).
+    /// </summary>
+    DonnerReferencesSpecifiques = 1L << 33,
+
+    /// <summary>
+    /// Donne les objets binaires joints (contrat de synchronisation).
+    /// </summary>
+    DonnerLOBsJointsD1 = 1L << 34,
+
+    /// <summary>
+    /// Donne les RIB joints (contrat de synchronisation).
+    /// </summary>
+    DonnerRIBsJointsD1 = 1L << 35,
+
+    /// <summary>
+    /// Donne les adresses jointes (contrat de synchronisation).
+    /// </summary>
+    DonnerAdressesJointesD1 = 1L << 36,
+
+    /// <summary>
+    /// Donne les contacts joints (contrat de synchronisation).
+    /// </summary>
+    DonnerContactsJointsD1 = 1L << 37,
+
+    /// <summary>
+    /// Donne l'historique de la relation (contrat de synchronisation).
+    /// </summary>
+    DonnerHistoriqueRelationD1 = 1L << 38,
+
+    /// <summary>
+    /// Donne le programme d'intéressement (contrat de synchronisation).
+    /// </summary>
+    DonnerProgrammeInteressementD1 = 1L << 39,
+
+    /// <summary>
+    /// Donne la surclassification du forfait (contrat de synchronisation).
+    /// </summary>
+    DonnerSurclassificationForfaitD1 = 1L << 40,
+
+    /// <summary>
+    /// Donne les informations comptables (contrat de synchronisation).
+    /// </summary>
+    DonnerInformationsComptables = 1L << 41,
+
+    /// <summary>
+    /// Donne les devises par relation (contrat de synchronisation).
+    /// </summary>
+    DonnerDevisesParRelationD1 = 1L << 42,
+
+    /// <summary>
+    /// Donne les informations générales de sortie (contrat de synchronisation).
+    /// </summary>
+    DonnerInformationsGeneralesDeSortieD1 = 1L << 43,
+
+    /// <summary>
+    /// Donne les tiers rattachés (contrat de synchronisation).
+    /// </summary>
+    DonnerTiersRattachesD1 = 1L << 44
   }
 }

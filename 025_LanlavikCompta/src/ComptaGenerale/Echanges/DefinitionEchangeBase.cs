@@ -1,37 +1,21 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.Echanges.Commun;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges
 {
     /// <summary>
-    /// Définition commune des échanges : le dossier échangé et ses exercices.
+    /// Définition commune des échanges : le dossier échangé et ses exercices ; le dossier, son domaine
+    /// et ses indicateurs d'étalon sont ceux de la définition commune.
     /// </summary>
     [DataContract(Namespace = "")]
-    public class DefinitionEchangeBase
+    public class DefinitionEchangeBase : Definition
     {
-        /// <summary>
-        /// Identifiant du dossier échangé.
-        /// </summary>
-        [DataMember]
-        public Guid DossierId { get; set; }
-
-        /// <summary>
-        /// Code du dossier échangé.
-        /// </summary>
-        [DataMember]
-        public string CodeDossier { get; set; }
-
         /// <summary>
         /// Libellé du dossier échangé.
         /// </summary>
         [DataMember]
         public string LibelleDossier { get; set; }
-
-        /// <summary>
-        /// Domaine du dossier.
-        /// </summary>
-        [DataMember]
-        public int DomaineId { get; set; }
 
         /// <summary>
         /// Premier exercice échangé.
@@ -50,18 +34,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// </summary>
         [DataMember]
         public short TailleNumeroCompte { get; set; }
-
-        /// <summary>
-        /// Le dossier est un dossier étalon.
-        /// </summary>
-        [DataMember]
-        public bool EstDossierEtalon { get; set; }
-
-        /// <summary>
-        /// Le dossier est l'étalon standard.
-        /// </summary>
-        [DataMember]
-        public bool EstDossierEtalonStandard { get; set; }
 
         /// <summary>
         /// Une erreur critique a bloqué le traitement de l'échange.

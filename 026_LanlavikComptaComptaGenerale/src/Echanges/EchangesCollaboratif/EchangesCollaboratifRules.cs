@@ -1529,7 +1529,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 {
                     brTotal.AddError(
                        BusinessErrorKindsCompta.Common.EchangeErrorsBase,
-                       ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.TailleCompteDifferent,
+                       "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.TailleCompteDifferent",
                        tailleCompte,
                        infosEnteteAControler.TailleCompte);
                 }

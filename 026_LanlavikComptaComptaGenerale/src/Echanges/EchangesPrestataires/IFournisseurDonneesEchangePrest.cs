@@ -681,7 +681,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// <summary>
         /// Création d2un compte en base à partir des informations en paramètre
         /// </summary>
-        BusinessResult<Compte> ChargerCreerCompte(Guid dossierId, Guid exerciceId, string numeroCompte, short tailleNoCompte, string libelleCompte, int nbCaractRadical, TypeCompte? typeCompte);
+        BusinessResult<Compte> ChargerCreerCompte(Guid dossierId, Guid exerciceId, string numeroCompte, short tailleNoCompte, string libelleCompte, int nbCaractRadical, TypeCompte? typeCompte = null);
         #endregion
 
         #region comptagenerale.comptabilité.analytiques.parametrage

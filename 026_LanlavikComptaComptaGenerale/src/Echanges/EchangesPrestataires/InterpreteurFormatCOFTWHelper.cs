@@ -332,6 +332,23 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             }
 
         /// <summary>
+        /// Rempli un Conteneur data à partir d'une ligne au format COFTW avec une description des lignes,
+        /// sans index de ligne (les index de l'entité maître ne sont pas renseignés)
+        /// </summary>
+        /// <param name="conteneur">conteneur à remplir</param>
+        /// <param name="nomTable">nom de la table</param>
+        /// <param name="ligneCOFTW">ligne au format COFTW</param>
+        /// <param name="listeDescription">liste de description des lignes COFTW</param>
+        /// <param name="listeIdTechnique">liste des identifiants techniques propres à cette ligne</param>
+        /// <returns>
+        /// Résultat du traitement d'insertion de la ligne COFTW dans le conteneur
+        /// </returns>
+        public static BusinessResult RemplirConteneurDepuisLigneCOFTW(IDataTransferContainer conteneur, string nomTable, string ligneCOFTW, IEnumerable<DescriptionChampCOFTW> listeDescription, List<object> listeIdTechnique)
+            {
+            return RemplirConteneurDepuisLigneCOFTW(conteneur, nomTable, ligneCOFTW, null, null, listeDescription, listeIdTechnique);
+            }
+
+        /// <summary>
         /// Rempli un Conteneur data à partir d'une ligne au format COFTW avec une description des lignes
         /// </summary>
         /// <param name="conteneur">conteneur à remplir</param>

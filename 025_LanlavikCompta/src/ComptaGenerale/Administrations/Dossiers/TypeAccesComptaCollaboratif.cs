@@ -6,6 +6,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
     public enum TypeAccesComptaCollaboratif
     {
         Explorer,
-        Premium
+        Premium,
+
+        /// <summary>
+        /// Accès depuis l'interface mobile.
+        /// </summary>
+        MobileDatawork,
+
+        /// <summary>
+        /// Accès depuis l'interface Windows.
+        /// </summary>
+        ExpressGestionInterne,
+
+        /// <summary>
+        /// Accès en lecture et écriture (celui du Premium).
+        /// </summary>
+        LectureEcriture = Premium
     }
 }

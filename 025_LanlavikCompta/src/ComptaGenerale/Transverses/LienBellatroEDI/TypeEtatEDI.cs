@@ -17,6 +17,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI
         /// <summary>
         /// En erreur
         /// </summary>
-        Erreur = 5
+        Erreur = 5,
+
+        /// <summary>
+        /// Contrôlé.
+        /// </summary>
+        Controle = 6,
+
+        /// <summary>
+        /// Transféré, à envoyer.
+        /// </summary>
+        AEnvoyer = 7
     }
 }

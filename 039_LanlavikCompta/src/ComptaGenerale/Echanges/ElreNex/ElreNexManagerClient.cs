@@ -19,6 +19,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess;
+using Lanlavik.Compta.Common.LibrairiesTechniques;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Progiciel.Windows.Controls;
@@ -261,6 +262,99 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
                                             false,
                                             Environment.MachineName,
                                             ClientContext.Current.AuthenticatedUser.Login);
+        }
+
+        /// <summary>
+        /// Envoie le paramétrage du dossier courant (ou de l'étalon) vers ElreNex en suivant la progression du traitement,
+        /// puis affiche le rapport du traitement.
+        /// </summary>
+        /// <param name="typePublication">Le type de publication : dossier étalon ou dossier de travail</param>
+        /// <param name="estEnvoiComplet">Indique si l'envoi doit être complet (pour une création)</param>
+        private static void EnvoyerParametrageVersElreNex(TypePublicationParametrageElreNex typePublication, bool estEnvoiComplet)
+        {
+            ElreNexPublicationParam elreNexPublicationParam = InitialiserElreNexPublicationParam(typePublication);
+            elreNexPublicationParam.EstEnvoiComplet = estEnvoiComplet;
+
+            BusinessResult resultat = OneWayProcessUIManager.Execute(
+                DonnerMethodePublication(typePublication),
+                ServiceProviderHelper<IOneWayProcessStatusService>.Instance,
+                elreNexPublicationParam,
+                ObtenirParametrageTechniqueOneWay(elreNexPublicationParam.RapportTraitementId));
+
+            UIBusinessResultHelper.ShowViolations(resultat, false);
+            AfficherRapportTraitement(elreNexPublicationParam.RapportTraitementId);
+        }
+
+        /// <summary>
+        /// Envoyer les paramètres vers ElreNex pour le dossier courant dans une tâche de fond : le traitement est lancé
+        /// sans attendre sa fin ; un échec du lancement est seulement tracé.
+        /// </summary>
+        /// <param name="typePublication">Le type de publication : dossier étalon ou dossier de travail</param>
+        /// <param name="estEnvoiComplet">Indique si l'envoi doit être complet (pour une création)</param>
+        public void EnvoyerParametrageVersElreNexEnTacheDeFond(TypePublicationParametrageElreNex typePublication, bool estEnvoiComplet = false)
+        {
+            ElreNexPublicationParam elreNexPublicationParam = InitialiserElreNexPublicationParam(typePublication);
+            elreNexPublicationParam.EstEnvoiComplet = estEnvoiComplet;
+
+            BusinessResult resultat = OneWayProcessLauncher.ExecuteOneWay(
+                DonnerMethodePublication(typePublication),
+                ServiceProviderHelper<IOneWayProcessStatusService>.Instance.SaveStatus,
+                elreNexPublicationParam,
+                ObtenirParametrageTechniqueOneWay(elreNexPublicationParam.RapportTraitementId));
+
+            TracerEchecLancement(resultat);
+        }
+
+        /// <summary>
+        /// Publie vers ElreNex la connaissance de l'historique d'un dossier dans une tâche de fond.
+        /// </summary>
+        /// <param name="identifiantDossier">Identifiant du dossier à publier</param>
+        private static void PublierConnaissanceHistoriqueVersElreNex(IdentifiantDossier identifiantDossier)
+        {
+            var elreNexPublicationParam = new MideVo.ElreNex.ConnaissanceHistorique.ElreNexPublicationParamConnaissanceHistorique
+            {
+                IdentifiantDossier = identifiantDossier,
+                Collaborateur = ClientContext.Current.AuthenticatedUser.Login,
+                MachineName = Environment.MachineName,
+                RapportTraitementId = Guid.NewGuid(),
+                TypePublication = TypePublicationParametrageElreNex.Dossier
+            };
+
+            BusinessResult resultat = OneWayProcessLauncher.ExecuteOneWay(
+                ServiceProviderHelper<MideVo.ElreNex.ConnaissanceHistorique.IConnaissanceHistoriqueOneWayService>.Instance.EnvoyerConnaissanceHistoriqueVersElreNex,
+                ServiceProviderHelper<IOneWayProcessStatusService>.Instance.SaveStatus,
+                elreNexPublicationParam,
+                ObtenirParametrageTechniqueOneWay(elreNexPublicationParam.RapportTraitementId));
+
+            TracerEchecLancement(resultat);
+        }
+
+        /// <summary>
+        /// Donne la méthode du service de publication selon le type de publication (étalon ou dossier).
+        /// </summary>
+        /// <param name="typePublication">Le type de publication</param>
+        /// <returns>La méthode oneWay de publication</returns>
+        private static Action<int, Guid, ElreNexPublicationParam> DonnerMethodePublication(TypePublicationParametrageElreNex typePublication)
+        {
+            IElreNexOneWayService service = ServiceProviderHelper<IElreNexOneWayService>.Instance;
+            if (typePublication == TypePublicationParametrageElreNex.Etalon)
+            {
+                return service.EnvoyerParametrageEtalonVersElreNex;
+            }
+
+            return service.EnvoyerParametrageDossierVersElreNex;
+        }
+
+        /// <summary>
+        /// Trace l'échec du lancement d'une publication en tâche de fond (aucun message n'est affiché à l'utilisateur).
+        /// </summary>
+        /// <param name="resultat">Résultat du lancement</param>
+        private static void TracerEchecLancement(BusinessResult resultat)
+        {
+            if (!resultat.IsSuccess)
+            {
+                Lanlavik.Diagnostics.Trace.WriteLine(resultat.GetAllViolationMessages(), Lanlavik.Diagnostics.TraceLevel.Warning);
+            }
         }
     }
 

@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
         /// </summary>
         /// <param name="typePublication">Le type de publication : dossier étalon ou dossier de travail</param>
         /// <param name="estEnvoiComplet">Indique si l'envoi doit être complet (pour une création)</param>
-        void EnvoyerParametrageVersElreNexEnTacheDeFond(TypePublicationParametrageElreNex typePublication, bool estEnvoiComplet);
+        void EnvoyerParametrageVersElreNexEnTacheDeFond(TypePublicationParametrageElreNex typePublication, bool estEnvoiComplet = false);
 
         /// <summary>
         /// Publier la connaissance historique ElreNex dans une tâche de fond, pour tenir ElreNex au courant des dernières écritures postées. (Ne fait rien si ElreNex ne doit

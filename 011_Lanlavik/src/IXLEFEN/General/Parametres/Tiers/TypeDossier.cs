@@ -18,6 +18,18 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Dossier agricole
         /// </summary>
         [EnumValueDescription("Agricole", 1)]
-        Agricole = 1
+        Agricole = 1,
+
+        /// <summary>
+        /// Dossier social.
+        /// </summary>
+        [EnumValueDescription("Social", 2)]
+        Social = 2,
+
+        /// <summary>
+        /// Dossier de tout type (hors social).
+        /// </summary>
+        [EnumValueDescription("Always", 3)]
+        Always = 3
     }
 }

@@ -358,6 +358,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Ecritures de stock.
         /// </summary>
-        Stock
+        Stock,
+
+        /// <summary>
+        /// Classe « ly » des fichiers de transfert.
+        /// </summary>
+        LY
     }
 }

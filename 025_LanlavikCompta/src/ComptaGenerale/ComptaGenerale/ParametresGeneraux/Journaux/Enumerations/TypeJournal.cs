@@ -313,6 +313,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Journal de régularisation.
         /// </summary>
-        Regularisation
+        Regularisation,
+
+        /// <summary>
+        /// Journal de lettrage.
+        /// </summary>
+        Lettrage,
+
+        /// <summary>
+        /// Journal de gestion de la balance âgée.
+        /// </summary>
+        GestionBalanceAge
     }
 }

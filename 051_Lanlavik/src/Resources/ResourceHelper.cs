@@ -110,6 +110,20 @@ namespace Lanlavik.Resources
         }
 
         /// <summary>
+        /// Texte des ressources <paramref name="ids"/> mises bout à bout dans la langue
+        /// <paramref name="culture"/>, mis en forme avec <paramref name="args"/>.
+        /// </summary>
+        public string GetStringByLanguage(CultureInfo culture, string[] ids, params object[] args)
+        {
+            var texte = new System.Text.StringBuilder();
+            foreach (string id in ids ?? new string[0])
+            {
+                texte.Append(GetStringByLanguage(id, culture));
+            }
+            return Format(texte.ToString(), args);
+        }
+
+        /// <summary>
         /// Indique si la ressource <paramref name="id"/> existe.
         /// </summary>
         public bool HasString(string id)

@@ -618,6 +618,48 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Intervalle de journaux permis", 86)]
         [EnumMember]
-        TypeJournalIntervallePermis = 86
+        TypeJournalIntervallePermis = 86,
+
+        /// <summary>
+        /// Type de pause du curseur
+        /// </summary>
+        [EnumValueDescription("Type de pause du curseur", 87)]
+        [EnumMember]
+        TypePauseCurseur = 87,
+
+        /// <summary>
+        /// Intervalle de comptes
+        /// </summary>
+        [EnumValueDescription("Intervalle de comptes", 88)]
+        [EnumMember]
+        CompteIntervalle = 88,
+
+        /// <summary>
+        /// Masque de compte
+        /// </summary>
+        [EnumValueDescription("Masque de compte", 89)]
+        [EnumMember]
+        MasqueCompte = 89,
+
+        /// <summary>
+        /// Liste de valeurs
+        /// </summary>
+        [EnumValueDescription("Liste de valeurs", 90)]
+        [EnumMember]
+        Liste = 90,
+
+        /// <summary>
+        /// Liste des masques de saisie
+        /// </summary>
+        [EnumValueDescription("Liste des masques de saisie", 91)]
+        [EnumMember]
+        ListeMasqueSaisie = 91,
+
+        /// <summary>
+        /// Mode d'alimentation du libellé
+        /// </summary>
+        [EnumValueDescription("Mode d'alimentation du libellé", 92)]
+        [EnumMember]
+        EnumLibelle = 92
     }
 }

@@ -88,6 +88,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Masque financier.
         /// </summary>
-        Financier
+        Financier,
+
+        /// <summary>
+        /// Saisie par journal.
+        /// </summary>
+        JournalSaisie,
+
+        /// <summary>
+        /// Saisie au journal courant par pièce.
+        /// </summary>
+        JournalCouranPiece,
+
+        /// <summary>
+        /// Saisie avec rappel des achats et des ventes.
+        /// </summary>
+        RappelAchatVente
     }
 }

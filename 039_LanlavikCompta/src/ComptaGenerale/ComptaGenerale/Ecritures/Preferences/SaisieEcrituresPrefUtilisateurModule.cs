@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
                // Other EnumLibelle preferences see the full list.
                if(preferenceEnum == SaisieEcrituresPrefUtilisateur.ValeurRecopieLibelle)
                {
-                  ModeAlimentationLookupModule.LookupEvents[cellule].Initialize += ModeAlimentationLookupInitialize;
+                  ModeAlimentationLibelleSaisieLookupModule.LookupEvents[cellule].Initialize += ModeAlimentationLookupInitialize;
                   kind = LookupKindsManager.GetKind("CO.Ecritures.ModeAlimentationLibelleSaisieFiltreLookupKind");
                }
                else

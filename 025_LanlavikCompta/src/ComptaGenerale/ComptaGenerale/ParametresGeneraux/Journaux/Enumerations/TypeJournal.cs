@@ -313,6 +313,51 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Journal de régularisation.
         /// </summary>
-        Regularisation
+        Regularisation,
+
+        /// <summary>
+        /// Journal de forms.
+        /// </summary>
+        Form,
+
+        /// <summary>
+        /// Journal d'achats autres (code "AU" des fichiers CSV du plan comptable).
+        /// </summary>
+        AchatAutre,
+
+        /// <summary>
+        /// Journal d'achats à crédit et achats autres (code "AC").
+        /// </summary>
+        AchatCreditAchatAutre,
+
+        /// <summary>
+        /// Journal analytique extra-comptable (code "EX").
+        /// </summary>
+        AnalytiqueExtra,
+
+        /// <summary>
+        /// Journal de capitalisation (code "EC").
+        /// </summary>
+        Capitalisation,
+
+        /// <summary>
+        /// Journal des salaires et indemnités (code "SI").
+        /// </summary>
+        SalaireIndemnite,
+
+        /// <summary>
+        /// Journal des transferts et sorties (code "TR").
+        /// </summary>
+        TransfertSorties,
+
+        /// <summary>
+        /// Journal des congés payés (code "CO").
+        /// </summary>
+        CongesPayes,
+
+        /// <summary>
+        /// Journal des excédents et déficits (code "ED").
+        /// </summary>
+        ExcedentDeficit
     }
 }

@@ -209,7 +209,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
           RestoreDirectory = true,
           CheckPathExists = true
         };
-        if (openFileDialog.ShowDialog() == DialogResult.OK)
+        if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
         {
           // The chosen path is only stored here. It is checked by the Validating handler, not by
           // this command.

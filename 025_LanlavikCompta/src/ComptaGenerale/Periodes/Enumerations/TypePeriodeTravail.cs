@@ -85,5 +85,28 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("Application", (uint)TypePeriodeTravail.Application)]
         Application = 12,
+
+        /// <summary>
+        /// Période de consultation.
+        /// </summary>
+        [EnumValueDescription("Consultation", (uint)TypePeriodeTravail.Consultation)]
+        Consultation = 13,
+
+        /// <summary>
+        /// Période de travail de la situation.
+        /// </summary>
+        [EnumValueDescription("PeriodeTravailSituation", (uint)TypePeriodeTravail.PeriodeTravailSituation)]
+        PeriodeTravailSituation = 14,
+
+        /// <summary>
+        /// Période de la clôture.
+        /// </summary>
+        [EnumValueDescription("PeriodeCloture", (uint)TypePeriodeTravail.PeriodeCloture)]
+        PeriodeCloture = 15,
+
+        /// <summary>
+        /// Septième période de travail du dossier (la période numéro 7).
+        /// </summary>
+        Septieme = DemandeUtilisateur,
     }
 }

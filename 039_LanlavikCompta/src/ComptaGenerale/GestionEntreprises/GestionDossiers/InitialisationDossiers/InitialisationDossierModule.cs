@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 			// Désormais pour la page ChoixEntreprise, on récupère les données du lookup précédent, et donc pas besoin de passer l'élément en courant
 			// En revanche, c'est l'additem qui doit être fait (pour tenir l'élément à jour)
             this.Manager.Add();
-            this.LookupEvents[ParamInitialisationDossierView.DossierBaseIdProperty].Initialize += new EventHandler<InitializeLookupModuleEventArgs<ChoixEntrepriseFiltre>>(this.LookupEventsManager_Initialize);
+            ChoixEntrepriseLookupModule.LookupEvents[ParamInitialisationDossierView.DossierBaseIdProperty].Initialize += new EventHandler<InitializeLookupModuleEventArgs<ChoixEntrepriseFiltre>>(this.LookupEventsManager_Initialize);
 		}
 
         /// <summary>

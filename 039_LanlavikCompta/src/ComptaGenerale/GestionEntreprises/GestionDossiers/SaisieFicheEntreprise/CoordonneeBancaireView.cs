@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             EstActiveProperty.Changed += EstActiveProperty_Changed;
 
             // Enregistrement des évènements de lookup
-            LookupEvents[CompteComptableIdProperty].Initialize += LookupCompteComptable_Initialize;
+            CompteLookupModule.LookupEvents[CompteComptableIdProperty].Initialize += LookupCompteComptable_Initialize;
 
             CoordonneeBancaireViewInstance.SetDefaultValues += CoordonneeBancaireViewInstance_SetDefaultValues;
             CoordonneeBancaireViewInstance.Initialized += CoordonneeBancaireViewInstance_Initialized;

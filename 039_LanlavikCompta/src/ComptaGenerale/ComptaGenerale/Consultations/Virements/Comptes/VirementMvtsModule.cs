@@ -119,10 +119,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
 		public VirementMvtsModule()
 		{
 			// Evènement pour le lookup CompteDest
-            this.LookupEvents[VirementMvts.VirmtMvtSurCptInfoBaseView.CompteDestProperty].Initialize += VirementMvtsModule_Initialize;
+            CompteLookupModule.LookupEvents[VirementMvts.VirmtMvtSurCptInfoBaseView.CompteDestProperty].Initialize += VirementMvtsModule_Initialize;
 
 			// Evènement pour le lookup JournalId
-            this.LookupEvents[VirementMvts.VirmtMvtSurCptODView.JournalIdProperty].Initialize += VirementMvtsModuleLookupJnl_Initialize;
+            JournalLookupModule.LookupEvents[VirementMvts.VirmtMvtSurCptODView.JournalIdProperty].Initialize += VirementMvtsModuleLookupJnl_Initialize;
 
 			// Ajout de la méthode de validation (attributs de champs métiers de l'entité VirmtMvtSurCptUI)
             VirementMvts.VirmtMvtSurCptUIView.VirmtMvtSurCptUIViewInstance.Validating += VirmtMvtSurCptUIViewInstance_Validating;

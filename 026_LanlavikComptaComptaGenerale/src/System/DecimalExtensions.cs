@@ -127,6 +127,14 @@ namespace System
             return prixUnitaire.HasValue ? ArrondirPrixUnitaire(prixUnitaire.Value, devise.PrecisionPu) : (decimal?)null;
         }
 
+        /// <summary>
+        /// Arrondit la valeur au nombre de décimales donné, comme les autres arrondis de la classe.
+        /// </summary>
+        public static decimal Round(this decimal valeur, int nombreDecimales)
+        {
+            return Arrondir(valeur, nombreDecimales);
+        }
+
         private static decimal Arrondir(decimal valeur, int nombreDecimales)
         {
             // Every overload ends here, so changing the rounding mode changes amounts, quantities,

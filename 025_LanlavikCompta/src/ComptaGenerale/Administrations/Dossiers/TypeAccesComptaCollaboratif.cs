@@ -6,6 +6,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
     public enum TypeAccesComptaCollaboratif
     {
         Explorer,
-        Premium
+        Premium,
+
+        /// <summary>
+        /// Accès depuis l'interface mobile.
+        /// </summary>
+        MobileDatawork,
+
+        /// <summary>
+        /// Accès depuis l'interface Windows (gestion interne).
+        /// </summary>
+        ExpressGestionInterne
     }
 }

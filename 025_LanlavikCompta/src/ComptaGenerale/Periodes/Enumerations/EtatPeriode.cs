@@ -19,5 +19,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("Close", (uint)1)]
         Close = 1,
+
+        /// <summary>
+        /// Etat non encore déterminé (période de situation non traitée).
+        /// </summary>
+        [EnumValueDescription("Inconnu", (uint)2)]
+        Inconnu = 2,
     }
 }

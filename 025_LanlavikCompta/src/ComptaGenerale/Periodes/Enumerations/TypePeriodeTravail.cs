@@ -85,5 +85,41 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("Application", (uint)TypePeriodeTravail.Application)]
         Application = 12,
+
+        /// <summary>
+        /// Période de consultation (période affichée par l'écran de révision).
+        /// </summary>
+        [EnumValueDescription("Consultation", (uint)TypePeriodeTravail.Consultation)]
+        Consultation = 13,
+
+        /// <summary>
+        /// Période de travail de la situation.
+        /// </summary>
+        [EnumValueDescription("PeriodeTravailSituation", (uint)TypePeriodeTravail.PeriodeTravailSituation)]
+        PeriodeTravailSituation = 14,
+
+        /// <summary>
+        /// Septième période de travail.
+        /// </summary>
+        [EnumValueDescription("Septieme", (uint)TypePeriodeTravail.Septieme)]
+        Septieme = 15,
+
+        /// <summary>
+        /// Période de clôture.
+        /// </summary>
+        [EnumValueDescription("PeriodeCloture", (uint)TypePeriodeTravail.PeriodeCloture)]
+        PeriodeCloture = 16,
+
+        /// <summary>
+        /// Période corrigée.
+        /// </summary>
+        [EnumValueDescription("Corrigee", (uint)TypePeriodeTravail.Corrigee)]
+        Corrigee = 17,
+
+        /// <summary>
+        /// Période générale (période 99, prise par défaut sans dates de consultation).
+        /// </summary>
+        [EnumValueDescription("PG", (uint)TypePeriodeTravail.PG)]
+        PG = 18,
     }
 }

@@ -618,6 +618,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Intervalle de journaux permis", 86)]
         [EnumMember]
-        TypeJournalIntervallePermis = 86
+        TypeJournalIntervallePermis = 86,
+
+        /// <summary>
+        /// Intervalle de journaux (formule de journaux saisie dans une préférence)
+        /// </summary>
+        [EnumValueDescription("Intervalle de journaux", 87)]
+        [EnumMember]
+        JournalIntervalle = 87
     }
 }

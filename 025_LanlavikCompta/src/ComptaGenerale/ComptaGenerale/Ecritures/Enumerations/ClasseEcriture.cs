@@ -358,6 +358,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Ecritures de stock.
         /// </summary>
-        Stock
+        Stock,
+
+        /// <summary>
+        /// Ecritures de révision.
+        /// </summary>
+        Revision,
+
+        /// <summary>
+        /// Opérations diverses hors catégorie.
+        /// </summary>
+        OD_HorsCatégo,
+
+        /// <summary>
+        /// Opérations diverses de la compta collaborative.
+        /// </summary>
+        OD_Collaboratif
     }
 }

@@ -24,6 +24,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// Fait générateur non défini
         /// </summary>
         [EnumValueDescription("NonDefini", 2)]
-        NonDefini = 2
+        NonDefini = 2,
+
+        /// <summary>
+        /// TVA exigible lors du traitement des paiements
+        /// </summary>
+        [EnumValueDescription("TraitePaiements", 3)]
+        TraitePaiements = 3
     }
 }

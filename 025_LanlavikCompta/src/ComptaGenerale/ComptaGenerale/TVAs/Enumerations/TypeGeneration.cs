@@ -37,5 +37,26 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         [EnumValueDescription("Avoir", 3)]
         [EnumMember]
         Avoir = 3,
+
+        /// <summary>
+        /// Paiement d'un acompte
+        /// </summary>
+        [EnumValueDescription("PaiementAcompte", 4)]
+        [EnumMember]
+        PaiementAcompte = 4,
+
+        /// <summary>
+        /// Remboursement d'un acompte
+        /// </summary>
+        [EnumValueDescription("RemboursementAcompte", 5)]
+        [EnumMember]
+        RemboursementAcompte = 5,
+
+        /// <summary>
+        /// Edition d'un crédit de TVA
+        /// </summary>
+        [EnumValueDescription("EditionTvaCredit", 6)]
+        [EnumMember]
+        EditionTvaCredit = 6,
     }
 }

@@ -148,15 +148,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                 {
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurFacturesUniquement)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurFacturesUniquement)
                 {
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurEncaissements)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurEncaissements)
                 {
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurFacturesEtEncaissements)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurFacturesEtEncaissements)
                 {
                     return RightType.Update;
                 }
@@ -178,11 +178,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                 {
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurFacturesUniquement)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurFacturesUniquement)
                 {
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurEncaissements)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurEncaissements)
                 {
                     if (EstLigneRepartie)
                     {
@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                     }
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurFacturesEtEncaissements)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurFacturesEtEncaissements)
                 {
                     return RightType.Update;
                 }
@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                 }
                 else
                 {
-                    if (ModeTraitementEncais == ModeTraitementEncais.TvaSurDebits)
+                    if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurDebits)
                     {
                         if (!MouvementId.HasValue)
                         {
@@ -244,11 +244,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                 {
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurFacturesUniquement)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurFacturesUniquement)
                 {
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurEncaissements)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurEncaissements)
                 {
                     if (EstLigneRepartie)
                     {
@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                     }
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurFacturesEtEncaissements)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurFacturesEtEncaissements)
                 {
                     return RightType.Update;
                 }
@@ -274,11 +274,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                 {
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurFacturesUniquement)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurFacturesUniquement)
                 {
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurEncaissements)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurEncaissements)
                 {
                     if (EstLigneRepartie)
                     {
@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
                     }
                     return RightType.Update;
                 }
-                if (ModeTraitementEncais == ModeTraitementEncais.TvaSurFacturesEtEncaissements)
+                if (ModeTraitementEncais == Enumerations.ModeTraitementEncais.TvaSurFacturesEtEncaissements)
                 {
                     return RightType.Update;
                 }
@@ -429,16 +429,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
             if (!RecalculMontantsEnCours)
             {
                 CalculTVARules.CalculerMontantsHtTva(
-                    montantTauxTva: TauxTVA,
-                    montantTtcDebit: MontantTTCDebit,
-                    montantTtcCredit: MontantTTCCredit,
-                    montantAutreDebit: MontantAutreDebit,
-                    montantAutreCredit: MontantAutreCredit,
+                    tauxTva: TauxTVA,
+                    mtTtcDebit: MontantTTCDebit,
+                    mtTtcCredit: MontantTTCCredit,
+                    mtAutreDebit: MontantAutreDebit,
+                    mtAutreCredit: MontantAutreCredit,
                     nombreDecimalesArrondiMontant: Module.InstanceFor(ContextDossierCourant.Description).NombreDecimalesArrondiMontant,
-                    montantHtDebit:out decimal? montantHtDebit,
-                    montantHtCredit:out decimal? montantHtCredit,
-                    montantTvaDebit:out decimal? montantTvaDebit,
-                    montantTvaCredit:out decimal? montantTvaCredit);
+                    mtHtDebit:out decimal? montantHtDebit,
+                    mtHtCredit:out decimal? montantHtCredit,
+                    mtTvaDebit:out decimal? montantTvaDebit,
+                    mtTvaCredit:out decimal? montantTvaCredit);
                 MontantHTDebit = montantHtDebit;
                 MontantHTCredit = montantHtCredit;
                 MontantTVADebit = montantTvaDebit;
@@ -455,7 +455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         {
             if (TVAId.HasValue || MontantAutreCredit.HasValue || MontantAutreDebit.HasValue)
             {
-                ModeTraitementEncais = ModeTraitementEncais.TvaSurEncaissements;
+                ModeTraitementEncais = Enumerations.ModeTraitementEncais.TvaSurEncaissements;
             }
             else
             {

@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         {
             #region [Initialisation des propriétés]
 
-            BackupType = BackupType.Light;
+            BackupType = Lanlavik.Data.BackupType.Light;
 
             #endregion [Initialisation des propriétés]
 

@@ -313,6 +313,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Journal de régularisation.
         /// </summary>
-        Regularisation
+        Regularisation,
+
+        /// <summary>
+        /// Famille de journaux (regroupement de journaux, non saisissable).
+        /// </summary>
+        AFamille
     }
 }

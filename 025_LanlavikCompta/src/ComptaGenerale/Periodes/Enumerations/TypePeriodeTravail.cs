@@ -105,8 +105,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         PeriodeCloture = 15,
 
         /// <summary>
-        /// Septième période de travail du dossier (la période numéro 7).
+        /// Septième période de travail.
         /// </summary>
-        Septieme = DemandeUtilisateur,
+        [EnumValueDescription("Septieme", (uint)TypePeriodeTravail.Septieme)]
+        Septieme = 16,
+
+        /// <summary>
+        /// Période corrigée.
+        /// </summary>
+        [EnumValueDescription("Corrigee", (uint)TypePeriodeTravail.Corrigee)]
+        Corrigee = 17,
+
+        /// <summary>
+        /// Période générale (période 99, prise par défaut sans dates de consultation).
+        /// </summary>
+        [EnumValueDescription("PG", (uint)TypePeriodeTravail.PG)]
+        PG = 18,
     }
 }

@@ -660,6 +660,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Mode d'alimentation du libellé", 92)]
         [EnumMember]
-        EnumLibelle = 92
+        EnumLibelle = 92,
+
+        /// <summary>
+        /// Intervalle de journaux (formule de journaux saisie dans une préférence)
+        /// </summary>
+        [EnumValueDescription("Intervalle de journaux", 93)]
+        [EnumMember]
+        JournalIntervalle = 93
     }
 }

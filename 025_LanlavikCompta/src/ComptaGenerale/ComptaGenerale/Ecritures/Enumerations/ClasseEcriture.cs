@@ -363,6 +363,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Classe « ly » des fichiers de transfert.
         /// </summary>
-        LY
+        LY,
+
+        /// <summary>
+        /// Ecritures de révision.
+        /// </summary>
+        Revision,
+
+        /// <summary>
+        /// Opérations diverses hors catégorie.
+        /// </summary>
+        OD_HorsCatégo,
+
+        /// <summary>
+        /// Opérations diverses de la compta collaborative.
+        /// </summary>
+        OD_Collaboratif
     }
 }

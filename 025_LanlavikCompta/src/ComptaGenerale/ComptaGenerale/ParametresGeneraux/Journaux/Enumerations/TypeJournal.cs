@@ -368,6 +368,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Journal des excédents et déficits (code "ED").
         /// </summary>
-        ExcedentDeficit
+        ExcedentDeficit,
+
+        /// <summary>
+        /// Famille de journaux (regroupement de journaux, non saisissable).
+        /// </summary>
+        AFamille
     }
 }

@@ -64,6 +64,14 @@ namespace Lanlavik.Windows
 		}
 
 		/// <summary>
+		///    Retourne l'instance ouverte du formulaire, ou <see langword="null" /> si aucune ne l'est.
+		/// </summary>
+		public UserControl GetInstance()
+		{
+			return _form;
+		}
+
+		/// <summary>
 		///    Affiche le formulaire de manière non modale.
 		/// </summary>
 		public void Show()

@@ -11,6 +11,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
         
         /// <remarks/>
         protection2013,
+
+        /// <remarks/>
+        Sur,
+
+        /// <remarks/>
+        NonSur,
     }
 
     /// <remarks/>

@@ -66,7 +66,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises.UIRules
 					// The stream is rewound after serialization; otherwise the service would read
 					// from the end and get no data.
 					streamParameters.InStream.Position = 0L;
-					using (IDevisesStreamingService service = ServiceProviderHelper<IDevisesStreamingService>.Instance)
+					IDevisesStreamingService service = ServiceProviderHelper<IDevisesStreamingService>.Instance;
 					{
 						businessResult.Merge(service.EnregistrerTauxConversion(streamParameters).Br);
 					}

@@ -44,11 +44,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Lookups
                 ListeVehiculesParams parametres = Params.Entity;
                 switch( parametres.TypeFiltrage )
                 {
-                    case EnumFiltrageListeVehicule.RemplacementVehicule:
+                    case EnumFiltrageListeVehicule.AcquisEnRemplacementDe:
                         resultat = DataProvider.ObtenirVehiculesEnRemplacementDe( parametres.VehiculeAExclure, parametres.DateAcquisition, out result );
                         break;
 
-                    case EnumFiltrageListeVehicule.VendueParVehicule:
+                    case EnumFiltrageListeVehicule.RemplacePar:
                         resultat = DataProvider.ObtenirVehiculesRemplacePar( parametres.VehiculeAExclure, parametres.DateCession, out result );
                         break;
                 }

@@ -57,7 +57,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 	/// Liste des types de partenaires autorisés
 	/// </summary>
 	[Flags]
-	public enum TypesPartenairesAutorises
+	public enum TypesPartenairesAutorises : long
 	{
 		/// <summary>
 		/// OGA
@@ -203,6 +203,141 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 		/// Autre tiers externe
 		/// </summary>
 		AutreTiersExterne = 268435456,
+
+		/// <summary>
+		/// Administration
+		/// </summary>
+		Administration = 536870912L,
+
+		/// <summary>
+		/// Apporteur affaire
+		/// </summary>
+		ApporteurAffaire = 1073741824L,
+
+		/// <summary>
+		/// Association commerciale
+		/// </summary>
+		AssociationCommerciale = 2147483648L,
+
+		/// <summary>
+		/// Assurance
+		/// </summary>
+		Assurance = 4294967296L,
+
+		/// <summary>
+		/// Autre centre exploitation
+		/// </summary>
+		AutreCentreExploitation = 8589934592L,
+
+		/// <summary>
+		/// Banque
+		/// </summary>
+		Banque = 17179869184L,
+
+		/// <summary>
+		/// Cadastre
+		/// </summary>
+		Cadastre = 34359738368L,
+
+		/// <summary>
+		/// Cdiaaf
+		/// </summary>
+		Cdiaaf = 68719476736L,
+
+		/// <summary>
+		/// Centre exploitation
+		/// </summary>
+		CentreExploitation = 137438953472L,
+
+		/// <summary>
+		/// Client
+		/// </summary>
+		Client = 274877906944L,
+
+		/// <summary>
+		/// Demandeur
+		/// </summary>
+		Demandeur = 549755813888L,
+
+		/// <summary>
+		/// Edi
+		/// </summary>
+		Edi = 1099511627776L,
+
+		/// <summary>
+		/// Entreprise informatique
+		/// </summary>
+		EntrepriseInformatique = 2199023255552L,
+
+		/// <summary>
+		/// Exploitant agricole
+		/// </summary>
+		ExploitantAgricole = 4398046511104L,
+
+		/// <summary>
+		/// Fournisseur
+		/// </summary>
+		Fournisseur = 8796093022208L,
+
+		/// <summary>
+		/// Groupe automatique
+		/// </summary>
+		GroupeAutomatique = 17592186044416L,
+
+		/// <summary>
+		/// Hebergement tiers
+		/// </summary>
+		HebergementTiers = 35184372088832L,
+
+		/// <summary>
+		/// Mandant
+		/// </summary>
+		Mandant = 70368744177664L,
+
+		/// <summary>
+		/// Mandataire
+		/// </summary>
+		Mandataire = 140737488355328L,
+
+		/// <summary>
+		/// Mutualite
+		/// </summary>
+		Mutualite = 281474976710656L,
+
+		/// <summary>
+		/// Outreau
+		/// </summary>
+		Outreau = 562949953421312L,
+
+		/// <summary>
+		/// Proprietaire foncier
+		/// </summary>
+		ProprietaireFoncier = 1125899906842624L,
+
+		/// <summary>
+		/// Receveur
+		/// </summary>
+		Receveur = 2251799813685248L,
+
+		/// <summary>
+		/// Societe
+		/// </summary>
+		Societe = 4503599627370496L,
+
+		/// <summary>
+		/// Souscripteur
+		/// </summary>
+		Souscripteur = 9007199254740992L,
+
+		/// <summary>
+		/// Tiers
+		/// </summary>
+		Tiers = 18014398509481984L,
+
+		/// <summary>
+		/// Transporteur
+		/// </summary>
+		Transporteur = 36028797018963968L,
 	}
 
 

@@ -300,6 +300,288 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         [EnumValueDescription("DGFP", 48)]
         DGFP = 48,
+
+        /// <summary>
+        /// Administration
+        /// </summary>
+        [EnumValueDescription("Administration", 49)]
+        Administration = 49,
+
+        /// <summary>
+        /// Apporteur affaire
+        /// </summary>
+        [EnumValueDescription("ApporteurAffaire", 50)]
+        ApporteurAffaire = 50,
+
+        /// <summary>
+        /// Association commerciale
+        /// </summary>
+        [EnumValueDescription("AssociationCommerciale", 51)]
+        AssociationCommerciale = 51,
+
+        /// <summary>
+        /// Assurance
+        /// </summary>
+        [EnumValueDescription("Assurance", 52)]
+        Assurance = 52,
+
+        /// <summary>
+        /// Autre centre exploitation
+        /// </summary>
+        [EnumValueDescription("AutreCentreExploitation", 53)]
+        AutreCentreExploitation = 53,
+
+        /// <summary>
+        /// Cadastre
+        /// </summary>
+        [EnumValueDescription("Cadastre", 54)]
+        Cadastre = 54,
+
+        /// <summary>
+        /// Cdiaaf
+        /// </summary>
+        [EnumValueDescription("Cdiaaf", 55)]
+        Cdiaaf = 55,
+
+        /// <summary>
+        /// Cercheteur experimentateur
+        /// </summary>
+        [EnumValueDescription("CercheteurExperimentateur", 56)]
+        CercheteurExperimentateur = 56,
+
+        /// <summary>
+        /// Chambre agriculture office
+        /// </summary>
+        [EnumValueDescription("ChambreAgricultureOffice", 57)]
+        ChambreAgricultureOffice = 57,
+
+        /// <summary>
+        /// Client
+        /// </summary>
+        [EnumValueDescription("Client", 58)]
+        Client = 58,
+
+        /// <summary>
+        /// Client frac sociale
+        /// </summary>
+        [EnumValueDescription("ClientFracSociale", 59)]
+        ClientFracSociale = 59,
+
+        /// <summary>
+        /// Collectivité exonerees
+        /// </summary>
+        [EnumValueDescription("CollectivitéExonerees", 60)]
+        CollectivitéExonerees = 60,
+
+        /// <summary>
+        /// Commissaire aux comptes
+        /// </summary>
+        [EnumValueDescription("CommissaireAuxComptes", 61)]
+        CommissaireAuxComptes = 61,
+
+        /// <summary>
+        /// Compagnie assurance
+        /// </summary>
+        [EnumValueDescription("CompagnieAssurance", 62)]
+        CompagnieAssurance = 62,
+
+        /// <summary>
+        /// Courtier
+        /// </summary>
+        [EnumValueDescription("Courtier", 63)]
+        Courtier = 63,
+
+        /// <summary>
+        /// Demandeur
+        /// </summary>
+        [EnumValueDescription("Demandeur", 64)]
+        Demandeur = 64,
+
+        /// <summary>
+        /// Edi
+        /// </summary>
+        [EnumValueDescription("Edi", 65)]
+        Edi = 65,
+
+        /// <summary>
+        /// Editeur logiciel
+        /// </summary>
+        [EnumValueDescription("EditeurLogiciel", 66)]
+        EditeurLogiciel = 66,
+
+        /// <summary>
+        /// Entreprise informatique
+        /// </summary>
+        [EnumValueDescription("EntrepriseInformatique", 67)]
+        EntrepriseInformatique = 67,
+
+        /// <summary>
+        /// Etablissement
+        /// </summary>
+        [EnumValueDescription("Etablissement", 68)]
+        Etablissement = 68,
+
+        /// <summary>
+        /// Expert comptable
+        /// </summary>
+        [EnumValueDescription("ExpertComptable", 69)]
+        ExpertComptable = 69,
+
+        /// <summary>
+        /// Experts
+        /// </summary>
+        [EnumValueDescription("Experts", 70)]
+        Experts = 70,
+
+        /// <summary>
+        /// Exploitant agricole
+        /// </summary>
+        [EnumValueDescription("ExploitantAgricole", 71)]
+        ExploitantAgricole = 71,
+
+        /// <summary>
+        /// Fournisseur
+        /// </summary>
+        [EnumValueDescription("Fournisseur", 72)]
+        Fournisseur = 72,
+
+        /// <summary>
+        /// Groupe automatique
+        /// </summary>
+        [EnumValueDescription("GroupeAutomatique", 73)]
+        GroupeAutomatique = 73,
+
+        /// <summary>
+        /// Hebergement tiers
+        /// </summary>
+        [EnumValueDescription("HebergementTiers", 74)]
+        HebergementTiers = 74,
+
+        /// <summary>
+        /// Mandataire
+        /// </summary>
+        [EnumValueDescription("Mandataire", 75)]
+        Mandataire = 75,
+
+        /// <summary>
+        /// Mutualite
+        /// </summary>
+        [EnumValueDescription("Mutualite", 76)]
+        Mutualite = 76,
+
+        /// <summary>
+        /// Non resident
+        /// </summary>
+        [EnumValueDescription("NonResident", 77)]
+        NonResident = 77,
+
+        /// <summary>
+        /// Organisme etat
+        /// </summary>
+        [EnumValueDescription("OrganismeEtat", 78)]
+        OrganismeEtat = 78,
+
+        /// <summary>
+        /// Organisme msa
+        /// </summary>
+        [EnumValueDescription("OrganismeMsa", 79)]
+        OrganismeMsa = 79,
+
+        /// <summary>
+        /// Organisme parasitaire
+        /// </summary>
+        [EnumValueDescription("OrganismeParasitaire", 80)]
+        OrganismeParasitaire = 80,
+
+        /// <summary>
+        /// Organisme retraite dsn
+        /// </summary>
+        [EnumValueDescription("OrganismeRetraiteDSN", 81)]
+        OrganismeRetraiteDSN = 81,
+
+        /// <summary>
+        /// Organisme social dsn
+        /// </summary>
+        [EnumValueDescription("OrganismeSocialDSN", 82)]
+        OrganismeSocialDSN = 82,
+
+        /// <summary>
+        /// Organisme syndical
+        /// </summary>
+        [EnumValueDescription("OrganismeSyndical", 83)]
+        OrganismeSyndical = 83,
+
+        /// <summary>
+        /// Outreau
+        /// </summary>
+        [EnumValueDescription("Outreau", 84)]
+        Outreau = 84,
+
+        /// <summary>
+        /// Pratiquant
+        /// </summary>
+        [EnumValueDescription("Pratiquant", 85)]
+        Pratiquant = 85,
+
+        /// <summary>
+        /// Proprietaire foncier
+        /// </summary>
+        [EnumValueDescription("ProprietaireFoncier", 86)]
+        ProprietaireFoncier = 86,
+
+        /// <summary>
+        /// Receveur
+        /// </summary>
+        [EnumValueDescription("Receveur", 87)]
+        Receveur = 87,
+
+        /// <summary>
+        /// Salarie bof
+        /// </summary>
+        [EnumValueDescription("SalarieBof", 88)]
+        SalarieBof = 88,
+
+        /// <summary>
+        /// Salarie dsn
+        /// </summary>
+        [EnumValueDescription("SalarieDSN", 89)]
+        SalarieDSN = 89,
+
+        /// <summary>
+        /// Salarie enr
+        /// </summary>
+        [EnumValueDescription("SalarieEnr", 90)]
+        SalarieEnr = 90,
+
+        /// <summary>
+        /// Societe
+        /// </summary>
+        [EnumValueDescription("Societe", 91)]
+        Societe = 91,
+
+        /// <summary>
+        /// Souscripteur
+        /// </summary>
+        [EnumValueDescription("Souscripteur", 92)]
+        Souscripteur = 92,
+
+        /// <summary>
+        /// Tiers deferme
+        /// </summary>
+        [EnumValueDescription("TiersDeferme", 93)]
+        TiersDeferme = 93,
+
+        /// <summary>
+        /// Transporteur
+        /// </summary>
+        [EnumValueDescription("Transporteur", 94)]
+        Transporteur = 94,
+
+        /// <summary>
+        /// Automatique
+        /// </summary>
+        [EnumValueDescription("automatique", 95)]
+        automatique = 95,
     }
 
     /// <summary>

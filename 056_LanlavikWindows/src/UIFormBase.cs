@@ -1207,6 +1207,18 @@ namespace Lanlavik.Windows
 		}
 
 		/// <summary>
+		///    Displays the form in a modeless way in the given area of the swapper and adds an
+		///    initialization parameter.
+		/// </summary>
+		/// <param name="param">Initialization parameter.</param>
+		/// <param name="selector">Area of the swapper that receives the form.</param>
+		public void Show(object param, SwapperSelector selector)
+		{
+			DoubleSelector.SetSelector(this, selector);
+			Show(param);
+		}
+
+		/// <summary>
 		///    Displays the form in a modal way.
 		/// </summary>
 		/// <returns>The result of the dialog.</returns>

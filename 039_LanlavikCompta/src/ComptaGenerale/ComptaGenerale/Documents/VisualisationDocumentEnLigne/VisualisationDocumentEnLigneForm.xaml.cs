@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents.VisualisationD
 		/// </summary>
 		private void InitializeModule(ContexteVisualisationDocumentEnLigne contexte)
 		{
-			if (contexte.ModeVisualisation == ModeVisualisationDocument.Isole)
+			if (contexte.ModeVisualisation == ModeVisualisationDocument.Autonome)
 			{
 				InternalModule = UIModuleFactory.CreateModule<VisualisationDocumentEnLigneModule>();
 			}
@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents.VisualisationD
 
 		private void Afficher(ContexteVisualisationDocumentEnLigne contexte)
 		{
-			if (contexte.ModeVisualisation == ModeVisualisationDocument.Isole)
+			if (contexte.ModeVisualisation == ModeVisualisationDocument.Autonome)
 			{
 				this.Show();
 			}

@@ -105,21 +105,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         PeriodeCloture = 15,
 
         /// <summary>
-        /// Septième période de travail.
+        /// Septième période de travail du dossier (la période numéro 7).
         /// </summary>
-        [EnumValueDescription("Septieme", (uint)TypePeriodeTravail.Septieme)]
-        Septieme = 16,
+        Septieme = DemandeUtilisateur,
 
         /// <summary>
         /// Période corrigée.
         /// </summary>
         [EnumValueDescription("Corrigee", (uint)TypePeriodeTravail.Corrigee)]
-        Corrigee = 17,
+        Corrigee = 16,
 
         /// <summary>
         /// Période générale (période 99, prise par défaut sans dates de consultation).
         /// </summary>
         [EnumValueDescription("PG", (uint)TypePeriodeTravail.PG)]
-        PG = 18,
+        PG = 17,
     }
 }

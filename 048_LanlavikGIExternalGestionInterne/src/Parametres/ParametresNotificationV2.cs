@@ -6,10 +6,10 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
 	public class ParametresNotificationV2
 	{
 		/// <summary>
-		/// Plain int, so a missing value arrives as 0.
+		/// Méthode d'envoi des emails de notification.
 		/// </summary>
 		[DataMember(Name="A")]
-		public int MethodeEnvoiMail
+		public Lanlavik.GI.External.GestionInterne.Transverse.Enum.EnvoiMail MethodeEnvoiMail
 		{
 			get;
 			set;

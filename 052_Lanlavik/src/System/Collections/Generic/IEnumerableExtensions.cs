@@ -147,6 +147,20 @@ namespace System.Collections.Generic
         }
 
         /// <summary>
+        /// Inverse de <see cref="ListToString"/> : la chaîne forme l'unique élément de la liste ;
+        /// une chaîne null ou vide donne une liste vide.
+        /// </summary>
+        public static List<string> StringToList(this string source)
+        {
+            List<string> liste = new List<string>();
+            if (!string.IsNullOrEmpty(source))
+            {
+                liste.Add(source);
+            }
+            return liste;
+        }
+
+        /// <summary>
         /// The matches are copied to a list first, because removing while enumerating the same
         /// collection would invalidate its enumerator. Remove takes out one occurrence per match,
         /// equal values included.

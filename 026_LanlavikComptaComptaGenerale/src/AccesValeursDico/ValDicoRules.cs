@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 
@@ -35,6 +37,96 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                                               && string.Equals(dico.Code, codeDictionnaire, StringComparison.OrdinalIgnoreCase)
                                               && dico.Structure != null
                                               && (dico.Structure.TypeDico == TypeDictionnaire.V_SIMPLE || dico.Structure.TypeDico == TypeDictionnaire.V_CALCULE));
+        }
+
+        /// <summary>
+        /// Décode une référence de valeur (DICO(SUBDIVISION).VARIABLE_PERIODE[INDICE]) et vérifie auprès du fournisseur
+        /// que son dictionnaire existe et porte la variable. La description décodée est rendue même en cas d'erreur.
+        /// </summary>
+        /// <param name="referenceValeur">Référence de la valeur</param>
+        /// <param name="fournisseurDictionnaire">Fournisseur des dictionnaires</param>
+        /// <returns>La description de la variable référencée</returns>
+        public static BusinessResult<DescriptionVariable> DecodeReferenceValeur(string referenceValeur, IFournisseurDictionnaire fournisseurDictionnaire)
+        {
+            BusinessResult<DescriptionVariable> resultat = new BusinessResult<DescriptionVariable>();
+            resultat.Value = ValeursDicoRules.DecodeSyntaxe(referenceValeur);
+
+            BusinessResult<Dictionnaire> resultDictionnaire = fournisseurDictionnaire.DonnerDictionnaireParCode(resultat.Value.CodeDictionnaire);
+            resultat.Merge(resultDictionnaire);
+            if (!resultat.IsSuccess)
+            {
+                return resultat;
+            }
+
+            if (resultDictionnaire.Value == null)
+            {
+                resultat.AddError(BusinessErrorKindsCompta.ValDico.VariableInexistante, BusinessErrorResCompta.ValDico.DictionnaireInexistantFmt, resultat.Value.CodeDictionnaire);
+            }
+            else if (resultDictionnaire.Value.ListeVariables == null
+                     || !resultDictionnaire.Value.ListeVariables.Any(v => v != null && string.Equals(v.Code, resultat.Value.CodeVariable, StringComparison.OrdinalIgnoreCase)))
+            {
+                resultat.AddError(BusinessErrorKindsCompta.ValDico.VariableInexistante, BusinessErrorResCompta.ValDico.VariableInexistantFmt, referenceValeur);
+            }
+
+            return resultat;
+        }
+
+        /// <summary>
+        /// Lit les valeurs des variables référencées pour un dossier, un type d'écriture et un exercice, dans l'ordre des
+        /// références ; une variable sans valeur prend la valeur par défaut de même rang quand elle est fournie.
+        /// </summary>
+        /// <param name="listeReferenceValeur">Références des valeurs</param>
+        /// <param name="listeValeurParDefaut">Valeurs par défaut, de même rang que les références (ou null)</param>
+        /// <param name="dossierId">Dossier</param>
+        /// <param name="typeEcriture">Type d'écriture des valeurs</param>
+        /// <param name="exercice">Exercice des valeurs (ou null)</param>
+        /// <param name="fournisseurValDico">Fournisseur des valeurs</param>
+        /// <returns>Les valeurs, une par référence</returns>
+        public static BusinessResult<List<object>> LireListeValeurVariable(List<string> listeReferenceValeur, List<object> listeValeurParDefaut, Guid dossierId, TypeEcriture typeEcriture, Exercice exercice, IFournisseurValDico fournisseurValDico)
+        {
+            BusinessResult<List<object>> resultat = new BusinessResult<List<object>> { Value = new List<object>() };
+            if (listeReferenceValeur == null || listeReferenceValeur.Count == 0)
+            {
+                return resultat;
+            }
+
+            List<string> listeCodeDictionnaire = listeReferenceValeur.Select(r => ValeursDicoRules.DecodeSyntaxe(r).CodeDictionnaire)
+                                                                     .Where(c => !string.IsNullOrEmpty(c))
+                                                                     .Distinct(StringComparer.OrdinalIgnoreCase)
+                                                                     .ToList();
+            BusinessResult<List<Dictionnaire>> resultDictionnaires = ServiceProviderHelper<IValDicoService>.Instance.ChargerListeDictionnaire(listeCodeDictionnaire);
+            resultat.Merge(resultDictionnaires);
+            if (!resultat.IsSuccess)
+            {
+                return resultat;
+            }
+
+            CriteresValeurs criteres = new CriteresValeurs
+            {
+                Dossiers = new List<Guid> { dossierId },
+                TypesEcriture = new List<TypeEcriture> { typeEcriture },
+                Exercices = exercice == null ? null : new List<Guid> { exercice.Id }
+            };
+
+            BusinessResult<List<object>> resultValeurs = fournisseurValDico.LireListeValeursParReferenceValeur(listeReferenceValeur, resultDictionnaires.Value ?? new List<Dictionnaire>(), criteres);
+            resultat.Merge(resultValeurs);
+            if (resultValeurs.Value == null)
+            {
+                return resultat;
+            }
+
+            for (int indice = 0; indice < listeReferenceValeur.Count; indice++)
+            {
+                object valeur = indice < resultValeurs.Value.Count ? resultValeurs.Value[indice] : null;
+                if (valeur == null && listeValeurParDefaut != null && indice < listeValeurParDefaut.Count)
+                {
+                    valeur = listeValeurParDefaut[indice];
+                }
+
+                resultat.Value.Add(valeur);
+            }
+
+            return resultat;
         }
     }
 }

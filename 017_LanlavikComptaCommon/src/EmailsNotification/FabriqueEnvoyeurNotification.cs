@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.Common.EmailsNotification
             // error added here. Callers must check Value as well as success.
             if (lirePtionsAuthOauthResult.IsSuccessAndNotNull)
             {
-                switch (lirePtionsAuthOauthResult.Value.MethodeEnvoiMail)
+                switch ((Lanlavik.GI.External.GestionInterne.Transverse.Enum.EnvoiMail)lirePtionsAuthOauthResult.Value.MethodeEnvoiMail)
                 {
                     case Lanlavik.GI.External.GestionInterne.Transverse.Enum.EnvoiMail.SMTP:
                         // The password is stored MIME-encoded and is decoded here, so the sender

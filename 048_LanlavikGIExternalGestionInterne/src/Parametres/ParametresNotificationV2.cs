@@ -6,10 +6,10 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
 	public class ParametresNotificationV2
 	{
 		/// <summary>
-		/// Méthode d'envoi des emails de notification.
+		/// Plain int, so a missing value arrives as 0.
 		/// </summary>
 		[DataMember(Name="A")]
-		public Lanlavik.GI.External.GestionInterne.Transverse.Enum.EnvoiMail MethodeEnvoiMail
+		public int MethodeEnvoiMail
 		{
 			get;
 			set;

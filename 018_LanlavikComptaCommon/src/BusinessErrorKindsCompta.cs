@@ -537,6 +537,23 @@ namespace Lanlavik.Compta.Common
             }
             #endregion
 
+            #region echeancier_contrat
+            public static class EcheancierContrat
+            {
+                /// <summary>
+                /// Offset 241 follows echange (231 + 10): contrôles de la date de recalcul de
+                /// l'échéancier (codes de <c>EcheancierErrorsCodes</c>).
+                /// </summary>
+                private static readonly int EcheancierContratErrorsBase = GetNewBaseId(Contrats.ContratsErrorsBase, 241, 20);
+
+                public static readonly int DateRecalculNonRenseignee = GetNewId(EcheancierContratErrorsBase, 1);
+                public static readonly int DateRecalculInferieureDateDernierEcheanceComptabilisee = GetNewId(EcheancierContratErrorsBase, 2);
+                public static readonly int DateRecalculInferieureDateDerniereCloture = GetNewId(EcheancierContratErrorsBase, 3);
+                public static readonly int DateRecalculInferieureDateFinExerciceVisaModule = GetNewId(EcheancierContratErrorsBase, 4);
+                public static readonly int DateRecalculInferieureDateFinExerciceVisaContrat = GetNewId(EcheancierContratErrorsBase, 5);
+            }
+            #endregion
+
             #region mode_paiement
             public static class ModalitePaiement
             {

@@ -48,7 +48,7 @@ namespace Lanlavik.Windows.Data
         /// <summary>
         /// Demande aux abonnés de <see cref="Changing"/> si le contexte peut changer ; faux dès que l'un d'eux refuse.
         /// </summary>
-        protected bool CanChange()
+        public bool CanChange()
         {
             EventHandler<LocalUIContextChangingEventArgs> handler = Changing;
             if (handler == null)

@@ -35,7 +35,49 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         AutresImmosCorporelles = 5,
 
         [EnumValueDescription("ImmoIncorporel", "6")]
-        ImmobilisationsIncorporelles = 6
+        ImmobilisationsIncorporelles = 6,
+
+        /// <summary>
+        /// Catégories de biens reprises dans le tableau des engagements de crédit-bail de la liasse.
+        /// </summary>
+        [EnumValueDescription("MachineOutillageIndus", "7")]
+        MachineEtOutillageIndustriel = 7,
+
+        [EnumValueDescription("BatimentCommerceIndus", "8")]
+        BatimentsCommerceEtIndustrie = 8,
+
+        [EnumValueDescription("MaterielMateriaux", "9")]
+        MaterielEtMateriaux = 9,
+
+        [EnumValueDescription("Outillage", "10")]
+        Outillage = 10,
+
+        [EnumValueDescription("TerrainAmenagement", "11")]
+        TerrainsEtAmenagements = 11,
+
+        /// <summary>
+        /// Véhicule particulier neuf : assujetti à la TVTS, loyers plafonnés, TVA non récupérable.
+        /// </summary>
+        [EnumValueDescription("NouveauBienVP", "12")]
+        NouveauBienVP = 12,
+
+        /// <summary>
+        /// Autre véhicule particulier : ni TVTS, ni plafonnement des loyers.
+        /// </summary>
+        [EnumValueDescription("AutreBienVP", "13")]
+        AutreBienVP = 13,
+
+        /// <summary>
+        /// Type de bien par défaut d'un contrat saisi.
+        /// </summary>
+        [EnumValueDescription("Normal", "14")]
+        Normal = 14,
+
+        /// <summary>
+        /// Aucun type de bien choisi : l'étape d'identification n'est pas complète.
+        /// </summary>
+        [EnumValueDescription("Aucun", "15")]
+        Aucun = 15
     }
     #endregion
 }

@@ -32,6 +32,37 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
         }
 
         /// <summary>
+        /// Montant du versement constant (capital et intérêts) qui rembourse le montant emprunté
+        /// sur les périodes amorties, au taux annuel ramené à la périodicité.
+        /// </summary>
+        /// <param name="periodicite">Périodicité des échéances.</param>
+        /// <param name="typePaiementInterets">Paiement des intérêts d'avance ou en fin de période.</param>
+        /// <param name="nombrePeriodesAmorties">Nombre de périodes amorties (différé exclu).</param>
+        /// <param name="montantEmprunte">Montant emprunté.</param>
+        /// <param name="tauxAnnuel">Taux annuel en pourcentage.</param>
+        /// <returns>Le montant du versement constant, non arrondi.</returns>
+        public static decimal CalculerMontantVersementConstant(EnumPeriodiciteEmprunt periodicite, EnumTypePaiementEmprunt typePaiementInterets, int nombrePeriodesAmorties, decimal montantEmprunte, decimal tauxAnnuel)
+        {
+            if (nombrePeriodesAmorties <= 0)
+            {
+                return montantEmprunte;
+            }
+            decimal tauxPeriodique = tauxAnnuel / 100m / CalculerNombreDePeriodesParAn(periodicite);
+            if (tauxPeriodique == 0m)
+            {
+                return montantEmprunte / nombrePeriodesAmorties;
+            }
+            double r = (double)tauxPeriodique;
+            double versement = (double)montantEmprunte * r / (1d - System.Math.Pow(1d + r, -nombrePeriodesAmorties));
+            // Intérêts payés d'avance : chaque versement est dû une période plus tôt.
+            if (typePaiementInterets == EnumTypePaiementEmprunt.Avance)
+            {
+                versement /= (1d + r);
+            }
+            return (decimal)versement;
+        }
+
+        /// <summary>
         /// Ajoute un nombre de périodes à une date.
         /// </summary>
         /// <param name="date">Date de départ.</param>

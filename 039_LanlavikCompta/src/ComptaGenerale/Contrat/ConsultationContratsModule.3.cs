@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                                                                                     {
                                                                                         ProvenanceEcriture.CloturePeriodeContrat,
                                                                                         ProvenanceEcriture.RetraitementContrat
-                                                                                    }, ModuleAppelant.Contrat);
+                                                                                    }, ModuleAppelant.Contrat, null);
 
             // On a failed deletion the result is shown and the grids are not refreshed, so the
             // screen keeps its previous state.

@@ -486,12 +486,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (NombreElementsSelectionnesOngletListe == 0)
 				{
-					return this.GetResource("AucunContratSelectionne");
+					return GetResource("AucunContratSelectionne");
 				}
 
 				// The resource text is expected to hold a {0} placeholder for the count, e.g. 3
 				// gives its text with 3 in place of {0}.
-				return $"{string.Format(CultureInfo.CurrentCulture, this.GetResource("PlusieursContratsSelectionnes"), NombreElementsSelectionnesOngletListe)}";
+				return $"{string.Format(CultureInfo.CurrentCulture, GetResource("PlusieursContratsSelectionnes"), NombreElementsSelectionnesOngletListe)}";
 			}
 		}
 
@@ -666,10 +666,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (NombreElementsSelectionnesOngletCloture == 0)
 				{
-					return this.GetResource("AucuneChargeSelectionnee");
+					return GetResource("AucuneChargeSelectionnee");
 				}
 
-				return $"{string.Format(CultureInfo.CurrentCulture, this.GetResource("PlusieursChargesSelectionnees"), NombreElementsSelectionnesOngletCloture)}";
+				return $"{string.Format(CultureInfo.CurrentCulture, GetResource("PlusieursChargesSelectionnees"), NombreElementsSelectionnesOngletCloture)}";
 			}
 		}
 		#endregion Libelles des grilles
@@ -854,7 +854,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 						{
 							// Only the comment of the current contract is saved here, not the
 							// whole list, whatever rows are selected.
-							e.Success = this.EnregistrerCommentaire(Contrats.CurrentItem);
+							e.Success = EnregistrerCommentaire(Contrats.CurrentItem);
 							break;
 						}
 					default:

@@ -558,7 +558,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             this.Manager.LoadExecuted += this.Manager_LoadExecuted;
             this.Manager.SaveExecuted += this.Manager_SaveExecuted;
             this.Manager.AfterSaveExecuted += this.Manager_AfterSaveExecuted;
-            this.CurrentItemsProperty.DeleteItems += this.CurrentItemsProperty_DeleteItems;
+            CurrentItemsProperty.DeleteItems += this.CurrentItemsProperty_DeleteItems;
         }
 
         /// <summary>
@@ -598,7 +598,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// </summary>
         private void CablageEvenementsValidations()
         {
-            this.CurrentItemsProperty.PreviewDeleteItems += this.CurrentItemsProperty_PreviewDeleteItems;
+            CurrentItemsProperty.PreviewDeleteItems += this.CurrentItemsProperty_PreviewDeleteItems;
         }
 
         #endregion Cablage evenements
@@ -820,7 +820,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             }
 
             // Désactivation de la validation de suppression pendant le retrait des radicaux superflus
-            this.CurrentItemsProperty.PreviewDeleteItems -= this.CurrentItemsProperty_PreviewDeleteItems;
+            CurrentItemsProperty.PreviewDeleteItems -= this.CurrentItemsProperty_PreviewDeleteItems;
             try
             {
                 // Suppression sur le radical
@@ -830,7 +830,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             }
             finally
             {
-                this.CurrentItemsProperty.PreviewDeleteItems += this.CurrentItemsProperty_PreviewDeleteItems;
+                CurrentItemsProperty.PreviewDeleteItems += this.CurrentItemsProperty_PreviewDeleteItems;
             }
 
             this._triNecessaire = true;

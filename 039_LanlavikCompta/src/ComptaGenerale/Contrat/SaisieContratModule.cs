@@ -757,11 +757,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             if (this.CurrentItem.SelectedTab == EnumSaisieContratSelectedTab.Identification)
             {
                 // Moving forward passes automatique: true; moving backward passes false.
-                this.CurrentItem.ChangerOnglet(EnumSaisieContratSelectedTab.Financements, automatique: true);
+                this.CurrentItem.ChangerOnglet(EnumSaisieContratSelectedTab.Financements, validerOngletCourant: true);
             }
             else if (this.CurrentItem.SelectedTab == EnumSaisieContratSelectedTab.Financements)
             {
-                this.CurrentItem.ChangerOnglet(EnumSaisieContratSelectedTab.Amortissements, automatique: true);
+                this.CurrentItem.ChangerOnglet(EnumSaisieContratSelectedTab.Amortissements, validerOngletCourant: true);
             }
         }
 
@@ -793,11 +793,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 if (this.CurrentItem.SelectedTab == EnumSaisieContratSelectedTab.Financements)
                 {
-                    this.CurrentItem.ChangerOnglet(EnumSaisieContratSelectedTab.Identification, automatique: false);
+                    this.CurrentItem.ChangerOnglet(EnumSaisieContratSelectedTab.Identification, validerOngletCourant: false);
                 }
                 else if (this.CurrentItem.SelectedTab == EnumSaisieContratSelectedTab.Amortissements)
                 {
-                    this.CurrentItem.ChangerOnglet(EnumSaisieContratSelectedTab.Financements, automatique: false);
+                    this.CurrentItem.ChangerOnglet(EnumSaisieContratSelectedTab.Financements, validerOngletCourant: false);
                 }
             }
         }
@@ -2181,7 +2181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         DateFinExerciceVisaContrat = this.CurrentItem.DateFinExerciceVisa,
                         DateDerniereEcheanceComptabilisee = dateDerniereEcheanceComptabilisee
                     };
-                    this.InterviewverVisuelContrat.LancerRecalculEcheancier(dateRecalculSelectionnee, out dialogResult);
+                    InterviewverVisuelContrat.LancerRecalculEcheancier(dateRecalculSelectionnee, out dialogResult);
                     // Closing the dialog without Ok leaves the schedule untouched. The caller
                     // RafraichirEcheancier has already run NettoyerEcheances.
                     if (dialogResult != DialogResult.OK)

@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             }
             else
             {
-                NotificationManager.AjouterMessageAEnvoyer(Enumerations.TypeMessageNotification.ModificationEcritures);
+                NotificationManager.AjouterMessageAEnvoyer(LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.ModificationEcritures);
 
                 NotificationManager.EnvoyerMessages();
 
@@ -336,7 +336,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
         private void NotifierModifEcriture()
         {
-            NotificationManager.AjouterMessageAEnvoyer(Enumerations.TypeMessageNotification.ModificationEcritures);
+            NotificationManager.AjouterMessageAEnvoyer(LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.ModificationEcritures);
 
             NotificationManager.EnvoyerMessages();
         }
@@ -529,7 +529,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     // The manager listens to no message type, so this screen only sends
                     // notifications. TraiterMessagesRecus has nothing to handle unless the
                     // listened types change.
-                    _notificationManager.TypesMessageAEcouter = Enumerations.TypeMessageNotification.Aucun;
+                    _notificationManager.TypesMessageAEcouter = LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.Aucun;
                 }
                 return _notificationManager;
             }

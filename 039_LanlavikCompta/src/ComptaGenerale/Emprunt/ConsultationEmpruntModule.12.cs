@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // call.
             if (br.IsSuccess)
             {
-                Entity.FiltresGlobaux.DateFinExerciceReference = this.ObtenirDateFinExercice();
+                Entity.FiltresGlobaux.DateFinExerciceReference = this.ObtenirDateFinExercice().GetValueOrDefault();
                 ActualiserExerciceSelection();
             }
         }

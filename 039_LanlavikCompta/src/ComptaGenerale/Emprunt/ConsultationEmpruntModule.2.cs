@@ -39,9 +39,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // These widths come from the shared resources and are cast straight to double, so
                 // a missing key fails on the null unbox and a key that is not a double fails on
                 // the cast.
-                double taillecolonneCompte = (double)this.GetCommonResource("xKeyDataGridLengthCompte");
-                double taillecolonneDate = (double)this.GetCommonResource("xKeyDataGridLengthDate");
-                double taillecolonneCheckBox = (double)this.GetCommonResource("xKeyDataGridLengthCheckBox");
+                double taillecolonneCompte = (double)GetCommonResource("xKeyDataGridLengthCompte");
+                double taillecolonneDate = (double)GetCommonResource("xKeyDataGridLengthDate");
+                double taillecolonneCheckBox = (double)GetCommonResource("xKeyDataGridLengthCheckBox");
                 // Order values run from 0 to 41 with no gaps or repeats, following the order of
                 // the Add calls; a new column must get a unique Order and the following ones must
                 // be shifted to keep the sequence.

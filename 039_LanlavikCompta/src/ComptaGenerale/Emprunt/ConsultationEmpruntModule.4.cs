@@ -50,9 +50,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
                 // Account, date and checkbox widths come from shared resources, so these columns
                 // match the other screens. The fixed widths below apply only to this grid.
-                var tailleColonneCompte = GetCommonResource<double>("xKeyDataGridLengthCompte");
-                var tailleColonneDate = GetCommonResource<double>("xKeyDataGridLengthDate");
-                var tailleColonneCheckBox = GetCommonResource<double>("xKeyDataGridLengthCheckBox");
+                var tailleColonneCompte = (double)GetCommonResource("xKeyDataGridLengthCompte");
+                var tailleColonneDate = (double)GetCommonResource("xKeyDataGridLengthDate");
+                var tailleColonneCheckBox = (double)GetCommonResource("xKeyDataGridLengthCheckBox");
                 // Every amount column in this grid is 10 narrower than the module's shared amount
                 // width. For example, a shared width of 100 gives 90 here, and 94 for the two
                 // installment amount columns below, which add 4.

@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // date is passed as null, so the range is bounded only by the filter end date. The
             // boolean tells the service whether a situation date is set in the current file
             // context.
-            if (!e.EntityView.CheckBusinessResult(ServiceProviderHelper<IEcritureService>.Instance.SupprimerListeEcritureModule(e.EntityView.DossierId, e.EntityView.FiltresGlobaux.DateFin, null, contextCourant.DateSituation.HasValue, new List<ProvenanceEcriture> { ProvenanceEcriture.Emprunt }, ModuleAppelant.ComptaGeneraleDossier)))
+            if (!e.EntityView.CheckBusinessResult(ServiceProviderHelper<IEcritureService>.Instance.SupprimerListeEcritureModule(e.EntityView.DossierId, e.EntityView.FiltresGlobaux.DateFin, null, contextCourant.DateSituation.HasValue, new List<ProvenanceEcriture> { ProvenanceEcriture.Emprunt }, ModuleAppelant.ComptaGeneraleDossier, null)))
             {
                 return;
             }
@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
             // Only repayment entries are removed. The start date is null and the range ends at the
             // filter end date, as in the loan cancellation.
-            if (!e.EntityView.CheckBusinessResult(ServiceProviderHelper<IEcritureService>.Instance.SupprimerListeEcritureModule(e.EntityView.DossierId, e.EntityView.FiltresGlobaux.DateFin, null, contextCourant.DateSituation.HasValue, new List<ProvenanceEcriture> { ProvenanceEcriture.RemboursementEmprunt }, ModuleAppelant.ComptaGeneraleDossier)))
+            if (!e.EntityView.CheckBusinessResult(ServiceProviderHelper<IEcritureService>.Instance.SupprimerListeEcritureModule(e.EntityView.DossierId, e.EntityView.FiltresGlobaux.DateFin, null, contextCourant.DateSituation.HasValue, new List<ProvenanceEcriture> { ProvenanceEcriture.RemboursementEmprunt }, ModuleAppelant.ComptaGeneraleDossier, null)))
             {
                 return;
             }
@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             // Signing off requires the preferences command to be available, not only valid
             // filters.
-            e.CanExecute = CommandMenuManager.PreferenceCommand.CanExecute()
+            e.CanExecute = CommandMenuManager.PreferenceCommand.CanExecute(null)
                 && !e.EntityView.SaisieOuFiltresEnErreur();
         }
         #endregion
@@ -355,7 +355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
         private static void RubanContextuelPreferencesComptaCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationEmpruntModule> e)
         {
-            e.CanExecute = CommandMenuManager.PreferencesComptaCommand.CanExecute();
+            e.CanExecute = CommandMenuManager.PreferencesComptaCommand.CanExecute(null);
         }
         #endregion
 
@@ -367,12 +367,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
         private static void RubanContextuelPlanComptableEmpruntCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationEmpruntModule> e)
         {
-            CommandMenuManager.PlanComptableEmpruntCommand.Execute();
+            CommandMenuManager.PlanComptableEmpruntCommand.Execute(null);
         }
 
         private static void RubanContextuelPlanComptableEmpruntCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationEmpruntModule> e)
         {
-            e.CanExecute = CommandMenuManager.PlanComptableEmpruntCommand.CanExecute()
+            e.CanExecute = CommandMenuManager.PlanComptableEmpruntCommand.CanExecute(null)
                 && !e.EntityView.SaisieOuFiltresEnErreur();
         }
         #endregion

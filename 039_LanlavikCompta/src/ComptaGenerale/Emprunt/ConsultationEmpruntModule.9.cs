@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt {
                     this.ReinitialiseFlagsSimulation(true, true);
                     // The simulation flags are reset before the situations are updated from the
                     // refreshed emprunts and the filters just copied back.
-                    this.MetAJourFlagsSimulationPourSituations(this.Emprunts, this.Situations, this.FiltresGlobaux.Entity);
+                    MetAJourFlagsSimulationPourSituations(this.Emprunts, this.Situations, this.FiltresGlobaux.Entity);
 
                     // deplacer la position de la liste des situations
                     if (this.OngletCourant_EnumIndex == EnumConsultationEmpruntsOngletCourant.OngletSyntheseCapital) {

@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 		{
 			// The VAT amount is computed only when there is a VAT entity, a creation year, and the
 			// dossier's VAT setting allows VAT entry. In every other case it is cleared to null.
-			if (EntiteTVA != null && ExerciceCreation != null && ContratRules.SaisirTVA(Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).GereTVA) != PossibleSaisirTVA.Impossible)
+			if (EntiteTVA != null && ExerciceCreation != null && ContratRules.SaisirTVA(Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).GereTVA) != Lanlavik.Rights.RightType.None)
 			{
 				// The amount is rounded to the dossier's configured number of decimals for
 				// amounts.
@@ -284,7 +284,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 						// the first of a month gives the last day of the previous month.
 						DateTime finExerciceAnterieur = exercice.Value.DtDeb.AddDays(-1);
 
-						decimal montantAnterieur = ContratRules.CalculerAmortissementAnterieur(finExerciceAnterieur, 
+						decimal? montantAnterieur = ContratRules.CalculerAmortissementAnterieur(finExerciceAnterieur, 
 	                                                                                        DateDebutAmortissement.Value, dateRachatResiliation, 
 	                                                                                        NombreAnneeAmortissement.Value, NombreMoisAmortissement.Value, 
 	                                                                                        MontantAmortissement.Value, 

@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 				BusinessResult result = null;
 				// The rule receives the negation of EstNonAmortissable, meaning "is depreciable".
 				// The amount check below receives the raw flag instead.
-				ContratRules.VerifierNombreMoisAmortissement(e.ProposedValue, !contratSaisieVisuelView.EstNonAmortissable, out result);
+				ContratRules.VerifierNombreMoisAmortissement(e.ProposedValue, !contratSaisieVisuelView.EstNonAmortissable, ref result);
 				ViewHelper.MergeViolations(e.BusinessResult, result, contratSaisieVisuelView, NombreMoisAmortissementProperty);
 			}
 		}
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 			if(e.ProposedValue.HasValue && contratSaisieVisuelView.CreationImmo)
 			{
 				BusinessResult result = null;
-				ContratRules.VerifierNombreAnneesAmortissement(e.ProposedValue, !contratSaisieVisuelView.EstNonAmortissable, out result);
+				ContratRules.VerifierNombreAnneesAmortissement(e.ProposedValue, !contratSaisieVisuelView.EstNonAmortissable, ref result);
 				ViewHelper.MergeViolations(e.BusinessResult, result, contratSaisieVisuelView, NombreAnneeAmortissementProperty);
 			}
 		}
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             if(e.ProposedValue.HasValue && contratSaisieVisuelView.CreationImmo)
 			{
 				BusinessResult result = null;
-				ContratRules.VerifierMontantAmortissement(e.ProposedValue, contratSaisieVisuelView.EstNonAmortissable, out result);
+				ContratRules.VerifierMontantAmortissement(e.ProposedValue, contratSaisieVisuelView.EstNonAmortissable, ref result);
 				ViewHelper.MergeViolations(e.BusinessResult, result, contratSaisieVisuelView, MontantAmortissementProperty);
 			}
 		}
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 			{
 				#region Mantis 7963 - Plantage sur valorisation de date debut amortissement le 29 2 2016
 				BusinessResult result = null;
-				ContratRules.VerifierDateDebutAmortissement(dateDebutAmortissement, this.DateRealisation, this.DateAcquisition, out result);
+				ContratRules.VerifierDateDebutAmortissement(dateDebutAmortissement, this.DateRealisation, this.DateAcquisition, ref result);
 				// A null result is treated like a result without violations. Both let the value
 				// through.
 				if (result == null || result.HasViolations() == false)
@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 			if (e.ProposedValue.HasValue && contratSaisieVisuelView.CreationImmo)
 			{
 				BusinessResult result = null;
-				ContratRules.VerifierDateDebutAmortissement(e.ProposedValue, contratSaisieVisuelView.DateRealisation, contratSaisieVisuelView.DateAcquisition, out result);
+				ContratRules.VerifierDateDebutAmortissement(e.ProposedValue, contratSaisieVisuelView.DateRealisation, contratSaisieVisuelView.DateAcquisition, ref result);
 				ViewHelper.MergeViolations(e.BusinessResult, result, contratSaisieVisuelView, DateDebutAmortissementProperty);
 			}
 		}
@@ -179,7 +179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 			{
 				#region Mantis 8946 - Revoir l'affichage/calcul des règles en cas d'erreur
 				BusinessResult result = null;
-				ContratRules.VerifierMontantAmortissementAnterieur(amortissementsAnterieurs, this.EstAmortissementAnterieur, this.MontantAmortissement, out result);
+				ContratRules.VerifierMontantAmortissementAnterieur(amortissementsAnterieurs, this.EstAmortissementAnterieur, this.MontantAmortissement, ref result);
 				if (result == null || result.HasViolations() == false)
 				{
 					this.AmortissementsAnterieurs = amortissementsAnterieurs;
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             if (e.ProposedValue.HasValue && contratSaisieVisuelView.CreationImmo)
             {
                 BusinessResult result = null;
-                ContratRules.VerifierMontantAmortissementAnterieur(e.ProposedValue, contratSaisieVisuelView.EstAmortissementAnterieur, contratSaisieVisuelView.MontantAmortissement, out result);
+                ContratRules.VerifierMontantAmortissementAnterieur(e.ProposedValue, contratSaisieVisuelView.EstAmortissementAnterieur, contratSaisieVisuelView.MontantAmortissement, ref result);
                 // Violations are attached to e.Property here, where the other handlers name their
                 // descriptor explicitly.
                 ViewHelper.MergeViolations(e.BusinessResult, result, contratSaisieVisuelView, e.Property);
@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 // The coefficient is required only when the contract preference turns coefficient
                 // management on and restatement is ticked. When the preference is unset, it counts
                 // as off.
-                ContratRules.VerifierCoefficientSIG(e.ProposedValue, Preference.ManagerPreferenceContrat.Instance.EntitePreference.GestionCoefficientSIG.GetValueOrDefault() && contratSaisieVisuelView.SIGRetraite, out result);
+                ContratRules.VerifierCoefficientSIG(e.ProposedValue, Preference.ManagerPreferenceContrat.Instance.EntitePreference.GestionCoefficientSIG.GetValueOrDefault() && contratSaisieVisuelView.SIGRetraite, ref result);
                 ViewHelper.MergeViolations<decimal?>(e.BusinessResult, result, contratSaisieVisuelView, CoefficientSIGRetraiteProperty);
             }
         }
@@ -289,7 +289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 // Fiscal power is checked against the asset type, the TVTS liability and
                 // rent-deduction capping. Changing one of these later does not check again a value
                 // that is already entered.
-                ContratRules.VerifierPuissanceFiscale(e.ProposedValue, contratSaisieVisuelView.TypeBien , contratSaisieVisuelView.AssujettiTVTS, contratSaisieVisuelView.PlafonnementDeductabiliteLoyers, out result);
+                ContratRules.VerifierPuissanceFiscale(e.ProposedValue, contratSaisieVisuelView.TypeBien , contratSaisieVisuelView.AssujettiTVTS, contratSaisieVisuelView.PlafonnementDeductabiliteLoyers, ref result);
                 ViewHelper.MergeViolations<int?>(e.BusinessResult, result, contratSaisieVisuelView, PuissanceFiscaleProperty);
             }
         }
@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             if (e.ProposedValue != null)
             {
                 BusinessResult result = null;
-                ContratRules.VerifierNiveauCO2(e.ProposedValue, contratSaisieVisuelView.TypeBien, contratSaisieVisuelView.PlafonnementDeductabiliteLoyers, contratSaisieVisuelView.AssujettiTVTS, out result);
+                ContratRules.VerifierNiveauCO2(e.ProposedValue, contratSaisieVisuelView.TypeBien, contratSaisieVisuelView.PlafonnementDeductabiliteLoyers, contratSaisieVisuelView.AssujettiTVTS, ref result);
                 ViewHelper.MergeViolations<int?>(e.BusinessResult, result, contratSaisieVisuelView, NiveauCO2EmisProperty);
             }
         }
@@ -314,7 +314,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             // A change in CO2 level can move the depreciation ceiling that is kept. Any result
             // from the refresh is raised through the entry module, even when it holds no
             // violations.
-            contratSaisieVisuelView.RafraichirPlafondAmortissementRetenu(out result);
+            contratSaisieVisuelView.RafraichirPlafondAmortissementRetenu(ref result);
             if (result != null) contratSaisieVisuelView.ModuleSaisie.ThrowBusinessResult(result);
         }
         private static void CategorieVehiculeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ContratSaisieVisuel, ContratSaisieVisuelView, EnumCategorieVehicule> e)
@@ -323,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             BusinessResult result = null;
             // The vehicle category also feeds into the ceiling that is kept, so it triggers the
             // same refresh.
-            contratSaisieVisuelView.RafraichirPlafondAmortissementRetenu(out result);
+            contratSaisieVisuelView.RafraichirPlafondAmortissementRetenu(ref result);
             if (result != null) contratSaisieVisuelView.ModuleSaisie.ThrowBusinessResult(result);
         }
 
@@ -336,7 +336,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 BusinessResult result = null;
                 // The depreciation start date is part of this check, so the first registration
                 // date is judged against the current start of depreciation.
-                ContratRules.VerifierDatePremiereMiseCirculation(datePremiereMiseCirculationVP, this.TypeBien, this.PlafonnementDeductabiliteLoyers, this.AssujettiTVTS, this.DateDebutAmortissement, out result);
+                ContratRules.VerifierDatePremiereMiseCirculation(datePremiereMiseCirculationVP, this.TypeBien, this.PlafonnementDeductabiliteLoyers, this.AssujettiTVTS, this.DateDebutAmortissement, ref result);
                 if (result == null || result.HasViolations() == false)
                 {
                     this.DatePremiereMiseCirculationVP = datePremiereMiseCirculationVP;
@@ -353,7 +353,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             if (ContratRules.PossibleSaisirZoneTVTS(this.TypeBien) || this.DateImmatriculation.HasValue)
             {
                 BusinessResult result = null;
-                ContratRules.VerifierDateImmatriculation(dateImmatriculation, this.TypeBien, this.AssujettiTVTS, out result);
+                ContratRules.VerifierDateImmatriculation(dateImmatriculation, this.TypeBien, this.AssujettiTVTS, ref result);
                 if (result == null || result.HasViolations() == false)
                 {
                     this.DateImmatriculation = dateImmatriculation;
@@ -368,7 +368,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             if (e.ProposedValue != null)
             {
                 BusinessResult result = null;
-                ContratRules.VerifierDatePremiereMiseCirculation(e.ProposedValue, contratSaisieVisuelView.TypeBien, contratSaisieVisuelView.PlafonnementDeductabiliteLoyers, contratSaisieVisuelView.AssujettiTVTS, contratSaisieVisuelView.DateDebutAmortissement, out result);
+                ContratRules.VerifierDatePremiereMiseCirculation(e.ProposedValue, contratSaisieVisuelView.TypeBien, contratSaisieVisuelView.PlafonnementDeductabiliteLoyers, contratSaisieVisuelView.AssujettiTVTS, contratSaisieVisuelView.DateDebutAmortissement, ref result);
                 ViewHelper.MergeViolations<DateTime?>(e.BusinessResult, result, contratSaisieVisuelView, DatePremiereMiseCirculationVPProperty);
             }
         }
@@ -383,7 +383,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             if (e.CurrentValue != null)
             {
                 BusinessResult result = null;
-                contratSaisieVisuelView.RafraichirPlafondAmortissementRetenu(out result);
+                contratSaisieVisuelView.RafraichirPlafondAmortissementRetenu(ref result);
                 if (result != null) contratSaisieVisuelView.ModuleSaisie.ThrowBusinessResult(result);
             }
         }
@@ -398,7 +398,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             if (e.ProposedValue != null)
             {
                 BusinessResult result = null;
-                ContratRules.VerifierDateImmatriculation(e.ProposedValue, contratSaisieVisuelView.TypeBien, contratSaisieVisuelView.AssujettiTVTS, out result);
+                ContratRules.VerifierDateImmatriculation(e.ProposedValue, contratSaisieVisuelView.TypeBien, contratSaisieVisuelView.AssujettiTVTS, ref result);
                 ViewHelper.MergeViolations<DateTime?>(e.BusinessResult, result, contratSaisieVisuelView, DateImmatriculationProperty);
             }
         }
@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             if (!string.IsNullOrEmpty(e.ProposedValue))
             {
                 BusinessResult result = null;
-                ContratRules.VerifierImmatriculation(e.ProposedValue, contratSaisieVisuelView.TypeBien, contratSaisieVisuelView.AssujettiTVTS, out result);
+                ContratRules.VerifierImmatriculation(e.ProposedValue, contratSaisieVisuelView.TypeBien, contratSaisieVisuelView.AssujettiTVTS, ref result);
                 ViewHelper.MergeViolations<string>(e.BusinessResult, result, contratSaisieVisuelView, ImmatriculationProperty);
             }
         }

@@ -20,6 +20,7 @@ using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale;
+using Lanlavik.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ImportEmprunt
 {

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
 
             // Positivity of the amount is configured on the property description, so the Changing
             // handler below only has to check the total against the loan.
-            MontantProperty.ParametrerPropertyMontantPositif();
+            ComptaViewHelper.Montant.ParametrerPropertyMontantPositif(MontantProperty);
 
             // Whole-entity validation only checks that date and amount are present; range checks
             // are done per property when a value changes.

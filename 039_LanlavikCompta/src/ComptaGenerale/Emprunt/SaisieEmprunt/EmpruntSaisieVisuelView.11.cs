@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                         if (!(DateHelper.IsEqualTo(e.EntityView.Date1ereEcheanceCapital.Value, DateTime.MinValue)))
                         {
                             BusinessResult cheanceInteretsInfo;
-                            Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.CaracteristiquesEmpruntRules.VerifierDatePremierEcheanceInterets(e.ProposedValue.Value,
+                            Lanlavik.Compta.ComptaGenerale.Emprunt.CaracteristiquesEmpruntRules.VerifierDatePremierEcheanceInterets(e.ProposedValue.Value,
                                                                                                                 e.EntityView.DateRealisation.Value,
                                                                                                                 e.EntityView.Date1ereEcheanceCapital.Value,
                                                                                                                 e.EntityView.TypePaiementInterets, out cheanceInteretsInfo);

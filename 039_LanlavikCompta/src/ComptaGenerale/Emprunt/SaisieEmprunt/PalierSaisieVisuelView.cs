@@ -63,8 +63,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         /// </summary>
         static PalierSaisieVisuelView()
         {
-            MontantProperty.ParametrerPropertyMontantPositif();
-            NombrePeriodesPalierProperty.ParametrerPropertyEntierPositif();
+            ComptaViewHelper.Montant.ParametrerPropertyMontantPositif(MontantProperty);
+            ComptaViewHelper.Numerique.ParametrerPropertyEntierPositif(NombrePeriodesPalierProperty);
             // The period count takes its length limit from the business rules. The cast assumes
             // that constant fits in an int.
             NombrePeriodesPalierProperty.MaxLength = (int)EmpruntRules.NombrePeriodesLongueurMaximale;

@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             // One view serves both the insurance rates and the other fees; the owning collection
             // name decides which parent access right governs whether the row counts as a
             // modification.
-            if ((e.EntityView.OwnerPropertyName.Equals(ComptaGenerale.Emprunt.SaisieEmprunt.EmpruntSaisieVisuelView.TauxAssurancesProperty.Name)) == true)
+            if ((e.EntityView.OwnerPropertyName.Equals(Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EmpruntSaisieVisuelView.TauxAssurancesProperty.Name)) == true)
             {
                 // The parent is cast with "as", so this assumes the row always sits under an
                 // EmpruntSaisieVisuelView; any other parent gives a null here and an exception on

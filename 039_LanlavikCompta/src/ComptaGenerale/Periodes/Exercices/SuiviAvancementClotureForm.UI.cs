@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             IsEnabled = false;
             HideCloseButton = true;
             ResizeMode = ResizeMode.NoResize;
-            DefaultWaitService.EnableWaitStatus();
+            Wait.DefaultWaitService.EnableWaitStatus();
         }
 
         /// <summary>
@@ -144,9 +144,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             }
             // The wait status is turned off only when the close actually goes ahead. A refused
             // close must leave it on while the work continues.
-            if (!e.Cancel && DefaultWaitService.Active)
+            if (!e.Cancel && Wait.DefaultWaitService.Active)
             {
-                DefaultWaitService.DisableWaitStatus();
+                Wait.DefaultWaitService.DisableWaitStatus();
             }
         }
 
@@ -158,9 +158,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // The flag is set before Close so that OnClosing does not cancel this close.
             _isFinished = true;
 
-            if (DefaultWaitService.Active)
+            if (Wait.DefaultWaitService.Active)
             {
-                DefaultWaitService.DisableWaitStatus();
+                Wait.DefaultWaitService.DisableWaitStatus();
             }
 
             Close();
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 IsEnabled = true;
 
                 // Arrêt du mode attente et répercussion du statut sur le formulaire
-                DefaultWaitService.DisableWaitStatus();
+                Wait.DefaultWaitService.DisableWaitStatus();
 
                 xTxtTraitement.Text = ApplicationResources.Instance.GetString(RESX + "." + "TraitementTermine");
 

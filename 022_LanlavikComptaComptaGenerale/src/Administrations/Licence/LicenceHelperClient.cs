@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Licence
 
             // The licence installed in the client context takes priority; the licence passed in is
             // used only when the context has none.
-            var installedLicence = ClientContext.Current.InstalledLicence;
+            InstalledLicenceBase installedLicence = ClientContext.Current.InstalledLicence;
 
             if (installedLicence == null)
             {

@@ -286,7 +286,33 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Preferences
         [EnumMember]
         PrefContrat_SaisieDevLibelle_Exploitation,
         [EnumMember]
-        PrefContrat_SaisieDevLibelle_Article
+        PrefContrat_SaisieDevLibelle_Article,
+
+        /// <summary>
+        /// Journaux d'acompte et de vente (par défaut et préféré) des contrats.
+        /// </summary>
+        [EnumMember]
+        ContratAcJournalDefaut,
+        [EnumMember]
+        ContratAcJournalPrefere,
+        [EnumMember]
+        ContratVenteJournalDefaut,
+        [EnumMember]
+        ContratVenteJournalPrefere,
+
+        /// <summary>
+        /// Journal d'alimentation des factures de site.
+        /// </summary>
+        [EnumMember]
+        ContratCompteAlimFactSite,
+
+        /// <summary>
+        /// Valeurs constantes mémorisées lors de la mise à jour (montants à 4 décimales).
+        /// </summary>
+        [EnumMember]
+        ContratMemoValeurConstanteLorsMaj,
+        [EnumMember]
+        DeviseMemoValeurConstanteLorsMaj
     }
     #endregion
 }

@@ -81,6 +81,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.GEF
         Compet = 1 << 8,
 
         /// <summary>
+        /// La liste des verrouillages des immobilisations.
+        /// </summary>
+        ListeVerrouillagesImmo = 1 << 9,
+
+        /// <summary>
         /// Les documents du dossier.
         /// </summary>
         Dossier = Tous

@@ -667,6 +667,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Intervalle de journaux", 93)]
         [EnumMember]
-        JournalIntervalle = 93
+        JournalIntervalle = 93,
+
+        /// <summary>
+        /// Noms que les préférences des contrats donnent aux types de donnée qu'elles saisissent
+        /// par un lookup (mêmes numéros : binaire 0, journal 3, compte 4, type de contrôle 7,
+        /// RAD non contrôlé 8, type d'arrondis 10, chaîne et joker 11).
+        /// </summary>
+        EnumBooleenLookupCombo = Binaire,
+        JournalExterne = Journal,
+        CompteExterne = Compte,
+        TypeControleEcartLookUpCombo = TypeControle,
+        SaisieTableauExterne = RadNonControle,
+        TypeArrondiLookUpCombo = TypeArrondis,
+        PreferenceJokerExterne = ChaineEtJoker
     }
 }

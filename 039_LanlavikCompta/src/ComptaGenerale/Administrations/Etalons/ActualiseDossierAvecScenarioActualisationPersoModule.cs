@@ -21,6 +21,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
     /// <summary>Service pour traiter le scénario d'actualisation.</summary>
     public class ActualiseDossierAvecScenarioActualisationPersoModule : ScenarioActualisationEtalonModuleBase
     {
+        /// <summary>Contexte de l'entrée en comptabilité (dossier courant, date du jour, collaborateur).</summary>
+        private static EntreeComptaUIContext UIContext => Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext;
+
         #region Constructeur
 
         public ActualiseDossierAvecScenarioActualisationPersoModule()

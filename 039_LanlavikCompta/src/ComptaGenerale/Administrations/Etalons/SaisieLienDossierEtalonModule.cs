@@ -229,7 +229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             {
                 // Lines without a code or id are not excluded, so a half-filled line does not hide
                 // a choice.
-                if (!StringHelper.IsNullOrEmpty(lien.DossierEtalonCode) && lien.DossierEtalonId.HasValue)
+                if (!Lanlavik.StringHelper.IsNullOrEmpty(lien.DossierEtalonCode) && lien.DossierEtalonId.HasValue)
                 {
                     e.Params.ListeAExclure.Add(lien.DossierEtalonId.Value);
                 }

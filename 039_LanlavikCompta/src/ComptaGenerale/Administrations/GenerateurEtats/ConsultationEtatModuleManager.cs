@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // The view is rebuilt from the reordered entity list so its display order matches
                 // the entity, then the selection is put back on the inserted component.
                 paramVersionView.ListeEtatForme.Clear();
-                paramVersionView.ListeEtatForme.SetValues(etatFormeCompo);
+                paramVersionView.ListeEtatForme.SetValues(etatFormeCompo, false);
                 paramVersionView.ListeEtatForme.MoveCurrentToPosition(newPosition);
             }
             else

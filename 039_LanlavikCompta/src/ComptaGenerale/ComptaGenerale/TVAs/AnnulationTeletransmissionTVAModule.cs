@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
          if (newDeclarationTvaResult.IsSuccess)
          {
-            var newTeletransmissionUiResult = TeletransmissionUIRules.InitialisationContexte(this, newDeclarationTvaResult.Value);
+            var newTeletransmissionUiResult = TeletransmissionUIRules.InitialisationContexte(this, newDeclarationTvaResult.Value, null);
             result.Merge(newTeletransmissionUiResult);
 
             if (newTeletransmissionUiResult.IsSuccess)

@@ -537,8 +537,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                 {
                     foreach (DeclarationTVASyntheseUI lignesAConsiderer in dicoItem.Value)
                     {
-                        result.AddError(COBusinessErrorKinds.DonneeIntrouvable, TVAErrors.VerifierPresenceCodeTVAAutoliquidation,
-                            lignesAConsiderer.CodeTVA, lignesAConsiderer.Taux.ToStringTauxFormate(), dicoItem.Key);
+                        result.AddError(COBusinessErrorKinds.DonneeIntrouvable, TVAErrorsCodes.VerifierPresenceCodeTVAAutoliquidation,
+                            lignesAConsiderer.CodeTVA, lignesAConsiderer.Taux.ToStringTauxFormate(2), dicoItem.Key);
                     }
                 }
             }
@@ -578,14 +578,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                             continue;
                         }
 
-                        result.AddError(COBusinessErrorKinds.DonneeIncorrecte, TVAErrors.VerifierCumulMontantTVAAutoliquidation,
+                        result.AddError(COBusinessErrorKinds.DonneeIncorrecte, TVAErrorsCodes.VerifierCumulMontantTVAAutoliquidation,
                                                     dicoItem.Key);
                     }
                     else
                     {
                         // A null group under a present code is reported as missing, not as a
                         // mismatch.
-                        result.AddError(COBusinessErrorKinds.DonneeIntrouvable, TVAErrors.VerifierPresenceCodeTVANecessitantAutoliquidation,
+                        result.AddError(COBusinessErrorKinds.DonneeIntrouvable, TVAErrorsCodes.VerifierPresenceCodeTVANecessitantAutoliquidation,
                                                     dicoItem.Key);
                     }
                 }

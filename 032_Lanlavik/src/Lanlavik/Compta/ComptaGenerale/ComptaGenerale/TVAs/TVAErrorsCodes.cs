@@ -193,5 +193,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static readonly string DateSurExoActif = "ComptaGenerale.ComptaGenerale.TVAs.TVAErrors.DateSurExoActif";
         public static readonly string DateDepotAcompteDepassee = "ComptaGenerale.ComptaGenerale.TVAs.TVAErrors.DateDepotAcompteDepassee";
 
+        /// <summary>
+        /// Contrôles de l'autoliquidation dans la synthèse de la déclaration : code TVA
+        /// d'autoliquidation absent, cumul des montants différent, code nécessitant une autoliquidation.
+        /// </summary>
+        public static readonly string VerifierPresenceCodeTVAAutoliquidation = "ComptaGenerale.ComptaGenerale.TVAs.TVAErrors.VerifierPresenceCodeTVAAutoliquidation";
+        public static readonly string VerifierCumulMontantTVAAutoliquidation = "ComptaGenerale.ComptaGenerale.TVAs.TVAErrors.VerifierCumulMontantTVAAutoliquidation";
+        public static readonly string VerifierPresenceCodeTVANecessitantAutoliquidation = "ComptaGenerale.ComptaGenerale.TVAs.TVAErrors.VerifierPresenceCodeTVANecessitantAutoliquidation";
+
     }
 }

@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 ServeurDataProvider.ServiceProviderCentral.ClientContext.CopyToExternalContext(context);
 
                 // On met à jour les informations (on utilise la nouvelle méthode et on suppose qu'il s'agit ici toujours d'un service V1).
-                BusinessResult resultatModifMAJ = ServeurDataProvider.ServicesCentralV1.ModifierListeMiseAJour(context, miseAJourV1List);
+                SimpleBusinessResultV2 resultatModifMAJ = ServeurDataProvider.ServicesCentralV1.ModifierListeMiseAJour(context, miseAJourV1List);
                 // Errors from the central service are merged as incorrect-data errors. An empty
                 // list is still sent to the central service.
                 businessResult.Merge(resultatModifMAJ, COBusinessErrorKinds.DonneeIncorrecte);

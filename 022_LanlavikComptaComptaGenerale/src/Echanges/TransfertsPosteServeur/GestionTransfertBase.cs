@@ -23,6 +23,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         /// </summary>
         public const char SeparateurEmails = '|';
 
+        /// <summary>
+        /// Format du nom du fichier de rapport : année, mois, jour, heure et minute du début du traitement.
+        /// </summary>
+        protected const string FormatNomFichierRapport = "RapportTransfert_{0}{1}{2}_{3}{4}.log";
+
+        /// <summary>
+        /// Nom du fichier qui, déposé dans le répertoire du rapport, demande l'arrêt du traitement en cours.
+        /// </summary>
+        protected const string FormatNomFichierArretUtilisateur = "ArretTransfert.stop";
+
+        /// <summary>
+        /// Description du moniteur de suivi des transferts (visuel ou journal selon la traduction faite par l'appelant).
+        /// </summary>
+        public static readonly RefObjectDescription<Moniteurs.IMoniteurTransfPS> MoniteurDescription = new RefObjectDescription<Moniteurs.IMoniteurTransfPS>();
+
         public StreamWriter FichierRapport { get; set; }
 
         public string CheminFichierRapport { get; set; }
@@ -75,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         resultatSynchro.Merge(resultatEnvoyeur.Value.EnvoyerMail(sujet,
                                                           RecupererCorpsMail(sujet, cheminFichierRapport),
                                                           RecupererListeDestinataire(destinatairesEMail),
-                                                          TypeFormatCorpsEmail.POINT,
+                                                          TypeFormatCorpsEmail.TexteBrut,
                                                           null));
                         if (!resultatSynchro.IsSuccess)
                         {

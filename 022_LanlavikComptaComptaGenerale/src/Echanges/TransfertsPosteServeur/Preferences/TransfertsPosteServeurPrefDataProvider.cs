@@ -47,5 +47,28 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         }
 
         #endregion Rules
+
+        #region Serveur central
+
+        /// <summary>
+        /// Applique aux préférences du concept les valeurs par défaut d'un serveur central, puis les enregistre.
+        /// </summary>
+        /// <param name="contexte">Le contexte de la préférence.</param>
+        /// <param name="idConcept">Le concept (nom du poste) dont les préférences sont mises à jour.</param>
+        /// <returns>Le résultat du chargement et de l'enregistrement.</returns>
+        public Lanlavik.Data.BusinessResult MettreAJourVPDServeurCentral(ContextePreference contexte, string idConcept)
+        {
+            Lanlavik.Data.BusinessResult resultat = new Lanlavik.Data.BusinessResult();
+            Lanlavik.Data.BusinessResult<CO_PrefTransfPS> synthese = ServicePreferenceValeur.ChargerSynthesePreferenceValeur(contexte, idConcept);
+            resultat.Merge(synthese);
+            if (resultat.IsSuccess && synthese.Value != null)
+            {
+                TransfertPSRules.MAJVpdServeurCentral(synthese.Value);
+                resultat.Merge(ServicePreferenceValeur.EnregistrerPreferenceValeur(contexte, idConcept, synthese.Value));
+            }
+            return resultat;
+        }
+
+        #endregion Serveur central
     }
 }

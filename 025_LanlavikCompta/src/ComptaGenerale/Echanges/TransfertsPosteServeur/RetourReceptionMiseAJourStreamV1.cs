@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         /// Résultat métier de l'appel distant.
         /// </summary>
         [MessageHeader]
-        public BusinessResult BusinessResult { get; set; }
+        public SimpleBusinessResultV2 BusinessResult { get; set; }
 
         /// <summary>
         /// Mise à jour reçue.

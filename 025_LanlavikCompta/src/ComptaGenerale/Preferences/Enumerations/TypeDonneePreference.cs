@@ -667,6 +667,125 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Intervalle de journaux", 93)]
         [EnumMember]
-        JournalIntervalle = 93
+        JournalIntervalle = 93,
+
+        /// <summary>
+        /// Types de dossiers à sauvegarder
+        /// </summary>
+        [EnumValueDescription("Types de dossiers à sauvegarder", 94)]
+        [EnumMember]
+        TypeDossierSvg = 94,
+
+        /// <summary>
+        /// Emplacement de sauvegarde locale
+        /// </summary>
+        [EnumValueDescription("Emplacement de sauvegarde locale", 95)]
+        [EnumMember]
+        EmplacementSvgLocal = 95,
+
+        /// <summary>
+        /// Mode de transfert
+        /// </summary>
+        [EnumValueDescription("Mode de transfert", 96)]
+        [EnumMember]
+        ModeTransf = 96,
+
+        /// <summary>
+        /// Mode d'envoi du transfert
+        /// </summary>
+        [EnumValueDescription("Mode d'envoi du transfert", 97)]
+        [EnumMember]
+        ModeEnvoiTransfert = 97,
+
+        /// <summary>
+        /// Type de serveur central du poste
+        /// </summary>
+        [EnumValueDescription("Type de serveur central du poste", 98)]
+        [EnumMember]
+        TypeServeurCentralPoste = 98,
+
+        /// <summary>
+        /// Dictionnaire du serveur de transfert
+        /// </summary>
+        [EnumValueDescription("Dictionnaire du serveur de transfert", 99)]
+        [EnumMember]
+        DictionnaireServeurTransfert = 99,
+
+        /// <summary>
+        /// Serveur de transfert
+        /// </summary>
+        [EnumValueDescription("Serveur de transfert", 100)]
+        [EnumMember]
+        ServeurTransfert = 100,
+
+        /// <summary>
+        /// Emplacement de fichier
+        /// </summary>
+        [EnumValueDescription("Emplacement de fichier", 101)]
+        [EnumMember]
+        EmplacementFichier = 101,
+
+        /// <summary>
+        /// Répertoire de clôture v7
+        /// </summary>
+        [EnumValueDescription("Répertoire de clôture v7", 102)]
+        [EnumMember]
+        RepCloture_v7 = 102,
+
+        /// <summary>
+        /// Mode de destinataire du transfert
+        /// </summary>
+        [EnumValueDescription("Mode de destinataire du transfert", 103)]
+        [EnumMember]
+        modeDestinataireTransfert = 103,
+
+        /// <summary>
+        /// Collaborateur responsable
+        /// </summary>
+        [EnumValueDescription("Collaborateur responsable", 104)]
+        [EnumMember]
+        CollaborateurResponsable = 104,
+
+        /// <summary>
+        /// Choix multiple des modes d'envoi du transfert
+        /// </summary>
+        [EnumValueDescription("Choix multiple des modes d'envoi du transfert", 105)]
+        [EnumMember]
+        ChoixModeEnvoiTransfertMulti = 105,
+
+        /// <summary>
+        /// Mode d'envoi par défaut
+        /// </summary>
+        [EnumValueDescription("Mode d'envoi par défaut", 106)]
+        [EnumMember]
+        ModeEnvoiDefaut = 106,
+
+        /// <summary>
+        /// Dictionnaire de la comptabilité
+        /// </summary>
+        [EnumValueDescription("Dictionnaire de la comptabilité", 107)]
+        [EnumMember]
+        DictionnaireCompta = 107,
+
+        /// <summary>
+        /// Entier positif non nul
+        /// </summary>
+        [EnumValueDescription("Entier positif non nul", 108)]
+        [EnumMember]
+        IntegerPositivNonNul = 108,
+
+        /// <summary>
+        /// Adresse IP ou nom DNS
+        /// </summary>
+        [EnumValueDescription("Adresse IP ou nom DNS", 109)]
+        [EnumMember]
+        IpAdresse_ou_dnsResolution = 109,
+
+        /// <summary>
+        /// Port
+        /// </summary>
+        [EnumValueDescription("Port", 110)]
+        [EnumMember]
+        Port = 110
     }
 }

@@ -15,7 +15,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Windows;
-
+using static Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Utilitaires;
 using Lanlavik;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;

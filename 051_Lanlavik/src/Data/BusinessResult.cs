@@ -244,6 +244,15 @@ namespace Lanlavik.Data
         }
 
         /// <summary>
+        /// Ajoute une erreur désignée par une expression sur une entité (par exemple <c>p => vue.Code</c>) ;
+        /// une expression qui ne désigne pas de propriété (une valeur de préférence) donne une erreur générale.
+        /// </summary>
+        public BusinessViolation AddError<TEntity>(Expression<Func<TEntity, object>> path, int errorKind, string idResource, params object[] arguments)
+        {
+            return GetViolations(path).Add(errorKind, BusinessViolationLevel.Error, idResource, arguments);
+        }
+
+        /// <summary>
         /// Ajoute un avertissement général dont le message est la ressource métier indiquée.
         /// </summary>
         public BusinessViolation AddWarning(int errorKind, string idResource, params object[] arguments)
@@ -292,6 +301,10 @@ namespace Lanlavik.Data
             }
 
             MemberExpression member = body as MemberExpression;
+            if ((member == null && body is ConstantExpression) || (member != null && member.Expression is ParameterExpression))
+            {
+                return _violations;
+            }
             if (member == null)
             {
                 throw new ArgumentException("L'expression doit désigner une propriété.", "path");

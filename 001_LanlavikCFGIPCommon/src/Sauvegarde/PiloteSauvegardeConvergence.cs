@@ -174,7 +174,7 @@ namespace Lanlavik.CFGIP.Common.Sauvegarde
         // stop the restore.
         resultatMetier.Merge(context.InstanceFor<IPiloteSauvegarde>(PiloteSauvegardeHelper.DefaultDescription).DesactiverServiceBroker(RoutineBDDRules.DonneNomLogique(param.NomBase)));
 
-        var result = BackupManager.RestoreBackupDomain(Application.Current.CurrentBackupContext, args);
+        var result = BackupManager.RestoreBackupDomain(Lanlavik.Progiciel.Windows.Application.Current.CurrentBackupContext, args);
 
         resultatMetier.Merge(result);
 
@@ -282,7 +282,7 @@ namespace Lanlavik.CFGIP.Common.Sauvegarde
 
         try
         {
-          result.Merge(BackupManager.GenerateBackupDomain(Application.Current.CurrentBackupContext, args));
+          result.Merge(BackupManager.GenerateBackupDomain(Lanlavik.Progiciel.Windows.Application.Current.CurrentBackupContext, args));
         }
         catch (BackupException ex)
         {

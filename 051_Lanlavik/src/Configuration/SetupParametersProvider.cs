@@ -28,6 +28,18 @@ namespace Lanlavik.Configuration
 		/// </summary>
 		public const string FileName = "Parameter.Setup.config";
 
+		private static string _currentFileName = FileName;
+
+		/// <summary>
+		/// Nom du fichier lu : <see cref="FileName"/>, sauf pendant un test qui en donne un autre
+		/// (<see cref="UnitTestSetupParametersHelper"/>).
+		/// </summary>
+		public static string CurrentFileName
+		{
+			get { return _currentFileName; }
+			set { _currentFileName = String.IsNullOrEmpty(value) ? FileName : value; }
+		}
+
 		private string _applicationName;
 
 		public override string ApplicationName
@@ -46,7 +58,7 @@ namespace Lanlavik.Configuration
 		/// </summary>
 		public static string FilePath
 		{
-			get { return Path.Combine(SetupInformations.SetupConfigDirectory ?? String.Empty, FileName); }
+			get { return Path.Combine(SetupInformations.SetupConfigDirectory ?? String.Empty, CurrentFileName); }
 		}
 
 		public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection collection)

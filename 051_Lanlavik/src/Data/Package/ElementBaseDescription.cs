@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace Lanlavik.Data.Package
@@ -16,6 +17,14 @@ namespace Lanlavik.Data.Package
         public IEnumerable<BusinessInfo> BusinessInfos
         {
             get { return _businessInfos ?? (_businessInfos = new List<BusinessInfo>()); }
+        }
+
+        /// <summary>
+        /// Information d'identifiant <paramref name="id"/> ; null si la description ne la porte pas.
+        /// </summary>
+        public BusinessInfo GetBusinessInfo(Guid id)
+        {
+            return BusinessInfos.FirstOrDefault(info => info.Id == id);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using Lanlavik.Compta.External.Streaming;
+using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.External.ComptaGenerale.Ecritures.RelevesBancaires

@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaborat
                 {
                     // The context is taken in Application mode, and the same mode is used when
                     // saving, so the reading and writing of levels line up.
-                    var contexte = resultDossier.Value.ObtenirContexte(ModeFonctionnementPreference.Application);
+                    var contexte = PreferenceRules.ObtenirContexte(resultDossier.Value, ModeFonctionnementPreference.Application);
 
                     var resultAggregat = new PrefComptaCollaboratifService().ChargerAggregatPreferenceValeur(contexte, dossierId);
                     // The aggregate errors are merged even when its value is used afterwards, so a
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaborat
                 if (resultDossier.IsSuccess && resultDossier.Value != null)
                 {
                     PrefComptaCollaboratifService prefComptaCollaboratifService = new PrefComptaCollaboratifService();
-                    var contexte = resultDossier.Value.ObtenirContexte(ModeFonctionnementPreference.Application);
+                    var contexte = PreferenceRules.ObtenirContexte(resultDossier.Value, ModeFonctionnementPreference.Application);
                     // The external model is converted before saving. Only the fields mapped by the
                     // rules reach the business layer.
                     var preference = PrefComptaCollaboratifServiceV1Rules.PompePreferenceComptaCollaboratifV1VersPrefComptaCollaboratif(preferenceV1);

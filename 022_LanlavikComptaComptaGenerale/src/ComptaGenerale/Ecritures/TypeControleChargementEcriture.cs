@@ -17,6 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     /// <summary>
     /// Aucun contrôle
     /// </summary>
-    AucunControle
+    AucunControle,
+    VerificationDevise
   }
 }

@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     {
         private string _ressourceId;
 
-        public ConfirmationEventArgs(string ressourceId, object[] ressourceParam)
+        public ConfirmationEventArgs(string ressourceId, params object[] ressourceParam)
         {
             Continuer = true;
             _ressourceId = ressourceId;

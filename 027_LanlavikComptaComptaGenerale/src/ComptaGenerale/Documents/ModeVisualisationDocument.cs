@@ -11,7 +11,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents
         /// Autonome = 0 is the mode held by an unset value.
         /// </summary>
         Autonome = 0,
-        Dependant = 1
+        Dependant = 1,
+        AffichageDuScan,
+        AffichageListe
     }
 
 }

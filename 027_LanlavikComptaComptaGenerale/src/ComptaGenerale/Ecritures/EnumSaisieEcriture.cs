@@ -35,7 +35,54 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <summary>
         /// Affichage des montants et quantités avec leur signe (positif ou négatif)
         /// </summary>
-        DevisePositifOuNegatif = 6
+        DevisePositifOuNegatif = 6,
+        AffichageDocument,
+        Aide,
+        Ajout,
+        Consultation,
+        ControlesEssentiels,
+        Default,
+        Defaut,
+        Depuis_une_ecriture_Echeance,
+        Depuis_une_ecriture_Recurrente,
+        DesactiverEtudeEcriture,
+        DetailEdition,
+        DuplicationAvecAccesAuxInterdossier,
+        Dupplication,
+        EcritureComplete,
+        EcrituresRecapTva,
+        Editeur,
+        Edition,
+        EnConsultation,
+        EnModification,
+        EnModificationDDF,
+        EnModificationGAP,
+        Historique,
+        Lecture,
+        ModeEcritureSurDocument,
+        ModificationEcriture,
+        ModificationEcritureExterne,
+        ModificationMouvement,
+        Normal,
+        Normale,
+        NouvelleSaisie,
+        PageWeb,
+        PiecePeriodique,
+        Previsualisation,
+        Recap,
+        RechercheEcritures,
+        ReplicationEcriture,
+        Saisie,
+        SaisieAxeEcrituresPresent,
+        SaisieEnLot,
+        SaisieModele,
+        SaisiePiece,
+        SaisieSurDocument,
+        UX2016,
+        Ventilee,
+        VisioAchat,
+        VisionScan,
+        Visualisation
     }
     
     /// <summary>
@@ -67,6 +114,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <summary>
         /// Saisie du relevé bancaire
         /// </summary>
-        ReleveBancaire
+        ReleveBancaire,
+        CreationFonds,
+        Ecriture,
+        Grille,
+        ISag11,
+        ModeleEcriture,
+        Piece,
+        Planning,
+        Reconnaissance,
+        SaisieBordereau,
+        Saisie_general_livres_mouvement,
+        Simplifiee,
+        Sur_un_journal
     }
 }

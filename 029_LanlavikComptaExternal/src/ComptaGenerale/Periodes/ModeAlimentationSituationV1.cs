@@ -6,6 +6,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Periodes
     public enum ModeAlimentationSituationV1
     {
         AlimentationAutomatique,
-        AlimentationManuelle
+        AlimentationManuelle,
+        SituationProvisoire
     }
 }

@@ -44,6 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// <summary>
         /// Exercice à exercer
         /// </summary>
-        AExercer
+        AExercer,
+        Ferme
     }
 }

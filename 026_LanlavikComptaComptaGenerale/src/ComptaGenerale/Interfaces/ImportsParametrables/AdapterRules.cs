@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// </summary>
         /// <param name="interfaceParametrageEntree">Le parametrage d'interface en entree</param>
         /// <param name="niveauContenu">Le niveau de contenu du parametrage a recupéré</param>
-        public static BusinessResult<InterfaceParametrage> TransformerDepuisV1(InterfaceParametrageV1 interfaceParametrageEntree, NiveauContenuInterfaceParametrage niveauContenu)
+        public static BusinessResult<Collaboratif.InterfaceParametrage> TransformerDepuisV1(InterfaceParametrageV1 interfaceParametrageEntree, NiveauContenuInterfaceParametrage niveauContenu)
         {
             // The base object is built first because the list step writes into
             // interfaceParametrageSortie.Value; the returned BusinessResult always carries that
@@ -89,10 +89,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// Copies the scalar settings every time; only the comment depends on niveauContenu, and
         /// the lists are added afterwards by TransformerInterfaceParametrageListesDepuisV1.
         /// </summary>
-        private static BusinessResult<InterfaceParametrage> TransformerInterfaceParametrageV1EnBase(InterfaceParametrageV1 interfaceParametrageEntree, NiveauContenuInterfaceParametrage niveauContenu)
+        private static BusinessResult<Collaboratif.InterfaceParametrage> TransformerInterfaceParametrageV1EnBase(InterfaceParametrageV1 interfaceParametrageEntree, NiveauContenuInterfaceParametrage niveauContenu)
         {
 
-            var interfaceParametrage = new InterfaceParametrage
+            var interfaceParametrage = new Collaboratif.InterfaceParametrage
             {
                 DomaineId = interfaceParametrageEntree.DomaineId,
                 Editeur = interfaceParametrageEntree.Editeur,
@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 FichierPreTraitementNom = interfaceParametrageEntree.FichierPreTraitementNom,
             };
 
-            var resultat = new BusinessResult<InterfaceParametrage>();
+            var resultat = new BusinessResult<Collaboratif.InterfaceParametrage>();
             resultat.Value = interfaceParametrage;
             // The comment is copied only when the Commentaire flag is requested; otherwise it
             // keeps the default the new object was given.
@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// Each list is filled only when its flag is requested and the V1 list is neither null nor
         /// empty; otherwise the output keeps the list the InterfaceParametrage constructor gave it.
         /// </summary>
-        private static void TransformerInterfaceParametrageListesDepuisV1(InterfaceParametrage interfaceParametrageSortie, InterfaceParametrageV1 interfaceParametrageEntree, NiveauContenuInterfaceParametrage niveauContenu)
+        private static void TransformerInterfaceParametrageListesDepuisV1(Collaboratif.InterfaceParametrage interfaceParametrageSortie, InterfaceParametrageV1 interfaceParametrageEntree, NiveauContenuInterfaceParametrage niveauContenu)
         {
             TransformerLesListesCorrespondanceDepuisV1(interfaceParametrageSortie, interfaceParametrageEntree, niveauContenu);
 
@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             {
                 foreach (var separateurEnEntree in interfaceParametrageEntree.ListeSeparateurLigne)
                 {
-                    interfaceParametrageSortie.ListeSeparateurLigne.Add(new SeparateurLigne
+                    interfaceParametrageSortie.ListeSeparateurLigne.Add(new Collaboratif.SeparateurLigne
                     {
                         Separateur = separateurEnEntree
                     });
@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             {
                 foreach (var radical in interfaceParametrageEntree.ListeRadicalAIgnorer)
                 {
-                    interfaceParametrageSortie.ListeIgnorerLigneSelonRadical.Add(new IgnorerLigneSelonRadical { Radical = radical });
+                    interfaceParametrageSortie.ListeIgnorerLigneSelonRadical.Add(new Collaboratif.IgnorerLigneSelonRadical { Radical = radical });
                 }
             }
             if (niveauContenu.HasFlag(NiveauContenuInterfaceParametrage.ListeSegment) && !interfaceParametrageEntree.ListeSegment.IsNullOrEmpty())
@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// The correspondence lists are replaced by new lists, not added to, so anything already
         /// held by the output is discarded when the flag and the data are both present.
         /// </summary>
-        private static void TransformerLesListesCorrespondanceDepuisV1(InterfaceParametrage interfaceParametrageSortie, InterfaceParametrageV1 interfaceParametrageEntree, NiveauContenuInterfaceParametrage niveauContenu)
+        private static void TransformerLesListesCorrespondanceDepuisV1(Collaboratif.InterfaceParametrage interfaceParametrageSortie, InterfaceParametrageV1 interfaceParametrageEntree, NiveauContenuInterfaceParametrage niveauContenu)
         {
             if (niveauContenu.HasFlag(NiveauContenuInterfaceParametrage.ListeCorrespondanceActivite) && !interfaceParametrageEntree.ListeCorrespondanceActivite.IsNullOrEmpty())
             {
@@ -303,9 +303,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// V1 IdentificateurTexte becomes TexteDelimiteur, and ListeSeparateurAutre is assigned
         /// as-is rather than copied element by element.
         /// </summary>
-        private static Segment TransformerDepuisV1(SegmentV1 segmentEnEntree, NiveauContenuInterfaceParametrage niveauContenu)
+        private static Collaboratif.Segment TransformerDepuisV1(SegmentV1 segmentEnEntree, NiveauContenuInterfaceParametrage niveauContenu)
         {
-            var segmentSortie = new Segment
+            var segmentSortie = new Collaboratif.Segment
             {
                 CaractereDebut = segmentEnEntree.CaractereDebut,
                 EstSeparateurAutre = segmentEnEntree.EstSeparateurAutre,
@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 // duplicates are kept. Example: [12, 4, 12] gives indexes 4, 12, 12.
                 foreach (var colonneFinEntree in segmentEnEntree.ListeColonneFin.OrderBy(p => p))
                 {
-                    segmentSortie.ListeColonneFin.Add(new ColonneFin
+                    segmentSortie.ListeColonneFin.Add(new Collaboratif.ColonneFin
                     {
                         Index = colonneFinEntree
                     });
@@ -344,9 +344,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// Formule is copied into FormuleTexte. NbDecimale is narrowed with an unchecked cast, so a
         /// value beyond the short range wraps instead of throwing.
         /// </summary>
-        private static Colonne TransformerDepuisV1(ColonneV1 colonneEnEntree)
+        private static Collaboratif.Colonne TransformerDepuisV1(ColonneV1 colonneEnEntree)
         {
-            var colonneSortie = new Colonne
+            var colonneSortie = new Collaboratif.Colonne
             {
                 FlagIndicateurVrai = colonneEnEntree.FlagIndicateurVrai,
                 FormatDate = colonneEnEntree.FormatDate,

@@ -6,6 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 
     using Collaboratif;
     using Collaboratif.Enumerations;
+    using Enumerations;
     using Data;
 
     /// <summary>Gestion du fonctionnement des imports paramétrables</summary>
@@ -127,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// <summary>Rempli une liste des séparateurs du segment</summary>
         /// <param name="segment"></param>
         /// <returns></returns>
-        private List<char> ObtenirListeSeparateur(Segment segment)
+        private List<char> ObtenirListeSeparateur(Collaboratif.Segment segment)
         {
             var listeSeparateur = new List<char>();
 
@@ -314,17 +315,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// <returns></returns>
         public List<ImportValeurChamps> RealiseCorrespondanceAvecColonneParametrees(InterfaceDossier interfaceDossier, List<ImportValeurChamps> listeColonneValChamps, ImportLigne importLigne, bool estFichierSegmente)
         {
-            var listeNumeroColonne = new Dictionary<int, Colonne>();
+            var listeNumeroColonne = new Dictionary<int, Collaboratif.Colonne>();
 
             List<ImportValeurChamps> listeColonResult = new List<ImportValeurChamps>();
 
             // The configured segment is matched on its start characters using ordinal,
             // case-sensitive comparison.
-            Segment segment = interfaceDossier.InterfaceParametrage.ListeSegment.FirstOrDefault(p => string.Equals(p.CaractereDebut, importLigne.Segment.CaractereDebut, StringComparison.Ordinal));
+            Collaboratif.Segment segment = interfaceDossier.InterfaceParametrage.ListeSegment.FirstOrDefault(p => string.Equals(p.CaractereDebut, importLigne.Segment.CaractereDebut, StringComparison.Ordinal));
 
             if (segment != null)
             {
-                foreach (Colonne col in segment.ListeColonne)
+                foreach (Collaboratif.Colonne col in segment.ListeColonne)
                 {
                     // When several columns share the same OrdreBrut, the last one wins.
                     listeNumeroColonne[col.OrdreBrut] = col;
@@ -358,7 +359,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 // column.
                 if (listeNumeroColonne.ContainsKey(indexColonne))
                 {
-                    Colonne colonneParametre = listeNumeroColonne[indexColonne];
+                    Collaboratif.Colonne colonneParametre = listeNumeroColonne[indexColonne];
                     colonneValeurCharge.ColAssociee = colonneParametre;
                 }
 
@@ -373,10 +374,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// <summary>Transforme <see cref="InterfaceDossierColonne"/> en un <see cref="Segment"/></summary>
         /// <param name="interfaceDossier"></param>
         /// <returns></returns>
-        public Segment TransformerListeInterfaceDossierColonneEnSegment(InterfaceDossier interfaceDossier)
+        public Collaboratif.Segment TransformerListeInterfaceDossierColonneEnSegment(InterfaceDossier interfaceDossier)
         {
-            var colonnePrarametree = new List<Colonne>();
-            Segment segment = null;
+            var colonnePrarametree = new List<Collaboratif.Colonne>();
+            Collaboratif.Segment segment = null;
 
             // The run-time typing only applies to files with exactly one segment; otherwise null
             // is returned.
@@ -391,13 +392,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     segment = segmentIPA;
                     // This replaces the column list of the configured segment object itself rather
                     // than a copy, and it mutates the Colonne instances that are reused.
-                    segment.ListeColonne = new List<Colonne>();
+                    segment.ListeColonne = new List<Collaboratif.Colonne>();
 
                     foreach (InterfaceDossierColonne colonneParametree in interfaceDossier.ListeInterfaceDossierColonne)
                     {
                         // Each column type maps to the first configured column of that type.
                         // Run-time columns whose type is not configured are dropped.
-                        Colonne colTemp = colonnePrarametree.FirstOrDefault(p => p.TypeCol.EnumColonne == colonneParametree.TypeCol.EnumColonne);
+                        Collaboratif.Colonne colTemp = colonnePrarametree.FirstOrDefault(p => p.TypeCol.EnumColonne == colonneParametree.TypeCol.EnumColonne);
                         if (colTemp != null)
                         {
                             // The run-time column number is zero-based, but OrdreBrut is one-based

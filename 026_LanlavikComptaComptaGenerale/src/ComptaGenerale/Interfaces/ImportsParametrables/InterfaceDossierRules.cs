@@ -220,7 +220,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// </summary>
         /// <param name="interfaceDossier">Interface signifié par l'utilisateur.</param>
         /// <param name="interfaceParametrage">Interface paramétrage sélectionné.</param>
-        public void AlimenterCaracteristiqueInterfaceDepuisParametrage(InterfaceDossier interfaceDossier, InterfaceParametrage interfaceParametrage)
+        public void AlimenterCaracteristiqueInterfaceDepuisParametrage(InterfaceDossier interfaceDossier, Collaboratif.InterfaceParametrage interfaceParametrage)
         {
             // Settings that come from the catalogue setup are never overrides. Every EstSurcharge
             // flag and EstOrigineParametrage is therefore reset to false, so the catalogue
@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// <summary>Methode permettant de controller la selectivité des interfacesDossiers</summary>
         /// <param name="interfaceDossier">(in)Objet interfaceDossier</param>
         /// <param name="interfaceParametrage">(in)Objet interfaceParametrage</param>
-        public void EstInterfaceDossierSelectionnable(InterfaceDossier interfaceDossier, InterfaceParametrage interfaceParametrage)
+        public void EstInterfaceDossierSelectionnable(InterfaceDossier interfaceDossier, Collaboratif.InterfaceParametrage interfaceParametrage)
         {
             if (interfaceParametrage != null)
             {
@@ -427,7 +427,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// </summary>
         /// <param name="listeColonne">La liste à transformer en liste d'interface dossier colonne.</param>
         /// <returns>Une liste d'interface dossier colonne.</returns>
-        public List<InterfaceDossierColonne> ConvertirListeColonneEnListeInterfaceDossierColonne(List<Colonne> listeColonne)
+        public List<InterfaceDossierColonne> ConvertirListeColonneEnListeInterfaceDossierColonne(List<Collaboratif.Colonne> listeColonne)
         {
             var listeinterfaceDossierColonne = new List<InterfaceDossierColonne>();
             foreach (var colonne in listeColonne)
@@ -487,7 +487,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// <param name="dossierId">L'id du dossier courant.</param>
         /// <param name="interfaceDossierId">L'id de l'interface dossier courant.</param>
         /// <param name="domaineId">L'id du domaine.</param>
-        public void AlimenterEtTransformerListesCorrespondanceDepuisParametrage(InterfaceDossier interfaceDossier, InterfaceParametrage interfaceParametrage,
+        public void AlimenterEtTransformerListesCorrespondanceDepuisParametrage(InterfaceDossier interfaceDossier, Collaboratif.InterfaceParametrage interfaceParametrage,
             NiveauContenuInterfaceDossier niveauContenu, Guid dossierId, Guid interfaceDossierId, int domaineId)
         {
             // Gestion de la correspondance d'activité 

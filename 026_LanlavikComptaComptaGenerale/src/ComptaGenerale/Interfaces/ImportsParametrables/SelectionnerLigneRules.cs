@@ -76,11 +76,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         public BusinessResult VerifierColonnesObligatoires(InterfaceDossier interfaceDossier,List<TypeCol> listeTypeColonne)
         {
             TypeInterface typeInterface = interfaceDossier.InterfaceParametrage.IpaTypeInterfaceId;              //permet de récupérer le type de l'interface
-            List<Segment> lstSegment = interfaceDossier.InterfaceParametrage.ListeSegment;                      //permet de récupérer les segments du fichier
+            List<Collaboratif.Segment> lstSegment = interfaceDossier.InterfaceParametrage.ListeSegment;                      //permet de récupérer les segments du fichier
             List<InterfaceDossierColonne> lstColPfarame = interfaceDossier.ListeInterfaceDossierColonne;        //permet de récupérer les colonnes modifiées
-            List<Colonne> listeColonne = new List<Colonne>();                                                   //liste des colonnes de l'ensemble des segments
+            List<Collaboratif.Colonne> listeColonne = new List<Collaboratif.Colonne>();                                                   //liste des colonnes de l'ensemble des segments
 
-            foreach (Segment segment in lstSegment)
+            foreach (Collaboratif.Segment segment in lstSegment)
             {
                 listeColonne.AddRange(segment.ListeColonne); 
             } 
@@ -125,10 +125,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             return resutlat;
         }
 
-        private static bool VerifierPresenceColonneObligatoire(List<Colonne> listeColonne, List<InterfaceDossierColonne> listeColonneInterfaceDossier, EnumTypeColonne typeColonne, bool estModifTypeCol)
+        private static bool VerifierPresenceColonneObligatoire(List<Collaboratif.Colonne> listeColonne, List<InterfaceDossierColonne> listeColonneInterfaceDossier, EnumTypeColonne typeColonne, bool estModifTypeCol)
         {
             bool retour = false;
-            foreach (Colonne colonne in listeColonne)
+            foreach (Collaboratif.Colonne colonne in listeColonne)
             {
                 if (colonne.TypeCol.EnumColonne == typeColonne && colonne.TypeCol.EstColonneObligatoire)
                 {
@@ -149,10 +149,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             return retour;
         }
 
-        private static bool VerifierPresenceColonne(List<Colonne> listeColonne, List<InterfaceDossierColonne> listeColonneInterfaceDossier, EnumTypeColonne typeColonne, bool estModifTypeCol)
+        private static bool VerifierPresenceColonne(List<Collaboratif.Colonne> listeColonne, List<InterfaceDossierColonne> listeColonneInterfaceDossier, EnumTypeColonne typeColonne, bool estModifTypeCol)
         {
             bool retour = false;
-            foreach (Colonne colonne in listeColonne)
+            foreach (Collaboratif.Colonne colonne in listeColonne)
             {
                 if (colonne.TypeCol.EnumColonne == typeColonne)
                 {
@@ -173,14 +173,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             return retour;
         }
 
-        private static bool VerifierPresenceDatePiece(List<Colonne> listeColonne, List<InterfaceDossierColonne> listeColonneInterfaceDossier, bool estModifTypeCol)
+        private static bool VerifierPresenceDatePiece(List<Collaboratif.Colonne> listeColonne, List<InterfaceDossierColonne> listeColonneInterfaceDossier, bool estModifTypeCol)
         {
             return VerifierPresenceColonne(listeColonne, listeColonneInterfaceDossier, EnumTypeColonne.DatePiece, estModifTypeCol) ||
                 (VerifierPresenceColonne(listeColonne, listeColonneInterfaceDossier, EnumTypeColonne.DatePieceJour, estModifTypeCol) &&
                 VerifierPresenceColonne(listeColonne, listeColonneInterfaceDossier, EnumTypeColonne.DatePieceMois, estModifTypeCol));
         }
 
-        private static bool VerifierPresenceMontants(List<Colonne> listeColonne, List<InterfaceDossierColonne> listeColonneInterfaceDossier, bool estModifTypeCol)
+        private static bool VerifierPresenceMontants(List<Collaboratif.Colonne> listeColonne, List<InterfaceDossierColonne> listeColonneInterfaceDossier, bool estModifTypeCol)
         {
             return VerifierPresenceColonne(listeColonne, listeColonneInterfaceDossier, EnumTypeColonne.MtDevise1Debit, estModifTypeCol)
                     && VerifierPresenceColonne(listeColonne, listeColonneInterfaceDossier, EnumTypeColonne.MtDevise1Credit, estModifTypeCol) ||
@@ -204,8 +204,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         public BusinessResult<List<ImportLigneInfoStructurees>> SegmentationFichierImport(InterfaceDossier interfaceDossier, List<String> listeLignes, ImportDossier importDossier, bool estDecoupeRecuperee, ParamConstituerEtControlerEcriture paramConstituerEtControlerEcr, List<TypeCol> listeTypeColonne)
         {
             var tailleComtpe = paramConstituerEtControlerEcr.TailleCompte;
-            InterfaceParametrage interfaceParam = interfaceDossier.InterfaceParametrage;
-            List<Segment> listeSegment = interfaceParam.ListeSegment;
+            Collaboratif.InterfaceParametrage interfaceParam = interfaceDossier.InterfaceParametrage;
+            List<Collaboratif.Segment> listeSegment = interfaceParam.ListeSegment;
             StructureFichier? structureFichier = interfaceParam.IpaStructureFichier;
             Boolean estFichierSegmente = IdentifierColonnesRules.EstFichierSegmente(interfaceDossier);
 
@@ -230,7 +230,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     continue;
                 }
 
-                foreach (Segment segment in listeSegment)
+                foreach (Collaboratif.Segment segment in listeSegment)
                 {
                     if (!AttribuerSegment(segment, (StructureFichier)structureFichier, importLigne))
                     {
@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 
             if (listeLigne.IsNotNullOrEmpty())
             {
-                List<Segment> listeSegment = interfaceDossier.InterfaceParametrage.ListeSegment;
+                List<Collaboratif.Segment> listeSegment = interfaceDossier.InterfaceParametrage.ListeSegment;
                 Boolean estFichierSegmente = IdentifierColonnesRules.EstFichierSegmente(interfaceDossier);
                 var nbLigne = ObtenirLigneDebut(interfaceDossier.InterfaceParametrage.NoLigneDebut);
                 ImportLigne importLigne;
@@ -293,7 +293,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             return retourListeDonnees; 
         }
 
-        public Boolean AttribuerSegment(Segment segment, StructureFichier structureFichier, ImportLigne importLigne)
+        public Boolean AttribuerSegment(Collaboratif.Segment segment, StructureFichier structureFichier, ImportLigne importLigne)
         {
             string ligne = importLigne.Ligne;
             bool estSegmentAttribue = false;
@@ -321,7 +321,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             return estSegmentAttribue;
         }
 
-        public BusinessResult<ImportLigneInfoStructurees> IdentifierEtAttribuerColonnesALigneDetail(InterfaceDossier interfaceDossier, ImportLigne importLigne, Segment segmentAssocie, bool estFichierSegmente, List<Segment> listeSegment,
+        public BusinessResult<ImportLigneInfoStructurees> IdentifierEtAttribuerColonnesALigneDetail(InterfaceDossier interfaceDossier, ImportLigne importLigne, Collaboratif.Segment segmentAssocie, bool estFichierSegmente, List<Collaboratif.Segment> listeSegment,
                                                                                                      ImportDossier importDossier, List<TypeCol> listeTypeColonne)
         {
             List<ImportValeurChamps> colonnesValeurChamps = _identifierColonnesRules.IdentifierColonne(interfaceDossier, importLigne,
@@ -339,7 +339,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             return _controlerColonnes.ControlerColonnes(importLigne, interfaceDossier, importDossier, listeTypeColonne);
         }
 
-        public BusinessResult<ImportLigneInfoStructurees> RattacherLigneDetailALigneMaitre(Segment segmentAssocie, ImportLigne importLigne, List<Segment> listeSegment,
+        public BusinessResult<ImportLigneInfoStructurees> RattacherLigneDetailALigneMaitre(Collaboratif.Segment segmentAssocie, ImportLigne importLigne, List<Collaboratif.Segment> listeSegment,
                                                                                             InterfaceDossier interfaceDossier, ImportDossier importDossier, List<TypeCol> listeTypeColonne)
         {
             BusinessResult<ImportLigneInfoStructurees> result = new BusinessResult<ImportLigneInfoStructurees>();
@@ -392,11 +392,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             return ligneFin;
         }
 
-        public Boolean CommenceParRadical(string ligne, List<IgnorerLigneSelonRadical> radicaux)
+        public Boolean CommenceParRadical(string ligne, List<Collaboratif.IgnorerLigneSelonRadical> radicaux)
         {
             if (radicaux != null)
             {
-                foreach (IgnorerLigneSelonRadical unRadical in radicaux)
+                foreach (Collaboratif.IgnorerLigneSelonRadical unRadical in radicaux)
                 {
                     if (ligne.StartsWith(unRadical.Radical, StringComparison.Ordinal))
                     {
@@ -439,7 +439,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             return encoding;
         }
 
-        public List<String> SeparerLignes(String contenu, List<SeparateurLigne> listeSeparateurParametrage)
+        public List<String> SeparerLignes(String contenu, List<Collaboratif.SeparateurLigne> listeSeparateurParametrage)
         {
             List<string> listeSeparateurStandard = new List<String>();
             listeSeparateurStandard.AddRange(new[] { "\r\n", "\n\r", "\r", "\n" });
@@ -455,7 +455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         private IEnumerable<String> IgnorerLignes(List<String> lignesOrigen, InterfaceDossier interfaceDossier, int nbLignes)
         {
             var listeLignesDocument = new List<string>();
-            InterfaceParametrage interfaceParametrage = interfaceDossier.InterfaceParametrage;
+            Collaboratif.InterfaceParametrage interfaceParametrage = interfaceDossier.InterfaceParametrage;
 
             int positionDebut = ObtenirLigneDebut(interfaceDossier.InterfaceParametrage.NoLigneDebut) - 1;
             int positionFin = ObtenirLigneFin(interfaceParametrage.NoLigneFin, lignesOrigen.Count);
@@ -491,7 +491,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             return IgnorerLignes(lignes, interfaceDossier, nbLignes);
         }
 
-        public int EstimerNombreLignes(string chaineFichier, InterfaceParametrage interfaceParametrage)
+        public int EstimerNombreLignes(string chaineFichier, Collaboratif.InterfaceParametrage interfaceParametrage)
         {
             List<String> lignes = SeparerLignes(chaineFichier, interfaceParametrage.ListeSeparateurLigne);
             int posFin = ObtenirLigneFin(interfaceParametrage.NoLigneFin, lignes.Count);

@@ -572,6 +572,8 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// <summary>
 		/// Urgence moyenne
 		/// </summary>
-		Moyenne
+		Moyenne,
+		Normal,
+		UrgenceHaute
 	}
 }

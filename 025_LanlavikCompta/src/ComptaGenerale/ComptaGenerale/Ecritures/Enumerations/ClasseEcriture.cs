@@ -378,6 +378,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Opérations diverses de la compta collaborative.
         /// </summary>
-        OD_Collaboratif
+        OD_Collaboratif,
+        AC,
+        Alternative,
+        CA,
+        Ecritures,
+        EcrituresBudgetaires,
+        EcrituresDiverses,
+        EcrituresImmobilisations,
+        EcrituresInternes,
+        Internes,
+        Principale
     }
 }

@@ -103,6 +103,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Saisie avec rappel des achats et des ventes.
         /// </summary>
-        RappelAchatVente
+        RappelAchatVente,
+        Banque,
+        Divers,
+        Financial,
+        Generale,
+        IAS,
+        IFRS,
+        ModificationEcriture,
+        MulticompteDivers,
+        Releve,
+        Reporting
     }
 }

@@ -65,6 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// <summary>
         /// Classe de TVA non renseignée
         /// </summary>
-        Null = 9
+        Null = 9,
+        Normal
     }
 }

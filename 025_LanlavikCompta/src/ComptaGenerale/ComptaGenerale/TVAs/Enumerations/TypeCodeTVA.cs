@@ -84,6 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// Importation
         /// </summary>
         [EnumValueDescription("Importation", 12)]
-        Importation = 12
+        Importation = 12,
+        Interne
     }
 }

@@ -13,6 +13,10 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
         IntervalleInvalide = 1,
         InexistantCreationNonAutorisee = 2,
         CentralisateurOuRadicalIncorrect = 3,
-        ErreurInconnue = 4
+        ErreurInconnue = 4,
+        AucunCompteCentralisateur = 5,
+        AucunCompteCentralisateurPassage = 6,
+        CompteCentralisateurIncoherenceTypeCompte = 7,
+        CompteIntrouvableAuDossier = 8
     }
 }

@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// <returns>Une instance d’ImportDossierLigneAnomalie</returns>
         public static ImportDossierLigneAnomalie InitialiserImportDossierLigneAnomalie(
             ImportLigneInfoStructurees ligne, AnomalieGravite gravite, string champ,
-            DescriptionAnomalie description, string parametre)
+            DescriptionAnomalie description, string parametre = null)
         {
             var importDossierLig = InitialiserImportDossierLigneAnomalie(ligne);
             importDossierLig.IpaAnomalieGravite = gravite;

@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// </summary>
         /// <param name="colonneParam">La colonne servant à l'initialisation</param>
         /// <returns>l'interfacedossiercolonne initialisée</returns>
-        public static InterfaceDossierColonne InitialiserInterfaceDossierColonne(Colonne colonneParam)
+        public static InterfaceDossierColonne InitialiserInterfaceDossierColonne(Collaboratif.Colonne colonneParam)
         {
             
             // OrdreBrut is taken as 1-based and NumeroColonne as 0-based: OrdreBrut 3 gives column

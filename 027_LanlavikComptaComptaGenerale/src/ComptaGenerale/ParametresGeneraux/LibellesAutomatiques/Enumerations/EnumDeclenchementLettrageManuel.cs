@@ -53,6 +53,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         /// Indique que le User a pour but de modifier un libelle automatique existant.
         /// </summary>
         [EnumValueDescription("Modification", 3)]
-        Modification = 3
+        Modification = 3,
+        ModeSuggestionLibelleAuto,
+        SaisieJournal
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Lanlavik.Compta.ComptaGenerale.Common.GED;

@@ -28,7 +28,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// must not be renumbered.
         /// </summary>
         EnAjout = 0,
-        EnModification = 1
+        EnModification = 1,
+        Confirmee,
+        Creation,
+        Edition,
+        EnCreation,
+        EnSaisie,
+        Enregistree,
+        Equilibree,
+        Inexistant,
+        Nouvelle,
+        Temporaire
     }
 
     /// <summary>

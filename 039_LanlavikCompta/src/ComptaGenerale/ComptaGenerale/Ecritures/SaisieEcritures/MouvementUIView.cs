@@ -250,10 +250,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 			JourProperty.MaxValue = 31;
 			JourProperty.FormatText = "00";
 			JourProperty.FixedInteger = true;
-			NumeroProperty.MaxLength = (int)Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.EcritureRules.TailleSaisieNumero;
+			NumeroProperty.MaxLength = (int)Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules.TailleSaisieNumero;
             Quantite1Property.MaxLength = 20;
             Quantite2Property.MaxLength = 20;
-            NoPieceProperty.MaxLength = (int)Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.EcritureRules.TailleSaisieNumeroPiece;
+            NoPieceProperty.MaxLength = (int)Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules.TailleSaisieNumeroPiece;
 			FormaterNumeriques();
             #endregion
         }

@@ -357,7 +357,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 // its month. Every other case keeps the stored date.
                 if (resultatEstSaisieMensuelle.IsSuccess && resultatEstSaisieMensuelle.Value)
                 {
-                    ecritureUI.DatePiece = ecritureInfosBase.DatePiece.GetLastDayOfMonthDate();
+                    ecritureUI.DatePiece = DateTimeHelper.GetLastDayOfMonthDate(ecritureInfosBase.DatePiece);
                 }
                 else
                 {

@@ -613,7 +613,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
             // modeRgtId may be null here, and the provider receives it as is. The settlement
             // account is set only when a non-empty identifier comes back.
-            BusinessResult<Guid> resultCptRegId = fournisseur.DonnerCompteReglementId(modeRgtId, ecritureUI.DossierId, ecritureUI.ExerciceId);
+            BusinessResult<Guid?> resultCptRegId = fournisseur.DonnerCompteReglementId(modeRgtId, ecritureUI.DossierId, ecritureUI.ExerciceId);
             result.Merge(resultCptRegId);
             if (resultCptRegId.IsSuccess && !resultCptRegId.Value.IsNullOrEmpty())
             {

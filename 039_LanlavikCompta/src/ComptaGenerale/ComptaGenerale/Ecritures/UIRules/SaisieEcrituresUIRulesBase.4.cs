@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                                     mvtInfoSuivant.NoOrdre++;
                                 }
 
-                                mvtInfoSuivant.CompteId = compteTVA;
+                                mvtInfoSuivant.CompteId = (Guid)compteTVA;
                                 representationMvtSuivant.DonnerMvtInfosSaisie().Libelle = mvtCourant.Libelle;
                                 IMvtInfosTVA mvtInfosTVA = representationMvtSuivant.DonnerMvtInfosTVA();
                                 mvtInfosTVA.TVAId = mvtCourant.TVAId;
@@ -530,7 +530,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
                     if (resultDonnerTailleNoCompteport.IsSuccess)
                     {
-                        paramCalcul.TailleNumeroCompte = resultDonnerTailleNoCompteport.Value;
+                        paramCalcul.TailleNumeroCompte = (short)resultDonnerTailleNoCompteport.Value;
                     }
                 }
             }

@@ -121,6 +121,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Référence minimale du compte
         /// </summary>
-        ReferenceMinimal = Base
+        ReferenceMinimal = Base,
+        AvecDescriptionEtat = Base | Compl,
+        ContenuPrincipalEtAnalytique = Base | Compl | ParamSaisieAffectation,
+        ContenuSaisie = Base | ParamSaisie,
+        ContenuSaisieEtCommentaire = Base | ParamSaisie | Commentaire,
+        GererEcheances = Base | Compl,
+        InfosSeulesCManuel = Base,
+        LibelleAbrege = Base,
+        LibelleCompteRapide = Base,
+        LibellePlanComptable = Base,
+        Niveau_0_Id = Aucun,
+        Niveau_4_Libelle = Base,
+        Niveau_7_AxeAnalytique = Base | ParamSaisieAffectation,
+        Surcharge = Base | ComplExercice,
+        Tva = Base | Compl
     }
 }

@@ -33,6 +33,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Mémo.
         /// </summary>
-        Memo
+        Memo,
+        DateRelatif1,
+        DateRelatif2,
+        QuantiteAutreUnite1,
+        QuantiteAutreUnite2,
+        QuantiteRelatif1,
+        QuantiteRelatif2,
+        TypeQuantite3,
+        TypeQuantite4,
+        TypeQuantite5
     }
 }

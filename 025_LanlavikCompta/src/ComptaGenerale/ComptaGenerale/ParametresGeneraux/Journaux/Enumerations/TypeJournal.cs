@@ -373,6 +373,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Famille de journaux (regroupement de journaux, non saisissable).
         /// </summary>
-        AFamille
+        AFamille,
+        Livre
     }
 }

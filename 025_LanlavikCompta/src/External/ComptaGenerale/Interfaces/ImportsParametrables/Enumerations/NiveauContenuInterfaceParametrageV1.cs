@@ -27,6 +27,16 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
         /// <summary>
         /// SeparateurLigne is the highest bit, 1024. The next level must take 2048.
         /// </summary>
-        SeparateurLigne = 1024
+        SeparateurLigne = 1024,
+        ListeSeparateurLigne = SeparateurLigne,
+        ListeColonne = Colonne,
+        ListeColonneFin = ColonneFin,
+        ListeSegment = Segment,
+        ListeCorrespondanceActivite = CorrespondanceActivite,
+        ListeCorrespondanceCompte = CorrespondanceCompte,
+        ListeCorrespondanceCompteAuxiliaire = CorrespondanceCompteAuxiliaire,
+        ListeCorrespondanceJnl = CorrespondanceJournal,
+        ListeCorrespondanceTVA = CorrespondanceTVA,
+        ListeRadicalAIgnorer = IgnorerLigneSelonRadical
     }
 }

@@ -16,6 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         ///  Mode de recherche par numéro de compte
         /// </summary>
-        NoCompte = 2
+        NoCompte = 2,
+        CompteDonneDetail
     }
 }

@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             if (interfaceDossier.InterfaceParametrage is object)
             {
                 // Lister les typesColonne ou sont situées les colonnes composites (les typeColonnes des colonnes composites)
-                foreach (Segment segment in interfaceDossier.InterfaceParametrage.ListeSegment)
+                foreach (Collaboratif.Segment segment in interfaceDossier.InterfaceParametrage.ListeSegment)
                 {
                     typeColonnes.AddRange(segment.ListeColonne.Select(c => c.TypeCol));
                 }
@@ -482,7 +482,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 
             foreach (ImportValeurChamps colonneValeur in listeColonneValeurChamps)
             {
-                Colonne colonne = colonneValeur.ColAssociee;
+                Collaboratif.Colonne colonne = colonneValeur.ColAssociee;
                 if (colonne is object && colonne.TypeCol is object)
                 {
                     // Ne faire la recherche qu'une par seule fois par type de colonne
@@ -1062,7 +1062,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 // The rebuilt date always uses "dd/MM/yyyy", whatever format the separate part
                 // columns had. The day and month parts were padded to two digits and the year to
                 // four, which is what makes this fixed format match.
-                colonneValeurChampsDate = new ImportValeurChamps() { ColAssociee = new Colonne() { TypeCol = typeColDate, FormatDate = "dd/MM/yyyy" }, ValeurBrute = resultatTraitement, ResultatTraitement = resultatTraitement };
+                colonneValeurChampsDate = new ImportValeurChamps() { ColAssociee = new Collaboratif.Colonne() { TypeCol = typeColDate, FormatDate = "dd/MM/yyyy" }, ValeurBrute = resultatTraitement, ResultatTraitement = resultatTraitement };
             }
             if (colonneValeurChampsDate is object)
             {
@@ -1468,7 +1468,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             // This is the single entry point for checking a column by its data type. It changes
             // the column in place and appends anomalies to it, so calling it twice on the same
             // column can add an anomaly twice.
-            Colonne colonneCouranteDansImport = colonneValeurChamps.ColAssociee;
+            Collaboratif.Colonne colonneCouranteDansImport = colonneValeurChamps.ColAssociee;
             TypeCol colonneCouranteTheorique = colonneCouranteDansImport.TypeCol;
 
             if (colonneCouranteTheorique is object)
@@ -1622,7 +1622,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 
         private static ImportValeurChamps ControlerTypeColonneNumerique(ImportValeurChamps colonneValeurChamps, Guid dossierId, Guid importDossierId, Guid ligneId, int domaineId)
         {
-            Colonne colonne = colonneValeurChamps.ColAssociee;
+            Collaboratif.Colonne colonne = colonneValeurChamps.ColAssociee;
             TypeCol colonneCouranteTheorique = colonne.TypeCol;
 
             if (TypeDonnee.Numeric_5 == colonneCouranteTheorique.TypeDonnee)

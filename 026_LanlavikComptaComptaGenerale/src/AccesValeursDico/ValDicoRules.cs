@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
@@ -127,6 +128,43 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
             }
 
             return resultat;
+        }
+
+        /// <summary>
+        /// Donne le type technique sous lequel est stockée la valeur d'une variable du type donné :
+        /// logique, entier, réel, ou chaîne pour tous les autres types (alphanumérique, date, période, sous-division...).
+        /// </summary>
+        /// <param name="typeVariable">Type de la variable du dictionnaire</param>
+        /// <returns>Le type technique de la valeur</returns>
+        public static TypeTechniqueVariable DonneTypeTechnique(TypeVariable typeVariable)
+        {
+            switch (typeVariable)
+            {
+                case TypeVariable.Logique:
+                case TypeVariable.L:
+                    return TypeTechniqueVariable.Logique;
+                case TypeVariable.Entier:
+                    return TypeTechniqueVariable.TypeTechniqueVariable_INT;
+                case TypeVariable.Numerique:
+                case TypeVariable.Montant:
+                case TypeVariable.Taux:
+                case TypeVariable.N:
+                case TypeVariable.M:
+                    return TypeTechniqueVariable.TypeTechniqueVariable_REEL;
+                default:
+                    return TypeTechniqueVariable.Chaine;
+            }
+        }
+
+        /// <summary>
+        /// Convertit le nom logique d'une base (ex. "C:\Bases\COMPTA") en nom de sa base de valeurs de dictionnaire
+        /// tel qu'il est stocké dans la base de données (ex. "C_Bases_COMPTA_VALDICO").
+        /// </summary>
+        /// <param name="nomBase">Nom logique de la base</param>
+        /// <returns>Le nom de la base ValDico</returns>
+        public static string ConvertirnomBaseEnNomBaseValDico(string nomBase)
+        {
+            return RoutineBDDRules.DonneNomPhysiqueDepuisNomLogique(RoutineBDDRules.DonneNomLogiqueValDico(nomBase));
         }
     }
 }

@@ -110,6 +110,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         Septieme = DemandeUtilisateur,
 
         /// <summary>
+        /// Période de travail courante (la période P de l'exercice N).
+        /// </summary>
+        Periode = P,
+
+        /// <summary>
         /// Période corrigée.
         /// </summary>
         [EnumValueDescription("Corrigee", (uint)TypePeriodeTravail.Corrigee)]

@@ -288,6 +288,42 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                            && e.EntityView.CurrentItems.CurrentItem.ListeContenuVersionVersionnable.SelectedItems.Count > 0;
         }
 
+        /// <summary>
+        /// Handler d'exécution associé à la commande AjouterElementCommand : les éléments sélectionnés de la liste
+        /// des éléments versionnables passent dans la composition de la version, après gestion des conflits avec les
+        /// éléments déjà présents (ceux à conserver ou à ne pas déplacer restent dans la liste de gauche).
+        /// </summary>
+        private static void AjouterElementCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ListeVersionsModule> e)
+        {
+            UILivraisonVersionView version = e.EntityView.CurrentItems.CurrentItem;
+            List<VersionElementView> listeAEmbarquer = version.ListeContenuVersionVersionnable.SelectedItems.ToList();
+            IEnumerable<UIConflitVersionElement> listeAConserver;
+            IEnumerable<UIConflitVersionElement> listeARemplacer;
+            IEnumerable<UIConflitVersionElement> listeANePasDeplacer;
+            BusinessResult<bool> resultat = e.EntityView.GestionConflit(version, listeAEmbarquer, true, out listeAConserver, out listeARemplacer, out listeANePasDeplacer);
+            if (!e.EntityView.CheckBusinessResult(resultat) || !resultat.Value)
+            {
+                return;
+            }
+
+            // Les éléments de la composition écrasés par ceux ajoutés sont retirés de la composition.
+            RemoveRange(version.ListeContenuVersion, ObtenirElementContenuDepuisListe(listeARemplacer, version.ListeContenuVersion, conflit => conflit.ElementCible).ToList());
+
+            List<VersionElementView> listeNonDeplacee = ObtenirElementContenuDepuisListe(listeAConserver.Concat(listeANePasDeplacer), listeAEmbarquer, conflit => conflit.ElementSource).ToList();
+            List<VersionElementView> listeDeplacee = listeAEmbarquer.Except(listeNonDeplacee).ToList();
+            version.ListeContenuVersion.AddRangeEntity(listeDeplacee.Select(element => new VersionElement(version.DefinitionVersion.Id, element.TypeElement, element.ElementAVersionnerId,
+                                                                                                         element.ElementAVersionnerNumeroModification.GetValueOrDefault(), element.EstSuppression.GetValueOrDefault(),
+                                                                                                         element.LoginUtilisateur, element.DateModification.GetValueOrDefault(), element.Libelle)).ToList());
+            List<Guid> listeIdAjoute = listeDeplacee.Select(element => element.ElementAVersionnerId).ToList();
+            foreach (VersionElementView elementAjoute in version.ListeContenuVersion.Where(element => listeIdAjoute.Contains(element.ElementAVersionnerId)))
+            {
+                elementAjoute.TypeModification = EnumTypeModification.Ajout;
+            }
+
+            RemoveRange(version.ListeContenuVersionVersionnable, listeDeplacee);
+            UnselectRange(version.ListeContenuVersionVersionnable, listeNonDeplacee);
+        }
+
         #endregion
 
         #region RetirerElementCommand
@@ -313,6 +349,35 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                            && !e.EntityView.CurrentItems.CurrentItem.ChargementContenuVersionnableEnCours
                            && e.EntityView.CurrentItems.CurrentItem.ListeContenuVersion != null
                            && e.EntityView.CurrentItems.CurrentItem.ListeContenuVersion.SelectedItems.Any(elem => elem.TypeModification != EnumTypeModification.Inconnue);
+        }
+
+        /// <summary>
+        /// Handler d'exécution associé à la commande RetirerElementCommand : les éléments sélectionnés de la composition
+        /// (hors ceux de modification inconnue) en sont retirés et reviennent dans la liste des éléments versionnables, après
+        /// gestion des conflits avec les éléments qui y sont déjà.
+        /// </summary>
+        private static void RetirerElementCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ListeVersionsModule> e)
+        {
+            UILivraisonVersionView version = e.EntityView.CurrentItems.CurrentItem;
+            List<VersionElementView> listeARetirer = version.ListeContenuVersion.SelectedItems.Where(elem => elem.TypeModification != EnumTypeModification.Inconnue).ToList();
+            IEnumerable<UIConflitVersionElement> listeAConserver;
+            IEnumerable<UIConflitVersionElement> listeARemplacer;
+            IEnumerable<UIConflitVersionElement> listeANePasDeplacer;
+            BusinessResult<bool> resultat = e.EntityView.GestionConflit(version, listeARetirer, false, out listeAConserver, out listeARemplacer, out listeANePasDeplacer);
+            if (!e.EntityView.CheckBusinessResult(resultat) || !resultat.Value)
+            {
+                return;
+            }
+
+            // Les éléments versionnables écrasés par ceux retirés de la composition quittent la liste de gauche.
+            RemoveRange(version.ListeContenuVersionVersionnable, ObtenirElementContenuDepuisListe(listeARemplacer, version.ListeContenuVersionVersionnable, conflit => conflit.ElementCible).ToList());
+
+            List<VersionElementView> listeNonDeplacee = ObtenirElementContenuDepuisListe(listeANePasDeplacer, listeARetirer, conflit => conflit.ElementSource).ToList();
+            List<VersionElementView> listeConservee = ObtenirElementContenuDepuisListe(listeAConserver, listeARetirer, conflit => conflit.ElementSource).ToList();
+            List<VersionElementView> listeDeplacee = listeARetirer.Except(listeNonDeplacee).ToList();
+            version.ListeContenuVersionVersionnable.AddRangeEntity(listeDeplacee.Except(listeConservee).Select(element => element.Entity).ToList());
+            RemoveRange(version.ListeContenuVersion, listeDeplacee);
+            UnselectRange(version.ListeContenuVersion, listeNonDeplacee);
         }
 
         #endregion

@@ -242,6 +242,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             DispatchedAction(() => e.Emetteur.ChargementContenuVersionnableEnCours = true);
         }
 
+        private void ChargementAsync_Finished(object sender, FinishedEventArgs<BusinessResult<UILivraisonVersionView>, ParamChargerListeContenuVersionnable, UILivraisonVersionView> e)
+        {
+            // The list is refreshed and the busy flag cleared on the UI thread, even when the load
+            // failed (the list is then empty).
+            DispatchedAction(() =>
+            {
+                if (e.Resultat != null && CheckBusinessResult(e.Resultat) && e.Resultat.Value != null)
+                {
+                    e.Resultat.Value.Refresh();
+                }
+
+                e.Emetteur.ChargementContenuVersionnableEnCours = false;
+            });
+        }
+
         #endregion ChargementListeContenuVersionnable (Gauche)
 
         private void LancerRenseignerListeContenuAsync(UILivraisonVersionView livraison)
@@ -327,6 +342,22 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             //execution dans la thread IHM bien qu' on est deja dans préTraitement donc on est dans la thread IHM mais nous sommes dans un autre "DispatchedAction"
             DispatchedAction(() => e.Emetteur.ChargementContenuVersionEnCours = true);
+        }
+
+        private void ChargementAsyncListeContenuVersion_Finished(object sender, FinishedEventArgs<BusinessResult<UILivraisonVersionView>, ParamChargerListeContenuVersion, UILivraisonVersionView> e)
+        {
+            // Once the content is loaded, each element gets its modification type against the
+            // previous version before the list is refreshed, on the UI thread.
+            DispatchedAction(() =>
+            {
+                if (e.Resultat != null && CheckBusinessResult(e.Resultat) && e.Resultat.Value != null)
+                {
+                    e.Resultat.Value.Refresh();
+                    AppliquerTypeModification(e.Resultat.Value);
+                }
+
+                e.Emetteur.ChargementContenuVersionEnCours = false;
+            });
         }
 
         #endregion ChargementListeContenuVersion (Droite)

@@ -18,6 +18,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 	public class VersionElementView : EntityViewBase<VersionElement>
 	{
 		/// <summary>
+		/// Élément versionné lui-même (classe métier, donnée, écran...), quand il est chargé ; null sinon.
+		/// </summary>
+		public object ElementVersionne { get; set; }
+
+		/// <summary>
 		/// The type contenu version property description.
 		/// </summary>
 		public static readonly ViewValueProperty<VersionElementView, Nullable<EnumPackageElement>> TypeContenuVersionProperty = new ViewValueProperty<VersionElementView, Nullable<EnumPackageElement>>("TypeContenuVersion");

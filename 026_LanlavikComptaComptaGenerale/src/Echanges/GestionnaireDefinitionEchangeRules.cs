@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 // Caractérique du dossier
                 TailleNumeroCompte = Convert.ToInt16(dossier.DossierParam.LongueurCompte),
                 TailleRadicalTiers = Convert.ToInt16(dossier.DossierParam.NbCaracRadicalTiers),
-                EstDossierGC = dossier.EstDossierGC(),
+                EstDossierGC = DossierRules.EstDossierGC(dossier),
                 EstDossierEtalon = dossier.EstEtalon,
                 CodeDossier = dossier.Code,
                 DateDerniereSynchro = contexte.DateDerniereSynchro,
@@ -465,7 +465,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             // folder default.
             definition.TailleNumeroCompte = dossier.DossierParam == null ? (Int16)0 : ((Int16)dossier.DossierParam.LongueurCompte);
             definition.TailleRadicalTiers = dossier.DossierParam == null ? (Int16)DossierRules.TailleRadicalTiersParDefaut : ((Int16)dossier.DossierParam.NbCaracRadicalTiers);
-            definition.EstDossierGC = dossier.EstDossierGC();
+            definition.EstDossierGC = DossierRules.EstDossierGC(dossier);
             definition.EstDossierEtalon = dossier.EstEtalon;
             definition.EstBaseCollaborative = contexte.EstBaseCollaborative;
             definition.EstVersionPrestataire = !contexte.EstBaseCollaborative;

@@ -362,7 +362,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     var cleDeConfiance = new BusinessInfo(Guid.NewGuid(), EchangeEnteteV13.CleConfiancePrestataire);
                     if (!string.IsNullOrEmpty(brParametragePlateforme.Value.CleConfiance))
                     {
-                        cleDeConfiance.Value = brParametragePlateforme.Value.CleConfiance.EncryptString(
+                        cleDeConfiance.Value = SymetricCryptography.EncryptString(brParametragePlateforme.Value.CleConfiance,
                             EchangesRules.CRYPTKEY, EchangesRules.CRYPTIV, "RenseignerCleConfiance");
                     }
                     else

@@ -229,7 +229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             IDataTransferContainer conteneur, IFournisseurDonneesEchangePrest fournisseur, 
             Guid exercice1Id, Guid? exercice2Id, DescriptionTableIdFonctionnelEcriture description, string nomColonneIdTechnique,
             DefinitionEchangePrestBase definition, NiveauContenuEcritureParIdFonctionnel niveauContenu, HashSet<int> setNoOrdre,
-            List<IdFonctionnelEcriture> listeEcriComplementaireACharger)
+            List<IdFonctionnelEcriture> listeEcriComplementaireACharger = null)
         {
             return PrechargerListeEcritureAvecCache(conteneur, fournisseur, exercice1Id, exercice2Id, description,
                 nomColonneIdTechnique, definition, ProvenanceEcriture.BilanOuverture, niveauContenu, setNoOrdre,

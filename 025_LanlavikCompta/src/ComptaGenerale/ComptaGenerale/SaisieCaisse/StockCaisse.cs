@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
     {
         /// <summary> Identifiant. </summary>
         [DataMember]
-        public Guid Id { get; set; }
+        public Guid? Id { get; set; }
 
         /// <summary> Identifiant du dossier. </summary>
         [DataMember]

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
         public int DomaineId { get; set; }
 
         [DataMember]
-        public Guid CollaborateurId { get; set; }
+        public Guid? CollaborateurId { get; set; }
 
         [DataMember]
         public string CodeDeviseParDefaut { get; set; }

@@ -15,6 +15,7 @@ using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex;
+using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;

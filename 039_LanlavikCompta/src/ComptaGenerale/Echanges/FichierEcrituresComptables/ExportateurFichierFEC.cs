@@ -161,14 +161,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
         private BusinessResult<string> ObtenirCodeSectionPdf()
         {
             // Recherche la section de stockage des fichiers pdf pour l'origine Dossier
-            BusinessResult<string> codeSectionResult = ObtenirCodeSectionPdfParOrigine(EnumOrigineParametrage.OrigineDossier);
+            BusinessResult<string> codeSectionResult = ObtenirCodeSectionPdfParOrigine(EnumOrigineParametrage.Personnalise);
             // Le résultat obtenu est en succès avec une valeur non nulle,
             // pas besoin d'aller chercher sur l'origine cabinet.
             if (codeSectionResult.IsSuccess
                 && codeSectionResult.Value.IsNullOrEmpty())
             {
                 // La section n'a pas pu être obtenue depuis le dossier, on va la chercher depuis le cabinet.
-                codeSectionResult = ObtenirCodeSectionPdfParOrigine(EnumOrigineParametrage.OrigineCabinet);
+                codeSectionResult = ObtenirCodeSectionPdfParOrigine(EnumOrigineParametrage.Standard);
             }
 
             // The cabinet origin is queried only when the folder query succeeded with a null or

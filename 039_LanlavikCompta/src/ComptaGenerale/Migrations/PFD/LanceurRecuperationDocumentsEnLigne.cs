@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
                     PrefGeneraleDataProvider.Description
                 );
             BusinessResult<List<Dossier>> resultChargerDossier =
-                ServiceProviderHelper<IDossierService>.Instance.ListerDossiers(null);
+                ServiceProviderHelper<IDossierService>.Instance.ListerDossiers(null, DossierRules.NiveauContenuMaximum);
             if (resultChargerDossier.IsSuccessAndNotNull)
             {
                 foreach (var idDossier in resultChargerDossier.Value.Select(dossier => dossier.Id))

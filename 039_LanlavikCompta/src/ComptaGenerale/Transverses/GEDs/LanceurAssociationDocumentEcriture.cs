@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.GEDs
 				EtatExercice = FiltreEtatExercice.Ouvert
 			};
 			Data.BusinessResult<List<Exercice>> brExercice = objContext.InstanceFor<ExerciceDataProvider> (ExerciceDataProvider.Description).ChargerListeExercice (filtreExercice);
-			_ = brRapport.Merge (brExercice);
+			brRapport.Merge (brExercice);
 
 			// Each open fiscal year gets its own block in the report: a header with its start and
 			// end dates, the body, then the dashed separator. Because IsSuccess is part of the
@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.GEDs
 				_ = rapport.AppendLine (string.Format (CultureInfo.CurrentCulture, "Exercice {0:d} - {1:d} : ", brExercice.Value[i].DtDeb, brExercice.Value[i].DtFin));
 
 				Data.BusinessResult<Common.GED.InfosEmplacementDocumentsGed> brEmplacementGED = GEDHelper.ObtenirEmplacementDocumentsGed (brExercice.Value[i].Id);
-				_ = brRapport.Merge (brEmplacementGED);
+				brRapport.Merge (brEmplacementGED);
 
 				// Directory.Exists returns false for a null or empty path. Such a location is
 				// treated like a missing folder rather than throwing.
@@ -267,7 +267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.GEDs
 			
 
 			consultRapportTraitmtContexte.Rapport = rapport.ToString ();
-			_ = UIFormProxy<ConsultationRapportTraitmtFormProxy>.Instance.ShowConsultRapportTraitmt (consultRapportTraitmtContexte);
+			UIFormProxy<ConsultationRapportTraitmtFormProxy>.Instance.ShowConsultRapportTraitmt (consultRapportTraitmtContexte);
 		}
 		/// <summary>
 		/// Méthode de tri des fichiers à traiter.

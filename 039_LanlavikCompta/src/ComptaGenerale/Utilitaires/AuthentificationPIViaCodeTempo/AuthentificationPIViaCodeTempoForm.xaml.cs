@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Lanlavik.Compta.Common;
@@ -65,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AuthentificationPIViaCodeTe
             {
                 // In GC mode, the code is refused while any real client folder exists. The folder
                 // list is fetched first.
-                var result = ServiceProviderHelper<IDossierService>.Instance.ListerDossiers();
+                var result = ServiceProviderHelper<IDossierService>.Instance.ListerDossiers(null, DossierRules.NiveauContenuMaximum);
 
                 // A failed call and a successful call with a null list are both treated as errors,
                 // which blocks access.

@@ -31,7 +31,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
         /// Arrondi des prix unitaires
         /// </summary>
         [DataMember]
-        public decimal? ArrondiPU { get; set; }
+        public decimal ArrondiPU { get; set; }
 
         /// <summary>
         /// Id du tiers entreprise

@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrage
 
         /// <summary> Ordre. </summary>
         [DataMember]
-        public int Ordre { get; set; }
+        public int? Ordre { get; set; }
 
         /// <summary> La caisse est active. </summary>
         [DataMember]

@@ -76,6 +76,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// <summary>
         /// Date de la déclaration et numéro d'ordre
         /// </summary>
-        DateDeclarationPlusNoOrdre = Entete
+        DateDeclarationPlusNoOrdre = Entete,
+
+        /// <summary>
+        /// En-tête des déclarations (dates, états, mode de calcul, périodicité) pour leur sélection dans un échange synchronisé
+        /// </summary>
+        PourSelectionSynchro = Entete
     }
 }

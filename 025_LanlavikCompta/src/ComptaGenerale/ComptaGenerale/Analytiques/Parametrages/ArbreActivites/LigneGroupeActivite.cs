@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
         /// <summary> Pourcentage repris. </summary>
         [DataMember]
-        public int Pourcentage { get; set; }
+        public decimal Pourcentage { get; set; }
 
         /// <summary> Ordre de la ligne. </summary>
         [DataMember]

@@ -121,6 +121,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Référence minimale du compte
         /// </summary>
-        ReferenceMinimal = Base
+        ReferenceMinimal = Base,
+
+        /// <summary>
+        /// Informations de base du compte (numéro) lues pour l'en-tête des échanges
+        /// </summary>
+        Balzac = Base
     }
 }

@@ -135,6 +135,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         Niveau_4_Libelle = Base,
         Niveau_7_AxeAnalytique = Base | ParamSaisieAffectation,
         Surcharge = Base | ComplExercice,
-        Tva = Base | Compl
+        Tva = Base | Compl,
+
+
+        /// <summary>
+        /// Informations de base du compte (numéro) lues pour l'en-tête des échanges
+        /// </summary>
+        Balzac = Base
     }
 }

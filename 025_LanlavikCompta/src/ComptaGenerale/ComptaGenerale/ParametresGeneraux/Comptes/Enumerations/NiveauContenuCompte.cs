@@ -137,7 +137,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         Surcharge = Base | ComplExercice,
         Tva = Base | Compl,
 
-
         /// <summary>
         /// Informations de base du compte (numéro) lues pour l'en-tête des échanges
         /// </summary>

@@ -36,11 +36,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
             var fournFiltreEvolueCptaManager = new FournFiltreEvolueCptaManager();
 
             var resultatChampsAutorises = FiltreEvolueComptaRules.DonnerListeChampsAutorises(
-                conditions: filtre.AssistantCondition,
+                filtreExistant: filtre.AssistantCondition,
                 estPrestataire: param.EstPrestataire,
                 estNiveauCollaInterdit: param.EstNiveauCollaInterdit,
-                fournFiltre: fournFiltreEvolueCptaManager,
-                fournDico: managerDico,
+                fournisseurFiltreEvolueCompta: fournFiltreEvolueCptaManager,
+                fournisseurDictionnaire: managerDico,
                 proposerDonneesParametrees: proposerDonneesParametrees);
 
             retour.Merge(resultatChampsAutorises);
@@ -51,28 +51,28 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
                 // when that call succeeds.
                 List<String> listeChampsEcheances;
                 var resultatValeurReference = FiltreEvolueComptaRules.DonnerValeurReference(
-                filtre: filtre,
+                filtreExistant: filtre,
                 typeEcriture: param.TypeEcriture,
-                exercice: param.ExerciceP,
-                fournValDico: new FournisseurValDicoManager(provider, param.FournisseurUtilisateur),
-                fournFiltre: fournFiltreEvolueCptaManager,
-                fournDico: managerDico,
+                exerciceP: param.ExerciceP,
+                fournisseurValDico: new FournisseurValDicoManager(provider, param.FournisseurUtilisateur),
+                fournisseurFiltreEvolue: fournFiltreEvolueCptaManager,
+                fournisseurDictionnaire: managerDico,
                 estPrestataire: param.EstPrestataire,
                 dossierId: param.DossierId,
-                entrerprise: param.DossierCFGIP.Entreprise,
-                listeChampsEcheances: out listeChampsEcheances,
-                proposerDonneesParametrees: proposerDonneesParametrees,
-                utiliserDonneesParametrees: utiliserDonneesParametrees);
+                entreprise: param.DossierCFGIP.Entreprise,
+                listeVariableInexistante: out listeChampsEcheances,
+                utiliserDonneesParametrees: proposerDonneesParametrees,
+                utiliserValeursDonneesParametrees: utiliserDonneesParametrees);
 
                 retour.Merge(resultatValeurReference);
 
                 if (resultatValeurReference.IsSuccess)
                 {
                     retour.Value = FiltreEvolueComptaRules.EstFiltreVerifie(
-                        conditions: filtre.AssistantCondition,
-                        listeChampsAutorises: resultatChampsAutorises.Value,
-                        listeChampEcheances: listeChampsEcheances,
-                        valeurReference: resultatValeurReference.Value);
+                        filtre: filtre.AssistantCondition,
+                        champsAutorises: resultatChampsAutorises.Value,
+                        listeVariableInexistante: listeChampsEcheances,
+                        valeursReference: resultatValeurReference.Value);
                 }
             }
 

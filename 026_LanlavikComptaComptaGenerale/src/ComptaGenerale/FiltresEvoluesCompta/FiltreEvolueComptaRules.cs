@@ -999,7 +999,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 
             if (!string.IsNullOrEmpty(entreprise.Description.CategorieJuridique))
             {
-                valeurInfoJuridique.FormeJuridiqueId = CategorieJuridiqueRules.CreerEntityKeyCategorieJuridique(entreprise.Description.CategorieJuridique);
+                valeurInfoJuridique.FormeJuridiqueId = Lanlavik.CFGIP.General.Rules.Parametres.Tiers.CategorieJuridiqueRules.CreerEntityKeyCategorieJuridique(entreprise.Description.CategorieJuridique);
             }
 
             if (!string.IsNullOrEmpty(entreprise.Description.CategorieRevenu))

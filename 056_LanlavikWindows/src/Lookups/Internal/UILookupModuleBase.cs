@@ -103,11 +103,11 @@ namespace Lanlavik.Windows.Lookups.Internal
         }
 
         /// <summary>
-        /// Type de lookup courant.
+        /// Type de lookup courant (le type d'un lookup UI, qui porte son mode d'affichage par défaut).
         /// </summary>
-        protected LookupKindBase CurrentKind
+        protected UILookupKind CurrentKind
         {
-            get { return _currentManager != null ? _currentManager.Kind : null; }
+            get { return _currentManager != null ? _currentManager.Kind as UILookupKind : null; }
         }
 
         /// <summary>

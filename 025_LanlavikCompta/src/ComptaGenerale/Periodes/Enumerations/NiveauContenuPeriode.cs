@@ -15,5 +15,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// InfoVisa adds visa information on top of the base level.
         /// </summary>
         InfoVisa = 1 << 0,
+        /// <summary>
+        /// Clef adds the key information of the period (its identifiers) on top of the base level.
+        /// </summary>
+        Clef = 1 << 1,
     }
 }

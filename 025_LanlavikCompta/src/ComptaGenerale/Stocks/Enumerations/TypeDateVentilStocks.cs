@@ -25,5 +25,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations
         /// </summary>
         [EnumValueDescription("Indefini", 2)]
         Indefini = 2,
+        /// <summary>
+        /// Date du journal de la ligne
+        /// </summary>
+        [EnumValueDescription("DateJournalLigne", 3)]
+        DateJournalLigne = 3,
     }
 }

@@ -16,6 +16,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations
         [EnumValueDescription("Indefini", 2)]
         Indefini = 2,
         [EnumValueDescription("ConvertieEnQuantite1", 3)]
-        ConvertieEnQuantite1 = 3
+        ConvertieEnQuantite1 = 3,
+        /// <summary>
+        /// Quantité de la pièce
+        /// </summary>
+        [EnumValueDescription("QuantitePiece", 4)]
+        QuantitePiece = 4,
     }
 }

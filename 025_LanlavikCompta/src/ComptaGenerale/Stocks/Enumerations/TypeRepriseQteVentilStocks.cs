@@ -25,5 +25,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations
         /// </summary>
         [EnumValueDescription("Indefini", 2)]
         Indefini = 2,
+        /// <summary>
+        /// Quantité restante de la structure du stock en cours
+        /// </summary>
+        [EnumValueDescription("QuantiteStructureRestanteStockEnCours", 3)]
+        QuantiteStructureRestanteStockEnCours = 3,
     }
 }

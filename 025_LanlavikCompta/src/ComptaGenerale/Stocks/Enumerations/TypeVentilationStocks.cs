@@ -25,5 +25,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations
         /// </summary>
         [EnumValueDescription("Indefini", 2)]
         Indefini = 2,
+        /// <summary>
+        /// Stocks par structure
+        /// </summary>
+        [EnumValueDescription("StocksParStructure", 3)]
+        StocksParStructure = 3,
     }
 }

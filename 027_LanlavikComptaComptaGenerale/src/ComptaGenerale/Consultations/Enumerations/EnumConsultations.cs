@@ -214,7 +214,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumeratio
         AjoutPeriode = 4,
         CommentairesCurrentItem = 5,
         DerniereConsultation = 6,
-        PeriodeMotCleSignetVolet = 7
+        PeriodeMotCleSignetVolet = 7,
+        ConsultationGLAnalytique = 8
     }
 
     /// <summary>

@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                         EntreeComptaUIContext.DefaultContext.DossierId, exerciceResult.Value.DtDeb, periodeResult.Value.DtFin,
                         periodeHarmonisationId, exerciceHarmonisationId,
                         new List<ClasseEcriture> { ClasseEcriture.Normale, ClasseEcriture.Inventaire, ClasseEcriture.Extourne, ClasseEcriture.Harmonisation },
-                        intervallesResult.Value.ListeIntervalle, true, CompteLie);
+                        intervallesResult.Value.ListeIntervalle, true, CompteLie, null);
                 // On failure or an empty result, listeLignes stays empty and the grid is cleared
                 // by LoadFrom below.
                 if (CheckBusinessResult(compteExploitationResult))
@@ -302,7 +302,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     ServiceProviderHelper<ICalculAnalytiqueStreamingService>.Instance.ChargerGrandLivreAnalytique(
                     EntreeComptaUIContext.DefaultContext.DossierId, exerciceResult.Value.DtDeb, periodeResult.Value.DtFin,
                     new List<ClasseEcriture> { ClasseEcriture.Normale, ClasseEcriture.Inventaire, ClasseEcriture.Extourne, ClasseEcriture.Harmonisation },
-                    intervallesResult.Value.ListeIntervalle, CompteLie);
+                    intervallesResult.Value.ListeIntervalle, CompteLie, null);
                 if (CheckBusinessResult(grandLivreResult) && !grandLivreResult.Value.IsNullOrEmpty())
                     {
                     listeLignes = grandLivreResult.Value.ToList();

@@ -332,7 +332,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                 // entries appear; on cancel the grid is left unchanged.
                 if (UIFormProxy<DuplicationEcritureFormProxy>.Instance.ShowDialog(contexteUI) == Lanlavik.Windows.DialogResult.OK)
                 {
-                    ((CFGIPItemAvecFiltreModule<TEntity, TEntityView, TFilterEntity, TFilterEntityView, Lanlavik.Windows.Data.UIItemModuleManager>)e.EntityView).AppliquerFiltre();
+                    e.EntityView.AppliquerFiltre();
                 }
             }
 

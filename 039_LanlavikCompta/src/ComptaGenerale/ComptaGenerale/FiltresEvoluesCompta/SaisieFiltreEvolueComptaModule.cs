@@ -144,7 +144,7 @@ static SaisieFiltreEvolueComptaModule()
 				throw new NotSupportedException("Le paramètre filtres doit être instancié");
 			}
 
-			bool estModeEntreprise = (ApplicationHelper.ModeFonctionnement == Enumerations.ModeFonctionnementApplication.Individuel);
+			bool estModeEntreprise = (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Individuel);
 
 			FournisseurDictionnaireManager fournisseurDictionnaireManager = new FournisseurDictionnaireManager(this);
 			FournFiltreEvolueCptaManager fournFiltreManager = new FournFiltreEvolueCptaManager();

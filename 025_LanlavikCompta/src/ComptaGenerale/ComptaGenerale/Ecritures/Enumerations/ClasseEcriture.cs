@@ -378,6 +378,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Opérations diverses de la compta collaborative.
         /// </summary>
-        OD_Collaboratif
+        OD_Collaboratif,
+
+        /// <summary>
+        /// Écritures de trésorerie.
+        /// </summary>
+        Trésorerie,
+
+        /// <summary>
+        /// Écritures de l'analytique tertiaire.
+        /// </summary>
+        Tertiaire,
+
+        /// <summary>
+        /// Écritures de gestion indépendante.
+        /// </summary>
+        GestionIndependante
     }
 }

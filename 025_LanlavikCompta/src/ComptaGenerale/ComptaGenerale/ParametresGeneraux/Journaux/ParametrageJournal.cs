@@ -22,6 +22,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         public List<StatJournal> ListeStatJournal { get; set; }
 
         /// <summary>
+        /// Nombre total d'écritures des journaux de l'exercice
+        /// </summary>
+        [DataMember]
+        public int NbEcritures { get; set; }
+
+        /// <summary>
+        /// Nombre total de mouvements des journaux de l'exercice
+        /// </summary>
+        [DataMember]
+        public int NbMouvements { get; set; }
+
+        /// <summary>
         /// Dernier numéro de pièce commun aux journaux
         /// </summary>
         [DataMember]

@@ -1051,7 +1051,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                                     if (noeudDonne != null)
                                     {
                                         // On ne affiche pas un masque d'alerte sur la cible de report des quantités 
-                                        List<ActiviteQuantite> listeTmp = noeudDonne.ReporterQuantitesActivite(currentItem.Id, false, false);
+                                        List<ActiviteQuantite> listeTmp = ActiviteRules.ReporterQuantitesActivite(noeudDonne, currentItem.Id, false, false);
                                         currentItem.ListeActiviteQuantite.AddRangeEntity(listeTmp);
                                     }
                                 }

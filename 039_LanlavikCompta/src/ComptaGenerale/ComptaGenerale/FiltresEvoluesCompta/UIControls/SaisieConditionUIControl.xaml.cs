@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-
+using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.Rights;
 using Lanlavik.Windows;

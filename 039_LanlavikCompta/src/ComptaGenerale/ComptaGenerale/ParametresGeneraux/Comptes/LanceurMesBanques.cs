@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <param name="commandOwnerType">Type de La vue ou du contrôleur qui sera le propriétaire de la commande.</param>
         /// <returns>Commande pour ouvrir la page web.</returns>
         public static DelegateCommand CreerDelegateCommandOuvrirPageWeb(Type commandOwnerType)
-            => new DelegateCommand(nameof(OuvrirPageWebCommand), commandOwnerType, OuvrirPageWebCommandExecuted, OuvrirPageWebCommandCanExecute);
+            => new DelegateCommand("OuvrirPageWebCommand", commandOwnerType, OuvrirPageWebCommandExecuted, OuvrirPageWebCommandCanExecute);
 #pragma warning restore S2743 // Static fields should not be used in generic type
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 Lanlavik.Data.BusinessResult businessResult = Common.PageWebHelper.AfficherPage(objectContext, "/", parameters, title);
                 // Failures from AfficherPage come back in the business result rather than as
                 // exceptions, and are shown here without a requested-action prompt.
-                UIBusinessResultHelper.ShowViolations(businessResult, showRequestedAction: false);
+                UIBusinessResultHelper.ShowViolations(businessResult);
             }
             finally
             {

@@ -80,8 +80,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             // The third party grid is always sorted by type and then by code; clearing first keeps
             // any default sort from staying ahead of these two keys.
             xDtgTiers.Items.SortDescriptions.Clear();
-            xDtgTiers.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription() { Direction = System.ComponentModel.ListSortDirection.Ascending, PropertyName = WindowsExtensions.PropertyName<SaisieParametragePCTiersUI, string>(t => t.LongTypeTiers) });
-            xDtgTiers.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription() { Direction = System.ComponentModel.ListSortDirection.Ascending, PropertyName = WindowsExtensions.PropertyName<SaisieParametragePCTiersUI, string>(t => t.LongCodeTiers) });
+            xDtgTiers.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription() { Direction = System.ComponentModel.ListSortDirection.Ascending, PropertyName = WindowsExtensions.PropertyName<SaisieParametragePC.SaisieCompteInfosTiersView, string>(t => t.RoleTiersVVP) });
+            xDtgTiers.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription() { Direction = System.ComponentModel.ListSortDirection.Ascending, PropertyName = WindowsExtensions.PropertyName<SaisieParametragePC.SaisieCompteInfosTiersView, string>(t => t.Code) });
             #endregion
         }
 

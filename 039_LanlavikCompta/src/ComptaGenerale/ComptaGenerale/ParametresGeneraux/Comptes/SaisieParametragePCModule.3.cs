@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// </summary>
         private void CompteBancaireId_Initialize(object sender, InitializeLookupModuleEventArgs<CompteBancaireLookupParam> e)
         {
-            BusinessResult<Dossier> resultChargerDossier = InstanceFor<DossierDataProvider>().ChargerDossierCourant(DossierId);
+            BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> resultChargerDossier = InstanceFor<DossierDataProvider>().ChargerDossierCourant(DossierId);
 
             if (CheckBusinessResult(resultChargerDossier) && resultChargerDossier.Value!=null )
             {

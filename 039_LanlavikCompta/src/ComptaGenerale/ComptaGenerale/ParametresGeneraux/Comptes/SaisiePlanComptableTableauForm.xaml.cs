@@ -6,6 +6,7 @@ using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
+using Lanlavik.Windows.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes
 {

@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
         public override void OnInitialized()
         {
-            VueModule.InitializeModuleOwner(this, null);
+            VueModule.InitializeModuleOwner(this, null, true, true);
 
             EstTableauEnModification = false;
             // The handler is attached after the initial false value is set, so that assignment
@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // never checked, so several rows may leave it empty.
                 if (CurrentEntities.FindAll(saisieParamatragePC => StringHelper.EqualsIgnoreCase(saisieParamatragePC.SaisieCompte.Compte.CompteInfosBase.CodeAlpha, e.ProposedValue)).Count > 0)
                 {
-                    e.BusinessResult.AddError(() => e.EntityView.CompteInfosBase.CodeAlpha, BusinessErrorKindsCompta.Common.DonneeIncorrecte, ComptesErrors.CodeAlphaExistant, e.ProposedValue);
+                    e.BusinessResult.AddError(() => e.EntityView.CodeAlpha, BusinessErrorKindsCompta.Common.DonneeIncorrecte, ComptesErrorsCodes.CodeAlphaExistant, e.ProposedValue);
                 }
             }
         }
@@ -476,7 +476,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
             // All account-number columns share one width, taken from an application resource and
             // parsed with the invariant culture. A missing or non-integer resource throws here.
-            int tailleMaximiseeCompte = int.Parse(Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
+            int tailleMaximiseeCompte = int.Parse(System.Windows.Application.Current.FindResource("xKeyDataGridLengthCompte").ToString(), CultureInfo.InvariantCulture);
 
             #region Ajout de la liste des colonnes
             // The x01 to x34 prefixes give the default column order. Visible columns are shown by

@@ -267,7 +267,7 @@ private static void ParamJournalUIViewInstance_SetDefaultValues(object sender,
 			{
 				Guid exerciceCourantId = ExerciceCourantId;
 				List<Guid> listeJournauxSupprimes = JournalUIRules.ObtenirListeJournauxAPartirDeParamJournalUI(journauxPossiblementSupprimes, DossierCourantId, exerciceCourantId).Select(x => x.Id).ToList();
-				BusinessResult journauxNonCrees = ServiceProviderHelper<IJournalService>.Instance.EnregistrerJournal(new List<Journal>(), new List<Journal>(), listeJournauxSupprimes, null, DossierCourantId, exerciceCourantId);
+				BusinessResult journauxNonCrees = ServiceProviderHelper<IJournalService>.Instance.EnregistrerJournal(new List<Journal>(), new List<Journal>(), listeJournauxSupprimes, null, DossierCourantId, exerciceCourantId, null);
 				CheckBusinessResult(journauxNonCrees);
 				if (journauxNonCrees.IsSuccess)
 				{
@@ -311,7 +311,7 @@ private static void ParamJournalUIViewInstance_SetDefaultValues(object sender,
 					journalResult.Merge(journalASupprimer.Module.InstanceFor<JournalDataProvider>(JournalDataProvider.Description).ObtenirJournalEtalon(DossierCourantId, codeJournal));
 					if (journalResult.IsSuccess && journalResult.Value != null)
 					{
-						BusinessResult journalNonCree = ServiceProviderHelper<IJournalService>.Instance.EnregistrerJournal(new List<Journal>(), new List<Journal>(), new List<Guid> { journalASupprimer.JournalId }, null, DossierCourantId, ExerciceCourantId);
+						BusinessResult journalNonCree = ServiceProviderHelper<IJournalService>.Instance.EnregistrerJournal(new List<Journal>(), new List<Journal>(), new List<Guid> { journalASupprimer.JournalId }, null, DossierCourantId, ExerciceCourantId, null);
 						CheckBusinessResult(journalNonCree);
 						if (journalNonCree.IsSuccess)
 						{

@@ -33,6 +33,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Mémo.
         /// </summary>
-        Memo
+        Memo,
+
+        /// <summary>
+        /// Troisième quantité du compte (première quantité saisie sur le compte).
+        /// </summary>
+        AccQuantite3,
+
+        /// <summary>
+        /// Quatrième quantité du compte (seconde quantité saisie sur le compte).
+        /// </summary>
+        AccQuantite4,
+
+        /// <summary>
+        /// Numérotation des clients et fournisseurs (numéro saisi sur le compte de tiers).
+        /// </summary>
+        NumerotationCliFou
     }
 }

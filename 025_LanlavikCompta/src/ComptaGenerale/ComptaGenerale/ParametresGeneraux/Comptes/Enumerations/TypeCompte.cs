@@ -58,6 +58,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Sous-compte auxiliaire analytique.
         /// </summary>
-        AuxiliaireAnal
+        AuxiliaireAnal,
+
+        /// <summary>
+        /// Compte normal, ni centralisateur ni unitaire.
+        /// </summary>
+        Normal,
+
+        /// <summary>
+        /// Compte unitaire : son numéro est gardé tel que saisi, sans complément de zéros.
+        /// </summary>
+        Unitaire
     }
 }

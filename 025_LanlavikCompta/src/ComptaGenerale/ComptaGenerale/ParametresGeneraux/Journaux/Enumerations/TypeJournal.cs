@@ -373,6 +373,86 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Famille de journaux (regroupement de journaux, non saisissable).
         /// </summary>
-        AFamille
+        AFamille,
+
+        /// <summary>
+        /// Journal des à-nouveaux physiques (quantités reprises à l'ouverture).
+        /// </summary>
+        AnouveauPhysique,
+
+        /// <summary>
+        /// Journal d'inventaire.
+        /// </summary>
+        Inventaire,
+
+        /// <summary>
+        /// Journal d'inventaire physique (quantités).
+        /// </summary>
+        InventairePhysique,
+
+        /// <summary>
+        /// Journal des quantités physiques reportées.
+        /// </summary>
+        PhysiqueReporte,
+
+        /// <summary>
+        /// Journal de situation intermédiaire.
+        /// </summary>
+        SituationIntermediaire,
+
+        /// <summary>
+        /// Journal de situation intermédiaire physique (quantités).
+        /// </summary>
+        SituationIntermediairePhysique,
+
+        /// <summary>
+        /// Journal des traces analytiques gérées.
+        /// </summary>
+        TraceAnalytiqueGeree,
+
+        /// <summary>
+        /// Journal des traces analytiques transverses.
+        /// </summary>
+        TraceAnalytiqueTransverse,
+
+        /// <summary>
+        /// Journal des encaissements.
+        /// </summary>
+        ENCAISSEMENTS,
+
+        /// <summary>
+        /// Journal de lot de règlements, mode 10.
+        /// </summary>
+        LOT_MODE_10,
+
+        /// <summary>
+        /// Journal de lot de règlements, mode 11.
+        /// </summary>
+        LOT_MODE_11,
+
+        /// <summary>
+        /// Journal des virements.
+        /// </summary>
+        Virement,
+
+        /// <summary>
+        /// Journal de lot externe 20, banque BPB.
+        /// </summary>
+        LOT_EXTERNE_20_BPB,
+
+        /// <summary>
+        /// Journal de lot externe 20, banque CAIXA.
+        /// </summary>
+        LOT_EXTERNE_20_CAIXA,
+
+        /// <summary>
+        /// Journal de lot externe 20, CFF Lendopole.
+        /// </summary>
+        LOT_EXTERNE_20_CFF_LENDOPOLE,
+
+        /// <summary>
+        /// Journal de lot externe 20, banque CIC.
+        /// </summary>
+        LOT_EXTERNE_20_CIC
     }
 }

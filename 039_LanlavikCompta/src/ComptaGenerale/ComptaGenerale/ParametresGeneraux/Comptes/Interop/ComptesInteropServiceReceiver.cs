@@ -999,13 +999,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             retour.CollaRevis = "";
             retour.DtRevis = DateTime.MinValue;
 
-            var periode = PeriodeService.Instance.ChargerPeriodePourExercice(dossierId, exerciceId);
+            var periode = Lanlavik.ServiceModel.ServiceProviderHelper<IPeriodeService>.Instance.ChargerPeriodePourExercice(dossierId, exerciceId);
             result.Merge(periode);
             if (periode.IsSuccess && periode.Value != null)
             {
                 // Both visa kinds are searched for the period of the given year.
-                var visa = RevisionService.Instance.ChargerCptPerioVisa(dossierId, compte.Id, periode.Value.Id, TypeVisa.Visa1);
-                var revis = RevisionService.Instance.ChargerCptPerioVisa(dossierId, compte.Id, periode.Value.Id, TypeVisa.Visa2);
+                var visa = Lanlavik.ServiceModel.ServiceProviderHelper<IRevisionService>.Instance.ChargerCptPerioVisa(dossierId, compte.Id, periode.Value.Id, TypeVisa.Visa1);
+                var revis = Lanlavik.ServiceModel.ServiceProviderHelper<IRevisionService>.Instance.ChargerCptPerioVisa(dossierId, compte.Id, periode.Value.Id, TypeVisa.Visa2);
                 result.Merge(visa);
                 result.Merge(revis);
                 if (visa.IsSuccess && visa.Value != null)

@@ -222,7 +222,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             else
             {
                 this.SaisieCompte.Favori.EstActif = false;
-                Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC.SaisiePlanComptableTableauModule module = this.Module as Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC.SaisiePlanComptableTableauModule;
+                Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisiePlanComptableTableauModule module = this.Module as Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisiePlanComptableTableauModule;
                 if ((this.SaisieCompte.Favori.NoOrdre == module.NoOrdreMax))
                 {
                     module.NoOrdreMax = (module.NoOrdreMax - 1);
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         
         private int DonneNumeroOrdreMax()
         {
-            Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC.SaisiePlanComptableTableauModule module = this.Module as Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC.SaisiePlanComptableTableauModule;
+            Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisiePlanComptableTableauModule module = this.Module as Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisiePlanComptableTableauModule;
             if (module.NoOrdreMax.Equals(0))
             {
                 Lanlavik.Data.BusinessResult<int?> numResult = Lanlavik.ServiceModel.ServiceProviderHelper<IFavorisService>.Instance.ChargerNumeroOrdreMax(Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris.Enumerations.ProvenanceFavoris.Comptabilite);

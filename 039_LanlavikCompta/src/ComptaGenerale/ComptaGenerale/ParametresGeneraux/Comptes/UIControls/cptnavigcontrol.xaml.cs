@@ -16,7 +16,7 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
-
+using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.UIControls
 {
     /// <summary>

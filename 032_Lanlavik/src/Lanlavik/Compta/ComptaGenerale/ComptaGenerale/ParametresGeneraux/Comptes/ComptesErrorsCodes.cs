@@ -60,6 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// </summary>
         public static readonly string CreationSousCompteEtalonNonAutorisee = "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.ComptesErrors.CreationSousCompteEtalonNonAutorisee";
         public static readonly string AucunCompteCentralisateur = "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.ComptesErrors.AucunCompteCentralisateur";
+        public static readonly string CodeAlphaExistant = "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.ComptesErrors.CodeAlphaExistant";
         #endregion
     }
 }

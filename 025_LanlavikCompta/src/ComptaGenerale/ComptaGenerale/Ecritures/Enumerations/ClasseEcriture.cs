@@ -388,6 +388,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         EcrituresImmobilisations,
         EcrituresInternes,
         Internes,
-        Principale
+        Principale,
+
+
+        /// <summary>
+        /// Écritures de trésorerie.
+        /// </summary>
+        Trésorerie,
+
+        /// <summary>
+        /// Écritures de l'analytique tertiaire.
+        /// </summary>
+        Tertiaire,
+
+        /// <summary>
+        /// Écritures de gestion indépendante.
+        /// </summary>
+        GestionIndependante
     }
 }

@@ -42,6 +42,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         QuantiteRelatif2,
         TypeQuantite3,
         TypeQuantite4,
-        TypeQuantite5
+        TypeQuantite5,
+
+
+        /// <summary>
+        /// Troisième quantité du compte (première quantité saisie sur le compte).
+        /// </summary>
+        AccQuantite3,
+
+        /// <summary>
+        /// Quatrième quantité du compte (seconde quantité saisie sur le compte).
+        /// </summary>
+        AccQuantite4,
+
+        /// <summary>
+        /// Numérotation des clients et fournisseurs (numéro saisi sur le compte de tiers).
+        /// </summary>
+        NumerotationCliFou
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq.Expressions;
+using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Windows
 {
@@ -18,26 +19,7 @@ namespace Lanlavik.Windows
         /// <returns>Le nom de la propriété.</returns>
         public static string PropertyName<T, TResult>(Expression<Func<T, TResult>> expression)
         {
-            if (expression == null)
-            {
-                throw new ArgumentNullException("expression");
-            }
-
-            Expression corps = expression.Body;
-            // Une propriété de type valeur lue comme objet arrive enveloppée dans une conversion.
-            UnaryExpression conversion = corps as UnaryExpression;
-            if (conversion != null && (conversion.NodeType == ExpressionType.Convert || conversion.NodeType == ExpressionType.ConvertChecked))
-            {
-                corps = conversion.Operand;
-            }
-
-            MemberExpression membre = corps as MemberExpression;
-            if (membre == null)
-            {
-                throw new ArgumentException("L'expression doit désigner une propriété.", "expression");
-            }
-
-            return membre.Member.Name;
+            return StaticPropertyName.PropertyOf(default(T), expression);
         }
     }
 }

@@ -30,6 +30,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
         const string CST_COMMAND_SUPPRIMER_DERNIER_EXERCICE = "SupprimerDernierExercice";
         const string CST_COMMAND_SUPPRIMER_PREMIER_EXERCICE_CLOS = "SupprimerPremierExerciceClos";
 
+        /// <summary>
+        /// Valeurs du visa envoyées au monde natif par <see cref="MettreAjourInfosVisaExercice"/>.
+        /// </summary>
+        public static class ActionVisaValue
+        {
+            /// <summary>
+            /// Le visa est retiré de l'exercice.
+            /// </summary>
+            public const short RetirerLeVisa = 0;
+
+            /// <summary>
+            /// Le visa est posé sur l'exercice.
+            /// </summary>
+            public const short PoserLeVisa = 1;
+        }
+
         public ExercicesInteropServiceSender()
             : base("TExercicesInteropServiceReceiver")
         {            

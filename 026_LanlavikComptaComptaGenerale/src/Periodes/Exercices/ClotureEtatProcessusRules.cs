@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             };
         }
 
-        public static bool EstProcessusTermine(ClotureEtatProcessus etatProcessusCloture)
+        public static bool EstProcessusTermine(this ClotureEtatProcessus etatProcessusCloture)
         {
             EtapeProcessusCloture etapesAFaire = etatProcessusCloture.EtapesAFaire;
 
@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             return EstProcessusTermine(etatProcessusCloture) && etatProcessusCloture.EstFinalise;
         }
 
-        public static bool EstEnErreur(ClotureEtatProcessus etatProcessusCloture)
+        public static bool EstEnErreur(this ClotureEtatProcessus etatProcessusCloture)
         {
             return etatProcessusCloture.Etat == WorkStateProcessus.Error;
         }

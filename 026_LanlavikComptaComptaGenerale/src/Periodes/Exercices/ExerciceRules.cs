@@ -991,7 +991,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// <param name="exerciceN"></param>
         /// <param name="exerciceSuivantGI"></param>
         /// <returns></returns>
-        public static Exercice InitialiserExerciceN1(Guid dossierId, Exercice exerciceN, Exercice exerciceSuivantGI)
+        public static Exercice InitialiserExerciceN1(Guid dossierId, Exercice exerciceN, Exercice exerciceSuivantGI = null)
         {
             // No state, Id or period is set here, so the caller fills them in.
             Exercice exerciceN1 = new Exercice

@@ -124,6 +124,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// <summary>
         /// Produits constatés en cours.
         /// </summary>
-        ProduitsConstatesEnCours = 1 << 22
+        ProduitsConstatesEnCours = 1 << 22,
+
+        /// <summary>
+        /// Reprise du détail des mouvements de TVA reportés.
+        /// </summary>
+        RepriseDetailMouvementTVARepoted = 1 << 23,
+
+        /// <summary>
+        /// Validation des déclarations de TVA.
+        /// </summary>
+        ValidationDeclarationTVA = 1 << 24
     }
 }

@@ -19,5 +19,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Clef adds the key information of the period (its identifiers) on top of the base level.
         /// </summary>
         Clef = 1 << 1,
+        /// <summary>
+        /// Informationnel ajoute les informations de la période données à titre indicatif (sélection des périodes de travail).
+        /// </summary>
+        Informationnel = 1 << 2,
     }
 }

@@ -48,6 +48,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         EcritureDirecte = 1 << 6,
 
         /// <summary>
+        /// Report des contrats et du paramétrage (création de l'exercice N+1 à l'ouverture depuis la gestion commerciale).
+        /// </summary>
+        ContratsParam = 1 << 7,
+
+        /// <summary>
+        /// Report des soldes (création de l'exercice N+1 demandée par l'interop de clôture).
+        /// </summary>
+        SoldeCO = 1 << 8,
+
+        /// <summary>
         /// Report des informations juridiques : même bit que le dictionnaire extra-comptable.
         /// </summary>
         InformationsJuridiques = DicoExtraComptable,

@@ -34,5 +34,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		/// Filiale : même valeur que Participation.
 		/// </summary>
 		Filiale = Participation,
+
+		/// <summary>
+		/// Coordonnées des filiales : même valeur que Participation (le bloc-notes d'une filiale est celui de sa participation).
+		/// </summary>
+		CoordonneesFiliales = Participation,
 	}
 }

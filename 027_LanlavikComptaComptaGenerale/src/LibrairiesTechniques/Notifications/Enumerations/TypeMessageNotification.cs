@@ -574,6 +574,10 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		/// </summary>
 		Moyenne,
 		Normal,
-		UrgenceHaute
+		UrgenceHaute,
+		/// <summary>
+		/// Nécessite un traitement immédiat : même valeur que Immediat.
+		/// </summary>
+		NecessiteTraitementImmediat = Immediat
 	}
 }

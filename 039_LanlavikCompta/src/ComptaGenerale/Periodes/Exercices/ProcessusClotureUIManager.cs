@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // in that case.
                 if (this.ExerciceN1 == null)
                 {
-                    CreationExercice exercice = UIFormProxy<CreationExerciceFormProxy>.Instance.AfficherModale(this.DossierId);
+                    Exercice exercice = UIFormProxy<CreationExerciceFormProxy>.Instance.AfficherModale(this.DossierId);
 
                     if (exercice != null)
                     {

@@ -294,7 +294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                 {
                     // Without a readable company description, the company type stays at Societe.
                     var typeEntreprise = TypeDenomination.Societe;
-                    var businessResultEntreprise = ServiceProviderHelper<IEntrepriseService>.Instance.LireEntreprise(parametreCloture.DossierId);
+                    var businessResultEntreprise = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IEntrepriseService>.Instance.LireEntreprise(parametreCloture.DossierId);
 
                     if (businessResultEntreprise.IsSuccess && businessResultEntreprise.Value != null && businessResultEntreprise.Value.Description != null)
                     {

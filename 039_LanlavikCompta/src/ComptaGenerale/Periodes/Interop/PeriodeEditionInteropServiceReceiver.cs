@@ -435,9 +435,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
             else
             {
                 result.Value.P = new PeriodeEditionInterop();
-                // The rules receive this receiver, which implements ISelectionPeriodeTravail, so
-                // they can call DonnerPremierExoOuvert.
-                BusinessResult<PeriodeTravail> resultChargerPeriodeTravailDefaut = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, dossierId);
+                // The rules receive the receiver's object context, from which they load the
+                // work periods of the file.
+                BusinessResult<PeriodeTravail> resultChargerPeriodeTravailDefaut = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(ObjetContexte, dossierId);
                 result.Merge(resultChargerPeriodeTravailDefaut);
                 if (result.IsSuccess && resultChargerPeriodeTravailDefaut.Value != null)
                 {

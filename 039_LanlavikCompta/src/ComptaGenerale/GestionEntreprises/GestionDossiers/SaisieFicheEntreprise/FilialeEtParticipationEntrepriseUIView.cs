@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             string commentaire = null;
             if (!GuidHelper.IsNullOrEmpty(idParticipation))
             {
-                var reb = CommentairesHelper.RetourneCommentaireInterlocuteur(idParticipation, Lanlavik.Compta.ComptaGenerale.UIEntities.Dependance.TypeInterlocuteurUI.CoordonneesFiliales);
+                var reb = CommentairesHelper.RetourneCommentaireInterlocuteur(idParticipation, TypeInterlocuteurUI.CoordonneesFiliales);
 
                 if (CheckBusinessResult(reb))
                 {

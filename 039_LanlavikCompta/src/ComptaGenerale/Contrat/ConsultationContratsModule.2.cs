@@ -397,7 +397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             }
         }
 
-        private void InitialisationDonnees(DateTime? dateSituation)
+        private void InitialisationDonnees(DateTime? dateSituation = null)
         {
             DateTime dateDebut, dateFin;
 

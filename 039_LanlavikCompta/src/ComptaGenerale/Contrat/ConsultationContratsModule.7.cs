@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 
@@ -331,7 +332,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 if (grid.Owner != null && module.EnumIndexOngletCourant == EnumIndexCourant.OngletSynthese && !grid.CurrentItem.IsVide)
                 {
                     module.ChangementSelectionCourante(grid.CurrentItem.ContratId);
-                    GEDHelper.MetAJourVisuGEDConsultation(grid.CurrentItem, module.ServiceGEDInteropVisu);
+                    GEDHelper.MetAJourVisuGEDConsultation<ContratConsultationContratVisuel, ContratConsultationContratVisuelView>(grid.CurrentItem, module.ServiceGEDInteropVisu);
                 }
             }
         }
@@ -443,7 +444,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 {
                     // Récupérer les données de la ligne sélectionnée pour le détail
                     module.ChangementSelectionCourante(grid.CurrentItem.ContratId);
-                    GEDHelper.MetAJourVisuGEDConsultation(grid.CurrentItem, module.ServiceGEDInteropVisu);
+                    GEDHelper.MetAJourVisuGEDConsultation<ContratConsultationContratVisuel, ContratConsultationContratVisuelView>(grid.CurrentItem, module.ServiceGEDInteropVisu);
                 }
             }
         }

@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
         void MetAJourVisuGEDEmprunt(EmpruntConsultationVisuelView emprunt)
         {
-            GEDHelper.MetAJourVisuGEDConsultation(emprunt, _serviceGEDInteropVisu);
+            GEDHelper.MetAJourVisuGEDConsultation<EmpruntConsultationVisuel, EmpruntConsultationVisuelView>(emprunt, _serviceGEDInteropVisu);
         }
 
         /// <summary>

@@ -581,7 +581,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         var emprunt = Emprunts.FirstOrDefault(emp => GuidHelper.IsEqual(emp.Id, EntityContext.EntityId));
                         if (emprunt != null)
                         {
-                            GEDHelper.ChargerGEDPourSaisie(emprunt);
+                            GEDHelper.ChargerGEDPourSaisie<EmpruntConsultationVisuel, EmpruntConsultationVisuelView>(emprunt);
                         }
                         MiseAJourOngletCourant(false);
                         break;

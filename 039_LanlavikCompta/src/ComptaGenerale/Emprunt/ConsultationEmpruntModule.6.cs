@@ -673,7 +673,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
         private void AssocierDissocierDocumentCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            GEDHelper.AssocierPourConsultation(Emprunts.CurrentItem);
+            GEDHelper.AssocierPourConsultation<EmpruntConsultationVisuel, EmpruntConsultationVisuelView>(Emprunts.CurrentItem);
             // After linking, the displayed document count is refreshed, counting 0 when the
             // documents or their items are null.
             Emprunts.CurrentItem.GedDocumentsItemsCount = Emprunts.CurrentItem.GedDocuments == null || Emprunts.CurrentItem.GedDocuments.Items == null ? 0 : Emprunts.CurrentItem.GedDocuments.Items.Count;
@@ -688,7 +688,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
         private void VisualiserDocumentCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            GEDHelper.Visualiser(Emprunts.CurrentItem, ServiceGEDInteropVisu);
+            GEDHelper.Visualiser<EmpruntConsultationVisuel, EmpruntConsultationVisuelView>(Emprunts.CurrentItem, ServiceGEDInteropVisu);
         }
 
         #endregion

@@ -305,6 +305,78 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preferences {
         [EnumMemberAttribute()]
         JournalEcrReglement,
         [EnumMemberAttribute()]
-        JournalEcrDeblocage
+        JournalEcrDeblocage,
+
+        /// <summary>
+        /// Montant plafond au-delà duquel un décaissement est dissocié.
+        /// </summary>
+        [EnumMemberAttribute()]
+        PlafondDissocierDecaissement,
+
+        /// <summary>
+        /// Montant plafond au-delà duquel les intérêts sont dissociés.
+        /// </summary>
+        [EnumMemberAttribute()]
+        PlafondDissocierInteret,
+
+        /// <summary>
+        /// Montant plafond de dissociation.
+        /// </summary>
+        [EnumMemberAttribute()]
+        PlafondDissocierPlafond,
+
+        /// <summary>
+        /// Journal (banque) des règlements.
+        /// </summary>
+        [EnumMemberAttribute()]
+        JournalReglement,
+
+        /// <summary>
+        /// Journal (banque) des paiements.
+        /// </summary>
+        [EnumMemberAttribute()]
+        JournalPaiement,
+
+        /// <summary>
+        /// Journal (opérations) des intérêts ordinaires.
+        /// </summary>
+        [EnumMemberAttribute()]
+        JournalInteretOrdinaire,
+
+        /// <summary>
+        /// Journal (opérations) de la constatation par capitalisation.
+        /// </summary>
+        [EnumMemberAttribute()]
+        JournalConsParCapitalisation,
+
+        /// <summary>
+        /// Journal (opérations) de l'annulation d'un emprunt participatif.
+        /// </summary>
+        [EnumMemberAttribute()]
+        JournalAnnulationEmpruntParticipatif,
+
+        /// <summary>
+        /// Journal (opérations) du changement de taux.
+        /// </summary>
+        [EnumMemberAttribute()]
+        JournalChangementTaux,
+
+        /// <summary>
+        /// Journal (régularisation) de la capitalisation des intérêts.
+        /// </summary>
+        [EnumMemberAttribute()]
+        JournalCapitalisationIntera,
+
+        /// <summary>
+        /// Journal (régularisation) de l'inversion de la capitalisation des intérêts.
+        /// </summary>
+        [EnumMemberAttribute()]
+        JournalInversionCapitalisationIntera,
+
+        /// <summary>
+        /// Journal du remboursement du solde.
+        /// </summary>
+        [EnumMemberAttribute()]
+        JournalRemboursementSolde
     }
 }

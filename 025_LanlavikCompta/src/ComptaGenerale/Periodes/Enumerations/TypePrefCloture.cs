@@ -101,5 +101,55 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         [EnumValueDescription("", (uint)TypePrefCloture.SupprActiNonUtilisees)]
         [EnumMember]
         SupprActiNonUtilisees = 12,
+
+        /// <summary>
+        /// Clôture des comptes de résultat : les journaux et la date de clôture n'en sont modifiables que si elle est demandée.
+        /// </summary>
+        [EnumValueDescription("", (uint)TypePrefCloture.Cloturer)]
+        [EnumMember]
+        Cloturer = 13,
+
+        /// <summary>
+        /// Date de la clôture des comptes de résultat.
+        /// </summary>
+        [EnumValueDescription("", (uint)TypePrefCloture.DateCloture)]
+        [EnumMember]
+        DateCloture = 14,
+
+        /// <summary>
+        /// Comptabilisation du résultat (préférence affichée en lecture seule).
+        /// </summary>
+        [EnumValueDescription("", (uint)TypePrefCloture.ComptabiliserResultat)]
+        [EnumMember]
+        ComptabiliserResultat = 15,
+
+        /// <summary>
+        /// Compte de distribution du résultat consolidé (masqué).
+        /// </summary>
+        [EnumValueDescription("", (uint)TypePrefCloture.CompteDistributionResultatConso)]
+        [EnumMember]
+        CompteDistributionResultatConso = 16,
+
+        /// <summary>
+        /// Compte d'imputation du résultat consolidé (masqué).
+        /// </summary>
+        [EnumValueDescription("", (uint)TypePrefCloture.CompteImputationResultatConso)]
+        [EnumMember]
+        CompteImputationResultatConso = 17,
+
+        /// <summary>
+        /// Journal des écritures d'affectation du résultat fiscal : même valeur que JnlAffResultatFiscal.
+        /// </summary>
+        JournalSpecial = JnlAffResultatFiscal,
+
+        /// <summary>
+        /// Journal des écritures d'affectation du résultat de gestion : même valeur que JnlAffResultatGestion.
+        /// </summary>
+        JournalCloture = JnlAffResultatGestion,
+
+        /// <summary>
+        /// Journal des écritures d'affectation du résultat comptable (mixte) : même valeur que JnlAffResultatMixte.
+        /// </summary>
+        JournalAFOuvrir = JnlAffResultatMixte,
     }
 }

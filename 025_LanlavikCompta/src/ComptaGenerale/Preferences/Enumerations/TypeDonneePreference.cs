@@ -681,6 +681,42 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         SaisieTableauExterne = RadNonControle,
         TypeArrondiLookUpCombo = TypeArrondis,
         PreferenceJokerExterne = ChaineEtJoker,
+        /// <summary>
+        /// Booléen choisi dans une liste Oui/Non (préférences des emprunts et de la clôture) : même valeur que Binaire.
+        /// </summary>
+        EnumBooleen = Binaire,
+        /// <summary>
+        /// Chaîne avec jokers (préférences des emprunts) : même valeur que ChaineEtJoker.
+        /// </summary>
+        JokerType = ChaineEtJoker,
+        /// <summary>
+        /// Comptes (préférences des emprunts) : même valeur que Compte.
+        /// </summary>
+        TypeComptes = Compte,
+        /// <summary>
+        /// Journaux (préférences des emprunts) : même valeur que Journal.
+        /// </summary>
+        TypeJournaux = Journal,
+        /// <summary>
+        /// Mode de remboursement (préférences des emprunts) : même valeur que ModeRembEmprunt.
+        /// </summary>
+        ModeRemboursement = ModeRembEmprunt,
+        /// <summary>
+        /// Type d'arrondi (préférences des emprunts) : même valeur que TypeArrondis.
+        /// </summary>
+        TypeArrondi = TypeArrondis,
+        /// <summary>
+        /// Type de contrôle d'écart (préférences des emprunts) : même valeur que TypeControle.
+        /// </summary>
+        TypeControleEcart = TypeControle,
+        /// <summary>
+        /// Saisie en tableau (préférences des emprunts) : même valeur que RadNonControle.
+        /// </summary>
+        SaisieTableau = RadNonControle,
+        /// <summary>
+        /// Comptes de transfert saisis dans la fenêtre des comptes à transformer (préférences de clôture) : même valeur que CptTransfGenExt.
+        /// </summary>
+        CompteOuTiersOuChantierLibre = CptTransfGenExt,
 
         /// <summary>
         /// Types de dossiers à sauvegarder

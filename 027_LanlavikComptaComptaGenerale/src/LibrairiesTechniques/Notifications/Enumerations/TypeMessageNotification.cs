@@ -576,6 +576,10 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enum
 		Normal,
 		UrgenceHaute,
 		/// <summary>
+		/// Message transversal, adressé à tous les écrans ouverts (traité avec les messages ordinaires).
+		/// </summary>
+		Transversal,
+		/// <summary>
 		/// Nécessite un traitement immédiat : même valeur que Immediat.
 		/// </summary>
 		NecessiteTraitementImmediat = Immediat

@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
         /// <summary>
         /// Exercice pour la ged.
         /// </summary>
-        public int GEDExercice => GEDHelper.GetExercice(this, this.DateRealisation);
+        public int GEDExercice => GEDHelper.GetExercice<EmpruntConsultationVisuel, EmpruntConsultationVisuelView>(this, this.DateRealisation);
 
         /// <summary>
         /// Répertoire connection service Magasin pour la Ged.

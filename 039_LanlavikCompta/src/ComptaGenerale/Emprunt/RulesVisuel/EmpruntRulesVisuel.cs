@@ -1023,7 +1023,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
 
         private static void CalculerEtRemplirVueEcheancier(EmpruntSaisieVisuelView vueEmprunt)
         {
-            Lanlavik.Compta.MoteurComptable.Emprunt.Emprunt emprunt = new Lanlavik.Compta.MoteurComptable.Emprunt.Emprunt();
+            Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt = new Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt();
             // Interest data is always included; insurance, other fees, releases and paliers only
             // when their group is managed, so unmanaged groups do not feed the schedule
             // calculation.
@@ -1038,7 +1038,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                 criteresEtendue |= EnumCriteresEtendueEmprunt.PalierEmprunt;
 
             EmpruntAdaptateur.ValoriserEmpruntMetierAPartirEmpruntVisuel(emprunt, vueEmprunt.UpdatingEntity, criteresEtendue);
-            CriteresCalculEcheancierEmprunt criteres = new ValoriserEmpruntComptable().ValoriserCriteresCalculEcheancierEmpruntComptable(emprunt.CriteresCalculEcheancier);
+            Lanlavik.Compta.MoteurComptable.Emprunt.CriteresCalculEcheancierEmpruntComptable criteres = new ValoriserEmpruntComptable().ValoriserCriteresCalculEcheancierEmpruntComptable(emprunt.CriteresCalculEcheancier);
             List<EcheanceEmprunt> lesEcheances = EcheancierComptaRules.CalculEcheancier(criteres, vueEmprunt.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).NombreDecimalesArrondiMontant);
 
             // Due dates up to the end of the last closed fiscal year are marked repaid before the
@@ -1055,7 +1055,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                 var echeanceVisuelle = new EcheanceSaisieVisuel();
 
                 EmpruntAdaptateur.ValoriserEcheanceVisuelAPartirEcheanceMetier(echeanceVisuelle, echeanceMetier
-                    , criteresEtendue: (EnumCriteresEtendueEmprunt.InfosComplementaires | EnumCriteresEtendueEmprunt.TauxInteretEmprunt));
+                    , sousEntites: (EnumCriteresEtendueEmprunt.InfosComplementaires | EnumCriteresEtendueEmprunt.TauxInteretEmprunt));
                 vueEmprunt.Echeancier.AddEntity(echeanceVisuelle);
             }
             // The flag is cleared only after the schedule view has been fully refilled.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Rules = Lanlavik.Compta.ComptaGenerale.Emprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
 {

@@ -15,6 +15,7 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
+using CompteCompta = Lanlavik.Compta.ComptaGenerale.Emprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
 {

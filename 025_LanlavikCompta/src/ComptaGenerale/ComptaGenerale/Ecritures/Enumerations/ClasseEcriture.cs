@@ -404,6 +404,26 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Écritures de gestion indépendante.
         /// </summary>
-        GestionIndependante
+        GestionIndependante,
+
+        /// <summary>
+        /// Écritures complémentaires (journal des à-nouveaux complémentaires).
+        /// </summary>
+        Complementaire,
+
+        /// <summary>
+        /// Écritures comptables : même valeur que Fiscale.
+        /// </summary>
+        EcritureComptable = Fiscale,
+
+        /// <summary>
+        /// Écritures de clôture fermantes : même valeur que Gestion.
+        /// </summary>
+        ClotureFermante = Gestion,
+
+        /// <summary>
+        /// Écritures de clôture ouvrantes : même valeur que Mixte.
+        /// </summary>
+        ClotureOuvrante = Mixte
     }
 }

@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.SaisieCptTransfExt
             // A null flag counts as an exact account, which uses the lookup.
             bool estRadical = this.EstRadical.GetValueOrDefault();
 
-            var cell = new DynamicCell(this, cheminPropriete);
+            var cell = new DynamicCell(this, cheminPropriete, Lanlavik.Data.DynamicDataType.String);
             if (!estRadical)
             {
                 // FilterChar is set on the static property definitions, so the value applies to

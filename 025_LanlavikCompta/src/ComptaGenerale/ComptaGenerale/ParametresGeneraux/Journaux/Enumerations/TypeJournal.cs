@@ -455,6 +455,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// <summary>
         /// Journal de lot externe 20, banque CIC.
         /// </summary>
-        LOT_EXTERNE_20_CIC
+        LOT_EXTERNE_20_CIC,
+
+        /// <summary>
+        /// Journal fiscal (journaux des écritures d'affectation du résultat).
+        /// </summary>
+        Fiscal,
+
+        /// <summary>
+        /// Journal de fin d'année : même valeur que AN (journal des à-nouveaux).
+        /// </summary>
+        FA = AN
     }
 }

@@ -57,6 +57,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// </summary>
         /// <param name="interfaceDossier">Représente l'interface</param>
         /// <returns>Le segment</returns>
-        Segment TransformerListeInterfaceDossierColonneEnSegment(InterfaceDossier interfaceDossier);
+        Collaboratif.Segment TransformerListeInterfaceDossierColonneEnSegment(InterfaceDossier interfaceDossier);
     }
 }

@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     resultat.Merge(ecritureRules.ControlerEcritureModification(ecritureASauvegarder, ecritureOrigine
                                                                                 , (IFournisseurDonneesEcriture)provider.InstanceFor<FournisseurDonneesEcriture>(FournisseurDonneesEcriture.DefaultDescription)
-                                                                                , tailleNoCompte, appelant, forcerControleManuel: false));
+                                                                                , tailleNoCompte, appelant, false));
                 }
 
                 // Cas des ecritures modifiees ou ajoutees
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // date, flag qui dit qu'elle a ete modifiee ...
                     // date, flag qui dit que le mouvement a ete modifie ...
                     resultat.Merge(ecritureMetierRules.ControlerEtMAJEcriture(ecritureASauvegarder, (IFournisseurDonneesEcriture)provider.InstanceFor<FournisseurDonneesEcriture>(FournisseurDonneesEcriture.DefaultDescription)
-                                                                                , tailleNoCompte, estUneModificationEcriture: !estEnAjout, appelant: appelant, forcerControleManuel: true));
+                                                                                , tailleNoCompte, estEcritureEnModification: !estEnAjout, appelant: appelant));
                 }
             }
 

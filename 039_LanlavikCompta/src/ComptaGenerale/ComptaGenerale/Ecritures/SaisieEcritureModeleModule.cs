@@ -38,6 +38,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
     public class SaisieEcritureModeleModule : UIListModule<EcritureModeleDescription, EcritureModeleDescriptionView, EcritureModeleModuleManager>, INotificationModule {
         #region Membres privés
 
+        /// <summary>Contexte de l'entrée en comptabilité (dossier courant, utilisateur).</summary>
+        private static EntreeComptaUIContext UIContext => UIContextBase<EntreeComptaUIContext>.DefaultContext;
+
         string _codeElementCourant;
 
         NotificationManager _notificationManager;

@@ -19,26 +19,26 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
       /// account.
       /// </summary>
       string DeterminerLibelleInterfaceDossier(string libelleInterface, IEnumerable<string> listeLibelleInterfaceDossier);
-      void AlimenterCaracteristiqueInterfaceDepuisParametrage(InterfaceDossier interfaceDossier, InterfaceParametrage interfaceParametrage);
+      void AlimenterCaracteristiqueInterfaceDepuisParametrage(InterfaceDossier interfaceDossier, Collaboratif.InterfaceParametrage interfaceParametrage);
       BusinessResult<bool> EstInterfaceDossierSupprimable(bool estInterfaceSupprimable);
 
       /// <summary>
       /// Returns nothing, so any outcome of the check is recorded on the setup passed in.
       /// </summary>
-      void EstInterfaceDossierSelectionnable(InterfaceDossier interfaceDossier, InterfaceParametrage interfaceParametrage);
+      void EstInterfaceDossierSelectionnable(InterfaceDossier interfaceDossier, Collaboratif.InterfaceParametrage interfaceParametrage);
       bool EstPreferenceModifie(InterfaceDossier interfaceDossierEnBase, InterfaceDossier interfaceDossier);
       BusinessResult AlimenterBoolCreationJournaux(InterfaceDossier interfaceDossierCourant);
       /// <summary>
       /// Sets the order of the current setup relative to the other setups of the dossier.
       /// </summary>
       void DeterminerOrdreInterfaceDossier(InterfaceDossier interfaceCourante, List<InterfaceDossier> listeInterfaceDossier);
-      List<InterfaceDossierColonne> ConvertirListeColonneEnListeInterfaceDossierColonne(List<Colonne> listeColonne);
+      List<InterfaceDossierColonne> ConvertirListeColonneEnListeInterfaceDossierColonne(List<Collaboratif.Colonne> listeColonne);
 
       List<InterfaceDossierColonne> ReconstruireListeColonneDossier(List<InterfaceDossierColonne> listeColonnes
                                                                      , InterfaceDossier interfaceDossier
                                                                      , TypeInterface typeInterface);
       void AlimenterEtTransformerListesCorrespondanceDepuisParametrage(InterfaceDossier interfaceDossier
-                                                                             , InterfaceParametrage interfaceParametrage
+                                                                             , Collaboratif.InterfaceParametrage interfaceParametrage
                                                                              , NiveauContenuInterfaceDossier niveauContenu
                                                                              , Guid dossierId
                                                                              , Guid interfaceDossierId

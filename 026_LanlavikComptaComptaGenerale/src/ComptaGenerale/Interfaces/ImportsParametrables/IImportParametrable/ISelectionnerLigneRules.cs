@@ -36,21 +36,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
       /// Detail lines in a segmented file must be tied to their master line; failure is reported
       /// through the result, not by an exception.
       /// </summary>
-      BusinessResult<ImportLigneInfoStructurees> RattacherLigneDetailALigneMaitre(Segment segmentAssocie
+      BusinessResult<ImportLigneInfoStructurees> RattacherLigneDetailALigneMaitre(Collaboratif.Segment segmentAssocie
                                                                                        , ImportLigne importLigne
-                                                                                       , List<Segment> listeSegment
+                                                                                       , List<Collaboratif.Segment> listeSegment
                                                                                        , InterfaceDossier interfaceDossier
                                                                                        , ImportDossier importDossier
                                                                                        , List<TypeCol> listeTypeColonne);
       /// <summary>
       /// Returns whether the line was given the segment, based on the file structure.
       /// </summary>
-      bool AttribuerSegment(Segment segment, StructureFichier structureFichier, ImportLigne importLigne);
+      bool AttribuerSegment(Collaboratif.Segment segment, StructureFichier structureFichier, ImportLigne importLigne);
       BusinessResult<ImportLigneInfoStructurees> IdentifierEtAttribuerColonnesALigneDetail(InterfaceDossier interfaceDossier
                                                                                               , ImportLigne importLigne
-                                                                                              , Segment segmentAssocie
+                                                                                              , Collaboratif.Segment segmentAssocie
                                                                                               , bool estFichierSegmente
-                                                                                              , List<Segment> listeSegment
+                                                                                              , List<Collaboratif.Segment> listeSegment
                                                                                               , ImportDossier importDossier
                                                                                               , List<TypeCol> listeTypeColonne);
       /// <summary>
@@ -65,13 +65,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
       /// <summary>
       /// Lines starting with one of the configured prefixes are meant to be skipped.
       /// </summary>
-      bool CommenceParRadical(string ligne, List<IgnorerLigneSelonRadical> radicaux);
+      bool CommenceParRadical(string ligne, List<Collaboratif.IgnorerLigneSelonRadical> radicaux);
       BusinessResult VerifierColonnesObligatoires(InterfaceDossier interfaceDossier, List<TypeCol> listeTypeColonne);
       BusinessResult VerfierCptContrePartie(InterfaceDossier interfaceDossier);
       /// <summary>
       /// Splits the content on the separators set in the setup rather than on fixed line breaks.
       /// </summary>
-      List<string> SeparerLignes(string contenu, List<SeparateurLigne> listeSeparateurParametrage);
+      List<string> SeparerLignes(string contenu, List<Collaboratif.SeparateurLigne> listeSeparateurParametrage);
       List<List<string>> ChargerListeDonneePretraiteSegmente(List<string> listeLigne, InterfaceDossier interfaceDossier);
       string ConvertirStreamToString(Stream stream, TypeJeuCaractere typeJeuCaractere, bool? estPressePapier);
       /// <summary>
@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
       /// <summary>
       /// Gives an estimate only, suitable for progress or sizing, not an exact count.
       /// </summary>
-      int EstimerNombreLignes(string chaineFichier, InterfaceParametrage interfaceParametrage);
+      int EstimerNombreLignes(string chaineFichier, Collaboratif.InterfaceParametrage interfaceParametrage);
 
       /// <summary>
       /// Collects the accounts of a line into the entry parameters so the account-check service can

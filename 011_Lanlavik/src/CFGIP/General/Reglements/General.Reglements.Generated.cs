@@ -73,6 +73,12 @@ namespace Lanlavik.CFGIP.General.Reglements
 		/// </summary>
 		[EnumValueDescription("Virement", 8)]
 		Virement = 8,
+
+		/// <summary>
+		/// Virement SEPA
+		/// </summary>
+		[EnumValueDescription("VirementSepa", 9)]
+		VirementSepa = 9,
 	}
 
 

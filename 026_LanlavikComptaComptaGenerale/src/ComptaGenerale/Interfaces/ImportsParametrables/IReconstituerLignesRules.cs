@@ -18,6 +18,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// ajoutées.</param>
         /// <param name="listeSegment">Liste des segments.</param>
         /// <returns>Ligne modifiée.</returns>
-        List<ImportValeurChamps> ReconstituerLigne(List<ImportLigne> lignesMaitre, ImportLigne ligneDetail, List<Segment> listeSegment);
+        List<ImportValeurChamps> ReconstituerLigne(List<ImportLigne> lignesMaitre, ImportLigne ligneDetail, List<Collaboratif.Segment> listeSegment);
     }
 }

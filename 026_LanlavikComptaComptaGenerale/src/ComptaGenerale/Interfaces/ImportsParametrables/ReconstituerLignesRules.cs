@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         /// <param name="lignesMaitre">lignes maitres</param>
         /// <param name="ligneDetail">ligne  de détail</param>
         /// <param name="listeSegment">liste des segments</param>
-        public List<ImportValeurChamps> ReconstituerLigne(List<ImportLigne> lignesMaitre, ImportLigne ligneDetail, List<Segment> listeSegment)
+        public List<ImportValeurChamps> ReconstituerLigne(List<ImportLigne> lignesMaitre, ImportLigne ligneDetail, List<Collaboratif.Segment> listeSegment)
         {
             // The result keeps the header lines in the order given, followed by the detail line.
             List<ImportValeurChamps> reconstitution = new List<ImportValeurChamps>();
@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 if (ligneMaitre.Segment.NoOrdre != 0)
                 {
                     int nbColonneAvant = 0;
-                    foreach (Segment segment in listeSegment)
+                    foreach (Collaboratif.Segment segment in listeSegment)
                     {
                         // The comparison is strict, so a segment never shifts its own columns, and
                         // segments of any other type add nothing. With balancing segments of 3 and

@@ -16,5 +16,13 @@ namespace Lanlavik.Compta.Common.EmailsNotification
       /// </summary>
       public abstract BusinessResult EnvoyerMail(string sujet, string corps, IEnumerable<string> destinataires, TypeFormatCorpsEmail format, IEnumerable<string> piecesJointes = null);
 
+      /// <summary>
+      /// Envoie un email dont le corps est en texte brut.
+      /// </summary>
+      public BusinessResult EnvoyerMail(string sujet, string corps, IEnumerable<string> destinataires)
+      {
+         return EnvoyerMail(sujet, corps, destinataires, TypeFormatCorpsEmail.TexteBrut);
+      }
+
    }
 }

@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                             // transfer type of the run.
                             if (parametreAction.DossiersEtNrWebTransfert.ContainsKey(CodeDossierCourant))
                             {
-                                typeTransfertDossierCourant = parametreAction.DossiersEtNrWebTransfert[CodeDossierCourant].EtatDossier;
+                                typeTransfertDossierCourant = parametreAction.DossiersEtNrWebTransfert[CodeDossierCourant].etatDossierWebTransfert;
                             }
                             else
                             {

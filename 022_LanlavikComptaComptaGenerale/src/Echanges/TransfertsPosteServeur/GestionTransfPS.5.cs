@@ -19,6 +19,7 @@ using Lanlavik.Compta.ComptaGenerale.Production;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur;
+using Lanlavik.ServiceModel;
 using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
@@ -124,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
                             // When the billing check fails, the value from the previous file in
                             // the loop is kept.
-                            BusinessResult<bool> brDossierFacturant = ServiceProviderHelper<IDossierService>.Instance.EstEntrepriseFacturante(unDossier.Id);
+                            BusinessResult<bool> brDossierFacturant = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IDossierService>.Instance.EstEntrepriseFacturante(unDossier.Id);
                             if(brDossierFacturant.IsSuccess)
                             {
                                 estUnDossierDEntrepriseFacturantes = brDossierFacturant.Value;

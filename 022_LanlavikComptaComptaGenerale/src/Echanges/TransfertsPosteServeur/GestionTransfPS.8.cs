@@ -424,7 +424,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             }
             else
             {
-                BusinessResult<Dossier> resultatDossier = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParCode(codeDossier);
+                BusinessResult<Dossier> resultatDossier = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParCode(codeDossier, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal);
                 resultat.Merge(resultatDossier);
                 // A successful call with no file found is still a failure for pivot computation,
                 // so it is turned into an explicit error.
@@ -436,7 +436,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
                 if (resultat.IsSuccess)
                 {
-                    BusinessResult<InformationDossierBase> resultatDossierBase = ServiceProviderHelper<ITransfPSService>.Instance.ChargerInformationDossierBase(codeDossier);
+                    BusinessResult<InformationDossierBase> resultatDossierBase = ServiceProviderHelper<ITransfPSService>.Instance.ChargerInformationDossierBase(codeDossier, resultatDossier.Value.EstEtalon);
                     resultat.Merge(resultatDossierBase);
                     if (resultat.IsSuccess
                         && resultatDossierBase.Value == null)

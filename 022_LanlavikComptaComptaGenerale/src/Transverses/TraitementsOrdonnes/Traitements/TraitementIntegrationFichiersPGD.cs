@@ -10,6 +10,7 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitement
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
+using Lanlavik.ServiceModel.Streaming;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements
 {

@@ -86,6 +86,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.GEF
         ListeVerrouillagesImmo = 1 << 9,
 
         /// <summary>
+        /// Les déclarations de TVA normales 3310 CA3 candidates à la migration.
+        /// </summary>
+        DeclarationTVANormale3310Cand = 1 << 10,
+
+        /// <summary>
         /// Les documents du dossier.
         /// </summary>
         Dossier = Tous

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
             string lecheminCompletfichier = this.DonnerCheminCompletFichierPhysique;
             if (string.IsNullOrEmpty(lecheminCompletfichier) || !System.IO.File.Exists(lecheminCompletfichier))
             {
-                BusinessResult<FileInfo> result = SauvegardeHelper.CreerSauvegardeDossier(this._codeDossier, this._repertoireFichier, declencherEntreeDossierApresSvg, traitementStandalone: true);
+                BusinessResult<FileInfo> result = SauvegardeHelper.CreerSauvegardeDossier(this._codeDossier, this._repertoireFichier, declencherEntreeDossierApresSvg, svgPourTransfert: true);
                 this._businessResult.Merge(result);
                 if (result.IsSuccess && result.Value != null)
                 {

@@ -99,6 +99,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Pa
         /// </summary>
         public DateTime? DateDepotMaxi { get; set; }
         /// <summary>
+        /// Type du dossier dont on souhaite récupérer les fichiers (tous si null).
+        /// </summary>
+        public Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier? TypeDossier { get; set; }
+        /// <summary>
         ///  Numéro de page. Methode retourne la page indiquée.
         ///  1ère page si il n'y a pas de pagination.
         ///  (on considère que 1 c'est la première page).

@@ -54,5 +54,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("Courant", (uint)FiltreEtatExercice.Courant)]
         Courant,
+
+        /// <summary>
+        /// Exercices actifs : les exercices ouverts, où l'on passe encore des écritures.
+        /// </summary>
+        Net = Ouvert,
     }
 }

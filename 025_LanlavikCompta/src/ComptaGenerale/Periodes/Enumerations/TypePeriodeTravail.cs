@@ -115,6 +115,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         Periode = P,
 
         /// <summary>
+        /// Période variable (la période numéro 13 : la période de consultation, aux dates choisies).
+        /// </summary>
+        PeriodeVariable = Consultation,
+
+        /// <summary>
         /// Période corrigée.
         /// </summary>
         [EnumValueDescription("Corrigee", (uint)TypePeriodeTravail.Corrigee)]

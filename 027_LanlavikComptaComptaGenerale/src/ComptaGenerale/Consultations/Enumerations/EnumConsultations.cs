@@ -270,7 +270,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumeratio
         /// Type de balance auxiliaire
         /// </summary>
         [EnumValueDescription("TypeBalanceAuxiliaire", 7)]
-        Auxiliaire
+        Auxiliaire,
+
+        /// <summary>
+        /// Balance de la révision : balance par cycle (les cycles de révision)
+        /// </summary>
+        TypeBalanceRevisions = ParCycle,
+
+        /// <summary>
+        /// Balance avec écarts : balance par classe
+        /// </summary>
+        TypeBalanceAvecEcarts = ParClasse,
+
+        /// <summary>
+        /// Balance sans écarts : balance générale (sans intervalle)
+        /// </summary>
+        TypeBalanceSansEcarts = General
     }
 
     /// <summary>

@@ -471,10 +471,10 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls
                 {
                     FournFiltreEvolueCptaManager fourniss = new FournFiltreEvolueCptaManager();
                     BusinessResult<List<object>> lectValeurDefaut = FiltreEvolueComptaRules.DonnerListeValeurParDefaut(
-                            listeNomPosteLecture: variables,
-                            fournCacheEvolue: fourniss,
-                            fournDico: FournisseurDictionnaireManager,
-                            estProgCompta: false);
+                            listeVarDicoId: variables,
+                            fournisseurFiltreEvolue: fourniss,
+                            fournisseurDictionnaire: FournisseurDictionnaireManager,
+                            avecErreurSiVariableInexistante: false);
                     result.Merge(lectValeurDefaut);
                     //Si pas valeur par défaut et blocage si non défini
                     if (result.IsSuccess && lectValeurDefaut.Value != null && lectValeurDefaut.Value.HasElement())

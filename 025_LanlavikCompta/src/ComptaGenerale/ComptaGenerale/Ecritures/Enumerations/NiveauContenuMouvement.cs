@@ -76,6 +76,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         ///  InfoComple | InfoAnalytique|Mouvements avec l'analytique et le lettrage
         /// </summary>
-        MouvementAvecAnalytiqueEtLettre = InfoBase 
+        MouvementAvecAnalytiqueEtLettre = InfoBase,
+
+        /// <summary>
+        /// Mouvement avec ses montants arrêtés (les montants des informations de base)
+        /// </summary>
+        AvecArretsMontants = InfoBase
     }
 }

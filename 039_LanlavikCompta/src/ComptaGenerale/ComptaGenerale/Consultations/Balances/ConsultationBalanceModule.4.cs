@@ -312,7 +312,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             if (listeCodeInterv.HasElement())
             {
                 var result = InstanceFor<IntervallesDataProvider>(IntervallesDataProvider.Description)
-                                .ListeCodeVersIntervalle(dossierIdOverride: UIContextBase<EntreeComptaUIContext>.GetContext(this).DossierId, listeCodeCpt: listeCodeInterv);
+                                .ListeCodeVersIntervalle(null, UIContextBase<EntreeComptaUIContext>.GetContext(this).DossierId, listeCodeInterv);
 
                 if (CheckBusinessResult(result) && !EnumerableHelper.IsNullOrEmpty(result.Value))
                 {

@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             // The condition reads as (stock managed || group by activity) ? false : base. The last
             // applied filter is dereferenced only when stock management is off, so it must not be
             // null then.
-            get { return EstGestionStockAppro || DernierFiltreApplique.FiltresGrandLivre.FiltresGLAnalytique.RegrouperParActivite ? false : base.EstReaffichagePeriodeActif; }
+            get { return EstModeAffichageStockAppro || DernierFiltreApplique.FiltresGrandLivre.FiltresGLAnalytique.RegrouperParActivite ? false : base.EstReaffichagePeriodeActif; }
         }
 
         ///<inheritdoc cref="ConsultationGLModuleBase.VisibiliteLigneTotalCompteVariation"/>

@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 						// interval's starting account. The loaded _compte is not reloaded here.
 						if (!RevisionsRules.EstCompteAutorisePrCycle(IdFoncCycle, contexte.Parametre.Compte, idCycle, contexte.Parametre.ListeIntervalleDetail))
 						{
-							contexte.Parametre.Compte = contexte.Parametre.ListeIntervalleDetail[Consts.NUM_0].CompteDebut;
+							contexte.Parametre.Compte = contexte.Parametre.ListeIntervalleDetail[0].CompteDebut;
 						}
 					}
 				}
@@ -359,6 +359,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
 				if (contexte != null)
 				{
+					_contexteEntree = contexte.Parametre;
 					if (contexte.Parametre.EstOuvertureAutreGL)
 					{
 						InitialiserContexteOuvertureAutreGL(contexte);

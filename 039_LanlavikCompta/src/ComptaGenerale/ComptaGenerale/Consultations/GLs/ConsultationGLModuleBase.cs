@@ -42,6 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         private Boolean _commentairesEstAffCmtClient;
         private ResultatGLManager _resultatGLDataProvider;
         private SoldeCompteGL _soldeP;
+        private ContexteConsultationGL _contexteEntree = new ContexteConsultationGL();
         private SoldeCompteGL _soldePMoins1;
         private SoldeCompteGL _soldeAnterieur;
         private List<Guid> _listeCompteCandidatId = new List<Guid>();

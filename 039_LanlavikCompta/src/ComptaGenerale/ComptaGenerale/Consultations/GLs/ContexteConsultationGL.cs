@@ -85,6 +85,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         /// </summary>
         [DataMember]
         public bool? GLAnaEstGestionStockApproActivee { get; set; }
+
+        /// <summary>
+        /// Identifiant de l'exercice demandé par l'appelant (pour savoir si la période consultée est à cheval sur plusieurs exercices).
+        /// </summary>
+        [DataMember]
+        public System.Guid? ExerciceIdDemande { get; set; }
              
         /// <summary>
         /// Identifiant du mouvement sélectionné.

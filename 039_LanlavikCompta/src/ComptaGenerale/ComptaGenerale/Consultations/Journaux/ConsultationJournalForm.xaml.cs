@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 		{
 			// Takes the module's current movement line instead of the grid's last selected cell,
 			// so a blocking error returns focus to the line in fault.
-			Lanlavik.Windows.Controls.ExtendedDataGridHelper.MettreFocusCelluleEnModification<LigneConsultationMvtUI>(this.Module.CurrentItem.ListeMvt.CurrentItem, this.xMvtGrilleUC.xGrilleMouvements);
+			Lanlavik.Windows.Controls.ExtendedDataGridHelper.MettreFocusCelluleEnModification(this.Module.CurrentItem.ListeMvt.CurrentItem, this.xMvtGrilleUC.xGrilleMouvements);
 		}
 
 		/// <summary>

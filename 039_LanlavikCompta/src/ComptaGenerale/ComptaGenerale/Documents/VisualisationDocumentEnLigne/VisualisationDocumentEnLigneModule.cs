@@ -567,7 +567,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents.VisualisationD
 
                 NotificationManager.AjouterMessageAEnvoyerAvecContexte(TypeMessageNotification.DetachementDocument, TypeUrgenceMessageNotification.UrgenceHaute, contexteMessage);
                 NotificationManager.EnvoyerMessages();
-                DocumentPageWebHelper.RafraichirConsulterBannette();
+                global::Lanlavik.Compta.ComptaGenerale.Documents.DocumentPageWebHelper.RafraichirConsulterBannette();
             }
         }
 

@@ -140,6 +140,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Informations de base du compte (numéro) lues pour l'en-tête des échanges
         /// </summary>
-        Balzac = Base
+        Balzac = Base,
+
+        /// <summary>
+        /// Compte pour la consultation des mouvements : plan comptable et exercice (lettrable, pointable)
+        /// </summary>
+        Consultation = Base | Compl | Exercice | ComplExercice,
+
+        /// <summary>
+        /// Compte pour le grand livre et le plan comptable de la fiche : plan comptable et exercice
+        /// </summary>
+        GrandLivreEtPCF = Base | Compl | Exercice | ComplExercice,
+
+        /// <summary>
+        /// Compte pour les sous-totaux : base et exercice
+        /// </summary>
+        SousTotal = Base | Exercice
     }
 }

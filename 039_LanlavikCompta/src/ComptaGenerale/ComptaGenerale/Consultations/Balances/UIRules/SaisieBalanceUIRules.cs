@@ -478,7 +478,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                 BusinessResult<Mouvement> mouvementDebit = new BusinessResult<Mouvement>();
                 if (debitForSign >= creditForSign)
                 {
-                    mouvementResult = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, debitForSign, SensMontant.Debit);
+                    mouvementResult = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, debitForSign, SensMontant.Debit, false);
                     result.Merge(mouvementResult);
                     if (mouvementResult.IsSuccess && mouvementResult.Value != null)
                     {
@@ -486,7 +486,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                         mouvementResult.Value.MvtInfosSaisie.Quantite1 = ligne.Quantite1;
                         mouvementResult.Value.MvtInfosSaisie.Quantite2 = ligne.Quantite2;
 
-                        mouvementDebit = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, creditForSign, SensMontant.Credit);
+                        mouvementDebit = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, creditForSign, SensMontant.Credit, false);
 
                         result.Merge(mouvementDebit);
                         if (mouvementDebit.IsSuccess && mouvementDebit.Value != null)
@@ -497,7 +497,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                 }
                 else
                 {
-                    mouvementResult = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, creditForSign, SensMontant.Credit);
+                    mouvementResult = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, creditForSign, SensMontant.Credit, false);
 
                     result.Merge(mouvementResult);
                     if (mouvementResult.IsSuccess && mouvementResult.Value != null)
@@ -506,7 +506,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                         mouvementResult.Value.MvtInfosSaisie.Quantite1 = ligne.Quantite1;
                         mouvementResult.Value.MvtInfosSaisie.Quantite2 = ligne.Quantite2;
 
-                        mouvementDebit = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, debitForSign, SensMontant.Debit);
+                        mouvementDebit = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, debitForSign, SensMontant.Debit, false);
                         result.Merge(mouvementDebit);
                         if (mouvementDebit.IsSuccess && mouvementDebit.Value != null)
                         {
@@ -530,11 +530,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                 // quantities, so such a line still yields a movement that carries them.
                 if (creditForSign != decimal.Zero) //Mouvement au crédit
                 {
-                    mouvementResult = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, creditForSign, SensMontant.Credit);
+                    mouvementResult = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, creditForSign, SensMontant.Credit, false);
                 }
                 else //Mouvement au débit
                 {
-                    mouvementResult = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, debitForSign, SensMontant.Debit);
+                    mouvementResult = ecritureRulesManager.InitialiserMouvement(ecriture, fournisseurDonneesEcriture, ligne.CompteId, debitForSign, SensMontant.Debit, false);
                 }
 
                 result.Merge(mouvementResult);

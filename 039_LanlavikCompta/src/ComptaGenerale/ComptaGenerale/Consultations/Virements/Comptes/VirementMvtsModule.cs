@@ -1217,7 +1217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 for (int indiceMvt = 0; indiceMvt < vrmtMvtSurCpt.MouvementsSource.Count; indiceMvt++)
                 {
                     // Test si classe d'écritures ok.
-                    if (vrmtMvtSurCpt.MouvementsSource[indiceMvt].ClasseEcriture.Equals(ClasseEcriture.Ventes) ||
+                    if (vrmtMvtSurCpt.MouvementsSource[indiceMvt].ClasseEcriture.Equals(ClasseEcriture.Vente) ||
                         vrmtMvtSurCpt.MouvementsSource[indiceMvt].ClasseEcriture.Equals(ClasseEcriture.Analytique))
                     {
                         estVrmtMvtCreaOdSupToDevise = true;
@@ -1228,7 +1228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     // A Special movement requires the check only when the entry preferences say
                     // the visa is withdrawn on modification. Otherwise the loop moves on to the
                     // next movement.
-                    if (vrmtMvtSurCpt.MouvementsSource[indiceMvt].ClasseEcriture.Equals(ClasseEcriture.Special))
+                    if (vrmtMvtSurCpt.MouvementsSource[indiceMvt].ClasseEcriture.Equals(ClasseEcriture.Gestion))
                     {
                         if (resultPref != null && resultPref.Value != null)
                         {
@@ -1294,7 +1294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 if (brVerifAvecUneSeuleEcri.IsSuccess)
                 {
                     // The visa type depends on whether the application runs in provider mode.
-                    var typeVisa = this.EstPrestataire ? TypeVisa.Prestataire : TypeVisa.Client;
+                    var typeVisa = this.EstPrestataire ? TypeVisa.Visa1 : TypeVisa.VisaClient;
 
                     // Est-il nécessaire de recharger...
                     BusinessResult<CptPerioVisa> brChargerCptPerioVisa = ServiceProviderHelper<IRevisionService>.Instance.ChargerCptPerioVisa(
@@ -1319,7 +1319,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                         if (brVerifAvecUneSeuleEcri.IsSuccess && brChargerCptPerioVisa.Value != null)
                         {
                             // Si etat visa = oui.
-                            if (brChargerCptPerioVisa.Value.EtatVisa.Equals(EtatVisa.OUI))
+                            if (brChargerCptPerioVisa.Value.EtatVisa.Equals(EtatVisa.Vise))
                             {
                                 // Vérifier que compte destination n'est pas viser, si viser afficher message.
                                 brVerifAvecUneSeuleEcri.Merge(
@@ -1803,7 +1803,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 if (brVerifSupOd.IsSuccess && resultChargerInfoSuperviseVisa.Value.HasElement())
                 {
                     // Si il existe le visa sachant la période on verifie s'il est supervisé ou supervisable
-                    CptPerioVisa visa = resultChargerInfoSuperviseVisa.Value.Where(p => p.TypeVisa.Equals(TypeVisa.Supervision) && p.EtatVisa.Equals(EtatVisa.OUI)).FirstOrDefault();
+                    CptPerioVisa visa = resultChargerInfoSuperviseVisa.Value.Where(p => p.TypeVisa.Equals(TypeVisa.VisaSuperviseur) && p.EtatVisa.Equals(EtatVisa.Vise)).FirstOrDefault();
 
                     if (visa != null)
                     {
@@ -1960,7 +1960,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
             if (result.IsSuccess && result.Value != null)
             {
                 // No piece.
-                if (!StringHelper.IsNullOrEmpty(this.CurrentItem.InfosVirOD.NumeroPiece))
+                if (!Lanlavik.StringHelper.IsNullOrEmpty(this.CurrentItem.InfosVirOD.NumeroPiece))
                 {
                     result.Value.EcritureInfosBase.NoPiece = this.CurrentItem.InfosVirOD.NumeroPiece;
                 }
@@ -1970,7 +1970,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 }
 
                 // Libellé piece.
-                if (!StringHelper.IsNullOrEmpty(this.CurrentItem.InfosVirOD.LibellePiece))
+                if (!Lanlavik.StringHelper.IsNullOrEmpty(this.CurrentItem.InfosVirOD.LibellePiece))
                 {
                     result.Value.EcritureInfosBase.Libelle = this.CurrentItem.InfosVirOD.LibellePiece;
                 }
@@ -2424,7 +2424,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                         ecriture,
                         NiveauContenuEcriture.Base |
                         NiveauContenuEcriture.InfoComplementaire |
-                        NiveauContenuEcriture.AvecInfosPiece |
+                        NiveauContenuEcriture.Saisie |
                         NiveauContenuEcriture.Mouvements,
                         NiveauContenuMouvement.InfoBase |
                         NiveauContenuMouvement.InfoComple |
@@ -2503,7 +2503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
 
                 // Journal code precedence: the dossier's default OD journal, then the lettering
                 // preference journal for differences. If neither is set, the code stays empty.
-                if (this.CheckBusinessResult(resultPrefDoss) && resultPrefDoss.Value != null && !StringHelper.IsNullOrEmpty(resultPrefDoss.Value.JnlODParDefaut))
+                if (this.CheckBusinessResult(resultPrefDoss) && resultPrefDoss.Value != null && !Lanlavik.StringHelper.IsNullOrEmpty(resultPrefDoss.Value.JnlODParDefaut))
                 {
                     codeJournal = resultPrefDoss.Value.JnlODParDefaut;
                 }
@@ -2515,7 +2515,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     // SI pas de préférences en Dur, Tenter sessiopn Etalon.
                     if (this.CheckBusinessResult(resultPrefLettrage) && resultPrefLettrage.Value != null)
                     {
-                        if (!StringHelper.IsNullOrEmpty(resultPrefLettrage.Value.JournalEcritureEcart))
+                        if (!Lanlavik.StringHelper.IsNullOrEmpty(resultPrefLettrage.Value.JournalEcritureEcart))
                         {
                             codeJournal = resultPrefLettrage.Value.JournalEcritureEcart;
                         }
@@ -2726,7 +2726,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
         {
             get
             {
-                if (!StringHelper.IsNullOrEmpty(this.LibelleCptOrigine))
+                if (!Lanlavik.StringHelper.IsNullOrEmpty(this.LibelleCptOrigine))
                 {
                     // A culture-insensitive comparison against the "several accounts" text
                     // disables the global mode, as does a selection spanning several entry

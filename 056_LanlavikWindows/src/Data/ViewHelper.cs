@@ -1,3 +1,5 @@
+using System;
+using System.Linq.Expressions;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Rights;
@@ -81,6 +83,41 @@ namespace Lanlavik.Windows.Data
         public static RightType BoolToRightType(bool condition, RightType rightTypeIfTrue, RightType rightTypeIfFalse)
         {
             return condition ? rightTypeIfTrue : rightTypeIfFalse;
+        }
+
+        /// <summary>
+        /// Signale sur la vue une erreur rattachée à la propriété désignée par une expression sur la
+        /// vue (par exemple <c>p => p.InfosBase.CompteDest</c>), comme la vue le fait pour
+        /// <c>() => vue.InfosBase.CompteDest</c>.
+        /// </summary>
+        public static void CheckBusinessError<TView, TPropertyType>(this TView view, Expression<Func<TView, TPropertyType>> path, int errorKind, string messageId, params object[] messageArgs)
+            where TView : Internal.IViewBase
+        {
+            Expression<Func<TPropertyType>> chemin = Expression.Lambda<Func<TPropertyType>>(
+                new RemplacementParametre(path.Parameters[0], Expression.Constant(view, typeof(TView))).Visit(path.Body));
+            BusinessResult businessResult = new BusinessResult();
+            businessResult.AddError(chemin, errorKind, messageId, messageArgs);
+            view.CheckBusinessResult(businessResult);
+        }
+
+        /// <summary>
+        /// Remplace le paramètre d'une expression par une valeur.
+        /// </summary>
+        private sealed class RemplacementParametre : ExpressionVisitor
+        {
+            private readonly ParameterExpression _parametre;
+            private readonly Expression _valeur;
+
+            public RemplacementParametre(ParameterExpression parametre, Expression valeur)
+            {
+                _parametre = parametre;
+                _valeur = valeur;
+            }
+
+            protected override Expression VisitParameter(ParameterExpression node)
+            {
+                return node == _parametre ? _valeur : base.VisitParameter(node);
+            }
         }
     }
 }

@@ -71,5 +71,83 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 
             return resultat;
         }
+
+        /// <summary>
+        /// Recalcule les périodes de travail d'un dossier en travail collaboratif : la période P est
+        /// l'exercice de travail collaboratif, les périodes P-1 à P-5 les exercices qui le précèdent et
+        /// P+1 celui qui le suit. Une période de travail du dossier garde son identifiant, son état actif
+        /// et sa période de situation quand celle-ci appartient à l'exercice retenu ; une période sans
+        /// exercice n'a plus de dates et n'est plus active. Les autres périodes de travail du dossier
+        /// sont reprises telles quelles.
+        /// </summary>
+        /// <param name="domaineId">Id du domaine</param>
+        /// <param name="dossierId">Id du dossier</param>
+        /// <param name="exerciceEnCours">Exercice de travail collaboratif (période P)</param>
+        /// <param name="exercices">Exercices du dossier</param>
+        /// <param name="periodes">Périodes du dossier</param>
+        /// <param name="listePeriodeTravailDossier">Périodes de travail enregistrées du dossier</param>
+        /// <returns>Les périodes de travail recalculées</returns>
+        public static List<PeriodeTravail> RecalculerListePeriodeTravailCollaboratif(int domaineId, Guid dossierId, Exercice exerciceEnCours, List<Exercice> exercices, List<Periode> periodes, List<PeriodeTravail> listePeriodeTravailDossier)
+        {
+            List<PeriodeTravail> resultat = new List<PeriodeTravail>();
+            List<Exercice> exercicesTries = new List<Exercice>(exercices);
+            exercicesTries.Sort((a, b) => a.DtDeb.CompareTo(b.DtDeb));
+            int indexExerciceEnCours = exercicesTries.FindIndex(e => e.Id == exerciceEnCours.Id);
+            if (indexExerciceEnCours < 0)
+            {
+                exercicesTries.Add(exerciceEnCours);
+                exercicesTries.Sort((a, b) => a.DtDeb.CompareTo(b.DtDeb));
+                indexExerciceEnCours = exercicesTries.IndexOf(exerciceEnCours);
+            }
+
+            // Décalage de chaque période de travail par rapport à l'exercice en cours.
+            Dictionary<TypePeriodeTravail, int> decalages = new Dictionary<TypePeriodeTravail, int>
+            {
+                { TypePeriodeTravail.PPlus1, 1 },
+                { TypePeriodeTravail.P, 0 },
+                { TypePeriodeTravail.PMoins1, -1 },
+                { TypePeriodeTravail.PMoins2, -2 },
+                { TypePeriodeTravail.PMoins3, -3 },
+                { TypePeriodeTravail.PMoins4, -4 },
+                { TypePeriodeTravail.PMoins5, -5 }
+            };
+
+            List<PeriodeTravail> listeDossier = listePeriodeTravailDossier ?? new List<PeriodeTravail>();
+            foreach (KeyValuePair<TypePeriodeTravail, int> decalage in decalages)
+            {
+                PeriodeTravail existante = listeDossier.Find(p => p.TypePeriodeTravail == decalage.Key);
+                int index = indexExerciceEnCours + decalage.Value;
+                Exercice exercice = index >= 0 && index < exercicesTries.Count ? exercicesTries[index] : null;
+
+                PeriodeTravail periodeTravail = new PeriodeTravail
+                {
+                    Id = existante != null ? existante.Id : Guid.NewGuid(),
+                    DomaineId = domaineId,
+                    DossierId = dossierId,
+                    TypePeriodeTravail = decalage.Key
+                };
+
+                if (exercice != null)
+                {
+                    periodeTravail.DateDebut = exercice.DtDeb;
+                    periodeTravail.DateFin = exercice.DtFin;
+                    periodeTravail.EstActive = existante == null || existante.EstActive;
+                    if (existante != null && existante.PeriodeId.HasValue && periodes != null
+                        && periodes.Exists(p => p.Id == existante.PeriodeId.Value && p.ExerciceId == exercice.Id))
+                    {
+                        periodeTravail.PeriodeId = existante.PeriodeId;
+                    }
+                }
+                else
+                {
+                    periodeTravail.EstActive = false;
+                }
+
+                resultat.Add(periodeTravail);
+            }
+
+            resultat.AddRange(listeDossier.FindAll(p => !decalages.ContainsKey(p.TypePeriodeTravail)));
+            return resultat;
+        }
     }
 }

@@ -16,5 +16,10 @@ namespace Lanlavik.Windows.Data.Internal
         /// Prend en compte un résultat métier ; retourne vrai s'il ne porte pas d'erreur.
         /// </summary>
         bool CheckBusinessResult(BusinessResult businessResult);
+
+        /// <summary>
+        /// Entité présentée par la vue.
+        /// </summary>
+        object Entity { get; }
     }
 }

@@ -9,7 +9,7 @@ namespace Lanlavik.Windows.Data.Internal
         /// <summary>
         /// Entité présentée par la vue.
         /// </summary>
-        TEntity Entity { get; }
+        new TEntity Entity { get; }
 
         /// <summary>
         /// Entité en cours de modification.

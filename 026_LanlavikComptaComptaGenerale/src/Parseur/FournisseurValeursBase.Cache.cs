@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		/// les éléments des classes mappées aussi si demandé.
 		/// </summary>
 		/// <param name="invaliderClassesMappees">Vide aussi les éléments des classes mappées.</param>
-		public void InvaliderCache(bool invaliderClassesMappees)
+		public virtual void InvaliderCache(bool invaliderClassesMappees)
 		{
 			_listeInstancesEnCache.Clear();
 			_listeEnfantsParRelationEnCache.Clear();

@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                     // its iteration.
                     using (StreamResponse response = service.ObtenirCommentaireRapport(new ParametreObtenirLigneRapport
                     {
-                        DomaineId = rapport.DomainId,
+                        DomaineId = rapport.DomainId.GetValueOrDefault(),
                         ReportId = rapport.Id
                     }))
                     {

@@ -358,6 +358,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         }
 
         /// <summary>
+        /// Obtient les lignes d'un n-uple valables à la date. Aucune manipulation (filtre, tri) n'est appliquée à ce
+        /// niveau : les lignes atteintes par une relation (<paramref name="depuisRelation"/>) et celles lues directement
+        /// sont toutes rendues.
+        /// </summary>
+        /// <param name="nupleId">L'identifiant du n-uple.</param>
+        /// <param name="dateAPrendreEnCompte">La date d'application.</param>
+        /// <param name="depuisRelation">Les lignes sont atteintes par une relation d'une instance.</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>Les lignes.</returns>
+        public BusinessResult<List<Exploiter.InstanceNuple>> ObtenirListeInstanceNuple(Guid nupleId, DateTime dateAPrendreEnCompte, bool depuisRelation, ContextePourFormuleOuValeur contexte)
+        {
+            return ObtenirListeInstanceNupleInternal(nupleId, dateAPrendreEnCompte, contexte);
+        }
+
+        /// <summary>
         /// Obtient une ligne d'un n-uple valable à la date ; null si la ligne n'est pas valable à cette date.
         /// </summary>
         /// <param name="instanceNupleId">L'identifiant de la ligne.</param>

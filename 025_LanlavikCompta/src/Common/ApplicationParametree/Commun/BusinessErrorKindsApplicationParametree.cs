@@ -641,6 +641,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// Code Erreur : 'L'affichage de l'arbre a échoué.'
         /// </summary>
         public static readonly int ErreurAffichageEcran = GetNewId(_erreursAfficherArbre, 8);
+
+        /// <summary>
+        /// Code Erreur : 'L'arbre n'est pas utilisable dans le contexte courant.'
+        /// </summary>
+        public static readonly int ArbreNonUtilisableContexteCourant = GetNewId(_erreursAfficherArbre, 9);
         #endregion
 
         #region [Erreurs valorisation liste]

@@ -418,6 +418,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             public static readonly string IdentifiantEcranInvalid = @"ApplicationParametree.Exploiter.AfficheurArbreForm.IdentifiantEcranInvalid";
             public static readonly string AucunArbrePourIdentifiantMenu = @"ApplicationParametree.Exploiter.AfficheurArbreForm.AucunArbrePourIdentifiantMenu";
             public static readonly string ErreurAffichageEcran = @"ApplicationParametree.Exploiter.AfficheurArbreForm.ErreurAffichageEcran";
+            public static readonly string ArbreNonUtilisableContexteCourant = @"ApplicationParametree.Exploiter.AfficheurArbreForm.ArbreNonUtilisableContexteCourant";
         }
 
         public static class ValoriserListe

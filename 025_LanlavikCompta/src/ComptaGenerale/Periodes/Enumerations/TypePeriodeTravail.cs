@@ -125,5 +125,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("PG", (uint)TypePeriodeTravail.PG)]
         PG = 17,
+
+        /// <summary>
+        /// Période de travail de la gestion périodique (déclarations).
+        /// </summary>
+        [EnumValueDescription("GestionPeriodique", (uint)TypePeriodeTravail.GestionPeriodique)]
+        GestionPeriodique = 18,
+
+        /// <summary>
+        /// Période de travail des traitements du poste client (acomptes).
+        /// </summary>
+        [EnumValueDescription("TraitementClient", (uint)TypePeriodeTravail.TraitementClient)]
+        TraitementClient = 19,
     }
 }

@@ -40,6 +40,32 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirParametrageEcran(ecranId, contexte);
 		}
 
+		/// <summary>
+		/// Obtient un arbre de processus pour son utilisation, dans les périmètres autorisés.
+		/// </summary>
+		/// <param name="arbreId">L'identifiant de l'arbre.</param>
+		/// <param name="listePerimetreId">Les périmètres autorisés.</param>
+		/// <param name="perimetreVersionId">Le périmètre dont la version est utilisée.</param>
+		/// <param name="utiliserVersionTest">Utiliser la version de test (dossier de test).</param>
+		/// <returns>L'arbre.</returns>
+		public Data.BusinessResult<Arbre> ObtenirArbrePourUtilisation(Guid arbreId, List<Guid> listePerimetreId, Guid perimetreVersionId, bool utiliserVersionTest)
+		{
+			return ServiceProviderHelper<IArbreUtilisationServiceDynamic_ForWCF>.Instance.ObtenirArbre(arbreId, listePerimetreId, perimetreVersionId, utiliserVersionTest);
+		}
+
+		/// <summary>
+		/// Obtient l'identifiant du premier arbre paramétré sous un identifiant de menu ; null s'il n'y en a aucun.
+		/// </summary>
+		/// <param name="identifiantMenu">L'identifiant du menu.</param>
+		/// <param name="listePerimetreId">Les périmètres autorisés.</param>
+		/// <param name="perimetreVersionId">Le périmètre dont la version est utilisée.</param>
+		/// <param name="utiliserVersionTest">Utiliser la version de test (dossier de test).</param>
+		/// <returns>L'identifiant de l'arbre.</returns>
+		public Data.BusinessResult<Guid?> ObtenirPremierArbreIdPourMenuId(string identifiantMenu, List<Guid> listePerimetreId, Guid perimetreVersionId, bool utiliserVersionTest)
+		{
+			return ServiceProviderHelper<IArbreUtilisationServiceDynamic_ForWCF>.Instance.ObtenirPremierArbreIdPourMenuId(identifiantMenu, listePerimetreId, perimetreVersionId, utiliserVersionTest);
+		}
+
 		/// <inheritdoc />
 		protected override Data.BusinessResult<List<DefinitionClasse>> ObtenirListeDefinitionClasseDepuisListeTeteDeGrappeInternal(IEnumerable<Guid> listeClasseMetierId, EnumProfondeurChargement profondeurChargement, ContextePourFormuleOuValeur contexte)
 		{

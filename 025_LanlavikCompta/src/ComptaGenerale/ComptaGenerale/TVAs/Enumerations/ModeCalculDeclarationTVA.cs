@@ -154,6 +154,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// <summary>
         /// Calcul partiel sur les débits
         /// </summary>
-        DebitPartiel = 25
+        DebitPartiel = 25,
+
+        /// <summary>
+        /// Code FAC : calcul sur les factures
+        /// </summary>
+        FAC = Facturation,
+
+        /// <summary>
+        /// Code DEB : calcul sur les débits
+        /// </summary>
+        DEB = Debit
     }
 }

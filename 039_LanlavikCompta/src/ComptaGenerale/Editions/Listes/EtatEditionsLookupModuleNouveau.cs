@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Listes
                     // parameterised values, even if the query throws.
                     using (valeursInitialisees.Value)
                     {
-                        result.MergeAll(InstanceFor<EtatEditionQueryDataProvider>().ChargerListeEtatParQuery(this.Params.Entity, _utiliserDonneesParametrees));
+                        result.MergeAll(InstanceFor<EtatEditionQueryDataProvider>().ChargerListeEtatParQuery(this.Params.Entity, _utiliserDonneesParametrees, true));
                     }
                 }
                 if (!result.IsSuccess)

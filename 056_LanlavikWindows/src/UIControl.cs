@@ -3,6 +3,8 @@ using Lanlavik.Windows.Data.Internal;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -27,6 +29,11 @@ namespace Lanlavik.Windows
         /// Indique que le UserControl utilise le système de validation/Binding
         /// </summary>
         private bool isBindableUserControl = false;
+
+        /// <summary>
+        /// Actions du contrôle
+        /// </summary>
+        private ObservableCollection<Lanlavik.Windows.Input.Action> _actions;
         #endregion
 
         #region Constructeurs
@@ -44,6 +51,51 @@ namespace Lanlavik.Windows
             {
                 // Simulation du compactage des resources possible en mode DESIGN
                 Control.BackgroundProperty.OverrideMetadata(baseType, new FrameworkPropertyMetadata(Lanlavik.Windows.Themes.ThemeHelper.FindResource("ColorBrush18")));
+            }
+        }
+        #endregion
+
+        #region Actions
+        /// <summary>
+        /// Actions du contrôle : elles forment son menu contextuel, repris par le formulaire (UpdateContextMenu).
+        /// </summary>
+        public ObservableCollection<Lanlavik.Windows.Input.Action> Actions
+        {
+            get
+            {
+                if (_actions == null)
+                {
+                    _actions = new ObservableCollection<Lanlavik.Windows.Input.Action>();
+                    _actions.CollectionChanged += new NotifyCollectionChangedEventHandler(_actions_CollectionChanged);
+                }
+                return _actions;
+            }
+        }
+
+        /// <summary>
+        /// Les actions ajoutées ou retirées le sont du menu contextuel du contrôle, créé au premier ajout.
+        /// </summary>
+        private void _actions_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (this.ContextMenu == null)
+            {
+                this.ContextMenu = new ContextMenu();
+            }
+
+            if (e.OldItems != null)
+            {
+                foreach (Lanlavik.Windows.Input.Action action in e.OldItems)
+                {
+                    this.ContextMenu.Items.Remove(action);
+                }
+            }
+
+            if (e.NewItems != null)
+            {
+                foreach (Lanlavik.Windows.Input.Action action in e.NewItems)
+                {
+                    this.ContextMenu.Items.Add(action);
+                }
             }
         }
         #endregion

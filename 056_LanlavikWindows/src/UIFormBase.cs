@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
@@ -114,6 +115,12 @@ namespace Lanlavik.Windows
 
 		// ReSharper restore InconsistentNaming
 		private DialogButtonDescriptionCollection _specificButtonDescriptions;
+
+		private ObservableCollection<ToolBarActionBase> _toolBarActions;
+
+		private ObservableCollection<ToolBarContextualTabGroupAction> _contextualTabGroups;
+
+		private ObservableCollection<Action> _contextualActions;
 
 		private static int _globalInstanceId;
 
@@ -325,6 +332,121 @@ namespace Lanlavik.Windows
 					string actionId = "ContextualTab_" + tabIndex.ToString(CultureInfo.InvariantCulture) + "_" +
 						uiFormBase.GetType() + "_" + uiFormBase.GetHashCode().ToString(CultureInfo.InvariantCulture);
 					tg.Tabs[tabIndex].ToolBarActionId = actionId;
+				}
+			}
+		}
+
+		/// <summary>
+		///    Actions de ruban déclarées par le formulaire (en XAML, élément de propriété ToolBarActions) : un groupe
+		///    d'onglets contextuels devient le <see cref="ContextualTabGroupSource" />, les autres actions de contrôle vont
+		///    dans le <see cref="ContextToolBarSource" />.
+		/// </summary>
+		public ObservableCollection<ToolBarActionBase> ToolBarActions
+		{
+			get
+			{
+				if (_toolBarActions == null)
+				{
+					_toolBarActions = new ObservableCollection<ToolBarActionBase>();
+					_toolBarActions.CollectionChanged += ToolBarActions_CollectionChanged;
+				}
+				return _toolBarActions;
+			}
+		}
+
+		/// <summary>
+		///    Groupes d'onglets contextuels déclarés par le formulaire : le premier devient le
+		///    <see cref="ContextualTabGroupSource" />.
+		/// </summary>
+		public ObservableCollection<ToolBarContextualTabGroupAction> ContextualTabGroups
+		{
+			get
+			{
+				if (_contextualTabGroups == null)
+				{
+					_contextualTabGroups = new ObservableCollection<ToolBarContextualTabGroupAction>();
+					_contextualTabGroups.CollectionChanged += ToolBarActions_CollectionChanged;
+				}
+				return _contextualTabGroups;
+			}
+		}
+
+		/// <summary>
+		///    Actions contextuelles du formulaire : elles forment le menu contextuel du formulaire, que
+		///    <see cref="UpdateContextMenu" /> reprend pour les éléments qui n'ont pas leur propre menu.
+		/// </summary>
+		public ObservableCollection<Action> ContextualActions
+		{
+			get
+			{
+				if (_contextualActions == null)
+				{
+					_contextualActions = new ObservableCollection<Action>();
+					_contextualActions.CollectionChanged += ContextualActions_CollectionChanged;
+				}
+				return _contextualActions;
+			}
+		}
+
+		/// <summary>
+		/// Each added action goes where the form's ribbon reads it: a contextual tab group becomes
+		/// ContextualTabGroupSource when the form has none yet, a control action is appended to
+		/// ContextToolBarSource (created on first use).
+		/// </summary>
+		private void ToolBarActions_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			if (e.NewItems == null)
+			{
+				return;
+			}
+
+			foreach (ToolBarActionBase action in e.NewItems)
+			{
+				var tabGroup = action as ToolBarContextualTabGroupAction;
+				if (tabGroup != null)
+				{
+					if (ContextualTabGroupSource == null)
+					{
+						ContextualTabGroupSource = tabGroup;
+					}
+					continue;
+				}
+
+				var controlAction = action as ToolBarControlActionBase;
+				if (controlAction != null)
+				{
+					if (ContextToolBarSource == null)
+					{
+						ContextToolBarSource = new ObservableCollection<ToolBarControlActionBase>();
+					}
+					ContextToolBarSource.Add(controlAction);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The contextual actions are the items of the form's own context menu, created on first use.
+		/// </summary>
+		private void ContextualActions_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			if (ContextMenu == null)
+			{
+				ContextMenu = new ContextMenu();
+			}
+
+			if (e.OldItems != null)
+			{
+				foreach (Action action in e.OldItems)
+				{
+					ContextMenu.Items.Remove(action);
+				}
+			}
+
+			if (e.NewItems != null)
+			{
+				foreach (Action action in e.NewItems)
+				{
+					ContextMenu.Items.Add(action);
 				}
 			}
 		}

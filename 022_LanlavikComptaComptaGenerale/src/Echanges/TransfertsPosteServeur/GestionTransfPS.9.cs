@@ -713,10 +713,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             switch (serveur.ModeTransfertAgence)
             {
                 case ModeTransfertAgence.Service:
+                case ModeTransfertAgence.Reseau:
                     resultat = ObtenirListeDossierDepuisServiceServeur(serveur, parametreReception.DossiersVises, parametreReception.DifferenceMaJ);
                     break;
 
                 case ModeTransfertAgence.Autonome:
+                case ModeTransfertAgence.Fichier:
                     resultat = ObtenirListeDossierDepuisRepertoireServeur(serveur);
                     break;
 

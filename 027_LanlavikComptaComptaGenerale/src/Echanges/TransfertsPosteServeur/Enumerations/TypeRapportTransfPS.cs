@@ -63,6 +63,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumera
         /// Transfert entre poste et serveur
         /// </summary>
         [EnumValueDescription("TransfertPsServeur", 11)]
-        TransfertPsServeur = 11
+        TransfertPsServeur = 11,
+
+        /// <summary>
+        /// Rapport d'un transfert poste-serveur de dossiers
+        /// </summary>
+        [EnumValueDescription("TransfPS", 12)]
+        TransfPS = 12,
+
+        /// <summary>
+        /// Rapport d'un web-transfert de dossiers
+        /// </summary>
+        [EnumValueDescription("WebTransfert", 13)]
+        WebTransfert = 13
     }
 }

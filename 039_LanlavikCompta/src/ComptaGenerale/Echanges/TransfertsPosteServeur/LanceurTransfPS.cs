@@ -404,7 +404,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             TransfPSHelper.IntegrerFichierParametrageWebTransfertDepuisMaj(repertoireSortieMajDossier);
             TransfPSHelper.IntegrerFichierParametrageWebTransfertDepuisMaj(repertoireSortieMajBase);
 
-            UIFormProxy<TransfPSDossierFormProxy>.Instance.ShowModal();
+            UIFormProxy<TransfPSDossierFormProxy>.Instance.ShowModal(null, null);
         }
         #endregion
 

@@ -146,5 +146,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
         }
 
 		#endregion
+
+		/// <summary>
+		/// Donne le service distant d'import IPA.
+		/// </summary>
+		private static Func<ContexteEchangeBasique<FournisseurSupportFichierEchangeBasique, FournisseurSupportSQLEchangeBasique, DefinitionEchangeIpa>, Guid, BusinessResult<ParametreRetourEchangeBasique>> Integrateur_AddServiceDistant()
+		{
+			return Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesIpa.IEchangesIpaService>.Instance.ImporterIpa;
+		}
 	}
 }

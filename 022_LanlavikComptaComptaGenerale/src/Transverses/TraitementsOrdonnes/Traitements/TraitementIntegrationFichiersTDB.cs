@@ -197,5 +197,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
             return fichierErrone;
         }
         #endregion
+
+        /// <summary>
+        /// Donne le service distant de remontée des sauvegardes de tableaux de bord.
+        /// </summary>
+        private static Func<ContexteEchangeBasique<FournisseurSupportFichierEchangeBasique, FournisseurSupportSQLEchangeBasique, DefinitionEchangeTdb>, Guid, BusinessResult<ParametreRetourEchangeBasique>> Integrateur_AddServiceDistant()
+        {
+            return Lanlavik.ServiceModel.ServiceProviderHelper<IEchangesTdbService>.Instance.RemonterSauvegardeEchangesTdb;
+        }
     }
 }

@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                         {
                             // Identifiers are read only when at least one of the two lists has
                             // elements.
-                            IntegrationParametrageRules.RecupererIdentifiantsFormeEtEtat(contenu, out listeIdentifiantForme, out listeIdentifiantEtat);
+                            IntegrationParametrageRules.RecupererIdentifiantsFormeEtEtat(contenu, ref listeIdentifiantForme, ref listeIdentifiantEtat);
                         }
                     }
                     #endregion
@@ -164,5 +164,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
             return businessResultTmp;
         }
         #endregion
+
+        /// <summary>
+        /// Donne le service distant de remontée des sauvegardes du paramétrage du générateur d'états.
+        /// </summary>
+        private static Func<ContexteEchangeBasique<FournisseurSupportFichierEchangeBasique, FournisseurSupportSQLEchangeBasique, DefinitionEchangeParametrageGE>, Guid, BusinessResult<ParametreRetourEchangeBasique>> Integrateur_AddServiceDistant()
+        {
+            return Lanlavik.ServiceModel.ServiceProviderHelper<IEchangesParametrageGEService>.Instance.RemonterSauvegardeEchangesParametrageGE;
+        }
     }
 }

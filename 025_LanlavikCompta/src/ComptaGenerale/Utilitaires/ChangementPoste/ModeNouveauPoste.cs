@@ -14,5 +14,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste
         /// indique que le poste est  référencé dans la base cabinet
         /// </summary>
         DejaClient = 1,
+
+        /// <summary>
+        /// la clef de transfert de l'ancien poste est saisie à la main
+        /// </summary>
+        SaisieManuelleClefTransfert = 2,
+
+        /// <summary>
+        /// la récupération se fait par la clef de changement de poste
+        /// </summary>
+        RecuperationViaClefChangementPoste = 3,
     }
 }

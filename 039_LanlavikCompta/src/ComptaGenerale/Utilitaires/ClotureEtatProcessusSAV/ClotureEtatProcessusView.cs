@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ClotureEtatProcessusSAV
             {
                 if (String.IsNullOrEmpty(_codeDossier) && (!Lanlavik.GuidHelper.IsNullOrEmpty(this.DossierId)))
                 {
-                    var resChargerParId = Lanlavik.ServiceModel.ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(this.DossierId);
+                    var resChargerParId = Lanlavik.ServiceModel.ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(this.DossierId, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal);
                     if (CheckBusinessResult(resChargerParId))
                     {
                         if (resChargerParId.Value != null)

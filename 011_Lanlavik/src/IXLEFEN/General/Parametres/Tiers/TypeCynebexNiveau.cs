@@ -37,5 +37,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         [EnumValueDescription("ComptaSurPCTDBEnLigne", 5)]
         ComptaSurPCTDBEnLigne = 5,
+
+        [EnumValueDescription("BELLATRO", 6)]
+        BELLATRO = 6,
+
+        [EnumValueDescription("ISANG", 7)]
+        ISANG = 7
     }
 }

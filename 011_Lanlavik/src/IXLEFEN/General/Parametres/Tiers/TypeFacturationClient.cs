@@ -54,6 +54,21 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Autre logiciel
         /// </summary>
         [EnumValueDescription("AutreLogiciel", 7)]
-        AutreLogiciel = 7
+        AutreLogiciel = 7,
+
+        [EnumValueDescription("Normal", 8)]
+        Normal = 8,
+
+        [EnumValueDescription("FranchiseEnBase", 9)]
+        FranchiseEnBase = 9,
+
+        [EnumValueDescription("Regime", 10)]
+        Regime = 10,
+
+        [EnumValueDescription("Casus", 11)]
+        Casus = 11,
+
+        [EnumValueDescription("Special", 12)]
+        Special = 12
     }
 }

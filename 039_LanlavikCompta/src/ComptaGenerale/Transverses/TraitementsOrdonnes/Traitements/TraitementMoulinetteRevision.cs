@@ -6,6 +6,7 @@ using Lanlavik.IO;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Interop;
+using Lanlavik.Compta.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements
 {

@@ -99,6 +99,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences
         /// <param name="idMasque">Id du masque.</param>
         /// <returns>Le contexte correspondant.</returns>
         [OperationContract]
-        ContextePreference ObtenirContexte(string idConcept, int? idMasque);
+        ContextePreference ObtenirContexte(string idConcept, int? idMasque = null);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using Lanlavik.Compta.Common;
+using Lanlavik.Compta.ComptaGenerale.Aides.SuggererEvolution;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Preferences;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using Lanlavik.Compta.ComptaGenerale.Aides.SuggererEvolution;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Data;

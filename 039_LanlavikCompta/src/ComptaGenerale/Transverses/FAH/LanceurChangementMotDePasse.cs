@@ -1,5 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.FAH
 {
+	using Lanlavik.Progiciel.Windows.Startup.UI.Authentication;
 	using Lanlavik.Windows.Input;
 	using System;
 

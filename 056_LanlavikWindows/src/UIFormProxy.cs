@@ -124,6 +124,17 @@ namespace Lanlavik.Windows
 			return ShowDialog(new object[] { param, buttons });
 		}
 
+		/// <summary>
+		///    Affiche le formulaire de manière modale avec un paramètre d'initialisation, en autorisant ou non
+		///    la validation forcée du formulaire actif.
+		/// </summary>
+		/// <param name="canForceValidationActiveForm">Indique si la validation du formulaire actif peut être forcée.</param>
+		/// <param name="param">Paramètre d'initialisation.</param>
+		public DialogResult ShowDialog(bool canForceValidationActiveForm, object param)
+		{
+			return ShowDialog(new object[] { canForceValidationActiveForm, param });
+		}
+
 		private DialogResult ShowDialog(object[] args)
 		{
 			UserControl form = GetForm();

@@ -835,6 +835,25 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations
         /// </summary>
         [EnumValueDescription("Port", 110)]
         [EnumMember]
-        Port = 110
+        Port = 110,
+
+        [EnumValueDescription("Progression", 111)]
+        [EnumMember]
+        Progress = 111,
+
+        /// <summary>
+        /// Chemin saisi comme une chaîne de caractères.
+        /// </summary>
+        StringPath = Chemin,
+
+        /// <summary>
+        /// Qualité d'impression de l'atelier d'éditions.
+        /// </summary>
+        NomCommunAtelier = QualiteImpressionParDefaut,
+
+        /// <summary>
+        /// Qualité des fichiers PDF de l'atelier d'éditions.
+        /// </summary>
+        NomCommunAtelierEdition2 = QualiteFichierPDF
     }
 }

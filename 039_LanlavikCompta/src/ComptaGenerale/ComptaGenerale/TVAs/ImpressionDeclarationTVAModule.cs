@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 if (this.CheckBusinessResult(resultExercice) && resultExercice.Value != null)
                 {
                     CriteresEditionTVA critereTVA = new CriteresEditionTVA();
-                    BusinessResult<Common.ApplicationParametree.Exploiter.UtiliserValeursClient> resultContexteValeur = UtiliserValeursClient.Creer(DonneesParametreesTVARules.ContexteTravailTva(filtre.DomaineId, filtre.DossierId, filtre.DateFinN));
+                    BusinessResult<UtiliserValeursClient> resultContexteValeur = UtiliserValeursClient.Creer(DonneesParametreesTVARules.ContexteTravailTva(filtre.DomaineId, filtre.DossierId, filtre.DateFinN));
                     if (this.CheckBusinessResult(resultContexteValeur) == true)
                     {
                         this.EditionModule.InitialiserEditions(TypeEtat.ImpressionTVA, critereTVA, filtre, resultContexteValeur.Value, true);

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
         /// </summary>
         public override PreferenceDataProviderBase<EditionPrefDataProvider, CO_PrefDomaineEdition, ParametrageEditionPrefAttribute, TypeParametrageEdition, string> DataProvider
         {
-            get { return this.InstanceFor<EditionPrefDataProvider>(Description); }
+            get { return this.InstanceFor<EditionPrefDataProvider>(EditionPrefDataProvider.Description); }
         }
         /// <summary>
         /// Est ce que la Ged est activée
@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
                 // Mandatory checkbox is hidden when the master level is configurable, and
                 // configurable otherwise.
                 DroitCaseObligatoire = (DroitNiveauMaitre == RightType.Update) ? RightType.Hidden : RightType.Update;
-                MasquerValeurObligatoire = NiveauModifiable == TypeNiveauPreference.Master;
+                MasquerValeurObligatoire = NiveauModifiable == TypeNiveauPreference.Maitre;
             }
 
             // The copy-from-current-workstation button is only shown on the PDF format and display

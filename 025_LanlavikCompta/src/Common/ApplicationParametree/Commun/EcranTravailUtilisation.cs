@@ -12,5 +12,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     [DataContract]
     public class EcranTravailUtilisation
     {
+        /// <summary>
+        /// Identifiant de l'écran.
+        /// </summary>
+        [DataMember]
+        public Guid Id { get; set; }
     }
 }

@@ -41,6 +41,40 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		}
 
 		/// <summary>
+		/// Obtient le paramétrage d'affichage (nuple d'affichage) d'une liste ; null si la liste n'en a pas.
+		/// </summary>
+		/// <param name="listId">L'identifiant de la liste (sa formule).</param>
+		/// <param name="contexte">Le contexte.</param>
+		/// <returns>Le nuple d'affichage de la liste.</returns>
+		public Data.BusinessResult<NupleAffichagePourUtilisation> ObtenirNupleAffichagePourUtilisation(string listId, ContextePourFormuleOuValeur contexte)
+		{
+			return ServiceProviderHelper<INuplePourUtilisationService>.Instance.ObtenirNupleAffichagePourUtilisation(listId, contexte);
+		}
+
+		/// <summary>
+		/// Obtient les colonnes d'un nuple, dans l'ordre de sa définition ; une liste vide si le nuple est inconnu.
+		/// </summary>
+		/// <param name="nupleId">L'identifiant du nuple.</param>
+		/// <param name="dateAPrendreEnCompte">La date à laquelle le nuple est lu (ses colonnes, non datées, valent à toute date).</param>
+		/// <param name="contexte">Le contexte.</param>
+		/// <returns>Les colonnes du nuple.</returns>
+		public Data.BusinessResult<List<NupleColonnePourUtilisation>> ObtenirListeNupleColonnePourUtilisation(Guid nupleId, DateTime dateAPrendreEnCompte, ContextePourFormuleOuValeur contexte)
+		{
+			Data.BusinessResult<List<NupleColonnePourUtilisation>> result = new Data.BusinessResult<List<NupleColonnePourUtilisation>> { Value = new List<NupleColonnePourUtilisation>() };
+			Data.BusinessResult<DefinitionNuple> definitionNupleResult = ObtenirDefinitionNuple(nupleId, contexte);
+			result.Merge(definitionNupleResult);
+			if (result.IsSuccess && definitionNupleResult.Value != null && definitionNupleResult.Value.ListeDonnee != null)
+			{
+				foreach (DonneeDefinitionPourUtilisation donnee in definitionNupleResult.Value.ListeDonnee)
+				{
+					result.Value.Add(new NupleColonnePourUtilisation(donnee));
+				}
+			}
+
+			return result;
+		}
+
+		/// <summary>
 		/// Obtient un arbre de processus pour son utilisation, dans les périmètres autorisés.
 		/// </summary>
 		/// <param name="arbreId">L'identifiant de l'arbre.</param>

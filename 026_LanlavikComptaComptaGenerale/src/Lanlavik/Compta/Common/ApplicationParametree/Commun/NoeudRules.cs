@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <param name="obtentionRelationNuple">Méthode permettant de quérier la base pour la récupération de l'id d'une relation nuple</param> 
         /// <returns>Id de la classe ou du nuple lié par la relation</returns>
         public static Lanlavik.Data.BusinessResult<Guid?> ObtenirClasseOuNupleId(
-             Noeud noeudInstanceOuRelation,
+             this Noeud noeudInstanceOuRelation,
              Func<Guid, Guid, bool, Lanlavik.Data.BusinessResult<Guid?>> obtentionRelationClasseMetier,
              Func<Guid, Guid, Lanlavik.Data.BusinessResult<Guid?>> obtentionRelationClasseMetierFiltree,
              Func<Guid, Guid, Lanlavik.Data.BusinessResult<Guid?>> obtentionRelationNuple

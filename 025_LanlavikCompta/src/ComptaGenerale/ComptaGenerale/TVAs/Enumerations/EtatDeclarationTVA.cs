@@ -88,6 +88,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// Déclaration supprimée
         /// </summary>
         [EnumValueDescription("Supprimee", 14)]
-        Supprimee = 14
+        Supprimee = 14,
+
+        /// <summary>
+        /// Déclaration close (autre nom de la déclaration clôturée)
+        /// </summary>
+        Close = Cloturee
     }
 }

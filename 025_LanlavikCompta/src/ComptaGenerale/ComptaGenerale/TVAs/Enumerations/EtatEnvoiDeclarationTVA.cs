@@ -59,6 +59,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// Envoi choisi (sélectionné par défaut)
         /// </summary>
         [EnumValueDescription("Choix", 8)]
-        Choix = 8
+        Choix = 8,
+
+        /// <summary>
+        /// Déclaration à envoyer
+        /// </summary>
+        [EnumValueDescription("AEnvoyer", 9)]
+        AEnvoyer = 9,
+
+        /// <summary>
+        /// Envoi limité au dépôt à la DGFiP
+        /// </summary>
+        [EnumValueDescription("EnvoiLimiteeDepotDGFIP", 10)]
+        EnvoiLimiteeDepotDGFIP = 10
     }
 }

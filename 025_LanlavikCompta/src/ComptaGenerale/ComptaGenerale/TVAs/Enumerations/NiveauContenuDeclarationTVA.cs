@@ -81,6 +81,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// <summary>
         /// En-tête des déclarations (dates, états, mode de calcul, périodicité) pour leur sélection dans un échange synchronisé
         /// </summary>
-        PourSelectionSynchro = Entete
+        PourSelectionSynchro = Entete,
+
+        /// <summary>
+        /// Données d'état de la déclaration : la déclaration, son en-tête (dates, états, périodicité) et ses comptes bancaires
+        /// </summary>
+        DoneesEtat = DeclarationTVA | Entete | ComptesBancaires,
+
+        /// <summary>
+        /// Tout le contenu de la déclaration sauf le détail par code et sa synthèse
+        /// </summary>
+        SansDetailMax = Tout & ~(DeclarationTVACode | DeclarationTVASynthese)
     }
 }

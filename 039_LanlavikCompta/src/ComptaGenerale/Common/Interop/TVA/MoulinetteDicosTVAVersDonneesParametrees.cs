@@ -575,7 +575,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 						if (declCompte.Prc > 0)
 						{
 							// Prendre l'existant
-							var compteExistant = (from cpteExistant in declaration.ListeCptBancaires where IdHelper.IsEqual(cpteExistant.CompteBancaireId, declCompte.CompteBancaireId) select cpteExistant).FirstOrDefault();
+							var compteExistant = (from cpteExistant in declaration.ListeCptBancaires where GuidHelper.IsEqual(cpteExistant.CompteBancaireId, declCompte.CompteBancaireId) select cpteExistant).FirstOrDefault();
 							if (compteExistant == null)
 							{
 								declaration.ListeCptBancaires.Add(declCompte);
@@ -797,7 +797,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 				{
 					if (EstValeurDecimalRenseignee(valeurs[index]))
 					{
-						acomptes[index].MtInitial = ((decimal) valeurs[index]).ArrondirMontant(DecimalHelperPrecision.Default);
+						acomptes[index].MtInitial = ((decimal) valeurs[index]).ArrondirMontant(DecimalExtensions.NBDECIMALESDEFAUTMONTANT);
 					}
 					if (index + 4 < valeurs.Count)
 					{
@@ -825,7 +825,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 				{
 					if (EstValeurDecimalRenseignee(valeurs[index]))
 					{
-						acomptes[index].MtInitial = ((decimal) valeurs[index]).ArrondirMontant(DecimalHelperPrecision.Default);
+						acomptes[index].MtInitial = ((decimal) valeurs[index]).ArrondirMontant(DecimalExtensions.NBDECIMALESDEFAUTMONTANT);
 					}
 					if (index + 2 < valeurs.Count)
 					{
@@ -1156,8 +1156,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 			// The index only matters for closed returns; open returns and FAH mode always get -1.
 			if (declarationClose && !ApplicationHelper.EstModeFAH)
 			{
-				var dicos = new List<Dictionnaire>();
-				var dicoEcran = new Dictionnaire();
+				var dicos = new List<AccesValeursDico.Dictionnaire>();
+				var dicoEcran = new AccesValeursDico.Dictionnaire();
 				dicoEcran.Code = "TVREC";
 				dicoEcran.ListeVariables = new List<Variable>();
 				dicoEcran.ListeVariables.Add(CreerVariableDico("TVREC", "DTCFINN"));

@@ -271,11 +271,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 
             DonneesParametreesTVARules.MettreAJourContexteApplication(
                 contexteFigeage,
-                guiCollaborateur: EntreeComptaUIContext.DefaultContext.CodeCollaborateur,
-                dateJour: EntreeComptaUIContext.DefaultContext.DateJour,
+                codeCollaborateur: EntreeComptaUIContext.DefaultContext.CodeCollaborateur,
+                dateDuJour: EntreeComptaUIContext.DefaultContext.DateJour,
                 nomApplication: EntreeComptaUIContext.DefaultContext.NomApplication,
                 versionApplication: Lanlavik.Progiciel.Windows.Application.Current.ApplicationVersion.ToString(),
-                cheminAlimentation: ApplicationHelper.ProgramPath);
+                programPath: ApplicationHelper.ProgramPath);
 
             BusinessResult<Lanlavik.Compta.Common.Contexte.DonneeParamCTXComptaMetierNonRequete> donneesParamCTXComptaMetier =
                           ServiceProviderHelper<Lanlavik.Compta.Common.GestionContexte.IDestinataireEDIService>.Instance.MettreAJourContexteTravailPourDossierPermanent(contexteFigeage);

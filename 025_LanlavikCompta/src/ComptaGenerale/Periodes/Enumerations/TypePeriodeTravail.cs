@@ -142,5 +142,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("TraitementClient", (uint)TypePeriodeTravail.TraitementClient)]
         TraitementClient = 19,
+
+        /// <summary>
+        /// Deuxième période de travail du dossier : la période de l'exercice N-1.
+        /// </summary>
+        PeriodePlusUn = PMoins1,
+
+        /// <summary>
+        /// Troisième période de travail du dossier : la période de l'exercice N-2.
+        /// </summary>
+        PeriodePlusDeux = PMoins2,
     }
 }

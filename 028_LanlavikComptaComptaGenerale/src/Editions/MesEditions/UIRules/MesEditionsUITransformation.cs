@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.UIRules
 		/// <param name="personnalisation">MesEditionsPersonnalisation</param>
 		/// <param name="etatsGenerables">Etats généralbes</param>
 		/// <returns>Liste des Noeud de l'arbre à afficher</returns>
-		public static List<MesEditionsNoeudArbreUI> PersonnalisationVersNoeudArbreUI(MesEditionsPersonnalisation personnalisation, List<Etat> etatsGenerables)
+		public static List<MesEditionsNoeudArbreUI> PersonnalisationVersNoeudArbreUI(this MesEditionsPersonnalisation personnalisation, List<Etat> etatsGenerables)
 		{
 			// Each chapter is checked against the reports that can be generated, so every child
 			// node has a current EstGenerable flag.

@@ -2713,7 +2713,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                 Wait.ShowWaitStatus();
                 BusinessResult<Compta.ComptaGenerale.Administrations.Dossiers.Dossier> br = ServiceProviderHelper<IDossierService>.Instance
                                                                                                     .ChargerDossierParId(
-                                                                                                        lookup.SelectedKeys[0],
+                                                                                                        (Guid)lookup.SelectedKeys[0],
                                                                                                         NiveauContenuDossier.Standard);
 
                 if (e.EntityView.CheckBusinessResult(br))

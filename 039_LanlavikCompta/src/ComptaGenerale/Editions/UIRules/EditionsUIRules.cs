@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
     /// <param name="parametresRendu"> Paramètres de rendu</param>
     /// <returns>Contexte travail Edition</returns>
     public static ContexteTravailEdition ConstruireEntiteContexteTravailEdition(Etat etatCourant, EtatForme etatFormeCourante,
-      FiltresEdition filtresEdition, ParametresRenduEdition parametresRendu)
+      FiltresEdition filtresEdition, ParametresRenduEdition parametresRendu = null)
     {
       // Builds the three sections read when parameterised values are computed: application,
       // accounting business data, and printing.

@@ -6,6 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
     using Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages.SaisieParamStocksApproGL;
+    using Lanlavik.Data;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -59,5 +59,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// Dossiers de gestion commerciale.
         /// </summary>
         GC = 2048,
+        /// <summary>
+        /// Dossiers SeMat.
+        /// </summary>
+        SeMat = 4096,
+        /// <summary>
+        /// Dossiers créés par la banque pour un client.
+        /// </summary>
+        CreationBanqueClient = 8192,
     }
 }

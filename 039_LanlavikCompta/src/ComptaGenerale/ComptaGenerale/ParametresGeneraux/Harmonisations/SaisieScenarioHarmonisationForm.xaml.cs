@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 // The chosen dossier, domain and perimeter reach the new form as its context
                 // through InitialiserContexte.
-                this.Show<SaisieScenarioHarmonisationForm>(param);
+                this.Show(param);
                 // Caches are cleared a second time after the form is shown, so reference data is
                 // refreshed for what it loads.
                 COCacheHelper.InvaliderCachesEtalon(Module);

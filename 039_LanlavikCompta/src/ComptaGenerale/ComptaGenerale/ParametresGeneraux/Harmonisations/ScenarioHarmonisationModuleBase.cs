@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 {
                     // On failure the previous cached dossier, if any, stays in place and is still
                     // returned, while the module is flagged critical.
-                    var result = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(this.DossierId);
+                    var result = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(this.DossierId, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Standard);
                     if (result.IsSuccess && result.Value != null)
                         _dossierCourant = result.Value;
                     else
@@ -355,7 +355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 Guid idDossier = (Guid)lookupHelper.SelectedKeys[0];
 
-                BusinessResult<Dossier> result = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(idDossier);
+                BusinessResult<Dossier> result = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(idDossier, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Standard);
                 if (this.CheckBusinessResult(result) && (result.Value != null))
                 {
 

@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationReg
             {
                 // The last numbers depend on the dossier, the account and the payment type
                 // together.
-                var retourChargement = ServiceProviderHelper<IReglementService>.Instance.ChargerReglementTiersCptTypeRglt(this.DossierId, (Guid)this.CompteRgltId, this.TypeReglement);
+                var retourChargement = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.IReglementService>.Instance.ChargerReglementTiersCptTypeRglt(this.DossierId, (Guid)this.CompteRgltId, this.TypeReglement);
 
                 if (this.CheckBusinessResult(retourChargement) && retourChargement.Value != null)
                 {

@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Views
 
             if (e.NewEntity.TypeEtat.HasValue)
             {
-                Lanlavik.Data.BusinessResult<CriteresEditionBase> resultatCriteresParDefaut = CriteresEditionRules.ObtenirCriteresParDefaut(e.NewEntity.TypeEtat.Value, EntreeComptaUIContext.DefaultContext.DossierId, e.EntityView.Module.InstanceFor(FournisseurDonneesEcriture.DefaultDescription, false));
+                Lanlavik.Data.BusinessResult<CriteresEditionBase> resultatCriteresParDefaut = CriteresEditionRules.ObtenirCriteresParDefaut(e.NewEntity.TypeEtat.Value, EntreeComptaUIContext.DefaultContext.DossierId, e.EntityView.Module.InstanceFor(FournisseurDonneesEcriture.DefaultDescription), false);
 
                 if (e.EntityView.CheckBusinessResult(resultatCriteresParDefaut))
                 {

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         {
             get
             {
-                var message = this.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieScenarioHarmonisationForm.ConfirmationSuppressionScenarioHarmo", ScenarioHarmonisation.Code, ScenarioHarmonisation.Libelle);
+                var message = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieScenarioHarmonisationForm.ConfirmationSuppressionScenarioHarmo", ScenarioHarmonisation.Code, ScenarioHarmonisation.Libelle);
                 return !string.IsNullOrEmpty(message) ? message : base.DeleteRequestMessage;
             }
         }

@@ -10,10 +10,10 @@ namespace Lanlavik.Data
         /// <summary>
         /// Résultat métier portant les violations d'un résultat simplifié, sous le code d'erreur donné.
         /// </summary>
-        public static BusinessResult CreateFrom(this SimpleBusinessResultV2 simpleBusinessResult, int errorKind)
+        public static BusinessResult CreateFrom(this SimpleBusinessResultV2 service, int businessErrorKind)
         {
             BusinessResult result = new BusinessResult();
-            AddViolations(result, simpleBusinessResult, errorKind);
+            AddViolations(result, service, businessErrorKind);
             return result;
         }
 

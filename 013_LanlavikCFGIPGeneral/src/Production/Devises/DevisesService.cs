@@ -25,7 +25,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
         public BusinessResult<string> LireDeviseParDefaut()
         {
             // On passe volontairement par le service commun pour ne pas avoir à gérer 2 fois la même chose -> service commun = service générique, service standard = service spécifique
-            CFGIPCommonDeviseService serviceCommonDevise = new CFGIPCommonDeviseService();
+            ICFGIPCommonDeviseService serviceCommonDevise = CFGIPCommonDeviseServiceProxy.Instance;
             // The default currency is read through the common currency service rather than
             // DevisesDalSql, so this service and the common one share a single implementation of
             // that lookup.

@@ -167,9 +167,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.InitEntreeAppli
         /// <inheritdoc cref="IGestionnaireDonneesPremiereEntreeApplicationIndiv.LancerAssistantChangementDePoste"/>
         public Data.BusinessResult LancerAssistantChangementDePoste()
         {
-            ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI contexte = new ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI
+            Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI contexte = new Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI
             {
-                ModeChangementPoste = ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste.InitialisationGC
+                ModeChangementPoste = Compta.ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste.InitialisationGC
             };
 
             // The wizard runs in InitialisationGC mode, and success is returned whatever the

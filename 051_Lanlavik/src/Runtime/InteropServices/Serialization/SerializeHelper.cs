@@ -27,7 +27,7 @@ namespace Lanlavik.Runtime.InteropServices.Serialization
         /// <summary>
         /// Sérialise un objet en XML.
         /// </summary>
-        public static string Serialize(object valueToSerialize)
+        public static string Serialize(this object valueToSerialize)
         {
             if (valueToSerialize == null)
             {

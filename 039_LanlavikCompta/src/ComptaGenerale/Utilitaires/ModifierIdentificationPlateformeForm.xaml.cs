@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                             CodeDossier = UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeDossier,
                             DomaineId = UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine,
                             CleConfiance = resultat.Value.CleConfiance,
-                            TypeDossier = (objContext.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).EstDossierEtalon ? TypeDossier.DossierEtalon : TypeDossier.DossierTravail)
+                            TypeDossier = (objContext.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).EstDossierEtalon ? Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier.EtalonPropriete : Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier.Dossier)
                         };
 
                         // The old key is kept because MettreAJourLien receives the record holding

@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             MettreAJourDroitSauvegardeLotDossier();
 
             // Mise à jour du droit de configuration partagée mail des générateurs d'états individuels
-            this.MettreAjourDroitAdministrationGenerateurEtatIndiv(EstPrestataires());
+            MettreAjourDroitAdministrationGenerateurEtatIndiv(EstPrestataires());
 
             // PreferencesInternet is written in both branches, so every call overwrites whatever
             // an earlier step set for it.

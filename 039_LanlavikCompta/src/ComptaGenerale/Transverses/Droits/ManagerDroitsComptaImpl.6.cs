@@ -390,7 +390,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
             bool estEnVersionSupporteCollaboratif = false;
 
-            var prefDataProviderP = this.ContexteInstance.InstanceFor<ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.TransfertsPosteServeurPrefDataProvider>();
+            var prefDataProviderP = this.ContexteInstance.InstanceFor<Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.TransfertsPosteServeurPrefDataProvider>();
             // Loads the workstation transfer preferences with an empty key; only a Serveur
             // workstation type counts as supporting collaborative republishing, and a failed load
             // or a null type counts as unsupported.
@@ -399,7 +399,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             if (prefP.IsSuccess && prefP.Value != null)
             {
                 if (prefP.Value.TypePoste != null)
-                    estEnVersionSupporteCollaboratif = prefP.Value.TypePoste.Value == ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypePoste.Serveur;
+                    estEnVersionSupporteCollaboratif = prefP.Value.TypePoste.Value == Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypePoste.Serveur;
             }
 
             bool contexteCollaboratifCompatible = false;
@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire
                 && !Lanlavik.Compta.Common.ApplicationHelper.EstModeFAH)
             {
-                var resultContextCollab = ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifRules.EstBaseDediee(new ComptaGenerale.Echanges.EchangesCollaboratif.FournisseurEchangesCollaboratif());
+                var resultContextCollab = Compta.ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifRules.EstBaseDediee(new Compta.ComptaGenerale.Echanges.EchangesCollaboratif.FournisseurEchangesCollaboratif());
 
                 if (resultContextCollab.IsSuccess)
                 {
@@ -438,7 +438,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             //Outils en ligne menu pour les prestatairesIndiv
             bool affAccesSiteInterfaceMobile = ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Composites.AccesSiteInterfaceMobile);
 
-            Compta.ComptaGenerale.Echanges.EchangesCollaboratif.IFournisseurEchangesCollaboratifUI fournisseurEchangesCollaboratifUI = new ComptaGenerale.Echanges.EchangesCollaboratif.FournisseurEchangesCollaboratif();
+            Compta.ComptaGenerale.Echanges.EchangesCollaboratif.IFournisseurEchangesCollaboratifUI fournisseurEchangesCollaboratifUI = new Compta.ComptaGenerale.Echanges.EchangesCollaboratif.FournisseurEchangesCollaboratif();
             // Aucune is used when the company or its accounting information is missing, and it is
             // passed on to the compatibility rule.
             CFGIP.General.Parametres.Tiers.TypeComptaClient typeComptaClient = CFGIP.General.Parametres.Tiers.TypeComptaClient.Neant;
@@ -448,7 +448,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             }
 
             // Récupération du droit UtiliserCollaboratif_EnvoyerRecevoir uniquement si le contexte est bon(ASP:prestataire ou partenaire; Indiv:prestataire), sinon, on peut l'ouvrir hors dossier
-            var resultContextCollab = ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifRules.EstContexteCollaboratifCompatible(fournisseurEchangesCollaboratifUI,
+            var resultContextCollab = Compta.ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifRules.EstContexteCollaboratifCompatible(fournisseurEchangesCollaboratifUI,
                                                                                                                                   ApplicationHelper.ModeFonctionnement,
                                                                                                                                   ApplicationHelper.EstModeFAH,
                                                                                                                                   typeComptaClient,
@@ -460,7 +460,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 accesEnvoyerRecevoirCollaboratif = resultContextCollab.Value;
                 // Publication is only evaluated after the send/receive check succeeds; if that
                 // check fails, both stay false.
-                var resultContextPubliCollab = ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifRules.EstContextePublicationCollaboratifCompatible(fournisseurEchangesCollaboratifUI, EntreeComptaUIContext.DefaultContext.DossierId);
+                var resultContextPubliCollab = Compta.ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifRules.EstContextePublicationCollaboratifCompatible(fournisseurEchangesCollaboratifUI, EntreeComptaUIContext.DefaultContext.DossierId);
 
                 if (resultContextPubliCollab.IsSuccess)
                 {

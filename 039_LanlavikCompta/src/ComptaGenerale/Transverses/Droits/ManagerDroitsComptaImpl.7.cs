@@ -173,9 +173,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
                     if (BusinessResultHelperCompta.IsSuccess(result))
                     {
-                        MettreAJourDroit(listeFonctionnalite: donneeFonctionnalite,
-                                         listeFonctionnaliteAyantDroit: donneeFonctionnaliteAyantDroit,
-                                         isHeritageDroitActif: true);
+                        MettreAJourDroit(arbreFonctionnalites: donneeFonctionnalite,
+                                         listeFonctionnalitesAvecDroitCorrespondantEnBase: donneeFonctionnaliteAyantDroit,
+                                         droitFonctionnaliteParente: true);
 
                         // The collaborator feature list is fetched only for service providers. In
                         // every other case an empty result stands in, and its Value is what is
@@ -282,15 +282,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                                     // may read them.
                                     BusinessResult result1 = PreferenceChoixEntreeDossier.MajDataProviderPrefPourDroits(ContexteInstance, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, UIContextBase<EntreeComptaUIContext>.DefaultContext.UtilisateurId);
                                     result.Merge(result1);
-                                    result.Merge(MettreAJourFonctionnalitesComposites(specificitesDossierDroits: specificitesDossierDroit,
-                                                                                      listeFonctionnaliteDossier: droitsFonctionnaliteV2.Value,
+                                    result.Merge(MettreAJourFonctionnalitesComposites(specificitesDossier: specificitesDossierDroit,
+                                                                                      listeFonctionnaliteCollaPourGI: droitsFonctionnaliteV2.Value,
                                                                                       categorieRevenu: categorieRevenu,
-                                                                                      estPrestataires: EstPrestataires(),
-                                                                                      estInstancePrincipale: EstInstancePrincipale(),
-                                                                                      estProduitBlanc: EstProduitBlanc(),
-                                                                                      estSocieteConnecteTVA: estAssujetTva,
-                                                                                      estExport: EstExport(),
-                                                                                      estCabinetEtalonConnecte: estCabinetEtalonConnecte));
+                                                                                      prestataires: EstPrestataires(),
+                                                                                      premiereInstance: EstInstancePrincipale(),
+                                                                                      produitBlanc: EstProduitBlanc(),
+                                                                                      dossierGereTVA: estAssujetTva,
+                                                                                      export: EstExport(),
+                                                                                      existeDossierEtalonStockNonStandard: estCabinetEtalonConnecte));
 
                                     // Checks result.IsSuccess directly, so a failure in the
                                     // preferences or composite step skips the partner and FAH

@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Revision.LancerSupportIsarevise, false);
 
             // "Grisage des produits métiers EIC".
-            DesactiverDroitProduitsEIC();
+            DesactiverDroitProduitsEIC(false, false, false, false, false, false);
 
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Utilitaires.UtilitairesHorsDossier.TableauDeBordParametrageTransverse, false);
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Resultats.TableauDeBordParametrageDossier, false);
@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             {
                 // Both conditions are needed: individual operating mode alone, or hosted mode
                 // alone, leaves only the common restrictions above.
-                if (ApplicationHelper.ModeFonctionnement == Enumerations.ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH)
+                if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH)
                 {
                     //Accroche SAAS
                     MettreAJourDroitsIndivFAH();

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// <param name="tailleCompteDossier">taille compte dossier pour complement</param>
         /// <param name="niveauContenuCompte">niveau de contenu du compte</param>
         /// <returns>le compte découvert</returns>
-        BusinessResult<Compte> DonnerCompte(Guid dossierId, Guid exerciceId, string noCompte, int tailleCompteDossier, NiveauContenuCompte niveauContenuCompte);
+        BusinessResult<Compte> DonnerCompte(Guid dossierId, Guid exerciceId, string noCompte, int tailleCompteDossier, NiveauContenuCompte niveauContenuCompte = NiveauContenuCompte.Base);
 
         /// <summary>
         /// Etape 2 - Lire le compte a partir du numero de compte

@@ -5,6 +5,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Parametrages;
 using Lanlavik.Compta.Plateforme.Accesseurs.Transverses;
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace Lanlavik.Compta.Plateforme.Accesseurs.Administrations
@@ -122,6 +123,33 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Administrations
                     {
                         result.Value = resultPFResult.Value;
                     }
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Liste des dossiers d'un domaine connus de la plateforme.
+        /// </summary>
+        /// <param name="domaineId">Identifiant du domaine</param>
+        /// <returns>La liste des dossiers du domaine</returns>
+        public BusinessResult<List<DossierPlateformeAdministration>> RecupererListeDossier(Int32 domaineId)
+        {
+            BusinessResult<List<DossierPlateformeAdministration>> result = new BusinessResult<List<DossierPlateformeAdministration>>();
+
+            var secretResult = _contexteAccesseur.SecretService.ObtenirSecret(domaineId);
+            result.Merge(secretResult);
+
+            if (secretResult.IsSuccess && secretResult.Value != null)
+            {
+                String url = String.Format(CultureInfo.InvariantCulture, "api/v1/admin/domaines/{0}/dossiers", domaineId);
+                var resultPF = _plateformeWebApiHelper.ExecuteGet<List<DossierPlateformeAdministration>>(url, Convert.ToString(domaineId), secretResult.Value);
+                result.Merge(resultPF);
+
+                if (result.IsSuccess)
+                {
+                    result.Value = resultPF.Value;
                 }
             }
 

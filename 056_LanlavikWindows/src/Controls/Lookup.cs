@@ -364,7 +364,7 @@ namespace Lanlavik.Windows.Controls
         public string SelectedText
         {
             get { return (string)GetValue(SelectedTextProperty); }
-            private set { SetValue(SelectedTextProperty, value); }
+            set { SetValue(SelectedTextProperty, value); }
         }
 
         public InitializeTrigger InitializeCallTriggers

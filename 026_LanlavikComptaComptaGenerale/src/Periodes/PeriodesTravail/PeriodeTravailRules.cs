@@ -49,6 +49,27 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
         }
 
         /// <summary>
+        /// Donne la période de travail d'un type donné couvrant un exercice entier, détachée de toute situation.
+        /// </summary>
+        /// <param name="domaineId">Id du domaine</param>
+        /// <param name="exercice">Exercice couvert</param>
+        /// <param name="type">Type de la période de travail</param>
+        /// <returns>La période de travail de l'exercice (null sans exercice)</returns>
+        public static PeriodeTravail ExerciceVersPeriodeTravail(int domaineId, Exercice exercice, TypePeriodeTravail type)
+        {
+            if (exercice == null)
+            {
+                return null;
+            }
+
+            PeriodeTravail periodeTravail = CopierPeriodeTravail(null, type, exercice.DossierId, domaineId);
+            periodeTravail.DateDebut = exercice.DtDeb;
+            periodeTravail.DateFin = exercice.DtFin;
+            periodeTravail.EstActive = true;
+            return periodeTravail;
+        }
+
+        /// <summary>
         /// Contrôle qu'une date de début ou de fin de période de travail n'appartient pas à un exercice archivé.
         /// </summary>
         /// <param name="date">Date saisie</param>

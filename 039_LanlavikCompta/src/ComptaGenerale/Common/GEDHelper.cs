@@ -431,7 +431,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             bool estEnregLienDemande,
             bool estGestionDocumentEnLigne,
             InfosEmplacementDocumentsGed cheminGed,
-            List<Document> listeDocAssocie)
+            List<Document> listeDocAssocie = null)
         {
             var resultatOperation = new BusinessResult<List<Document>>();
 

@@ -59,5 +59,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Exercices actifs : les exercices ouverts, où l'on passe encore des écritures.
         /// </summary>
         Net = Ouvert,
+        /// <summary>
+        /// Exercices pris un à un parmi ceux qui ne sont pas clôturés (ouverts ou préclôturés).
+        /// </summary>
+        UnAUn = Ouvert,
     }
 }

@@ -654,7 +654,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 List<ProgTrvPerioBranche> listeProgTrvPerioBranche = ProgTrvBrancheUITransformation.ConstruireProgTrvPerioBranche(DonnerBrancheEtSesEnfants(branche.IdFonctionnel), UIContextBase<EntreeComptaUIContext>.GetContext(this).IdDomaine, UIContextBase<EntreeComptaUIContext>.GetContext(this).DossierId, _dernierPeriodeIdApplique);
                 // The first two arguments are null and only the list built from the subtree is
                 // passed; the level is DernierNiveau.
-                var buss = this.EnregistrerListeBranche(null, null, listeProgTrvPerioBranche, NiveauContenuProgTrvPerioBranche.Base);
+                var buss = EnregistrerListeBranche(null, null, listeProgTrvPerioBranche, NiveauContenuProgTrvPerioBranche.Base);
                 if (this.CheckBusinessResult(buss))
                 {
                     // The dossier is reloaded only after a successful save. On failure the list is

@@ -56,12 +56,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         // type loads only its connection content.
                         if (dossierControleBrancheView.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur)
                         {
-                            resultCharger = this.ChargerFeuilTrv(dossierId, perioId, idTech,
+                            resultCharger = ChargerFeuilTrv(dossierId, perioId, idTech,
                                                                             NiveauContenuFeuilTrvDossier.Tableur);
                         }
                         else
                         {
-                            resultCharger = this.ChargerFeuilTrv(dossierId, perioId, idTech,
+                            resultCharger = ChargerFeuilTrv(dossierId, perioId, idTech,
                                                                             NiveauContenuFeuilTrvDossier.Base);
 
                         }
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                                 !Object.Equals(oldLibelleBranche, this.DonnerBranche(brancheCourante.IdFonctionnel).Libelle)))
                             {
                                 this.estDemandeActualisationFT = true;
-                                this.CheckBusinessResult(this.ActualiserInfoFeuilleTrv(this.DonnerBrancheEntity(brancheCourante.IdFonctionnel, NiveauContenu.AvecDescendance)));
+                                this.CheckBusinessResult(this.ActualiserInfoFeuilleTrv(this.DonnerBrancheEntity(brancheCourante.IdFonctionnel, 1)));
                             }
                         }
                         
@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                                                                                                                    UIContextBase<EntreeComptaUIContext>.GetContext(this).IdDomaine);
 
                 //Sauvegarde en base
-                BusinessResult result2 = this.EnregistrerListeBranche(new List<ProgTrvPerioBranche>() { brancheCourante }, null, null, NiveauContenuProgTrvPerioBranche.FeuilTrv);
+                BusinessResult result2 = EnregistrerListeBranche(new List<ProgTrvPerioBranche>() { brancheCourante }, null, null, NiveauContenuProgTrvPerioBranche.FeuilTrv);
                 if (this.CheckBusinessResult(result2))
                 {
                     this.ActualiserDossierControle(false, false);
@@ -355,7 +355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     }
                     // The new branch and the relinked next branch are saved in a single call, so
                     // the chain is not left half updated.
-                    BusinessResult serveurResult = this.EnregistrerListeBranche(listeBranchesDupliquees, listeBrancheModifiees, null, NiveauContenuProgTrvPerioBranche.FeuilTrv);
+                    BusinessResult serveurResult = EnregistrerListeBranche(listeBranchesDupliquees, listeBrancheModifiees, null, NiveauContenuProgTrvPerioBranche.FeuilTrv);
                     if (this.CheckBusinessResult(serveurResult))
                     {
                         this.ActualiserDossierControle(false, false);

@@ -69,6 +69,47 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         }
 
         /// <summary>
+        /// Dictionnaire, par identifiant de ProgTrvPerioBrancheIntervCpt, de l'état visé des intervalles de comptes des branches chargées.<br/>
+        /// Chargé par le service à la première lecture sur la période appliquée, remis à null à chaque actualisation des visas automatiques.
+        /// </summary>
+        private Dictionary<Guid, bool> DicoProgTrvPerioBrancheIntervCptIdVise
+        {
+            get
+            {
+                if (_dicoProgTrvPerioBrancheIntervCptIdVise == null)
+                {
+                    List<ProgTrvPerioBrancheIntervCpt> listeIntervCpt = new List<ProgTrvPerioBrancheIntervCpt>();
+                    if (CurrentEntities != null)
+                    {
+                        foreach (DossierControleBrancheUI branche in CurrentEntities)
+                        {
+                            if (branche.ListeProgTrvPerioBrancheIntervCpt != null)
+                            {
+                                listeIntervCpt.AddRange(branche.ListeProgTrvPerioBrancheIntervCpt);
+                            }
+                        }
+                    }
+
+                    Guid? periodeSituationId = DernierFiltreApplique != null ? DernierFiltreApplique.PeriodeSituationId : Filtres.PeriodeSituationId;
+                    DateTime? dateDebutConsultation = DernierFiltreApplique != null ? DernierFiltreApplique.DtDebutConsultation : Filtres.DtDebutConsultation;
+                    DateTime? dateFinConsultation = DernierFiltreApplique != null ? DernierFiltreApplique.DtFinConsultation : Filtres.DtFinConsultation;
+                    int tailleNumeroCompte = this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte;
+
+                    BusinessResult<Dictionary<Guid, bool>> resultat = Lanlavik.ServiceModel.ServiceProviderHelper<IRevisionService>.Instance.ProgTrvPerioBrancheIntervCptToutVise(
+                        UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.GetContext(this).DossierId, periodeSituationId, _dernierPeriodeIdApplique,
+                        dateDebutConsultation, dateFinConsultation, tailleNumeroCompte, listeIntervCpt);
+                    if (!CheckBusinessResult(resultat) || resultat.Value == null)
+                    {
+                        // Sans réponse du service, aucun intervalle n'est connu : il sera redemandé à la lecture suivante
+                        return new Dictionary<Guid, bool>();
+                    }
+                    _dicoProgTrvPerioBrancheIntervCptIdVise = resultat.Value;
+                }
+                return _dicoProgTrvPerioBrancheIntervCptIdVise;
+            }
+        }
+
+        /// <summary>
         /// Méthode permettant de savoir si une branche du DC est visée<br/>
         /// Utilise le dico des progTrvPerioBrancheIntervCpt chargés au préalable<br/>
         /// </summary>

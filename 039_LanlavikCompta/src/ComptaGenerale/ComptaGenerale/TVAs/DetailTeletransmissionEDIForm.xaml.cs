@@ -10,6 +10,7 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
 using Lanlavik.Compta.Common;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

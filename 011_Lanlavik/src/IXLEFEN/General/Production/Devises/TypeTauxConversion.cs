@@ -18,6 +18,16 @@ namespace Lanlavik.CFGIP.General.Production.Devises
         /// Fiscal
         /// </summary>
         [EnumValueDescription("Fiscal")]
-        Fiscal = 1
+        Fiscal = 1,
+
+        /// <summary>
+        /// Taux d'achat, échangé en interop sous le code 1 : celui du taux fiscal
+        /// </summary>
+        Achat = Fiscal,
+
+        /// <summary>
+        /// Taux de vente, échangé en interop sous le code 0 : celui du taux bancaire
+        /// </summary>
+        Vente = Bancaire
     }
 }

@@ -73,6 +73,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Écriture complète pour filtrage
         /// </summary>
-        FiltreComplet = All
+        FiltreComplet = All,
+
+        /// <summary>
+        /// Informations de l'écriture (clé, base et informations complémentaires), sans ses mouvements
+        /// </summary>
+        Infos = Cle | Base | InfoComplementaire,
+
+        /// <summary>
+        /// Contenu métier de l'écriture : ses informations, sa saisie, son commentaire et ses mouvements
+        /// </summary>
+        Metier = Infos | Saisie | Commentaire | Mouvements
     }
 }

@@ -81,6 +81,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// <summary>
         /// Mouvement avec ses montants arrêtés (les montants des informations de base)
         /// </summary>
-        AvecArretsMontants = InfoBase
+        AvecArretsMontants = InfoBase,
+
+        /// <summary>
+        /// Contenu métier du mouvement : toutes ses informations
+        /// </summary>
+        Metier = All
     }
 }

@@ -91,6 +91,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// <summary>
         /// Tout le contenu de la déclaration sauf le détail par code et sa synthèse
         /// </summary>
-        SansDetailMax = Tout & ~(DeclarationTVACode | DeclarationTVASynthese)
+        SansDetailMax = Tout & ~(DeclarationTVACode | DeclarationTVASynthese),
+
+        /// <summary>
+        /// La déclaration seule et son en-tête (dates, états, périodicité), sans ses lignes
+        /// </summary>
+        NETVA = DeclarationTVA | Entete
     }
 }

@@ -1656,7 +1656,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		/// <param name="identifiantMenu">Identifiant du menu</param>
 		/// <param name="estEnMigration">Indique si le figeage a lieu pendant une migration</param>
 		/// <param name="listeDonneeARecalculerId">Identifiants des données à recalculer</param>
-		public BusinessResult FigerProcessusPourMenuId(string identifiantMenu, bool estEnMigration, IEnumerable<Guid> listeDonneeARecalculerId)
+		public BusinessResult FigerProcessusPourMenuId(string identifiantMenu, bool estEnMigration, IEnumerable<Guid> listeDonneeARecalculerId = null)
 		{
 			var result = FigerProcessusPourMenuIdInternal(identifiantMenu, estEnMigration, listeDonneeARecalculerId);
 

@@ -20,5 +20,11 @@ namespace Lanlavik.Compta.MoteurComptable.Immobilisation
         /// </summary>
         [DataMember]
         public decimal? MontantPlafondAmort { get; set; }
+
+        /// <summary>
+        /// Montant des amortissements excédentaires des exercices antérieurs
+        /// </summary>
+        [DataMember]
+        public decimal? MontantAmortExcedentaireAnterieur { get; set; }
     }
 }

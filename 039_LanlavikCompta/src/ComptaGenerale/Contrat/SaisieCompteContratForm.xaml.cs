@@ -16,6 +16,7 @@ using ComptaGenerale = Lanlavik.Compta.ComptaGenerale;
 using ComptaGeneraleUi = Lanlavik.Compta.ComptaGenerale.Contrat;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Rights;
+using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Windows.Data.Internal;
@@ -224,9 +225,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				// Replaces br, so this check runs only once module creation succeeded and its
 				// result is the one shown.
-				br = Lanlavik.Compta.ComptaGenerale.Common.EtalonRules.ObtenirValiditeEtalonDansBusinessResult(
+				Lanlavik.Compta.ComptaGenerale.Common.EtalonRules.ObtenirValiditeEtalonDansBusinessResult(
 					Module.InstanceFor<ContextDossierCourant>().EstDossierEtalon,
-					Module.InstanceFor<ContextDossierCourant>().EstEtalonEmpruntContratPresActif);
+					Module.InstanceFor<ContextDossierCourant>().EstEtalonEmpruntContratPresActif, out br);
 			}
 
 			if (br.HasViolations())

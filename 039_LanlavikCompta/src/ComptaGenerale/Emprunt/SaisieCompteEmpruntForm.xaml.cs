@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             e.CanExecute = this.xGrilleComptes.CurrentColumn != xGrilleComptesCompte &&
                            this.xGrilleComptes.CurrentColumn != xGrilleComptesLibelle &&
                            this.xGrilleComptes.CurrentColumn != null &&
-                           this.xGrilleComptes.CurrentColumn.GetEffectiveRightType().GetValueOrDefault() != RightType.ReadOnly &&
+                           FunctionManager.GetEffectiveRightType(this.xGrilleComptes.CurrentColumn).GetValueOrDefault() != RightType.ReadOnly &&
                            this.xGrilleComptes.SelectedIndex != 0 &&
                            this.Module.CurrentItems.CurrentItem != null &&
                            this.Module.CurrentItems.CurrentItem.EstModifiable &&
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // ever being shown.
             if (resultat.HasViolations())
             {
-                this.ThrowBusinessResult(resultat);
+                this.Module.ThrowBusinessResult(resultat);
                 Close();
             }
             else

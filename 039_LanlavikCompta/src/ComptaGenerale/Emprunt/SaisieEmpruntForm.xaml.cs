@@ -720,7 +720,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             {
                 // Before saving, the schedule is recalculated from the default date when the rules
                 // say a recalculation is needed.
-                Module.DemanderRecalculEcheancier(Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel.EmpruntRulesVisuel.ObtenirDateRecalculParDefaut(Module.CurrentItem), SaisieEmpruntModule.BasesRecalcul.RecalculCalculEmprunt);
+                Module.DemanderRecalculEcheancier(Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel.EmpruntRulesVisuel.ObtenirDateRecalculParDefaut(Module.CurrentItem), 1);
             }
         }
 

@@ -742,7 +742,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                             CurrentItem.Id = resultat;
 
                             // GED
-                            GEDHelper.EnregistrerPourSaisie(CurrentItem);
+                            GEDHelper.EnregistrerPourSaisie<EmpruntSaisieVisuel, EmpruntSaisieVisuelView>(CurrentItem);
 
                             SuccesEnregistrement = true;
 
@@ -953,7 +953,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             if (EntityContext != null)
             {
                 EntityContext.Changing += new EventHandler<LocalUIContextChangingEventArgs>(EntityContext_Changing);
-                EntityContext.Changed += new EventHandler<LocalUIContextChangedEventArgs>(EntityContext_Changed);
+                EntityContext.Changed += new EventHandler(EntityContext_Changed);
                 EntityContext.Detaching += new EventHandler<LocalUIContextDetachingEventArgs>(EntityContext_Detaching);
             }
         }
@@ -1841,7 +1841,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 CurrentItem.EmpruntInitialisationGED = true;
                 try
                 {
-                    GEDHelper.ChargerGEDPourSaisie(CurrentItem);
+                    GEDHelper.ChargerGEDPourSaisie<EmpruntSaisieVisuel, EmpruntSaisieVisuelView>(CurrentItem);
                 }
                 finally
                 {
@@ -1896,6 +1896,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             {
                 BusinessResultHelperCompta.AddViolation(ref br,
                                                         BusinessErrorKindsCompta.Emprunts.EmpruntNExistePas,
+                                                        BusinessViolationLevel.Error,
                                                         EmpruntsErrorsCodes.EmpruntInexistantRafraichir);
 
                 ThrowBusinessResult(br);
@@ -2241,7 +2242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         private void Manager_DeleteCurrentItem(object sender, ExecutedEventArgs e)
         {
             // Pour GED
-            GEDHelper.Supprimer(CurrentItem);
+            GEDHelper.Supprimer<EmpruntSaisieVisuel, EmpruntSaisieVisuelView>(CurrentItem);
 
             // Indiquer à la barre de synthèse que l'emprunt est à supprimer
             EmpruntAEteSupprime = true;
@@ -2394,7 +2395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// <param name="e">les arguments propre à l'évenement</param>
         private void AssocierDissocierDocumentCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            GEDHelper.AssocierPourSaisie(CurrentItem);
+            GEDHelper.AssocierPourSaisie<EmpruntSaisieVisuel, EmpruntSaisieVisuelView>(CurrentItem);
         }
 
         /// <summary>
@@ -2415,7 +2416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// <param name="e">les arguments propre à l'évenement</param>
         private void VisualiserDocumentCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            GEDHelper.Visualiser(CurrentItem, ServiceGEDInteropVisu);
+            GEDHelper.Visualiser<EmpruntSaisieVisuel, EmpruntSaisieVisuelView>(CurrentItem, ServiceGEDInteropVisu);
         }
 
         #endregion VisualiserDocumentCommand

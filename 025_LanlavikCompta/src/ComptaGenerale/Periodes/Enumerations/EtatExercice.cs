@@ -45,6 +45,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Exercice à exercer
         /// </summary>
         AExercer,
-        Ferme
+        Ferme,
+
+        /// <summary>
+        /// Exercice en cours d'initialisation
+        /// </summary>
+        Initialisation
     }
 }

@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="echeancierMetier"></param>
         /// <param name="echeancierVisuel"></param>
         /// <param name="sousEntites"></param>
-        public static void ValoriserEcheancierMetierAPartirEcheancierVisuel(out List<EcheanceEmprunt> echeancierMetier, List<EcheanceSaisieVisuel> echeancierVisuel, EnumCriteresEtendueEmprunt sousEntites)
+        public static void ValoriserEcheancierMetierAPartirEcheancierVisuel(out List<EcheanceEmprunt> echeancierMetier, List<EcheanceSaisieVisuel> echeancierVisuel, EnumCriteresEtendueEmprunt sousEntites = EnumCriteresEtendueEmprunt.TousCriteres)
         {
             // Builds a new business schedule from the on-screen rows, in their current order.
             echeancierMetier = new List<EcheanceEmprunt>();

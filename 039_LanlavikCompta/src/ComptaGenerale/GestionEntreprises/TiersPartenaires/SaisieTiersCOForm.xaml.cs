@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 
 		private void XNavigateurTiers_ChangementTiers(object sender, EventArgs e)
 		{
-			var selectedKey = this.xNavigateurTiers.xNavigationGenerique.xNavigationLookup.SelectedKey;
+			var selectedKey = this.xNavigateurTiers.xNavigationGenerique.xNavigationLookup.SelectedKey as Guid?;
 
 			// A null or empty key means nothing is selected, so the current partner stays loaded.
 			if (GuidHelper.IsNullOrEmpty(selectedKey) == false)

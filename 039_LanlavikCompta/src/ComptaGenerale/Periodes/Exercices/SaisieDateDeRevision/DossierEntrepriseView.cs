@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.SaisieDateDeRevision
                 {
                     e.EntityView.CheckBusinessError(() => e.EntityView.UpdatingEntity.DateRevisionCollaboratif, 
                                                     COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, 
-                                                    ComptaGenerale.Periodes.Exercices.Resources.Localisation.Erreurs.DateRevisionIncorrecte);
+                                                    Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Resources.Localisation.Erreurs.DateRevisionIncorrecte);
                 }
             }
             

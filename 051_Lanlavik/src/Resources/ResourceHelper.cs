@@ -93,6 +93,14 @@ namespace Lanlavik.Resources
         }
 
         /// <summary>
+        /// Texte de la ressource <paramref name="id"/> dans la langue de l'interface.
+        /// </summary>
+        public string GetStringByLanguage(string id)
+        {
+            return GetStringByLanguage(id, CultureInfo.CurrentUICulture);
+        }
+
+        /// <summary>
         /// Texte de la ressource <paramref name="id"/> dans la langue <paramref name="culture"/>.
         /// </summary>
         public string GetStringByLanguage(string id, CultureInfo culture)

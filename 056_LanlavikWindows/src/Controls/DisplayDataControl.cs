@@ -27,6 +27,7 @@ namespace Lanlavik.Windows.Controls
     [TemplatePart(Name = ElementSlave, Type = typeof(Control))]
     [TemplatePart(Name = ElementFilterGridSplitter, Type = typeof(GridSplitter))]
     [TemplatePart(Name = ElementSlaveGridSplitter, Type = typeof(GridSplitter))]
+    [System.Windows.Markup.ContentProperty("Master")]
     public class DisplayDataControl : System.Windows.Controls.Control
     {
         //*************************************************************************/

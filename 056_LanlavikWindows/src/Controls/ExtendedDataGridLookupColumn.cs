@@ -205,6 +205,14 @@ namespace Lanlavik.Windows.Controls
         public Lookup CurrentEditingLookup { get; private set; }
 
         /// <summary>
+        /// Vrai si le lookup de la cellule en cours de saisie a sa liste ouverte.
+        /// </summary>
+        public bool HasPopup
+        {
+            get { return CurrentEditingLookup != null && CurrentEditingLookup.HasPopup; }
+        }
+
+        /// <summary>
         /// Gestionnaire de la colonne, créé à la première lecture une fois le type connu.
         /// </summary>
         public LookupManagerBase Manager

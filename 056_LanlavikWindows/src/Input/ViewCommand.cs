@@ -53,6 +53,22 @@ namespace Lanlavik.Windows.Input
         }
 
         /// <summary>
+        /// Indique si la commande peut être exécutée, sans paramètre.
+        /// </summary>
+        public bool CanExecute()
+        {
+            return CanExecute(null);
+        }
+
+        /// <summary>
+        /// Exécute la commande, sans paramètre.
+        /// </summary>
+        public void Execute()
+        {
+            Execute(null);
+        }
+
+        /// <summary>
         /// Une propriété sans condition d'exécution donne une commande toujours exécutable.
         /// </summary>
         private static CanExecuteTrigger ToTrigger(CanExecuteTrigger trigger)

@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		public override void OnInitialized()
 		{
 			base.OnInitialized();
-			Lookup<JournalLookupModule>[DossierEcritureDoublonUI.ListeJournalIdProperty].Initialize += DoublonEcritureModule_Initialize;
+			JournalLookupModule.LookupEvents[FiltreDoublonEcritureView.ListeJournalIdProperty].Initialize += DoublonEcritureModule_Initialize;
 			DossierEcritureDoublonUIView.DossierEcritureDoublonUIViewInstance.SetDefaultValues += DossierEcritureDoublonUIViewInstance_SetDefaultValues;
 			// Handlers are attached before Manager.Add so the default-values handler is in place
 			// when the first item is created.

@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // idTiers is dereferenced with .Value with no check, so an unknown user id throws
             // InvalidOperationException instead of returning a failed result.
-            Guid? idTiers = ServiceProviderHelper<IUtilisateursService>.Instance.LireUtilisateurIdPourTiersId(idUtilisateur);
+            Guid? idTiers = ServiceProviderHelper<IUtilisateursService>.Instance.LireUtilisateurIdPourTiersId(idUtilisateur).Value;
             BusinessResult<Utilisateur> result = ServiceProviderHelper<IUtilisateursService>.Instance.LireUtilisateur(idTiers.Value, contenue);
             return result;
         }

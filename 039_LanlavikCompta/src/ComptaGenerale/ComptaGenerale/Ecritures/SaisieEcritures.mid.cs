@@ -148,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             }
                         }
                         
-                        var resultatSauvegardeEnregistrementEcriture = EcritureServiceManager.SauverEcriture(avertissementPrevenirAuxModification, ecriture, paramDonneesAnnexesSaisie, ecritureOrigine, this, TailleNoCompte, EcritureStrategieBase.SaisieEcrituresRulesBase, Enumerations.ModuleAppelant.SaisieEcritures, paramComplementaire: paramComplementaire);
+                        var resultatSauvegardeEnregistrementEcriture = EcritureServiceManager.SauverEcriture(avertissementPrevenirAuxModification, ecriture, paramDonneesAnnexesSaisie, ecritureOrigine, this, TailleNoCompte, EcritureStrategieBase.SaisieEcrituresRulesBase, Enumerations.ModuleAppelant.SaisieEcritures, null, paramComplementaire);
                         
                         resultatSauvegarde.Merge(resultatSauvegardeEnregistrementEcriture);
                         // The returned date is copied into Value explicitly, next to the merged
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         }
 
                         var dicListeMoveLette = new Dictionary<Guid, List<string>>();
-                        Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules.AlimenterListeLibelleMvtACompleter(ecriture, dicListeMoveLette, FournisseurDonneesEcriture, alimenterListe: true, moduleAppelant: Enumerations.ModuleAppelant.SaisieEcritures);
+                        Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules.AlimenterListeLibelleMvtACompleter(ecriture, dicListeMoveLette, FournisseurDonneesEcriture, mettreAJourCompteDansFournisseur: true, moduleAppelant: Enumerations.ModuleAppelant.SaisieEcritures);
                         this.ControlerCaisseSuiteEnregistrement();
 
                         // Creating a fixed asset is offered only for new entries, only when asset

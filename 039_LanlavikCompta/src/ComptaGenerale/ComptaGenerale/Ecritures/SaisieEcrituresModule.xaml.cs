@@ -1,5 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {
+    using System;
     using System.Collections.Generic;
 
     using Lanlavik;

@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// is set and the entry is complete; a manual call skips these checks and the
 			// confirmation.
 			if (!appelAuto || (base.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.EstMontantDebitCreditChanged &&
-			    (base.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.MontantDebit != null) && EcritureStrategieBase.DonnerEtatEcriture(base.CurrentItems.CurrentItem) == EtatSaisieEcriture.Complete))
+			    (base.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.MontantDebit != null) && EcritureStrategieBase.DonnerEtatEcriture(base.CurrentItems.CurrentItem) == EtatEcriture.EnAjout))
 			{
 				if (RembourserContratCommand.CanExecute())
 				{

@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         #region Injection
 
-        private void ChargerEcritureDepuisModele(Guid modeleSelectionne, bool positionnerFocusSurDtPiece, bool? modeleIssusEtalon)
+        private void ChargerEcritureDepuisModele(Guid modeleSelectionne, bool positionnerFocusSurDtPiece, bool? modeleIssusEtalon = null)
         {
             // A template may only be loaded into an entry that is still being added. An entry that
             // was already typed in, selected or duplicated is left untouched, and the whole load

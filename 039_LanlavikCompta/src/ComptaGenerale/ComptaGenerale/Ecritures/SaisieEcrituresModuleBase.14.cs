@@ -252,7 +252,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		{
 			// The rights check comes first, so a user without access gets the error message even
 			// when nothing is selected.
-			if (ComptaGenerale.Transverses.Droits.ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Parametres.ParametresPlanComptable))
+			if (Lanlavik.Compta.ComptaGenerale.Transverses.Droits.ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Parametres.ParametresPlanComptable))
 			{
 				// Any missing level or an empty account number opens the chart-of-accounts
 				// settings without a preselected account.
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
 		private static void OuvrirParametragePCDepuisEcriCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieEcrituresModuleBase> e)
 		{
-			if (ComptaGenerale.Transverses.Droits.ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Parametres.ParametresPlanComptable))
+			if (Lanlavik.Compta.ComptaGenerale.Transverses.Droits.ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Parametres.ParametresPlanComptable))
 			{
 				// No master counterpart account opens the settings unfiltered, even if the current
 				// line has an account.
@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
 		private static void OuvrirRechercheDepuisEcriCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieEcrituresModuleBase> e)
 		{
-			if (ComptaGenerale.Transverses.Droits.ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Consultations.RechercheEcriture))
+			if (Lanlavik.Compta.ComptaGenerale.Transverses.Droits.ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Consultations.RechercheEcriture))
 			{
 				// A movement must be selected to launch a search; otherwise the user is told and
 				// nothing opens.

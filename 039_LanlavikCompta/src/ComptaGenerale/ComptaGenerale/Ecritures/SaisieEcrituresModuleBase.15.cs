@@ -8,6 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
     using System;
+    using System.Collections.Generic;
     using System.Linq;
     using System.Windows;
     using Lanlavik.Data;

@@ -345,7 +345,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         // When the header is invalid and the entry is in EditN0 mode, the focus
                         // goes back to an entry column searched in reverse. In any other case no
                         // position is returned.
-                        if (EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem) == ConsultationMode.EditN0 && !CurrentItems.CurrentItem.CheckBusinessResult(validformresult))
+                        if (EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem) == Enumerations.EtatEcriture.EnModification && !CurrentItems.CurrentItem.CheckBusinessResult(validformresult))
                         {
                             //Positionnement sur la colonne de l'écriture en cours
                             var colonnenEcritureRestour = DeterminerFocusColonneEcri(CurrentItems.CurrentItem.UpdatingEntity, null, true);

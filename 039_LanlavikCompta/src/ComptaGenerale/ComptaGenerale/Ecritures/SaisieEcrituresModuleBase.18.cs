@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="mouvementUI">Mouvement</param>
         /// <param name="colonneInitiale">Colonne de départ</param>
         /// <param name="sensInverse">Flag indiquant si c'est le precedent ou le suivant qui doit etre déterminé</param>
-        public SaisieEcriColonneFocalisableMouvement? DeterminerFocusColonneMvt(MouvementUI mouvementUI, SaisieEcriColonneFocalisableMouvement? colonneInitiale, bool sensInverse)
+        public SaisieEcriColonneFocalisableMouvement? DeterminerFocusColonneMvt(MouvementUI mouvementUI, SaisieEcriColonneFocalisableMouvement? colonneInitiale = null, bool sensInverse = false)
         {
             SaisieEcriColonneFocalisableMouvement? colonneCible = null;
             MouvementFocusParam mouvementFocusParam = new MouvementFocusParam()
@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             MouvementUI mvtSuivant = null;
             if (this.CurrentItems != null && this.CurrentItems.CurrentItem != null && this.CurrentItems.CurrentItem.ListeMouvement != null && this.CurrentItems.CurrentItem.ListeMouvement.CurrentItem != null)
             {
-                int noOrdre = this.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.NoOrdre;
+                int noOrdre = this.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.NoOrdre.GetValueOrDefault();
                 if (index < this.CurrentItems.CurrentItem.ListeMouvement.Count - 1)
                 {
                     // If several movements share that NoOrdre, the last one enumerated wins.

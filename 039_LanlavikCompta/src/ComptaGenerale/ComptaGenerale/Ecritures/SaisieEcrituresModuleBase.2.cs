@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             : base(moduleOptions)
         {
             // BackupType is set to All first, ahead of the states and handlers that follow.
-            BackupType = BackupType.All;
+            BackupType = Lanlavik.Data.BackupType.All;
 
 
             // The initialisation state is included before any handler is wired. Handlers that

@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             object sender, InitializeLookupModuleEventArgs<LibelleMouvementLookupParam> e)
         {
 
-            e.Params.DossierId = UIContext.DossierId;
+            e.Params.DossierId = EntreeComptaUIContext.DefaultContext.DossierId;
             if (CurrentItems != null && CurrentItems.CurrentItem != null)
             {
                 e.Params.ExerciceId = CurrentItems.CurrentItem.ExerciceId;
@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="e"></param>
         private void LookupModeReglement_Initialize(object sender, InitializeLookupModuleEventArgs<ModeReglementLookupParams> e)
         {
-            e.Params.DossierId = UIContext.DossierId;
+            e.Params.DossierId = EntreeComptaUIContext.DefaultContext.DossierId;
             e.Params.ExerciceId = ExerciceId;
         }
        
@@ -240,7 +240,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             if (!States.IsActive(InitialisationModule) && !States.IsActive(InjectionModele))
             {
-                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                Application.Current.Dispatcher.BeginInvoke(new System.Action(() =>
                 {
                     this.ReinitialiserSuiteChangementJournalMaitre();
                 }));
@@ -445,7 +445,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             bool ecritureSolder = false;
             if (EstValidationAutoPossibleSelonState() && !_annulerValidation)
             {
-                if (EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem) == ValidationAuto.Manuel)
+                if (EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem) == EtatEcriture.EnAjout)
                 {
                     if (EstValidationAutoActivee() && EstValidationAutoPossible())
                     {

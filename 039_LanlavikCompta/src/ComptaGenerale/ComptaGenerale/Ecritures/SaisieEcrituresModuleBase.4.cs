@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             EcritureUI ecritureUI = CurrentItems.CurrentItem.UpdatingEntity;
             bool enAjout = false;
-            MouvementUI mvtUI = DonnerMouvementUIEnCours(e.NewItem, out enAjout);
+            MouvementUI mvtUI = DonnerMouvementUIEnCours(e.NewItem, ref enAjout);
             if (mvtUI != null)
             {
                 AffecterMontantMouvementTvaEclatement(mvtUI);
@@ -329,7 +329,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     CheckBusinessResult(EcritureStrategieBase.MajRecapitulatifTva(EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem), ecriture, mouvement, false));
                     // The recomputed summary is copied back to the view. The visual refresh runs
                     // only when the summary is displayed.
-                    CurrentItems.CurrentItem.ListeEcritureRecapTVA.SetValues(ecriture.ListeEcritureRecapTVA);
+                    CurrentItems.CurrentItem.ListeEcritureRecapTVA.SetValues(ecriture.ListeEcritureRecapTVA, false);
 
                     if (EstRecapTVAAAfficher)
                     {

@@ -65,11 +65,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // checks; on failure the views keep their values.
             if (e.EntityView.CheckBusinessResult(onChangeDateResult))
             {
-                e.EntityView.SetValues(ecritureUI, useDefaultValue: false);
+                e.EntityView.SetValues(ecritureUI, isDeepCopy: false);
 
                 if (e.EntityView.ListeMouvement != null && e.EntityView.ListeMouvement.CurrentItem != null)
                 {
-                    e.EntityView.ListeMouvement.CurrentItem.SetValues(mouvementUI, merge: true);
+                    e.EntityView.ListeMouvement.CurrentItem.SetValues(mouvementUI, isDeepCopy: true);
                 }
 
                 // The result lists the ids of the lines the date change touched; only those views
@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         MouvementUI mouvement = ecritureUI.ListeMouvement.FirstOrDefault((MouvementUI mv) => mv.Id.IsEqual(mouvementView.Id));
                         if (mouvement != null)
                         {
-                            mouvementView.SetValues(mouvement, merge: true);
+                            mouvementView.SetValues(mouvement, isDeepCopy: true);
                         }
                     }
                 }
@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     States.Exclude(rafraichissementEcriture);
                 }
                 // Totals are rebuilt after the refresh state is released.
-                CurrentItems.CurrentItem.InitialisationDataTotal(updateSaisiesPlusieursPieces: true);
+                CurrentItems.CurrentItem.InitialisationDataTotal(forcerCreation: true);
             }
             // The balance cache is cleared before the balance properties are raised, so bindings
             // read fresh balances and not cached ones.
@@ -270,8 +270,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         BusinessResult majRecapResult = EcritureStrategieBase.MajRecapitulatifTva(EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem), updatingEntity, mouvementUI, false, null, null);
                         if (CheckBusinessResult(majRecapResult) && EcritureStrategieBase.EstMajRecapitulatifTvaNecessaire(updatingEntity, oldList))
                         {
-                            CurrentItems.CurrentItem.SetValues(updatingEntity, merge: true);
-                            CurrentItems.CurrentItem.InitialisationDataTotal(updateSaisiesPlusieursPieces: false);
+                            CurrentItems.CurrentItem.SetValues(updatingEntity, isDeepCopy: true);
+                            CurrentItems.CurrentItem.InitialisationDataTotal(forcerCreation: false);
                         }
                     }
                 }
@@ -346,8 +346,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     // The entry is replaced and not merged, so values the update recomputed
                     // overwrite those shown; the line itself is merged.
-                    CurrentItems.CurrentItem.SetValues(ecritureUI, merge: false);
-                    e.EntityView.SetValues(mouvementUI, merge: true);
+                    CurrentItems.CurrentItem.SetValues(ecritureUI, isDeepCopy: false);
+                    e.EntityView.SetValues(mouvementUI, isDeepCopy: true);
                     if (avecTva)
                     {
                         businessResult.Merge(MettreAJourRecapTVASuiteChangementMontantMouvement(ecritureUI, etat));
@@ -357,7 +357,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // Violations are shown even when the update succeeds, for example warnings.
                 if (businessResult.HasViolations())
                 {
-                    UIBusinessResultHelper.ShowViolations(businessResult, showSuccess: false);
+                    UIBusinessResultHelper.ShowViolations(businessResult);
                 }
             }
             else
@@ -382,17 +382,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     // A non-empty summary is emptied first, so rows that are no longer in the new
                     // summary do not stay on screen.
-                    CurrentItems.CurrentItem.ListeEcritureRecapTVA.SetValues(new List<EcritureRecapTVA>(), merge: false);
+                    CurrentItems.CurrentItem.ListeEcritureRecapTVA.SetValues(new List<EcritureRecapTVA>(), isDeepCopy: false);
                 }
 
-                CurrentItems.CurrentItem.ListeEcritureRecapTVA.SetValues(ecritureUI.ListeEcritureRecapTVA, merge: false);
-                CurrentItems.CurrentItem.InitialisationDataTotal(updateSaisiesPlusieursPieces: false);
+                CurrentItems.CurrentItem.ListeEcritureRecapTVA.SetValues(ecritureUI.ListeEcritureRecapTVA, isDeepCopy: false);
+                CurrentItems.CurrentItem.InitialisationDataTotal(forcerCreation: false);
                 // With a linked model, the VAT update may add or remove lines; a different line
                 // count means the line list has to be merged and the totals rebuilt again.
                 if (!CurrentItems.CurrentItem.ModeleLieId.IsNullOrEmpty() && CurrentItems.CurrentItem.ListeMouvement.Count != ecritureUI.ListeMouvement.Count)
                 {
-                    CurrentItems.CurrentItem.ListeMouvement.SetValues(ecritureUI.ListeMouvement, merge: true);
-                    CurrentItems.CurrentItem.InitialisationDataTotal(updateSaisiesPlusieursPieces: false);
+                    CurrentItems.CurrentItem.ListeMouvement.SetValues(ecritureUI.ListeMouvement, isDeepCopy: true);
+                    CurrentItems.CurrentItem.InitialisationDataTotal(forcerCreation: false);
                 }
             }
 

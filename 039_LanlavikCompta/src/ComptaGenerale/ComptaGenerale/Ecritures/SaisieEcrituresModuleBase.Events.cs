@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             if (ecritureEnCour != null)
             {
-                if (this.EcritureStrategieBase.DonnerEtatEcriture(e.EntityView) == EcritureEtat.NonValidee)
+                if (this.EcritureStrategieBase.DonnerEtatEcriture(e.EntityView) == EtatEcriture.EnAjout)
                 {
                     estNonValidee = true;
                 }
@@ -297,6 +297,62 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         this.TransfererBrouillardVersEcriture(this.EditView, ecriChangementExercice, ecriChangementExercice.ListeMouvement.FirstOrDefault());
                     }),
                     DispatcherPriority.Background);
+            }
+        }
+
+        /// <summary>
+        /// Vue de l'écriture en cours d'édition dans le module.
+        /// </summary>
+        protected EcritureUIView EditView
+        {
+            get { return this.CurrentItems != null ? this.CurrentItems.CurrentItem : null; }
+        }
+
+        /// <summary>
+        /// Met à jour les identifiants du mouvement qui dépendent de l'exercice, suite au changement d'exercice
+        /// </summary>
+        /// <param name="mouvementUI">Mouvement à mettre à jour</param>
+        private void MettreAJourIdsMvt(MouvementUI mouvementUI)
+        {
+            mouvementUI.ExerciceId = this.ExerciceId;
+        }
+
+        /// <summary>
+        /// Reporte le brouillard de l'écriture saisie sur l'écriture en cours du module, une fois l'exercice changé
+        /// </summary>
+        /// <param name="ecritureUIView">Vue de l'écriture qui reçoit le brouillard</param>
+        /// <param name="ecriChangementExercice">Ecriture saisie, passée sur le nouvel exercice</param>
+        /// <param name="mouvementCourant">Mouvement à rendre courant</param>
+        private void TransfererBrouillardVersEcriture(EcritureUIView ecritureUIView, EcritureUI ecriChangementExercice, MouvementUI mouvementCourant)
+        {
+            try
+            {
+                if (ecritureUIView == null && this.CurrentItems != null)
+                {
+                    Manager.AppendExecutedDefault(this.CurrentItems);
+                    ecritureUIView = this.CurrentItems.CurrentItem;
+                }
+
+                if (ecritureUIView == null)
+                {
+                    return;
+                }
+
+                ecritureUIView.SetValues(ecriChangementExercice, true);
+                ecritureUIView.InitialisationDataTotal(true);
+
+                if (mouvementCourant != null && ecritureUIView.ListeMouvement != null)
+                {
+                    MouvementUIView mouvementView = ecritureUIView.ListeMouvement.FirstOrDefault(mvt => mvt.Id.IsEqual(mouvementCourant.Id));
+                    if (mouvementView != null)
+                    {
+                        ecritureUIView.ListeMouvement.MoveCurrentTo(mouvementView);
+                    }
+                }
+            }
+            finally
+            {
+                _changementExoEnCours = false;
             }
         }
 

@@ -160,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // No right is required for the attachment commands, matching the disabled document
                 // handling of this module.
-                return ComptaGeneraleRightTypes.Null;
+                return RightType.None;
             }
         }
 
@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return ComptaGeneraleRightTypes.Null;
+                return RightType.None;
             }
         }
 
@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return ComptaGeneraleRightTypes.Null;
+                return RightType.None;
             }
         }
 

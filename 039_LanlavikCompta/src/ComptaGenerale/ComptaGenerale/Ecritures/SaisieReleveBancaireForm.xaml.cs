@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (e.PositionOperation != null) {
                 // Focus is set through the dispatcher at Input priority, so it runs after the
                 // current input and layout work has settled rather than inside the module's event.
-                Dispatcher.BeginInvoke(new Action(() => {
+                Dispatcher.BeginInvoke(new System.Action(() => {
                     this.AppliquerFocus(new PositionnementDatagridFocusReleveBancaire(e.PositionOperation));
                 }), System.Windows.Threading.DispatcherPriority.Input);
             }
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // This is the same deferral as for statement lines; a null position leaves focus where
             // it is.
             if (e.PositionMouvement != null) {
-                Dispatcher.BeginInvoke(new Action(() => {
+                Dispatcher.BeginInvoke(new System.Action(() => {
                     this.AppliquerFocus(new PositionnementDatagridFocusMouvement(e.PositionMouvement));
                 }), System.Windows.Threading.DispatcherPriority.Input);
             }

@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                                                                 .RechercherSuivantLibelle(ClientContext.Current.DomainId,
                                                                                                                      SaisieEcrituresModuleBase.DossierId,
                                                                                                                       AncEvenement.CurrentValue!,
-                                                                                                                        ContexteLibelleAuto.LibelleEcriture);
+                                                                                                                        ContexteLibelleAuto.LibelleEcriture, false);
 
                 if (CheckBusinessResult(lBrLibelleAuto)
                     && lBrLibelleAuto.Value != null)

@@ -548,7 +548,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     TreatmentReport treatmentReport = result.TreatmentReports[0];
                     if (treatmentReport != null)
-                        TreatmentDetailForm.ShowDialog(new TreatmentDetailParameters { TreatmentReport = treatmentReport });
+                        Lanlavik.Progiciel.Windows.Controls.Treatment.TreatmentDetailForm.ShowDialog(new TreatmentDetailParameters { TreatmentReport = treatmentReport });
                 }
             }
         }

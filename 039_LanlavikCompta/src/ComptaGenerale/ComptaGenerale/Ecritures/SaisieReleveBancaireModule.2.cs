@@ -379,7 +379,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         private static void IncrementerNoPieceCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<SaisieReleveBancaireModule> e)
         {
-            if (e.EntityView.SaisieNumeroPieceRightType != SaisieType.None)
+            if (e.EntityView.SaisieNumeroPieceRightType != Lanlavik.Rights.RightType.None)
             {
                 if (e.EntityView.CurrentItems == null || e.EntityView.CurrentItems.CurrentItem == null)
                 {

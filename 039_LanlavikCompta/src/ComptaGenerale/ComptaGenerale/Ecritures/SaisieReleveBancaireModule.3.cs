@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			{
 				e.CanExecute = false;
 			}
-			else if (e.EntityView.SaisieNumeroPieceRightType != RightType.None)
+			else if (e.EntityView.SaisieNumeroPieceRightType != Lanlavik.Rights.RightType.None)
 			{
 				e.CanExecute = e.EntityView.DonneAutorisationModifierMouvement(e.EntityView);
 			}
@@ -364,7 +364,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 					}
 				}
 
-				BusinessResult<Dossier> brDossier =
+				BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> brDossier =
 					this.InstanceFor<DossierDataProvider>().ChargerDossierCourant(
 						UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
 

@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     ecritureUI.BeginEdit();
                     ecritureUI.InfosReleveBancaire.BeginEdit();
-                    ecritureUI.InfosReleveBancaire.Etat = EtatOperationReleveBancaireHelper.Etat(estValidee: true);
+                    ecritureUI.InfosReleveBancaire.Etat = EtatOperationReleveBancaireHelper.Etat(estValide: true);
                     ecritureUI.InfosReleveBancaire.EndEdit();
                     ecritureUI.EndEdit();
                     // A validated line is set to read-only. Devalidation sets it back to editable
@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     ecritureUIView.IsReadOnly = false;
                     ecritureUIView.BeginEdit();
                     ecritureUIView.InfosReleveBancaire.BeginEdit();
-                    ecritureUIView.InfosReleveBancaire.Etat = EtatOperationReleveBancaireHelper.Etat(estValidee: false);
+                    ecritureUIView.InfosReleveBancaire.Etat = EtatOperationReleveBancaireHelper.Etat(estValide: false);
                     ecritureUIView.InfosReleveBancaire.EndEdit();
                     ecritureUIView.EndEdit();
                     listeEcrituresDevalidees.Add(ecritureUIView.Entity);

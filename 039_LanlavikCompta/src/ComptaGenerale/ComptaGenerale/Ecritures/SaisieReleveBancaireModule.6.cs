@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             List<Guid> operationsIdsSelectionnes = operationsSelectionnes.Skip(1).Select(of => of.Id).ToList();
 
             // Appeler la méthode du service qui va réellement fusionner les opérations
-            BusinessResult br = ServiceProviderHelper<IReleveBancaireService>.Instance.FusionnerOperations(DefaultContext.DossierId, e.EntityView.CompteIdCourant, operationsSelectionnes[0].Id, operationsIdsSelectionnes);
+            BusinessResult br = ServiceProviderHelper<IReleveBancaireService>.Instance.FusionnerOperations(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId, e.EntityView.CompteIdCourant, operationsSelectionnes[0].Id, operationsIdsSelectionnes);
             // Errors are reported before the early return, so the grid is reloaded only on
             // success.
             e.EntityView.CheckBusinessResult(br);
@@ -429,7 +429,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 // The second count is the number of extra operations beyond the one replacing the
                 // original. For example, 3 split lines pass 2.
-                br.Merge(ServiceProviderHelper<IReleveBancaireService>.Instance.EnregistrerOperationsReleveBancaireSuiteEclatement(DefaultContext.DossierId, CompteIdCourant, operationAEclater.Entity.InfosReleveBancaire.Ordre, listeNouvellesOperations.Count - 1, operationsAjoutees, operationsModifiees, operationsIdsSupprimees));
+                br.Merge(ServiceProviderHelper<IReleveBancaireService>.Instance.EnregistrerOperationsReleveBancaireSuiteEclatement(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId, CompteIdCourant, operationAEclater.Entity.InfosReleveBancaire.Ordre, listeNouvellesOperations.Count - 1, operationsAjoutees, operationsModifiees, operationsIdsSupprimees));
             }
 
             return br;

@@ -289,7 +289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 && this.Module.ConsulterDetacherListeDocumentEcritureCommandRightType == RightType.Update)
 			{
                 if (this.Module.CurrentItems != null && this.Module.CurrentItems.CurrentItem != null
-                    && this.Module.CurrentItems.CurrentItem.VisibiliteDocumentAssocie == VisibiliteDocumentAssocieFiche.Visible_Ecriture_Lecture)
+                    && this.Module.CurrentItems.CurrentItem.VisibiliteDocumentAssocie == Visibility.Visible)
                 {
                     if (this.Module.ConsulterDetacherListeDocumentEcritureCommand.CanExecute(null))
                     {

@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (!this.States.IsActive(SaisieEcrituresModuleBase.InitialisationSuiteChangementExo) &&
                 EstValidationAutoActivee() && EstValidationAutoPossible())
             {
-                this.States.Include(SaisieEcrituresModuleBase.ValidationAutoEnCours);
+                this.States.Include(this.ValidationAutoEnCours);
                 try
                 {
                     // Auto-validation runs only once the VAT recap amount changes outside an
@@ -89,13 +89,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // enabled and possible. While it runs, the ValidationAutoEnCours state is
                     // active so downstream handlers can tell it apart from a manual validation.
                     SolderEcritureCommand.Execute(null);
-                    if (this.States.IsActive(SaisieEcrituresModuleBase.EcritureValidee))
+                    if (this.States.IsActive(this.EcritureValidee))
                     {
                         // EcritureValidee set by the solder command means the entry was saved.
                         // Marking the change as handled and clearing the flag here keeps it from
                         // leaking into the next auto-validation.
                         e.Handled = true;
-                        this.States.Exclude(SaisieEcrituresModuleBase.EcritureValidee);
+                        this.States.Exclude(this.EcritureValidee);
                     }
                     else
                     {
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     // The state is removed in finally so that an exception from the solder command
                     // cannot leave the module stuck in auto-validation mode.
-                    this.States.Exclude(SaisieEcrituresModuleBase.ValidationAutoEnCours);
+                    this.States.Exclude(this.ValidationAutoEnCours);
                 }
             }
         }
@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 }
                 else
                 {
-                    ApplicationBase.Current.Dispatcher.BeginInvoke((Action)delegate
+                    ApplicationBase.Current.Dispatcher.BeginInvoke((System.Action)delegate
                     {
                         e.NewCurrentItem.InitialisationDataTotal(true);
                     }, DispatcherPriority.Input);

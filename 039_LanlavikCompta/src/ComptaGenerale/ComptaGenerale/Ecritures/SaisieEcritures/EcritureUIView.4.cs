@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         /// rate.
         /// </summary>
         public static ViewValueProperty<EcritureUIView, RightType> AffichageTauxChangeEcritureRightTypeProperty =
-            new ViewValueProperty<EcritureUIView, RightType>("AffichageTauxChangeEcritureRightType", RightsRules.None);
+            new ViewValueProperty<EcritureUIView, RightType>("AffichageTauxChangeEcritureRightType", RightType.None);
 
 
         #endregion

@@ -659,7 +659,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
         {
             // The null-conditional chain gives null when the current file has no company or no
             // description, and that null is passed on to the rule.
-            IProduitsComptables produitsComptables = this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).Entreprise?.Description?.InformationsComptables;
+            Lanlavik.CFGIP.General.Tiers.EntrepriseDescriptionInfosComptables produitsComptables = this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).Entreprise?.Description?.InformationsComptables;
             return ReleveBancaireEcritureRules.EstDossierCollaboratifSaisie(domaineId, dossierId, modules, this.FournisseurDonneesEcriture, produitsComptables);
         }
         #endregion
@@ -675,7 +675,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
         /// <returns></returns>
         internal BusinessResult<bool> ExisteOperationMiseADispoCollab(int domaineId, Guid dossierId, ModuleCollection modules, OperationReleveBancaireFiltre filtre)
         {
-            IProduitsComptables produitsComptables = this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).Entreprise?.Description?.InformationsComptables;
+            Lanlavik.CFGIP.General.Tiers.EntrepriseDescriptionInfosComptables produitsComptables = this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).Entreprise?.Description?.InformationsComptables;
             return ReleveBancaireEcritureRules.ExisteOperationMiseADispoCollab(domaineId, dossierId, modules, this.FournisseurDonneesEcriture, filtre, produitsComptables);
         }
         #endregion

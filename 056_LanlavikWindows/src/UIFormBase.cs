@@ -355,6 +355,15 @@ namespace Lanlavik.Windows
 		}
 
 		/// <summary>
+		///    Actions de ruban du formulaire sous le nom que le XAML emploie (élément de propriété Actions) : c'est la
+		///    collection <see cref="ToolBarActions" />.
+		/// </summary>
+		public ObservableCollection<ToolBarActionBase> Actions
+		{
+			get { return ToolBarActions; }
+		}
+
+		/// <summary>
 		///    Groupes d'onglets contextuels déclarés par le formulaire : le premier devient le
 		///    <see cref="ContextualTabGroupSource" />.
 		/// </summary>

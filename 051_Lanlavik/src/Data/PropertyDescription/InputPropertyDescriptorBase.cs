@@ -29,6 +29,20 @@ namespace Lanlavik.Data.PropertyDescription
         }
 
         /// <summary>
+        /// Description sans nom : la propriété n'est connue que par l'instance qui la décrit.
+        /// </summary>
+        protected InputPropertyDescriptorBase(Type ownerType, Type propertyType)
+        {
+            if (ownerType == null)
+            {
+                throw new ArgumentNullException("ownerType");
+            }
+
+            _ownerType = ownerType;
+            _propertyType = propertyType;
+        }
+
+        /// <summary>
         /// Type qui porte la propriété décrite.
         /// </summary>
         public Type OwnerType

@@ -61,6 +61,13 @@ namespace Lanlavik.Windows.Data.Internal
                 params IExtendedInputGesture[] inputGestures)
                 : base(commandName, executeMethod, canExecuteMethod, canExecuteTrigger, inputGestures)
             { }
+
+            /// <summary>
+            /// A command with no name, registered nowhere.
+            /// </summary>
+            public ViewCommandProperty(bool needsTransaction, InstanceFilter[] instanceFilters = null)
+                : base(needsTransaction, instanceFilters)
+            { }
         }
 
         /// <summary>
@@ -104,6 +111,30 @@ namespace Lanlavik.Windows.Data.Internal
             /// <param name="defaultValue">The default value of this property.</param>
             /// <param name="viewPropertyOptions">The options of the property in the view.</param>
             public ViewValueProperty(string name, TPropertyValue defaultValue, ViewPropertyOptions viewPropertyOptions) : base(name, defaultValue, viewPropertyOptions)
+            {
+            }
+
+            /// <summary>
+            /// Creates a property with no name, registered nowhere.
+            /// </summary>
+            public ViewValueProperty()
+            {
+            }
+
+            /// <summary>
+            /// Creates a property with no name and the given default value.
+            /// </summary>
+            /// <param name="defaultValue">The default value of this property.</param>
+            public ViewValueProperty(TPropertyValue defaultValue) : base(defaultValue)
+            {
+            }
+
+            /// <summary>
+            /// Creates a property with no name whose value is computed by the executor, again when a monitored property changes.
+            /// </summary>
+            /// <param name="executor">Computes the value from the view.</param>
+            /// <param name="monitoredProperties">The properties whose change calls the executor again.</param>
+            public ViewValueProperty(Action<DependencyPropertiesContext<TPropertyValue>> executor, PropertyDescriptionProviderSlim[] monitoredProperties = null) : base(executor, monitoredProperties)
             {
             }
         }
@@ -200,6 +231,16 @@ namespace Lanlavik.Windows.Data.Internal
         }
 
         #endregion Protected classes
+
+        /// <summary>
+        /// Filter of the instances that belong to the current business case.
+        /// </summary>
+        protected static readonly InstanceFilter AffaireInstanceFilter = new InstanceFilter("Affaire");
+
+        /// <summary>
+        /// Designates the view's pending-changes state among the properties a computed value monitors.
+        /// </summary>
+        public static readonly PropertyDescriptionProviderSlim HasChangesProperty = new PropertyDescriptionProviderSlim("HasChanges");
 
         #region ThisProperty
 

@@ -110,6 +110,15 @@ namespace Lanlavik.Windows.Data.PropertyDescription
                 RegisterPropertyDescriptor(ownerType, this);
         }
 
+        /// <summary>
+        /// Initializes a descriptor that has no name: it is not registered in the owner type's
+        /// metadata, so it is never found by name.
+        /// </summary>
+        protected InputPropertyDescriptor(Type ownerType, Type propertyType)
+            : base(ownerType, propertyType)
+        {
+        }
+
         private static void RegisterPropertyDescriptor(Type ownerType, InputPropertyDescriptor propertyDescriptor)
         {
             EditableAdapterMetaData metaData = EditableAdapterMetaDataRepository.GetFor(ownerType);
@@ -437,6 +446,14 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         /// <param name="name">Name of the property.</param>
         public InputPropertyDescriptor(string name)
             : base(typeof(TEntityView), name, typeof(TPropertyValue))
+        {
+        }
+
+        /// <summary>
+        /// Initializes a descriptor that has no name and is registered nowhere.
+        /// </summary>
+        protected InputPropertyDescriptor()
+            : base(typeof(TEntityView), typeof(TPropertyValue))
         {
         }
 

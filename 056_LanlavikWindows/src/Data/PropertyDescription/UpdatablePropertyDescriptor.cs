@@ -43,6 +43,13 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         {
         }
 
+        /// <summary>
+        /// Initializes a descriptor that has no name and is registered nowhere.
+        /// </summary>
+        protected UpdatablePropertyDescriptor()
+        {
+        }
+
 
         public bool ChangeNotificationOnSameValueIsSupported
         {

@@ -38,6 +38,17 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             }
         }
 
+        /// <summary>
+        /// Initializes a descriptor that has no name and is registered nowhere. With no entity
+        /// property to compare with, reference, interface and Nullable types accept null.
+        /// </summary>
+        protected ValuePropertyDescriptor()
+        {
+            if (this.PropertyType.IsClass || this.PropertyType.IsInterface
+                || (this.PropertyType.IsGenericType && this.PropertyType.GetGenericTypeDefinition() == typeof(Nullable<>)))
+                IsNullable = true;
+        }
+
 		private bool _isNullable;
 		public bool IsNullable
 		{

@@ -56,7 +56,44 @@ public class ViewCommandProperty<TEntity, TEntityView> : InputPropertyDescriptor
             _canExecuteTrigger = CanExecuteTrigger.None;
         }
     }
+
+    /// <summary>
+    /// A command with no name: it is registered nowhere, has no handler and no gesture, and keeps
+    /// whether it runs in a transaction and the filters of the instances it acts on.
+    /// </summary>
+    public ViewCommandProperty(bool needsTransaction, InstanceFilter[] instanceFilters = null)
+    {
+        _extendedKeyGestures = new IExtendedInputGesture[0];
+        _canExecuteTrigger = CanExecuteTrigger.None;
+        _needsTransaction = needsTransaction;
+        InstanceFilters = instanceFilters;
+    }
     #endregion
+
+    private readonly bool _needsTransaction;
+
+    /// <summary>
+    /// True when the command runs within a transaction.
+    /// </summary>
+    public bool NeedsTransaction
+    {
+        get { return _needsTransaction; }
+    }
+
+    /// <summary>
+    /// Filters of the instances the command acts on; null when none is given.
+    /// </summary>
+    public InstanceFilter[] InstanceFilters { get; set; }
+
+    /// <summary>
+    /// True (default) when the command is offered in the designer.
+    /// </summary>
+    public bool UsedInDesign { get; set; } = true;
+
+    /// <summary>
+    /// True (default) when the command runs as the default action.
+    /// </summary>
+    public bool ExecuteByDefault { get; set; } = true;
 
     public CanExecuteTrigger CanExecuteTrigger
     {

@@ -1,3 +1,5 @@
+using System;
+
 namespace Lanlavik.Windows.Data.PropertyDescription
 {
     /// <summary>
@@ -40,6 +42,53 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         {
             _defaultValue = defaultValue;
             _viewPropertyOptions = viewPropertyOptions;
+        }
+
+        /// <summary>
+        /// A property with no name: it is registered nowhere, so it never stands for a named
+        /// property of the view.
+        /// </summary>
+        public ViewValueProperty()
+            : this(default(TPropertyValue))
+        { }
+
+        /// <summary>
+        /// A property with no name and the given default value.
+        /// </summary>
+        public ViewValueProperty(TPropertyValue defaultValue)
+        {
+            _defaultValue = defaultValue;
+            _viewPropertyOptions = ViewPropertyOptions.None;
+        }
+
+        /// <summary>
+        /// A property with no name whose value is computed by <paramref name="executor"/> from the
+        /// view, again when one of <paramref name="monitoredProperties"/> changes.
+        /// </summary>
+        public ViewValueProperty(Action<DependencyPropertiesContext<TPropertyValue>> executor, PropertyDescriptionProviderSlim[] monitoredProperties = null)
+            : this(default(TPropertyValue))
+        {
+            _executor = executor;
+            _monitoredProperties = monitoredProperties;
+        }
+
+        private readonly Action<DependencyPropertiesContext<TPropertyValue>> _executor;
+        private readonly PropertyDescriptionProviderSlim[] _monitoredProperties;
+
+        /// <summary>
+        /// Computes the value from the view; null when the value is only stored.
+        /// </summary>
+        public Action<DependencyPropertiesContext<TPropertyValue>> Executor
+        {
+            get { return _executor; }
+        }
+
+        /// <summary>
+        /// Properties whose change calls <see cref="Executor"/> again; null when none is given.
+        /// </summary>
+        public PropertyDescriptionProviderSlim[] MonitoredProperties
+        {
+            get { return _monitoredProperties; }
         }
 
 

@@ -314,9 +314,19 @@ namespace Lanlavik.Windows.Controls
             {
                 ExtendedDataGridUtils.SetTextBoxBinding(textBox, this);
             }
+            if (Increment != null)
+            {
+                textBox.ButtonKinds |= ButtonKinds.SpinButtons;
+                textBox.SpinHandler = action => Increment?.Invoke(this, new IncrementRoutedEventArgs(action, null, textBox));
+            }
             ApplyCellBindings(textBox);
             return textBox;
         }
+
+        /// <summary>
+        /// Se produit quand les boutons de défilement de la zone de saisie demandent d'incrémenter ou de décrémenter la valeur.
+        /// </summary>
+        public event EventHandler<IncrementRoutedEventArgs> Increment;
 
         /// <summary>
         /// Lie une propriété d'un texte à la valeur de la colonne, mise en forme selon le format de la colonne.

@@ -524,10 +524,20 @@ namespace Lanlavik.Windows.Controls
         }
 
         /// <summary>
+        /// Action qui remplace la variation de la valeur par les boutons de défilement (celle d'une colonne qui gère son incrément).
+        /// </summary>
+        internal Action<GradualAction> SpinHandler { get; set; }
+
+        /// <summary>
         /// Fait varier la valeur numérique d'un pas (positif ou négatif), dans les bornes des boutons de défilement.
         /// </summary>
         protected internal virtual void Spin(int direction)
         {
+            if (SpinHandler != null)
+            {
+                SpinHandler(direction > 0 ? GradualAction.Increment : GradualAction.Decrement);
+                return;
+            }
             if (IsReadOnly || !TextTypeHelper.IsNumber(TextType))
             {
                 return;

@@ -5,6 +5,7 @@ namespace Lanlavik.Windows.Controls
     /// </summary>
     public enum GradualAction
     {
-        Increment
+        Increment,
+        Decrement
     }
 }

@@ -364,6 +364,15 @@ namespace Lanlavik.Windows
 		}
 
 		/// <summary>
+		///    Onglets de ruban du formulaire sous le nom que le XAML emploie (élément de propriété ToolBarTabs) : c'est la
+		///    collection <see cref="ToolBarActions" />.
+		/// </summary>
+		public ObservableCollection<ToolBarActionBase> ToolBarTabs
+		{
+			get { return ToolBarActions; }
+		}
+
+		/// <summary>
 		///    Groupes d'onglets contextuels déclarés par le formulaire : le premier devient le
 		///    <see cref="ContextualTabGroupSource" />.
 		/// </summary>

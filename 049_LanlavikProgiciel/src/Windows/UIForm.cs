@@ -1,4 +1,7 @@
+using System.Windows;
+using System.Windows.Media;
 using Lanlavik.Windows;
+using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Progiciel.Windows
 {
@@ -7,5 +10,53 @@ namespace Lanlavik.Progiciel.Windows
     /// </summary>
     public class UIForm : UIFormBase
     {
+        private UIFormPlacementExtender _placementTargetExtender;
+
+        /// <summary>
+        /// Icône du formulaire, donnée à la fenêtre qui l'héberge à son chargement.
+        /// </summary>
+        public static readonly DependencyProperty IconProperty =
+            DependencyProperty.Register("Icon", typeof(ImageSource), typeof(UIForm), new PropertyMetadata(null));
+
+        /// <summary>
+        /// Constructeur.
+        /// </summary>
+        public UIForm()
+        {
+            Loaded += UIForm_Loaded;
+        }
+
+        /// <summary>
+        /// Icône du formulaire, donnée à la fenêtre qui l'héberge à son chargement.
+        /// </summary>
+        public ImageSource Icon
+        {
+            get { return (ImageSource)GetValue(IconProperty); }
+            set { SetValue(IconProperty, value); }
+        }
+
+        /// <summary>
+        /// Extension qui place le formulaire à son ouverture ; elle s'attache au formulaire dès qu'elle lui est donnée.
+        /// </summary>
+        public UIFormPlacementExtender PlacementTargetExtender
+        {
+            get { return _placementTargetExtender; }
+            set
+            {
+                _placementTargetExtender = value;
+                if (value != null)
+                    value.Attacher(this);
+            }
+        }
+
+        private void UIForm_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (Icon == null)
+                return;
+
+            System.Windows.Window fenetre = System.Windows.Window.GetWindow(this);
+            if (fenetre != null)
+                fenetre.Icon = Icon;
+        }
     }
 }

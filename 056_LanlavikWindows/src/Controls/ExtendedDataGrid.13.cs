@@ -112,6 +112,22 @@ namespace Lanlavik.Windows.Controls
             }
         }
 
+        /// <summary>
+        /// Informations du pied de la grille déclarées directement (élément de propriété Informations) : ce sont celles
+        /// de la première ligne de <see cref="FooterDescription"/>, pied et ligne étant créés au besoin.
+        /// </summary>
+        public ObservableCollection<ExtendedDataGridInformationComponent> Informations
+        {
+            get
+            {
+                if (FooterDescription == null)
+                    FooterDescription = new ExtendedDataGridFooterDescription();
+                if (FooterDescription.SummaryLines.Count == 0)
+                    FooterDescription.SummaryLines.Add(new ExtendedDataGridInformationRow());
+                return FooterDescription.SummaryLines[0].Informations;
+            }
+        }
+
         private static void FooterDescriptionPropertyChanged(DependencyObject sender,
         DependencyPropertyChangedEventArgs e)
         {

@@ -22,6 +22,7 @@ namespace Lanlavik.Windows.Controls
 	/// name.
 	/// </summary>
 	[RuntimeNameProperty( "Name" )]
+	[ContentProperty( "Informations" )]
 	public class ExtendedDataGridGroupDescription : DependencyObject
 	{
 		#region Private members
@@ -72,6 +73,21 @@ namespace Lanlavik.Windows.Controls
 			set
 			{
 				SetValue( GroupFooterDescriptionProperty, value );
+			}
+		}
+		/// <summary>
+		/// Informations de l'en-tête du groupe déclarées directement dans la description (contenu XAML) : ce sont celles
+		/// de la première ligne de <see cref="GroupExpanderDescription"/>, en-tête et ligne étant créés au besoin.
+		/// </summary>
+		public System.Collections.ObjectModel.ObservableCollection<ExtendedDataGridInformationComponent> Informations
+		{
+			get
+			{
+				if ( GroupExpanderDescription == null )
+					GroupExpanderDescription = new ExtendedDataGridGroupHeaderDescription();
+				if ( GroupExpanderDescription.SummaryLines.Count == 0 )
+					GroupExpanderDescription.SummaryLines.Add( new ExtendedDataGridInformationRow() );
+				return GroupExpanderDescription.SummaryLines[0].Informations;
 			}
 		}
 		private static void GroupFooterDescriptionPropertyChanged( DependencyObject sender, DependencyPropertyChangedEventArgs e )

@@ -31,6 +31,45 @@ namespace Lanlavik.Windows.Input
             set { SetValue(MinimizedRibbonButtonProperty, value); }
         }
 
+        /// <summary>
+        /// Texte du bouton sous le nom que le XAML emploie : c'est l'en-tête (<see cref="ActionBase.Header"/>) de l'action.
+        /// </summary>
+        public object Text
+        {
+            get { return Header; }
+            set { Header = value; }
+        }
+
+        /// <summary>
+        /// Indique si le bouton se coche : un bouton de ruban ne se coche pas (faux par défaut).
+        /// </summary>
+        public static readonly DependencyProperty IsCheckableProperty =
+            DependencyProperty.Register("IsCheckable", typeof(bool), typeof(ToolBarButtonAction), new UIPropertyMetadata(false));
+
+        /// <summary>
+        /// Indique si le bouton se coche : un bouton de ruban ne se coche pas (faux par défaut).
+        /// </summary>
+        public bool IsCheckable
+        {
+            get { return (bool)GetValue(IsCheckableProperty); }
+            set { SetValue(IsCheckableProperty, value); }
+        }
+
+        /// <summary>
+        /// Retour à la ligne demandé pour le texte du bouton.
+        /// </summary>
+        public static readonly DependencyProperty TextWrappingProperty =
+            DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(ToolBarButtonAction), new UIPropertyMetadata(TextWrapping.Wrap));
+
+        /// <summary>
+        /// Retour à la ligne demandé pour le texte du bouton.
+        /// </summary>
+        public TextWrapping TextWrapping
+        {
+            get { return (TextWrapping)GetValue(TextWrappingProperty); }
+            set { SetValue(TextWrappingProperty, value); }
+        }
+
         #endregion Properties
 
         #region Methods (Overrides)

@@ -50,6 +50,30 @@ namespace Lanlavik.Windows.Input
 		#endregion Constructors
 
 		#region Properties
+		/// <summary>
+		/// Titre du groupe sous le nom que le XAML emploie : c'est l'en-tête (<see cref="ActionBase.Header"/>) du groupe.
+		/// </summary>
+		public object Title
+		{
+			get { return Header; }
+			set { Header = value; }
+		}
+
+		/// <summary>
+		/// Visibilité demandée pour le titre du groupe (Visible par défaut).
+		/// </summary>
+		public static readonly DependencyProperty TitleVisibilityProperty =
+			DependencyProperty.Register("TitleVisibility", typeof(Visibility), typeof(ToolBarGroupAction), new UIPropertyMetadata(Visibility.Visible));
+
+		/// <summary>
+		/// Visibilité demandée pour le titre du groupe (Visible par défaut).
+		/// </summary>
+		public Visibility TitleVisibility
+		{
+			get { return (Visibility)GetValue(TitleVisibilityProperty); }
+			set { SetValue(TitleVisibilityProperty, value); }
+		}
+
 		public ObservableCollection<ToolBarControlActionBase> Controls
 		{
 			get

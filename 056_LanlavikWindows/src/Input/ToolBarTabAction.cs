@@ -164,6 +164,15 @@ namespace Lanlavik.Windows.Input
             get { return _groups; }
         }
 
+        /// <summary>
+        /// Groupes de l'onglet sous le nom que le XAML emploie (élément de propriété ToolBarGroupActions) : c'est la
+        /// collection <see cref="Groups"/>.
+        /// </summary>
+        public ObservableCollection<ToolBarGroupAction> ToolBarGroupActions
+        {
+            get { return Groups; }
+        }
+
         protected override void OnNewDataContext(object datacontext)
         {
             foreach (ToolBarGroupAction action in Groups)

@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 {
                     if (this.Module.IsEditing)
                     {
-                        if (this.Module.ControleEtatModificationOngletRemboursement() == ModificationEmpruntModule.EnumValidationButtonResult.Annuler)
+                        if (this.Module.ControleEtatModificationOngletRemboursement() == cons.EnumConsultationEmpruntsTypeValidationRemboursement.Blocage)
                         {
                             e.Cancel = true;
                         }

@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // the selection moves; answering no blocks the move.
                 if (Emprunts.CurrentItem.IsEditing)
                 {
-                    if (ControleEtatModificationOngletRemboursement() == Confirmation_FlagEnum.Non)
+                    if (ControleEtatModificationOngletRemboursement() == EnumConsultationEmpruntsTypeValidationRemboursement.Blocage)
                     {
                         e.Handled = true;
                         return;

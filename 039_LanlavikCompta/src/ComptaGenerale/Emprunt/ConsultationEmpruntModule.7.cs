@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             switch (e.EnumData)
             {
-                case DataChangedEvent.Data:
+                case EnumDataLazyRefresh.Comptabilite:
                     // The flag is set before the refresh, so if the current tab is not concerned,
                     // the reload stays pending for later.
                     IsRechargerComptabilite = true;

@@ -52,19 +52,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         private List<SortDescription> _trisSynthese = new List<SortDescription>()
         {
-            new SortDescription(nameof(DecompteIntermediaireEmpruntConsultationVisuelView.EntiteCompte) + "." 
-                + nameof(ContratEmpruntConsultationVisuelView.CaracteristiqueCompteEmprunt) + "." 
+            new SortDescription(nameof(EmpruntConsultationVisuelView.EntiteCompte) + "." 
+                + nameof(CompteEmprunt.CaracteristiqueCompteEmprunt) + "." 
                 + nameof(CaracteristiqueCompteEmprunt.Compte), ListSortDirection.Ascending),
 
-            new SortDescription(nameof(DecompteIntermediaireEmpruntConsultationVisuelView.DateRealisation), ListSortDirection.Ascending),
-            new SortDescription(nameof(DecompteIntermediaireEmpruntConsultationVisuelView.NumeroOrdre), ListSortDirection.Ascending),
-            new SortDescription(nameof(DecompteIntermediaireEmpruntConsultationVisuelView.Numero), ListSortDirection.Ascending),
+            new SortDescription(nameof(EmpruntConsultationVisuelView.DateRealisation), ListSortDirection.Ascending),
+            new SortDescription(nameof(EmpruntConsultationVisuelView.NumeroOrdre), ListSortDirection.Ascending),
+            new SortDescription(nameof(EmpruntConsultationVisuelView.Numero), ListSortDirection.Ascending),
         };
 
         private List<SortDescription> _trisListe = new List<SortDescription>()
         {
             new SortDescription(nameof(EmpruntConsultationVisuelView.EntiteCompte) + "." 
-                + nameof(ContratEmpruntConsultationVisuelView.CaracteristiqueCompteEmprunt) + "." 
+                + nameof(CompteEmprunt.CaracteristiqueCompteEmprunt) + "." 
                 + nameof(CaracteristiqueCompteEmprunt.Compte), ListSortDirection.Ascending),
 
             new SortDescription(nameof(EmpruntConsultationVisuelView.DateRealisation), ListSortDirection.Ascending),
@@ -74,13 +74,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
         private List<SortDescription> _trisRemboursement = new List<SortDescription>()
         {
-            new SortDescription(nameof(EmpruntRemboursementConsultationVisuelView.EntiteCompte) + "." 
-                + nameof(ContratEmpruntConsultationVisuelView.CaracteristiqueCompteEmprunt) + "." 
+            new SortDescription(nameof(EmpruntConsultationVisuelView.EntiteCompte) + "." 
+                + nameof(CompteEmprunt.CaracteristiqueCompteEmprunt) + "." 
                 + nameof(CaracteristiqueCompteEmprunt.Compte), ListSortDirection.Ascending),
 
-            new SortDescription(nameof(EmpruntRemboursementConsultationVisuelView.DateRealisation), ListSortDirection.Ascending),
-            new SortDescription(nameof(EmpruntRemboursementConsultationVisuelView.NumeroOrdre), ListSortDirection.Ascending),
-            new SortDescription(nameof(EmpruntRemboursementConsultationVisuelView.Numero), ListSortDirection.Ascending),
+            new SortDescription(nameof(EmpruntConsultationVisuelView.DateRealisation), ListSortDirection.Ascending),
+            new SortDescription(nameof(EmpruntConsultationVisuelView.NumeroOrdre), ListSortDirection.Ascending),
+            new SortDescription(nameof(EmpruntConsultationVisuelView.Numero), ListSortDirection.Ascending),
         };
 
         /// <summary>
@@ -91,13 +91,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             new SortDescription(nameof(InfoChargeClotureEmpruntView.CompteChge), ListSortDirection.Ascending),
             new SortDescription(nameof(InfoChargeClotureEmpruntView.Emprunt) + "." 
-                + nameof(ContratEmpruntConsultationVisuelView.DateRealisation), ListSortDirection.Ascending),
+                + nameof(EmpruntConsultationVisuelView.DateRealisation), ListSortDirection.Ascending),
 
             new SortDescription(nameof(InfoChargeClotureEmpruntView.Emprunt) + "." 
-                + nameof(ContratEmpruntConsultationVisuelView.NumeroOrdre), ListSortDirection.Ascending),
+                + nameof(EmpruntConsultationVisuelView.NumeroOrdre), ListSortDirection.Ascending),
 
             new SortDescription(nameof(InfoChargeClotureEmpruntView.Emprunt) + "." 
-                + nameof(ContratEmpruntConsultationVisuelView.Numero), ListSortDirection.Ascending),
+                + nameof(EmpruntConsultationVisuelView.Numero), ListSortDirection.Ascending),
         };
 
         private EntityLocalUIContext _entityContext;

@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="empruntMetier"></param>
         /// <param name="empruntVisuel"></param>
         /// <param name="sousEntites"></param>
-        public static void ValoriserEmpruntMetierAPartirEmpruntVisuel(Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, EmpruntSaisieVisuel empruntVisuel, EnumCriteresEtendueEmprunt sousEntites)
+        public static void ValoriserEmpruntMetierAPartirEmpruntVisuel(Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, EmpruntSaisieVisuel empruntVisuel, EnumCriteresEtendueEmprunt sousEntites = EnumCriteresEtendueEmprunt.TousCriteres)
         {
             // The business loan must exist. A null screen loan leaves it unchanged.
             if (empruntMetier == null)

@@ -338,8 +338,8 @@ namespace Lanlavik.Windows
 
 		/// <summary>
 		///    Actions de ruban déclarées par le formulaire (en XAML, élément de propriété ToolBarActions) : un groupe
-		///    d'onglets contextuels devient le <see cref="ContextualTabGroupSource" />, les autres actions de contrôle vont
-		///    dans le <see cref="ContextToolBarSource" />.
+		///    d'onglets contextuels devient le <see cref="ContextualTabGroupSource" /> (un onglet déclaré seul y est ajouté),
+		///    les autres actions de contrôle vont dans le <see cref="ContextToolBarSource" />.
 		/// </summary>
 		public ObservableCollection<ToolBarActionBase> ToolBarActions
 		{
@@ -426,6 +426,25 @@ namespace Lanlavik.Windows
 					if (ContextualTabGroupSource == null)
 					{
 						ContextualTabGroupSource = tabGroup;
+					}
+					continue;
+				}
+
+				// Un onglet déclaré seul rejoint le groupe d'onglets contextuels du formulaire, créé pour le premier.
+				var tab = action as ToolBarTabAction;
+				if (tab != null)
+				{
+					if (ContextualTabGroupSource == null)
+					{
+						var groupe = new ToolBarContextualTabGroupAction();
+						groupe.Tabs.Add(tab);
+						ContextualTabGroupSource = groupe;
+					}
+					else
+					{
+						ContextualTabGroupSource.Tabs.Add(tab);
+						tab.ToolBarActionId = "ContextualTab_" + (ContextualTabGroupSource.Tabs.Count - 1).ToString(CultureInfo.InvariantCulture) + "_" +
+							GetType() + "_" + GetHashCode().ToString(CultureInfo.InvariantCulture);
 					}
 					continue;
 				}

@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.External.Common
 			var retour = new SimpleBusinessResultV2<InfosDomaineV1>();
 
 			// Récupère le domaine auquel est rattaché le dossier
-			var resultInfosDomaine = new CFGIP.Common.DomaineService().DonnerInformationsDomaine(cheminBaseParadox);
+			var resultInfosDomaine = Lanlavik.ServiceModel.ServiceProviderHelper<CFGIP.Common.IDomaineService>.Instance.DonnerInformationsDomaine(cheminBaseParadox);
 			// Failures from the lower-level call are merged under ErreurRecuperationDomaine.
 			retour.Merge(resultInfosDomaine, DomaineErrorKind.ErreurRecuperationDomaine);
 

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.External.Periodes
 
 			Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
 
-			var resultChercherPeriode = new COComptaGeneralePeriode.PeriodeService().ChargerPeriodePourExercice(dossierId, exerciceId);
+			var resultChercherPeriode = COMWC.ServiceProviderHelper<COComptaGeneralePeriode.IPeriodeService>.Instance.ChargerPeriodePourExercice(dossierId, exerciceId);
 
 			// A successful lookup that finds no period falls into the else branch, so the merge
 			// there may carry no error and the result comes back empty.

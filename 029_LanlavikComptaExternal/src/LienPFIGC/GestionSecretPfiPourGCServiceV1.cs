@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.External.LienPFIGC
 
 			// A new service instance is created on every call, so no state carries over between
 			// requests.
-			BusinessResult<CodeTemporaire> oTemporaryCodeResult = new CO_Utilitaires_PI.GestionCodeTempoPIService().DemanderCodeTempoPI(domaineId);
+			BusinessResult<CodeTemporaire> oTemporaryCodeResult = Lanlavik.ServiceModel.ServiceProviderHelper<CO_Utilitaires_PI.IGestionCodeTempoPIService>.Instance.DemanderCodeTempoPI(domaineId);
 
 			// On success only the code string is returned; the rest of the temporary-code object
 			// stays internal.
@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.External.LienPFIGC
 			
 			// The secret bytes are passed back as they are; a null secret on success is returned
 			// as a null Value.
-			BusinessResult<byte[]> oSecretResult = new PlateformeIntermediationService().ObtenirSecret(domaineId);
+			BusinessResult<byte[]> oSecretResult = Lanlavik.ServiceModel.ServiceProviderHelper<IPlateformeIntermediationService>.Instance.ObtenirSecret(domaineId);
 			if (oSecretResult.IsSuccess)
 			{
 				oRetour.Value = oSecretResult.Value;
@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.External.LienPFIGC
 
 			// The domain and authorisation code go straight to the internal service, which checks
 			// the code; this method adds nothing of its own.
-			BusinessResult oRequestResult = new CO_Utilitaires_PI.GestionCodeTempoPIService().DemanderAuthentificationPIViaCodeTempo(domaineId,codeAutorisation);
+			BusinessResult oRequestResult = Lanlavik.ServiceModel.ServiceProviderHelper<CO_Utilitaires_PI.IGestionCodeTempoPIService>.Instance.DemanderAuthentificationPIViaCodeTempo(domaineId,codeAutorisation);
 			oRetour.Merge(oRequestResult, COSimpleBusinessResultV2.Erreur);
 
 			return oRetour;		

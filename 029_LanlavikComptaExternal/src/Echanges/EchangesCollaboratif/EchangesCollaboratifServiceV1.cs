@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.External.Echanges.EchangesCollaboratif
 
 				// A single company is synchronised at company-content level, tagged with a new
 				// processing id and the local time.
-				var retout = new SynchronisationPiloteService().SynchroniserDonneesHorsDossier(contexteSync);
+				var retout = Lanlavik.ServiceModel.ServiceProviderHelper<ISynchronisationPiloteService>.Instance.SynchroniserDonneesHorsDossier(contexteSync);
 
 				// Synchronisation failures are merged in as errors of the same kind as the checks'
 				// violations.
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.External.Echanges.EchangesCollaboratif
 			var retour = new SimpleBusinessResultV2();
 
 			// Contrôle le type de poste
-			var resPref = new TransfertsPosteServeurPrefService().ChargerSynthesePreferenceValeur(System.Environment.MachineName);
+			var resPref = Lanlavik.ServiceModel.ServiceProviderHelper<ITransfertsPosteServeurPrefService>.Instance.ChargerSynthesePreferenceValeur(System.Environment.MachineName);
 			retour.Merge(resPref, COSimpleBusinessResultV2.Erreur);
 
 			// A missing preference counts as not being the central server, so an unconfigured

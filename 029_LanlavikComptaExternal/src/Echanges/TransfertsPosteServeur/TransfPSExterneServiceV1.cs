@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.External.Echanges.TransfertsPosteServeur
             retour.Value = new ParamTransfertPosteServeurV1();
 
             // Récupérer la synthèse des préférences
-            BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefTransfPS> donneesChargees = new Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.TransfertsPosteServeurPrefService()
+            BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefTransfPS> donneesChargees = Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ITransfertsPosteServeurPrefService>.Instance
                 .ChargerSynthesePreferenceValeur(System.Environment.MachineName);
             retour.Merge(donneesChargees, COSimpleBusinessResultV2.Erreur);
 

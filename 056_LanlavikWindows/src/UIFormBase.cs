@@ -98,6 +98,13 @@ namespace Lanlavik.Windows
 			= DependencyProperty.Register("DefaultResult", typeof(DialogHostFlags), typeof(UIFormBase),
 				new UIPropertyMetadata(DialogHostFlags.None));
 
+		/// <summary>
+		///    Identifies the <see cref="AssociatedModulePropertyPath" /> DependencyProperty.
+		/// </summary>
+		public static readonly DependencyProperty AssociatedModulePropertyPathProperty
+			= DependencyProperty.Register("AssociatedModulePropertyPath", typeof(string), typeof(UIFormBase),
+				new UIPropertyMetadata(null));
+
 		// ReSharper disable InconsistentNaming
 		public static double NormalWidth = 760;
 
@@ -149,6 +156,15 @@ namespace Lanlavik.Windows
 		{
 			get { return (bool)GetValue(IsScrollableProperty); }
 			set { SetValue(IsScrollableProperty, value); }
+		}
+
+		/// <summary>
+		/// Chemin de la propriété du formulaire qui expose son module typé (ex. "Module"), renseigné dans le XAML.
+		/// </summary>
+		public string AssociatedModulePropertyPath
+		{
+			get { return (string)GetValue(AssociatedModulePropertyPathProperty); }
+			set { SetValue(AssociatedModulePropertyPathProperty, value); }
 		}
 
 		/// <summary>

@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         {
             // Each partner row is checked with the business rules during validation, and the
             // violations are added to the row's result.
-            e.BusinessResult.Merge(SaisieTiersUIRules.VerifierTiers(e.EntityView));
+            e.BusinessResult.Merge(SaisieTiersUIRules.VerifierTiers(e.EntityView, null, false));
         }
 
         private void Manager_LoadExecuted(object sender, ExecutedEventArgs e)
@@ -294,7 +294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 
             // The view module owner must be set before ValoriserFiltreParDefaut, because that
             // method reads the default filter through VueModule.
-            VueModule.InitializeModuleOwner(this);
+            VueModule.InitializeModuleOwner(this, null, true, true);
             ValoriserFiltreParDefaut(filtre);
 
             // Only the internal folder agent mode restricts the list to partners of the folder
@@ -305,7 +305,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             filtre.EstVersionIndividuelle = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Prestataire && ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Partenaire;
 
             // Charger EntrepriseId par défaut. Le critère entrepriseId doit toujours être valoriser. 
-            filtre.EntrepriseId = this.UIContext.IdEntreprise;
+            filtre.EntrepriseId = UIContextBase<EntreeComptaUIContext>.GetContext(this).IdEntreprise;
             return filtre;
         }
 
@@ -387,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         public override void OnInitialized()
         {
             base.OnInitialized();
-            this.EstTableauEnModificationProperty.Changing += this.EstTableauEnModificationProperty_Changing;
+            EstTableauEnModificationProperty.Changing += this.EstTableauEnModificationProperty_Changing;
             // The first load happens here, after the base initialization, through the manager's
             // load, which applies the filter.
             this.Manager.LoadExecutedDefault(this);
@@ -445,7 +445,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 // access.
                 if (_perimetreDossierId.IsNullOrEmpty())
                 {
-                    BusinessResult<Perimetre> perimetreResult = ServiceProviderHelper<CFGIP.Common.IPerimetreService>.Instance.LirePerimetreDossier(UIContext.IdDomaine, ContexteDossier.DossierCourant.Id);
+                    BusinessResult<Perimetre> perimetreResult = ServiceProviderHelper<CFGIP.Common.IPerimetreService>.Instance.LirePerimetreDossier(UIContextBase<EntreeComptaUIContext>.GetContext(this).IdDomaine, ContexteDossier.DossierCourant.Id);
 
                     if (CheckBusinessResult(perimetreResult) && perimetreResult.Value != null)
                     {
@@ -623,7 +623,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 // refuses the cooperator filter.
                 if (e.EntityView.CheckBusinessResult(categorieJuridiquebr) && categorieJuridiquebr.Value != null)
                 {
-                    resultat = CategorieJuridiqueRules.DeterminerCategJuridiqueCorrespondCooperative(categorieJuridiquebr.Value.LibelleCourt);
+                    resultat = Lanlavik.CFGIP.General.Rules.Parametres.Tiers.CategorieJuridiqueRules.DeterminerCategJuridiqueCorrespondCooperative(categorieJuridiquebr.Value.LibelleCourt);
                 }
             }
 
@@ -655,7 +655,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                             CheckBusinessResult(SaisieTiersUIRules.RafraichirCompteCompta(uneInfoCompta, DossierId, ExerciceIdAffichageInfoLienCompte, CompteProvider));
                         }
 
-                        SaisieTiersUIRules.InitialiserImmatriculation(monView);
+                        SaisieTiersUIRules.InitialiserImmatriculation(monView, false);
                     }
                 }
                 else

@@ -407,7 +407,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 string.Empty, string.Empty, false, 5);
             // When the lookup fails, nothing below runs. The message, buttons and EstActive keep
             // whatever the previous call or InitialiserContexte set.
-            if (CheckBusinessResult(listeEntreprise, false))
+            if (CheckBusinessResult(listeEntreprise))
             {
                 if (listeEntreprise.Value.Count == 0)
                 {

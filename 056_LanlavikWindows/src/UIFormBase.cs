@@ -167,6 +167,49 @@ namespace Lanlavik.Windows
 			set { SetValue(AssociatedModulePropertyPathProperty, value); }
 		}
 
+		private ObservableCollection<ToolBarGroupAction> _toolBarGroups;
+
+		/// <summary>
+		///    Groupes de ruban déclarés par le formulaire (en XAML, élément de propriété ToolBarGroups) : ils sont ajoutés
+		///    au premier onglet du <see cref="ContextualTabGroupSource" />, créé avec cet onglet si le formulaire n'en a pas.
+		/// </summary>
+		public ObservableCollection<ToolBarGroupAction> ToolBarGroups
+		{
+			get
+			{
+				if (_toolBarGroups == null)
+				{
+					_toolBarGroups = new ObservableCollection<ToolBarGroupAction>();
+					_toolBarGroups.CollectionChanged += ToolBarGroups_CollectionChanged;
+				}
+				return _toolBarGroups;
+			}
+		}
+
+		private void ToolBarGroups_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			if (e.NewItems == null)
+			{
+				return;
+			}
+
+			if (ContextualTabGroupSource == null)
+			{
+				var groupeOnglets = new ToolBarContextualTabGroupAction();
+				groupeOnglets.Tabs.Add(new ToolBarTabAction());
+				ContextualTabGroupSource = groupeOnglets;
+			}
+			else if (ContextualTabGroupSource.Tabs.Count == 0)
+			{
+				ContextualTabGroupSource.Tabs.Add(new ToolBarTabAction());
+			}
+
+			foreach (ToolBarGroupAction groupe in e.NewItems)
+			{
+				ContextualTabGroupSource.Tabs[0].Groups.Add(groupe);
+			}
+		}
+
 		/// <summary>
 		///    Get or sets a value controlling whether the user can resize this form.
 		/// </summary>

@@ -98,6 +98,13 @@ namespace Lanlavik.Windows
 			= DependencyProperty.Register("DefaultResult", typeof(DialogHostFlags), typeof(UIFormBase),
 				new UIPropertyMetadata(DialogHostFlags.None));
 
+		/// <summary>
+		///    Identifies the <see cref="AssociatedModulePropertyPath" /> DependencyProperty.
+		/// </summary>
+		public static readonly DependencyProperty AssociatedModulePropertyPathProperty
+			= DependencyProperty.Register("AssociatedModulePropertyPath", typeof(string), typeof(UIFormBase),
+				new UIPropertyMetadata(null));
+
 		// ReSharper disable InconsistentNaming
 		public static double NormalWidth = 760;
 
@@ -149,6 +156,58 @@ namespace Lanlavik.Windows
 		{
 			get { return (bool)GetValue(IsScrollableProperty); }
 			set { SetValue(IsScrollableProperty, value); }
+		}
+
+		/// <summary>
+		/// Chemin de la propriété du formulaire qui expose son module typé (ex. "Module"), renseigné dans le XAML.
+		/// </summary>
+		public string AssociatedModulePropertyPath
+		{
+			get { return (string)GetValue(AssociatedModulePropertyPathProperty); }
+			set { SetValue(AssociatedModulePropertyPathProperty, value); }
+		}
+
+		private ObservableCollection<ToolBarGroupAction> _toolBarGroups;
+
+		/// <summary>
+		///    Groupes de ruban déclarés par le formulaire (en XAML, élément de propriété ToolBarGroups) : ils sont ajoutés
+		///    au premier onglet du <see cref="ContextualTabGroupSource" />, créé avec cet onglet si le formulaire n'en a pas.
+		/// </summary>
+		public ObservableCollection<ToolBarGroupAction> ToolBarGroups
+		{
+			get
+			{
+				if (_toolBarGroups == null)
+				{
+					_toolBarGroups = new ObservableCollection<ToolBarGroupAction>();
+					_toolBarGroups.CollectionChanged += ToolBarGroups_CollectionChanged;
+				}
+				return _toolBarGroups;
+			}
+		}
+
+		private void ToolBarGroups_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			if (e.NewItems == null)
+			{
+				return;
+			}
+
+			if (ContextualTabGroupSource == null)
+			{
+				var groupeOnglets = new ToolBarContextualTabGroupAction();
+				groupeOnglets.Tabs.Add(new ToolBarTabAction());
+				ContextualTabGroupSource = groupeOnglets;
+			}
+			else if (ContextualTabGroupSource.Tabs.Count == 0)
+			{
+				ContextualTabGroupSource.Tabs.Add(new ToolBarTabAction());
+			}
+
+			foreach (ToolBarGroupAction groupe in e.NewItems)
+			{
+				ContextualTabGroupSource.Tabs[0].Groups.Add(groupe);
+			}
 		}
 
 		/// <summary>

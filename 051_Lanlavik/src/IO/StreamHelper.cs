@@ -62,5 +62,22 @@ namespace Lanlavik.IO
                 remaining -= read;
             }
         }
+
+        /// <summary>
+        /// Ecrit le reste du flux <paramref name="source"/> dans le fichier <paramref name="cheminFichier"/>.
+        /// </summary>
+        /// <param name="source">Flux à écrire.</param>
+        /// <param name="cheminFichier">Chemin du fichier.</param>
+        /// <param name="ecraser">Vrai pour remplacer un fichier existant ; sinon un fichier existant lève une <see cref="IOException"/>.</param>
+        public static void ToFile(this Stream source, string cheminFichier, bool ecraser)
+        {
+            if (source == null) throw new ArgumentNullException("source");
+            if (cheminFichier == null) throw new ArgumentNullException("cheminFichier");
+
+            using (FileStream fichier = new FileStream(cheminFichier, ecraser ? FileMode.Create : FileMode.CreateNew, FileAccess.Write))
+            {
+                CopyStream(source, fichier);
+            }
+        }
     }
 }

@@ -229,6 +229,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             return null;
         }
 
+        /// <summary>
+        /// Donne le service distant de sauvegarde du paramétrage du générateur d'états.
+        /// </summary>
+        private static Func<ContexteEchangeBasique<FournisseurSupportSQLEchangeBasique, FournisseurSupportFichierEchangeBasique, DefinitionEchangeParametrageGE>, Guid, BusinessResult<ParametreRetourEchangeBasique>> Extracteur_AddServiceDistant()
+        {
+            return ServiceProviderHelper<IEchangesParametrageGEService>.Instance.SauvegarderEchangesParametrageGE;
+        }
+
         #endregion
     }
 }

@@ -742,6 +742,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             return domaineId;
         }
 
+        /// <summary>
+        /// Donne le service distant de remontée des sauvegardes du paramétrage du générateur d'états.
+        /// </summary>
+        private static Func<ContexteEchangeBasique<FournisseurSupportFichierEchangeBasique, FournisseurSupportSQLEchangeBasique, DefinitionEchangeParametrageGE>, Guid, BusinessResult<ParametreRetourEchangeBasique>> Integrateur_AddServiceDistant()
+        {
+            return ServiceProviderHelper<IEchangesParametrageGEService>.Instance.RemonterSauvegardeEchangesParametrageGE;
+        }
+
         #endregion //Méthodes
     }
 }

@@ -3,6 +3,7 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
+using System.Collections.Generic;
 using System.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

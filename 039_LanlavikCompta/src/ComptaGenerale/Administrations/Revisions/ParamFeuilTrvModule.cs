@@ -1417,7 +1417,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
     public void BrancherVueModule(UIForm uiFormMetier)
     {
-      VueModule.InitializeModuleOwner(this, uiFormMetier, usePersonalizedColumns: true);
+      VueModule.InitializeModuleOwner(this, uiFormMetier, true, false);
 
       VueModule.ConstruireMainFormatState += VueModule_ConstruireMainFormatState;
     }

@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
             if (this._peutRafraichirApresSauvegarde)
             {
                 // Reloads the list after an add or modify so service-side values are shown.
-                UIModuleManager.RefreshCommand.Execute(this);
+                UIModuleManager.RefreshCommand.Execute(this, null);
             }
         }
 

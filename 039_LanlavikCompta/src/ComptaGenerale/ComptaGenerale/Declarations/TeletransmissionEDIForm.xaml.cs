@@ -2,6 +2,7 @@ using System.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Controls;
+using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations

@@ -10,6 +10,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.Data;
 using Lanlavik.Net;
@@ -32,6 +33,7 @@ using System.Linq;
 using System.Windows;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.ComptaGenerale.Common.ApplicationParametree;
+using UIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
 {
@@ -42,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
     {
         #region Variables privées
 
-        private UtiliserValeursDetailClient _utiliserValeurs;
+        private UtiliserValeursBase _utiliserValeurs;
         private List<string> listeFormulesEFPlus;
 
         #endregion Variables privées
@@ -158,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
         /// </summary>
         public TeletransmissionEDIModule()
         {
-            this.CurrentItemsProperty.CurrentItemChange += this.CurrentItemsProperty_CurrentItemChange;
+            CurrentItemsProperty.CurrentItemChange += this.CurrentItemsProperty_CurrentItemChange;
         }
 
         #region Méthodes

@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         private void PrincipalContextMenu_Opened(object sender, RoutedEventArgs e)
         {
             // This menu always shows the detail entry, whatever row is selected.
-            Action contextmenu = (e.Source as ContextMenu).Items.Cast<Action>().FirstOrDefault(item => object.Equals(item.Name, "LancerDetailCalcul"));
+            Action contextmenu = (e.Source as ContextMenu).Items.Cast<Action>().FirstOrDefault(item => object.Equals(item.Name, "LancerDetailCalculPrincipal"));
             if (contextmenu != null)
             {
                 contextmenu.Visibility = Visibility.Visible;

@@ -90,6 +90,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Format EDI Nouveau
         /// </summary>
         [EnumValueDescription("Nouveau", 13)]
-        Nouveau = 13
+        Nouveau = 13,
+
+        /// <summary>
+        /// Encours et soldes débiteurs des clients (conventions de réception EDI).
+        /// </summary>
+        [EnumValueDescription("EncoursSoldeDebitClient", 14)]
+        EncoursSoldeDebitClient = 14
     }
 }

@@ -30,6 +30,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// TVA exigible lors du traitement des paiements
         /// </summary>
         [EnumValueDescription("TraitePaiements", 3)]
-        TraitePaiements = 3
+        TraitePaiements = 3,
+
+        /// <summary>
+        /// Fait générateur comptable (valeur par défaut d'une nature d'opération par type de dossier)
+        /// </summary>
+        [EnumValueDescription("Comptable", 4)]
+        Comptable = 4
     }
 }

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			this.Manager.SaveExecuted += new EventHandler<ExecutedEventArgs>(Manager_SaveExecuted);
 
 #region Enregistre_Evenements_Lookups_APRES_First_DO_NOT_REMOVE
-			LigneDeFormulaireTVALookupModule.LookupEvents[ParamEmplacementDeclarationTVAView.LigneFormulaireTVACodeProperty].Initialize += SaisieParametrageStandardTVAModule_LookupLigneFormulaireTVA_Initialize;
+			LigneDeFormulaireTVALookupModule.LookupEvents[SaisieParametrageStandardTVA.ParamEmplacementDeclarationTVAView.LigneFormulaireTVACodeProperty].Initialize += SaisieParametrageStandardTVAModule_LookupLigneFormulaireTVA_Initialize;
 			// CEtatLookupModule's events are keyed by view property, so the same report lookup
 			// gets a separate initializer for the main report key and for the down-payment report
 			// key.

@@ -218,7 +218,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		/// <summary>
 		/// Gère l'évènement PreviewFilter de la propriété ListeParamEmplacementDeclarationTVA
 		/// </summary>
-		private void ListeParamEmplacementDeclarationTVAProperty_PreviewFilter(object sender, PreviewFilterEventArgs<ParamEmplacementDeclarationTVAView> e)
+		private void ListeParamEmplacementDeclarationTVAProperty_PreviewFilter(object sender, PreviewFilterEventArgs<SaisieParametrageStandardTVA.ParamEmplacementDeclarationTVAView> e)
 		{
 			// A location is shown only if it belongs to the selected operation type. With no view
 			// or no selected type, nothing is shown.

@@ -12,6 +12,7 @@ using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Migrations.PFD;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Documents.Entities;
@@ -404,7 +405,7 @@ public class DemandeGenerationEDIParDestinataireUIView : EntityViewBase<DemandeG
 
         if (result.IsSuccess && paracResult.Value != null)
         {
-            IInterpreteurJoker interpreteurJokers = new InterpreteurJokerEDITDFC(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, exerciceId, codeDestinataire, millesime, new FournisseurValeurJokersEDITDFC(), ApplicationHelper.ProgramPath);
+            IInterpreteurJoker interpreteurJokers = new InterpreteurJokerEDITDFC(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, exerciceId, codeDestinataire, millesime, new FournisseursValeurJokers(), ApplicationHelper.ProgramPath);
             var jokersResult = interpreteurJokers.InterpreterJokers(paracResult.Value.Memo);
             result.Merge(jokersResult);
 
@@ -440,7 +441,7 @@ public class DemandeGenerationEDIParDestinataireUIView : EntityViewBase<DemandeG
             result.Value = Path.GetFullPath(result.Value);
             // The target folder is created here, so saving the file later does not fail because a
             // folder is missing.
-            result.Merge(DirectoryHelper.CreationRepertoireSiInexistant(Path.GetDirectoryName(result.Value)));
+            result.Merge(Lanlavik.Compta.Common.DirectoryHelper.CreationRepertoireSiInexistant(Path.GetDirectoryName(result.Value)));
         }
         catch (Exception e)
         when (e is ArgumentException || e is SecurityException || e is NotSupportedException || e is PathTooLongException)

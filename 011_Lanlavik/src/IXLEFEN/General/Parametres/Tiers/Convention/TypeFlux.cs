@@ -25,5 +25,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Convention
         /// </summary>
         [Lanlavik.Data.EnumValueDescription("Aucun", 2)]
         Aucun = 2,
+
+        /// <summary>
+        /// Echanges de données informatisées (conventions des déclarations télétransmises).
+        /// </summary>
+        [Lanlavik.Data.EnumValueDescription("EchangesDonneesInformatisee", 3)]
+        EchangesDonneesInformatisee = 3,
     }
 }

@@ -521,6 +521,26 @@ namespace Lanlavik.CFGIP.Common {
                 this.AfterCall("MoulinerVALDICO");
             }
         }
+        
+        public virtual Lanlavik.Data.BusinessResult MettreAJourResx() {
+            this.BeforeCall("MettreAJourResx");
+            try {
+                int num = 0;
+                for (; ; num = (num + 1)) {
+                    try {
+                        return this.InnerInterface.MettreAJourResx();
+                    }
+                    catch (System.Exception e) {
+                        if (!this.OnExceptionCall(e, num)) {
+                            throw;
+                        }
+                    }
+                }
+            }
+            finally {
+                this.AfterCall("MettreAJourResx");
+            }
+        }
     }
     /// <summary>
     /// The reverse of MoulinetteServiceDynamic_ForWCF_Adapter: it implements the _ForWCF contract
@@ -633,6 +653,26 @@ namespace Lanlavik.CFGIP.Common {
             }
             finally {
                 this.AfterCall("MoulinerVALDICO");
+            }
+        }
+        
+        public virtual Lanlavik.Data.BusinessResult MettreAJourResx() {
+            this.BeforeCall("MettreAJourResx");
+            try {
+                int num = 0;
+                for (; ; num = (num + 1)) {
+                    try {
+                        return this.InnerInterface.MettreAJourResx();
+                    }
+                    catch (System.Exception e) {
+                        if (!this.OnExceptionCall(e, num)) {
+                            throw;
+                        }
+                    }
+                }
+            }
+            finally {
+                this.AfterCall("MettreAJourResx");
             }
         }
     }

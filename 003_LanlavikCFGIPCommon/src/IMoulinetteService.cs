@@ -44,5 +44,11 @@ namespace Lanlavik.CFGIP.Common
         /// </summary>
         [OperationContract]
         Lanlavik.Data.BusinessResult MoulinerVALDICO(string nomRessource);
+
+        /// <summary>
+        /// MettreAJourResx()
+        /// </summary>
+        [OperationContract]
+        Lanlavik.Data.BusinessResult MettreAJourResx();
     }
 }

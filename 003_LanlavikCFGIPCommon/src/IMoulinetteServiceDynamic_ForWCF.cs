@@ -26,5 +26,8 @@ namespace Lanlavik.CFGIP.Common
 		
 		[System.ServiceModel.OperationContractAttribute()]
 		global::Lanlavik.Data.BusinessResult MoulinerVALDICO(string nomRessource);
+		
+		[System.ServiceModel.OperationContractAttribute()]
+		global::Lanlavik.Data.BusinessResult MettreAJourResx();
 	}
 }

@@ -256,6 +256,41 @@ namespace Lanlavik.CFGIP.Common
 				AfterCall("MoulinerVALDICO");
 			}		
 		}
+		/// <summary>
+		/// MettreAJourResx()
+		/// </summary>
+		public virtual Lanlavik.Data.BusinessResult MettreAJourResx() 
+		{
+			BeforeCall("MettreAJourResx");
+
+			try
+			{
+				int tries = 0;
+				while (true) 
+				{
+					try 
+					{
+							var returnedValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IMoulinetteService), "MettreAJourResx");
+							return returnedValue;	
+						}
+					catch (System.Exception callException) 
+					{
+						if (OnExceptionCall(callException, tries)) 
+						{
+							tries++;
+						} 
+						else 
+						{
+							throw;
+						}
+					}
+				}
+			}
+			finally
+			{
+				AfterCall("MettreAJourResx");
+			}		
+		}
 		#endregion
 
 	}

@@ -23,6 +23,12 @@ namespace Lanlavik.CFGIP.Common
 		/// Périmètre au niveau entreprise.
 		/// </summary>
 		[EnumValueDescription("Entreprise", 2)]
-		Entreprise = 2
+		Entreprise = 2,
+
+		/// <summary>
+		/// Périmètre interne.
+		/// </summary>
+		[EnumValueDescription("Interne", 3)]
+		Interne = 3
 	}
 }

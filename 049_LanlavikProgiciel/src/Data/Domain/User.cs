@@ -39,6 +39,11 @@ namespace Lanlavik.Progiciel.Data.Domain
         /// </summary>
         public bool IsRoot { get; set; }
 
+        /// <summary>
+        /// Identifiant de l'utilisateur dans l'annuaire Azure de l'éditeur ; null pour un compte qui n'y est pas inscrit.
+        /// </summary>
+        public Guid? AzureLanlavikObjectId { get; set; }
+
         public string ClientId { get; set; }
 
         public DomainDescription Domain { get; set; }

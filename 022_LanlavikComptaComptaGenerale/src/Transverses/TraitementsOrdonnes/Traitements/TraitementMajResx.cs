@@ -1,3 +1,4 @@
+using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;

@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 
                     // Only links with a template identifier and a scope other than internal are
                     // kept.
-                    var listeCodeEtalon = listeLienDossierResult.Value.Where(lien => lien.DossierEtalonId != null && lien.PerimetreDossier != PerimetreDossier.Interne).Select(lien => lien.DossierEtalonCode).ToList();
+                    var listeCodeEtalon = listeLienDossierResult.Value.Where(lien => lien.DossierEtalonId != null && lien.PerimetreDossier != Lanlavik.CFGIP.Common.TypePerimetre.Interne).Select(lien => lien.DossierEtalonCode).ToList();
 
                     RenseignerDictionnaireEtalonParDomaine(dicoCodeEtalonParDomaine, listeCodeEtalon, domainePrest);
                 }
@@ -199,6 +199,26 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 
             return result;
 
+        }
+
+        /// <summary>
+        /// Choisit, parmi les sauvegardes de l'étalon déposées sur la plateforme par le domaine prestataire, celle à télécharger.
+        /// </summary>
+        /// <param name="plateformeHelperClient">Le helper d'échange avec la plateforme.</param>
+        /// <param name="codeEtalon">Le code du dossier étalon.</param>
+        /// <param name="dateDerniereSauvegardeDossier">La date de dernière sauvegarde de l'étalon local, null s'il n'existe pas.</param>
+        /// <param name="domainePrest">Le domaine prestataire de l'étalon.</param>
+        /// <returns>La sauvegarde à télécharger, null s'il n'y en a pas de plus récente.</returns>
+        private static BusinessResult<Fichier> ChoisirFichierATelecharger(EchangeFichierPlateformeHelperClient plateformeHelperClient, string codeEtalon, DateTime? dateDerniereSauvegardeDossier, int domainePrest)
+        {
+            BusinessResult<Fichier> result = new BusinessResult<Fichier>();
+            BusinessResult<List<Fichier>> listeFichiersResult = plateformeHelperClient.ListerFichiersEtalon(codeEtalon, domainePrest);
+            result.Merge(listeFichiersResult);
+            if (listeFichiersResult.IsSuccess && listeFichiersResult.Value != null)
+            {
+                result.Value = SauvegardePlateformeRules.DeterminerSauvegardeATelecharger(listeFichiersResult.Value, dateDerniereSauvegardeDossier);
+            }
+            return result;
         }
 
         private BusinessResult<bool> TelechargerFichier(Fichier fichierATelecharger, string codeEtalon, EchangeFichierPlateformeHelperClient plateformeHelperClient, DateTime? dateDerniereSauvegardeDossier)

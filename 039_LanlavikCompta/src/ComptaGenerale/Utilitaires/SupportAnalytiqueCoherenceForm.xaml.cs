@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                             }
 
                             Guid dossierId = brListeFinaleDossierCandidat.Value[i];
-                            var brChargerDossier = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParEntrepriseId(dossierId, NiveauContenuDossier.EnteteTemporel, false);
+                            var brChargerDossier = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance.ChargerDossierParEntrepriseId(dossierId, NiveauContenuDossier.EnteteTemporel, false);
                             // Load errors are merged into the shared result so they are shown at
                             // the end, while the loop goes on to the next file.
                             brListeFinaleDossierCandidat.Merge(brChargerDossier);

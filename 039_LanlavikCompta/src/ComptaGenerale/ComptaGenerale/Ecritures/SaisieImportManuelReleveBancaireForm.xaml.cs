@@ -32,6 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.Globalization;
 
     using Lanlavik.Progiciel.Windows;
+    using Lanlavik.Progiciel.Windows.Controls.Treatment;
     using Lanlavik.Windows.Controls;
     using Lanlavik.Windows.Lookups.Internal;
     using Lanlavik.Windows.Lookups;
@@ -182,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // This subscribes on every initialisation, so each new module adds another handler to
             // the shared lookup event.
-            ImportManuelReleveBancaireUIView.FormatReleveBancaireProperty.LookupEvents.Initialize += LookupTypeFormatInitialize;
+            TypeFormatReleveBancaireLookupModule.LookupEvents[ImportManuelReleveBancaireUIView.FormatReleveBancaireProperty].Initialize += LookupTypeFormatInitialize;
         }
 
         /// <summary>

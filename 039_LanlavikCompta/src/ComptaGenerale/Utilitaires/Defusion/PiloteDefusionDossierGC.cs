@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
 
                 // Fills the three mapping dictionaries as it loads; they are passed on to the
                 // duplication so contacts stay linked to their third parties.
-                resultConteneurTiersGC = ServiceProviderHelper<ITiersService>.Instance.ChargerTiers(contexteDefusionGC.DossierGC.Id, mappingIdTiersRoleGC, mappingIdTiersContacts, mappingIdContactsAncienIdTiersGC, false, true);
+                resultConteneurTiersGC = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.ITiersService>.Instance.ChargerTiers(contexteDefusionGC.DossierGC.Id, mappingIdTiersRoleGC, mappingIdTiersContacts, mappingIdContactsAncienIdTiersGC, false, true);
                 businessResult.Merge(resultConteneurTiersGC);
 
                 if (businessResult.IsSuccess && resultConteneurTiersGC.Value != null && resultConteneurTiersGC.Value.HasElement())
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
 
             if (businessResult.IsSuccess && resultPerimetreCOIndiv.Value != null && listeTiersDossierGC.Count != 0)
             {
-                businessResult.Merge(ServiceProviderHelper<ITiersService>.Instance.DupliquerEtEnregisterListeTiers(listeTiersDossierGC, resultPerimetreCOIndiv.Value.Id, false,
+                businessResult.Merge(ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.ITiersService>.Instance.DupliquerEtEnregisterListeTiers(listeTiersDossierGC, resultPerimetreCOIndiv.Value.Id, false,
                             contexteDefusionGC.DossierCoIndiv.DossierParam.LongueurCompte, mappingIdTiersContacts, mappingIdContactsAncienIdTiersGC, new List<ConteneurSaisieTiers>(),
                             listeContactTiersDossierGC, false, true));
             }

@@ -67,5 +67,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// Dossiers créés par la banque pour un client.
         /// </summary>
         CreationBanqueClient = 8192,
+        /// <summary>
+        /// Tous les dossiers (entreprises, étalons et standards), sauf ceux de la liste à exclure du filtre.
+        /// </summary>
+        TousDossiersSauf = Entreprise | Etalon | Standard,
+        /// <summary>
+        /// Dossiers de travail : entreprises et étalons.
+        /// </summary>
+        EntiteDeTravail = Entreprise | Etalon,
     }
 }

@@ -2,6 +2,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 {
     using System;
     using Lanlavik.ComponentModel;
+    using Lanlavik.Data;
     using Lanlavik.Progiciel.ServiceModel;
 
     /// <summary>
@@ -27,6 +28,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
         public EchangeFichierPlateformeHelperUI(IObjectProvider context, ModefonctionnementMoteur modeFonctionnement)
             : base(context, ClientContext.Current.AuthenticatedUser.Id, modeFonctionnement, new NotifiableAsynchroneEchangePlateforme())
         {
+        }
+
+        /// <summary>
+        /// Détermine si les échanges du dossier passent par la seule synchronisation avec la plateforme
+        /// (sinon, l'entrée du dossier garde la réception automatique des échanges Cynebex).
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier.</param>
+        /// <returns>Vrai si la synchronisation via la plateforme est possible pour le dossier.</returns>
+        public BusinessResult<bool> EstSynchroPlateformeSeuleAccessible(Guid dossierId)
+        {
+            return this.EstSynchroFichierPlateformeAccessible(dossierId);
         }
 
         /// <summary>

@@ -125,6 +125,17 @@ namespace Lanlavik.Windows.Data
 			get { return GetValue(CurrentItemProperty); }
 		}
 
+		/// <summary>
+		/// Rattache l'entité donnée comme entité courante puis notifie toutes les propriétés du module,
+		/// afin que la vue soit relue à partir de l'état actuel de l'entité (données chargées après son rattachement).
+		/// </summary>
+		/// <param name="entity">L'entité courante.</param>
+		protected void OnRequery(TEntity entity)
+		{
+			CurrentEntity = entity;
+			((IRaisePropertyChangedObject)this).RaisePropertiesChanged();
+		}
+
 		bool _cancelEditOnChild = false;
 		protected override void CancelEditIsExecutedOn(OwnedEditableObjectBase children)
 		{

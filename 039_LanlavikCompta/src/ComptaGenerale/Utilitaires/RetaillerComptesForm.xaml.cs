@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
             {
                 filtreLookup.Params.TypeDossierACharger = TypeDossierChoixEntreprise.EntiteDeTravail;
                 filtreLookup.Params.UniquementEntreprisesTenuesSurTortalia = true;
-                filtreLookup.Params.VisibiliteEntreprises = ChoixEntrepriseVisible.Visibles;
+                filtreLookup.Params.VisibiliteEntreprises = ChoixEntrepriseVisible.DossierNonMasquee;
                 filtreLookup.Params.VoirEntreprisesMasquees = false;
                 filtreLookup.Params.AfficherColonneVersion = true;
                 filtreLookup.Params.AutoriserSelectionExterne = true;
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                     br.Merge(ChoixEntreeDossierHelper.OuvrirContexteHorsDossier(false));
                     if (!br.IsSuccess)
                     {
-                        UIBusinessResultHelper.ShowViolations(br, false);
+                        Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(br, false);
                     }
                     // The report is shown even after errors, following the error messages.
                     AfficherRapport(br.Value);

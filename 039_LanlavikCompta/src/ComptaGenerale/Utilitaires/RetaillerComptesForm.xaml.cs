@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
 
         // TailleCptProperty
         public static readonly DependencyProperty TailleCptProperty =
-            DependencyProperty.Register("TailleCpt", typeof(TailleCompte), typeof(RetaillerComptesForm), new UIPropertyMetadata(null));
+            DependencyProperty.Register("TailleCpt", typeof(TailleCompte), typeof(RetaillerComptesForm), new UIPropertyMetadata(TailleCompte.Huit));
 
         public TailleCompte TailleCpt
         {

@@ -303,27 +303,35 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.DAS2
 
         /// <summary>
         /// Builds the street name by removing the number, the suffix and the commas, then trimming.
-        /// For example, "3 bis, rue X" with "3" and "bis" gives "rue X". Replace removes every
-        /// occurrence of each string, not only the leading one.
+        /// For example, "3 bis, rue X" with "3" and "bis" gives "rue X". Only the first occurrence
+        /// of the number and of the suffix is removed, so "1 rue du 11 novembre" keeps its "11".
         /// </summary>
         public static string ExtraireNomRueAdresse(string adresse, string numero, string btq)
         {
             string nomRueAdresse = adresse;
 
-            // An empty number or suffix is skipped, because string.Replace throws on an empty old
-            // value.
+            // An empty number or suffix is skipped.
             if (numero.IsNotNullOrEmpty())
             {
-                nomRueAdresse = nomRueAdresse.Replace(numero, "");
+                nomRueAdresse = RetirerPremiereOccurrence(nomRueAdresse, numero);
             }
 
             if (btq.IsNotNullOrEmpty())
             {
-                nomRueAdresse = nomRueAdresse.Replace(btq, "");
+                nomRueAdresse = RetirerPremiereOccurrence(nomRueAdresse, btq);
             }
 
             nomRueAdresse = nomRueAdresse.Replace(",", "");
             return nomRueAdresse.Trim();
+        }
+
+        /// <summary>
+        /// Retire la première occurrence de la valeur dans la chaîne, qui reste telle quelle si elle ne la contient pas.
+        /// </summary>
+        private static string RetirerPremiereOccurrence(string chaine, string valeur)
+        {
+            int position = chaine.IndexOf(valeur, StringComparison.Ordinal);
+            return position < 0 ? chaine : chaine.Remove(position, valeur.Length);
         }
 
         /// <summary>

@@ -87,5 +87,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
         [OperationContract]
         BusinessResult<List<int>> ObtienNombreCompteExo(List<Exercice> listeExercices);
 
+        /// <summary>
+        /// Joue sur la base CO la requête SQL d'initialisation transmise par le code natif.
+        /// </summary>
+        /// <param name="requete">Requête SQL à jouer.</param>
+        /// <returns>Compte rendu de l'exécution.</returns>
+        [OperationContract]
+        BusinessResult<string> JouerRequeteCoInitSQL(string requete);
+
     }
 }

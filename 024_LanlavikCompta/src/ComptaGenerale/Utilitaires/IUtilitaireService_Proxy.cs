@@ -378,6 +378,36 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                 this.AfterCall("ObtienNombreCompteExo");
             }
         }
+
+        public virtual Lanlavik.Data.BusinessResult<string> JouerRequeteCoInitSQL(string requete)
+        {
+            this.BeforeCall("JouerRequeteCoInitSQL");
+            int try_i = 0;
+            try
+            {
+                for (; ; try_i = (try_i + 1))
+                {
+                    try
+                    {
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(requete, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        return ((Lanlavik.Data.BusinessResult<string>)(this.CallMethod(typeof(IUtilitaireService), "JouerRequeteCoInitSQL", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    p0})));
+                    }
+                    catch (System.Exception exc)
+                    {
+                        if (this.OnExceptionCall(exc, try_i))
+                        {
+                            continue;
+                        }
+                        throw;
+                    }
+                }
+            }
+            finally
+            {
+                this.AfterCall("JouerRequeteCoInitSQL");
+            }
+        }
     }
 }
 

@@ -86,6 +86,32 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
             finally { AfterCall("HarmoniserANouveauxClientPrestataire"); }
         }
 
+        /// <copydoc cref="IUtilitaireService.JouerRequeteCoInitSQL"/>
+        public virtual Lanlavik.Data.BusinessResult<string> JouerRequeteCoInitSQL(string requete)
+        {
+            BeforeCall("JouerRequeteCoInitSQL");
+            try
+            {
+                for (int nbPassage = 0; ; )
+                {
+                    try
+                    {
+                        return InnerInterface.JouerRequeteCoInitSQL(requete);
+                    }
+                    catch (System.Exception ex)
+                    {
+                        if (OnExceptionCall(ex, nbPassage))
+                        {
+                            nbPassage += 1;
+                        }
+                        else
+                            throw;
+                    }
+                }
+            }
+            finally { AfterCall("JouerRequeteCoInitSQL"); }
+        }
+
         /// <copydoc cref="IUtilitaireService.CorrigerDoublonRapprochementBancaire"/>
         public virtual Lanlavik.Data.BusinessResult CorrigerDoublonRapprochementBancaire(string codeUtilisateur, List<System.Guid> listeIdDossier, out string texteRapport, out Lanlavik.Progiciel.Data.Treatment.TreatmentState etatRapport)
         {

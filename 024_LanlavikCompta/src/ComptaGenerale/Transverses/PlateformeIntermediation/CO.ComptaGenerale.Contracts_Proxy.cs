@@ -173,6 +173,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires {
 		[System.ServiceModel.OperationContractAttribute()]
 		Lanlavik.Data.BusinessResult<string> HarmoniserANouveauxClientPrestataire(ParamHarmoANouveauClientPrest paramHarmoANouveauClientPrest, System.Guid ecriANId);
 		
+		[System.ServiceModel.OperationContractAttribute()]
+		Lanlavik.Data.BusinessResult<string> JouerRequeteCoInitSQL(string requete);
+		
 		/// <summary>
 		/// Besides the business result, the text report and its treatment state come back as out
 		/// parameters, so both are filled even when the result reports an error only if the service

@@ -8,6 +8,7 @@ using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using System;
 using System.Linq;
+using Lanlavik.CFGIP.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.TortaliaLive
 {
@@ -132,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.TortaliaLive
             {
                 // Links without a reference folder id, or whose scope is Aucun, carry no reference
                 // backup to fetch.
-                var liensDossierEtalon = resultatObtenirLiensEtalonDossier.Value.Where(lien => lien.DossierEtalonId.HasValue && lien.PerimetreDossier != EnumPerimetreDossier.Aucun);
+                var liensDossierEtalon = resultatObtenirLiensEtalonDossier.Value.Where(lien => lien.DossierEtalonId.HasValue && lien.PerimetreDossier != TypePerimetre.Entreprise);
 
                 result.Value.AddRange(liensDossierEtalon.Select(lien => lien.DossierEtalonCode));
             }

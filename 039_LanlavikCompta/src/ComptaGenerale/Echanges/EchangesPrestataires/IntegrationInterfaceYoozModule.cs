@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 }
                 // Notifications are queued and sent only when at least one file was found; an
                 // empty list leaves e.Success untouched.
-                NotificationManager.AjouterMessageAEnvoyer(ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.Fichier, ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeUrgenceMessageNotification.Normal);
+                NotificationManager.AjouterMessageAEnvoyer(Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.Fichier, Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeUrgenceMessageNotification.Normal);
                 NotificationManager.EnvoyerMessages();
                 e.Success = CheckBusinessResult(resultat); 
             }

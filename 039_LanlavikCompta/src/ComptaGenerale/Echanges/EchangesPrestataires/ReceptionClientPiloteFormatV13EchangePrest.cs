@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             BusinessResult monBusinessResult = new BusinessResult();
 
             // The folder id comes from the UI default context, not from the exchange definition.
-            BusinessResult<Dossier> resultat2 = contexte.InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
+            BusinessResult<Administrations.Dossiers.Dossier> resultat2 = contexte.InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
 
             monBusinessResult.Merge(resultat2);
 

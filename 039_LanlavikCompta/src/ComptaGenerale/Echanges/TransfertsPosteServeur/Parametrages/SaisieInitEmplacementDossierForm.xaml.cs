@@ -20,6 +20,8 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
+using UIContext = Lanlavik.Compta.Common.EntreeComptaUIContext;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages
 {
@@ -101,7 +103,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
               // and has major version 13 or higher. For example, "12.5" is skipped and "13.0" is
               // kept.
               if (dossier.PartiePrestataire.EtatDossier == TypeDossierTransfert.Actif
-                  && string.Compare(dossier.Code, GestionDossiersHelper.cDOSSIER_ZZ, StringComparison.CurrentCulture) != 0
+                  && string.Compare(dossier.Code, DossierRules.CodeDossierZZ, StringComparison.CurrentCulture) != 0
                   && version != null
                   && version.Major >= 13)
               {

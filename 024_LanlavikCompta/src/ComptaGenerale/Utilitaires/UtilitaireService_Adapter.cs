@@ -294,6 +294,34 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                 this.AfterCall("ObtienNombreCompteExo");
             }
         }
+
+        public virtual Lanlavik.Data.BusinessResult<string> JouerRequeteCoInitSQL(string requete)
+        {
+            this.BeforeCall("JouerRequeteCoInitSQL");
+            int try_i = 0;
+            try
+            {
+                for (; ; try_i = (try_i + 1))
+                {
+                    try
+                    {
+                        return this.InnerInterface.JouerRequeteCoInitSQL(requete);
+                    }
+                    catch (System.Exception exc)
+                    {
+                        if (this.OnExceptionCall(exc, try_i))
+                        {
+                            continue;
+                        }
+                        throw;
+                    }
+                }
+            }
+            finally
+            {
+                this.AfterCall("JouerRequeteCoInitSQL");
+            }
+        }
     }
 }
 

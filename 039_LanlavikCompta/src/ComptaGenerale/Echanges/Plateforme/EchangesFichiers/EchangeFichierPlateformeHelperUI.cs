@@ -32,6 +32,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
         }
 
         /// <summary>
+        /// Détermine si les échanges du dossier passent par la seule synchronisation avec la plateforme
+        /// (sinon, l'entrée du dossier garde la réception automatique des échanges Cynebex).
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier.</param>
+        /// <returns>Vrai si la synchronisation via la plateforme est possible pour le dossier.</returns>
+        public BusinessResult<bool> EstSynchroPlateformeSeuleAccessible(Guid dossierId)
+        {
+            return this.EstSynchroFichierPlateformeAccessible(dossierId);
+        }
+
+        /// <summary>
         /// Ferme la fenêtre de progression si elle est encore ouverte.
         /// </summary>
         public void Dispose()

@@ -23,12 +23,6 @@ namespace Lanlavik.CFGIP.Common
 		/// Périmètre au niveau entreprise.
 		/// </summary>
 		[EnumValueDescription("Entreprise", 2)]
-		Entreprise = 2,
-
-		/// <summary>
-		/// Périmètre interne.
-		/// </summary>
-		[EnumValueDescription("Interne", 3)]
-		Interne = 3
+		Entreprise = 2
 	}
 }

@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 
                     // Only links with a template identifier and a scope other than internal are
                     // kept.
-                    var listeCodeEtalon = listeLienDossierResult.Value.Where(lien => lien.DossierEtalonId != null && lien.PerimetreDossier != Lanlavik.CFGIP.Common.TypePerimetre.Interne).Select(lien => lien.DossierEtalonCode).ToList();
+                    var listeCodeEtalon = listeLienDossierResult.Value.Where(lien => lien.DossierEtalonId != null && lien.PerimetreDossier != Lanlavik.CFGIP.Common.TypePerimetre.Entreprise).Select(lien => lien.DossierEtalonCode).ToList();
 
                     RenseignerDictionnaireEtalonParDomaine(dicoCodeEtalonParDomaine, listeCodeEtalon, domainePrest);
                 }

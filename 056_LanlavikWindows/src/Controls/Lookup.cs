@@ -30,7 +30,7 @@ namespace Lanlavik.Windows.Controls
     [TemplatePart(Name = TextBoxPartName, Type = typeof(TextBox))]
     [TemplatePart(Name = ShowButtonPartName, Type = typeof(ExtendedButton))]
     [TemplatePart(Name = SelectedTextPresenterPartName, Type = typeof(ContentPresenter))]
-    public class Lookup : ControlWithPlugins, ILookupManagerProvider, IObjectProviderOwner, IInternalElementValuesConfigurator
+    public partial class Lookup : ControlWithPlugins, ILookupManagerProvider, IObjectProviderOwner, IInternalElementValuesConfigurator
     {
         #region Constantes
 

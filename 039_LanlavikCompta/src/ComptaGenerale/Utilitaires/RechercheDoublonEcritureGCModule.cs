@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                     // returns success with a false value and the caller reports it as incorrect.
                     if ((br.Value = InfosEchangeReceptionWWZ.EstDossierGC) == true)
                     {
-                        br = ReceptionEchangePrestUIRules.ControlerFichierRecuWWZ(_echangePrest, InfosEchangeReceptionWWZ, InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte, ModeReceptionEchangePrest.Reception, true);
+                        br = ReceptionEchangePrestUIRules.ControlerFichierRecuWWZ(_echangePrest, InfosEchangeReceptionWWZ, InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte, ModeReceptionEchangePrest.Reception, true, false);
 
                         //On repasse en mode normal si une erreur est survenue
                         if (!br.IsSuccess || !br.Value)

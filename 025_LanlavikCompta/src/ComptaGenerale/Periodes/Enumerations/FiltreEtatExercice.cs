@@ -63,5 +63,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Exercices pris un à un parmi ceux qui ne sont pas clôturés (ouverts ou préclôturés).
         /// </summary>
         UnAUn = Ouvert,
+        /// <summary>
+        /// Exercices réels : tous ceux qui ne sont pas des sauvegardes d'archive.
+        /// </summary>
+        Réels = NonArchive,
     }
 }

@@ -1,5 +1,6 @@
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Input;
+using Lanlavik.Windows.Data;
 using System;
 using System.Windows;
 using System.Windows.Controls;

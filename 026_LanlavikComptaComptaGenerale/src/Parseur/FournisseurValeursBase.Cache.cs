@@ -180,6 +180,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		public abstract FournisseurPeriodeBase FournisseurPeriode { get; }
 
 		/// <summary>
+		/// Le fournisseur des balances des fonctions comptables (null si le fournisseur de valeurs n'en a pas).
+		/// </summary>
+		public virtual FournisseurExtractionComptableBase FournisseurFonctionComptable
+		{
+			get { return null; }
+		}
+
+		/// <summary>
 		/// Indique si l'instanciation implicite des classes singletons est permise (aucune portée de désactivation ouverte).
 		/// </summary>
 		protected bool EstInstanciationImpliciteActive

@@ -2,6 +2,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 {
     using System;
     using System.Linq;
+    using System.Text.RegularExpressions;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
@@ -81,6 +82,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Supprime les balises (de la forme &lt;...&gt;) d'une chaîne, par exemple d'un titre d'arbre mis en forme.
+        /// </summary>
+        /// <param name="chaine">La chaîne balisée</param>
+        /// <returns>La chaîne sans ses balises (null si la chaîne est null)</returns>
+        public static string SupprimerTagSurChaine(string chaine)
+        {
+            if (string.IsNullOrEmpty(chaine))
+            {
+                return chaine;
+            }
+
+            return Regex.Replace(chaine, "<[^<>]*>", string.Empty, RegexOptions.None, Lanlavik.Constants.RegexDefaultMatchTimeout);
         }
 
         #endregion Méthodes publiques

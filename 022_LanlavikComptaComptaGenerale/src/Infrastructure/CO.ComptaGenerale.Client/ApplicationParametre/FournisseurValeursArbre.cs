@@ -29,6 +29,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		private FournisseurPeriodeClient _fournisseurPeriode;
 
 		/// <summary>
+		/// Fournisseur des balances des fonctions comptables, créé au premier usage.
+		/// </summary>
+		private FournisseurExtractionComptableClient _fournisseurFonctionComptable;
+
+		/// <summary>
 		/// Instances du dossier (et leurs filles) par identifiant d'instance de période, lues une fois par dossier.
 		/// </summary>
 		private Dictionary<Guid, InstanceClasseMetier> _instancesDuDossier;
@@ -85,6 +90,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			}
 		}
 
+		/// <summary>
+		/// Le fournisseur des balances des fonctions comptables, lues auprès du service d'extraction des soldes.
+		/// </summary>
+		public override FournisseurExtractionComptableBase FournisseurFonctionComptable
+		{
+			get { return _fournisseurFonctionComptable ?? (_fournisseurFonctionComptable = new FournisseurExtractionComptableClient()); }
+		}
+
 		#endregion Propriétés
 
 		#region Caches
@@ -97,6 +110,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		{
 			base.InvaliderCache(invaliderClassesMappees);
 			_instancesDuDossier = null;
+			_fournisseurFonctionComptable?.InvaliderCache();
 		}
 
 		#endregion Caches

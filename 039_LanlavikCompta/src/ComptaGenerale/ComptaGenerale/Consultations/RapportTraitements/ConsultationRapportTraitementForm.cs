@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         private void AssertNomsColonneesGridRapports()
         {
 #if DEBUG
-            Utilitaires.AssertNomsColonnes(typeof(RapportTraitementUI),
+            Utilitaires.AssertNomsColonnes(typeof(ConsultationRapportTraitementUI),
                 xCodeDossierLabel, xLibelleDossier, xCollaborateur, xSite, xGroupe, xSecteur,
                 xTypeTraitement, xDateDebutGrid, xDateFin, xLibelle, xUtilisateur, xEtatTraitement, xPosteTraitement);
 #endif

@@ -20,5 +20,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
         [DataMember]
         public Noeud ExpressionCompileeCondition { get; set; }
+
+        /// <summary>
+        /// Classe dont une instance déclenche l'auto-instanciation (null si l'événement seul la déclenche).
+        /// </summary>
+        [DataMember]
+        public Guid? ClasseMetierDeclencheurId { get; set; }
     }
 }

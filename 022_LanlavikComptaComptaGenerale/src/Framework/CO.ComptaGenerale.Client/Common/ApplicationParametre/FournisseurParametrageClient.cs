@@ -146,6 +146,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirListeClasseMetierParentId(classeMetierEnfantId, relationClasseMetierId, nomRelation, contexte);
 		}
 
+		/// <inheritdoc />
+		protected override Data.BusinessResult<List<AutoInstanciationPourUtilisation>> ObtenirListeAutoInstanciationPourEvenementInternal(EnumTypeEvenementDeclencheur evenementDeclencheur, Guid? ecranId, Guid? arbreId, ContextePourFormuleOuValeur contexte)
+		{
+			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirListeAutoInstanciationPourEvenement(evenementDeclencheur, ecranId, arbreId, contexte);
+		}
+
 		/// <summary>
 		/// Paramétrages des données lus depuis leurs définitions (formules compilées de calcul, d'initialisation et de reprise) :
 		/// un paramétrage par paramétrage de donnée calculée ou saisie.

@@ -31,6 +31,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         private readonly Dictionary<Tuple<Guid, bool, Guid>, Guid> _cacheNupleEnfantId = new Dictionary<Tuple<Guid, bool, Guid>, Guid>();
 
+        /// <summary>
+        /// Auto-instanciations par version de périmètre, utilisation de la version de test, événement, écran et arbre.
+        /// </summary>
+        private readonly Dictionary<Tuple<Guid, bool, EnumTypeEvenementDeclencheur, Guid?, Guid?>, List<AutoInstanciationPourUtilisation>> _cacheAutoInstanciation = new Dictionary<Tuple<Guid, bool, EnumTypeEvenementDeclencheur, Guid?, Guid?>, List<AutoInstanciationPourUtilisation>>();
+
         #endregion Attributs
 
         #region Méthodes abstraites
@@ -89,6 +94,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         protected abstract BusinessResult<List<Guid>> ObtenirListeClasseMetierParentIdInternal(Guid classeMetierEnfantId, Guid? relationClasseMetierId, string nomRelation, ContextePourFormuleOuValeur contexte);
 
+        /// <summary>
+        /// Obtient les auto-instanciations déclenchées par un événement (sur un écran ou un arbre).
+        /// </summary>
+        protected abstract BusinessResult<List<AutoInstanciationPourUtilisation>> ObtenirListeAutoInstanciationPourEvenementInternal(EnumTypeEvenementDeclencheur evenementDeclencheur, Guid? ecranId, Guid? arbreId, ContextePourFormuleOuValeur contexte);
+
         #endregion Méthodes abstraites
 
         #region Méthodes
@@ -103,6 +113,87 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 _cacheDefinitionClasse.Clear();
                 _cacheClasseMetierId.Clear();
                 _cacheNupleEnfantId.Clear();
+                _cacheAutoInstanciation.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Obtient les auto-instanciations déclenchées par un événement sur un écran ou un arbre ; elles sont lues une fois
+        /// par version de périmètre puis reprises du cache.
+        /// </summary>
+        /// <param name="evenementDeclencheur">L'événement déclencheur.</param>
+        /// <param name="ecranId">L'écran (null si aucun).</param>
+        /// <param name="arbreId">L'arbre (null si aucun).</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>Les auto-instanciations de l'événement.</returns>
+        public BusinessResult<List<AutoInstanciationPourUtilisation>> ObtenirListeAutoInstanciationPourEvenement(EnumTypeEvenementDeclencheur evenementDeclencheur, Guid? ecranId, Guid? arbreId, ContextePourFormuleOuValeur contexte)
+        {
+            var result = new BusinessResult<List<AutoInstanciationPourUtilisation>>();
+            var cle = contexte == null
+                ? Tuple.Create(Guid.Empty, false, evenementDeclencheur, ecranId, arbreId)
+                : Tuple.Create(contexte.PerimetreVersionId, contexte.UtiliserVersionTest, evenementDeclencheur, ecranId, arbreId);
+            List<AutoInstanciationPourUtilisation> autoInstanciations;
+            lock (_verrou)
+            {
+                _cacheAutoInstanciation.TryGetValue(cle, out autoInstanciations);
+            }
+
+            if (autoInstanciations == null)
+            {
+                BusinessResult<List<AutoInstanciationPourUtilisation>> lues = ObtenirListeAutoInstanciationPourEvenementInternal(evenementDeclencheur, ecranId, arbreId, contexte);
+                result.Merge(lues);
+                if (!result.IsSuccess)
+                {
+                    return result;
+                }
+
+                autoInstanciations = lues.Value ?? new List<AutoInstanciationPourUtilisation>();
+                lock (_verrou)
+                {
+                    _cacheAutoInstanciation[cle] = autoInstanciations;
+                }
+            }
+
+            result.Value = new List<AutoInstanciationPourUtilisation>(autoInstanciations);
+            return result;
+        }
+
+        /// <summary>
+        /// Obtient les auto-instanciations d'un événement dont la classe déclencheuse est celle donnée (sans classe
+        /// déclencheuse si la classe est null).
+        /// </summary>
+        /// <param name="evenementDeclencheur">L'événement déclencheur.</param>
+        /// <param name="classeMetierDeclencheurId">La classe déclencheuse (null : auto-instanciations de l'événement seul).</param>
+        /// <param name="ecranId">L'écran (null si aucun).</param>
+        /// <param name="arbreId">L'arbre (null si aucun).</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>Les auto-instanciations retenues.</returns>
+        public BusinessResult<IEnumerable<AutoInstanciationPourUtilisation>> ObtenirListeAutoInstanciationPourEvenementEtClasseDeclencheuse(EnumTypeEvenementDeclencheur evenementDeclencheur, Guid? classeMetierDeclencheurId, Guid? ecranId, Guid? arbreId, ContextePourFormuleOuValeur contexte)
+        {
+            var result = new BusinessResult<IEnumerable<AutoInstanciationPourUtilisation>>();
+            BusinessResult<List<AutoInstanciationPourUtilisation>> autoInstanciations = ObtenirListeAutoInstanciationPourEvenement(evenementDeclencheur, ecranId, arbreId, contexte);
+            result.Merge(autoInstanciations);
+            if (result.IsSuccess)
+            {
+                result.Value = autoInstanciations.Value.Where(ai => ai != null && ai.ClasseMetierDeclencheurId == classeMetierDeclencheurId).ToList();
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Obtient une relation de classes parmi les définitions de classes déjà en cache ; null si aucune ne la porte.
+        /// </summary>
+        /// <param name="relationClasseMetierId">L'identifiant de la relation.</param>
+        /// <returns>La relation, ou null.</returns>
+        public RelationClasseMetierPourUtilisation ObtenirRelationClasseMetierEnCache(Guid relationClasseMetierId)
+        {
+            lock (_verrou)
+            {
+                return _cacheDefinitionClasse.Values
+                    .Where(d => d != null && d.ListeRelationClasseMetier != null)
+                    .SelectMany(d => d.ListeRelationClasseMetier)
+                    .FirstOrDefault(r => r != null && r.Id == relationClasseMetierId);
             }
         }
 

@@ -58,6 +58,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
         }
 
+        /// <summary>
+        /// Recherche demandée depuis le filtre : le filtre est appliqué.
+        /// </summary>
+        private void UIForm_SearchRequested(object sender, EventArgs e)
+        {
+            this.Module.FiltreModule.AppliquerFiltre();
+        }
+
         private void PositionnerFocusSurPremierComposant()
         {
             // Posted at Input priority so the focus is set after the pending layout and binding

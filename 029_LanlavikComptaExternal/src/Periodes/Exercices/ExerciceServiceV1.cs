@@ -406,10 +406,10 @@ namespace Lanlavik.Compta.External.Periodes.Exercices
 			// A state with no case here leaves Etat at the default value of its type.
 			switch (exercice.EtatExerciceId)
 			{
-				case CO_Periodes_Enums.EtatExercice.ExerciceEnCours:
+				case CO_Periodes_Enums.EtatExercice.Ouvert:
 					result.Etat = EtatExerciceV1.ExerciceEnCours;
 					break;
-				case CO_Periodes_Enums.EtatExercice.ExerciceFerme:
+				case CO_Periodes_Enums.EtatExercice.Clos:
 					result.Etat = EtatExerciceV1.ExerciceFerme;
 					break;
 				case CO_Periodes_Enums.EtatExercice.ExerciceGenere:

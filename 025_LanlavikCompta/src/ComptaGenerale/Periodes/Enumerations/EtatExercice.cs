@@ -50,6 +50,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// <summary>
         /// Exercice en cours d'initialisation
         /// </summary>
-        Initialisation
+        Initialisation,
+
+        /// <summary>
+        /// Exercice généré
+        /// </summary>
+        ExerciceGenere
     }
 }

@@ -142,6 +142,6 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Ecritures.ModelesEcritures
         /// Affectations analytiques
         /// </summary>
         [DataMember]
-        public IEnumerable<AffectationAnalytiqueMvtModeleV1> ListeAffectationAnalytique { get; set; }
+        public List<AffectationAnalytiqueMvtModeleV1> ListeAffectationAnalytique { get; set; }
     }
 }

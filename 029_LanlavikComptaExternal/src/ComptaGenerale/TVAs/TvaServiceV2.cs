@@ -495,7 +495,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.TVAs
                 if (brResult.IsSuccess)
                 {
                     // Appel a la rule
-                    brResult = TVARules.DonnerRetourControlerTvaBase(dossier.Id, code, ctrlAutoModif, brDossierEtalon.Value, new FournisseurDonneesParametresGenerauxService(), out tvaDossier, out tvaEtalon);
+                    brResult = TVARules.DonnerRetourControlerTvaBase(dossier.Id, code, ctrlAutoModif, brDossierEtalon.Value, new FournisseurDonneesParametresGeneraux(), out tvaDossier, out tvaEtalon);
                 }
             }
 

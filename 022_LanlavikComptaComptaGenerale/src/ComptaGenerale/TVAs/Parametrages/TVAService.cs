@@ -2,9 +2,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 {
     using System;
     using System.Collections.Generic;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
+    using Lanlavik.Compta.ComptaGenerale.Preferences;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
 
@@ -12,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
     /// Service des codes TVA instancié par les services externes : chaque opération est passée au service
     /// <see cref="ITVAService"/> servi par le fournisseur de services du contexte courant.
     /// </summary>
-    public class TVAService
+    public class TVAService : ITVAService
     {
         /// <summary>
         /// Service des codes TVA du contexte courant.
@@ -110,6 +113,166 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         public BusinessResult<ResultatCreation> CreerTvaDepuisEtalonParCode(Guid dossierCibleId, Guid exerciceId, string codeTva, Guid? dossierEtalonParDefautId, int? domaineEtalonParDefautId, int tailleNumeroCompteDossier)
         {
             return Service.CreerTvaDepuisEtalonParCode(dossierCibleId, exerciceId, codeTva, dossierEtalonParDefautId, domaineEtalonParDefautId, tailleNumeroCompteDossier);
+        }
+
+        /// <summary>
+        /// Enregistre les codes TVA ajoutés, modifiés et supprimés.
+        /// </summary>
+        public BusinessResult EnregistrerListeTVA(List<TVA> tvaAjoutees, List<TVA> tvaModifiees, List<TVA> tvaSupprimees)
+        {
+            return Service.EnregistrerListeTVA(tvaAjoutees, tvaModifiees, tvaSupprimees);
+        }
+
+        /// <summary>
+        /// Code TVA étalon portant l'identifiant donné.
+        /// </summary>
+        public BusinessResult<TVA> ChargerTVADepuisEtalonParId(Guid dossierEtalonId, int domaineEtalonId, Guid tvaEtalonId)
+        {
+            return Service.ChargerTVADepuisEtalonParId(dossierEtalonId, domaineEtalonId, tvaEtalonId);
+        }
+
+        /// <summary>
+        /// Code TVA du dossier du domaine donné portant le code donné.
+        /// </summary>
+        public BusinessResult<TVA> ChargerTvaParCode(int domaineId, Guid dossierId, string codeTVA)
+        {
+            return Service.ChargerTvaParCode(domaineId, dossierId, codeTVA);
+        }
+
+        /// <summary>
+        /// Le code TVA peut-il être supprimé.
+        /// </summary>
+        public BusinessResult<bool> EstSupprimableCodeTVA(TVA tva)
+        {
+            return Service.EstSupprimableCodeTVA(tva);
+        }
+
+        /// <summary>
+        /// Le code TVA peut-il être modifié.
+        /// </summary>
+        public BusinessResult<bool> EstModifiableCodeTVA(TVA tva, Guid exoDefautId)
+        {
+            return Service.EstModifiableCodeTVA(tva, exoDefautId);
+        }
+
+        /// <summary>
+        /// Le code TVA est-il le code par défaut d'un compte.
+        /// </summary>
+        public BusinessResult<bool> EstCodeTVAParDefautDeCompte(TVA tva)
+        {
+            return Service.EstCodeTVAParDefautDeCompte(tva);
+        }
+
+        /// <summary>
+        /// Crée dans le dossier le code TVA étalon portant l'identifiant donné.
+        /// </summary>
+        public BusinessResult<ResultatCreation> CreerTvaDepuisEtalon(Guid dossierCibleId, Guid exerciceId, Guid tvaEtalonId, Guid dossierEtalonId, int domaineEtalonId, int tailleNumeroCompteDossier)
+        {
+            return Service.CreerTvaDepuisEtalon(dossierCibleId, exerciceId, tvaEtalonId, dossierEtalonId, domaineEtalonId, tailleNumeroCompteDossier);
+        }
+
+        /// <summary>
+        /// Compte associé au compte de TVA de l'étalon.
+        /// </summary>
+        public BusinessResult<string> ObtenirCptAssocieTvaEtalon(Guid dossierEtalonId, Guid compteTvaId)
+        {
+            return Service.ObtenirCptAssocieTvaEtalon(dossierEtalonId, compteTvaId);
+        }
+
+        /// <summary>
+        /// Met à jour le code TVA d'autoliquidation d'un code TVA.
+        /// </summary>
+        public BusinessResult MettreAJourTVAAutoLiquidation(Guid dossierId, Guid tvaId, Guid tvaAutoLiquidationId)
+        {
+            return Service.MettreAJourTVAAutoLiquidation(dossierId, tvaId, tvaAutoLiquidationId);
+        }
+
+        /// <summary>
+        /// Crée sur l'exercice le code TVA étalon pour une affectation.
+        /// </summary>
+        public BusinessResult<TVA> CreerTVAExoPourAffectationDepuisEtalon(Guid dossierId, Guid exerciceId, string codeTVA, int tailleNoCompte)
+        {
+            return Service.CreerTVAExoPourAffectationDepuisEtalon(dossierId, exerciceId, codeTVA, tailleNoCompte);
+        }
+
+        /// <summary>
+        /// Nettoie le code TVA de l'exercice.
+        /// </summary>
+        public BusinessResult NettoyerTVA(Guid dossierId, string codeTVA, Guid exerciceId)
+        {
+            return Service.NettoyerTVA(dossierId, codeTVA, exerciceId);
+        }
+
+        /// <summary>
+        /// Agrégat des préférences TVA d'un concept dans un contexte.
+        /// </summary>
+        public BusinessResult<AggregatPreferenceValeur<CO_PrefTVA>> ChargerAggregatPreferenceValeur(ContextePreference contexte, Guid idConcept)
+        {
+            return Service.ChargerAggregatPreferenceValeur(contexte, idConcept);
+        }
+
+        /// <summary>
+        /// Agrégat des préférences TVA d'un concept et d'un masque dans un contexte.
+        /// </summary>
+        public BusinessResult<AggregatPreferenceValeur<CO_PrefTVA>> ChargerAggregatPreferenceValeur(ContextePreference contexte, Guid idConcept, int? idMasque)
+        {
+            return Service.ChargerAggregatPreferenceValeur(contexte, idConcept, idMasque);
+        }
+
+        /// <summary>
+        /// Synthèse des préférences TVA d'un concept.
+        /// </summary>
+        public BusinessResult<CO_PrefTVA> ChargerSynthesePreferenceValeur(Guid idConcept)
+        {
+            return Service.ChargerSynthesePreferenceValeur(idConcept);
+        }
+
+        /// <summary>
+        /// Synthèse des préférences TVA d'un concept et d'un masque.
+        /// </summary>
+        public BusinessResult<CO_PrefTVA> ChargerSynthesePreferenceValeur(Guid idConcept, int? idMasque)
+        {
+            return Service.ChargerSynthesePreferenceValeur(idConcept, idMasque);
+        }
+
+        /// <summary>
+        /// Synthèse des préférences TVA d'un concept dans un contexte.
+        /// </summary>
+        public BusinessResult<CO_PrefTVA> ChargerSynthesePreferenceValeur(ContextePreference contexte, Guid idConcept)
+        {
+            return Service.ChargerSynthesePreferenceValeur(contexte, idConcept);
+        }
+
+        /// <summary>
+        /// Synthèse des préférences TVA d'un concept et d'un masque dans un contexte.
+        /// </summary>
+        public BusinessResult<CO_PrefTVA> ChargerSynthesePreferenceValeur(ContextePreference contexte, Guid idConcept, int? idMasque)
+        {
+            return Service.ChargerSynthesePreferenceValeur(contexte, idConcept, idMasque);
+        }
+
+        /// <summary>
+        /// Enregistre les préférences TVA d'un concept dans un contexte.
+        /// </summary>
+        public BusinessResult EnregistrerPreferenceValeur(ContextePreference contexte, Guid idConcept, CO_PrefTVA entite)
+        {
+            return Service.EnregistrerPreferenceValeur(contexte, idConcept, entite);
+        }
+
+        /// <summary>
+        /// Enregistre les préférences TVA d'un concept et d'un masque dans un contexte.
+        /// </summary>
+        public BusinessResult EnregistrerPreferenceValeur(ContextePreference contexte, Guid idConcept, int? idMasque, CO_PrefTVA entite)
+        {
+            return Service.EnregistrerPreferenceValeur(contexte, idConcept, idMasque, entite);
+        }
+
+        /// <summary>
+        /// Préférences compta TVA d'une catégorie.
+        /// </summary>
+        public BusinessResult<List<PreferenceCompta<TypeParametrageTVA>>> ChargerListePreferenceCompta(Guid idCategorie)
+        {
+            return Service.ChargerListePreferenceCompta(idCategorie);
         }
     }
 }

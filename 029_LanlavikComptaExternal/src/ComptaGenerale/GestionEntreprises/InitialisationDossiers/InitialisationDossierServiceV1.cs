@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.GestionEntreprises.Initialisat
 
             // Creation runs only if this control succeeds. Its errors and warnings are merged into
             // the result first.
-            BusinessResult resultatControle =InitialisationDossierRules.ControlerInitialisationDossier(paramInit, true, new FournisseurDonneesInitDossierService());
+            BusinessResult resultatControle =InitialisationDossierRules.ControlerInitialisationDossier(paramInit, true, new FournisseurDonneesInitDossierClient());
             result.Merge(resultatControle, COSimpleBusinessResultV2.Erreur);
 
             if (resultatControle.IsSuccess)
@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.GestionEntreprises.Initialisat
             // A lancer pour toutes les méthodes exposées dans <FONCTIONNALITE>ServiceV1
             ServiceContext.Current.CopyFromExternalContext(context);
 
-            BusinessResult resultatControle = InitialisationDossierRules.ControlerInitialisationDossier(TransformerVersParamInitDossier(initParametre), true, new FournisseurDonneesInitDossierService());
+            BusinessResult resultatControle = InitialisationDossierRules.ControlerInitialisationDossier(TransformerVersParamInitDossier(initParametre), true, new FournisseurDonneesInitDossierClient());
             result.Merge(resultatControle, COSimpleBusinessResultV2.Erreur);
 
             return result;

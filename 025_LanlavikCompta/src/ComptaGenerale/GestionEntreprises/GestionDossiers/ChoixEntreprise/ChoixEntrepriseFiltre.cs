@@ -262,6 +262,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         [DataMember]
         public bool BloquerDossiersImmoWeb { get; set; }
 
+        /// <summary>
+        /// Identifiants des utilisateurs authentifiés dont le collaborateur nommé filtre les entreprises
+        /// </summary>
+        [DataMember]
+        public List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentifiantsUtilisateurAuthentifie> IdentifiantsUtilisateurAuthentifie { get; set; }
+
 
         #endregion
     }

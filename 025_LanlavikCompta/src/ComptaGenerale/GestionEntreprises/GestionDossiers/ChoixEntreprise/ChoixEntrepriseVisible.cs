@@ -87,5 +87,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// </summary>
         [EnumValueDescription("IncludeAll")]
         IncludeAll,
+
+        /// <summary>
+        /// Entreprises actives
+        /// </summary>
+        EntreprisesActives,
     }
 }

@@ -67,6 +67,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// Dossiers créés par la banque pour un client.
         /// </summary>
         CreationBanqueClient = 8192,
+
+        /// <summary>
+        /// Entreprises clientes en direct
+        /// </summary>
+        ClientDirect = 16384,
         /// <summary>
         /// Tous les dossiers (entreprises, étalons et standards), sauf ceux de la liste à exclure du filtre.
         /// </summary>

@@ -30,6 +30,16 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Dossier de tout type (hors social).
         /// </summary>
         [EnumValueDescription("Always", 3)]
-        Always = 3
+        Always = 3,
+
+        /// <summary>
+        /// Dossier d'un client comptable
+        /// </summary>
+        ComptableClient,
+
+        /// <summary>
+        /// Dossier d'un quidam
+        /// </summary>
+        Quidam
     }
 }

@@ -54,6 +54,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         }
 
         /// <summary>
+        /// Journal de l'exercice du dossier portant l'identifiant donné.
+        /// </summary>
+        public BusinessResult<Journal> ChargerJournalParId(Guid dossierId, Guid journalId, Guid exerciceId)
+        {
+            return Service.ChargerJournalParId(dossierId, journalId, exerciceId);
+        }
+
+        /// <summary>
         /// Crée dans le dossier le journal étalon portant le code donné.
         /// </summary>
         public BusinessResult<ResultatCreation> CreerJournalDepuisEtalonParCode(Guid dossierCibleId, Guid exerciceId, string codeJournal, Guid? dossierEtalonParDefautId, int? domaineEtalonParDefautId, int tailleNumeroCompteDossier, bool estEntiteSuppresionEnCours)

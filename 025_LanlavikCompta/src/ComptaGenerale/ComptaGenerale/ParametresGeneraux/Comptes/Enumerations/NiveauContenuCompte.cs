@@ -155,6 +155,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Compte pour les sous-totaux : base et exercice
         /// </summary>
-        SousTotal = Base | Exercice
+        SousTotal = Base | Exercice,
+        /// <summary>
+        /// Compte simple : informations de base
+        /// </summary>
+        Simple = Base
     }
 }

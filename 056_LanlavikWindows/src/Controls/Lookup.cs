@@ -842,12 +842,17 @@ namespace Lanlavik.Windows.Controls
         /// </summary>
         private void PushSelectionToManager()
         {
-            if (_isSettingSelectionByCode || Manager == null)
+            if (_isSettingSelectionByCode)
             {
                 return;
             }
+            if (Manager == null)
+            {
+                AfficherSelectionSource();
+                return;
+            }
             Manager.SelectedKeys = Manager.InitializeSelection(CurrentSelection());
-            SetText(Manager.SelectedKeysToText(Manager.SelectedKeys), false);
+            SetText(TexteSelection(Manager.SelectedKeys), false);
             SelectedTextChangedSinceLastCommit = false;
         }
 
@@ -921,7 +926,7 @@ namespace Lanlavik.Windows.Controls
                 {
                     SelectedKey = (keys != null && keys.Count > 0) ? keys[0] : null;
                 }
-                SetText(Manager.SelectedKeysToText(keys), false);
+                SetText(TexteSelection(keys), false);
                 SelectedTextChangedSinceLastCommit = false;
             }
             finally

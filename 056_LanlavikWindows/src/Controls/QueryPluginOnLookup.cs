@@ -807,8 +807,12 @@ namespace Lanlavik.Windows.Controls
             // or has not marked them as initialized.
             if (this._owner.ColumnDescriptions.Count == 0 || !this._owner.IsColumnDescriptionsInitialize)
             {
-                IEnumerable<QueryColumnDescription> columnDescriptions = null;
-                if (lookup.Kind is EnumLookupKind)
+                IEnumerable<QueryColumnDescription> columnDescriptions = lookup.GetColonnesRechercheDeclarees();
+                if (columnDescriptions != null)
+                {
+                    // Colonnes déclarées par la vue (SearchFields, à défaut ResultColumns).
+                }
+                else if (lookup.Kind is EnumLookupKind)
                 {
                     columnDescriptions = new List<QueryColumnDescription>();
                     ((List<QueryColumnDescription>)columnDescriptions).Add(new QueryColumnDescription { Path = "Label" });

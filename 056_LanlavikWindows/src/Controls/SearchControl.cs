@@ -283,6 +283,22 @@ namespace Lanlavik.Windows.Controls
 		}
 		#endregion
 
+		#region DataSourcePropertyName
+
+		/// <summary>
+		/// Nom de la propriété du contexte de données qui porte la liste sur laquelle porte la
+		/// recherche ; à défaut, la recherche porte sur les lignes de la grille attachée.
+		/// </summary>
+		public static readonly DependencyProperty DataSourcePropertyNameProperty = DependencyProperty.Register(
+			  "DataSourcePropertyName", typeof(string), typeof(SearchControl), new PropertyMetadata(null));
+
+		public string DataSourcePropertyName
+		{
+			get { return (string)GetValue(DataSourcePropertyNameProperty); }
+			set { SetValue(DataSourcePropertyNameProperty, value); }
+		}
+		#endregion
+
 		#region DisableInternalMargin
 
 		/// <summary>
@@ -348,7 +364,7 @@ namespace Lanlavik.Windows.Controls
 					SearchControlFunctionFiller passeFonction = new SearchControlFunctionFiller(this);
 
 					param = passeFonction.SetFunctionInParam(param);
-					result = QueryHelper.Search(AttachedDataGrid.Items, param, options.WithAutoCompletion, out autocompletion);
+					result = QueryHelper.Search(ElementsRecherches(), param, options.WithAutoCompletion, out autocompletion);
 				}
 				finally
 				{
@@ -362,6 +378,24 @@ namespace Lanlavik.Windows.Controls
 				}
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// Éléments parcourus : la liste nommée par DataSourcePropertyName, dans l'ordre de la grille
+		/// quand celle-ci la présente (sinon dans l'ordre de sa vue par défaut) ; à défaut les lignes
+		/// de la grille attachée.
+		/// </summary>
+		private System.Collections.IEnumerable ElementsRecherches()
+		{
+			if (!string.IsNullOrEmpty(DataSourcePropertyName))
+			{
+				System.Collections.IEnumerable liste = Lanlavik.Reflection.PropertyUtils.GetSourceValue(DataContext, DataSourcePropertyName) as System.Collections.IEnumerable;
+				if (liste != null && !ReferenceEquals(AttachedDataGrid.ItemsSource, liste))
+				{
+					return System.Windows.Data.CollectionViewSource.GetDefaultView(liste);
+				}
+			}
+			return AttachedDataGrid.Items;
 		}
 
 		private bool DataGridHasItems()

@@ -343,7 +343,7 @@ namespace Lanlavik.Windows.Controls
             {
                 lookup.SetCurrentValue(KindProperty, kind);
             }
-            lookup.PushSelectionToManager();
+            lookup.RafraichirTexteSource();
         }
 
         /// <summary>
@@ -351,7 +351,19 @@ namespace Lanlavik.Windows.Controls
         /// </summary>
         private static void OnAffichageSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((Lookup)d).PushSelectionToManager();
+            ((Lookup)d).RafraichirTexteSource();
+        }
+
+        /// <summary>
+        /// Recalcule le texte de la sélection ; un gestionnaire pas encore créé ne l'est pas ici (il
+        /// le sera au chargement, dans son contexte).
+        /// </summary>
+        private void RafraichirTexteSource()
+        {
+            if (_manager != null || Kind == null)
+            {
+                PushSelectionToManager();
+            }
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace Lanlavik.CFGIP.Common.Interop
                 BusinessResult br = null;
 
                 ParamCreationBaseInterop parametres = null;
-                SoapFormater.DeserializeString(e.Arguments, ref parametres);
+                SoapFormater.DeserializeString(e.Arguments, out parametres);
 
                 if (parametres != null)
                 {

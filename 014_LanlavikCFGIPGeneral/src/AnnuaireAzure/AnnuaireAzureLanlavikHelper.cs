@@ -23,7 +23,7 @@ namespace Lanlavik.CFGIP.General.AnnuaireAzure
 			out DialogResult result)
 		{
 			using (AzureLanlavikSignUpForm form = new AzureLanlavikSignUpForm(param,
-				new CFGIPAzureLanlavikControlProvider()))
+				new IXLEFENAzureLanlavikControlProvider()))
 			{
 				try
 				{

@@ -2041,6 +2041,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     return "eRuptureVide";
             }
         }
+
+        /// <summary>
+        /// Donne le service distant d'export IPA.
+        /// </summary>
+        private static Func<ContexteEchangeBasique<FournisseurSupportSQLEchangeBasique, FournisseurSupportFichierEchangeBasique, DefinitionEchangeIpa>, Guid, BusinessResult<ParametreRetourEchangeBasique>> Extracteur_AddServiceDistant()
+        {
+            return ServiceProviderHelper<IEchangesIpaService>.Instance.ExporterIpa;
+        }
         #endregion
     }
 }

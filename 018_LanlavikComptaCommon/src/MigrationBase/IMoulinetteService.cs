@@ -48,5 +48,11 @@ namespace Lanlavik.Compta.Common.MigrationBase
         /// </summary>
         [OperationContract]
         BusinessResult MettreAJourTables(bool forcerMiseAJour);
+
+        /// <summary>
+        /// Redimensionne la base à la taille nécessaire (en Mo).
+        /// </summary>
+        [OperationContract]
+        BusinessResult RedimensionnerBDD(int tailleNecessaire);
     }
 }

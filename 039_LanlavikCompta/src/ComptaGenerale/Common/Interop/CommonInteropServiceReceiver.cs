@@ -59,6 +59,8 @@ using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.Platform;
 
 using Lanlavik.Compta.Menus;using Lanlavik.Progiciel.Data.Licence;using Lanlavik.Progiciel.ServiceModel;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
+using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
 namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
 {
     public partial class CommonInteropServiceReceiver : CONativeObjectBase
@@ -381,13 +383,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
         }
 
         /// <summary>
+        /// Donne le service distant d'import IPA.
+        /// </summary>
+        private static Func<ContexteEchangeBasique<FournisseurSupportFichierEchangeBasique, FournisseurSupportSQLEchangeBasique, DefinitionEchangeIpa>, Guid, BusinessResult<ParametreRetourEchangeBasique>> Integrateur_AddServiceDistant()
+        {
+            return ServiceModel.ServiceProviderHelper<IEchangesIpaService>.Instance.ImporterIpa;
+        }
+
+        /// <summary>
         /// Redimensionner la BDD à la taille nécessaire
         /// </summary>
         /// <param name="tailleNecessaire">Taille nécessaire</param>
         /// <returns>Résultat</returns>
         private static Lanlavik.Data.BusinessResult RedimensionnerBDD(int tailleNecessaire)
         {
-            return ServiceModel.ServiceProviderHelper<IMoulinetteService>.Instance.RedimensionnerBDD(tailleNecessaire);
+            return ServiceModel.ServiceProviderHelper<Lanlavik.Compta.Common.MigrationBase.IMoulinetteService>.Instance.RedimensionnerBDD(tailleNecessaire);
         }
 
         /// <summary>
@@ -422,7 +432,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                             Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Common.Mail.SVGAutoSujetMail", CultureInfo.CurrentUICulture),
                             Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Common.Mail.SVGAutoCorpsMail", CultureInfo.CurrentUICulture),
                             br.Value.DestinatairesRapportBatch.Split(new char[] { '|' }),
-                            TypeFormatCorpsEmail.Texte,
+                            TypeFormatCorpsEmail.TexteBrut,
                             piecesJointes.Split(new char[] { '|' }));
                 }
             }
@@ -442,7 +452,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
         {
 
             var br = new BusinessResult();
-            var dossierResult = ServiceModel.ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParCode(codeDossier);
+            var dossierResult = ServiceModel.ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParCode(codeDossier, NiveauContenuDossier.Base);
             br.Merge(dossierResult);
 
             if (br.IsSuccess && dossierResult.Value != null && !ApplicationHelper.EstModeFAH)
@@ -667,10 +677,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
         /// </summary>
         private static void CommonInteropServiceReceiver_Initialize(object sender, Windows.Lookups.InitializeLookupModuleEventArgs<ChoixEntrepriseFiltre> e)
         {
-            TypeDossierChoixEntreprise typeDossier = TypeDossierChoixEntreprise.Dossier;
-            if(FiltreLookupEntreprise.TypeDossier == (int)TypeDossierChoixEntreprise.Dossier)
+            TypeDossierChoixEntreprise typeDossier = TypeDossierChoixEntreprise.Entreprise;
+            if(FiltreLookupEntreprise.TypeDossier == (int)TypeDossierChoixEntreprise.Entreprise)
             {
-                typeDossier = TypeDossierChoixEntreprise.Dossier;
+                typeDossier = TypeDossierChoixEntreprise.Entreprise;
             }
             if (FiltreLookupEntreprise.TypeDossier == (int)TypeDossierChoixEntreprise.Etalon)
             {
@@ -694,7 +704,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
             // column, external selection, pagination and the Excel copy enabled.
             ChoixEntrepriseLookupModule.LookupEvents[helper].Initialize += (sender, filtreLookup) =>
             {
-                filtreLookup.Params.TypeDossierACharger = TypeDossierChoixEntreprise.Dossier;
+                filtreLookup.Params.TypeDossierACharger = TypeDossierChoixEntreprise.Entreprise;
                 filtreLookup.Params.AfficherColonneVersion = true;
                 filtreLookup.Params.AutoriserSelectionExterne = true;
                 filtreLookup.Params.AfficherCopieVersExcel = true; //On autorise l'export vers excel. 
@@ -754,7 +764,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
             helper.KindId = "CityKind";
             helper.IsMultiSelection = false;
 
-            LookupCityModule.LookupEvents[helper].Initialize += LookupCityModule_Initialize;
+            Lanlavik.Progiciel.Windows.Controls.PostalAddress.LookupCityModule.LookupEvents[helper].Initialize += LookupCityModule_Initialize;
             City selectedCity = null;
 
             LocationDataProviderBase dataProvider = helper.InstanceFor<Lanlavik.CFGIP.General.Parametres.Tiers.CFGIPAdresseDataProvider>(Lanlavik.CFGIP.General.Parametres.Tiers.CFGIPAdresseDataProvider.AppDescription);
@@ -2080,7 +2090,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                 EstDossierCourantEtalon = false,
                 EstDossierCourantEtalonStandard = false,
                 IdDossierCourant = UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId,
-                ModeFonctionnement = ModeFonctionnementPreference.MoulinetteV13,
+                ModeFonctionnement = ModeFonctionnementPreference.MoulinetteV,
                 ContextePrefTransfPS = null
             };
 

@@ -8,6 +8,10 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         /// </summary>
         Interne = 0,
         Externe = 1,
+        /// <summary>
+        /// Accès depuis le client .NET.
+        /// </summary>
+        CSharp = 2,
     }
 
     /// <summary>Version de la GED.</summary>

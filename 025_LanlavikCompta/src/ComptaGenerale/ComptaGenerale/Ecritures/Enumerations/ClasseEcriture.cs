@@ -410,6 +410,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// Écritures complémentaires (journal des à-nouveaux complémentaires).
         /// </summary>
         Complementaire,
+        /// <summary>
+        /// Ecriture lettrée (journaux "ly" du monde natif).
+        /// </summary>
+        Lettree,
+        /// <summary>
+        /// Ecriture miroir.
+        /// </summary>
+        Miroir,
 
         /// <summary>
         /// Écritures comptables : même valeur que Fiscale.

@@ -62,6 +62,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
         /// Mouvements statistiques
         /// </summary>
         MouvementStatistique = 512,
+        /// <summary>
+        /// Niveau dépôt du mouvement.
+        /// </summary>
+        Depot = 1024,
 
         /// <summary>
         /// Mouvements avec les informations de base de leur écriture

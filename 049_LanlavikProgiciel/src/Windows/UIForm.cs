@@ -19,6 +19,27 @@ namespace Lanlavik.Progiciel.Windows
             DependencyProperty.Register("Icon", typeof(ImageSource), typeof(UIForm), new PropertyMetadata(null));
 
         /// <summary>
+        /// Ajustement de la fenêtre hôte au contenu du formulaire, donné à la fenêtre à son chargement.
+        /// </summary>
+        public static readonly DependencyProperty SizeToContentProperty =
+            DependencyProperty.Register("SizeToContent", typeof(SizeToContent?), typeof(UIForm), new PropertyMetadata(null));
+
+        /// <summary>
+        /// Ajustement de la fenêtre hôte au contenu du formulaire, donné à la fenêtre à son chargement
+        /// (non renseigné : la fenêtre garde le sien).
+        /// </summary>
+        public SizeToContent? SizeToContent
+        {
+            get { return (SizeToContent?)GetValue(SizeToContentProperty); }
+            set { SetValue(SizeToContentProperty, value); }
+        }
+
+        /// <summary>
+        /// Page de ressources du formulaire : préfixe des clés de ses libellés (<see cref="Lanlavik.Windows.Markup.LabelExtension"/>).
+        /// </summary>
+        public string Page { get; set; }
+
+        /// <summary>
         /// Constructeur.
         /// </summary>
         public UIForm()
@@ -51,10 +72,13 @@ namespace Lanlavik.Progiciel.Windows
 
         private void UIForm_Loaded(object sender, RoutedEventArgs e)
         {
+            System.Windows.Window fenetre = System.Windows.Window.GetWindow(this);
+            if (fenetre != null && SizeToContent.HasValue)
+                fenetre.SizeToContent = SizeToContent.Value;
+
             if (Icon == null)
                 return;
 
-            System.Windows.Window fenetre = System.Windows.Window.GetWindow(this);
             if (fenetre != null)
                 fenetre.Icon = Icon;
         }

@@ -12,6 +12,11 @@ namespace Lanlavik.Progiciel.Data.Domain
 
         public string Name { get; set; }
 
+        /// <summary>
+        /// Instance SQL Server qui héberge la base du domaine.
+        /// </summary>
+        public string DataSource { get; set; }
+
         public string DataSetLabel { get; set; }
 
         /// <summary>

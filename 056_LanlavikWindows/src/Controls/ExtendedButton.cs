@@ -69,6 +69,55 @@ namespace Lanlavik.Windows.Controls
             set { SetValue(IconProperty, value); }
         }
         #endregion Icon
+        #region ResourceId
+
+        /// <summary>
+        /// Identifie la propriété ResourceId.
+        /// </summary>
+        public static readonly DependencyProperty ResourceIdProperty = DependencyProperty.Register("ResourceId", typeof(string), typeof(ExtendedButton), new FrameworkPropertyMetadata(null, OnResourceIdChanged));
+
+        /// <summary>
+        /// Obtient ou définit l'identifiant de la ressource du texte d'info-bulle du bouton.
+        /// </summary>
+        public string ResourceId
+        {
+            get { return (string)GetValue(ResourceIdProperty); }
+            set { SetValue(ResourceIdProperty, value); }
+        }
+
+        private static void OnResourceIdChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var bouton = (ExtendedButton)d;
+            string resourceId = e.NewValue as string;
+            // Une info-bulle posée par l'écran est gardée.
+            if (!string.IsNullOrEmpty(resourceId) && bouton.ReadLocalValue(ToolTipProperty) == DependencyProperty.UnsetValue)
+            {
+                ResourceStringOperations.SetResourceString(bouton, ToolTipProperty, resourceId);
+            }
+        }
+        #endregion ResourceId
+        #region PrivilegeIdentifiers
+
+        private System.Collections.ObjectModel.ObservableCollection<Lanlavik.Progiciel.Windows.PrivilegeIdentifier> _privilegeIdentifiers;
+
+        /// <summary>
+        /// Privilèges qui commandent le bouton : il suit les droits de la fonction du premier
+        /// (<see cref="Lanlavik.Windows.Rights.FunctionManager.FunctionProperty"/>).
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<Lanlavik.Progiciel.Windows.PrivilegeIdentifier> PrivilegeIdentifiers
+        {
+            get
+            {
+                if (_privilegeIdentifiers == null)
+                {
+                    _privilegeIdentifiers = new System.Collections.ObjectModel.ObservableCollection<Lanlavik.Progiciel.Windows.PrivilegeIdentifier>();
+                    _privilegeIdentifiers.CollectionChanged += (s, e) => Lanlavik.Progiciel.Windows.PrivilegeIdentifier.AppliquerFonction(this, _privilegeIdentifiers);
+                }
+
+                return _privilegeIdentifiers;
+            }
+        }
+        #endregion PrivilegeIdentifiers
         #region IconPlacement
 
         public static readonly DependencyProperty IconPlacementProperty = DependencyProperty.Register("IconPlacement", typeof(ExtendedButtonIconPlacement), typeof(ExtendedButton), new UIPropertyMetadata(ExtendedButtonIconPlacement.Left));

@@ -94,6 +94,42 @@ namespace Lanlavik.Windows.Controls
             get { return DataTypeForFilter.Boolean; }
         }
 
+        #region Propriétés décrites par nom
+
+        /// <summary>
+        /// Propriété de la ligne affichée par la colonne : elle donne la liaison (<see cref="Microsoft.Windows.Controls.DataGridBoundColumn.Binding"/>) des cellules.
+        /// </summary>
+        public string Property
+        {
+            get
+            {
+                Binding binding = Binding as Binding;
+                return binding != null && binding.Path != null ? binding.Path.Path : null;
+            }
+            set { Binding = string.IsNullOrEmpty(value) ? null : new Binding(value); }
+        }
+
+        /// <summary>
+        /// Libellé de la propriété affichée : c'est le libellé long (<see cref="LongHeader"/>) de la colonne.
+        /// </summary>
+        public string PropertyAccessText
+        {
+            get { return LongHeader; }
+            set { LongHeader = value; }
+        }
+
+        /// <summary>
+        /// Nom de remplacement de la propriété affichée (nom donné à la colonne dans les filtres et exports).
+        /// </summary>
+        public string PropertyAltName { get; set; }
+
+        /// <summary>
+        /// Modèle des cellules : quand il est donné, il remplace la case à cocher affichée.
+        /// </summary>
+        public DataTemplate CellTemplate { get; set; }
+
+        #endregion
+
         #region Cells
 
         /// <summary>
@@ -102,6 +138,11 @@ namespace Lanlavik.Windows.Controls
         protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
         {
             ExtendedDataGridUtils.InitializeCellElement(cell, this);
+            if (CellTemplate != null)
+            {
+                return new ContentPresenter { Content = dataItem, ContentTemplate = CellTemplate };
+            }
+
             return base.GenerateElement(cell, dataItem);
         }
 

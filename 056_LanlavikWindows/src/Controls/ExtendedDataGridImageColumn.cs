@@ -73,6 +73,32 @@ namespace Lanlavik.Windows.Controls
         /// <summary>Liaison du droit imposé aux cellules.</summary>
         public BindingBase CellOverrideRightTypeBinding { get; set; }
 
+        #region Propriétés décrites par nom
+
+        /// <summary>
+        /// Propriété de la ligne affichée par la colonne : elle donne la liaison (<see cref="Microsoft.Windows.Controls.DataGridBoundColumn.Binding"/>) des cellules.
+        /// </summary>
+        public string Property
+        {
+            get
+            {
+                Binding binding = Binding as Binding;
+                return binding != null && binding.Path != null ? binding.Path.Path : null;
+            }
+            set { Binding = string.IsNullOrEmpty(value) ? null : new Binding(value); }
+        }
+
+        /// <summary>
+        /// Libellé de la propriété affichée : c'est le libellé long (<see cref="LongHeader"/>) de la colonne.
+        /// </summary>
+        public string PropertyAccessText
+        {
+            get { return LongHeader; }
+            set { LongHeader = value; }
+        }
+
+        #endregion
+
         #region Cells
 
         /// <summary>

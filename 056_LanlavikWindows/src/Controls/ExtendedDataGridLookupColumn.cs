@@ -237,6 +237,51 @@ namespace Lanlavik.Windows.Controls
 
         #endregion
 
+        #region Propriétés décrites par nom
+
+        /// <summary>
+        /// Propriété de la ligne affichée par la colonne : elle donne la liaison (<see cref="Microsoft.Windows.Controls.DataGridBoundColumn.Binding"/>) des cellules.
+        /// </summary>
+        public string Property
+        {
+            get
+            {
+                Binding binding = Binding as Binding;
+                return binding != null && binding.Path != null ? binding.Path.Path : null;
+            }
+            set { Binding = string.IsNullOrEmpty(value) ? null : new Binding(value); }
+        }
+
+        /// <summary>
+        /// Libellé de la propriété affichée : c'est le libellé long (<see cref="LongHeader"/>) de la colonne.
+        /// </summary>
+        public string PropertyAccessText
+        {
+            get { return LongHeader; }
+            set { LongHeader = value; }
+        }
+
+        /// <summary>
+        /// Nom de remplacement de la propriété affichée (nom donné à la colonne dans les filtres et exports).
+        /// </summary>
+        public string PropertyAltName { get; set; }
+
+        /// <summary>
+        /// Propriété de la ligne qui porte la clé sélectionnée : elle donne la liaison <see cref="SelectedKeyBinding"/>.
+        /// </summary>
+        public string SelectedProperty
+        {
+            get { return SelectedKeyBinding != null && SelectedKeyBinding.Path != null ? SelectedKeyBinding.Path.Path : null; }
+            set { SelectedKeyBinding = string.IsNullOrEmpty(value) ? null : new Binding(value); }
+        }
+
+        /// <summary>
+        /// Nom du contexte de base (source de données) des éléments proposés par la colonne.
+        /// </summary>
+        public string BaseContextName { get; set; }
+
+        #endregion
+
         #region Cells
 
         protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)

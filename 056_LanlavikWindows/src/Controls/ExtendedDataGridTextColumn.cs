@@ -267,6 +267,46 @@ namespace Lanlavik.Windows.Controls
 
         #endregion
 
+        #region Propriétés décrites par nom
+
+        /// <summary>
+        /// Propriété de la ligne affichée par la colonne : elle donne la liaison (<see cref="Microsoft.Windows.Controls.DataGridBoundColumn.Binding"/>) des cellules.
+        /// </summary>
+        public string Property
+        {
+            get
+            {
+                Binding binding = Binding as Binding;
+                return binding != null && binding.Path != null ? binding.Path.Path : null;
+            }
+            set { Binding = string.IsNullOrEmpty(value) ? null : new Binding(value); }
+        }
+
+        /// <summary>
+        /// Libellé de la propriété affichée : c'est le libellé long (<see cref="LongHeader"/>) de la colonne.
+        /// </summary>
+        public string PropertyAccessText
+        {
+            get { return LongHeader; }
+            set { LongHeader = value; }
+        }
+
+        /// <summary>
+        /// Nom de remplacement de la propriété affichée (nom donné à la colonne dans les filtres et exports).
+        /// </summary>
+        public string PropertyAltName { get; set; }
+
+        /// <summary>
+        /// Format d'affichage sous le nom que le XAML emploie : c'est le format (<see cref="FormatText"/>) de la colonne.
+        /// </summary>
+        public string StringFormat
+        {
+            get { return FormatText; }
+            set { FormatText = value; }
+        }
+
+        #endregion
+
         #region Cells
 
         /// <summary>

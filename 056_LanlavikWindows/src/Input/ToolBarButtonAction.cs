@@ -70,6 +70,73 @@ namespace Lanlavik.Windows.Input
             set { SetValue(TextWrappingProperty, value); }
         }
 
+        /// <summary>
+        /// Commande du bouton sous le nom que le XAML emploie (CommandRelated) : elle devient la commande
+        /// (<see cref="ActionBase.Command"/>) de l'action.
+        /// </summary>
+        public static readonly DependencyProperty CommandRelatedProperty =
+            DependencyProperty.Register("CommandRelated", typeof(ICommand), typeof(ToolBarButtonAction), new UIPropertyMetadata(null, OnCommandRelatedChanged));
+
+        /// <summary>
+        /// Commande du bouton sous le nom que le XAML emploie (CommandRelated) : elle devient la commande
+        /// (<see cref="ActionBase.Command"/>) de l'action.
+        /// </summary>
+        public ICommand CommandRelated
+        {
+            get { return (ICommand)GetValue(CommandRelatedProperty); }
+            set { SetValue(CommandRelatedProperty, value); }
+        }
+
+        private static void OnCommandRelatedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((ToolBarButtonAction)d).Command = (ICommand)e.NewValue;
+        }
+
+        /// <summary>
+        /// Identifiant de la ressource du texte d'info-bulle du bouton (<see cref="ActionBase.HelpHeader"/>).
+        /// </summary>
+        public static readonly DependencyProperty ResourceIdProperty =
+            DependencyProperty.Register("ResourceId", typeof(string), typeof(ToolBarButtonAction), new UIPropertyMetadata(null, OnResourceIdChanged));
+
+        /// <summary>
+        /// Identifiant de la ressource du texte d'info-bulle du bouton (<see cref="ActionBase.HelpHeader"/>).
+        /// </summary>
+        public string ResourceId
+        {
+            get { return (string)GetValue(ResourceIdProperty); }
+            set { SetValue(ResourceIdProperty, value); }
+        }
+
+        private static void OnResourceIdChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            string resourceId = e.NewValue as string;
+            // Une info-bulle posée par l'écran est gardée.
+            if (!string.IsNullOrEmpty(resourceId) && d.ReadLocalValue(HelpHeaderProperty) == DependencyProperty.UnsetValue)
+            {
+                ResourceStringOperations.SetResourceString(d, HelpHeaderProperty, resourceId);
+            }
+        }
+
+        private System.Collections.ObjectModel.ObservableCollection<Lanlavik.Progiciel.Windows.PrivilegeIdentifier> _privilegeIdentifiers;
+
+        /// <summary>
+        /// Privilèges qui commandent le bouton : il suit les droits de la fonction du premier
+        /// (<see cref="Lanlavik.Windows.Rights.FunctionManager.FunctionProperty"/>).
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<Lanlavik.Progiciel.Windows.PrivilegeIdentifier> PrivilegeIdentifiers
+        {
+            get
+            {
+                if (_privilegeIdentifiers == null)
+                {
+                    _privilegeIdentifiers = new System.Collections.ObjectModel.ObservableCollection<Lanlavik.Progiciel.Windows.PrivilegeIdentifier>();
+                    _privilegeIdentifiers.CollectionChanged += (s, e) => Lanlavik.Progiciel.Windows.PrivilegeIdentifier.AppliquerFonction(this, _privilegeIdentifiers);
+                }
+
+                return _privilegeIdentifiers;
+            }
+        }
+
         #endregion Properties
 
         #region Methods (Overrides)

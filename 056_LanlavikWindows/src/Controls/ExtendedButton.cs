@@ -63,6 +63,10 @@ namespace Lanlavik.Windows.Controls
 
         public static readonly DependencyProperty IconProperty = DependencyProperty.Register("Icon", typeof(System.Windows.Media.ImageSource), typeof(ExtendedButton), new UIPropertyMetadata(null));
 
+        /// <summary>
+        /// Icône du bouton : une image, ou le nom d'une image du thème (<see cref="ExtendedButtonIconConverter"/>).
+        /// </summary>
+        [System.ComponentModel.TypeConverter(typeof(ExtendedButtonIconConverter))]
         public System.Windows.Media.ImageSource Icon
         {
             get { return (System.Windows.Media.ImageSource)GetValue(IconProperty); }

@@ -161,7 +161,48 @@ namespace Lanlavik.Windows.Controls
             set { SetValue(RightTypeProperty, value); }
         }
 
-<<<<<<< HEAD
+        /// <summary>
+        /// Nom du contexte de base de la source sous le nom que le XAML emploie : c'est <see cref="DataSourceName"/>.
+        /// </summary>
+        public string BaseContextName
+        {
+            get { return DataSourceName; }
+            set { DataSourceName = value; }
+        }
+
+        /// <summary>
+        /// Propriété affichée des éléments sous le nom que le XAML emploie : c'est <see cref="KeyPropertyDisplayName"/>.
+        /// </summary>
+        public string Property
+        {
+            get { return KeyPropertyDisplayName; }
+            set { KeyPropertyDisplayName = value; }
+        }
+
+        /// <summary>
+        /// Propriété des éléments de la liste qui donne la valeur sélectionnée.
+        /// </summary>
+        public string SelectedProperty { get; set; }
+
+        /// <summary>
+        /// Indique si le filtre de la liste exige le caractère joker.
+        /// </summary>
+        public bool IsWildCardPropertyFiltreObligatoire { get; set; }
+
+        /// <summary>
+        /// Indique si la liste se filtre à chaque changement du texte saisi.
+        /// </summary>
+        public bool IsFilterAutoTextChangedReaction { get; set; }
+
+        /// <summary>
+        /// Indique si la liste ne propose que les éléments du filtre du contexte.
+        /// </summary>
+        public bool IsListInContextFilterOnly { get; set; }
+
+        /// <summary>
+        /// Texte d'accès (libellé) du lookup.
+        /// </summary>
+        public string AccessText { get; set; }
 
         public string DataSourcePropertyName
         {
@@ -291,50 +332,6 @@ namespace Lanlavik.Windows.Controls
             SetText(TexteSelection(CurrentSelection()), false);
             SelectedTextChangedSinceLastCommit = false;
         }
-=======
-        /// <summary>
-        /// Nom du contexte de base de la source sous le nom que le XAML emploie : c'est <see cref="DataSourceName"/>.
-        /// </summary>
-        public string BaseContextName
-        {
-            get { return DataSourceName; }
-            set { DataSourceName = value; }
-        }
-
-        /// <summary>
-        /// Propriété affichée des éléments sous le nom que le XAML emploie : c'est <see cref="KeyPropertyDisplayName"/>.
-        /// </summary>
-        public string Property
-        {
-            get { return KeyPropertyDisplayName; }
-            set { KeyPropertyDisplayName = value; }
-        }
-
-        /// <summary>
-        /// Propriété des éléments de la liste qui donne la valeur sélectionnée.
-        /// </summary>
-        public string SelectedProperty { get; set; }
-
-        /// <summary>
-        /// Indique si le filtre de la liste exige le caractère joker.
-        /// </summary>
-        public bool IsWildCardPropertyFiltreObligatoire { get; set; }
-
-        /// <summary>
-        /// Indique si la liste se filtre à chaque changement du texte saisi.
-        /// </summary>
-        public bool IsFilterAutoTextChangedReaction { get; set; }
-
-        /// <summary>
-        /// Indique si la liste ne propose que les éléments du filtre du contexte.
-        /// </summary>
-        public bool IsListInContextFilterOnly { get; set; }
-
-        /// <summary>
-        /// Texte d'accès (libellé) du lookup.
-        /// </summary>
-        public string AccessText { get; set; }
->>>>>>> h/libel17
 
         #endregion
 

@@ -959,6 +959,7 @@ namespace Lanlavik.Windows.Controls
 
         private static void OnSelectedKeyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            ((Lookup)d).ValeurSuitCle(e.NewValue);
             ((Lookup)d).PushSelectionToManager();
         }
 

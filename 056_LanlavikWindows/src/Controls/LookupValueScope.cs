@@ -1,0 +1,10 @@
+namespace Lanlavik.Windows.Controls
+{
+    /// <summary>
+    /// Portée des valeurs proposées par un lookup.
+    /// </summary>
+    public enum LookupValueScope
+    {
+        Global
+    }
+}

@@ -20,6 +20,11 @@ namespace Lanlavik.Progiciel.Data.Domain
         public string DataSetLabel { get; set; }
 
         /// <summary>
+        /// Client fournisseur de la licence de l'application sur ce domaine.
+        /// </summary>
+        public string ProviderClientId { get; set; }
+
+        /// <summary>
         /// Version de la base (ex : "13.0.1").
         /// </summary>
         public string VersionBase { get; set; }

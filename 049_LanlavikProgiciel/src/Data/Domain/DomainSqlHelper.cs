@@ -54,6 +54,24 @@ namespace Lanlavik.Progiciel.Data.Domain
         /// </summary>
         public static IEnumerable<DomainLocation> GetApplicationDomains(IEnumerable<string> dataSources, string databaseName, int domainId)
         {
+            return LireDomaines(dataSources, databaseName, domainId);
+        }
+
+        /// <summary>
+        /// Domaines d'application : sur chacune des instances SQL données qui héberge la base <paramref name="databaseName"/>,
+        /// tous les domaines de cette base. Une instance injoignable est ignorée.
+        /// </summary>
+        public static IEnumerable<DomainLocation> GetApplicationDomains(IEnumerable<string> dataSources, string databaseName)
+        {
+            return LireDomaines(dataSources, databaseName, null);
+        }
+
+        /// <summary>
+        /// Lit les domaines de la base <paramref name="databaseName"/> sur chaque instance (tous, ou le seul
+        /// <paramref name="domainId"/>), avec le client fournisseur de leur licence.
+        /// </summary>
+        private static IEnumerable<DomainLocation> LireDomaines(IEnumerable<string> dataSources, string databaseName, int? domainId)
+        {
             List<DomainLocation> domaines = new List<DomainLocation>();
             if (dataSources == null || string.IsNullOrEmpty(databaseName))
             {
@@ -77,10 +95,11 @@ namespace Lanlavik.Progiciel.Data.Domain
                             }
                         }
 
-                        string requete = "SELECT d.Id, d.Nom FROM " + NomSql(databaseName) + ".CFGIP.Domaine d WHERE d.Id = @DomaineId";
+                        string requete = "SELECT d.Id, d.Nom, (SELECT TOP 1 l.ProviderClientId FROM " + NomSql(databaseName) + ".IP.Licence l WHERE l.DomainId = d.Id AND l.ApplicationName = @NomApplication AND l.ClientId = l.ProviderClientId) FROM " + NomSql(databaseName) + ".CFGIP.Domaine d WHERE @DomaineId IS NULL OR d.Id = @DomaineId ORDER BY d.Id";
                         using (SqlCommand commande = connexion.CreateSqlCommand(requete))
                         {
-                            commande.Parameters.AddWithValue("@DomaineId", domainId);
+                            commande.Parameters.AddWithValue("@DomaineId", domainId.HasValue ? (object)domainId.Value : DBNull.Value);
+                            commande.Parameters.AddWithValue("@NomApplication", databaseName);
                             using (SqlDataReader lecteur = commande.ExecuteReader())
                             {
                                 while (lecteur.Read())
@@ -90,6 +109,7 @@ namespace Lanlavik.Progiciel.Data.Domain
                                         Id = lecteur.GetInt32(0),
                                         Name = lecteur.IsDBNull(1) ? null : lecteur.GetString(1),
                                         DataSource = dataSource,
+                                        ProviderClientId = lecteur.IsDBNull(2) ? null : Convert.ToString(lecteur.GetValue(2), System.Globalization.CultureInfo.InvariantCulture),
                                         BaseExtendedProperties = new BaseExtendedProperties { DataBaseName = databaseName }
                                     });
                                 }

@@ -5,7 +5,6 @@ using Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.En
 using Lanlavik.Data;
 using System;
 using System.Linq;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
 
 

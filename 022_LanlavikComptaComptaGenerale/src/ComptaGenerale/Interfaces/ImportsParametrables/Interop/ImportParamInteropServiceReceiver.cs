@@ -24,7 +24,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using System.Globalization;
     using System.IO;
     using System.Linq;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 
     /// <summary>
@@ -1494,7 +1493,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                             EnumColonne = item.EnumColonne,
                             EnumColonneDestination = GetColonneName(typeInterface, (short)(item.ColonneDestinationId.HasValue ? item.ColonneDestinationId.Value : 0), listeTypCol),
                             EnumColonneLiee = GetColonneName(typeInterface, (short)(item.ColonneLieeId.HasValue ? item.ColonneLieeId.Value : 0), listeTypCol),
-                            ColonneCachee = item.ColonneCachee.HasValue ? item.ColonneCachee.Value : false,
+                            ColonneCachee = item.ColonneCachee.HasValue ? item.ColonneCachee.Value : 0,
                             DisplayWidth = item.LargeurAffichage.HasValue ? item.LargeurAffichage.Value : 0,
                             FlColonneEcrivainOblig = item.EstColonneEcrivainObligatoire,
                             FlColonneObligatoire = item.EstColonneObligatoire,

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		/// Valeur du type de balance en cas d'import de balance.
 		/// </summary>
 		[DataMember]
-		public Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations.TypeBalance? TypeBalance { get; set; }
+		public Collaboratif.Enumerations.TypeBalance? TypeBalance { get; set; }
 
 		/// <summary>
 		/// Valeur du type de caractère.

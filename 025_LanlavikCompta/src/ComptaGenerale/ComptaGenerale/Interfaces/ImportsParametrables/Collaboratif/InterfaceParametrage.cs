@@ -2,7 +2,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrab
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif

@@ -2,9 +2,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 {
     using System;
     using System.Collections.Generic;
+    using System.ServiceModel;
     using Lanlavik.ComponentModel;
+    using Lanlavik.Compta.Common;
+    using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
+    using Lanlavik.Compta.ComptaGenerale.Common;
+    using Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange;
+    using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.CynebexCompta;
     using Lanlavik.Data;
     using Lanlavik.Progiciel.ServiceModel;
+    using Lanlavik.Security;
+    using Lanlavik.ServiceModel;
 
     /// <summary>
     /// Simplifie les échanges de fichiers avec la plateforme depuis le poste client : les échanges sont faits
@@ -40,6 +48,120 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
         public BusinessResult<bool> EstSynchroPlateformeSeuleAccessible(Guid dossierId)
         {
             return this.EstSynchroFichierPlateformeAccessible(dossierId);
+        }
+
+        /// <summary>
+        /// Traite à l'entrée du dossier sa transition de la synchronisation Cynebex vers la plateforme : quand la brique
+        /// Cynebex Synchro est paramétrée sur le dossier, que la synchronisation plateforme n'y est pas encore active et
+        /// que le fichier de transition n'a pas encore été envoyé, le dossier est contrôlé puis sa transition initialisée
+        /// par le webservice de transition vers la plateforme (la fin de la transition est faite à la publication).
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier.</param>
+        /// <returns>Résultat du traitement.</returns>
+        public BusinessResult TraiterTransitionVersPlateforme(Guid dossierId)
+        {
+            BusinessResult resultat = new BusinessResult();
+
+            BusinessResult<Dossier> resultDossier = this.FournisseurEnvoyeur.DonnerDossier(dossierId);
+            resultat.Merge(resultDossier);
+            if (!resultat.IsSuccess || resultDossier.Value == null)
+            {
+                return resultat;
+            }
+
+            string codeDossier = resultDossier.Value.Code;
+            BusinessResult<DossierParamPlateformeIntermediation> resultParam = this.DonnerParamDossierPlateforme(this.contexteFichier.DomaineId, dossierId);
+            resultat.Merge(resultParam);
+            if (!resultat.IsSuccess || resultParam.Value == null)
+            {
+                return resultat;
+            }
+
+            // La brique Cynebex Synchro n'est interrogée qu'avec l'interop autorisée ; sinon elle compte comme non paramétrée.
+            bool estSynchroParametree = false;
+            if (ApplicationHelper.EstInteropAutorise)
+            {
+                using (EchangeInteropService serviceInterop = new EchangeInteropService())
+                {
+                    estSynchroParametree = serviceInterop.EstBriqueSynchroParametree(codeDossier);
+                }
+            }
+
+            BusinessResult<bool> resultTraiter = FichierPlateformeRules.EstTraiterTransitionVersPlateformeNecessaire(dossierId, this.contexteFichier.EstVersionPrestataire, estSynchroParametree, resultParam.Value, this.FournisseurEnvoyeur);
+            resultat.Merge(resultTraiter);
+            if (!resultat.IsSuccess || !resultTraiter.Value)
+            {
+                return resultat;
+            }
+
+            BusinessResult<bool> resultInitialisation = FichierPlateformeRules.EstInitialisationTransitionVersPlateformeNecessaire(dossierId, resultParam.Value, this.FournisseurEnvoyeur);
+            resultat.Merge(resultInitialisation);
+            if (!resultat.IsSuccess || !resultInitialisation.Value)
+            {
+                return resultat;
+            }
+
+            ICParacService cParacService = ServiceProviderHelper<ICParacService>.Instance;
+            resultat.Merge(CynebexComptaWebServiceHelper.ChargerLoginPasswordCynebex(cParacService, EchangeManagerBase.EstVersionPrestataire, ClientContext.Current.AuthenticatedUser.Login, SecureStringHelper.ConvertToString(ClientContext.Current.AuthenticatedUser.ClientPassword), out string login, out string passwordCrypte));
+            BusinessResult<TransitionVersPlateformeSoapV1> resultWebService = CynebexComptaWebServiceHelper.CreerTransitionVersPlateformeSoapV1(cParacService);
+            resultat.Merge(resultWebService);
+            if (!resultat.IsSuccess)
+            {
+                return resultat;
+            }
+
+            ICommunicationObject canal = resultWebService.Value as ICommunicationObject;
+            try
+            {
+                ControlerDossierPourTransitionVersPlateformeResponse reponseControle = resultWebService.Value.ControlerDossierPourTransitionVersPlateforme(
+                    new ControlerDossierPourTransitionVersPlateformeRequest(new ControlerDossierPourTransitionVersPlateformeRequestBody(login, passwordCrypte, codeDossier)));
+                AjouterStatutTransition(resultat, reponseControle.Body == null ? null : reponseControle.Body.status);
+
+                if (resultat.IsSuccess)
+                {
+                    InitialiserTransitionVersPlateformeResponse reponseInitialisation = resultWebService.Value.InitialiserTransitionVersPlateforme(
+                        new InitialiserTransitionVersPlateformeRequest(new InitialiserTransitionVersPlateformeRequestBody(login, passwordCrypte, codeDossier)));
+                    AjouterStatutTransition(resultat, reponseInitialisation.Body == null ? null : reponseInitialisation.Body.status);
+                }
+
+                if (canal != null)
+                {
+                    canal.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                if (canal != null)
+                {
+                    canal.Abort();
+                }
+
+                resultat.AddError(COBusinessErrorKinds.ErreurInattendue, "ComptaGenerale.Echanges.Plateforme.EchangesFichiers.TransitionVersPlateforme.ErreurTransitionVersPlateforme", ex.Message);
+            }
+
+            return resultat;
+        }
+
+        /// <summary>
+        /// Reporte dans le résultat le statut rendu par le webservice de transition : un avertissement métier ne bloque pas, les exceptions sont des erreurs.
+        /// </summary>
+        /// <param name="resultat">Résultat du traitement.</param>
+        /// <param name="statut">Statut rendu par le webservice (null si tout s'est bien passé).</param>
+        private static void AjouterStatutTransition(BusinessResult resultat, CyneBexServiceStatus statut)
+        {
+            if (statut == null)
+            {
+                return;
+            }
+
+            if (statut.TypeException == EnumTypeCyneBexServiceStatus.AvertissementMetier)
+            {
+                resultat.AddWarning(COBusinessErrorKinds.ErreurInattendue, "ComptaGenerale.Echanges.Plateforme.EchangesFichiers.TransitionVersPlateforme.ErreurTransitionVersPlateforme", statut.Message);
+            }
+            else
+            {
+                resultat.AddError(COBusinessErrorKinds.ErreurInattendue, "ComptaGenerale.Echanges.Plateforme.EchangesFichiers.TransitionVersPlateforme.ErreurTransitionVersPlateforme", statut.Message);
+            }
         }
 
         /// <summary>

@@ -76,6 +76,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 		}
 
 		/// <summary>
+		/// Charger le dossier d'une entreprise avec son paramétrage (longueur des comptes, ...).
+		/// </summary>
+		public BusinessResult<Dossier> ChargerDossierParEntrepriseId(Guid entrepriseId)
+		{
+			return Service.ChargerDossierParEntrepriseId(entrepriseId, NiveauContenuDossier.DossierParam);
+		}
+
+		/// <summary>
 		/// Charger le dossier d'une entreprise, avec ou sans erreur si le dossier n'existe pas.
 		/// </summary>
 		public BusinessResult<Dossier> ChargerDossierParEntrepriseId(Guid entrepriseId, NiveauContenuDossier niveauContenu, bool erreurDossierInexistant)

@@ -8,5 +8,34 @@ namespace Lanlavik.Compta.External.Common
     [DataContract]
     public class DescriptionVariableV1
     {
+        /// <summary>
+        /// Code du dictionnaire
+        /// </summary>
+        [DataMember]
+        public string CodeDictionnaire { get; set; }
+
+        /// <summary>
+        /// Code de la variable
+        /// </summary>
+        [DataMember]
+        public string CodeVariable { get; set; }
+
+        /// <summary>
+        /// Subdivision
+        /// </summary>
+        [DataMember]
+        public string Subdivision { get; set; }
+
+        /// <summary>
+        /// Période
+        /// </summary>
+        [DataMember]
+        public int? Periode { get; set; }
+
+        /// <summary>
+        /// Indice
+        /// </summary>
+        [DataMember]
+        public int? Indice { get; set; }
     }
 }

@@ -42,6 +42,6 @@ namespace Lanlavik.Compta.External.Common
         /// Niveau
         /// </summary>
         [DataMember]
-        public int Niveau { get; set; }
+        public int? Niveau { get; set; }
     }
 }

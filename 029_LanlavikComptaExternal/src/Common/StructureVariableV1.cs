@@ -42,12 +42,12 @@ namespace Lanlavik.Compta.External.Common
         /// Détail
         /// </summary>
         [DataMember]
-        public string Detail { get; set; }
+        public bool Detail { get; set; }
 
         /// <summary>
         /// Variable propriétaire
         /// </summary>
         [DataMember]
-        public bool VarPte { get; set; }
+        public string VarPte { get; set; }
     }
 }

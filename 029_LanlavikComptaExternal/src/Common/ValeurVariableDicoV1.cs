@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.External.Common
         /// Valeur
         /// </summary>
         [DataMember]
-        public string Valeur { get; set; }
+        public object Valeur { get; set; }
 
         /// <summary>
         /// Type d'écriture de la valeur
@@ -61,6 +61,6 @@ namespace Lanlavik.Compta.External.Common
         /// Indice
         /// </summary>
         [DataMember]
-        public int Indice { get; set; }
+        public int? Indice { get; set; }
     }
 }

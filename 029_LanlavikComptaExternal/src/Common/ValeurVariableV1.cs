@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.External.Common
         /// Indice de la valeur
         /// </summary>
         [DataMember]
-        public int Indice { get; set; }
+        public int? Indice { get; set; }
 
         /// <summary>
         /// Objet de la valeur
@@ -54,6 +54,6 @@ namespace Lanlavik.Compta.External.Common
         /// Valeur
         /// </summary>
         [DataMember]
-        public string Valeur { get; set; }
+        public object Valeur { get; set; }
     }
 }

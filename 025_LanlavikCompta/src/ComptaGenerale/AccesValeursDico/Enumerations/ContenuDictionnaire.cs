@@ -1,12 +1,16 @@
 namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations
 {
     /// <summary>
-    /// Contenu lu pour un dictionnaire.
+    /// Contenu lu pour un dictionnaire (combinable).
     /// </summary>
+    [System.Flags]
     public enum ContenuDictionnaire
     {
-        StructureEtValeurs,
-        VecteurVariable,
-        TraduireLibelle
+        Aucun = 0,
+        Structure = 1,
+        ListeVariables = 2,
+        StructureEtValeurs = Structure | ListeVariables,
+        VecteurVariable = 4,
+        TraduireLibelle = 8
     }
 }

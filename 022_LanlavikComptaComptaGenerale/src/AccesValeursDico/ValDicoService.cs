@@ -170,9 +170,14 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
             {
                 BusinessResult<Dossier> brDossier = dossierService.ChargerDossierParCode(enregistrement.CodeDossier, NiveauContenuDossier.Minimal);
                 result.Merge(brDossier);
-                if (!result.IsSuccess || brDossier.Value == null)
+                if (!result.IsSuccess)
                 {
                     break;
+                }
+                if (brDossier.Value == null)
+                {
+                    // Un enregistrement d'un dossier inconnu n'a pas de valeur.
+                    continue;
                 }
                 BusinessResult<Exercice> brExercice = exerciceService.DonnerExerciceParCode(brDossier.Value.Id, enregistrement.Exercice);
                 result.Merge(brExercice);

@@ -25,6 +25,51 @@ namespace Lanlavik.Progiciel.Windows
             DependencyProperty.Register("SizeToContent", typeof(SizeToContent?), typeof(UIForm), new PropertyMetadata(null));
 
         /// <summary>
+        /// Position de la fenêtre hôte à son ouverture, donnée à la fenêtre à son chargement.
+        /// </summary>
+        public static readonly DependencyProperty WindowStartupLocationProperty =
+            DependencyProperty.Register("WindowStartupLocation", typeof(WindowStartupLocation?), typeof(UIForm), new PropertyMetadata(null));
+
+        /// <summary>
+        /// État de la fenêtre hôte (normale, agrandie, réduite), donné à la fenêtre à son chargement.
+        /// </summary>
+        public static readonly DependencyProperty WindowStateProperty =
+            DependencyProperty.Register("WindowState", typeof(WindowState?), typeof(UIForm), new PropertyMetadata(null));
+
+        /// <summary>
+        /// Indique si la zone filtre des consultations du formulaire se déplie quand la recherche ne donne aucun résultat.
+        /// </summary>
+        public static readonly DependencyProperty ExpandFilterIfNoResultProperty =
+            DependencyProperty.Register("ExpandFilterIfNoResult", typeof(bool), typeof(UIForm), new PropertyMetadata(false));
+
+        /// <summary>
+        /// Position de la fenêtre hôte à son ouverture (non renseignée : la fenêtre garde la sienne).
+        /// </summary>
+        public WindowStartupLocation? WindowStartupLocation
+        {
+            get { return (WindowStartupLocation?)GetValue(WindowStartupLocationProperty); }
+            set { SetValue(WindowStartupLocationProperty, value); }
+        }
+
+        /// <summary>
+        /// État de la fenêtre hôte (non renseigné : la fenêtre garde le sien).
+        /// </summary>
+        public WindowState? WindowState
+        {
+            get { return (WindowState?)GetValue(WindowStateProperty); }
+            set { SetValue(WindowStateProperty, value); }
+        }
+
+        /// <summary>
+        /// Indique si la zone filtre des consultations du formulaire se déplie quand la recherche ne donne aucun résultat.
+        /// </summary>
+        public bool ExpandFilterIfNoResult
+        {
+            get { return (bool)GetValue(ExpandFilterIfNoResultProperty); }
+            set { SetValue(ExpandFilterIfNoResultProperty, value); }
+        }
+
+        /// <summary>
         /// Ajustement de la fenêtre hôte au contenu du formulaire, donné à la fenêtre à son chargement
         /// (non renseigné : la fenêtre garde le sien).
         /// </summary>
@@ -75,6 +120,10 @@ namespace Lanlavik.Progiciel.Windows
             System.Windows.Window fenetre = System.Windows.Window.GetWindow(this);
             if (fenetre != null && SizeToContent.HasValue)
                 fenetre.SizeToContent = SizeToContent.Value;
+            if (fenetre != null && WindowStartupLocation.HasValue)
+                fenetre.WindowStartupLocation = WindowStartupLocation.Value;
+            if (fenetre != null && WindowState.HasValue)
+                fenetre.WindowState = WindowState.Value;
 
             if (Icon == null)
                 return;

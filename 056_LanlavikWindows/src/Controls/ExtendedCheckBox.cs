@@ -9,6 +9,45 @@ namespace Lanlavik.Windows.Controls
     public class ExtendedCheckBox : CheckBox
     {
         /// <summary>
+        /// Identifie la propriété TrueExpression.
+        /// </summary>
+        public static readonly DependencyProperty TrueExpressionProperty =
+            DependencyProperty.Register("TrueExpression", typeof(string), typeof(ExtendedCheckBox), new FrameworkPropertyMetadata(null));
+
+        /// <summary>
+        /// Identifie la propriété FalseExpression.
+        /// </summary>
+        public static readonly DependencyProperty FalseExpressionProperty =
+            DependencyProperty.Register("FalseExpression", typeof(string), typeof(ExtendedCheckBox), new FrameworkPropertyMetadata(null));
+
+        /// <summary>
+        /// Expression de la valeur cochée (filtre vrai).
+        /// </summary>
+        public string TrueExpression
+        {
+            get { return (string)GetValue(TrueExpressionProperty); }
+            set { SetValue(TrueExpressionProperty, value); }
+        }
+
+        /// <summary>
+        /// Expression de la valeur non cochée (filtre faux).
+        /// </summary>
+        public string FalseExpression
+        {
+            get { return (string)GetValue(FalseExpressionProperty); }
+            set { SetValue(FalseExpressionProperty, value); }
+        }
+
+        /// <summary>
+        /// Case à trois états (cochée, non cochée, indéterminée) : nom court de <see cref="System.Windows.Controls.Primitives.ToggleButton.IsThreeState"/>.
+        /// </summary>
+        public bool ThreeState
+        {
+            get { return IsThreeState; }
+            set { IsThreeState = value; }
+        }
+
+        /// <summary>
         /// Identifie la propriété ResourceId.
         /// </summary>
         public static readonly DependencyProperty ResourceIdProperty =

@@ -21,6 +21,25 @@ namespace Lanlavik.Windows.Controls
     public class ExtendedDataGridCheckBoxColumn : Microsoft.Windows.Controls.DataGridCheckBoxColumn, IInternalExtendedDataGridColumn, IExtendedDataGridColumn,
         IExtendedDataGridColumnWithParam, IColumnWithDataTypeForFilter, IComponentFunction, IBindingOnUIModuleProvider
     {
+        #region Style
+
+        /// <summary>
+        /// Identifie la propriété Style.
+        /// </summary>
+        public static readonly DependencyProperty StyleProperty =
+            DependencyProperty.Register("Style", typeof(Style), typeof(ExtendedDataGridCheckBoxColumn), new PropertyMetadata(null, (d, e) => ExtendedDataGridColumnStyleHelper.AppliquerStyle(d, (Style)e.NewValue)));
+
+        /// <summary>
+        /// Style de la colonne : les valeurs de ses setters sont posées sur la colonne.
+        /// </summary>
+        public Style Style
+        {
+            get { return (Style)GetValue(StyleProperty); }
+            set { SetValue(StyleProperty, value); }
+        }
+
+        #endregion
+
         private readonly Collection<WeakReference> _cells = new Collection<WeakReference>();
 
         internal static readonly DependencyProperty ColumnParamProperty =

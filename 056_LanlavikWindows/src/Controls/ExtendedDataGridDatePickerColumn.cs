@@ -21,6 +21,40 @@ namespace Lanlavik.Windows.Controls
     public class ExtendedDataGridDatePickerColumn : Microsoft.Windows.Controls.DataGridBoundColumn, IInternalExtendedDataGridColumn, IExtendedDataGridColumn,
         IExtendedDataGridColumnWithParam, IColumnWithDataTypeForFilter, IComponentFunction, IBindingOnUIModuleProvider
     {
+        #region Style
+
+        /// <summary>
+        /// Identifie la propriété Style.
+        /// </summary>
+        public static readonly DependencyProperty StyleProperty =
+            DependencyProperty.Register("Style", typeof(Style), typeof(ExtendedDataGridDatePickerColumn), new PropertyMetadata(null, (d, e) => ExtendedDataGridColumnStyleHelper.AppliquerStyle(d, (Style)e.NewValue)));
+
+        /// <summary>
+        /// Style de la colonne : les valeurs de ses setters sont posées sur la colonne.
+        /// </summary>
+        public Style Style
+        {
+            get { return (Style)GetValue(StyleProperty); }
+            set { SetValue(StyleProperty, value); }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Identifie la propriété IsAllowToDisplayCalendarOnLoading.
+        /// </summary>
+        public static readonly DependencyProperty IsAllowToDisplayCalendarOnLoadingProperty =
+            DependencyProperty.Register("IsAllowToDisplayCalendarOnLoading", typeof(bool), typeof(ExtendedDataGridDatePickerColumn), new PropertyMetadata(false));
+
+        /// <summary>
+        /// Indique si le calendrier de la cellule peut s'ouvrir dès l'entrée en édition.
+        /// </summary>
+        public bool IsAllowToDisplayCalendarOnLoading
+        {
+            get { return (bool)GetValue(IsAllowToDisplayCalendarOnLoadingProperty); }
+            set { SetValue(IsAllowToDisplayCalendarOnLoadingProperty, value); }
+        }
+
         private readonly Collection<WeakReference> _cells = new Collection<WeakReference>();
 
         internal static readonly DependencyProperty ColumnParamProperty =

@@ -20,6 +20,105 @@ namespace Lanlavik.Windows.Controls
     public class ExtendedDataGridImageColumn : Microsoft.Windows.Controls.DataGridBoundColumn, IInternalExtendedDataGridColumn, IExtendedDataGridColumn,
         IComponentFunction, IBindingOnUIModuleProvider
     {
+        #region Style
+
+        /// <summary>
+        /// Identifie la propriété Style.
+        /// </summary>
+        public static readonly DependencyProperty StyleProperty =
+            DependencyProperty.Register("Style", typeof(Style), typeof(ExtendedDataGridImageColumn), new PropertyMetadata(null, (d, e) => ExtendedDataGridColumnStyleHelper.AppliquerStyle(d, (Style)e.NewValue)));
+
+        /// <summary>
+        /// Style de la colonne : les valeurs de ses setters sont posées sur la colonne.
+        /// </summary>
+        public Style Style
+        {
+            get { return (Style)GetValue(StyleProperty); }
+            set { SetValue(StyleProperty, value); }
+        }
+
+        #endregion
+
+        #region Images
+
+        /// <summary>
+        /// Identifie la propriété Converter.
+        /// </summary>
+        public static readonly DependencyProperty ConverterProperty =
+            DependencyProperty.Register("Converter", typeof(IValueConverter), typeof(ExtendedDataGridImageColumn), new PropertyMetadata(null));
+
+        /// <summary>
+        /// Identifie la propriété DefaultImageSource.
+        /// </summary>
+        public static readonly DependencyProperty DefaultImageSourceProperty =
+            DependencyProperty.Register("DefaultImageSource", typeof(System.Windows.Media.ImageSource), typeof(ExtendedDataGridImageColumn), new PropertyMetadata(null));
+
+        /// <summary>
+        /// Identifie la propriété SelectedImageSource.
+        /// </summary>
+        public static readonly DependencyProperty SelectedImageSourceProperty =
+            DependencyProperty.Register("SelectedImageSource", typeof(System.Windows.Media.ImageSource), typeof(ExtendedDataGridImageColumn), new PropertyMetadata(null));
+
+        /// <summary>
+        /// Identifie la propriété IsBestFitAmongWhile.
+        /// </summary>
+        public static readonly DependencyProperty IsBestFitAmongWhileProperty =
+            DependencyProperty.Register("IsBestFitAmongWhile", typeof(bool), typeof(ExtendedDataGridImageColumn), new PropertyMetadata(true));
+
+        /// <summary>
+        /// Identifie la propriété LookupIdMemberPath.
+        /// </summary>
+        public static readonly DependencyProperty LookupIdMemberPathProperty =
+            DependencyProperty.Register("LookupIdMemberPath", typeof(string), typeof(ExtendedDataGridImageColumn), new PropertyMetadata(null));
+
+        /// <summary>
+        /// Convertit la valeur de la ligne en état de l'image : vrai montre <see cref="SelectedImageSource"/>,
+        /// faux <see cref="DefaultImageSource"/>.
+        /// </summary>
+        public IValueConverter Converter
+        {
+            get { return (IValueConverter)GetValue(ConverterProperty); }
+            set { SetValue(ConverterProperty, value); }
+        }
+
+        /// <summary>
+        /// Image d'une ligne dont l'état est faux.
+        /// </summary>
+        public System.Windows.Media.ImageSource DefaultImageSource
+        {
+            get { return (System.Windows.Media.ImageSource)GetValue(DefaultImageSourceProperty); }
+            set { SetValue(DefaultImageSourceProperty, value); }
+        }
+
+        /// <summary>
+        /// Image d'une ligne dont l'état est vrai.
+        /// </summary>
+        public System.Windows.Media.ImageSource SelectedImageSource
+        {
+            get { return (System.Windows.Media.ImageSource)GetValue(SelectedImageSourceProperty); }
+            set { SetValue(SelectedImageSourceProperty, value); }
+        }
+
+        /// <summary>
+        /// Indique si la colonne prend part à l'ajustement automatique des largeurs.
+        /// </summary>
+        public bool IsBestFitAmongWhile
+        {
+            get { return (bool)GetValue(IsBestFitAmongWhileProperty); }
+            set { SetValue(IsBestFitAmongWhileProperty, value); }
+        }
+
+        /// <summary>
+        /// Chemin, dans les données, de l'identifiant lu pour la ligne (tri et état de l'image).
+        /// </summary>
+        public string LookupIdMemberPath
+        {
+            get { return (string)GetValue(LookupIdMemberPathProperty); }
+            set { SetValue(LookupIdMemberPathProperty, value); }
+        }
+
+        #endregion
+
         private readonly Collection<WeakReference> _cells = new Collection<WeakReference>();
 
         /// <summary>

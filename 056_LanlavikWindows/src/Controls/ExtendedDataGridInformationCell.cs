@@ -10,8 +10,24 @@ namespace Lanlavik.Windows.Controls
     /// Information cell tied to a grid column by ColumnName, whose text type and format follow that
     /// column unless set on the cell.
     /// </summary>
+    [System.Windows.Markup.ContentProperty("Text")]
     public class ExtendedDataGridInformationCell : ExtendedDataGridInformationComponent
     {
+        /// <summary>
+        /// Identifie la propriété MaxLength (0 : longueur libre).
+        /// </summary>
+        public static readonly DependencyProperty MaxLengthProperty =
+            DependencyProperty.Register("MaxLength", typeof(int), typeof(ExtendedDataGridInformationCell), new FrameworkPropertyMetadata(0));
+
+        /// <summary>
+        /// Longueur maximale du texte de la cellule (0 : longueur libre).
+        /// </summary>
+        public int MaxLength
+        {
+            get { return (int)GetValue(MaxLengthProperty); }
+            set { SetValue(MaxLengthProperty, value); }
+        }
+
         public ExtendedDataGridInformationCell()
         {
 

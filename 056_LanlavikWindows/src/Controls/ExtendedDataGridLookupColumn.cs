@@ -27,6 +27,25 @@ namespace Lanlavik.Windows.Controls
     public class ExtendedDataGridLookupColumn : Microsoft.Windows.Controls.DataGridBoundColumn, IInternalExtendedDataGridColumn, IExtendedDataGridColumn,
         IExtendedDataGridColumnWithParam, IComponentFunction, ILookupEventsProvider, ILookupManagerProvider
     {
+        #region Style
+
+        /// <summary>
+        /// Identifie la propriété Style.
+        /// </summary>
+        public static readonly DependencyProperty StyleProperty =
+            DependencyProperty.Register("Style", typeof(Style), typeof(ExtendedDataGridLookupColumn), new PropertyMetadata(null, (d, e) => ExtendedDataGridColumnStyleHelper.AppliquerStyle(d, (Style)e.NewValue)));
+
+        /// <summary>
+        /// Style de la colonne : les valeurs de ses setters sont posées sur la colonne.
+        /// </summary>
+        public Style Style
+        {
+            get { return (Style)GetValue(StyleProperty); }
+            set { SetValue(StyleProperty, value); }
+        }
+
+        #endregion
+
         private static Style _defaultEditingElementStyle;
         private readonly Collection<WeakReference> _cells = new Collection<WeakReference>();
         private LookupManagerBase _manager;

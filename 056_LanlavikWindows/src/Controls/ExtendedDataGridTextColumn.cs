@@ -26,6 +26,25 @@ namespace Lanlavik.Windows.Controls
     public class ExtendedDataGridTextColumn : DataGridTextColumn, IInternalExtendedDataGridColumn, IExtendedDataGridColumn, IExtendedDataGridColumnWithParam,
         IColumnWithDataTypeForFilter, IComponentFunction, IBindingOnUIModuleProvider, IConvertedValueColumn, IDataReportProvider
     {
+        #region Style
+
+        /// <summary>
+        /// Identifie la propriété Style.
+        /// </summary>
+        public static readonly DependencyProperty StyleProperty =
+            DependencyProperty.Register("Style", typeof(Style), typeof(ExtendedDataGridTextColumn), new PropertyMetadata(null, (d, e) => ExtendedDataGridColumnStyleHelper.AppliquerStyle(d, (Style)e.NewValue)));
+
+        /// <summary>
+        /// Style de la colonne : les valeurs de ses setters sont posées sur la colonne.
+        /// </summary>
+        public Style Style
+        {
+            get { return (Style)GetValue(StyleProperty); }
+            set { SetValue(StyleProperty, value); }
+        }
+
+        #endregion
+
         /// <summary>
         /// Chemin, depuis un élément d'information de la grille, des totaux de la liste affichée.
         /// </summary>

@@ -18,6 +18,38 @@ namespace Lanlavik.Windows.Input
     [ContentProperty("Tabs")]
     public class ToolBarContextualTabGroupAction : ToolBarActionBase
     {
+        /// <summary>
+        /// Identifies the <see cref="Contextuel"/> dependency property.
+        /// </summary>
+        public static readonly DependencyProperty ContextuelProperty =
+            DependencyProperty.Register("Contextuel", typeof(ToolBarContextuel), typeof(ToolBarContextualTabGroupAction), new UIPropertyMetadata(ToolBarContextuel.ImageTextTab));
+
+        /// <summary>
+        /// Identifies the UsageGroupeAction attached property: on a tab of the group, the object that names the
+        /// groups of actions the tab uses.
+        /// </summary>
+        public static readonly DependencyProperty UsageGroupeActionProperty =
+            DependencyProperty.RegisterAttached("UsageGroupeAction", typeof(object), typeof(ToolBarContextualTabGroupAction), new PropertyMetadata(null));
+
+        /// <summary>
+        /// Presentation of the contextual group's tabs.
+        /// </summary>
+        public ToolBarContextuel Contextuel
+        {
+            get { return (ToolBarContextuel)GetValue(ContextuelProperty); }
+            set { SetValue(ContextuelProperty, value); }
+        }
+
+        public static object GetUsageGroupeAction(DependencyObject element)
+        {
+            return element.GetValue(UsageGroupeActionProperty);
+        }
+
+        public static void SetUsageGroupeAction(DependencyObject element, object value)
+        {
+            element.SetValue(UsageGroupeActionProperty, value);
+        }
+
         private static readonly DependencyPropertyKey HasTabsPropertyKey =
             DependencyProperty.RegisterReadOnly("HasTabs", typeof(bool), typeof(ToolBarContextualTabGroupAction), new PropertyMetadata(false, HasTabsPropertyChanged));
 

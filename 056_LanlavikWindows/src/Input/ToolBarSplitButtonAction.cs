@@ -34,6 +34,16 @@ namespace Lanlavik.Windows.Input
   /// </summary>
   public class ToolBarSplitButtonAction : ToolBarControlAction
   {
+    /// <summary>
+    /// Texte du bouton sous le nom que le XAML emploie : comme pour <see cref="ToolBarButtonAction.Text"/>,
+    /// c'est l'en-tête (<see cref="Primitives.ActionBase.Header"/>) de l'action.
+    /// </summary>
+    public object Text
+    {
+      get { return Header; }
+      set { Header = value; }
+    }
+
     #region "Constructors"
     static ToolBarSplitButtonAction()
     {

@@ -33,6 +33,27 @@ namespace Lanlavik.Compta.Common.Controls
     public class ToolBarButtonActionAideEnLigne : ToolBarButtonAction
     {
         /// <summary>
+        /// Propriété de dépendance du libellé du lien vers l'aide en ligne
+        /// </summary>
+        public static readonly DependencyProperty LibelleLienProperty =
+        DependencyProperty.Register("LibelleLien", typeof(string), typeof(ToolBarButtonActionAideEnLigne),
+        new PropertyMetadata(null, (d, e) =>
+        {
+            // Un libellé donné remplace le texte par défaut du bouton.
+            if (!string.IsNullOrEmpty((string)e.NewValue))
+                ((ToolBarButtonActionAideEnLigne)d).Header = e.NewValue;
+        }));
+
+        /// <summary>
+        /// Libellé du lien vers l'aide en ligne, texte du bouton
+        /// </summary>
+        public string LibelleLien
+        {
+            get { return (string)GetValue(LibelleLienProperty); }
+            set { SetValue(LibelleLienProperty, value); }
+        }
+
+        /// <summary>
         /// Propriété de dépendance utilisée pour conserver l'url de la page de l'aide en ligne
         /// </summary>
         public static readonly DependencyProperty UrlProperty =

@@ -109,6 +109,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             Manager.SaveExecuted += Manager_SaveExecuted;
             Manager.NeedCommandBindings += Manager_NeedCommandBindings;
             Manager.LoadFormatState += Manager_LoadFormatState;
+            // Les liaisons de configuration de l'écran renvoient au module ouvert.
+            ConfigurationBinding.Module = this;
 
 
             // Gestionnaire de l'action métier

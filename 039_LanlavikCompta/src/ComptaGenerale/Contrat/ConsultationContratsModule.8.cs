@@ -690,6 +690,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 if (disposing)
                 {
                     this.LibererVisualiseurGED();
+                    if (ConfigurationBinding.Module == this)
+                        ConfigurationBinding.Module = null;
                 }
 
                 this._disposed = true;

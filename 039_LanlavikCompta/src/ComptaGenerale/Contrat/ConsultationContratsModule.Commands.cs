@@ -29,6 +29,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             e.CommandBindings.Add(new CommandBinding(Commandes.InformationLigneCommand, this.LancerAffichageCommentaire, (sender1, e1) => e1.CanExecute = this.VerifierUnSeulContratSelectionneValide()));
             e.CommandBindings.Add(new CommandBinding(Commandes.ModificationMouvementsCommand, (sender1, e1) => this.ModificationMouvements(), (sender1, e1) => e1.CanExecute = this.VerifierModificationMouvementsPossible()));
             e.CommandBindings.Add(new CommandBinding(Commandes.ModificationClotureCommand, (sender1, e1) => this.ModificationCloture(), (sender1, e1) => e1.CanExecute = this.VerifierModicationCloturePossible()));
+            // Back to consultation: pending edits are saved and the tab returns to read mode; only while a contract is being edited.
+            e.CommandBindings.Add(new CommandBinding(Commandes.PasserEnConsultationCommand, (sender1, e1) => this.SaveExecutedDefault(EnumModeModification.PasserEnLecture), (sender1, e1) => e1.CanExecute = this.EntityContext != null));
+            e.CommandBindings.Add(new CommandBinding(Commandes.PasserEnConsultationClotureCommand, (sender1, e1) => this.SaveExecutedDefault(EnumModeModification.PasserEnLecture), (sender1, e1) => e1.CanExecute = this.EntityContext != null));
+            e.CommandBindings.Add(new CommandBinding(Preference.ManagerPreferenceContrat.PreferencesCommand, (sender1, e1) => this.AfficherPreferences(), (sender1, e1) => e1.CanExecute = true));
             e.CommandBindings.Add(new CommandBinding(Commandes.LancerContratModificationSituationCommand, this.LancerFicheContrat, (sender1, e1) => e1.CanExecute = this.VerifierUnSeulContratSelectionneValide()));
             // F9 is added to a gesture collection on the shared command object, not to this
             // binding list. A second call would add a second F9 gesture to the same command.

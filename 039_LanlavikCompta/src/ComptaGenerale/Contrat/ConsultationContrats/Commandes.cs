@@ -13,6 +13,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
         public static readonly RoutedCommand ModificationMouvementsCommand = new RoutedCommand("ModificationMouvementsCommand", typeof(Lanlavik.Windows.Input.Action));
         /// <summary>Encapsulates the DOCKABLECOMMAND</summary>
         public static readonly RoutedCommand ModificationClotureCommand = new RoutedCommand("ModificationClotureCommand", typeof(Lanlavik.Windows.Input.Action));
+        /// <summary>Remet la liste des contrats en consultation (fin de la modification).</summary>
+        public static readonly RoutedCommand PasserEnConsultationCommand = new RoutedCommand("PasserEnConsultationCommand", typeof(Lanlavik.Windows.Input.Action));
+        /// <summary>Remet la liste de clôture en consultation (fin de la modification).</summary>
+        public static readonly RoutedCommand PasserEnConsultationClotureCommand = new RoutedCommand("PasserEnConsultationClotureCommand", typeof(Lanlavik.Windows.Input.Action));
         /// <summary>Encapsulates the DOCKABLECOMMAND</summary>
         public static readonly RoutedCommand LancerContratModificationSituationCommand = new RoutedCommand("LancerContratModificationSituationCommand", typeof(Lanlavik.Windows.Input.Action));
         /// <summary>Encapsulates the DOCKABLECOMMAND</summary>

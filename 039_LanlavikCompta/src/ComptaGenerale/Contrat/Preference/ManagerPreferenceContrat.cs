@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Preference
     /// <summary>
     /// Gestion du manager des préférences contrat
     /// </summary>
-    public class ManagerPreferenceContrat
+    public partial class ManagerPreferenceContrat
     {
         #region Constants
 

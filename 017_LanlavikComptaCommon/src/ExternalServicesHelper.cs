@@ -25,6 +25,14 @@ namespace Lanlavik.Compta.Common
         }
 
         /// <summary>
+        /// Fournisseur de services du thread courant, qui sert les contrats des services externes
+        /// </summary>
+        public static Lanlavik.ServiceModel.ServiceProvider ServiceProvider
+        {
+            get { return Lanlavik.ServiceModel.ServiceProvider.Instance; }
+        }
+
+        /// <summary>
         /// Ajoute au résultat externe les violations d'un autre résultat externe
         /// </summary>
         /// <param name="resultat">Résultat qui reçoit les violations</param>

@@ -44,5 +44,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Production
         [EnumValueDescription("Satisfait", 4)]
         [EnumMember]
         Satisfait = 4,
+        /// <summary>
+        /// Demande commandée (non traitée).
+        /// </summary>
+        Commande = NonTraite,
+        /// <summary>
+        /// Demande en erreur.
+        /// </summary>
+        Erreur = EnErreur,
+        /// <summary>
+        /// Demande terminée (traitée avec succès).
+        /// </summary>
+        Termine = TraiteAvecSucces,
     }
 }

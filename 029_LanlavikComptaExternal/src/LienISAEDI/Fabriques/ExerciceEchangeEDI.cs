@@ -11,6 +11,7 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.LienISAEDI;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.Constantes;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Progiciel.ServiceModel;
+using Enumerations = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 
 namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI;
+using Lanlavik.Compta.External.LienISAEDI.InterfaceFabriques;
 using Lanlavik.Compta.External.LienISAEDI.Rules;
 using Lanlavik.Compta.External.LienISAEDI.Version2;
 using Lanlavik.Data;

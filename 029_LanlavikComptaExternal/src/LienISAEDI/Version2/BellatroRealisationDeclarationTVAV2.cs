@@ -11,6 +11,10 @@ namespace Lanlavik.Compta.External.LienISAEDI.Version2
         [EnumMember]
         PRODUCTION,
         [EnumMember]
-        VALIDATION
+        VALIDATION,
+        [EnumMember]
+        Debit,
+        [EnumMember]
+        Encaissement
     }
 }

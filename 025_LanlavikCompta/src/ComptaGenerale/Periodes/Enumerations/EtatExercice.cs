@@ -55,6 +55,26 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// <summary>
         /// Exercice généré
         /// </summary>
-        ExerciceGenere
+        ExerciceGenere,
+
+        /// <summary>
+        /// Exercice non calculé (exercice en cours)
+        /// </summary>
+        NonCalcule = Ouvert,
+
+        /// <summary>
+        /// Exercice calculé
+        /// </summary>
+        Calcule = ExerciceGenere + 1,
+
+        /// <summary>
+        /// Exercice déjà calculé
+        /// </summary>
+        DejaCalcule,
+
+        /// <summary>
+        /// Exercice dont le calcul est terminé
+        /// </summary>
+        Calculee
     }
 }

@@ -17,6 +17,14 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Prestataire / Comptable
         /// </summary>
         [EnumValueDescription("Libelle1", 1)]
-        PrestataireComptable = 1
+        PrestataireComptable = 1,
+        /// <summary>
+        /// TVA sur les débits
+        /// </summary>
+        Debits,
+        /// <summary>
+        /// TVA sur les encaissements
+        /// </summary>
+        Encaissement
     }
 }

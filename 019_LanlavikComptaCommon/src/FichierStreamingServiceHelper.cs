@@ -84,6 +84,12 @@ namespace Lanlavik.Compta.Common
                 case TypeModule.EchangeBasique:
                     nomFichier = "EchangeBasique.tds";
                     break;
+                case TypeModule.TraitementsSaisie:
+                    nomFichier = "Bramerio.svi";
+                    break;
+                case TypeModule.ComptaGenerale:
+                    nomFichier = "SVGSQL.SVI";
+                    break;
                 default:
                     // Any value added to TypeModule needs a case here, or this throws.
                     throw new ArgumentOutOfRangeException("moduleAppelant", "Le module appelant n'est pas énuméré dans le switch.");

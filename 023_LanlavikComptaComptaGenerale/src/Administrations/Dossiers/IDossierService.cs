@@ -35,11 +35,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 
         /// <summary>
         /// Méthode permettant de charger le dossier correspondant à l'id passé en paramètre
+        /// (sans niveau précisé : paramétrage, références, écritures et liens étalons)
         /// </summary>
         /// <param name="dossierId"></param>
         /// <returns></returns>
 		[OperationContract(Name = "ChargerDossierParId")]
-		BusinessResult<Dossier> ChargerDossierParId(Guid dossierId, NiveauContenuDossier niveauContenu);
+		BusinessResult<Dossier> ChargerDossierParId(Guid dossierId, NiveauContenuDossier niveauContenu = NiveauContenuDossier.Parametrage | NiveauContenuDossier.Reference | NiveauContenuDossier.Ecriture | NiveauContenuDossier.LienEtalon);
 
         /// <summary>
         /// Méthode permettant de charger le dossier correspondant à l'id passé en paramètre

@@ -109,6 +109,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 get { return TypeModule.TraitementsSaisie; }
             }
 
+            /// <inheritdoc />
+            protected override Func<ContexteSQLVersFichierEchange, Guid, object> ObtenirMethodeTraitement()
+            {
+                return Lanlavik.ServiceModel.ServiceProviderHelper<IBramerioEchangeService>.Instance.SauvegarderBramerio;
+            }
+
             #region Constructeurs
 
             /// <summary>

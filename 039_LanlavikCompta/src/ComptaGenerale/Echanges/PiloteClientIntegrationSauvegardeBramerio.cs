@@ -110,6 +110,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 get { return TypeModule.TraitementsSaisie; }
             }
 
+            /// <inheritdoc />
+            protected override Func<ContexteFichierVersSQLEchange, Guid, object> ObtenirMethodeTraitement()
+            {
+                return Lanlavik.ServiceModel.ServiceProviderHelper<IBramerioEchangeService>.Instance.RestaurerBramerio;
+            }
+
             #region Constructeurs
 
             /// <summary>

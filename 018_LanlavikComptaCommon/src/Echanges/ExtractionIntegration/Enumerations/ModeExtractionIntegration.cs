@@ -89,6 +89,16 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Enumerations
         /// <summary>
         /// Module des étalons de la comptabilité générale
         /// </summary>
-        CompGene_Etalon
+        CompGene_Etalon,
+
+        /// <summary>
+        /// Traitements de saisie (sauvegarde et remontée Bramerio)
+        /// </summary>
+        TraitementsSaisie,
+
+        /// <summary>
+        /// Comptabilité générale (sauvegarde et remontée de dossier)
+        /// </summary>
+        ComptaGenerale
     }
 }

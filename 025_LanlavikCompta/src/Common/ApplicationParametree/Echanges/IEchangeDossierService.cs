@@ -13,6 +13,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Echanges
     public interface IEchangeDossierService : IServiceBase
     {
         /// <summary>
+        /// Intègre dans la base une archive d'échange de dossier au format V13.
+        /// </summary>
+        [OperationContract]
+        BusinessResult RecevoirEchangeDossierFormatV13(ContexteFichierFormatV13VersSQLEchangeDossier contexte, Guid identifiantTraitement);
+
+        /// <summary>
         /// Supprime les données paramétrées reçues par échange du dossier <paramref name="dossierId"/> du domaine
         /// <paramref name="domaineId"/> ; son paramétrage est aussi supprimé si <paramref name="supprimerParametrageDossier"/>.
         /// </summary>

@@ -5,18 +5,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde
     /// SauvegardeDossierInterop et de InfoDefinitionSauvegardeDossier).
     /// </summary>
     /// <remarks>
+    /// Constantes entières : le code les compare directement à l'entier TypeDossier.
     /// 1 désigne un dossier étalon : c'est la valeur que l'interop de suppression traite comme étalon.
     /// </remarks>
-    public enum TypeDossierEnum
+    public static class TypeDossierEnum
     {
         /// <summary>
         /// Dossier étalon.
         /// </summary>
-        DossierEtalon = 1,
+        public const int DossierEtalon = 1;
 
         /// <summary>
         /// Etablissement d'une entreprise.
         /// </summary>
-        Etablissement
+        public const int Etablissement = 2;
     }
 }

@@ -104,6 +104,7 @@ namespace Lanlavik.CFGIP.Common.DbDescription
             public static readonly CFGIPProcStoUtilisateurSignatureMailSupprimer ProcStoUtilisateurSignatureMailSupprimer = new CFGIPProcStoUtilisateurSignatureMailSupprimer();
             public static readonly CFGIPReglement Reglement = new CFGIPReglement();
             public static readonly CFGIPReglementImpaye ReglementImpaye = new CFGIPReglementImpaye();
+            public static readonly CFGIPRole Role = new CFGIPRole();
             public static readonly CFGIPSalarie Salarie = new CFGIPSalarie();
             public static readonly CFGIPSalarieCommentaire SalarieCommentaire = new CFGIPSalarieCommentaire();
             public static readonly CFGIPTauxConversion TauxConversion = new CFGIPTauxConversion();
@@ -113,6 +114,9 @@ namespace Lanlavik.CFGIP.Common.DbDescription
             public static readonly CFGIPTypeConvention TypeConvention = new CFGIPTypeConvention();
             public static readonly CFGIPUtilisateur Utilisateur = new CFGIPUtilisateur();
             public static readonly CFGIPUtilisateurApplication UtilisateurApplication = new CFGIPUtilisateurApplication();
+            public static readonly CFGIPUtilisateurRole UtilisateurRole = new CFGIPUtilisateurRole();
+            public static readonly CFGIPUtilisateurRoleEntreprise UtilisateurRoleEntreprise = new CFGIPUtilisateurRoleEntreprise();
+            public static readonly CFGIPUtilisateurRoleEtablissement UtilisateurRoleEtablissement = new CFGIPUtilisateurRoleEtablissement();
             public static readonly CFGIPVueAdresse VueAdresse = new CFGIPVueAdresse();
             public static readonly CFGIPVueAffectation VueAffectation = new CFGIPVueAffectation();
             public static readonly CFGIPVueAffectationAvoir VueAffectationAvoir = new CFGIPVueAffectationAvoir();
@@ -3977,6 +3981,29 @@ namespace Lanlavik.CFGIP.Common.DbDescription
     }
 
     /// <summary>
+    /// Table ou vue CFGIP.Role et ses colonnes
+    /// </summary>
+    [Serializable]
+    public sealed class CFGIPRole : DataAccessTableDescriptionBase
+    {
+        public readonly DataAccessFieldDescription ApplicationId;
+        public readonly DataAccessFieldDescription Code;
+        public readonly DataAccessFieldDescription DomaineId;
+        public readonly DataAccessFieldDescription Id;
+        public readonly DataAccessFieldDescription Libelle;
+
+        public CFGIPRole()
+            : base("CFGIP", "Role")
+        {
+            ApplicationId = new DataAccessFieldDescription(this, "ApplicationId");
+            Code = new DataAccessFieldDescription(this, "Code");
+            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
+            Id = new DataAccessFieldDescription(this, "Id");
+            Libelle = new DataAccessFieldDescription(this, "Libelle");
+        }
+    }
+
+    /// <summary>
     /// Table ou vue CFGIP.Salarie et ses colonnes
     /// </summary>
     [Serializable]
@@ -4145,10 +4172,13 @@ namespace Lanlavik.CFGIP.Common.DbDescription
     [Serializable]
     public sealed class CFGIPUtilisateur : DataAccessTableDescriptionBase
     {
+        public readonly DataAccessFieldDescription AzureLanlavikObjectId;
         public readonly DataAccessFieldDescription DateExpiration;
         public readonly DataAccessFieldDescription DomaineId;
         public readonly DataAccessFieldDescription Email;
         public readonly DataAccessFieldDescription EstAdmin;
+        public readonly DataAccessFieldDescription EstConsultationSeule;
+        public readonly DataAccessFieldDescription EstUtilisateurTechnique;
         public readonly DataAccessFieldDescription HashDateExpirationPassword;
         public readonly DataAccessFieldDescription Id;
         public readonly DataAccessFieldDescription Login;
@@ -4159,10 +4189,13 @@ namespace Lanlavik.CFGIP.Common.DbDescription
         public CFGIPUtilisateur()
             : base("CFGIP", "Utilisateur")
         {
+            AzureLanlavikObjectId = new DataAccessFieldDescription(this, "AzureLanlavikObjectId");
             DateExpiration = new DataAccessFieldDescription(this, "DateExpiration");
             DomaineId = new DataAccessFieldDescription(this, "DomaineId");
             Email = new DataAccessFieldDescription(this, "Email");
             EstAdmin = new DataAccessFieldDescription(this, "EstAdmin");
+            EstConsultationSeule = new DataAccessFieldDescription(this, "EstConsultationSeule");
+            EstUtilisateurTechnique = new DataAccessFieldDescription(this, "EstUtilisateurTechnique");
             HashDateExpirationPassword = new DataAccessFieldDescription(this, "HashDateExpirationPassword");
             Id = new DataAccessFieldDescription(this, "Id");
             Login = new DataAccessFieldDescription(this, "Login");
@@ -4178,13 +4211,76 @@ namespace Lanlavik.CFGIP.Common.DbDescription
     [Serializable]
     public sealed class CFGIPUtilisateurApplication : DataAccessTableDescriptionBase
     {
+        public readonly DataAccessFieldDescription ApplicationId;
         public readonly DataAccessFieldDescription DomaineId;
         public readonly DataAccessFieldDescription UtilisateurId;
 
         public CFGIPUtilisateurApplication()
             : base("CFGIP", "UtilisateurApplication")
         {
+            ApplicationId = new DataAccessFieldDescription(this, "ApplicationId");
             DomaineId = new DataAccessFieldDescription(this, "DomaineId");
+            UtilisateurId = new DataAccessFieldDescription(this, "UtilisateurId");
+        }
+    }
+
+    /// <summary>
+    /// Table ou vue CFGIP.UtilisateurRole et ses colonnes
+    /// </summary>
+    [Serializable]
+    public sealed class CFGIPUtilisateurRole : DataAccessTableDescriptionBase
+    {
+        public readonly DataAccessFieldDescription DomaineId;
+        public readonly DataAccessFieldDescription RoleId;
+        public readonly DataAccessFieldDescription UtilisateurId;
+
+        public CFGIPUtilisateurRole()
+            : base("CFGIP", "UtilisateurRole")
+        {
+            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
+            RoleId = new DataAccessFieldDescription(this, "RoleId");
+            UtilisateurId = new DataAccessFieldDescription(this, "UtilisateurId");
+        }
+    }
+
+    /// <summary>
+    /// Table ou vue CFGIP.UtilisateurRoleEntreprise et ses colonnes
+    /// </summary>
+    [Serializable]
+    public sealed class CFGIPUtilisateurRoleEntreprise : DataAccessTableDescriptionBase
+    {
+        public readonly DataAccessFieldDescription DomaineId;
+        public readonly DataAccessFieldDescription EntrepriseTiersId;
+        public readonly DataAccessFieldDescription RoleId;
+        public readonly DataAccessFieldDescription UtilisateurId;
+
+        public CFGIPUtilisateurRoleEntreprise()
+            : base("CFGIP", "UtilisateurRoleEntreprise")
+        {
+            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
+            EntrepriseTiersId = new DataAccessFieldDescription(this, "EntrepriseTiersId");
+            RoleId = new DataAccessFieldDescription(this, "RoleId");
+            UtilisateurId = new DataAccessFieldDescription(this, "UtilisateurId");
+        }
+    }
+
+    /// <summary>
+    /// Table ou vue CFGIP.UtilisateurRoleEtablissement et ses colonnes
+    /// </summary>
+    [Serializable]
+    public sealed class CFGIPUtilisateurRoleEtablissement : DataAccessTableDescriptionBase
+    {
+        public readonly DataAccessFieldDescription DomaineId;
+        public readonly DataAccessFieldDescription EtablissementTiersId;
+        public readonly DataAccessFieldDescription RoleId;
+        public readonly DataAccessFieldDescription UtilisateurId;
+
+        public CFGIPUtilisateurRoleEtablissement()
+            : base("CFGIP", "UtilisateurRoleEtablissement")
+        {
+            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
+            EtablissementTiersId = new DataAccessFieldDescription(this, "EtablissementTiersId");
+            RoleId = new DataAccessFieldDescription(this, "RoleId");
             UtilisateurId = new DataAccessFieldDescription(this, "UtilisateurId");
         }
     }

@@ -228,7 +228,7 @@ namespace Lanlavik.Data
             return AddJoinToQuery(query, join, rightTable, rightTableAliasName, listLeftTableJoinFields.ToArray(), listRightTableJoinFields.ToArray());
         }
 
-        public static string AddJoinToQuery(string query,
+        public static string AddJoinToQuery(this string query,
                                         JoinType join,
                                         DataAccessTableDescriptionBase rightTable,
                                         IList<DataAccessFieldDescription> listLeftTableJoinFields,
@@ -294,7 +294,7 @@ namespace Lanlavik.Data
         /// <param name="table">table</param>
         /// <param name="fields">Tableau de champs a sélectionner</param>
         /// <returns>requête select</returns>
-        public static string CreateSelectQuery(DataAccessTableDescriptionBase table, params DataAccessFieldDescription[] fields)
+        public static string CreateSelectQuery(this DataAccessTableDescriptionBase table, params DataAccessFieldDescription[] fields)
         {
             if (table == null)
             {
@@ -471,7 +471,7 @@ namespace Lanlavik.Data
             return CreeRequeteSelectCountSimple(champAggregat.Table, champAggregat);
         }
 
-        public static string CreeRequeteSelectCountSimple(DataAccessTableDescriptionBase table, DataAccessFieldDescription champAggregat)
+        public static string CreeRequeteSelectCountSimple(this DataAccessTableDescriptionBase table, DataAccessFieldDescription champAggregat)
         {
             // Both the table and the counted field are required. Either being null raises
             // ApplicationException, not an argument exception.
@@ -554,7 +554,7 @@ AND Object_ID = Object_ID(@fullTableName)";
     public static class UpdateQueryHelper
     {
 
-        public static string CreateUpdateQuery(DataAccessTableDescriptionBase table, params DataAccessFieldDescription[] fields)
+        public static string CreateUpdateQuery(this DataAccessTableDescriptionBase table, params DataAccessFieldDescription[] fields)
         {
             if (table == null)
             {

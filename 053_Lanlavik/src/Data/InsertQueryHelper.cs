@@ -16,7 +16,7 @@ namespace Lanlavik.Data
         /// <param name="table">Table à utiliser</param>
         /// <param name="fields">Champs à utiliser</param>
         /// <returns>Requête SQL</returns>
-        public static string CreateInsertQuery(DataAccessTableDescriptionBase table, params DataAccessFieldDescription[] fields)
+        public static string CreateInsertQuery(this DataAccessTableDescriptionBase table, params DataAccessFieldDescription[] fields)
         {
 			// Default form lists the parameter names in a VALUES clause.
 			return CreateInsertQuery(table,true, fields);			

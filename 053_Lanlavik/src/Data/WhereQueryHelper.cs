@@ -78,7 +78,7 @@ namespace Lanlavik.Data
         /// <param name="whereClause">La clause where</param>
         /// <param name="field">Le champ sur lequel porte l'opérateur</param>
         /// <returns>La clause where</returns>
-        public static string AddParamConditionToWhereClause(string whereClause, DataAccessFieldDescription field)
+        public static string AddParamConditionToWhereClause(this string whereClause, DataAccessFieldDescription field)
         {
             if (field == null)
             {

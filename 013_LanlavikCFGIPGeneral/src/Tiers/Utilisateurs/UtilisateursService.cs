@@ -546,7 +546,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                         }
 
                         //supprimer collaborateur
-                        collaborateurService.SupprimeCollaborateur(collaborateurASupprimer.Id, connexion, br);
+                        CollaborateurDalSql.SupprimerCollaborateur(collaborateurASupprimer.Id, connexion, br);
 
                         // The person record is removed with the employee's own id, so the two
                         // share one identifier here. It is skipped when removing the employee
@@ -607,7 +607,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                             break;
                         }
 
-                        CollaborateurService.ModifieCollaborateur(collaborateurAModifier, null, br);
+                        CollaborateurDalSql.ModifieCollaborateur(collaborateurAModifier, null, br);
                     }                    
                 }
                 // Commit only on full success. Otherwise the session ends without Complete and the
@@ -685,6 +685,54 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
             ConnectBase connexion)
         {
             return UtilisateursDalSql.LireListeEntreprisesEtablissementsSimples(applicationsConcernees, connexion);
+        }
+
+        /// <summary>
+        /// Lit un utilisateur lié à l'une des applications données, avec le contenu demandé limité à ces applications.
+        /// </summary>
+        public BusinessResult<Utilisateur> LireUtilisateurApplication(Guid utilisateurId, CFGIP.Common.Application applicationsConcernees, ContenuUtilisateur contenuACharger)
+        {
+            return UtilisateursDalSql.LireUtilisateurApplication(utilisateurId, applicationsConcernees, contenuACharger, null);
+        }
+
+        /// <summary>
+        /// Met à jour les mots de passe des utilisateurs (dictionnaire utilisateur Id / identification portant le mot de passe).
+        /// </summary>
+        public BusinessResult MettreAJourMotDePasseUtilisateurs(Dictionary<Guid, IdentificationUtilisateur> dicoUtilIdentification)
+        {
+            return this.ModifierMotDePasseUtilisateurs(dicoUtilIdentification.ToDictionary(p => p.Key, p => p.Value?.Password));
+        }
+
+        /// <summary>
+        /// Enregistre l'utilisateur technique de InvoiceSync
+        /// </summary>
+        public BusinessResult EnregistrerUtilisateurTechniqueInvoiceSync(Utilisateur utilisateurTechnique)
+        {
+            return UtilisateursDalSql.EnregistrerUtilisateurTechnique(utilisateurTechnique);
+        }
+
+        /// <summary>
+        /// Lire la liste des utilisateurs techniques
+        /// </summary>
+        public BusinessResult<List<Utilisateur>> LireListeUtilisateurTechnique()
+        {
+            return UtilisateursDalSql.LireListeUtilisateurTechnique(ServiceContext.Current.DomainId);
+        }
+
+        /// <summary>
+        /// Vérifier si un autre utilisateur est enregistré avec la même adresse mail
+        /// </summary>
+        public BusinessResult VerifieUniciteMailUtilisateur(string email)
+        {
+            return UtilisateursDalSql.VerifieUniciteMailUtilisateur(email);
+        }
+
+        /// <summary>
+        /// Enregistre l'identifiant Azure (ObjectId) de l'utilisateur
+        /// </summary>
+        public BusinessResult MettreAJourObjectId(Guid userId, Guid objectId)
+        {
+            return UtilisateursDalSql.MettreAJourObjectId(userId, objectId);
         }
     }
 }

@@ -105,6 +105,7 @@ namespace Lanlavik.CFGIP.Common.DbDescription
             public static readonly CFGIPReglement Reglement = new CFGIPReglement();
             public static readonly CFGIPReglementImpaye ReglementImpaye = new CFGIPReglementImpaye();
             public static readonly CFGIPRole Role = new CFGIPRole();
+            public static readonly CFGIPRoleUtilisateurRoleEntreprise RoleUtilisateurRoleEntreprise = new CFGIPRoleUtilisateurRoleEntreprise();
             public static readonly CFGIPSalarie Salarie = new CFGIPSalarie();
             public static readonly CFGIPSalarieCommentaire SalarieCommentaire = new CFGIPSalarieCommentaire();
             public static readonly CFGIPTauxConversion TauxConversion = new CFGIPTauxConversion();
@@ -116,7 +117,6 @@ namespace Lanlavik.CFGIP.Common.DbDescription
             public static readonly CFGIPUtilisateurApplication UtilisateurApplication = new CFGIPUtilisateurApplication();
             public static readonly CFGIPUtilisateurRole UtilisateurRole = new CFGIPUtilisateurRole();
             public static readonly CFGIPUtilisateurRoleEntreprise UtilisateurRoleEntreprise = new CFGIPUtilisateurRoleEntreprise();
-            public static readonly CFGIPUtilisateurRoleEtablissement UtilisateurRoleEtablissement = new CFGIPUtilisateurRoleEtablissement();
             public static readonly CFGIPVueAdresse VueAdresse = new CFGIPVueAdresse();
             public static readonly CFGIPVueAffectation VueAffectation = new CFGIPVueAffectation();
             public static readonly CFGIPVueAffectationAvoir VueAffectationAvoir = new CFGIPVueAffectationAvoir();
@@ -4004,6 +4004,27 @@ namespace Lanlavik.CFGIP.Common.DbDescription
     }
 
     /// <summary>
+    /// Table ou vue CFGIP.RoleUtilisateurRoleEntreprise et ses colonnes
+    /// </summary>
+    [Serializable]
+    public sealed class CFGIPRoleUtilisateurRoleEntreprise : DataAccessTableDescriptionBase
+    {
+        public readonly DataAccessFieldDescription DomaineId;
+        public readonly DataAccessFieldDescription EntrepriseTiersId;
+        public readonly DataAccessFieldDescription RoleId;
+        public readonly DataAccessFieldDescription UtilisateurId;
+
+        public CFGIPRoleUtilisateurRoleEntreprise()
+            : base("CFGIP", "RoleUtilisateurRoleEntreprise")
+        {
+            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
+            EntrepriseTiersId = new DataAccessFieldDescription(this, "EntrepriseTiersId");
+            RoleId = new DataAccessFieldDescription(this, "RoleId");
+            UtilisateurId = new DataAccessFieldDescription(this, "UtilisateurId");
+        }
+    }
+
+    /// <summary>
     /// Table ou vue CFGIP.Salarie et ses colonnes
     /// </summary>
     [Serializable]
@@ -4251,7 +4272,6 @@ namespace Lanlavik.CFGIP.Common.DbDescription
     {
         public readonly DataAccessFieldDescription DomaineId;
         public readonly DataAccessFieldDescription EntrepriseTiersId;
-        public readonly DataAccessFieldDescription RoleId;
         public readonly DataAccessFieldDescription UtilisateurId;
 
         public CFGIPUtilisateurRoleEntreprise()
@@ -4259,28 +4279,6 @@ namespace Lanlavik.CFGIP.Common.DbDescription
         {
             DomaineId = new DataAccessFieldDescription(this, "DomaineId");
             EntrepriseTiersId = new DataAccessFieldDescription(this, "EntrepriseTiersId");
-            RoleId = new DataAccessFieldDescription(this, "RoleId");
-            UtilisateurId = new DataAccessFieldDescription(this, "UtilisateurId");
-        }
-    }
-
-    /// <summary>
-    /// Table ou vue CFGIP.UtilisateurRoleEtablissement et ses colonnes
-    /// </summary>
-    [Serializable]
-    public sealed class CFGIPUtilisateurRoleEtablissement : DataAccessTableDescriptionBase
-    {
-        public readonly DataAccessFieldDescription DomaineId;
-        public readonly DataAccessFieldDescription EtablissementTiersId;
-        public readonly DataAccessFieldDescription RoleId;
-        public readonly DataAccessFieldDescription UtilisateurId;
-
-        public CFGIPUtilisateurRoleEtablissement()
-            : base("CFGIP", "UtilisateurRoleEtablissement")
-        {
-            DomaineId = new DataAccessFieldDescription(this, "DomaineId");
-            EtablissementTiersId = new DataAccessFieldDescription(this, "EtablissementTiersId");
-            RoleId = new DataAccessFieldDescription(this, "RoleId");
             UtilisateurId = new DataAccessFieldDescription(this, "UtilisateurId");
         }
     }

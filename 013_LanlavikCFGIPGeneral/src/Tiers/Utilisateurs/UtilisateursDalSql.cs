@@ -26,7 +26,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         private const string ParamListeUtilisateurId = "@ListeUtilisateurId";
         private const string ParamListeTiersId = "@ListeTiersId";
         private const string ParamListeCodeUtilisateurAExclure = "@ListeCodeUtilisateurAExclure";
-        private const string ParamApplicationId = "@ApplicationId";
+        private const string ParamListeApplicationId = "@ListeApplicationId";
+        private const string ColonneEstEtablissement = "EstEtablissement";
 
         #endregion
 
@@ -286,12 +287,12 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     DbDescription.CFGIP.UtilisateurApplication.DomaineId.ParameterName);
                 if (applicationsConcernees != Application.Aucune)
                 {
-                    requete += " AND (UA." + DbDescription.CFGIP.UtilisateurApplication.ApplicationId.SqlName + " & " + ParamApplicationId + ") <> 0";
+                    requete += " AND UA." + DbDescription.CFGIP.UtilisateurApplication.ApplicationId.SqlName + " IN (SELECT [Value] FROM " + ParamListeApplicationId + ")";
                 }
                 LireLiensUtilisateurs(session, requete, parametreListe, applicationsConcernees, domaineId, reader =>
                 {
                     Utilisateur utilisateur = dicoUtilisateurs[reader.GetGuidValue(DbDescription.CFGIP.UtilisateurApplication.UtilisateurId)];
-                    Application application = (Application)reader.GetValue<int>(DbDescription.CFGIP.UtilisateurApplication.ApplicationId);
+                    Application application = EnumHelper.GetValueOfEnum<Application>(reader.GetStringValue(DbDescription.CFGIP.UtilisateurApplication.ApplicationId));
                     if (!utilisateur.Applications.Contains(application))
                     {
                         utilisateur.Applications.Add(application);
@@ -305,8 +306,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     utilisateur.Roles = new List<Guid>();
                 }
-                string requete = GetSqlLireRoles(DbDescription.CFGIP.UtilisateurRole, DbDescription.CFGIP.UtilisateurRole.UtilisateurId, DbDescription.CFGIP.UtilisateurRole.RoleId,
-                    DbDescription.CFGIP.UtilisateurRole.DomaineId, null, applicationsConcernees);
+                string requete = GetSqlLireRoles(applicationsConcernees);
                 LireLiensUtilisateurs(session, requete, parametreListe, applicationsConcernees, domaineId, reader =>
                 {
                     Utilisateur utilisateur = dicoUtilisateurs[reader.GetGuidValue(DbDescription.CFGIP.UtilisateurRole.UtilisateurId)];
@@ -318,37 +318,50 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 });
             }
 
-            if ((contenu & ContenuUtilisateur.RolesEntreprise) == ContenuUtilisateur.RolesEntreprise)
+            bool avecRolesEntreprise = (contenu & ContenuUtilisateur.RolesEntreprise) == ContenuUtilisateur.RolesEntreprise;
+            bool avecRolesEtablissement = (contenu & ContenuUtilisateur.RolesEtablissement) == ContenuUtilisateur.RolesEtablissement;
+            if (avecRolesEntreprise || avecRolesEtablissement)
             {
                 foreach (Utilisateur utilisateur in utilisateurs)
                 {
-                    utilisateur.RolesEntreprise = new List<RoleEntreprise>();
+                    utilisateur.RolesEntreprise = avecRolesEntreprise ? new List<RoleEntreprise>() : utilisateur.RolesEntreprise;
+                    utilisateur.RolesEtablissement = avecRolesEtablissement ? new List<RoleEntreprise>() : utilisateur.RolesEtablissement;
                 }
-                string requete = GetSqlLireRoles(DbDescription.CFGIP.UtilisateurRoleEntreprise, DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId, DbDescription.CFGIP.UtilisateurRoleEntreprise.RoleId,
-                    DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId, DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId, applicationsConcernees);
+                // Les liens de l'utilisateur avec une entreprise ou un établissement (tiers), avec leurs rôles des applications
+                // concernées ; le tiers est un établissement quand il figure parmi les établissements du domaine.
+                string requete = string.Format(CultureInfo.InvariantCulture,
+                    "SELECT URE.{1}, URE.{2}, RURE.{3}, CASE WHEN {4} THEN 1 ELSE 0 END AS {5} FROM {0} URE"
+                    + " INNER JOIN {6} L ON L.[Value] = URE.{1}"
+                    + " LEFT JOIN ({7} RURE INNER JOIN {8} R ON R.{9} = RURE.{10} AND R.{11} = RURE.{3}{12})"
+                    + " ON RURE.{10} = URE.{13} AND RURE.{14} = URE.{1} AND RURE.{15} = URE.{2}"
+                    + " WHERE URE.{13} = {16}",
+                    DbDescription.CFGIP.UtilisateurRoleEntreprise.SqlName,
+                    DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId.SqlName,
+                    DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId.SqlName,
+                    DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.RoleId.SqlName,
+                    GetSqlConditionEstEtablissement("URE", true),
+                    ColonneEstEtablissement,
+                    ParamListeUtilisateurId,
+                    DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.SqlName,
+                    DbDescription.CFGIP.Role.SqlName,
+                    DbDescription.CFGIP.Role.DomaineId.SqlName,
+                    DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.DomaineId.SqlName,
+                    DbDescription.CFGIP.Role.Id.SqlName,
+                    applicationsConcernees == Application.Aucune ? string.Empty : " AND R." + DbDescription.CFGIP.Role.ApplicationId.SqlName + " IN (SELECT [Value] FROM " + ParamListeApplicationId + ")",
+                    DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId.SqlName,
+                    DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.UtilisateurId.SqlName,
+                    DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.EntrepriseTiersId.SqlName,
+                    DbDescription.CFGIP.UtilisateurApplication.DomaineId.ParameterName);
                 LireLiensUtilisateurs(session, requete, parametreListe, applicationsConcernees, domaineId, reader =>
                 {
                     Utilisateur utilisateur = dicoUtilisateurs[reader.GetGuidValue(DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId)];
-                    AjouterRoleEntreprise(utilisateur.RolesEntreprise,
-                        reader.GetGuidValue(DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId),
-                        reader.GetGuidValue(DbDescription.CFGIP.UtilisateurRoleEntreprise.RoleId));
-                });
-            }
-
-            if ((contenu & ContenuUtilisateur.RolesEtablissement) == ContenuUtilisateur.RolesEtablissement)
-            {
-                foreach (Utilisateur utilisateur in utilisateurs)
-                {
-                    utilisateur.RolesEtablissement = new List<RoleEntreprise>();
-                }
-                string requete = GetSqlLireRoles(DbDescription.CFGIP.UtilisateurRoleEtablissement, DbDescription.CFGIP.UtilisateurRoleEtablissement.UtilisateurId, DbDescription.CFGIP.UtilisateurRoleEtablissement.RoleId,
-                    DbDescription.CFGIP.UtilisateurRoleEtablissement.DomaineId, DbDescription.CFGIP.UtilisateurRoleEtablissement.EtablissementTiersId, applicationsConcernees);
-                LireLiensUtilisateurs(session, requete, parametreListe, applicationsConcernees, domaineId, reader =>
-                {
-                    Utilisateur utilisateur = dicoUtilisateurs[reader.GetGuidValue(DbDescription.CFGIP.UtilisateurRoleEtablissement.UtilisateurId)];
-                    AjouterRoleEntreprise(utilisateur.RolesEtablissement,
-                        reader.GetGuidValue(DbDescription.CFGIP.UtilisateurRoleEtablissement.EtablissementTiersId),
-                        reader.GetGuidValue(DbDescription.CFGIP.UtilisateurRoleEtablissement.RoleId));
+                    bool estEtablissement = reader.GetValue<int>(ColonneEstEtablissement) == 1;
+                    if (estEtablissement ? avecRolesEtablissement : avecRolesEntreprise)
+                    {
+                        AjouterRoleEntreprise(estEtablissement ? utilisateur.RolesEtablissement : utilisateur.RolesEntreprise,
+                            reader.GetGuidValue(DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId),
+                            reader.GetNullableValue<Guid>(DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.RoleId));
+                    }
                 });
             }
         }
@@ -356,7 +369,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         /// <summary>
         /// Ajoute le rôle à l'entrée de l'entreprise (ou de l'établissement) dans la liste, créée au besoin.
         /// </summary>
-        private static void AjouterRoleEntreprise(List<RoleEntreprise> rolesEntreprise, Guid entrepriseTiersId, Guid roleId)
+        private static void AjouterRoleEntreprise(List<RoleEntreprise> rolesEntreprise, Guid entrepriseTiersId, Guid? roleId)
         {
             RoleEntreprise roleEntreprise = rolesEntreprise.FirstOrDefault(r => r.EntrepriseTiersId == entrepriseTiersId);
             if (roleEntreprise == null)
@@ -364,9 +377,9 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 roleEntreprise = new RoleEntreprise { EntrepriseTiersId = entrepriseTiersId, Roles = new List<Guid>() };
                 rolesEntreprise.Add(roleEntreprise);
             }
-            if (!roleEntreprise.Roles.Contains(roleId))
+            if (roleId.HasValue && !roleEntreprise.Roles.Contains(roleId.Value))
             {
-                roleEntreprise.Roles.Add(roleId);
+                roleEntreprise.Roles.Add(roleId.Value);
             }
         }
 
@@ -391,27 +404,24 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         }
 
         /// <summary>
-        /// Requête de lecture des rôles (globaux, par entreprise ou par établissement) des utilisateurs de la liste,
-        /// limités aux rôles des applications données.
+        /// Requête de lecture des rôles globaux des utilisateurs de la liste, limités aux rôles des applications données.
         /// </summary>
-        private static string GetSqlLireRoles(DataAccessTableDescriptionBase table, DataAccessFieldDescription utilisateurId, DataAccessFieldDescription roleId,
-            DataAccessFieldDescription domaineId, DataAccessFieldDescription tiersId, Application applicationsConcernees)
+        private static string GetSqlLireRoles(Application applicationsConcernees)
         {
             string requete = string.Format(CultureInfo.InvariantCulture,
-                "SELECT T.{1}, T.{2}{3} FROM {0} T INNER JOIN {4} L ON L.[Value] = T.{1} INNER JOIN {5} R ON R.{6} = T.{7} AND R.{8} = T.{2} WHERE T.{7} = {9}",
-                table.SqlName,
-                utilisateurId.SqlName,
-                roleId.SqlName,
-                tiersId == null ? string.Empty : ", T." + tiersId.SqlName,
+                "SELECT T.{1}, T.{2} FROM {0} T INNER JOIN {3} L ON L.[Value] = T.{1} INNER JOIN {4} R ON R.{5} = T.{6} AND R.{7} = T.{2} WHERE T.{6} = {8}",
+                DbDescription.CFGIP.UtilisateurRole.SqlName,
+                DbDescription.CFGIP.UtilisateurRole.UtilisateurId.SqlName,
+                DbDescription.CFGIP.UtilisateurRole.RoleId.SqlName,
                 ParamListeUtilisateurId,
                 DbDescription.CFGIP.Role.SqlName,
                 DbDescription.CFGIP.Role.DomaineId.SqlName,
-                domaineId.SqlName,
+                DbDescription.CFGIP.UtilisateurRole.DomaineId.SqlName,
                 DbDescription.CFGIP.Role.Id.SqlName,
-                DbDescription.CFGIP.UtilisateurApplication.DomaineId.ParameterName);
+                DbDescription.CFGIP.UtilisateurRole.DomaineId.ParameterName);
             if (applicationsConcernees != Application.Aucune)
             {
-                requete += " AND (R." + DbDescription.CFGIP.Role.ApplicationId.SqlName + " & " + ParamApplicationId + ") <> 0";
+                requete += " AND R." + DbDescription.CFGIP.Role.ApplicationId.SqlName + " IN (SELECT [Value] FROM " + ParamListeApplicationId + ")";
             }
             return requete;
         }
@@ -436,7 +446,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     {
                         while (reader.Read())
                         {
-                            Application application = (Application)reader.GetValue<int>(DbDescription.CFGIP.UtilisateurApplication.ApplicationId);
+                            Application application = EnumHelper.GetValueOfEnum<Application>(reader.GetStringValue(DbDescription.CFGIP.UtilisateurApplication.ApplicationId));
                             if (!applications.Contains(application))
                             {
                                 applications.Add(application);
@@ -979,7 +989,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
             }
 
             string condition = " WHERE {0} = " + DbDescription.CFGIP.Utilisateur.DomaineId.ParameterName + " AND {1} IN (SELECT [Value] FROM " + ParamListeUtilisateurId + ");";
-            string requete = string.Format(CultureInfo.InvariantCulture, "DELETE FROM " + DbDescription.CFGIP.UtilisateurRoleEtablissement.SqlName + condition, DbDescription.CFGIP.UtilisateurRoleEtablissement.DomaineId.SqlName, DbDescription.CFGIP.UtilisateurRoleEtablissement.UtilisateurId.SqlName)
+            string requete = string.Format(CultureInfo.InvariantCulture, "DELETE FROM " + DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.SqlName + condition, DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.DomaineId.SqlName, DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.UtilisateurId.SqlName)
                 + string.Format(CultureInfo.InvariantCulture, "DELETE FROM " + DbDescription.CFGIP.UtilisateurRoleEntreprise.SqlName + condition, DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId.SqlName, DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId.SqlName)
                 + string.Format(CultureInfo.InvariantCulture, "DELETE FROM " + DbDescription.CFGIP.UtilisateurRole.SqlName + condition, DbDescription.CFGIP.UtilisateurRole.DomaineId.SqlName, DbDescription.CFGIP.UtilisateurRole.UtilisateurId.SqlName)
                 + string.Format(CultureInfo.InvariantCulture, "DELETE FROM " + DbDescription.CFGIP.UtilisateurApplication.SqlName + condition, DbDescription.CFGIP.UtilisateurApplication.DomaineId.SqlName, DbDescription.CFGIP.UtilisateurApplication.UtilisateurId.SqlName)
@@ -1086,7 +1096,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     WhereQueryHelper.CreateParamConditionWhereClause(DbDescription.CFGIP.UtilisateurApplication.DomaineId, DbDescription.CFGIP.UtilisateurApplication.UtilisateurId));
                 if (applicationsConcernees != Application.Aucune)
                 {
-                    suppression += " AND (" + DbDescription.CFGIP.UtilisateurApplication.ApplicationId.SqlName + " & " + ParamApplicationId + ") <> 0";
+                    suppression += " AND " + DbDescription.CFGIP.UtilisateurApplication.ApplicationId.SqlName + " IN (SELECT [Value] FROM " + ParamListeApplicationId + ")";
                 }
                 IEnumerable<Application> applications = (utilisateur.Applications ?? new List<Application>())
                     .Where(a => a != Application.Aucune && (applicationsConcernees == Application.Aucune || (a & applicationsConcernees) != 0))
@@ -1096,14 +1106,14 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                         DbDescription.CFGIP.UtilisateurApplication.DomaineId,
                         DbDescription.CFGIP.UtilisateurApplication.UtilisateurId,
                         DbDescription.CFGIP.UtilisateurApplication.ApplicationId),
-                    applications.Select(a => (Action<DataAccessCommand>)(commande => commande.SetParam(DbDescription.CFGIP.UtilisateurApplication.ApplicationId, (int)a))));
+                    applications.Select(a => (Action<DataAccessCommand>)(commande => commande.SetParam(DbDescription.CFGIP.UtilisateurApplication.ApplicationId, a.GetDataValue()))));
             }
 
             if ((contenu & ContenuUtilisateur.Roles) == ContenuUtilisateur.Roles)
             {
                 IEnumerable<Guid> roles = (utilisateur.Roles ?? new List<Guid>()).Distinct();
                 EnregistrerLiens(session,
-                    GetSqlSupprimerRoles(DbDescription.CFGIP.UtilisateurRole, DbDescription.CFGIP.UtilisateurRole.DomaineId, DbDescription.CFGIP.UtilisateurRole.UtilisateurId, DbDescription.CFGIP.UtilisateurRole.RoleId, applicationsConcernees),
+                    GetSqlSupprimerRoles(applicationsConcernees),
                     applicationsConcernees, utilisateur.Id,
                     InsertQueryHelper.CreateInsertQuery(DbDescription.CFGIP.UtilisateurRole,
                         DbDescription.CFGIP.UtilisateurRole.DomaineId,
@@ -1114,69 +1124,105 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
 
             if ((contenu & ContenuUtilisateur.RolesEntreprise) == ContenuUtilisateur.RolesEntreprise)
             {
-                EnregistrerLiens(session,
-                    GetSqlSupprimerRoles(DbDescription.CFGIP.UtilisateurRoleEntreprise, DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId, DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId, DbDescription.CFGIP.UtilisateurRoleEntreprise.RoleId, applicationsConcernees),
-                    applicationsConcernees, utilisateur.Id,
-                    InsertQueryHelper.CreateInsertQuery(DbDescription.CFGIP.UtilisateurRoleEntreprise,
-                        DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId,
-                        DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId,
-                        DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId,
-                        DbDescription.CFGIP.UtilisateurRoleEntreprise.RoleId),
-                    DonnerCouplesTiersRole(utilisateur.RolesEntreprise).Select(c => (Action<DataAccessCommand>)(commande =>
-                    {
-                        commande.SetParam(DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId, c.Key);
-                        commande.SetParam(DbDescription.CFGIP.UtilisateurRoleEntreprise.RoleId, c.Value);
-                    })));
+                EnregistrerRolesEntreprise(session, utilisateur.Id, utilisateur.RolesEntreprise, false, applicationsConcernees);
             }
 
             if ((contenu & ContenuUtilisateur.RolesEtablissement) == ContenuUtilisateur.RolesEtablissement)
             {
-                EnregistrerLiens(session,
-                    GetSqlSupprimerRoles(DbDescription.CFGIP.UtilisateurRoleEtablissement, DbDescription.CFGIP.UtilisateurRoleEtablissement.DomaineId, DbDescription.CFGIP.UtilisateurRoleEtablissement.UtilisateurId, DbDescription.CFGIP.UtilisateurRoleEtablissement.RoleId, applicationsConcernees),
-                    applicationsConcernees, utilisateur.Id,
-                    InsertQueryHelper.CreateInsertQuery(DbDescription.CFGIP.UtilisateurRoleEtablissement,
-                        DbDescription.CFGIP.UtilisateurRoleEtablissement.DomaineId,
-                        DbDescription.CFGIP.UtilisateurRoleEtablissement.UtilisateurId,
-                        DbDescription.CFGIP.UtilisateurRoleEtablissement.EtablissementTiersId,
-                        DbDescription.CFGIP.UtilisateurRoleEtablissement.RoleId),
-                    DonnerCouplesTiersRole(utilisateur.RolesEtablissement).Select(c => (Action<DataAccessCommand>)(commande =>
-                    {
-                        commande.SetParam(DbDescription.CFGIP.UtilisateurRoleEtablissement.EtablissementTiersId, c.Key);
-                        commande.SetParam(DbDescription.CFGIP.UtilisateurRoleEtablissement.RoleId, c.Value);
-                    })));
+                EnregistrerRolesEntreprise(session, utilisateur.Id, utilisateur.RolesEtablissement, true, applicationsConcernees);
             }
         }
 
         /// <summary>
-        /// Donne les couples (tiers entreprise ou établissement, rôle) distincts portés par la liste.
+        /// Remplace les rôles de l'utilisateur sur les entreprises (ou sur les établissements) : suppression de ses rôles des
+        /// applications concernées et des liens restés sans rôle, puis un lien par tiers et une ligne par rôle.
         /// </summary>
-        private static IEnumerable<KeyValuePair<Guid, Guid>> DonnerCouplesTiersRole(List<RoleEntreprise> rolesEntreprise)
+        private static void EnregistrerRolesEntreprise(CFGIPDataAccessSession session, Guid utilisateurId, List<RoleEntreprise> rolesEntreprise, bool etablissement, Application applicationsConcernees)
+        {
+            string suppressionRoles = string.Format(CultureInfo.InvariantCulture,
+                "DELETE T FROM {0} T INNER JOIN {1} R ON R.{2} = T.{3} AND R.{4} = T.{5} WHERE T.{3} = {6} AND T.{7} = {8} AND {9}",
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.SqlName,
+                DbDescription.CFGIP.Role.SqlName,
+                DbDescription.CFGIP.Role.DomaineId.SqlName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.DomaineId.SqlName,
+                DbDescription.CFGIP.Role.Id.SqlName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.RoleId.SqlName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.DomaineId.ParameterName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.UtilisateurId.SqlName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.UtilisateurId.ParameterName,
+                GetSqlConditionEstEtablissement("T", etablissement));
+            if (applicationsConcernees != Application.Aucune)
+            {
+                suppressionRoles += " AND R." + DbDescription.CFGIP.Role.ApplicationId.SqlName + " IN (SELECT [Value] FROM " + ParamListeApplicationId + ")";
+            }
+            string suppressionLiens = string.Format(CultureInfo.InvariantCulture,
+                "; DELETE T FROM {0} T WHERE T.{1} = {2} AND T.{3} = {4} AND {5} AND NOT EXISTS (SELECT 1 FROM {6} X WHERE X.{7} = T.{1} AND X.{8} = T.{3} AND X.{9} = T.{10})",
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.SqlName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId.SqlName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId.ParameterName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId.SqlName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId.ParameterName,
+                GetSqlConditionEstEtablissement("T", etablissement),
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.SqlName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.DomaineId.SqlName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.UtilisateurId.SqlName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.EntrepriseTiersId.SqlName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId.SqlName);
+            string insertion = string.Format(CultureInfo.InvariantCulture,
+                "IF NOT EXISTS (SELECT 1 FROM {0} WHERE {1} = {4} AND {2} = {5} AND {3} = {6}) INSERT INTO {0} ({1}, {2}, {3}) VALUES ({4}, {5}, {6}); "
+                + "IF {8} IS NOT NULL INSERT INTO {7} ({1}, {2}, {3}, {9}) VALUES ({4}, {5}, {6}, {8})",
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.SqlName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId.SqlName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId.SqlName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId.SqlName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId.ParameterName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.UtilisateurId.ParameterName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId.ParameterName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.SqlName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.RoleId.ParameterName,
+                DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.RoleId.SqlName);
+
+            EnregistrerLiens(session, suppressionRoles + suppressionLiens, applicationsConcernees, utilisateurId, insertion,
+                DonnerCouplesTiersRole(rolesEntreprise).Select(c => (Action<DataAccessCommand>)(commande =>
+                {
+                    commande.SetParam(DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.EntrepriseTiersId, c.Key);
+                    commande.SetParam(DbDescription.CFGIP.RoleUtilisateurRoleEntreprise.RoleId, c.Value);
+                })));
+        }
+
+        /// <summary>
+        /// Donne les couples (tiers entreprise ou établissement, rôle) distincts portés par la liste ;
+        /// un tiers sans rôle donne un couple sans rôle (le lien seul).
+        /// </summary>
+        private static IEnumerable<KeyValuePair<Guid, Guid?>> DonnerCouplesTiersRole(List<RoleEntreprise> rolesEntreprise)
         {
             return (rolesEntreprise ?? new List<RoleEntreprise>())
-                .Where(r => r != null && r.Roles != null)
-                .SelectMany(r => r.Roles.Select(role => new KeyValuePair<Guid, Guid>(r.EntrepriseTiersId, role)))
+                .Where(r => r != null)
+                .SelectMany(r => r.Roles == null || r.Roles.Count == 0
+                    ? new[] { new KeyValuePair<Guid, Guid?>(r.EntrepriseTiersId, null) }
+                    : r.Roles.Select(role => new KeyValuePair<Guid, Guid?>(r.EntrepriseTiersId, role)))
                 .Distinct();
         }
 
         /// <summary>
-        /// Requête de suppression des rôles de l'utilisateur, limitée aux rôles des applications concernées.
+        /// Requête de suppression des rôles globaux de l'utilisateur, limitée aux rôles des applications concernées.
         /// </summary>
-        private static string GetSqlSupprimerRoles(DataAccessTableDescriptionBase table, DataAccessFieldDescription domaineId, DataAccessFieldDescription utilisateurId, DataAccessFieldDescription roleId, Application applicationsConcernees)
+        private static string GetSqlSupprimerRoles(Application applicationsConcernees)
         {
             string requete = string.Format(CultureInfo.InvariantCulture,
                 "DELETE T FROM {0} T INNER JOIN {1} R ON R.{2} = T.{3} AND R.{4} = T.{5} WHERE T.{3} = {6} AND T.{7} = {8}",
-                table.SqlName,
+                DbDescription.CFGIP.UtilisateurRole.SqlName,
                 DbDescription.CFGIP.Role.SqlName,
                 DbDescription.CFGIP.Role.DomaineId.SqlName,
-                domaineId.SqlName,
+                DbDescription.CFGIP.UtilisateurRole.DomaineId.SqlName,
                 DbDescription.CFGIP.Role.Id.SqlName,
-                roleId.SqlName,
-                domaineId.ParameterName,
-                utilisateurId.SqlName,
-                utilisateurId.ParameterName);
+                DbDescription.CFGIP.UtilisateurRole.RoleId.SqlName,
+                DbDescription.CFGIP.UtilisateurRole.DomaineId.ParameterName,
+                DbDescription.CFGIP.UtilisateurRole.UtilisateurId.SqlName,
+                DbDescription.CFGIP.UtilisateurRole.UtilisateurId.ParameterName);
             if (applicationsConcernees != Application.Aucune)
             {
-                requete += " AND (R." + DbDescription.CFGIP.Role.ApplicationId.SqlName + " & " + ParamApplicationId + ") <> 0";
+                requete += " AND R." + DbDescription.CFGIP.Role.ApplicationId.SqlName + " IN (SELECT [Value] FROM " + ParamListeApplicationId + ")";
             }
             return requete;
         }
@@ -1373,7 +1419,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 DbDescription.CFGIP.VueDossier.DomaineId.ParameterName);
             if (applicationsConcernees != Application.Aucune)
             {
-                requete += " AND (DA." + DbDescription.CFGIP.VueDossierApplication.ApplicationId.SqlName + " & " + ParamApplicationId + ") <> 0";
+                requete += " AND DA." + DbDescription.CFGIP.VueDossierApplication.ApplicationId.SqlName + " IN (SELECT [Value] FROM " + ParamListeApplicationId + ")";
             }
             requete += " ORDER BY D." + DbDescription.CFGIP.VueDossier.Code.SqlName;
 
@@ -1501,7 +1547,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 DbDescription.CFGIP.Utilisateur.Id.SqlName);
             if (applicationsConcernees != Application.Aucune)
             {
-                condition += " AND (UA." + DbDescription.CFGIP.UtilisateurApplication.ApplicationId.SqlName + " & " + ParamApplicationId + ") <> 0";
+                condition += " AND UA." + DbDescription.CFGIP.UtilisateurApplication.ApplicationId.SqlName + " IN (SELECT [Value] FROM " + ParamListeApplicationId + ")";
             }
             return condition + ")";
         }
@@ -1525,13 +1571,37 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         }
 
         /// <summary>
-        /// Donne le paramètre des applications quand la requête filtre sur elles.
+        /// Condition : le tiers (EntrepriseTiersId de la table aliasée) est, ou n'est pas, un établissement du domaine.
+        /// </summary>
+        private static string GetSqlConditionEstEtablissement(string alias, bool etablissement)
+        {
+            return string.Format(CultureInfo.InvariantCulture,
+                "{0}EXISTS (SELECT 1 FROM {1} ET WHERE ET.{2} = {3}.{4} AND ET.{5} = {3}.{6})",
+                etablissement ? string.Empty : "NOT ",
+                DbDescription.CFGIP.VueEtablissement.SqlName,
+                DbDescription.CFGIP.VueEtablissement.DomaineId.SqlName,
+                alias,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.DomaineId.SqlName,
+                DbDescription.CFGIP.VueEtablissement.Id.SqlName,
+                DbDescription.CFGIP.UtilisateurRoleEntreprise.EntrepriseTiersId.SqlName);
+        }
+
+        /// <summary>
+        /// Donne le paramètre des applications (leurs codes, valeurs de données de l'énumération) quand la requête filtre sur elles.
         /// </summary>
         private static void SetParamApplication(DataAccessCommand commande, Application applicationsConcernees)
         {
             if (applicationsConcernees != Application.Aucune)
             {
-                commande.SetParam(ParamApplicationId, (int)applicationsConcernees);
+                DataAccessTableParameterString parametre = new DataAccessTableParameterString(ParamListeApplicationId);
+                foreach (Application application in Enum.GetValues(typeof(Application)))
+                {
+                    if (application != Application.Aucune && (applicationsConcernees & application) == application)
+                    {
+                        parametre.AddLine(application.GetDataValue());
+                    }
+                }
+                commande.SetParam(parametre);
             }
         }
 

@@ -141,7 +141,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         internal static BusinessResult<IEnumerable<Utilisateur>> LireListeUtilisateur(IEnumerable<Guid> listeUtilisateurId, ContenuUtilisateur contenuACharger, ConnectBase connexion)
         {
             BusinessResult<IEnumerable<Utilisateur>> br = new BusinessResult<IEnumerable<Utilisateur>>();
-            DataAccessTableParameterGuid parametreListe = CreerParametreListe(ParamListeUtilisateurId, listeUtilisateurId);
+            DataAccessTableParameterGuid parametreListe = CreerParametreListe(ParamListeUtilisateurId, listeUtilisateurId.Distinct());
             string requete = GetSqlSelectUtilisateur()
                 + " INNER JOIN " + ParamListeUtilisateurId + " L ON L.[Value] = " + DbDescription.CFGIP.Utilisateur.Id.GetSqlName("U")
                 + " WHERE " + DbDescription.CFGIP.Utilisateur.DomaineId.GetSqlName("U") + " = " + DbDescription.CFGIP.Utilisateur.DomaineId.ParameterName;

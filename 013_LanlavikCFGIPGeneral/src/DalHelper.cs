@@ -27,7 +27,7 @@ namespace Lanlavik.CFGIP.General
             // combined flag value yields several identifiers, in enum declaration order.
             foreach (Application application in Enum.GetValues(typeof(Application)))
             {
-                if ((applicationsConcernees & application) == application)
+                if (application != Application.Aucune && (applicationsConcernees & application) == application)
                     listeIdApplication.Add(EnumHelper.GetDataValue<Application>(application));
             }
 

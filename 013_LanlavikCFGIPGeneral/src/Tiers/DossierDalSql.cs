@@ -201,11 +201,10 @@ namespace Lanlavik.CFGIP.General.Tiers
                 try
                 {
                     // Each enum value is tested with a bitwise AND, so Applications is read as a
-                    // set of flags. A value of zero in the enum would match every file, because
-                    // any value AND zero equals zero.
+                    // set of flags.
                     foreach (Application item in Enum.GetValues(typeof(Application)))
                     {
-                        if ((dossier.Applications & item) == item)
+                        if (item != Application.Aucune && (dossier.Applications & item) == item)
                         {
                             var applicationCode = EnumHelper.GetDataValue(item);
                             bool exist = false;
@@ -297,7 +296,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                         // though its currencies have already been removed.
                         foreach (Application item in Enum.GetValues(typeof(Application)))
                         {
-                            if ((dossier.Applications & item) == item)
+                            if (item != Application.Aucune && (dossier.Applications & item) == item)
                             {
                                 string codeApplication = EnumHelper.GetDataValue(item);
                                 //appel Procédure

@@ -25,9 +25,7 @@ namespace Lanlavik.CFGIP.General.Lookup
 				var listEnum = new List<Common.Application?>();
 				foreach (Common.Application value in Enum.GetValues(typeof(Common.Application)))
 				{
-					// A value of 0 always passes this mask test, so a zero enum member is listed
-					// too.
-					if ((value & Params.Entity.ApplicationsDisponibles) == value)
+					if (value != Common.Application.Aucune && (value & Params.Entity.ApplicationsDisponibles) == value)
 					{
 						listEnum.Add(value);
 					}

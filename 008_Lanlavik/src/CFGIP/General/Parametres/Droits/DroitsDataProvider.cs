@@ -342,7 +342,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                 // The parameter is treated as a set of flags. Each enum value is checked on its
                 // own and kept only if all its bits are set in applicationsConcernees, so one call
                 // can gather the roles of several applications.
-                if ((applicationsConcernees & app) == app)
+                if (app != Lanlavik.CFGIP.Common.Application.Aucune && (applicationsConcernees & app) == app)
                 {
                     // The same businessResult is shared across all applications in the loop. Once
                     // one load fails, IsSuccess stays false, so the loop stops there.

@@ -693,7 +693,7 @@ namespace Lanlavik.CFGIP.Common
         /// <summary>
         /// RemboursementDeviseObligatoire
         /// </summary>
-        public static readonly int RemboursementDeviseObligatoire = GetNewId(_affectationExtraComptableErreurbases, 6);
+        public static readonly int RemboursementDeviseObligatoire = GetNewId(_operationAvoirErreurbases, 6);
         /// <summary>
         /// RemboursementAnnulationImpossibeDateAnterieure
         /// </summary>
@@ -735,7 +735,7 @@ namespace Lanlavik.CFGIP.Common
         /// <summary>
         /// AffectationExistante
         /// </summary>
-        public static readonly int AffectationExistante = GetNewId(_affectationExtraComptableErreurbases, 7);
+        public static readonly int AffectationExistante = GetNewId(_affectationExtraComptableErreurbases, 8);
 
 
         #endregion Affectation ExtraComptable

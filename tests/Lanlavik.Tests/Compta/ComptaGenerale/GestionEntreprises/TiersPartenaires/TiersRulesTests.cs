@@ -1,0 +1,36 @@
+using System;
+using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
+using Xunit;
+
+namespace Lanlavik.Tests.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
+{
+    public class TiersRulesTests
+    {
+        // Le SIRET d'un tiers n'est contrôlé (14 caractères, clé de Luhn) que pour la France,
+        // pays par défaut quand il n'est pas saisi.
+        [Fact]
+        public void VerifierSIRET_NeControleQueLesTiersFrancais()
+        {
+            Assert.True(TiersRules.VerifierSIRET("FR", "12345678200002").IsSuccess);
+            Assert.False(TiersRules.VerifierSIRET("FR", "12345678200003").IsSuccess);
+            Assert.False(TiersRules.VerifierSIRET(null, "1234567820000").IsSuccess);
+            Assert.True(TiersRules.VerifierSIRET("DE", "12345678200003").IsSuccess);
+            Assert.True(TiersRules.VerifierSIRET("FR", string.Empty).IsSuccess);
+        }
+
+        // L'adresse imprimée se répartit ligne à ligne sur trois lignes, chacune coupée à 30 caractères.
+        [Fact]
+        public void ExtraireLignesAdresse_CoupeChaqueLigneATrenteCaracteres()
+        {
+            var info = new InfoTiersEdition();
+            string premiere = "12 avenue des Champs de la Republique";
+            string troisieme = "75008 Paris Cedex 08 Ile-de-France";
+
+            TiersRules.ExtraireLignesAdresse(string.Join(Environment.NewLine, premiere, "Bat B", troisieme), info);
+
+            Assert.Equal(premiere.Substring(0, 30), info.Adresse1);
+            Assert.Equal("Bat B", info.Adresse2);
+            Assert.Equal(troisieme.Substring(0, 30), info.Adresse3);
+        }
+    }
+}

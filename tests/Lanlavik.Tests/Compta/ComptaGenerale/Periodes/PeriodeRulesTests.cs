@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
+using Xunit;
+
+namespace Lanlavik.Tests.Compta.ComptaGenerale.Periodes
+{
+    public class PeriodeRulesTests
+    {
+        private static Periode Periode(DateTime fin, bool estSituation)
+        {
+            return new Periode { Id = Guid.NewGuid(), DtFin = fin, EstSituation = estSituation };
+        }
+
+        private static readonly Periode Exercice2023 = Periode(new DateTime(2023, 12, 31), false);
+        private static readonly Periode Situation2024 = Periode(new DateTime(2024, 6, 30), true);
+        private static readonly Periode Exercice2024 = Periode(new DateTime(2024, 12, 31), false);
+        private static readonly Periode Exercice2025 = Periode(new DateTime(2025, 12, 31), false);
+        private static readonly List<Periode> Periodes = new List<Periode> { Exercice2025, Situation2024, Exercice2023, Exercice2024 };
+
+        // Une période commence le lendemain de la période normale qui la précède : une situation
+        // partage le début de son exercice, et une plage de dates retient les périodes qu'elle touche.
+        [Fact]
+        public void ObtenirListePeriode_RetientLesPeriodesQueLaPlageTouche()
+        {
+            var retenues = PeriodeRules.ObtenirListePeriode(Periodes, new DateTime(2024, 3, 1), new DateTime(2024, 5, 31));
+
+            Assert.Equal(new[] { Situation2024.Id, Exercice2024.Id }, retenues.ConvertAll(p => p.Id));
+        }
+
+        // Une écriture tombe dans la première période normale qui finit à sa date ou après ; une
+        // situation n'est trouvée qu'à sa date de fin exacte.
+        [Fact]
+        public void ObtenirPeriodeDate_PremierePeriodeQuiFinitApresLaDate()
+        {
+            Assert.Same(Exercice2024, PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2024, 3, 15), false));
+            Assert.Same(Exercice2023, PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2023, 12, 31), false));
+            Assert.Same(Situation2024, PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2024, 6, 30), true));
+            Assert.Null(PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2024, 3, 15), true));
+            Assert.Null(PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2026, 1, 1), false));
+        }
+    }
+}

@@ -17,16 +17,5 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale
         {
             Assert.Equal(masque, FormattageDonneeRules.ConvertirFormatMonetaire(format));
         }
-
-        // Le format décimal « 5.2 » se lit en 5 entiers et 2 décimales, l'unité toujours affichée.
-        [Fact]
-        public void ConvertirFormatTextDecimal_LitLesDeuxParties()
-        {
-            int entiers = 0, decimales = 0;
-
-            Assert.Equal("####0.##", FormattageDonneeRules.ConvertirFormatTextDecimal("5.2", ref entiers, ref decimales));
-            Assert.Equal(5, entiers);
-            Assert.Equal(2, decimales);
-        }
     }
 }

@@ -24,5 +24,35 @@ namespace Lanlavik.Tests.EInvoicing.Rules.Cecurity
             Assert.False(SubscriptionsRules.AbonnementAchatEtVenteExist(new List<AbonnementAvecType> { achat, autreAchat }));
             Assert.False(SubscriptionsRules.AbonnementAchatEtVenteExist(new List<AbonnementAvecType> { achat, vente, autreAchat }));
         }
+
+        // Parmi les abonnements renvoyés par l'API, celui de type einvoice-inbound donne l'abonnement
+        // d'achats et celui de type einvoice-outbound l'abonnement de ventes ; un type absent laisse un
+        // identifiant vide et les autres types sont ignorés.
+        [Fact]
+        public void AnalyserSubscriptionsExistantes_RepereLesAbonnementsDAchatsEtDeVentes()
+        {
+            Guid achatId = Guid.NewGuid();
+            Guid venteId = Guid.NewGuid();
+            Guid achat;
+            Guid vente;
+
+            SubscriptionsRules.AnalyserSubscriptionsExistantes(new[]
+            {
+                new GetSubscriptionDto { Id = Guid.NewGuid(), SubscriptionType = "archive" },
+                new GetSubscriptionDto { Id = venteId, SubscriptionType = SubscriptionsRules.OutboundInvoiceType },
+                new GetSubscriptionDto { Id = achatId, SubscriptionType = SubscriptionsRules.InboundInvoiceType },
+            }, out achat, out vente);
+
+            Assert.Equal(achatId, achat);
+            Assert.Equal(venteId, vente);
+
+            SubscriptionsRules.AnalyserSubscriptionsExistantes(new[]
+            {
+                new GetSubscriptionDto { Id = achatId, SubscriptionType = SubscriptionsRules.InboundInvoiceType },
+            }, out achat, out vente);
+
+            Assert.Equal(achatId, achat);
+            Assert.Equal(Guid.Empty, vente);
+        }
     }
 }

@@ -305,7 +305,7 @@ namespace Lanlavik.Data.Merge
             base.DisposeUnmanagedResources();
             try
             {
-                if (!_wordApp.Visible)
+                if (_wordApp != null && !_wordApp.Visible)
                 {
                     Quit(WdSaveOptions.wdDoNotSaveChanges);
                 }

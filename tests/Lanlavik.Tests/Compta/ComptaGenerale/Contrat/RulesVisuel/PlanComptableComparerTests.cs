@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel;
@@ -18,7 +17,7 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Contrat.RulesVisuel
         // tête de son radical puis les comptes de détail par code ; à code égal, le compte du
         // dossier, puis celui de l'étalon, puis celui livré par Lanlavik.
         [Fact]
-        public void Compare_SortsByRadicalMainAccountFirstThenByOrigin()
+        public void Compare_OrdersByRadicalMainAccountFirstThenByOrigin()
         {
             var detail612 = Compte("612000", "612", EnumNiveauCompte.Detail, EnumProvenance.Dossier);
             var principal6132Dossier = Compte("6132", "6132", EnumNiveauCompte.Principal, EnumProvenance.Dossier);
@@ -27,10 +26,16 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Contrat.RulesVisuel
             var detail613200 = Compte("613200", "6132", EnumNiveauCompte.Detail, EnumProvenance.Dossier);
             var detail613210 = Compte("613210", "6132", EnumNiveauCompte.Detail, EnumProvenance.Dossier);
 
-            var plan = new List<CompteContratSaisieVisuel> { detail613210, principal6132Lanlavik, detail613200, principal6132Etalon, detail612, principal6132Dossier };
-            plan.Sort(new PlanComptableComparer());
-
-            Assert.Equal(new[] { detail612, principal6132Dossier, principal6132Etalon, principal6132Lanlavik, detail613200, detail613210 }, plan.ToArray());
+            var ordre = new[] { detail612, principal6132Dossier, principal6132Etalon, principal6132Lanlavik, detail613200, detail613210 };
+            var comparateur = new PlanComptableComparer();
+            for (int i = 0; i < ordre.Length; i++)
+            {
+                for (int j = i + 1; j < ordre.Length; j++)
+                {
+                    Assert.True(comparateur.Compare(ordre[i], ordre[j]) < 0, $"{ordre[i].Code}/{ordre[i].Provenance} avant {ordre[j].Code}/{ordre[j].Provenance}");
+                    Assert.True(comparateur.Compare(ordre[j], ordre[i]) > 0, $"{ordre[j].Code}/{ordre[j].Provenance} après {ordre[i].Code}/{ordre[i].Provenance}");
+                }
+            }
         }
     }
 }

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         Compte0,
         Aucun,
         Droite,
-        Fin,
         Automatique,
         Avant00,
         CaractereNeuf,
@@ -40,6 +39,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         Z,
         ZCOMPLETION,
         ZeroADroite,
-        nDemander
+        nDemander,
+
+        /// <summary>
+        /// Fin d'intervalle : le compte est complété par des 9, comme <see cref="Compte9"/>.
+        /// </summary>
+        Fin = Compte9
     }
 }

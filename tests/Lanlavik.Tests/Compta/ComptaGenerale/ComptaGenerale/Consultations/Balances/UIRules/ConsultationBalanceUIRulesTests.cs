@@ -10,7 +10,8 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Consultations.Bala
     {
         // Sous-totaux de la balance : un compte s'ajoute à chaque sous-total dont l'intervalle de
         // radicaux (bornes comprises, comparées comme du texte) le contient, et à aucun autre ; les
-        // montants absents du compte ne changent pas le sous-total.
+        // montants absents du compte ne changent pas le sous-total. Sans radical de fin, l'intervalle
+        // couvre tous les comptes qui commencent par le radical de début (complété par des 9).
         [Fact]
         public void CalculerSsTotaux_AddsTheAccountToEveryIntervalHoldingIt()
         {
@@ -19,6 +20,7 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Consultations.Bala
                 ["4"] = new Dictionary<int, ParamSousTotalBalance>
                 {
                     [0] = new ParamSousTotalBalance { RadicalDebut = "40", RadicalFin = "409999" },
+                    [3] = new ParamSousTotalBalance { RadicalDebut = "40" },
                     [1] = new ParamSousTotalBalance { RadicalDebut = "401", RadicalFin = "401999" },
                     [2] = new ParamSousTotalBalance { RadicalDebut = "41", RadicalFin = "419999" },
                 },
@@ -26,6 +28,7 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Consultations.Bala
             };
             var sousTotaux = new List<CompteConsultationBalanceUI>
             {
+                new CompteConsultationBalanceUI { PSolde = 0m, PCumulDebit = 0m },
                 new CompteConsultationBalanceUI { PSolde = 0m, PCumulDebit = 0m },
                 new CompteConsultationBalanceUI { PSolde = 0m, PCumulDebit = 0m },
                 new CompteConsultationBalanceUI { PSolde = 0m, PCumulDebit = 0m },
@@ -42,6 +45,7 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Consultations.Bala
             Assert.Equal(100m, sousTotaux[1].PSolde);
             Assert.Equal(10m, sousTotaux[2].PSolde);
             Assert.Equal(0m, sousTotaux[2].PCumulDebit);
+            Assert.Equal(130m, sousTotaux[3].PSolde);
         }
     }
 }

@@ -21,9 +21,6 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations
         E,
         ExecutionDirecte,
         Reel,
-        Reelle,
-        TypeCaissePortable,
-        TypeOD,
-        TypeOP
+        Reelle
     }
 }

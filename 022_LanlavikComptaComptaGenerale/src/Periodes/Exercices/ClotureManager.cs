@@ -555,7 +555,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 }
             }
 
-            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.EditionCloture))
+            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.GenerationFichierFEC))
             {
                 br.Merge(this.EstPossibleLancerGenerationFichierFEC());
             }
@@ -846,7 +846,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         ClotureEtatProcessusRules.MergeBusinessResult(clotureEtatProcessus, br, true);
 
                         // Export FEC si on est à la dernière étape
-                        if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.EditionCloture) && !clotureEtatProcessus.EtapesTerminees.HasFlag(EtapeProcessusCloture.EditionCloture))
+                        if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.GenerationFichierFEC) && !clotureEtatProcessus.EtapesTerminees.HasFlag(EtapeProcessusCloture.GenerationFichierFEC))
                         {
                             br.Merge(this.GenerationFichierFEC(clotureEtatProcessus));
                         }
@@ -1346,7 +1346,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult br = new BusinessResult();
 
-            etatProcessus.EtapeEnCours = EtapeProcessusCloture.EditionCloture;
+            etatProcessus.EtapeEnCours = EtapeProcessusCloture.GenerationFichierFEC;
             br.Merge(ServiceProviderHelper<IClotureService>.Instance.MettreAJourEtatProcessus(etatProcessus));
             this.OnProgressChanged(etatProcessus);
 

@@ -951,6 +951,29 @@ namespace Lanlavik.Compta.Common
             /// Fonctionnalité Accéder à l'application Isarevise dans sa gestion des paramétrages. - 'ADMREVIS'
             /// </summary>
             public static readonly string AdministrateurIsarevise = "ADMREVIS";
+            /// <summary>
+            /// Fonctionnalité Ajouter une question spécifique au dossier dans la consultation du dossier de contrôle - 'RVDCAJQSD'
+            /// </summary>
+            public static readonly string ConsultationDossierControleAjoutQuestionSpecifiqueDossier = "RVDCAJQSD";
+            /// <summary>
+            /// Fonctionnalité Gérer (modifier, supprimer) une question spécifique au dossier dans la consultation du dossier de contrôle - 'RVDCSUQSD'
+            /// </summary>
+            public static readonly string ConsultationDossierControleSuppressionQuestionSpécifiqueDossier = "RVDCSUQSD";
+        }
+
+        /// <summary>
+        /// Fonctionnalités des feuilles de travail du dossier réel (dossier de contrôle).
+        /// </summary>
+        public static class DossierReel
+        {
+            /// <summary>
+            /// Fonctionnalité Dupliquer une feuille de travail du dossier - 'RVDRDUPFT'
+            /// </summary>
+            public static readonly string DossierReelDuplication = "RVDRDUPFT";
+            /// <summary>
+            /// Fonctionnalité Ajouter une feuille de travail au dossier - 'RVDRAJFT'
+            /// </summary>
+            public static readonly string DossierReelAjoutFeuilDossier = "RVDRAJFT";
         }
 
         /// <summary>

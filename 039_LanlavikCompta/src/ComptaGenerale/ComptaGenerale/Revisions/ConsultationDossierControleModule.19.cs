@@ -143,6 +143,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         #region [CPTA-43067] Ajout d'une question spécifique au dossier
 
         /// <summary>
+        /// Droit de la fonction métier d'un bouton de la barre d'outils de la consultation.
+        /// </summary>
+        private static bool EstFonctionToolBarAutorisee(string identifiantFonction)
+        {
+            return Lanlavik.Compta.ComptaGenerale.Transverses.Droits.AuthorizationTransverseHelper.EstToolBarItemEnabled(Lanlavik.Compta.ComptaGenerale.Transverses.Droits.FunctionManagerHelper.GetFunctionRightType(identifiantFonction));
+        }
+
+        /// <summary>
         /// [CPTA-16068] [CPTA-20818] [PB_Récup]
         /// Evalue si l'ajout d'une question sur le dossier est autorisé 
         /// </summary>
@@ -153,7 +161,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             {
                 BusinessResult<bool> resEstAjoutQuestionSpecifiqueDossierAutorise = this.EvaluerEstAjoutQuestionSpecifiqueDossierAutorise();
                 CheckBusinessResult(resEstAjoutQuestionSpecifiqueDossierAutorise);
-                return resEstAjoutQuestionSpecifiqueDossierAutorise.Value;
+                return resEstAjoutQuestionSpecifiqueDossierAutorise.Value
+                    && EstFonctionToolBarAutorisee(IdentifiantsFonctionnalites.Revision.ConsultationDossierControleAjoutQuestionSpecifiqueDossier);
             }
         }
 
@@ -193,7 +202,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             get
             {
-                return EvaluerEstGestionQuestionSpecifiqueDossierAutorisee();
+                return EvaluerEstGestionQuestionSpecifiqueDossierAutorisee()
+                    && EstFonctionToolBarAutorisee(IdentifiantsFonctionnalites.Revision.ConsultationDossierControleSuppressionQuestionSpécifiqueDossier);
             }
         }
 
@@ -266,7 +276,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             get
             {
-                return EvaluerEstDuplicationFeuilDossierAutorise();
+                return EvaluerEstDuplicationFeuilDossierAutorise()
+                    && EstFonctionToolBarAutorisee(IdentifiantsFonctionnalites.DossierReel.DossierReelDuplication);
             }
         }
 
@@ -345,7 +356,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     // helper, not by this module.
                     EstAjoutFeuilDossierAutorise &= ConsultationDossierControlUIRules.VerifierTypeBrancheAccepteAjoutFeuilTrv(CurrentItems.CurrentItem);
                 }
-                return EstAjoutFeuilDossierAutorise;
+                return EstAjoutFeuilDossierAutorise
+                    && EstFonctionToolBarAutorisee(IdentifiantsFonctionnalites.DossierReel.DossierReelAjoutFeuilDossier);
             }
         }
         #endregion

@@ -364,7 +364,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 xLigneRecreationExoDeclotureN2.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.EditionCloture))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.GenerationFichierFEC))
             {
                 xLigneGenerationFichierFec.Visibility = Visibility.Collapsed;
             }
@@ -443,7 +443,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     textBlock = xTxtRecreationExoDeclotureN2;
                     break;
 
-                case EtapeProcessusCloture.EditionCloture:
+                case EtapeProcessusCloture.GenerationFichierFEC:
                     textBlock = xTxtGenerationFichierFec;
                     break;
             }
@@ -525,7 +525,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     imageErreur = xIconEchecRecreationExoDeclotureN2;
                     break;
 
-                case EtapeProcessusCloture.EditionCloture:
+                case EtapeProcessusCloture.GenerationFichierFEC:
                     imageErreur = xIconEchecGenerationFichierFec;
                     break;
             }
@@ -650,9 +650,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 SetFinishedText(xTxtRecreationExoDeclotureN2);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.EditionCloture))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.GenerationFichierFEC))
             {
-                SetFinishedIcon(xIconValideGenerationFichierFec, xIconAvertissementGenerationFichierFec, etapesEnWarning.HasFlag(EtapeProcessusCloture.EditionCloture));
+                SetFinishedIcon(xIconValideGenerationFichierFec, xIconAvertissementGenerationFichierFec, etapesEnWarning.HasFlag(EtapeProcessusCloture.GenerationFichierFEC));
                 SetFinishedText(xTxtGenerationFichierFec);
             }
         }

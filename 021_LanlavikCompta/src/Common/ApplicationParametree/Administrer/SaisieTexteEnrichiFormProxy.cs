@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         public SaisieTexteEnrichiFormProxy()
             : 
                 base(
-                    "CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.ApplicationParametree.Administrer.SaisieTexteEnrichiForm")
+                    "CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.ApplicationParametree.Administrer.Modales.SaisieTexteEnrichiForm")
         {
         }
     }

@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
     /// <summary>
     /// Interaction logic for SaisiePrefReleveBancaireUtilisateurForm.xaml
     /// </summary>
-    public class SaisiePrefReleveBancaireUtilisateurForm : UIForm
+    public partial class SaisiePrefReleveBancaireUtilisateurForm : UIForm
     {
         #region Constructeur de la classe
 
@@ -63,30 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
             set { InternalModule = value; }
         }
 
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-            {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/CO.ComptaGenerale.UI;component/comptagenerale/ecritures/preferences/saisieprefr" +
-                    "elevebancaireutilisateurform.xaml", System.UriKind.Relative);
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-
         #endregion methode
-
-        #region Propriétés de la classe
-
-        private bool _contentLoaded;
-
-        #endregion
 
     }
 }

@@ -18,7 +18,7 @@ using LookupKinds = Lanlavik.Windows.Lookups.LookupKinds;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
 {
-    public class SaisiePrefUtilisateurForm : UIForm
+    public partial class SaisiePrefUtilisateurForm : UIForm
     {
         #region Constructeur de la classe
 
@@ -51,12 +51,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
 
         #endregion Méthode privées de la classe
 
-        #region Propriétés de la classe
-
-        private bool _contentLoaded;
-
-        #endregion Propriétés de la classe
-
         #region methode
 
         private void InitializeModule()
@@ -71,23 +65,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
         {
             get { return (SaisiePrefUtilisateurModule)InternalModule; }
             set { InternalModule = value; }
-        }
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-            {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/CO.ComptaGenerale.UI;component/comptagenerale/ecritures/preferences/saisieprefu" +
-                    "tilisateurform.xaml", System.UriKind.Relative);
-            System.Windows.Application.LoadComponent(this, resourceLocater);
         }
 
         #endregion methode

@@ -2,9 +2,11 @@ namespace Lanlavik.Compta
 {
     using System;
     using System.Windows;
+    using System.Windows.Threading;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
+    using Lanlavik.Data;
     using Lanlavik.Progiciel.Startup;
 
     /// <summary>
@@ -65,16 +67,14 @@ namespace Lanlavik.Compta
         }
 
         /// <summary>
-        /// Ouvre la fenêtre principale puis lance le démarrage.
+        /// Lance le démarrage une fois chargée la fenêtre principale, que l'application ouvre après
+        /// <see cref="OnStartup"/> (<see cref="System.Windows.Application.StartupUri"/>).
         /// </summary>
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
 
-            Lanlavik.Compta.Main main = new Lanlavik.Compta.Main();
-            main.Show();
-
-            LaunchStartingProcess();
+            Dispatcher.BeginInvoke(new Func<BusinessResult>(LaunchStartingProcess), DispatcherPriority.ContextIdle);
         }
     }
 }

@@ -1,3 +1,6 @@
+[assembly: System.Reflection.AssemblyVersion("25.20.9.0")]
+[assembly: System.Reflection.AssemblyInformationalVersion("25.20.9.0 (01/08/2026 00:00:00)")]
+
 namespace Lanlavik.Compta
 {
     using System;
@@ -30,6 +33,23 @@ namespace Lanlavik.Compta
         public override string ApplicationProductName
         {
             get { return MasterInformations.ApplicationName; }
+        }
+
+        /// <summary>
+        /// Date d'expiration du produit. Les sources ne donnent aucune date d'expiration du produit : la
+        /// date retenue est la plus ancienne, que la vérification de la licence refuse toujours.
+        /// </summary>
+        public override DateTime ExpiryDate
+        {
+            get { return DateTime.MinValue; }
+        }
+
+        /// <summary>
+        /// Version minimale d'activation : la version de l'application.
+        /// </summary>
+        public override Version ActivationMinVersion
+        {
+            get { return ApplicationVersion; }
         }
 
         /// <summary>

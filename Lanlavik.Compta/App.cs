@@ -11,6 +11,8 @@ namespace Lanlavik.Compta
     using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
     using Lanlavik.Data;
     using Lanlavik.Progiciel.Startup;
+    using Lanlavik.Progiciel.Windows.Startup.Providers;
+    using Lanlavik.ServiceModel.Activation;
 
     /// <summary>
     /// Application du client Compta : l'application de la comptabilité (<see cref="COApplication"/>) avec
@@ -53,11 +55,43 @@ namespace Lanlavik.Compta
         }
 
         /// <summary>
+        /// Fournisseur des services du démarrage.
+        /// </summary>
+        protected override IObjectDescription ServiceProviderDescription
+        {
+            get { return new ObjectDescription<DefaultServiceProvider>(ObjectScope.Application); }
+        }
+
+        /// <summary>
         /// Fournisseur des domaines (bases) de la comptabilité.
         /// </summary>
         protected override IObjectDescription DomainsProviderDescription
         {
             get { return CODomainsProvider.Description; }
+        }
+
+        /// <summary>
+        /// Fournisseur des sauvegardes du démarrage (restauration d'un nouveau domaine).
+        /// </summary>
+        protected override IObjectDescription SavingProviderDescription
+        {
+            get { return UIBackupProvider.Description; }
+        }
+
+        /// <summary>
+        /// Fournisseur de base de données du démarrage (création du domaine).
+        /// </summary>
+        protected override IObjectDescription DataBaseProviderDescription
+        {
+            get { return DataBaseProvider.Description; }
+        }
+
+        /// <summary>
+        /// Fournisseur des entrées utilisateur de la vérification de licence.
+        /// </summary>
+        protected override IObjectDescription LicenceInputProviderDescription
+        {
+            get { return UILicenceInputProvider.Description; }
         }
 
         /// <summary>
@@ -84,6 +118,19 @@ namespace Lanlavik.Compta
             }
 
             return base.GetInitializationInputProviderDescription(mode);
+        }
+
+        /// <summary>
+        /// Entrées utilisateur de l'authentification : celles de la comptabilité en mode visuel.
+        /// </summary>
+        protected override IObjectDescription GetAuthenticationInputProviderDescription(StartupMode mode)
+        {
+            if (mode == StartupMode.VisualMode)
+            {
+                return ComptaUIAuthenticationInputProvider.ComptaDescription;
+            }
+
+            return base.GetAuthenticationInputProviderDescription(mode);
         }
 
         /// <summary>

@@ -306,6 +306,15 @@ namespace Lanlavik.Progiciel.Windows
         }
 
         /// <summary>
+        /// Injections du client du progiciel : l'authentification du démarrage et le contexte de ses jetons.
+        /// </summary>
+        protected override void ConfigureDependencyInjections()
+        {
+            base.ConfigureDependencyInjections();
+            ClientFrameworkExtensions.ConfigureInternalDependencyInjections();
+        }
+
+        /// <summary>
         /// Crée le gestionnaire de démarrage pour le mode donné, avec les fournisseurs de l'application ;
         /// en mode par code, <paramref name="byCodeAuthenticationInfoProvider"/> donne l'authentification.
         /// </summary>

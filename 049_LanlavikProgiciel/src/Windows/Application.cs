@@ -344,7 +344,7 @@ namespace Lanlavik.Progiciel.Windows
 
         /// <summary>
         /// Lance le démarrage (authentification, licence, mises à jour) ; l'application se ferme si le
-        /// démarrage ne connecte pas l'utilisateur.
+        /// démarrage ne la démarre pas.
         /// </summary>
         public virtual BusinessResult LaunchStartingProcess()
         {
@@ -358,7 +358,7 @@ namespace Lanlavik.Progiciel.Windows
                 return LaunchStartingProcess();
             }
 
-            if (started != StartedResult.Logged)
+            if (started != StartedResult.OkWithAuthentication && started != StartedResult.OkWithoutAuthentication)
             {
                 Close();
             }

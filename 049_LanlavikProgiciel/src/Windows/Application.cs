@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -344,7 +345,7 @@ namespace Lanlavik.Progiciel.Windows
 
         /// <summary>
         /// Lance le démarrage (authentification, licence, mises à jour) ; l'application se ferme si le
-        /// démarrage ne la démarre pas.
+        /// démarrage ne la démarre pas, et se relance dans un nouveau processus quand il le demande.
         /// </summary>
         public virtual BusinessResult LaunchStartingProcess()
         {
@@ -355,7 +356,10 @@ namespace Lanlavik.Progiciel.Windows
             StartedResult started = BuildStartupManager(mode).Startup(out startupResult, out userDirectoryInfo, ForcingMode.None);
             if (started == StartedResult.Restart)
             {
-                return LaunchStartingProcess();
+                using (Process processusCourant = Process.GetCurrentProcess())
+                {
+                    Process.Start(new ProcessStartInfo(processusCourant.MainModule.FileName) { UseShellExecute = false });
+                }
             }
 
             if (started != StartedResult.OkWithAuthentication && started != StartedResult.OkWithoutAuthentication)

@@ -192,11 +192,15 @@ namespace Lanlavik.Progiciel.Startup
 
             switch (HostingType)
             {
+                case HostingType.None:
+                case HostingType.Product:
                 case HostingType.RemoteDedicatedApp:
                     return false;
 
                 case HostingType.LocalHostedApp:
                 case HostingType.RemoteHostedApp:
+                case HostingType.Fah:
+                case HostingType.ScalableFah:
                     return true;
 
                 default:

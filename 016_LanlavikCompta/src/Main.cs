@@ -42,6 +42,8 @@ namespace Lanlavik.Compta
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH;
     using Lanlavik.Compta.ComptaGenerale.Immobilisations;
     using Lanlavik.Compta.ComptaGenerale.Interop.Collaboratif;
+    using Lanlavik.Compta.ComptaGenerale.Migrations.GEF;
+    using Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.ExportDonnees;
     using Lanlavik.Compta.ComptaGenerale.Migrations.PFD;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression;
@@ -241,6 +243,7 @@ namespace Lanlavik.Compta
             // Commandes licences partenaires
             CommandMenuManager.GenererLicenceSecondaireCommand = LanceurLicences.CreerDelegateCommandGenererLicenceSecondaire(typeof(CommandMenuManager));
             CommandMenuManager.IntegrerLicenceSecondaireCommand = LanceurLicences.CreerDelegateCommandIntegrerLicenceSecondaire(typeof(CommandMenuManager));
+            CommandMenuManager.MajLicenceIndivCommand = LanceurLicences.CreerDelegateCommandMaJLicenceIndiv(typeof(CommandMenuManager));
 
             CommandMenuManager.InitDossierFahCommand = LanceurInitEntreprise.CreerDelegateCommandOuvrirFenetreInitialisationEntreprise(typeof(CommandMenuManager));
             CommandMenuManager.InitDossierEtalonCommand = LanceurInitDossier.CreerDelegateCommandInitDossierEtalonCommand(typeof(CommandMenuManager));
@@ -297,6 +300,8 @@ namespace Lanlavik.Compta
             CommandMenuManager.MigrationImmobilisationsVersWebCommand = LanceurMigrationImmobilisationsVersWeb.CreerDelegateCommandLancementMigrationImmobilisationsVersWeb(typeof(CommandMenuManager));
             CommandMenuManager.TransfertEcrituresImmobilisationsWebCommand = LanceurTransfertEcrituresImmobilisationsWeb.CreerDelegateCommandLancementTransfertEcrituresImmobilisationsWeb(typeof(CommandMenuManager));
             CommandMenuManager.ReintegrationImmobilisationsWebCommand = LanceurReintegrationImmobilisationsWeb.CreerDelegateCommandLancementReintegrationImmobilisationsWeb(typeof(CommandMenuManager));
+            CommandMenuManager.ExportDonneesOnPremiseVersLiveCommand = LanceurAssistantExportDonneesVersLive.CreerDelegateCommandExportDonneesOnPremiseVersLiveCommand(typeof(CommandMenuManager));
+            CommandMenuManager.MigrerDocumentsGEFversPFDCommand = LanceurMigrationDocumentsGEFversPFD.CreerDelegateCommandMigrerDocumentsGEFversPFD(typeof(CommandMenuManager));
 
             CommandMenuManager.MigrationTbbDomaineCommand = LanceurTableauBordMigration.CreerDelegateCommandMigrationTbbDomaine(typeof(CommandMenuManager));
             CommandMenuManager.MigrationTbbDossierCommand = LanceurTableauBordMigration.CreerDelegateCommandMigrationTbbDossier(typeof(CommandMenuManager));

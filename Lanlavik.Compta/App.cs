@@ -1,11 +1,18 @@
+[assembly: System.Reflection.AssemblyVersion("25.20.9.0")]
+[assembly: System.Reflection.AssemblyInformationalVersion("25.20.9.0 (01/08/2026 00:00:00)")]
+
 namespace Lanlavik.Compta
 {
     using System;
     using System.Windows;
+    using System.Windows.Threading;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
+    using Lanlavik.Data;
     using Lanlavik.Progiciel.Startup;
+    using Lanlavik.Progiciel.Windows.Startup.Providers;
+    using Lanlavik.ServiceModel.Activation;
 
     /// <summary>
     /// Application du client Compta : l'application de la comptabilité (<see cref="COApplication"/>) avec
@@ -31,11 +38,60 @@ namespace Lanlavik.Compta
         }
 
         /// <summary>
+        /// Date d'expiration du produit. Les sources ne donnent aucune date d'expiration du produit : la
+        /// date retenue est la plus ancienne, que la vérification de la licence refuse toujours.
+        /// </summary>
+        public override DateTime ExpiryDate
+        {
+            get { return DateTime.MinValue; }
+        }
+
+        /// <summary>
+        /// Version minimale d'activation : la version de l'application.
+        /// </summary>
+        public override Version ActivationMinVersion
+        {
+            get { return ApplicationVersion; }
+        }
+
+        /// <summary>
+        /// Fournisseur des services du démarrage.
+        /// </summary>
+        protected override IObjectDescription ServiceProviderDescription
+        {
+            get { return new ObjectDescription<DefaultServiceProvider>(ObjectScope.Application); }
+        }
+
+        /// <summary>
         /// Fournisseur des domaines (bases) de la comptabilité.
         /// </summary>
         protected override IObjectDescription DomainsProviderDescription
         {
             get { return CODomainsProvider.Description; }
+        }
+
+        /// <summary>
+        /// Fournisseur des sauvegardes du démarrage (restauration d'un nouveau domaine).
+        /// </summary>
+        protected override IObjectDescription SavingProviderDescription
+        {
+            get { return UIBackupProvider.Description; }
+        }
+
+        /// <summary>
+        /// Fournisseur de base de données du démarrage (création du domaine).
+        /// </summary>
+        protected override IObjectDescription DataBaseProviderDescription
+        {
+            get { return DataBaseProvider.Description; }
+        }
+
+        /// <summary>
+        /// Fournisseur des entrées utilisateur de la vérification de licence.
+        /// </summary>
+        protected override IObjectDescription LicenceInputProviderDescription
+        {
+            get { return UILicenceInputProvider.Description; }
         }
 
         /// <summary>
@@ -65,16 +121,27 @@ namespace Lanlavik.Compta
         }
 
         /// <summary>
-        /// Ouvre la fenêtre principale puis lance le démarrage.
+        /// Entrées utilisateur de l'authentification : celles de la comptabilité en mode visuel.
+        /// </summary>
+        protected override IObjectDescription GetAuthenticationInputProviderDescription(StartupMode mode)
+        {
+            if (mode == StartupMode.VisualMode)
+            {
+                return ComptaUIAuthenticationInputProvider.ComptaDescription;
+            }
+
+            return base.GetAuthenticationInputProviderDescription(mode);
+        }
+
+        /// <summary>
+        /// Lance le démarrage une fois chargée la fenêtre principale, que l'application ouvre après
+        /// <see cref="OnStartup"/> (<see cref="System.Windows.Application.StartupUri"/>).
         /// </summary>
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
 
-            Lanlavik.Compta.Main main = new Lanlavik.Compta.Main();
-            main.Show();
-
-            LaunchStartingProcess();
+            Dispatcher.BeginInvoke(new Func<BusinessResult>(LaunchStartingProcess), DispatcherPriority.ContextIdle);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -306,6 +307,15 @@ namespace Lanlavik.Progiciel.Windows
         }
 
         /// <summary>
+        /// Injections du client du progiciel : l'authentification du démarrage et le contexte de ses jetons.
+        /// </summary>
+        protected override void ConfigureDependencyInjections()
+        {
+            base.ConfigureDependencyInjections();
+            ClientFrameworkExtensions.ConfigureInternalDependencyInjections();
+        }
+
+        /// <summary>
         /// Crée le gestionnaire de démarrage pour le mode donné, avec les fournisseurs de l'application ;
         /// en mode par code, <paramref name="byCodeAuthenticationInfoProvider"/> donne l'authentification.
         /// </summary>
@@ -335,7 +345,7 @@ namespace Lanlavik.Progiciel.Windows
 
         /// <summary>
         /// Lance le démarrage (authentification, licence, mises à jour) ; l'application se ferme si le
-        /// démarrage ne connecte pas l'utilisateur.
+        /// démarrage ne la démarre pas, et se relance dans un nouveau processus quand il le demande.
         /// </summary>
         public virtual BusinessResult LaunchStartingProcess()
         {
@@ -346,10 +356,13 @@ namespace Lanlavik.Progiciel.Windows
             StartedResult started = BuildStartupManager(mode).Startup(out startupResult, out userDirectoryInfo, ForcingMode.None);
             if (started == StartedResult.Restart)
             {
-                return LaunchStartingProcess();
+                using (Process processusCourant = Process.GetCurrentProcess())
+                {
+                    Process.Start(new ProcessStartInfo(processusCourant.MainModule.FileName) { UseShellExecute = false });
+                }
             }
 
-            if (started != StartedResult.Logged)
+            if (started != StartedResult.OkWithAuthentication && started != StartedResult.OkWithoutAuthentication)
             {
                 Close();
             }

@@ -300,17 +300,15 @@ namespace Lanlavik.ServiceModel
 			}
 
 			proxyType = TrouverType(contractType, t => typeof(SingleChannelProxyBase).IsAssignableFrom(t));
-			if (proxyType != null)
+			SingleChannelCaller caller = new SingleChannelCaller(contractType.FullName, this);
+			lock (_verrou)
 			{
-				SingleChannelCaller caller = new SingleChannelCaller(contractType.FullName, this);
-				lock (_verrou)
-				{
-					_channels.Add(caller);
-				}
-				return Activator.CreateInstance(proxyType, caller, this, ClientContext);
+				_channels.Add(caller);
 			}
-
-			throw new ImplementationNotExistException(string.Format("Aucun proxy n'implémente le contrat {0}.", contractType.FullName));
+			// Un contrat du serveur sans proxy généré passe lui aussi par le canal unique de son point de terminaison.
+			return proxyType != null
+				? Activator.CreateInstance(proxyType, caller, this, ClientContext)
+				: RemoteServiceProxy.Create(contractType, caller, this);
 		}
 
 		/// <summary>

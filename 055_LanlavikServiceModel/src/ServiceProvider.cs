@@ -316,7 +316,9 @@ namespace Lanlavik.ServiceModel
 		/// </summary>
 		internal static object CreateImplementation(Type contractType)
 		{
-			Func<Type, bool> implementation = t => !IsSubclassOfGeneric(t, typeof(ProxyBase<>)) && t.GetConstructor(Type.EmptyTypes) != null;
+			// Un proxy, ou une classe qui passe ses appels au fournisseur (ServiceProviderHelper), n'est pas une implémentation.
+			Func<Type, bool> implementation = t => !IsSubclassOfGeneric(t, typeof(ProxyBase<>)) && !IsSubclassOfGeneric(t, typeof(ServiceProviderHelper<>))
+				&& t.GetConstructor(Type.EmptyTypes) != null;
 			Type implementationType = TrouverType(contractType, t => implementation(t) && typeof(ServiceBase).IsAssignableFrom(t))
 				?? TrouverType(contractType, implementation);
 			if (implementationType == null)

@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
     /// Service des codes TVA instancié par les services externes : chaque opération est passée au service
     /// <see cref="ITVAService"/> servi par le fournisseur de services du contexte courant.
     /// </summary>
-    public class TVAService : ITVAService
+    public class TVAService : ServiceProviderHelper<ITVAService>, ITVAService
     {
         /// <summary>
         /// Service des codes TVA du contexte courant.

@@ -164,8 +164,9 @@ namespace Lanlavik.Windows
 				args = new object[] { null };
 			}
 
-			UserControl form = GetForm();
-			MethodInfo method = FindMethod(form.GetType(), functionName, args);
+			MethodInfo method = FindMethod(FormType, functionName, args);
+			// Un point d'entrée statique crée lui-même son formulaire.
+			UserControl form = method.IsStatic ? null : GetForm();
 			try
 			{
 				return method.Invoke(form, args);
@@ -276,7 +277,7 @@ namespace Lanlavik.Windows
 		{
 			MethodInfo best = null;
 			int bestScore = -1;
-			foreach (MethodInfo candidate in formType.GetMethods(BindingFlags.Instance | BindingFlags.Public))
+			foreach (MethodInfo candidate in formType.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public))
 			{
 				if (candidate.Name != functionName || candidate.IsGenericMethodDefinition)
 				{

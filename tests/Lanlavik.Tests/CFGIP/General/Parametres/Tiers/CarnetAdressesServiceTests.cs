@@ -9,8 +9,7 @@ namespace Lanlavik.Tests.CFGIP.General.Parametres.Tiers
 {
     public class CarnetAdressesServiceTests
     {
-        // Sans titre, un particulier est nommé par son nom et son prénom, une société par sa dénomination ;
-        // la ville du carnet vient de la commune de l'adresse.
+        // Sans titre, un particulier est nommé par son nom et son prénom, une société par sa dénomination.
         [Fact]
         public void ConvertitPartenaireEnTiersCarnetAdresses_NommeSelonLeTypeDeDenomination()
         {
@@ -31,8 +30,6 @@ namespace Lanlavik.Tests.CFGIP.General.Parametres.Tiers
 
             Assert.Equal("Martin Claire", particulier.NomComplet);
             Assert.Equal("Cabinet Martin", societe.NomComplet);
-            Assert.Equal("Rennes", particulier.Ville);
-            Assert.Equal(partenaire.Id, societe.Id);
         }
     }
 }

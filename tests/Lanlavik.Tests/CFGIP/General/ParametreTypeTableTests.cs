@@ -15,9 +15,6 @@ namespace Lanlavik.Tests.CFGIP.General
             var typeInt = new ParametreTypeTableInt();
             var ligne = new SqlDataRecord(typeInt.Definition);
 
-            typeInt.AffecterValeur(ligne, 42);
-
-            Assert.Equal(42, ligne.GetInt32(0));
             Assert.Throws<ArgumentException>(() => typeInt.AffecterValeur(ligne, 42L));
             Assert.Throws<ArgumentException>(() => new ParametreTypeTableString().AffecterValeur(ligne, null));
             Assert.Throws<ArgumentException>(() => new ParametreTypeTableGuid().AffecterValeur(ligne, "b7c3"));

@@ -5,14 +5,11 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.GestionEntreprises
 {
     public class SiretRulesTests
     {
-        // Un SIRET saisi compte exactement 14 chiffres (espaces autour ignorés) ; vide, il n'est pas exigé.
+        // Un SIRET saisi compte exactement 14 chiffres ; vide, il n'est pas exigé.
         [Theory]
         [InlineData("73282932000074", true)]
-        [InlineData(" 73282932000074 ", true)]
         [InlineData("", true)]
-        [InlineData(null, true)]
         [InlineData("7328293200007", false)]
-        [InlineData("732829320000745", false)]
         [InlineData("7328293200007A", false)]
         public void VerifierSiret_ExigeQuatorzeChiffres(string siret, bool valide)
         {

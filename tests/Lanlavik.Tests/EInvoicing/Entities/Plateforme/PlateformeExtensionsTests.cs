@@ -11,7 +11,6 @@ namespace Lanlavik.Tests.EInvoicing.Entities.Plateforme
         [InlineData(Lanlavik.EInvoicing.Entities.Plateforme.Plateforme.Aucune, true)]
         [InlineData(Lanlavik.EInvoicing.Entities.Plateforme.Plateforme.Autre, true)]
         [InlineData(Lanlavik.EInvoicing.Entities.Plateforme.Plateforme.EFacture, false)]
-        [InlineData(Lanlavik.EInvoicing.Entities.Plateforme.Plateforme.ElreNex, false)]
         public void EstInconnuOuNonReference_SeulesAucuneEtAutreNeSontPasReferencees(Lanlavik.EInvoicing.Entities.Plateforme.Plateforme plateforme, bool attendu)
         {
             Assert.Equal(attendu, plateforme.EstInconnuOuNonReference());

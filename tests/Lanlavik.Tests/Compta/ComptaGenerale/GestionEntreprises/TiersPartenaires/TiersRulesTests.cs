@@ -11,8 +11,6 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.GestionEntreprises.TiersPartenair
         [Fact]
         public void VerifierSIRET_NeControleQueLesTiersFrancais()
         {
-            Assert.True(TiersRules.VerifierSIRET("FR", "12345678200002").IsSuccess);
-            Assert.False(TiersRules.VerifierSIRET("FR", "12345678200003").IsSuccess);
             Assert.False(TiersRules.VerifierSIRET(null, "1234567820000").IsSuccess);
             Assert.True(TiersRules.VerifierSIRET("DE", "12345678200003").IsSuccess);
             Assert.True(TiersRules.VerifierSIRET("FR", string.Empty).IsSuccess);

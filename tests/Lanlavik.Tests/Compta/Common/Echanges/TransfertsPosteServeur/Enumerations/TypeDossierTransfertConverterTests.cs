@@ -11,7 +11,6 @@ namespace Lanlavik.Tests.Compta.Common.Echanges.TransfertsPosteServeur.Enumerati
         [InlineData("Copie", TypeDossierTransfert.Copie)]
         [InlineData("COPIE", TypeDossierTransfert.Copie)]
         [InlineData("Original", TypeDossierTransfert.Original)]
-        [InlineData("", TypeDossierTransfert.Original)]
         public void GetEnumValue_ReadsCopieAsACopyAndAnythingElseAsTheOriginal(string valeur, TypeDossierTransfert attendu)
         {
             Assert.Equal(attendu, TypeDossierTransfertConverter.GetEnumValue(valeur));

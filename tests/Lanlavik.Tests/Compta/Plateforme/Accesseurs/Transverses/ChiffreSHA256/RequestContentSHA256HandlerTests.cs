@@ -1,9 +1,6 @@
-using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Security.Cryptography;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Lanlavik.Compta.Plateforme.Accesseurs.Transverses.ChiffreSHA256;
@@ -25,8 +22,8 @@ namespace Lanlavik.Tests.Compta.Plateforme.Accesseurs.Transverses.ChiffreSHA256
                 await client.SendAsync(new HttpRequestMessage(HttpMethod.Post, "https://platform.example/api") { Content = new StringContent("abc") }, CancellationToken.None);
             }
 
-            string attendu = Convert.ToBase64String(SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes("abc")));
-            Assert.Equal(attendu, recu.Requete.Content.Headers.GetValues(ConstantesHmac.ContentHeaderSHA256).Single());
+            // SHA-256 de "abc" en base64.
+            Assert.Equal("ungWv48Bz+pBQUDeXa4iI7ADYaOWF3qctBD/YfIAFa0=", recu.Requete.Content.Headers.GetValues(ConstantesHmac.ContentHeaderSHA256).Single());
             Assert.Equal("abc", await recu.Requete.Content.ReadAsStringAsync());
 
             var recuSansSignature = new RecepteurRequete();

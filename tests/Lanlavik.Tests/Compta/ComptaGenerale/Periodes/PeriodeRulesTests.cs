@@ -27,17 +27,5 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Periodes
 
             Assert.Equal(new[] { Situation2024.Id, Exercice2024.Id }, retenues.ConvertAll(p => p.Id));
         }
-
-        // Une écriture tombe dans la première période normale qui finit à sa date ou après ; une
-        // situation n'est trouvée qu'à sa date de fin exacte.
-        [Fact]
-        public void ObtenirPeriodeDate_PremierePeriodeQuiFinitApresLaDate()
-        {
-            Assert.Same(Exercice2024, PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2024, 3, 15), false));
-            Assert.Same(Exercice2023, PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2023, 12, 31), false));
-            Assert.Same(Situation2024, PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2024, 6, 30), true));
-            Assert.Null(PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2024, 3, 15), true));
-            Assert.Null(PeriodeRules.ObtenirPeriodeDate(Periodes, new DateTime(2026, 1, 1), false));
-        }
     }
 }

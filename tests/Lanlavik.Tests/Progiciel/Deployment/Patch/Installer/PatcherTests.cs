@@ -1,7 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using Lanlavik.Progiciel.Deployment.Patch;
 using Lanlavik.Progiciel.Deployment.Patch.Installer;
+using Lanlavik.Progiciel.Deployment.Patch.Utils.PatchLogger;
 using Xunit;
 
 namespace Lanlavik.Tests.Progiciel.Deployment.Patch.Installer
@@ -34,6 +40,113 @@ namespace Lanlavik.Tests.Progiciel.Deployment.Patch.Installer
             {
                 directory.Delete(true);
             }
+        }
+
+        // Le paquet déballé dans le dossier temporaire remplace chaque fichier de l'installation après
+        // l'avoir sauvegardé, et le manifeste installé prend la révision du patch.
+        [Fact]
+        public void ApplyPatch_SauvegardeRemplaceEtPasseLeManifesteALaRevisionDuPatch()
+        {
+            var patcher = new Patcher(true, Path.GetTempPath(), false, false, false, false);
+            DirectoryInfo installation = Installation();
+            try
+            {
+                var sauvegardes = new Dictionary<string, List<string>>();
+                Appliquer(patcher, installation, sauvegardes, "Compta.dll");
+
+                string compta = Path.Combine(installation.FullName, "Compta.dll");
+                Assert.Equal("v12", File.ReadAllText(compta));
+                Assert.Equal("v10", File.ReadAllText(sauvegardes.Single(s => s.Value.Contains(compta)).Key));
+                Assert.Equal(12, LayerDescription.GetLayerDescriptionFromManifest(new FileInfo(Path.Combine(installation.FullName, LayerDescription.PatchManifestName))).Revision);
+            }
+            finally
+            {
+                Nettoyer(installation);
+            }
+        }
+
+        // Un fichier en lecture seule arrête l'application du paquet ; le fichier déjà remplacé garde
+        // sa sauvegarde de l'original, que la restauration de l'installation recopie.
+        [Fact]
+        public void ApplyPatch_FichierEnLectureSeule_ArreteEnGardantLaSauvegardeDesFichiersRemplaces()
+        {
+            var patcher = new Patcher(true, Path.GetTempPath(), false, false, false, false);
+            DirectoryInfo installation = Installation();
+            string lanlavik = Path.Combine(installation.FullName, "Lanlavik.dll");
+            new FileInfo(lanlavik).IsReadOnly = true;
+            try
+            {
+                var sauvegardes = new Dictionary<string, List<string>>();
+                var erreur = Assert.Throws<PatchOperationException>(() => Appliquer(patcher, installation, sauvegardes, "Compta.dll", "Lanlavik.dll"));
+
+                string compta = Path.Combine(installation.FullName, "Compta.dll");
+                Assert.Equal("ReadOnlyFile", erreur.MessageId);
+                Assert.Equal("v10", File.ReadAllText(sauvegardes.Single(s => s.Value.Contains(compta)).Key));
+                Assert.DoesNotContain(sauvegardes, s => s.Value.Contains(lanlavik));
+            }
+            finally
+            {
+                new FileInfo(lanlavik).IsReadOnly = false;
+                Nettoyer(installation);
+            }
+        }
+
+        private static DirectoryInfo Installation()
+        {
+            var installation = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Client"));
+            var couche = new LayerDescription { Layer = "Client", Application = "ComptaW", Version = new Version(25, 20, 9), Revision = 10 };
+            LayerDescription.WriteLayerDescriptionToManifest(couche, Path.Combine(installation.FullName, LayerDescription.PatchManifestName));
+            File.WriteAllText(Path.Combine(installation.FullName, "Compta.dll"), "v10");
+            File.WriteAllText(Path.Combine(installation.FullName, "Lanlavik.dll"), "v10");
+            return installation;
+        }
+
+        /// <summary>
+        /// Construit le paquet de la révision 12, le lit et le déballe comme l'installation, puis l'applique.
+        /// </summary>
+        private static void Appliquer(Patcher patcher, DirectoryInfo installation, Dictionary<string, List<string>> sauvegardes, params string[] fichiers)
+        {
+            var couche = new LayerDescription { Layer = "Client", Application = "ComptaW", Version = new Version(25, 20, 9), Revision = 12 };
+            couche.Patches.Add(new LayerPatchDescription { Revision = 12, MinRevision = 10 });
+            string manifeste = Path.Combine(installation.Parent.FullName, LayerDescription.PatchManifestName);
+            LayerDescription.WriteLayerDescriptionToManifest(couche, manifeste);
+            string archive = Path.Combine(installation.Parent.FullName, "Client.zip");
+            using (ZipArchive zip = ZipFile.Open(archive, ZipArchiveMode.Create))
+            {
+                zip.CreateEntryFromFile(manifeste, LayerDescription.PatchManifestName);
+                foreach (string fichier in fichiers)
+                {
+                    using (var ecrivain = new StreamWriter(zip.CreateEntry(fichier).Open()))
+                    {
+                        ecrivain.Write("v12");
+                    }
+                }
+            }
+
+            PackageDescription paquet = Patcher.GetPackageDescription(new FileInfo(archive));
+            ZipFile.ExtractToDirectory(archive, patcher.TemporaryFolder.FullName);
+            try
+            {
+                typeof(Patcher).GetMethod("ApplyPatch", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(patcher, new object[] { paquet, installation, sauvegardes });
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+            }
+        }
+
+        private static void Nettoyer(DirectoryInfo installation)
+        {
+            foreach (string dossier in new[] { Patcher.TemporaryFolderName, Patcher.TemporaryBackupFolderName })
+            {
+                string chemin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dossier);
+                if (Directory.Exists(chemin))
+                {
+                    Directory.Delete(chemin, true);
+                }
+            }
+
+            installation.Parent.Delete(true);
         }
     }
 }

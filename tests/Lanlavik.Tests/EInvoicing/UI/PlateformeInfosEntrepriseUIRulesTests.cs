@@ -1,5 +1,7 @@
 using System.Linq;
 using Lanlavik.CFGIP.Common;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.EInvoicing.UI;
 using Lanlavik.Progiciel.Data.Domain;
 using Xunit;
@@ -8,26 +10,28 @@ namespace Lanlavik.Tests.EInvoicing.UI
 {
     public class PlateformeInfosEntrepriseUIRulesTests
     {
-        // L'utilisateur du compte de facturation électronique doit avoir un e-mail, un nom et un prénom :
-        // s'il en manque un seul, une erreur d'informations manquantes porte le message des ressources.
+        // Avant la création du compte e-Facture : l'utilisateur créé doit avoir e-mail, nom et prénom,
+        // la société e-mail, catégorie juridique et dénomination, et le SIRET doit être saisi.
         [Fact]
-        public void VerifierInfosUtilisateur_ExigeEmailNomEtPrenom()
+        public void ControlesPrealablesCreationCompteEFacture_RefusentUneInformationManquante()
         {
-            var rules = new PlateformeInfosEntrepriseUIRules(new Ressources());
+            var rules = new PlateformeInfosEntrepriseUIRules(new PlateformeInfosEntrepriseRessources());
+            var societe = new Entreprise
+            {
+                Description = new EntrepriseDescription { TypeEntreprise = TypeDenomination.Societe, CategorieJuridique = "5499", Denomination = "Martin SARL" },
+                Coordonnees = new Coordonnees { Email = "contact@martin.fr" }
+            };
 
-            var complet = rules.VerifierInfosUtilisateur(new User { Email = "a@b.fr", LastName = "Martin", FirstName = "Anne" });
-            var sansPrenom = rules.VerifierInfosUtilisateur(new User { Email = "a@b.fr", LastName = "Martin" });
-            var sansEmail = rules.VerifierInfosUtilisateur(new User { LastName = "Martin", FirstName = "Anne" });
-
-            Assert.True(complet.IsSuccess);
-            Assert.Equal(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes, sansPrenom.AllErrors().Single().ErrorKind);
-            Assert.Equal("Infos manquantes", sansPrenom.AllErrors().Single().IdResource.Single());
-            Assert.False(sansEmail.IsSuccess);
-        }
-
-        private sealed class Ressources : IPlateformeInfosEntrepriseRessources
-        {
-            public string InfoUtilisateurNonRenseigneeMessage => "Infos manquantes";
+            Assert.True(rules.VerifierInfosUtilisateur(new User { Email = "a@b.fr", LastName = "Martin", FirstName = "Anne" }).IsSuccess);
+            Assert.Equal(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes,
+                rules.VerifierInfosUtilisateur(new User { Email = "a@b.fr", LastName = "Martin" }).AllErrors().Single().ErrorKind);
+            Assert.True(PlateformeInfosEntrepriseUIRules.VerifierInfosEntreprisePourCompteEfacture(societe).IsSuccess);
+            societe.Description.Denomination = null;
+            Assert.Equal(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes,
+                PlateformeInfosEntrepriseUIRules.VerifierInfosEntreprisePourCompteEfacture(societe).AllErrors().Single().ErrorKind);
+            Assert.True(PlateformeInfosEntrepriseUIRules.VerifierSiretEntreprise("73282932000074").IsSuccess);
+            Assert.Equal(BusinessErrorKindsCFGIP.SiretManquant,
+                PlateformeInfosEntrepriseUIRules.VerifierSiretEntreprise(string.Empty).AllErrors().Single().ErrorKind);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale
         /// Proxy with no functions of its own. The form type name must stay in sync with the UI
         /// assembly.
         /// </summary>
-        public SaisieModeleEcritureFormProxy() : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.SaisieModeleEcritureForm")
+        public SaisieModeleEcritureFormProxy() : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModeleForm")
         {
         }
     }

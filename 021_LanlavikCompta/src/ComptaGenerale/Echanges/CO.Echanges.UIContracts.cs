@@ -672,14 +672,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
   }
 
   /// <summary>
-  /// Strongly-typed proxy based on Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ProgressionEchangePrestForm form of CO.ComptaGenerale.UI.
+  /// Strongly-typed proxy based on Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.ProgressionEchangeBasiqueForm form of CO.ComptaGenerale.UI.
   /// </summary>
   public class ProgressionEchangePrestFormProxy : global::Lanlavik.Windows.UIFormProxy<ProgressionEchangePrestFormProxy>
   {
     /// <summary>
     /// Initializes a new instance of the <see cref="ProgressionEchangePrestFormProxy" /> class.
     /// </summary>
-    public ProgressionEchangePrestFormProxy() : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ProgressionEchangePrestForm")
+    public ProgressionEchangePrestFormProxy() : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.ProgressionEchangeBasiqueForm")
     {
     }
 
@@ -743,19 +743,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
   }
 
   /// <summary>
-  /// Strongly-typed proxy based on Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.SelectionYOOZForm form of CO.ComptaGenerale.UI.
+  /// Strongly-typed proxy based on Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.IntegrationInterfaceYoozForm form of CO.ComptaGenerale.UI.
   /// </summary>
   public class SelectionYOOZFormProxy : global::Lanlavik.Windows.UIFormProxy<SelectionYOOZFormProxy>
   {
     /// <summary>
     /// Initializes a new instance of the <see cref="SelectionYOOZFormProxy" /> class.
     /// </summary>
-    public SelectionYOOZFormProxy() : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.SelectionYOOZForm")
+    public SelectionYOOZFormProxy() : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.IntegrationInterfaceYoozForm")
     {
     }
 
     /// <summary>
-    /// Shows the form of type Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.SelectionYOOZForm as modal.
+    /// Shows the form of type Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.IntegrationInterfaceYoozForm as modal.
     /// </summary>
     public void ShowModal()
     {

@@ -8,7 +8,7 @@ using System.CodeDom.Compiler;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     /// <summary>
-    /// Proxy du formulaire ModifierMenuForm
+    /// Proxy du formulaire de modification du menu, AdministrerMenuForm (celui qu'ouvrent les commandes AfficherModifierMenu)
     /// </summary>
     [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
     public class ModifierMenuFormProxy : UIFormProxy<ModifierMenuFormProxy>
@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         public ModifierMenuFormProxy()
             : 
                 base(
-                    "CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.ApplicationParametree.Administrer.ModifierMenuForm")
+                    "CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.ApplicationParametree.Administrer.AdministrerMenuForm")
         {
         }
     }

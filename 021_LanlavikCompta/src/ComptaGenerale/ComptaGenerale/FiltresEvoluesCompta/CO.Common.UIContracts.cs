@@ -351,16 +351,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {
 
     /// <summary>
-    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue SaisieEcritureModeleModuleForm.
+    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue SaisieEcritureModeleForm.
     /// </summary>
     public class SaisieEcritureModeleModuleFormProxy : Lanlavik.Windows.UIFormProxy<SaisieEcritureModeleModuleFormProxy>
     {
 
         /// <summary>
-        /// Constructeur par défaut de la vue SaisieEcritureModeleModuleForm.
+        /// Constructeur par défaut de la vue SaisieEcritureModeleForm.
         /// </summary>
         public SaisieEcritureModeleModuleFormProxy() :
-                base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModeleModuleFor" +
+                base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModeleFor" +
                         "m")
         {
         }
@@ -493,17 +493,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {
 
     /// <summary>
-    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue SaisieReleveBancaireEclaterOperationFormForm.
+    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue SaisieReleveBancaireEclaterOperationForm.
     /// </summary>
     public class SaisieReleveBancaireEclaterOperationFormFormProxy : Lanlavik.Windows.UIFormProxy<SaisieReleveBancaireEclaterOperationFormFormProxy>
     {
 
         /// <summary>
-        /// Constructeur par défaut de la vue SaisieReleveBancaireEclaterOperationFormForm.
+        /// Constructeur par défaut de la vue SaisieReleveBancaireEclaterOperationForm.
         /// </summary>
         public SaisieReleveBancaireEclaterOperationFormFormProxy() :
                 base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieReleveBancaireEclaterO" +
-                        "perationFormForm")
+                        "perationForm")
         {
         }
     }
@@ -512,17 +512,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {
 
     /// <summary>
-    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue SaisieReleveBancaireEpuration.
+    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue SaisieReleveBancaireEpurationForm.
     /// </summary>
     public class SaisieReleveBancaireEpurationProxy : Lanlavik.Windows.UIFormProxy<SaisieReleveBancaireEpurationProxy>
     {
 
         /// <summary>
-        /// Constructeur par défaut de la vue SaisieReleveBancaireEpuration.
+        /// Constructeur par défaut de la vue SaisieReleveBancaireEpurationForm.
         /// </summary>
         public SaisieReleveBancaireEpurationProxy() :
                 base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieReleveBancaireEpuration" +
-                        "")
+                        "Form")
         {
         }
     }
@@ -643,17 +643,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIControls
 {
 
     /// <summary>
-    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue GenNoPieceReleveBancaireControl.
+    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue SaisieGenNoPieceReleveBancaireForm.
     /// </summary>
     public class GenNoPieceReleveBancaireControlProxy : Lanlavik.Windows.UIFormProxy<GenNoPieceReleveBancaireControlProxy>
     {
 
         /// <summary>
-        /// Constructeur par défaut de la vue GenNoPieceReleveBancaireControl.
+        /// Constructeur par défaut de la vue SaisieGenNoPieceReleveBancaireForm.
         /// </summary>
         public GenNoPieceReleveBancaireControlProxy() :
-                base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIControls.GenNoPieceReleveBan" +
-                        "caireControl")
+                base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieGenNoPieceReleveBan" +
+                        "caireForm")
         {
         }
     }
@@ -931,16 +931,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
 {
 
     /// <summary>
-    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue ParamSaisieAssisteeCompteUIForm.
+    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue SaisieParamCompteSaisieAssisteeForm.
     /// </summary>
     public class ParamSaisieAssisteeCompteUIFormProxy : Lanlavik.Windows.UIFormProxy<ParamSaisieAssisteeCompteUIFormProxy>
     {
 
         /// <summary>
-        /// Constructeur par défaut de la vue ParamSaisieAssisteeCompteUIForm.
+        /// Constructeur par défaut de la vue SaisieParamCompteSaisieAssisteeForm.
         /// </summary>
         public ParamSaisieAssisteeCompteUIFormProxy() :
-                base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamSaisieAssisteeCompteUIForm")
+                base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamCompteSaisieAssisteeForm")
         {
         }
     }
@@ -949,17 +949,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
 {
 
     /// <summary>
-    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue ParamSaisieAssisteeJournauxUIForm.
+    /// Classe proxy de communication avec le composant CO.ComptaGenerale.UI permettant d'obtenir une référence sur la vue SaisieParamJournauxSaisieAssisteeForm.
     /// </summary>
     public class ParamSaisieAssisteeJournauxUIFormProxy : Lanlavik.Windows.UIFormProxy<ParamSaisieAssisteeJournauxUIFormProxy>
     {
 
         /// <summary>
-        /// Constructeur par défaut de la vue ParamSaisieAssisteeJournauxUIForm.
+        /// Constructeur par défaut de la vue SaisieParamJournauxSaisieAssisteeForm.
         /// </summary>
         public ParamSaisieAssisteeJournauxUIFormProxy() :
-                base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamSaisieAssiste" +
-                        "eJournauxUIForm")
+                base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamJournauxSaisieAssiste" +
+                        "eForm")
         {
         }
     }

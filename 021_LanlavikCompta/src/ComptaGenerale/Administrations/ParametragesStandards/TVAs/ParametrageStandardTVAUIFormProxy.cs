@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		/// The type name must match the screen's full name in CO.ComptaGenerale.UI exactly.
 		/// </summary>
 		public ParametrageStandardTVAUIFormProxy()
-			: base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ParametrageStandardTVAUIForm")
+			: base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVAForm")
 		{
 		}
 	}

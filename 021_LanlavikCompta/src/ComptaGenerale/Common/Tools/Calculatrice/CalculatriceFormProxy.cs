@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Tools.Calculatrice
 	/// </summary>
 	public class CalculatriceFormProxy : UIFormProxy<CalculatriceFormProxy>
 	{
-		public CalculatriceFormProxy() : base(@"CO.ComptaGenerale.UI", @"Lanlavik.Compta.ComptaGenerale.Common.Tools.Calculatrice.CalculatriceForm")
+		public CalculatriceFormProxy() : base(@"CO.ComptaGenerale.UI", @"Lanlavik.Windows.Controls.CalculatorForm")
 		{
 		}
 	}

@@ -3,16 +3,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
     using Lanlavik.Windows;
 
     /// <summary>
-    /// Proxy for a type named AjoutFormulaireTVAFormForm, a name distinct from
-    /// AjoutFormulaireTVAForm.
+    /// Proxy du formulaire AjoutFormulaireTVAForm (le nom de la classe redouble le suffixe Form).
     /// </summary>
     public class AjoutFormulaireTVAFormFormProxy : Lanlavik.Windows.UIFormProxy<AjoutFormulaireTVAFormFormProxy>
 	{
 		/// <summary>
-		/// The doubled Form suffix is part of the target name and must match it.
+		/// Le type nommé est celui du formulaire, AjoutFormulaireTVAForm.
 		/// </summary>
 		public AjoutFormulaireTVAFormFormProxy()
-			: base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.Modales.AjoutFormulaireTVAFormForm")
+			: base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.Modales.AjoutFormulaireTVAForm")
 		{
 		}
 	}

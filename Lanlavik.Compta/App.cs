@@ -141,6 +141,10 @@ namespace Lanlavik.Compta
         {
             base.OnStartup(e);
 
+            // Les transferts poste/serveur lancés depuis les écrans suivent leur avancement dans le moniteur visuel.
+            Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.GestionTransfertBase.MoniteurDescription.TranslateFor(
+                Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MoniteurTransfPSVisuel.Description);
+
             Dispatcher.BeginInvoke(new Func<BusinessResult>(LaunchStartingProcess), DispatcherPriority.ContextIdle);
         }
     }

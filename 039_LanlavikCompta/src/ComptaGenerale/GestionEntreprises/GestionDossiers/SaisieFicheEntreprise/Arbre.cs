@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -49,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <summary>
         /// Noeuds de premier niveau de l'arbre.
         /// </summary>
-        public IList<INoeudArbre> Elements
+        public ObservableCollection<INoeudArbre> Elements
         {
             get { return _elements; }
         }

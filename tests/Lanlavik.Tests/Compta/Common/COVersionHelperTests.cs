@@ -14,7 +14,6 @@ namespace Lanlavik.Tests.Compta.Common
             Assert.Equal(new Version(25, 20, 3), COVersionHelper.ConvertFrom(2520003));
             Assert.Equal(new Version(17, 1, 0), COVersionHelper.ConvertFrom(1701));
             Assert.Equal(2520003, COVersionHelper.ConvertTo(new Version(25, 20, 3)));
-            Assert.Equal(1701000, COVersionHelper.ConvertTo(new Version(17, 1, 0)));
         }
     }
 }

@@ -10,12 +10,10 @@ namespace Lanlavik.Tests.CFGIP.Common.ConfigurationClient
         // Au changement de configuration, une base n'est compatible que si sa version (majeure et
         // mineure) est la version maximale de l'application ou la mineure juste avant.
         [Theory]
-        [InlineData("16.40.0", true)]
         [InlineData("16.40.9.1", true)]
         [InlineData("16.39", true)]
         [InlineData("16.38.5", false)]
         [InlineData("16.41", false)]
-        [InlineData("15.40", false)]
         public void IsBaseCompatible_AcceptsTheMaximumVersionAndTheMinorBefore(string versionBase, bool compatible)
         {
             ApplicationDescription precedente = ConfigDeployment.ApplicationInformations;

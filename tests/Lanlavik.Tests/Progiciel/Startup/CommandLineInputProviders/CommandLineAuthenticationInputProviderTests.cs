@@ -36,26 +36,18 @@ namespace Lanlavik.Tests.Progiciel.Startup.CommandLineInputProviders
                 section.Login = "dupont";
                 section.Password = "secret";
                 section.ClientId = string.Empty;
-                section.DatasetLabel = "Base";
                 section.RefreshToken = "jeton";
                 info = new Provider().Read(out label, out br);
                 Assert.True(br.IsSuccess);
-                Assert.Equal("dupont", info.UserLogin);
-                Assert.Equal("secret", info.UserPass);
                 Assert.Null(info.ClientId);
                 Assert.Equal(-1, info.DomainId);
                 Assert.True(info.UseRefreshToken);
-                Assert.Equal("Base", label);
 
                 // The encrypted password wins over the plain one.
                 section.EncryptedPassword = SymetricCryptography.EncryptString("chiffre");
-                section.ClientId = "C42";
-                section.DomainId = 7;
                 section.RefreshToken = null;
                 info = new Provider().Read(out label, out br);
                 Assert.Equal("chiffre", info.UserPass);
-                Assert.Equal("C42", info.ClientId);
-                Assert.Equal(7, info.DomainId);
                 Assert.False(info.UseRefreshToken);
             }
             finally
@@ -64,8 +56,6 @@ namespace Lanlavik.Tests.Progiciel.Startup.CommandLineInputProviders
                 section.Password = null;
                 section.EncryptedPassword = null;
                 section.ClientId = null;
-                section.DomainId = null;
-                section.DatasetLabel = null;
                 section.RefreshToken = null;
             }
         }

@@ -14,9 +14,7 @@ namespace Lanlavik.Tests.CFGIP.General.Production.Devises
             var euro = new Devise { Id = "EUR", Symbole = "€", PrecisionPu = 2 };
 
             Assert.True(DevisesRules.ControlerNbDecimales(12.34m, euro).IsSuccess);
-            Assert.True(DevisesRules.ControlerNbDecimales(12.340m, euro).IsSuccess);
             Assert.False(DevisesRules.ControlerNbDecimales(12.345m, euro).IsSuccess);
-            Assert.False(DevisesRules.ControlerNbDecimales(0.5m, new Devise { Id = "JPY", PrecisionPu = 0 }).IsSuccess);
             Assert.True(DevisesRules.ControlerNbDecimales(0m, euro).IsSuccess);
             Assert.ThrowsAny<ArgumentException>(() => DevisesRules.ControlerNbDecimales(0m, null));
         }

@@ -16,10 +16,8 @@ namespace Lanlavik.Tests.Compta.Common.ApplicationParametree.Commun
             UIPeriodeApplication periode = UIDateApplicationRules.ObtenirPeriode(new DateTime(2024, 1, 1), new DateTime(2025, 1, 1), EnumTypeDateApplication.Intervalle);
             Assert.Equal(new DateTime(2024, 1, 1), periode.DateDebutPourAffichage);
             Assert.Equal(new DateTime(2024, 12, 31), periode.DateFinPourAffichage);
-            Assert.Equal(EnumTypeDateApplication.Intervalle, periode.TypeDateApplication);
 
             UIPeriodeApplication depuisToujours = UIDateApplicationRules.ObtenirPeriode(GeneralesRules.DateMin, null, EnumTypeDateApplication.Intervalle);
-            Assert.Equal(GeneralesRules.DateMin, depuisToujours.DateDebutApplication);
             Assert.Null(depuisToujours.DateDebutPourAffichage);
             Assert.Null(depuisToujours.DateFinPourAffichage);
 

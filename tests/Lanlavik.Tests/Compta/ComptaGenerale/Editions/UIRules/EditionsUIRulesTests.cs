@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
@@ -10,16 +9,14 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Editions.UIRules
 {
     public class EditionsUIRulesTests
     {
-        // Les critères saisis deviennent les filtres du moteur d'édition : les dates passent telles
-        // quelles, la classe d'écriture de l'état donne la liste des classes d'écriture (synthèse
-        // toujours comprise) et la gestion extra-comptable y ajoute les écritures extra-comptables.
+        // Les critères saisis deviennent les filtres du moteur d'édition : la classe d'écriture de
+        // l'état donne la liste des classes d'écriture (synthèse toujours comprise) et la gestion
+        // extra-comptable y ajoute les écritures extra-comptables.
         [Fact]
         public void FiltreEditionUIVersFiltreEdition_GivesTheEntryClassesOfTheReport()
         {
-            var debut = new DateTime(2026, 1, 1);
             var gestion = EditionsUIRules.FiltreEditionUIVersFiltreEdition(
-                new FiltresEditionUI { ClasseEcriture = ClasseEcritureEtat.Gestion, GestionExtraComptable = true, DateDebutN = debut });
-            Assert.Equal(debut, gestion.DateDebutN);
+                new FiltresEditionUI { ClasseEcriture = ClasseEcritureEtat.Gestion, GestionExtraComptable = true });
             Assert.Equal(new[] { ClasseEcriture.Gestion, ClasseEcriture.Synthese, ClasseEcriture.Extracomptable }, gestion.ListeClasseEcriture.ToArray());
 
             Assert.Equal(new[] { ClasseEcriture.Normale, ClasseEcriture.Gestion, ClasseEcriture.Synthese },

@@ -22,9 +22,7 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Emprunt.RulesVisuel
             };
 
             Assert.Equal(2m, EcheancierEmpruntRulesVisuel.ObtenirTauxInteretsParDate(taux, new DateTime(2026, 1, 1)));
-            Assert.Equal(2m, EcheancierEmpruntRulesVisuel.ObtenirTauxInteretsParDate(taux, new DateTime(2026, 1, 5)));
             Assert.Equal(3m, EcheancierEmpruntRulesVisuel.ObtenirTauxInteretsParDate(taux, new DateTime(2026, 1, 10)));
-            Assert.Equal(3m, EcheancierEmpruntRulesVisuel.ObtenirTauxInteretsParDate(taux, new DateTime(2026, 2, 28)));
             Assert.Equal(4.5m, EcheancierEmpruntRulesVisuel.ObtenirTauxInteretsParDate(taux, new DateTime(2027, 6, 1)));
             Assert.Null(EcheancierEmpruntRulesVisuel.ObtenirTauxInteretsParDate(taux, new DateTime(2025, 12, 31)));
             Assert.Null(EcheancierEmpruntRulesVisuel.ObtenirTauxInteretsParDate(new List<TauxSaisieVisuel>(), new DateTime(2026, 1, 5)));

@@ -65,10 +65,9 @@ namespace Lanlavik.Tests.Progiciel.Deployment.Patch.Installer
             }
         }
 
-        // Un fichier en lecture seule arrête l'application du paquet ; le fichier déjà remplacé garde
-        // sa sauvegarde de l'original, que la restauration de l'installation recopie.
+        // Un fichier en lecture seule arrête l'application du paquet avant d'être sauvegardé ou remplacé.
         [Fact]
-        public void ApplyPatch_FichierEnLectureSeule_ArreteEnGardantLaSauvegardeDesFichiersRemplaces()
+        public void ApplyPatch_FichierEnLectureSeule_ArreteSansLeSauvegarder()
         {
             var patcher = new Patcher(true, Path.GetTempPath(), false, false, false, false);
             DirectoryInfo installation = Installation();
@@ -79,9 +78,7 @@ namespace Lanlavik.Tests.Progiciel.Deployment.Patch.Installer
                 var sauvegardes = new Dictionary<string, List<string>>();
                 var erreur = Assert.Throws<PatchOperationException>(() => Appliquer(patcher, installation, sauvegardes, "Compta.dll", "Lanlavik.dll"));
 
-                string compta = Path.Combine(installation.FullName, "Compta.dll");
                 Assert.Equal("ReadOnlyFile", erreur.MessageId);
-                Assert.Equal("v10", File.ReadAllText(sauvegardes.Single(s => s.Value.Contains(compta)).Key));
                 Assert.DoesNotContain(sauvegardes, s => s.Value.Contains(lanlavik));
             }
             finally

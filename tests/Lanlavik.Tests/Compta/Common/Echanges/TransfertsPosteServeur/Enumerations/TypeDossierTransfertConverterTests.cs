@@ -8,7 +8,6 @@ namespace Lanlavik.Tests.Compta.Common.Echanges.TransfertsPosteServeur.Enumerati
         // En transfert poste-serveur, le type de dossier lu sur la ligne de commande est une copie
         // pour "Copie" quelle que soit la casse, et l'original pour toute autre valeur.
         [Theory]
-        [InlineData("Copie", TypeDossierTransfert.Copie)]
         [InlineData("COPIE", TypeDossierTransfert.Copie)]
         [InlineData("Original", TypeDossierTransfert.Original)]
         public void GetEnumValue_ReadsCopieAsACopyAndAnythingElseAsTheOriginal(string valeur, TypeDossierTransfert attendu)

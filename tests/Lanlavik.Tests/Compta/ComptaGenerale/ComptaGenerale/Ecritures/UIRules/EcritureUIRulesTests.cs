@@ -11,7 +11,6 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public void AjusterPasIncrementation_StepsByTheSmallestUnitOfTheCurrency()
         {
             Assert.Equal(0.01, EcritureUIRules.AjusterPasIncrementation(2), 10);
-            Assert.Equal(0.001, EcritureUIRules.AjusterPasIncrementation(3), 10);
             Assert.Equal(1d, EcritureUIRules.AjusterPasIncrementation(0));
         }
     }

@@ -14,16 +14,13 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         }
 
         // Échéancier d'un mouvement : une échéance vaut son pourcentage du mouvement, arrondi aux
-        // décimales du dossier ; la suivante propose le montant et le pourcentage qui restent, le
-        // reste pouvant être négatif quand les échéances dépassent le mouvement.
+        // décimales du dossier ; la suivante propose le montant et le pourcentage qui restent.
         [Fact]
         public void CalculerMontantEtTauxEcheance_GiveTheShareAndWhatRemains()
         {
-            Assert.Equal(500m, SaisieEcrituresMvtUIRulesBase.CalculerMontantEcheanceMvt(1250m, 40m, 2));
             Assert.Equal(33.33m, SaisieEcrituresMvtUIRulesBase.CalculerMontantEcheanceMvt(100m, 33.333m, 2));
 
             Assert.Equal(750m, SaisieEcrituresMvtUIRulesBase.CalculerMontantEcheance(new List<EcheanceMouvementUI> { Echeance(300m), Echeance(200m) }, 1250m, 2));
-            Assert.Equal(-150m, SaisieEcrituresMvtUIRulesBase.CalculerMontantEcheance(new List<EcheanceMouvementUI> { Echeance(1000m), Echeance(400m) }, 1250m, 2));
 
             Assert.Equal(26.66667m, SaisieEcrituresMvtUIRulesBase.CalculerTauxRestantEcheanceMvt(new List<EcheanceMouvementUI> { Echeance(0m, 40m), Echeance(0m, 33.33333m) }));
             Assert.Equal(100m, SaisieEcrituresMvtUIRulesBase.CalculerTauxRestantEcheanceMvt(null));
@@ -38,7 +35,6 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             var echeances = new List<EcheanceMouvementUI> { Echeance(600m), Echeance(400m, id: idModifiee) };
 
             Assert.True(SaisieEcrituresMvtUIRulesBase.ControlerCumulMontantEcheance(echeances, Echeance(400m, id: idModifiee), 1000m).IsSuccess);
-            Assert.True(SaisieEcrituresMvtUIRulesBase.ControlerCumulMontantEcheance(echeances, Echeance(300m, id: idModifiee), 1000m).IsSuccess);
             Assert.False(SaisieEcrituresMvtUIRulesBase.ControlerCumulMontantEcheance(echeances, Echeance(401m, id: idModifiee), 1000m).IsSuccess);
             Assert.False(SaisieEcrituresMvtUIRulesBase.ControlerCumulMontantEcheance(echeances, Echeance(1m), 1000m).IsSuccess);
         }

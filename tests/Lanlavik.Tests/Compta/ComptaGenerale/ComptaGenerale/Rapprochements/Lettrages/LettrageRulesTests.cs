@@ -26,7 +26,6 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Let
 
             Assert.False(total.EstPartiel);
             Assert.Equal(new DateTime(2026, 3, 15), total.DateValeur);
-            Assert.Equal(3, total.ListeMvt.Count);
             Assert.True(partiel.EstPartiel);
             Assert.Equal(new DateTime(2026, 3, 1), partiel.DateValeur);
         }

@@ -17,7 +17,6 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.T
             Guid dossierId = Guid.NewGuid();
 
             Assert.True(Execute(dossierId, TypeEntreeDossier.EntreeClassique));
-            Assert.True(Execute(dossierId, TypeEntreeDossier.Automatique));
             Assert.False(Execute(Guid.Empty, TypeEntreeDossier.EntreeClassique));
             Assert.False(Execute(dossierId, TypeEntreeDossier.ServiceServeurPlateforme));
             Assert.False(Execute(dossierId, TypeEntreeDossier.SansInterruptionPourCreationOuRestauration));

@@ -16,8 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIControl
         /// </summary>
         public FiltreLettrageUIControl()
         {
-            // The XAML declares no child elements, so after loading, this filter panel shows
-            // nothing and exposes no named fields to code.
             this.InitializeComponent();
         }
     }

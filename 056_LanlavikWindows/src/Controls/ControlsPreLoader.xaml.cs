@@ -5,7 +5,7 @@ namespace Lanlavik.Windows.Controls
     public partial class ControlsPreLoader : Window
     {
         /// <summary>
-        /// Constructing the empty window loads its XAML.
+        /// Constructing the window loads its XAML.
         /// </summary>
         public ControlsPreLoader()
         {

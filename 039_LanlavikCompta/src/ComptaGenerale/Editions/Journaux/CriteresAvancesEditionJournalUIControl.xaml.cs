@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Journaux
     {
         public CriteresAvancesEditionJournalUIControl() : base()
         {
-            // Loads the empty grid declared in XAML on top of the base criteria control.
+            // Loads the grid declared in XAML on top of the base criteria control.
             InitializeComponent();
         }
     }

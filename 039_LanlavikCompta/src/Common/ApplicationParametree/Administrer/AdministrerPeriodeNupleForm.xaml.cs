@@ -50,6 +50,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void AdministrerPeriodeNupleForm_PrepareParamChanged(object sender, ParamChangeEventArgs e)
         {
             this.Module.Initialiser(e.Param as ParamAdministrerPeriodeNupleForm);
+            // En consultation, les dates des périodes ne se modifient pas.
+            xListePeriode.IsReadOnly = this.Module.EstModeConsultation;
         }
 
         /// <summary>

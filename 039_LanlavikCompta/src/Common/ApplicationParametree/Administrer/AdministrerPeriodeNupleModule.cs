@@ -117,6 +117,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             get { return _testUiFormProxy; }
             set { _testUiFormProxy = value; }
         }
+        /// <summary>
+        /// Définit si la fenêtre est en mode consultation : les périodes ne s'ajoutent ni ne se suppriment.
+        /// </summary>
+        public bool EstModeConsultation { get; set; }
         Action<IList<UIInstanceNuplePeriode>, IList<UIInstanceNuplePeriode>, IList<UIInstanceNuplePeriode>> _validerModifications;
         Action<DateTime?> _validerSelection;
         /// <summary>
@@ -141,6 +145,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Both callbacks may be null; Valider and the Valider command then skip them.
             _validerModifications = param.MethodeRetour;
             _validerSelection = param.MethodeSelectionDateApplication;
+            EstModeConsultation = param.EstModeConsultation;
             CurrentEntities.LoadFrom(param.ListeInstanceNuplePeriode);
         }
 
@@ -277,11 +282,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         private void Manager_PreviewCommandCanExecute(object sender, PreviewCommandEventArgs e)
         {
-            if (e.Command.Equals(UIModuleManager.DeleteCommand))
+            if (EstModeConsultation && e.Command.Equals(UIModuleManager.AppendCommand))
+            {
+                e.CanExecute = false;
+            }
+            else if (e.Command.Equals(UIModuleManager.DeleteCommand))
             {
                 // The first period (position 0) and delivered periods cannot be deleted; EstLivree
                 // is assumed to have a value.
-                e.CanExecute = CurrentItems.CurrentItem != null && CurrentItems.CurrentPosition != 0 && !CurrentItems.CurrentItem.EstLivree.Value;
+                e.CanExecute = !EstModeConsultation && CurrentItems.CurrentItem != null && CurrentItems.CurrentPosition != 0 && !CurrentItems.CurrentItem.EstLivree.Value;
             }
         }
         #region Date début application

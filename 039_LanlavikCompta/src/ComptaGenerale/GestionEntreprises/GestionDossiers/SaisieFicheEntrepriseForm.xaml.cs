@@ -1,6 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Progiciel.Windows;
@@ -42,8 +44,19 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 			Module.ImprimerEvent += (sender, e) => e.DataGrid = xListePartenaire;
 			Module.ImprimerParticipationsEvent += (sender, e) => e.DataGrid = xListeFilialeEtParticipation;
 			Module.ConsulterEtablissementsEvent += (sender, e) => e.DataGrid = xListeEtablissement;
-			Module.PositionnerFocusAjouterAssocierEvent += (sender, e) => xListeAssocie.Focus();
+			Module.PositionnerFocusAjouterAssocierEvent += (sender, e) => xAssocieIdentification.SetFocusAjouter();
 			Module.SetFocusApresAjoutPartenaire += (sender, e) => xListePartenaire.Focus();
+
+			// Le panneau de dénomination de l'identification de l'associé montre l'identification de l'associé choisi,
+			// que le contrôle reçoit pour contexte de données.
+			DenominationEntrepriseControl denomination = xAssocieIdentification.x_controlDenominationEntreprise;
+			denomination.SetBinding(DenominationEntrepriseControl.TypeDeDenominationProperty, new Binding("DataContext.TypeDenomination") { Source = xAssocieIdentification });
+			denomination.SetBinding(DenominationEntrepriseControl.TitreProperty, new Binding("DataContext.Titre") { Source = xAssocieIdentification });
+			denomination.SetBinding(DenominationEntrepriseControl.CategorieJuridiqueProperty, new Binding("DataContext.FormeJuridique") { Source = xAssocieIdentification });
+			denomination.SetBinding(DenominationEntrepriseControl.DenominationProperty, new Binding("DataContext.Denomination") { Source = xAssocieIdentification });
+			denomination.SetBinding(DenominationEntrepriseControl.NomProperty, new Binding("DataContext.Nom") { Source = xAssocieIdentification });
+			denomination.SetBinding(DenominationEntrepriseControl.PrenomProperty, new Binding("DataContext.Prenom") { Source = xAssocieIdentification });
+			denomination.SetBinding(DenominationEntrepriseControl.NomCommercialProperty, new Binding("DataContext.NomCommercial") { Source = xAssocieIdentification });
 
 			this.ParamChanged += SaisieFicheEntrepriseForm_ParamChanged;
 		}

@@ -134,6 +134,15 @@ namespace Lanlavik.Compta
         }
 
         /// <summary>
+        /// Enregistre les ressources du cadre, puis les ressources métier de la comptabilité.
+        /// </summary>
+        protected override void DoRegister()
+        {
+            base.DoRegister();
+            ApplicationResources.Instance.RegisterAssembly("CO.Res.Localized.Dll", "CO.Res.Localized");
+        }
+
+        /// <summary>
         /// Lance le démarrage une fois chargée la fenêtre principale, que l'application ouvre après
         /// <see cref="OnStartup"/> (<see cref="System.Windows.Application.StartupUri"/>).
         /// </summary>

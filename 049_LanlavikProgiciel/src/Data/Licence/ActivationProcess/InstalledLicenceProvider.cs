@@ -23,7 +23,8 @@ namespace Lanlavik.Progiciel.Data.Licence.ActivationProcess
 
         /// <summary>
         /// Lit la licence par <paramref name="getLicenceStream"/> ; null avec les violations dans
-        /// <paramref name="br"/> quand le service n'en donne pas ou que son flux n'est pas une licence lisible.
+        /// <paramref name="br"/>, un résultat propre à cette lecture, quand le service n'en donne pas ou que son
+        /// flux n'est pas une licence lisible.
         /// </summary>
         public static InstalledLicence GetLicence(string clientId, int domainId, string applicationName, GetLicenceStreamHandler getLicenceStream, ref byte[] usedVolumes, ref BusinessResult br)
         {
@@ -43,10 +44,7 @@ namespace Lanlavik.Progiciel.Data.Licence.ActivationProcess
                 _systemDate = systemDate;
             }
 
-            if (br == null)
-            {
-                br = new BusinessResult();
-            }
+            br = new BusinessResult();
 
             if (streamBr != null)
             {

@@ -33,7 +33,7 @@ namespace Lanlavik.Progiciel.Windows.Startup.Providers
         /// </summary>
         public bool AcceptTermsOfUse(string licenceId)
         {
-            return DialogBox.Confirm("Acceptez-vous les conditions d'utilisation de la licence " + licenceId + " ?") == MessageBoxResult.Yes;
+            return DialogBox.Confirm("Acceptez-vous les conditions d'utilisation de la licence " + licenceId + " ?") == MessageBoxResult.OK;
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Lanlavik.Progiciel.Windows.Startup.Providers
         /// </summary>
         public bool AskConfirmation(string message, string caption)
         {
-            return DialogBox.Confirm(caption + "\n\n" + message) == MessageBoxResult.Yes;
+            return DialogBox.Confirm(caption + "\n\n" + message) == MessageBoxResult.OK;
         }
 
         /// <summary>

@@ -25,11 +25,13 @@ namespace Lanlavik.Progiciel.Windows.Startup.Providers
         public static readonly ObjectDescription<UIAuthenticationInputProvider> Description = new ObjectDescription<UIAuthenticationInputProvider>(ObjectScope.Local);
 
         /// <summary>
-        /// Authentifie l'utilisateur à partir de sa saisie.
+        /// Authentifie l'utilisateur à partir de sa saisie ; sans liste donnée, le domaine est choisi parmi ceux
+        /// de l'application, lus auprès du fournisseur des domaines.
         /// </summary>
         public BusinessResult<StartupAuthenticationResult> Authenticate(IEnumerable<DomainContextInformation> currentApplicationDomainsList, ClientAuthenticationInfo defaultAuthenticationInfo, ref string domainDataSetLabel)
         {
-            List<DomainContextInformation> domains = currentApplicationDomainsList == null ? new List<DomainContextInformation>() : currentApplicationDomainsList.ToList();
+            IEnumerable<DomainContextInformation> applicationDomains = currentApplicationDomainsList ?? InstanceFor<IDomainsProvider>(IProvidersHelper.IDomainsProviderDescription).GetApplicationDomainsList(null, InstanceFor<IApplicationInfoProvider>(IProvidersHelper.ApplicationInfoProviderDescription).ApplicationInfo, out BusinessResult domainsBr);
+            List<DomainContextInformation> domains = applicationDomains == null ? new List<DomainContextInformation>() : applicationDomains.ToList();
             ClientAuthenticationInfo saisie = defaultAuthenticationInfo ?? new ClientAuthenticationInfo { DomainId = -1 };
 
             while (true)

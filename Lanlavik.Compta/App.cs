@@ -8,7 +8,6 @@ namespace Lanlavik.Compta
     using System.Windows.Threading;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
     using Lanlavik.Data;
     using Lanlavik.Progiciel.Startup;
     using Lanlavik.Progiciel.Windows.Startup.Providers;
@@ -95,19 +94,6 @@ namespace Lanlavik.Compta
         }
 
         /// <summary>
-        /// Fournisseur des mises à jour : visuel, ou en ligne de commande.
-        /// </summary>
-        protected override IObjectDescription GetUpdateProviderDescription(StartupMode mode)
-        {
-            if (mode == StartupMode.VisualMode)
-            {
-                return COVisuelDeploymentProvider.Description;
-            }
-
-            return Lanlavik.Compta.ComptaGenerale.Transverses.Updater.COCommandeDeploymentProvider.Description;
-        }
-
-        /// <summary>
         /// Entrées utilisateur du démarrage : celles de la comptabilité en mode visuel.
         /// </summary>
         protected override IObjectDescription GetInitializationInputProviderDescription(StartupMode mode)
@@ -153,6 +139,10 @@ namespace Lanlavik.Compta
             // Les transferts poste/serveur lancés depuis les écrans suivent leur avancement dans le moniteur visuel.
             Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.GestionTransfertBase.MoniteurDescription.TranslateFor(
                 Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MoniteurTransfPSVisuel.Description);
+
+            // Le fournisseur métier de la comptabilité, qui choisit le fournisseur des mises à jour du mode de démarrage.
+            FournisseurMetierComptaGeneApplicationManager.SetInstance(Lanlavik.Compta.ComptaGenerale.FournisseurMetierComptaGeneApplication.Instance);
+            FournisseurMetierComptaGeneApplicationManager.InitialiserCommandDeploymentProvider(IsVisualApplication);
 
             Dispatcher.BeginInvoke(new Func<BusinessResult>(LaunchStartingProcess), DispatcherPriority.ContextIdle);
         }

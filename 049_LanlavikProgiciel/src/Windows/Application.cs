@@ -229,11 +229,11 @@ namespace Lanlavik.Progiciel.Windows
         }
 
         /// <summary>
-        /// Description du fournisseur de mises à jour pour le mode de démarrage donné.
+        /// Description du fournisseur de mises à jour pour le mode de démarrage donné : celui que l'application a choisi.
         /// </summary>
         protected virtual IObjectDescription GetUpdateProviderDescription(StartupMode mode)
         {
-            return null;
+            return ((IObjectDescription)IProvidersHelper.SetupProviderDescription).TranlateDescription;
         }
 
         /// <summary>

@@ -249,6 +249,11 @@ namespace Lanlavik.Progiciel.Windows
         /// </summary>
         protected virtual IObjectDescription GetInitializationInputProviderDescription(StartupMode mode)
         {
+            if (mode == StartupMode.CommandLineMode)
+            {
+                return Lanlavik.Progiciel.Startup.CommandLineInputProviders.CommandLineInitializationInputProvider.Description;
+            }
+
             return mode == StartupMode.ByCodeMode ? ByCodeInitializationInputProvider.Description : null;
         }
 

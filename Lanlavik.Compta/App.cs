@@ -8,7 +8,6 @@ namespace Lanlavik.Compta
     using System.Windows.Threading;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
     using Lanlavik.Data;
     using Lanlavik.Progiciel.Startup;
     using Lanlavik.Progiciel.Windows.Startup.Providers;
@@ -95,19 +94,6 @@ namespace Lanlavik.Compta
         }
 
         /// <summary>
-        /// Fournisseur des mises à jour : visuel, ou en ligne de commande.
-        /// </summary>
-        protected override IObjectDescription GetUpdateProviderDescription(StartupMode mode)
-        {
-            if (mode == StartupMode.VisualMode)
-            {
-                return COVisuelDeploymentProvider.Description;
-            }
-
-            return Lanlavik.Compta.ComptaGenerale.Transverses.Updater.COCommandeDeploymentProvider.Description;
-        }
-
-        /// <summary>
         /// Entrées utilisateur du démarrage : celles de la comptabilité en mode visuel.
         /// </summary>
         protected override IObjectDescription GetInitializationInputProviderDescription(StartupMode mode)
@@ -134,6 +120,15 @@ namespace Lanlavik.Compta
         }
 
         /// <summary>
+        /// Enregistre les ressources du cadre, puis les ressources métier de la comptabilité.
+        /// </summary>
+        protected override void DoRegister()
+        {
+            base.DoRegister();
+            ApplicationResources.Instance.RegisterAssembly("CO.Res.Localized.Dll", "CO.Res.Localized");
+        }
+
+        /// <summary>
         /// Lance le démarrage une fois chargée la fenêtre principale, que l'application ouvre après
         /// <see cref="OnStartup"/> (<see cref="System.Windows.Application.StartupUri"/>).
         /// </summary>
@@ -144,6 +139,10 @@ namespace Lanlavik.Compta
             // Les transferts poste/serveur lancés depuis les écrans suivent leur avancement dans le moniteur visuel.
             Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.GestionTransfertBase.MoniteurDescription.TranslateFor(
                 Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MoniteurTransfPSVisuel.Description);
+
+            // Le fournisseur métier de la comptabilité, qui choisit le fournisseur des mises à jour du mode de démarrage.
+            FournisseurMetierComptaGeneApplicationManager.SetInstance(Lanlavik.Compta.ComptaGenerale.FournisseurMetierComptaGeneApplication.Instance);
+            FournisseurMetierComptaGeneApplicationManager.InitialiserCommandDeploymentProvider(IsVisualApplication);
 
             Dispatcher.BeginInvoke(new Func<BusinessResult>(LaunchStartingProcess), DispatcherPriority.ContextIdle);
         }

@@ -362,8 +362,8 @@ namespace Lanlavik.Windows.Data
         #region Interfaces utilisateur
 
         /// <summary>
-        /// Inscrit une interface utilisateur : les commandes du manager y sont liées, puis ses
-        /// raccourcis clavier.
+        /// Inscrit une interface utilisateur : elle présente le module (son contexte de données),
+        /// les commandes du manager y sont liées, puis ses raccourcis clavier.
         /// </summary>
         internal void RegisterUserInterface(UserControl userInterface)
         {
@@ -372,6 +372,7 @@ namespace Lanlavik.Windows.Data
                 return;
             }
             _userInterfaces.Add(userInterface);
+            userInterface.DataContext = UIModule;
 
             List<CommandBinding> bindings = new List<CommandBinding>();
             foreach (RoutedCommand command in new RoutedCommand[] { AppendCommand, AppendLocalCommand, DeleteCommand, DeleteLocalCommand, PostCommand, CancelCommand, RefreshCommand, LoadCommand, FirstCommand, PreviousCommand, NextCommand, LastCommand, PasteInExcelCommand, GroupedTypingCommand })

@@ -36,6 +36,7 @@ namespace Lanlavik.Compta
     using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
     using Lanlavik.Compta.ComptaGenerale.Editions.DAS2;
     using Lanlavik.Compta.ComptaGenerale.Editions.Documents;
+    using Lanlavik.Compta.ComptaGenerale.EtatsFinanciers;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
@@ -340,6 +341,9 @@ namespace Lanlavik.Compta
 
             CommandMenuManager.EspaceClientCommand = LanceurEspaceClient.CreerDelegateCommandEspaceClient(typeof(CommandMenuManager));
             CommandMenuManager.SiteFormationCommand = LanceurSiteFormation.CreerDelegateCommandSiteFormation(typeof(CommandMenuManager));
+
+            // Etats financiers : le paramètre de la commande est le nom de l'état.
+            CommandMenuManager.LaunchEtatsFinanciersReportCommand = LanceurEtatsFinanciers.LaunchReportingEtatsFinanciersCommand(typeof(CommandMenuManager));
         }
 
         /// <summary>

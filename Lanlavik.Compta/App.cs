@@ -8,10 +8,14 @@ namespace Lanlavik.Compta
     using System.Windows.Threading;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
+    using Lanlavik.Compta.Common.Enumerations;
+    using Lanlavik.Compta.UIContracts.Menus;
     using Lanlavik.Data;
     using Lanlavik.Progiciel.Startup;
     using Lanlavik.Progiciel.Windows.Startup.Providers;
     using Lanlavik.ServiceModel.Activation;
+    using Lanlavik.Windows.Host;
+    using Lanlavik.Windows.Input;
 
     /// <summary>
     /// Application du client Compta : l'application de la comptabilité (<see cref="COApplication"/>) avec
@@ -145,6 +149,21 @@ namespace Lanlavik.Compta
             FournisseurMetierComptaGeneApplicationManager.InitialiserCommandDeploymentProvider(IsVisualApplication);
 
             Dispatcher.BeginInvoke(new Func<BusinessResult>(LaunchStartingProcess), DispatcherPriority.ContextIdle);
+        }
+
+        /// <summary>
+        /// Une fois l'application démarrée, donne à la fenêtre principale le ruban du mode de fonctionnement
+        /// de la licence installée : les actions du générateur d'états et de l'application paramétrée, que
+        /// les deux rubans montrent par leurs sources, puis le ruban prestataire ou le ruban individuel.
+        /// </summary>
+        protected override void Start()
+        {
+            base.Start();
+
+            new ToolBarActionBrameRio();
+            UIManager.Instance.ToolBarSource = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire
+                ? (ToolBarRootAction)new ToolBarActionPrest()
+                : new ToolBarActionIndiv();
         }
     }
 }

@@ -349,8 +349,9 @@ namespace Lanlavik.Progiciel.Windows
         }
 
         /// <summary>
-        /// Lance le démarrage (authentification, licence, mises à jour) ; l'application se ferme si le
-        /// démarrage ne la démarre pas, et se relance dans un nouveau processus quand il le demande.
+        /// Lance le démarrage (authentification, licence, mises à jour) ; l'application démarrée prend la main
+        /// (<see cref="ApplicationBase.Start"/>), elle se ferme si le démarrage ne la démarre pas, et se relance
+        /// dans un nouveau processus quand il le demande.
         /// </summary>
         public virtual BusinessResult LaunchStartingProcess()
         {
@@ -370,6 +371,10 @@ namespace Lanlavik.Progiciel.Windows
             if (started != StartedResult.OkWithAuthentication && started != StartedResult.OkWithoutAuthentication)
             {
                 Close();
+            }
+            else
+            {
+                Start();
             }
 
             return startupResult ?? new BusinessResult();

@@ -346,6 +346,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 Lanlavik.Windows.Controls.Lookup.SelectedKeyProperty,
                 "RCSVilleId");
             this.CreateDataLink(
+                this.xRMCommune,
+                Lanlavik.Windows.Controls.Lookup.SelectedKeyProperty,
+                "RMVilleId");
+            this.CreateDataLink(
                 this.xProfession,
                 TextBox.TextProperty,
                 "Profession");

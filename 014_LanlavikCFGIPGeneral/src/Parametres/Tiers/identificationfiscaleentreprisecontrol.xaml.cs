@@ -33,6 +33,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             CreateDataLink(xCle, TextBox.TextProperty, "Cle");
             CreateDataLink(xCDI, TextBox.TextProperty, "CodeCDI");
             CreateDataLink(xCodeService, TextBox.TextProperty, "CodeServiceImpots");
+            CreateDataLink(xRegime, Lanlavik.Windows.Controls.Lookup.SelectedKeyProperty, "RegimeFiscalTVACode");
         }
 
         #endregion IdentificationFiscaleEntrepriseControl Constructors

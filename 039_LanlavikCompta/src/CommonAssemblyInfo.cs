@@ -12,10 +12,12 @@ using System.Runtime.InteropServices;
 
 [assembly: CLSCompliant(false)]
 
-[assembly: NeutralResourcesLanguage("fr-FR", UltimateResourceFallbackLocation.Satellite)]
+[assembly: NeutralResourcesLanguage("fr-FR", UltimateResourceFallbackLocation.MainAssembly)]
 
 [assembly: AllowPartiallyTrustedCallers]
 [assembly: ComVisible(false)]
+
+[assembly: Lanlavik.Windows.Lookups.Internal.LookupKinds.InitializerLookup("039_LanlavikCompta/src/General/CO.ComptaGenerale.UI/Main/Lookup/LookupKinds.xaml")]
 
 [assembly: AssemblyVersion("25.20.9.0")]
 [assembly: AssemblyFileVersion("25.20.9.0")]

@@ -91,16 +91,16 @@ namespace Lanlavik.Tests.Windows.Lookups
             }
         }
 
-        // Chaque identifiant que le code passe au registre (GetKind, KindId, LookupKind) et chaque Kind="ID"
-        // d'une vue a son entrée.
+        // Chaque identifiant que le code passe au registre (GetKind, KindId, LookupKind, LookupAction, constantes
+        // KIND..., propriétés LookupKind...) et chaque Kind="ID" ou LookupKind="ID" d'une vue a son entrée.
         [Fact]
         public void ChaqueIdentifiantNommeParLeCodeOuParUneVue_ASonEntree()
         {
             string racine = Racine();
             var cles = new HashSet<string>(XDocument.Load(Path.Combine(racine, CheminRegistre())).Root.Elements()
                 .Select(e => (string)e.Attribute(Xaml + "Key")));
-            var code = new Regex(@"(?:GetKind\(|KindId\s*=\s*|LookupKind\s*=\s*)""(?:id=)?([^"";]+)");
-            var vue = new Regex(@"\sKind=""([^""{]+)""");
+            var code = new Regex(@"(?:GetKind\(|KindId\s*=\s*|LookupKind\s*=\s*|LookupAction\(|KIND\w*\s*=\s*|LookupKind\w*\s*\{(?:\s*//[^\n]*)*\s*get\s*\{\s*return\s+)""(?:id=)?([^"";]+)");
+            var vue = new Regex(@"\s(?:Lookup)?Kind=""([^""{]+)""");
             var nommes = new SortedSet<string>();
             foreach (string fichier in Directory.EnumerateFiles(racine, "*.*", SearchOption.AllDirectories)
                 .Where(f => Regex.IsMatch(Path.GetFileName(f), @"^[^.].*\.(cs|xaml)$") && f.Substring(racine.Length).StartsWith(Path.DirectorySeparatorChar + "0")))

@@ -25,6 +25,34 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 	{
 		#region Constructeur de classe
 		static ParamBrancheProgTravailModule() {
+			OuvrirAccueilCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("OuvrirAccueilCommand", OuvrirAccueilCommandProperty_Execute);
+			CreerBrancheCycleCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("CreerBrancheCycleCommand", CreerBrancheCycleCommandProperty_Execute);
+			CreerBrancheChapitreCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("CreerBrancheChapitreCommand", CreerBrancheChapitreCommandProperty_Execute);
+			CreerBrancheQuestionCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("CreerBrancheQuestionCommand", CreerBrancheQuestionCommandProperty_Execute);
+			CreerBrancheFeuilTrvCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("CreerBrancheFeuilTrvCommand", CreerBrancheFeuilTrvCommandProperty_Execute);
+			SupprimerBrancheCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("SupprimerBrancheCommand", SupprimerBrancheCommandProperty_Execute);
+			AfficherOrphelinsCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("AfficherOrphelinsCommand", AfficherOrphelinsCommandProperty_Execute);
+			ReprendreIntervallesCompteParentCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("ReprendreIntervallesCompteParentCommand", ReprendreIntervallesCompteParentCommandProperty_Execute);
+			ControlerCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("ControlerCommand", ControlerCommandProperty_Execute, ControlerCommandProperty_CanExecute);
+			ModifierConditionsCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("ModifierConditionsCommand", ModifierConditionsCommandProperty_Execute);
+			ModifierDictionnairesCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("ModifierDictionnairesCommand", ModifierDictionnairesCommandProperty_Execute);
+			OngletSelectionneIndexProperty = new ViewValueProperty<ParamBrancheProgTravailModule, int>("OngletSelectionneIndex");
+			DeplacerBrancheVersLeHautCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("DeplacerBrancheVersLeHautCommand", DeplacerBrancheVersLeHautCommandProperty_Execute);
+			DeplacerBrancheVersLeBasCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("DeplacerBrancheVersLeBasCommand", DeplacerBrancheVersLeBasCommandProperty_Execute);
+			DeplacerBrancheVersLaGaucheCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("DeplacerBrancheVersLaGaucheCommand", DeplacerBrancheVersLaGaucheCommandProperty_Execute);
+			DeplacerBrancheVersLaDroiteCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("DeplacerBrancheVersLaDroiteCommand", DeplacerBrancheVersLaDroiteCommandProperty_Execute);
+			BrancheSelectionneeProperty = new ViewValueProperty<ParamBrancheProgTravailModule, ParamBrancheProgTravail.ProgTrvBrancheView>("BrancheSelectionnee");
+			CopierBrancheCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("CopierBrancheCommand", CopierBrancheCommandProperty_Execute);
+			CollerBrancheCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("CollerBrancheCommand", CollerBrancheCommandProperty_Execute);
+			ActualiserCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("ActualiserCommand", ActualiserCommandProperty_Execute);
+			OuvrirMemoCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("OuvrirMemoCommand", OuvrirMemoCommandProperty_Execute);
+			CopierConditionCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("CopierConditionCommand", CopierConditionCommandProperty_Execute);
+			CouperConditionCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("CouperConditionCommand", CouperConditionCommandProperty_Execute);
+			CollerConditionCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("CollerConditionCommand", CollerConditionCommandProperty_Execute);
+			SupprimerConditionCommandProperty = new ViewCommandProperty<ParamBrancheProgTravailModule>("SupprimerConditionCommand", SupprimerConditionCommandProperty_Execute);
+			ContenuConditionVisibiliteProperty = new ViewValueProperty<ParamBrancheProgTravailModule, string>("ContenuConditionVisibilite");
+			ContenuConditionVisaAutomatiqueProperty = new ViewValueProperty<ParamBrancheProgTravailModule, string>("ContenuConditionVisaAutomatique");
+			ContenuConditionVisaManuelProperty = new ViewValueProperty<ParamBrancheProgTravailModule, string>("ContenuConditionVisaManuel");
 			BrancheSelectionneeProperty.Changed += BrancheSelectionneeProperty_Changed;
 		}
 		#endregion

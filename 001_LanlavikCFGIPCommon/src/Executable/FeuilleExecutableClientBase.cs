@@ -93,16 +93,24 @@ namespace Lanlavik.CFGIP.Common.Executable
             // In background mode the cleanup happens here, after the worker finishes, and not in
             // Execute.
             ApresExecution();
-            if (ExecutionTerminee != null)
+            EventHandler handler = ExecutionTerminee;
+            if (handler != null)
             {
                 // Sender is the BackgroundWorker. If ExecutionInterne threw, BackgroundWorker puts
                 // the exception in e.Error, and ApresExecution has still run.
-                ExecutionTerminee(sender, e);
+                handler(sender, e);
             }
 
             // Reading of the progress started in Execute is stopped only here, after the progress
             // row has been deleted and subscribers notified.
             _gestionnaireProgressionBdd.StopperLecture();
+
+            // Without any subscriber, a failure of ExecutionInterne is raised here, as on the
+            // synchronous path.
+            if (handler == null && e.Error != null)
+            {
+                throw new InvalidOperationException("L'exécution du traitement en arrière-plan a échoué.", e.Error);
+            }
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace Lanlavik.CFGIP.Common
                     {
                         parametresPourUrl += "&";
                     }
-                    parametresPourUrl += value.Key + "=" + value.Value;
+                    parametresPourUrl += value.Key + "=" + System.Uri.EscapeDataString(value.Value ?? string.Empty);
                 }
             }
             else

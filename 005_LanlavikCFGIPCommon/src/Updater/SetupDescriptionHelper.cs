@@ -39,9 +39,9 @@ namespace Lanlavik.CFGIP.Common.Updater
                     if (description.ValidityMaxDate != default(DateTime))
                     { needTestDateMax = true; }
 
-                    if (!needTestMin || (newVersion.Major <= versionCourante.Major && newVersion.Minor <= versionCourante.Minor && newVersion.Build <= versionCourante.Build))
+                    if (!needTestMin || ComparerVersion(newVersion, versionCourante) <= 0)
                     {
-                        if (!needTestMax || (oldVersion.Major >= versionCourante.Major && oldVersion.Minor >= versionCourante.Minor && oldVersion.Build >= versionCourante.Build))
+                        if (!needTestMax || ComparerVersion(oldVersion, versionCourante) >= 0)
                         {
                             if (!needTestDateMin || (description.ValidityMinDate.Date <= DateTime.Now.Date))
                             {
@@ -55,6 +55,13 @@ namespace Lanlavik.CFGIP.Common.Updater
                 }
             }
             return false;
+        }
+
+        private static int ComparerVersion(Version a, Version b)
+        {
+            if (a.Major != b.Major) return a.Major.CompareTo(b.Major);
+            if (a.Minor != b.Minor) return a.Minor.CompareTo(b.Minor);
+            return a.Build.CompareTo(b.Build);
         }
 
         /// <summary>

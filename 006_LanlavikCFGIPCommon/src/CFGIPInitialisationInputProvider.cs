@@ -58,9 +58,8 @@ namespace Lanlavik.CFGIP.Common
 						DialogBox.ShowCriticalError(listBR.GetAllViolationMessages());
 					}
 				}
-				// This can be null after a failed fetch, and callers here read Count without
-				// checking, so a failed fetch leads to a NullReferenceException.
-				return _listeBasesParadox;
+				// After a failed fetch an empty list is returned, without being cached.
+				return _listeBasesParadox ?? new List<TInfosBase>();
 			}
 		}
 
@@ -278,7 +277,7 @@ namespace Lanlavik.CFGIP.Common
 							// skipped.
 							baseAMigree = ListeBasesParadox.Where(b => string.Equals(b.NomLogique, res.DomaineInitialisationInfo.DataBaseInitializationInfo.LogicalDataBaseName)).FirstOrDefault();
 							domaineInitialisationInfo = res.DomaineInitialisationInfo;
-                            if(ActiverModeSimplifie)
+                            if(ActiverModeSimplifie && baseAMigree != null)
                             {
                                 domaineInitialisationInfo.DataBaseInitializationInfo.DataSetLabel = ObtenirDataSetLabel(baseAMigree);
                             }

@@ -467,7 +467,10 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                         if (domaine == domainInfo.DomainId && IsBaseCompatible(domainInfo.DomainLocation.VersionBase))
                         {
                             compteur++;
-                            libelleJeuDonneeTrouve = domainInfo.DataSetLabel;
+                            if (!domaineBaseNemoTrouve)
+                            {
+                                libelleJeuDonneeTrouve = domainInfo.DataSetLabel;
+                            }
                             if (String.Equals(dataSetLabel, domainInfo.DataSetLabel, StringComparison.OrdinalIgnoreCase))
                             {
                                 domaineBaseNemoTrouve = true;
@@ -538,7 +541,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
             versionMaxSupportee = new Version(versionMaxSupportee.Major, versionMaxSupportee.Minor);
             // Version début
             // For the Nemo case.
-            Version versionMinSupportee = new Version(versionMaxSupportee.Major, versionMaxSupportee.Minor - 1);
+            Version versionMinSupportee = new Version(versionMaxSupportee.Major, Math.Max(0, versionMaxSupportee.Minor - 1));
             // Build and revision numbers are dropped, so 5.3.7 is treated as 5.3.
             return versionBdd.CompareTo(versionMaxSupportee) <= 0 && versionBdd.CompareTo(versionMinSupportee) >= 0;
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.IO.Compression;
+using System.Runtime.ExceptionServices;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows;
@@ -73,9 +74,11 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
                 {
                     DemarrageBarreDeChargementAvecThreadSecondaire();
 
+                    Exception erreurWorker = null;
                     using (var worker = new BackgroundWorker())
                     {
                         worker.DoWork += BackgroundWorker_DoWork;
+                        worker.RunWorkerCompleted += (s, args) => erreurWorker = args.Error;
                         worker.RunWorkerAsync();
                         // The UI thread stays in this loop until the worker ends, pumping the
                         // dispatcher so the bar keeps drawing. Each 20 ms tick advances the bar
@@ -99,6 +102,11 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
                     }
 
                     ArretBarreDeChargementAvecThreadSecondaire();
+
+                    if (erreurWorker != null)
+                    {
+                        ExceptionDispatchInfo.Capture(erreurWorker).Throw();
+                    }
                 }
                 else
                 {

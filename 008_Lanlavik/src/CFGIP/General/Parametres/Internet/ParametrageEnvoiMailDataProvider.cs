@@ -247,7 +247,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         {
             BusinessResult<ParametrageGeneralEnvoiMail> br = new BusinessResult<ParametrageGeneralEnvoiMail>();
 
-            // A miss triggers one service read; the result is cached even when null or failed, so
+            // A miss triggers one service read; a successful result is cached even when null, so
             // later calls return that cached value without asking the service again.
             if (!ParametrageMailCache.TryGetByTechnicalKey(TypeParametrageEnvoiMail.General, out IParametrageEnvoiMailBase parametre))
             {
@@ -255,7 +255,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                 br = LireParametrageGeneralService();
 
                 //On les ajoute dans le cache
-                ParametrageMailCache.Add(TypeParametrageEnvoiMail.General, br.Value);
+                if (br.IsSuccess) ParametrageMailCache.Add(TypeParametrageEnvoiMail.General, br.Value);
             }
             else
             {
@@ -305,7 +305,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                 br = LireParametrageNotificationService();
 
                 //On les ajoute dans le cache
-                ParametrageMailCache.Add(TypeParametrageEnvoiMail.Notification, br.Value);
+                if (br.IsSuccess) ParametrageMailCache.Add(TypeParametrageEnvoiMail.Notification, br.Value);
             }
             else
             {

@@ -206,10 +206,14 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 else
                 {
                     // With no background worker, the communes are read synchronously; the result
-                    // of this read is not merged into businessResult and the cache is filled and
-                    // marked loaded even if the read failed partway.
+                    // of this read is merged into businessResult and the cache is filled and
+                    // marked loaded only when every merged result is a success.
                     BusinessResult<List<Commune>> resultatCommunes = PrechargementCommunes();
-                    RemplirCacheCommune(resultatCommunes.Value);
+                    businessResult.Merge(resultatCommunes);
+                    if (businessResult.IsSuccess)
+                    {
+                        RemplirCacheCommune(resultatCommunes.Value);
+                    }
                 }
             }
         }
@@ -304,7 +308,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 {
                     BusinessResult<List<RegionLevel2>> resultatDepartements = PrechargementRegionLevel2();
                     businessResult.Merge(resultatDepartements);
-                    // Unlike the commune path, the synchronous department result is merged and
+                    // As in the commune path, the synchronous department result is merged and
                     // checked before the cache is filled.
                     if (resultatDepartements.IsSuccess && resultatDepartements.Value != null)
                     {
@@ -354,8 +358,14 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         public override List<Country> GetCountries(QueryParamsBase queryParams, out BusinessResult br)
         {
             br = new BusinessResult();
+            var valeursPays = CountryCache.Values;
+            br.Merge(valeursPays);
+            if (!valeursPays.IsSuccess || valeursPays.Value == null)
+            {
+                return new List<Country>();
+            }
             //retourne le résultat des pays
-            return new List<Country>(CountryCache.Values.Value.OrderBy(item => item.Name));
+            return new List<Country>(valeursPays.Value.OrderBy(item => item.Name));
         }
 
         /// <summary>
@@ -512,13 +522,13 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             //Sélection des éléments
 
 
-            _listeVilles.Clear();
+            List<City> listeVilles = new List<City>();
 
             // RegionLevel2 is matched after conversion, because only the City carries the resolved
             // department name.
             if (string.IsNullOrEmpty(filter.RegionLevel2))
             {
-                _listeVilles.AddRange(query.Select(c =>
+                listeVilles.AddRange(query.Select(c =>
                 {
                     return DonneCityDepuisCommune(c);
                 }));
@@ -526,15 +536,15 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             else
             {
                 // si un ou plusieurs départements, on filtre de nouveau par programme avec CompareInfo.IndexOf
-                _listeVilles.AddRange(query.Select(c =>
+                listeVilles.AddRange(query.Select(c =>
                 {
                     return DonneCityDepuisCommune(c);
-                }).Where(c => CultureInfo.CurrentCulture.CompareInfo.IndexOf(c.RegionLevel2Name, filter.RegionLevel2, CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace) >= 0 ||
-                c.RegionLevel2Code.Equals(filter.RegionLevel2, StringComparison.OrdinalIgnoreCase))
+                }).Where(c => (c.RegionLevel2Name != null && CultureInfo.CurrentCulture.CompareInfo.IndexOf(c.RegionLevel2Name, filter.RegionLevel2, CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace) >= 0) ||
+                string.Equals(c.RegionLevel2Code, filter.RegionLevel2, StringComparison.OrdinalIgnoreCase))
                 );
             }
 
-            return _listeVilles;
+            return listeVilles;
         }
 
         /// <summary>
@@ -544,10 +554,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         public BusinessResult<List<City>> GetCitiesCommencantParCPOuVille(LocationFilter filter)
         {
             var bus = new BusinessResult<List<City>>();
-            _listeVilles.Clear();
-            // The returned value is the shared static list, so it is empty on failure and is
-            // overwritten by the next call to either search method.
-            bus.Value = _listeVilles;
+            List<City> listeVilles = new List<City>();
+            // The returned value is a new list for each call, so it is empty on failure.
+            bus.Value = listeVilles;
             BusinessResult _br = new BusinessResult();
             VerifieCacheCommunes(_br);
             bus.Merge(_br);
@@ -564,7 +573,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 //Sélection des éléments
                 if (string.IsNullOrEmpty(filter.RegionLevel2))
                 {
-                    _listeVilles.AddRange(query.Select(c =>
+                    listeVilles.AddRange(query.Select(c =>
                     {
                         return DonneCityDepuisCommune(c);
                     }));
@@ -572,11 +581,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 else
                 {
                     // si un ou plusieurs départements, on filtre de nouveau par programme avec CompareInfo.IndexOf
-                    _listeVilles.AddRange(query.Select(c =>
+                    listeVilles.AddRange(query.Select(c =>
                     {
                         return DonneCityDepuisCommune(c);
-                    }).Where(c => CultureInfo.CurrentCulture.CompareInfo.IndexOf(c.RegionLevel2Name, filter.RegionLevel2, CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace) >= 0 ||
-                    c.RegionLevel2Code.Equals(filter.RegionLevel2, StringComparison.OrdinalIgnoreCase))
+                    }).Where(c => (c.RegionLevel2Name != null && CultureInfo.CurrentCulture.CompareInfo.IndexOf(c.RegionLevel2Name, filter.RegionLevel2, CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace) >= 0) ||
+                    string.Equals(c.RegionLevel2Code, filter.RegionLevel2, StringComparison.OrdinalIgnoreCase))
                     );
                 }
             }
@@ -943,10 +952,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <param name="e"></param>
         private void _lectureCommunes_Finished(object sender, EventArgs e)
         {
-            // Skipped if a synchronous reader already filled the cache while the worker ran. The
-            // result is used without checking success, so the cache is marked loaded even after a
-            // failed read.
-            if (CityIdCache.State != CacheState.Loaded)
+            // Skipped if a synchronous reader already filled the cache while the worker ran. A
+            // failed read leaves the cache unloaded, so a later call reads it again.
+            if (CityIdCache.State != CacheState.Loaded && _lectureCommunes.Result.IsSuccess)
             {
                 RemplirCacheCommune(_lectureCommunes.Result.Value);
             }
@@ -1021,9 +1029,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <param name="e"></param>
         private void _lectureRegionLevel2_Finished(object sender, EventArgs e)
         {
-            // Same as the commune handler: the cache is filled only if it is not loaded yet, and
-            // the result is not checked for success.
-            if (RegionLevel2Cache.State != CacheState.Loaded)
+            // Same as the commune handler: the cache is filled only if it is not loaded yet and
+            // the read succeeded.
+            if (RegionLevel2Cache.State != CacheState.Loaded && _lectureRegionLevel2.Result.IsSuccess && _lectureRegionLevel2.Result.Value != null)
             {
                 RemplirCache(_lectureRegionLevel2.Result.Value);
             }

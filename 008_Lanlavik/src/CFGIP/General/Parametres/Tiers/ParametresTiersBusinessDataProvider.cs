@@ -826,9 +826,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             BusinessResult<List<CategorieJuridique>> resultat = new BusinessResult<List<CategorieJuridique>>();
             BusinessResult<IEnumerable<CategorieJuridique>> br = CategorieJuridiqueCache.Values;
             resultat.Merge(br);
-            // A copy is always made, even when the load failed. If br.Value is null, the List
-            // constructor throws ArgumentNullException.
-            resultat.Value = new List<CategorieJuridique>(br.Value);
+            // A copy is made whenever a list was loaded. If br.Value is null, Value stays at its
+            // default and the errors are carried in the result.
+            if (br.Value != null)
+            {
+                resultat.Value = new List<CategorieJuridique>(br.Value);
+            }
             return resultat;
         }
 

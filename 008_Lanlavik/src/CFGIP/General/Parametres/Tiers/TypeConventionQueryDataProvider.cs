@@ -33,6 +33,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             {
                 return true;
             }
+            else if (publicQuery == null || cachedQuery == null)
+            {
+                return false;
+            }
             else if (!publicQuery.PartenaireId.HasValue &&
                     !cachedQuery.PartenaireId.HasValue)
             {

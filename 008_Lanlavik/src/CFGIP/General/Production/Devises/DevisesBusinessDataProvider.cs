@@ -93,6 +93,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             if(this.DeviseParDefautCache.State != CacheState.Loaded)
             {
                 BusinessResult<string> retourService = this.InstanceOf<IDevisesService>().LireDeviseParDefaut();
+                retour.Merge(retourService);
                 if(retourService.IsSuccess && !string.IsNullOrWhiteSpace(retourService.Value))
                 {
                     // The currency is resolved through LireDevise, which loads the full currency
@@ -130,11 +131,12 @@ namespace Lanlavik.CFGIP.General.Production.Devises
 
             BusinessResult<List<Devise>> retour = new BusinessResult<List<Devise>>();
 
-            // The id list is only used on the first load. After that, the whole cached set is
-            // returned whatever ids are asked for.
+            // The whole currency set is loaded once. The id list then filters the cached set, and
+            // an empty list returns all of it.
             if(this.DevisesCache.State != CacheState.Loaded)
             {
-                BusinessResult<List<Devise>> retourBdd = this.InstanceOf<IDevisesService>().LireListeDevise(listeIdDevise);
+                BusinessResult<List<Devise>> retourBdd = this.InstanceOf<IDevisesService>().LireListeDevise(new List<string>());
+                retour.Merge(retourBdd);
 
                 if(retourBdd.IsSuccess && retourBdd.Value != null)
                 {
@@ -148,8 +150,8 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             }
 
             // When loading fails, this returns whatever is in the cache, possibly an empty list,
-            // and the service error is not merged.
-            retour.Value = this.DevisesCache.Values.ToList();
+            // with the service error merged.
+            retour.Value = listeIdDevise.Count == 0 ? this.DevisesCache.Values.ToList() : this.DevisesCache.Values.Where(d => listeIdDevise.Contains(d.Id)).ToList();
 
             return retour;
         }
@@ -327,11 +329,12 @@ namespace Lanlavik.CFGIP.General.Production.Devises
 
             BusinessResult<List<TauxConversion>> returnValue = new BusinessResult<List<TauxConversion>>();
 
-            // The rates are loaded only once, for the first departure currency asked for. Later
-            // calls with another departure currency return the cached set from that first load.
-            if(this.TauxConversionCache.State != CacheState.Loaded)
+            // The rates are loaded for each departure currency not yet present in the cache, and
+            // only the rates of the asked departure currency are returned.
+            if(!this.TauxConversionCache.Values.Any(t => t.DeviseDepart == deviseDepart))
             {
                 BusinessResult<List<TauxConversion>> retourBdd = ServiceProviderHelper<IDevisesService>.Instance.LireListeTauxConversion(deviseDepart);
+                returnValue.Merge(retourBdd);
 
                 if(retourBdd.IsSuccess && retourBdd.Value != null)
                 {
@@ -341,7 +344,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                 }
             }
 
-            returnValue.Value = this.TauxConversionCache.Values.ToList();
+            returnValue.Value = this.TauxConversionCache.Values.Where(t => t.DeviseDepart == deviseDepart).ToList();
 
             return returnValue;
         }
@@ -490,8 +493,8 @@ namespace Lanlavik.CFGIP.General.Production.Devises
         /// </summary>
         public void ReinitialiseTauxConversion()
         {
-            // The State set during the load is not reset here, so reloading depends on how Clear
-            // affects it.
+            // The State set during the load is not reset here; reloading depends on the cached
+            // values, which Clear empties.
             this.TauxConversionCache.Clear();
         }
 

@@ -157,8 +157,8 @@ namespace Lanlavik.CFGIP.General.SMS.AllMySms
 			var service = "https://api.allmysms.com/http/9.0/sendSms/";
 
 
-			// The JSON and the credentials are appended to the query string as they are.
-			string url = "?login=" + _login + "&apiKey=" + _apiKey + "&smsData=" + sendJSon;
+			// The credentials are appended to the query string as they are, and the JSON is escaped.
+			string url = "?login=" + _login + "&apiKey=" + _apiKey + "&smsData=" + Uri.EscapeDataString(sendJSon);
 			using(var apiReader = new ApiReader(service))
 			{
 				var messageResponse = apiReader.Read<ResponseRootObject>(url);

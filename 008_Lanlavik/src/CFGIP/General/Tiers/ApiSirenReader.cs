@@ -110,7 +110,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 			{
 				try
 				{
-					ResultatRechercheFullTextApiGouvV1? resultatRechercheFullText = apiReader.Read<ResultatRechercheFullTextApiGouvV1>("search?q=" + critere);
+					ResultatRechercheFullTextApiGouvV1? resultatRechercheFullText = apiReader.Read<ResultatRechercheFullTextApiGouvV1>("search?q=" + Uri.EscapeDataString(critere));
 
 					if(resultatRechercheFullText is not null)
 					{
@@ -119,12 +119,12 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// last page is read.
 						for(int i = 2; businessResult.Value.Count < limiteResultatRecherche && i <= resultatRechercheFullText.TotalPages; i++)
 						{
-							resultatRechercheFullText = apiReader.Read<ResultatRechercheFullTextApiGouvV1>("search?q=" + critere + "&page=" + i.ToString(CultureInfo.CurrentCulture));
+							resultatRechercheFullText = apiReader.Read<ResultatRechercheFullTextApiGouvV1>("search?q=" + Uri.EscapeDataString(critere) + "&page=" + i.ToString(CultureInfo.CurrentCulture));
 							if(resultatRechercheFullText is null)
 							{
 								// Si l'API répond null il est probable qu'on a un exception dans la lecture car il y a un max d'appels sur une seconde
 								Thread.Sleep(1000);
-								resultatRechercheFullText = apiReader.Read<ResultatRechercheFullTextApiGouvV1>("search?q=" + critere + "&page=" + i.ToString(CultureInfo.CurrentCulture));
+								resultatRechercheFullText = apiReader.Read<ResultatRechercheFullTextApiGouvV1>("search?q=" + Uri.EscapeDataString(critere) + "&page=" + i.ToString(CultureInfo.CurrentCulture));
 							}
 
 							// A second null answer ends paging with a warning, keeping what was
@@ -182,9 +182,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 					// it is skipped.
 					if(string.IsNullOrEmpty(tiersSiren.RaisonSociale) || !tiersSiren.RaisonSociale!.ToUpper(CultureInfo.CurrentCulture).Contains(critere.ToUpper(CultureInfo.CurrentCulture)))
 					{
-						if(string.IsNullOrEmpty(tiersSiren.Siege.LibelleVoie) || !tiersSiren.Siege.LibelleVoie!.ToUpper(CultureInfo.CurrentCulture).Contains(critere.ToUpper(CultureInfo.CurrentCulture)))
+						if(string.IsNullOrEmpty(tiersSiren.Siege?.LibelleVoie) || !tiersSiren.Siege!.LibelleVoie!.ToUpper(CultureInfo.CurrentCulture).Contains(critere.ToUpper(CultureInfo.CurrentCulture)))
 						{
-							if(string.IsNullOrEmpty(tiersSiren.Siege.Commune) || !tiersSiren.Siege.Commune!.ToUpper(CultureInfo.CurrentCulture).Contains(critere.ToUpper(CultureInfo.CurrentCulture)))
+							if(string.IsNullOrEmpty(tiersSiren.Siege?.Commune) || !tiersSiren.Siege!.Commune!.ToUpper(CultureInfo.CurrentCulture).Contains(critere.ToUpper(CultureInfo.CurrentCulture)))
 							{
 								if(string.IsNullOrEmpty(tiersSiren.CodeApe) || !tiersSiren.CodeApe.ToUpper(CultureInfo.CurrentCulture).Contains(critere.ToUpper(CultureInfo.CurrentCulture)))
 								{

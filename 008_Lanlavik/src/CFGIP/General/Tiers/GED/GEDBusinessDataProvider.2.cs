@@ -264,9 +264,19 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         /// <returns>vrai est envoi remoting autorisé.</returns>
         public bool AutorisationEnvoiParametrage()
         {
-            // Accesses the current context without a null check. If the stored settings cannot be
-            // read, this throws.
-            return this.OperationContextGedCourant.AutoriseMajGED;
+            // Answers false when the stored settings cannot be read.
+            return this.OperationContextGedCourant?.AutoriseMajGED == true;
+        }
+
+        private bool EstMajGedAutorisee(BusinessResult businessResult)
+        {
+            OperationContextGedBase operationContextGed = this.OperationContextGedCourant;
+            if (operationContextGed == null)
+            {
+                this.DonneOperationContextGedParDefaut(businessResult);
+                return false;
+            }
+            return operationContextGed.AutoriseMajGED;
         }
 
         /// <summary>
@@ -364,7 +374,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                     // Finds whether the configured base name matches a server domain, either as
                     // the bare name or as "name - label". For example, domain Name "Compta" with
                     // DataSetLabel "2023" matches baseGed "Compta" or "Compta - 2023".
-                    if (listeDomaines.Where(b => (baseGed.Equals(b.Name) || baseGed.Equals(b.Name + " - " + b.DataSetLabel))).IsEmpty<RemotingDomaine>())  //L'utilisateur n'a pas le bon de répertoire GED depuis le client
+                    if (listeDomaines.Where(b => (String.Equals(baseGed, b.Name) || String.Equals(baseGed, b.Name + " - " + b.DataSetLabel))).IsEmpty<RemotingDomaine>())  //L'utilisateur n'a pas le bon de répertoire GED depuis le client
                     {
                         // A mismatch is repaired only when the server offers exactly one domain.
                         // Zero or several domains fall into the error branch and stop before
@@ -780,7 +790,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         {
             var businessResult = new BusinessResult<bool>();
             // Does nothing and returns success when GED updates are not allowed.
-            if (!this.OperationContextGedCourant.AutoriseMajGED || !AutorisationAccesRemotingGed(businessResult))
+            if (!this.EstMajGedAutorisee(businessResult) || !AutorisationAccesRemotingGed(businessResult))
             {
                 return businessResult;
             }
@@ -931,7 +941,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         {
             var businessResult = new BusinessResult();
             // Every dossier write is skipped and reports success when AutoriseMajGED is false.
-            if (this.OperationContextGedCourant.AutoriseMajGED && AutorisationAccesRemotingGed(businessResult))
+            if (this.EstMajGedAutorisee(businessResult) && AutorisationAccesRemotingGed(businessResult))
             {
                 var idContexte = ParametrageRemotingServiceV2_20.ObtenirIdContexteEntreprise(out var businessResult2);
                 businessResult.Merge(businessResult2);
@@ -956,7 +966,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         public BusinessResult MiseAJourDossierClientDansGED(DossierClientGED dossier)
         {
             var businessResult = new BusinessResult();
-            if (this.OperationContextGedCourant.AutoriseMajGED && AutorisationAccesRemotingGed(businessResult))
+            if (this.EstMajGedAutorisee(businessResult) && AutorisationAccesRemotingGed(businessResult))
             {
                 var idContexte = ParametrageRemotingServiceV2_20.ObtenirIdContexteEntreprise(out var businessResult2);
                 businessResult.Merge(businessResult2);
@@ -997,7 +1007,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         {
             Requires.NotNull(dossier, "dossier");
             var businessResult = new BusinessResult();
-            if (this.OperationContextGedCourant.AutoriseMajGED && AutorisationAccesRemotingGed(businessResult))
+            if (this.EstMajGedAutorisee(businessResult) && AutorisationAccesRemotingGed(businessResult))
             {
                 // This check is always true just after the authorization succeeds. The save below
                 // runs even if the id alignment failed.
@@ -1023,7 +1033,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         {
             Requires.NotNull(listeDossiers, "listeDossiers");
             var businessResult = new BusinessResult();
-            if (this.OperationContextGedCourant.AutoriseMajGED && AutorisationAccesRemotingGed(businessResult))
+            if (this.EstMajGedAutorisee(businessResult) && AutorisationAccesRemotingGed(businessResult))
             {
                 var idContexte = ParametrageRemotingServiceV2_20.ObtenirIdContexteEntreprise(out var businessResult2);
                 businessResult.Merge(businessResult2);
@@ -1069,7 +1079,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         {
             Requires.NotNull(dossier, "dossier");
             var businessResult = new BusinessResult();
-            if (this.OperationContextGedCourant.AutoriseMajGED && AutorisationAccesRemotingGed(businessResult))
+            if (this.EstMajGedAutorisee(businessResult) && AutorisationAccesRemotingGed(businessResult))
             {
                 businessResult.Merge(MiseEnPhaseIdentifiantDossierClientGEDAvecGED(dossier));
                 if (businessResult.IsSuccess)

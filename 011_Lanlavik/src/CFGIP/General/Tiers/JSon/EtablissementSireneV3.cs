@@ -16,6 +16,7 @@ namespace Lanlavik.CFGIP.General.Tiers.JSon
         /// </summary>
         public int Nombre_Periodes { get; set; }
         public string Complement_Addresse { get; set; }
+        public string Complement_Adresse { get => Complement_Addresse; set => Complement_Addresse = value; }
         public string Libelle_Commune_Etranger { get; set; }
         public string Distribution_Speciale { get; set; }
         public string Code_Cedex { get; set; }

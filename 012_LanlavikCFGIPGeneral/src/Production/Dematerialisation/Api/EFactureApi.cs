@@ -96,8 +96,8 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
         public EFactureApi(IGestionErreurCecurity gestionErreurCecurity, IHttpClientFactory httpclientFactory, bool estModeTest = false)
         {
             this._cancellationTokenSource = new CancellationTokenSource();
-            // The 20000 ms start at construction and are not restarted per request. A call made
-            // more than 20 seconds after construction is cancelled.
+            // The 20000 ms start at construction and are not restarted per request. Requests take
+            // their own 20000 ms deadline from DonnerJetonAppel instead of this token.
             this._cancellationTokenSource.CancelAfter(20000);
             this._gestionErreurCecurity = gestionErreurCecurity;
             if (estModeTest)
@@ -121,6 +121,11 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
         }
 
+        private static CancellationToken DonnerJetonAppel()
+        {
+            return new CancellationTokenSource(20000).Token;
+        }
+
         /// <summary>
         /// 1ère étape: récupération du Token d'authentification
         /// </summary>
@@ -139,9 +144,9 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
             // InitializeClient because that method clears the headers.
             client.DefaultRequestHeaders.Add("X-ApiKey", apiKey);
 
-            using (var content = new StringContent(string.Format(AUTHORIZE_BODY, login, password), Encoding.UTF8, "application/json"))
+            using (var content = new StringContent(JsonConvert.SerializeObject(new { login, password }), Encoding.UTF8, "application/json"))
             {
-                using (HttpResponseMessage result = await client.PostAsync(AUTHORIZE_PATH, content, this._cancellationTokenSource.Token))
+                using (HttpResponseMessage result = await client.PostAsync(AUTHORIZE_PATH, content, DonnerJetonAppel()))
                 {
                     if (result.IsSuccessStatusCode)
                     {
@@ -174,7 +179,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
             // sent as bearer to obtain a new one.
             this.InitializeClient(client, token, true);
 
-            using (HttpResponseMessage result = await client.GetAsync(REFRESH_PATH, this._cancellationTokenSource.Token))
+            using (HttpResponseMessage result = await client.GetAsync(REFRESH_PATH, DonnerJetonAppel()))
             {
                 string response = result.Content.ReadAsStringAsync().Result;
                 if (result.IsSuccessStatusCode)
@@ -252,7 +257,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
             BusinessResult<string> brResult = new BusinessResult<string>();
             this.InitializeClient(client, token, true);
 
-            using (HttpResponseMessage result = await client.PostAsync(INITIALIZE_UPLOAD_PATH, new StringContent(JsonConvert.SerializeObject(filesInitialization), Encoding.UTF8, "application/json"), this._cancellationTokenSource.Token))
+            using (HttpResponseMessage result = await client.PostAsync(INITIALIZE_UPLOAD_PATH, new StringContent(JsonConvert.SerializeObject(filesInitialization), Encoding.UTF8, "application/json"), DonnerJetonAppel()))
             {
                 string response = result.Content.ReadAsStringAsync().Result;
                 if (result.IsSuccessStatusCode)
@@ -292,7 +297,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                 foreach (KeyValuePair<string, byte[]> file in files)
                     contentToSend.Add(new StreamContent(new MemoryStream(file.Value)), file.Key.Split('.')[0], file.Key);
 
-                using (HttpResponseMessage result = await client.PostAsync(string.Format(UPLOAD_PATH, transferId), contentToSend, this._cancellationTokenSource.Token))
+                using (HttpResponseMessage result = await client.PostAsync(string.Format(UPLOAD_PATH, transferId), contentToSend, DonnerJetonAppel()))
                 {
                     string response = result.Content.ReadAsStringAsync().Result;
                     // The success body is not read for a value.
@@ -325,7 +330,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
 
             using (var content = new StringContent(body, Encoding.UTF8, "application/json"))
             {
-                using (HttpResponseMessage result = await client.PostAsync(string.Format(POST_NEW_DIRECTORY_ENTRY_PATH, subscriptionId), content, this._cancellationTokenSource.Token))
+                using (HttpResponseMessage result = await client.PostAsync(string.Format(POST_NEW_DIRECTORY_ENTRY_PATH, subscriptionId), content, DonnerJetonAppel()))
                 {
                     string response = result.Content.ReadAsStringAsync().Result;
                     if (result.IsSuccessStatusCode)
@@ -365,7 +370,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                 // L'objet contenant toutes les données à transmettre
                 message.Content = content;
                 // On récupère la réponse de l'API
-                using (HttpResponseMessage result = await client.SendAsync(message, this._cancellationTokenSource.Token))
+                using (HttpResponseMessage result = await client.SendAsync(message, DonnerJetonAppel()))
                 {
                     // Success returns an empty result. The response body is read only on error.
                     if (!result.IsSuccessStatusCode)
@@ -409,7 +414,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                     break;
             }
 
-            using (HttpResponseMessage result = await client.GetAsync(string.Format(GET_DIRECTORY_ENTRY_PATH, subscriptionId, entry), this._cancellationTokenSource.Token))
+            using (HttpResponseMessage result = await client.GetAsync(string.Format(GET_DIRECTORY_ENTRY_PATH, subscriptionId, entry), DonnerJetonAppel()))
             {
                 string response = result.Content.ReadAsStringAsync().Result;
                 if (result.IsSuccessStatusCode)
@@ -455,7 +460,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
             this.InitializeClient(client, token, true);
 
             // Both finalization and abort are sent as GET requests.
-            using (HttpResponseMessage result = await client.GetAsync(string.Format(CultureInfo.InvariantCulture, FINALIZE_UPLOAD_PATH, transferId), this._cancellationTokenSource.Token))
+            using (HttpResponseMessage result = await client.GetAsync(string.Format(CultureInfo.InvariantCulture, FINALIZE_UPLOAD_PATH, transferId), DonnerJetonAppel()))
             {
                 string response = result.Content.ReadAsStringAsync().Result;
                 if (result.IsSuccessStatusCode)
@@ -485,7 +490,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
             BusinessResult<bool> brResult = new BusinessResult<bool>();
             this.InitializeClient(client, token, true);
 
-            using (HttpResponseMessage result = await client.GetAsync(string.Format(CultureInfo.InvariantCulture, ABORT_UPLOAD_PATH, transferId), this._cancellationTokenSource.Token))
+            using (HttpResponseMessage result = await client.GetAsync(string.Format(CultureInfo.InvariantCulture, ABORT_UPLOAD_PATH, transferId), DonnerJetonAppel()))
             {
                 string response = result.Content.ReadAsStringAsync().Result;
                 if (result.IsSuccessStatusCode)

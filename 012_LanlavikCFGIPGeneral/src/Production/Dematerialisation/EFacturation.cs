@@ -280,7 +280,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation
         public BusinessResult VerifieAuthentification(string identifiant, string motDePasse, string cleApi)
         {
             var data = new BusinessResult();
-            data.Merge(_service.Authorize(_credentials.Login, _credentials.Password, _credentials.ApiKey).Result);
+            data.Merge(_service.Authorize(identifiant, motDePasse, cleApi).Result);
             return data;
         }
         /// <summary>

@@ -44,9 +44,9 @@ namespace Lanlavik.CFGIP.General.Rules.Tiers
 			{
 				return true;
 			}
-			// Any single field that differs makes this test fail, and evaluation then moves on to
+			// Any single field that differs returns false; when all match, evaluation moves on to
 			// the sub-parts below.
-			if (null != descriptionEnBase
+			if (!(null != descriptionEnBase
 				&& null != descriptionEnCours
 				&& AdressesRules.CompareAdresse(descriptionEnBase.AdresseCorrespondance, descriptionEnCours.AdresseCorrespondance)
 				&& AdressesRules.CompareAdresse(descriptionEnBase.AdresseSiegeSocial, descriptionEnCours.AdresseSiegeSocial)
@@ -64,21 +64,22 @@ namespace Lanlavik.CFGIP.General.Rules.Tiers
 				&& descriptionEnBase.Titre == descriptionEnCours.Titre
 				&& descriptionEnBase.CodeCPF == descriptionEnCours.CodeCPF
 				&& descriptionEnBase.Nom == descriptionEnCours.Nom
-				&& descriptionEnBase.Prenom == descriptionEnCours.Prenom)
+				&& descriptionEnBase.Prenom == descriptionEnCours.Prenom))
 			{
-				return true;
+				return false;
 			}
-			// MentionsLegales is compared by reference, so it matches only when both sides hold
-			// the same instance, or both are null.
-			if ((object)descriptionEnBase.MentionsLegales == (object)descriptionEnCours.MentionsLegales)
+			// MentionsLegales is compared by content, so it matches when both are null or hold the
+			// same mentions in the same order.
+			if (!(descriptionEnBase.MentionsLegales == descriptionEnCours.MentionsLegales
+				|| (null != descriptionEnBase.MentionsLegales && null != descriptionEnCours.MentionsLegales
+				&& System.Linq.Enumerable.SequenceEqual(descriptionEnBase.MentionsLegales, descriptionEnCours.MentionsLegales))))
 			{
-				return true;
+				return false;
 			}
-			// Matching accounting information alone is enough for a true result, whatever the
-			// fiscal, social and VAT parts hold.
-			if (CompareEntrepriseDescriptionInfosComptables(descriptionEnBase.InformationsComptables, descriptionEnCours.InformationsComptables))
+			// The accounting information must match as well as the fiscal, social and VAT parts.
+			if (!CompareEntrepriseDescriptionInfosComptables(descriptionEnBase.InformationsComptables, descriptionEnCours.InformationsComptables))
 			{
-				return true;
+				return false;
 			}
 			// The fiscal, social and VAT parts must all match, and a null part on either side
 			// yields false.
@@ -419,9 +420,8 @@ namespace Lanlavik.CFGIP.General.Rules.Tiers
 
 				//Le numéro tva comprend obligatoirement le code pays, donc sa longueur doit être >= longueur codePays
 				var longueurCodePays = 2;
-				// Checked on the raw string, so spaces still count toward the length here even
-				// though they are removed below.
-				if (numeroTvaIntracommunautaire.Length >= longueurCodePays)
+				// Checked once spaces are removed, as they are below.
+				if (numeroTvaIntracommunautaire.Replace(" ", "").Length >= longueurCodePays)
 				{
 
 					//1) On affecte le code pays en prenant X caractères dans la chaine, 

@@ -456,7 +456,7 @@ public class ParametresDroitsService : ServiceBase, IParametresDroitsService
                         // feature. Example: child A has roles {r1}, child B has {r2}, and B's own
                         // child has {r3}. The call returns {r1, r2, r3} and also adds B's missing
                         // right for r3.
-                        List<System.Guid> listeRoles = MettreAJourDroitsFonctionnalitesEnfants(applicationsConcernees, fonctionnalite);
+                        List<System.Guid> listeRoles = MettreAJourDroitsFonctionnalitesEnfants(applicationsConcernees, fonctionnalite, br);
 
                         // An empty list means the feature has no children, or no descendant
                         // carries a role, so there is nothing to propagate upward.
@@ -494,8 +494,9 @@ public class ParametresDroitsService : ServiceBase, IParametresDroitsService
     /// </summary>
     /// <param name="applicationsConcernees"></param>
     /// <param name="fonctionnaliteParent"></param>
+    /// <param name="resultat">Résultat auquel les erreurs de lecture et d'ajout sont fusionnées</param>
     /// <returns></returns>
-    private List<System.Guid> MettreAJourDroitsFonctionnalitesEnfants(Application applicationsConcernees, Fonctionnalite fonctionnaliteParent)
+    private List<System.Guid> MettreAJourDroitsFonctionnalitesEnfants(Application applicationsConcernees, Fonctionnalite fonctionnaliteParent, BusinessResult resultat)
     {
         var listeRoles = new List<System.Guid>();
 
@@ -508,12 +509,17 @@ public class ParametresDroitsService : ServiceBase, IParametresDroitsService
             {
                 // Lire les roles liés à la fonctionnalité
                 var rolesLiesAFct = LireRolesLieAFonctionnalite(applicationsConcernees, fonctionnaliteEnfant.ModuleApplicatifCode, fonctionnaliteEnfant.Code, out BusinessResult brRolesLiesAFct);
+                resultat.Merge(brRolesLiesAFct);
+                if (!brRolesLiesAFct.IsSuccess)
+                {
+                    return listeRoles;
+                }
 
                 // Recursion depth follows the depth of the feature tree.
                 if (fonctionnaliteEnfant.Fonctionnalites.Count > 0)
                 {
                     // Récurser pour descendre dans l'arbre
-                    List<System.Guid> liste = MettreAJourDroitsFonctionnalitesEnfants(applicationsConcernees, fonctionnaliteEnfant);
+                    List<System.Guid> liste = MettreAJourDroitsFonctionnalitesEnfants(applicationsConcernees, fonctionnaliteEnfant, resultat);
 
                     // Rights for this child are built from its stored roles against those of its
                     // own descendants. The list is then saved in one batch after all siblings are
@@ -539,6 +545,7 @@ public class ParametresDroitsService : ServiceBase, IParametresDroitsService
             {
                 var br = new BusinessResult();
                 ParametresDroitsDalSql.AjouterListeDroits(ServiceContext.Current.DomainId, listeDroitsAAjouter, default(ConnectBase), br);
+                resultat.Merge(br);
             }
         }
 

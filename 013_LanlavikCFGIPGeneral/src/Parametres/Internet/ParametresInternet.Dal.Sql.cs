@@ -219,9 +219,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     command.SetParam(DbDescription.CFGIP.ProcStoParametrageInternetModifie.DomaineId, ServiceContext.Current.DomainId);
                     command.SetParam(DbDescription.CFGIP.ProcStoParametrageInternetModifie.ParametrageGeneralEnvoiMailId, idParametreGeneral);
                     command.SetParam(DbDescription.CFGIP.ProcStoParametrageInternetModifie.ParametrageNotificationEnvoiMailId, idParametreNotification);
-                    // The delay is read straight from parametreNotification, without the null test
-                    // made for its id above.
-                    command.SetParam(DbDescription.CFGIP.ProcStoParametrageInternetModifie.DelaiEnvoiNotification, parametreNotification.Delai);
+                    // The delay is sent as null when parametreNotification is null, as for its id
+                    // above.
+                    command.SetParam(DbDescription.CFGIP.ProcStoParametrageInternetModifie.DelaiEnvoiNotification, parametreNotification != null ? (int?)parametreNotification.Delai : null);
                     command.ExecuteNonQuery();
                 }
 

@@ -164,13 +164,15 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                 // id. For example, with 4500 ids at or above it, the page takes 2000 and idSuivant
                 // points to the 2001st.
                 int iNombreAApartirDe = resListe.Value.Count(t => t.Id.CompareTo(idAPartirDe) >= 0);//avant fin de bloc c'est IdSuivant
-                // With an empty idAPartirDe, the page starts at index 0. Otherwise FindIndex gives
-                // -1 if the id is no longer in the list, and GetRange then throws.
+                // With an empty idAPartirDe, the page starts at index 0. Otherwise, if the id is no
+                // longer in the list, the page starts at the first id above it.
                 if (!idAPartirDe.IsNullOrEmpty())
                 {
 
                     //Recherche position passé en paramêtre
                     iPos = resListe.Value.FindIndex((t) => t.Id == idAPartirDe);
+                    if (iPos < 0)
+                        iPos = resListe.Value.Count - iNombreAApartirDe;
                 }
 
                 //Position position retournée

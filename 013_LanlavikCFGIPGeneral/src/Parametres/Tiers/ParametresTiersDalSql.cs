@@ -325,10 +325,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     {
                         // The comparison is ">=" and not ">" because the row kept in idSuivant was
                         // left out of the previous page, so it has to come back as the first row
-                        // of this one. There is no ORDER BY, so which rows make up a page depends
-                        // on the order the database returns them in.
+                        // of this one. Rows are ordered by Id, so each page continues where the
+                        // previous one stopped.
                         sql.Append(" WHERE " + DbDescription.CFGIP.VueCommune.Id.Name + ">= " + DbDescription.CFGIP.VueCommune.Id.ParameterName);
                     }
+
+                    sql.Append(" ORDER BY " + DbDescription.CFGIP.VueCommune.Id.Name);
 
                     using (SqlCommand command = connexion.CreateSqlCommand(sql.ToString()))
                     {
@@ -2654,7 +2656,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 // GROUP BY is added only when a filter is given; without a filter there is no
                 // join, so there is no duplicate to remove.
                 StringBuilder groupby = new StringBuilder();
-                groupby.Append("GROUP BY ");
+                groupby.Append(" GROUP BY ");
                 groupby.Append(DbDescription.CFGIP.VueTypeConvention.Id.SqlName);
 
                 sql += groupby.ToString();

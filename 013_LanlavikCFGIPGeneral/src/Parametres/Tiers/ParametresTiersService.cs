@@ -116,7 +116,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <returns>liste des pays</returns>
         internal List<Pays> LireListePays(ConnectBase connexion, BusinessResult businessResult)
         {
-            businessResult = new BusinessResult();
+            businessResult = businessResult ?? new BusinessResult();
             // The connection given by the caller is passed through, so the read can share the
             // caller's connection when one is supplied.
             BusinessResult<List<Pays>> retour = LireListePays(connexion);
@@ -167,7 +167,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         public List<Commune> LireListeCommunes(Guid? idAPartirDe, out Guid? idSuivant, BusinessResult businessResult)
         {
-            businessResult = new BusinessResult();
+            businessResult = businessResult ?? new BusinessResult();
             // idSuivant is handed back unchanged from the data layer. Passing it as idAPartirDe on
             // the next call continues the list of towns from where this one stopped.
             BusinessResult<List<Commune>> retour = LireListeCommunes(idAPartirDe, out idSuivant);

@@ -391,7 +391,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                         !filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.Annule))
                     {
                         where += " AND (" + DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation.Name + " = 0 "
-                                          + " OR (" + DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation.Name + " = 1 AND " + DbDescription.CFGIP.VueOperationAvoir.Montant.Name + " < 0))";
+                                          + " OR (" + DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation.Name + " = 1 AND " + DbDescription.CFGIP.VueOperationAvoir.Montant.Name + " > 0))";
                     }
                     else
                     {

@@ -457,6 +457,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                         // never reaches this script, so removing every allocation is not possible
                         // through this path.
                         stbTempTable.AppendLine($"WHERE [AFFAV].[DomaineId] =  @DomaineId AND [AFFAV].[TransactionAvoirId] = @TransactionAvoirId AND #TempAffectationAvoir.DomaineId IS NULL;");
+                        stbTempTable.AppendLine(@" SELECT DISTINCT AF.EcheancePieceId INTO #echeanceSupprimee FROM #ligneSupprimee LS INNER JOIN CFGIP.Affectation AF ON AF.DomaineId = LS.DomaineId AND AF.Id = LS.AffectationSupprimeeId WHERE LS.DomaineId = @DomaineId;");
                         stbTempTable.AppendLine(@" delete CFGIP.Affectation");
                         stbTempTable.AppendLine(@" from CFGIP.Affectation A");
                         stbTempTable.AppendLine(@" inner join #ligneSupprimee l on A.DomaineId = l.DomaineId AND A.Id = l.AffectationSupprimeeId");
@@ -472,10 +473,9 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                         // another transaction. Each one becomes an error below, so the session is
                         // not completed and the change rolls back.
                         stbTempTable.AppendLine(@"SELECT AffectationSupprimeeId FROM #ligneSupprimee WHERE TransactionAvoirSupprimeId IS NOT NULL AND TransactionAvoirSupprimeId <> @TransactionAvoirId;");
-                        // The second result set is read after the deletes above have run. Because
-                        // the query inner-joins the current Affectation table, rows deleted just
-                        // before it drop out of the join.
-                        stbTempTable.AppendLine(@"SELECT AF.EcheancePieceId FROM #ligneSupprimee LS  INNER JOIN CFGIP.Affectation AF ON AF.DomaineId = LS.DomaineId AND AF.Id = LS.AffectationSupprimeeId  WHERE LS.DomaineId = @DOMAINEID  GROUP BY AF.EcheancePieceId;");
+                        // The second result set returns the instalment ids captured before the
+                        // deletes above ran, so removed allocations are still included.
+                        stbTempTable.AppendLine(@"SELECT EcheancePieceId FROM #echeanceSupprimee;");
 
                         command.SetParam(DbDescription.CFGIP.Affectation.DomaineId.Name, Progiciel.ServiceModel.ServiceContext.Current.DomainId);
                         command.SetParam(DbDescription.CFGIP.AffectationAvoir.TransactionAvoirId.Name, transactionAvoir.Id);

@@ -138,15 +138,22 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                     // Mise à jour du taux et donc de la source de taux
                     // si le taux en base est null
                     // et si le taux provenant du fichier importé est différent de zéro
+                    bool tauxModifie = false;
+
                     if (tauxBancaireFiscal.TauxBancaire != 0 && taux.TauxBancaire == null)
                     {
                         taux.TauxBancaire = tauxBancaireFiscal.TauxBancaire;
-                        AlimenterDataTable(domaineId, taux);
+                        tauxModifie = true;
                     }
 
                     if (tauxBancaireFiscal.TauxFiscal != 0 && taux.TauxFiscal == null)
                     {
                         taux.TauxFiscal = tauxBancaireFiscal.TauxFiscal;
+                        tauxModifie = true;
+                    }
+
+                    if (tauxModifie)
+                    {
                         AlimenterDataTable(domaineId, taux);
                     }
                 }

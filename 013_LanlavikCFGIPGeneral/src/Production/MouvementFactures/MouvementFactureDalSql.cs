@@ -80,10 +80,10 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
                     // its value has no effect.
                     command.Parameters.Add(SqlParameterHelper.GetParameter(DbDescription.CFGIP.VueMouvementFacture.Socie.ParameterName, codeSociete));
                     command.Parameters.Add(SqlParameterHelper.GetParameter(DbDescription.CFGIP.VueMouvementFacture.DocenContp.ParameterName, numeroDocumentContrepartie));
-                    // The type and nature are sent as the enum name from ToString. The insert and
-                    // update paths send GetDataValue instead.
-                    command.Parameters.Add(SqlParameterHelper.GetParameter(DbDescription.CFGIP.VueMouvementFacture.TypDocContp.ParameterName, typeDocumentContrepartie.ToString()));
-                    command.Parameters.Add(SqlParameterHelper.GetParameter(DbDescription.CFGIP.VueMouvementFacture.NatMvtFa.ParameterName, natureMouvement.ToString()));
+                    // The type and nature are sent with GetDataValue, as the insert and update
+                    // paths do.
+                    command.Parameters.Add(SqlParameterHelper.GetParameter(DbDescription.CFGIP.VueMouvementFacture.TypDocContp.ParameterName, typeDocumentContrepartie.GetDataValue()));
+                    command.Parameters.Add(SqlParameterHelper.GetParameter(DbDescription.CFGIP.VueMouvementFacture.NatMvtFa.ParameterName, natureMouvement.GetDataValue()));
                     command.Parameters.Add(SqlParameterHelper.GetParameter(DbDescription.CFGIP.VueMouvementFacture.NrEch.ParameterName, numeroEcheance));
                     using (DataAccessReaderResult reader = command.ExecuteReader())
                     {

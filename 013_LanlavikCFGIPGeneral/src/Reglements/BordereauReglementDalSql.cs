@@ -286,9 +286,9 @@ namespace Lanlavik.CFGIP.General.Reglements
                                 }
                             }
 
-                            // Every row, including the first of a batch, adds one payment id and
-                            // its amount. For example, rows of 100 and 50 give Montant 150 and two
-                            // ids.
+                            // Every row carrying a payment, including the first of a batch, adds
+                            // one payment id and its amount. For example, rows of 100 and 50 give
+                            // Montant 150 and two ids.
                             CompleterBordereauInfosReglementAPartirDateReader(bu, reader);
                         }
                     }
@@ -468,7 +468,13 @@ namespace Lanlavik.CFGIP.General.Reglements
 
             // The ReglementId alias comes from the select list built in LireBordereauReglement.
             // The two names must stay in sync.
-            bordereau.ListeReglementId.Add(dataReader.GetValue<Guid>("ReglementId"));
+            Guid? reglementId = dataReader.GetValue<Guid?>("ReglementId");
+            if (GuidHelper.IsNullOrEmpty(reglementId))
+            {
+                return;
+            }
+
+            bordereau.ListeReglementId.Add(reglementId.Value);
 
             // on additionne les montants de chaque règlement
             bordereau.Montant += dataReader.GetValue<decimal>(DbDescription.CFGIP.VueReglement.Montant.Name);

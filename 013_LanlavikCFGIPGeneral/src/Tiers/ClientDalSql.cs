@@ -1554,6 +1554,10 @@ namespace Lanlavik.CFGIP.General.Tiers
 				requeteSql.Append(DbDescription.CFGIP.VueTiers.DomaineId.Name);
 				requeteSql.Append(" = C.");
 				requeteSql.Append(DbDescription.CFGIP.VueClient.DomaineId.Name);
+				requeteSql.Append(" AND TIERS.");
+				requeteSql.Append(DbDescription.CFGIP.VueTiers.Id.Name);
+				requeteSql.Append(" = C.");
+				requeteSql.Append(DbDescription.CFGIP.VueClient.TiersId.Name);
 				requeteSql.Append(" LEFT JOIN ");
 				requeteSql.Append(DbDescription.CFGIP.VueCoordonnees.SqlName);
 				requeteSql.Append(" COO ON COO.");
@@ -1830,6 +1834,10 @@ namespace Lanlavik.CFGIP.General.Tiers
 				requeteSql.Append(DbDescription.CFGIP.VueTiers.DomaineId.Name);
 				requeteSql.Append(" = C.");
 				requeteSql.Append(DbDescription.CFGIP.VueClient.DomaineId.Name);
+				requeteSql.Append(" AND TIERS.");
+				requeteSql.Append(DbDescription.CFGIP.VueTiers.Id.Name);
+				requeteSql.Append(" = C.");
+				requeteSql.Append(DbDescription.CFGIP.VueClient.TiersId.Name);
 				requeteSql.Append(" LEFT JOIN ");
 				requeteSql.Append(DbDescription.CFGIP.VueCoordonnees.SqlName);
 				requeteSql.Append(" COO ON COO.");

@@ -237,6 +237,11 @@ namespace Lanlavik.CFGIP.General.Tiers
                     if (reader.Read())
                     {
                         result.Value = ObtenirCollaborateurDepuisDataReader(reader);
+                        if (!Lanlavik.GuidHelper.IsNullOrEmpty(reader.GetNullableValue<Guid>(Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueUtilisateur.UtilisateurId)))
+                        {
+                            result.Value.Utilisateur = new Utilisateurs.Utilisateur();
+                            result.Value.Utilisateur.Id = reader.GetNullableValue<Guid>(Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueUtilisateur.UtilisateurId).Value;
+                        }
                     }
                 }
                 
@@ -731,9 +736,9 @@ namespace Lanlavik.CFGIP.General.Tiers
                 return businessResult;
             }
 
-            // Value is used without a null check, so a collaborator that exists but has no row in
-            // the user view would throw here.
-            bool hasUtilisateur = ((collabEnBase).Value.Utilisateur != null && !Lanlavik.GuidHelper.IsNullOrEmpty(collabEnBase.Value.Utilisateur.Id));
+            // A collaborator that exists but has no row in the user view gives a null Value and is
+            // treated as having no user.
+            bool hasUtilisateur = (collabEnBase.Value != null && (collabEnBase).Value.Utilisateur != null && !Lanlavik.GuidHelper.IsNullOrEmpty(collabEnBase.Value.Utilisateur.Id));
 
             ModifieCollaborateur(collaborateur, null, businessResult);
 

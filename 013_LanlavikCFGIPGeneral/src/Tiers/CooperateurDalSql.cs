@@ -1131,7 +1131,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             // test.
             if (EnumerableHelper.IsNullOrEmpty(filtres.Telephone) == false)
             {
-                query += " LEFT JOIN " + DbDescription.CFGIP.VueTiers.SqlName + " TIERS ON TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name + " = C." + DbDescription.CFGIP.VueCooperateur.DomaineId.Name +
+                query += " LEFT JOIN " + DbDescription.CFGIP.VueTiers.SqlName + " TIERS ON TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name + " = C." + DbDescription.CFGIP.VueCooperateur.DomaineId.Name + " AND TIERS." + DbDescription.CFGIP.VueTiers.Id.Name + " = C." + DbDescription.CFGIP.VueCooperateur.TiersId.Name +
                 " LEFT JOIN " + DbDescription.CFGIP.VueCoordonnees.SqlName + " COO ON COO." + DbDescription.CFGIP.VueCoordonnees.DomaineId.Name + " = TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name + " AND COO." + DbDescription.CFGIP.VueCoordonnees.Id.Name + " = TIERS." + DbDescription.CFGIP.VueTiers.CoordonneesId.Name;
             }
 
@@ -1303,7 +1303,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
             if (EnumerableHelper.IsNullOrEmpty(filtres.Telephone) == false)
             {
-                query += " LEFT JOIN " + DbDescription.CFGIP.VueTiers.SqlName + " TIERS ON TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name + " = C." + DbDescription.CFGIP.VueCooperateur.DomaineId.Name +
+                query += " LEFT JOIN " + DbDescription.CFGIP.VueTiers.SqlName + " TIERS ON TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name + " = C." + DbDescription.CFGIP.VueCooperateur.DomaineId.Name + " AND TIERS." + DbDescription.CFGIP.VueTiers.Id.Name + " = C." + DbDescription.CFGIP.VueCooperateur.TiersId.Name +
                 " LEFT JOIN " + DbDescription.CFGIP.VueCoordonnees.SqlName + " COO ON COO." + DbDescription.CFGIP.VueCoordonnees.DomaineId.Name + " = TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name + " AND COO." + DbDescription.CFGIP.VueCoordonnees.Id.Name + " = TIERS." + DbDescription.CFGIP.VueTiers.CoordonneesId.Name;
             }
 

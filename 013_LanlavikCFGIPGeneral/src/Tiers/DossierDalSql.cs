@@ -288,6 +288,10 @@ namespace Lanlavik.CFGIP.General.Tiers
                         supprimerDevisesOut = DevisesDalSql.EnregistreListeDevisesEntreprise(connexion, new List<DeviseEntreprise>(), new List<DeviseEntreprise>(), lireListeDeviseSuppOut.Value, false);
                         result.Merge(supprimerDevisesOut);
                     }
+                    else
+                    {
+                        result.Merge(lireListeDeviseSuppOut);
+                    }
 
                     if (result.IsSuccess)
                     {

@@ -49,7 +49,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             BusinessResult resultat = new BusinessResult();
             if (listIdEcheance != null && listIdEcheance.Count > 0)
             {
-                using (CFGIPDataAccessSession session = new CFGIPDataAccessSession(resultat))
+                using (CFGIPDataAccessSession session = new CFGIPDataAccessSession(connexion, resultat))
                 {
                     // Paramètres et nom de la sp utilisée
                     using (DataAccessCommand command = session.CreateStoredProcCommand("CFGIP.EcheancesTiersListeSupprimer"))

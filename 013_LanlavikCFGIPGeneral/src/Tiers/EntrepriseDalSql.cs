@@ -826,7 +826,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 && string.Equals(entrepriseBase.MotifCreation,entreprise.MotifCreation)
                 && object.Equals(entrepriseBase.DateLiquidation, entreprise.DateLiquidation)
                 && (entrepriseBase.Description is null && entreprise.Description is null || (entrepriseBase.Description is not null
-                && entreprise.Description is not null && object.ReferenceEquals(entrepriseBase.Description.MentionsLegales, entreprise.Description.MentionsLegales))));
+                && entreprise.Description is not null && string.Equals(entrepriseBase.Description.MentionsLegales.ListToString(), entreprise.Description.MentionsLegales.ListToString()))));
         }
 
         /// <summary>

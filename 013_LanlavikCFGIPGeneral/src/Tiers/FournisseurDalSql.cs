@@ -929,7 +929,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             using (CFGIPDataAccessSession cnxAndTran = new CFGIPDataAccessSession(connexion, br))
             {
                 string select = SelectQueryHelper.CreeRequeteSelectCountSimple(DbDescription.DbDescription.CFGIP.VueFournisseur.TiersId);
-                select = select + WhereQueryHelper.AddParamConditionToWhereClause(string.Empty, DbDescription.DbDescription.CFGIP.VueFournisseur.TiersId);
+                select = select + WhereQueryHelper.AddParamConditionToWhereClause(WhereQueryHelper.AddParamConditionToWhereClause(string.Empty, DbDescription.DbDescription.CFGIP.VueFournisseur.DomaineId), DbDescription.DbDescription.CFGIP.VueFournisseur.TiersId);
 
                 using (DataAccessCommand cmd = cnxAndTran.CreateSqlCommand(select))
                 {
@@ -1443,6 +1443,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             {
                 requeteLigne = requeteLigne + " LEFT JOIN " + DbDescription.DbDescription.CFGIP.VueTiers.SqlName + " TIERS " +
                                               " ON TIERS." + DbDescription.DbDescription.CFGIP.VueTiers.DomaineId.Name + " = F." + DbDescription.DbDescription.CFGIP.VueFournisseur.DomaineId.Name + 
+                                              " AND TIERS." + DbDescription.DbDescription.CFGIP.VueTiers.Id.Name + " = F." + DbDescription.DbDescription.CFGIP.VueFournisseur.TiersId.Name +
                                               " LEFT JOIN " + DbDescription.DbDescription.CFGIP.VueCoordonnees.SqlName + " C " +
                                               " ON C." + DbDescription.DbDescription.CFGIP.VueCoordonnees.DomaineId.Name + " = TIERS." + DbDescription.DbDescription.CFGIP.VueTiers.DomaineId.Name +
                                               " AND C." + DbDescription.DbDescription.CFGIP.VueCoordonnees.Id.Name + " = TIERS." + DbDescription.DbDescription.CFGIP.VueTiers.CoordonneesId.Name;
@@ -1645,6 +1646,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             {
                 requeteLigne = requeteLigne + " LEFT JOIN " + DbDescription.DbDescription.CFGIP.VueTiers.SqlName + " TIERS " +
                                               " ON TIERS." + DbDescription.DbDescription.CFGIP.VueTiers.DomaineId.Name + " = F." + DbDescription.DbDescription.CFGIP.VueFournisseur.DomaineId.Name + 
+                                              " AND TIERS." + DbDescription.DbDescription.CFGIP.VueTiers.Id.Name + " = F." + DbDescription.DbDescription.CFGIP.VueFournisseur.TiersId.Name +
                                               " LEFT JOIN " + DbDescription.DbDescription.CFGIP.VueCoordonnees.SqlName + " C " +
                                               " ON C." + DbDescription.DbDescription.CFGIP.VueCoordonnees.DomaineId.Name + " = TIERS." + DbDescription.DbDescription.CFGIP.VueTiers.DomaineId.Name +
                                               " AND C." + DbDescription.DbDescription.CFGIP.VueCoordonnees.Id.Name + " = TIERS." + DbDescription.DbDescription.CFGIP.VueTiers.CoordonneesId.Name;

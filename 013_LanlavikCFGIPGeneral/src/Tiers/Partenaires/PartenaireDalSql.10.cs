@@ -66,6 +66,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 sql += " LEFT JOIN " + DbDescription.CFGIP.VueTiers.SqlName + " TIERS" +
                      " ON TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name +
                             " = P." + DbDescription.CFGIP.VuePartenaire.DomaineId.Name +
+                        " AND TIERS." + DbDescription.CFGIP.VueTiers.Id.Name +
+                            " = P." + DbDescription.CFGIP.VuePartenaire.EntrepriseTiersId.Name +
                      " LEFT JOIN " + DbDescription.CFGIP.VueCoordonnees.SqlName + " COO" +
                          " ON COO." + DbDescription.CFGIP.VueCoordonnees.DomaineId.Name +
                                 " = TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name +

@@ -93,11 +93,12 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 // The filter uses the partner's tiers id as a parameter, bound below. Only clients
                 // linked to this partner are returned.
                 query += WhereQueryHelper.AddParamConditionToWhereClause(string.Empty, DbDescription.CFGIP.VuePartenaire.EntrepriseTiersId, SQLComparisonOperator.Equal, DbDescription.CFGIP.VuePartenaire.EntrepriseTiersId.ParameterName);
-                // Descending signature date puts the most recently signed tax visa first among the
-                // rows read, so it is the row kept by the loop below. Rows with a null signature
+                // Rows are grouped by client, then descending signature date puts the most recently
+                // signed tax visa first among each client's rows, so it is the row kept by the loop
+                // below. Rows with a null signature
                 // date sort according to SQL Server's null ordering, which puts them last under
                 // DESC.
-                query += string.Format(CultureInfo.InvariantCulture, " ORDER BY {0} DESC", DbDescription.CFGIP.VuePartenaireTiersCECVisaFiscal.DateSignature.SqlName); //Pour prendre en premier la dernière Visa Fiscal signée dans IP
+                query += string.Format(CultureInfo.InvariantCulture, " ORDER BY {0}, {1} DESC", DbDescription.CFGIP.VuePartenaireTiers.TiersId.SqlName, DbDescription.CFGIP.VuePartenaireTiersCECVisaFiscal.DateSignature.SqlName); //Pour prendre en premier la dernière Visa Fiscal signée dans IP
 
                 using (DataAccessCommand cmd = session.CreateSqlCommand(query))
                 {

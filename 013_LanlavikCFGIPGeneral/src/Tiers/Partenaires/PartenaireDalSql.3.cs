@@ -472,7 +472,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         internal static BusinessResult SupprimeLienPartenaireTiersVisaFiscal(ConnectBase connexion, IList<PartenaireTiers> listePartenaireTiers)
         {
             var result = new BusinessResult();
-            using (var dac = new CFGIPDataAccessSession(result))
+            using (var dac = new CFGIPDataAccessSession(connexion, result))
             {
                 using (DataAccessCommand command = dac.CreateStoredProcCommand("CFGIP.PartenaireTiersCECVisaFiscalSupprimer"))
                 {

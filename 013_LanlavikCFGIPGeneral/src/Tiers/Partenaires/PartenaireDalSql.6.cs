@@ -28,6 +28,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 				Value = new List<AdhesionVisaFiscal>()
 			};
 
+			if (listeTiersId.Count == 0)
+			{
+				return result;
+			}
+
 			using (var dataAccessSession = new CFGIPDataAccessSession(connexion, result))
 			{
 				var query = new StringBuilder();

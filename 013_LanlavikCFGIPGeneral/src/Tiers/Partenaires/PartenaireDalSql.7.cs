@@ -456,7 +456,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
             ConnectBase connexion,
             Guid partenaireId)
         {
-            return LireListePartenaireTypeConvention(new List<Guid>() { partenaireId });
+            return LireListePartenaireTypeConvention(new List<Guid>() { partenaireId }, connexion);
         }
 
         /// <summary>
@@ -533,7 +533,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         }
 
         internal static BusinessResult<List<PartenaireTypeConvention>> LireListePartenaireTypeConvention(
-            List<Guid> listePartenaireId)
+            List<Guid> listePartenaireId,
+            ConnectBase connexion = null)
         {
             // A null or empty list is rejected up front instead of returning an empty result,
             // since a query with no partner ids could not be built usefully.
@@ -543,7 +544,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
             }
 
             BusinessResult<List<PartenaireTypeConvention>> resultat = new BusinessResult<List<PartenaireTypeConvention>>();
-            using (var session = new CFGIPDataAccessSession(resultat))
+            using (var session = new CFGIPDataAccessSession(connexion, resultat))
             {
                 using (DataAccessCommand commande = session.CreateSqlCommand(GetSqlLireListePartenaireTypeConvention()))
                 {

@@ -347,10 +347,10 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         {
                             idAdrSiege = resultat.Value.Description.AdresseSiegeSocial.Id;
                         }
-                        if (resultat.Value != null)
+                        if (resultat.Value != null && resultat.Value.Description != null)
                         {
-                            // An existing company keeps its description date; a new one is stamped
-                            // with the local time.
+                            // An existing company with a description keeps its description date;
+                            // otherwise the local time is used.
                             partenaire.DateDescription = resultat.Value.Description.DateDescription;
                         }
                         else
@@ -421,7 +421,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 
                                                 }
                                                 // Supprime les comptes associés au partenaire :
-                                                if (operationResult.IsSuccess && !EnumerableHelper.IsNullOrEmpty(partenaire.ListeNumeroCompte))
+                                                if (operationResult.IsSuccess && partenaire.ListeNumeroCompte != null)
                                                 {
                                                     // Null as the account deletes every account of the
                                                     // partner before the list is re-added.

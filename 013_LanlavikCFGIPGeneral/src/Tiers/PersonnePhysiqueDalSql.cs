@@ -177,9 +177,8 @@ namespace Lanlavik.CFGIP.General.Tiers
                         // On rentre les paramètres
                         cmd.SetParam(procStock.DomaineId, ServiceContext.Current.DomainId);
                         cmd.SetParam(procStock.TiersId, personnePhysique.Id);
-                        // Read before the null check below. A null Description throws here, so the
-                        // EstDescriptionPersonneNulle=true branch cannot be reached.
-                        cmd.SetParam(procStock.ADate, personnePhysique.Description.DateDescription);
+                        // Read before the null check below. A null Description sends a null date.
+                        cmd.SetParam(procStock.ADate, personnePhysique.Description?.DateDescription);
                         cmd.SetParam(procStock.Nir, personnePhysique.Nir);
                         cmd.SetParam(procStock.CleControleNir, personnePhysique.CleControleNir);
                         cmd.SetParam(procStock.Prenom, personnePhysique.Prenom);
@@ -197,7 +196,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                         {
                             cmd.SetParam(procStock.DerniereDescriptionPersonnePhysiqueId, personnePhysique.Id);
                         }
-                        if (personnePhysique.Description.DateDescription != DateTime.MinValue)
+                        if (personnePhysique.Description != null && personnePhysique.Description.DateDescription != DateTime.MinValue)
                         {
                             cmd.SetParam(procStock.DerniereDescriptionADate, personnePhysique.Description.DateDescription);
                         }
@@ -1378,9 +1377,9 @@ namespace Lanlavik.CFGIP.General.Tiers
             string reqUpdateQuery = DbDescription.DbDescription.CFGIP.PersonnePhysique.CreateUpdateQuery(DbDescription.DbDescription.CFGIP.PersonnePhysique.DerniereDescriptionPersonnePhysiqueId);
             if (aDate != null)
             {
-                // The date is written as a quoted literal, built with the current culture's
-                // DateTime formatting, not passed as a parameter.
-                reqUpdateQuery = reqUpdateQuery + "," + DbDescription.DbDescription.CFGIP.PersonnePhysique.DerniereDescriptionADate.SqlName + " = '" + aDate + "'";
+                // The date is written as a quoted literal in the invariant ISO 8601 format, not
+                // passed as a parameter.
+                reqUpdateQuery = reqUpdateQuery + "," + DbDescription.DbDescription.CFGIP.PersonnePhysique.DerniereDescriptionADate.SqlName + " = '" + aDate.Value.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture) + "'";
 
             }
             else

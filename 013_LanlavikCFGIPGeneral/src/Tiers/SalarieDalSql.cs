@@ -687,7 +687,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                         // suppression des anciens lignes sur la table compte
                         BusinessResult brSupressionLienComptes = SupprimerSalarieCompte(salarie.PersonnePhysiqueTiersId, null);
                         br.Merge(brSupressionLienComptes);
-                        if (br.IsSuccess)
+                        if (br.IsSuccess && !salarie.ListeNumeroCompte.IsNullOrEmpty())
                         {
                             // Each add is merged without stopping the loop. One failure marks br
                             // as failed, so the enclosing session is not completed.
@@ -1060,6 +1060,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             {
                 sql += " LEFT JOIN " + DbDescription.CFGIP.VueTiers.SqlName
                     + " TIERS ON TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name + " = S." + DbDescription.CFGIP.VueSalarie.DomaineId.Name
+                    + " AND TIERS." + DbDescription.CFGIP.VueTiers.Id.Name + " = S." + DbDescription.CFGIP.VueSalarie.PersonnePhysiqueTiersId.Name
                     + " LEFT JOIN " + DbDescription.CFGIP.VueCoordonnees.SqlName
                     + " C ON C." + DbDescription.CFGIP.VueCoordonnees.DomaineId.Name + " = TIERS." + DbDescription.CFGIP.VueTiers.DomaineId.Name
                     + " AND C." + DbDescription.CFGIP.VueCoordonnees.Id.Name + " = TIERS." + DbDescription.CFGIP.VueTiers.CoordonneesId.Name;

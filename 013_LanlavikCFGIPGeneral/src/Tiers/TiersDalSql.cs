@@ -638,7 +638,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             SqlParameter param = new SqlParameter("ListePerimetreId", System.Data.SqlDbType.Structured);
             param.Direction = ParameterDirection.Input;
             param.TypeName = "IW.TypeTableGuid";
-            param.Value = records;
+            param.Value = records.Count > 0 ? records : null;
             command.Parameters.Add(param);
         }
 
@@ -1013,9 +1013,8 @@ namespace Lanlavik.CFGIP.General.Tiers
                             EnumRoleTiers roleTiers = reader.GetValue<int>("roleTiers").ToString(CultureInfo.CurrentCulture).GetValueOfEnum<EnumRoleTiers>();
                             // Rows arrive one per combination of joins (accounts, bank accounts,
                             // establishments, contacts), so consecutive rows for the same tiers
-                            // are folded into one container; the query has no ORDER BY, so rows of
-                            // one tiers are grouped only as far as the database returns them
-                            // together.
+                            // are folded into one container; the query orders by tiersId, so rows
+                            // of one tiers arrive together.
                             if (conteneurSaisieTiersActuel != null)
                             {
                                 //// recupérer le tiers selon leurs type
@@ -1362,6 +1361,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
             strBuilder.AppendLine(RetournerClauseFrom(filtre));
             strBuilder.AppendLine(RetournerClauseWhere(filtre));
+            strBuilder.AppendLine(" ORDER BY tiersId");
             return strBuilder.ToString();
         }
 
@@ -1961,9 +1961,11 @@ namespace Lanlavik.CFGIP.General.Tiers
             }
             else
             {
-                // Each later row replaces the account list with its own single account number, so
-                // only the last row's account survives, not all of them.
-                conteneurSaisieTiers.Salarie.ListeNumeroCompte = reader.GetStringValue("numeroCompte") == null ? new List<string>() : new List<string> { reader.GetStringValue("numeroCompte") };
+                // Each later row adds its account number to the list when not already present.
+                if (reader.GetStringValue("numeroCompte") != null && !conteneurSaisieTiers.Salarie.ListeNumeroCompte.Contains(reader.GetStringValue("numeroCompte")))
+                {
+                    conteneurSaisieTiers.Salarie.ListeNumeroCompte.Add(reader.GetStringValue("numeroCompte"));
+                }
             }
         }
 
@@ -1983,7 +1985,10 @@ namespace Lanlavik.CFGIP.General.Tiers
             }
             else
             {
-                conteneurSaisieTiers.Fournisseur.ListeNumeroCompte = reader.GetStringValue("numeroCompte") == null ? new List<string>() : new List<string> { reader.GetStringValue("numeroCompte") };
+                if (reader.GetStringValue("numeroCompte") != null && !conteneurSaisieTiers.Fournisseur.ListeNumeroCompte.Contains(reader.GetStringValue("numeroCompte")))
+                {
+                    conteneurSaisieTiers.Fournisseur.ListeNumeroCompte.Add(reader.GetStringValue("numeroCompte"));
+                }
             }
         }
 
@@ -2002,7 +2007,10 @@ namespace Lanlavik.CFGIP.General.Tiers
             }
             else
             {
-                conteneurSaisieTiers.Cooperateur.ListeNumeroCompte = reader.GetStringValue("numeroCompte") == null ? new List<string>() : new List<string> { reader.GetStringValue("numeroCompte") };
+                if (reader.GetStringValue("numeroCompte") != null && !conteneurSaisieTiers.Cooperateur.ListeNumeroCompte.Contains(reader.GetStringValue("numeroCompte")))
+                {
+                    conteneurSaisieTiers.Cooperateur.ListeNumeroCompte.Add(reader.GetStringValue("numeroCompte"));
+                }
             }
         }
 
@@ -2021,7 +2029,10 @@ namespace Lanlavik.CFGIP.General.Tiers
             }
             else
             {
-                conteneurSaisieTiers.Client.ListeNumeroCompte = reader.GetStringValue("numeroCompte") == null ? new List<string>() : new List<string> { reader.GetStringValue("numeroCompte") };
+                if (reader.GetStringValue("numeroCompte") != null && !conteneurSaisieTiers.Client.ListeNumeroCompte.Contains(reader.GetStringValue("numeroCompte")))
+                {
+                    conteneurSaisieTiers.Client.ListeNumeroCompte.Add(reader.GetStringValue("numeroCompte"));
+                }
             }
         }
     }

@@ -177,7 +177,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                 CancelEdit();
             }
             CurrentEntity = ChargerDonnees();
-            // Assumes the tree has at least one feature; an empty tree makes this index throw.
+            // With no feature, no rights are displayed.
+            if (FonctionnalitesModule.CurrentItems.Count == 0)
+            {
+                FonctionnaliteCourante = null;
+                return;
+            }
             FonctionnalitesModule.FonctionnaliteSelectionnee = FonctionnalitesModule.CurrentItems[0];    
         }
 
@@ -190,6 +195,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
 
         void DroitsProperty_PreviewFilter(object sender, PreviewFilterEventArgs<DroitVisuelView> e)
         {
+            // With no current feature, no rights are displayed.
+            if (FonctionnaliteCourante == null)
+            {
+                e.Accept = false;
+                return;
+            }
             // Non-short-circuit & is used; all three comparisons are evaluated, with the same
             // result as &&. A right is shown only when application, module and feature code all
             // match the current feature.

@@ -50,9 +50,17 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
 		/// <summary>Empêche la suppression d'un rôle encore utilisé.</summary>
 		protected virtual void VerificationLienRoleUtilisateur(PreviewDeleteItemsEventArgs<RoleView<Role>> e)
 		{
-			// Only the first row of DeleteItems is checked. Setting Handled to true blocks the
+			// Every row of DeleteItems is checked. Setting Handled to true blocks the
 			// deletion when the service says the role is still in use.
-			e.Handled = RoleEstUtilise(e.DeleteItems[0].Entity);
+			e.Handled = false;
+			foreach (var item in e.DeleteItems)
+			{
+				if (RoleEstUtilise(item.Entity))
+				{
+					e.Handled = true;
+					break;
+				}
+			}
 		}
 
 		private bool RoleEstUtilise(Role role)

@@ -173,6 +173,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// <param name="e">UpdatablePropertyChangedEventArgs de SaisieCarnetAdresses et SaisieCarnetAdressesModule</param>
         private void DestinataireProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<TiersCarnetAdresses>, SaisieCarnetAdressesModule, string> e)
         {
+            if (!ReferenceEquals(e.EntityView, this))
+            {
+                return;
+            }
             // BeginEdit is called before the list is touched. Any edit of the recipient text
             // therefore marks the module as being edited, even when the text is cleared.
             BeginEdit();
@@ -198,6 +202,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// <param name="e">UpdatablePropertyChangedEventArgs de SaisieCarnetAdresses et SaisieCarnetAdressesModule</param>
         private void CcProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<TiersCarnetAdresses>, SaisieCarnetAdressesModule, string> e)
         {
+            if (!ReferenceEquals(e.EntityView, this))
+            {
+                return;
+            }
             BeginEdit();
             // This follows the same rule as Destinataire: empty text clears the Cc list, and
             // anything else is reparsed into it.
@@ -218,6 +226,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// <param name="e">UpdatablePropertyChangedEventArgs de SaisieCarnetAdresses et SaisieCarnetAdressesModule</param>
         private void CciProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<TiersCarnetAdresses>, SaisieCarnetAdressesModule, string> e)
         {
+            if (!ReferenceEquals(e.EntityView, this))
+            {
+                return;
+            }
             BeginEdit();
             // This follows the same rule as Destinataire: empty text clears the Cci list, and
             // anything else is reparsed into it.
@@ -306,6 +318,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// <param name="e">UpdatablePropertyChangedEventArgs de FiltresCarnetAdresses et FiltresCarnetAdressesView</param>
         private void VoirTiersProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltresCarnetAdresses, FiltresCarnetAdressesView, bool?> e)
         {
+            if (!ReferenceEquals(e.EntityView, Filtres))
+            {
+                return;
+            }
             // An indeterminate (null) check box counts as unchecked.
             Filtres.Entity.VoirTiers = e.EntityView.VoirTiers.GetValueOrDefault();
             FiltreNotification = DataInformationBlockDisplayMode.Information;
@@ -318,6 +334,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// <param name="e">UpdatablePropertyChangedEventArgs de FiltresCarnetAdresses et FiltresCarnetAdressesView</param>
         private void VoirCollaProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltresCarnetAdresses, FiltresCarnetAdressesView, bool?> e)
         {
+            if (!ReferenceEquals(e.EntityView, Filtres))
+            {
+                return;
+            }
             Filtres.Entity.VoirColla = e.EntityView.VoirColla.GetValueOrDefault();
             FiltreNotification = DataInformationBlockDisplayMode.Information;
         }
@@ -329,6 +349,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// <param name="e">UpdatablePropertyChangedEventArgs de FiltresCarnetAdresses et FiltresCarnetAdressesView</param>
         private void VoirClientsProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltresCarnetAdresses, FiltresCarnetAdressesView, bool?> e)
         {
+            if (!ReferenceEquals(e.EntityView, Filtres))
+            {
+                return;
+            }
             Filtres.Entity.VoirClients = e.EntityView.VoirClients.GetValueOrDefault();
             FiltreNotification = DataInformationBlockDisplayMode.Information;
         }
@@ -340,6 +364,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// <param name="e">UpdatablePropertyChangedEventArgs de FiltresCarnetAdresses et FiltresCarnetAdressesView</param>
         private void EmailProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltresCarnetAdresses, FiltresCarnetAdressesView, string> e)
         {
+            if (!ReferenceEquals(e.EntityView, Filtres))
+            {
+                return;
+            }
             Filtres.Entity.Email = e.EntityView.Email;
             FiltreNotification = DataInformationBlockDisplayMode.Information;
         }
@@ -351,6 +379,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// <param name="e">UpdatablePropertyChangedEventArgs de FiltresCarnetAdresses et FiltresCarnetAdressesView</param>
         private void TelephoneProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltresCarnetAdresses, FiltresCarnetAdressesView, string> e)
         {
+            if (!ReferenceEquals(e.EntityView, Filtres))
+            {
+                return;
+            }
             Filtres.Entity.Telephone = e.EntityView.Telephone;
             FiltreNotification = DataInformationBlockDisplayMode.Information;
         }
@@ -362,6 +394,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// <param name="e">UpdatablePropertyChangedEventArgs de FiltresCarnetAdresses et FiltresCarnetAdressesView</param>
         private void NomProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltresCarnetAdresses, FiltresCarnetAdressesView, string> e)
         {
+            if (!ReferenceEquals(e.EntityView, Filtres))
+            {
+                return;
+            }
             Filtres.Entity.Nom = e.EntityView.Nom;
             FiltreNotification = DataInformationBlockDisplayMode.Information;
         }

@@ -708,7 +708,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     control.ResourceLabelSIRET =
                         ApplicationResources.Instance.GetString(
                             @"CFGIP.General.Parametres.Tiers.ImmatriculationEntrepriseControl.NumIdentification");
-                    FunctionManager.SetOverrideVisibility(control.xNumeroTVAFin, Visibility.Visible);
+                    FunctionManager.SetOverrideVisibility(control.xNumeroTVAFin, Visibility.Collapsed);
 
                     // Saves the current VAT column width before forcing 150, so it can be put back
                     // when the company becomes domestic again.

@@ -29,10 +29,13 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 
         protected override System.Collections.Generic.IEnumerable<FonctionInterlocuteur> LoadEntities()
         {
-            // CheckBusinessResult is called but its outcome is not tested, so result.Value is
-            // still read below.
+            // CheckBusinessResult is called; a failed read or a missing value yields an empty list.
             Data.BusinessResult<System.Collections.Generic.List<FonctionInterlocuteur>> result = InstanceFor<ParametresTiersBusinessDataProvider>(ParametresTiersBusinessDataProvider.DefaultDescription).LireListeFonctionsInterlocuteurs();
             CheckBusinessResult(result);
+            if (!result.IsSuccess || result.Value == null)
+            {
+                return Enumerable.Empty<FonctionInterlocuteur>();
+            }
 
             // Only roles flagged visible in lists are offered, ordered by code; the text shown is
             // the code alone.

@@ -81,8 +81,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 			{
 				foreach (var item in businessResult.Value.Where(i => i is object))
 				{
-					// Add throws if the service returns the same Siren twice.
-					_entities.Add(item.Siren, ConvertitEntite(item));
+					// Only the first entry for a given Siren is kept.
+					if (!_entities.ContainsKey(item.Siren))
+						_entities.Add(item.Siren, ConvertitEntite(item));
 				}
 			}
 			return _entities.Values;

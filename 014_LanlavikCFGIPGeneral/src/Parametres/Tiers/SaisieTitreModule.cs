@@ -104,14 +104,17 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="Lanlavik.Windows.Data.PropertyDescription.PreviewDeleteItemsEventArgs{TitreView}"/> instance containing the event data.</param>
         void CurrentItemsProperty_PreviewDeleteItems(object sender, PreviewDeleteItemsEventArgs<TitreView> e) {
-            // Only the first selected row is checked and named in the message. The result decides
+            // Every selected row is checked; the first used one is named in the message. The result decides
             // whether the whole deletion is cancelled.
-            var utilise = TitreEstUtilise(e.DeleteItems[0].Entity);
-            if (utilise) {
+            var utilise = false;
+            foreach (var item in e.DeleteItems) {
+                if (!TitreEstUtilise(item.Entity)) { continue; }
+                utilise = true;
                 var result = new BusinessResult();
                 result.AddError(Common.BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Parametres.Tiers.SaisieTitreForm.TitreUtilise",
-                    e.DeleteItems[0].Code);
+                    item.Code);
                 CheckBusinessResult(result);
+                break;
             }
 
             // True cancels the deletion.

@@ -147,6 +147,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
 
         private void FormatEDIProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<TypeConventionFormatEDI, TypeConventionFormatEDIView, FormatEDI?> e)
         {
+            if (ListeFormatEDI == null || !ListeFormatEDI.Contains(e.EntityView))
+            {
+                return;
+            }
             if (e.ProposedValue != null)
             {
                 foreach (TypeConventionFormatEDIView format in ListeFormatEDI)
@@ -165,6 +169,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
 
         private void TypePartenaireProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<TypeConventionTypePartenaire, TypeConventionTypePartenaireView, TypePartenaire?> e)
         {
+            if (ListeTypePartenaire == null || !ListeTypePartenaire.Contains(e.EntityView))
+            {
+                return;
+            }
             if (e.ProposedValue != null)
             {
                 foreach (TypeConventionTypePartenaireView typePartenaire in ListeTypePartenaire)

@@ -476,7 +476,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
                     e.EntityView.CodeBic = String.Empty;
 
-                    if (!e.EntityView.Iban.IsNullOrEmpty() && string.Equals(e.EntityView.Iban.Substring(0, 2), "FR", StringComparison.OrdinalIgnoreCase))
+                    if (!e.EntityView.Iban.IsNullOrEmpty() && e.EntityView.Iban.Length >= 2 && string.Equals(e.EntityView.Iban.Substring(0, 2), "FR", StringComparison.OrdinalIgnoreCase))
                     {
                         e.EntityView.ValoriserRIBDepuisIBAN();
                         e.EntityView.CalculerEtValoriserBIC();
@@ -681,9 +681,9 @@ namespace Lanlavik.CFGIP.General.Tiers
                 }
 
                 this.NumeroCompte = data;
-                this.CleRib = CleRibValide;
                 this.CodeGuichet = codeGuichetValide;
                 this.CodeBanque = codeBanqueValide;
+                this.CleRib = CleRibValide;
 
                 // Contrôle de la validité de la CLE RIB si l'IBAN concerne la France et prend 27 caractéres
                 if (string.Equals(Iban.Substring(0, 2), "FR", StringComparison.OrdinalIgnoreCase) && Iban.Length == 27)

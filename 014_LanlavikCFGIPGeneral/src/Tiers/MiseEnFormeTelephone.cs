@@ -105,10 +105,10 @@ namespace Lanlavik.CFGIP.General.Tiers
 									{
 										if (numToReturn.Length > 0)
 										{
-											numToReturn.Insert(0, " / ");
+											numToReturn.Append(" / ");
 										}
 
-										numToReturn.Insert(0, DecoupeNumero(s.Trim()));
+										numToReturn.Append(DecoupeNumero(s.Trim()));
 									}
 								}
 

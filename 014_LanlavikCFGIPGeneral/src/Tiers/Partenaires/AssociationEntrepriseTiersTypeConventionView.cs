@@ -214,7 +214,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 		public static readonly EntityValueProperty<AssociationEntrepriseTiersTypeConvention, AssociationEntrepriseTiersTypeConventionView, DateTime?> DateFinProperty = new EntityValueProperty<AssociationEntrepriseTiersTypeConvention, AssociationEntrepriseTiersTypeConventionView, DateTime?>(nameof(DateFin));
 		#endregion
 
-		public AssociationEntrepriseTiersTypeConventionView()
+		static AssociationEntrepriseTiersTypeConventionView()
         {
             // Validations de la date début.
             DateDebutProperty.Changing += DateDebutProperty_Changing;
@@ -224,8 +224,12 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
             AssociationEntrepriseTiersTypeConventionViewInstance.Validating += AssociationEntrepriseTiersTypeConventionViewInstance_Validating;
         }
 
+		public AssociationEntrepriseTiersTypeConventionView()
+        {
+        }
 
-        void AssociationEntrepriseTiersTypeConventionViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<AssociationEntrepriseTiersTypeConvention, AssociationEntrepriseTiersTypeConventionView> e)
+
+        static void AssociationEntrepriseTiersTypeConventionViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<AssociationEntrepriseTiersTypeConvention, AssociationEntrepriseTiersTypeConventionView> e)
         {
             if (!e.EntityView.DateDebut.HasValue) {
                 e.BusinessResult.AddError(() => e.EntityView.DateDebut, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.Partenaires.Msg.DateDebutObligatoire");
@@ -233,7 +237,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         }
 
 
-        void DateFinProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<AssociationEntrepriseTiersTypeConvention, AssociationEntrepriseTiersTypeConventionView, DateTime?> e)
+        static void DateFinProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<AssociationEntrepriseTiersTypeConvention, AssociationEntrepriseTiersTypeConventionView, DateTime?> e)
         {
             // Vérifier que la date de fin est bien supérieur à la date de debut.
             if (e.ProposedValue != null) {
@@ -247,19 +251,19 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         }
 
 
-        void DateDebutProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<AssociationEntrepriseTiersTypeConvention, AssociationEntrepriseTiersTypeConventionView, DateTime?> e)
+        static void DateDebutProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<AssociationEntrepriseTiersTypeConvention, AssociationEntrepriseTiersTypeConventionView, DateTime?> e)
         {
             if (e.ProposedValue != null) {
                 // Vérifier que la date de début est bien inférieure à la date de fin du type de convention.
-                if (DateFinTypeConvention != null) {
-                    if (e.ProposedValue.Value > DateFinTypeConvention.Value) {
+                if (e.EntityView.DateFinTypeConvention != null) {
+                    if (e.ProposedValue.Value > e.EntityView.DateFinTypeConvention.Value) {
                         e.BusinessResult.AddError(() => e.EntityView.DateFin, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.Partenaires.Msg.DateDebutApresDateFinConvention");
                     }
                 }
 
                 // Vérifier que la date de début est bien supérieure à la date de debut du type de convention.
-                if (DateDebutTypeConvention != null) {
-                    if (e.ProposedValue.Value < DateDebutTypeConvention.Value) {
+                if (e.EntityView.DateDebutTypeConvention != null) {
+                    if (e.ProposedValue.Value < e.EntityView.DateDebutTypeConvention.Value) {
                         e.BusinessResult.AddError(() => e.EntityView.DateFin, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.Partenaires.Msg.DateDebutAvantDateDebutConvention");
                     }
                 }

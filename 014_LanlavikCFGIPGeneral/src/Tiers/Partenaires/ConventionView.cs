@@ -75,9 +75,16 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires {
         public DateTime? DateDebut { get => GetValue(DateDebutProperty); set => SetValue(DateDebutProperty, value); }
 
         /// <summary>
-        /// Constructeur, abonne les méthodes de validation aux événements des propriétés
+        /// Constructeur
         /// </summary>
         public ConventionView()
+        {
+        }
+
+        /// <summary>
+        /// Constructeur statique, abonne les méthodes de validation aux événements des propriétés
+        /// </summary>
+        static ConventionView()
         {
             DateDebutProperty.Changing += DateDebutProperty_Changing;
             DateFinProperty.Changing += DateFinProperty_Changing;
@@ -90,7 +97,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires {
         /// </summary>
         /// <param name="sender">Instance de l'objet déclencheur de l'événement </param>
         /// <param name="e">Paramètres de l'événement </param>
-        private void ConventionViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<Convention, ConventionView> e)
+        private static void ConventionViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<Convention, ConventionView> e)
         {
 			
 			if (!e.EntityView.DateDebut.HasValue)
@@ -117,7 +124,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires {
         /// </summary>
         /// <param name="sender">Instance de l'objet déclencheur de l'événement </param>
         /// <param name="e">Paramètres de l'événement </param>
-        private void DateFinProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Convention, ConventionView, DateTime?> e)
+        private static void DateFinProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Convention, ConventionView, DateTime?> e)
         {
             if (e.ProposedValue.HasValue && e.ProposedValue.Value < e.EntityView.DateDebut)
             {
@@ -257,18 +264,18 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires {
         /// </summary>
         /// <param name="sender">Instance de l'objet déclencheur de l'événement </param>
         /// <param name="e">Paramètres de l'événement </param>
-        private void DateDebutProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Convention, ConventionView, DateTime?> e)
+        private static void DateDebutProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Convention, ConventionView, DateTime?> e)
         {
             if (e.ProposedValue != null)
             {
-				if (DateFinTypeConvention != null)
+				if (e.EntityView.DateFinTypeConvention != null)
 				{
-					if (e.ProposedValue.Value > DateFinTypeConvention.Value)
+					if (e.ProposedValue.Value > e.EntityView.DateFinTypeConvention.Value)
 						e.BusinessResult.AddError(() => (e.EntityView.DateFin), BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.Partenaires.Msg.DateDebutApresDateFinConvention");
 				}
-				if(DateDebutTypeConvention != null)
+				if(e.EntityView.DateDebutTypeConvention != null)
 				{
-					if (e.ProposedValue.Value < DateDebutTypeConvention.Value)
+					if (e.ProposedValue.Value < e.EntityView.DateDebutTypeConvention.Value)
 						e.BusinessResult.AddError(() => (e.EntityView.DateFin), BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.Partenaires.Msg.DateDebutAvantDateDebutConvention");
 				}
 

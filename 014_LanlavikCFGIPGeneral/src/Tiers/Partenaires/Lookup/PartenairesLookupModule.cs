@@ -93,7 +93,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 					{
 						// Keeps only partners whose type is exactly the requested type. The flag
 						// test alone would also accept combined values.
-						listeFiltree = listeFiltree.Where(x => x.TypePartenaire.Value.HasFlag(Params.Entity.TypePartenaire) && x.TypePartenaire == Params.Entity.TypePartenaire);
+						listeFiltree = listeFiltree.Where(x => x.TypePartenaire.HasValue && x.TypePartenaire.Value.HasFlag(Params.Entity.TypePartenaire) && x.TypePartenaire == Params.Entity.TypePartenaire);
 					}
 
 					// Case-insensitive substring match under the current culture, on either Nom or

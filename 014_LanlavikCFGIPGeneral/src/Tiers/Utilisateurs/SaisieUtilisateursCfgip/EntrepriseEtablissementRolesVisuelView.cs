@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Lanlavik.Windows.Data.PropertyDescription;
@@ -17,6 +18,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
         /// Allows to know if the propagation of an event "EstActif" on <c>RoleEntrepriseEtablissementVisuel</c> needs to be interrupted.
         /// </summary>
         public static bool InterruptionPropagationEvenement { get; set; }
+
+        /// <summary>
+        /// Weak references to the created views, notified when <c>RoleEntrepriseEtablissementVisuel.EstActif</c> changes.
+        /// </summary>
+        private static readonly List<WeakReference<EntrepriseEtablissementRolesVisuelView>> instancesVues = new List<WeakReference<EntrepriseEtablissementRolesVisuelView>>();
 
         public static readonly Lanlavik.Windows.Data.Internal.ViewBase<EntrepriseEtablissementRolesVisuel>.ViewValueProperty<EntrepriseEtablissementRolesVisuelView, bool> TousRolesSelectionnesProperty;
         public bool TousRolesSelectionnes
@@ -40,7 +46,23 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
         /// </summary>
         public EntrepriseEtablissementRolesVisuelView()
         {
-            RoleEntrepriseEtablissementVisuelView.EstActifProperty.Changed += EstActifPropertyRole_Changed;
+            instancesVues.Add(new WeakReference<EntrepriseEtablissementRolesVisuelView>(this));
+        }
+
+        /// <summary>
+        /// Forwards a change of <c>RoleEntrepriseEtablissementVisuel.EstActif</c> to the views still alive.
+        /// </summary>
+        /// <param name="sender">Sender.</param>
+        /// <param name="e">Changed property argument.</param>
+        private static void EstActifPropertyRoleInstances_Changed(object sender, UpdatablePropertyChangedEventArgs<RoleEntrepriseEtablissementVisuel, RoleEntrepriseEtablissementVisuelView, bool?> e)
+        {
+            instancesVues.RemoveAll(r => { EntrepriseEtablissementRolesVisuelView v; return !r.TryGetTarget(out v); });
+            foreach (var reference in instancesVues.ToList())
+            {
+                EntrepriseEtablissementRolesVisuelView vue;
+                if (reference.TryGetTarget(out vue))
+                    vue.EstActifPropertyRole_Changed(sender, e);
+            }
         }
 
         /// <summary>
@@ -52,6 +74,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
             TousRolesSelectionnesProperty.Changed += TousRolesSelectionnesProperty_Changed;
 
             EntrepriseEtablissementRolesVisuelViewInstance.Initialized += EntrepriseEtablissementRolesVisuelViewInstance_Initialized;
+            RoleEntrepriseEtablissementVisuelView.EstActifProperty.Changed += EstActifPropertyRoleInstances_Changed;
 
             InterruptionPropagationEvenement = false;
         }

@@ -289,12 +289,12 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 
 					if (entrepriseOuEtabModifie && roleEntreprise.ListeEtablissementRoles.Count != 0)
 					{
-						// Each pass overwrites entrepriseOuEtabModifie, so only the last site of
-						// the company decides the flag used for the company and for all of its
+						// Every site of the company must also match, so any one site with its own
+						// override clears the flag used for the company and for all of its
 						// sites.
 						foreach (var etablissementRole in roleEntreprise.ListeEtablissementRoles)
 						{
-							entrepriseOuEtabModifie = RolesUtilisateursEtRolesEntrepriseEtablissementIdentiques(this.Utilisateur.Roles, etablissementRole.UpdatingEntity.ListeRoles, idRoleModifie);
+							entrepriseOuEtabModifie &= RolesUtilisateursEtRolesEntrepriseEtablissementIdentiques(this.Utilisateur.Roles, etablissementRole.UpdatingEntity.ListeRoles, idRoleModifie);
 						}
 					}
 				}

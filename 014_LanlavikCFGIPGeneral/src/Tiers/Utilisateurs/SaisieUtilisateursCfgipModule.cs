@@ -217,7 +217,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         public void InitialisationVisuelUtilisateur(ContenuUtilisateur niveauChargement, Utilisateur utilisateur, UtilisateurVisuel utilisateurVisuel)
         {
             //Cas ou les roles sont chargés, on les traite (bool checks)
-            if ((niveauChargement & ContenuUtilisateur.Roles) == ContenuUtilisateur.Roles)
+            if ((niveauChargement & ContenuUtilisateur.Roles) == ContenuUtilisateur.Roles && ArbreEntreprisesPossibles != null)
             {
                 // The flag test must come first: ArbreEntreprisesPossibles is only filled when
                 // roles are part of the load.
@@ -876,7 +876,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         public void InitialisationRolesEntreprise(UtilisateurVisuel utilisateurVisuel, List<PresentationEntrepriseEtablissementSimple> arbreEntreprisesPossibles, List<Lanlavik.CFGIP.General.Parametres.Droits.Role> listeRolesPossibles, bool chargementEntreprises, bool chargementEtablissements)
         {
             //On charge la liste des roles entreprise de l'utilisateur en créant une ligne par entreprise connu en local.
-            if (chargementEntreprises)
+            if (chargementEntreprises && arbreEntreprisesPossibles != null)
             {
                 //Contient la liste de rôles des Entreprises.
                 foreach (PresentationEntrepriseEtablissementSimple entreprise in arbreEntreprisesPossibles)

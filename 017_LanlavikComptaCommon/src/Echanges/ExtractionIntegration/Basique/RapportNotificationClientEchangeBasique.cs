@@ -48,10 +48,15 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique
                 TreatmentReportResponse rapport = null;
                 using (var bytes = ServiceProviderHelper<ITreatmentReportService>.Instance.Load(parameters))
                 {
-                    var serializer = new DataContractSerializer(typeof(TreatmentReportResponse));
-                    rapport = (TreatmentReportResponse)serializer.ReadObject(bytes.Stream);
-
-                    resultat.Merge(bytes.Br);
+                    if (bytes != null)
+                    {
+                        resultat.Merge(bytes.Br);
+                        if (resultat.IsSuccess)
+                        {
+                            var serializer = new DataContractSerializer(typeof(TreatmentReportResponse));
+                            rapport = (TreatmentReportResponse)serializer.ReadObject(bytes.Stream);
+                        }
+                    }
                 }
 
                 // If the load fails or returns nothing, the request report, with no state or end

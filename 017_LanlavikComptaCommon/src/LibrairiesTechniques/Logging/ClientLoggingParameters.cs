@@ -7,10 +7,9 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.Logging
     public class ClientLoggingParameters : Lanlavik.Configuration.ParameterSectionBase
     {
         /// <summary>
-        /// ThreadStatic gives each thread its own field, which starts null on every thread. Default
-        /// therefore builds one synchronized instance per thread, not one per process.
+        /// The field is shared by all threads. Default builds one synchronized instance per
+        /// process.
         /// </summary>
-        [global::System.ThreadStatic()]
         private static Lanlavik.Compta.Common.LibrairiesTechniques.Logging.ClientLoggingParameters defaultInstance;
 
         /// <summary>
@@ -42,12 +41,12 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.Logging
         {
             get
             {
-                // Because of ThreadStatic, this null check applies to the current thread only.
+                // This null check applies to the shared field; only the first instance stored is kept.
                 if ((defaultInstance == null))
                 {
                     // SettingsBase.Synchronized wraps the new instance so that access to its
                     // properties is serialized.
-                    defaultInstance = ((Lanlavik.Compta.Common.LibrairiesTechniques.Logging.ClientLoggingParameters)(global::System.Configuration.SettingsBase.Synchronized(new Lanlavik.Compta.Common.LibrairiesTechniques.Logging.ClientLoggingParameters())));
+                    global::System.Threading.Interlocked.CompareExchange(ref defaultInstance, ((Lanlavik.Compta.Common.LibrairiesTechniques.Logging.ClientLoggingParameters)(global::System.Configuration.SettingsBase.Synchronized(new Lanlavik.Compta.Common.LibrairiesTechniques.Logging.ClientLoggingParameters()))), null);
                 }
                 return defaultInstance;
             }

@@ -107,9 +107,9 @@ namespace Lanlavik.Compta.Common
         public static string ObtenirVersionCourante()
         {
             Version version = Assembly.GetExecutingAssembly().GetName().Version;
-            // This joins Major.Minor.Revision and skips Build, unlike
+            // This joins Major.Minor.Build, like
             // ObtenirVersionTortaliaFormatee, which uses Build.
-            return Convert.ToString(version.Major + "." + version.Minor + "." + version.Revision);
+            return Convert.ToString(version.Major + "." + version.Minor + "." + version.Build);
         }
 
         /// <summary>

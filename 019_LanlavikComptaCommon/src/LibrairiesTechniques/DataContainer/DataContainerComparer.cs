@@ -355,6 +355,11 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.DataContainer
                 foreach (DataColumn colonne1 in listeColonne1)
                 {
                     DataColumn colonne2 = listeColonne2[colonne1.ColumnName];
+                    if (colonne2 == null)
+                    {
+                        continue;
+                    }
+
                     //// Il faut que la ligne dont les valeurs sont équivalentes pour les colonnes de clé primaire
                     listeLigneTable2Clone = listeLigneTable2Clone.Where(x => x[colonne2].Equals(ligne1[colonne1])).ToList();
                     int nombreLignetrouvee = listeLigneTable2Clone.Count;

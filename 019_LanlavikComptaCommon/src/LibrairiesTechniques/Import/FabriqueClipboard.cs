@@ -87,8 +87,8 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.Import
             BusinessResult<T?> br = new BusinessResult<T?>();
             if (!string.IsNullOrEmpty(valeur))
             {
-                // Only bool is converted; for any other T, non-empty text gives a result with no
-                // value and no error.
+                // bool gets a fallback converter; any other T uses the standard conversion, and a
+                // failure becomes a business error.
                 if (typeof(T) == typeof(bool))
                 {
                     try
@@ -116,6 +116,19 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.Import
                                         "Common.CommonErrors.ErreurConversion",
                                         valeur, typeof(T), e.Message);
                         }
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        br.Value = (T)Convert.ChangeType(valeur, typeof(T), CultureInfo.CurrentCulture);
+                    }
+                    catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+                    {
+                        br.AddError(COBusinessErrorKinds.DonneeIncorrecte,
+                                    "Common.CommonErrors.ErreurConversion",
+                                    valeur, typeof(T), e.Message);
                     }
                 }
             }

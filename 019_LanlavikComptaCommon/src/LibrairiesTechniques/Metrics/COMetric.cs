@@ -57,8 +57,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.Metrics
             [CallerLineNumber] long callerLineNumber = 0,
             [CallerMemberName] string callerMember = "")
         {
-            // The caller's dictionary is changed in place; reusing one dictionary across calls
-            // throws on the duplicate "SourceFile" key.
+            // The caller's dictionary is copied, so one dictionary can be reused across calls.
             dimensions = AddDefaultDimensions(dimensions, callerFilePath, callerLineNumber, callerMember);
             var watch = new Stopwatch();
             watch.Start();
@@ -144,11 +143,15 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.Metrics
             {
                 dimensions = new Dictionary<string, string>();
             }
+            else
+            {
+                dimensions = new Dictionary<string, string>(dimensions, dimensions.Comparer);
+            }
 
-            // Dictionary.Add throws if the caller already supplied one of these three keys.
-            dimensions.Add("SourceFile", callerFilePath);
-            dimensions.Add("LineNumber", callerLineNumber.ToString());
-            dimensions.Add("MethodName", callerMember);
+            // These three keys replace any value the caller supplied for them.
+            dimensions["SourceFile"] = callerFilePath;
+            dimensions["LineNumber"] = callerLineNumber.ToString();
+            dimensions["MethodName"] = callerMember;
             return dimensions;
         }
 

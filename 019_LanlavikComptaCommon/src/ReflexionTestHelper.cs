@@ -255,9 +255,18 @@ namespace Lanlavik.Compta.Common
         /// </summary>
         public static List<string> GetProperties(Type type)
         {
-            // Flattens the type into leaf names with dotted paths; strings count as leaves. A type
-            // that refers to itself, directly or through a cycle, recurses without end.
+            // Flattens the type into leaf names with dotted paths; strings count as leaves. A
+            // property whose type is already on the current path, directly or through a cycle, is skipped.
+            return GetProperties(type, new HashSet<Type>());
+        }
+
+        private static List<string> GetProperties(Type type, HashSet<Type> path)
+        {
             List<string> result = new List<string>();
+            if (!path.Add(type))
+            {
+                return result;
+            }
             PropertyInfo[] infos = type.GetProperties();
             foreach (var propertyInfo in infos)
             {
@@ -267,10 +276,11 @@ namespace Lanlavik.Compta.Common
                 }
                 else
                 {
-                    result.AddRange(GetProperties(propertyInfo.PropertyType).Select(item => propertyInfo.Name + "." + item));
+                    result.AddRange(GetProperties(propertyInfo.PropertyType, path).Select(item => propertyInfo.Name + "." + item));
                 }
             }
 
+            path.Remove(type);
             return result;
         }
     }

@@ -106,8 +106,8 @@ namespace Lanlavik.Compta.Common
             {
                 d.CustomLabel = d.DataSetLabel;
                 string libelleDescription;
-                // DomainLocation is not null-checked here, unlike in the filter above.
-                if (libellesPersonnalises.Value.TryGetValue(d.DomainLocation.DataBaseName, out libelleDescription) && !d.DataSetLabel.EndsWith("1.CO", StringComparison.CurrentCultureIgnoreCase) && !string.IsNullOrEmpty(libelleDescription))
+                // DomainLocation is null-checked here, as in the filter above.
+                if (d.DomainLocation != null && libellesPersonnalises.Value.TryGetValue(d.DomainLocation.DataBaseName, out libelleDescription) && !d.DataSetLabel.EndsWith("1.CO", StringComparison.CurrentCultureIgnoreCase) && !string.IsNullOrEmpty(libelleDescription))
                     d.CustomLabel = libelleDescription;
                 else if (d.DataSetLabel.EndsWith("1.CO", StringComparison.CurrentCultureIgnoreCase))
                     d.CustomLabel = Lanlavik.ApplicationResources.Instance.GetString("Common.ContexteDossier.BaseDossierComptables");

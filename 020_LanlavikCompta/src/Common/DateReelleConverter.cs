@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.Common
             string s = value as string;
             if (!string.IsNullOrEmpty(s))
             {
-                if (DateTime.TryParse(s, out d))
+                if (DateTime.TryParse(s, culture ?? CultureInfo.CurrentCulture, DateTimeStyles.None, out d))
                     return d;
                 else
                     d = DateTime.MinValue;

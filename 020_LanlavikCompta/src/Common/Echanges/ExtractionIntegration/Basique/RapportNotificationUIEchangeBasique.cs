@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique
             // false) no form is touched.
             if (dispose && _fenetreProgression != null)
             {
-                _fenetreProgression.Close();
+                _fenetreProgression.FermerFenetreProgression();
             }
         }
 

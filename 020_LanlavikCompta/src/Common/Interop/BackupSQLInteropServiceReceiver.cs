@@ -158,9 +158,12 @@ namespace Lanlavik.Compta.Common.Interop
                 proc.StartInfo.RedirectStandardOutput = false;
                 proc.StartInfo.UseShellExecute = false;
                 proc.Start();
-                // Blocks until schtasks ends. Its exit code is not read, so only failures to start
-                // it reach br.
+                // Blocks until schtasks ends. A non-zero exit code is reported in br.
                 proc.WaitForExit();
+                if (proc.ExitCode != 0)
+                {
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurInattendue, BusinessViolationLevel.Error, "schtasks exit code " + proc.ExitCode);
+                }
             } 
             catch (Exception cpe)
             {

@@ -20,6 +20,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.LoadTests
         /// </summary>
         private static string _serverTraceFilePath = SetupParameters.Default.Service.ServicesParamsDirectoryPath + "\\TestFiles\\";
         private static Dictionary<string, Chrono> chronos = new Dictionary<string, Chrono>();
+        private static readonly object _chronosLock = new object();
 
         #region Constructeur
         /// <summary>
@@ -179,15 +180,17 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.LoadTests
         /// <param name="chronoId">Unique idenitifier that can permit to identify a chrono.</param>
         public static void StartChrono(string chronoId)
         {
-            if (chronos == null)
-            {
-                chronos = new Dictionary<string, Chrono>();
-            }
-
             Chrono chrono = new Chrono(chronoId);
-            // The shared dictionary has no lock; starting an id that is already running throws
+            // Access to the shared dictionary is locked; starting an id that is already running throws
             // because Add rejects duplicate keys.
-            chronos.Add(chronoId, chrono);
+            lock (_chronosLock)
+            {
+                if (chronos == null)
+                {
+                    chronos = new Dictionary<string, Chrono>();
+                }
+                chronos.Add(chronoId, chrono);
+            }
             chrono.Start();
         }
 
@@ -198,7 +201,10 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.LoadTests
             string log = string.Empty;
 
             // An unknown id does not throw; it yields a "Missing chronometer" line instead.
-            chronos.TryGetValue(chronoId, out chrono);
+            lock (_chronosLock)
+            {
+                chronos.TryGetValue(chronoId, out chrono);
+            }
 
             log = string.Format("[{0}]", chronoId);
 
@@ -217,7 +223,10 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.LoadTests
                 log += string.Format(" - {0} ms", chrono.MilliSeconds);
 
                 // The entry is removed so the same id can be started again.
-                chronos.Remove(chronoId);
+                lock (_chronosLock)
+                {
+                    chronos.Remove(chronoId);
+                }
             }
             return log;
         }

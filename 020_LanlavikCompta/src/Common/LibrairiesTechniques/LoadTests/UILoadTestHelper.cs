@@ -251,6 +251,8 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.LoadTests
             string chrono;
             UnitTestBase unitTest = currentUnitTest;
             string domainName = null;
+            bool initialized = false;
+            bool cleanedUp = false;
 
             try
             {
@@ -277,6 +279,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.LoadTests
                     {
                         // initialisation du test unitaire
                         unitTest.TestInitialize();
+                        initialized = true;
                         WriteTraceInUnitTestCode(currentUnitTest, DateTime.Now.ToString() + " : Initialisation du test unitaire " + unitTest.GetType().FullName
                                                                           + " réussie dans l' AppDomain "
                                                                           + domainName + " ,thread " + Thread.CurrentThread.ManagedThreadId.ToString(), true);
@@ -358,6 +361,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.LoadTests
                         {
                             // This runs even when the invocation fails. It removes this user's
                             // sync file so other users waiting at the barrier are not blocked.
+                            cleanedUp = true;
                             unitTest.StopChrono();
                             DeleteSyncFile(unitTest);
                             unitTest.TestCleanup();
@@ -373,9 +377,13 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.LoadTests
                 }                    
                 finally
                 {
-                    currentUnitTest.StopChrono();
-                    DeleteSyncFile(unitTest);
-                    unitTest.TestCleanup();
+                    if (!cleanedUp)
+                    {
+                        currentUnitTest.StopChrono();
+                        DeleteSyncFile(unitTest);
+                        if (initialized)
+                            unitTest.TestCleanup();
+                    }
                 }
             }
             catch (Exception e)

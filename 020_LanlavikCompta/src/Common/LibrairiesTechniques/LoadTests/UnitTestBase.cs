@@ -336,7 +336,8 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.LoadTests
 
         private TType ConvertStringTo<TType>(string value) where TType : struct
         {
-            return (TType)ConvertStringTo<TType>(value, null);
+            object resultat = ConvertStringTo<TType>(value, null);
+            return resultat == null ? default(TType) : (TType)resultat;
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.Common.Peremption
 		{
 			// The link is opened in the system's default handler instead of navigating inside the
 			// window.
-			System.Diagnostics.Process.Start(new ProcessStartInfo(_cheminSiteQuestionnaire));
+			System.Diagnostics.Process.Start(new ProcessStartInfo(_cheminSiteQuestionnaire) { UseShellExecute = true });
 			// Marking the event handled stops WPF from performing its own navigation to the same
 			// address.
 			e.Handled = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Threading;
 using Lanlavik.Configuration;
 
 namespace Lanlavik.Compta
@@ -8,10 +9,9 @@ namespace Lanlavik.Compta
     public class LigneCommandeParametres : ParameterSectionBase
     {
         /// <summary>
-        /// One default instance per thread; each thread builds and caches its own, so values set on
-        /// one thread are not seen by another.
+        /// One default instance shared by all threads, so values set on
+        /// one thread are seen by another.
         /// </summary>
-        [ThreadStatic]
         private static LigneCommandeParametres defaultInstance;
 
         public static LigneCommandeParametres Default
@@ -22,7 +22,7 @@ namespace Lanlavik.Compta
                 {
                     // Wrapped with Synchronized so access to this instance's settings goes through
                     // a lock.
-                    defaultInstance = (LigneCommandeParametres)ApplicationSettingsBase.Synchronized(new LigneCommandeParametres());
+                    Interlocked.CompareExchange(ref defaultInstance, (LigneCommandeParametres)ApplicationSettingsBase.Synchronized(new LigneCommandeParametres()), null);
                 }
                 
                 return defaultInstance;

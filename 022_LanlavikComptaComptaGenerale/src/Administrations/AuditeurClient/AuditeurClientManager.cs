@@ -127,9 +127,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
         public BusinessResult<bool> EstPrevisionTresorerieUtilisee(string codeDossier)
         {
             BusinessResult<bool> resultat = new BusinessResult<bool> { Value = false };
-            // This sender is not disposed. Only the initialisation result is kept, and any failure
+            // This sender is disposed after initialisation. Only the initialisation result is kept, and any failure
             // returns false together with the violations.
-            resultat.Merge(new AuditeurClientInteropServiceSender().InitialiserbaseCommune(ApplicationHelper.ConstruireCheminBaseCommune()));
+            using (AuditeurClientInteropServiceSender senderInit = new AuditeurClientInteropServiceSender())
+            {
+                resultat.Merge(senderInit.InitialiserbaseCommune(ApplicationHelper.ConstruireCheminBaseCommune()));
+            }
             if (!resultat.IsSuccess)
             {
                 return resultat;

@@ -46,9 +46,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         {
             LienDossierEtalonInterop entiteAEnvoyer = new LienDossierEtalonInterop();
 
-            // The sort is descending on NoOrdre and changes the caller's list in place. Every
-            // "first" choice below is therefore the link with the highest order.
-            listeLien.Sort((a, b) => { return b.NoOrdre.CompareTo(a.NoOrdre); });
+            // The sort is ascending on NoOrdre and changes the caller's list in place. Every
+            // "first" choice below is therefore the link with the lowest order.
+            listeLien.Sort((a, b) => { return a.NoOrdre.CompareTo(b.NoOrdre); });
 
             ILienDossierEtalonInterop lienDossierEtalon2 = null;
 

@@ -45,7 +45,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 && publicQuery.ChargerEtatGestion == cachedQuery.ChargerEtatGestion
                 && publicQuery.ChargerEtatAtelier == cachedQuery.ChargerEtatAtelier
                 && publicQuery.ClasseEcriture == cachedQuery.ClasseEcriture
-                && publicQuery.ChargerEtatCtrlCoherence == cachedQuery.ChargerEtatCtrlCoherence;
+                && publicQuery.ChargerEtatCtrlCoherence == cachedQuery.ChargerEtatCtrlCoherence
+                && Equals(publicQuery.CodeCollaborateur, cachedQuery.CodeCollaborateur);
 
 				
             // On vérifie la liste des types d'états
@@ -101,6 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 ListeTypeEtat = EtatDroitHelper.VerifierDroitTypeEtat(publicQuery.ListeTypeEtat, publicQuery.CodeCollaborateur, publicQuery.DossierId, droitsDP),
                 UniquementEtatActif = publicQuery.UniquementEtatActif,
                 DossierId = publicQuery.DossierId,
+                CodeCollaborateur = publicQuery.CodeCollaborateur,
                 ChargerEtatCtrlCoherence = publicQuery.ChargerEtatCtrlCoherence
             };
         }

@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			// report lists.
 			Description.QueryCacheDescription = new QueryCacheDescription<EntityKey, Etat, EtatQuery>(ObjectScope.Context);
             // Cache hits are decided by QueryCacheDescription_AreEqualsEvent, which ignores
-            // DossierId, CodeCollaborateur and FiltrerDroitModule, so those are re-applied after
+            // CodeCollaborateur and FiltrerDroitModule, so those are re-applied after
             // reading from the cache.
             Description.QueryCacheDescription.AreEqualsEvent += QueryCacheDescription_AreEqualsEvent;
 
@@ -198,7 +198,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		{
 			// Flags that change what the server returns must match for a cached query to be
 			// reused.
-			bool ok = publicQuery.UniquementEtatActif == cachedQuery.UniquementEtatActif
+			bool ok = publicQuery.DossierId == cachedQuery.DossierId
+				      && publicQuery.UniquementEtatActif == cachedQuery.UniquementEtatActif
 				      && publicQuery.EstDossierTest == cachedQuery.EstDossierTest
 				      && publicQuery.AppelerDepuisTortaLia == cachedQuery.AppelerDepuisTortaLia
 				      && publicQuery.ChargerEtatGestion == cachedQuery.ChargerEtatGestion

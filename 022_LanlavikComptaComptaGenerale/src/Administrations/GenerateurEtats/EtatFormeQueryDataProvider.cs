@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             BusinessResult<IEnumerable<EtatForme>> br = new BusinessResult<IEnumerable<EtatForme>>();
 
             var listeEtatForme = cachedResult;
-            listeEtatForme = FiltrerEtatFormeSelonConditions(listeEtatForme, publicQuery);
+            listeEtatForme = FiltrerEtatFormeSelonConditions(listeEtatForme, publicQuery, br);
             
             // Recipient filter runs after the condition filter, then the result is reordered.
             listeEtatForme = AppliquerFiltreDestinataire(listeEtatForme, publicQuery.Destinataire);
@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// Condition filtering only applies with a stored context source, FiltrerConditions set and
         /// a company dossier; otherwise the list is copied unchanged.
         /// </summary>
-        private List<EtatForme> FiltrerEtatFormeSelonConditions(IEnumerable<EtatForme> listeAFiltrer, EtatFormeQuery publicQuery)
+        private List<EtatForme> FiltrerEtatFormeSelonConditions(IEnumerable<EtatForme> listeAFiltrer, EtatFormeQuery publicQuery, BusinessResult<IEnumerable<EtatForme>> brFiltre)
         { 
             List<EtatForme> etatFormeApresFiltre = new List<EtatForme>();
 
@@ -269,12 +269,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     && brDossier.Value.EstEntreprise)
                 {
                     BusinessResult<Entreprise> brEntreprise = InstanceFor<EntrepriseContextDataProvider>(EntrepriseContextDataProvider.Description).ChargerEntrepriseParId(brDossier.Value.DossierEntreprise.EntrepriseId);
+                    brFiltre.Merge(brEntreprise);
                     if (brEntreprise.IsSuccess && brEntreprise.Value != null)
                     {
                         BusinessResult<List<EtatForme>> brResultat = EtatFormeRules.FiltrerListeSurConditions(listeAFiltrer, _fournisseurFiltreEvolue, new FournisseurDictionnaireManager(this), publicQuery.DossierId, 
                                                                                                                 brEntreprise.Value, ApplicationHelper.ModeFonctionnement, _utiliserDonneesParametrees);
                         // On a failed filter or missing company the result is an empty list, not
-                        // the unfiltered one, and the failure is not passed on.
+                        // the unfiltered one, and the failure is passed on in brFiltre.
+                        brFiltre.Merge(brResultat);
                         if (brResultat.IsSuccess)
                         {
                             etatFormeApresFiltre = brResultat.Value;

@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
             BusinessResult<LigneFormulaireTVA> result = new BusinessResult<LigneFormulaireTVA>();
 
             if (string.IsNullOrEmpty(codeLigneFormulaireCourante) == false &&
-                string.IsNullOrEmpty(codeFormulaireCourant) == false)
+                string.IsNullOrEmpty(codeFormulaireTVA) == false)
             {
                 FormulaireTVA formulaireTVA;
 
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 }
 
                 if (CacheFormulaireTVA.TryGetByTechnicalKey(
-                        codeFormulaireCourant, out formulaireTVA))
+                        codeFormulaireTVA, out formulaireTVA))
                 {
                     foreach (RubriqueFormulaireTVA rubriqueFormulaireTVA in formulaireTVA.ListeRubriqueFormulaireTVA)
                     {

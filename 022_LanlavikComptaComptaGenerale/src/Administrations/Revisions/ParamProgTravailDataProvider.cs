@@ -381,6 +381,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 		{
 			//on vide le cache
 			CacheProgTravail.Clear();
+			CacheProgTravail.State = Data.CacheState.Empty;
 			//on le recharge
 			return ChargementDansCacheProgTravail(domaineUtilisateurId);
 		}

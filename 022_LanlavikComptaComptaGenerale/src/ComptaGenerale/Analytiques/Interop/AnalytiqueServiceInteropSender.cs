@@ -79,9 +79,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Interop
 			// which activities to return.
 			string entityToXml = this.ExecuteToNativeWorld(CST_COMMAND_ACTIVITESUTILISEES, Convert.ToString(codeExo, CultureInfo.CurrentCulture), out resultat);
 			businessResult.Merge(resultat);
+			if (!businessResult.IsSuccess)
+			{
+				return businessResult;
+			}
 
 			ActiviteInteropContainer container;
-			// Deserialised even when the call failed, so the result relies on the engine returning
+			// Deserialised only when the call succeeded, so the result relies on the engine returning
 			// a readable container with a non-null ListeCodeActiviteInterop.
 			SoapFormater.DeserializeString(entityToXml, out container);
 

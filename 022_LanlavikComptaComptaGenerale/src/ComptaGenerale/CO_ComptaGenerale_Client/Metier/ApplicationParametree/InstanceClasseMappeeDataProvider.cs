@@ -234,14 +234,18 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			if (!ListeInstanceDeTeteCache.ContainsByTechnicalKey(new Tuple<Guid, string>(contexte.DossierId, ClasseMappageHelper.NomDPEntreprise)))
 			{
 				// A running load is waited for instead of fetching the same data a second time.
+				var chargementDuDossier = false;
 				if (_obtentionDPEntreprise != null)
 				{
 					_obtentionDPEntreprise.Wait();
-					br.Merge(_obtentionDPEntreprise.Result);
-					if (br.IsSuccess)
-						RemplirCacheDPEntreprise(_obtentionDPEntreprise.Result.Value.Item1, _obtentionDPEntreprise.Result.Value.Item2, _obtentionDPEntreprise.Result.Value.Item3);
+					var resultatChargement = _obtentionDPEntreprise.Result;
+					chargementDuDossier = resultatChargement.IsSuccess && resultatChargement.Value != null && resultatChargement.Value.Item1 == contexte.DossierId;
+					if (resultatChargement.IsSuccess && resultatChargement.Value != null)
+						RemplirCacheDPEntreprise(resultatChargement.Value.Item1, resultatChargement.Value.Item2, resultatChargement.Value.Item3);
+					if (chargementDuDossier)
+						br.Merge(resultatChargement);
 				}
-				else
+				if (!chargementDuDossier)
 				{
 					var fetchBr = ObtenirDPInternal(contexte);
 					br.Merge(fetchBr);

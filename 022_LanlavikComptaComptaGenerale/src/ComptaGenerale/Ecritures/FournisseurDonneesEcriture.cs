@@ -704,9 +704,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // alter the cached one.
                 resultatComp = new BusinessResult<List<Guid>>();
                 resultatComp.Value = new List<System.Guid>();
-                // AddRange throws if the cached list is null, which happens when the server
-                // returned a success with a null list.
-                resultatComp.Value.AddRange(ecritureEnCache.ListeMouvementLettrePointe);
+                // A null cached list, which happens when the server returned a success with a
+                // null list, gives an empty list.
+                if (ecritureEnCache.ListeMouvementLettrePointe != null)
+                    resultatComp.Value.AddRange(ecritureEnCache.ListeMouvementLettrePointe);
             }
 
             return resultatComp;
@@ -743,7 +744,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // alter the cached one.
                 resultatComp = new BusinessResult<List<Guid>>();
                 resultatComp.Value = new List<System.Guid>();
-                resultatComp.Value.AddRange(ecritureEnCache.ListeMouvementLettrePointe);
+                if (ecritureEnCache.ListeMouvementLettrePointe != null)
+                    resultatComp.Value.AddRange(ecritureEnCache.ListeMouvementLettrePointe);
             }
 
             return resultatComp;
@@ -773,12 +775,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
             else
             {
-                // The value is stored whatever the outcome of the load, including a null value. A
+                // The value is stored only when the load succeeds, including a null value. A
                 // later call for the same number then returns a success holding that cached value
                 // without asking again. The TryGetValue above guarantees Add never meets a
                 // duplicate key.
                 brCompte = CompteDataProvider.ChargerCompteEtalon(dossierId, numeroCompte, false, tailleNoCompteDossier);
-                _dicoNumeroCptEtalon.Add(numeroCompte, brCompte.Value);
+                if (brCompte.IsSuccess)
+                    _dicoNumeroCptEtalon.Add(numeroCompte, brCompte.Value);
             }
             return brCompte;
         }

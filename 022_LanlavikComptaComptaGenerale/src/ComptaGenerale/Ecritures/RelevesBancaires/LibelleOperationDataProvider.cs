@@ -89,8 +89,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                 // holder of that list sees the new labels.
                 if (CacheLibelleOperation.TryGetByTechnicalKey(operation.Id, out listeLibelles))
                 {
+                    var nouveauxLibelles = new List<LibelleReleveBancaire>(operation.ListeLibelle);
                     listeLibelles.Clear();
-                    listeLibelles.AddRange(operation.ListeLibelle);
+                    listeLibelles.AddRange(nouveauxLibelles);
                 }
                 else
                 {

@@ -356,9 +356,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 {
                     BusinessResult<InterfaceParametrageInterop> dupliquerResult = Dupliquer(interfaceParametrageId, domaineId);
 
-                    // The duplicated interface is serialized even when duplication failed, and the
-                    // failure is not merged into the returned result.
-                    e.Result = SoapFormater.Serialize(dupliquerResult.Value);
+                    // The duplicated interface is serialized only when duplication succeeded, and
+                    // any failure is merged into the returned result.
+                    result.Merge(dupliquerResult);
+                    if (result.IsSuccess && dupliquerResult.Value != null)
+                    {
+                        e.Result = SoapFormater.Serialize(dupliquerResult.Value);
+                    }
                 }
             }
 

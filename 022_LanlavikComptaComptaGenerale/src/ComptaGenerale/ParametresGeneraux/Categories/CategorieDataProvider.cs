@@ -57,9 +57,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             BusinessResult<IEnumerable<Categorie>> result2 = base.GetEntities(query);
             result.Merge(result2);
 
-            // Single throws when the category is absent or appears twice, and also when loading
-            // failed and Value is null.
-            result.Value = result2.Value.Single(c => GuidHelper.IsEqual(c.Id, categorieId));
+            // Value stays null when the category is absent or when loading failed; SingleOrDefault
+            // still throws when the category appears twice.
+            result.Value = result2.Value == null ? null : result2.Value.SingleOrDefault(c => GuidHelper.IsEqual(c.Id, categorieId));
 
             return result;
         }

@@ -230,10 +230,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux
             var listeRecherche = CompteDataProvider.ChargerListeCompteEtalon(dossierId);
             results.Merge(listeRecherche);
 
-            // No null check here, unlike DonnerListeComptes: if ChargerListeCompteEtalon returns a
-            // null Value this line throws instead of returning an empty list, so the merged errors
-            // from a failed load are never returned to the caller.
-            results.Value = listeRecherche.Value.ToList();
+            // As in DonnerListeComptes, a null Value from ChargerListeCompteEtalon becomes an empty
+            // list, so the merged errors from a failed load are still returned to the caller.
+            results.Value = listeRecherche.Value != null ? listeRecherche.Value.ToList() : new List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteEtalon>();
 
             return results;
         }

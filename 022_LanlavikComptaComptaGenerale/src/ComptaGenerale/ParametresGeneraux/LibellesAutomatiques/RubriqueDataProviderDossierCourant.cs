@@ -15,8 +15,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         #region Propriétés IoC
 
         /// <summary>
-        /// One provider instance per session, while the heading cache below is application-scoped,
-        /// so every session of the process shares the same loaded headings.
+        /// One provider instance per session, and the heading cache below is session-scoped as well,
+        /// so each session loads its own headings.
         /// </summary>
         private static BusinessDataProviderDescription<RubriqueDataProviderDossierCourant> _description = new BusinessDataProviderDescription<RubriqueDataProviderDossierCourant>(
             ObjectScope.Context);
@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         /// values instead.
         /// </summary>
         private static CacheDescription<Guid, Rubrique> _rubriqueCacheDescription =
-            new CacheDescription<Guid, Rubrique>(ObjectScope.Application);
+            new CacheDescription<Guid, Rubrique>(ObjectScope.Context);
 
         private Cache<Guid, Rubrique> CacheRubrique
         {
@@ -127,8 +127,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             //Assurer la mise à jour OK
             if (resultat.IsSuccess)
             {
-                // The cache may hold headings from other domains or files because it is shared
-                // across the application, so the list is filtered here on both domain and file.
+                // The cache may hold headings from other domains or files, so the list is
+                // filtered here on both domain and file.
                 resultat.Value = CacheRubrique.Values.Where(rubrique => rubrique.DomaineId == domaineId
                                                                      && GuidHelper.IsEqual(rubrique.DossierId, dossierId)).ToList();
             }

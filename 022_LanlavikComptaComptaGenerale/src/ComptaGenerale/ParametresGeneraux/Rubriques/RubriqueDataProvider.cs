@@ -69,9 +69,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubri
             BusinessResult<IEnumerable<Rubrique>> result2 = base.GetEntities(query);
             result.Merge(result2);
 
-            // Single throws when the heading is absent or duplicated, or when loading failed and
-            // Value is null.
-            result.Value = result2.Value.Single(r => GuidHelper.IsEqual(r.Id, rubriqueId));
+            // SingleOrDefault throws when the heading is duplicated; an absent heading or a failed
+            // load leaves Value null.
+            result.Value = result2.Value == null ? null : result2.Value.SingleOrDefault(r => GuidHelper.IsEqual(r.Id, rubriqueId));
 
             return result;
         }

@@ -51,8 +51,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
             _paralleleQueryCacheDescriptionTVA = new ParalleleQueryCacheDescription<Guid, TVA, TVAQueryCache>(ObjectScope.Application, ChargerListeTVAEntrepriseParalleleQueryCache);
             _tvaEtalonParalleleFullCacheDescription = new ParalleleFullCacheDescription<Guid, TVAEtalon, Guid>(ObjectScope.Application, ChargerListeTvaEtalonParalleleFullCache);
 
-            // Cached queries are matched on the file id alone, so queries that differ only by
-            // domain share one cached entry.
+            // Cached queries are matched on the file id and the domain, so each domain of a file
+            // has its own cached entry.
             _paralleleQueryCacheDescriptionTVA.AreEqualsEvent += new QueryEqualsDelegate<TVAQueryCache>(_paralleleQueryCacheDescriptionTVA_AreEqualsEvent);
         }
         #endregion
@@ -77,8 +77,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         /// <returns></returns>
         static bool _paralleleQueryCacheDescriptionTVA_AreEqualsEvent(TVAQueryCache publicQuery, TVAQueryCache cachedQuery)
         {
-            // Comparing only DossierId means DomaineId plays no part in finding a cached query.
-            return GuidHelper.IsEqual(publicQuery.DossierId, cachedQuery.DossierId);
+            // DossierId and DomaineId both take part in finding a cached query.
+            return GuidHelper.IsEqual(publicQuery.DossierId, cachedQuery.DossierId) && publicQuery.DomaineId == cachedQuery.DomaineId;
         }
 
         /// <summary>
@@ -240,8 +240,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 
             resultat.Merge(resultatTVA);
 
-            // Assumes the loaded code is non-null when the load succeeds; a code id not found
-            // anywhere would throw here.
+            // A code id not found anywhere is reported as an error.
+            if (resultat.IsSuccess && resultatTVA.Value == null)
+            {
+                resultat.AddError(BusinessErrorKindsCompta.Common.DonneeIntrouvable, "ComptaGenerale.ComptaGenerale.TVAs.TVAErrors.TVAInexistant", tvaId.ToString());
+            }
             if (resultat.IsSuccess)
             {
                 // A fixed rate type yields its rate at the date directly; otherwise the free rate
@@ -268,6 +271,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
             BusinessResult<Guid?> resultat = new BusinessResult<Guid?>();
             BusinessResult<TVA> resultatTVA = ChargerTVA(dossierId, tvaId);
             resultat.Merge(resultatTVA);
+            if (resultat.IsSuccess && resultatTVA.Value == null)
+            {
+                resultat.AddError(BusinessErrorKindsCompta.Common.DonneeIntrouvable, "ComptaGenerale.ComptaGenerale.TVAs.TVAErrors.TVAInexistant", tvaId.ToString());
+            }
             if (resultat.IsSuccess)
             {
                 // Null is returned when the code has no entry for that fiscal year.
@@ -396,9 +403,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         /// <param name="dossierId"></param>
         public void InvaliderCache(int? domaineId, Guid dossierId)
         {
-            TVAQueryCache query = CreeTVAQueryCache(domaineId, dossierId);
-            // Removes only the cached query for this file, leaving other files' codes in place.
-            ParalleleQueryCacheTVA.RemoveQuery(query);
+            // Cached queries are kept per domain and cannot be listed, so the whole cache is
+            // cleared, leaving no query of this file whatever its domain.
+            ParalleleQueryCacheTVA.Clear();
         }
 
         /// <summary>

@@ -79,7 +79,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
                 // The stream is passed as it stands, and the service reads it while this block is
                 // still running.
                 var parametres = new IPADataTransfert() { IdentifiantEchange = IdentifiantTraitement, InStream = stream, Contexte = this.Contexte };
-                ParametreRetour = methodeStreaming(new IPADataTransfert()); 
                 ParametreRetour = methodeStreaming(parametres);
                 // The reply is processed while the stream is still open.
                 GererParametreRetour();

@@ -326,7 +326,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
         /// <param name="informationsFichiers">Liste des informations de fichiers.</param>
         public virtual BusinessResult<bool> RecevoirSauvegardesEtalon(string codeDossierEtalon, List<Fichier> informationsFichiers)
         {
-            BusinessResult<bool> resultFinal = new BusinessResult<bool>();
+            BusinessResult<bool> resultFinal = new BusinessResult<bool> { Value = true };
 
             // Unlike RecevoirLesFichiers, this path is used as it is and is not created here.
             string directoryMaj = ApplicationHelper.CheminRepertoireMaj;

@@ -290,7 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                                     // list, always sends. Any other backup sends when the
                                     // preference says folders are not modified, or when the last
                                     // send is older than the pivot date. A plain send request that
-                                    // matches neither case sends nothing.
+                                    // matches neither case always sends.
                                     if (parametreAction.ForceTransfert
                                         || (parametreAction.DemandeSauvegarde && parametreAction.DossiersATransferer.Contains(CodeDossierCourant)))
                                     {
@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                                     }
                                     else
                                     {
-                                        envoiRequis = false;
+                                        envoiRequis = true;
                                     }
 
                                     if (envoiRequis)

@@ -114,13 +114,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         bool contientUneDemandeTravailsNonTermines = false;
                         if (unDossier != null)
                         {
-                            // Files with no entry in the work-request map keep the flags of an
-                            // earlier file, because these variables are declared outside the loop.
+                            // Files with no entry in the work-request map have no pending
+                            // request, so their flags are cleared.
                             if (brInformationDemandesTravaux != null && brInformationDemandesTravaux.Value != null && brInformationDemandesTravaux.Value.ContainsKey(unDossier.Code))
                             {
                                 demandeTravauxProductionEnCours = brInformationDemandesTravaux.Value[unDossier.Code].DemandesTravauxPoste;
                                 demandeTravauxBureauEnCours = brInformationDemandesTravaux.Value[unDossier.Code].DemandesTravauxBureau;
                                 demandeTravauxAtelierEnCours = brInformationDemandesTravaux.Value[unDossier.Code].DemandesTravauxAtelier;
+                            }
+                            else
+                            {
+                                demandeTravauxProductionEnCours = false;
+                                demandeTravauxBureauEnCours = false;
+                                demandeTravauxAtelierEnCours = false;
                             }
 
                             // When the billing check fails, the value from the previous file in
@@ -338,7 +344,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
             SimpleBusinessResultV2<List<ClientChoixEntrepriseV1>> sbrClients = controleurChoixEntreprise.LireClientsTransferts(ExternalServicesHelper.ExternalContextV1, clientTransfertFiltre);
             //Pour chaque liste d'erreur, on devrait avoir des violations
-            sbrClients.Violations.Add(new SimpleViolationV2());
 
             //Cela peut être dû au fait que le service n'est pas connecté, on teste
             if (!sbrClients.IsSuccess)

@@ -445,9 +445,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                             // The 2-second pause runs after every poll, including the one that
                             // reports completion, so each reception waits at least 2 s; the loop
                             // has no timeout and keeps polling while the source returns null or
-                            // false.
+                            // a successful false.
                             Thread.Sleep(2000);
-                        } while (bres == null || !bres.Value);
+                        } while (bres == null || (bres.IsSuccess && !bres.Value));
                     
                         br.Merge(bres);
 

@@ -116,6 +116,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur {
               }
               else {
                 _machineSource = null;
+                result.Merge(caracteristiquesServeur);
+                if (result.IsSuccess) {
+                  result.AddError(COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurObtentionDetenteur,
+                                  "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.ErreurObtentionServicesDetenteur",
+                                  CodeDossierCourant);
+                }
               }
             }
             // Si le dossier est déjà détenu par un autre serveur

@@ -113,9 +113,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 && resultat.Value != null)
             {
                 resultat.Value.EtatTraitement = EtatTraitement.EnCoursTraitement;
-                // Unlike the other steps, this overwrites the report text instead of adding to it
-                // with ModifierCommentaireRapport.
-                resultat.Value.Rapport = traitement;
+                // Like the other steps, this adds to the report text with
+                // ModifierCommentaireRapport.
+                resultat.Value.Rapport = TransfertPSRules.ModifierCommentaireRapport(resultat.Value, traitement);
                 ServiceProviderHelper<ITransfPSService>.Instance.MajHistoriqueTransfert(resultat.Value);
             }
         }

@@ -448,12 +448,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // that contains a space holds the extension followed by the arguments.
             string[] textesACombiner = cheminProgramme.Split('.');
             string argumentsProgramme = string.Empty;
+            // A path with no dot has no extension to split on and is used whole as the program.
+            if (textesACombiner.Length < 2)
+            {
+                extension = string.Empty;
+                nomProgrammeSansArguments = cheminProgramme;
+                return argumentsProgramme;
+            }
             int debutChercheArgument = 1;
             // Searching starts at index 1 so that a space in the folder part of the path, before
-            // the first dot, is not taken as the start of the arguments; a space in a folder name
-            // after a dot is still matched. FindIndex throws if the path contains no dot, because
-            // index 1 is then past the single-element list.
-            int finChercheArgument = textesACombiner.ToList().FindIndex(debutChercheArgument, o => o.Contains(" "));
+            // the first dot, is not taken as the start of the arguments; a piece whose text before
+            // its first space still holds a folder separator is part of the path and is skipped.
+            int finChercheArgument = textesACombiner.ToList().FindIndex(debutChercheArgument, o => o.Contains(" ") && o.Substring(0, o.IndexOf(' ')).IndexOfAny(new[] { '\\', '/' }) < 0);
             // With no space after the first dot there are no arguments, and the last piece is
             // taken as the extension.
             if (finChercheArgument < 0)

@@ -255,6 +255,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         private BusinessResult ChangementEtatDemandeTravaux(RapportTransfertDossier rapport)
         {
             var retour = new BusinessResult();
+            if (!rapport.ModeEnvoi.HasValue)
+                return retour;
             var sansDmdTrv = rapport.ModeEnvoi.Value == TypeDossierTransfert.Original;
             // For an original file the filters stay null and every work request is changed. For a
             // copy, an empty preference list means there is nothing to mark, and the service call

@@ -63,8 +63,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 result.Value.PreferenceValeurStandard.PreferencesEdition = resultEdition.Value.PreferenceValeurStandard;
 
                 result.Value.PreferenceValeurEsclave.PreferencesTranfPS = resultTransfertPS.Value.PreferenceValeurEsclave;
-                result.Value.PreferenceValeurMaitre.PreferencesTranfPS = resultTransfertPS.Value.PreferenceValeurEsclave;
-                result.Value.PreferenceValeurStandard.PreferencesTranfPS = resultTransfertPS.Value.PreferenceValeurEsclave;
+                result.Value.PreferenceValeurMaitre.PreferencesTranfPS = resultTransfertPS.Value.PreferenceValeurMaitre;
+                result.Value.PreferenceValeurStandard.PreferencesTranfPS = resultTransfertPS.Value.PreferenceValeurStandard;
             }
 
             return result;

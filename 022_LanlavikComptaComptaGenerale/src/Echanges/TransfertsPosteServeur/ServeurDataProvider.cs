@@ -544,8 +544,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // The staff code and the dossier codes are sent together, so one call covers every
                 // requested dossier.
                 var brServeur = this.ServicesCentral.FournirServeursAffectationDossiers(codeCollaborateur, codesDossier, TypeEmplacement.Dossier);
-                // Value is set only when the service returned a dictionary. Otherwise the result
-                // stays successful with a null Value.
+                br.Merge(brServeur);
+                // Value is set only when the service returned a dictionary. Otherwise Value stays
+                // null, with any service errors merged into the result.
                 if (brServeur.Value != null)
                 {
                     br.Value = brServeur.Value;

@@ -496,6 +496,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
          if (brFournirEmplacementServeur.IsSuccess)
          {
+            if (brFournirEmplacementServeur.Value == null || brFournirEmplacementServeur.Value.ServeurTransfert == null)
+            {
+               brFournirEmplacementServeur.AddError(COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurModificationStatutDossier, "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.EmplacementDossierIncoherent", dossierCourant.Code);
+               MajRapportTraitementPourDossierCourant(dossierCourant, brFournirEmplacementServeur, br.Value, fenetreAttente, cptDossier, nbDossier);
+               return;
+            }
+
             BusinessResult<DossierTransfert> brDossierTransfert = ServiceProviderHelper<ITransfPSService>.Instance.ChargerDossierTransfert(dossierCourant.Code);
             if (!brDossierTransfert.IsSuccess)
             {
@@ -507,8 +514,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // assigned server can still be saved.
             DossierTransfert dossierTransfert = brDossierTransfert.Value ?? new DossierTransfert() { CodeDossier = dossierCourant.Code };
 
-            // Value and ServeurTransfert are dereferenced without a check. A successful lookup
-            // that returns no server throws here.
+            // Value and ServeurTransfert have been checked above for this lookup.
             nomServeur = brFournirEmplacementServeur.Value.ServeurTransfert.NomServeur;
             dossierTransfert.NomServeurAffectation = nomServeur;
 
@@ -850,9 +856,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
                   //Pour les dossiers en copie, il peut arriver que le dossier ne soit pas affecté à un serveur (cf. doublon envoi)
                   brFournirEmplacement = serviceCentral.FournirEmplacementDossier(codeDossier, TypeEmplacement.DossierOriginal);
-                  BusinessResult<string> brNomServeurAffecte = MajNomServeurAffectation(serviceCentral, codeDossier, brFournirEmplacement.Value.ServeurTransfert.NomServeur);
-                  br.Merge(brNomServeurAffecte);
-                  br.Value = brNomServeurAffecte.Value;
+                  if (brFournirEmplacement.IsSuccess && brFournirEmplacement.Value != null && brFournirEmplacement.Value.ServeurTransfert != null)
+                  {
+                     BusinessResult<string> brNomServeurAffecte = MajNomServeurAffectation(serviceCentral, codeDossier, brFournirEmplacement.Value.ServeurTransfert.NomServeur);
+                     br.Merge(brNomServeurAffecte);
+                     br.Value = brNomServeurAffecte.Value;
+                  }
                }
                else
                {
@@ -897,9 +906,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
          //A la fin du traitement on met à jour le serveur d'affectation pour les dossiers dont l'emplacement à été initialisé juste auparavant.
          if (cptDossier == nbDossier)
          {
-            BusinessResult<string> brNomServeurAffecte = MajNomServeurAffectationPourListeDossier(serviceCentral, brFournirEmplacement.Value.ServeurTransfert.NomServeur, listeCodeDossierOk);
-            br.Merge(brNomServeurAffecte);
-            br.Value = brNomServeurAffecte.Value;
+            BusinessResult<CaracteristiquesServeur> brEmplacementFinal = brFournirEmplacement;
+            if ((brEmplacementFinal.Value == null || brEmplacementFinal.Value.ServeurTransfert == null) && listeCodeDossierOk.Count > 0)
+            {
+               brEmplacementFinal = serviceCentral.FournirEmplacementDossier(listeCodeDossierOk[listeCodeDossierOk.Count - 1], TypeEmplacement.DossierOriginal);
+            }
+            if (brEmplacementFinal.Value != null && brEmplacementFinal.Value.ServeurTransfert != null)
+            {
+               BusinessResult<string> brNomServeurAffecte = MajNomServeurAffectationPourListeDossier(serviceCentral, brEmplacementFinal.Value.ServeurTransfert.NomServeur, listeCodeDossierOk);
+               br.Merge(brNomServeurAffecte);
+               br.Value = brNomServeurAffecte.Value;
+            }
             listeCodeDossierOk.Clear();
          }
 

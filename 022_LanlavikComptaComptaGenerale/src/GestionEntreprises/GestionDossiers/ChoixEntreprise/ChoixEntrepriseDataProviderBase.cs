@@ -103,8 +103,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         public BusinessResult<EntiteChoixEntreprise> LireEntiteChoixEntreprise(string code, DateTime dateEntreeAppli, Guid? idCollaborateurEntree)
         {
             var result = new BusinessResult<EntiteChoixEntreprise>();
-            //Si le cache est vide, on déclenche une opération de récupération de la liste des entreprises
-            if (CacheChoixEntreprise.Values.IsEmpty())
+            //Si l'entreprise n'est pas dans le cache, on déclenche une opération de récupération de la liste des entreprises
+            if (!CacheChoixEntreprise.Values.Any(e => string.Equals(e.Code, code)))
             {
                 // The broadest filter is used so that any company can be found by code afterwards,
                 // including hidden ones.
@@ -173,7 +173,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
             {
                 // The decrement always runs, even when the service throws, so the counter cannot
                 // stay raised and block later dialogs.
-                if (Interlocked.Decrement(ref _waitCount) == 0 && attente != null)
+                Interlocked.Decrement(ref _waitCount);
+                if (attente != null)
                 {
                     attente.Stop();
                 }

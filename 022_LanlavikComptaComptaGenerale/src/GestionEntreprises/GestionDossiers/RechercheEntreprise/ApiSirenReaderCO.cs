@@ -405,7 +405,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Rech
                 EstEntrepreneurIndividuel = tiersSiren.Complements.EstEntrepreneurIndividuel,
                 Libelle = tiersSiren.RaisonSociale,
                 CodeAPE2 = tiersSiren.CodeApe?.Replace(".", string.Empty),
-                NrTva = "FR" + ((12 + (3 * (long.Parse(siret?.Substring(0, 9), CultureInfo.CurrentCulture) % 97))) % 97).ToString(CultureInfo.CurrentCulture),
+                NrTva = "FR" + ((12 + (3 * (long.Parse(siret?.Substring(0, 9), CultureInfo.CurrentCulture) % 97))) % 97).ToString("00", CultureInfo.CurrentCulture) + siret?.Substring(0, 9),
                 FormeJuridique = tiersSiren.CategorieJuridique,
                 EtatAdmininstratif = DonnerEtatAdministratif(etatAdmininstratif),
                 StatutDiffusion = tiersSiren.StatuDiffusion,

@@ -110,7 +110,10 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
                     brRetour.Merge(ChargerDossierReferentiel(brCharementDossierCourant.Value, brRetour.Value));
 
                     //charger exercice et comptes du referentiel
-                    brRetour.Merge(ChargerExerciceReferentiels(brCharementDossierCourant.Value, brRetour.Value, doitChargerEnCache));
+                    if (brRetour.IsSuccess && brRetour.Value.Dossier != null)
+                    {
+                        brRetour.Merge(ChargerExerciceReferentiels(brCharementDossierCourant.Value, brRetour.Value, doitChargerEnCache));
+                    }
                 }
             }
 

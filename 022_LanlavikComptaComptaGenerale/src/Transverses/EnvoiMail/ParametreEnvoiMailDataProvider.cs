@@ -360,9 +360,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
             {
                 var idParam = AddMessagingParameter(parametre);
                 resultat.Merge(idParam);                                                
-                // This link call runs even when creation failed, passing whatever id the failed
-                // result holds.
-                resultat.Merge(ServiceProviderHelper<IParametresInternetService>.Instance.UtilisateurParametreMailAjouterPourUtilisateur(idParam.Value, userId));
+                // This link call runs only when creation succeeded, passing the new id.
+                if (idParam.IsSuccess)
+                    resultat.Merge(ServiceProviderHelper<IParametresInternetService>.Instance.UtilisateurParametreMailAjouterPourUtilisateur(idParam.Value, userId));
             }
             // The cache is overwritten whatever the outcome of the service calls above.
             ParametreEnvoiMail.Add(userId, parametre);
@@ -388,7 +388,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
                     BusinessResult<Guid> idNouveau = AddMessagingParameter(parametre);
 
                     resultat.Merge(idNouveau);
-                    resultat.Merge(ServiceProviderHelper<IDossierService>.Instance.EnregistrerParamMailDossier(dossierId, idNouveau.Value));
+                    if (idNouveau.IsSuccess)
+                        resultat.Merge(ServiceProviderHelper<IDossierService>.Instance.EnregistrerParamMailDossier(dossierId, idNouveau.Value));
                 }
 
                 // The cache is refreshed only when the file lookup succeeded, even if the update

@@ -98,6 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                             vuesATransferer = (TransfertVue)new DataContractSerializer(typeof(TransfertVue)).ReadObject(stream);
                         }
                         listeVue = vuesATransferer.ListeVue;
+                        var resultatFichier = new BusinessResult();
 
                         // Common views are deleted before the import so the file replaces them
                         // rather than adding to them; if the deletion fails, nothing is imported
@@ -106,24 +107,25 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                         {
                             // Suppression des vues communes
                             BusinessResult suppressionResult = ServiceProviderHelper<IVueService>.Instance.SupprimerToutesVuesCommunes();
-                            businessResultTmp.Merge(suppressionResult);
+                            resultatFichier.Merge(suppressionResult);
 
                             if (suppressionResult.IsSuccess)
                             {
                                 // Import des vues
-                                businessResultTmp.Merge(ImporterVues(listeVue));
+                                resultatFichier.Merge(ImporterVues(listeVue));
                             }
                         }
                         else
                         {
                             // Import des vues
-                            businessResultTmp.Merge(ImporterVues(listeVue));
+                            resultatFichier.Merge(ImporterVues(listeVue));
                         }
 
-                        // This checks the accumulated result, so once any file has failed, later
-                        // files that import correctly are no longer deleted and are imported again
-                        // on the next run.
-                        if (businessResultTmp.IsSuccess)
+                        businessResultTmp.Merge(resultatFichier);
+
+                        // This checks the result of the current file only, so a file that imports
+                        // correctly is deleted even when an earlier file has failed.
+                        if (resultatFichier.IsSuccess)
                         {
                             // Suppression du fichier
                             File.Delete(cheminFichier);

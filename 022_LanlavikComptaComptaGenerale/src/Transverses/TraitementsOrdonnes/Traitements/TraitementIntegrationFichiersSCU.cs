@@ -117,8 +117,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                                 processFileResult.Merge(streamResponse2.Br);
                             }
 
-                            // Errors are collected on the report result, but bResult stays empty,
-                            // so they are never returned to the caller.
+                            // Errors are collected on the report result, which is passed back to
+                            // the caller once the run is over.
                             rapport.Merge(processFileResult);
 
                             ++i;
@@ -128,6 +128,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                         }
                     }
                 }
+
+                bResult.Merge(rapport);
             }
             return bResult;
         }

@@ -129,13 +129,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                     #endregion
 
                     #region Supervision des notifications
-                    // Merged before the test below, so the rename condition sees this file's
-                    // violations together with those of every earlier file.
+                    // Merged into the overall result returned by the treatment.
                     businessResultTmp.Merge(((PiloteNotifieurExecutableBase<NotificationEchangeBasique>)integrateur).Notifiable.BusinessResult);
 
-                    // This success check is per file, but the rename branch below tests the
-                    // accumulated result, so a data error on an earlier file also sends this file
-                    // down the rename path.
+                    // Both the success check and the rename branch below are per file.
                     if (((PiloteNotifieurExecutableBase<NotificationEchangeBasique>)integrateur).Notifiable.BusinessResult.IsSuccess)
                     {
                         // Historique le fichier
@@ -144,7 +141,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                         // Supprime le fichier.
                         File.Delete(fichierWEZ);
                     }
-                    else if (businessResultTmp.HasViolations(COBusinessErrorKinds.DonneeIncorrecte))
+                    else if (((PiloteNotifieurExecutableBase<NotificationEchangeBasique>)integrateur).Notifiable.BusinessResult.HasViolations(COBusinessErrorKinds.DonneeIncorrecte))
                     {
                         // Path.ChangeExtension turns "Etats.WEZ" into "Etats.WEZ.ERR", which no
                         // longer matches "*.WEZ"; File.Move throws if that name already exists.

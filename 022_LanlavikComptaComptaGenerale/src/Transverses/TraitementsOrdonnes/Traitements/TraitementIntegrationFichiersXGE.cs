@@ -145,9 +145,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                                 {
                                     businessResultTmp.Merge(stream.Br);
 
-                                    // Tests the accumulated result, so after one failed file the
-                                    // following files are neither deleted nor moved.
-                                    if (businessResultTmp.IsSuccess == true)
+                                    // Tests the result of this file only, so each imported file
+                                    // is deleted or moved even after an earlier one failed.
+                                    if (stream.Br.IsSuccess == true)
                                     {
                                         // Suppression ou déplacement du fichier Xge sélectionné
                                         BramerioEchangeRules.SupprimerOuDeplacerFichierSelonListeRapportTraitement(

@@ -114,10 +114,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                             wa.Status = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception") + " (" + codeEtalon + ")";
                             BusinessResult<bool> telechargementResult = TelechargerFichier(choosenFileToReceiveResult.Value, codeEtalon, helperClient, dossierEtalonResult.Value?.DateDerniereSauvegarde);
                             result.Merge(telechargementResult);
-                            // Checks the accumulated result, so an error on an earlier template
-                            // keeps every later template from being queued for migration even if
-                            // its own download worked.
-                            if (result.IsSuccess)
+                            // Checks this template's own download result, so an error on an
+                            // earlier template does not keep a later one from being queued for
+                            // migration.
+                            if (telechargementResult.IsSuccess)
                             {
                                 DonneesPartagees.CodesEtalonPFIAMigrer.Add(codeEtalon);
                             }

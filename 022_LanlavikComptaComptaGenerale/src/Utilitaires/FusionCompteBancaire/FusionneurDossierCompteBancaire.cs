@@ -204,6 +204,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire
 			StringBuilder sb = new StringBuilder();
 
 			sb.AppendLine(DonnerTitreCommentaireOK());
+			if (demandeFusion.CompteBancaireDestination == null)
+			{
+				return sb.ToString();
+			}
 			sb.AppendLine(DonnerLigneCompteDestination(demandeFusion.CompteBancaireDestination));
 			sb.AppendLine();
 

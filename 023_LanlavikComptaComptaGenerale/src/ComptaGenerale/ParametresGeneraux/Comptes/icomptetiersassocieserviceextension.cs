@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <param name="dossierId">Le dossier où supprimer</param>
         /// <param name="listeId">Les compte tiers associés à supprimer</param>
         /// <returns>BusinessResult</returns>
-        [OperationContract]
+        [OperationContract(Name = "SupprimerListeCompteTiersAssocieParListeId")]
         BusinessResult SupprimerListeCompteTiersAssocie(Int32 domaineId, Guid dossierId, List<Guid> listeId);
 
         /// <summary>

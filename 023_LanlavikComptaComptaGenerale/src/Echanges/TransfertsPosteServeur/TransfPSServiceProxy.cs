@@ -512,7 +512,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                                         new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp))
                             {
                                 s.Connect(adresseSansPort, port);
-                                openPort.Add(port);
+                                lock (openPort)
+                                {
+                                    openPort.Add(port);
+                                }
                             }
                         }
                         catch
@@ -544,7 +547,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // Holds the ports found by the time of return, in the order their connects finished
             // rather than in numeric order. It is empty when no port answered or the timeout came
             // first. The caller treats an empty list as a communication failure.
-            return openPort;
+            lock (openPort)
+            {
+                return new List<int>(openPort);
+            }
         }
 
         private static Lanlavik.Data.BusinessResult RenseignerDictionnaireApplicationVersionDistantCasPortParDefaut(int portIsAdDistant, Lanlavik.ServiceModel.Description.ContextBase contexte, string etiquetteBdd,

@@ -120,7 +120,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         /// <param name="estChargementListeTiersComplete">Recupérer tous les champs.</param>
         /// <returns>Retourne la liste des conteneurs de tiers</returns>
         [OperationContract]
-        [AnonymousAccess]
         BusinessResult<List<ConteneurSaisieTiers>> ChargerTiers(Guid entrepriseId, Dictionary<Guid, EnumRoleTiers> dicoIdTiersRole, Dictionary<Guid, List<ContactTiers>> dicoIdTiersListeContact, Dictionary<Guid, Guid> dicoCorresIdContact, bool uniquementTiersDuPerimetreDossier = true, bool estChargementListeTiersComplete = false);
 
         /// <summary>

@@ -26,14 +26,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 		Lanlavik.Data.BusinessResult EnregistrerCompteTiersAssocie(int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteTiersAssocie compteTiersAssocie);
 		
 		/// <summary>
-		/// This operation and the one below share a C# name with no explicit operation name. WCF
-		/// rejects a contract holding two operations of the same name, so one of them needs a
-		/// distinct Name to be exposed.
+		/// This operation and the one below share a C# name. WCF rejects a contract holding two
+		/// operations of the same name, so the one below carries a distinct operation Name.
 		/// </summary>
 		[System.ServiceModel.OperationContractAttribute()]
 		Lanlavik.Data.BusinessResult SupprimerListeCompteTiersAssocie(int domaineId, System.Guid dossierId, System.Guid exerciceId, System.Guid compteId);
 
-		[System.ServiceModel.OperationContractAttribute()]
+		[System.ServiceModel.OperationContractAttribute(Name="SupprimerListeCompteTiersAssocieParListeId")]
         Lanlavik.Data.BusinessResult SupprimerListeCompteTiersAssocie(int domaineId, System.Guid dossierId, System.Collections.Generic.List<System.Guid> listeId);
 		
 		/// <summary>

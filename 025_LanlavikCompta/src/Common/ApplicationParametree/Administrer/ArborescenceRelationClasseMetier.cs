@@ -14,9 +14,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     #region propriétés
 
     /// <summary>
-    /// This property has no DataMember, so the data contract serializer never sends it and
-    /// receivers always see Guid.Empty.
+    /// Identifiant de la relation
     /// </summary>
+    [DataMember]
     public Guid IdRelation { get; set; }
     
     /// <summary>

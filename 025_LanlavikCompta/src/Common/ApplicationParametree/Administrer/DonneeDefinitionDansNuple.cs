@@ -56,6 +56,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     /// <summary>
     /// Ordre de la colonne de la donnée définition
     /// </summary>
+    [DataMember]
     public int OrdreColonne { get; set; }
     #endregion
   }

@@ -828,7 +828,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <summary>
         /// Code Erreur : 'Le code '{0}' est déjà utilisé'
         /// </summary>
-        public static readonly int CodeEcranExisteDeja = GetNewId(_erreursEcranParametre, 17);
+        public static readonly int CodeEcranExisteDeja = GetNewId(_erreursEcranParametre, 40);
 
         /// <summary>
         /// Code Erreur : 'Le Format ou la Précision du format {0} est incorrect.'
@@ -1070,7 +1070,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <summary>
         /// Code Erreur : 'Intégration du package impossible car une version plus récente a déjà été intégré dans le domaine d'origine.'
         /// </summary>
-        public static readonly int IntegrationPackageImpossibleCauseVersionOrigine = GetNewId(_erreursGestionVersion, 25);
+        public static readonly int IntegrationPackageImpossibleCauseVersionOrigine = GetNewId(_erreursGestionVersion, 29);
 
         /// <summary>
         /// Code Erreur : 'Version déjà présente dans la chaine de composition'

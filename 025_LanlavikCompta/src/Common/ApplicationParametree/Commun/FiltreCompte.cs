@@ -13,16 +13,19 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <summary>
         /// Date de début de période
         /// </summary>
+        [DataMember]
         public DateTime DateDebut { get; set; }
 
         /// <summary>
         /// Date de fin de période
         /// </summary>
+        [DataMember]
         public DateTime DateFin { get; set; }
 
         /// <summary>
         /// L'intervalle de compte
         /// </summary>
+        [DataMember]
         public IntervalleDeCompte Intervalle { get; set; }
     }
 }

@@ -39,6 +39,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     /// <summary>
     /// Statuse de la ligne d'état des traitements
     /// </summary>
+    [DataMember]
     public EnumStatutLog StatutLog { get; set; }
 
     /// <summary>

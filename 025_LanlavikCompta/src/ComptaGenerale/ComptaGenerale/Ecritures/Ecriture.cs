@@ -54,6 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <summary>
         /// Informations spécifiques relevé bancaire.
         /// </summary>
+        [DataMember(Name = "E")]
         public EcriInfosReleveBancaire EcritureInfosReleveBancaire { get; set; }
 
         /// <summary>

@@ -28,9 +28,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC
         /// <returns>Hashcode du nom de colonne</returns>
         public override int GetHashCode(DescriptionChampCSV obj)
         {
-            // This hash is case-sensitive while Equals is not, so "Code" and "CODE" can hash apart
-            // and be missed as duplicates in hash-based sets and dictionaries.
-            return obj.InfosChamp.ColumnName.GetHashCode();
+            // This hash ignores case like Equals, so "Code" and "CODE" hash alike
+            // and are found as duplicates in hash-based sets and dictionaries.
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(obj.InfosChamp.ColumnName);
         }
     }
 }

@@ -37,8 +37,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageGE.Descript
             this.AjouteTable(new DescripteurTableGEEtatFormeExpression());
             this.AjouteTable(new DescripteurTableGEEtatFormeDestinataire());
             // The characteristic tables derive from DescriptionTableGEEtatCaracteristique and not
-            // from DescriptionTableGEEtat. The code, type and version accessors return null or
-            // throw for them.
+            // from DescriptionTableGEEtat. The code, type and version accessors return null for
+            // them.
             this.AjouteTable(new DescripteurTableGEEtatCaracteristique());
             // This condition table shares the characteristic base class, so
             // DonnerColonneCaracteristiqueId resolves it to GEEtatCaracteristiqueId.
@@ -65,10 +65,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageGE.Descript
         /// <returns>retourne le nom de la colonne</returns>
         public DataColumn DonnerColonneCodeEtat(string nomTable)
         {
-            // The table is cast with as and then dereferenced. A table that is present but not a
-            // DescriptionTableGEEtat, such as a characteristic table, throws
-            // NullReferenceException instead of returning null.
-            return EstTablePresente(nomTable) ? (DonnerTable(nomTable) as DescriptionTableGEEtat).DonnerColonneCodeEtat() : null;
+            // The table is cast with as. A table that is present but not a
+            // DescriptionTableGEEtat, such as a characteristic table, yields null.
+            DescriptionTableGEEtat table = EstTablePresente(nomTable) ? DonnerTable(nomTable) as DescriptionTableGEEtat : null;
+            return table == null ? null : table.DonnerColonneCodeEtat();
         }
 
         /// <summary>
@@ -107,9 +107,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageGE.Descript
         /// <returns>retourne le nom de la colonne</returns>
         public DataColumn DonnerColonneTypeEtat(string nomTable)
         {
-            // A table that is present but not a DescriptionTableGEEtat throws here, the same as
+            // A table that is present but not a DescriptionTableGEEtat yields null here, the same as
             // DonnerColonneCodeEtat.
-            return EstTablePresente(nomTable) ? (DonnerTable(nomTable) as DescriptionTableGEEtat).DonnerColonneTypeEtat() : null;
+            DescriptionTableGEEtat table = EstTablePresente(nomTable) ? DonnerTable(nomTable) as DescriptionTableGEEtat : null;
+            return table == null ? null : table.DonnerColonneTypeEtat();
         }
 
         /// <summary>

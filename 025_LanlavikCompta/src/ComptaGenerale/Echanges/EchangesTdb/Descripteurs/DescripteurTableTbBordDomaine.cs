@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesTdb.Descripteurs
         {
             // The key has three columns, DomaineId, TbBordDomaineId and TbBordId, so one dashboard
             // can have a row for each pair of domain values. Note that DonnerColonneDomaineId
-            // below returns TbBordDomaineId, not DomaineId.
+            // below returns DomaineId, not TbBordDomaineId.
             return new List<DataColumn>()
             {
                 DomaineId,
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesTdb.Descripteurs
 
         //********************************************************************
         /// <inheritdoc/>
-        public override DataColumn DonnerColonneDomaineId() { return TbBordDomaineId; }
+        public override DataColumn DonnerColonneDomaineId() { return DomaineId; }
 
         //********************************************************************
         /// <inheritdoc/>

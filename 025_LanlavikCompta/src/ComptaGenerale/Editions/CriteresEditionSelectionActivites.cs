@@ -19,12 +19,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         public string Masque { get; set; }
 
         /// <summary>
-        /// Get-only and created empty, so callers add to it instead of replacing it; never null on
+        /// Created empty with no public setter, so callers add to it instead of replacing it; never null on
         /// a locally built instance.
         /// </summary>
         [MessageHeader]
         [DataMember]
-        public List<string> ListeActivite { get; } = new List<string>();
+        public List<string> ListeActivite { get; private set; } = new List<string>();
 
         [MessageHeader]
         [DataMember]

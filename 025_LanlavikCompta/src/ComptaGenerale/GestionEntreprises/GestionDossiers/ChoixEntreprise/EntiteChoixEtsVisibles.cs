@@ -15,6 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// Établissements visibles dans les listes : Aucun, etalons, etc...
         /// </summary>
         [Key()]
+        [DataMember]
         public ChoixEntrepriseVisible ChoixEntrepriseVisible
         {
             get { return _choixEntrepriseVisible; }

@@ -2,6 +2,7 @@ using System;
 using Lanlavik.ServiceModel.Streaming;
 using System.ServiceModel;
 using System.Security;
+using System.Runtime.InteropServices;
 
 namespace Lanlavik.Compta.External.Collaboratif
 {
@@ -124,8 +125,41 @@ namespace Lanlavik.Compta.External.Collaboratif
         /// <summary>
         /// Mot de passe en clair de l'utilisateur propriétaire
         /// </summary>
-        [MessageHeader]
         public SecureString MotDePasse { get; set; }
+
+        /// <summary>
+        /// Valeur transmise en en-tête pour MotDePasse
+        /// </summary>
+        [MessageHeader(Name = "MotDePasse")]
+        private String MotDePasseEnTete
+        {
+            get
+            {
+                if (MotDePasse == null)
+                    return null;
+                IntPtr ptr = Marshal.SecureStringToGlobalAllocUnicode(MotDePasse);
+                try
+                {
+                    return Marshal.PtrToStringUni(ptr);
+                }
+                finally
+                {
+                    Marshal.ZeroFreeGlobalAllocUnicode(ptr);
+                }
+            }
+            set
+            {
+                if (value == null)
+                {
+                    MotDePasse = null;
+                    return;
+                }
+                SecureString motDePasse = new SecureString();
+                foreach (char c in value)
+                    motDePasse.AppendChar(c);
+                MotDePasse = motDePasse;
+            }
+        }
 
         /// <summary>
         /// Type du dossier Iagc participant à la synchronisation

@@ -1984,8 +1984,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 
             bool existeCritique = false, existeInfo = false;
 
-            // The loop stops at the first critical or the first information anomaly. Which of the
-            // two decides the state depends on which comes first in the list. Non-critical
+            // The loop stops at the first critical anomaly. An information anomaly decides the
+            // state only when no critical anomaly is found in the list. Non-critical
             // anomalies only lead to Attention when neither of the other two is met.
             foreach (var ligneAnomalie in infoStructurees.ListeImportAnomalie)
             {
@@ -1998,7 +1998,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 else if (ligneAnomalie.IpaAnomalieGravite == AnomalieGravite.Information)
                 {
                     existeInfo = true;
-                    break;
+                    continue;
                 }
                 else if (ligneAnomalie.IpaAnomalieGravite == AnomalieGravite.Non_critique)
                 {

@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire
                 // remplacement des tabulations in situ.
                 chaineANettoyer = chaineANettoyer.Replace('\t', ' ');
                 // remplacement des pipes pour ne pas casser l'aspect csv du fichier
-                chaineANettoyer = chaineANettoyer.Replace('|', '1');
+                chaineANettoyer = chaineANettoyer.Replace('|', ' ');
             }
 
             return chaineANettoyer;

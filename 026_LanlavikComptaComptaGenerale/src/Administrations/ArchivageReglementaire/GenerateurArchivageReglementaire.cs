@@ -63,6 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire
             {
                 // créer un fichier par concept dans le sous-répertoire configuré
                 var concept = this.ObtenirConcept((EnumConcept)enumConcept);
+                businessResult.Merge(concept);
                 if (concept.IsSuccess && concept.Value != null)
                 {
                     // Every concept writes to the same configured file name, so with several

@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         criteres.CriteresTri3 = MigrerValeurCritereTriGL(varValCritere);
                         break;
                     case "TriDesc":
-                        criteres.AfficherMouvementsComptesLies = MigrerValeurCritereBooleen(varValCritere);
+                        criteres.TriDescendant = MigrerValeurCritereBooleen(varValCritere);
                         break;
                     case "ExclureEcriAN":
                         criteres.ExclureEcrituresANouveaux = MigrerValeurCritereBooleen(varValCritere);

@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			// report lists.
 			Description.QueryCacheDescription = new QueryCacheDescription<EntityKey, Etat, EtatQuery>(ObjectScope.Context);
             // Cache hits are decided by QueryCacheDescription_AreEqualsEvent, which ignores
-            // CodeCollaborateur and FiltrerDroitModule, so those are re-applied after
+            // FiltrerDroitModule, so it is re-applied after
             // reading from the cache.
             Description.QueryCacheDescription.AreEqualsEvent += QueryCacheDescription_AreEqualsEvent;
 
@@ -97,6 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 				ListeTypeEtat = EtatDroitHelper.VerifierDroitTypeEtat(publicQuery.ListeTypeEtat, publicQuery.CodeCollaborateur, publicQuery.DossierId, droitsDP),
 				UniquementEtatActif = publicQuery.UniquementEtatActif,
 				DossierId = publicQuery.DossierId,
+				CodeCollaborateur = publicQuery.CodeCollaborateur,
 				ChargerEtatCtrlCoherence = publicQuery.ChargerEtatCtrlCoherence,
 				FiltrerConditions = false // Surchargé dans la méthode ConvertToPublicResult pour etape filtre des états sur conditions
 			};
@@ -205,7 +206,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 				      && publicQuery.ChargerEtatGestion == cachedQuery.ChargerEtatGestion
 				      && publicQuery.ChargerEtatAtelier == cachedQuery.ChargerEtatAtelier
 				      && publicQuery.ClasseEcriture == cachedQuery.ClasseEcriture
-				      && publicQuery.ChargerEtatCtrlCoherence == cachedQuery.ChargerEtatCtrlCoherence;
+				      && publicQuery.ChargerEtatCtrlCoherence == cachedQuery.ChargerEtatCtrlCoherence
+				      && Equals(publicQuery.CodeCollaborateur, cachedQuery.CodeCollaborateur);
 
 			if (ok)
 			{

@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		{
 			BusinessResult<IEnumerable<Etat>> result = new BusinessResult<IEnumerable<Etat>>();
 			List<Etat> listeTousEtatCopieRetournee = new List<Etat>();
-			foreach (Etat etat in FiltrerListeEtatSelonConditions(publicQuery, cachedResult))
+			foreach (Etat etat in FiltrerListeEtatSelonConditions(publicQuery, cachedResult, result))
 			{
 			    // Module rights are checked on every call, not only at load time, because a cached
 			    // list may have been loaded for another collaborator or query.
@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 					result.Value = GetEntities();
 
 					// Application des filtres sur les états des tous les états de la données paramétrées
-					result.Value = FiltrerListeEtatSelonConditions(query, result.Value);
+					result.Value = FiltrerListeEtatSelonConditions(query, result.Value, result);
 
 				}
             }
@@ -285,8 +285,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		/// </summary>
 		/// <param name="publicQuery"></param>
 		/// <param name="listeAFiltrer">La liste des états a filtrer.</param>
+		/// <param name="brFiltre">Reçoit les erreurs du chargement de l'entreprise et du filtre.</param>
 		/// <returns>Les états avec la query en entrée appliqué.</returns>
-		public List<Etat> FiltrerListeEtatSelonConditions(EtatQuery publicQuery, IEnumerable<Etat> listeAFiltrer)
+		public List<Etat> FiltrerListeEtatSelonConditions(EtatQuery publicQuery, IEnumerable<Etat> listeAFiltrer, BusinessResult brFiltre = null)
 		{
 			List<Etat> etatListApresFiltre = new List<Etat>();
 			if (publicQuery != null)
@@ -306,7 +307,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 						BusinessResult<CFGIP.General.Tiers.Entreprise> entrepriseResult = InstanceFor<EntrepriseContextDataProvider>(EntrepriseContextDataProvider.Description).ChargerEntrepriseParId(dossierResult.Value.DossierEntreprise.EntrepriseId);
 						// If the company cannot be loaded, or the filter fails, an empty list is
 						// returned rather than the unfiltered one, so no report slips through
-						// unchecked.
+						// unchecked; the errors go to brFiltre.
+						brFiltre?.Merge(entrepriseResult);
 						if (!entrepriseResult.IsSuccess || entrepriseResult.Value == null)
 						{
 							return etatListApresFiltre;
@@ -314,6 +316,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
 						// On ce recharger les établissements liés aux dossiers.
 						BusinessResult<List<Etat>> result = EtatRules.FiltrerListeSurConditions(listeAFiltrer, _fournisseurFiltreEvolue, new FournisseurDictionnaireManager(this), publicQuery.DossierId, entrepriseResult.Value, ApplicationHelper.ModeFonctionnement, _utiliserDonneesParametrees);
+						brFiltre?.Merge(result);
 						if (!result.IsSuccess)
 						{
 							return etatListApresFiltre;

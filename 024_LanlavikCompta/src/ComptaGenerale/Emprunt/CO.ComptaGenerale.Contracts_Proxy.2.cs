@@ -268,11 +268,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 		[OperationContractAttribute]
 		Lanlavik.Data.BusinessResult<bool> VerifierCodeRoleTiersExiste(Lanlavik.CFGIP.General.Parametres.Tiers.EnumRoleTiers roleTiers, Guid perimetreId, string codeRoleTiers);
 
-		/// <summary>
-		/// Only this operation in ITiersService carries AnonymousAccess. Moving the attribute or
-		/// adding it elsewhere changes access for that operation alone.
-		/// </summary>
-		[AnonymousAccessAttribute()]
 		[OperationContractAttribute]
 		Lanlavik.Data.BusinessResult<List<Lanlavik.CFGIP.General.Parametres.Tiers.ConteneurSaisieTiers>> ChargerTiers(Guid entrepriseId, Dictionary<Guid, Lanlavik.CFGIP.General.Parametres.Tiers.EnumRoleTiers> dicoIdTiersRole, Dictionary<Guid, List<Lanlavik.CFGIP.General.Tiers.ContactTiers>> dicoIdTiersListeContact, Dictionary<Guid, Guid> dicoCorresIdContact, bool uniquementTiersDuPerimetreDossier, bool estChargementListeTiersComplete);
 

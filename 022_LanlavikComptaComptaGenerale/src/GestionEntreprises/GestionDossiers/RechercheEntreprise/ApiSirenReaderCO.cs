@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Rech
         }
 
         /// <summary>
-        /// Values are inserted as given, and blank criteria are left out of the query.
+        /// The name is escaped, the codes are inserted as given, and blank criteria are left out of the query.
         /// </summary>
         internal static string ConstruireRequete(string denomination, string codePostal, string commune)
         {
@@ -204,7 +204,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Rech
 
             if (!string.IsNullOrWhiteSpace(denomination))
             {
-                listeParametreRequete.Add(string.Format(CultureInfo.InvariantCulture, "q={0}", denomination));
+                listeParametreRequete.Add(string.Format(CultureInfo.InvariantCulture, "q={0}", Uri.EscapeDataString(denomination)));
             }
 
             if (!string.IsNullOrWhiteSpace(codePostal))

@@ -293,13 +293,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             try
             {
                 // The request is one-way, so completion is learned only by polling every second;
-                // there is no timeout, and a null result or a false value keeps the loop going
-                // indefinitely.
+                // there is no timeout, and a null result or a successful false value keeps the
+                // loop going.
                 do
                 {
                     resultatTransfertEnCours = serviceDestination.EstTermineIntegrationDossier(rapport);
                     Thread.Sleep(1000);
-                } while ((resultatTransfertEnCours == null) || (resultatTransfertEnCours.Value == false));
+                } while ((resultatTransfertEnCours == null) || (resultatTransfertEnCours.IsSuccess && resultatTransfertEnCours.Value == false));
                 retour.Merge(resultatTransfertEnCours);
                 retour.Value = (resultatTransfertEnCours.Value);
                 if (resultatTransfertEnCours.IsSuccess)

@@ -213,7 +213,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 		/// <summary>
 		/// Substring takes the last 5 digits of the head-office SIRET as the NIC. The VAT key is
 		/// (12 + 3 × (SIREN mod 97)) mod 97, two digits: for SIREN 404833048, 404833048 mod 97 =
-		/// 56, then (12 + 168) mod 97 = 83, giving FR83. long.Parse throws on a non-numeric Siren.
+		/// 56, then (12 + 168) mod 97 = 83, giving FR83404833048. long.Parse throws on a non-numeric Siren.
 		/// </summary>
 		private static BusinessResult<EntrepriseSiren> ConvertitEntite(EtablissementApiGouvV1 tiersSiren)
 		{
@@ -232,7 +232,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 					EstEntrepreneurIndividuel = tiersSiren.Complements is not null && tiersSiren.Complements.EstEntrepreneurIndividuel,
 					Libelle = tiersSiren.RaisonSociale,
 					CodeAPE2 = string.IsNullOrEmpty(tiersSiren.CodeApe) ? string.Empty : tiersSiren.CodeApe.Replace(".", string.Empty),
-					NrTva = "FR" + ((12 + (3 * (long.Parse(tiersSiren.Siren) % 97))) % 97).ToString("D2"),
+					NrTva = "FR" + ((12 + (3 * (long.Parse(tiersSiren.Siren) % 97))) % 97).ToString("D2") + tiersSiren.Siren,
 					FormeJuridique = tiersSiren.CategorieJuridique
 				}
 			};

@@ -159,9 +159,8 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 					command.SetParam(DbDescription.CFGIP.Parametre.ParametrageGeneralEnvoiMailId, param);
 					command.SetParam(DbDescription.CFGIP.Parametre.ParametrageNotificationEnvoiMailId, paramNotifMail);
 					// If no Parametre row exists for the domain, LireParametrageNotificationMail
-					// leaves Value null, so this dereference throws; it only runs when the
-					// notification read succeeded.
-					command.SetParam(DbDescription.CFGIP.Parametre.DelaiEnvoiNotification, parametreNotification.Value.Delai);
+					// leaves Value null, and the delay is then sent as null, as for its id above.
+					command.SetParam(DbDescription.CFGIP.Parametre.DelaiEnvoiNotification, parametreNotification.Value != null ? (int?)parametreNotification.Value.Delai : null);
 					command.ExecuteNonQuery();
 				}
 				if (result.IsSuccess)

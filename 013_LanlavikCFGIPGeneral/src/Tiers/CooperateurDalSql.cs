@@ -1236,8 +1236,8 @@ namespace Lanlavik.CFGIP.General.Tiers
             List<SqlDataRecord> parameterList = new List<SqlDataRecord>();
             // The column must be named "Value", because every query here reads the table parameter
             // as "SELECT Value FROM @ListePerimetreId". Each Guid becomes one row. SqlClient
-            // refuses an empty sequence of SqlDataRecord for a structured parameter, so callers
-            // must pass at least one perimeter id. A null list fails in the foreach.
+            // refuses an empty sequence of SqlDataRecord for a structured parameter, so an empty
+            // list is sent as null, an empty table. A null list fails in the foreach.
             SqlMetaData[] structure = { new SqlMetaData("Value", SqlDbType.UniqueIdentifier) };
             foreach (var item in listePerimetreId)
             {
@@ -1253,7 +1253,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             {
                 Direction = ParameterDirection.Input,
                 TypeName = "IW.TypeTableGuid",
-                Value = parameterList
+                Value = parameterList.Count > 0 ? parameterList : null
             };
 
             command.Parameters.Add(param);

@@ -1576,7 +1576,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             SqlParameter param = new SqlParameter("ListePerimetreId", SqlDbType.Structured);
             param.Direction = ParameterDirection.Input;
             param.TypeName = "IW.TypeTableGuid";
-            param.Value = list;
+            param.Value = list.Count > 0 ? list : null;
             command.Parameters.Add(param);
         }
 

@@ -1252,7 +1252,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             // only column must be a uniqueidentifier called Value, in line with the metadata
             // above.
             paramListePerimetreId.TypeName = "IW.TypeTableGuid";
-            paramListePerimetreId.Value = sqlRecords;
+            paramListePerimetreId.Value = sqlRecords.Count > 0 ? sqlRecords : null;
             command.Parameters.Add(paramListePerimetreId);
         }
 

@@ -322,12 +322,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
             }
 
             // An empty list yields an empty record list. SqlClient rejects an empty enumerable of
-            // SqlDataRecord for a structured parameter, so callers are expected to pass at least
-            // one perimeter id.
+            // SqlDataRecord for a structured parameter, so it is sent as null, an empty table.
             SqlParameter sqlParam = new SqlParameter("ListePerimetreId", System.Data.SqlDbType.Structured);
             sqlParam.Direction = System.Data.ParameterDirection.Input;
             sqlParam.TypeName = "IW.TypeTableGuid";
-            sqlParam.Value = liste;
+            sqlParam.Value = liste.Count > 0 ? liste : null;
             command.Parameters.Add(sqlParam);
         }
 

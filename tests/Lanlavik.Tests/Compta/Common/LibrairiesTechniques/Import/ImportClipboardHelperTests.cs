@@ -37,5 +37,40 @@ namespace Lanlavik.Tests.Compta.Common.LibrairiesTechniques.Import
             Assert.Equal(new[] { "401", "Dupont", "" }, entites[0]);
             Assert.Equal(new[] { "411", "", "Martin" }, entites[1]);
         }
+
+        private class Ligne
+        {
+            public string Compte { get; set; }
+            public int? Quantite { get; set; }
+        }
+
+        private class FabriqueLigne : FabriqueClipboardBase<Ligne>
+        {
+            protected override BusinessResult<Ligne> Construire(string[] champs)
+            {
+                var ligne = new BusinessResult<Ligne>();
+                string compte = ObtenirValeurSuivante();
+                BusinessResult<int?> quantite = ObtenirValeurSuivante<int>();
+                ligne.Merge(quantite);
+                if (quantite.IsSuccess)
+                {
+                    ligne.Value = new Ligne { Compte = compte, Quantite = quantite.Value };
+                }
+                return ligne;
+            }
+        }
+
+        // Un champ numérique lu par la fabrique est converti ; un texte qui n'est pas un nombre
+        // refuse la ligne au lieu de la garder sans valeur.
+        [Fact]
+        public void Importer_ConvertsNumericFieldsAndRejectsText()
+        {
+            BusinessResult<IEnumerable<Ligne>> resultat = new ImportClipboardHelper().Importer(new FabriqueLigne(), "401\t12\r\n411\tdouze\r\n512\t\r\n");
+
+            Assert.False(resultat.IsSuccess);
+            List<Ligne> lignes = resultat.Value.ToList();
+            Assert.Equal(new[] { "401", "512" }, lignes.Select(l => l.Compte));
+            Assert.Equal(new int?[] { 12, null }, lignes.Select(l => l.Quantite));
+        }
     }
 }

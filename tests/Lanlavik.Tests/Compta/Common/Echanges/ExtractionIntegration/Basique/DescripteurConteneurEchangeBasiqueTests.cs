@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageGE.Descripteurs;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesTdb.Descripteurs;
 using Lanlavik.Data.Transfer;
 using Xunit;
@@ -25,6 +26,20 @@ namespace Lanlavik.Tests.Compta.Common.Echanges.ExtractionIntegration.Basique
             Assert.Equal(5, conteneur.TableCount());
             Assert.True(conteneur.TableExist("TbBordDomaine"));
             Assert.Null(descripteur.DonnerConteneurInitialise(new List<string> { "TbBordDomaine", "Inconnue" }));
+        }
+
+        // Les colonnes demandées par nom de table : la colonne domaine de TbBordDomaine est
+        // DomaineId comme pour les autres tables, et une table de caractéristiques des états,
+        // qui n'a ni code ni type d'état, donne null.
+        [Fact]
+        public void DonnerColonne_ColonneDeLaTableOuNull()
+        {
+            Assert.Equal("DomaineId", new DescripteurConteneurTbBord().DonnerColonneDomaineId("TbBordDomaine").ColumnName);
+
+            var descripteurEtat = new DescripteurConteneurGEEtat();
+            Assert.Equal("Code", descripteurEtat.DonnerColonneCodeEtat("GEEtat").ColumnName);
+            Assert.Null(descripteurEtat.DonnerColonneCodeEtat("GEEtatCaracteristique"));
+            Assert.Null(descripteurEtat.DonnerColonneTypeEtat("GEEtatCaracteristique"));
         }
     }
 }

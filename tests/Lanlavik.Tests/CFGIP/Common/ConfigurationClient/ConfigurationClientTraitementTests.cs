@@ -27,5 +27,24 @@ namespace Lanlavik.Tests.CFGIP.Common.ConfigurationClient
                 ConfigDeployment.ApplicationInformations = precedente;
             }
         }
+
+        // Avec une version maximale de mineure zéro, il n'y a pas de mineure avant : seule la
+        // version maximale est compatible, sans exception.
+        [Theory]
+        [InlineData("17.0", true)]
+        [InlineData("16.9", false)]
+        public void IsBaseCompatible_AcceptsTheMaximumVersionWhenItsMinorIsZero(string versionBase, bool compatible)
+        {
+            ApplicationDescription precedente = ConfigDeployment.ApplicationInformations;
+            ConfigDeployment.ApplicationInformations = new ApplicationDescription { VersionBaseMax = "17.0" };
+            try
+            {
+                Assert.Equal(compatible, ConfigurationClientTraitement.IsBaseCompatible(versionBase));
+            }
+            finally
+            {
+                ConfigDeployment.ApplicationInformations = precedente;
+            }
+        }
     }
 }

@@ -66,8 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			// report lists.
 			Description.QueryCacheDescription = new QueryCacheDescription<EntityKey, Etat, EtatQuery>(ObjectScope.Context);
             // Cache hits are decided by QueryCacheDescription_AreEqualsEvent, which ignores
-            // FiltrerDroitModule, so it is re-applied after
-            // reading from the cache.
+            // FiltrerDroitModule, so it is re-applied after reading from the cache.
             Description.QueryCacheDescription.AreEqualsEvent += QueryCacheDescription_AreEqualsEvent;
 
 		}

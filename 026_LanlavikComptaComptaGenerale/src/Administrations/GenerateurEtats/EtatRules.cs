@@ -721,7 +721,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// <param name="cEtat">CEtat en cours</param>
         private static ParamCaracteristiqueEtat MigrerCaracteristiqueCopiePdfId(CEtat cEtat, bool estEtatStd)
         {
-            var carcCopiePdfId = new ParamCaracteristiqueEtat { EstModifiablePourDomaine = true, ProprieteCaracteristique = ProprieteGenerationEtat.CopiePdfId, ValeurDomaine = (!estEtatStd || cEtat.CopieGEDPDFUtil == null) ? (ModeGeneration?)null : MigrerModeGeneration(cEtat.CopieGEDPDFUtil.Value), ValeurStandard = (!estEtatStd && cEtat.CopieGEDPDFUtil != null) ? MigrerModeGeneration(cEtat.CopieGEDPDFUtil.Value) : ModeGeneration.Ne_Pas_Generer, TypeEnum = CstProprieteGenerationEtat };
+            var carcCopiePdfId = new ParamCaracteristiqueEtat { EstModifiablePourDomaine = true, ProprieteCaracteristique = ProprieteGenerationEtat.CopiePdfId, ValeurDomaine = (estEtatStd || cEtat.CopieGEDPDFUtil == null) ? (ModeGeneration?)null : MigrerModeGeneration(cEtat.CopieGEDPDFUtil.Value), ValeurStandard = (estEtatStd && cEtat.CopieGEDPDFUtil != null) ? MigrerModeGeneration(cEtat.CopieGEDPDFUtil.Value) : ModeGeneration.Ne_Pas_Generer, TypeEnum = CstProprieteGenerationEtat };
             return carcCopiePdfId;
         }
 

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     if (!Char.IsDigit(valeurEnCours))
                     {
                         traiter = true;
-                        resultat = string.Empty;
+                        resultat = positionCourante < numeroVersion.Length - 1 ? resultat.Insert(positionCourante + 1, "1") : string.Empty;
                     }
                     else if (valeurEnCours.Equals(chiffre9))
                     {
@@ -121,14 +121,31 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     resultat = "1" + resultat;
                 }
                 // On a clash with an existing number, restarts from the largest existing number
-                // and recurses until the result is free. Max compares strings, not numeric values.
+                // and recurses until the result is free. Numbers are compared part by part as numeric values.
                 if (listeVersion.Contains(resultat))
                 {
-                    resultat = listeVersion.Max();
+                    resultat = listeVersion.Where(v => v != null).Aggregate((max, v) => ComparerNumerosVersion(v, max) > 0 ? v : max);
                     resultat = IncrementerNumeroVersion(resultat, listeVersion);
                 }
             }
             return resultat;
+        }
+
+        private static int ComparerNumerosVersion(string version1, string version2)
+        {
+            string[] parties1 = version1.Split('.');
+            string[] parties2 = version2.Split('.');
+            for (int i = 0; i < Math.Min(parties1.Length, parties2.Length); i++)
+            {
+                string partie1 = parties1[i].TrimStart('0');
+                string partie2 = parties2[i].TrimStart('0');
+                int comparaison = partie1.Length != partie2.Length ? partie1.Length.CompareTo(partie2.Length) : string.CompareOrdinal(partie1, partie2);
+                if (comparaison != 0)
+                {
+                    return comparaison;
+                }
+            }
+            return parties1.Length.CompareTo(parties2.Length);
         }
 
         /// <summary>

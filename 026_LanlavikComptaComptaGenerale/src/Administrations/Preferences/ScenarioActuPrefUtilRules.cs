@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
 				// FileMode.Open throws FileNotFoundException, which derives from IOException, when
 				// the file is missing. That case ends up in the catch below. Other failures, such
 				// as access denied, are not caught here.
-				using (FileStream scenarioXml = new FileStream(cheminCompletFichier, FileMode.Open))
+				using (FileStream scenarioXml = new FileStream(cheminCompletFichier, FileMode.Open, FileAccess.Read))
 				{
 					BusinessResult<ScenarioActuPrefUtil> scenario = ParserScenario(scenarioXml);
 

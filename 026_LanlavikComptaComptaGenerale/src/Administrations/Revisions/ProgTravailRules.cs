@@ -2081,9 +2081,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             returnValue.Value = listeOrdonneeResult.Value[0];
           }
 
-          // The final value always comes from a new ordering call. An empty ordering makes [0]
-          // throw.
-          returnValue.Value = OrdonneListeDeBranche(listeBranche, true).Value[0];
+          // The final value comes from a new ordering call, made only when the first ordering
+          // succeeded with elements.
+          if (returnValue.IsSuccess && listeOrdonneeResult.Value.HasElement())
+          {
+            returnValue.Value = OrdonneListeDeBranche(listeBranche, true).Value[0];
+          }
         }
       }
 
@@ -2209,7 +2212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             if (item.FeuilTrv != null && item.FeuilTrv.TypeFeuille == TypeFeuilTrv.Multipliable && !Equals(resultat.CaracteristiquesBranche.FeuilleTrvAssociee.IdFonctionnelFeuilTrv, item.FeuilTrv.IdFonctionnelFeuilTrv))
             {
               //si le fonctionnel de la feuille de travail multipliable dans le dossier contient des éléments et si le code actuelle de la feuille de travail est différent du code actuelle de la feuille de travail dans le dossier
-              if (item.FeuilTrv.ListeFeuilTrvEcriture.HasElement() && !string.Equals(item.FeuilTrv.CodeFeuilTrv, feuilleTravail.Code))
+              if (item.FeuilTrv.ListeFeuilTrvEcriture.HasElement() && (feuilleTravail == null || !string.Equals(item.FeuilTrv.CodeFeuilTrv, feuilleTravail.Code)))
               {
                 //on crée une branche (obsolete), et on l'ajoute dans la liste temporaire
                 ProgTrvPerioBranche brancheObsolete = new ProgTrvPerioBranche();
@@ -2526,9 +2529,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
         var brancheCorbeille = RechercherBrancheCorbeille(brancheCycle, arbrePeriode, ProgTrvBrancheType.Chapitre);
 
-        // When trash branches are pending, only those are searched, and the result found in the
-        // tree is replaced.
-        if (brListeBrancheAAjouter.Value != null)
+        // When no trash chapter is found in the tree and trash branches are pending, those are
+        // searched.
+        if (brancheCorbeille == null && brListeBrancheAAjouter.Value != null)
         {
           brancheCorbeille = RechercherBrancheCorbeille(brancheCycle, brListeBrancheAAjouter.Value, ProgTrvBrancheType.Chapitre);
         }
@@ -2542,9 +2545,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
           if (brListeBrancheAAjouter.IsSuccess)
           {
-            // Value of the last child is read only after success. A cycle with no children fails
-            // in TrouverDerniereBranche.
-            brancheCorbeille = CreerBrancheCorbeille(ProgTrvBrancheType.Chapitre, brancheCycle.IdFonctionnel, derniereBrancheParentTrie.Value.IdFonctionnel, brancheCycle.IdFonctionnel, null, brancheCycle.DomaineId, brancheCycle.PeriodeId, brancheCycle.DossierId);
+            // Value of the last child is read only after success. A cycle with no children gives
+            // a null value, and the trash chapter then heads the chain.
+            brancheCorbeille = CreerBrancheCorbeille(ProgTrvBrancheType.Chapitre, brancheCycle.IdFonctionnel, derniereBrancheParentTrie.Value != null ? (Guid?)derniereBrancheParentTrie.Value.IdFonctionnel : null, brancheCycle.IdFonctionnel, null, brancheCycle.DomaineId, brancheCycle.PeriodeId, brancheCycle.DossierId);
             if (brListeBrancheAAjouter.Value == null)
             {
               brListeBrancheAAjouter.Value = new List<ProgTrvPerioBranche>();
@@ -3244,7 +3247,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       {
         br.Merge(ControlerCaracteresIntervCompte(intervalleCompte.CptDebut, pathCptDeb));
         br.Merge(ControlerCaracteresIntervCompte(intervalleCompte.CptFin, pathCptFin));
-        br.Merge(ControlerIntervCompteOrdre(intervalleCompte));
+        if (br.IsSuccess)
+        {
+          br.Merge(ControlerIntervCompteOrdre(intervalleCompte));
+        }
         br.Merge(ControlerLimitesIntervCompte(intervalleCompte.CptDebut, pathCptDeb));
         br.Merge(ControlerLimitesIntervCompte(intervalleCompte.CptFin, pathCptFin));
       }
@@ -3590,7 +3596,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       {
         // Each chapter taking orphans receives the part of its cycle that no sibling chapter
         // covers.
-        chapitrePrendOrphelins.CaracteristiquesBranche.IntervalleCompte.AddRange(CalculerListeCompteOrphelin(listeBranche, chapitrePrendOrphelins));
+        chapitrePrendOrphelins.CaracteristiquesBranche.IntervalleCompte.AddRange(CalculerListeCompteOrphelin(branchesActives, chapitrePrendOrphelins));
       }
 
       returnValue.Value = listeBranche;

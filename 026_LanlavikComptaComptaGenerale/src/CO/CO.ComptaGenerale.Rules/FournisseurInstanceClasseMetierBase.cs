@@ -1154,7 +1154,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			// On n'instancie pas les classes mappées car il faut que l'utilisateur soit responsable de la valeur associée à ces classes.
 			List<Guid> classesSinglMetiers = new List<Guid>();
 			classesSinglMetiers.AddRange(paramEcran.ListeDefinitionClasse.Where(dc => dc.ClasseMetier.EstSingleton && !GuidHelper.IsEqual(dc.ClasseMetier.Id, classeMaitreId)).Select(d => d.ClasseMetier.Id));
-			classesMetiersAInstancier.AddRange(classesSinglMetiers);
+			classesMetiersAInstancier.AddRange(paramEcran.ListeDefinitionClasse.Where(dc => dc.ClasseMetier.EstSingleton && dc.ClasseMetier.TypeClasseMappage == null && !GuidHelper.IsEqual(dc.ClasseMetier.Id, classeMaitreId)).Select(d => d.ClasseMetier.Id));
 
 			// On va auto-instancier pour chaque classe
 			BusinessResult<List<InstanceClasseMetier>> brAutoinstanciationClasseEcran = AutoInstancierImplicitement(donneesAutoInstanciation, classesMetiersAInstancier, ref listeInstanceAAjouter, ref listeRelationAAjouter);

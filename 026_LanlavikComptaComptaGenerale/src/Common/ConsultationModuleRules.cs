@@ -378,9 +378,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                 br.Violations.Add(BusinessErrorKindsCompta.Contrats.DateEcheance1SuperieureDateEcheance2, BusinessViolationLevel.Error, ConsultationModuleCodes.DateEcheance1SuperieurDateEcheance2, dateDebutEcheance.ToShortDateString(), dateDebutEcheanceSuivante.ToShortDateString());
             }
 
-            // Rejects an échéance that starts after the fiscal year end. Both checks can add a
+            // Rejects an échéance that does not contain the fiscal year end. Both checks can add a
             // violation in the same call.
-            if (dateDebutEcheance.CompareTo(dateFinExercice) > 0 && dateFinExercice.CompareTo(dateDebutEcheanceSuivante) <= 0)
+            if (dateDebutEcheance.CompareTo(dateFinExercice) > 0 || dateFinExercice.CompareTo(dateDebutEcheanceSuivante) >= 0)
             {
                 br.Violations.Add(BusinessErrorKindsCompta.Common.DateFinExerciceDoitEtreCompriseEntreDeuxDatesEcheances, BusinessViolationLevel.Error, ConsultationModuleCodes.DateFinExerciceDoitEtreCompriseEntreDeuxDatesEcheances, dateFinExercice.ToShortDateString(), dateDebutEcheance.ToShortDateString(), dateDebutEcheanceSuivante.ToShortDateString());
             }

@@ -77,12 +77,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             {
                 // 2 exercices
                 var exercice1 = exercices.FirstOrDefault(ex => ex.Id == exerciceId1Interne);
-                // With two fiscal years, when the first is not open, the second takes its place
-                // and the second slot is cleared.
+                // With two fiscal years, when the first is not open, the second takes its place if
+                // it is open, else the first open year does; the second slot is cleared.
                 if (exercice1.EtatExerciceId != EtatExercice.Ouvert)
                 {
                     // exercice 1 hors exercices ouverts :
-                    if (exerciceId2Interne.HasValue)
+                    if (exercices.Any(ex => ex.Id == exerciceId2Interne.Value && ex.EtatExerciceId == EtatExercice.Ouvert))
                     {
                         // tester exercice 2, si ouvert passer dessus
                         exerciceId1Interne = exerciceId2Interne.Value;
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     }
                     else
                     {
-                        // exercice 2 ouvert
+                        // exercice 2 non ouvert
                         exerciceId1Interne = ExerciceRules.ObtenirPremierExerciceOuvert(exercices).Id;
 
                         // mise à l'exercice 0 car on écrase l'exercice 1

@@ -240,9 +240,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GEF
         {
             BusinessResult result = new BusinessResult();
 
-            // Same staleness test as the enterprise, based on the dossier id, with the same
-            // requirement that _dossier be set.
-            if (_exercice == null || !_dossierId.Equals(_dossier.Id))
+            // Reloads when nothing is cached or when the cached exercise belongs to another id.
+            if (_exercice == null || !_exerciceId.Equals(_exercice.Id))
             {
                 result.Merge(ChargerDonneesExercice());
                 if (result.IsSuccess)

@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 		/// <returns>l'Axe Dupliqué</returns>
 		public static Axe Dupliquer(Axe axeSource, Guid dossierCibleId, Guid exerciceCibleId)
 		{
-			// The copy gets a new Id and always has Ordre 1, whatever the source order was.
+			// The copy gets a new Id and keeps the Ordre of the source axis.
 			// CaracteristiqueAxe is not copied.
 			return new Axe
 			{
@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 				EstAffectableMvt = axeSource.EstAffectableMvt,
 				EstStructure = axeSource.EstStructure,
 				Libelle = axeSource.Libelle,
-				Ordre = 1,
+				Ordre = axeSource.Ordre,
 			};
 		}
 

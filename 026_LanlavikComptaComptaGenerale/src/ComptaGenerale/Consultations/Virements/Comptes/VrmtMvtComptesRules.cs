@@ -415,9 +415,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
         {
             var oResult = new BusinessResult();
 
-            // The error is raised unless the line carries TVA and is in the 14 range or has access
-            // to the TVA zone. A line without TVA therefore always fails this check.
-            if (!estMvtAvecTVA || !(estDsInterv14 || estAccesZoneTVA))
+            // The error is raised when the line carries TVA and is neither in the 14 range nor has
+            // access to the TVA zone. A line without TVA therefore always passes this check.
+            if (estMvtAvecTVA && !(estDsInterv14 || estAccesZoneTVA))
             {
                 oResult.AddError(BusinessErrorKindsCompta.VirmtMvtSurCpt.MvtTVASurCptNonTVA, BusinessErrorResCompta.VirmtMvtSurCpt.MvtTVASurCptNonTVA, numeroPiece, date.ToShortDateString(), montant.GetValueOrDefault().ToStringMontantFormate(2));
             }

@@ -37,8 +37,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // For example, 25 March becomes 30 March, and 31 March becomes 10 April.
                     case TypeDelaiRglt.Decade:
                         dateEcheance = AjouterDelaiADate(compte.CompteParamSaisie.UniteDelaiApresDtFactureId, compte.CompteParamSaisie.DelaiApresDtFacture, dateDepart);
-                        // A null start date reaches this line unchanged, so the decade rounding
-                        // needs dateDepart to have a value.
+                        // A null start date reaches this line unchanged and gives a null due date,
+                        // as with the other delay types.
+                        if (!dateEcheance.HasValue) break;
                         if (dateEcheance.Value.Day <= 10)
                         {
                             // The time of day is carried over so that only the day changes.
@@ -147,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // counts as a type change unless the other side's mode type is Aucun as well.
                     if (!echeanceBase.ModeReglementId.IsNullOrEmpty())
                     {
-                        ModeReglementCO modeEcheanceModifiee = modesRegelments.Value.First(m => m.Id.IsEqual(echeanceBase.ModeReglementId));
+                        ModeReglementCO modeEcheanceModifiee = modesRegelments.Value.FirstOrDefault(m => m.Id.IsEqual(echeanceBase.ModeReglementId));
                         if (modeEcheanceModifiee != null)
                         {
                             nouveauType = modeEcheanceModifiee.TypeReglement;
@@ -155,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     }
                     if (!echeanceModifiee.ModeReglementId.IsNullOrEmpty())
                     {
-                        ModeReglementCO modeEcheanceBase = modesRegelments.Value.First(m => m.Id.IsEqual(echeanceModifiee.ModeReglementId));
+                        ModeReglementCO modeEcheanceBase = modesRegelments.Value.FirstOrDefault(m => m.Id.IsEqual(echeanceModifiee.ModeReglementId));
                         if (modeEcheanceBase != null)
                         {
                             ancienType = modeEcheanceBase.TypeReglement;

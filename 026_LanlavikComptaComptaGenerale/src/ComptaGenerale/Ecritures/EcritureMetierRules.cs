@@ -634,6 +634,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         mvt.MvtInfosTVA.TypeMouvementTVA = TypeMouvementTVA.SousJacent;
                         brResult.Merge(cumulateurEcriTVA.AjouterMouvement(mvt, fournisseur));
                         cumulateurEcriTVA.TrierCumulateursMouvements();
+                        brResult.Value = true;
                     }
                 }
             }
@@ -2016,8 +2017,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 foreach (IRepresentationMouvement rMvt in _representationEcriture.DonnerListeMouvement())
                 {
-                    // The axes come from the shared line representation and not from rMvt.
-                    foreach (Guid axeId in _representationMouvement.DonnerListeAxeId())
+                    // The axes come from the current line representation rMvt.
+                    foreach (Guid axeId in rMvt.DonnerListeAxeId())
                     {
                         brMouvement = mvtRules.ControlerAnalytiqueExercice(
                             rMvt, rMvt.DonnerListeAffectationAnalytique(axeId), fournisseur);

@@ -330,10 +330,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     break;
             }
 
-            // Credit is passed in the debit position and debit in the credit position, so the
-            // labels come out swapped compared with a direct call. Changing the argument order
-            // changes which side each total is shown under.
-            soldeCpt = DonnerSoldeMontantReel(credit, debit, nbDecimale);
+            // Debit and credit are passed in their own positions, so each total is shown under
+            // its matching label. Changing the argument order changes which side each total is
+            // shown under.
+            soldeCpt = DonnerSoldeMontantReel(debit, credit, nbDecimale);
 
             string soldeBase = DonnerSoldeCompte(resultatCalculCptBalance.SoldeMontant, resultatCalculCptBalance.TypeSoldeMontant, nbDecimale);
             

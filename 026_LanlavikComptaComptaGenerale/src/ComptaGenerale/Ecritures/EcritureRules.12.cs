@@ -121,9 +121,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                                                             mouvementModifie.MvtInfosBase.CompteId, ParametresGeneraux.Intervalles.IntervalleRules.CodeInterv_62_ComptesDeTiers,
                                                                             fournisseur);
                 resultat.Merge(estDansTiers);
-                // Set from IsSuccessAndNotNull, which reports success of the lookup rather than
-                // the boolean it holds. Keep this in mind before changing the range test.
-                resultat.Value = estDansTiers.IsSuccessAndNotNull;
+                // Set from the boolean answer of the range test, and only when the lookup
+                // succeeded.
+                resultat.Value = estDansTiers.IsSuccess && estDansTiers.Value;
             }
 
             return resultat;

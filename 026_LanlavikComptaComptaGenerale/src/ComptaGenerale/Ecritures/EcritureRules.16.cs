@@ -351,7 +351,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // every other field is copied as it is.
             ecritureV1.EcritureInfosComplementaire = new External.ComptaGenerale.Ecritures.CollecteEcriture.EcritureInfosComplementaireV1
                                                          {
-                                                             Id = ecriture.Id,
+                                                             Id = ecriture.EcritureInfosComplementaire.Id,
                                                              DateDernierModif = ecriture.EcritureInfosComplementaire.DateDerniereModif,
                                                              CollaCreation = ecriture.EcritureInfosComplementaire.CollaCreation,
                                                              DateValidation = ecriture.EcritureInfosComplementaire.DateValidation,

@@ -309,9 +309,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             decimal montantDebitTemp = montantDebit ?? decimal.Zero;
             decimal montantCreditTemp = montantCredit ?? decimal.Zero;
 
-            // This overload keeps the side: debit minus credit, with a positive value labelled
+            // This overload keeps the side: credit minus debit, with a positive value labelled
             // credit and a negative value labelled debit.
-            return ObtenirMontantArrondiAvecPrefixDebitCredit(montantDebitTemp - montantCreditTemp, nbDecimal);
+            return ObtenirMontantArrondiAvecPrefixDebitCredit(montantCreditTemp - montantDebitTemp, nbDecimal);
         }
 
         /// <summary>

@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (contexte == ContexteControle.SuppressionMouvement)
                 {
                     //Message spécifique pour le module Lettrage (mode Expert)
-                    if (appelant == ModuleAppelant.Lettrage)
+                    if (appelant == ModuleAppelant.Lettrage && representationEcriture.DonnerEcritureInfosBase() != null)
                     {
                         // Only the Lettrage suppression path builds a detailed message. It needs
                         // the journal code, the piece date and the piece number, so it loads the
@@ -230,7 +230,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     }
 
 
-                    if (result.IsSuccess)
+                    if (result.IsSuccess && ecritureInfosBase != null)
                     {
                         result.Merge(ControlerModificationDateRevisionCollaboratif(representationEcritureUI, fournisseur, contexte, appelant));
                     }

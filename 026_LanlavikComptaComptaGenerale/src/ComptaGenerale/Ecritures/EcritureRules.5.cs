@@ -526,9 +526,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                       "ComptaGenerale.Ecritures.EcrituresErrors.ComptePasAutoriseSaisie", numeroCompte);
                     }
 
-                    // The journal-type check runs even after the entry-not-allowed error, so both
-                    // errors can be reported.
-                    rslt.Merge(ControlerJournalCptEtalon(dossierId, exerciceId, journalId, numeroCompte, fournisseur, rsltCptEtalon.Value));
+                    // When details are loaded, the journal-type check runs even after the
+                    // entry-not-allowed error, so both errors can be reported.
+                    if (rsltCptEtalon.Value.CompteInfosEtalon != null)
+                    {
+                        rslt.Merge(ControlerJournalCptEtalon(dossierId, exerciceId, journalId, numeroCompte, fournisseur, rsltCptEtalon.Value));
+                    }
                 }
             }
 

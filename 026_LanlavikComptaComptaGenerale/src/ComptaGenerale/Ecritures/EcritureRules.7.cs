@@ -82,6 +82,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // amount from an earlier run would stay on the other side.
             ecriture.EcritureInfosBase.MontantCredit = null;
             ecriture.EcritureInfosBase.MontantDebit = null;
+            ecriture.EcritureInfosComplementaire.MontantCreditDevise = null;
+            ecriture.EcritureInfosComplementaire.MontantDebitDevise = null;
 
             //Contrôle si le compte de contrepartie est encore utilisé
             br.Merge(ControlerCptContrepartieUtilise(ecriture, fournisseurDonnees));

@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// The counts are compared first because the label comparison below only looks up each
 			// label of the first list in the second list. Without this check, a second list
 			// holding extra labels would still pass.
-			if (ecriInfosRB1.LibellesComplementaires.Count != ecriInfosRB2.LibellesComplementaires.Count)
+			if ((ecriInfosRB1.LibellesComplementaires == null ? 0 : ecriInfosRB1.LibellesComplementaires.Count) != (ecriInfosRB2.LibellesComplementaires == null ? 0 : ecriInfosRB2.LibellesComplementaires.Count))
 			{
 				return false;
 			}

@@ -869,7 +869,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         return false;
       }
 
-      // Excluding MontantDevise only skips this first comparison of the foreign amounts.
+      // Excluding MontantDevise skips every comparison of the foreign amounts.
       if (!listeChampsAExclure.HasFlag(ChampsAExclure.MontantDevise))
       {
         if (!mvtInfosComplementaire1.MontantCreditDevise.Equals(mvtInfosComplementaire2.MontantCreditDevise))
@@ -897,12 +897,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         return false;
       }
 
-      if (!mvtInfosComplementaire1.MontantCreditDevise.Equals(mvtInfosComplementaire2.MontantCreditDevise))
+      if (!listeChampsAExclure.HasFlag(ChampsAExclure.MontantDevise) && !mvtInfosComplementaire1.MontantCreditDevise.Equals(mvtInfosComplementaire2.MontantCreditDevise))
       {
         return false;
       }
 
-      if (!mvtInfosComplementaire1.MontantDebitDevise.Equals(mvtInfosComplementaire2.MontantDebitDevise))
+      if (!listeChampsAExclure.HasFlag(ChampsAExclure.MontantDevise) && !mvtInfosComplementaire1.MontantDebitDevise.Equals(mvtInfosComplementaire2.MontantDebitDevise))
       {
         return false;
       }
@@ -2117,7 +2117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
       // Each range is fetched only if every earlier lookup succeeded. A failure at any stage
       // leaves the value false and carries the errors up.
-      if (result.IsSuccess)
+      if (result.IsSuccess && businessResultCompte.Value != null)
       {
         // On recherche si le compte est dans l'intervalle des comptes fournisseurs ou clients ou de bank ou de caisse
         var listeIntervalles = new List<IntervalleCompte>();

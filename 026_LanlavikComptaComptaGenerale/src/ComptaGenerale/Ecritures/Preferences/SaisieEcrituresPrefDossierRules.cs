@@ -45,10 +45,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
 				// Modification de dates de règlement (écriture) => doit être TOUJOURS actif en écriture
 				case TypeSaisieEcrituresPrefDossier.ModificationDatesReglementEcriture:
 				case TypeSaisieEcrituresPrefDossier.ModificationDatesPaiementEcriture:
-					// The three date and scenario preferences share one inactive default, a
-					// ModePermanenceEcri member, so they stay on together and fall back together.
+					// The three date and scenario preferences share one inactive default, false,
+					// so they stay on together and fall back together.
 					config.ValeurActivation = true;
-					config.ValeurParDefautSiNonActif = ModePermanenceEcri.PermanenceAvecLettrageChoixCaptageAECloture;
+					config.ValeurParDefautSiNonActif = false;
 					break;
 				default:
 					break;

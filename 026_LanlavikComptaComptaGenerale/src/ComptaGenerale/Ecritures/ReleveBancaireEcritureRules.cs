@@ -414,10 +414,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     EcritureRules.DonnerListeIdTVAPresents(representationEcriture), fournisseurDonneesEcriture, appelant);
             }
 
+            if (br.IsSuccess && ecriture.ListeMouvement != null)
+            {
+                foreach (Mouvement mouvement in ecriture.ListeMouvement)
+                {
+                    br.Merge(cumulateurTva.AjouterMouvement(mouvement, fournisseurDonneesEcriture));
+                }
+            }
+
             if (br.IsSuccess)
             {
-                // cumulateurTva is new and empty here, because no row is added to it before the
-                // VAT totals and consistency checks.
+                // cumulateurTva holds the rows of the entry before the VAT totals and
+                // consistency checks.
                 br = ecritureRules.ControlerTotalTVA(
                     ecriture.DossierId,
                     cumulateurTva,
@@ -1027,12 +1035,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     var mouvementReleveResult = LigneRecapV1VersMouvementReleve(operation, exerciceId, ligne, fournisseurDonneesEcriture, nbNombreDecimale.Value);
                     br.Merge(mouvementReleveResult);
-                    if (!mouvementReleveResult.IsSuccess || mouvementReleveResult.Value == null)
+                    if (!mouvementReleveResult.IsSuccess)
                     {
-                        // The loop stops at the first row that fails or returns nothing. Rows
-                        // already added stay in the operation, so on failure the operation can be
-                        // left partly filled.
+                        // The loop stops at the first row that fails; a row that returns nothing
+                        // is skipped. Rows already added stay in the operation, so on failure the
+                        // operation can be left partly filled.
                         break;
+                    }
+
+                    if (mouvementReleveResult.Value == null)
+                    {
+                        continue;
                     }
 
                     operation.ListeMouvement.Add(mouvementReleveResult.Value);
@@ -1061,7 +1074,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // The rows are generated only when the VAT has at least one per-exercise setting
                 // and is neither reverse charge nor one that needs a reverse-charge code.
                 // Otherwise the result has no value, and the loop in GenererMouvementsRecapTVA
-                // stops at that row.
+                // skips that row.
                 if (tvaResult.IsSuccess
                     && tvaResult.Value != null
                     && !tvaResult.Value.ListeTvaExo.IsNullOrEmpty()

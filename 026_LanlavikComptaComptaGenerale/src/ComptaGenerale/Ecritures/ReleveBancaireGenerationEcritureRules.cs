@@ -786,6 +786,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     mouvement.MvtInfosComplementaire.EstModifiable = true;
                     mouvement.MvtInfosComplementaire.EstVerrouille = false;
                     mouvement.MvtInfosBase.PeriodeId = ecritureGeneree.EcritureInfosBase.PeriodeId;
+                    mouvement.MvtInfosBase.DatePiece = ecritureGeneree.EcritureInfosBase.DatePiece;
                     mouvement.MvtInfosBase.EcritureId = ecritureGeneree.Id;
                     // A blank number is stored as null rather than as an empty or whitespace
                     // string.

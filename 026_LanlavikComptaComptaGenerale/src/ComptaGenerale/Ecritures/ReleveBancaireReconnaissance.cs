@@ -1026,7 +1026,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 				if (!categorie.IsNullOrEmpty())
 				{
 					// on regarde si on a pas déjà fait la correspondance de catégorie
-					if (correspondancesCategorie.ContainsKey(categorie.Value))
+					if (correspondancesCategorie.ContainsKey(categorie.Value) && (correspondancesCategorie[categorie.Value].HasValue || !rapatrieCategorieSiNecessaire))
 					{
 						equivalenceCategorie = correspondancesCategorie[categorie.Value];
 					}
@@ -1040,7 +1040,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 							// Only successful lookups are cached, including a null result, so a
 							// failed lookup is tried again on the next rule. The key is only the
 							// source category, whichever flags are passed.
-							correspondancesCategorie.Add(categorie.Value, equivalenceCategorie);
+							correspondancesCategorie[categorie.Value] = equivalenceCategorie;
 						}
 					}
 				}
@@ -1060,9 +1060,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		{
 			bool testOk = true;
 			libelleReconnu = string.Empty;
-			// This lookup is made with the detected category and without fetching it, whatever
-			// value utiliseCategorieDetectee has.
-			Guid? categorie = DonneEquivalenceCategorie(critere, true, false);
+			// This lookup is made with the detected category and without fetching it, only when
+			// utiliseCategorieDetectee is set.
+			Guid? categorie = utiliseCategorieDetectee ? DonneEquivalenceCategorie(critere, true, false) : null;
 
 			// Si les criteres ne sont pas initialises, le critère n'est pas retenu
 			testOk &= !(critere.CodeEtablissement.IsNullOrEmpty() && categorie.IsNullOrEmpty()
@@ -1528,7 +1528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// Finds the first run of digits, which may contain commas, dots or spaces between
 			// digit groups. Only that first run is parsed and any later number in the text is
 			// ignored.
-			Regex regex = new Regex(@"([0-9][0-9]*([,\.\ ]*[0-9]+" + "|" + @"[0-9]+)+)", RegexOptions.None, Lanlavik.Constants.RegexDefaultMatchTimeout);
+			Regex regex = new Regex(@"([0-9][0-9]*([,\.\ ]*[0-9]+" + "|" + @"[0-9]+)*)", RegexOptions.None, Lanlavik.Constants.RegexDefaultMatchTimeout);
 			Match match = regex.Match(texte);
 			if (match.Success)
 			{

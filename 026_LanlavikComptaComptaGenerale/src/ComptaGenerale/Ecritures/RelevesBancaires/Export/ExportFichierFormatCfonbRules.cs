@@ -167,8 +167,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             // left out, so the record comes out shorter.
             if (mouvement != null)
             {
-                // A null label adds nothing, and the following fields shift left by the label
-                // width.
+                // A null label is written as spaces over the label width, so the following fields
+                // keep their positions.
                 if (mouvement.Libelle != null)
                 {
                     if (mouvement.Libelle.Length <= ReleveBancaireRules.TailleLibelleMouvementReleve)
@@ -181,6 +181,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     {//on tronque si le libellé ou la ref depasse la taille maxi
                         ligne.Append(mouvement.Libelle.Substring(0, ReleveBancaireRules.TailleLibelleMouvementReleve));
                     }
+                }
+                else
+                {
+                    ligne.Append(' ', ReleveBancaireRules.TailleLibelleMouvementReleve);
                 }
 
                 ligne.Append(' ', 2);
@@ -418,10 +422,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             string partieDecimal = string.Empty;
             if (montantEnFormatInvariant.CouperEnDeux(',', ref partieEntiere, ref partieDecimal))
             {
-                // Keeps exactly nbDecimal digits, truncating without rounding; it throws when the
-                // amount carries fewer decimals than nbDecimal. Example: 123,4500 with 2 gives
-                // "12345".
-                partieDecimal = partieDecimal.Substring(0, nbDecimal);
+                // Keeps exactly nbDecimal digits, truncating without rounding and padding with
+                // zeros when the amount carries fewer decimals than nbDecimal. Example: 123,4500
+                // with 2 gives "12345".
+                partieDecimal = partieDecimal.PadRight(nbDecimal, '0').Substring(0, nbDecimal);
                 montantEnFormatInvariant = partieEntiere + partieDecimal;
             }
             return montantEnFormatInvariant;
@@ -656,8 +660,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             StringBuilder texte = new StringBuilder();
             int nbReleves = listeReleve.Count;
-            // This flag is not reset between pairs, so a pair where neither the credit nor the
-            // debit check applies keeps the previous pair's outcome.
+            // This flag is reset for each pair, so a pair where neither the credit nor the debit
+            // check applies is reported as inconsistent.
             bool ancienSoldeIdenticalAuNouveauDuPrecedent = false;
 
             // The last known statement is first compared with the first item of the list, which
@@ -688,6 +692,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             {
                 ReleveBancaire releveEnCours = listeReleve.ElementAt(i);
                 ReleveBancaire releveSuivant = listeReleve.ElementAt(i + 1);
+                ancienSoldeIdenticalAuNouveauDuPrecedent = false;
 
                 if (releveEnCours.NouveauSoldeCredit != null && releveSuivant.AncienSoldeCredit != null)
                 {

@@ -552,9 +552,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// <param name="montantCredit">Ce qui a été récupéré du fichier</param>
         private static void RemplirMontantOperation(OperationReleveBancaireImportBan operation, string montantDebit, string montantCredit)
         {
-            // Debit has priority: a non-zero debit sets only the debit. The text "0" counts as
-            // zero, but "0.00" does not.
-            if (!String.IsNullOrEmpty(montantDebit) && !string.Equals(montantDebit, "0"))
+            // Debit has priority: a non-zero debit sets only the debit. A debit whose value is
+            // zero, whatever its formatting, counts as zero.
+            if (!String.IsNullOrEmpty(montantDebit) && DecimalHelper.ConvertStringToDecimal(montantDebit) != 0)
             {
                 operation.MontantDebit = DecimalHelper.ConvertStringToDecimal(montantDebit);
                 operation.MontantCredit = null;

@@ -83,9 +83,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
       //Vérifier le format Cfonb
       bool estFormatCorrect = false;
       // EstDuFormat has already rewound the stream, so this is the first line; ReadLine returns
-      // null on an empty stream and Length would then throw.
+      // null on an empty stream, which is then not of this format.
       string ligne = flux.ReadLine();
-      if (ligne.Length >= 2 && TYPE_CFONB.Equals(ligne.Substring(0, 2)))
+      if (ligne != null && ligne.Length >= 2 && TYPE_CFONB.Equals(ligne.Substring(0, 2)))
       {
         estFormatCorrect = true;
       }

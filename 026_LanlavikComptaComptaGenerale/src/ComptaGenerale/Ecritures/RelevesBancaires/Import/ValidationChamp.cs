@@ -72,18 +72,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                 }
                 else
                 {
-                    string[] parties = valeur.ToString(CultureInfo.InvariantCulture).Split(',');
+                    string[] parties = valeur.Value.ToString(CultureInfo.InvariantCulture).Split('.');
 
-                    if (parties.Length == 2)
+                    // A value without decimals gives one part, whose integer length is checked all
+                    // the same.
+                    if (parties[0].Length > longueurPartieEntiere || (parties.Length == 2 && parties[1].Length > longueurPartieDecimale))
                     {
-                        if (parties[0].Length > longueurPartieEntiere || parties[1].Length > longueurPartieDecimale)
-                        {
-                            
-                            // Only the first breach is reported; one error is enough to reject the
-                            // file.
-                            br.AddError(BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, ImportReleveBancaire.FichierFormatIncorrect);
-                            
-                        }
+                        // Only the first breach is reported; one error is enough to reject the
+                        // file.
+                        br.AddError(BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, ImportReleveBancaire.FichierFormatIncorrect);
                     }
                 }
                 

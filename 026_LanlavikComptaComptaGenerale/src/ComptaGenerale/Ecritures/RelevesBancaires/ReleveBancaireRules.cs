@@ -112,10 +112,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                         }
                     }
 
-                    // Amounts are summed with nullable arithmetic, so a null on either side makes
-                    // that total null.
-                    operationCible.MontantCredit = operationCible.MontantCredit + operationSource.MontantCredit;
-                    operationCible.MontantDebit = operationCible.MontantDebit + operationSource.MontantDebit;
+                    // Amounts are summed with a null side counted as 0, and a total stays null
+                    // only when both sides are null.
+                    operationCible.MontantCredit = operationCible.MontantCredit.HasValue || operationSource.MontantCredit.HasValue
+                        ? operationCible.MontantCredit.GetValueOrDefault() + operationSource.MontantCredit.GetValueOrDefault()
+                        : (decimal?)null;
+                    operationCible.MontantDebit = operationCible.MontantDebit.HasValue || operationSource.MontantDebit.HasValue
+                        ? operationCible.MontantDebit.GetValueOrDefault() + operationSource.MontantDebit.GetValueOrDefault()
+                        : (decimal?)null;
 
                     // Si mode qualification, on duplique les opérations car l'opération source est supprimée
                     if (isModeQualification && !operationSource.ListeMouvement.IsNullOrEmpty())
@@ -474,7 +478,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         private static IEnumerable<OperationReleveBancaire> FiltrerListeOperationSuivantType(IEnumerable<OperationReleveBancaire> collectionAFiltrer, OperationReleveBancaireFiltre filtre)
         {
             // For "ChequesPayes", operations with code CCHQ count only when debit minus credit is
-            // 0 or less.
+            // greater than 0.
             if (Equals(filtre.CodeTypeOperation, "ChequesPayes"))
             {
                 // Uniquement les opérations de type Chèques payés, ainsi que le solde débiteur des opérations catégorisées de type Chèques payés/reçus
@@ -482,7 +486,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     o => Equals(o.TypeOperationBancaireCode, "01")
                          || Equals(o.TypeOperationBancaireCode, "CHK")
                          || (Equals(o.TypeOperationBancaireCode, "CCHQ") &&
-                             Decimal.Subtract(o.MontantDebit.GetValueOrDefault(), o.MontantCredit.GetValueOrDefault()) <= 0));
+                             Decimal.Subtract(o.MontantDebit.GetValueOrDefault(), o.MontantCredit.GetValueOrDefault()) > 0));
             }
 
             else if (Equals(filtre.CodeTypeOperation, "RemisesCheques"))
@@ -492,7 +496,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     o => Equals(o.TypeOperationBancaireCode, "02")
                     || Equals(o.TypeOperationBancaireCode, "CLR")
                     || Equals(o.TypeOperationBancaireCode, "CCHQ")
-                    && Decimal.Subtract(o.MontantDebit.GetValueOrDefault(), o.MontantCredit.GetValueOrDefault()) > 0);
+                    && Decimal.Subtract(o.MontantDebit.GetValueOrDefault(), o.MontantCredit.GetValueOrDefault()) <= 0);
             }
             else
             {
@@ -796,12 +800,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             {
                 // Two accounts match on equal bank code, branch code and account number, or on the
                 // same three IBAN slices at offsets 5 (length 5), 10 (length 5) and 15 (length
-                // 11). Substring throws ArgumentOutOfRangeException if either Iban is null or
-                // shorter than 26 characters, once the first test fails.
+                // 11). The IBAN test applies only when both Iban values are at least 26
+                // characters long.
                 if ((Equals(compteBancaire.CodeBanque, compteBancaireReleve.CodeBanque) &&
                      Equals(compteBancaire.CodeGuichet, compteBancaireReleve.CodeGuichet) &&
                      Equals(compteBancaire.NumeroCompte, compteBancaireReleve.NumeroCompte)) ||
-                    (Equals(compteBancaire.Iban.Substring(5, 5), compteBancaireReleve.Iban.Substring(5, 5))
+                    (compteBancaire.Iban != null && compteBancaire.Iban.Length >= 26 &&
+                     compteBancaireReleve.Iban != null && compteBancaireReleve.Iban.Length >= 26 &&
+                     Equals(compteBancaire.Iban.Substring(5, 5), compteBancaireReleve.Iban.Substring(5, 5))
                      && Equals(compteBancaire.Iban.Substring(15, 11), compteBancaireReleve.Iban.Substring(15, 11))
                      && Equals(compteBancaire.Iban.Substring(10, 5), compteBancaireReleve.Iban.Substring(10, 5))))
                 {

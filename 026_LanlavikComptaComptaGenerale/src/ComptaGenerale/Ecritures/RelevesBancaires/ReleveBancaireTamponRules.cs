@@ -811,10 +811,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 
             if (!listeReleveBancaire.IsNullOrEmpty())
             {
-                // The cache is keyed by currency id only and lives for the whole call, so each
-                // currency id is checked once, using the dossier of the first statement that
-                // carries it.
-                var cacheExistenceDevise = new Dictionary<string, bool>();
+                // The cache is keyed by currency id and dossier and lives for the whole call, so
+                // each pair is checked once.
+                var cacheExistenceDevise = new Dictionary<Tuple<string, Guid>, bool>();
 
                 foreach (var releveBancaire in listeReleveBancaire)
                 {
@@ -827,8 +826,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     // Operations with no currency id are never rejected.
                     foreach (var operation in releveBancaire.ListeOperation.Where(operation => !string.IsNullOrEmpty(operation.DeviseId)))
                     {
+                        var cleCacheDevise = Tuple.Create(operation.DeviseId, releveBancaire.DossierId);
                         bool existeDeviseDansDossier;
-                        if (!cacheExistenceDevise.TryGetValue(operation.DeviseId, out existeDeviseDansDossier))
+                        if (!cacheExistenceDevise.TryGetValue(cleCacheDevise, out existeDeviseDansDossier))
                         {
                             var resultExsistenceDevise = verifierExistenceDeviseEntreprise(operation.DeviseId, releveBancaire.DossierId);
                             resultat.Merge(resultExsistenceDevise);
@@ -841,7 +841,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                             }
 
                             existeDeviseDansDossier = resultExsistenceDevise.Value;
-                            cacheExistenceDevise.Add(operation.DeviseId, existeDeviseDansDossier);
+                            cacheExistenceDevise.Add(cleCacheDevise, existeDeviseDansDossier);
                         }
 
                         if (!existeDeviseDansDossier)
@@ -941,9 +941,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                 string[] fichierDepotManuel = DonnerListeFichierFiltree(repertoire);
                 if (!fichierDepotManuel.IsNullOrEmpty())
                 {
-                    // The result is sized by the number of files found on disk, not by the number
-                    // of files supplied. The supplied files are written first, then the on-disk
-                    // files that are not among them; any slots left over stay null.
+                    // The result is sized by the number of supplied files plus the on-disk files
+                    // not among them. The supplied files are written first, then the on-disk
+                    // files that are not among them.
                     result = new string[fichierDepotManuel.Length];
 
                     /* Les fichiers fournis servent uniquement en FAH mais si en exploitation
@@ -964,6 +964,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     {
                         fichiersNonTraite = fichierDepotManuel;
                     }
+
+                    Array.Resize(ref result, (fichiersFournis.IsNullOrEmpty() ? 0 : fichiersFournis.Length) + fichiersNonTraite.Length);
 
                     // Ajouter les fichiers fournis
                     if (!fichiersFournis.IsNullOrEmpty())

@@ -292,11 +292,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     IMouvement mouvement = representationMouvement.DonnerMouvement();
                     BusinessResult<TVA> tva = fournisseur.DonnerTVA(mouvement.DossierId, mvtInfosTVA.TVAId.Value);
                     result.Merge(tva);
+                    if (tva.IsSuccess == false || tva.Value == null)
+                    {
+                        return result;
+                    }
+
                     bool tauxAppartientAuTauxTvaValide =
                             ControlerValeurTauxTvaAppartientListTauxTvaValide(tva.Value, valeurTauxTVApropose, dateEcri);
                     IEcritureInfosBase ecritureInfosBase = representationEcriture.DonnerEcritureInfosBase();
-                    // tva.Value is dereferenced even if the lookup failed, so DonnerTVA must
-                    // return a code for a non-empty id.
+                    // tva.Value is only reached here when the lookup succeeded and found a code.
                     TVAExo tvaExo = TVARules.RechercherTVAExo(tva.Value, ecritureInfosBase.ExerciceId);
                     bool tauxExo = false;
                     if (tvaExo != null && tvaExo.TauxLibre != null)

@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                         // The label comes from the first movement of the entry, whatever the
                         // position of the VAT movement.
-                        if (listeMouvement != null && listeMouvement[0] != null)
+                        if (listeMouvement != null && listeMouvement.Count > 0 && listeMouvement[0] != null)
                             resultat.Value = listeMouvement[0].DonnerMvtInfosSaisie().Libelle;
                         break;
 

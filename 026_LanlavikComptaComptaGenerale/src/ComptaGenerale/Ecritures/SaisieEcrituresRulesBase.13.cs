@@ -72,11 +72,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         // either side gets no instalment.
                         if ((mvtInfosBase.MontantDebit > 0 || mvtInfosBase.MontantCredit > 0))
                         {
-                            // MontantDebit wins whenever it has a value, even zero, so a line with
-                            // debit 0 and credit 120 yields an instalment of 0. If MontantDebit is
-                            // null, MontantCredit.Value is read unguarded, so at least one of the
-                            // two must be set once the test above passes.
-                            decimal montantEcheance = mvtInfosBase.MontantDebit.HasValue ? mvtInfosBase.MontantDebit.Value : mvtInfosBase.MontantCredit.Value;
+                            // MontantDebit is used when it is positive; otherwise the credit
+                            // amount is used, which the test above guarantees to be positive.
+                            decimal montantEcheance = mvtInfosBase.MontantDebit > 0 ? mvtInfosBase.MontantDebit.Value : mvtInfosBase.MontantCredit.Value;
 
                             // An instalment is created only when the line has none yet and the
                             // entry carries a due date. Existing instalments are never overwritten

@@ -861,17 +861,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       var journal = fournisseur.DonnerJournal(dossierId, exerciceId, journalId);
       businessResult.Merge(journal);
 
-      // The journal value is dereferenced without a null check, so the provider is expected to
-      // return a journal whenever it reports success.
-      if (journal.IsSuccess && journal.Value.TypeJournal == TypeJournal.Situation)
+      // A failed lookup or unknown journal ends the check with only the provider's messages.
+      if (journal.IsSuccess && journal.Value != null && journal.Value.TypeJournal == TypeJournal.Situation)
       {
         // Récupération de la liste des periodes de l'exercice courant
         BusinessResult<List<Periode>> periodesSituation = fournisseur.DonnerListePeriode(dossierId, exerciceId);
+        businessResult.Merge(periodesSituation);
 
         var trouve = false;
         // One open situation period with manual feed is enough; the search stops at the first
         // match.
-        foreach (Periode periode in periodesSituation.Value)
+        foreach (Periode periode in periodesSituation.Value ?? new List<Periode>())
         {
           if (periode.EstSituation && periode.EtatPeriodeId == EtatPeriode.Ouverte && periode.ModeAlimentationSituId == ModeAlimentationSituation.Manuel)
           {
@@ -882,7 +882,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         // The error quotes the journal code so the user knows which journal needs an open
         // situation.
-        if (!trouve)
+        if (!trouve && periodesSituation.IsSuccess)
         {
           businessResult.AddError(BusinessErrorKindsCompta.Journaux.ErreurJnlSituationSansSituation, "ComptaGenerale.Ecritures.EcrituresErrors.UtilJnlSituQdSituOuverte", journal.Value.Code);
         }

@@ -527,14 +527,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (!mvt.ListeAffectationAnalytique.IsNullOrEmpty())
             {
                 // axeId is resolved once, from the first line that yields an axis, and reused for
-                // all later lines. activiteId and quantiteId carry over to a following line that
-                // has no activity or quantity of its own.
+                // all later lines. activiteId and quantiteId are resolved again for each line.
                 Nullable<Guid> axeId = null;
                 Nullable<Guid> activiteId = null;
                 Nullable<Guid> quantiteId = null;
                 var listeAffectationDupliquees = new List<LigneAffectationAnalytique>();
                 foreach (var ligneAffectationAnalytique in mvt.ListeAffectationAnalytique)
                 {
+                    activiteId = null;
+                    quantiteId = null;
                     // Gestion de l'axe
                     if (axeId == null)
                     {

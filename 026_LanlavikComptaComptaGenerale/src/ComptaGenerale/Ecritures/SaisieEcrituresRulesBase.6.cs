@@ -62,10 +62,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			CodeActivite codeActivite;
 			foreach (var affectAnalytique in mvt.ListeAffectationAnalytique)
 			{
-				// The axis code is looked up only while listeCodeAxe is still empty. Once a first
-				// axis has been added, later assignments on other axes add nothing to the axis
-				// list or the axis dictionary.
-				if (!listeCodeAxe.HasElement())
+				// The axis code is looked up for each axis not yet in the axis dictionary, so every
+				// axis of the movement is added once to the axis list and the axis dictionary.
+				if (!dicoCodesAxeEcriBase.ContainsKey(affectAnalytique.AxeAnalytiqueId))
 				{
 					//Si rien dans le dictionnaire on lit l utilisation des axes
 					var axeResult = fournisseurDonnees.DonnerAxeAnalytique(mvt.DossierId, mvt.MvtInfosBase.ExerciceId, affectAnalytique.AxeAnalytiqueId);

@@ -258,9 +258,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 // The result is cleared when it falls outside the fiscal year's start and end
                 // dates, so a stale date from the last entry or a closing date from another year
-                // is never proposed. This check reads resExercice.Value with no null test, so it
-                // relies on the fiscal year having been found whenever the journal was.
-                if (DateHelper.IsLessThan(resultat.Value, resExercice.Value.DtDeb) || DateHelper.IsGreaterThan(resultat.Value, resExercice.Value.DtFin))
+                // is never proposed. The check is skipped when no fiscal year was found.
+                if (resExercice.Value != null && (DateHelper.IsLessThan(resultat.Value, resExercice.Value.DtDeb) || DateHelper.IsGreaterThan(resultat.Value, resExercice.Value.DtFin)))
                 {
                     resultat.Value = null;
                 }
@@ -280,7 +279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult<Exercice> resExercice = fournisseur.DonnerExercice(dossierId, exerciceId);
             resultat.Merge(resExercice);
 
-            if (resJournal.IsSuccess && resJournal.Value != null)
+            if (resJournal.IsSuccess && resJournal.Value != null && resExercice.IsSuccess && resExercice.Value != null)
             {
                 // The result is replaced here as well, and dtDejaInitialisee is false so the last
                 // entry's date is always read from the data provider.

@@ -65,14 +65,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // header, several batches of rows and a final end record. The bool flags decide which
             // of these parts this call writes.
             File.AppendAllText(fichierPath, ContenuFichierGeneral(donnees, nbLigneExo, estDebutFichier, estFinFichier), Encoding.Default);
-            // The electronic exchange file is opened, and therefore created, only when this batch
-            // has such entries. A batch without them leaves that file untouched.
-            if (donnees.StatistiquesEcritureAgroedi.Count != 0)
+            // The resource suffix goes between the file name and its extension, so
+            // "dir/stats.slk" becomes "dir/stats" + suffix + ".slk" in the same directory.
+            fichierPath = Path.GetDirectoryName(fichierPath) + "/" + Path.GetFileNameWithoutExtension(fichierPath) + ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcriture.SuffixeFichierAgroEdi") + Path.GetExtension(fichierPath);
+            var estFichierAgroEdiExistant = File.Exists(fichierPath);
+            // The electronic exchange file is created only when a batch has such entries; its
+            // header is written when it is created, and the final call closes it if it exists.
+            if (donnees.StatistiquesEcritureAgroedi.Count != 0 || (estFinFichier && estFichierAgroEdiExistant))
             {
-                // The resource suffix goes between the file name and its extension, so
-                // "dir/stats.slk" becomes "dir/stats" + suffix + ".slk" in the same directory.
-                fichierPath = Path.GetDirectoryName(fichierPath) + "/" + Path.GetFileNameWithoutExtension(fichierPath) + ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcriture.SuffixeFichierAgroEdi") + Path.GetExtension(fichierPath);
-                File.AppendAllText(fichierPath, ContenuFichierAgroEdi(donnees, nbLigneAgroedi, estDebutFichier, estFinFichier), Encoding.Default);
+                File.AppendAllText(fichierPath, ContenuFichierAgroEdi(donnees, nbLigneAgroedi, estDebutFichier || !estFichierAgroEdiExistant, estFinFichier), Encoding.Default);
             }
         }
 

@@ -120,8 +120,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                 // Paths may contain ";", the same character used to concatenate them. A piece
                 // without a drive pattern ":\" is therefore glued back onto the previous name.
                 // Example: "C:\a;b.SIT;C:\c.SIT" gives "C:\a;b.SIT" and "C:\c.SIT". The first
-                // piece is expected to carry a drive.
-                if (nomFichier.Contains(":\\"))
+                // piece and network share paths always start a new name.
+                if (index == 0 || nomFichier.Contains(":\\") || nomFichier.StartsWith("\\\\", StringComparison.Ordinal))
                 {
                     nomsFichiers[index] = nomFichier;
                     index++;
@@ -373,6 +373,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                 else
                 {
                     br.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.LigneBalanceCompteIncorrect", valeurATraiter, ligneBalance);
+                }
+
+                if (br.IsSuccess && nbCellules < 6)
+                {
+                    br.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.LigneBalanceMontantDebitIncorrect", String.Empty, ligneBalance);
                 }
 
                 // Each later field is read only while no error has occurred, so one line reports

@@ -139,10 +139,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         }
         private static TypeBalance TransformerDepuisV1(IpaTypeBalanceV1? typeBalance)
         {
-            // Calling .Value on a null TypeBalance throws InvalidOperationException, so every V1
-            // parametrage passed in must carry a balance type even though the V1 property is
-            // nullable.
-            return (TypeBalance)typeBalance.Value;
+            // A null TypeBalance, allowed by the nullable V1 property, gives the default balance
+            // type.
+            return (TypeBalance)typeBalance.GetValueOrDefault();
         }
         private static TypeInterface TransformerDepuisV1(IpaTypeInterfaceParametrableV1 typeInterface)
         {

@@ -1068,8 +1068,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             {
                 var sousChaineCorrespondanceAvantPointInter = correspondance.ValeurSortie.Substring(0, listeIndexPointInterrSortie[0]);
                 string sousChaineCorrespondanceApresPointInter = "";
-                // In the single-'?' case, the line character is read at the output's '?' position.
-                var crctrPointInter = valeurEntree[listeIndexPointInterrSortie[0]];
+                // In the single-'?' case, the line character is read at the output's '?' position;
+                // a line too short to have it gives nothing, as in the entry mask.
+                var crctrPointInter = valeurEntree.Length > listeIndexPointInterrSortie[0] ? valeurEntree[listeIndexPointInterrSortie[0]].ToString() : "";
 
                 if (indexPointInterrEntree > 0) // 22086
                 {
@@ -1169,7 +1170,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 // With a joker, two characters are dropped from the tail: the character at the '?'
                 // position and the trailing '*'. Without a joker, only one is dropped.
                 var sousChaineCorrespondanceApresPointInter = correspondance.Substring(listeIndexPointInterrEntree[0] + 1, correspondance.Length - listeIndexPointInterrEntree[0] - (estAvecJoker ? 2 : 1));
-                reconstituerCorrespondance = reconstituerCorrespondance + sousChaineCorrespondanceAvantPointInter + valeurEntree[listeIndexPointInterrEntree[0]] + sousChaineCorrespondanceApresPointInter;
+                var crctrPointInter = valeurEntree.Length > listeIndexPointInterrEntree[0] ? valeurEntree[listeIndexPointInterrEntree[0]].ToString() : "";
+                reconstituerCorrespondance = reconstituerCorrespondance + sousChaineCorrespondanceAvantPointInter + crctrPointInter + sousChaineCorrespondanceApresPointInter;
             }
 
             return reconstituerCorrespondance;

@@ -310,7 +310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             EtatLigne? etatLigne = ligne.EtatLigne;
 
             // Si les codes TVA sont déjà en anomalies, il ne faut pas modifier l'état de la ligne
-            if (etatLigne != EtatLigne.Normal && etatLigne != EtatLigne.Invalide)
+            if (etatLigne != EtatLigne.Invalide)
             {
                 ligne.EtatLigne = etatLigneCible;
             }
@@ -671,7 +671,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 if (!EnumerableHelper.IsNullOrEmpty(ligne.CodeTvaCorrespondance))
                 {
                     var tva = paramConstituerEtControlerEcriture.ListeTvaEtTvaEtalon.FirstOrDefault(e => e.Code.Equals(ligne.CodeTvaCorrespondance, StringComparison.Ordinal));
-                    if (tva != null && !listeCompteCorresp.Contains(tva.Compte) && !tva.EstTVA0 && !tva.EstRattacheCodeTvaAutoLiquidation)
+                    if (tva != null && !tva.EstTVA0 && !tva.EstRattacheCodeTvaAutoLiquidation && !listeCompteCorresp.Contains(NormaliserTailleComptes(tva.Compte, paramConstituerEtControlerEcriture.TailleCompte)))
                     {
                         // Without a VAT amount no line can be generated, so the code is dropped
                         // with a warning.

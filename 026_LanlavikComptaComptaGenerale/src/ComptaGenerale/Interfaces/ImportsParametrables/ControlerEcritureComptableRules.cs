@@ -68,13 +68,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 				{
 					// Only lines flagged EstRuptureDefaut trigger the error. For each one, every
 					// line of the whole import that has the same CodeJnl gets an Erreur, not only
-					// the grouped line. A CodeJnl that is null on any line in listeLigne would
-					// throw at this Equals call.
+					// the grouped line. A line of listeLigne whose CodeJnl is null simply does
+					// not match.
 					foreach (var ligne in listeLignesCorrespondance.Where(l => l.EstRuptureDefaut))
 					{
 						foreach (var ligneComplete in listeLigne)
 						{
-							if (ligneComplete.CodeJnl.Equals(ligne.CodeJnl))
+							if (ligne.CodeJnl.Equals(ligneComplete.CodeJnl))
 							{
 								var enumTypeColonne = EnumTypeColonne.JnlEcr;
 								var libelleColonne = ControlerColonnesRules.ObtenirLibelleColonne(enumTypeColonne, listeTypeColonne);

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 NoPiece = importLigneCorrespondante.NoPiece,
                 LibelleEcriture = importLigneCorrespondante.LibelleEcriture,
                 LibelleMouvement = importLigneCorrespondante.LibelleMouvement,
-                CodeTva = importLigneCorrespondante.CodeTvaCorrespondance,
+                CodeTva = importLigneCorrespondante.CodeTva,
                 CodeTvaCorrespondance = importLigneCorrespondante.CodeTvaCorrespondance,
                 CleRupture = importLigneCorrespondante.CleRupture,
                 EstRuptureSolde = importLigneCorrespondante.EstRuptureSolde

@@ -329,9 +329,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         public List<string> DecouperEnLignes(byte[] flux, TypeJeuCaractere? jeuCaractere, int nbLignes)
         {
             string strFlux = this.ConvertirTableauOctetEnStringSelonJeuCarac(flux, jeuCaractere);
-            // Splitting on each character separately means a "\r\n" pair yields an empty entry
-            // between the two, and that empty entry counts toward nbLignes.
-            return strFlux.Split(new[] { RETOURDECHARIOT, LINEFEED }).Take(nbLignes).ToList();
+            // A "\r\n" pair is listed first so it counts as one line break, before a lone "\r" or
+            // "\n".
+            return strFlux.Split(new[] { string.Concat(RETOURDECHARIOT, LINEFEED), RETOURDECHARIOT.ToString(), LINEFEED.ToString() }, StringSplitOptions.None).Take(nbLignes).ToList();
         }
 
         /// <summary>

@@ -574,8 +574,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     interfaceDossierACopier.DomaineId = domaineId;
                     interfaceDossierACopier.DossierId = dossierId;
 
-                    // Correspondence rows are moved to the new domain, dossier and interface, but
-                    // their own Id values are kept from the source.
+                    // Correspondence rows are moved to the new domain, dossier and interface, and
+                    // each row gets a new Id.
                     ModifierDossierListeCorrespondanceDossier(interfaceDossierACopier.ListeCorrespondancCompte, domaineId, dossierId, interfaceDossierACopier.InterfaceDossierId);
                     ModifierDossierListeCorrespondanceDossier(interfaceDossierACopier.ListeCorrespondancCptAuxilaire, domaineId, dossierId, interfaceDossierACopier.InterfaceDossierId);
                     ModifierDossierListeCorrespondanceDossier(interfaceDossierACopier.ListeCorrespondanceDossierActivite, domaineId, dossierId, interfaceDossierACopier.InterfaceDossierId);
@@ -589,7 +589,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     {
                         foreach (InterfaceDossierColonne interfaceDossierCol in interfaceDossierACopier.ListeInterfaceDossierColonne)
                         {
-                            interfaceDossierCol.InterfaceDossierId = Guid.NewGuid();
+                            interfaceDossierCol.ColonneDossierId = Guid.NewGuid();
                             interfaceDossierCol.DomaineId = domaineId;
                             interfaceDossierCol.DossierId = dossierId;
                             interfaceDossierCol.InterfaceDossierId = interfaceDossierACopier.InterfaceDossierId;
@@ -1208,6 +1208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             {
                 foreach (T item in listeCorrespondance)
                 {
+                    item.Id = Guid.NewGuid();
                     item.DomaineId = domaineId;
                     item.DossierId = dossierId;
                     item.InterfaceDossierId = interfaceDossierId;

@@ -417,9 +417,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
             CompteInfosEtalon cptInfosEtalon = new CompteInfosEtalon();
             TypeModification typeModif = TypeModification.Creation;
             // The number is upper-cased (invariant culture) before any lookup, so "401abc" and
-            // "401ABC" refer to the same account. ToUpper throws if the Compte cell is null, so a
-            // row with no number throws here and never reaches the blank-number check below.
-            string noCompte = ligneCompte.Field<string>(_interfCompte.Compte.InfosChamp.ColumnName).ToUpper(CultureInfo.InvariantCulture);
+            // "401ABC" refer to the same account. A null Compte cell is read as an empty string,
+            // so a row with no number reaches the blank-number check below.
+            string noCompte = (ligneCompte.Field<string>(_interfCompte.Compte.InfosChamp.ColumnName) ?? string.Empty).ToUpper(CultureInfo.InvariantCulture);
             // A blank or whitespace account number skips the row silently: nothing is added and no
             // warning is raised.
             if (!string.IsNullOrWhiteSpace(noCompte))
@@ -578,11 +578,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
                 {
                     // Ajout de la valeur du favori à la liste à traiter
                     favori.Favori = favoriBase;
-                    // Dictionary.Add throws if the same account id reaches this method twice in
-                    // one import, for example when the file repeats an account number. The
-                    // dictionary is keyed per account, so each account gets at most one favourite
-                    // action.
-                    DicoFavori.Add(compteId, favori);
+                    // When the same account id reaches this method twice in one import, for
+                    // example when the file repeats an account number, the later row replaces the
+                    // earlier one. The dictionary is keyed per account, so each account gets at
+                    // most one favourite action.
+                    DicoFavori[compteId] = favori;
                 }
             }
             return result;
@@ -652,6 +652,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
             }
             if (provientDossierEtalon)
             {
+                if (typeModif == TypeModification.MiseAJour &&
+                    resultCompteInfosEtalon != null &&
+                    resultCompteInfosEtalon.IsSuccess &&
+                    resultCompteInfosEtalon.Value != null)
+                {
+                    // En mise à jour, on part des infos étalon déjà présentes en base
+                    compteInfosEtalon = resultCompteInfosEtalon.Value;
+                }
                 AlimenterAutorisationCreerSousCompte(ligneCompte, compteInfosEtalon, typeModif);
                 if (EstMiseAJourNecessaire(_interfCptEtalon.ChiffreCreationSousCompte, typeModif))
                 {

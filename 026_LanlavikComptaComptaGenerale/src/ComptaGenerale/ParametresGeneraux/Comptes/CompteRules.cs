@@ -2264,13 +2264,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                                 //On effectue les controles uniquement quand l'utilisateur en fait la demande
                                 BusinessResult<bool> autorisableACreerSouscompte = EstPossibleCreerSousCompte(numeroRecherche, cpteRacine);
                                 retVal.Merge(autorisableACreerSouscompte);
-                                // On success the value stays null, because only the refusal branch
-                                // and the no-rights branch set it. Callers treat a null value as
-                                // "no catalogue account".
+                                // On success the root match is returned. On refusal the value is
+                                // cleared. Callers treat a null value as "no catalogue account".
                                 if (!autorisableACreerSouscompte.Value)
                                 {
                                     retVal.AddError(BusinessErrorKindsCompta.Comptes.CreationInterditeParamEtalon, ComptesErrorsCodes.CreationSousCompteNonAutorisee, numeroRecherche);
                                     retVal.Value = null;
+                                }
+                                else
+                                {
+                                    retVal.Value = cpteRacine;
                                 }
                             }
                             else

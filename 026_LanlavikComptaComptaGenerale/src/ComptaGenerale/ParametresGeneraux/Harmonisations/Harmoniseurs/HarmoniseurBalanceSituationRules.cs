@@ -148,17 +148,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 // When quantities are inverted, quantity 2 of the old line goes into quantity 1 of
                 // the target and the reverse. For example, old Q1 credit 5 and Q2 credit 3 with
                 // target Q1 credit 10 and Q2 credit 0 give target Q1 credit 13 and Q2 credit 5.
-                ligneBalAna.Quantite1Credit = ligneBalAna.Quantite1Credit + ligne.Quantite2Credit;
-                ligneBalAna.Quantite2Credit = ligneBalAna.Quantite2Credit + ligne.Quantite1Credit;
-                ligneBalAna.Quantite1Debit = ligneBalAna.Quantite1Debit + ligne.Quantite2Debit;
-                ligneBalAna.Quantite2Debit = ligneBalAna.Quantite2Debit + ligne.Quantite1Debit;
+                ligneBalAna.Quantite1Credit = ligneBalAna.Quantite1Credit.Add(ligne.Quantite2Credit);
+                ligneBalAna.Quantite2Credit = ligneBalAna.Quantite2Credit.Add(ligne.Quantite1Credit);
+                ligneBalAna.Quantite1Debit = ligneBalAna.Quantite1Debit.Add(ligne.Quantite2Debit);
+                ligneBalAna.Quantite2Debit = ligneBalAna.Quantite2Debit.Add(ligne.Quantite1Debit);
             }
             else
             {
-                ligneBalAna.Quantite1Credit = ligneBalAna.Quantite1Credit + ligne.Quantite1Credit;
-                ligneBalAna.Quantite1Debit = ligneBalAna.Quantite1Debit + ligne.Quantite1Debit;
-                ligneBalAna.Quantite2Credit = ligneBalAna.Quantite2Credit + ligne.Quantite2Credit;
-                ligneBalAna.Quantite2Debit = ligneBalAna.Quantite2Debit + ligne.Quantite2Debit;
+                ligneBalAna.Quantite1Credit = ligneBalAna.Quantite1Credit.Add(ligne.Quantite1Credit);
+                ligneBalAna.Quantite1Debit = ligneBalAna.Quantite1Debit.Add(ligne.Quantite1Debit);
+                ligneBalAna.Quantite2Credit = ligneBalAna.Quantite2Credit.Add(ligne.Quantite2Credit);
+                ligneBalAna.Quantite2Debit = ligneBalAna.Quantite2Debit.Add(ligne.Quantite2Debit);
             }
         }
 
@@ -189,9 +189,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 ligneBalAna.Quantite2Credit = temp1Credit;
             }
+            else
+            {
+                ligneBalAna.Quantite2Credit = null;
+            }
             if (temp1Debit.HasValue)
             {
                 ligneBalAna.Quantite2Debit = temp1Debit;
+            }
+            else
+            {
+                ligneBalAna.Quantite2Debit = null;
             }
         }
 
@@ -447,7 +455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
                     ligneBalAna = RechercheLigneBalanceAnalytiqueACumulerActivite(ligne, ancienneActivite.Id, nouvelleActivite.Id, balanceAnalytique, estActiviteOrigine);
 
-                    if (ligneBalAna != null)
+                    if (ligneBalAna != null && balanceAnalytique.Contains(ligne))
                     {
                         // The old line is added onto the matching line and then removed, so no
                         // line ends up with the old activity.

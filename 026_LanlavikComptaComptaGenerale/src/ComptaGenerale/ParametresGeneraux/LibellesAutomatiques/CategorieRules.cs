@@ -39,14 +39,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (categorie.Favori != null)
             {
-                // The Favori object is reused, not copied, so the Id, DossierId and LienFortId set
-                // below are also written into the source category's Favori.
-                categorieDupliquee.Favori = categorie.Favori;
+                // The Favori is copied, so the Id, DossierId and LienFortId set below only change
+                // the duplicated category's Favori.
+                categorieDupliquee.Favori = Dupliquer(categorie).Favori;
                 categorieDupliquee.Favori.Id = Guid.NewGuid();
                 categorieDupliquee.Favori.DossierId = dossierId;
-                // LienProvenanceFavori is dereferenced without a null check, so a Favori without a
-                // provenance link throws here.
-                categorieDupliquee.Favori.LienProvenanceFavori.LienFortId = categorieDupliquee.Id;
+                // LienProvenanceFavori is updated only when present.
+                if (categorieDupliquee.Favori.LienProvenanceFavori != null)
+                {
+                    categorieDupliquee.Favori.LienProvenanceFavori.LienFortId = categorieDupliquee.Id;
+                }
             }
 
             return categorieDupliquee;

@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
 
         public int GetHashCode(LettrageManuel obj)
         {
-            return obj.GetHashCode();
+            return obj.Lettrage.Code == null ? 0 : obj.Lettrage.Code.GetHashCode();
         }
         #endregion
     }

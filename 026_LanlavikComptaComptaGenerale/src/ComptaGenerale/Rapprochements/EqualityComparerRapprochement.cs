@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
 
         public int GetHashCode(Rapprochement obj)
         {
-            return obj.GetHashCode();
+            return obj.DateRapprochement.HasValue ? obj.DateRapprochement.Value.Date.GetHashCode() : 0;
         }
 
         #endregion

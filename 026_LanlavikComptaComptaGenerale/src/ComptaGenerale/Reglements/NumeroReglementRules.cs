@@ -70,15 +70,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
         }
 
         /// <summary>
-        /// Splits off the trailing digits, e.g. "ASD0042" gives "ASD" and "0042". The loop stops
-        /// above index 0, so an all-digit number like "123" keeps its first digit in the prefix:
-        /// "1" and "23".
+        /// Splits off the trailing digits, e.g. "ASD0042" gives "ASD" and "0042". The loop runs
+        /// down to index 0, so an all-digit number like "123" gives an empty prefix:
+        /// "" and "123".
         /// </summary>
         private static void DecouperNoReglement(string numero, out string prefixAlpha, out string suffixeNumerique)
         {
             int partieNumerique = -1;
             //  On parcours en partie numérique au plus tard
-            for (int i = numero.Length - 1; i > 0; i--)
+            for (int i = numero.Length - 1; i >= 0; i--)
             {
                 // la position en cours est elle numérique
                 if (('0' > numero[i]) || (numero[i] > '9'))

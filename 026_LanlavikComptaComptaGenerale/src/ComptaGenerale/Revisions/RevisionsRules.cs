@@ -85,14 +85,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         public static bool EstActionRetraitVisa(EtatVisa? ancienEtatVisa, EtatVisa nouvelEtatVisa)
         {
             // A visa is withdrawn when it goes from a visé state to a non-visé one. From a
-            // non-visé or null old state, any non-visé new state also counts as a withdrawal, so
-            // NonVise to NonVise returns true.
+            // non-visé or null old state, no change counts as a withdrawal.
             if (EstBrancheConsidereeVisee(ancienEtatVisa))
             {
                 return !EstBrancheConsidereeVisee(nouvelEtatVisa);
             }
 
-            return EstBrancheConsidereeNonVisee(nouvelEtatVisa);
+            return false;
         }
 
         /// <summary>

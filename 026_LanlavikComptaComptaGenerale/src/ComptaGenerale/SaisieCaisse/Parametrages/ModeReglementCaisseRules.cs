@@ -136,10 +136,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrage
         /// <returns>Mode de règlement caisse</returns>
         public static Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse TrouverModeReglementDossierPourDuplication(ModeReglementCaisse modeReglementCaisse, IEnumerable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse> modesReglementDossier)
         {
-            // Unlike the duplication check above, label and currency are compared here
-            // case-sensitively and currency is always required to match, so a case difference
-            // yields null.
-            return modesReglementDossier.FirstOrDefault(mrd => mrd.TypeReglementId == modeReglementCaisse.TypeReglementId && string.Equals(mrd.Libelle, modeReglementCaisse.Libelle) && string.Equals(mrd.DeviseCurrencyId, modeReglementCaisse.DeviseCurrencyId));
+            // An exact match on type, label and currency is preferred; otherwise the same
+            // equivalence as the duplication check above applies.
+            return modesReglementDossier.FirstOrDefault(mrd => mrd.TypeReglementId == modeReglementCaisse.TypeReglementId && string.Equals(mrd.Libelle, modeReglementCaisse.Libelle) && string.Equals(mrd.DeviseCurrencyId, modeReglementCaisse.DeviseCurrencyId))
+                ?? (modeReglementCaisse.TypeReglementId == TypeReglement.Especes ? modesReglementDossier.FirstOrDefault(mrd => mrd.TypeReglementId == TypeReglement.Especes && string.Equals(mrd.DeviseCurrencyId, modeReglementCaisse.DeviseCurrencyId, StringComparison.OrdinalIgnoreCase)) : null)
+                ?? modesReglementDossier.FirstOrDefault(mrd => mrd.TypeReglementId == modeReglementCaisse.TypeReglementId && string.Equals(mrd.Libelle, modeReglementCaisse.Libelle, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>

@@ -1138,7 +1138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 br.Merge(DeterminerSiCompteCreditTrouve(releveCaisse, preference));
 
                 Guid? compteCreditId = null;
-                if (br.IsSuccess)
+                if (br.IsSuccess && !String.IsNullOrEmpty(preference.CompteCredit))
                 {
                     compteCreditId = ChargerCompteId(br, releveCaisse.DossierId, preference.CompteCredit, exerciceId, longueurCompte);
                 }

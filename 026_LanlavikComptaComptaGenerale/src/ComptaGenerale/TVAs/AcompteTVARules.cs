@@ -34,10 +34,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
         public static bool EstDateDepotValide(DateTime dateAcompteAGenerer, DateTime dtDeclaration, List<AcompteTVA> listeAcompteTVAExistants)
         {
-            // Only the month is compared, not the year, so an existing down-payment in March of
-            // any year satisfies a March date. An empty existing list always makes the date
-            // invalid.
-            return dateAcompteAGenerer.CompareTo(dtDeclaration) >= 0 && listeAcompteTVAExistants.Any(a => a.DtAcompte.Month == dateAcompteAGenerer.Month);
+            // Both the year and the month are compared, so the date is invalid when an existing
+            // down-payment already uses the same month of the same year. An empty existing list
+            // never makes the date invalid.
+            return dateAcompteAGenerer.CompareTo(dtDeclaration) >= 0 && !listeAcompteTVAExistants.Any(a => a.DtAcompte.Year == dateAcompteAGenerer.Year && a.DtAcompte.Month == dateAcompteAGenerer.Month);
         }
 
         public static bool EstMontantInitialValide(decimal? montant)

@@ -205,6 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
                     var resultatNbDecimalesPourArrondisMontant = new BusinessResult<short>();
                     resultatNbDecimalesPourArrondisMontant.Value = 2;
+                    this._nbDecimalesArrondisMontant = resultatNbDecimalesPourArrondisMontant.Value;
                     if (this._ecritureEnCours.EcritureInfosComplementaire != null)
                     {
                         // On récupère la devise dans les saisies  
@@ -406,10 +407,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                             mvtFusionne.MvtInfosComplementaire = new MvtInfosComplementaire();
                         }
 
-                        // This reads the first line's extra info even when only another line of
-                        // the group carries it, so the first line's MvtInfosComplementaire must
-                        // not be null here.
-                        mvtFusionne.MvtInfosComplementaire.EstModifiable = premierMvt.MvtInfosComplementaire.EstModifiable;
+                        // This reads the extra info of the first line of the group that carries
+                        // it.
+                        mvtFusionne.MvtInfosComplementaire.EstModifiable = mouvementsAFusionner.First(m => m.MvtInfosComplementaire != null).MvtInfosComplementaire.EstModifiable;
                     }
 
                     mvtFusionne.MvtInfosSaisie.Libelle = premierMvt.MvtInfosSaisie.Libelle;

@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     Exercice exerciceN = listeExercice.OrderBy(e => e.DtDeb).Last();
 
                     // Sous controle IS 253 PDA_035 Exercice atypique
-                    if (!(exerciceN.DtDeb <= dateRefTVA && dateRefTVA <= exerciceN.DtFin))
+                    if (!(exerciceN.DtDeb <= nouvDateRefTVA && nouvDateRefTVA <= exerciceN.DtFin))
                     {
                         // Recherche l'exercice N-1 cloturé
                         Exercice exerciceNMoins1Clos =

@@ -1472,7 +1472,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         // Otherwise the earlier of the two limits applies. A plus-one-year end
                         // later than the year-end means the year-end governs, and the reverse
                         // means the one-year limit governs.
-                        if (dateFinDecl.IsGreaterThan(dateFinPlusUnAnDateDeclaration.Value))
+                        if (dateFinDecl.IsLessThanOrEqualTo(dateFinPlusUnAnDateDeclaration.Value))
                         {
                             busResDateDeclPerioExo.Value = TesterPerioExerciceIncompatiblePlusD1An(dateDeclaration, dateFinDecl);
                         }

@@ -215,11 +215,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
                 foreach (var eclatement in listeEclatement)
                 {
+                    if (ReferenceEquals(eclatement, ligneCourante))
+                    {
+                        continue;
+                    }
+
                     tvaIds.Add(eclatement.TvaId);
                     tvaTaux.Add(eclatement.TauxTva);
                 }
 
-                // The pair check covers every line in the list as given. A line whose code is
+                // The pair check covers every other line in the list as given. A line whose code is
                 // empty is never checked.
                 if (!EstCoupleCodeTauxTVAUniquePourRepartition(tvaIds, tvaTaux, ligneCourante.TvaId, ligneCourante.TauxTva))
                 {

@@ -1637,7 +1637,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			if (br != null && !br.IsSuccess) { return null; }
 
 			// Ligne du tableau correspondant aux arguments d'entrées
-			var ligne = TableauDeterminationPlafondAmortissement.FirstOrDefault(l => LigneTableCorrespondCriteres(l, datePremiereMiseCirculation.Value, dateRealisation.Value, niveauEmissionCO2.Value, categorieVehicule));
+			var ligne = TableauDeterminationPlafondAmortissement.FirstOrDefault(l => LigneTableCorrespondCriteres(l, datePremiereMiseCirculation.GetValueOrDefault(), dateRealisation.Value, niveauEmissionCO2.Value, categorieVehicule));
 
 			// A row whose cap is null yields null, the same as when no row matches. The caller
 			// cannot tell the two apart.
@@ -2114,7 +2114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			// The amount is rounded to the file's number of decimals before it is returned.
 			var result = MoteurCalculPlanAmort.CalculerMontantAmortEcomomiqueHorsPlan(periode, criteres, 0, out resultBr).ArrondirMontant(nbDecimalesMontant);
 
-			if (br.HasViolations()) { BusinessResultHelperCompta.MergeViolations(ref br, resultBr); return null; }
+			if (resultBr.HasViolations()) { BusinessResultHelperCompta.MergeViolations(ref br, resultBr); return null; }
 			else { return result; }
 		}
 
@@ -2198,10 +2198,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			decimal montantHTAReintegrer;
 			int nombreJours = 0;
 
-			// Returns 0 when the gross cost is below the contract's own stored cap, so nothing is
-			// added back. A missing cap counts as 0, so a contract with no cap never takes this
-			// exit unless its amounts are negative.
-			if (montantOrigine + montantTVA - plafondAmortissementRetenu < 0) { return 0.0M; }
+			// Returns 0 when the gross cost is below the contract's own stored cap or below the
+			// montantPlafond argument, so nothing is added back. A missing stored cap counts as 0.
+			if (montantOrigine + montantTVA - plafondAmortissementRetenu < 0 || montantOrigine + montantTVA - montantPlafond < 0) { return 0.0M; }
 
 			decimal utilisationDurabbleContrat = CalculerDureePourCalculPartAmortExced(contrat);
 			// The part of the cost above the cap, as a share of the gross cost, applied to the

@@ -33,9 +33,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// <returns>L'échéancier calculé</returns>
         public static List<EcheanceContrat> CalculEcheancier(CriteresCalculEcheancierContratComptable criteres, TVA tva, short nbDecimalesArrondi, System.DateTime? dateDebutExerciceCreation, BusinessResult br)
         {
-            // The incoming br is replaced by a fresh result, so violations recorded here never
-            // reach the caller's object; callers only see failure through the null return.
-            br = new BusinessResult();
+            // A fresh result is created only when none is supplied, so violations recorded by the
+            // engine reach the caller's object as well as producing the null return.
+            br = br ?? new BusinessResult();
             var moteur = new MoteurCalculEcheancier();
             // The engine computes the schedule from the criteria alone; any violation aborts the
             // whole calculation with null rather than a partial schedule.

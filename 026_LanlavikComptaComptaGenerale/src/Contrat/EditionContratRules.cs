@@ -139,14 +139,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// <returns>la date de début de la première échéance postérieure ou null si aucune échéance n'existe</returns>
         public static DateTime? ObtenirDtPremiereEchSuivantUneDate(Contrat contrat, DateTime dateDebut)
         {
-            // FirstOrDefault on DateTime returns DateTime.MinValue, not null, when no instalment
-            // starts on or after dateDebut; null only comes from an empty or null schedule.
+            // Returns null when the schedule is empty or null, or when no instalment
+            // starts on or after dateDebut.
             return contrat.Echeancier == null || contrat.Echeancier.Count == 0 
                 ? (DateTime?)null
                 : (from ech in contrat.Echeancier
                     where dateDebut.IsLessThanOrEqualTo(ech.EcheanceComptable.DateDebutPeriode)
                     orderby ech.EcheanceComptable.DateDebutPeriode
-                    select ech.EcheanceComptable.DateDebutPeriode).FirstOrDefault<DateTime>();
+                    select (DateTime?)ech.EcheanceComptable.DateDebutPeriode).FirstOrDefault<DateTime?>();
         }
     }
 }

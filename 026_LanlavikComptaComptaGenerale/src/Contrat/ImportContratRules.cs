@@ -68,17 +68,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 }
             }
 
-            // Description is dereferenced here without the null check done above, so a contract
-            // without a description fails at this point.
-            if (contrat.Description.CompteContratId.IsNullOrEmpty())
+            // A contract without a description has no contract account either.
+            if (contrat.Description == null || contrat.Description.CompteContratId.IsNullOrEmpty())
             {
                 BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.CompteContratInexistant, BusinessViolationLevel.Error, ContratsErrorsCodes.CompteContratInexistant);
             }
 
             DateTime? datePaiement = null;
-            // CriteresCalculEcheancier is assumed non-null here, although earlier checks guarded
-            // it.
-            if (contrat.CriteresCalculEcheancier.ModalitePaiement != null)
+            // CriteresCalculEcheancier is guarded here, as in the earlier checks.
+            if (contrat.CriteresCalculEcheancier != null && contrat.CriteresCalculEcheancier.ModalitePaiement != null)
             {
                 foreach (ModalitePaiementContrat modalite in contrat.CriteresCalculEcheancier.ModalitePaiement)
                 {
@@ -133,8 +131,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     montantAmortir = contrat.ImmoContrat.CriteresAmortissement.MontantAmort;
                 }
 
-                // Starts at null, and adding to a null decimal? leaves it null.
-                decimal? montantAmortissement = null;
+                // Starts at zero and accumulates the economic depreciation amounts.
+                decimal? montantAmortissement = 0;
 
                 if (contrat.ImmoContrat.AmortissementImmo != null)
                 {
@@ -149,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
                 // A comparison involving null is false, so this check only fires when both amounts
                 // have a value.
-                if (montantAmortir > montantAmortissement)
+                if (montantAmortir < montantAmortissement)
                 {
                     BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsMoteurComptable.Immobilisation.MontantAmortirInferieurSommeAmortissements, BusinessViolationLevel.Error, ImmobilisationErrorsCodes.MontantAmortirInferieurSommeAmortissements, montantAmortir, montantAmortissement);
                 }

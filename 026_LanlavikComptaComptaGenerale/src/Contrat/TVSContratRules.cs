@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         // vehicle, taken from listeVehicules, or stay empty when no link or no
                         // match exists.
                         VehiculeParticulierContrat vehiculeAcquisEnRemplacement = ObtenirVehiculeAcquisEnRemplacement(contrat, listeVehicules);
-                        if (vehiculeAcquisEnRemplacement != null) {
+                        if (vehiculeAcquisEnRemplacement != null && vehiculeAcquisEnRemplacement.InfosTVTS != null) {
                             ligne.Append(vehiculeAcquisEnRemplacement.InfosTVTS.ImmatriculationVehicule.Tronquer(12).AddDelimiteur(delimiteurChaine));
                         }
                         ligne.Append(delimiteur);

@@ -305,6 +305,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 foreach (Contrat contratCourant in contrats)
                 {
+                    if (contratCourant.Echeancier == null)
+                        continue;
+
                     foreach (EcheanceContratComptable ecartAPasserCourant in ObtenirEcheancesContratComptablePourStatutEtPeriode(contratCourant, statutEcheanceRecherche, dateDebut, dateFin))
                     {
                         yield return ecartAPasserCourant;

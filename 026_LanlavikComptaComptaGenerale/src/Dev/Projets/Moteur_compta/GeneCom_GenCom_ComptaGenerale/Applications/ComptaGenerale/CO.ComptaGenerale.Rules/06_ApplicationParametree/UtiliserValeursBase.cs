@@ -355,6 +355,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 								x.ClasseMetierEnfantId.IsEqual(classeFilleIdBr.Value.Value) &&
 								x.Libelle.Equals(codeRelation, StringComparison.OrdinalIgnoreCase));
 
+						if (relationClasseMere == null)
+						{
+							result.AddError(-1, "La relation \"" + codeRelation + "\" n'existe pas entre les 2 classes spécifiées");
+							return result;
+						}
+
 						// An empty list is reserved under the relation id. The child itself is
 						// linked through the provider below, not added to this list here.
 						if (!instanceMere.InstancesFilles.ContainsKey(relationClasseMere.Id))
@@ -1011,6 +1017,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
 				if (relationClasse != null)
 				{
+					if (instanceMere.InstancesFilles == null)
+					{
+						instanceMere.InstancesFilles = new Dictionary<Guid, List<InstanceClasseMetier>>();
+					}
+
 					if (!instanceMere.InstancesFilles.ContainsKey(relationClasse.Id))
 					{
 						instanceMere.InstancesFilles.Add(relationClasse.Id, new List<InstanceClasseMetier>());

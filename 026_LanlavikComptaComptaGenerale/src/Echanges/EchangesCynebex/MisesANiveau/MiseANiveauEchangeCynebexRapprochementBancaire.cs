@@ -199,9 +199,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.MisesANiveau
             EntiteRapprochement rapproTrouver;
             foreach (var ligne in conteneur[_echangeCynebexRapproBancaire.NomTable])
             {
-                // The date is read as a non-nullable DateTime, so the null check below never
-                // rejects a row.
-                dateRappro = ligne.Field<DateTime>(_echangeCynebexRapproBancaire.DateRapprochement.InfosChamp.ColumnName);
+                // The date is read as a nullable DateTime, so the null check below rejects a row
+                // without a date.
+                dateRappro = ligne.Field<DateTime?>(_echangeCynebexRapproBancaire.DateRapprochement.InfosChamp.ColumnName);
                 var compte = ligne.Field<string>(_echangeCynebexRapproBancaire.Compte.InfosChamp.ColumnName);
                 if (!string.IsNullOrWhiteSpace(compte))
                 {

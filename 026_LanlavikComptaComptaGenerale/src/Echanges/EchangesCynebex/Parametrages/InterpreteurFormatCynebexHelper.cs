@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Parametrages
                 // A description whose column lies beyond the end of the split line adds nothing,
                 // not even null, so short lines shift every later value left in the row passed to
                 // AddRow.
-                if (description.NumeroColonne < data.Length)
+                if (description.NumeroColonne >= 0 && description.NumeroColonne < data.Length)
                 {
                     string valeurColonne = data[description.NumeroColonne];
 
@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Parametrages
                     return description.NumeroColonne;
                 }))
             {
-                // Descriptions with a negative column number are read on import but never written
+                // Descriptions with a negative column number are skipped on import and never written
                 // on export.
                 if (descriptionPoste.NumeroColonne >= 0)
                 {
@@ -553,10 +553,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Parametrages
             {
                 decimal decimalOutPut;
 
-                // This parse uses the current culture, unlike the invariant format used on export,
-                // so with a comma decimal separator "12.50" may not parse or may give another
-                // number.
-                if (decimal.TryParse(donnee, out decimalOutPut))
+                // This parse uses the invariant culture, matching the format used on export.
+                if (decimal.TryParse(donnee, NumberStyles.Number, CultureInfo.InvariantCulture, out decimalOutPut))
                 {
                     donneeFormatee = decimalOutPut;
                 }

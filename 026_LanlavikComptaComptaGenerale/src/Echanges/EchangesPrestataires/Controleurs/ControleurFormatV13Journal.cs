@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                     bool estAjout = row.Field<bool>((int)Enumerations.ChampJournal.ENTJOU_TYPEACTION);
                     var resJournalBdd = this.Fournisseur.DonnerJournalParCode(journalFichier.DossierId, journalFichier.ExerciceId, journalFichier.Code);
                     resultLigne.Merge(resJournalBdd);
-                    if (estAjout == false)
+                    if (estAjout == false && resJournalBdd.Value != null)
                     {
                         var resRg = ControleurJournalRules.ControlerRGImportModification(journalFichier, this.Fournisseur,
                             resJournalBdd.Value.ClasseEcriture, resJournalBdd.Value.TypeJournal, resJournalBdd.Value.EstMensuel);
@@ -73,11 +73,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                             this.EntrepotDonnees.ListeJournalIdRecalculBalance.Add(journalFichier.Id);
                         }
                     }
-                    else
+                    else if (estAjout)
                     {
                         resultLigne.Merge(ControleurJournalRules.ControlerRGImportAjout(journalFichier, this.Fournisseur));
                     }
-                    if (resultLigne.IsSuccess)
+                    if (resultLigne.IsSuccess && (estAjout || resJournalBdd.Value != null))
                     {
                         row.SetField((int)Enumerations.ChampJournal.ENTJOU_JOURNAL, journalFichier);
                         row.SetField((int)Enumerations.ChampJournal.ENTJOU_TYPEACTION, estAjout);

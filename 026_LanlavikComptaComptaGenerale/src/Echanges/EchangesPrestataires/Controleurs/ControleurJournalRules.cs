@@ -260,9 +260,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                     var dossier = resultDossier.Value;
                     if (!JournalRules.EstAutoriseCreerJournal(dossier))
                     {
-                        // A refused creation is only a warning, so ControlerRGImportAjout still
-                        // goes on with the shared checks.
-                        result.AddWarning(BusinessErrorKindsCompta.Journaux.CodeJournauxErrorsBase, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.CreationJournalInterditeEtalon",
+                        // A refused creation is an error, so ControlerRGImportAjout stops before
+                        // the shared checks.
+                        result.AddError(BusinessErrorKindsCompta.Journaux.CodeJournauxErrorsBase, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.CreationJournalInterditeEtalon",
                             codeJournal);
                     }
                 }

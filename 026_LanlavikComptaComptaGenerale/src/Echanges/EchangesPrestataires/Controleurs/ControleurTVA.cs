@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                                 // Preference and generator errors are merged into the global
                                 // result, not the row result, so they never reject this row.
                                 res.Merge(preferenceTVA);
-                                if (res.IsSuccess)
+                                if (preferenceTVA.IsSuccess)
                                 {
                                     // An unknown nature means no option-on-debits and no
                                     // nature/dossier-type list.
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                 {
                     if (resultDossier.Value.AutorisationsEtalon == null || !resultDossier.Value.AutorisationsEtalon.AutoriseCreationCodeTva)
                     {
-                        res.AddWarning(BusinessErrorKindsCompta.ParametrageTVA.ErreurNouvelleTVAInterdite, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.CreationTVAInterditeEtalon");
+                        res.AddError(BusinessErrorKindsCompta.ParametrageTVA.ErreurNouvelleTVAInterdite, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.CreationTVAInterditeEtalon");
                     }
                 }
             }

@@ -900,9 +900,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             conteneur.CreateRelation(echEchangeDeclTVA.NomTable, echEchangeDeclTVAAcompte.NomTable, new[] { echEchangeDeclTVA.Id.ColumnName }, new[] { echEchangeDeclTVAAcompte.DeclTVAId.ColumnName }, true);
 
             DataColumn[] chpsDeclTVAAcompteCptBancaire = { echEchangeDeclTVAAcompteCptBancaire.DeclTVAId,  echEchangeDeclTVAAcompteCptBancaire.DeclTVAAcompteId, echEchangeDeclTVAAcompteCptBancaire.CompteBancaireId, echEchangeDeclTVAAcompteCptBancaire.Prc };
-            // The key is the déclaration plus the acompte, so one bank-split row per acompte. Prc
-            // carries the share.
-            string[] prmDeclTVAAcompteCptBancaire = { echEchangeDeclTVAAcompteCptBancaire.DeclTVAId.ColumnName, echEchangeDeclTVAAcompteCptBancaire.DeclTVAAcompteId.ColumnName };
+            // The key is the déclaration, the acompte and the bank account, so one bank-split row
+            // per acompte and account. Prc carries the share.
+            string[] prmDeclTVAAcompteCptBancaire = { echEchangeDeclTVAAcompteCptBancaire.DeclTVAId.ColumnName, echEchangeDeclTVAAcompteCptBancaire.DeclTVAAcompteId.ColumnName, echEchangeDeclTVAAcompteCptBancaire.CompteBancaireId.ColumnName };
             conteneur.CreateTable(echEchangeDeclTVAAcompteCptBancaire.NomTable, chpsDeclTVAAcompteCptBancaire, prmDeclTVAAcompteCptBancaire);
 
             // The row has two parents, the déclaration and the acompte, and both must be present
@@ -1227,7 +1227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             // The last key column is named through the stock mouvement descriptor instead of the
             // mouvement libre descriptor. The key is built from the column name this returns.
             string[] prmAnaLigneAffMvtLibreStockAppro = { echAnaLigneAffMvtLibreStockAppro.DtDebutExo.ColumnName, echAnaLigneAffMvtLibreStockAppro.DtFinExo.ColumnName,
-                                                          echAnaLigneAffMvtLibreStockAppro.MvtLibreId.ColumnName, echAnaLigneAffMvtStockAppro.NoOrdre.ColumnName };
+                                                          echAnaLigneAffMvtLibreStockAppro.MvtLibreId.ColumnName, echAnaLigneAffMvtLibreStockAppro.CodeAxe.ColumnName, echAnaLigneAffMvtStockAppro.NoOrdre.ColumnName };
             conteneur.CreateTable(echAnaLigneAffMvtLibreStockAppro.NomTable, chpsAnaLigneAffMvtLibreStockAppro, prmAnaLigneAffMvtLibreStockAppro);
 
             conteneur.CreateRelation(echMvtLibreStockAppro.NomTable, echAnaLigneAffMvtLibreStockAppro.NomTable,

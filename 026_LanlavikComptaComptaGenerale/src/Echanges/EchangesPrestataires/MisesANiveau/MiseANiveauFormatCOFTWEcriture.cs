@@ -283,9 +283,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                                         }
 
                                         // Must run after the id is known and after the existing
-                                        // documents are loaded. Be aware that
-                                        // AjouterDocumentEcriture replaces ListeDocument, so the
-                                        // documents loaded above do not reach the result.
+                                        // documents are loaded. AjouterDocumentEcriture adds to
+                                        // ListeDocument, so the documents loaded above are kept.
                                         AjouterDocumentEcriture(ligneEcriture, ecritureCourante, conteneur);
 
                                         ecritureCourante.EcritureInfosBase.Id = ecritureCourante.Id;
@@ -555,7 +554,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
         private void AjouterDocumentEcriture(IDataTransferContainerRow ligneEcriture, Ecriture ecritureCourante, IDataTransferContainer conteneur)
         {
-            ecritureCourante.ListeDocument = new List<Document>();
+            if (ecritureCourante.ListeDocument == null)
+            {
+                ecritureCourante.ListeDocument = new List<Document>();
+            }
 
             var nomDoc = ligneEcriture.Field<string>(_echangeEcriture.NomFichierImage.InfosChamp.ColumnName);
             if (String.IsNullOrEmpty(nomDoc) == false)
@@ -758,8 +760,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             if (busResultJournal.IsSuccess && journalRes.Value != null)
             {
                 ecritureInfosBase.JournalId = journalRes.Value.Id;
-                // DatePiece.Value throws when the row has no entry date. With no fiscal year row
+                // A row with no entry date is rejected here. With no fiscal year row
                 // in the file, such a row has already failed the fiscal year step above.
+                if (!ecritureInfosBase.DatePiece.HasValue)
+                {
+                    busResultJournal.AddError(BusinessErrorKindsCompta.Common.AucunExerciceTrouve,
+                        "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.ExerciceInexistant", string.Empty);
+                    return busResultJournal;
+                }
                 BusinessResult<Guid> busResPeriodeId = RenseignerPeriodeEcriture(journalRes.Value.TypeJournal, ecritureInfosBase.DatePiece.Value);
                 busResultJournal.Merge(busResPeriodeId);
                 if (busResPeriodeId.IsSuccess && !busResPeriodeId.Value.IsNullOrEmpty())

@@ -69,6 +69,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 bool creationJournal;
                 var exercice = Fournisseur.DonnerExerciceParId(Definition.DossierId, Definition.Exercice1Id);
                 resultat.Merge(exercice);
+                if (!exercice.IsSuccess || exercice.Value == null)
+                {
+                    return resultat;
+                }
                 DateTime dateCloture;
                 DateTime? dateCloturePourJournal;
                 BusinessResult<Journal> resultatCreationJournalExoOuvert = new BusinessResult<Journal>();
@@ -83,8 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     journal = new Journal();
                     creationJournal = true;
                     // Reset on every row: default closing date is the day before the year start,
-                    // e.g. start 2024-01-01 gives 2023-12-31. This dereferences exercice.Value
-                    // even when the lookup failed.
+                    // e.g. start 2024-01-01 gives 2023-12-31.
                     dateCloture = exercice.Value.DtDeb.AddDays(-1);
                     dateCloturePourJournal = null;
                     journal.ClasseEcriture = EchangesRules.DonnerCorrespondanceClasse(row.Field<string>(_echangeCOFTWJournal.ClasseJournal.InfosChamp.ColumnName));

@@ -551,11 +551,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                                     // On rempli le dictionnaire avec chaque mvt trouvé
                                     // remplissage des lettrageManuel dans BalayageMvtRules après sauvegarde en base
-                                    if (dicoCleLettrageMvt.TryGetValue(cleCoupleCompteIdfonctionnelCode, out listeMvtLettrable))
+                                    if (cleCoupleCompteIdfonctionnelCode != null && dicoCleLettrageMvt.TryGetValue(cleCoupleCompteIdfonctionnelCode, out listeMvtLettrable))
                                     {
                                         listeMvtLettrable.Add(mvt);
                                     }
-                                    else
+                                    else if (cleCoupleCompteIdfonctionnelCode != null)
                                     {
                                         listeMvtLettrable = new List<Mouvement> { mvt };
                                         dicoCleLettrageMvt.Add(cleCoupleCompteIdfonctionnelCode, listeMvtLettrable);
@@ -593,13 +593,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                         // the value the incoming row already holds, since SetField only runs on
                         // success.
                         mvtIdCourant = ligneLettrageCoftw.Field<Guid>(_echangeCOFTWLettrage.MvtId.ColumnName);
-                        // A null key here would also fail, so a line with a blank code or account
-                        // number and no movement throws.
-                        if (dicoCleLettrageMvtIdManquant.TryGetValue(cleCoupleCompteIdfonctionnelCode, out mvtIdManquant))
+                        // A null key is skipped here, so a line with a blank code or account
+                        // number and no movement is not recorded.
+                        if (cleCoupleCompteIdfonctionnelCode != null && dicoCleLettrageMvtIdManquant.TryGetValue(cleCoupleCompteIdfonctionnelCode, out mvtIdManquant))
                         {
                             mvtIdManquant.Add(mvtIdCourant);
                         }
-                        else
+                        else if (cleCoupleCompteIdfonctionnelCode != null)
                         {
                             mvtIdManquant = new List<Guid> { mvtIdCourant };
                             dicoCleLettrageMvtIdManquant.Add(cleCoupleCompteIdfonctionnelCode, mvtIdManquant);

@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                   {
                      mvt = busRechercheMvt.Value;
 
-                     dtPointageCourant = mvtPointe.Field<DateTime>(_echangeCOFTWPointage.DtPointage.InfosChamp.ColumnName);
+                     dtPointageCourant = mvtPointe.Field<DateTime?>(_echangeCOFTWPointage.DtPointage.InfosChamp.ColumnName);
                      numeroDeCompte = mvtPointe.Field<string>(_echangeCOFTWPointage.ComptePointe.InfosChamp.ColumnName);
 
                      //jira 26923 tout ce qui est intégré au niveau des lignes TVA ou sans compte est un rapprochement TVA
@@ -368,7 +368,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                   }
                   else
                   {
-                     TraiterEcritureMouvementNontrouves(mvtPointe, ecriture, dicoClePointageMvtManquant, dicoClePointageEcriManquante);
+                     // Mouvement déjà traité : la ligne est ignorée sans être signalée comme manquante
+                     mvt = busRechercheMvt.Value;
                   }
                }
             }

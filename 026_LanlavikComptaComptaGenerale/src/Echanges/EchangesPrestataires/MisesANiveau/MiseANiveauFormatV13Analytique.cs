@@ -95,9 +95,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 axe.ExerciceId = exercice.Id;
                 // An axis already stored for the same file, exercise and code keeps its stored Id.
                 Axe axeBdd = DonnerAxe(axe.DossierId, axe.ExerciceId, axe.Code);
+                Boolean estAjout = true;
                 if (axeBdd != null)
                 {
                     axe.Id = axeBdd.Id;
+                    estAjout = false;
                 }
                 axe.Libelle = ligneAxe.Field<String>(anaAxe.Libelle.ColumnName);
                 axe.Ordre = ligneAxe.Field<Int32>(anaAxe.Ordre.ColumnName);
@@ -109,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 // asking the provider.
                 _listeAxes.Add(axe);
 
-                conteneur.AddRow(anaAxe.NomEntite, axe, true);
+                conteneur.AddRow(anaAxe.NomEntite, axe, estAjout);
             }
             return result;
         }

@@ -70,6 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             {
                 BusinessResult<Caisse> resultatRecupCaisse;
                 BusinessResult<Coffre> resultatRecupCoffre;
+                BusinessResult resultatCaisseBase;
 
 
                 Caisse caisse = null;
@@ -85,7 +86,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     resultatRecupCoffre = Fournisseur.DonnerCoffre(Definition.DomaineId, Definition.DossierId, ligneCaisse.Field<Guid>(echangeCaisse.Id.ColumnName));
                     resultat.Merge(resultatRecupCoffre);
                     estCreation = resultatRecupCoffre.Value == null;
-                    resultat.Merge(RenseignerCaisseBase(ligneCaisse, coffre));
+                    resultatCaisseBase = RenseignerCaisseBase(ligneCaisse, coffre);
+                    resultat.Merge(resultatCaisseBase);
                     coffre.CoffreId = ligneCaisse.Field<Guid>(echangeCaisse.Id.ColumnName);
                 }
                 else
@@ -98,14 +100,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     // may have none.
                     caisse.CoffreAssocieId = ligneCaisse.Field<Guid?>(echangeCaisse.CoffreAssocieId.ColumnName);
                     caisse.CaisseId = ligneCaisse.Field<Guid>(echangeCaisse.Id.ColumnName);
-                    resultat.Merge(RenseignerCaisseBase(ligneCaisse, caisse));
+                    resultatCaisseBase = RenseignerCaisseBase(ligneCaisse, caisse);
+                    resultat.Merge(resultatCaisseBase);
                 }
 
-                // resultat accumulates over every till row, so once any row has raised
-                // DonneeIntrouvable, this test is false for that row and for every later row.
-                // Those rows are neither added to the container nor followed by their sales
-                // categories and payment methods, and the loop still runs to the end.
-                if (!resultat.HasViolations(COBusinessErrorKinds.DonneeIntrouvable))
+                // The test only looks at this row's own fields, so a row that raised
+                // DonneeIntrouvable is neither added to the container nor followed by its sales
+                // categories and payment methods, and the loop goes on with the next row.
+                if (!resultatCaisseBase.HasViolations(COBusinessErrorKinds.DonneeIntrouvable))
                 {
                     // Any other failure stops the loop at this row. Rows already added stay in the
                     // container, and the failure goes back to MettreANiveauConteneur.
@@ -370,7 +372,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     modeReglement.EstActif = dataTransferRow.Field<bool?>(echangeModeReglementCaisse.EstActif.ColumnName);
                     BusinessResult<Guid?> idCptRemise = DonnerCompteId(echangeModeReglementCaisse.CodeCompte.ColumnName, dataTransferRow);
                     resultat.Merge(idCptRemise);
-                    modeReglement.CompteRemise = idCptRemise.Value.Value;
+                    if (idCptRemise.Value.HasValue)
+                    {
+                        modeReglement.CompteRemise = idCptRemise.Value.Value;
+                    }
                     // estCreation is decided per (payment method, till) pair. The same payment
                     // method can be existing for one till and new for another.
                     resultatRecupModeReglementCaisse = Fournisseur.DonnerModeReglementCaisse(modeReglement.DomaineId, modeReglement.DossierId, modeReglement.Id, modeReglement.CaisseId);
@@ -379,6 +384,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     if (!resultat.IsSuccess)
                     {
                         break;
+                    }
+                    // A payment method whose remittance account is unknown is not imported.
+                    if (!idCptRemise.Value.HasValue)
+                    {
+                        resultat.AddWarning(COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.CodeCompteInexistant", dataTransferRow.Field<string>(echangeModeReglementCaisse.CodeCompte.ColumnName));
+                        continue;
                     }
                     conteneur.AddRow(echangeModeReglementCaisse.NomEntite, modeReglement, estCreation);
                 }

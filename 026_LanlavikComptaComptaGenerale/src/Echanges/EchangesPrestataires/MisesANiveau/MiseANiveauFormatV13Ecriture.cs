@@ -444,6 +444,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             // The set of order numbers is rebuilt for each container. Since a HashSet is used,
             // order numbers that appear more than once count once.
             _setNoOrdre = new HashSet<int>();
+            _datePieceMini = null;
+            _datePieceMaxi = null;
+            _exercice1Id = Guid.Empty;
+            _exercice2Id = null;
             foreach (var ligneEcriture in conteneur.Select(_echangeEcriture.NomTable, DonnerFiltreSurDateExercice()))
             {
                 DateTime? dtEcri = ligneEcriture.Field<DateTime?>(_echangeEcriture.DtEcri.ColumnName);

@@ -175,9 +175,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     }
 
                     // Label and counterpart account come from the journal table, matched by code.
-                    // Codes there are compared case-sensitively against the upper-cased code.
+                    // Codes there are compared case-insensitively against the upper-cased code.
                     IDataTransferContainerRow ligneJournal = conteneur[journal.NomTable]
-                        .FirstOrDefault(r => String.Equals(r.Field<string>(journal.Code.ColumnName), journalCourant.Code));
+                        .FirstOrDefault(r => String.Equals(r.Field<string>(journal.Code.ColumnName), journalCourant.Code, StringComparison.OrdinalIgnoreCase));
 
                     if (ligneJournal != null)
                     {

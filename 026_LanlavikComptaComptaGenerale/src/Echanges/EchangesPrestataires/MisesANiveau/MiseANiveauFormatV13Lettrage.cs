@@ -176,8 +176,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                                 // Grouping relies on the rows of one rank being consecutive. When
                                 // the rank changes, the lines gathered so far are stored under the
-                                // previous rank. The list is only stored if that rank has no entry
-                                // yet.
+                                // previous rank. If that rank already has an entry, the lines are
+                                // appended to it.
                                 if (rangPre != 0 && rangPre != rang)
                                 {
                                     //on est passé à un nouveau lettrage, on met à jour le dico
@@ -185,11 +185,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                                     {
                                         //Les valeurs de l'ancienne liste sont clonées pour ne pas perdre les valeurs lorsque la liste est modifiée
                                         dicoRangLettrageMvtLettrable.Add(rangPre, listeMvtDelettrable.DeepCopy());
-                                        // The list is cleared only after the deep copy has been
-                                        // stored, so that reusing the list does not empty the
-                                        // stored group.
-                                        listeMvtDelettrable.Clear();
                                     }
+                                    else
+                                    {
+                                        listeMvtPre.AddRange(listeMvtDelettrable.DeepCopy());
+                                    }
+
+                                    // The list is cleared only after the deep copy has been
+                                    // stored, so that reusing the list does not empty the
+                                    // stored group.
+                                    listeMvtDelettrable.Clear();
                                 }
 
                                 if (!dicoRangLettrage.TryGetValue(rang, out lettragePre))
@@ -221,7 +226,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 }
 
                 //On ajoute la liste pour la dernière clé du dictionnaire
-                dicoRangLettrageMvtLettrable.Add(rangPre, listeMvtDelettrable.DeepCopy());
+                if (dicoRangLettrageMvtLettrable.TryGetValue(rangPre, out listeMvtPre))
+                {
+                    listeMvtPre.AddRange(listeMvtDelettrable.DeepCopy());
+                }
+                else
+                {
+                    dicoRangLettrageMvtLettrable.Add(rangPre, listeMvtDelettrable.DeepCopy());
+                }
                 listeMvtDelettrable.Clear();
 
                 // This loads the ids of the processed lines that are already matched in the store.

@@ -90,13 +90,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
 
                         //vérifier si la ligne me correspond à une ligne existante ou à une nouvelle ligne
-                        if (listeModeReglementResultat.IsSuccess && listeModeReglementResultat.Value.HasElement() &&
-                            !modeReglementCOCourant.PerimetreId.IsNullOrEmpty())
+                        if (!modeReglementCOCourant.PerimetreId.IsNullOrEmpty())
                         {
                             estModeReglementAModifierResultat = EstModeReglementAModifier(modeReglementCOCourant,
                                 ligneModeReglement.Field<string>(modeReglement.CodeModeReglement.ColumnName),
                                 ligneModeReglement.Field<int>(modeReglement.CodeDomaine.ColumnName),
-                                listeModeReglementResultat.Value,
+                                listeModeReglementResultat.Value ?? new List<ModeReglementCO>(),
                                 typePerimetreLigne,
                                 perimetreDossierResultat.Value.Id);
                             resultat.Merge(estModeReglementAModifierResultat); 

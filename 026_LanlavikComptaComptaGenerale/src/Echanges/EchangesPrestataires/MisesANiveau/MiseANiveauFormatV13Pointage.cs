@@ -175,12 +175,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                                         // Il faut ajouter la dernière ligne dictionnaire si elle n'a pas été ajoutée.
                                         if (oldNoOrdrePointage != 0
-                                             && oldNoOrdrePointage != noOrdrePointage
-                                             && !rangListeMvtPointables.TryGetValue(oldNoOrdrePointage, out listeMvtPointablesExistante))
+                                             && oldNoOrdrePointage != noOrdrePointage)
                                         {
-                                            // A deep copy is stored because the temporary list is
-                                            // cleared and reused for the next matching number.
-                                            rangListeMvtPointables.Add(oldNoOrdrePointage, Lanlavik.Data.CloneableManager.DeepCopy(listeMvtPointablesTemporaire));
+                                            if (rangListeMvtPointables.TryGetValue(oldNoOrdrePointage, out listeMvtPointablesExistante))
+                                            {
+                                                listeMvtPointablesExistante.AddRange(listeMvtPointablesTemporaire);
+                                            }
+                                            else
+                                            {
+                                                // A deep copy is stored because the temporary list is
+                                                // cleared and reused for the next matching number.
+                                                rangListeMvtPointables.Add(oldNoOrdrePointage, Lanlavik.Data.CloneableManager.DeepCopy(listeMvtPointablesTemporaire));
+                                            }
                                             listeMvtPointablesTemporaire.Clear();
                                         }
 
@@ -266,7 +272,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     }
 
                     // fin du tour de boucle, on met à jour la dernière ligne dictionnaire.
-                    rangListeMvtPointables.Add(oldNoOrdrePointage, CloneableManager.DeepCopy(listeMvtPointablesTemporaire));
+                    if (rangListeMvtPointables.TryGetValue(oldNoOrdrePointage, out listeMvtPointablesExistante))
+                    {
+                        listeMvtPointablesExistante.AddRange(listeMvtPointablesTemporaire);
+                    }
+                    else
+                    {
+                        rangListeMvtPointables.Add(oldNoOrdrePointage, CloneableManager.DeepCopy(listeMvtPointablesTemporaire));
+                    }
                     listeMvtPointablesTemporaire.Clear();
 
                     // Movements already matched in the ledger are loaded so they can be unmatched;

@@ -170,10 +170,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 						resultat.Merge(relevemaj);
 						if (relevemaj.IsSuccess)
 						{
-							// An updated statement is queued only while its operation list is not
-							// empty; the update path sets that list to null, so this test never
-							// passes for it.
-							if (relevemaj.Value != null && !EnumerableHelper.IsNullOrEmpty(relevemaj.Value.ListeOperation)) // On n'ajoute que si le relevé contient des opérations.
+							// An updated statement is always queued; the update path sets its
+							// operation list to null so that existing operations are not overwritten.
+							if (relevemaj.Value != null)
 							{
 								listeReleveAModifier.Add(relevemaj.Value);
 							}

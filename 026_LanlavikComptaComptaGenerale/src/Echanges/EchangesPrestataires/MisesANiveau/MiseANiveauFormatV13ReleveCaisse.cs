@@ -215,10 +215,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     resultat.Merge(AlimenterReleveCoffre(releveCaisseCourant, ligne));
                     // Adds a DonneeIntrouvable warning when neither the register nor the safe
                     // exists, which the next test uses to skip the row.
-                    resultat.Merge(AlimenterCaisseCoffre(releveCaisseCourant, ligne));
+                    BusinessResult resultatCaisseCoffre = AlimenterCaisseCoffre(releveCaisseCourant, ligne);
+                    resultat.Merge(resultatCaisseCoffre);
 
                     // Pas de renseignement des relevés ou des releves dépense si la caisse n'existe pas
-                    if (!resultat.HasViolations(COBusinessErrorKinds.DonneeIntrouvable))
+                    if (!resultatCaisseCoffre.HasViolations(COBusinessErrorKinds.DonneeIntrouvable))
                     {
                         RenseignerCommentaireReleve(ligne, releveCaisseCourant);
 

@@ -355,7 +355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     ListeLigneAffectationAnalytiqueEnMagasin = new List<LigneAffectationAnalytique>()
                 };
 
-                foreach (var ligneAffAnaMvtLigneStockAppro in conteneur.GetChildRowsAsList(ligneMvtLibreStockAppro, _echangeAnaLigneAffMvtStockAppro.NomTable))
+                foreach (var ligneAffAnaMvtLigneStockAppro in conteneur.GetChildRowsAsList(ligneMvtLibreStockAppro, _echangeAnaLigneAffMvtLibreStockAppro.NomTable))
                 {
                     var resultCreerLigneAffAna = ConstruireLigneAffectationAnalytique(ligneAffAnaMvtLigneStockAppro, mvtLibreStockAppro.DossierId, mvtLibreStockAppro.ExerciceId);
                     result.Merge(resultCreerLigneAffAna);

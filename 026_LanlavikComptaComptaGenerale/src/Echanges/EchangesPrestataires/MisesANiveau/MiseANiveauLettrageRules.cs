@@ -49,6 +49,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             decimal? montantCredit = null;
             foreach (Mouvement mvt in listeMvtLettrable)
             {
+                montantDebit = null;
+                montantCredit = null;
                 if (mvt.MvtInfosBase != null)
                 {
                     montantCredit = mvt.MvtInfosBase.MontantCredit;

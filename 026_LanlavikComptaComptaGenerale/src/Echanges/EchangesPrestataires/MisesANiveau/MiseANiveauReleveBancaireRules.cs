@@ -747,7 +747,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         /// <returns>True si il faut ajouter la modif sinon false.</returns>
         private static BusinessResult<bool> EstMiseAJourReceveurNecessaireEtatValideNouveauLien(DefinitionEchangePrestBase definition, IFournisseurDonneesEchangePrest fournisseur, InfosDeterminationEchangeReleveBancaire infoDetermination, DonneesCalculDeterminationEchangeReleveBancaire donneesCalculDetermination)
         {
-            // Starts at false, so a missing entry id and a failed load both answer "no update".
+            // Starts at false; a failed load of the received entry also answers "no update".
             var brRetour = new BusinessResult<bool> { Value = false };
 
             if (donneesCalculDetermination.EcritureRecueIdFonctionnel == null)
@@ -768,7 +768,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 {
                     // Mais pas d'id technique donc pas comparaison à faire juste MAJ
                     // mais pas de nouveaux liens en base car l'écriture n'a pas été reçue il faudra quand meme mettre à jour l'op
-                    brRetour.Value = false;
+                    brRetour.Value = true;
                 }
             }
 

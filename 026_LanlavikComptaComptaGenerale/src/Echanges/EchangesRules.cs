@@ -289,7 +289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 FileInfo[] fileInfos = repertoireDocumentAssocies.GetFiles();
 
                 // S'il y a un seul fichier ECR dans l'archive , on renome le fichier avec le nom que le moteur comptable exploite puis on le déplace à la main du répertoire de travail.
-                var fichier = fileInfos?.SingleOrDefault(z => z.Name.EndsWith(".ECR", StringComparison.OrdinalIgnoreCase));
+                var fichier = fileInfos?.Count(z => z.Name.EndsWith(".ECR", StringComparison.OrdinalIgnoreCase)) == 1 ? fileInfos.First(z => z.Name.EndsWith(".ECR", StringComparison.OrdinalIgnoreCase)) : null;
                 if (fichier != null)
                 {
                     File.Move(fileInfos.First(z => z.Name.EndsWith(".ECR", StringComparison.OrdinalIgnoreCase)).FullName, Path.Combine(repertoireTravail.FullName, CstEchangePrest.FichierCOFTW));
@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 var messageErreurClee = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.MemeCle", CultureInfo.CurrentUICulture);
 
                 string message;
-                if (string.Equals(e.InnerException.Message, messageErreurClee, StringComparison.CurrentCulture))
+                if (string.Equals(e.InnerException?.Message, messageErreurClee, StringComparison.CurrentCulture))
                 {
                     message = "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.PbLectureArchiveNomFichier";
                 }

@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     // "1234.56".
                     valeurStr = valeurStr.Replace(" ", "");
                     // Essaie de parser la valeur en décimal
-                    if (decimal.TryParse(valeurStr, out decimal resultat))
+                    if (decimal.TryParse(valeurStr, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal resultat))
                     {
                         maValeurColonne = resultat;
                     }

@@ -56,9 +56,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ConnaissanceHis
         /// <param name="montant">Le montant à convertir</param>
         public static string Convertir(decimal? montant)
         {
-            // Invariant culture always writes a dot; with the "#.##" format, 12.345 gives "12.35",
-            // 0.5 gives ".5", zero gives an empty string and null gives "0".
-            return montant?.ToString("#.##", CultureInfo.InvariantCulture) ?? "0";
+            // Invariant culture always writes a dot; with the "0.##" format, 12.345 gives "12.35",
+            // 0.5 gives "0.5", zero gives "0" and null gives "0".
+            return montant?.ToString("0.##", CultureInfo.InvariantCulture) ?? "0";
         }
     }
 }

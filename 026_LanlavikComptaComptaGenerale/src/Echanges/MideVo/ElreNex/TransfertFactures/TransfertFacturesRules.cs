@@ -132,9 +132,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertFactur
 
 
             var dateTimeNow = DateTime.Now;
-            // Patterns are applied one by one, so a file matching two patterns would be listed
-            // twice. The search is not recursive, so the Archive folder is excluded.
+            // Patterns are applied one by one, so a file matching two patterns is kept only
+            // once. The search is not recursive, so the Archive folder is excluded.
             var listOfFiles = AuthorizedExtension.SelectMany(ext => Directory.GetFiles(directoryFolderPath, ext))
+                .Distinct()
                 .Where(file => !Path.GetFileName(file).StartsWith(".")) //not hidden windows files
                 .Where(file => new FileInfo(file).Length / 1024.0 > 0.5) //not file under 0.5 KB
                 .Where(file => new FileInfo(file).Length <= 200 * 1024 * 1024) //not file over 200 MB

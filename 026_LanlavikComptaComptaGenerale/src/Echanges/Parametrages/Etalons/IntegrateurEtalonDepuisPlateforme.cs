@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Parametrages.Etalons
             // A HashSet keeps each id once, even when the same reference appears in several
             // domains.
             var resultat = new HashSet<Guid>();
-            foreach (var kvp in etalonsParDomaine)
+            foreach (var kvp in etalonsParDomaine.Where(kvp => kvp.Value != null))
             {
                 resultat.AddRange(kvp.Value.Select(p => p.EtalonId));
             }
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Parametrages.Etalons
             }
 
             Trace.Write(
-                $@"[INTEGRATEUR ETALON PFI] Code : {parametresEtalon.CodeEtalon} | DomainId : {parametresEtalon.DomaineId} | Cle : {parametresEtalon.CleConfiance} | Succes : {resultat.IsSuccess}");
+                $@"[INTEGRATEUR ETALON PFI] Code : {parametresEtalon.CodeEtalon} | DomainId : {parametresEtalon.DomaineId} | Succes : {resultat.IsSuccess}");
 
             return resultat;
         }

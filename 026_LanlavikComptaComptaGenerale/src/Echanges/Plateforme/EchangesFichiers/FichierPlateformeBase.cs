@@ -231,6 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers {
 		/// <returns></returns>
 		public bool Executer() {
 			Initialiser();
+			var traitementAsynchroneLance = false;
 
 			if (_businessResult.IsSuccess) {
 				try {
@@ -239,6 +240,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers {
 						if (ModeFonctionnementMoteur == ModefonctionnementMoteur.AppelPlateformeAsynchrone) {
 							// traitement asynchrone
 							LancementTraitementAsynchrone();
+							traitementAsynchroneLance = true;
 						} else {
 							// traitement synchrone
 							try {
@@ -250,7 +252,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers {
 						}
 					}
 				} finally {
-					ApresExecuterTraitement();
+					if (! traitementAsynchroneLance) {
+						ApresExecuterTraitement();
+					}
 				}
 			}
 			return _businessResult.IsSuccess;
@@ -286,6 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers {
 			if (e.Error != null) {
 				BusinessResult.AddError(COBusinessErrorKinds.ErreurInattendue, e.Error.Message);
 			}
+			ApresExecuterTraitement();
 			if (NotifiableAsynchrone != null) {
 				NotifiableAsynchrone.OnStop();
 			}

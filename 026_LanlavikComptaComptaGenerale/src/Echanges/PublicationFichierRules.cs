@@ -535,7 +535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             var brDossier = _fournisseurDonneesPublicationFichiers.DonnerDossier(codeDossier);
             // A dossier code with no matching dossier is only a warning, and its files stay in
             // place.
-            if (brDossier.IsSuccess || brDossier.Value != null)
+            if (brDossier.IsSuccess && brDossier.Value != null)
             {
                 // Récupération du type de compta du dossier
                 var brTypeComptaClient = _fournisseurCollaboratif.ChargerTypeComptaClient(brDossier.Value.Id);
@@ -1046,11 +1046,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             BusinessResult br = new BusinessResult();
 
             _listeAdresseMailComptableDossier = new List<string>();
-            // Clients get no mail for TPS drops or for dematerialised entries. Accountant
-            // addresses are rebuilt from scratch for every file.
+            // Clients get no mail for TPS drops or for dematerialised entries. Accountant and
+            // client addresses are rebuilt from scratch for every file.
             bool envoiQuestionnaireClient = paramPublicationFichier.EstEnvoiMailClient && typePublication != TypePublicationFichier.RepertoireTPS && !typeFluxFichier.Equals(TypeFluxFichier.Dematerialise);
-            if (envoiQuestionnaireClient)
-                _listeAdresseMailClientDossier = new List<string>();
+            _listeAdresseMailClientDossier = new List<string>();
 
             // Appel le service pour résupérer le client associé au dossier
             if (_clientV2DossierCourant == null)

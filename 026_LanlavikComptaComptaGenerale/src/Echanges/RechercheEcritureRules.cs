@@ -928,7 +928,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     (((int)dic.Key[ColonnesEcritureSelect.NoOrdre]) == idfonctionnel.NoOrdre) &&
                    ((((DateTime?)dic.Key[ColonnesEcritureSelect.DateCreation]).HasValue ||
                     idfonctionnel.DateCreation.HasValue) ?
-                    ((DateTime)dic.Key[ColonnesEcritureSelect.DateCreation]).IsEqualTo(idfonctionnel.DateCreation.Value) : true);
+                    (((DateTime?)dic.Key[ColonnesEcritureSelect.DateCreation]).HasValue && idfonctionnel.DateCreation.HasValue &&
+                     ((DateTime)dic.Key[ColonnesEcritureSelect.DateCreation]).IsEqualTo(idfonctionnel.DateCreation.Value)) : true);
         }
 
         /// <summary>

@@ -280,10 +280,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde
         /// <returns>True si l'étalon appartient au domaine commun, est destiné à ce domaine et a un domaine propriétaire renseigné</returns>
         public static bool EstDossierEtalonRemontableSauvegardeDomaineCommun(DefinitionRemontee definition, int domaineDesitinationId)
         {
-            // AttributSauvegarde is read without a null check, so a template definition restored
-            // without a readable archive reaches the property access on a null value; a null
-            // definition simply returns false.
-            return definition != null && definition.EstDossierEtalon && DomaineRules.EstDomaineCommun(definition.AttributSauvegarde.DomaineId) &&
+            // A null definition, or a template definition restored without a readable archive
+            // (null AttributSauvegarde), simply returns false.
+            return definition != null && definition.EstDossierEtalon && definition.AttributSauvegarde != null && DomaineRules.EstDomaineCommun(definition.AttributSauvegarde.DomaineId) &&
                    definition.AttributSauvegarde.DomaineDestination == domaineDesitinationId &&
                    definition.AttributSauvegarde.DomaineProprietaireId != null &&
                    definition.AttributSauvegarde.DomaineProprietaireId > 0 &&

@@ -248,13 +248,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
 
         private static ModePropositionEchange DonnerCorrespondanceModePropostion(string modeProposition, ModePropositionEchange? valeurParDefault = null)
         {
-            // The match is case-insensitive under the current culture; a null mode text throws
-            // here.
-            if (modeProposition.Equals("SansConfirmation", StringComparison.CurrentCultureIgnoreCase))
+            // The match is case-insensitive under the current culture; a null mode text is not
+            // recognised.
+            if (string.Equals(modeProposition, "SansConfirmation", StringComparison.CurrentCultureIgnoreCase))
             {
                 return ModePropositionEchange.SansConfirmation;
             }
-            else if (modeProposition.Equals("AvecConfirmation", StringComparison.CurrentCultureIgnoreCase))
+            else if (string.Equals(modeProposition, "AvecConfirmation", StringComparison.CurrentCultureIgnoreCase))
             {
                 return ModePropositionEchange.AvecConfirmation;
             }

@@ -191,9 +191,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     doc.Load(reader);
                 }
             }
-            catch (InvalidOperationException)
+            catch (Exception ex) when (ex is InvalidOperationException || ex is XmlException)
             {
-                // Only InvalidOperationException is mapped to a format error here. Other
+                // Only InvalidOperationException and XmlException are mapped to a format error here. Other
                 // exceptions raised while loading reach the caller.
                 result.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.ErreurFormatFichierParametrage", nomCompletFichier);
             }

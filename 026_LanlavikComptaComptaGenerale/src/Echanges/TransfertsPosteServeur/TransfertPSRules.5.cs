@@ -641,7 +641,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
       if (maj.DateFichier.HasValue)
       {
         if (maj2.DateFichier.HasValue && String.Compare(maj.NomFichier, maj2.NomFichier, StringComparison.CurrentCulture) == 0 && String.Compare(maj.EmplacementFichier, maj2.EmplacementFichier, StringComparison.CurrentCulture) == 0)
-          retour = ((maj.DateFichier.Value - maj2.DateFichier.Value).TotalMinutes < 75);
+          retour = (System.Math.Abs((maj.DateFichier.Value - maj2.DateFichier.Value).TotalMinutes) < 75);
       }
 
       return retour;

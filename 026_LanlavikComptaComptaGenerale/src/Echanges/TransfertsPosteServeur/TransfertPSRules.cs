@@ -137,9 +137,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             string
             arguments = string.Empty;
             // The search starts at segment 1, so a space in the first segment (before any dot) is
-            // never taken as the start of the arguments. In the example above, index 2 is the
-            // first segment holding a space.
-            int indexDebutArguments = split.ToList().FindIndex(1, o => o.Contains(" "));
+            // never taken as the start of the arguments. A segment whose text before its first
+            // space still holds a folder separator is part of the path. In the example above,
+            // index 2 is the first segment holding a space after the path.
+            int indexDebutArguments = split.ToList().FindIndex(1, o => o.Contains(" ") && o.Substring(0, o.IndexOf(' ')).IndexOfAny(new[] { '\\', '/' }) < 0);
 
             // With no spaced segment there are no arguments, and the last segment is taken as the
             // extension.

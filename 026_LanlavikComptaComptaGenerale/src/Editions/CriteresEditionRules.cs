@@ -225,10 +225,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             switch (typeForme)
             {
                 case TypeForme.BalanceAnalytique:
-                    // A CriteresEditionBalanceAnalytique is created here, but it is filled through
-                    // a cast to SaisieCriteresEditionBalanceAnalytique. If the cast yields null,
-                    // the fill method does nothing and the object keeps its constructor values.
-                    criteres = new CriteresEditionBalanceAnalytique();
+                    // A SaisieCriteresEditionBalanceAnalytique is created here and filled through
+                    // a cast to that same type.
+                    criteres = new SaisieCriteresEditionBalanceAnalytique();
                     AlimenterSaisieCriteresBalanceAnalytiqueAvecValeursParDefaut(criteres as SaisieCriteresEditionBalanceAnalytique, dossierId, fournisseurDonnees, estCriteresComplet);
                     break;
                 case TypeForme.CompteExploitationAnalytique:

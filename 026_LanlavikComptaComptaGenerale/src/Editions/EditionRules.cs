@@ -181,6 +181,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                     }
 
                     constructionRequete.AppendFormat(separateur, correspondanceCourante.ChampCle);
+                }
+
+                if (!premierPassage)
+                {
                     constructionRequete.AppendFormatLine(", CompteurLigne ASC");
                 }
 
@@ -222,10 +226,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 // The table suffix doubles as the alias of the joined iteration table.
                 builder.AppendFormatLine("LEFT OUTER JOIN {0} {1}", nomTableTemporaireCourante + suffixeId, suffixeId);
 
+                bool premiereCondition = true;
                 foreach (string nomColonne in listeCompleteCles.Where(c => string.Equals(c.NomIteration, nomIteration)).Select(c => c.ChampCle))
                 {
                     // Rows are matched on the key column and on the line counter together.
-                    builder.AppendFormatLine("ON {0}.[{1}]={2}.[{1}] AND {0}.{3} = {2}.{3}", tableIndex, nomColonne, suffixeId, "CompteurLigne");
+                    builder.AppendFormatLine((premiereCondition ? "ON" : "AND") + " {0}.[{1}]={2}.[{1}] AND {0}.{3} = {2}.{3}", tableIndex, nomColonne, suffixeId, "CompteurLigne");
+                    premiereCondition = false;
                 }
             }
 

@@ -131,8 +131,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             List<Lanlavik.Compta.Common.ApplicationParametree.Commun.VuePerimetre> listeVuePerimetre, int domaineUtiId)
         {
             // ObtenirVuePerimetre may return null when no scope matches the domain, and then
-            // reading vuePerimetre.Id throws NullReferenceException.
+            // no identifier is built and null is returned.
             var vuePerimetre = ObtenirVuePerimetre(propInfo, listeVuePerimetre, domaineUtiId);
+            if (vuePerimetre == null)
+            {
+                return null;
+            }
+
             return new IdentifiantForme
             {
                 Code = codeInfo,

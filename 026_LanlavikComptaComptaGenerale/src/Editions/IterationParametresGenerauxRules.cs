@@ -329,7 +329,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             decimal? montantCredit = IterationRules.ObtenirDecimalValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_MTCRE + suffixePeriode);
             decimal? quantite1Debit = IterationRules.ObtenirDecimalValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_QT1DEB + suffixePeriode);
             decimal? quantite1Credit = IterationRules.ObtenirDecimalValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_QT1CRE + suffixePeriode);
-            decimal? quantite2Debit = IterationRules.ObtenirDecimalValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_QT2 + " DEB" + suffixePeriode);// ECC_QT2 DEB2 / ECC_QT2 DEB3
+            decimal? quantite2Debit = IterationRules.ObtenirDecimalValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_QT2DEB + suffixePeriode);
             decimal? quantite2Credit = IterationRules.ObtenirDecimalValeur(ligneIteration, IterationParametresGenerauxConstants.ECC_QT2CRE + suffixePeriode);
 
             // The amount balance is taken with credit as the normal direction, and the code below

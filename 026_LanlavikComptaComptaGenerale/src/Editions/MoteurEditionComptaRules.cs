@@ -300,11 +300,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             List<string> expressionsWithoutVirtual = new List<string>();
             foreach (var expressionDictionnaire in expressionsDonneesDictionnaires)
             {
-                // Despite the variable name, only expressions whose dictionary is virtual are
+                // Only expressions whose dictionary is not virtual are
                 // kept.
                 var infoDictionnaireInConfiguration = ValeursDicoRules.DecodeSyntaxe(expressionDictionnaire);
 
-                if (ValDicoRules.EstDictionnaireVirtuel(infoDictionnaireInConfiguration.CodeDictionnaire))
+                if (!ValDicoRules.EstDictionnaireVirtuel(infoDictionnaireInConfiguration.CodeDictionnaire))
                 {
                     expressionsWithoutVirtual.Add(expressionDictionnaire);
                 }

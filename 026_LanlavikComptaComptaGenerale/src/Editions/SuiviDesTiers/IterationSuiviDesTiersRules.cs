@@ -639,10 +639,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers
                     }
                 }
 
-                // This check runs once for each coded instalment. Every instalment that leaves a
-                // non-zero balance for its code adds its own extra line for that remaining
-                // balance.
-                if (soldeReglement != 0)
+                // This check adds a line only for the last instalment of the account carrying
+                // this code, so a non-zero balance left for the code gives one extra line.
+                var listeEcheancesCompte = dicoCompteIdEcheance[compteIdEcheance];
+                if (soldeReglement != 0 && ReferenceEquals(listeEcheancesCompte[listeEcheancesCompte.FindLastIndex(e => e.LettrageId == echeance.LettrageId)], echeance))
                 {
                     // Il y a plus de règlments que d'échéances donc dernier règlement sera Parti à 0 et prendra un montant -x.
                     // solution : creer une echeance avec qq info de la derniere echeance + montant = -x dans le bon cote dans la table temporaire pour l'edition des echeancier

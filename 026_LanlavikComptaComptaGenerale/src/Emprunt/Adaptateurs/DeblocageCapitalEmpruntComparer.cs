@@ -21,11 +21,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             {
                 return DateHelper.ComparesDates(x.DeblocageCapitalComptable.Date.Value, y.DeblocageCapitalComptable.Date.Value);
             }
-            else if (!y.DeblocageCapitalComptable.Date.HasValue)
+            else if (x.DeblocageCapitalComptable.Date.HasValue)
             {
                 return -1;
             }
-            else if (!x.DeblocageCapitalComptable.Date.HasValue)
+            else if (y.DeblocageCapitalComptable.Date.HasValue)
             {
                 return 1;
             }

@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             }
             else if (!y.PalierComptable.Date.HasValue)
             {
-                return -1;
+                return x.PalierComptable.Date.HasValue ? -1 : 0;
             }
             else if (!x.PalierComptable.Date.HasValue)
             {

@@ -21,11 +21,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             {
                 return DateHelper.ComparesDates(x.TauxComptable.Date.Value, y.TauxComptable.Date.Value, DateComparisonType.DateAndTime);
             }
-            else if (!y.TauxComptable.Date.HasValue)
+            else if (x.TauxComptable.Date.HasValue)
             {
                 return -1;
             }
-            else if (!x.TauxComptable.Date.HasValue)
+            else if (y.TauxComptable.Date.HasValue)
             {
                 return 1;
             }

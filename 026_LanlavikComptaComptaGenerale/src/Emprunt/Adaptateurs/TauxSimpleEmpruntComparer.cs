@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             }
             else if (!y.TauxSimpleComptable.Date.HasValue)
             {
-                return -1;
+                return x.TauxSimpleComptable.Date.HasValue ? -1 : 0;
             }
             else if (!x.TauxSimpleComptable.Date.HasValue)
             {

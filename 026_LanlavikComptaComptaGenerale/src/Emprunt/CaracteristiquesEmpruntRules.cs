@@ -653,7 +653,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         br.Violations.Add(BusinessErrorKindsCompta.Emprunts.DateDeblocageCapitalIncorrectSuperieureDateRealisation, BusinessViolationLevel.Error, EmpruntsErrorsCodes.DateDeblocageCapitalIncorrectSuperieureDateRealisation);
                     }
                 }
-                else
+                if (!br.HasViolations())
                 {
                     // Date de déblocage unique, en comparant avec les autres déblocages
                     for (int i = 0; i < listeDateDeblocage.Count; i++)

@@ -337,9 +337,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         // Instalments with capitalised interest whose origin date is after dateFin
                         // mean the deferral is still running after the period.
                         IEnumerable<EcheanceEmprunt> echsPeriodeApre = echsAvecIC.Where(ech => Lanlavik.DateHelper.IsGreaterThan(ech.EcheanceComptable.DateOrigine, dateFin));
-                        // The bounds are strict on both sides, so an instalment whose origin date
-                        // falls exactly on dateDebut or dateFin is not counted here.
-                        IEnumerable<EcheanceEmprunt> echsPeriode = echsAvecIC.Where(ech => Lanlavik.DateHelper.IsGreaterThan(ech.EcheanceComptable.DateOrigine, dateDebut) && Lanlavik.DateHelper.IsLessThan(ech.EcheanceComptable.DateOrigine, dateFin));
+                        // The bounds are inclusive on both sides, so an instalment whose origin date
+                        // falls exactly on dateDebut or dateFin is counted here.
+                        IEnumerable<EcheanceEmprunt> echsPeriode = echsAvecIC.Where(ech => Lanlavik.DateHelper.IsGreaterThanOrEqualTo(ech.EcheanceComptable.DateOrigine, dateDebut) && Lanlavik.DateHelper.IsLessThanOrEqualTo(ech.EcheanceComptable.DateOrigine, dateFin));
                         if (!echsPeriodeApre.EstListeValide() && echsPeriode.EstListeValide())
                         {
                             // The sum covers every capitalised-interest instalment of the
@@ -450,7 +450,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 {
                     tauxEtendu = CalculDernierTauxEtenduX(taux, tx => Lanlavik.DateHelper.IsLessThanOrEqualTo(tx.TauxComptable.Date, dateDerniereEcheanceAssurancesOuAutresFraisPeriode));
                 }
-                else if (Lanlavik.DateHelper.IsLessThanOrEqualTo(emprunt.CriteresCalculEcheancier.CriteresSimples.DateRealisation, dateDebut))
+                else if (Lanlavik.DateHelper.IsLessThan(emprunt.CriteresCalculEcheancier.CriteresSimples.DateRealisation, dateDebut))
                 {
                     tauxEtendu = CalculDernierTauxEtenduX(taux, tx => Lanlavik.DateHelper.IsLessThan(tx.TauxComptable.Date, dateDebut));
                 }

@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
                 // Entries that are not yet repaid and pass this lock check are removed and
                 // reported as deleted. All other entries are marked repaid.
-                if (echeance.ComplementsEcheances.Statut != EnumStatutEcheanceEmprunt.Rembourse && typeVerrouillage != (EnumTypeVerrouillageEcheanceEmprunt.Verrouillage | EnumTypeVerrouillageEcheanceEmprunt.Report | EnumTypeVerrouillageEcheanceEmprunt.Remboursement))
+                if (echeance.ComplementsEcheances.Statut != EnumStatutEcheanceEmprunt.Rembourse && typeVerrouillage == EnumTypeVerrouillageEcheanceEmprunt.Aucun)
                 {
                     echeancesSupprimees.Add(echeance);
                     echeancier.Remove(echeance);
@@ -457,7 +457,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             br = new BusinessResult();
 
-            // If the loan is modifiable the locking date is null, so the second check depends on
+            // If no locking date applies it is null, so the second check depends on
             // how DateHelper handles null.
             DateTime? dateDateBlocageLaPlusRecente = ObtenirDateDateBlocageLaPlusRecente(estEmpruntModifiable, dateFinDernierExerciceClos, dateDernierVisaEmprunt, dateDernierVisaModuleEmprunt);
 
@@ -931,19 +931,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             DateTime? dateDateBlocageLaPlusRecente = null;
 
-            // When the loan is modifiable the result stays null. The visa dates are compared only
-            // against a closing date that is not null, so they are never returned on their own.
+            // When the loan is modifiable the closing date is not used. A visa date is returned
+            // when there is no date yet or when it is later than the current one.
             if (!estEmpruntModifiable)
             {
                 dateDateBlocageLaPlusRecente = dateFinDernierExerciceClos;
             }
 
-            if (dateDernierVisaEmprunt != null && dateDateBlocageLaPlusRecente != null && DateHelper.IsGreaterThan((DateTime)dateDernierVisaEmprunt, (DateTime)dateDateBlocageLaPlusRecente))
+            if (dateDernierVisaEmprunt != null && (dateDateBlocageLaPlusRecente == null || DateHelper.IsGreaterThan((DateTime)dateDernierVisaEmprunt, (DateTime)dateDateBlocageLaPlusRecente)))
             {
                 dateDateBlocageLaPlusRecente = dateDernierVisaEmprunt;
             }
 
-            if (dateDernierVisaModuleEmprunt != null && dateDateBlocageLaPlusRecente != null && DateHelper.IsGreaterThan((DateTime)dateDernierVisaModuleEmprunt, (DateTime)dateDateBlocageLaPlusRecente))
+            if (dateDernierVisaModuleEmprunt != null && (dateDateBlocageLaPlusRecente == null || DateHelper.IsGreaterThan((DateTime)dateDernierVisaModuleEmprunt, (DateTime)dateDateBlocageLaPlusRecente)))
             {
                 dateDateBlocageLaPlusRecente = dateDernierVisaModuleEmprunt;
             }
@@ -982,7 +982,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 if (DateHelper.IsGreaterThan(echeanceRembourseeLaPlusRecente.ComplementsEcheances.DateEcheance.Value, dateTemp))
                 {
                     dateTemp = echeanceRembourseeLaPlusRecente.ComplementsEcheances.DateEcheance.Value;
-                    numeroTemp = 1;
+                    numeroTemp = echeanceRembourseeLaPlusRecente.EcheanceComptable.NumeroOrdre.Value;
                 }
                 else if (DateHelper.IsEqualTo(echeanceRembourseeLaPlusRecente.ComplementsEcheances.DateEcheance.Value, dateTemp))
                 {

@@ -374,9 +374,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 		/// <returns>Le cumul des débits et des crédits des comptes selon l'option dateSituationPresente</returns>
 		public static Tuple<decimal, decimal, decimal, decimal> DeterminerMontantCapitauxDesSituations(CumulMouvement cum, short nbDecimales, bool dateSituationPresente)
 		{
-			// The prior balance is opening credit minus opening debit plus reversed credit. It is
-			// not rounded here, but it is rounded where it is used in the total.
-			decimal cumulAnterieur = cum.CumulCreditANouveau - cum.CumulDebitANouveau + cum.CumulCreditExtourne;
+			// The prior balance is opening credit minus opening debit plus reversed credit minus
+			// reversed debit. It is not rounded here, but it is rounded where it is used in the total.
+			decimal cumulAnterieur = cum.CumulCreditANouveau - cum.CumulDebitANouveau + cum.CumulCreditExtourne - cum.CumulDebitExtourne;
 			// The period movements leave out the opening and reversal amounts. Each term is
 			// rounded separately before subtracting, so that totals match the displayed figures.
 			decimal cumulCredit = (cum.CumulCredit).ArrondirMontant(nbDecimales) - (cum.CumulCreditANouveau).ArrondirMontant(nbDecimales) - cum.CumulCreditExtourne.ArrondirMontant(nbDecimales);

@@ -52,10 +52,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
 			//Vérification du capital final de la deniere échéance = 0
 			var indexDerniereEcheance = emprunt.Echeancier.Count - 1;
-			EcheancierComptaRules.VerifierMontantCapitalDerniereEcheance(emprunt.Echeancier[indexDerniereEcheance], out subBr);
-			if (subBr.HasViolations())
+			if (indexDerniereEcheance >= 0)
 			{
-				br.Merge(subBr);
+				EcheancierComptaRules.VerifierMontantCapitalDerniereEcheance(emprunt.Echeancier[indexDerniereEcheance], out subBr);
+				if (subBr.HasViolations())
+				{
+					br.Merge(subBr);
+				}
 			}
 
 			//Vérification de la somme des capitaux = montant emprunté

@@ -880,6 +880,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
                 new Dictionnaire {Code = LANES},
                 new Dictionnaire {Code = ASSPO},
                 new Dictionnaire {Code = DVISA},
+                new Dictionnaire {Code = SIMPA},
+                new Dictionnaire {Code = ASSCI},
             };
         }
     }

@@ -37,8 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
             // first element of the full list.
             Exercices = ObtenirTroisDerniersExercices(exercices);
             _migrationInformationClientFiscalesRules = new MigrationInformationClientFiscalesRules(Exercices);
-            // With no fiscal year, the legal rules are never created, so any later call that uses
-            // them throws a NullReferenceException.
+            // With no fiscal year, the legal rules are never created, so later calls skip them.
             if (exercices.Count > 0)
             {
                 _migrationInformationClientJuridiquesRules = new MigrationInformationClientJuridiquesRules(Exercices, exercices[0], fournisseur);
@@ -75,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
             List<Dictionnaire> dicos = new List<Dictionnaire>();
 
             dicos.AddRange(_migrationInformationClientFiscalesRules.ObtenirListeDictionnairePermanents());
-            dicos.AddRange(_migrationInformationClientJuridiquesRules.ObtenirListeDictionnairePermanents());
+            dicos.AddRange(_migrationInformationClientJuridiquesRules?.ObtenirListeDictionnairePermanents() ?? new List<Dictionnaire>());
             dicos.AddRange(_migrationInformationClientAssociesRules.ObtenirListeDictionnairePermanents());
 
             // Each sub-rule may request the same dictionary, so duplicates are removed by Code.
@@ -91,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
             List<Dictionnaire> dicos = new List<Dictionnaire>();
 
             dicos.AddRange(_migrationInformationClientFiscalesRules.ObtenirListeDictionnaireLiesExercice());
-            dicos.AddRange(_migrationInformationClientJuridiquesRules.ObtenirListeDictionnaireLiesExercice());
+            dicos.AddRange(_migrationInformationClientJuridiquesRules?.ObtenirListeDictionnaireLiesExercice() ?? new List<Dictionnaire>());
             dicos.AddRange(_migrationInformationClientAssociesRules.ObtenirListeDictionnaireLiesExercice());
 
             // Same deduplication by Code as for the permanent dictionaries, keeping the first
@@ -113,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
                 // All three sub-entities are filled from the same lookup and stored on the single
                 // result element.
                 result[0].InformationClientFiscales = _migrationInformationClientFiscalesRules.ObtenirEntite(dictionnairesDico);
-                result[0].InformationClientJuridiques = _migrationInformationClientJuridiquesRules.ObtenirEntite(dictionnairesDico);
+                result[0].InformationClientJuridiques = _migrationInformationClientJuridiquesRules?.ObtenirEntite(dictionnairesDico);
                 result[0].ListeInformationClientAssocies = _migrationInformationClientAssociesRules.ObtenirEntite(dictionnairesDico);
             }
 

@@ -99,9 +99,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
             //Pour les autres enregistrements, il faut travailler au cas où l'indice utilisé par l'ancien enregistrement de TG est libre.
             foreach (Enregistrement enregistrement in listeEnregistrementRestant)
             {
-                // Only records above the freed index are renumbered: each releases its index and
-                // takes a free one, so with the head at 3, a record at 5 can take 3 back.
-                if (enregistrement.Indice > indiceOriginalEnregistrement)
+                // A record still at index 1, now held by the head, takes a free index. Records above
+                // the freed index are renumbered: each releases its index and takes a free one, so
+                // with the head at 3, a record at 5 can take 3 back.
+                if (enregistrement.Indice == 1)
+                {
+                    enregistrement.Indice = gestionnaireIndice.ObtenirIndiceLibre(idExercice);
+                }
+                else if (enregistrement.Indice > indiceOriginalEnregistrement)
                 {
                     gestionnaireIndice.AjouterIndiceLibre(enregistrement.Indice, idExercice);
                     enregistrement.Indice = gestionnaireIndice.ObtenirIndiceLibre(idExercice);

@@ -494,9 +494,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			string deptValue = etablissement.Description.Adresse.Departement;
 			int intValue;
 
-			// A value that parses as an integer is taken as already in the V11 Id format and left
-			// untouched, even if it is no known Id.
-			if (!Int32.TryParse(deptValue, out intValue))
+			// A value that parses as an integer, or that matches a known Id, is taken as already in
+			// the V11 Id format and left untouched; an integer is kept even if it is no known Id.
+			if (!Int32.TryParse(deptValue, out intValue) && departements.FirstOrNull((n) => { return string.Equals(n.Id, deptValue); }) is null)
 			{
 				// format général V10 - mise à jour sur le Format CFGIP V11
 				var dept = departements.FirstOrDefault((n) => { return n.Nom.Equals(deptValue); });

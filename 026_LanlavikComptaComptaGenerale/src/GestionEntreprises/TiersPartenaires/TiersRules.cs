@@ -672,7 +672,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
           RetaillerNumeroCompte(tiersDuplique.Client.ListeNumeroCompte, estDossierEtalon, tailleNumeroCompte);
         }
       }
-      else if (tiersDuplique.Fournisseur != null)
+      if (tiersDuplique.Fournisseur != null)
       {
         tiersDuplique.Fournisseur.TiersId = nouvelIdTiers;
         tiersDuplique.Fournisseur.PerimetreId = perimetreId;
@@ -681,7 +681,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
           RetaillerNumeroCompte(tiersDuplique.Fournisseur.ListeNumeroCompte, estDossierEtalon, tailleNumeroCompte);
         }
       }
-      else if (tiersDuplique.Salarie != null)
+      if (tiersDuplique.Salarie != null)
       {
         // For a Salarie, the new third-party Id goes into PersonnePhysiqueTiersId rather than
         // TiersId.
@@ -692,7 +692,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
           RetaillerNumeroCompte(tiersDuplique.Salarie.ListeNumeroCompte, estDossierEtalon, tailleNumeroCompte);
         }
       }
-      else if (tiersDuplique.Cooperateur != null)
+      if (tiersDuplique.Cooperateur != null)
       {
         tiersDuplique.Cooperateur.TiersId = nouvelIdTiers;
         tiersDuplique.Cooperateur.PerimetreId = perimetreId;
@@ -849,8 +849,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
           if (tvaIntracom.Length != 13
             //vérifie que le SIREN est correct, sauf pour collectivité locale.
             || (tvaIntracom.Length == 13
-                && Equals(tvaIntracom.Substring(3, 8), siren)
-                && Regex.Match(tvaIntracom.Substring(0, 4), "^[A-Z]$", RegexOptions.None, Constants.RegexDefaultMatchTimeout).Success)
+                && !Equals(tvaIntracom.Substring(4, 9), siren)
+                && Regex.Match(tvaIntracom.Substring(0, 4), "^[A-Z]{2}[0-9]{2}$", RegexOptions.None, Constants.RegexDefaultMatchTimeout).Success)
             )
           {
             businessResult.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersErreurs.ErreurNumTVA");

@@ -167,11 +167,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisation
     {
       decimal valeurNetteComptableFin =  0;
 
-      // Both amounts are checked before use so that .Value below cannot throw; a null br here
-      // would throw on HasViolations.
+      // Both amounts are checked before use so that .Value below cannot throw; a br still null
+      // here means no violation was added.
       VerifierMontantsAmortissementsRenseigne(montantAmortissement, ref br);
 
-      if (!br.HasViolations())
+      if (br == null || !br.HasViolations())
       {
         // Net book value = residual minus depreciation; example: residual 10000, depreciation 2500
         // gives 7500. Returns 0 on violations.

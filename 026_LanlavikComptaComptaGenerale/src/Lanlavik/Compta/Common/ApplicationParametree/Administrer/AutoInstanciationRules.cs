@@ -177,8 +177,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     if (result.IsSuccess && classeMetierResult.Value != null)
                     {
                         // A target with a mapping type can only be reached through a relation from
-                        // a parent; a relation path here is rejected.
-                        if (classeMetierResult.Value.TypeClasseMappage.HasValue && noeudInstanceClasseMetier == null)
+                        // a parent; a bare class path here is rejected.
+                        if (classeMetierResult.Value.TypeClasseMappage.HasValue && noeudInstanceClasseMetier != null)
                         {
                             result.AddError<string>(
                                 () => paramAutoInstanciation.CheminDonneeFormule.ExpressionMetier,

@@ -26,8 +26,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 case EnumTypeDonnee.Decimal:
                     // Either separator is accepted here. The invariant parse in the Decimal branch
-                    // below only reads '.', so a format typed with ',' does not take the same
-                    // path.
+                    // below only reads '.', so a format typed with ',' is read with '.' in its
+                    // place.
                     motif = @"^\d*[,.]\d*$";
                     break;
                 case EnumTypeDonnee.String:
@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 case EnumTypeDonnee.Decimal:
                     // The integer part is the number of integer digits and GetDecimalPart gives
                     // the number of decimal digits. Both are checked against the general limits.
-                    decimal chiffre = decimal.Parse(format, CultureInfo.InvariantCulture);
+                    decimal chiffre = decimal.Parse(format.Replace(',', '.'), CultureInfo.InvariantCulture);
                     if ((int)chiffre < GeneralesRules.PartieEntiereLongueurMinimale
                         || (int)chiffre > GeneralesRules.PartieEntiereLongueurMaximale
                         || NumericHelperBrameRio.GetDecimalPart(chiffre) > GeneralesRules.PartieDecimaleLongueurMaximale)
@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             switch (typeDonnee)
             {
                 case EnumTypeDonnee.Decimal:
-                    digitsBefore = decimal.Parse(format, CultureInfo.InvariantCulture);
+                    digitsBefore = decimal.Parse(format.Replace(',', '.'), CultureInfo.InvariantCulture);
                     // The value is split on the current culture's separator because it is
                     // formatted with that culture. The format, by contrast, is parsed invariantly.
                     valeurs = valeur.Value.ToString(CultureInfo.CurrentCulture).Split(new string[] { CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator }, StringSplitOptions.None);
@@ -233,8 +233,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     modificationFormat = EnumModificationFormat.ReductionTailleChaineInterdite;
                     break;
                 case EnumTypeDonnee.Decimal:
-                    decimal chiffreInt = decimal.Parse(nouveauFormat, CultureInfo.InvariantCulture);
-                    decimal ancienChiffreInt = decimal.Parse(ancienFormat, CultureInfo.InvariantCulture);
+                    decimal chiffreInt = decimal.Parse(nouveauFormat.Replace(',', '.'), CultureInfo.InvariantCulture);
+                    decimal ancienChiffreInt = decimal.Parse(ancienFormat.Replace(',', '.'), CultureInfo.InvariantCulture);
                     // Neither part may shrink. If only the decimal part shrinks, the code below
                     // still reports ModificationAutorise, because only a smaller integer part gives
                     // ModificationPartieEntiereInterdite.

@@ -71,6 +71,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 
 			List<Guid?> listeParentSecondeBrancheId = ObtenirListeParentId(listeBranches, secondeBrancheId);
+			// If the first branch is an ancestor of the second, the first branch is the answer.
+			if (listeParentSecondeBrancheId.Any(g => Lanlavik.GuidHelper.IsEqual(premiereBrancheId, g)))
+			{
+				return premiereBrancheId;
+			}
 			// Returns the closest ancestor of the first branch that is also an ancestor of the
 			// second. It is null when they share none, for example when one of them is a root or
 			// is not in the list.

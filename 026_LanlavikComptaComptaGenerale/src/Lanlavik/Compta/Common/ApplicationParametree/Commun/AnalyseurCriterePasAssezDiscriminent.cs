@@ -57,6 +57,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
         protected override void VisiterInstanceClasseOuNuple(Noeud noeudInstanceClasseOuNuple, BusinessResult br)
         {
+            if (_risqueDetecte) return;
             var pile = NoeudRules.ConstruirePileCompilation(NoeudRules.ObtenirNoeudInstanceClasseOuNupleDepuisExpression(noeudInstanceClasseOuNuple));
             // Portions flagged EstMoiMeme are skipped. Each remaining portion is either checked
             // through its manipulations or must follow a unit relation.

@@ -167,6 +167,17 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             _dataSet.EnforceConstraints = false;
             try
             {
+                // Relations and foreign keys are removed first, since a table they still
+                // reference cannot be removed.
+                _dataSet.Relations.Clear();
+                foreach (DataTable table in _dataSet.Tables)
+                {
+                    foreach (var foreignKey in table.Constraints.OfType<ForeignKeyConstraint>().ToList())
+                    {
+                        table.Constraints.Remove(foreignKey);
+                    }
+                }
+
                 // Tables are removed from the last to the first so that removing one does not
                 // shift the index of those still to be removed.
                 for (int i = _dataSet.Tables.Count - 1; i >= 0; i--)
@@ -265,7 +276,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             _dataSet.Relations.Remove(relationKeyName);
             // With createConstraints true the child's foreign key constraint takes the relation
             // name, so it is removed explicitly together with the relation.
-            _dataSet.Tables[childTableName].Constraints.Remove(relationKeyName);
+            var childConstraints = _dataSet.Tables[childTableName].Constraints;
+            if (childConstraints.Contains(relationKeyName))
+            {
+                childConstraints.Remove(relationKeyName);
+            }
         }
 
         #endregion

@@ -263,9 +263,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                             continue;
                         }
 
-                        // For a single value the property itself must carry both the mapping name
+                        // For a single value the declared property type must carry both the mapping name
                         // and data contract attributes; the value's own type is not checked.
-                        if (IsMappedClasse(prop))
+                        if (IsMappedClasse(prop.PropertyType))
                         {
                             result.Add(valeur);
                         }

@@ -2459,7 +2459,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
                 // When NBECR gives no second end account, the second range becomes the single
                 // second start account.
-                if (listeParametre.ElementAtOrDefault(4) == null)
+                if (listeParametre.ElementAtOrDefault(4) == null || string.Empty.Equals(listeParametre.ElementAtOrDefault(4)))
                 {
                     noeudFonctionComptable.CompteFin2 = noeudFonctionComptable.CompteDebut2;
                 }

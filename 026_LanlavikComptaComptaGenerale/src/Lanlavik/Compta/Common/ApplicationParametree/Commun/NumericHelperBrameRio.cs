@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             int idx = str.IndexOf(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, StringComparison.OrdinalIgnoreCase);
             if (idx > 0)
             {
-                return Int32.Parse(str.Substring(idx + 1), CultureInfo.CurrentCulture);
+                return (int)Math.Min(decimal.Parse(str.Substring(idx + 1), CultureInfo.CurrentCulture), int.MaxValue);
             }
             return 0;
         }

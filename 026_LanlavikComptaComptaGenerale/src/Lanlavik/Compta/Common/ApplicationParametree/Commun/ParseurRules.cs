@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             if (noeudBinaire != null)
             {
-                if (noeudBinaire.FilsGauche is NoeudFonctionComptable || noeudBinaire.FilsDroit is NoeudFonctionComptable)
+                if (noeudBinaire.FilsGauche is NoeudFonctionComptable || noeudBinaire.FilsDroit is NoeudFonctionComptable || noeudBinaire.FilsGauche is NoeudBinaire || noeudBinaire.FilsDroit is NoeudBinaire)
                 {
                     if (noeudBinaire.FilsGauche is NoeudFonctionComptable)
                     {

@@ -141,12 +141,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     case EnumTypeVersion.Intermediaire:
                         {
                             version.NumeroMajeur = versionPrecedente.NumeroMajeur ?? ConstantesVersion.InitialVersionPartValue;
-                            version.NumeroIntermediaire = versionPrecedente.NumeroIntermediaire ?? ConstantesVersion.InitialVersionPartValue;
-                            version.NumeroRevision = versionPrecedente.NumeroRevision ?? ConstantesVersion.InitialVersionPartValue;
-                            // The intermediate case copies the previous numbers and applies the
-                            // same increment and overflow rules as a revision bump. Missing parts
-                            // are filled first, so the Value reads at the return never see null.
-                            VersionParametrageRules.HandleRevisionNumberIncrement(version);
+                            version.NumeroIntermediaire = (versionPrecedente.NumeroIntermediaire ?? ConstantesVersion.InitialVersionPartValue) + ConstantesVersion.IncrementVersionNumber;
+                            version.NumeroRevision = ConstantesVersion.InitialVersionPartValue;
+                            // The intermediate case copies the previous major, adds one to the
+                            // intermediate, restarts the revision and applies the overflow rules.
+                            // Missing parts are filled first, so the Value reads at the return never see null.
+                            VersionParametrageRules.GererOverflow(version);
                             break;
                         }
                 }

@@ -42,10 +42,8 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
             {
                 int positionPoint = expression.IndexOf('.');
                 // The first dot is looked up from the start of the string. A dot before the dash
-                // makes the length negative, and Substring then throws
-                // ArgumentOutOfRangeException. That exception is not caught by
-                // VerifierExpressionDonneeParametree.
-                if (positionPoint != -1)
+                // makes the expression malformed, and it is rejected below.
+                if (positionPoint > positionTiret)
                 {
                     // With relations, as in "P-C.R[k=v].D", this returns only "C", the text up to
                     // the first dot.

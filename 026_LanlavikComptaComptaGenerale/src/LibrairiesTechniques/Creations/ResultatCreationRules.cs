@@ -117,6 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations
 
             if (resultatCreation1 != null)
             {
+                resultatCreation.IdResultat = resultatCreation1.IdResultat;
                 resultatCreation.ListeCompteCree = resultatCreation1.ListeCompteCree;
                 resultatCreation.ListeJournalCree = resultatCreation1.ListeJournalCree;
                 resultatCreation.ListeTvaCree = resultatCreation1.ListeTvaCree;
@@ -144,6 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations
                 resultatCreation.ListeJournalCree = resultatCreation2.ListeJournalCree;
                 resultatCreation.ListeTvaCree = resultatCreation2.ListeTvaCree;                
                 resultatCreation.ListeActiviteCree = resultatCreation2.ListeActiviteCree;
+                resultatCreation.IdResultat = resultatCreation2.IdResultat;
                 resultatCreation.ListeQuantiteCree = resultatCreation2.ListeQuantiteCree;
                 resultatCreation.ListeAxeCree = resultatCreation2.ListeAxeCree;
                 resultatCreation.ListeCategorieCree = resultatCreation2.ListeCategorieCree;

@@ -382,8 +382,8 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Ixm
         /// <returns>Valeur de la colonne</returns>
         public bool IsDBNull(int i)
         {
-            // Delegated as is: it does not see the "NULL" text that GetValue maps to null.
-            return _xmlDataReader.IsDBNull(i);
+            // Delegated, and also true for the "NULL" text that GetValue maps to null.
+            return _xmlDataReader.IsDBNull(i) || GetValue(i) == null;
         }
 
         /// <summary>

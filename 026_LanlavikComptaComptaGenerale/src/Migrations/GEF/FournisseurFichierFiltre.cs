@@ -75,16 +75,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.GEF
 
                 if (brResultat.IsSuccess && listeDescriptionExtension.Value != null)
                 {
-                    _dicoDescriptionExtension = new Dictionary<string, DescriptionExtension>();
+                    var dicoDescriptionExtension = new Dictionary<string, DescriptionExtension>();
                     foreach (DescriptionExtension descriptionExtension in listeDescriptionExtension.Value)
                     {
                         // When an extension appears twice in the file, the first line wins and
                         // later duplicates are ignored.
-                        if (!_dicoDescriptionExtension.ContainsKey(descriptionExtension.Extension))
+                        if (!dicoDescriptionExtension.ContainsKey(descriptionExtension.Extension))
                         {
-                            _dicoDescriptionExtension.Add(descriptionExtension.Extension, descriptionExtension);
+                            dicoDescriptionExtension.Add(descriptionExtension.Extension, descriptionExtension);
                         }
                     }
+                    _dicoDescriptionExtension = dicoDescriptionExtension;
                 }
             }
 

@@ -228,8 +228,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.GEF
 
                 var listeDossierResult = _fournisseurDossierMigrationGEF.FournirListeDossierAMigrer();
 
-                // When the folder list cannot be fetched, its errors are not merged into resultat,
-                // so the report is finalised as if nothing had failed.
+                // When the folder list cannot be fetched, its errors are merged into resultat,
+                // so the report is finalised as failed.
+                resultat.Merge(listeDossierResult);
                 if (listeDossierResult.IsSuccess)
                 {
                     // Storage access and preference set-up must succeed before any folder is

@@ -218,7 +218,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.E
         }
 
         /// <summary>
-        /// Sets every file deposited since the run started back to MiseADisposition, using the
+        /// Sets every file deposited since the run started to Obsolete, using the
         /// trust key stored on the platform for that file.
         /// </summary>
         private BusinessResult TaguerDossierObsoleteSurPFI(Dossier dossier, ParamListeFichierDossier paramListeFichierDossier)
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.E
                     paramModifierEtat.CleConfiance = brDonneesDossier.Value.CleConfiance;
                     paramModifierEtat.DomaineId = dossier.DomaineId;
                     paramModifierEtat.DomaineAppelantId = dossier.DomaineId;
-                    paramModifierEtat.EtatFichier = EtatFichier.MiseADisposition;
+                    paramModifierEtat.EtatFichier = EtatFichier.Obsolete;
 
                     // The date is filtered a second time, by strict comparison, on top of
                     // DateDepotMini in the query.

@@ -237,10 +237,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
         private void ControlerAccesGEF()
         {
             BusinessResult<ParametrageGed> businessResultParamGed = _fournisseurParamGED.ObtenirParametrageGed();
-            // Switches to the local path only when the lookup fails yet still returns settings
-            // whose root is empty or missing; a successful lookup or a null value leaves the GEF
+            // Switches to the local path only when the lookup succeeds and returns settings
+            // whose root is empty or missing; a failed lookup or a null value leaves the GEF
             // mode on.
-            if (!businessResultParamGed.IsSuccess && businessResultParamGed.Value != null)
+            if (businessResultParamGed.IsSuccess && businessResultParamGed.Value != null)
             {
                 if (string.IsNullOrEmpty(businessResultParamGed.Value.CheminPere) || !Directory.Exists(businessResultParamGed.Value.CheminPere))
                 {
@@ -261,7 +261,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
             BusinessResult resultatMigration = new BusinessResult();
             // A failure from the online provider is kept in the result, so the not-found error
             // below is added on top of it.
-            BusinessResult<DocumentContent> resultatFournisseurDocumentEnLigne = _fournisseurDocumentEnLigne.FournirDocumentPFD(documentMigration.IdReference);
+            BusinessResult<DocumentContent> resultatFournisseurDocumentEnLigne;
+            try
+            {
+                resultatFournisseurDocumentEnLigne = _fournisseurDocumentEnLigne.FournirDocumentPFD(documentMigration.IdReference);
+            }
+            catch (Exception ex)
+            {
+                resultatFournisseurDocumentEnLigne = new BusinessResult<DocumentContent>();
+                resultatMigration.AddError(BusinessErrorKindsCompta.Common.DonneeIntrouvable, ex.Message);
+            }
             resultatMigration.Merge(resultatFournisseurDocumentEnLigne);
 
             if (resultatMigration.IsSuccess && resultatFournisseurDocumentEnLigne.Value != null)

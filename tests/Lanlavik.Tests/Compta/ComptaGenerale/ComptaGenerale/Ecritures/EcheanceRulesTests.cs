@@ -25,5 +25,12 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             Assert.Equal(new DateTime(2026, 3, 10), EcheanceRules.CalculerDateEcheance(piece, Compte(TypeDelaiRglt.FinDeMois, UniteDelaiRglt.Mois, 1, UniteDelaiRglt.Jour, 10)));
             Assert.Null(EcheanceRules.CalculerDateEcheance(piece, Compte(null, UniteDelaiRglt.Jour, 30)));
         }
+
+        // Sans date de pièce, un compte réglé en fin de décade ne donne pas d'échéance.
+        [Fact]
+        public void CalculerDateEcheance_GivesNoDateForDecadeTermsWithoutAPieceDate()
+        {
+            Assert.Null(EcheanceRules.CalculerDateEcheance(null, Compte(TypeDelaiRglt.Decade, UniteDelaiRglt.Jour, 40)));
+        }
     }
 }

@@ -591,8 +591,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             String ligneATester = flux.ReadLine();
 
             // The format is recognised only by a first line starting with "0;". An empty stream
-            // gives null here and throws.
-            if (ligneATester.Length >= 2 && String.Equals(ligneATester.Substring(0, 2), "0;"))
+            // gives null here, which is then not of this format.
+            if (ligneATester != null && ligneATester.Length >= 2 && String.Equals(ligneATester.Substring(0, 2), "0;"))
                 formatAccepte = true;
 
             return formatAccepte;

@@ -206,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 IMouvement mouvement = representationMouvement.DonnerMouvement();
                 BusinessResult<TVA> tvaResult = fournisseur.DonnerTVA(mouvement.DossierId, mvtInfosTVA.TVAId.Value);
                 result.Merge(tvaResult);
-                if (result.IsSuccess)
+                if (result.IsSuccess && tvaResult.Value != null)
                 {
                     // Confirmation is asked only for included lines, whose rate is neither the
                     // code's free rate nor one of the rates valid at the reference date. If the

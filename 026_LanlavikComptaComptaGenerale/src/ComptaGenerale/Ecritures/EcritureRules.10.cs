@@ -155,9 +155,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         break;
                     case ModeAlimentationLibelleSaisie.PremierElement:
 
-                        // ListeMouvement[0] throws on an empty list, so this mode expects the
-                        // entry to hold at least one line when ListeMouvement is not null.
-                        if (ecriture.ListeMouvement != null && ecriture.ListeMouvement[0] != null)
+                        // An entry with no line yet leaves Value unset.
+                        if (ecriture.ListeMouvement != null && ecriture.ListeMouvement.Count > 0 && ecriture.ListeMouvement[0] != null)
                         {
                             result.Value = ecriture.ListeMouvement[0].MvtInfosSaisie.Libelle;
                         }

@@ -2015,9 +2015,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
           sommeMontant += echeance.Montant;
         }
 
-        // The debit is used whenever it has a value, even zero, and the credit only otherwise. If
-        // neither has a value, reading MontantCredit.Value throws.
-        decimal montant = mvtInfosBase.MontantDebit.HasValue ? mvtInfosBase.MontantDebit.Value : mvtInfosBase.MontantCredit.Value;
+        // The debit is used when it is not zero, and the credit otherwise, so a credit line whose
+        // debit is 0 keeps its credit amount. A line with neither amount counts as zero.
+        decimal montant = mvtInfosBase.MontantDebit.GetValueOrDefault() != 0 ? mvtInfosBase.MontantDebit.Value : mvtInfosBase.MontantCredit.GetValueOrDefault();
 
         // The instalment amounts were each converted and rounded on their own, so their sum can
         // differ from the line amount by a few units of the last decimal. For example, three

@@ -33,12 +33,27 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (rubrique.Favori != null)
             {
-                // The source Favori is reused, not copied, so the writes below also change the
-                // source section's Favori. LienProvenanceFavori must not be null.
-                rubriqueDupliquee.Favori = rubrique.Favori;
-                rubriqueDupliquee.Favori.Id = Guid.NewGuid();
-                rubriqueDupliquee.Favori.DossierId = dossierId;
-                rubriqueDupliquee.Favori.LienProvenanceFavori.LienFortId = rubriqueDupliquee.Id;
+                // The Favori is copied, so the source section's Favori keeps its Id, DossierId and
+                // link. The provenance link is copied only when present.
+                rubriqueDupliquee.Favori = new Favoris.Favori
+                {
+                    Id = Guid.NewGuid(),
+                    DossierId = dossierId,
+                    EstActif = rubrique.Favori.EstActif,
+                    EstComparaison = rubrique.Favori.EstComparaison,
+                    NoOrdre = rubrique.Favori.NoOrdre,
+                    ProvenanceFavori = rubrique.Favori.ProvenanceFavori,
+                    StatutReglement = rubrique.Favori.StatutReglement
+                };
+                if (rubrique.Favori.LienProvenanceFavori != null)
+                {
+                    rubriqueDupliquee.Favori.LienProvenanceFavori = new Favoris.LienProvenanceFavori
+                    {
+                        Code = rubrique.Favori.LienProvenanceFavori.Code,
+                        PerimetreId = rubrique.Favori.LienProvenanceFavori.PerimetreId,
+                        LienFortId = rubriqueDupliquee.Id
+                    };
+                }
             }
 
             return rubriqueDupliquee;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Xunit;
@@ -32,6 +33,23 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux
             Assert.False(CompteRules.VerifierNumeroCompte("0411", 3).IsSuccess);
             Assert.False(CompteRules.VerifierNumeroCompte("41A000", 3).IsSuccess);
             Assert.True(CompteRules.VerifierNumeroCompte("411000", 3).IsSuccess);
+        }
+
+        // Un compte absent du catalogue dont la racine permet la création de sous-comptes donne
+        // cette racine quand les droits de création sont vérifiés.
+        [Fact]
+        public void RechercherCompteEtalon_RacineAutoriseeALaCreationEstRenvoyee()
+        {
+            var racine = new CompteEtalon
+            {
+                Compte = "4110000000",
+                CompteInfosEtalon = new CompteInfosEtalon { EstAutoriseCreerSousCpt = true, NbChiffreCreationSousCpt = 4 }
+            };
+
+            var resultat = CompteRules.RechercherCompteEtalon("41150", new List<CompteEtalon> { racine }, true, 8);
+
+            Assert.True(resultat.IsSuccess);
+            Assert.Same(racine, resultat.Value);
         }
     }
 }

@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         }
                         ligne.Append(delimiteur);
                         VehiculeParticulierContrat vehiculeRemplacePar = ObtenirVehiculeRemplacePar(contrat, listeVehicules);
-                        if (vehiculeRemplacePar != null) {
+                        if (vehiculeRemplacePar != null && vehiculeRemplacePar.InfosTVTS != null) {
                             ligne.Append(vehiculeRemplacePar.InfosTVTS.ImmatriculationVehicule.Tronquer(12).AddDelimiteur(delimiteurChaine));
                         }
                         ligne.Append(delimiteur);

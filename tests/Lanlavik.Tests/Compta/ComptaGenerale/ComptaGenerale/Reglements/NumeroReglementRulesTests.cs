@@ -23,5 +23,13 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Reglements
             Assert.Equal(1, NumeroReglementRules.Comparer("B1", "A10"));
             Assert.Equal(-1, NumeroReglementRules.Comparer(null, "A1"));
         }
+
+        // Deux numéros tout en chiffres se comparent par leur valeur, quel que soit leur nombre de chiffres.
+        [Fact]
+        public void Comparer_OrdersAllDigitNumbersByTheirValue()
+        {
+            Assert.Equal(-1, NumeroReglementRules.Comparer("9", "10"));
+            Assert.Equal(1, NumeroReglementRules.Comparer("123", "45"));
+        }
     }
 }

@@ -35,5 +35,23 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Contrat
             Assert.Equal("¤AB-123-CD-XY¤;¤Renault¤;¤Clio¤;¤VP¤;¤CI¤;5;;110;¤ES¤;0;1;;¤EF-456-GH¤;05/03/2021;05/03/2021;;¤Jean¤;", lignes[0]);
             Assert.Equal(string.Empty, lignes[1]);
         }
+
+        // Un véhicule remplacé ou remplaçant sans informations de taxe laisse vide sa colonne
+        // d'immatriculation au lieu d'arrêter l'export.
+        [Fact]
+        public void FormaterCsv_LaisseVideLeVehiculeLieSansInformationsDeTaxe()
+        {
+            var lieId = Guid.NewGuid();
+            var infos = new InfoTVTS { ImmatriculationVehicule = "AB-123-CD", AcquisEnRemplacementDeContratId = lieId, RemplaceParContratId = lieId };
+            var contrats = new List<global::Lanlavik.Compta.ComptaGenerale.Contrat.Contrat>
+            {
+                new global::Lanlavik.Compta.ComptaGenerale.Contrat.Contrat { VehiculeParticulier = new VehiculeParticulierContrat { InfosTVTS = infos } },
+            };
+            var vehicules = new List<VehiculeParticulierContrat> { new VehiculeParticulierContrat { ContratId = lieId } };
+
+            string ligne = TVSContratRules.FormaterCsv(contrats, vehicules, "Jean", new BusinessResult()).ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None)[0];
+
+            Assert.Equal("¤AB-123-CD¤;;;;;;;;;;1;;;;;;¤Jean¤;", ligne);
+        }
     }
 }

@@ -295,13 +295,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     categorieVenteCaisse.CodeTvaId = idTVA.Value;
                     BusinessResult<Guid?> comteId = DonnerCompteId(echangeCategorieVenteCaisse.CodeCompte.ColumnName, dataTransferRow);
                     resultat.Merge(comteId);
-                    categorieVenteCaisse.CompteId = comteId.Value.Value;
+                    if (comteId.Value.HasValue)
+                    {
+                        categorieVenteCaisse.CompteId = comteId.Value.Value;
+                    }
                     resultatRecupCategorieVenteCaisse = Fournisseur.DonnerCategorieVenteCaisse(categorieVenteCaisse.DomaineId, categorieVenteCaisse.DossierId, categorieVenteCaisse.Id, categorieVenteCaisse.CaisseId);
                     resultat.Merge(resultatRecupCategorieVenteCaisse);
                     estCreation = resultatRecupCategorieVenteCaisse.Value == null;
                     if (!resultat.IsSuccess)
                     {
                         break;
+                    }
+                    // A sales category whose account is unknown is not imported.
+                    if (!comteId.Value.HasValue)
+                    {
+                        resultat.AddWarning(COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.CodeCompteInexistant", dataTransferRow.Field<string>(echangeCategorieVenteCaisse.CodeCompte.ColumnName));
+                        continue;
                     }
                     conteneur.AddRow(echangeCategorieVenteCaisse.NomEntite, categorieVenteCaisse, estCreation);
                 }

@@ -2234,6 +2234,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         private BusinessResult RenseignerExercicesId(IDataTransferContainer conteneur)
         {
             var bizRes = new BusinessResult();
+            _exerciceCourantId = Guid.Empty;
+            _exercice2Id = null;
             if (!Definition.ExisteLigneExerciceDansFichier)
             {
                 foreach (IDataTransferContainerRow ligneEcriture in conteneur[_echangeEcriture.NomTable])

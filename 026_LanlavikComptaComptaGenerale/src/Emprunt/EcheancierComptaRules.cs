@@ -597,12 +597,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             }
 
             // This keeps the latest of the closed-year date and the two visa dates.
-            if (dateDernierVisaEmprunt != null && DateHelper.IsGreaterThan((DateTime)dateDernierVisaEmprunt, dateDateBlocageLaPlusRecente))
+            if (dateDernierVisaEmprunt != null && (dateDateBlocageLaPlusRecente == null || DateHelper.IsGreaterThan((DateTime)dateDernierVisaEmprunt, dateDateBlocageLaPlusRecente)))
             {
                 dateDateBlocageLaPlusRecente = dateDernierVisaEmprunt;
             }
 
-            if (dateDernierVisaModuleEmprunt != null && DateHelper.IsGreaterThan((DateTime)dateDernierVisaModuleEmprunt, dateDateBlocageLaPlusRecente))
+            if (dateDernierVisaModuleEmprunt != null && (dateDateBlocageLaPlusRecente == null || DateHelper.IsGreaterThan((DateTime)dateDernierVisaModuleEmprunt, dateDateBlocageLaPlusRecente)))
             {
                 dateDateBlocageLaPlusRecente = dateDernierVisaModuleEmprunt;
             }

@@ -43,5 +43,17 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Immobilisation
             Assert.Equal(new[] { 500m, 1000m, 1000m, 1000m, 500m }, plan.Select(l => l.Amortissement.AmortEconomique.MontantAmort.Value));
             Assert.Equal(new DateTime(2027, 12, 31), PlanAmortRules.ObtenirDateFinDernierAmortissement(plan));
         }
+
+        // Valeur nette comptable de fin d'une ligne de plan : résiduel moins amortissement, aussi
+        // quand l'appelant n'a pas encore de résultat métier.
+        [Fact]
+        public void CalculerMontantValeurNetteComptableFin_SansResultatMetierFourni()
+        {
+            BusinessResult br = null;
+
+            decimal vnc = PlanAmortRules.CalculerMontantValeurNetteComptableFin(new MontantAmortImmoComptable { MontantAmort = 2500m, MontantResiduel = 10000m }, ref br);
+
+            Assert.Equal(7500m, vnc);
+        }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
 using Xunit;
 
@@ -29,6 +31,31 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.GestionEntreprises.TiersPartenair
             Assert.Equal(premiere.Substring(0, 30), info.Adresse1);
             Assert.Equal("Bat B", info.Adresse2);
             Assert.Equal(troisieme.Substring(0, 30), info.Adresse3);
+        }
+
+        // Un numéro de TVA intracommunautaire français de 13 caractères doit porter le SIREN de
+        // l'entreprise après le code pays et la clé.
+        [Fact]
+        public void VerifierNumTVAIntracom_RefuseUnSirenDifferentDeCeluiDeLEntreprise()
+        {
+            Assert.True(TiersRules.VerifierNumTVAIntracom("FR", "FR40303265045", "303265045").IsSuccess);
+            Assert.False(TiersRules.VerifierNumTVAIntracom("FR", "FR40303265045", "732829320").IsSuccess);
+        }
+
+        // La copie d'un tiers à la fois client et fournisseur prend le nouvel identifiant et le
+        // périmètre dans ses deux rôles.
+        [Fact]
+        public void DupliquerTiersRule_AffecteLeNouvelIdATousLesRoles()
+        {
+            var source = new ConteneurSaisieTiers { Client = new ClientCFGIP(), Fournisseur = new FournisseurCFGIP() };
+            Guid nouvelId = Guid.NewGuid();
+            Guid perimetreId = Guid.NewGuid();
+
+            ConteneurSaisieTiers copie = TiersRules.DupliquerTiersRule(source, nouvelId, perimetreId, false, 0, false);
+
+            Assert.Equal(nouvelId, copie.Client.TiersId);
+            Assert.Equal(nouvelId, copie.Fournisseur.TiersId);
+            Assert.Equal((Guid?)perimetreId, copie.Fournisseur.PerimetreId);
         }
     }
 }

@@ -215,6 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations
 
             if (resultatCreation1 != null)
             {
+                resultatCreation.IdResultat = resultatCreation1.IdResultat;
                 resultatCreation.ListeCompteCree = resultatCreation1.ListeCompteCree;
                 resultatCreation.ListeJournalCree = resultatCreation1.ListeJournalCree;
                 resultatCreation.ListeTvaCree = resultatCreation1.ListeTvaCree;
@@ -236,6 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations
             }
             else if (resultatCreation2 != null)
             {
+                resultatCreation.IdResultat = resultatCreation2.IdResultat;
                 resultatCreation.ListeCompteCree = resultatCreation2.ListeCompteCree;
                 resultatCreation.ListeJournalCree = resultatCreation2.ListeJournalCree;
                 resultatCreation.ListeTvaCree = resultatCreation2.ListeTvaCree;

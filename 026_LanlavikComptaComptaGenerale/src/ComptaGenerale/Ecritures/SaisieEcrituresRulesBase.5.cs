@@ -526,14 +526,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Ventilations analytiques
             if (!mvt.ListeAffectationAnalytique.IsNullOrEmpty())
             {
-                // axeId is resolved once, from the first line that yields an axis, and reused for
-                // all later lines. activiteId and quantiteId are resolved again for each line.
+                // axeId, activiteId and quantiteId are resolved again for each line.
                 Nullable<Guid> axeId = null;
                 Nullable<Guid> activiteId = null;
                 Nullable<Guid> quantiteId = null;
                 var listeAffectationDupliquees = new List<LigneAffectationAnalytique>();
                 foreach (var ligneAffectationAnalytique in mvt.ListeAffectationAnalytique)
                 {
+                    axeId = null;
                     activiteId = null;
                     quantiteId = null;
                     // Gestion de l'axe

@@ -121,7 +121,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     resultat = "1" + resultat;
                 }
                 // On a clash with an existing number, restarts from the largest existing number
-                // and recurses until the result is free. Numbers are compared part by part as numeric values.
+                // and recurses until the result is free. Numbers are compared part by part as
+                // numeric values.
                 if (listeVersion.Contains(resultat))
                 {
                     resultat = listeVersion.Where(v => v != null).Aggregate((max, v) => ComparerNumerosVersion(v, max) > 0 ? v : max);

@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
                 stringBuilder.AppendLine(ApplicationResources.Instance.GetString("Migration.PFD.RapportTraitementVisuel.EnteteMessageErreur"));
                 foreach (var erreur in collectionErreur)
                 {
-                    stringBuilder.AppendFormatLine("\t- " + erreur.Message);
+                    stringBuilder.AppendLine("\t- " + erreur.Message);
                 }
             }
             return stringBuilder.ToString();

@@ -11,6 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
+    using System.Runtime.ExceptionServices;
     using System.Threading;
 
     /// <summary>
@@ -376,12 +377,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
         private BusinessResult<VersionsDossier> MigrerDonnesDossierThreadSecondaire(int domaineId, Dossier dossier, Version versionMajeureAttendue, string statutEtape)
         {
             BusinessResult<VersionsDossier> br = new BusinessResult<VersionsDossier>();
+            ExceptionDispatchInfo erreurThread = null;
 
             // Lancer la migration des données dans un nouveau thread
             Thread thread = new Thread(() =>
             {
-                // br is filled on the worker thread and only read after IsAlive turns false.
-                br.MergeAll(_fournisseurPilote.MigrerDonneesDossier(domaineId, dossier.Id, versionMajeureAttendue, dossier.Versions));
+                try
+                {
+                    // br is filled on the worker thread and only read after IsAlive turns false.
+                    br.MergeAll(_fournisseurPilote.MigrerDonneesDossier(domaineId, dossier.Id, versionMajeureAttendue, dossier.Versions));
+                }
+                catch (Exception exc)
+                {
+                    erreurThread = ExceptionDispatchInfo.Capture(exc);
+                }
             });
 
             thread.Start();
@@ -398,6 +407,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
                 // one second after the worker ends.
                 Thread.Sleep(1000);
             }
+
+            erreurThread?.Throw();
 
             return br;
         }

@@ -194,7 +194,7 @@ public class ConnecteurImmobilisationsWeb : IConnecteurImmobilisationsWeb
             var parametersComptaWebMettreAjourDateDernierTransfertEcritures = new SetDataEntriesLastTransferDateRequest
             {
                 AccountingPeriodId = accountingPeriodId,
-                DataEntriesLastTransferDate = DateTimeOffset.Now
+                DataEntriesLastTransferDate = dateDernierTransfertEcritures
             };
             var response = await fixedAssetsWebApiClient.SetDataEntriesLastTransferDate(parametersComptaWebMettreAjourDateDernierTransfertEcritures);
 

@@ -358,12 +358,12 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 		/// <returns>Est éligible à l'importation.</returns>
 		public static bool EstImmobilisationEligibleSelonTypeAmortissement(IMMOMigrationVersWebInterop iMMOMigrationVersWebInterop, BusinessResult businessResult)
 		{
-			// Only these four type codes may be migrated. Note that "ge", "co" and "ma", which
+			// Only these four type codes may be migrated. Note that "ge" and "co", which
 			// ObtenirTypeAmortissement maps, are excluded here with a non-exportable warning.
 			switch(iMMOMigrationVersWebInterop.Typamt)
 			{
 				case "fi":
-				case "mi":
+				case "ma":
 				case "fg":
 				case "fc":
 					return true;

@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Logger
 
         public void LogError(string format, params object[] values)
         {
-            Trace.Write(string.Format("{0}", (object)values), TraceLevel.Error);
+            Trace.Write(string.Format(format, values), TraceLevel.Error);
         }
 
         public void LogException(Exception exception, string format, params object[] values)
@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Logger
 
         public void LogWarning(string format, params object[] values)
         {
-            Trace.Write(string.Format("{0}", (object)values), TraceLevel.Warning);
+            Trace.Write(string.Format(format, values), TraceLevel.Warning);
         }
     }
 }

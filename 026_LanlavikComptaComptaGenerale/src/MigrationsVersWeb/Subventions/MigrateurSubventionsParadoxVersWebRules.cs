@@ -160,13 +160,13 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Subventions
                 AssignementType = ObtenirTypeCession(immoInterop, businessResult),
             };
 
-            // Only disposal types outside these three carry a sale price; for these three the
-            // price is left unset.
-            if (!disposalImportRequest.AssignementType.Equals(DisposalTypeDto.Cession)
-             && !disposalImportRequest.AssignementType.Equals(DisposalTypeDto.CessionApresDecompte)
-             && !disposalImportRequest.AssignementType.Equals(DisposalTypeDto.MiseAuRebutApresDecompte))
+            // Only these three disposal types carry a sale price; for the others the price is
+            // left unset.
+            if (disposalImportRequest.AssignementType.Equals(DisposalTypeDto.Cession)
+             || disposalImportRequest.AssignementType.Equals(DisposalTypeDto.CessionApresDecompte)
+             || disposalImportRequest.AssignementType.Equals(DisposalTypeDto.MiseAuRebutApresDecompte))
             {
-                // The legacy disposal amount must be present here for every other disposal type.
+                // The legacy disposal amount must be present here for these disposal types.
                 disposalImportRequest.AssignementPrice = immoInterop.Mtcesse.Value;
             }
 

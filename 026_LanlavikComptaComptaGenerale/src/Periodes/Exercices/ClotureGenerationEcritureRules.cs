@@ -619,7 +619,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     brAxe = ObtenirAxeExerciceSuivant(mouvementDestination.DossierId, exerciceClotureId, mouvementDestination.MvtInfosBase.ExerciceId, ligneAnalytique.AxeAnalytiqueId,
                         fournisseurDonneesEcriture, fournisseurDonneesEcritureAnalytique);
                     br.Merge(brAxe);
-                    if (br.IsSuccess && brAxe.Value == null)
+                    if (!br.IsSuccess || brAxe.Value == null)
                     {
                         echec = true;
                         break;
@@ -634,7 +634,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             brActivite = ObtenirActiviteExerciceSuivant(mouvementDestination.DossierId, exerciceClotureId, mouvementDestination.MvtInfosBase.ExerciceId,
                                 ligneAnalytique.AxeAnalytiqueId, ligneAnalytique.ActiviteId.Value, fournisseurDonneesEcriture, fournisseurDonneesEcritureAnalytique);
                             br.Merge(brActivite);
-                            if (br.IsSuccess && brActivite.Value == null)
+                            if (!br.IsSuccess || brActivite.Value == null)
                             {
                                 echec = true;
                                 break;
@@ -647,7 +647,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             brQuantite = ObtenirQuantiteExerciceSuivant(mouvementDestination.DossierId, exerciceClotureId, mouvementDestination.MvtInfosBase.ExerciceId, ligneAnalytique.QteAnalytiqueId.Value,
                                 estReportQuantiteTraite, fournisseurDonneesEcriture, fournisseurDonneesEcritureAnalytique);
                             br.Merge(brQuantite);
-                            if (br.IsSuccess && brQuantite.Value == null)
+                            if (!br.IsSuccess || brQuantite.Value == null)
                             {
                                 echec = true;
                                 break;
@@ -655,9 +655,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         }
                     }
 
-                    // This step is reached even when a merge failed. In that case brAxe.Value may
-                    // be null, and dereferencing it would throw, so the checks above are what
-                    // guard it.
+                    // This step is only reached when every lookup above succeeded, so
+                    // brAxe.Value is set here.
                     var ligneAnalytiqueAReporter = new LigneAffectationAnalytique
                     {
                         EstRepartitionProrata = ligneAnalytique.EstRepartitionProrata,
@@ -1141,9 +1140,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 corrCompte = listeCptTransfExtourne.Where(c => numeroCompte.StartsWith(c.AncienCompte, StringComparison.OrdinalIgnoreCase) && c.EstRadical).FirstOrDefault();
                 if (corrCompte != null)
                 {
-                    // Replace substitutes every occurrence of the radical, not just the prefix.
+                    // Only the radical prefix is substituted; the rest of the number is kept.
                     // Null is returned when nothing matches.
-                    numeroCompteTransforme = numeroCompte.Replace(corrCompte.AncienCompte, corrCompte.NouveauCompte);
+                    numeroCompteTransforme = corrCompte.NouveauCompte + numeroCompte.Substring(corrCompte.AncienCompte.Length);
                 }
             }
             return numeroCompteTransforme;

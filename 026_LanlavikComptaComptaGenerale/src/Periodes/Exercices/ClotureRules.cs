@@ -767,14 +767,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             BusinessResult<Boolean> result = new BusinessResult<Boolean>();
             result.Value = true;
 
-            // Only the first account with a non-zero balance is reported. Any other unbalanced
+            // Only the first result account with a non-zero balance is reported. Any other unbalanced
             // accounts are not listed.
-            var resultatCalculCptBalanceNonSolde = listeResultatCalculCptBalance.FirstOrDefault(s => s.SoldeMontant != default(Decimal));
+            var resultatCalculCptBalanceNonSolde = listeResultatCalculCptBalance.FirstOrDefault(s => s.SoldeMontant != default(Decimal)
+                && listeCompteResultat.Any(c => c.Id.IsEqual(s.CompteId)));
             if (resultatCalculCptBalanceNonSolde != null)
             {
                 var compte = listeCompteResultat.FirstOrDefault(c => c.Id.IsEqual(resultatCalculCptBalanceNonSolde.CompteId));
-                // When that account is not in listeCompteResultat, no warning is added and the
-                // value stays true.
+                // Balances of accounts not in listeCompteResultat are ignored above, so the
+                // value stays true when no result account is unbalanced.
                 if (compte != null)
                 {
                     result.AddWarning(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurCompteResultatNonSolde", compte.CompteInfosBase.Compte,

@@ -45,9 +45,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
         {
             List<Periode> listePeriodeExercice = ObtenirListePeriodeExercice(listePeriode);
 
-            // The selected period is added only when it is not a situation; the range filter below
-            // drops any duplicate Id this creates.
-            if (!periodeSelectionnee.EstSituation)
+            // The selected period is added only when it is a situation, since the regular
+            // periods are already in the list.
+            if (periodeSelectionnee.EstSituation)
             {
                 listePeriodeExercice.Add(periodeSelectionnee);
             }

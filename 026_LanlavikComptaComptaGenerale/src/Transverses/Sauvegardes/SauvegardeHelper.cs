@@ -1248,7 +1248,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 							string line = sr.ReadLine();
 							numLigne++;
 							// ReadLine returns null at end of file, so a content file shorter than
-							// the scanned range throws here.
+							// the scanned range ends the search without a match.
+							if (line == null)
+							{
+								break;
+							}
 							if (line.Equals(repertoire, StringComparison.InvariantCultureIgnoreCase))
 							{
 								returned.Value = infosRepertoireSauvegarde;

@@ -370,16 +370,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.CtrlCoherence
             var result = new BusinessResult();
             foreach (Compte cptAuxiliaire in listeCompte.Where(cpt => cpt.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire).ToList())
             {
-                // First throws when no account in the list has the referenced controlling id, so
-                // every subsidiary account must point at an account that is in the same list. An
-                // account found under any other type produces an error naming both account
-                // numbers.
-                var listeCteCentralisateur = listeCompte.First(cpt => cptAuxiliaire.CompteInfosCompl.CompteCentralisateurId.IsEqual(cpt.Id));
+                // When no account in the list has the referenced controlling id, an error is
+                // added with an empty controlling account number. An account found under any
+                // other type produces an error naming both account numbers.
+                var listeCteCentralisateur = listeCompte.FirstOrDefault(cpt => cptAuxiliaire.CompteInfosCompl.CompteCentralisateurId.IsEqual(cpt.Id));
 
-                if (listeCteCentralisateur.CompteInfosBase.TypeCompte != TypeCompte.Centralisateur)
+                if (listeCteCentralisateur == null || listeCteCentralisateur.CompteInfosBase.TypeCompte != TypeCompte.Centralisateur)
                 {
                     result.AddError(COBusinessErrorKinds.DonneeIncorrecte,
-                           "ComptaGenerale.Utilitaires.CtrlCoherence.CtrlCoherenceRules.CptCentralisateurPasDeTypeCentralisateur", cptAuxiliaire.CompteInfosBase.Compte, listeCteCentralisateur.CompteInfosBase.Compte);
+                           "ComptaGenerale.Utilitaires.CtrlCoherence.CtrlCoherenceRules.CptCentralisateurPasDeTypeCentralisateur", cptAuxiliaire.CompteInfosBase.Compte, listeCteCentralisateur?.CompteInfosBase.Compte ?? string.Empty);
                 }
             }
             return result;

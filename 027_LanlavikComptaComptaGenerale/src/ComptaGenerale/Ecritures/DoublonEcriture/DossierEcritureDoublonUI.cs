@@ -25,6 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.DoublonEcritur
         /// Id du dossier
         /// </summary>
         [Key]
+        [DataMember]
         public Guid DossierId
         {
             // [Key] on DossierId means one instance per file.
@@ -41,6 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.DoublonEcritur
         /// <summary>
         /// Domaine de l'entité
         /// </summary>
+        [DataMember]
         public int DomaineId
         {
             get
@@ -56,6 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.DoublonEcritur
         /// <summary>
         /// Code du dossier
         /// </summary>
+        [DataMember]
         public string Code
         {
             get
@@ -71,6 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.DoublonEcritur
         /// <summary>
         /// Liste des écritures du dossier contenant un doublon
         /// </summary>
+        [DataMember]
         public List<EcritureDoublonUI> ListeEcritureDoublonUI
         {
             get
@@ -86,6 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.DoublonEcritur
         /// <summary>
         /// Fitre ayant permis le traitement
         /// </summary>
+        [DataMember]
         public FiltreDoublonEcriture Filtre
         {
             get

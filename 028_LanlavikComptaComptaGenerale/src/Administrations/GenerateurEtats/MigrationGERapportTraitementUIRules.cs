@@ -106,8 +106,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 								{
 									// The resource key depends on the message's error type. The
 									// component code, variable and message text fill that format.
-									contenu.AppendFormatLine("\t\t" + ApplicationResources.Instance.GetString(FormeRules.ObtenirTypeMessageErreur(messageErreur.TypeErreur),
-										messageErreur.CodeComposant, messageErreur.Variable, messageErreur.MessageErreur));
+									contenu.AppendFormatLine("\t\t" + ApplicationResources.Instance.GetString(FormeRules.ObtenirTypeMessageErreur(messageErreur.TypeErreur)),
+										messageErreur.CodeComposant, messageErreur.Variable, messageErreur.MessageErreur);
 								}
 							}
 						}

@@ -35,6 +35,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
         ///</summary>
         public static void CalculerTotaux(ModeleQuantiteUI modeleQuantiteUI)
         {
+            // Remise à zéro du total global avant le cumul des regroupements
+            LigneActiviteUI ligneTotalGlobalInitiale = modeleQuantiteUI.ListeLigne.Find(l => l.EstLigneTotalGlobal);
+            if (ligneTotalGlobalInitiale != null)
+            {
+                foreach (ColonneQuantiteUI colonne in modeleQuantiteUI.ListeColonne.FindAll(c => c.EstQuantiteCumulable))
+                {
+                    CelluleValeurQuantiteUI celluleGlobale = ligneTotalGlobalInitiale.ListeCellule.Find(c => c.Ordre == colonne.Ordre);
+                    if (celluleGlobale != null)
+                        celluleGlobale.Valeur = 0;
+                }
+            }
             // Pour chaque regroupement, on calcul les données des totaux des activités
             foreach (string regroupement in ObtenirRegroupement(modeleQuantiteUI))
             {
@@ -73,8 +84,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
                         // Calcul sur le total global
                         if (ligneTotalGlobal != null)
                         {
-                            // The global total is not reset here, and it is added to once for each
-                            // grouping. Running this twice in a row adds the values twice.
+                            // The global total is reset before the groupings are walked, and it is
+                            // added to once for each grouping.
                             CelluleValeurQuantiteUI celluleTotalGlobal = ligneTotalGlobal.ListeCellule.Find(c => c.Ordre == colonneQuantiteUI.Ordre);
                             foreach (LigneActiviteUI ligne in listeLigneSousActivite)
                             {

@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
                     modeleQuantiteUi.ListeLigne = LigneActiviteUIRules.TrierListeLigneActiviteUI(resultCreationLigneActivite.Value).ToList();
                 }
 
-                if (result.IsSuccess)
+                if (result.IsSuccess && !result.Value.Contains(modeleQuantiteUi))
                 {
                     result.Value.Add(modeleQuantiteUi);
                 }
@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
                 bool aQte = false;
                 foreach (Quantite quantite in listeQuantiteN)
                 {
-                    aQte = listeQuantiteIdUtilisee.Contains(quantite.Id);
+                    aQte = aQte || listeQuantiteIdUtilisee.Contains(quantite.Id);
                 }
 
                 // Suppression des activités non saisissables dans ce modèle.

@@ -33,11 +33,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			// list stays empty when the account has no entry settings.
 			List<ILigneAffectationAnalytique> listLigneAffect = new List<ILigneAffectationAnalytique>();
 
-			if (!compteMvtUI.ListeParamSaisieAffectation.IsNullOrEmpty())
+			if (!compteMvtUI.ListeParamSaisieAffectation.IsNullOrEmpty() && !ligneMvtUI.AffectationsAnalytique.IsNullOrEmpty())
 			{
 				// Only the first allocation's axis is used to look up the account's entry
-				// settings, so AffectationsAnalytique must hold at least one element whenever the
-				// account has such settings; an empty list throws here.
+				// settings; when AffectationsAnalytique is empty or null the lookup is skipped.
 				IEnumerable<ILigneAffectationAnalytique> listLigneAffectCpt = CompteRules.ObtenirAffectationsAnalytiques(compteMvtUI, ligneMvtUI.AffectationsAnalytique[0].AxeId);
 				if (listLigneAffectCpt != null)
 				{
@@ -61,8 +60,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			else
 			{
 				// Without stock and supply details, any one allocation inside the activity range
-				// makes the line a candidate. An empty or null AffectationsAnalytique gives false
-				// or throws before this point.
+				// makes the line a candidate. An empty AffectationsAnalytique gives false and a
+				// null one throws.
 				foreach (AffectationAnalytiqueMvtUI affectationAnalytiqueMvtUI in ligneMvtUI.AffectationsAnalytique)
 				{
 					if (RepartitionAnalytiqueRules.EstRepartitionCandidatFiltreActivite(affectationAnalytiqueMvtUI.ListeAffectations, listLigneAffect, codeActiviteDebut, codeActiviteFin))

@@ -340,9 +340,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                     throw new InvalidEnumArgumentException(nameof(typeMouvementStockAppro), (int)typeMouvementStockAppro, typeof(TypeMouvementStockAppro));
             }
 
-            // Unlike the other CalculerAssiette calls, the base comes first here and the
-            // percentage second, while the others pass the percentage first.
-            infosMvtStockApproUI.AssietteConsomme = ConsultationGLAnalytiqueRules.CalculerAssiette(infosMvtStockApproUI.AssietteVentilation, infosMvtStockApproUI.PourcentageConsomme, typeVentilationStocks, nbDecimalesArrondiMontant);
+            // Like the other CalculerAssiette calls, the percentage comes first and the
+            // base second.
+            infosMvtStockApproUI.AssietteConsomme = ConsultationGLAnalytiqueRules.CalculerAssiette(infosMvtStockApproUI.PourcentageConsomme, infosMvtStockApproUI.AssietteVentilation, typeVentilationStocks, nbDecimalesArrondiMontant);
         }
 
         /// <summary>

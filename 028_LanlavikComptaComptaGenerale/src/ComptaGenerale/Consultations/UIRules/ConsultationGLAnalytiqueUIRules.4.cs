@@ -220,16 +220,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 // Entries whose year has no matching axis are left out of the result entirely.
                 if (axeCourantPourLigne != null)
                 {
-                    // Filtered on the grouping axis id passed in, not on axeCourantPourLigne, and
-                    // rebuilt for every entry; ToDictionary throws if two activities share the
-                    // same Id.
+                    // Filtered on the axis id found for the entry's year, and rebuilt for every
+                    // entry; ToDictionary throws if two activities share the same Id.
                     Dictionary<System.Guid, IActivite> dicoActivite = listeActivite
-                                                                      .Where(a => GuidHelper.IsEqual(a.AxeAnalytiqueId, axeRegroupement.Id))
+                                                                      .Where(a => GuidHelper.IsEqual(a.AxeAnalytiqueId, axeCourantPourLigne.Id))
                                                                       .ToDictionary(a => a.Id, a => a);
 
-                    // The grouping axis passed in is still the one used to split the entry, not
-                    // the axis found for its year.
-                    result.Merge(EclaterParActivite(exerciceMvt, coupleMvtCompte, estGestionStock, ligneMvtUI, axeRegroupement, dicoActivite, dicMvtUIEclateAvecSonActivite, estEclaterPourVentilerParActivite, ligneParamStocksApproGL));
+                    // The axis found for the entry's year is the one used to split the entry.
+                    result.Merge(EclaterParActivite(exerciceMvt, coupleMvtCompte, estGestionStock, ligneMvtUI, axeCourantPourLigne, dicoActivite, dicMvtUIEclateAvecSonActivite, estEclaterPourVentilerParActivite, ligneParamStocksApproGL));
                     if (!result.IsSuccess)
                     {
                         // Stops at the first failing entry; the clones already added stay in the

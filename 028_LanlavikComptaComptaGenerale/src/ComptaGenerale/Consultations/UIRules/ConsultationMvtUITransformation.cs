@@ -225,11 +225,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 if (!ligneConsultationMvtUI.PossedeVentilationStock && ligneConsultationMvtUI.InfosMvtStockAppro != null
                     && ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueConsomme != null)
                 {
-                    // First requires the line to already carry an allocation on the consumed axis.
-                    // If it has none, First throws InvalidOperationException.
-                    RepartitionAnalytiqueRules.DupliquerListeLigneAffectationAnalytique(
-                        ligneConsultationMvtUI.AffectationsAnalytique.First(aff => GuidHelper.IsEqual(aff.AxeId, ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueConsomme.AxeId)).ListeAffectations,
-                        ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueConsomme.ListeAffectations);
+                    // The copy is made only when the line already carries an allocation on the
+                    // consumed axis.
+                    AffectationAnalytiqueMvtUI affectationGenerale = ligneConsultationMvtUI.AffectationsAnalytique?.FirstOrDefault(aff => GuidHelper.IsEqual(aff.AxeId, ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueConsomme.AxeId));
+                    if (affectationGenerale != null)
+                    {
+                        RepartitionAnalytiqueRules.DupliquerListeLigneAffectationAnalytique(
+                            affectationGenerale.ListeAffectations,
+                            ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueConsomme.ListeAffectations);
+                    }
                 }
             }
         }
@@ -395,9 +399,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 ecritureConsultationMvtUI.LibellePiece = BDDValeurStringNullable(Constantes.CstNomColonneResultatEcri.LibellePiece, lecteurEcriture);
                 ecritureConsultationMvtUI.NoFacture = BDDValeurStringNullable(Constantes.CstNomColonneResultatEcri.NoFacture, lecteurEcriture);
                 ecritureConsultationMvtUI.NoFiscal = BDDValeurStringNullable(Constantes.CstNomColonneResultatEcri.NoFiscal, lecteurEcriture);
-                // The document flag comes from the mouvement row the cursor is on when the
-                // écriture is read, before the skip loop below runs.
-                ecritureConsultationMvtUI.ExisteDocumentGED = ((int)lecteurMouvement[Constantes.CstNomColonneResultatMvt.PossedeDocument]) != 0;
+                // Accès à la première ligne de mouvment pour cette ligne d'écriture
+                while (possedeAuMoinsUnMouvement && !GuidHelper.IsEqual((Guid)lecteurMouvement[Constantes.CstNomColonneResultatMvt.EcritureId], ecritureConsultationMvtUI.Id))
+                {
+                    // Mouvement rows whose EcritureId does not match the current écriture are
+                    // skipped. These rows belong to écritures missing from the écriture flow, or
+                    // to ones already passed, and they are never turned into lines.
+                    possedeAuMoinsUnMouvement = lecteurMouvement.Read();
+                }
+
+                // The document flag comes from the first mouvement row of this écriture, when
+                // there is one.
+                ecritureConsultationMvtUI.ExisteDocumentGED = possedeAuMoinsUnMouvement && ((int)lecteurMouvement[Constantes.CstNomColonneResultatMvt.PossedeDocument]) != 0;
                 if (!lecteurEcriture.IsDBNull(lecteurEcriture.GetOrdinal(Constantes.CstNomColonneResultatEcri.Provenance)))
                 {
                     ecritureConsultationMvtUI.ProvenanceEcriture = EnumHelper.GetValueOfEnum<ProvenanceEcriture>((short)lecteurEcriture[Constantes.CstNomColonneResultatEcri.Provenance]);
@@ -410,15 +423,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 }
 
                 consultationMvtUITransformationEcri.NouvelleEcritureUI(ecritureConsultationMvtUI);
-
-                // Accès à la première ligne de mouvment pour cette ligne d'écriture
-                while (possedeAuMoinsUnMouvement && !GuidHelper.IsEqual((Guid)lecteurMouvement[Constantes.CstNomColonneResultatMvt.EcritureId], ecritureConsultationMvtUI.Id))
-                {
-                    // Mouvement rows whose EcritureId does not match the current écriture are
-                    // skipped. These rows belong to écritures missing from the écriture flow, or
-                    // to ones already passed, and they are never turned into lines.
-                    possedeAuMoinsUnMouvement = lecteurMouvement.Read();
-                }
 
                 // Le code du journal et le mode règlement reste le même pour une meme écriture
                 codeJournal = (string)lecteurEcriture[Constantes.CstNomColonneResultatEcri.CodeJournal];
@@ -659,6 +663,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                     currentMouvementId = mouvementId;
                 }
 
+                affectationsAnalytiquesUI = null;
                 if (ligneConsultationMvtUICourant != null)
                 {
                     if (ligneConsultationMvtUICourant.AffectationsAnalytique == null)
@@ -1079,9 +1084,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 PeriodeId = ecritureConsultationMvtUI.PeriodeId,
                 ExerciceId = ecritureConsultationMvtUI.ExerciceId,
                 MouvementId = ligneConsultationMvtUI.Id,
-                ListeLigneAffectationAnalytiqueEnMagasin = ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueEnMagasin.ListeAffectations,
-                ListeLigneAffectationAnalytiqueEnCours = ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueEnCours.ListeAffectations,
-                ListeLigneAffectationAnalytiqueConsomme = ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueConsomme.ListeAffectations
+                ListeLigneAffectationAnalytiqueEnMagasin = ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueEnMagasin?.ListeAffectations ?? new List<LigneAffectationAnalytique>(),
+                ListeLigneAffectationAnalytiqueEnCours = ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueEnCours?.ListeAffectations ?? new List<LigneAffectationAnalytique>(),
+                ListeLigneAffectationAnalytiqueConsomme = ligneConsultationMvtUI.InfosMvtStockAppro.AffectationAnalytiqueConsomme?.ListeAffectations ?? new List<LigneAffectationAnalytique>()
             };
         }
 

@@ -46,8 +46,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
             {
                 if (reader.ContainsFile(CstSectionChargementStreaming.Echeances))
                 {
-                    // This second temporary file is deleted when closed; the first one is not
-                    // removed here.
+                    // This second temporary file is deleted when closed; the first one is
+                    // removed once the reader is closed.
                     using (FileStream fs = new FileStream(GetNomFichierUnique(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 1024, FileOptions.DeleteOnClose))
                     {
                         // The due-date section is extracted into the open stream and read back
@@ -65,6 +65,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
                     }
                 }
             }
+
+            File.Delete(nomFichier);
 
             if (result.IsSuccess)
             {
@@ -116,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
                 echeanceReglementUI.EstEcritureValidee = (Int32)lecteurEcheances[CstNomColonneResultatChargementReglement.EstEcritureValidee] == 1;
 
                 // traitement en cas d'ecritures pour lesquelles aucune date de piece n'est fournie alors qu'une date d'origine a été fournie
-                if (dateOrigine.HasValue)
+                if (!dateMouvement.HasValue && dateOrigine.HasValue)
                 {
                     echeanceReglementUI.DateMouvement = dateOrigine.Value;
                 }

@@ -166,14 +166,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                     EstIgnore = declTVATiersMvtDetailUI.EstIgnore,
                     ListeTVATiersDetail = new List<DeclarationTVATiersDetail>()
                 };
-                // For an on-receipt or missing mode the amounts and details are not rebuilt, so
-                // the movement keeps null amounts and an empty detail list.
-                if (declTVATiersMvtDetailUI.ModeTraitementEncais.HasValue && declTVATiersMvtDetailUI.ModeTraitementEncais.Value != ModeTraitementEncais.SurEncaissement)
+                // For an on-receipt or missing mode only the amounts are rebuilt, so the movement
+                // keeps an empty detail list.
+                Boolean avecDetail = declTVATiersMvtDetailUI.ModeTraitementEncais.HasValue && declTVATiersMvtDetailUI.ModeTraitementEncais.Value != ModeTraitementEncais.SurEncaissement;
                 {
                     Decimal? mtAutreCred = null, mtAutreDeb = null, mtTTCCred = null, mtTTCDeb = null;
                     Boolean ligneActive = false;
                     foreach (DeclarationTVATiersMvtDetailUI detail in grpDeclTVATiersMvtDetailUI)
                     {
+                        if (avecDetail)
                         declTVATiersMvt.ListeTVATiersDetail.Add(new DeclarationTVATiersDetail()
                         {
                             DeclTVAId = detail.DeclTVAId,

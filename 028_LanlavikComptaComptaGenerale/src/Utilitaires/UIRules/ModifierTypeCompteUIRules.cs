@@ -119,19 +119,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.UIRules
 		/// </returns>
 		public static BusinessResult<bool> VerifierComptePourAffichage(List<Compte> listeComptesAuxiliaire, int tailleNumeroCompte)
 		{
-			// An empty list returns the default Value without an error; the check reads the label
-			// from the year data, not the account number.
+			// An empty list returns the default Value without an error; the check reads the account
+			// number from the base data.
 			BusinessResult<bool> resultat = new BusinessResult<bool>();
 
 			foreach (Compte compte in listeComptesAuxiliaire)
 			{
-				if (CompteRules.EstCompteNumerique(compte.CompteInfosExercice.Libelle) && compte.CompteInfosExercice.Libelle.Length == tailleNumeroCompte)
+				if (CompteRules.EstCompteNumerique(compte.CompteInfosBase.Compte) && compte.CompteInfosBase.Compte.Length == tailleNumeroCompte)
 				{
 					resultat.Value = true;
 				}
 				else
 				{
-					// Stops at the first label that fails, so Value is true only if every account
+					// Stops at the first account number that fails, so Value is true only if every account
 					// passed.
 					resultat.Value = false;
 					return resultat;

@@ -135,9 +135,8 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.Parametrage
             var resultat = new SimpleBusinessResultV2<bool>();
             ServiceContext.Current.CopyFromExternalContext(context);
             
-            // Reads the domain id straight from the context argument, so a null context fails here
-            // even after it has been copied.
-            var br = new ParametreService().DonnerParametreBaseCollaborative(context.DomainId);
+            // Reads the domain id from the current service context, once the context argument has been copied.
+            var br = new ParametreService().DonnerParametreBaseCollaborative(ServiceContext.Current.DomainId);
             resultat.Merge(br, COSimpleBusinessResultV2.Erreur);
             if (br.IsSuccess)
             {

@@ -465,10 +465,14 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
 
             var resultConversion = ConvertitListeValeursVariablesEnListeEnregistrements(codeDossier,listeValeursAEnregistrer);
+            resultat.Merge(resultConversion, COSimpleBusinessResultV2.Erreur);
+            if (!resultat.IsSuccess)
+            {
+                return resultat;
+            }
 
-            // Only the Value of the conversion is forwarded: violations raised while converting
-            // are not merged into the returned result, and the caller's codeDossier is applied to
-            // every item.
+            // Violations raised while converting are merged into the returned result and stop the
+            // save, and the caller's codeDossier is applied to every item.
             resultat.Merge(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService.EnregistrerListeEnregistrements(resultConversion.Value), COSimpleBusinessResultV2.Erreur);
 
             return resultat;

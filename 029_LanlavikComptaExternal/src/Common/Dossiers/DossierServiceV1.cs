@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.External.Common.Dossiers
 {
 	/// <summary>
 	/// External entry point over the accounting file services. Each public method copies the
-	/// caller's ExternalContextV1 into the current ServiceContext, except ObtenirLibelleDossier.
+	/// caller's ExternalContextV1 into the current ServiceContext; ObtenirLibelleDossier does so only for non-company files.
 	/// Each one merges the inner BusinessResult into a SimpleBusinessResultV2 and maps its errors
 	/// with COSimpleBusinessResultV2.Erreur.
 	/// </summary>
@@ -34,9 +34,8 @@ namespace Lanlavik.Compta.External.Common.Dossiers
         {
             Data.SimpleBusinessResultV2<string> retour = new Lanlavik.Data.SimpleBusinessResultV2<string>();
 
-            // The caller's context is never copied into ServiceContext here, unlike every other
-            // method of this class. The Etalon branch therefore reads DomainId from whatever
-            // ambient context is already current.
+            // The caller's context is copied into ServiceContext only in the Etalon branch, which
+            // reads DomainId from it.
             if (dossier.EstEntreprise == true)
             {
                 //Pas de contexte à positionner => On est dans le Front
@@ -58,6 +57,7 @@ namespace Lanlavik.Compta.External.Common.Dossiers
             {
                 // Files that are not built from a company are read as Etalon files, and the label
                 // comes from that record instead.
+                Lanlavik.Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
                 var dossierEtalonService = new Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.DossierEtalonService();
                 Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.DossierEtalon> brDossierEtalon =
                     dossierEtalonService.ChargerDossierEtalon(dossier.Id, ServiceContext.Current.DomainId);

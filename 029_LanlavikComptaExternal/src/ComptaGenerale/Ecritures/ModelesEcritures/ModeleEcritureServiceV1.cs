@@ -313,8 +313,8 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Ecritures.ModelesEcritures
 			{
 				listeCodeJournal.Add(modeleEtalon.EcritureLiee.CodeJournal);
 			}
-			// ListeMouvementModele and each ListeAffectationAnalytique are enumerated without a
-			// null check. In the full conversion they stay null when the source list is null.
+			// ListeMouvementModele is enumerated without a null check, and a null
+			// ListeAffectationAnalytique is treated as empty. In the full conversion they stay null when the source list is null.
 			foreach (MouvementModeleV1 mouvementModele in modeleEtalon.EcritureLiee.ListeMouvementModele)
 			{
 				// Récupération du numero de compte
@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Ecritures.ModelesEcritures
 				}
 
 				// Récupération du code activité
-				foreach (AffectationAnalytiqueMvtModeleV1 affectationAnalytiqueMvtModele in mouvementModele.ListeAffectationAnalytique)
+				foreach (AffectationAnalytiqueMvtModeleV1 affectationAnalytiqueMvtModele in mouvementModele.ListeAffectationAnalytique ?? Enumerable.Empty<AffectationAnalytiqueMvtModeleV1>())
 				{
 					var codeActivite = new CodeActivite();
 
@@ -613,8 +613,9 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Ecritures.ModelesEcritures
 				{
 					TypeJournalV1 typeJournal;
 					// The types found are only applied to templates that have a linked entry. A
-					// null CodeJournal would make TryGetValue throw ArgumentNullException.
+					// null CodeJournal is skipped, since TryGetValue would throw ArgumentNullException.
 					if (modeleDescription.EcritureLiee != null &&
+						modeleDescription.EcritureLiee.CodeJournal != null &&
 						dicoCodeTypeJournal.TryGetValue(modeleDescription.EcritureLiee.CodeJournal, out typeJournal))
 					{
 						modeleDescription.EcritureLiee.TypeJournal = typeJournal;

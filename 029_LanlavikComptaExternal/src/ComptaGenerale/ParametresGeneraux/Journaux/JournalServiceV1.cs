@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Journaux
                 retourCtrl = 1;
             }
             // Le journal existe, dossier non etalon
-            else if (journalDossier != null && dossierEtalon == null && ctrleAutoModif == 0)
+            else if (journalDossier != null && dossierEtalon == null)
             {
                 retourCtrl = 2;
             }
@@ -266,7 +266,8 @@ namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Journaux
                         // Because && binds tighter than ||, code 7 is returned either when the
                         // template's journal is analytic and journal management is off, or when
                         // the journal management preference has no value at all.
-                        if (dossierEtalon != null && jnlEtalonResultat.Value.ClasseEcriture == B3CO_ClassesEcritures.ClasseEcriture.Analytique && prefResultat.Value.JnlGestion.Value == false || prefResultat.Value.JnlGestion.HasValue == false)
+                        bool? jnlGestion = (prefResultat.IsSuccess && prefResultat.Value != null) ? prefResultat.Value.JnlGestion : null;
+                        if (dossierEtalon != null && jnlEtalonResultat.Value.ClasseEcriture == B3CO_ClassesEcritures.ClasseEcriture.Analytique && jnlGestion == false || jnlGestion.HasValue == false)
                         {
                             retourCtrl = 7;
                         }

@@ -105,6 +105,8 @@ namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.LibellesAut
 		{
 			SimpleBusinessResultV2 ret = new SimpleBusinessResultV2();
 
+			ServiceContext.Current.CopyFromExternalContext(contexte);
+
 			// Added and modified labels are converted separately; deleted labels travel only as
 			// ids and need no conversion.
 			var listeLibelleAutomatiqueAjoutes = LibelleAutomatiqueServiceV1Rules.ConvertirListeLibelleAutomatiqueV1VersLibelleAutomatique(listeLibelleAutomatiqueAjoutesV1);

@@ -1007,9 +1007,9 @@ namespace Lanlavik.Compta.External.ComptaGenerale.TVAs
 
             if (result.IsSuccess)
             {
-                // Reads DossierEntreprise directly, so this path relies on the file having been
-                // loaded with its company data.
-                var tvaResult = ConvertirTVAEnTVAV1(tva, dossier.DossierEntreprise.EntrepriseId, exoTravailId, param.DateReference, param.ChargerHistoValeurTaux, listeExerciceTravail, tvaService);
+                // Uses the company of the file when it is loaded, otherwise the file id.
+                Guid entrepriseId = dossier.DossierEntreprise != null ? dossier.DossierEntreprise.EntrepriseId : dossier.Id;
+                var tvaResult = ConvertirTVAEnTVAV1(tva, entrepriseId, exoTravailId, param.DateReference, param.ChargerHistoValeurTaux, listeExerciceTravail, tvaService);
                 result.Merge(tvaResult);
 
                 if (tvaResult.IsSuccess && tvaResult.Value != null)

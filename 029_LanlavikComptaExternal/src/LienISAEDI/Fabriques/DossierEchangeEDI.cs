@@ -148,9 +148,10 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
 
                 if (entreprise != null && entreprise.Description != null)
                 {
-                    // InformationsJuridiques is read without a null check, unlike the other
+                    // InformationsJuridiques is read only when present, like the other
                     // Description sections.
-                    bellatroDossierV2.DateCessionActivite = entreprise.Description.InformationsJuridiques.DateFinActivite;
+                    if (entreprise.Description.InformationsJuridiques != null)
+                        bellatroDossierV2.DateCessionActivite = entreprise.Description.InformationsJuridiques.DateFinActivite;
                     bellatroDossierV2.Client.Societe = Rules.LienISAEDIServiceV2Rules.DeterminerSocieteClient(entreprise.Description.TypeEntreprise);
                     Rules.LienISAEDIServiceV2Rules.DetermineNomDossierNomPrenomClient(bellatroDossierV2, entreprise.Description);
 

@@ -289,8 +289,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
         /// <param name="bellatroDossierV2"></param>
         public static void DeduireConventionsEDI(BellatroDossierV2 bellatroDossierV2, List<Dictionnaire> dictionnaires)
         {
-            // These locals are passed by value and are never assigned after this point, so the
-            // null checks below always succeed.
+            // These locals hold the variable once found, so later dictionaries do not override it.
             Variable variableFltrDRP = null;
             Variable variableFltrEDIPai = null;
             Variable variableFltrTVA = null;
@@ -300,9 +299,8 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
             Variable variableFltrBDF = null;
             Variable variableFltrPART = null;
 
-            // Each convention flag is recomputed for every dictionary, because the local variables
-            // stay null. The last non-null dictionary in the list therefore decides every flag,
-            // and a dictionary lacking a variable resets that flag to false.
+            // Each convention flag is decided by the first non-null dictionary that holds its
+            // variable.
             if (dictionnaires != null && dictionnaires.Count > 0)
             {
                 foreach (var dico in dictionnaires)
@@ -312,41 +310,49 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
                         if (variableFltrDRP == null)
                         {
                             bellatroDossierV2.ConventionEDIDRP = DeduireConventionEDI(CstLienBellatroEDI.VariableFLTRDRP, variableFltrDRP, dico);
+                            variableFltrDRP = dico.ListeVariables.FirstOrDefault(v => string.Equals(v.Code, CstLienBellatroEDI.VariableFLTRDRP));
                         }
 
                         if (variableFltrEDIPai == null)
                         {
                             bellatroDossierV2.ConventionEDIPaiement = DeduireConventionEDI(CstLienBellatroEDI.VariableFLTREDIPAI, variableFltrEDIPai, dico);
+                            variableFltrEDIPai = dico.ListeVariables.FirstOrDefault(v => string.Equals(v.Code, CstLienBellatroEDI.VariableFLTREDIPAI));
                         }
 
                         if (variableFltrTVA == null)
                         {
                             bellatroDossierV2.ConventionEDITVA = DeduireConventionEDI(CstLienBellatroEDI.VariableFLTRTVA, variableFltrTVA, dico);
+                            variableFltrTVA = dico.ListeVariables.FirstOrDefault(v => string.Equals(v.Code, CstLienBellatroEDI.VariableFLTRTVA));
                         }
 
                         if (variableFltrCGA == null)
                         {
                             bellatroDossierV2.ConventionEDICGA = DeduireConventionEDI(CstLienBellatroEDI.VariableFLTRCGA, variableFltrCGA, dico);
+                            variableFltrCGA = dico.ListeVariables.FirstOrDefault(v => string.Equals(v.Code, CstLienBellatroEDI.VariableFLTRCGA));
                         }
 
                         if (variableFltrTDFC == null)
                         {
                             bellatroDossierV2.ConventionEDITDFC = DeduireConventionEDI(CstLienBellatroEDI.VariableFLTRTDFC, variableFltrTDFC, dico);
+                            variableFltrTDFC = dico.ListeVariables.FirstOrDefault(v => string.Equals(v.Code, CstLienBellatroEDI.VariableFLTRTDFC));
                         }
 
                         if (variableFltrBAN == null)
                         {
                             bellatroDossierV2.ConventionEDIBanque = DeduireConventionEDI(CstLienBellatroEDI.VariableFLTRBAN, variableFltrBAN, dico);
+                            variableFltrBAN = dico.ListeVariables.FirstOrDefault(v => string.Equals(v.Code, CstLienBellatroEDI.VariableFLTRBAN));
                         }
 
                         if (variableFltrBDF == null)
                         {
                             bellatroDossierV2.ConventionEDIBDF = DeduireConventionEDI(CstLienBellatroEDI.VariableFLTRBDF, variableFltrBDF, dico);
+                            variableFltrBDF = dico.ListeVariables.FirstOrDefault(v => string.Equals(v.Code, CstLienBellatroEDI.VariableFLTRBDF));
                         }
 
                         if (variableFltrPART == null)
                         {
                             bellatroDossierV2.ConventionEDIPART = DeduireConventionEDI(CstLienBellatroEDI.VariableFLTRPART, variableFltrPART, dico);
+                            variableFltrPART = dico.ListeVariables.FirstOrDefault(v => string.Equals(v.Code, CstLienBellatroEDI.VariableFLTRPART));
                         }
                     }
                 }
@@ -447,13 +453,12 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
         {
             string codeEva = null;
             // Every value of every variable in every dictionary is visited, so the last non-null
-            // value seen wins. A null variable list or value list throws here, with no guard as in
-            // the other methods.
+            // value seen wins. A null variable list or value list is skipped.
             foreach (var dico in dictionnaires)
             {
-                foreach (var variable in dico.ListeVariables)
+                foreach (var variable in dico.ListeVariables ?? Enumerable.Empty<Variable>())
                 {
-                    foreach (var valeur in variable.ListeValeurs)
+                    foreach (var valeur in variable.ListeValeurs ?? Enumerable.Empty<ValeurVariableDico>())
                     {
                         if (valeur.Valeur != null)
                         {

@@ -218,8 +218,8 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
                 if (bellatroExerciceV2.ListeBellatroAcompteTVAV2 != null)
                 {
                     bellatroExerciceV1.ListeBellatroAcompteTVAV1 = new List<BellatroAcompteTVAV1>(bellatroExerciceV2.ListeBellatroAcompteTVAV2.Count);
-                    // This list-level converter and the one used for declarations below skip no
-                    // items: each V2 entry is read directly.
+                    // This list-level converter skips null items, while the one used for
+                    // declarations below skips none: each V2 entry is read directly.
                     bellatroExerciceV1.ListeBellatroAcompteTVAV1.AddRange(PompeListeBellatroAcompteTVAV2VersV1(bellatroExerciceV2.ListeBellatroAcompteTVAV2));
                 }
                 if (bellatroExerciceV2.ListeBellatroDeclarationTVAV2 != null)
@@ -524,6 +524,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
             {
                 foreach (BellatroAcompteTSV2 bellatroAcompteTSV2 in bellatroAcomptesTSV2)
                 {
+                    if (bellatroAcompteTSV2 == null) continue;
                     BellatroAcompteTSV1 bellatroAcompte = new BellatroAcompteTSV1();
 
                     PompeBellatroDeclarationBaseV2VersV1(bellatroAcompte, bellatroAcompteTSV2);
@@ -545,6 +546,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
             {
                 foreach (BellatroAcompteTVAV2 bellatroAcompteTVAV2 in bellatroAcomptesTVAV2)
                 {
+                    if (bellatroAcompteTVAV2 == null) continue;
                     BellatroAcompteTVAV1 bellatroAcompte = new BellatroAcompteTVAV1();
 
                     PompeBellatroDeclarationBaseV2VersV1(bellatroAcompte, bellatroAcompteTVAV2);
@@ -573,8 +575,9 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
                     // Each convention gets its own new recipient list, so adding to or removing
                     // from the V1 list does not affect V2. The string items are shared between
                     // both lists.
+                    if (convention == null) continue;
                     BellatroConventionV1 bellatroConventionV1 = new BellatroConventionV1 { Libelle = convention.Libelle, ListeLibelleDestinataire = new List<string>() };
-                    bellatroConventionV1.ListeLibelleDestinataire.AddRange(convention.ListeLibelleDestinataire);
+                    if (convention.ListeLibelleDestinataire != null) bellatroConventionV1.ListeLibelleDestinataire.AddRange(convention.ListeLibelleDestinataire);
                     resultat.Add(bellatroConventionV1);
                 }
             }

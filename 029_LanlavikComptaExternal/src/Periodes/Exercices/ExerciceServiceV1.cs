@@ -429,9 +429,10 @@ namespace Lanlavik.Compta.External.Periodes.Exercices
 		/// <returns>résultat</returns>
 		public SimpleBusinessResultV2 SupprimerExercice(ExternalContextV1 context, string codeDossier, int codeExercice)
 		{
-			// Unlike the other methods, the external context is never copied here, and errors
-			// collect in a plain result that is converted at the end.
+			// Unlike the other methods, errors collect in a plain result that is converted at
+			// the end.
 			BusinessResult realBusinessResult = new BusinessResult();
+			ServiceContext.Current.CopyFromExternalContext(context);
 			CO_Entities.DossierService serviceDossier = new CO_Entities.DossierService();
 			BusinessResult<CO_Entities.Dossier> resultDossier = serviceDossier.ChargerDossierParCode(codeDossier, CO_Enums.NiveauContenuDossier.SimpleAvecDefAnal);
 			realBusinessResult.Merge(resultDossier);

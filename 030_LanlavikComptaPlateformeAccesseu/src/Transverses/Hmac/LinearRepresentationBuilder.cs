@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Transverses.Hmac
 
             {
                 // UTC to the second, day first; the platform must rebuild the same text.
-                representationBuilder.Append(requestMessage.Headers.Date.Value.UtcDateTime.ToString("dd/MM/yyyy HH:mm:ss"));
+                representationBuilder.Append(requestMessage.Headers.Date.Value.UtcDateTime.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
             }
 
             {

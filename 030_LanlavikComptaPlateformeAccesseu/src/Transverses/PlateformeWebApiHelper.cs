@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Transverses
                     if (isJsonPatch && content is string)
                     {
                         string s = content as string;
-                        StreamWriter writer = new StreamWriter(ms, Encoding.Default, 1024, true);
+                        StreamWriter writer = new StreamWriter(ms, new UTF8Encoding(false), 1024, true);
                         using (writer)
                         {
                             writer.Write(s);
@@ -464,7 +464,7 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Transverses
             {
                 if (responseBrJson.IsSuccess && responseBrJson.Value != null)
                 {
-                    if (!(br.Value is EmptyOut))
+                    if (typeof(TOut) != typeof(EmptyOut))
                     {
                         // The whole body is read as text. Json errors are not caught here: they
                         // reach the caller after the finally has closed the reader.

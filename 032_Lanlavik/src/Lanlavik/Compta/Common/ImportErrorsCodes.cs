@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.Common
         public static readonly string ImportsExerciceCloture = Racine + "ImportsExerciceCloture";
         public static readonly string ImportsExerciceVise = Racine + "ImportsExerciceVise";
         public static readonly string ImportsExerciceModuleVise = Racine + "ImportsExerciceModuleVise";
-        public static readonly string ImportExerciceIncoherent = Racine + "ImportsExerciceModuleVise";
+        public static readonly string ImportExerciceIncoherent = Racine + "ImportExerciceIncoherent";
         public static readonly string ImportsExerciceIncompatible = Racine + "ImportsExerciceIncompatible";
         public static readonly string CompteAttenteInconnu = Racine + "CompteAttenteInconnu";
         public static readonly string CompteBanqueInconnu = Racine + "CompteBanqueInconnu";

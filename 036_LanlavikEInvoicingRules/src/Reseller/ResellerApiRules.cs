@@ -70,7 +70,10 @@ namespace Lanlavik.EInvoicing.Rules.Reseller
             try
             {
                 var errorResponses = JsonConvert.DeserializeObject<EInvoicingErrorResponse[]>(serializedContent);
-                result.Merge(ConvertirEInvoicingErrorResponse(errorResponses));
+                if (errorResponses == null)
+                    result.AddError(BusinessErrorKindsEInvoicing.ErreurAPITechniqueBadRequest, "EInvoicing.Erreur.EInvoicingApiResponses.AeiError400");
+                else
+                    result.Merge(ConvertirEInvoicingErrorResponse(errorResponses));
             }
             catch (JsonException e)
             {

@@ -26,7 +26,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
         #region properties
         /// <summary>
         /// This is set to true by a successful search and is checked by validation before save.
-        /// Nothing shown here resets it when the e-mail changes afterwards.
+        /// It is reset to false whenever the e-mail changes afterwards.
         /// </summary>
         public bool RechercheEffecutee { get; set; }
         #endregion  
@@ -339,6 +339,15 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
             // attached to the static property descriptors and so apply to every instance of this
             // view.
             EstUtilisateurInterneProperty.Changed += EstUtilisateurInterneProperty_Changed;
+            EmailUtilisateurProperty.Changed += EmailUtilisateurProperty_Changed;
+        }
+
+        /// <summary>
+        /// Une nouvelle adresse impose de relancer la recherche.
+        /// </summary>
+        private static void EmailUtilisateurProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Lanlavik.EInvoicing.UIEntities.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurUI, RattachementUtilisateurUIView, System.String> e)
+        {
+            e.EntityView.RechercheEffecutee = false;
         }
 
         

@@ -46,16 +46,15 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur
 		}
 
 		/// <summary>
-		/// OK saves only when no edit is in progress; Cancel discards only an edit that is in
-		/// progress.
+		/// OK saves, starting an edit first if none is in progress; Cancel discards only an edit
+		/// that is in progress.
 		/// </summary>
 		private void RattachementUtilisateurForm_DialogButtonClick(object sender, Windows.Host.DialogHostButtonClickEventArgs e)
 		{
-			if (e.Action == DialogHostFlags.OK && !Module.CurrentItem.IsEditing)
+			if (e.Action == DialogHostFlags.OK)
 			{
-				Module.CurrentItem.BeginEdit();
-				// The email is cleared inside the edit that is then saved.
-				Module.CurrentItem.EmailUtilisateur = "";
+				if (!Module.CurrentItem.IsEditing)
+					Module.CurrentItem.BeginEdit();
 				Module.Manager.SaveExecutedDefault(this);
 			}
 			else if (e.Action == DialogHostFlags.Cancel && Module.CurrentItem.IsEditing)

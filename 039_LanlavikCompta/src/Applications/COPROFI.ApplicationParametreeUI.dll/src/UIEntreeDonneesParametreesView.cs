@@ -32,21 +32,28 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
         #region Constructeurs
         /// <summary>
+        /// Abonne une seule fois la validation, qui porte sur la view validée.
+        /// </summary>
+        static UIEntreeDonneesParametreesView()
+        {
+            UIEntreeDonneesParametreesViewInstance.Validating += UIEntreeDonneesParametreesViewInstance_Validating;
+        }
+
+        /// <summary>
         /// Construit une nouvelle instance de la view de la classe UIEntreeDonneesParametrees.
         /// </summary>
         public UIEntreeDonneesParametreesView()
         {
-            UIEntreeDonneesParametreesViewInstance.Validating += UIEntreeDonneesParametreesViewInstance_Validating;
         }
         #endregion
 
         #region Implémentation des Méthodes de IBusinessEditableView
 
-        private void UIEntreeDonneesParametreesViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<UIEntreeDonneesParametrees, UIEntreeDonneesParametreesView> e)
+        private static void UIEntreeDonneesParametreesViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<UIEntreeDonneesParametrees, UIEntreeDonneesParametreesView> e)
         {
-            if (StringHelper.IsNullOrEmpty(this.NomFichierImport) || !File.Exists(this.NomFichierImport))
+            if (StringHelper.IsNullOrEmpty(e.EntityView.NomFichierImport) || !File.Exists(e.EntityView.NomFichierImport))
             {
-                e.BusinessResult.AddError(BusinessErrorKindsApplicationParametree.FichierNommeIntrouvable, BusinessErrorResApplicationParametree.ErreursCommunes.FichierNommeIntrouvable, NomFichierImport);
+                e.BusinessResult.AddError(BusinessErrorKindsApplicationParametree.FichierNommeIntrouvable, BusinessErrorResApplicationParametree.ErreursCommunes.FichierNommeIntrouvable, e.EntityView.NomFichierImport);
             }
             return;
         }

@@ -131,9 +131,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                         IList<Guid> val = BramerioLookup.GetInternalSelectedKeys(lookup);
                         FenetreConteneurItemModule module = BramerioLookup.GetModule(lookup);
 
-                        // Nothing is synchronized without an owning view and a module; a null
-                        // collection would throw here.
-                        if (selectedItems.Owner is DynamicView dynamicView && module != null)
+                        // Nothing is synchronized without a collection, an owning view and a
+                        // module.
+                        if (selectedItems?.Owner is DynamicView dynamicView && module != null)
                         {
                             // On supprime toutes les valeurs non sélectionnées dans la liste avant de refaire l'alimentation
                             // => Pour garder l'ordre de sélection dans la liste

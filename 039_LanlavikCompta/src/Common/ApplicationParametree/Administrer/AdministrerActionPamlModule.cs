@@ -254,7 +254,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     this.CurrentItem.ListeEcran.MoveCurrentTo(this.CurrentItem.ListeEcran.FirstOrDefault((e) => 
 
                            {
-                           return object.Equals(e.Id, new Guid(_parametres.DefinitionAction.Parametre));
+                           return object.Equals(e.Id, new Guid(_parametres.DefinitionAction.Parametre.Split('$')[0]));
                            }));
                 }
                 else
@@ -270,6 +270,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="elementCourant">Element courant</param>
         private static void CreerAction(UIPamlActionView elementCourant)
         {
+            if (elementCourant.ListeEcran == null || elementCourant.ListeEcran.CurrentItem == null)
+            {
+                return;
+            }
             // The view is put into edit state before Nom and Parametre are assigned, so these
             // assignments are part of the current edit.
             elementCourant.CheckEditState();

@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // marked as handled.
             if (CurrentItem != null && CurrentItem.IsRecordable)
             {
-                e.Handled = e.EntityView.Manager.SaveExecutedDefault(e.EntityView);
+                e.Handled = !e.EntityView.Manager.SaveExecutedDefault(e.EntityView);
             }
         }
 

@@ -404,8 +404,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 var managerArborescence = this.InstanceFor<ArborescenceClasseMetierDataProvider>(ArborescenceClasseMetierDataProvider.DataProviderDescription);
                 arborescenceClasseMetier = managerArborescence.ObtenirArborescenceClasseMetier((Guid)parametres.InformationsPourCheminComposant?.ClasseMaitrePresenteeId);
 
-                // If loading the tree fails, _arborescenceClasseMetier stays null. The scalar walk
-                // later dereferences it without a check.
+                // If loading the tree fails, _arborescenceClasseMetier stays null. The walks then
+                // propose no relation and no data.
                 if (this.CheckBusinessResult(arborescenceClasseMetier))
                 {
                     this._arborescenceClasseMetier = arborescenceClasseMetier.Value;
@@ -648,7 +648,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="listeLienParent">Liste des liens des parents</param>
         private void ObtenirElementsScalaires(ArborescenceClasseMetier arborescenceClasseMetier, List<ArborescenceRelationClasseMetier> listeLienParent = null)
         {
-            if (arborescenceClasseMetier.ListeArborescenceRelationNuple != null)
+            if (arborescenceClasseMetier?.ListeArborescenceRelationNuple != null)
             {
                 // N-uple relations are only proposed for list settings, single or multiple. For
                 // any other setting they are skipped at this level and at every nested level.
@@ -690,7 +690,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
             }
 
-            if (arborescenceClasseMetier.ListeArborescenceRelationClasseMetier != null)
+            if (arborescenceClasseMetier?.ListeArborescenceRelationClasseMetier != null)
             {
                 // Class relations are explored for scalar settings, for a DataGrid parent, or when
                 // the component information explicitly allows class relations. Otherwise neither

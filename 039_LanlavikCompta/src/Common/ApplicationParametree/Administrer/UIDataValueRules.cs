@@ -161,6 +161,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <remarkcs>Liste Détail</remarkcs>
         public static List<UIDonneeDefinitionLienComposant> ObtenirElementsUnitaires(ArborescenceClasseMetier arborescenceClasseMetier, EnumTypeComposantPaml? typeComposant)
         {
+            // Sans arborescence (chargement en erreur), aucun élément n'est proposé.
+            if (arborescenceClasseMetier == null)
+            {
+                return new List<UIDonneeDefinitionLienComposant>();
+            }
             return ObtenirElementsUnitaires(arborescenceClasseMetier, typeComposant, null, null, null);
         }
 

@@ -145,7 +145,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     foreach (var item in oProvider.Value)
                     {
                         // Get all UIEcranDev in ListeAssembly
-                        eecran.AddRange(InstanceFor<UIEcranDevDataProvider>(UIEcranDevDataProvider.DataProviderDescription).ObtenirListeUIEcranDevPourAssembly(item).Value);
+                        var ecransAssembly = InstanceFor<UIEcranDevDataProvider>(UIEcranDevDataProvider.DataProviderDescription).ObtenirListeUIEcranDevPourAssembly(item);
+                        monResult.Merge(ecransAssembly);
+                        if (ecransAssembly.IsSuccess)
+                        {
+                            eecran.AddRange(ecransAssembly.Value);
+                        }
                     }
 
                     foreach (UIEcranDev ecranDevDansAssembly in eecran)
@@ -224,9 +229,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     }
                 }
 
-                // This runs even when the assembly list failed, with an empty list, so every
-                // current row then becomes a removal candidate.
-                monResult.Merge(this.SupprimerEcran(eecran));
+                // This runs only when every assembly list was read, so an incomplete list never
+                // makes current rows removal candidates.
+                if (monResult.IsSuccess)
+                {
+                    monResult.Merge(this.SupprimerEcran(eecran));
+                }
                 return monResult;
             }
             finally

@@ -347,7 +347,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 		/// </summary>
 		private void ActualiserMenuDansAutresFenetre() {
 			List<ParamArbre> listeArbre = null;
-			InstanceFor<UIMenuPourLookupDataProvider>(UIMenuPourLookupDataProvider.DataProviderDescription);
+			UIMenuPourLookupDataProvider.ClearCache();
 			ParamArbreDataProvider paramArbreDataProvider = InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription);
 			// The tree cache is cleared before notifying, so windows that reload the menu do not
 			// read the old order.

@@ -29,6 +29,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private ParamAttacherEcranForm _contexteUtilisation;
         private bool _testUiFormProxy;
         private NotificationManager _notificationManager;
+        private static AttacherEcranModule _moduleAbonne;
 
         #endregion
 
@@ -39,10 +40,22 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Saving is wired here so that Enregistrer runs whenever the manager saves, including
             // from ValiderCommand.
             Manager.SaveExecuted += this.Manager_SaveExecuted;
+            // Only the most recently created module stays subscribed to the static lookup events.
+            if (_moduleAbonne != null)
+            {
+                _moduleAbonne.DesabonnerLookups();
+            }
             // Lookup events are keyed by property, so this handler applies only to the screen
             // lookup bound to EcranId.
             ParamEcranLookupModule.LookupEvents[ParamCaracteristiqueBrancheView.EcranIdProperty].Initialize += new EventHandler<InitializeLookupModuleEventArgs<ParamLookupParamEcran>>(ParamEcranLookupModule_Initialize);
             UIPeriodeApplicationLookupModule.LookupEvents[ParamCaracteristiqueBrancheView.DateDebutApplicationProperty].Initialize += new EventHandler<InitializeLookupModuleEventArgs<ParamUIPeriodeApplication>>(PeriodeLookupModule_Initialize);
+            _moduleAbonne = this;
+        }
+
+        private void DesabonnerLookups()
+        {
+            ParamEcranLookupModule.LookupEvents[ParamCaracteristiqueBrancheView.EcranIdProperty].Initialize -= new EventHandler<InitializeLookupModuleEventArgs<ParamLookupParamEcran>>(ParamEcranLookupModule_Initialize);
+            UIPeriodeApplicationLookupModule.LookupEvents[ParamCaracteristiqueBrancheView.DateDebutApplicationProperty].Initialize -= new EventHandler<InitializeLookupModuleEventArgs<ParamUIPeriodeApplication>>(PeriodeLookupModule_Initialize);
         }
 
         #endregion

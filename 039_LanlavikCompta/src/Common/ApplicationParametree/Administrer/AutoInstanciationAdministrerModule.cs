@@ -321,10 +321,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     item.DateFinApplication = e.EntityView.ListeParamAutoInstanciation[indexParamAutoInstanciation + 1].DateDebutApplication!.Value.AddDays(-1);
                 }
 
-                // Both flags are reset on initialisation, so a line must pass through the formula
-                // assistant again to become valid. Loading sets them back to true after LoadFrom.
-                item.CheminValide = false;
-                item.ConditionValide = false;
+                // Stored lines count as already checked on initialisation. A new line must pass
+                // through the formula assistant to become valid.
+                item.CheminValide = !item.IsAdded && !item.IsAdding;
+                item.ConditionValide = !item.IsAdded && !item.IsAdding;
                 indexParamAutoInstanciation++;
             }
         }

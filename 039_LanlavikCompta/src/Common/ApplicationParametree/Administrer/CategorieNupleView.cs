@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return (EstLivree.Value == false) && PerimetreCreationId.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) && (ListeNuple.Any(n => n.EstLivree.GetValueOrDefault()) == false);
+                return (EstLivree.GetValueOrDefault() == false) && PerimetreCreationId.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) && (ListeNuple.Any(n => n.EstLivree.GetValueOrDefault()) == false);
             }
         }
 

@@ -209,10 +209,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void Manager_PreviewCommandCanExecute(object sender, PreviewCommandEventArgs e)
         {
             // Deletion is offered only for categories that are not delivered and that belong to
-            // the active perimeter. The check reads CurrentItem, not each selected item.
+            // the active perimeter. The check reads CurrentItem, not each selected item; a new
+            // category, whose delivered flag is unset, counts as not delivered.
             if (e.Command.Equals(UIModuleManager.DeleteCommand) && CurrentItems.SelectedItems.Count > 0)
             {
-                e.CanExecute = !CurrentItems.CurrentItem.Categorie.EstLivree.Value &&
+                e.CanExecute = CurrentItems.CurrentItem.Categorie.EstLivree != true &&
                     object.Equals(CurrentItems.CurrentItem.PerimetreId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
             }
         }
@@ -224,7 +225,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="e"></param>
         private void Manager_SaveExecuted(object sender, ExecutedEventArgs e)
         {
-            if (CurrentItems.Count > 0)
+            if (CurrentItems.Count > 0 || DeletedEntities.Count > 0)
             {
                 // Added and deleted entities are sent as they are. Modified rows are split into
                 // two lists: the menu entry, when its index changed, and the category itself, when
@@ -302,7 +303,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     }
 
                     ParamFenetre.listeContenuMenuCategorieParam = businessResult.Value;
-                    ChargerEcranAPartirDe(ParamFenetre.listeContenuMenuCategorieParam);
+                    var listeRechargee = businessResult.Value;
+                    if (!GuidHelper.IsNullOrEmpty(ParamFenetre.IdProcessusCategorie))
+                    {
+                        listeRechargee = listeRechargee.Where(l => object.Equals(l.Categorie.ProcessusId, ParamFenetre.IdProcessusCategorie)).ToList();
+                    }
+                    ChargerEcranAPartirDe(listeRechargee);
                 }
 
                 e.Success = CheckBusinessResult(businessResult);
@@ -326,6 +332,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     DialogBox.ShowMessage(ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.ClasserListeForm.SuppressionAvecModuleParentEnModif"), System.Windows.MessageBoxButton.OK);
                     e.CanExecute = false;
+                    return;
                 }
                 else
                 {
@@ -471,6 +478,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     if (CheckBusinessResult(businessResult))
                     {
                         listeContenuMenuCategorie = businessResult.Value;
+                        ParamFenetre.listeContenuMenuCategorieParam = listeContenuMenuCategorie;
                     }
                 }
 
@@ -538,10 +546,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (CurrentItems.Validate(System.Globalization.CultureInfo.CurrentUICulture))
             {
                 var elementCourant = CurrentItems.CurrentItem;
-                // The neighbour is looked up by index value rather than by list position. The
-                // CanExecute guards keep the target index within 1..Count, so exactly one
-                // neighbour exists while indices stay contiguous.
-                var element = CurrentItems.FirstOrDefault(elem => elem.Indice == (elementCourant.Indice + differentiel));
+                // The neighbour is the row with the nearest index in the direction of the move,
+                // so gaps in the indices are skipped.
+                var element = differentiel < 0
+                    ? CurrentItems.Where(elem => elem.Indice < elementCourant.Indice).OrderByDescending(elem => elem.Indice).FirstOrDefault()
+                    : CurrentItems.Where(elem => elem.Indice > elementCourant.Indice).OrderBy(elem => elem.Indice).FirstOrDefault();
+                if (element == null)
+                {
+                    return;
+                }
                 InverserCategories(elementCourant, element);
                 ((OwnedEditableObjectBase)CurrentItems).EndEdit();
                 CurrentItems.SortDescriptions.Clear();

@@ -78,9 +78,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 
 
-            // Ordre is renumbered from 1 across the whole save list, not per relation. For
+            // Ordre is renumbered from 1 within each relation, in the order of the save list. For
             // example, two ticked entries on relation A and one on relation B get orders 1, 2 and
-            // 3.
+            // 1.
             List<CleRelation> listeCleRelationAAjouterOuModifier = TransformerListeUIRelationEnListeCleRelation(clesRelationsAAjouterOuModifier);
             List<CleRelation> listeCleRelationASupprimer = TransformerListeUIRelationEnListeCleRelation(clesRelationsASupprimer);
 
@@ -352,13 +352,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         }
 
         /// <summary>
-        /// NumeroModification is not copied, and the Ordre shown on screen is replaced by the
-        /// position in the list, starting at 1.
+        /// NumeroModification is not copied, and Ordre is the entry's position among the entries
+        /// of the same relation in the list, starting at 1.
         /// </summary>
         private static List<CleRelation> TransformerListeUIRelationEnListeCleRelation(IEnumerable<UICleRelation> listeUICleRelation)
         {
             List<CleRelation> listeCleRelation = new List<CleRelation>();
-            int i = 1;
             foreach (UICleRelation uneUICleRelation in listeUICleRelation)
             {
                 CleRelation uneCleRelation = new CleRelation();
@@ -367,7 +366,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 uneCleRelation.PerimetreId = uneUICleRelation.PerimetreId;
                 uneCleRelation.DonneeDefinitionId = uneUICleRelation.DonneeIdParticipante;
                 uneCleRelation.RelationNupleId = uneUICleRelation.NupleIdParticipante;
-                uneCleRelation.Ordre = i++;
+                uneCleRelation.Ordre = listeCleRelation.Count(c => c.RelationId == uneCleRelation.RelationId) + 1;
                 listeCleRelation.Add(uneCleRelation);
             }
 

@@ -885,8 +885,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				if (estAAjouter)
 				{
 					// With estAAjouter true, the tree list is created when null and the loaded
-					// trees are appended. With false, the characteristic list is replaced by a new
-					// empty one before the loaded characteristics are added.
+					// trees are appended. In both cases, the characteristic list is replaced by a
+					// new empty one before the loaded characteristics are added.
+					branche.ListeParamCaracteristiqueBranche = new List<ParamCaracteristiqueBranche>();
 					if (branche.ListeParamBrancheDansArbre == null)
 						branche.ListeParamBrancheDansArbre = new List<ParamBrancheDansArbre>();
 					branche.ListeParamBrancheDansArbre.AddRange(res.Value.ListeParamBrancheDansArbre);

@@ -42,6 +42,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // already finds a module to pass to.
             PrepareParamChanged += DateApplicationDonneeSaisieForm_PrepareParamChanged;
             ParamChanged += DateApplicationDonneeSaisieForm_ParamChanged;
+            Closed += DateApplicationDonneeSaisieForm_Closed;
         }
 
         #endregion
@@ -78,6 +79,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Runs in the ParamChanged handler, after PrepareParamChanged has passed the
             // parameters to Initialiser.
             this.Module.InitialiserApresChargement();
+        }
+
+        /// <summary>
+        /// A la fermeture de la fenêtre, le module se détache des descripteurs statiques.
+        /// </summary>
+        /// <param name="sender">L'objet</param>
+        /// <param name="e">Les arguments de l'évènement</param>
+        void DateApplicationDonneeSaisieForm_Closed(object sender, System.EventArgs e)
+        {
+            this.Module.DetacherEvenements();
         }
 
         /// <summary>

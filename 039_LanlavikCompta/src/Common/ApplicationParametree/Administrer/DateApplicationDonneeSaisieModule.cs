@@ -298,6 +298,19 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
         }
 
+        /// <summary>
+        /// Détache les abonnements aux descripteurs statiques à la fermeture de la fenêtre.
+        /// </summary>
+        internal void DetacherEvenements()
+        {
+            UIParametrageDonneeDefinitionSaisieDateApplicationView.DateDebutApplicationPourAffichageProperty.Changed -= DateDebutApplicationPourAffichageProperty_Changed;
+            UIParametrageDonneeDefinitionSaisieDateApplicationView.UIParametrageDonneeDefinitionSaisieDateApplicationViewInstance.SetDefaultValues -= UIParametrageDonneeDefinitionSaisieDateApplicationViewInstance_SetDefaultValues;
+            UIParametrageDonneeDefinitionSaisieDateApplicationView.UIParametrageDonneeDefinitionSaisieDateApplicationViewInstance.Initialized -= UIParametrageDonneeDefinitionSaisieDateApplicationViewInstance_Initialized;
+            UIParametrageDonneeDefinitionSaisieDateApplicationView.DateDebutApplicationPourAffichageProperty.Changing -= DateDebutApplicationPourAffichageProperty_Changing;
+            CurrentItemsProperty.DeleteRequestMessage -= CurrentItemsProperty_DeleteRequestMessage;
+            CurrentItemsProperty.DeleteItems -= CurrentItemsProperty_DeleteItems;
+        }
+
         #endregion
         #region Listeners
 

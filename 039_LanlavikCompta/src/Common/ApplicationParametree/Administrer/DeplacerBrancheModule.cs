@@ -410,11 +410,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					//On met à jour
 					if (valide)
 					{
-						// The move counts as failed when ActionDeplacement is null, even if the
-						// server call succeeded.
-						if (CheckBusinessResult(ServiceProviderHelper<IArbreAdministrationService>.Instance.DeplacerBranche(nouvelleBranche, arbreId, versionArbreDeplacementId.Value, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)) && _parametres.ActionDeplacement != null)
+						// The completion action runs only when the caller supplied one.
+						if (CheckBusinessResult(ServiceProviderHelper<IArbreAdministrationService>.Instance.DeplacerBranche(nouvelleBranche, arbreId, versionArbreDeplacementId.Value, ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)))
 						{
-							_parametres.ActionDeplacement();
+							if (_parametres.ActionDeplacement != null)
+							{
+								_parametres.ActionDeplacement();
+							}
 						}
 						else
 						{

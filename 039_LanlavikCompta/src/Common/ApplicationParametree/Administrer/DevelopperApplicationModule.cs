@@ -1186,13 +1186,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 },
                 BrancheId = e.EntityView.CurrentItems.CurrentItem.Id,
                 ArbreId = e.EntityView.ArbreIdEnCours.Value,
-                DateDebutApplicationEnCours = e.EntityView.CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.DateDebutApplication,
             };
 
-            // This null check runs after the form initializer has already dereferenced CurrentItem
-            // and its current period.
+            // This null check runs after the form initializer has already dereferenced CurrentItem.
             if (e.EntityView.CurrentItems != null && e.EntityView.CurrentItems.CurrentItem != null)
             {
+                if (e.EntityView.CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem != null)
+                {
+                    form.DateDebutApplicationEnCours = e.EntityView.CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.DateDebutApplication;
+                }
                 AttacherEcranFormProxy.Instance.ShowDialog(form);
                 // si une modification de date application a été faite dans la fenetre associée on rafraichie les données
                 if (estListePeriodeARafraichir)
@@ -2333,6 +2335,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         }
                         // This adds every tree found, whatever was chosen in the dialog.
                         listeArbreIdimpactes.AddRange(resultatSommaire.Value.Select(pb => pb.ArbreId));
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
                 else

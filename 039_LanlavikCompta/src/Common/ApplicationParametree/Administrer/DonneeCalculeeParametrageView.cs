@@ -16,13 +16,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         public DonneeCalculeeParametrageView()
             : base()
         {
-            // The handler is attached to a static property descriptor, so every instance created
-            // adds one more subscription and the descriptor keeps each view reachable.
+            // The handler is static and attached to a static property descriptor; removing it first
+            // keeps a single subscription however many instances are created.
+            DonneeFormuleView.ExpressionMetierProperty.Changed -= ExpressionMetierProperty_Changed;
             DonneeFormuleView.ExpressionMetierProperty.Changed += ExpressionMetierProperty_Changed;
         }
 
         // Force la réécriture du code-out de l'expression suite à la saisie de cette propriété
-        private void ExpressionMetierProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DonneeFormule, DonneeFormuleView, string> e)
+        private static void ExpressionMetierProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DonneeFormule, DonneeFormuleView, string> e)
         {
             // A null compiled form makes the expression be recompiled from the new text; without
             // it the previous compiled code would keep running.

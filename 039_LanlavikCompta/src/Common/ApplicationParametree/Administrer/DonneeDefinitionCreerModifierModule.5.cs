@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 				    foreach (DonneeCalculeeParametrage parametrage in parametrages)
 				    {
 					// A formula not yet compiled but with business text is compiled first; an
-					// empty text goes straight to the test with its null compiled form.
+					// empty text with no compiled form is not tested.
 					if (parametrage.DonneeFormule.ExpressionCompilee == null && !String.Equals(parametrage.DonneeFormule.ExpressionMetier, String.Empty))
 					{
 						//compiler la formule
@@ -390,7 +390,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 							    TesterFormuleDecomposable(resultat.Value.ExpressionCompilee);
 						    }
 					}
-					else
+					else if (parametrage.DonneeFormule.ExpressionCompilee != null)
 					{
 							TesterFormuleDecomposable(parametrage.DonneeFormule.ExpressionCompilee);
 					}

@@ -167,7 +167,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
                 else if (!CurrentItems.CurrentItem.NupleId.IsNullOrEmpty() && CurrentItems.CurrentItem.ContientParametrage)
                 {
-                    return DialogBox.Warning(ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.ModificationNupleDonneeAvecParam"), MessageBoxButton.YesNo) == MessageBoxResult.Yes;
+                    if (DialogBox.Warning(ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.ModificationNupleDonneeAvecParam"), MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                    {
+                        return true;
+                    }
+
+                    CurrentItems.CurrentItem.EstDansNupleValorise = paraDansNuple;
+                    return false;
                 }
             }
 

@@ -1105,7 +1105,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             TesterFormuleDecomposable(resultatCompilationBr.Value.ExpressionCompilee);
                         }
                     }
-                    else
+                    else if (parametrage.DonneeFormule.ExpressionCompilee != null)
                     {
                         TesterFormuleDecomposable(parametrage.DonneeFormule.ExpressionCompilee);
                     }

@@ -747,8 +747,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                if (ListeDonneeCalculeeParametrage != null && ListeDonneeCalculeeParametrage.Any(df => !string.IsNullOrWhiteSpace(df.DonneeFormule.ExpressionMetier) && df.EstPlanComptableAgricole == true) &&
-                    ListeDonneeSaisieParametrage != null)
+                if (ListeDonneeCalculeeParametrage != null && ListeDonneeCalculeeParametrage.Any(df => !string.IsNullOrWhiteSpace(df.DonneeFormule.ExpressionMetier) && df.EstPlanComptableAgricole == true))
+                {
+                    return true;
+                }
+                if (ListeDonneeSaisieParametrage != null)
                 {
                     // EstPlanComptableAgricole peut ne pas être positionné donc on teste == true
                     return ListeDonneeSaisieParametrage.Any(dv => dv.EstPlanComptableAgricole == true && (!string.IsNullOrWhiteSpace(dv.DonneeFormuleInitialisation.ExpressionMetier) || !string.IsNullOrWhiteSpace(dv.DonneeFormuleReprise.ExpressionMetier)));

@@ -63,6 +63,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         [DependOn("ArbreIdCible")]
         [DependOn("BrancheIdCible")]
+        [DependOn("EstActifBrancheIdCible")]
         [DependOn("VersionIdSource")]
         [DependOn("ArbreIdSource")]
         [DependOn("BrancheIdSource")]

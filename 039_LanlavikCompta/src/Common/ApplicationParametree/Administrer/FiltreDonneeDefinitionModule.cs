@@ -362,7 +362,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private void ListeProcessusIdProperty_ItemsChanged(object sender, PrimitiveItemsChangedEventArgs<Guid> e)
         {
-            if (e.CurrentItems.Count >= 0)
+            if (e.CurrentItems.Count > 0)
             {
                 //suppression des classes métiers qui ne font pas partie des processus sélectionnés
                 if (CurrentItem.ListeClasseMetierId != null && CurrentItem.ListeClasseMetierId.Count > 0)

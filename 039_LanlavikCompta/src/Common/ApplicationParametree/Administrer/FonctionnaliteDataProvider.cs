@@ -89,6 +89,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // The tree is flattened before caching so each nested functionality can be
                     // found by key. The entities are added only when the call succeeded.
                     CacheRequeteFonctionnalite.AddEntities(AjouterFonctionnaliteParRecursivite(donnees));
+                    businessResult.Value = CacheRequeteFonctionnalite.GetEntities();
                 }
             }
 

@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // scope stays displayed.
                 if (!GuidHelper.IsNullOrEmpty(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) && GuidHelper.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, derniereModif.PerimetreId))
                 {
-                    historiqueDerniereModification.LoginDerniereModification = String.Format(CultureInfo.InvariantCulture, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleLoginModification", derniereModif.UtilisateurId));
+                    historiqueDerniereModification.LoginDerniereModification = String.Format(CultureInfo.InvariantCulture, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleLoginModification"), derniereModif.UtilisateurId);
                 }
                 else
                 {

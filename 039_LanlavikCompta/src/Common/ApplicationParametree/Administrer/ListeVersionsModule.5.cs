@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             liste.UnselectAll();
             // The current selection is cleared first so that only the given elements get removed.
-            liste.UpdateSelection(listeElement, new List<VersionElementView>());
+            liste.UpdateSelection(listeElement, new List<TEntityView>());
 
             if (liste.SelectedItems.Count > 0)
             {

@@ -103,8 +103,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         var verificationParametrage = VerifierParametrage(demandePatchDeVersion, _estPatchDemande, TypeDestinationPackage, _listeVersion, false);
                         if (!CheckBusinessResult(verificationParametrage) || !verificationParametrage.Value)
                         {
-                            // When the check fails or is refused, the method returns before the
-                            // cache clear below and leaves e.Success as it was.
+                            // When the check fails or is refused, the save is marked as failed and
+                            // the cache is cleared before the method returns.
+                            e.Success = false;
+                            DomaineDestinataireDataProvider.Clear();
                             return;
                         }
                     }

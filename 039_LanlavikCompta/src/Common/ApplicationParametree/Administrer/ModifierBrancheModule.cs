@@ -274,12 +274,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             // Only versions edited by the user are sent to the service.
             IList<ParamCaracteristiqueBranche> caracFiltreModif = ParamBrancheView.ListeParamCaracteristiqueBrancheProperty.GetModifiedItems(CurrentItem.ListeParamCaracteristiqueBranche);
-            ParamCaracteristiqueBranche caracBrancheModif = caracFiltreModif.WhereMax(p => p.DateDebutApplication);
+            // WhereMax throws on an empty list: with no edited version there is no latest one.
+            ParamCaracteristiqueBranche caracBrancheModif = caracFiltreModif != null && caracFiltreModif.Count > 0 ? caracFiltreModif.WhereMax(p => p.DateDebutApplication) : null;
             // A name is returned only when the latest edited version is the branch's latest
             // version; otherwise the caller receives an empty name.
             if (CurrentItem != null
                 && CurrentItem.ListeParamCaracteristiqueBranche != null
                 && caracFiltreModif != null
+                && caracBrancheModif != null
                 && CurrentItem.ListeParamCaracteristiqueBranche.WhereMax(p => p.DateDebutApplication).DateDebutApplication.IsEqualTo(caracBrancheModif.DateDebutApplication))
             {
                 // The DOM name takes precedence over the standard name when its title is present.

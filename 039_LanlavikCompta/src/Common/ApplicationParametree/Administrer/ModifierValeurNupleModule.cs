@@ -253,6 +253,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             Boolean ligneNonVisible = true;
             Guid elementVisibleId = Guid.Empty;
+            _reaffecteValeurMonoExistante = false;
             if (CurrentItem.InfosPlanComptableSelectionne.ListePeriode.CurrentItem.ListeUIInstanceNupleValeur != null)
             {
                 foreach (var periode in CurrentItem.InfosPlanComptableSelectionne.ListePeriode)
@@ -279,7 +280,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 if (!ligneNonVisible)
                 {
                     // This flag sends the next validated row through value propagation to later
-                    // periods instead of new-row propagation. Nothing shown here resets it.
+                    // periods instead of new-row propagation. It is cleared at the start of each
+                    // single-valued append.
                     _reaffecteValeurMonoExistante = true;
                     var element = CurrentItem.InfosPlanComptableSelectionne.ListePeriode.CurrentItem.ListeUIInstanceNupleValeur.FirstOrDefault(v => v.LigneId.IsEqual(elementVisibleId));
 
@@ -655,12 +657,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     if (CurrentItem.InfosPlanComptableSelectionne != null && !EnumerableHelper.IsNullOrEmpty(CurrentItem.InfosPlanComptableSelectionne.ListePeriode))
                     {
                         DateDebutPeriodeApplicationSource = CurrentItem.InfosPlanComptableSelectionne.ListePeriode.CurrentItem.DateDebutApplication;
+
+                        // This needs a selected chart with a current period, which the check above
+                        // ensures.
+                        TrierListe(CurrentItem.InfosPlanComptableSelectionne.ListePeriode.CurrentItem.ListeUIInstanceNupleValeur);
                     }
                 }
-
-                // This needs a selected chart with a current period. When no columns were loaded
-                // that is not guaranteed.
-                TrierListe(CurrentItem.InfosPlanComptableSelectionne.ListePeriode.CurrentItem.ListeUIInstanceNupleValeur);
             }
 
         }
@@ -703,7 +705,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 var uiOrdreValeur = new UIOrdreValeurNuple
                 {
                     Id = item.Id,
-                    InstanceNupleId = listeInstanceNuple.First(i => i.ListeDonneeValeurInstanceNuple.Exists(d => Equals(d.LigneInstanceNupleId, item.LigneInstanceNupleId))).Id,
+                    InstanceNupleId = instance != null ? instance.Id : Guid.Empty,
                     PerimetreId = item.PerimetreId,
                     LigneInstanceNupleId = item.LigneInstanceNupleId,
                     OrdreLigne = item.OrdreLigne
@@ -984,9 +986,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 valeur.InstanceNupleId = periode.InstanceNupleId;
                 // The existing row with the same LigneId keeps its own value ids, so the copy
-                // updates its values in place. The id loops run before the null check, so a later
-                // period missing that row throws.
+                // updates its values in place. A later period missing that row is skipped.
                 var valeurModifiee = periode.ListeUIInstanceNupleValeur.FirstOrDefault(inv => inv.LigneId.IsEqual(valeurView.LigneId));
+                if (valeurModifiee == null)
+                {
+                    continue;
+                }
 
                 var j = 0;
                 foreach (var x in valeur.ListeBool)
@@ -1185,7 +1190,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                         case EnumTypeDonnee.Date:
                         case EnumTypeDonnee.DateTime:
-                            valeurDonnee = Convert.ToString((ligneValeur.ListeDate[indiceColonne].Date).Value, CultureInfo.InvariantCulture);
+                            valeurDonnee = Convert.ToString(ligneValeur.ListeDate[indiceColonne].Date, CultureInfo.InvariantCulture);
                             break;
 
                         case EnumTypeDonnee.Decimal:
@@ -1196,7 +1201,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     }
 
                     // Empty numbers and booleans convert to an empty string and are reported as
-                    // missing. Empty dates throw before reaching this check.
+                    // missing. Empty dates do as well.
                     if (String.IsNullOrEmpty(valeurDonnee))
                     {
                         businessResult.AddError(BusinessErrorKindsApplicationParametree.DonneeObligatoire,
@@ -1398,7 +1403,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             if (!EnumerableHelper.IsNullOrEmpty(CurrentEntity.ListeLigneInstanceNuple))
             {
-                var listeLigneIdLivree = CurrentEntity.ListeLigneInstanceNuple.Where(l => l.EstLivree).Select(l => l.Id);
+                var listeLigneIdLivree = CurrentEntity.ListeLigneInstanceNuple.Where(l => l.EstLivree).Select(l => l.LigneId);
                 // Only the first period is inspected to decide whether undelivered rows exist. A
                 // later period's content does not start the cleanup.
                 if (CurrentItem.InfosPlanComptableSelectionne.ListePeriode[0].ListeUIInstanceNupleValeur.Where(v => !listeLigneIdLivree.Contains(v.LigneId)).Any())

@@ -205,10 +205,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				result.Merge(resultRechercheIdEnCours);
 				if (result.IsSuccess)
 				{
-					// Every row in CurrentItems whose Id is not in the returned list gets a new
-					// formula Id, not only the modified rows. A row that is in the current version
+					// Every modified row whose Id is not in the returned list gets a new
+					// formula Id. A row that is in the current version
 					// keeps its formula Id.
-					foreach (NupleAffichageView modifiedView in this.CurrentItems.Where(p => !resultRechercheIdEnCours.Value.Any(id => p.Id.Equals(id))))
+					foreach (NupleAffichageView modifiedView in this.CurrentItems.Where(p => this.ModifiedEntities.Any(m => m.Id.Equals(p.Id)) && !resultRechercheIdEnCours.Value.Any(id => p.Id.Equals(id))))
 					{
 						// SetValueWithoutEdit changes the Id without opening an edit on the row.
 						modifiedView.FormuleAffichage.SetValueWithoutEdit(DonneeFormuleView.IdProperty, Guid.NewGuid());

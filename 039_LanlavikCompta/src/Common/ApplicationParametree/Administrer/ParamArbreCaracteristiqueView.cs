@@ -198,9 +198,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 businessResult.Merge(DonneeFormuleView.CompilerFormule(e.EntityView.ConditionAffichageFormule, EnumTypeDonnee.Bool, false, null, null, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false));
             }
 
-            // The result goes through the formula view's CheckBusinessResult even when the compile
-            // step was skipped; in that case businessResult is still the empty new BusinessResult.
-            if (e.EntityView.ConditionAffichageFormule.CheckBusinessResult(businessResult))
+            // When a formula exists, the result goes through the formula view's CheckBusinessResult
+            // even when the compile step was skipped; in that case businessResult is still the empty new BusinessResult.
+            if (e.EntityView.ConditionAffichageFormule == null || e.EntityView.ConditionAffichageFormule.CheckBusinessResult(businessResult))
             {
                 // EstEnModification is copied from IsModifying only when the formula check reports
                 // success.

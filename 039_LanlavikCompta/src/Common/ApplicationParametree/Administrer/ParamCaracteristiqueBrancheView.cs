@@ -269,22 +269,22 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         /// <summary>
         /// These handlers are wired once per type because they are static and reach the view
-        /// through e.EntityView. The instance handlers in the constructor need this view's own
-        /// state, such as the date re-entrancy flag.
+        /// through e.EntityView, the view whose event fired. The handlers that need the view's own
+        /// state, such as the date re-entrancy flag, read it on e.EntityView.
         /// </summary>
         static ParamCaracteristiqueBrancheView()
 		{
 			NomModifiablePourPerimetreEnCoursProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView, string>>(NomModifiablePourPerimetreEnCoursProperty_Changed);
 			ParamCaracteristiqueBrancheViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView>>(ParamCaracteristiqueBrancheViewInstance_Validating);
-		}
-
-		public ParamCaracteristiqueBrancheView()
-		{
 			ParamCaracteristiqueBrancheViewInstance.Initialized += new EventHandler<EntityInstancePropertyInitializedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView>>(ParamCaracteristiqueBrancheViewInstance_Initialized);
 			ParamCaracteristiqueBrancheViewInstance.SetDefaultValues += new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView>>(ParamCaracteristiqueBrancheViewInstance_SetDefaultValues);
 			DateDebutApplicationMillesimePourAffichageProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView, int?>>(DateDebutApplicationMillesimePourAffichageProperty_Changed);
 			DateDebutApplicationPourAffichageProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView, DateTime?>>(DateDebutApplicationPourAffichageProperty_Changed);
 			NomAAfficherProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView, string>>(NomAAfficherProperty_Changed);
+		}
+
+		public ParamCaracteristiqueBrancheView()
+		{
 		}
 
 		/// <summary>
@@ -338,7 +338,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// A Cancel trigger skips the work so that the names and dates already being edited are not
 		/// overwritten. Every other trigger recomputes the current scope and the display names.
 		/// </summary>
-		private void ParamCaracteristiqueBrancheViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView> e)
+		private static void ParamCaracteristiqueBrancheViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView> e)
+		{
+			e.EntityView.InitialiserNomsEtPerimetre(e);
+		}
+
+		private void InitialiserNomsEtPerimetre(EntityInstancePropertyInitializedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView> e)
 		{
 			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
 			{
@@ -390,7 +395,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// Both NomAffiche objects are created here, the local one only outside the standard scope.
 		/// This is why the name handlers can dereference them without a null check on a new entity.
 		/// </summary>
-		private void ParamCaracteristiqueBrancheViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView> e)
+		private static void ParamCaracteristiqueBrancheViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView> e)
 		{
 			e.NewEntity.Id = Guid.NewGuid();
 			if (!VuePerimetresRules.EstPerimetreStandard(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre))
@@ -406,24 +411,24 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// event from writing back into the first. The finally block clears the flag even if the
 		/// setter throws; otherwise both handlers would stay muted for the life of the view.
 		/// </summary>
-		private void DateDebutApplicationMillesimePourAffichageProperty_Changed(object sender,
+		private static void DateDebutApplicationMillesimePourAffichageProperty_Changed(object sender,
 			UpdatablePropertyChangedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView, int?>
 				e)
 		{
-			if (this._modificationDateEnCours == false)
+			if (e.EntityView._modificationDateEnCours == false)
 			{
 				try
 				{
-					this._modificationDateEnCours = true;
+					e.EntityView._modificationDateEnCours = true;
 					// A year always maps to January 1st of that year, for example 2024 becomes
 					// 2024-01-01. A null year clears the date.
-					DateDebutApplicationPourAffichage = e.CurrentValue == null
+					e.EntityView.DateDebutApplicationPourAffichage = e.CurrentValue == null
 						? (DateTime?)null
 						: new DateTime((int)e.CurrentValue, 1, 1);
 				}
 				finally
 				{
-					this._modificationDateEnCours = false;
+					e.EntityView._modificationDateEnCours = false;
 				}
 			}
 		}
@@ -433,20 +438,20 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// 2024. If the year is then edited, the date is rebuilt as January 1st, so the day and
 		/// month are lost.
 		/// </summary>
-		private void DateDebutApplicationPourAffichageProperty_Changed(object sender,
+		private static void DateDebutApplicationPourAffichageProperty_Changed(object sender,
 			UpdatablePropertyChangedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView, DateTime?>
 				e)
 		{
-			if (this._modificationDateEnCours == false)
+			if (e.EntityView._modificationDateEnCours == false)
 			{
 				try
 				{
-					this._modificationDateEnCours = true;
-					DateDebutApplicationMillesimePourAffichage = e.CurrentValue == null ? (int?)null : e.CurrentValue.Value.Year;
+					e.EntityView._modificationDateEnCours = true;
+					e.EntityView.DateDebutApplicationMillesimePourAffichage = e.CurrentValue == null ? (int?)null : e.CurrentValue.Value.Year;
 				}
 				finally
 				{
-					this._modificationDateEnCours = false;
+					e.EntityView._modificationDateEnCours = false;
 				}
 			}
 		}
@@ -456,15 +461,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// into edit state. NomModifiablePourPerimetreEnCoursProperty_Changed is the path that does
 		/// mark it as edited. The target NomAffiche must not be null in the active scope.
 		/// </summary>
-		private void NomAAfficherProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView, string> e)
+		private static void NomAAfficherProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView, string> e)
 		{
 			if (VuePerimetresRules.EstPerimetreStandard(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre))
 			{
-				this.BrancheNomAfficheStd.SetValueWithoutEdit(NomAfficheView.TitreProperty, e.CurrentValue);
+				e.EntityView.BrancheNomAfficheStd.SetValueWithoutEdit(NomAfficheView.TitreProperty, e.CurrentValue);
 			}
 			else
 			{
-				this.BrancheNomAfficheDom.SetValueWithoutEdit(NomAfficheView.TitreProperty, e.CurrentValue);
+				e.EntityView.BrancheNomAfficheDom.SetValueWithoutEdit(NomAfficheView.TitreProperty, e.CurrentValue);
 			}
 		}
 

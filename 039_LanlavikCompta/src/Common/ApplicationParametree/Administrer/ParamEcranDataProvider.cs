@@ -59,11 +59,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 			// Si le chargement de la liste est lancé. Alors on attend la fin pour évité le doublon de requete sur 
 			// la meme versionId. (acces concurrentiel aux données des cach qui sont à la version parent et plus spécifique)
-			if (_listeParamEcran == null || CheckCacheListeParamEcran(versionId).IsSuccess)
+			BusinessResult check = _listeParamEcran == null ? null : CheckCacheListeParamEcran(versionId);
+			if (check == null || check.IsSuccess)
 			{
-				// When the check fails the result stays empty, with no value and none of the
-				// check's violations.
+				// When the check fails the result has no value and carries the check's
+				// violations.
 				br.MergeAll<ParamEcran, ParamEcran>(ObtenirElement(ecranId, versionId));
+			}
+			else
+			{
+				br.Merge(check);
 			}
 			return br;
 		}

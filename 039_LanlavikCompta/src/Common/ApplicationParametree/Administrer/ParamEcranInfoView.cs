@@ -23,6 +23,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         static ParamEcranInfoView()
         {
             ParamEcranInfoViewInstance.Initialized += ParamEcranInfoViewInstance_Initialized;
+            LogoIdProperty.Changed += LogoIdProperty_Changed;
         }
 
         private static void ParamEcranInfoViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamEcranInfo, ParamEcranInfoView> e)
@@ -37,15 +38,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         public ParamEcranInfoView()
         {
-            LogoIdProperty.Changed += LogoIdProperty_Changed;
         }
 
         /// <summary>
         /// Lorsque le logo change, il faut recharger le fichier
         /// </summary>
-        private void LogoIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamEcranInfo, ParamEcranInfoView, System.Nullable<System.Guid>> e)
+        private static void LogoIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamEcranInfo, ParamEcranInfoView, System.Nullable<System.Guid>> e)
         {
-            ChargerFichierLogo();
+            e.EntityView.ChargerFichierLogo();
         }
 
         /// <summary>

@@ -56,19 +56,19 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             ParamEcranTravailViewInstance.SetDefaultValues += ParamEcranTravailViewInstance_SetDefaultValues;
             ParamEcranTravailViewInstance.Validating += ParamEcranTravailViewInstance_Validating;
-        }
-
-
-        /// <summary>
-        /// Constructeur avec assignation des comportements absents de MR
-        /// </summary>
-        public ParamEcranTravailView()
-        {
             EstPeriodesAnterieuresPresenteesProperty.Changed += EstPeriodesAnterieuresPresenteesProperty_Changed;
             ParamEcranTravailViewInstance.Initialized += ParamEcranTravailViewInstance_Initialized;
         }
 
-        void ParamEcranTravailViewInstance_Initialized(
+
+        /// <summary>
+        /// Constructeur par défaut
+        /// </summary>
+        public ParamEcranTravailView()
+        {
+        }
+
+        static void ParamEcranTravailViewInstance_Initialized(
             object sender,
             EntityInstancePropertyInitializedEventArgs<ParamEcranTravail, ParamEcranTravailView> e)
         {
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// et remettre à jour l'indicateur.
         /// Si au contraire l'indicateur passe à False, on corrige le nombre de périodes antérieures pour le faire passer à null.
         /// </summary>
-        void EstPeriodesAnterieuresPresenteesProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamEcranTravail, ParamEcranTravailView, bool> e)
+        static void EstPeriodesAnterieuresPresenteesProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamEcranTravail, ParamEcranTravailView, bool> e)
         {
             if (!e.CurrentValue)
             {

@@ -47,8 +47,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             BusinessResult<List<ParamLogo>> resultat = ServiceProviderHelper<IArbreAdministrationService>.Instance.ObtenirListeParamLogo(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, key);
 			if (resultat != null && resultat.Value != null && resultat.Value.Count > 0)
 			{
-				// Sorted by Contenu.Nom; a logo whose Contenu is null would make this throw.
-				resultat.Value = resultat.Value.OrderBy(l => l.Contenu.Nom).ToList();
+				// Sorted by Contenu.Nom; a logo whose Contenu is null has no name and comes first.
+				resultat.Value = resultat.Value.OrderBy(l => l.Contenu != null ? l.Contenu.Nom : null).ToList();
 			}
 			return resultat;
 		}

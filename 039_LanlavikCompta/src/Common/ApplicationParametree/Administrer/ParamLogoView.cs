@@ -22,9 +22,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                // EstLivre.Value throws when EstLivre is null; a delivered logo is never editable,
+                // A null EstLivre counts as not delivered; a delivered logo is never editable,
                 // even in its own scope.
-                return !this.Contenu.EstLivre.Value && GuidHelper.IsEqual(this.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
+                return !this.Contenu.EstLivre.GetValueOrDefault() && GuidHelper.IsEqual(this.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif);
             }
         }
     }

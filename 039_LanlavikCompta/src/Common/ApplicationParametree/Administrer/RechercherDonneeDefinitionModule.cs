@@ -80,6 +80,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         entity.DonneeRecherchee.PerimetreId = businessResultDonnee.Value.PerimetreId;
 
                         entity.ListeDonneeUtilisatriceDirecte = new List<UIDonneeUtilisatrice>();
+                        _listeDonneeDefinitionPeriode.Clear();
 
                         //On recherche les données directes
                         BusinessResult<List<DonneeDefinitionRecherchee>> businessResult = 

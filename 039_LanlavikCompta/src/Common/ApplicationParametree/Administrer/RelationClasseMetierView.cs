@@ -97,11 +97,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             CardinaliteEnfantProperty.IsNullable = false;
             LibelleProperty.MaxLength = 80;
             LibelleProperty.FilterChar = "abcdefghijklmnopqrstuvwxyz0123456789_";
+            ClasseMetierAssocieeIdProperty.Changed += ClasseMetierAssocieeIdProperty_Changed;
+            ProcessusAssocieIdProperty.Changed += ProcessusAssocieIdProperty_Changed;
         }
         public RelationClasseMetierView()
         {
-            ClasseMetierAssocieeIdProperty.Changed += ClasseMetierAssocieeIdProperty_Changed;
-            ProcessusAssocieIdProperty.Changed += ProcessusAssocieIdProperty_Changed;
         }
 
         private static void RelationClasseMetierViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<RelationClasseMetier, RelationClasseMetierView> e)
@@ -117,7 +117,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 e.EntityView.ClasseMetierMerePourSelectionId = e.EntityView.ClasseMetierParentId;
         }
 
-        private void ClasseMetierAssocieeIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationClasseMetier, RelationClasseMetierView, Guid> e)
+        private static void ClasseMetierAssocieeIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationClasseMetier, RelationClasseMetierView, Guid> e)
+            => e.EntityView.ChangerClasseMetierAssociee(e);
+
+        private void ChangerClasseMetierAssociee(UpdatablePropertyChangedEventArgs<RelationClasseMetier, RelationClasseMetierView, Guid> e)
         {
             if (!_flagChangementEnCours)
             {
@@ -181,13 +184,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
         }
 
-        private void ProcessusAssocieIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationClasseMetier, RelationClasseMetierView, Guid?> e)
+        private static void ProcessusAssocieIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationClasseMetier, RelationClasseMetierView, Guid?> e)
         {
             // Mise à jour de la relation cible en fonction du processus sélectionné
-            if (_flagChangementEnCours == false && _changementEnCoursClasseMetier == false)
+            if (e.EntityView._flagChangementEnCours == false && e.EntityView._changementEnCoursClasseMetier == false)
             {
-                this.CheckEditState();
-                ClasseMetierAssocieeId = Guid.Empty;
+                e.EntityView.CheckEditState();
+                e.EntityView.ClasseMetierAssocieeId = Guid.Empty;
             }
         }
 

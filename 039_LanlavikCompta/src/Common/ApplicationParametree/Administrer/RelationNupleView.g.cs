@@ -71,6 +71,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             RelationNupleViewInstance.SetDefaultValues += RelationNupleViewInstance_SetDefaultValues;
             RelationNupleViewInstance.Validating += RelationNupleViewInstance_Validating;
             RelationNupleViewInstance.Initialized += RelationNupleViewInstance_Initialized;
+            ClasseMetierParentIdProperty.Changed += ClasseMetierParentIdProperty_Changed;
+            ProcessusParentIdProperty.Changed += ProcessusParentIdProperty_Changed;
+            NupleEnfantIdProperty.Changed += NupleEnfantIdProperty_Changed;
             CardinaliteParentProperty.IsNullable = false;
             CardinaliteEnfantProperty.IsNullable = false;
             LibelleProperty.MaxLength = 80;
@@ -104,20 +107,20 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         public RelationNupleView ()
         {
-            ClasseMetierParentIdProperty.Changed += ClasseMetierParentIdProperty_Changed;
-            ProcessusParentIdProperty.Changed += ProcessusParentIdProperty_Changed;
-            NupleEnfantIdProperty.Changed += NupleEnfantIdProperty_Changed;
         }
 
-        private void NupleEnfantIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationNuple, RelationNupleView, Guid> e)
+        private static void NupleEnfantIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationNuple, RelationNupleView, Guid> e)
         {
-            this.InitialiserCardinalite();
+            e.EntityView.InitialiserCardinalite();
         }
 
-        private void ClasseMetierParentIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationNuple, RelationNupleView, Guid> e)
+        private static void ClasseMetierParentIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationNuple, RelationNupleView, Guid> e)
         {
-            RenseignerProcessusPourClasseMetierCourante();
-            this.InitialiserCardinalite();
+            if (!e.EntityView._changementEnCoursClasseMetier)
+            {
+                e.EntityView.RenseignerProcessusPourClasseMetierCourante();
+            }
+            e.EntityView.InitialiserCardinalite();
         }
 
         public void RenseignerProcessusPourClasseMetierCourante()
@@ -144,12 +147,20 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
         }
 
-        private void ProcessusParentIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationNuple, RelationNupleView, Nullable<Guid>> e)
+        private static void ProcessusParentIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RelationNuple, RelationNupleView, Nullable<Guid>> e)
         {
-            if(_changementEnCoursClasseMetier == false)
+            if(e.EntityView._changementEnCoursClasseMetier == false)
             {
-                this.CheckEditState();
-                this.ClasseMetierParentId = Guid.Empty;
+                e.EntityView.CheckEditState();
+                e.EntityView._changementEnCoursClasseMetier = true;
+                try
+                {
+                    e.EntityView.ClasseMetierParentId = Guid.Empty;
+                }
+                finally
+                {
+                    e.EntityView._changementEnCoursClasseMetier = false;
+                }
             }
         }
         private void InitialiserCardinalite()

@@ -78,7 +78,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         // The identifier returned here is the one generated in SetDefaultValues.
                         _actionRetour?.Invoke(CurrentItem.Id);
                     }
+                    else
+                    {
+                        e.Success = false;
+                    }
                 }
+            }
+            else
+            {
+                e.Success = false;
             }
         }
 

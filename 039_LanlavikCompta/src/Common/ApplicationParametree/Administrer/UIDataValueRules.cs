@@ -60,11 +60,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
 
             // Avant le contexte, l'élément courant.
-            if (!chemin.IsNullOrEmpty() && typeComposant != EnumTypeComposantPaml.CheckComboBox_PersonnalisableParPerimetre)
+            if (!chemin.IsNullOrEmpty() && (typeComposant != EnumTypeComposantPaml.CheckComboBox_PersonnalisableParPerimetre || !chemin.StartsWith(Cst_ElementCourant + Cst_Separateur, StringComparison.Ordinal)))
             {
-                // CheckComboBox_PersonnalisableParPerimetre is skipped here because
-                // ConstituerCheminAvecRelation already adds CurrentItem in front of the first
-                // relation for that type.
+                // CheckComboBox_PersonnalisableParPerimetre is skipped here when it has relations
+                // because ConstituerCheminAvecRelation already adds CurrentItem in front of the
+                // first relation for that type.
                 chemin = @"CurrentItem." + chemin;
             }
 

@@ -156,6 +156,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 			set
 			{
+				this._perimetreActuel = null;
 				this.SetValue(PerimetreIdProperty, value);
 			}
 		}

@@ -87,9 +87,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <param name="assemblyName">Nom d'un assembly</param>
 		private static List<UIEcranDev> ObtenirListeUIEcranDevEligible(string assemblyName)
 		{
-			// The name is used as a path relative to the current directory, not to the folder that
-			// was scanned.
-			string chemin = assemblyName;
+			// The name is resolved against the folder of the running assembly, which is the folder
+			// that was scanned.
+			string chemin = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), assemblyName);
 			if (!chemin.EndsWith(".dll", StringComparison.OrdinalIgnoreCase))
 			{
 				chemin += ".dll";

@@ -467,7 +467,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     curseurArborescence = AvancerCurseurArborescence(partieChemin, curseurArborescence, listeRelationClasseMetier);
                 }
-                chemRes = true;
+                chemRes = curseurArborescence != null;
             }
             return chemRes;
         }

@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             XNamespace obUi = "clr-namespace:Lanlavik.Compta.Common.ApplicationParametree.Administrer;assembly=Lanlavik";
             XNamespace ax = "http://schemas.microsoft.com/winfx/2006/xaml";
             // Element ExtendedDataGrid
-            var extendedDataGridElement = new XElement(ns + "ExtendedDataGrid", new XAttribute(axmlns + "i", ns.NamespaceName), new XAttribute("xmlns", "http://schemas.microsoft.com/winfx/2006/xaml/presentation"), new XAttribute(axmlns + "x", ax.NamespaceName), new XAttribute(axmlns + "local", obUi.NamespaceName), new XAttribute("CanUserAddRows", infoDataGrid.DroitTrierColonne), new XAttribute("CanUserSortColumns", false), new XAttribute("CanUserReorderColumns", false));
+            var extendedDataGridElement = new XElement(ns + "ExtendedDataGrid", new XAttribute(axmlns + "i", ns.NamespaceName), new XAttribute("xmlns", "http://schemas.microsoft.com/winfx/2006/xaml/presentation"), new XAttribute(axmlns + "x", ax.NamespaceName), new XAttribute(axmlns + "local", obUi.NamespaceName), new XAttribute("CanUserAddRows", false), new XAttribute("CanUserSortColumns", infoDataGrid.DroitTrierColonne), new XAttribute("CanUserReorderColumns", false));
             document.Add(extendedDataGridElement);
 
             // Element containName des columns (type DataGridColumn)

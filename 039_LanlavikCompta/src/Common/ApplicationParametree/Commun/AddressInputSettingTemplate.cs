@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             base.WriteColumnProperties(parentNode, valueNode);
             WriteInputColumnProperties(node, parentNode);
             PamlHelper.WriteProperty(Transformer, Microsoft.Windows.Controls.DataGridColumn.HeaderProperty.Name, ApplicationResources.Instance.GetString(PamlDescription.ComposantAdresse.RessourceFilePath + "." + composantAdresseProperty.Nom));
-            PamlHelper.WriteProperty(Transformer, "Binding", "{i:DataLink " + valueBinding + "." + composantAdresseProperty.Binding + ",Mode=TwoWay}");
+            PamlHelper.WriteProperty(Transformer, "Binding", "{i:DataLink " + valueBinding + (!string.IsNullOrWhiteSpace(valueBinding) ? "." : string.Empty) + composantAdresseProperty.Binding + ",Mode=TwoWay}");
             PamlHelper.SetPamlPathProperty(Transformer, parentNode);
             PamlHelper.WriteEndElement(Transformer);
         }

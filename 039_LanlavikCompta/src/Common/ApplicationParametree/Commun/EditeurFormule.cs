@@ -883,6 +883,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             if (listeCompletionPossible != null && listeCompletionPossible.Any())
             {
+                if (this._completionWindow != null)
+                {
+                    this._completionWindow.Close();
+                }
+
                 this._completionWindow = new CompletionWindow(this.TextArea);
                 this._completionWindow.MinWidth = 300;
                 // List filtering is switched off in extended mode because FiltrerListeBySearch has
@@ -899,7 +904,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 this._completionWindow.Show();
                 // Clearing the field on close is what EstFenetreCompletionAffichee and the Escape
                 // and arrow-key handling rely on.
-                this._completionWindow.Closed += (s, e) => this._completionWindow = null;
+                this._completionWindow.Closed += (s, e) =>
+                {
+                    if (ReferenceEquals(this._completionWindow, s))
+                    {
+                        this._completionWindow = null;
+                    }
+                };
             }
         }
 

@@ -254,6 +254,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         private void FinChargementCompletionListe()
         {
+            if (_obtentionListeCompletion == null)
+            {
+                return;
+            }
+
             if (_obtentionListeCompletion.Error != null)
             {
                 DialogBox.ShowCriticalError(_obtentionListeCompletion.Error.Message);

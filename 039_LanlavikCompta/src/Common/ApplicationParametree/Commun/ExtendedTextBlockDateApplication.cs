@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         public ExtendedTextBlockDateApplication()
         {
             // Called in the constructor so the text is consistent from the start. While
-            // PeriodeApplication is null this leaves the text as it is.
+            // PeriodeApplication is null this clears the text.
             this.HorizontalAlignment = HorizontalAlignment.Left;
             RenseignerTexte();
         }
@@ -56,12 +56,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         public void RenseignerTexte()
         {
-            // A null period leaves the previous text displayed instead of clearing it.
+            // A null period clears the previously displayed text.
             if (PeriodeApplication != null)
             {
                 // The text is formatted from the display start and end dates and the date type of
                 // the period.
                 Text = DateApplicationRules.ObtenirPeriodeEnChaine(PeriodeApplication.DateDebutPourAffichage, PeriodeApplication.DateFinPourAffichage, PeriodeApplication.TypeDateApplication);
+            }
+            else
+            {
+                Text = string.Empty;
             }
         }
 

@@ -125,12 +125,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         public void RenseignerTextePerimetre()
         {
-            // The text is emptied in design mode and whenever the scope id is null or empty.
+            // The text is emptied in design mode and whenever the scope id is null or empty, unless the active scope is to be shown.
             string perimetre = string.Empty;
 
-            if (_objectProvider != null && !DesignModeHelper.IsInDesignMode && !GuidHelper.IsNullOrEmpty(PerimetreId))
+            if (_objectProvider != null && !DesignModeHelper.IsInDesignMode && (!GuidHelper.IsNullOrEmpty(PerimetreId) || AfficherPerimetreActifSiPerimetreIdNonRenseigne))
             {
-                var perimetreAConsulter = UIVuePerimetreRules.ObtenirPerimetre(PerimetreId.Value, _objectProvider);
+                var perimetreAConsulter = GuidHelper.IsNullOrEmpty(PerimetreId) ? null : UIVuePerimetreRules.ObtenirPerimetre(PerimetreId.Value, _objectProvider);
                 // Formats the text against the current active scope of the shared context. The
                 // flag and the abbreviation setting are passed on, and a lookup with no result
                 // passes null.

@@ -76,8 +76,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             }
 
             // Tag holds the last selected item and is the starting point for keyboard navigation.
-            // It is null until a first selection, and the navigation helpers dereference it
-            // without a null check.
+            // It is null until a first selection, and the navigation helpers then find no
+            // target.
             this.Tag = treeViewItem;
         }
 
@@ -174,9 +174,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {
                     // When a target is refused, the same key is applied again from that target,
                     // skipping it. This recurses until an item is accepted or nothing is left in
-                    // that direction. If the target does not move, for example Home with a refused
-                    // first item, the recursion never ends.
-                    dansLArbre = NavigerDansArbre(key, itemACliquer);
+                    // that direction. Home and End continue with Down and Up from the refused
+                    // target, since their target would not move.
+                    dansLArbre = NavigerDansArbre(key == Key.Home ? Key.Down : key == Key.End ? Key.Up : key, itemACliquer);
                 }
             }
 
@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         private static TreeViewItem RemonterUnNiveau(TreeViewItem itemCourant, bool reduire)
         {
             // Replie la branche à partir du TreeViewItem en cours.
-            if (reduire && itemCourant.IsExpanded && itemCourant.Items.Count > 0)
+            if (reduire && itemCourant != null && itemCourant.IsExpanded && itemCourant.Items.Count > 0)
             {
                 // Collapsing returns null, so no item is selected and focus stays on the current
                 // item.
@@ -222,7 +222,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         private static TreeViewItem DescendreUnNiveau(TreeViewItem itemCourant, bool deplier)
         {
             // Déplie la branche à partir du TreeViewItem en cours.
-            if (deplier && !itemCourant.IsExpanded && itemCourant.Items.Count > 0)
+            if (deplier && itemCourant != null && !itemCourant.IsExpanded && itemCourant.Items.Count > 0)
             {
                 // Expanding returns null, so a second press of Right is needed to reach the first
                 // child.
@@ -413,7 +413,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         private static TreeViewItem ObtenirPremierEnfant(TreeViewItem itemCourant)
         {
             // Children of a closed branch are not visible, so they are never navigation targets.
-            if (itemCourant.IsExpanded && itemCourant.Items.Count > 0)
+            if (itemCourant != null && itemCourant.IsExpanded && itemCourant.Items.Count > 0)
             {
                 return itemCourant.ItemContainerGenerator.ContainerFromIndex(0) as TreeViewItem;
             }

@@ -133,6 +133,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 				if (fwe != null)
 				{
 					fwe.IsEnabledChanged += new DependencyPropertyChangedEventHandler(fwe_IsEnabledChanged);
+					fwe.Loaded += fwe_Loaded;
+					fwe.Unloaded += fwe_Unloaded;
 				}
 			}
 
@@ -146,6 +148,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 			// Passing a FrameworkElement selects the IsEnabled-based overload. The
 			// DependencyObject overload would test rights instead.
 			RefreshToolTip(sender as FrameworkElement);
+		}
+
+		private static void fwe_Loaded(object sender, RoutedEventArgs e)
+		{
+			DependencyPropertyDescriptor dpd =
+				DependencyPropertyDescriptor.FromProperty(FunctionManager.OverrideRightTypeProperty, typeof(FunctionManager));
+			dpd.RemoveValueChanged(sender, RightTypeChanged);
+			dpd.AddValueChanged(sender, RightTypeChanged);
+		}
+
+		private static void fwe_Unloaded(object sender, RoutedEventArgs e)
+		{
+			DependencyPropertyDescriptor dpd =
+				DependencyPropertyDescriptor.FromProperty(FunctionManager.OverrideRightTypeProperty, typeof(FunctionManager));
+			dpd.RemoveValueChanged(sender, RightTypeChanged);
 		}
 
 		private static void RightTypeChanged(object sender, EventArgs e)

@@ -212,10 +212,9 @@ namespace Lanlavik.Compta.Common.Ged.Interop
                                 var codeSection = CalculerCodeSection(reference, billan);
                                 br.Merge(billan);
 
-                                // Checks the whole accumulated br, not just this reference, so a
-                                // violation from an earlier reference also empties every later
-                                // one.
-                                if (br.HasViolations())
+                                // Checks only this reference's settings result, so a violation
+                                // empties this reference alone.
+                                if (billan.HasViolations())
                                 {
                                     reference.CheminCompletFichier = string.Empty;
                                     reference.Id = Guid.Empty;

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable
         /// <param name="e">Evenement qui survient lors du changement de <see cref="ColonneProperty"/></param>
         private static void ColonneProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> e)
         {
-            if (e.ProposedValue < 1 || e.ProposedValue > 9999)
+            if (!e.ProposedValue.HasValue || e.ProposedValue < 1 || e.ProposedValue > 9999)
             {
                 e.EntityView.CheckBusinessError(() => e.EntityView.Colonne, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeObligatoire, "ComptaGenerale.AccesValeursDico.DeploiementVariableForm.NombreColonneHorsInterval", 1, 9999);
             }
@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable
         /// <param name="e">Evenement qui survient lors du changement de <see cref="LigneProperty"/></param>
         private static void LigneProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> e)
         {
-            if (e.ProposedValue < 1 || e.ProposedValue > 9999)
+            if (!e.ProposedValue.HasValue || e.ProposedValue < 1 || e.ProposedValue > 9999)
             {
                 e.EntityView.CheckBusinessError(() => e.EntityView.Ligne, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeObligatoire, "ComptaGenerale.AccesValeursDico.DeploiementVariableForm.NombreLigneHorsInterval", 1, 9999);
             }

@@ -461,7 +461,10 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.SelectionVariable
             {
                // Récupérer la variable
                var result = Module.InstanceFor<VariableDicoQueryDataProvider>(VariableDicoQueryDataProvider.Description).KeyToEntity(CodeVariable);
-               libelle = result.Structure.Libelle;
+               if (result != null)
+               {
+                  libelle = result.Structure.Libelle;
+               }
             }
             return libelle;
          }

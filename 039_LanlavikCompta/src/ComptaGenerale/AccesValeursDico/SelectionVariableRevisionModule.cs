@@ -23,6 +23,9 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// subdivision selection dialog.
         /// </summary>
         private static bool _estFeuilleOuvertreDepuisDossier = false;
+
+        // Module actuellement abonné aux événements de la vue statique
+        private static SelectionVariableRevisionModule _moduleAbonne;
         // Déclaration de la commande SelectionnerRefSubdivisionCommand
         public static readonly ViewCommandProperty<SelectionVariableRevisionModule> SelectionnerRefSubdivisionCommandProperty =
             new ViewCommandProperty<SelectionVariableRevisionModule>("SelectionnerRefSubdivisionCommand", SelectionnerRefSubdivisionCommandProperty_Execute);
@@ -58,9 +61,15 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// </summary>
         public SelectionVariableRevisionModule()
         {
-            // These handlers are added to a static view instance and never removed, so each new
-            // module adds another subscription. Every created module then runs on each
-            // default-value and validation event.
+            // These handlers are added to a static view instance. The handlers of the previously
+            // created module are removed first, so only the latest module stays subscribed.
+            if (_moduleAbonne != null)
+            {
+                DictionnaireUIView.DictionnaireUIViewInstance.SetDefaultValues -=
+                    _moduleAbonne.DictionnaireUIViewInstanceSetDefaultValues;
+                DictionnaireUIView.DictionnaireUIViewInstance.Validating -= _moduleAbonne.DictionnaireUIViewInstance_Validating;
+            }
+            _moduleAbonne = this;
             DictionnaireUIView.DictionnaireUIViewInstance.SetDefaultValues +=
                 this.DictionnaireUIViewInstanceSetDefaultValues;
             DictionnaireUIView.DictionnaireUIViewInstance.Validating += this.DictionnaireUIViewInstance_Validating;

@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         {
             get
             {
-                return RightTypeHelper.ReadOnlyToRightType(!this.EstChoixDicoAutorise.Value);
+                return RightTypeHelper.ReadOnlyToRightType(!this.EstChoixDicoAutorise.GetValueOrDefault());
             }
         }
         

@@ -50,7 +50,8 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         {
             get
             {
-                return this.Module.InstanceFor(DictionnaireDataProvider.Description).KeyToEntity(CodeDico).Value.Libelle;
+                BusinessResult<Dictionnaire> dicoCourant = this.Module.InstanceFor(DictionnaireDataProvider.Description).KeyToEntity(CodeDico);
+                return dicoCourant.IsSuccess && dicoCourant.Value != null ? dicoCourant.Value.Libelle : "";
 
             }
         }

@@ -131,9 +131,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
 		/// Event handler that is raised when the EstBaseDedieeUI property is changed.
 		/// </summary>
 		private static void EstBaseDedieeUIProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParametrageBellatroCollaboratifUI, ParametrageBellatroCollaboratifUIView, System.Nullable<bool>> e) {
-			// CurrentValue.Value throws when the new value is null, so clearing the dedicated
-			// database choice to null ends up here with an exception.
-			if (!e.CurrentValue.Value) {
+			// A null value is treated as not dedicated, so clearing the dedicated database
+			// choice to null resets the modes as false does.
+			if (!e.CurrentValue.GetValueOrDefault()) {
 				// Without a dedicated database, both file proposal modes are forced to AucunMode;
 				// nothing is written if they already are.
 				if(e.EntityView.ModePropositionOuvertureDossierUI != ModePropositionEchange.Aucun || e.EntityView.ModePropositionFermetureDossierUI != ModePropositionEchange.Aucun) {

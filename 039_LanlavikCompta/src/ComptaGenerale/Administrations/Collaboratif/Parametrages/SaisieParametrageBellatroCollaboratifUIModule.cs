@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
 
             ParametrageBellatroCollaboratifUI entityUI = new ParametrageBellatroCollaboratifUI();
             ParametreLireLogoStreaming param = new ParametreLireLogoStreaming();
-            if (!GuidHelper.IsNullOrEmpty(result.Value.LogoId))
+            if (result.Value != null && !GuidHelper.IsNullOrEmpty(result.Value.LogoId))
             {
                 param.Id = result.Value.LogoId;
             }
@@ -232,15 +232,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                 ParametreEnregistreLogoStreaming param = new ParametreEnregistreLogoStreaming
                 {
                     Id = logoId,
-                    InStream = Logo.StreamSource
+                    InStream = new MemoryStream()
                 };
-                // The using block disposes the stream after sending, so it cannot be reused by a
-                // later save. The displayed image stays intact because it was decoded with OnLoad
-                // caching.
-                using (Logo.StreamSource)
+                // The using block disposes the copy sent to the service, so the source stream
+                // stays available for a later save. The displayed image stays intact because it
+                // was decoded with OnLoad caching.
+                using (param.InStream)
                 {
                     // The stream was already read once to decode the image, so it is rewound
                     // before sending. Otherwise the service would get no bytes.
+                    Logo.StreamSource.Seek(0, SeekOrigin.Begin);
+                    Logo.StreamSource.CopyTo(param.InStream);
                     param.InStream.Seek(0, SeekOrigin.Begin);
                     Lanlavik.CFGIP.Common.StreamingSQL.ResponseSendFileStream response = ServiceProviderHelper<ILogoService>.Instance.EnregistrerLogo(param);
                     result.Merge(response.Br);
@@ -880,7 +882,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                 return;
             }
 
-            BitmapImage logoVisuel = CreationImageVisuelle(System.IO.File.OpenRead(chemin));
+            BitmapImage logoVisuel = CreationImageVisuelle(new MemoryStream(System.IO.File.ReadAllBytes(chemin)));
             e.EntityView.ModificationImageVisuelle(logoVisuel);
         }
 

@@ -470,9 +470,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieLienDossi
                         }
                         else
                         {
+                            _dossierEtalonEnCours = null;
                             CheckBusinessResult(br);
                         }
                     }
+                }
+                else
+                {
+                    _dossierEtalonEnCours = null;
                 }
                 return _dossierEtalonEnCours;
             }

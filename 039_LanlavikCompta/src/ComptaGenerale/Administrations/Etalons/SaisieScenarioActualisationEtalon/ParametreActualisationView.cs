@@ -3,10 +3,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
     public partial class ParametreActualisationView : Lanlavik.Windows.Data.EntityViewBase<ParametreActualisation>
     {
         /// <summary>
-        /// Subscribes to the static instance property's Initialized event for each view created, so
-        /// the handler runs once per view and per initialization.
+        /// Subscribes to the static instance property's Initialized event once for the type, so
+        /// the handler runs once per initialization on the view the event names.
         /// </summary>
-        public ParametreActualisationView()
+        static ParametreActualisationView()
         {
 			ParametreActualisationViewInstance.Initialized += ParametreActualisationViewInstance_Initialized;
         }
@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         /// Clears the selection flag when the view is reset, leaving it as it was when the value
         /// was set through a method call.
         /// </summary>
-        private void ParametreActualisationViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ParametreActualisation, ParametreActualisationView> e)
+        private static void ParametreActualisationViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ParametreActualisation, ParametreActualisationView> e)
         {
             // A value pushed by a method call must not touch the selection the user made, so this
             // trigger exits before any change.

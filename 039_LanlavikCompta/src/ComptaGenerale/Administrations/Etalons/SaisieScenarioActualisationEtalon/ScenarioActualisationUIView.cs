@@ -386,6 +386,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         /// </summary>
         void CodeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ScenarioActualisation, ScenarioActualisationView, string> e)
         {
+            if (!ReferenceEquals(e.EntityView, CurrentScenarioActualisation))
+            {
+                return;
+            }
             if (CheckBusinessResult(ScenarioActualisationRules.EstScenarioActualisationCodeObligatoire(e.ProposedValue)))
             {
                 if (IsAdding)

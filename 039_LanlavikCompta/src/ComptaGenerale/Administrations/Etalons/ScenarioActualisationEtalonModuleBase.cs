@@ -475,7 +475,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		/// </summary>
 		private void EstSelectionneProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ScenarioActualisationFavoriUI, ScenarioActualisationFavoriUIView, bool> e)
 		{
-			if (this.CurrentItem.ListeScenarioActualisationFavoris != null)
+			if (this.CurrentItem != null && this.CurrentItem.ListeScenarioActualisationFavoris != null)
 			{
 				bool estFavori = this.CurrentItem.ListeScenarioActualisationFavoris.Any(fav => fav.EstSelectionne);
 				foreach (ParametreActualisationView parametreActualisationView in this.CurrentItem.ListeParametreActualisationFavoris)

@@ -209,10 +209,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                     dossier.DomaineId, dossier.Id, scenario.DomaineEtalonId, scenario.DossierEtalonId, scenario.PerimetreId, scenario.Code, scenario.DateModification);
                 result.Merge(scenarioDejaEffectueResult);
 
-                // The scenario is applied when the check says it has not been played yet, and also
-                // when the check itself failed; the failed result then holds the error and the
-                // loop stops on the next pass.
-                if (!result.IsSuccess || !scenarioDejaEffectueResult.Value)
+                // The scenario is applied only when the check succeeded and says it has not been
+                // played yet; a failed check leaves the error in the result and the loop stops on
+                // the next pass.
+                if (result.IsSuccess && !scenarioDejaEffectueResult.Value)
                 {
                     BusinessResult<Lanlavik.Progiciel.Data.Treatment.TreatmentReport> treatmentReportResult = Actualiser(scenario, dossier);
                     result.Merge(treatmentReportResult);
@@ -267,12 +267,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 
                     case Administrations.Enumerations.ModeExerciceScenario.ExerciceEnCoursEtDernierExerciceClotureUniquement:
                         exercicesClos = exerciceResult.Value.Where(p => p.EtatExerciceId == EtatExercice.Clos).OrderByDescending(p => p.DtFin).ToList();
-                        // With at least two closed years sorted newest first, index 1 is the
-                        // second most recent closed year; the current year is not added here. With
-                        // one or no closed year, nothing is selected and the empty-list report
-                        // path is taken.
-                        if (exercicesClos.Count > 1)
-                            listeExercice.Add(exercicesClos[1]);
+                        // The current years are added, then the last closed year (index 0, closed
+                        // years sorted newest first) when there is one. With neither, nothing is
+                        // selected and the empty-list report path is taken.
+                        listeExercice.AddRange(exerciceResult.Value.Where(p => p.EtatExerciceId == EtatExercice.Ouvert));
+                        if (exercicesClos.Count > 0)
+                            listeExercice.Add(exercicesClos[0]);
                         break;
                 }
             }

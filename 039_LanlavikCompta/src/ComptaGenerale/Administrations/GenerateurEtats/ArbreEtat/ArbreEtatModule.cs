@@ -21,6 +21,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEt
         /// </summary>
         public ArbreEtatModule()
         {
+            // retire les abonnements de l'instance précédente sur les événements statiques
+            if (instanceAbonnee != null)
+            {
+                NoeudArbreEtatUIView.ListeNoeudEnfantProperty.PreviewFilter -= instanceAbonnee.ListeNoeudEnfantProperty_PreviewFilter;
+                UIListModule<NoeudArbreEtatUI, NoeudArbreEtatUIView, UIListModuleManager>.CurrentItemsProperty.PreviewFilter -= instanceAbonnee.CurrentItemsProperty_PreviewFilter;
+            }
+            instanceAbonnee = this;
+
             // appelle le filtre à l'expansion d'un noeud dans l'arbre
             NoeudArbreEtatUIView.ListeNoeudEnfantProperty.PreviewFilter += ListeNoeudEnfantProperty_PreviewFilter;
 
@@ -123,6 +131,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEt
         /// chaine de caractères de rechercher dans l'arbre
         /// </summary>
         private string ChaineRechercheEtat { get; set; }
+
+        /// <summary>
+        /// instance abonnée aux événements statiques de filtre
+        /// </summary>
+        private static ArbreEtatModule instanceAbonnee;
         #endregion
     }
 }

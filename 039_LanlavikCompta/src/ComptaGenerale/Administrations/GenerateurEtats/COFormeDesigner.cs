@@ -659,7 +659,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     if (nombreApresVirgule > 0)
                     {
                         formatRetour += ".";
-                        formatRetour = formatRetour.PadLeft(formatRetour.Length + nombreApresVirgule, '0');
+                        formatRetour = formatRetour.PadRight(formatRetour.Length + nombreApresVirgule, '0');
                     }
                     break;
 

@@ -1293,7 +1293,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         streamParam.InStream.Position = 0;
 
                         ResponseBase result = geEtatStreamingService.EnregistrerPersonnalisationParamEtat(streamParam);
-                        CheckBusinessResult(result.Br);
+                        if (!CheckBusinessResult(result.Br))
+                        {
+                            e.Success = false;
+                        }
                     }
                 }
                 finally

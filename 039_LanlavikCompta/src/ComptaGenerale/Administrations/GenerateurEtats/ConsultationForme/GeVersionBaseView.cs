@@ -36,12 +36,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public static readonly EntityValueProperty<T, GeVersionBaseView<T>, StatutVersion> StatutProperty = new EntityValueProperty<T, GeVersionBaseView<T>, StatutVersion>("Statut");
 
-        public GeVersionBaseView()
+        static GeVersionBaseView()
         {
             GeVersionBaseViewInstance.Validating += GeVersionBaseViewInstance_Validating;
         }
 
-        private void GeVersionBaseViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<T, GeVersionBaseView<T>> e)
+        public GeVersionBaseView()
+        {
+        }
+
+        private static void GeVersionBaseViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<T, GeVersionBaseView<T>> e)
         {
             if (e.EntityView.Libelle.IsNullOrEmpty())
             {

@@ -72,11 +72,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         }
 
         /// <summary>
-        /// Edits the version selected in the current layout; both CurrentItem values are assumed to
-        /// be set when the versions grid is double-clicked.
+        /// Edits the version selected in the current layout; nothing is done when no layout is
+        /// selected when the versions grid is double-clicked.
         /// </summary>
         private void XVersions_DataGrid_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
+            if (Module.CurrentItems.CurrentItem == null)
+            {
+                return;
+            }
             Module.ModifierVersionForme(Module.CurrentItems.CurrentItem, Module.CurrentItems.CurrentItem.Versions.CurrentItem);
         }
 

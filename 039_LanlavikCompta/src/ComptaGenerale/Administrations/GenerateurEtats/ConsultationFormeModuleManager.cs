@@ -52,8 +52,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 List<ParamFormeView> listeParamFormeView = (parameter as IEnumerable<ParamFormeView>).ToList();
                 if (listeParamFormeView.IsNullOrEmpty() == false)
                 {
-                    // For a batch of layouts only the first one's scope is read. The ownership
-                    // test below still uses the current item's scope.
+                    // Every selected layout's scope must be owned; the first one's scope is kept
+                    // as the resolved id for the test below.
+                    if (listeParamFormeView.Any(p => Module.EstProprietaireForme(p.PerimetreId) == false))
+                    {
+                        return false;
+                    }
                     perimetreIdParametre = listeParamFormeView.First().PerimetreId;
                 }
             }

@@ -143,7 +143,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Interop
         }
       }
       identifiantForme.Items = listeFormeAMigrer;
-      return MigrerVariablesDicoVersBramerio (identifiantForme);
+      var resultatMigration = MigrerVariablesDicoVersBramerio (identifiantForme);
+      result.Merge (resultatMigration);
+      result.Value = resultatMigration.Value;
+      return result;
     }
 
     private BusinessResult<List<ParamForme>> ObtenirListeForme (TypeForme typeForme)

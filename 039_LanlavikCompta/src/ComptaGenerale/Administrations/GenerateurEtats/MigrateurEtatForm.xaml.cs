@@ -356,7 +356,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			
 			List<RetourMigrationVarDico> listeRetourDico = null;
 			
-			if (this.EstMigrerFormesEtat)
+			if (this.EstMigrerFormesEtat && brMigration.Value != null)
 			{
 				// The form report starts from the result without report warnings, so report
 				// messages do not repeat in it.

@@ -81,6 +81,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PiloteM
             if (retour.IsSuccess && traitementPossible.Value)
             {
                 retour.Merge(PreparationListesPourTraitement());
+                if (!retour.IsSuccess)
+                {
+                    resultat.Merge(retour);
+                }
                 // Nothing is shown or saved when every script on disk has already been integrated.
                 if (retour.IsSuccess && _listeScriptExecutable.HasElement())
                 {
@@ -91,8 +95,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PiloteM
                     {
                         BusinessResult<bool> erreur = ExecuteTraitement();
                         retour.Merge(erreur);
-                        // Messages gathered in retour reach the returned result only on this error
-                        // path. When there is no error, only the save result below is returned.
+                        // Messages gathered in retour during processing reach the returned result only
+                        // on this error path. When there is no error, only the save result below is returned.
                         if (erreur.Value)
                         {
                             resultat.AddError(COBusinessErrorKinds.DonneeIncorrecte, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.PiloteMigrationGEVersBramerio.ErreurMigrationGEVersBramerio"));
@@ -133,6 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PiloteM
                     {
                         // A true Value means an error. It stops the scripts for this year, and the
                         // check below then stops the remaining years.
+                        resultat.Value = true;
                         break;
                     }
                     // A script reaches the success list only on the last fiscal year, so it is

@@ -409,16 +409,24 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 DialogButtonDescription buttonOuiPourTous = new DialogButtonDescription { Button = DialogHostFlags.Custom1, Content = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.RemonteeSauvegardeGEForm.LibelleBtnOuiPourTous"), Icon = null, WindowDialogResult = true };
                 DialogButtonDescription buttonNonPourTous = new DialogButtonDescription { Button = DialogHostFlags.Custom2 };
                 DialogButtonDescription buttonNon = new DialogButtonDescription { Button = DialogHostFlags.Cancel, IsCancel = true };
+                bool nonPourTous = false;
 
                 foreach (ParamEtat etat in etatsFormesPlusRecents.ListeEtat)
                 {
-                    DialogResult dialogResult = DialogBox.ShowMessage(ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.RemonteeSauvegardeGEForm.QuestionEcraserEtatPlusRecent", etat.Code), new List<DialogButtonDescription> { buttonOui, buttonOuiPourTous, buttonNonPourTous, buttonNon });
+                    DialogResult dialogResult = nonPourTous ? DialogResult.OK : DialogBox.ShowMessage(ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.RemonteeSauvegardeGEForm.QuestionEcraserEtatPlusRecent", etat.Code), new List<DialogButtonDescription> { buttonOui, buttonOuiPourTous, buttonNonPourTous, buttonNon });
 
                     // Cancel drops the whole restore, including items that were already handled.
                     if (dialogResult == DialogResult.CommandCancel)
                     {
                         resultat = null;
                         return resultat;
+                    }
+
+                    // 'Non pour tous' leaves this item and every remaining newer one out of the restore.
+                    if (dialogResult == DialogResult.Custom2)
+                    {
+                        nonPourTous = true;
+                        dialogResult = DialogResult.OK;
                     }
 
                     // Matches the newer database item against the targets, then removes the
@@ -443,12 +451,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // reports also skips all the layout questions.
                 foreach (ParamForme forme in etatsFormesPlusRecents.ListeForme)
                 {
-                    DialogResult dialogResult = DialogBox.ShowMessage(ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.RemonteeSauvegardeGEForm.QuestionEcraserFormePlusRecente", forme.Code), new List<DialogButtonDescription> { buttonOui, buttonOuiPourTous, buttonNonPourTous, buttonNon });
+                    DialogResult dialogResult = nonPourTous ? DialogResult.OK : DialogBox.ShowMessage(ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.RemonteeSauvegardeGEForm.QuestionEcraserFormePlusRecente", forme.Code), new List<DialogButtonDescription> { buttonOui, buttonOuiPourTous, buttonNonPourTous, buttonNon });
 
                     if (dialogResult == DialogResult.CommandCancel)
                     {
                         resultat = null;
                         return resultat;
+                    }
+
+                    if (dialogResult == DialogResult.Custom2)
+                    {
+                        nonPourTous = true;
+                        dialogResult = DialogResult.OK;
                     }
 
                     if (dialogResult == DialogResult.OK)

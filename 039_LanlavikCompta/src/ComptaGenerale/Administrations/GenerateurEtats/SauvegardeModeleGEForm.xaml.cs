@@ -80,10 +80,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // This runs only after the button handler has accepted the save, so the existence
                 // check and the overwrite confirmation have already happened.
                 BusinessResult result = ServiceProviderHelper<IDiffusionGEService>.Instance.EnregistrerModeleSvgGE(this.Module.CurrentEntity);
-                Module.CheckBusinessResult(result);
-                // Stays null when the dialog is not closed with Ok, which lets the caller tell a
-                // cancelled save from a completed one.
-                resultat = this.Module.CurrentItem.UpdatingEntity;
+                // Stays null when the dialog is not closed with Ok or the save fails, which lets the
+                // caller tell a cancelled or failed save from a completed one.
+                if (Module.CheckBusinessResult(result))
+                {
+                    resultat = this.Module.CurrentItem.UpdatingEntity;
+                }
 
             }
             return resultat;

@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIContr
 					EtatFormeView eachItem = this.x_ExtendedDataGrid_EtatForme.CurrentItem as EtatFormeView;
 
 					//On ne permet ce raccourci que si la valeur du Titre ou sommaire correspondante est autre que Générer
-					if (eachItem.MdeAffichageSommaire != ModeAffichageSommaire.Generer)
+					if (eachItem != null && eachItem.MdeAffichageSommaire != ModeAffichageSommaire.Generer)
 					{
 						// BeginEdit is called before the label is overwritten so the change goes
 						// through the item's edit cycle and can be committed or cancelled with the

@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIRules
                         break;
 
                     case ProprieteCaracteristiqueEtat.Titre1:
-                        maxLength = 2;
+                        maxLength = 0;
                         break;
 
                     case ProprieteCaracteristiqueEtat.DimensionCX:

@@ -14,7 +14,7 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Administrations.GenerateurEtats.U
         public void DefinirMaxLength_GivesEachEditedPropertyItsLength()
         {
             string caracteristique = EtatRules.CstProprieteCaracteristiqueEtat;
-            Assert.Equal(2, EtatUIRules.DefinirMaxLength(ProprieteCaracteristiqueEtat.Titre1, caracteristique));
+            Assert.Equal(0, EtatUIRules.DefinirMaxLength(ProprieteCaracteristiqueEtat.Titre1, caracteristique));
             Assert.Equal(10, EtatUIRules.DefinirMaxLength(ProprieteCaracteristiqueEtat.DimensionCX, caracteristique));
             Assert.Equal(10, EtatUIRules.DefinirMaxLength(ProprieteCaracteristiqueEtat.NumeroDeclarationCedx, caracteristique));
             Assert.Equal(255, EtatUIRules.DefinirMaxLength(ProprieteCaracteristiqueEtat.Image2, caracteristique));

@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		/// </summary>
 		private void ListeFormulaireAcompteTVAProperty_AddItem(object sender, AddItemEventArgs<FormulaireAcompteTVAView> e)
 		{
-			if (e.NewItem != null)
+			if (e.NewItem != null && sender == this.ListeFormulaireAcompteTVA)
 			{
 				int maxOrdre = 0;
 				// This scans the entity's list, not the list view, so only instalments already in
@@ -139,6 +139,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		/// </summary>
 		private void OrdreProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<FormulaireAcompteTVA, FormulaireAcompteTVAView, int?> e)
 		{
+			if (!ContientAcompte(e.EntityView))
+				return;
 			BusinessResult businessResult = FormulaireAcompteTVARules.ControlerParamAcompteTVA(e.EntityView.UpdatingEntity, e.ProposedValue);
 			e.BusinessResult.Merge(businessResult);
 			
@@ -152,6 +154,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 				e.BusinessResult.Merge(businessResult2);
 			}
 
+		}
+		private bool ContientAcompte(object acompteView)
+		{
+			foreach (FormulaireAcompteTVAView item in this.ListeFormulaireAcompteTVA)
+			{
+				if ((object)item == acompteView)
+					return true;
+			}
+			return false;
 		}
 		private void FormulaireTVAViewInstance_Initialized(object sender,
 		EntityInstancePropertyInitializedEventArgs<FormulaireTVA, FormulaireTVAView> e)

@@ -44,15 +44,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			TypeOperationTVACodeProperty = new EntityValueProperty<ParamEmplacementDeclarationTVA, ParamEmplacementDeclarationTVAView, string>("TypeOperationTVACode");
 			Numerique.ParametrerPropertyTaux<ParamEmplacementDeclarationTVA, ParamEmplacementDeclarationTVAView>(TauxTVAProperty, 2);
 			TousTauxProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<ParamEmplacementDeclarationTVA, ParamEmplacementDeclarationTVAView, bool?>>(TousTauxProperty_Changed);
+			ParamEmplacementDeclarationTVAViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<ParamEmplacementDeclarationTVA, ParamEmplacementDeclarationTVAView>>(ParamEmplacementDeclarationTVAViewInstance_Validating);
 		}
 
 		public ParamEmplacementDeclarationTVAView()
 		{
-			ParamEmplacementDeclarationTVAViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<ParamEmplacementDeclarationTVA, ParamEmplacementDeclarationTVAView>>(ParamEmplacementDeclarationTVAViewInstance_Validating);
 		}
 
 		#region Logique sur Validating
-		public void ParamEmplacementDeclarationTVAViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ParamEmplacementDeclarationTVA, ParamEmplacementDeclarationTVAView> e)
+		public static void ParamEmplacementDeclarationTVAViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ParamEmplacementDeclarationTVA, ParamEmplacementDeclarationTVAView> e)
 		{
 			BusinessResult br = ParamEmplacementDeclarationTVARules.ControlerParamEmplacementDeclarationTVA(e.EntityView.UpdatingEntity);
 			e.BusinessResult.Merge(br);

@@ -25,9 +25,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// <param name="e">Information sur l'évènement</param>
         private void ListeTypeOperationTVAProperty_PreviewDeleteItems(object sender, PreviewDeleteItemsEventArgs<TypeOperationTVAView> e)
         {
+            foreach (TypeOperationTVAView typeOperationTVA in e.DeleteItems)
+            {
             // Controle si le type d'opération TVA est envoyé
             Lanlavik.Data.BusinessResult typeOperationTVAEstEnvoyeResult
-                = TypeOperationTVARules.ControlerTypeOperationTVAEstEnvoye(e.DeleteItems[0].EstEnvoye);
+                = TypeOperationTVARules.ControlerTypeOperationTVAEstEnvoye(typeOperationTVA.EstEnvoye);
             // Violations are reported to the user before the result is tested below.
             this.CheckBusinessResult(typeOperationTVAEstEnvoyeResult);
 
@@ -40,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
             }
 
             // Controle si le type d'opération TVA n'est pas utilisé dans les emplacement TVA
-            Lanlavik.Data.BusinessResult<bool> existeEmplacementResult = ServiceProviderHelper<IParametrageStdTVAService>.Instance.ExisteEmplacementTVAPourTypeOperationTVA(e.DeleteItems[0].Code);
+            Lanlavik.Data.BusinessResult<bool> existeEmplacementResult = ServiceProviderHelper<IParametrageStdTVAService>.Instance.ExisteEmplacementTVAPourTypeOperationTVA(typeOperationTVA.Code);
             this.CheckBusinessResult(existeEmplacementResult);
 
             // If a declaration slot still uses this operation type, a warning is shown and the
@@ -51,6 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 e.Handled = true;
                 return;
             }            
+            }
         }
 
         /// <summary>

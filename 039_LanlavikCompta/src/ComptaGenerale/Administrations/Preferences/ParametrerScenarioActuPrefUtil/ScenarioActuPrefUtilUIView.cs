@@ -17,19 +17,23 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.ParametrerS
 {
     public partial class ScenarioActuPrefUtilUIView : EntityViewBase<ScenarioActuPrefUtilUI>
     {
-        public ScenarioActuPrefUtilUIView()
+        static ScenarioActuPrefUtilUIView()
         {
             ScenarioActuPrefUtilUIViewInstance.SetDefaultValues += ScenarioActuPrefUtilUIViewInstance_SetDefaultValues;
             ScenarioActuPrefUtilUIViewInstance.Initialized += ScenarioActuPrefUtilUIViewInstance_Initialized;
             ScenarioActuPrefUtilUIViewInstance.Validating += ScenarioActuPrefUtilUIViewInstance_Validating;
         }
 
-        private void ScenarioActuPrefUtilUIViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<ScenarioActuPrefUtilUI, ScenarioActuPrefUtilUIView> e)
+        public ScenarioActuPrefUtilUIView()
+        {
+        }
+
+        private static void ScenarioActuPrefUtilUIViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<ScenarioActuPrefUtilUI, ScenarioActuPrefUtilUIView> e)
         {
             e.EntityView.CheckBusinessResult(ScenarioActuPrefUtilUIRules.ControlerParametreSelectionne(e.EntityView));
         }
 
-        private void ScenarioActuPrefUtilUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ScenarioActuPrefUtilUI, ScenarioActuPrefUtilUIView> e)
+        private static void ScenarioActuPrefUtilUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ScenarioActuPrefUtilUI, ScenarioActuPrefUtilUIView> e)
         {
             if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)
                 return;
@@ -61,14 +65,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.ParametrerS
 
         }
 
-        private void ScenarioActuPrefUtilUIViewInstance_SetDefaultValues(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertySetDefaultValuesEventArgs<ScenarioActuPrefUtilUI, ScenarioActuPrefUtilUIView> e)
+        private static void ScenarioActuPrefUtilUIViewInstance_SetDefaultValues(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertySetDefaultValuesEventArgs<ScenarioActuPrefUtilUI, ScenarioActuPrefUtilUIView> e)
         {
             e.NewEntity.CheminFichierComplet = string.Empty;
             e.NewEntity.Libelle = string.Empty;
             e.NewEntity.DomaineId = Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine;
 
             BusinessResult<IEnumerable<ParametreActualisation>> businessResult = e.EntityView.Module.InstanceFor<ParametreActualisationDataProvider>(ParametreActualisationDataProvider.Description).ChargerListeParametreActualisationUtilisateur();
-            CheckBusinessResult(businessResult);
+            e.EntityView.CheckBusinessResult(businessResult);
 
             if (businessResult.IsSuccess)
             {

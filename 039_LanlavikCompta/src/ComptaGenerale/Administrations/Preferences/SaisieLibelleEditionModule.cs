@@ -26,6 +26,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
 
 		private void Manager_SaveExecuted(object sender, ExecutedEventArgs e)
 		{
+			if (CurrentEntity == null)
+				return;
 			CheckBusinessResult(EnregistrementLibelleEdition(CurrentEntity));
 		}
 

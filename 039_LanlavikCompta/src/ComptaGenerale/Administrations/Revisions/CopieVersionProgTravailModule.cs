@@ -21,12 +21,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
         #region Constructeur
 
+        private static CopieVersionProgTravailModule instanceAbonnee;
+
         /// <summary>
-        /// Validating and VersionSrceIdProperty.Changed are attached through static view members,
-        /// so each module instance adds another handler that is never removed.
+        /// Validating, VersionSrceIdProperty.Changed and the version lookup's Initialize are attached through static members,
+        /// so the handlers of the previously created module are detached before this one attaches its own.
         /// </summary>
         public CopieVersionProgTravailModule()
         {
+            if (instanceAbonnee != null)
+            {
+                CopieVersionProgTravail.CopieVersionProgTravailUIView.CopieVersionProgTravailUIViewInstance.Validating -= instanceAbonnee.CopieVersionProgTravailUIViewInstance_Validating;
+                CopieVersionProgTravail.CopieVersionProgTravailUIView.VersionSrceIdProperty.Changed -= instanceAbonnee.VersionSrceIdPropertyChanged;
+                VersionLookupModule.LookupEvents[CopieVersionProgTravail.CopieVersionProgTravailUIView.VersionSrceIdProperty].Initialize -= instanceAbonnee.CopieVersionProgTravailModule_Initialize;
+            }
+            instanceAbonnee = this;
             CopieVersionProgTravail.CopieVersionProgTravailUIView.CopieVersionProgTravailUIViewInstance.Validating += CopieVersionProgTravailUIViewInstance_Validating;
             CopieVersionProgTravail.CopieVersionProgTravailUIView.VersionSrceIdProperty.Changed += VersionSrceIdPropertyChanged;
             VersionLookupModule.LookupEvents[CopieVersionProgTravail.CopieVersionProgTravailUIView.VersionSrceIdProperty].Initialize += CopieVersionProgTravailModule_Initialize;

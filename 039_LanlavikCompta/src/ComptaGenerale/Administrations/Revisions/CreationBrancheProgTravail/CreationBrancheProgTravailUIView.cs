@@ -56,15 +56,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationBranc
             // use, so input that fits in the box cannot fail the length check.
             CodeProperty.MaxLength = ProgTravailRules.LongueurMaxCodeBranche;
             LibelleProperty.MaxLength = ProgTravailRules.LongueurMaxLibBranche;
+
+            // The handlers are attached once to the static descriptor shared by every instance;
+            // they work on the view carried by the event arguments.
+            CreationBrancheProgTravailUIViewInstance.SetDefaultValues += CreationBrancheProgTravailUIViewInstance_SetDefaultValues;
+            CreationBrancheProgTravailUIViewInstance.Validating += CreationBrancheProgTravailUIViewInstance_Validating;
         }
 
         public CreationBrancheProgTravailUIView()
         {
-            // The handlers are attached to a static descriptor shared by every instance. Each new
-            // view adds one more subscription, and the "this" captured here belongs to that
-            // particular view.
-            CreationBrancheProgTravailUIViewInstance.SetDefaultValues += CreationBrancheProgTravailUIViewInstance_SetDefaultValues;
-            CreationBrancheProgTravailUIViewInstance.Validating += CreationBrancheProgTravailUIViewInstance_Validating;
+            // The descriptor handlers are attached once in the static constructor.
         }
 
         /// <summary>
@@ -165,20 +166,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationBranc
             }
         }
 
-        private void CreationBrancheProgTravailUIViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<CreationBrancheProgTravailUI, CreationBrancheProgTravailUIView> e)
+        private static void CreationBrancheProgTravailUIViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<CreationBrancheProgTravailUI, CreationBrancheProgTravailUIView> e)
         {
             // Each new branch receives a fresh key when its defaults are set, so two creations
             // never share a key even if the code and label are the same.
             e.NewEntity.Key = Guid.NewGuid();
         }
 
-        private void CreationBrancheProgTravailUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<CreationBrancheProgTravailUI, CreationBrancheProgTravailUIView> e)
+        private static void CreationBrancheProgTravailUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<CreationBrancheProgTravailUI, CreationBrancheProgTravailUIView> e)
         {
             BusinessResult businessResult = new BusinessResult();
 
             // Sheet-type branches have their own check that also takes the selected worksheet id.
             // Every other type goes through the general branch check.
-            if (this.BrancheType.Equals(ProgTrvBrancheType.Feuille))
+            if (e.EntityView.BrancheType.Equals(ProgTrvBrancheType.Feuille))
             {
                 // The code and label are passed both as values and as lambdas. The lambdas most
                 // likely tell the rule which property an error belongs to.

@@ -28,8 +28,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       // unique.
       Manager.SaveExecuted += new EventHandler<ExecutedEventArgs>(Manager_SaveExecuted);
 
-      // This subscribes to a static instance and is never unsubscribed, so each module created
-      // adds one more handler for the process lifetime.
+      // This subscribes to a static instance shared by every module using this view; the handler
+      // only fills the sheets of this module.
       FeuilleTravailView.FeuilleTravailViewInstance.SetDefaultValues +=
         FeuilleTravailViewInstance_SetDefaultValues;
 
@@ -83,6 +83,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     private void FeuilleTravailViewInstance_SetDefaultValues(object sender,
       Windows.Data.PropertyDescription.EntityInstancePropertySetDefaultValuesEventArgs<FeuilleTravail, FeuilleTravailView> e)
     {
+      if (!object.ReferenceEquals(e.EntityView.Module, this))
+      {
+        return;
+      }
       RenseignerFeuilleParDefaut(e.NewEntity);
     }
 

@@ -34,9 +34,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         public DialogResult OuvrirCreationProgTravail(out Guid programmeId)
         {
             var userResult = ShowDialog();
-            // Throws if the perimeter lookup gave no value, because Programme is then never
-            // assigned.
-            programmeId = Module.CurrentEntity.Programme.ProgTravailId;
+            // Gives an empty id if the perimeter lookup gave no value, because Programme is then
+            // never assigned.
+            programmeId = Module.CurrentEntity.Programme?.ProgTravailId ?? Guid.Empty;
 
             return userResult;
         }

@@ -65,6 +65,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Dictionnaires
 
         void CodeDictionnaireProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DictionnaireUI, DictionnaireUIView, string> e)
         {
+            if (!string.Equals(e.CurrentValue, this.CodeDictionnaire))
+                return;
 
             var r=this.Module.InstanceFor<DictionnaireDataProvider>(DictionnaireDataProvider.Description).KeyToEntity( e.CurrentValue);
             //lecture de la structure pour recuperer le proprietaire

@@ -162,6 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
         public BusinessResult RestaurationAutomatique(string chemin)
         {
             BusinessResult operationResult = new BusinessResult();
+            BusinessResult resultatGlobal = new BusinessResult();
             StringBuilder rapport;
             string rapportFeuilleTrv = string.Empty;
             string rapportProgTrv = null;
@@ -188,9 +189,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                     {
                         rapport = new StringBuilder();
                         BusinessResult<DiffusionParametrage> resultEntite = this.InitialiserEntiteUI(nomFichier);
-                        // The per-file result is merged into one shared result. After a first
-                        // failure, IsSuccess stays false for every following file, so those files
-                        // are only reported as errors and then deleted.
+                        // Each file gets its own result, which is merged into the overall result
+                        // once the file is handled.
+                        operationResult = new BusinessResult();
                         operationResult.Merge(resultEntite);
                         if (operationResult.IsSuccess)
                         {
@@ -276,8 +277,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                             }
                         }
 
-                        // One report is created per file: an error report listing every violation
-                        // so far, or the restore report for this file.
+                        // One report is created per file: an error report listing the violations
+                        // of this file, or the restore report for this file.
                         if (!operationResult.IsSuccess)
                         {
                             operationResult.Merge(ServiceProviderHelper<IParamProgTravailService>.Instance.CreerRapport(DiffusionParametrageUIRules.ConstruireRapportEnErreur(false, operationResult.GetAllViolationMessages())));
@@ -286,6 +287,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                         {
                             operationResult.Merge(ServiceProviderHelper<IParamProgTravailService>.Instance.CreerRapport(DiffusionParametrageUIRules.ConstruireRapportRestauration(rapport.ToString(), rapportFeuilleTrv, rapportProgTrv, this.CurrentEntity.DomaineDestinataireId.ToString(), nomFichier)));
                         }
+
+                        resultatGlobal.Merge(operationResult);
                     }
 
                     // Every listed file is deleted once handled, whether it succeeded or failed,
@@ -301,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                 Wait.DefaultWaitService.Stop();
             }
 
-            return operationResult;
+            return resultatGlobal;
         }
 
         /// <summary>
@@ -1078,8 +1081,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                         if (resultMetier.IsSuccess)
                         {
                             DiffusionPerimetre perimetreDiffusion = this.CurrentEntity.ListePerimetre.Find(p => p.Id.Equals(progTrv.Infos.PerimetreId));
-                            // Unlike the sheets, a programme whose scope is missing from the file
-                            // throws here, because Find then returns null.
+                            // Like the sheets, a programme whose scope is missing from the file
+                            // is dropped from the list to restore.
+                            if (perimetreDiffusion == null)
+                            {
+                                listeProgTrvSupprimeARapporter.Add(progTrv);
+                                listeProgTrvTMP.Add(progTrv);
+                                continue;
+                            }
+
                             periOwner = perimetreDiffusion.DomaineId;
                             domaineRestaurationProgTrv = periOwner;
                             bool estPerimetreDiff = perimetreDiffusion.TypePerimetre == Lanlavik.CFGIP.Common.TypePerimetre.Domaine;

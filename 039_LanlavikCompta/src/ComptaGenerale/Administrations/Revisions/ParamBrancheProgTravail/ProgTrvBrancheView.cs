@@ -764,7 +764,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
         /// <param name="e">EventArgs fournissant les informations nécessaires pour implémenter le traitement.</param>
         private void IntervalleCompteProperty_AddItem(object sender, AddItemEventArgs<ProgTrvBrancheIntervCptView> e)
         {
-            if (!string.IsNullOrEmpty(this.CaracteristiquesBranche.IntervalleCompte[0].CptDebut) && !string.IsNullOrEmpty(this.CaracteristiquesBranche.IntervalleCompte[0].CptFin))
+            if (!this.CaracteristiquesBranche.IntervalleCompte.IsEmpty && !string.IsNullOrEmpty(this.CaracteristiquesBranche.IntervalleCompte[0].CptDebut) && !string.IsNullOrEmpty(this.CaracteristiquesBranche.IntervalleCompte[0].CptFin))
             {
                 this.DroitModificationCptVises = RightType.Update;
             }

@@ -112,15 +112,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
             // The tree gets whatever height is left in the grid after the toolbar row, the group
             // box, and every margin and padding in between are taken off. For example, a 600 grid
-            // with a 30 row and a 120 group box and no margins leaves 450. This is never clamped,
-            // so a small window can give a negative height.
-            this.x_iExtendedTreeView_1.MinHeight = x_Grid_1.ActualHeight - x_StackPanel_3.ActualHeight - x_StackPanel_3.Margin.Bottom - 
+            // with a 30 row and a 120 group box and no margins leaves 450. The result is clamped at zero,
+            // so a small window cannot give a negative height.
+            this.x_iExtendedTreeView_1.MinHeight = Math.Max(0, x_Grid_1.ActualHeight - x_StackPanel_3.ActualHeight - x_StackPanel_3.Margin.Bottom - 
                 x_StackPanel_3.Margin.Top - this.x_iExtendedGroupBox_1.ActualHeight - 
                 this.x_iExtendedGroupBox_1.Margin.Top - this.x_iExtendedGroupBox_1.Margin.Bottom - 
                 this.x_iExtendedTreeView_1.Margin.Top - this.x_iExtendedTreeView_1.Margin.Bottom - 
                 this.x_iExtendedTreeView_1.Padding.Top - this.x_iExtendedTreeView_1.Padding.Bottom-
                 x_DockPanel_1.Margin.Top - x_DockPanel_1.Margin.Bottom-
-                x_StackPanel_2.Margin.Top - x_StackPanel_2.Margin.Bottom;
+                x_StackPanel_2.Margin.Top - x_StackPanel_2.Margin.Bottom);
 
             // Min and max are set to the same value so the tree keeps exactly this height and
             // scrolls inside it, instead of growing with its content inside the outer StackPanel.

@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             {
                 if ((CurrentItems != null) && CurrentItems.Count > 0)
                 {
-                    if(CurrentItems.CurrentItem.TypeBranche.Equals(ProgTrvBrancheType.FeuilleTravail))
+                    if(CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.TypeBranche.Equals(ProgTrvBrancheType.FeuilleTravail))
                     {
                         return Visibility.Visible;
                     }

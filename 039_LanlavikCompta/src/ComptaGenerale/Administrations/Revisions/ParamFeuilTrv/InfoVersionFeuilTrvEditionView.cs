@@ -36,18 +36,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamFeuilTrv
             TypeEditionProperty = new EntityValueProperty<InfoVersionFeuilTrvEdition, InfoVersionFeuilTrvEditionView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>("TypeEdition");
             CriteresProperty = new EntityValueProperty<InfoVersionFeuilTrvEdition, InfoVersionFeuilTrvEditionView, byte[]>("Criteres");
             FormeProperty = new EntityReferenceProperty<InfoVersionFeuilTrvEdition, InfoVersionFeuilTrvEditionView, Lanlavik.Compta.Common.Restitutions.Editions.IdentificationForme, IdentificationFormeView>("Forme");
+            ((UpdatablePropertyDescriptor<InfoVersionFeuilTrvEdition, InfoVersionFeuilTrvEditionView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>)(TypeEditionProperty)).Changed += new System.EventHandler<UpdatablePropertyChangedEventArgs<InfoVersionFeuilTrvEdition, InfoVersionFeuilTrvEditionView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>>(TypeEditionProperty_Changed);
+            Lanlavik.Compta.ComptaGenerale.Editions.Listes.TypeFormeLookupModule.LookupEvents[TypeEditionProperty].Initialize += new System.EventHandler<InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.Listes.TypeFormeLookupParams>>(InfoVersionFeuilTrvEditionView_Initialize);
         }
         
         public InfoVersionFeuilTrvEditionView() {
-            ((UpdatablePropertyDescriptor<InfoVersionFeuilTrvEdition, InfoVersionFeuilTrvEditionView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>)(TypeEditionProperty)).Changed += new System.EventHandler<UpdatablePropertyChangedEventArgs<InfoVersionFeuilTrvEdition, InfoVersionFeuilTrvEditionView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>>(this.TypeEditionProperty_Changed);
-            Lanlavik.Compta.ComptaGenerale.Editions.Listes.TypeFormeLookupModule.LookupEvents[TypeEditionProperty].Initialize += new System.EventHandler<InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.Listes.TypeFormeLookupParams>>(this.InfoVersionFeuilTrvEditionView_Initialize);
         }
         
-        private void InfoVersionFeuilTrvEditionView_Initialize(object sender, InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.Listes.TypeFormeLookupParams> e) {
+        private static void InfoVersionFeuilTrvEditionView_Initialize(object sender, InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.Listes.TypeFormeLookupParams> e) {
             e.Params.ListeTypeFormeExclu = FeuilTrvRules.ObtenirListeTypeFormeExclu();
         }
         
-        private void TypeEditionProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<InfoVersionFeuilTrvEdition, InfoVersionFeuilTrvEditionView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme> e) {
+        private static void TypeEditionProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<InfoVersionFeuilTrvEdition, InfoVersionFeuilTrvEditionView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme> e) {
             InfoVersionFeuilTrvEditionView lView = (InfoVersionFeuilTrvEditionView)e.EntityView;
             lView.Criteres = null;
 

@@ -45,6 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     private bool _estEnCoursPositionnementVersionParDefaut = false;
     private bool _estSupprOuAjoutVersion = false;
     private Guid _perimetreUtilisateurId = Guid.Empty;
+    private BusinessResult _resultatEnregistrementFeuille = new BusinessResult();
 
     //--- Description des commandes et des propriétés ------
 
@@ -1187,6 +1188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
           bool dateModificationDoitEtreMaj = false;
           DateTime nouvelleDateModification = DateTime.Now;
+          _resultatEnregistrementFeuille = new BusinessResult();
 
           if (this.CurrentItems.CurrentItem.IsAdded)
           {
@@ -1204,9 +1206,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             EnregistrerModificationFeuille(dateModificationDoitEtreMaj, nouvelleDateModification);
           }
 
-          // result holds only the validation outcome. Failures from the add or update calls below
-          // are reported through CheckBusinessResult and do not reach it, so the date is set in
-          // the view even when those calls fail.
+          // result also holds the outcome of the add or update calls, so the date is set in the
+          // view only when those calls succeed.
+          result.Merge(_resultatEnregistrementFeuille);
           if (result.IsSuccess)
           {
             if(dateModificationDoitEtreMaj)
@@ -1238,7 +1240,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         feuille.DateModification = nouvelleDateModification;
         feuille.ListeEtatActivation.RemoveRange(0, feuille.ListeEtatActivation.Count);
 
-        if (CheckBusinessResult(EnregistrerFeuilTrvAvecActivation(feuille, dateModificationDoitEtreMaj)))
+        BusinessResult enregistrementResult = EnregistrerFeuilTrvAvecActivation(feuille, dateModificationDoitEtreMaj);
+        _resultatEnregistrementFeuille.Merge(enregistrementResult);
+        if (enregistrementResult.IsSuccess)
         {
           // The cached copy gets the view's activation list back, since the list was only cleared
           // for sending.
@@ -1246,11 +1250,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
           InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description).ModifierFeuilleDansCache(feuille);
         }
       }
-      else if (CheckBusinessResult(ServiceProviderHelper<IParamFeuilTrvService>.Instance.EnregistrerEtatActivationFeuille(this.CurrentItems.CurrentItem.DomaineId.Value, this.CurrentItems.CurrentItem.Id, this.CurrentItems.CurrentItem.UpdatingEntity.ListeEtatActivation[0])))
+      else
       {
-        // The cache receives Entity, not UpdatingEntity, because only the activation state was
-        // saved on this path.
-        InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description).ModifierFeuilleDansCache(this.CurrentItems.CurrentItem.Entity);
+        var activationResult = ServiceProviderHelper<IParamFeuilTrvService>.Instance.EnregistrerEtatActivationFeuille(this.CurrentItems.CurrentItem.DomaineId.Value, this.CurrentItems.CurrentItem.Id, this.CurrentItems.CurrentItem.UpdatingEntity.ListeEtatActivation[0]);
+        _resultatEnregistrementFeuille.Merge(activationResult);
+        if (activationResult.IsSuccess)
+        {
+          // The cache receives Entity, not UpdatingEntity, because only the activation state was
+          // saved on this path.
+          InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description).ModifierFeuilleDansCache(this.CurrentItems.CurrentItem.Entity);
+        }
       }
     }
 
@@ -1258,7 +1267,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     {
       FeuilleTravail feuille = this.CurrentItems.CurrentItem.UpdatingEntity;
       feuille.DateModification = nouvelleDateModification;
-      if (CheckBusinessResult(ServiceProviderHelper<IParamFeuilTrvService>.Instance.AjouterFeuilleTravail(feuille)))
+      var ajoutResult = ServiceProviderHelper<IParamFeuilTrvService>.Instance.AjouterFeuilleTravail(feuille);
+      _resultatEnregistrementFeuille.Merge(ajoutResult);
+      if (ajoutResult.IsSuccess)
       {
         this.InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description).AjouterNouvelleFeuilleDansCache(feuille);
       }

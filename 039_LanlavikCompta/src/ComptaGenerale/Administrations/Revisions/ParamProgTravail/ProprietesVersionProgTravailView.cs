@@ -92,6 +92,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
             {
  				return;
 			}
+			if ((object.ReferenceEquals(((Lanlavik.Windows.Data.PropertyDescription.InputPropertyDescriptorEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView>)(e)).EntityView, this) == false))
+			{
+ 				return;
+			}
 			if ((this.IdFonctionnelFeuilTrvEnTete != null))
 			{
  				if ((!Lanlavik.GuidHelper.IsNullOrEmpty(this.IdFonctionnelFeuilTrvEnTete.Value) && (this.feuilleTravailEnTeteSelectionnee != null)))
@@ -106,6 +110,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
  					((Lanlavik.Windows.Data.PropertyDescription.InputPropertyDescriptorEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView>)(e)).EntityView.FeuillePiedPageSelectionneeId = new System.Nullable<System.Guid>(this.feuilleTravailPiedPageSelectionnee.Id);
 				}
 			}
+			ProprietesVersionProgTravailView.FeuilleEnTeteSelectionneeIdProperty.Changed -= FeuilleEnTeteSelectionneeIdPropertyChanged;
+			ProprietesVersionProgTravailView.FeuillePiedPageSelectionneeIdProperty.Changed -= FeuillePiedPageSelectionneeIdPropertyChanged;
 			ProprietesVersionProgTravailView.FeuilleEnTeteSelectionneeIdProperty.Changed += FeuilleEnTeteSelectionneeIdPropertyChanged;
 			ProprietesVersionProgTravailView.FeuillePiedPageSelectionneeIdProperty.Changed += FeuillePiedPageSelectionneeIdPropertyChanged;
         }
@@ -342,6 +348,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
         
 		private void FeuillePiedPageSelectionneeIdPropertyChanged(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView, System.Nullable<System.Guid>> e)
         {
+			if ((object.ReferenceEquals(((Lanlavik.Windows.Data.PropertyDescription.InputPropertyDescriptorEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView, System.Nullable<System.Guid>>)(e)).EntityView, this) == false))
+			{
+ 				return;
+			}
 			if ((((Lanlavik.Windows.Data.PropertyDescription.InputPropertyDescriptorEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView, System.Nullable<System.Guid>>)(e)).CurrentValue != null))
 			{
  				FeuilleTravail feuilleTravail = this.Module.InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description).GuidToFeuilleTravail(((Lanlavik.Windows.Data.PropertyDescription.InputPropertyDescriptorEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView, System.Nullable<System.Guid>>)(e)).CurrentValue.Value);
@@ -367,6 +377,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
         
 		private void FeuilleEnTeteSelectionneeIdPropertyChanged(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView, System.Nullable<System.Guid>> e)
         {
+			if ((object.ReferenceEquals(((Lanlavik.Windows.Data.PropertyDescription.InputPropertyDescriptorEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView, System.Nullable<System.Guid>>)(e)).EntityView, this) == false))
+			{
+ 				return;
+			}
 			if ((((Lanlavik.Windows.Data.PropertyDescription.InputPropertyDescriptorEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView, System.Nullable<System.Guid>>)(e)).CurrentValue != null))
 			{
  				FeuilleTravail feuilleTravail = this.Module.InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description).GuidToFeuilleTravail(((Lanlavik.Windows.Data.PropertyDescription.InputPropertyDescriptorEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView, System.Nullable<System.Guid>>)(e)).CurrentValue.Value);

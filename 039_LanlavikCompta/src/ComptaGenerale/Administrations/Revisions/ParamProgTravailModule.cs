@@ -135,9 +135,9 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
         {
             if (this.CurrentItem.Programme.ListeVersion.CurrentItem.Caracteristiques.ConditionAffichageCaracteristiques is not null)
             {
-                // PossedeAssistant.Value throws if the flag is null. The handler at 235 uses
+                // A null PossedeAssistant flag counts as false. The handler at 235 uses
                 // GetValueOrDefault for the same check.
-                if (this.CurrentItem.Programme.ListeVersion.CurrentItem.Caracteristiques.ConditionAffichageCaracteristiques.PossedeAssistant.Value)
+                if (this.CurrentItem.Programme.ListeVersion.CurrentItem.Caracteristiques.ConditionAffichageCaracteristiques.PossedeAssistant.GetValueOrDefault())
                 {
                     var br = FiltreEvolueComptaUIRules.ObtientLibelleClairCondition(this, FiltreEvolueComptaRules.SerialiserFiltreEvolue(this.CurrentItem.Programme.ListeVersion.CurrentItem.Entity.Caracteristiques.ConditionAffichageCaracteristiques.AssistantCondition), this);
                     if (this.CheckBusinessResult(br))

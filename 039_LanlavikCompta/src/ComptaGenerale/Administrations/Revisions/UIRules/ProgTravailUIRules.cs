@@ -1101,7 +1101,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
 
                 // Each row always ends with a trailing separator. The question column stays empty
                 // unless the row is a worksheet under a question.
-                borneLigne += SEPARATEUR + cycleCourant + SEPARATEUR + chapitreCourant + SEPARATEUR;
+                borneLigne += SEPARATEUR + ((branche.TypeBranche == ProgTrvBrancheType.Cycle) ? string.Empty : cycleCourant)
+                            + SEPARATEUR + ((branche.TypeBranche == ProgTrvBrancheType.Cycle || branche.TypeBranche == ProgTrvBrancheType.ChapitreCompte) ? string.Empty : chapitreCourant)
+                            + SEPARATEUR;
 
                 if (!parentIsCycle && branche.TypeBranche == ProgTrvBrancheType.FeuilleTravail)
                 {

@@ -5,6 +5,7 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Microsoft.Win32;
 using System;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 
 namespace Lanlavik.Compta.ComptaGenerale.Migrations
@@ -40,10 +41,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
                 {
                     // Migration runs on a separate thread that first copies the main singleton's
                     // service configuration, and its result is merged back into brRetour.
+                    ExceptionDispatchInfo erreurThread = null;
                     Thread threadMigration = new Thread(delegate ()
                     {
-                        ServiceProvider.Instance.ChangeConfigWithCurrentConfigOfMainSingleton();
-                        brRetour.Merge(ServiceProviderHelper<IMigrationDonneesService>.Instance.MigrerDonneesHorsDossier(domaineId, brVersionBase.Value));
+                        try
+                        {
+                            ServiceProvider.Instance.ChangeConfigWithCurrentConfigOfMainSingleton();
+                            brRetour.Merge(ServiceProviderHelper<IMigrationDonneesService>.Instance.MigrerDonneesHorsDossier(domaineId, brVersionBase.Value));
+                        }
+                        catch (Exception exc)
+                        {
+                            erreurThread = ExceptionDispatchInfo.Capture(exc);
+                        }
                     });
 
                     threadMigration.Start();
@@ -53,6 +62,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
                     {
                         Thread.Sleep(1000);
                     }
+
+                    // An exception of the migration is thrown again on the calling thread.
+                    erreurThread?.Throw();
                 }
             }
             else

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Logger
 
         public void LogDebug(string format, params object[] values)
         {
-            Trace.Write(string.Format("{0}", (object)values), TraceLevel.Verbose);
+            Trace.Write(string.Format(format, values), TraceLevel.Verbose);
         }
 
         public void LogError(string format, params object[] values)
@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Logger
 
         public void LogInformation(string format, params object[] values)
         {
-            Trace.Write(string.Format("{0}", (object)values), TraceLevel.Verbose);
+            Trace.Write(string.Format(format, values), TraceLevel.Verbose);
         }
 
         public void LogWarning(string format, params object[] values)

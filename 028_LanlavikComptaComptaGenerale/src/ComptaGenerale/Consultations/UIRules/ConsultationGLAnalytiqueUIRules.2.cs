@@ -483,11 +483,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                 // 100 and rounding on the first two lands here. For example, 33.33 in store and
                 // 16.67 in progress leave 50 consumed. A result of 0 is stored as null.
                 ligneConsultationMvtUI.InfosMvtStockAppro.PourcentageConsomme = ComptaGeneraleRules.NullSiZero(100 - ligneConsultationMvtUI.InfosMvtStockAppro.PourcentageEnMagasin.GetValueOrDefault() - ligneConsultationMvtUI.InfosMvtStockAppro.PourcentageEnCours.GetValueOrDefault());
-                // Here the base is passed first and the percentage second, while DefinirAssiettes
-                // passes the percentage first. The two calls use different argument orders for the
-                // same rule.
-                ligneConsultationMvtUI.InfosMvtStockAppro.AssietteConsomme = ConsultationGLAnalytiqueRules.CalculerAssiette(ligneConsultationMvtUI.InfosMvtStockAppro.AssietteVentilation,
-                                                                                                                            ligneConsultationMvtUI.InfosMvtStockAppro.PourcentageConsomme,
+                // Like DefinirAssiettes, the percentage is passed first and the base second.
+                ligneConsultationMvtUI.InfosMvtStockAppro.AssietteConsomme = ConsultationGLAnalytiqueRules.CalculerAssiette(ligneConsultationMvtUI.InfosMvtStockAppro.PourcentageConsomme,
+                                                                                                                            ligneConsultationMvtUI.InfosMvtStockAppro.AssietteVentilation,
                                                                                                                             typeVentilationStocks,
                                                                                                                             nbDecimalesArrondiMontant);
             }

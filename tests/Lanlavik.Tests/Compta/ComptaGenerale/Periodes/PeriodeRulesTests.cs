@@ -27,5 +27,14 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Periodes
 
             Assert.Equal(new[] { Situation2024.Id, Exercice2024.Id }, retenues.ConvertAll(p => p.Id));
         }
+
+        // Une situation choisie pour la sélection des mouvements rejoint les périodes de l'exercice.
+        [Fact]
+        public void ObtenirListePeriodePourSelectionMvt_AjouteLaSituationChoisie()
+        {
+            var retenues = PeriodeRules.ObtenirListePeriodePourSelectionMvt(Periodes, new DateTime(2024, 3, 1), new DateTime(2024, 5, 31), Situation2024);
+
+            Assert.Equal(new[] { Situation2024.Id, Exercice2024.Id }, retenues);
+        }
     }
 }

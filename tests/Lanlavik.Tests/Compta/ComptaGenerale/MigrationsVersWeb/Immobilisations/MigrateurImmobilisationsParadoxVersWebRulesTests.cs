@@ -40,6 +40,21 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
             Assert.Equal(2, resultat.AllWarnings().Count);
         }
 
+        // Le plan comptable ("ma") est repris comme le plan fiscal ; un code de plan inconnu est
+        // écarté avec un avertissement.
+        [Fact]
+        public void EstImmobilisationEligibleSelonTypeAmortissement_RepriseDuPlanComptable()
+        {
+            var resultat = new BusinessResult();
+            var immo = new IMMOMigrationVersWebInterop { Cpte = "2154", Immo = 7, Lib = "Presse", Typamt = "ma" };
+            Assert.True(MigrateurImmobilisationsParadoxVersWebRules.EstImmobilisationEligibleSelonTypeAmortissement(immo, resultat));
+            Assert.Empty(resultat.AllWarnings());
+
+            immo.Typamt = "mi";
+            Assert.False(MigrateurImmobilisationsParadoxVersWebRules.EstImmobilisationEligibleSelonTypeAmortissement(immo, resultat));
+            Assert.Single(resultat.AllWarnings());
+        }
+
         // Une immobilisation cédée avant le début de l'exercice n'est pas reprise ; cédée le jour
         // même ou non cédée, elle l'est.
         [Fact]

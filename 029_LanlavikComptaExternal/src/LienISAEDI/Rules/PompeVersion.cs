@@ -218,8 +218,8 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
                 if (bellatroExerciceV2.ListeBellatroAcompteTVAV2 != null)
                 {
                     bellatroExerciceV1.ListeBellatroAcompteTVAV1 = new List<BellatroAcompteTVAV1>(bellatroExerciceV2.ListeBellatroAcompteTVAV2.Count);
-                    // This list-level converter skips null items, while the one used for
-                    // declarations below skips none: each V2 entry is read directly.
+                    // This list-level converter and the one used for declarations below
+                    // skip null items.
                     bellatroExerciceV1.ListeBellatroAcompteTVAV1.AddRange(PompeListeBellatroAcompteTVAV2VersV1(bellatroExerciceV2.ListeBellatroAcompteTVAV2));
                 }
                 if (bellatroExerciceV2.ListeBellatroDeclarationTVAV2 != null)
@@ -597,6 +597,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
             {
                 foreach (BellatroDeclarationTVAV2 bellatroAcompteTVAV2 in bellatroAcomptesTVAV2)
                 {
+                    if (bellatroAcompteTVAV2 == null) continue;
                     BellatroDeclarationTVAV1 bellatroAcompte = new BellatroDeclarationTVAV1();
                     PompeBellatroDeclarationBaseV2VersV1(bellatroAcompte, bellatroAcompteTVAV2);
                     bellatroAcompte.RemboursementDemande = bellatroAcompteTVAV2.RemboursementDemande;

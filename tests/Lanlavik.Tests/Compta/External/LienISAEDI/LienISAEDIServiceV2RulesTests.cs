@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.External.LienISAEDI.Rules;
+using Lanlavik.Compta.External.LienISAEDI.Version2;
 using Xunit;
 
 namespace Lanlavik.Tests.Compta.External.LienISAEDI
@@ -42,6 +44,23 @@ namespace Lanlavik.Tests.Compta.External.LienISAEDI
 
             Assert.Equal(new DateTime(2024, 1, 1), fictif.DtDeb);
             Assert.Equal(new DateTime(2024, 12, 31), fictif.DtFin);
+        }
+
+        // Une convention trouvée dans un dictionnaire reste acquise quand un dictionnaire suivant
+        // n'a pas sa variable.
+        [Fact]
+        public void DeduireConventionsEDI_GardeLaConventionTrouveeDansUnDictionnairePrecedent()
+        {
+            var dossier = new BellatroDossierV2();
+            var dictionnaires = new List<Dictionnaire>
+            {
+                new Dictionnaire { ListeVariables = new List<Variable> { new Variable { Code = "FLTRTVA", ListeValeurs = new List<ValeurVariableDico> { new ValeurVariableDico { Valeur = true } } } } },
+                new Dictionnaire { ListeVariables = new List<Variable>() },
+            };
+
+            LienISAEDIServiceV2Rules.DeduireConventionsEDI(dossier, dictionnaires);
+
+            Assert.True(dossier.ConventionEDITVA);
         }
     }
 }

@@ -133,8 +133,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
             if (this.CurrentItem.IsEditing)
             {
                 // Choosing another period while edits are pending saves them first, so the
-                // comments of the old period are not lost when the list is reloaded.
-                e.Handled = Manager.SaveExecutedDefault(this);
+                // comments of the old period are not lost when the list is reloaded. A failed
+                // save keeps the period.
+                e.Handled = !Manager.SaveExecutedDefault(this);
             }
             if (this.CurrentItem.EstAppelDepuisEcranRevision == true)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.Http;
 using Lanlavik.Compta.Plateforme.Accesseurs.Transverses.Hmac;
 using Xunit;
@@ -29,6 +30,27 @@ namespace Lanlavik.Tests.Compta.Plateforme.Accesseurs.Transverses.Hmac
             var sansDate = new HttpRequestMessage(HttpMethod.Get, "https://platform.example/api");
             sansDate.Headers.Add(ConstantesHmac.HeaderCallerId, "compta");
             Assert.Null(builder.BuildRepresentation(sansDate));
+        }
+
+        // La date signée garde « / » et « : » quelle que soit la culture du poste (ici de-DE, où
+        // la date s'écrit avec des points), sinon la plateforme ne retrouve pas la même chaîne.
+        [Fact]
+        public void BuildRepresentation_DateIndependanteDeLaCulture()
+        {
+            var cultureAvant = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var requete = new HttpRequestMessage(HttpMethod.Get, "https://platform.example/api");
+                requete.Headers.Date = new DateTimeOffset(2024, 3, 15, 10, 5, 9, TimeSpan.Zero);
+                requete.Headers.Add(ConstantesHmac.HeaderCallerId, "compta");
+
+                Assert.Equal("GET/api15/03/2024 10:05:09compta", new LinearRepresentationBuilder().BuildRepresentation(requete));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultureAvant;
+            }
         }
     }
 }

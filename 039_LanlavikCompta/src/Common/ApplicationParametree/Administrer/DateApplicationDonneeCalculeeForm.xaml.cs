@@ -51,6 +51,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             InitializeModule();
             PrepareParamChanged += new EventHandler<ParamChangeEventArgs>(DateApplicationDonneeCalculeeForm_PrepareParamChanged);
             ParamChanged += new EventHandler<ParamChangeEventArgs>(DateApplicationDonneeCalculeeForm_ParamChanged);
+            Closed += new EventHandler(DateApplicationDonneeCalculeeForm_Closed);
         }
 
         private void DateApplicationDonneeCalculeeForm_PrepareParamChanged(object sender, ParamChangeEventArgs e)
@@ -64,6 +65,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Runs after PrepareParamChanged has initialised the module with the parameter.
             Module.InitialiserApresChargement();
+        }
+
+        private void DateApplicationDonneeCalculeeForm_Closed(object sender, EventArgs e)
+        {
+            // The module leaves the static descriptors once its window is closed.
+            Module.DetacherEvenements();
         }
 
 

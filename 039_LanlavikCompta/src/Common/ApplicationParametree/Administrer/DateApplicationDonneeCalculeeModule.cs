@@ -173,6 +173,19 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
         }
 
+        /// <summary>
+        /// Détache les abonnements aux descripteurs statiques à la fermeture de la fenêtre.
+        /// </summary>
+        internal void DetacherEvenements()
+        {
+            UIParametrageDonneeDefinitionCalculeeDateApplicationView.DateDebutApplicationPourAffichageProperty.Changed -= DateDebutApplicationPourAffichageProperty_Changed;
+            UIParametrageDonneeDefinitionCalculeeDateApplicationView.UIParametrageDonneeDefinitionCalculeeDateApplicationViewInstance.SetDefaultValues -= UIParametrageDonneeDefinitionCalculeeDateApplicationViewInstance_SetDefaultValues;
+            UIParametrageDonneeDefinitionCalculeeDateApplicationView.UIParametrageDonneeDefinitionCalculeeDateApplicationViewInstance.Initialized -= UIParametrageDonneeDefinitionCalculeeDateApplicationViewInstance_Initialized;
+            UIParametrageDonneeDefinitionCalculeeDateApplicationView.DateDebutApplicationPourAffichageProperty.Changing -= DateDebutApplicationPourAffichageProperty_Changing;
+            CurrentItemsProperty.DeleteRequestMessage -= CurrentItemsProperty_DeleteRequestMessage;
+            CurrentItemsProperty.DeleteItems -= CurrentItemsProperty_DeleteItems;
+        }
+
         #region Méthodes privées
 
         /// <summary>

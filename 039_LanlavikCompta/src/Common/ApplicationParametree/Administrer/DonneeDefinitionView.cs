@@ -767,8 +767,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                if (ListeDonneeCalculeeParametrage != null && ListeDonneeCalculeeParametrage.Any(df => !string.IsNullOrWhiteSpace(df.DonneeFormule.ExpressionMetier) && df.PerimetreActuel.TypePerimetre == EnumPerimetre.CodeDomaine) &&
-                    ListeDonneeSaisieParametrage != null)
+                if (ListeDonneeCalculeeParametrage != null && ListeDonneeCalculeeParametrage.Any(df => !string.IsNullOrWhiteSpace(df.DonneeFormule.ExpressionMetier) && df.PerimetreActuel.TypePerimetre == EnumPerimetre.CodeDomaine))
+                {
+                    return true;
+                }
+                if (ListeDonneeSaisieParametrage != null)
                 {
                     return ListeDonneeSaisieParametrage.Any(dv => dv.PerimetreActuel.TypePerimetre == EnumPerimetre.CodeDomaine && (!string.IsNullOrWhiteSpace(dv.DonneeFormuleInitialisation.ExpressionMetier) || !string.IsNullOrWhiteSpace(dv.DonneeFormuleReprise.ExpressionMetier)));
                 }

@@ -137,7 +137,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     ClasseMetierMerePourSelectionIdProperty.IsNullable = false;
                 }
 
-                // Changement de l'identifiant du processus lié à l'identifiant de la classe métier associée
+                // Changement de l'identifiant du processus lié à l'identifiant de la classe métier associée,
+                // sauf quand c'est le choix du processus qui vide la classe : le processus choisi est gardé.
+                if (_changementEnCoursClasseMetier)
+                {
+                    return;
+                }
                 _changementEnCoursClasseMetier = true;
                 try
                 {
@@ -190,7 +195,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (e.EntityView._flagChangementEnCours == false && e.EntityView._changementEnCoursClasseMetier == false)
             {
                 e.EntityView.CheckEditState();
-                e.EntityView.ClasseMetierAssocieeId = Guid.Empty;
+                e.EntityView._changementEnCoursClasseMetier = true;
+                try
+                {
+                    e.EntityView.ClasseMetierAssocieeId = Guid.Empty;
+                }
+                finally
+                {
+                    e.EntityView._changementEnCoursClasseMetier = false;
+                }
             }
         }
 

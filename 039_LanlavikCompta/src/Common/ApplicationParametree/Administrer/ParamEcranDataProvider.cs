@@ -38,15 +38,17 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 			// Si le chargement de la liste est lancé. Alors on attend la fin pour évité le doublon de requete sur 
 			// la meme versionId. (acces concurrentiel aux données des cach qui sont à la version parent et plus spécifique)
-			if (_listeParamEcran == null || CheckCacheListeParamEcran(versionId).IsSuccess)
+			BusinessResult check = _listeParamEcran == null ? null : CheckCacheListeParamEcran(versionId);
+			if (check == null || check.IsSuccess)
 			{
 				// Reached when no preload is running, or once the check below has waited for it
 				// and filled the cache for this version.
 				return ObtenirListeElement(versionId);
 			}
-			// Returns null when the check fails, so callers must test for null before reading
-			// IsSuccess.
-			return null;
+			// When the check fails the result has no value and carries the check's violations.
+			BusinessResult<List<ParamEcran>> br = new BusinessResult<List<ParamEcran>>();
+			br.Merge(check);
+			return br;
 
 		}
 

@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     if (_result.Value != null)
                 {
-                    FichierLogo = _result.Value.Contenu.FichierLogo;
+                    FichierLogo = _result.Value.Contenu != null ? _result.Value.Contenu.FichierLogo : null;
                     }
                 }
             }

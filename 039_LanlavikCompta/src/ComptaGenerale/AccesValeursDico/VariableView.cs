@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
             get
             {
                 BusinessResult<Dictionnaire> dicoCourant = this.Module.InstanceFor(DictionnaireDataProvider.Description).KeyToEntity(CodeDico);
-                if (dicoCourant.IsSuccess)
+                if (dicoCourant.IsSuccess && dicoCourant.Value != null)
                 {
                     if(dicoCourant.Value.Structure.EstPeriodique)
                         return Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.AccesValeursDico.Periodicite.LieExo", CultureInfo.CurrentUICulture);
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
             get
             {
                 BusinessResult<Dictionnaire> dicoCourant = this.Module.InstanceFor(DictionnaireDataProvider.Description).KeyToEntity(CodeDico);
-                if (dicoCourant.IsSuccess)
+                if (dicoCourant.IsSuccess && dicoCourant.Value != null)
                 {
                     return Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.AccesValeursDico.TypeDico." + Lanlavik.Data.EnumHelper.GetResourceId(dicoCourant.Value.Structure.TypeDico), CultureInfo.CurrentUICulture);
                 }
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
             get
             {
                 BusinessResult<Dictionnaire> dicoCourant = this.Module.InstanceFor(DictionnaireDataProvider.Description).KeyToEntity(CodeDico);
-                if (dicoCourant.IsSuccess)
+                if (dicoCourant.IsSuccess && dicoCourant.Value != null)
                 {
                     return Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.AccesValeursDico.CibleDictionnaire." + Lanlavik.Data.EnumHelper.GetResourceId(dicoCourant.Value.Structure.Cible), CultureInfo.CurrentUICulture);
                 }
@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
             get
             {
                 BusinessResult<Dictionnaire> dicoCourant = this.Module.InstanceFor(DictionnaireDataProvider.Description).KeyToEntity(CodeDico);
-                if (dicoCourant.IsSuccess)
+                if (dicoCourant.IsSuccess && dicoCourant.Value != null)
                 {
                     if (dicoCourant.Value.Structure.Proprietaire == Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.IS)
                         return Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.IS", CultureInfo.CurrentUICulture);

@@ -550,6 +550,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     if (ListeCompletion == null)
                     {
                         // On a pas encore chargé les objets brameRio.
+                        if (this._completionWindow != null)
+                        {
+                            this._completionWindow.Close();
+                        }
+
                         this._completionWindow = new CompletionWindow(TextArea);
                         this._completionWindow.MinWidth = 300;
                         this.WorkInProgress(true);

@@ -18,6 +18,9 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 		/// <summary>Paramètres de la sélection, complétés de la variable choisie.</summary>
 		private ParamSelectionVariable _parametreRetour;
 
+		/// <summary>Module actuellement abonné aux événements de la vue statique.</summary>
+		private static SelectionVariableModule _moduleAbonne;
+
 		#endregion
 
 		#region constructor
@@ -25,6 +28,14 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 		/// <summary>SelectionVariableModule Constructor.</summary>
 		public SelectionVariableModule()
 		{
+			// The handlers of the previously created module are removed first, so only the latest
+			// module stays subscribed to the static view instance.
+			if (_moduleAbonne != null)
+			{
+				DictionnaireUIView.DictionnaireUIViewInstance.SetDefaultValues -= _moduleAbonne.DictionnaireUIViewInstance_SetDefaultValues;
+				DictionnaireUIView.DictionnaireUIViewInstance.Validating -= _moduleAbonne.DictionnaireUIViewInstance_Validating;
+			}
+			_moduleAbonne = this;
 			DictionnaireUIView.DictionnaireUIViewInstance.SetDefaultValues += DictionnaireUIViewInstance_SetDefaultValues;
 			DictionnaireUIView.DictionnaireUIViewInstance.Validating += this.DictionnaireUIViewInstance_Validating;
 		}

@@ -36,6 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			ListeLigneFormulaireTVAProperty = new EntityListProperty<RubriqueFormulaireTVA, RubriqueFormulaireTVAView, LigneFormulaireTVA, LigneFormulaireTVAView>("ListeLigneFormulaireTVA");
 			RubriqueFormulaireTVAViewInstance.SetDefaultValues += new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<RubriqueFormulaireTVA, RubriqueFormulaireTVAView>>(RubriqueFormulaireTVAViewInstance_SetDefaultValues);
 			RubriqueFormulaireTVAViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<RubriqueFormulaireTVA, RubriqueFormulaireTVAView>>(RubriqueFormulaireTVAViewInstance_Validating);
+			RubriqueFormulaireTVAViewInstance.Initialized += new EventHandler<EntityInstancePropertyInitializedEventArgs<RubriqueFormulaireTVA, RubriqueFormulaireTVAView>>(RubriqueFormulaireTVAViewInstance_Initialized);
 			CodeProperty.CharacterCasing = CharacterCasing.Upper;
 			CodeProperty.FilterChar = " ";
 			CodeProperty.FilterCharMode = FilterCharMode.Unauthorized;
@@ -45,19 +46,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
 		public RubriqueFormulaireTVAView()
 		{
-			RubriqueFormulaireTVAViewInstance.Initialized += new EventHandler<EntityInstancePropertyInitializedEventArgs<RubriqueFormulaireTVA, RubriqueFormulaireTVAView>>(RubriqueFormulaireTVAViewInstance_Initialized);
 		}
 
 		#region Logique sur Initialized
-		private void RubriqueFormulaireTVAViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<RubriqueFormulaireTVA, RubriqueFormulaireTVAView> e)
+		private static void RubriqueFormulaireTVAViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<RubriqueFormulaireTVA, RubriqueFormulaireTVAView> e)
 		{
 			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}
 			//Tri de la liste des lignes par leur ordre
-			this.ListeLigneFormulaireTVA.SortDescriptions.Add(new SortDescription("Ordre", ListSortDirection.Ascending));
-			this.ListeLigneFormulaireTVA.MoveCurrentToFirst();
+			e.EntityView.ListeLigneFormulaireTVA.SortDescriptions.Add(new SortDescription("Ordre", ListSortDirection.Ascending));
+			e.EntityView.ListeLigneFormulaireTVA.MoveCurrentToFirst();
 		}
 		#endregion
         

@@ -82,7 +82,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			// event belongs to a static property of FormulaireAcompteTVAView.
 			FormulaireAcompteTVAView.OrdreProperty.Changing += new System.EventHandler<UpdatablePropertyChangingEventArgs<FormulaireAcompteTVA, FormulaireAcompteTVAView, int?>>(OrdreProperty_Changing);
 			ListeFormulaireAcompteTVAProperty.AddItem += new EventHandler<AddItemEventArgs<FormulaireAcompteTVAView>>(ListeFormulaireAcompteTVAProperty_AddItem);
-			FormulaireTVAViewInstance.Initialized += new EventHandler<EntityInstancePropertyInitializedEventArgs<FormulaireTVA, FormulaireTVAView>>(FormulaireTVAViewInstance_Initialized);
 		}
 		
 		/// <summary>
@@ -106,6 +105,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			ComptaViewHelper.Montant.ParametrerPropertyMontant(SeuilPourRemboursementProperty);
 			FormulaireTVAViewInstance.SetDefaultValues += new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<FormulaireTVA, FormulaireTVAView>>(FormulaireTVAViewInstance_SetDefaultValues);
 			FormulaireTVAViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<FormulaireTVA, FormulaireTVAView>>(FormulaireTVAViewInstance_Validating);
+			FormulaireTVAViewInstance.Initialized += new EventHandler<EntityInstancePropertyInitializedEventArgs<FormulaireTVA, FormulaireTVAView>>(FormulaireTVAViewInstance_Initialized);
 			EtatEntityKeyProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<FormulaireTVA, FormulaireTVAView, EntityKey>>(EtatEntityKeyProperty_Changed);
 			EtatAcompteEntityKeyProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<FormulaireTVA, FormulaireTVAView, EntityKey>>(EtatAcompteEntityKeyProperty_Changed);
 		}
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			}
 			return false;
 		}
-		private void FormulaireTVAViewInstance_Initialized(object sender,
+		private static void FormulaireTVAViewInstance_Initialized(object sender,
 		EntityInstancePropertyInitializedEventArgs<FormulaireTVA, FormulaireTVAView> e)
 		{
 			// An end-of-edit pass is skipped. Only the other triggers rebuild the report keys from

@@ -379,13 +379,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// <param name="e">Paramètres de l'évenement</param>
         private void ListeFormulaireTVAProperty_DeleteItems(object sender, DeleteItemsEventArgs<FormulaireTVAView> e)
         {
-            // Only the first deleted item is handled. An empty code marks a form never given a
+            // Each deleted item is handled. An empty code marks a form never given a
             // code, so there is nothing to remove through the data provider.
-            if (!string.IsNullOrEmpty(e.DeleteItems[0].Code))
+            foreach (FormulaireTVAView formulaireTVA in e.DeleteItems)
+            {
+            if (!string.IsNullOrEmpty(formulaireTVA.Code))
             {
                 // Removal goes through the data provider by code, separately from the list's own
                 // deletion.
-                this.FormulaireTVADataProvider.SupprimerFormulaire(e.DeleteItems[0].Code);
+                this.FormulaireTVADataProvider.SupprimerFormulaire(formulaireTVA.Code);
+            }
             }
         }
 
@@ -474,10 +477,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// <param name="e">Parametres de l'evenement</param>
         private void ListeTypeTauxTVAProperty_PreviewDeleteItems(object sender, PreviewDeleteItemsEventArgs<TypeTauxTVAView> e)
         {
+            foreach (TypeTauxTVAView typeTauxTVA in e.DeleteItems)
+            {
             // Verifier que le type taux TVA n'est pas envoye a la comptabilité
-            BusinessResult resultat = TypeTauxTVARules.ControlerTypeTauxTVAEstEnvoye(e.DeleteItems[0].EstEnvoye);
-            // The check looks only at the first item to delete. A form, rate type, nature or
-            // territory already sent to accounting cannot be deleted.
+            BusinessResult resultat = TypeTauxTVARules.ControlerTypeTauxTVAEstEnvoye(typeTauxTVA.EstEnvoye);
+            // Each item to delete is checked. A form, rate type, nature or territory already sent
+            // to accounting cannot be deleted.
             this.CheckBusinessResult(resultat);
 
             if (!resultat.IsSuccess)
@@ -486,6 +491,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 e.Handled = true;
 
                 return;
+            }
             }
         }
 
@@ -496,17 +502,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// <param name="e">Parametres de l'evenement</param>
         private void ListeFormulaireTVAProperty_PreviewDeleteItems(object sender, PreviewDeleteItemsEventArgs<FormulaireTVAView> e)
         {
+            foreach (FormulaireTVAView formulaireTVA in e.DeleteItems)
+            {
             // A form still being added was never saved, so none of the checks below apply.
-            if (!e.DeleteItems[0].IsAdding)
+            if (!formulaireTVA.IsAdding)
             {
                 // Verifier que le formulaire TVA n'est pas envoye a la comptabilité
-                BusinessResult resultat = FormulaireTVARules.ControlerFormulaireTVAEstEnvoye(e.DeleteItems[0].EstEnvoye);
+                BusinessResult resultat = FormulaireTVARules.ControlerFormulaireTVAEstEnvoye(formulaireTVA.EstEnvoye);
                 this.CheckBusinessResult(resultat);
 
                 if (resultat.IsSuccess)
                 {
                     // Contrôler si le formulaire dont on demande la suppression est utilisé par une déclaration
-                    var resultatControle = ServiceProviderHelper<IParametrageStdTVAService>.Instance.ExisteDeclarationPourFormulaireTVA(e.DeleteItems[0].Code);
+                    var resultatControle = ServiceProviderHelper<IParametrageStdTVAService>.Instance.ExisteDeclarationPourFormulaireTVA(formulaireTVA.Code);
                     this.CheckBusinessResult(resultatControle);
 
                     // Si le formulaire est utilisé par une déclaration, on bloque la suppression
@@ -544,6 +552,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                     e.Handled = true;
                 }
             }
+
+            if (e.Handled)
+            {
+                return;
+            }
+            }
         }
 
         /// <summary>
@@ -553,8 +567,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// <param name="e">Parametres de l'evenement</param>
         private void ListeNatureOperationTVAProperty_PreviewDeleteItems(object sender, PreviewDeleteItemsEventArgs<NatureOperationTVAView> e)
         {
+            foreach (NatureOperationTVAView natureOperationTVA in e.DeleteItems)
+            {
             // Verifier que la nature d'operation TVA n'est pas envoye a la comptabilité
-            BusinessResult resultat = NatureOperationTVARules.ControlerNatOpTVAEstEnvoye(e.DeleteItems[0].EstEnvoye);
+            BusinessResult resultat = NatureOperationTVARules.ControlerNatOpTVAEstEnvoye(natureOperationTVA.EstEnvoye);
             this.CheckBusinessResult(resultat);
 
             if (resultat.IsSuccess)
@@ -568,7 +584,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                     base.CurrentEntity.ListeTypeOperationTVA = resultatChargements.Value;
 
                     // Vérifier s'il existe un type opérations TVA pour la nature d'opération
-                    BusinessResult<bool> resultatExist = NatureOperationTVARules.ExisteTypeOperationPourNatureOperationTVA(e.DeleteItems[0].Code, base.CurrentEntity.ListeTypeOperationTVA);
+                    BusinessResult<bool> resultatExist = NatureOperationTVARules.ExisteTypeOperationPourNatureOperationTVA(natureOperationTVA.Code, base.CurrentEntity.ListeTypeOperationTVA);
 
                     // A nature used by at least one operation type cannot be deleted. If the check
                     // itself fails, the deletion is not blocked here.
@@ -577,6 +593,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                         DialogBox.Warning(BusinessErrorResCompta.Administrations.ParametragesStandards.TVAs.SuppressionNatureOperationUtiliseeParTypeOp);
                         // Stopper le traitement
                         e.Handled = true;
+                        return;
                     }
                 }
             }
@@ -587,6 +604,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
                 return;
             }
+            }
         }
 
         /// <summary>
@@ -596,8 +614,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// <param name="e">Parametres de l'evenement</param>
         private void ListeTerritoireTVAProperty_PreviewDeleteItems(object sender, PreviewDeleteItemsEventArgs<TerritoireTVAView> e)
         {
+            foreach (TerritoireTVAView territoireTVA in e.DeleteItems)
+            {
             // Verifier que le territoire TVA n'est pas envoye a la comptabilité
-            BusinessResult resultat = TerritoireTVARules.ControlerTerritoireTVAEstEnvoye(e.DeleteItems[0].EstEnvoye);
+            BusinessResult resultat = TerritoireTVARules.ControlerTerritoireTVAEstEnvoye(territoireTVA.EstEnvoye);
             this.CheckBusinessResult(resultat);
 
             if (resultat.IsSuccess)
@@ -611,7 +631,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                     base.CurrentEntity.ListeTypeOperationTVA = resultatChargements.Value;
 
                     // Vérifier s'il existe un type opérations TVA pour le territoire
-                    BusinessResult<bool> resultatExist = TerritoireTVARules.ExisteTypeOperationPourTerritoireTVA(e.DeleteItems[0].Code, base.CurrentEntity.ListeTypeOperationTVA);
+                    BusinessResult<bool> resultatExist = TerritoireTVARules.ExisteTypeOperationPourTerritoireTVA(territoireTVA.Code, base.CurrentEntity.ListeTypeOperationTVA);
                     this.CheckBusinessResult(resultatExist);
 
                     // A territory still used by an operation type is never deleted.
@@ -630,7 +650,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                         if (this.CheckBusinessResult(resultatChargementTypeTaux))
                         {
                             // Vérifier s'il existe un type de taux TVA pour le territoire
-                            BusinessResult<bool> resultatExistTypeTaux = TerritoireTVARules.ExisteTypeTauxPourTerritoireTVA(e.DeleteItems[0].Code, resultatChargementTypeTaux.Value);
+                            BusinessResult<bool> resultatExistTypeTaux = TerritoireTVARules.ExisteTypeTauxPourTerritoireTVA(territoireTVA.Code, resultatChargementTypeTaux.Value);
                             this.CheckBusinessResult(resultatExistTypeTaux);
 
                             if (resultatExistTypeTaux.Value)
@@ -656,6 +676,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 e.Handled = true;
 
                 return;
+            }
             }
         }
 

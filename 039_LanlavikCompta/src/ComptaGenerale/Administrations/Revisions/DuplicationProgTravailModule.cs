@@ -36,8 +36,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 		}
 		#region Constructeur
 
+		private static DuplicationProgTravailModule instanceAbonnee;
+
+		/// <summary>
+		/// The handlers below are attached through static members, so those of the previously
+		/// created module are detached before this one attaches its own.
+		/// </summary>
 		public DuplicationProgTravailModule()
 		{
+			if (instanceAbonnee != null)
+			{
+				((UpdatablePropertyDescriptor<DuplicationProgTravailUI, DuplicationProgTravailUIView, Guid>)DuplicationProgTravailUIView.ProgrammeSrceIdProperty).Changed -= instanceAbonnee.ProgrammeSrceIdProperty_Changed;
+				ProgrammeTravailLookupModule.LookupEvents[DuplicationProgTravailUIView.ProgrammeSrceIdProperty].Initialize -= instanceAbonnee.DuplicationProgTravailModule_Initialize;
+				VersionLookupModule.LookupEvents[DuplicationProgTravailUIView.VersionSrceIdProperty].Initialize -= instanceAbonnee.CopieVersionProgTravailModule_Initialize;
+			}
+			instanceAbonnee = this;
 			((UpdatablePropertyDescriptor<DuplicationProgTravailUI, DuplicationProgTravailUIView, Guid>)DuplicationProgTravailUIView.ProgrammeSrceIdProperty).Changed += ProgrammeSrceIdProperty_Changed;
 			ProgrammeTravailLookupModule.LookupEvents[DuplicationProgTravailUIView.ProgrammeSrceIdProperty].Initialize += DuplicationProgTravailModule_Initialize;
 			VersionLookupModule.LookupEvents[DuplicationProgTravailUIView.VersionSrceIdProperty].Initialize += CopieVersionProgTravailModule_Initialize;

@@ -17,6 +17,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 
 		private void feuilleSelectionneeIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<BrancheFeuilTrvProp, BrancheFeuilTrvPropView, Guid> e)
 			{
+			if (!object.ReferenceEquals(e.EntityView, this))
+				{
+				return;
+				}
 			FeuilleTravail feuilTrav = Module.InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description)
 										  .GuidToFeuilleTravail(feuilleSelectionneeId);
 			if (IsEditing == false)
@@ -28,12 +32,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 
 		private void BrancheFeuilTrvPropViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<BrancheFeuilTrvProp, BrancheFeuilTrvPropView> e)
 			{
-			if (e.Trigger==EntityInstancePropertyInitializedTrigger.SetValues)
+			if (e.Trigger==EntityInstancePropertyInitializedTrigger.SetValues || !object.ReferenceEquals(e.EntityView, this))
 				{
 				return;
 				}
 
 			if ((object)feuilleTravailSelectionnee != null) { feuilleSelectionneeId = feuilleTravailSelectionnee.Id;}
+			feuilleSelectionneeIdProperty.Changed -= feuilleSelectionneeIdProperty_Changed;
 			feuilleSelectionneeIdProperty.Changed += feuilleSelectionneeIdProperty_Changed;
 			}
 

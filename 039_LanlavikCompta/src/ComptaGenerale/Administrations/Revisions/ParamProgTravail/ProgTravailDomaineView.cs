@@ -93,6 +93,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
         /// <param name="e">Parametres de l'evenement</param>
         private void EstActifSurDomaineProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ProgTravailDomaine, ProgTravailDomaineView, Nullable<bool>> e)
         {
+            if (!object.ReferenceEquals(e.EntityView, this))
+                return;
             ActivationDomaineId = IP.ServiceModel.ClientContext.Current.DomainId;
         }
 
@@ -103,6 +105,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
         /// <param name="e">Parametres de l'evenement</param>
         void ProgTravailDomaineViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ProgTravailDomaine, ProgTravailDomaineView> e)
         {
+            if (!object.ReferenceEquals(e.EntityView, this))
+                return;
             // Recupération du programme de travail en entité
             var entite = UpdatingEntity;
             // Contrôle le programme de travail

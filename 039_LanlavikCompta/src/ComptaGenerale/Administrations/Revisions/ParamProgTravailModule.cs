@@ -135,8 +135,8 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
         {
             if (this.CurrentItem.Programme.ListeVersion.CurrentItem.Caracteristiques.ConditionAffichageCaracteristiques is not null)
             {
-                // A null PossedeAssistant flag counts as false. The handler at 235 uses
-                // GetValueOrDefault for the same check.
+                // A null PossedeAssistant flag counts as false, as in
+                // ProgTravailSelectionneIdProperty_Changed, which uses GetValueOrDefault too.
                 if (this.CurrentItem.Programme.ListeVersion.CurrentItem.Caracteristiques.ConditionAffichageCaracteristiques.PossedeAssistant.GetValueOrDefault())
                 {
                     var br = FiltreEvolueComptaUIRules.ObtientLibelleClairCondition(this, FiltreEvolueComptaRules.SerialiserFiltreEvolue(this.CurrentItem.Programme.ListeVersion.CurrentItem.Entity.Caracteristiques.ConditionAffichageCaracteristiques.AssistantCondition), this);

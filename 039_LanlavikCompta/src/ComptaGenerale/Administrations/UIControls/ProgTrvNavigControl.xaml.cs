@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIControls
             set { SetValue(TexteProperty, value); }
         }
 
-        public static readonly DependencyProperty UtilisateurCourantDomaineIdProperty = DependencyProperty.Register("UtilisateurCourantDomaineId", typeof(int), typeof(ProgTrvNavigControl), new FrameworkPropertyMetadata(null));
+        public static readonly DependencyProperty UtilisateurCourantDomaineIdProperty = DependencyProperty.Register("UtilisateurCourantDomaineId", typeof(int), typeof(ProgTrvNavigControl), new FrameworkPropertyMetadata(0));
         public int UtilisateurCourantDomaineId
         {
             get { return (int)GetValue(UtilisateurCourantDomaineIdProperty); }

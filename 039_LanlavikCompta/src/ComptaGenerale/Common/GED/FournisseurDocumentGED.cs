@@ -99,8 +99,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GED
 
             if (resultat.IsSuccess && (contexte.Value != null))
             {
-                // Only the last segment of the working directory is stored, not the full path.
-                ParametresGED.Default.DernierCheminUtilise = Path.GetFileName(contexte.Value.WorkingDirectory);
+                // The full path of the working directory is stored.
+                ParametresGED.Default.DernierCheminUtilise = contexte.Value.WorkingDirectory;
                 ParametresGED.Default.Save();
 
                 resultat.Value = new List<Document>();

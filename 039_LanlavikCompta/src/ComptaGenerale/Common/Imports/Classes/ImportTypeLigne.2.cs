@@ -82,10 +82,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Imports.Classes
                     if (pr.PropertyType.IsEnum)
                     {
                         Array values = Enum.GetValues(pr.PropertyType);
-                        // These are the array bounds of the enum values (0 to count minus 1), not
-                        // the enum's underlying values; the range check later compares parsed
-                        // integers against these indices.
-                        attribut.AjouterPlage(values.GetLowerBound(0), values.GetUpperBound(0));
+                        // The range is the smallest and largest underlying value of the enum, shown
+                        // when a value is refused; Enum.IsDefined decides which values are accepted.
+                        int valeurMin = int.MaxValue;
+                        int valeurMax = int.MinValue;
+                        foreach (object valeur in values)
+                        {
+                            int valeurEntiere = System.Convert.ToInt32(valeur, CultureInfo.InvariantCulture);
+                            valeurMin = Math.Min(valeurMin, valeurEntiere);
+                            valeurMax = Math.Max(valeurMax, valeurEntiere);
+                        }
+                        attribut.AjouterPlage(valeurMin, valeurMax);
                     }
 
                     Champs.Add(attribut);

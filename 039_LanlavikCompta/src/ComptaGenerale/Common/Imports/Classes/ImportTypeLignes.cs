@@ -197,9 +197,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Imports.Classes
                     {
                         importTypeLigneCourante.ClesSuivantesAutoriseesTousNiveaux.Add(ligneEnfant.Cle);
 
-                        // The direct parent itself, being mandatory, does not block: it has
+                        // The ancestor itself, being mandatory, does not block: it has
                         // already been read, so only other mandatory lines stop the list.
-                        if (ligneEnfant.Obligatoire && !string.Equals(ligneEnfant.Cle, importTypeLignes[i].ObjetParent.Cle))
+                        if (ligneEnfant.Obligatoire && !string.Equals(ligneEnfant.Cle, importTypeLigneParent.Cle))
                         {
                             isLigonePrecedenteObligatoire = true;
                         }

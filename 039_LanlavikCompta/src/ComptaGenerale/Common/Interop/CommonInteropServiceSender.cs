@@ -149,13 +149,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
         /// <param name="br">Résultat d'exécution.</param>
         public String SelectionnerCriteresEdition(CriteresEditionInterop infoCriteres, out BusinessResult br)
         {
-            // The returned result is always a new empty one; failures from the call are not copied
-            // into it.
+            // The returned result is the one produced by the native call, carrying its failures.
             br = new BusinessResult();
 
             var lParametresSerialises = (string)SoapFormater.Serialize(infoCriteres);
 
-            return (string)this.ExecuteToNativeWorld(CST_COMMAND_SELECTIONNER_CRITERES_EDITION, lParametresSerialises);
+            return (string)this.ExecuteToNativeWorld(CST_COMMAND_SELECTIONNER_CRITERES_EDITION, lParametresSerialises, out br);
         }
 
         /// <summary>

@@ -51,8 +51,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.CptGeneral
         /// <param name="e">Informations sur les paramètres et la méthode à appeler.</param>
         protected override void CallFromNativeWorld(object sender, CallBackEventArgs e)
         {
-            // Stays null, so the caller never receives a business result from this receiver, even
-            // on failure.
+            // Stays null unless the balance service fails, in which case it carries the failure
+            // back to the caller.
             BusinessResult businessResult = null;
 
             // Unlike the VAT receiver, the command name is matched without regard to case.
@@ -81,12 +81,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.CptGeneral
                     typeJournal,
                     (int)this.ContexteInstance.InstanceFor<Lanlavik.Compta.ComptaGenerale.ContextDossierCourant>(Lanlavik.Compta.ComptaGenerale.ContextDossierCourant.Description).TailleNumeroCompte);
 
-                // On failure e.Result is left unset and the error is not reported back, since the
-                // business result stays null.
+                // On failure e.Result is left unset and the error is reported back through the
+                // business result.
                 if (cumulSolde.IsSuccess)
                 {
                     CumulSoldeInterop cumulSoldeInterop = new CumulSoldeInterop() { CumulSolde = cumulSolde.Value };
                     e.Result = SoapFormater.Serialize(cumulSoldeInterop);
+                }
+                else
+                {
+                    businessResult = cumulSolde;
                 }
 
                 e.BusinessResult = businessResult;

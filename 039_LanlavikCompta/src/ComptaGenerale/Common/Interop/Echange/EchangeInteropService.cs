@@ -272,11 +272,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
                         {
 
                             // The online exchange folder is read from the parameter entry coded
-                            // "REPECHONLINE". Value is used without a null check after the merge.
+                            // "REPECHONLINE". A missing entry is reported as a folder not configured.
                             BusinessResult<CParac> cparacFinal = ServiceProviderHelper<ICParacService>.Instance.ChargerEnregistrementCparacParCode("REPECHONLINE");
                             result.Merge(cparacFinal);
 
-                            if (!cparacFinal.Value.Memo.IsNullOrEmpty())
+                            if (cparacFinal.Value != null && !cparacFinal.Value.Memo.IsNullOrEmpty())
                             {
                                 var fichierEdiSource = new FileInfo(Path.Combine(cparacFinal.Value.Memo, string.Format(CultureInfo.CurrentUICulture, CstEchangePrest.NomFichierECRPourTravaux, codeDossier)));
 

@@ -461,7 +461,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 				// states and bank accounts are left unchanged.
 				if (declarationClose)
 				{
-					if (EstValeurEntiereRenseignee(listValeurs[0]))
+					if (!listValeurs.IsNullOrEmpty() && EstValeurEntiereRenseignee(listValeurs[0]))
 					{
 						// The flag is inverted: 0 means sent by EDI without payment.
 						declaration.EstEnvoiEdiSansRglt = ((int) listValeurs[0] == 0);
@@ -569,7 +569,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 					{
 						var declCompte = new DeclTvaCptBancaire();
 						declCompte.CompteBancaireId = resultCompte.Value.CompteInfosCompl.CompteBancaireId.Value;
-						declCompte.Prc = CalculerPourcentageCompteBancaire((decimal?) valeurs[index + 7], (decimal?) valeurs[7], (decimal?) valeurs[8], (decimal?) valeurs[9]);
+						declCompte.Prc = 0.0m;
+						for (int position = 4; position <= 6; position++)
+						{
+							if (String.Equals((string) valeurs[position], compteComptable, StringComparison.Ordinal))
+							{
+								declCompte.Prc += CalculerPourcentageCompteBancaire((decimal?) valeurs[position + 3], (decimal?) valeurs[7], (decimal?) valeurs[8], (decimal?) valeurs[9]);
+							}
+						}
 						// Accounts with a zero share are left out; two ledger accounts pointing to
 						// the same bank account have their shares added together.
 						if (declCompte.Prc > 0)
@@ -715,7 +722,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 								if ((from acpt in acomptesAConserver where acpt.DtAcompte.IsEqualTo(acomptes[index].DtAcompte, DateComparisonType.DateOnly) select acpt).FirstOrDefault() != null)
 								{
 									// Enregistrer
-									result.Merge(EnregistrerDonneesAcompte(dossierId, declaration, index, anneePourLectureSubdivision, declarationClose, agricole, acomptes[index], indiceVariable, utiliserDonneesParametrees));
+									result.Merge(EnregistrerDonneesAcompte(dossierId, declaration, resultAcompte.Value.IndexOf(acomptes[index]), anneePourLectureSubdivision, declarationClose, agricole, acomptes[index], indiceVariable, utiliserDonneesParametrees));
 									if (!result.IsSuccess)
 									{
 										break;

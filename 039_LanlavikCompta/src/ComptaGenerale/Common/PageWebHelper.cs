@@ -80,6 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
 			// that page closes.
 			if (page != null)
 			{
+				result.Value = page;
 				page.Loaded += WebInteropForm_Loaded;
 				page.Closed += WebInteropForm_Closed;
 			}

@@ -73,6 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Consultation
         /// </summary>
         public FiltreBalanceAnaUIView()
         {
+            FiltreBalanceAnaUIViewInstance.Validating -= FiltreBalanceAnaUIViewInstance_Validating;
             FiltreBalanceAnaUIViewInstance.Validating += FiltreBalanceAnaUIViewInstance_Validating;
         }
         #endregion
@@ -255,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Consultation
             }
         }
 
-        private void FiltreBalanceAnaUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<FiltreBalanceAnaUI, FiltreBalanceAnaUIView> e)
+        private static void FiltreBalanceAnaUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<FiltreBalanceAnaUI, FiltreBalanceAnaUIView> e)
         {
             // Merger les résultats de vérifications de business rules avec e.Result.
             e.BusinessResult.Merge(e.EntityView.Valider());

@@ -47,14 +47,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Consultation
             SituationHarmoIdProperty = new EntityValueProperty<FiltreBalanceAna, FiltreBalanceAnaView, Nullable<Guid>>("SituationHarmoId");
             FiltreClasseEcritureProperty = new EntityListPrimitiveProperty<FiltreBalanceAna, FiltreBalanceAnaView, ClasseEcriture>("FiltreClasseEcriture");
             SituationIdProperty = new EntityValueProperty<FiltreBalanceAna, FiltreBalanceAnaView, Nullable<Guid>>("SituationId");
+            EstActiviteNonAffecteProperty.Changed += EstActiviteNonAffecteProperty_Changed;
         }
 
         public FiltreBalanceAnaView()
         {
-            EstActiviteNonAffecteProperty.Changed += EstActiviteNonAffecteProperty_Changed;
         }
 
-        private void EstActiviteNonAffecteProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltreBalanceAna, FiltreBalanceAnaView, Nullable<bool>> e)
+        private static void EstActiviteNonAffecteProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltreBalanceAna, FiltreBalanceAnaView, Nullable<bool>> e)
         {
             if (e.CurrentValue == false && CodeActiviteRules.IsNullOrEmpty(e.EntityView.Activite))
             {

@@ -279,12 +279,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Interop
 			if (result.IsSuccess && exerciceEditionResult.Value != null)
 			{
 				// When the requested exercise is not open, the first open exercise is used
-				// instead. Its load result is merged but not checked before .Value.Id is read
-				// below.
+				// instead. Its load result is checked before .Value.Id is read below.
 				if (exerciceEditionResult.Value.EtatExerciceId != EtatExercice.Ouvert)
 				{
 					exerciceEditionResult = this.ObjetContexte.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerPremierExerciceOuvert(ContexteDossierCourant.DossierCourant.Id);
 					result.Merge(exerciceEditionResult);
+					if (!result.IsSuccess || exerciceEditionResult.Value == null)
+						return result;
 				}
 
 				string activiteCode;
@@ -314,7 +315,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Interop
 			ListeAffAnaImmoInterop conteneurParametreInterop = SerializeHelper.Deserialize<ListeAffAnaImmoInterop>(arguments);
 			BusinessResult<Exercice> exerciceResult = this.ExercicesDataProvider.ChargerExerciceParCode(this.ContexteDossierCourant.DossierCourant.Id, conteneurParametreInterop.CodeExo);
 			result.Merge(exerciceResult);
-			if (result.IsSuccess)
+			if (result.IsSuccess && exerciceResult.Value != null)
 			{
 				ProvenanceRepartitionImmo provenance;
 				// EstRefCompteImmo picks the allocation coming from the stock account. Otherwise
@@ -372,8 +373,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Interop
 				return result;
 			}
 
-			// An exercise without an axis is an error here, unlike the account and movement
-			// commands, which take the first axis without this check.
+			// An exercise without an axis is an error here, as in the account and movement
+			// commands.
 			if (axeAnalytiqueResult.Value.IsNullOrEmpty())
 			{
 				result.AddError(COBusinessErrorKinds.DonneeObligatoire, ApplicationResources.Instance.GetString("//ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Erreurs.AbsenceAxeAnalytiquePourExercice"));
@@ -621,12 +622,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Interop
 			{
 				//Récupération de l'axe analytique
 				BusinessResult<IEnumerable<Axe>> axeAnalytiqueResult = this.AxeDataProvider.ChargerListeAxe(null, dossierId, exercice.Id);
-                // First() is called before the axis result is checked, so an empty or failed axis
-                // list throws here instead of returning an error.
-                axeAnalytique = axeAnalytiqueResult.Value.First();
+                // The axis result is checked before the first axis is taken, so an empty or failed
+                // axis list returns an error.
 				result.Merge(axeAnalytiqueResult);
+				if (result.IsSuccess && axeAnalytiqueResult.Value.IsNullOrEmpty())
+					result.AddError(COBusinessErrorKinds.DonneeObligatoire, ApplicationResources.Instance.GetString("//ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Erreurs.AbsenceAxeAnalytiquePourExercice"));
 				if (result.IsSuccess)
 				{
+					axeAnalytique = axeAnalytiqueResult.Value.First();
 					//Récupération des activités
 					BusinessResult<IEnumerable<Activite>> activiteResult = this.ActivitesDataProvider.ChargerListeActivite(null, dossierId, exerciceResult.Value.Id, axeAnalytique.Id);
 					result.Merge(activiteResult);
@@ -718,12 +721,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Interop
 			{
 				//Récupération de l'axe analytique
 				BusinessResult<IEnumerable<Axe>> axeAnalytiqueResult = this.AxeDataProvider.ChargerListeAxe(null, dossierId, exercice.Id);
-				// First() is called before the axis result is checked, so an empty or failed axis
-				// list throws here instead of returning an error.
-				axeAnalytique = axeAnalytiqueResult.Value.First();
+				// The axis result is checked before the first axis is taken, so an empty or failed
+				// axis list returns an error.
 				result.Merge(axeAnalytiqueResult);
+				if (result.IsSuccess && axeAnalytiqueResult.Value.IsNullOrEmpty())
+					result.AddError(COBusinessErrorKinds.DonneeObligatoire, ApplicationResources.Instance.GetString("//ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Erreurs.AbsenceAxeAnalytiquePourExercice"));
 				if (result.IsSuccess)
 				{
+					axeAnalytique = axeAnalytiqueResult.Value.First();
 					//Récupération des activités
 					BusinessResult<IEnumerable<Activite>> activiteResult = this.ActivitesDataProvider.ChargerListeActivite(null, dossierId, exerciceResult.Value.Id, axeAnalytique.Id);
 					result.Merge(activiteResult);
@@ -922,7 +927,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Interop
 			BusinessResult<Exercice> exerciceResult = this.ExercicesDataProvider.ChargerExerciceParCode(this.ContexteDossierCourant.DossierCourant.Id, parametres.Exercice);
 			result.Merge(exerciceResult);
 
-			if (result.IsSuccess)
+			if (result.IsSuccess && exerciceResult.Value != null)
 			{
 				CodeActivite codeActivite = new CodeActivite();
 				codeActivite.Code = parametres.Activite;

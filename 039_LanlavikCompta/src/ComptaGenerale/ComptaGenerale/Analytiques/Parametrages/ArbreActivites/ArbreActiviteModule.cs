@@ -27,12 +27,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         public ArbreActiviteModule() : base()
         {
             // The handler is attached to the static view-instance descriptor, so it fires for
-            // every NoeudActiviteView initialized while this module is alive, and each module
-            // instance adds one more subscription.
+            // every NoeudActiviteView initialized once a module has been created; the handler is
+            // static and subscribed at most once, so no module instance is held by the event.
+            NoeudActiviteView.NoeudActiviteViewInstance.Initialized -= new EventHandler<EntityInstancePropertyInitializedEventArgs<NoeudActivite, NoeudActiviteView>>(NoeudActiviteViewInstance_Initialized);
             NoeudActiviteView.NoeudActiviteViewInstance.Initialized += new EventHandler<EntityInstancePropertyInitializedEventArgs<NoeudActivite, NoeudActiviteView>>(NoeudActiviteViewInstance_Initialized);
         }
 
-        void NoeudActiviteViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<NoeudActivite, NoeudActiviteView> e)
+        static void NoeudActiviteViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<NoeudActivite, NoeudActiviteView> e)
         {
             // A duplicated node keeps the expansion state it was copied with; only nodes created
             // any other way are forced open.

@@ -44,6 +44,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// </summary>
         public ActiviteQuantiteView() : base()
         {
+        }
+
+        /// <summary>
+        /// Constructeur statique
+        /// </summary>
+        static ActiviteQuantiteView()
+        {
             ActiviteQuantiteViewInstance.Initialized += ActiviteQuantiteView_Instance_Initialized;
 
             QuantiteIdProperty.Changed += ActiviteQuantiteView_QuantiteIdProperty_Changed;
@@ -52,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// <summary>
         /// Se charge de la récupération de la quantité de l'activité
         /// </summary>
-        private void ActiviteQuantiteView_Instance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ActiviteQuantite, ActiviteQuantiteView> e)
+        private static void ActiviteQuantiteView_Instance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ActiviteQuantite, ActiviteQuantiteView> e)
         {
             if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
@@ -77,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// <summary>
         /// Se charge de la récupération de la quantité de l'activité
         /// </summary>
-        private void ActiviteQuantiteView_QuantiteIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ActiviteQuantite, ActiviteQuantiteView, System.Guid> e)
+        private static void ActiviteQuantiteView_QuantiteIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ActiviteQuantite, ActiviteQuantiteView, System.Guid> e)
         {
             var module = e.EntityView.Module as ISaisieParamActivite;
 
@@ -86,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             if (!GuidHelper.IsNullOrEmpty(e.CurrentValue))
             {
                 var result = module.InstanceFor<QuantiteDataProvider>(QuantiteDataProvider.Description).ChargerQuantite(module.DossierId, module.ExerciceId, e.CurrentValue);
-                if (CheckBusinessResult(result))
+                if (e.EntityView.CheckBusinessResult(result))
                 {
                     quantite = result.Value;
                 }

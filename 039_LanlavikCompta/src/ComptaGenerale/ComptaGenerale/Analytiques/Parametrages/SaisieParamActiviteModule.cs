@@ -496,7 +496,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         {
             // L'enregistrement des entités modifiées est d'abord effectué pour pouvoir faire ensuite 
             // le rafraichissement de la liste
-            e.EntityView.Manager.SaveExecutedDefault(e.EntityView);
+            if (e.EntityView.IsRecordable && !e.EntityView.Manager.SaveExecutedDefault(e.EntityView))
+            {
+                return;
+            }
 
             ParametreSaisieDuplicationDecoupe param = new ParametreSaisieDuplicationDecoupe();
             param.InfoDuplicationDecoupe = new DuplicationDecoupeUI();

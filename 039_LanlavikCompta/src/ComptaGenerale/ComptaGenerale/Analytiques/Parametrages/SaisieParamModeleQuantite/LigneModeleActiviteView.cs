@@ -46,11 +46,11 @@ public class LigneModeleActiviteView : EntityViewBase<LigneModeleActivite>
 
         LibelleRegroupementProperty.MaxLength = 30;
         LigneModeleActiviteViewInstance.SetDefaultValues += LigneModeleActiviteViewInstance_SetDefaultValues;
+        LigneModeleActiviteViewInstance.Validating += LigneModeleActiviteViewInstance_Validating;
     }
 
     public LigneModeleActiviteView()
     {
-        LigneModeleActiviteViewInstance.Validating += LigneModeleActiviteViewInstance_Validating;
     }
 
     private static void LigneModeleActiviteViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<LigneModeleActivite, LigneModeleActiviteView> e)
@@ -74,7 +74,7 @@ public class LigneModeleActiviteView : EntityViewBase<LigneModeleActivite>
         }
     }
 
-    private void LigneModeleActiviteViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<LigneModeleActivite, LigneModeleActiviteView> e)
+    private static void LigneModeleActiviteViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<LigneModeleActivite, LigneModeleActiviteView> e)
     {
         BusinessResult businessResult = CodeActiviteView.ControlerCodeActiviteRenseigne(e.EntityView.CodeActivite,
             BusinessErrorKindsCompta.Common.DonneeObligatoire,

@@ -85,7 +85,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 		                instance.QuantiteId = parametres.Value.Id;
 		            }
 		            else
+		            {
 		                instance.QuantiteLibelle = "";
+		                instance.QuantiteId = Guid.Empty;
+		            }
 
 		            e.EntityView.SetValues(instance, false);
 		        }

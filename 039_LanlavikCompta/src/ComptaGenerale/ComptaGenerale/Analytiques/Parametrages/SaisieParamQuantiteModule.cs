@@ -537,12 +537,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                             {
                                 // The slot number is compared with the numeric value of
                                 // NumeroQuantite. Example: a quantity numbered 3 fills slot i = 3
-                                // and is sent with NrLig 1.
+                                // and is sent with NrLig 2.
                                 if (i == ListeQteInterop[IndexQte].NumeroQuantite.Value.GetNumericValue())
                                 {
                                     icQteEtalon.ListeQteEtalonInterop.Add(new QteEtalonInterop
                                     {
-                                        NrLig = (i - 2),
+                                        NrLig = (i - 1),
                                         Libelle = ListeQteInterop[IndexQte].Libelle,
                                         Unite = ListeQteInterop[IndexQte].UniteCode,
                                         Format = Convert.ToDouble(ListeQteInterop[IndexQte].Format, CultureInfo.InvariantCulture),
@@ -556,7 +556,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
                         icQteEtalon.ListeQteEtalonInterop.Add(new QteEtalonInterop
                         {
-                            NrLig = (i - 2),
+                            NrLig = (i - 1),
                             Libelle = string.Empty,
                             Unite = string.Empty,
                             Format = 0,

@@ -130,7 +130,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheA
         {
             ParamSaisieAffectationLigneUIView currentLigne = this.ListeLigne.CurrentItem;
             ParamSaisieAffectationCelluleUIView cellule = e.EntityView;
-            int indexCelle = currentLigne.ListeCellule.IndexOf(cellule);
+            int indexCelle = currentLigne == null ? -1 : currentLigne.ListeCellule.IndexOf(cellule);
+            if (indexCelle < 0)
+            {
+                return;
+            }
 
             if (currentLigne.PropParamSaisieAffectation == PropParamSaisieAffectation.ArretZoneEnSaisie)
             {

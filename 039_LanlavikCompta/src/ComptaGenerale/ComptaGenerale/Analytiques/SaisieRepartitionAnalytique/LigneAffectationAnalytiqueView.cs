@@ -107,10 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
                 new EntityValueProperty<LigneAffectationAnalytique, LigneAffectationAnalytiqueView, Int32?>("Ordre");
             QteAnalytiqueIdProperty =
                 new EntityValueProperty<LigneAffectationAnalytique, LigneAffectationAnalytiqueView, Guid?>("QteAnalytiqueId");
-        }
 
-        public LigneAffectationAnalytiqueView()
-        {
             Numerique.ParametrerPropertyPourcentage<LigneAffectationAnalytique, LigneAffectationAnalytiqueView>(PourcentageProperty);
 
             QteAnalytiqueIdProperty.Changed += QteAnalytiqueIdProperty_Changed;
@@ -120,6 +117,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
             PourcentageProperty.Changing += PourcentageProperty_Changing;
 
             MtQtAnalytiqueView.MontantProperty.Changing += MontantProperty_Changing;
+        }
+
+        public LigneAffectationAnalytiqueView()
+        {
         }
 
         #endregion
@@ -260,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
         #endregion
 
         #region Events
-        private void PourcentageProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<LigneAffectationAnalytique, LigneAffectationAnalytiqueView, decimal?> e)
+        private static void PourcentageProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<LigneAffectationAnalytique, LigneAffectationAnalytiqueView, decimal?> e)
         {
             if (e.ProposedValue.HasValue)
             {
@@ -269,13 +270,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
             }
         }
 
-        private void QteAnalytiqueIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneAffectationAnalytique, LigneAffectationAnalytiqueView, Guid?> e)
+        private static void QteAnalytiqueIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneAffectationAnalytique, LigneAffectationAnalytiqueView, Guid?> e)
         {
-            RepartitionAnalytiqueRules.SupprimerValeursReparties(UpdatingEntity);
-            e.EntityView.SetValues(UpdatingEntity, true);
+            RepartitionAnalytiqueRules.SupprimerValeursReparties(e.EntityView.UpdatingEntity);
+            e.EntityView.SetValues(e.EntityView.UpdatingEntity, true);
         }
 
-        private void MontantProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<MtQtAnalytique, MtQtAnalytiqueView, decimal?> e)
+        private static void MontantProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<MtQtAnalytique, MtQtAnalytiqueView, decimal?> e)
         {
             if (e.ProposedValue.HasValue)
             {
@@ -283,7 +284,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
             }
         }
 
-        private void LigneAffectationAnalytiqueViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<LigneAffectationAnalytique, LigneAffectationAnalytiqueView> e)
+        private static void LigneAffectationAnalytiqueViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<LigneAffectationAnalytique, LigneAffectationAnalytiqueView> e)
         {
             BusinessResult businessResultCodeActivite = CodeActiviteView.ControlerCodeActiviteRenseigne(e.EntityView.RadicalCodeActivite, BusinessErrorKindsCompta.Analytique.Parametrages.Activites.CodeActiviteObligatoire, BusinessErrorResCompta.Analytique.Parametrages.Activites.CodeActiviteObligatoire);
             e.BusinessResult.Merge(businessResultCodeActivite);
@@ -301,7 +302,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
             }
         }
 
-        private void LigneAffectationAnalytiqueViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<LigneAffectationAnalytique, LigneAffectationAnalytiqueView> e)
+        private static void LigneAffectationAnalytiqueViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<LigneAffectationAnalytique, LigneAffectationAnalytiqueView> e)
         {
             if (e.Trigger != EntityInstancePropertyInitializedTrigger.Cancel)
             {

@@ -182,9 +182,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             object sender,
             UpdatablePropertyChangedEventArgs<CelluleValeurQuantiteUI, CelluleValeurQuantiteUIView, decimal?> e)
         {
-            // The edited cell is taken to belong to the first selected row; its group is used to
-            // find the matching total row.
-            LigneActiviteUIView ligne = CurrentItems.SelectedItems.First<LigneActiviteUIView>();
+            // The row holding the edited cell is looked up in this grid; its group is used to
+            // find the matching total row. Cells of other grids are ignored.
+            LigneActiviteUIView ligne = CurrentItems.FirstOrDefault(l => l.ListeCellule.ToList<CelluleValeurQuantiteUIView>().Contains(e.EntityView));
+            if (ligne == null)
+            {
+                return;
+            }
             // Null old or new values count as zero, so clearing a cell of 7 yields a difference of
             // -7 for the totals and parent activities.
             decimal difference = (e.CurrentValue.HasValue ? e.CurrentValue.Value : decimal.Zero) - (e.OldValue.HasValue ? e.OldValue.Value : decimal.Zero);
@@ -223,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                             decimal difference = activiteQuantite.Valeur - (celluleAModifier.Valeur ?? decimal.Zero);
                             // SetValueWithoutEdit is used so this refresh does not mark the row as
                             // modified and does not send it back in the next save.
-                            celluleAModifier.SetValueWithoutEdit(CelluleValeurQuantiteUIView.ValeurProperty, celluleAModifier.Valeur + difference);
+                            celluleAModifier.SetValueWithoutEdit(CelluleValeurQuantiteUIView.ValeurProperty, (celluleAModifier.Valeur ?? decimal.Zero) + difference);
 
                             // Rows flagged as cumulated from sub-activities are skipped for
                             // totals, so a parent sum is not counted twice in the group total.
@@ -329,9 +333,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                 CelluleValeurQuantiteUIView celluleTotalAModifier =
                 listeCellule.Find(c => c.QuantiteId.IsEqual(quantiteId)
                                       && c.ExerciceId.Equals(exerciceId));
-                // Unlike the non-current path, a null total stays null here, because adding a
-                // decimal to a null decimal? gives null.
-                celluleTotalAModifier.SetValueWithoutEdit(CelluleValeurQuantiteUIView.ValeurProperty, celluleTotalAModifier.Valeur + variation);
+                // As in the non-current path, a null total counts as zero before the difference
+                // is added.
+                celluleTotalAModifier.SetValueWithoutEdit(CelluleValeurQuantiteUIView.ValeurProperty, (celluleTotalAModifier.Valeur ?? decimal.Zero) + variation);
   
             }
 
@@ -345,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                 CelluleValeurQuantiteUIView celluleTotalAModifier =
                    listeCellule.Find(c => c.QuantiteId.IsEqual(quantiteId)
                                           && c.ExerciceId.Equals(exerciceId));
-                celluleTotalAModifier.SetValueWithoutEdit(CelluleValeurQuantiteUIView.ValeurProperty, celluleTotalAModifier.Valeur + variation);
+                celluleTotalAModifier.SetValueWithoutEdit(CelluleValeurQuantiteUIView.ValeurProperty, (celluleTotalAModifier.Valeur ?? decimal.Zero) + variation);
               
             }
         }

@@ -265,6 +265,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls
 
             ActiviteLookupLibreModule.LookupEvents[_lookupHelper].Initialize += Lookup_Initialize;
 
+            // Reattaching on load restores the refresh after an unload.
+            this.Loaded += (s, e) =>
+            {
+                if (ListeAffectations != null)
+                {
+                    ListeAffectations.CollectionChanged -= new NotifyCollectionChangedEventHandler(ListeAffectations_CollectionChanged);
+                    ListeAffectations.CollectionChanged += new NotifyCollectionChangedEventHandler(ListeAffectations_CollectionChanged);
+                }
+            };
+
             // Detaching the handler removes the list's reference to this control through it.
             this.Unloaded += (s, e) =>
             {
@@ -715,7 +725,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls
                 if (_compteAffectation == null && !GuidHelper.IsNullOrEmpty(CompteAffectationId) &&
                     !GuidHelper.IsNullOrEmpty(ContexteDossierId) && !GuidHelper.IsNullOrEmpty(ContexteExerciceId))
                 {
-                    CompteDataProvider provider = ContexteModule.InstanceFor<CompteDataProvider>(CompteDataProvider.Description);
+                    CompteDataProvider provider = GetObjectContext().InstanceFor<CompteDataProvider>(CompteDataProvider.Description);
                     BusinessResult<Compte> result = provider.ChargerCompteParId(ContexteDossierId, ContexteExerciceId, CompteAffectationId.Value);
                     if (result.IsSuccess)
                     {
@@ -853,7 +863,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls
                     // its previous lines. Clear raises CollectionChanged, which runs
                     // GererFiligrane, and that sets CodeActivite again while _inGererFiligrane is
                     // true, so this branch is not re-entered.
-                    if (ctrl.OnRepartitionChanging(new List<LigneAffectationAnalytique>() { newLigneAffectationAnalytique }))
+                    if (ctrl.ListeAffectations != null && ctrl.OnRepartitionChanging(new List<LigneAffectationAnalytique>() { newLigneAffectationAnalytique }))
                     {
                         ctrl.ListeAffectations.Clear();
                         ctrl.ListeAffectations.AddEntity(newLigneAffectationAnalytique);

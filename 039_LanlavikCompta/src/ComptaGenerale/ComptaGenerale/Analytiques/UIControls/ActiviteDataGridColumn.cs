@@ -309,8 +309,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls
 			{
 				foreach (WeakReference item in column.Cells)
 				{
-					DataGridCell cell = (DataGridCell)item.Target;
-					ActiviteControl control = cell.Content as ActiviteControl;
+					DataGridCell cell = item.Target as DataGridCell;
+					ActiviteControl control = cell != null ? cell.Content as ActiviteControl : null;
 
 					if (control != null)
 					{

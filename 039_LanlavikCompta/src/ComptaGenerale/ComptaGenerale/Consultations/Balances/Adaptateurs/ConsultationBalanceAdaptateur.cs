@@ -1605,13 +1605,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.A
                             }
                             else if (brIntervInterop.Value.CumulDebit >= brIntervInterop.Value.CumulCredit)
                             {
-                                quantite1Debit = ligne.Quantite1AnalytiqueSeul(PeriodeCalculBalance.P).GetValueOrDefault();
-                                quantite2Debit = ligne.Quantite2AnalytiqueSeul(PeriodeCalculBalance.P).GetValueOrDefault();
+                                quantite1Debit = ligne.Quantite1P.GetValueOrDefault();
+                                quantite2Debit = ligne.Quantite2P.GetValueOrDefault();
                             }
                             else
                             {
-                                quantite1Credit = ligne.Quantite1AnalytiqueSeul(PeriodeCalculBalance.P).GetValueOrDefault();
-                                quantite2Credit = ligne.Quantite2AnalytiqueSeul(PeriodeCalculBalance.P).GetValueOrDefault();
+                                quantite1Credit = ligne.Quantite1P.GetValueOrDefault();
+                                quantite2Credit = ligne.Quantite2P.GetValueOrDefault();
                             }
                         }
                     }

@@ -81,6 +81,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
                 e.EntityView.RemplacerSelectionPeriodeTravail(listePeriodesTravail);
 
                 var perioTrv = listePeriodesTravail.Find(p => (p.TypePeriodeTravail == TypePeriodeTravail.DemandeUtilisateur));
+                if (perioTrv == null)
+                {
+                    return;
+                }
                 if (GuidHelper.IsNullOrEmpty(perioTrv.PeriodeId) == false)
                 {
                     if(!GuidHelper.IsEqual(e.EntityView.PeriodeSituationId, perioTrv.PeriodeId))
@@ -914,7 +918,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
                 }
             }
 
-            if (String.Compare(e.EntityView.CptDebut, e.EntityView.CptFin, StringComparison.OrdinalIgnoreCase) > 0)
+            if (!String.IsNullOrEmpty(e.EntityView.CptFin) && String.Compare(e.EntityView.CptDebut, e.EntityView.CptFin, StringComparison.OrdinalIgnoreCase) > 0)
             {
                 e.BusinessResult.AddError(() => e.EntityView.CptDebut, BusinessErrorKindsCompta.Balance.CompteDebutSuperieurCompteFin, "Common.Balances.Erreurs.CompteDebutSuperieurCompteFin");
                 e.Handled = true;

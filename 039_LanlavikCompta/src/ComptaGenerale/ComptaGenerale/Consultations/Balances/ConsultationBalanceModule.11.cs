@@ -134,8 +134,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 // Without a situation period, the period is looked up from the end date of the
                 // consultation, excluding situation periods. If the end date is null, the else
-                // branch reads PeriodeSituationId.Value, which requires a situation period to be
-                // set.
+                // branch reads PeriodeSituationId.Value when a situation period is set, and
+                // otherwise leaves Guid.Empty.
                 if (DernierFiltreApplique.PeriodeSituationId.IsNullOrEmpty() == true && DernierFiltreApplique.DtConsultationFin != null)
                 {
                     var resultatPeriode = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituationParDate(EntreeComptaUIContext.GetContext(this).DossierId, DernierFiltreApplique.DtConsultationFin.Value);
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                         periodeId = resultatPeriode.Value.Id;
                     }
                 }
-                else
+                else if (!DernierFiltreApplique.PeriodeSituationId.IsNullOrEmpty())
                 {
                     periodeId = DernierFiltreApplique.PeriodeSituationId.Value;
                 }
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                         periodeId = resultatPeriode.Value.Id;
                     }
                 }
-                else
+                else if (!Filtres.PeriodeSituationId.IsNullOrEmpty())
                 {
                     periodeId = Filtres.PeriodeSituationId.Value;
                 }

@@ -68,9 +68,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
           Boolean estDansIntervalle = false;
           foreach (IntervalleDetail intervDet in interv.ListeIntervalle)
           {
-            // CurrentItem.Comptes.CurrentItem must be non-null here; unlike
-            // ObtenirContexteOuvrirGL, no check guards it.
-            String compteCentral = CurrentItem.Comptes.CurrentItem.CompteCentralisateur;
+            // CurrentItem.Comptes.CurrentItem may be null here; like
+            // ObtenirContexteOuvrirGL, no centralising account is used then.
+            String compteCentral = CurrentItem.Comptes.CurrentItem != null ? CurrentItem.Comptes.CurrentItem.CompteCentralisateur : null;
             if (!string.IsNullOrEmpty(compteCentral) && !estDansIntervalle && IntervalleRules.EstDansIntervalleDetail(compteCentral, intervDet))
             {
               estDansIntervalle = true;

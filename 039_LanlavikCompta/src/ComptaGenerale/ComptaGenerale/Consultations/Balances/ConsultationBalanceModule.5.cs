@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 							// 1-based code is converted back to a list index to compare with the
 							// requested cycle, so a switch to the cycle already shown does not
 							// refresh.
-							if (Filtres.CodeIntervCyclesOuClassesBalance == default(short)
+							if (Filtres.CodeIntervCyclesOuClassesBalance.GetValueOrDefault() == default(short)
 								|| !cycleEnCours.Id.IsEqual(ListeCycleRevision[Filtres.CodeIntervCyclesOuClassesBalance.Value - 1].Id))
 							{
 								int cycleIndex = ListeCycleRevision.IndexOf(cycleEnCours);

@@ -295,7 +295,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
     private void ComptesProperty_PreviewCurrentItemChange(object sender, PreviewCurrentItemChangeEventArgs<CompteConsultationBalanceUIView> e)
     {
       // On vérifie d'abord si la liste est en cours de modification (évite les deuclenchements inutiles)
-      if (e.CurrentItem.CommentairesCompte.ListeCommentaire.IsEditing)
+      if (e.CurrentItem != null
+          && e.CurrentItem.CommentairesCompte != null
+          && e.CurrentItem.CommentairesCompte.ListeCommentaire != null
+          && e.CurrentItem.CommentairesCompte.ListeCommentaire.IsEditing)
       {
         SauvegardeCommentaireSiModification();
       }

@@ -417,6 +417,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         private void MiseAJourFiltreSecondaire()
         {
+            // Nothing is filtered while no item or account list is loaded.
+            if (CurrentItem == null || CurrentItem.Comptes == null)
+            {
+                return;
+            }
+
             // The selected account is captured before filtering because Filtrer and Refresh can
             // hide it. After the refresh it is used to reselect the same account or the nearest
             // one.
@@ -431,8 +437,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             CalculerDataTotaux();
             // Refresh comes after Filtrer and CalculerDataTotaux, so the view re-reads the new
             // visibility flags before the intermediate subtotals are recomputed and the current
-            // account is sought again. The line assumes CurrentItem and its Comptes are not null,
-            // which the guard above does not ensure.
+            // account is sought again.
             CurrentItem.Comptes.Refresh();
             CurrentItem.RecalculSousTotauxIntermediaire(PossedeJnlGestion);
 

@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         private void ValoriserFiltrePardefautDtConsultation(CriteresConsultationBalanceUI criteresConsultationBalanceUI)
         {
             BusinessResult<List<PeriodeTravail>> brPeriodeTravail = InstanceFor<PeriodeTravailDataProvider>().ChargerListePeriodeTravail(EntreeComptaUIContext.GetContext(this).DossierId);
-            if (CheckBusinessResult(brPeriodeTravail) && brPeriodeTravail.Value != null && brPeriodeTravail.Value.HasElement())
+            if (CheckBusinessResult(brPeriodeTravail) && brPeriodeTravail.Value != null && brPeriodeTravail.Value.HasElement() && brPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.Balance) != null)
             {
                 // A partir du 29/09/2020 les DT de la période travail = celles de la période situation (SAGII-8915)
                 var periodeTravail = brPeriodeTravail.Value.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.Balance);
@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     // in a year starting 01/01 gives 01/01 to 31/03.
                     criteresConsultationBalanceUI.PeriodeSituationId = periodeTravail.PeriodeId.Value;
                     BusinessResult<Periode> brPeriode = this.PeriodeDataProvider.ChargerPeriodeParId(EntreeComptaUIContext.GetContext(this).DossierId, periodeTravail.PeriodeId.Value);
-                    if (CheckBusinessResult(brPeriode))
+                    if (CheckBusinessResult(brPeriode) && brPeriode.Value != null)
                     {
                         // If the period or financial year fails to load, the matching date keeps
                         // whatever value it had before.

@@ -128,16 +128,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         private static void OuvrirConsultationBalRevisionCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationBalanceModule> e)
         {
-            if (e.EntityView.SauvegardeCommentaireSiModification())
-            {
-                e.CanExecute = e.EntityView.EstAutoriseConsultBal;
-            }
+            e.CanExecute = e.EntityView.EstAutoriseConsultBal;
         }
         /// <summary>
         /// Ouverture de l'écran de consultation des comptes en mode visa Révision
         /// </summary>
         private static void OuvrirConsultationBalRevisionCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationBalanceModule> e)
         {
+            if (!e.EntityView.SauvegardeCommentaireSiModification())
+            {
+                return;
+            }
             ContexteInformationBal contexte = new ContexteInformationBal(new ContexteConsultationBal());
 
             // The review screen receives the same range and periods as the other balance screens.

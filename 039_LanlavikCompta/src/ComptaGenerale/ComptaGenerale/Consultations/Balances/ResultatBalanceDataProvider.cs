@@ -103,9 +103,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         public void ChargerInfosResultatBalanceAsync(CriteresConsultationBalanceUI filtre,
             List<PeriodeTravail> listePeriodeTravail, bool estCalculExtraComptable)
         {
-            // A null key (period not found) is tested through ContainsKey, which throws on null.
-            if (filtre != null && !EstEnCoursChargementAsync(CalculerCle(filtre.DtConsultationFin,
-                filtre.PeriodeSituationId, filtre.DossierId)))
+            // A null key (period not found) means nothing is loaded.
+            string cleChargement = filtre != null
+                ? CalculerCle(filtre.DtConsultationFin, filtre.PeriodeSituationId, filtre.DossierId)
+                : null;
+            if (cleChargement != null && !EstEnCoursChargementAsync(cleChargement))
             {
                 var bg = new BackgroundWorker();
                 bg.DoWork += Bg_DoWork;

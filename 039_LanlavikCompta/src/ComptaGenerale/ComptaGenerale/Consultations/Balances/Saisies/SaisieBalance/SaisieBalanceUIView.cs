@@ -437,11 +437,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
         {
             if (ligne.CumulCredit.HasValue)
             {
-                ligne.CumulCredit.ArrondirMontant((int)DossierContexte.NombreDecimalesArrondiMontant);
+                ligne.CumulCredit = ligne.CumulCredit.ArrondirMontant((int)DossierContexte.NombreDecimalesArrondiMontant);
             }
             if (ligne.CumulDebit.HasValue)
             {
-                ligne.CumulDebit.ArrondirMontant((int)DossierContexte.NombreDecimalesArrondiMontant);
+                ligne.CumulDebit = ligne.CumulDebit.ArrondirMontant((int)DossierContexte.NombreDecimalesArrondiMontant);
             }
         }
 

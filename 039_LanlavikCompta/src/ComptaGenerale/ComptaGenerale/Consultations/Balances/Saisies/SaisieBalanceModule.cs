@@ -344,7 +344,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
 		{
 			// Balancing is offered only when the current line has no amount on either side. A null
 			// amount counts the same as zero.
-			e.CanExecute = (e.EntityView != null && e.EntityView.CurrentItem != null && e.EntityView.CurrentItem.Ligne != null && (e.EntityView.CurrentItem.Ligne.CurrentItem.UpdatingEntity.CumulCredit == null || e.EntityView.CurrentItem.Ligne.CurrentItem.UpdatingEntity.CumulCredit == 0) && (e.EntityView.CurrentItem.Ligne.CurrentItem.UpdatingEntity.CumulDebit == null || e.EntityView.CurrentItem.Ligne.CurrentItem.UpdatingEntity.CumulDebit == 0));
+			e.CanExecute = (e.EntityView != null && e.EntityView.CurrentItem != null && e.EntityView.CurrentItem.Ligne != null && e.EntityView.CurrentItem.Ligne.CurrentItem != null && (e.EntityView.CurrentItem.Ligne.CurrentItem.UpdatingEntity.CumulCredit == null || e.EntityView.CurrentItem.Ligne.CurrentItem.UpdatingEntity.CumulCredit == 0) && (e.EntityView.CurrentItem.Ligne.CurrentItem.UpdatingEntity.CumulDebit == null || e.EntityView.CurrentItem.Ligne.CurrentItem.UpdatingEntity.CumulDebit == 0));
 		}
 		private static void SolderBalanceCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieBalanceModule> e)
 		{

@@ -56,9 +56,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                 // expect revision comments.
                 TypeCommentaireAttendu typeCommentaireAttendu = DonnerTypeCommentaireAttendu(commentaireCompteUI.EstPrest);
 
-                // This test reads PeriodeId from the caller's object, while the loads below use
-                // the PeriodeId of the copy that was just set.
-                if (!commentaireCompteUI.PeriodeId.IsNullOrEmpty())
+                // This test reads PeriodeId from the copy that was just set, as the loads below do.
+                if (!commentaireCompteUIDansService.PeriodeId.IsNullOrEmpty())
                 {
                     if (!commentaireCompteUI.EstAppelDepuisEcranRevision)
                     {

@@ -105,9 +105,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                 var res = e.EntityView.ObtenirMouvement(BusinessErrorKindsCompta.ConsultationMvt.PlusieursLignesSelectionneesOuvertureEmprunt, BusinessErrorResCompta.ConsultationMvt.PlusieursLignesSelectionneesOuvertureEmprunt);
                 if (e.EntityView.CheckBusinessResult(res) && res.Value != null)
                 {
-                    // The fiscal year is taken from the consultation end date, not from the
-                    // movement date; if no year covers that date the window is not opened.
-                    var resExercice = e.EntityView.DonnerExerciceParDate(e.EntityView.DateFinConsultation);
+                    // The fiscal year is taken from the movement date, the same date sent as the
+                    // creation date; if no year covers that date the window is not opened.
+                    var resExercice = e.EntityView.DonnerExerciceParDate(res.Value.Date.GetValueOrDefault(res.Value.Ecriture.DateCreation));
                     if (e.EntityView.CheckBusinessResult(resExercice) && resExercice.Value != null)
                     {
                         InfoAlimentationEcriture infos = new InfoAlimentationEcriture()
@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                     mouvementCourant.Compte = res.Value.Compte;
                     infos.ListeInfoAlimentationMouvement.Add(mouvementCourant);
 
-                    // Unlike loan entry, the fiscal year comes from the movement date. If it
+                    // As in loan entry, the fiscal year comes from the movement date. If it
                     // cannot be found the window still opens, with Exercice left unset.
                     var resExercice = e.EntityView.ExerciceDataProvider.ChargerExerciceParDate(e.EntityView.DossierId, (DateTime)res.Value.Date);
                     if (e.EntityView.CheckBusinessResult(resExercice) && resExercice.Value != null) { infos.Exercice = resExercice.Value.Code; }

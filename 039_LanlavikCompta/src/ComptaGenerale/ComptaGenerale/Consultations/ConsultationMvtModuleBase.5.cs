@@ -384,17 +384,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
             // Also guards ElementAt(0), which would throw on an empty sequence.
             if (!EnumerableHelper.IsNullOrEmpty(listeExercice))
             {
-                // Exercise 0 is stored in the context before validation, and true is returned
-                // whatever CheckBusinessResult reports, so with two exercises the first one is
-                // kept and the method still returns true.
+                // Exercise 0 is stored in the context before validation; false is returned when
+                // CheckBusinessResult reports a failure, such as two different exercises.
                 contexte.ExerciceId = listeExercice.ElementAt(0);
 
-                CheckBusinessResult(VrmtMvtBaseRules.VerifierListeExercices(listeExercice));
+                if (!CheckBusinessResult(VrmtMvtBaseRules.VerifierListeExercices(listeExercice)))
+                {
+                    return false;
+                }
 
                 return true;
             }
 
-            // False only when no movement was given, since every movement yields an exercise.
+            // False here only when no movement was given, since every movement yields an exercise.
             return false;
         }
         #endregion Méthodes

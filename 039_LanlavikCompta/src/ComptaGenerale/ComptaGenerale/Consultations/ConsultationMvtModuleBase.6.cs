@@ -523,11 +523,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                     // Mise a jour de valeur de la ligne
                     if (!ecritureId.IsNullOrEmpty())
                     {
-                        // The current item is updated, not a line looked up by id. The caller must
-                        // make sure the current item is the line being attached. The flag is true
-                        // only if the returned list has elements.
-                        ListeLigneConsultation.CurrentItem.Ecriture.ExisteDocumentGED = atacherListeResult.Value.HasElement();
-                        ListeLigneConsultation.CurrentItem.Refresh();
+                        // The lines of the attached entry are looked up by id and updated. The flag
+                        // is true only if the returned list has elements.
+                        foreach (LigneConsultationMvtUIView ligneEcriture in ListeLigneConsultation.Where(l => l.EcritureId.Equals(ecritureId.Value)))
+                        {
+                            ligneEcriture.Ecriture.ExisteDocumentGED = atacherListeResult.Value.HasElement();
+                            ligneEcriture.Refresh();
+                        }
                         // The notification is queued and then sent right away. It goes out only
                         // for entries, not for accounts.
                         NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.ListeDocumentsAttachesEnregistree);

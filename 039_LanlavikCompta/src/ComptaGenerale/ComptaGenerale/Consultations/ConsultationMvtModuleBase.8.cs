@@ -106,9 +106,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
             // missing from it are appended as deep copies, so the defaults list is never shared
             // with or changed through the saved state.
             List<ExtendedDataGridColumnFormatState> listeColonnesFS = ObtenirOrdreEtTriColonnesParDefaut();
-            // This can return null when no grid named xGrilleMouvements is found. Reading
-            // ColumnFormatStates just below then assumes the grid exists.
+            // This can return null when no grid named xGrilleMouvements is found. Nothing is
+            // completed in that case.
             ExtendedDataGridFormatState gridFormatState = ObtenirFormatStateGrilleMvt(mainFormatState);
+            if (gridFormatState == null)
+            {
+                return;
+            }
 
             // Lister les colonnes déjà présentes dans le formatState.
             HashSet<string> listeColonnes = new HashSet<string>();

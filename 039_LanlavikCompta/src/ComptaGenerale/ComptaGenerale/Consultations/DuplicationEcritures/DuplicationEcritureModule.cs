@@ -144,8 +144,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
                     {
                         // Récupère les journaux pour reccupérer les dates de clotures des journaux
                         BusinessResult<Journal> brJournal =
-                            InstanceFor<JournalDataProvider>().ChargerJournal(UIContext.DefaultContext.DossierId, brExercice.Value.Id, ecriture.EcritureInfosBase.JournalId);
-                        // The first load uses the entry's journal id with the target year's id.
+                            InstanceFor<JournalDataProvider>().ChargerJournal(UIContext.DefaultContext.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecriture.EcritureInfosBase.JournalId);
+                        // The first load uses the entry's journal id with the entry's own year id.
                         // When it fails, the closing check for that entry is skipped.
                         if (CheckBusinessResult(brJournal) && brJournal.Value != null)
                         {
@@ -210,10 +210,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
 
                 if (result.Equals(MessageBoxResult.Yes))
                 {
-                    // The entries are reversed in memory before saving. Declining the confirmation
-                    // above avoids changing them.
+                    // The entries are reversed in memory before saving and turned back after it.
+                    // Declining the confirmation above avoids changing them.
                     listeEcritureModifie.AddRange(TraiterEcritureAvantSauvegarde());
-                    EnregistrerListeEcriture(listeEcritureModifie);
+                    try
+                    {
+                        EnregistrerListeEcriture(listeEcritureModifie);
+                    }
+                    finally
+                    {
+                        // A second pass puts the selected entries back on their original side.
+                        TraiterEcritureAvantSauvegarde();
+                    }
                   
                     // Other screens are notified after the save attempt, even when some entries
                     // failed.
@@ -602,9 +610,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
                         brDuplication.Merge(resultEstProvenanceSaisieMensuelle);
 
                         // An entry is duplicated only when its journal is not a monthly-entry
-                        // journal and its origin is not monthly entry. Otherwise it is skipped
-                        // without error and counted as not duplicated.
+                        // journal, its origin is not monthly entry and it has a piece date.
+                        // Otherwise it is skipped without error and counted as not duplicated.
                         if (resultEstProvenanceSaisieMensuelle.IsSuccess &&
+                            ecritureModifier.EcritureInfosBase.DatePiece != null &&
                             !brSaisieMensuelle.Value &&
                             !resultEstProvenanceSaisieMensuelle.Value)
                         {

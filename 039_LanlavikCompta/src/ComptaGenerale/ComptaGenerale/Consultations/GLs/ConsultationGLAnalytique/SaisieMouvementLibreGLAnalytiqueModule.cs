@@ -43,10 +43,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
         public SaisieMouvementLibreGLAnalytiqueModule()
             : base(UIModuleBaseOptions.NotNotifyEditing)
         {
-            // These subscriptions are made on static members each time a module is constructed,
-            // and none are removed in the code shown.
+            // These subscriptions are made on static members with static handlers, detached first
+            // so that a single subscription remains however many modules are constructed.
+            LigneConsultationMvtUIView.QuantiteSaisieProperty.Changed -= QuantiteSaisieProperty_Changed;
             LigneConsultationMvtUIView.QuantiteSaisieProperty.Changed += QuantiteSaisieProperty_Changed;
+            LigneConsultationMvtUIView.MontantDebitProperty.Changed -= MontantDebitProperty_Changed;
             LigneConsultationMvtUIView.MontantDebitProperty.Changed += MontantDebitProperty_Changed;
+            LigneConsultationMvtUIView.LigneConsultationMvtUIViewInstance.Validating -= LigneConsultationMvtUIViewInstance_Validating;
             LigneConsultationMvtUIView.LigneConsultationMvtUIViewInstance.Validating += LigneConsultationMvtUIViewInstance_Validating;
             // Entered quantity and unit price are shown with fixed decimals and the positive
             // amount format.
@@ -60,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
         #endregion
 
         #region Methods
-        private void MontantDebitProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneConsultationMvtUI, LigneConsultationMvtUIView, decimal?> e)
+        private static void MontantDebitProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneConsultationMvtUI, LigneConsultationMvtUIView, decimal?> e)
         {
             // Only a debit change triggers this recomputation; no handler is attached for the
             // credit amount, so the unit price follows the credit only when the quantity or the
@@ -70,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
 
 
 
-        private void LigneConsultationMvtUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<LigneConsultationMvtUI, LigneConsultationMvtUIView> e)
+        private static void LigneConsultationMvtUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<LigneConsultationMvtUI, LigneConsultationMvtUIView> e)
         {
             // Handlers are registered on static view properties shared by every instance, so the
             // owning module is looked up from the view and events raised for another module type
@@ -81,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
             if (module != null) e.BusinessResult.Merge(ConsultationGLAnalytiqueUIRules.EstMvtLibreValide(e.EntityView.UpdatingEntity, module.ParamMouvementLibreGLAnalytiqueUI.DateDebutPeriode, module.ParamMouvementLibreGLAnalytiqueUI.DateFinPeriode));
         }
 
-        private void QuantiteSaisieProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneConsultationMvtUI, LigneConsultationMvtUIView, decimal?> e)
+        private static void QuantiteSaisieProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneConsultationMvtUI, LigneConsultationMvtUIView, decimal?> e)
         {
             SaisieMouvementLibreGLAnalytiqueModule module = e.EntityView.Module as SaisieMouvementLibreGLAnalytiqueModule;
             if (module != null)

@@ -106,12 +106,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                                     }
                                 }
                             }
-                        // First throws InvalidOperationException when no loaded axis matches
-                        // FiltreAxeParDefautId, and it runs before the IsSuccess check, so a
-                        // failed axis load surfaces as an exception rather than as a business
-                        // error.
-                        var axeConsultation = axes.First(a => GuidHelper.IsEqual(a.Id, FiltreAxeParDefautId));
-                        if (brLignes.IsSuccess)
+                        // The consultation axis is looked up only after a successful load; when no
+                        // loaded axis matches FiltreAxeParDefautId the lines are left unsplit.
+                        var axeConsultation = brLignes.IsSuccess ? axes.FirstOrDefault(a => GuidHelper.IsEqual(a.Id, FiltreAxeParDefautId)) : null;
+                        if (brLignes.IsSuccess && axeConsultation != null)
                         {
                             if (EstModeVentilerParActiviteActif)
                             {

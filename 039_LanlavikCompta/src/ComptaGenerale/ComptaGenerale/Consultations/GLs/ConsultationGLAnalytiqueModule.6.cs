@@ -290,6 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                             CalculerAffectationResultante(ligneFusion);
                         }
                     }
+                    CalculerAffectationResultante(ligneConsultationMvtUIView);
                 }
                 else
                 {

@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                     this._listeExerciceModuleStockClos = resultListeExerciceModuleStockClos.Value.Select(exo => exo.Id).ToList();
                 }
             }
-            return this._listeExerciceModuleStockClos.Contains(exerciceId);
+            return this._listeExerciceModuleStockClos != null && this._listeExerciceModuleStockClos.Contains(exerciceId);
         }
 
 

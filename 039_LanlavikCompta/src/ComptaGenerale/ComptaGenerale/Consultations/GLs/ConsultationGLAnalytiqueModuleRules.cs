@@ -172,13 +172,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         /// <param name="e"></param>
         private static void AffecterCentPourcEnMagasinCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationGLAnalytiqueModule> e)
         {
-            // Every selected entry is processed, including any without stock breakdown
-            // information. The CanExecute filter on null only restricts the availability check.
+            // Selected entries without stock breakdown information are skipped, as in the
+            // CanExecute filter.
             foreach (LigneConsultationMvtUIView ligneMouvementSelectionne in e.EntityView.CurrentItem.ListeMvt.SelectedItems)
             {
                 // Entries whose stock breakdown is not modifiable are skipped. The others are set
                 // fully to in-store stock, rounded to the file's amount precision.
-                if (ligneMouvementSelectionne.InfosMvtStockAppro.EstModifiable == true)
+                if (ligneMouvementSelectionne.InfosMvtStockAppro != null && ligneMouvementSelectionne.InfosMvtStockAppro.EstModifiable == true)
                 {
                     ConsultationGLAnalytiqueUIRules.AffecterCentPourcVentilation(ligneMouvementSelectionne.UpdatingEntity.InfosMvtStockAppro,
                                                                                  TypeMouvementStockAppro.EnMagasin,
@@ -241,7 +241,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             // Entries that are not modifiable are skipped.
             foreach (LigneConsultationMvtUIView ligneMouvementSelectionne in e.EntityView.CurrentItem.ListeMvt.SelectedItems)
             {
-                if (ligneMouvementSelectionne.InfosMvtStockAppro.EstModifiable == true)
+                if (ligneMouvementSelectionne.InfosMvtStockAppro != null && ligneMouvementSelectionne.InfosMvtStockAppro.EstModifiable == true)
                 {
                     ConsultationGLAnalytiqueUIRules.AffecterCentPourcVentilation(ligneMouvementSelectionne.UpdatingEntity.InfosMvtStockAppro,
                                                                                  TypeMouvementStockAppro.EnCours,
@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             // Entries that are not modifiable are skipped.
             foreach (LigneConsultationMvtUIView ligneMouvementSelectionne in e.EntityView.CurrentItem.ListeMvt.SelectedItems)
             {
-                if (ligneMouvementSelectionne.InfosMvtStockAppro.EstModifiable == true)
+                if (ligneMouvementSelectionne.InfosMvtStockAppro != null && ligneMouvementSelectionne.InfosMvtStockAppro.EstModifiable == true)
                 {
                     ConsultationGLAnalytiqueUIRules.AffecterCentPourcVentilation(ligneMouvementSelectionne.UpdatingEntity.InfosMvtStockAppro,
                                                                                  TypeMouvementStockAppro.Consomme,

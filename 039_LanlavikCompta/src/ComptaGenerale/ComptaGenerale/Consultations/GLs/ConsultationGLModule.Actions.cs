@@ -286,9 +286,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 				DtFin = e.EntityView.DernierFiltreApplique == null ? e.EntityView.Filtres.DateFin.Value : e.EntityView.DernierFiltreApplique.DateFin.Value,
 			};
 
-			// HasValue is tested on the panel filter but the value is read from the last applied
-			// filter when there is one. Both must agree for .Value not to throw.
-			if (e.EntityView.Filtres.PeriodeSituationId.HasValue)
+			// HasValue is tested on the filter the value is read from: the last applied filter
+			// when there is one, otherwise the panel filter.
+			if ((e.EntityView.DernierFiltreApplique == null ? e.EntityView.Filtres.PeriodeSituationId : e.EntityView.DernierFiltreApplique.PeriodeSituationId).HasValue)
 			{
 				imprimerGrandLivreInterop.SituationId = e.EntityView.DernierFiltreApplique == null ? e.EntityView.Filtres.PeriodeSituationId.Value : e.EntityView.DernierFiltreApplique.PeriodeSituationId.Value;
 			}

@@ -327,10 +327,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             // before the following call.
             reponseServeur = consultationMvtService.DonnerListeCompteCandidatGL(filtreNavigation);
 
-            // A failed or empty page adds nothing, but the loop still stops only when the call
-            // fails or no next page id comes back, so a success with an empty list and a next id
-            // asks again for the same next id.
-            if (reponseServeur.Br.IsSuccess && reponseServeur.ListeCompteId.Count > 0)
+            // A failed page adds nothing; a successful page, even an empty one, moves the filter
+            // on to the next page id. The loop stops when the call fails or no next page id
+            // comes back.
+            if (reponseServeur.Br.IsSuccess)
             {
                this.ListeCompteCandidatId.AddRange(reponseServeur.ListeCompteId);
                filtreNavigation.FiltreConsultationMvt.FiltresGrandLivre.CompteId = reponseServeur.PaginationProchainCompteId;

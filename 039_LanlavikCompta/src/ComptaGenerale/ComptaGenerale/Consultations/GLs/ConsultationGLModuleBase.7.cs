@@ -119,8 +119,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                     ParamCalculResultatGLAsync param = e.Result as ParamCalculResultatGLAsync;
 
                     if (param != null && 
-                        _module.CheckBusinessResult(param.Resultat.Br) &&
-                        param.Resultat != null)
+                        param.Resultat != null &&
+                        _module.CheckBusinessResult(param.Resultat.Br))
                     {
                         string numeroCompte = param.ParamCalcul.Compte;
 
@@ -138,6 +138,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                         // DetectionRechargementExercice can clear it when the period or end date
                         // changes.
                         ExerciceP = param.Resultat.ExerciceP;
+                    }
+                    else if (param != null)
+                    {
+                        SupprimerCleEnCoursDeChargement(param.ParamCalcul.Compte);
                     }
                 }
             }

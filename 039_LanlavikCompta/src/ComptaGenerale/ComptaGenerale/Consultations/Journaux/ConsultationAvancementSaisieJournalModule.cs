@@ -514,7 +514,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
         }
 
         /// <summary>
-        /// The list is cached. It is rebuilt only after Actualiser sets it back to null, so it
+        /// The list is cached. It is rebuilt only after a reload sets it back to null, so it
         /// reflects _nombreDeMoisActuel at the time of the first read after a reload.
         /// </summary>
         public List<Visibility> InitilisationVisibiliteMois()
@@ -631,10 +631,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
                             // The month count comes from the first row. It must be set before
                             // InitilisationEnTete and DeclarerSousTotaux, which both loop over it.
                             this._nombreDeMoisActuel = listeAvancementUI[0].Mois.Count;
+                            this._listeDeVisible = null;
                             this.InitilisationEnTete(listeAvancementUI);
 
                             // Entities are loaded before the totals are declared, so InitTotals
                             // sums the new rows.
+                            this.CurrentEntities.LoadFrom(listeAvancementUI);
+                            this.DeclarerSousTotaux();
+                            this.Refresh();
+                        }
+                        else
+                        {
                             this.CurrentEntities.LoadFrom(listeAvancementUI);
                             this.DeclarerSousTotaux();
                             this.Refresh();

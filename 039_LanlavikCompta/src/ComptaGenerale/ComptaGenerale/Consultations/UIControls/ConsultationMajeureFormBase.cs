@@ -712,16 +712,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
             }
 
             double minWidth, minHeight;
-            // Default thresholds apply when MinWidth or MinHeight is not a finite value; otherwise
+            // Default thresholds apply when MinWidth or MinHeight is not a finite positive value; otherwise
             // the threshold is one more than the declared minimum.
             minWidth = 761;
             minHeight = 401;
-            if (!double.IsNaN(this.MinHeight) && !double.IsInfinity(this.MinHeight))
+            if (!double.IsNaN(this.MinHeight) && !double.IsInfinity(this.MinHeight) && this.MinHeight > 0)
             {
                 minHeight = this.MinHeight + 1;
             }
 
-            if (!double.IsNaN(this.MinWidth) && !double.IsInfinity(this.MinWidth))
+            if (!double.IsNaN(this.MinWidth) && !double.IsInfinity(this.MinWidth) && this.MinWidth > 0)
             {
                 minWidth = this.MinWidth + 1;
             }

@@ -125,6 +125,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
             NoOrdreProperty = new EntityValueProperty<CommentaireRevision, CommentaireRevisionView, int?>("NoOrdre");
             TypePointEnSuspensProperty = new EntityValueProperty<CommentaireRevision, CommentaireRevisionView, TypePointEnSuspensEnum?>("TypePointEnSuspens");
             IdFonctionnelProperty = new EntityValueProperty<CommentaireRevision, CommentaireRevisionView, Guid?>("IdFonctionnel");
+            TypePointEnSuspensStringProperty.Changed += TypePointEnSuspensStringProperty_Changed;
+            CommentaireRevisionViewInstance.Initialized += CommentaireRevisionViewInstance_Initialized;
+            CommentaireRevisionViewInstance.Validating += CommentaireRevisionViewInstance_Validating;
         }
 
         /// <summary>
@@ -132,12 +135,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         /// </summary>
 		public CommentaireRevisionView()
         {
-            TypePointEnSuspensStringProperty.Changed += TypePointEnSuspensStringProperty_Changed;
-            CommentaireRevisionViewInstance.Initialized += CommentaireRevisionViewInstance_Initialized;
-            CommentaireRevisionViewInstance.Validating += CommentaireRevisionViewInstance_Validating;
         }
 
-        void CommentaireRevisionViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<CommentaireRevision, CommentaireRevisionView> e)
+        static void CommentaireRevisionViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<CommentaireRevision, CommentaireRevisionView> e)
         {
             if (CommentaireUIRules.EstCommentaireVideAvecPteRenseigne(e.EntityView.UpdatingEntity))
             {
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         /// </summary>
         /// <param name="sender">L'objet envoyeur.</param>
         /// <param name="e">Les données de l'évènement.</param>
-        void CommentaireRevisionViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<CommentaireRevision, CommentaireRevisionView> e)
+        static void CommentaireRevisionViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<CommentaireRevision, CommentaireRevisionView> e)
         {
             if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
@@ -169,23 +169,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         /// </summary>
         /// <param name="sender">L'objet envoyeur.</param>
         /// <param name="e">Les données de l'évènement.</param>
-        private void TypePointEnSuspensStringProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CommentaireRevision, CommentaireRevisionView, string> e)
+        private static void TypePointEnSuspensStringProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CommentaireRevision, CommentaireRevisionView, string> e)
         {
             if (!string.IsNullOrEmpty(e.CurrentValue))
             {
                 TypePointEnSuspensEnum typePointEnSuspensString;
                 if (Enum.TryParse<TypePointEnSuspensEnum>(e.CurrentValue, out typePointEnSuspensString))
                 {
-                    this.TypePointEnSuspens = typePointEnSuspensString;
+                    e.EntityView.TypePointEnSuspens = typePointEnSuspensString;
                 }
                 else
                 {
-                    this.TypePointEnSuspens = null;
+                    e.EntityView.TypePointEnSuspens = null;
                 }
             }
             else
             {
-                this.TypePointEnSuspens = null;
+                e.EntityView.TypePointEnSuspens = null;
             }
             
         }
@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         {
             get
             {
-                if (this.EstCommentaireClient.Value)
+                if (!this.EstCommentaireClient.Value)
                 {
                     return ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Portail ? RightTypeHelper.ReadOnlyToRightType(true) : RightTypeHelper.ReadOnlyToRightType(false);
                 }

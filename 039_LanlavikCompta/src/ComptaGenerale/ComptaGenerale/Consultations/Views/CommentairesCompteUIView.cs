@@ -393,7 +393,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
                 {
 
                     CompteCommentairePeriodeView commentaire1 = ListeCommentaire.Where(commentaire => commentaire.Commentaire.NoOrdre == position + pas).FirstOrDefault();
-                    if (commentaire1.Commentaire.DroitSaisie != RightType.ReadOnly)
+                    if (commentaire1 != null && commentaire1.Commentaire.DroitSaisie != RightType.ReadOnly)
                     {
                         commentaire1.Commentaire.BeginEdit();
                         commentaire1.Commentaire.NoOrdre = commentaire1.Commentaire.NoOrdre - pas;

@@ -69,10 +69,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                         contexte.SommeMontantAVirer += item.MontantDebitMvt.GetValueOrDefault() - item.MontantCreditMvt.GetValueOrDefault();
                     }
                 }
-                else
+                else if (contexte.ListeMouvementsId.Count == 0)
                 {
-                    // An empty list resets the count, the list and the sum, including anything
-                    // gathered by an earlier call on the same contexte. ListeMouvementsId is not
+                    // An empty list resets the count, the list and the sum, unless an earlier
+                    // call on the same contexte gathered entries. ListeMouvementsId is not
                     // reset here.
                     contexte.NbMvtsCpt = 0;
                     contexte.ListeEcritureLegerePourVrmt = new List<Consultations.Virements.EcritureLegerePourVrmt>();

@@ -538,6 +538,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                                                 }
                                                 else
                                                 {
+                                                    // Reload the account and movements of this fiscal year only.
+                                                    this.ListeMvtDeuxiemeExercice = null;
+                                                    this.CompteDestDeuxiemeExercice = null;
+                                                    this.ObtenirInfoDeuxiemeExercice(exerciceIdToProcess, compteDestination);
                                                     cptDestPrVirement = CompteDestDeuxiemeExercice;
                                                     listeMvtSource = ListeMvtDeuxiemeExercice;
                                                 }
@@ -572,6 +576,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                                                         // counted as rejected.
                                                         if (!brVrmtOD.IsSuccess || !continuerVirementOD)
                                                         {
+                                                            continuerVirementOD = false;
                                                             brVrmtCpt.Value = listeMvtSource.Count;
                                                         }
                                                     }
@@ -590,7 +595,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                                                         // A VAT incompatibility blocks the whole year. All
                                                         // of its movements are counted as rejected and the
                                                         // transfer loop is skipped.
-                                                        if (!brVrmtCpt.IsSuccess)
+                                                        if (!brVrmtCpt.IsSuccess || !brVerifTvaCpt.Value)
                                                         {
                                                             continuerVirementOD = false;
                                                             brVrmtCpt.Value = listeMvtSource.Count;
@@ -694,7 +699,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                                                                         resEntiteTvaOk = this.VerifierTVATiersVrmtEcriMvtGloba();
                                                                     }
 
-                                                                    if (resEntiteTvaOk.IsSuccess)
+                                                                    if (resEntiteTvaOk.IsSuccess && GuidHelper.IsEqual(this.ExerciceId, exerciceIdToProcess))
                                                                     {
                                                                         // Virement global en OD en une seule écriture.
                                                                         BusinessResult<int> resultVerirement = this.VirerParODAvecUneSeuleEcri(
@@ -719,8 +724,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                                                                         // When the global VAT/third-party check fails, the
                                                                         // rejected count is the number of movement ids in
                                                                         // the context, not the size of the list for this
-                                                                        // year.
-                                                                        brVrmtCpt.Value = this.Contexte.ListeMouvementsId.Count;
+                                                                        // year. The single OD is built from the current year
+                                                                        // data, so movements of another year are counted as
+                                                                        // rejected.
+                                                                        brVrmtCpt.Value = resEntiteTvaOk.IsSuccess ? listeMvtSource.Count : this.Contexte.ListeMouvementsId.Count;
                                                                         brVrmtCpt.Merge(resEntiteTvaOk);
                                                                     }
                                                                 }
@@ -744,7 +751,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                                             int nbMvtTraites = nombreMouvement;
 
                                             // Affichage rapport de virement.
-                                            this.AfficherRapportTraitement(titrefenetreattente, cptDestPrVirement.Id, nbMvtTraites, brNbMvtNonVires);
+                                            this.AfficherRapportTraitement(titrefenetreattente, compteDestination.Id, nbMvtTraites, brNbMvtNonVires);
 
                                             // The lettering update message is sent once, after all
                                             // years, and only if some batch had movements
@@ -959,6 +966,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
             Compte compteDest,
             List<Guid> listeExerciceId)
         {
+            this.ListeMvtDeuxiemeExercice = null;
+
             // Rechercher tous les exercices du dossier
             FiltreExercice filtres = new FiltreExercice();
             filtres.DossierId = this.ContexteEntreeAppli.DossierId;
@@ -971,7 +980,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 foreach (Exercice exercice in resultOpenExercice.Value)
                 {
                     // Every open fiscal year other than the current one is added.
-                    // ListeMvtDeuxiemeExercice is never cleared here, so with several such years
+                    // ListeMvtDeuxiemeExercice is cleared only once above, so with several such years
                     // it accumulates the movements of all of them.
                     if (!GuidHelper.IsEqual(this.ExerciceId, exercice.Id))
                     {
@@ -1308,7 +1317,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
 
                         // Saving goes through the full entry controls before the service is
                         // called.
-                        brVerifAvecUneSeuleEcri.Merge(this.EnregistrerEcriture(resultGenerer.Value, ecriRulesManager));
+                        BusinessResult brEnregistrer = this.EnregistrerEcriture(resultGenerer.Value, ecriRulesManager);
+                        brVerifAvecUneSeuleEcri.Merge(brEnregistrer);
+                        if (!brEnregistrer.IsSuccess)
+                        {
+                            brVerifAvecUneSeuleEcri.Value = vrmtMvtSurCpt.MouvementsSource.Count;
+                        }
 
                         // Retrait des violations sur equilibre.
                         if (brVerifAvecUneSeuleEcri.Violations.HasElement())
@@ -1729,6 +1743,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     {
                         this._listeIdCompteOrigineAvecTauxTVA.Add(compteDeMvt);
 
+                        // Les infos tva du compte origine sont propres à chaque compte.
+                        estCptOriTva = false;
+                        possedeXTvaCptOri = false;
+                        estCptOriTvaAutoLiqui = false;
+
                         // Valoriser les infos tva pour le compte origine.
                         ValoriseInfoCptTVAPourVirement(listeTVAPourCpt, ref estCptOriTva, ref possedeXTvaCptOri, ref estCptOriTvaAutoLiqui);
 
@@ -1937,6 +1956,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 // ReSharper disable once PossibleInvalidOperationException
                 dateEcriture = (DateTime)this.CurrentItem.InfosVirOD.DateEcriture;
             }
+            else if (vrmtMvtSurCpt.MouvementsSource.Count != 1)
+            {
+                // Without a single source entry, the fiscal year end date is used.
+                dateEcriture = this.Exercice.DtFin;
+            }
             else
             {
                 // ReSharper disable once PossibleInvalidOperationException
@@ -2095,13 +2119,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
             BusinessResult brListeMvtDetail = new BusinessResult();
             foreach (MvtLegerPourVirSurCpt mvt in vrmtMvtSurCpt.MouvementsSource)
             {
-                brListeMvtDetail = this.AjouterMvtDetailNo1(ecriture, mvt, ecriRulesManager);
+                BusinessResult brMvtDetail = this.AjouterMvtDetailNo1(ecriture, mvt, ecriRulesManager);
 
-                if (brListeMvtDetail.IsSuccess)
+                if (brMvtDetail.IsSuccess)
                 {
                     // Valider la deuxième écriture.
-                    brListeMvtDetail.Merge(this.AjouterMvtDetailNo2(ecriture, mvt, ecriRulesManager, vrmtMvtSurCpt.InfosBase.CompteDest.Value));
+                    brMvtDetail.Merge(this.AjouterMvtDetailNo2(ecriture, mvt, ecriRulesManager, vrmtMvtSurCpt.InfosBase.CompteDest.Value));
                 }
+
+                brListeMvtDetail.Merge(brMvtDetail);
             }
 
             return brListeMvtDetail;

@@ -101,8 +101,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
         /// </summary>
         private static void SaisieDeclarationCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationDeclarationModule> e)
         {
-            e.CanExecute = (!e.EntityView.CurrentItems?.CurrentItem?.IsEditing ?? false)
-                           || (!e.EntityView.CurrentItems?.CurrentItem?.ListeAcompte?.CurrentItem?.IsEditing ?? false);
+            e.CanExecute = ((!e.EntityView.CurrentItems?.CurrentItem?.IsEditing ?? false)
+                           || (!e.EntityView.CurrentItems?.CurrentItem?.ListeAcompte?.CurrentItem?.IsEditing ?? false))
+                           && (!e.EntityView.FocusGrille.Equals(ConsultationDeclarationGrille.Acompte)
+                               || e.EntityView.CurrentItems?.CurrentItem?.ListeAcompte?.CurrentItem != null);
         }
 
         /// <summary>
@@ -126,6 +128,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
 
         #region Constructeurs
         /// <summary>
+        /// The instalment sort handler is static and is added once for the type.
+        /// </summary>
+        static ConsultationDeclarationModule()
+        {
+            DeclarationView.ListeAcompteProperty.Created += ListeAcompteProperty_Created;
+        }
+
+        /// <summary>
         /// Initialise une nouvelle instance de la classe <see cref="ConsultationDeclarationModule"/>
         /// </summary>
         public ConsultationDeclarationModule() : base(UIModuleBaseOptions.NotNotifyEditing)
@@ -137,9 +147,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
             // The sort is applied again on each change of the collection, so newly loaded data is
             // always shown by label and then by date.
             CurrentItems.CollectionChanged += CurrentItems_CollectionChanged;
-            // This handler is static and is added once per module instance, so every created
-            // module adds one more subscription to the shared property event.
-            DeclarationView.ListeAcompteProperty.Created += ListeAcompteProperty_Created;
         }
 
         #endregion Constructeurs
@@ -211,7 +218,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
         /// Each instalment list is sorted by send deadline and then by label when its view is
         /// created; an empty list is left unsorted.
         /// </summary>
-        private void ListeAcompteProperty_Created(object sender, ListPropertyEventArgs<DeclarationAcompteView> e)
+        private static void ListeAcompteProperty_Created(object sender, ListPropertyEventArgs<DeclarationAcompteView> e)
         {
             if(e.ListView.HasElement())
             {

@@ -527,7 +527,7 @@ public class DemandeGenerationEDIParDestinataireUIView : EntityViewBase<DemandeG
             // into an error.
             EchangeEDI echangeEdi = new EchangeEDI
             {
-                CodeDocument = string.Format("{0}{1:yyyyMMddhhmmss}", UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeDossier, dateActuelle.AddSeconds(i)),
+                CodeDocument = string.Format("{0}{1:yyyyMMddHHmmss}", UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeDossier, dateActuelle.AddSeconds(i)),
                 Destinataire = destinataire,
                 Societe = UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeDossier,
                 DateImposition = dateFinExercice,

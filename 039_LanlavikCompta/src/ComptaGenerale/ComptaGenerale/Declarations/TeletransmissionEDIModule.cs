@@ -424,9 +424,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
         {
             this.Declarations.Clear();
             // A declaration is shown only when its criterion formula was evaluated and returned
-            // true. A non-bool value throws at the cast. A null formula key makes ContainsKey
-            // throw.
-            this.Declarations.AddRange(CritereDeclaration.Keys.Where(decl => dictionnaireValeurs.ContainsKey(CritereDeclaration[decl]) && (bool)dictionnaireValeurs[CritereDeclaration[decl]]));
+            // true. A non-bool value throws at the cast. A declaration without a formula is not
+            // shown.
+            this.Declarations.AddRange(CritereDeclaration.Keys.Where(decl => CritereDeclaration[decl] != null && dictionnaireValeurs.ContainsKey(CritereDeclaration[decl]) && (bool)dictionnaireValeurs[CritereDeclaration[decl]]));
             this.ChargerDemandesDeGeneration();
         }
 
@@ -477,10 +477,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
         ///<param name="e">L'argument de l'événement.</param>
         private void CurrentItemsProperty_CurrentItemChange(object sender, CurrentItemChangeEventArgs<DemandeGenerationEDIUIView> e)
         {
-            // Children are loaded only when selection goes from nothing to a row. Moving from one
-            // row to another does not load them, and the inner Id comparison always passes since
-            // OldCurrentItem is null.
-            if (e.NewCurrentItem != null && e.OldCurrentItem == null)
+            // Children are loaded whenever a row with a different Id becomes selected.
+            if (e.NewCurrentItem != null)
             {
                 // Nous avons la 1ère ligne
                 if (!GuidHelper.IsEqual(e.OldCurrentItem?.Id, e.NewCurrentItem.Id))
@@ -705,12 +703,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
                 view._utiliserValeurs.ContexteSource);
 
                 // si erreur sur le service appel de l'affichage du rapport
-                if (!resultatPreparerDemandePourLiasse.IsSuccess && !resultatPreparerDemandePourLiasse.Value.RapportId.IsNullOrEmpty())
+                if (!resultatPreparerDemandePourLiasse.IsSuccess)
                 {
-                    TeletransmissionEDIModule.AfficherRapportTraitement(resultatPreparerDemandePourLiasse.Value.RapportId);
-                    // The violations are cleared because the report already shows them. Only the
-                    // failure status, without messages, reaches the caller.
-                    resultatPreparerDemandePourLiasse.Violations.Clear();
+                    if (resultatPreparerDemandePourLiasse.Value != null && !resultatPreparerDemandePourLiasse.Value.RapportId.IsNullOrEmpty())
+                    {
+                        TeletransmissionEDIModule.AfficherRapportTraitement(resultatPreparerDemandePourLiasse.Value.RapportId);
+                        // The violations are cleared because the report already shows them. Only the
+                        // failure status, without messages, reaches the caller.
+                        resultatPreparerDemandePourLiasse.Violations.Clear();
+                    }
                     result.Merge(resultatPreparerDemandePourLiasse);
                 }
                 else

@@ -219,13 +219,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents.VisualisationD
                 if (CurrentItems.IsNotNullOrEmpty())
                 {
                     // If no loaded document matches the id, MoveCurrentTo(null) leaves no current
-                    // item and the next line dereferences CurrentItem.
+                    // item, so CurrentItem is checked before it is dereferenced.
                     DocumentView documentView = CurrentItems.FirstOrDefault(doc => e.CurrentValue.IsEqual(doc.Id));
 
                     CurrentItems.MoveCurrentTo(documentView);
                     // Writing the selected id back keeps the lookup value and the list selection
                     // in step.
-                    CurrentItems.CurrentItem.IdDocumentSelectionne = CurrentItems.CurrentItem.Id;
+                    if (CurrentItems.CurrentItem != null)
+                    {
+                        CurrentItems.CurrentItem.IdDocumentSelectionne = CurrentItems.CurrentItem.Id;
+                    }
                 }
             }
         }

@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     }
                     else if (this.DossierEntrepriseParamCpteVisuRightType == RightType.Hidden && this.DossierEtalonParamCpteModifRightType == RightType.Update && this.DossierStandardParamCpteVisuRightType == RightType.ReadOnly)
                     {
-                        if (string.IsNullOrEmpty(entiteVisu.ParamEtalon.LibelleCredit) && (string.IsNullOrEmpty(entiteVisu.ParamEtalon.LibelleDebit) && string.IsNullOrEmpty(entiteVisu.ParamEtalon.CommentaireBasEcran)))
+                        if (string.IsNullOrEmpty(entiteVisu.ParamEtalon.LibelleCredit) && (string.IsNullOrEmpty(entiteVisu.ParamEtalon.LibelleDebit) && string.IsNullOrEmpty(entiteVisu.ParamEtalon.CommentaireBasEcran)) && entiteVisu.ParamEtalon.ValeurObligatoire == false)
                         {
                             listeEntiteSuprimes.Add(entiteVisu);
                         }

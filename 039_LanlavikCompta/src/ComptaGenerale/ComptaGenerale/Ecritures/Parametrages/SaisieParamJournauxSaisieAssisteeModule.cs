@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                         && DossierStandardParamJnlRightType == RightType.ReadOnly
                         )
                     {
-                        if (string.IsNullOrEmpty(modifiedUI.ParamEtalon.LibelleCredit) && string.IsNullOrEmpty(modifiedUI.ParamEtalon.LibelleDebit))
+                        if (string.IsNullOrEmpty(modifiedUI.ParamEtalon.LibelleCredit) && string.IsNullOrEmpty(modifiedUI.ParamEtalon.LibelleDebit) && modifiedUI.ParamEtalon.ValeurObligatoire == false)
                         {
                             listeEntiteSuprimes.Add(modifiedUI);
                         }

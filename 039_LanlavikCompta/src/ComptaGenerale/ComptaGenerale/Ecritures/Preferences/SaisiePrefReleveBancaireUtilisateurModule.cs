@@ -147,7 +147,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
         private void ValeurAfficheeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
         {
             //Example : Si le dossier est propre et que le Dossier sait uniquement déclarer des Ecritures en monnaie de Gestion, Alors je bloque la préférence SaisiePrefU.DeviseAlternativeAffichee
-            if (CurrentItems.CurrentItem.EnumIdentifiant == TypeSaisiePrefReleveBancaire.DeviseAlternativeSaisieAutorisee)
+            var prefCourante = CurrentItems?.CurrentItem;
+            if (prefCourante != null
+                && (ReferenceEquals(sender, prefCourante.ValeurEsclave) || ReferenceEquals(sender, prefCourante.ValeurMaitre) || ReferenceEquals(sender, prefCourante.ValeurStandard))
+                && prefCourante.EnumIdentifiant == TypeSaisiePrefReleveBancaire.DeviseAlternativeSaisieAutorisee)
             {
                 // The target here is the displayed currency row, the reverse of
                 // SurchargerAccessibilite.

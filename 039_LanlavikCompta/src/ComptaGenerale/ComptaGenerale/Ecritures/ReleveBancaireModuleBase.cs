@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
 
             BusinessResult<RightType> droit = ReleveBancaireEcriStrategie.DonneDroitModifierOperation(e.EntityView.UpdatingEntity,
-                result.Value, EtatOperationReleveBancaireHelper.EstValide(e.EntityView.InfosReleveBancaire.Etat));
+                result.Value, e.EntityView.InfosReleveBancaire != null && EtatOperationReleveBancaireHelper.EstValide(e.EntityView.InfosReleveBancaire.Etat));
             if (!CheckBusinessResult(droit))
             {
                 return;
@@ -505,10 +505,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // The check runs before the new value is accepted and uses e.ProposedValue, so a
                 // rejected amount is never stored. The direction passed in is derived from
-                // MontantDebit through DonnerSensMontant, so any non-null debit, even 0, counts as
+                // MontantCredit through DonnerSensMontant, so any non-null credit, even 0, counts as
                 // Credit.
                 e.EntityView.CheckBusinessResult(EcritureStrategieBase.ControlerModifMontantMvt(CurrentItems.CurrentItem.ListeMouvement.CurrentItem.UpdatingEntity, CurrentItems.CurrentItem.UpdatingEntity,
-                    EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem), CurrentItems.CurrentItem.ProvenanceEcriture, e.ProposedValue, DonnerSensMontant(CurrentItems.CurrentItem.MontantDebit)));
+                    EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem), CurrentItems.CurrentItem.ProvenanceEcriture, e.ProposedValue, DonnerSensMontant(CurrentItems.CurrentItem.MontantCredit)));
             }
         }
 
@@ -741,7 +741,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     else
                     {
                         // An operation that is already split focuses its first line.
-                        datagridPositionnement = PositionnementDatagridBuilder.CreerPositionnementMouvement(this.CurrentItems.CurrentItem.ListeMouvement[0], focus.Value);
+                        if (focus.HasValue)
+                        {
+                            datagridPositionnement = PositionnementDatagridBuilder.CreerPositionnementMouvement(this.CurrentItems.CurrentItem.ListeMouvement[0], focus.Value);
+                        }
                     }
                 }
             }

@@ -55,8 +55,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             get
             {
-                decimal montantHTCreditValeur = this.MontantHTDebit ?? 0m;
-                decimal montantHTDebitValeur = this.MontantHTCredit ?? 0m;
+                decimal montantHTCreditValeur = this.MontantHTCredit ?? 0m;
+                decimal montantHTDebitValeur = this.MontantHTDebit ?? 0m;
                 return montantHTCreditValeur - montantHTDebitValeur;
             }
         }

@@ -83,6 +83,9 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
         FiltreReplieProperty = new ViewBase<ListOfEntities<ReleveBancaireTamponConsultation>>.ViewValueProperty<ConsultationTamponReleveBancaireModule, bool>("FiltreReplie");
         ((UpdatablePropertyDescriptor<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime>)FiltreDateDebutProperty).Changing += FiltreDateDebutProperty_Changing;
         ((UpdatablePropertyDescriptor<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime>)FiltreDateFinProperty).Changing += FiltreDateFinProperty_Changing;
+        ((UpdatablePropertyDescriptor<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, TypeAffectationCompteBancaireTampon>)FiltreAffectationProperty).Changed += FiltreAffectationProperty_Changed;
+        ((UpdatablePropertyDescriptor<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime>)FiltreDateDebutProperty).Changed += FiltreDateDebutProperty_Changed;
+        ((UpdatablePropertyDescriptor<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime>)FiltreDateFinProperty).Changed += FiltreDateFinProperty_Changed;
     }
 
     public ConsultationTamponReleveBancaireModule()
@@ -92,9 +95,6 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
         CurrentItemsProperty.DeleteItems += CurrentItemsProperty_DeleteItems;
         CurrentItemsProperty.DeleteRequestMessage += CurrentItemsProperty_DeleteRequestMessage;
         base.Manager.SaveExecuted += Manager_SaveExecuted;
-        ((UpdatablePropertyDescriptor<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, TypeAffectationCompteBancaireTampon>)FiltreAffectationProperty).Changed += FiltreAffectationProperty_Changed;
-        ((UpdatablePropertyDescriptor<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime>)FiltreDateDebutProperty).Changed += FiltreDateDebutProperty_Changed;
-        ((UpdatablePropertyDescriptor<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime>)FiltreDateFinProperty).Changed += FiltreDateFinProperty_Changed;
     }
 
     private static void FiltreDateFinProperty_Changing(Object sender, UpdatablePropertyChangingEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime> e)
@@ -256,19 +256,19 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
         }
     }
 
-    private void FiltreDateFinProperty_Changed(Object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime> e)
+    private static void FiltreDateFinProperty_Changed(Object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime> e)
     {
-        AfficherNotificationFiltreEnModification();
+        e.EntityView.AfficherNotificationFiltreEnModification();
     }
 
-    private void FiltreDateDebutProperty_Changed(Object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime> e)
+    private static void FiltreDateDebutProperty_Changed(Object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime> e)
     {
-        AfficherNotificationFiltreEnModification();
+        e.EntityView.AfficherNotificationFiltreEnModification();
     }
 
-    private void FiltreAffectationProperty_Changed(Object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, TypeAffectationCompteBancaireTampon> e)
+    private static void FiltreAffectationProperty_Changed(Object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, TypeAffectationCompteBancaireTampon> e)
     {
-        AfficherNotificationFiltreEnModification();
+        e.EntityView.AfficherNotificationFiltreEnModification();
     }
     #endregion
 

@@ -123,10 +123,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         void Manager_AfterSaveExecuted(object sender, ExecutedEventArgs e) {
             Reload_Items(_codeElementCourant);
             _codeElementCourant = null;
-            // The message sent is EcrituresCreees, not one of the template message types this
-            // module listens to. Because of this, the module is not triggered by its own
-            // broadcast.
-            _notificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.EcrituresCreees);
+            // The template message is sent so that other open template screens reload their list
+            // (EcrituresModelesCreees and EcrituresModelesModifiees are the same value).
+            _notificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.EcrituresModelesCreees);
             _notificationManager.EnvoyerMessages();
         }
 

@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             
                             // The cached copy of the original is dropped before the new version is
                             // added, so the cache does not hold both.
-                            InstanceFor<Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureDataProvider>(Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureDataProvider.Description).InvaliderEcriture(ecritureOrigine.Id);
+                            InstanceFor<Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureDataProvider>(Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureDataProvider.Description).InvaliderEcriture(ecritureOrigine != null ? ecritureOrigine.Id : ecriture.Id);
                             
                             InstanceFor<Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureDataProvider>(Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureDataProvider.Description).AjouterEcriture(ecriture);
                         }
@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         result.Merge(resultEcriUI);
                         // The saved data is copied back into the screen entity only when the entry
                         // is still among the current entities.
-                        if (result.IsSuccess && this.CurrentEntities != null && this.CurrentEntities.Count > 0 && this.CurrentEntities.FirstOrDefault(e => e.Id.IsEqual(resultEcriUI.Value.Id)) != null)
+                        if (resultEcriUI.IsSuccess && this.CurrentEntities != null && this.CurrentEntities.Count > 0 && this.CurrentEntities.FirstOrDefault(e => e.Id.IsEqual(resultEcriUI.Value.Id)) != null)
                         {
                             ComptaGenerale.Ecritures.UIRules.EcritureUITransformation.CopierEcriture(this.CurrentItems.CurrentItem.Entity, resultEcriUI.Value);
                             SuiteMiseAJourEcritureApresEnregistrement(resultEcriUI.Value.Id);

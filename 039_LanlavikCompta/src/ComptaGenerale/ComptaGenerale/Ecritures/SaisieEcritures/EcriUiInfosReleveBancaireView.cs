@@ -91,8 +91,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                SolidColorBrush result = PremierMouvement.TVAIdCouleur;
-                if (result.Color == System.Windows.Media.Colors.Black)
+                SolidColorBrush result = PremierMouvement?.TVAIdCouleur;
+                if (result == null || result.Color == System.Windows.Media.Colors.Black)
                 {
                     result = SelectionReadOnlyForeground;
                 }

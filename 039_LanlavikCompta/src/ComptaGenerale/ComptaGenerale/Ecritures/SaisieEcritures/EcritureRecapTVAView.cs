@@ -94,13 +94,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         /// </summary>
         public EcritureRecapTVAView()
         {
-            // Subscribes on each new instance to a static event; the handler keeps this view
-            // reachable from the static property for as long as the subscription lasts, and
-            // nothing shown ever unsubscribes.
-            EcritureRecapTVAViewInstance.Initialized += this.EcritureRecapTVAViewInstance_Initialized;
+            // The initialization handler is registered once per type in the static constructor.
         }
 
-        private void EcritureRecapTVAViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EcritureRecapTVA, EcritureRecapTVAView> e)
+        private static void EcritureRecapTVAViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EcritureRecapTVA, EcritureRecapTVAView> e)
         {
             // Only the first initialization reapplies the format; re-initializations caused by a
             // property change skip it, so the shared metadata is not rewritten on every edit.
@@ -141,6 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             // Static subscription: the check runs for every instance's amount change, with the
             // view reached through the event args rather than a captured instance.
             MontantRecapTVAProperty.Changing += MontantProperty_Changing;
+            EcritureRecapTVAViewInstance.Initialized += EcritureRecapTVAViewInstance_Initialized;
         }
 
         #endregion

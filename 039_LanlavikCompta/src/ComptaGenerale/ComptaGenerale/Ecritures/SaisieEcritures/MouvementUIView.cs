@@ -173,7 +173,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 
         public MouvementUIView() {
             CompteLookupModule.LookupEvents[CompteIdProperty].Initialize += this.MouvementUIView_Initialize;
-            PrecisionMontantProperty.Changing += PrecisionMontantProperty_Changing;
         }
 
         static MouvementUIView() {
@@ -237,6 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 			MontantTVACreditProperty.Changed += new System.EventHandler<UpdatablePropertyChangedEventArgs<MouvementUI, MouvementUIView, System.Nullable<decimal>>>(MontantTVACreditProperty_Changed);
 			MontantDebitProperty.Changed += new System.EventHandler<UpdatablePropertyChangedEventArgs<MouvementUI, MouvementUIView, System.Nullable<decimal>>>(MontantDebitProperty_Changed);
 			MontantCreditProperty.Changed += new System.EventHandler<UpdatablePropertyChangedEventArgs<MouvementUI, MouvementUIView, System.Nullable<decimal>>>(MontantCreditProperty_Changed);
+			PrecisionMontantProperty.Changing += PrecisionMontantProperty_Changing;
 			#endregion
 
 			#region Contraintes
@@ -341,6 +341,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         #region DefinitionFiltre
 
         private void MouvementUIView_Initialize(object sender, InitializeLookupModuleEventArgs<CompteLookupParams> e) {
+            if (sender is MouvementUIView && !ReferenceEquals(sender, this)) {
+                return;
+            }
             e.Params.Filtres.FiltreCompte.DossierId = this.DossierId;
             e.Params.Filtres.FiltreCompte.ExerciceId = this.ExerciceId;
             e.Params.ActiverGestionEtalon = true;
@@ -717,7 +720,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         /// <summary>
         /// Annule le changement si la précision proposée est identique à la précision courante
         /// </summary>
-        private void PrecisionMontantProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<MouvementUI, MouvementUIView, int> e) {
+        private static void PrecisionMontantProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<MouvementUI, MouvementUIView, int> e) {
             if (e.ProposedValue == e.CurrentValue) {
                 e.CancelValue = true;
                 return;

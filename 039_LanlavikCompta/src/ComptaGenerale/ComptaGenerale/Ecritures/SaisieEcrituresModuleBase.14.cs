@@ -281,10 +281,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 					ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCFormProxy.Instance.Show();
 				else
 				{
-					// Here CurrentItems and CurrentItem are dereferenced without a null check,
-					// unlike the first test; the account of the current line wins over the master
+					// Here CurrentItems and CurrentItem may be missing, in which case the master
+					// counterpart account is used; the account of the current line wins over the master
 					// counterpart account when it has a number.
-					if (!string.IsNullOrEmpty(e.EntityView.CurrentItems.CurrentItem.ListeMouvement?.CurrentItem?.CompteNumero))
+					if (!string.IsNullOrEmpty(e.EntityView.CurrentItems?.CurrentItem?.ListeMouvement?.CurrentItem?.CompteNumero))
 						ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCFormProxy.Instance.Show(e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.CompteNumero);
 					else
 						ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCFormProxy.Instance.Show(e.EntityView.NumeroCompteContrepartieMaitre);

@@ -350,10 +350,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     EcritureStrategieBase strategie = EcritureStrategieBase;
                     foreach (MouvementUIView mvt in CurrentItems.CurrentItem.ListeMouvement)
                     {
-                        // The "fixed asset already created" flag comes from the list's current
-                        // line, not from the line in the loop, so every line is checked against
-                        // the same flag.
-                        BusinessResult<RightType> retourDroit = strategie.DonnerDroitCreationImmo(CurrentItems.CurrentItem.DossierId, CurrentItems.CurrentItem.ExerciceId, mvt.CompteId, mvt.MontantDebit, mvt.MontantCredit, strategie.DonnerEtatEcriture(CurrentItems.CurrentItem), CurrentItems.CurrentItem.ListeMouvement.CurrentItem.EstCreationImmoRealisee);
+                        // The "fixed asset already created" flag comes from the line in the loop,
+                        // so each line is checked against its own flag.
+                        BusinessResult<RightType> retourDroit = strategie.DonnerDroitCreationImmo(CurrentItems.CurrentItem.DossierId, CurrentItems.CurrentItem.ExerciceId, mvt.CompteId, mvt.MontantDebit, mvt.MontantCredit, strategie.DonnerEtatEcriture(CurrentItems.CurrentItem), mvt.EstCreationImmoRealisee);
                         CheckBusinessResult(retourDroit);
                         if (retourDroit.Value.Equals(RightType.None))
                         {

@@ -105,7 +105,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // The flag is reset on every proposed date, so a switch confirmed for an earlier date
             // does not carry over to a later one.
             _viderBrouillard = false;
-            // The proposed date is read with Value, so this handler expects a non-null date.
+            // An empty date has no fiscal year to check, so the handler stops there.
+            if (!e.ProposedValue.HasValue)
+            {
+                return;
+            }
             BusinessResult<Exercice> businessResult = EcritureStrategieBase.ControlerDateDansExerciceDifferent(DossierId, ExerciceId, e.ProposedValue.Value);
             e.BusinessResult.Merge(businessResult);
             // A null exercise in a successful result means the date falls in the current fiscal

@@ -132,6 +132,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             _module.RaisePropertyChanged(parComptes.NomProprieteARaffraichir);
                         }
                     }
+                    else if (parComptes != null)
+                    {
+                        var ele = _comptesEnCoursDeChargement.Where(cpt => cpt.Value.IsEqual(parComptes.ParamCalcul.ListeCompteId[0])).ToList();
+                        _comptesEnCoursDeChargement.RemoveRange(ele);
+                    }
                 }
             }
 

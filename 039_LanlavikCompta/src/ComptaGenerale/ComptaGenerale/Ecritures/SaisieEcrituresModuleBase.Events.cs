@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult result = new BusinessResult();
 
             // on n'applique pas de règles lorqu'on est dans le mode duplication depuis modèle, mais seulement en mode Replication / recherche écritures
-            if ((this.ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.ReplicationEcriture) &&
+            if ((this.ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.ReplicationEcriture || this.ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.RechercheEcritures) &&
                 this.ContexteSaisieCourant.EcritureChargee != null)
             {
                 if (this.ContexteSaisieCourant.EcritureChargee.EcritureInfosBase != null)

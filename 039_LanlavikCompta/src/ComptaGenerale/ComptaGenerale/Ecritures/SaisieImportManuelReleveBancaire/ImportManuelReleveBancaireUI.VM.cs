@@ -15,6 +15,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieImportMa
         /// </summary>
         private void ImportManuelReleveBancaireUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ImportManuelReleveBancaireUI, ImportManuelReleveBancaireUIView> e)
         {
+            if (sender is ImportManuelReleveBancaireUIView && !ReferenceEquals(sender, this))
+            {
+                return;
+            }
+
             // An empty path is rejected before File.Exists is asked; a file deleted after
             // selection is caught here too.
             if (StringHelper.IsNullOrEmpty(this.Fichier) || (!System.IO.File.Exists(this.Fichier)))

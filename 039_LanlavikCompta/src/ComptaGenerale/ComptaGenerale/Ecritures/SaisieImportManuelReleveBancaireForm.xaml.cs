@@ -139,8 +139,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     // Formats are tried in enum order and the first interpreter that claims the
                     // stream wins, so the order of the enum values decides between formats that
-                    // overlap. All interpreters share one reader that is never rewound, so each
-                    // EstDuFormat call sees the stream wherever the previous one left it.
+                    // overlap. All interpreters share one reader; EstDuFormat rewinds it before and
+                    // after its test, so every interpreter reads from the start of the file.
                     foreach (TypeFormatReleveBancaire format in Enum.GetValues(typeof(TypeFormatReleveBancaire)))
                     {
                         try

@@ -67,19 +67,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void MontantTVAProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<MvtRepartitionMaitre, MvtRepartitionMaitreView, decimal?> e)
 		{
-			Taux = CalculTVARules.CalculerTaux(e.CurrentValue ?? decimal.Zero, MontantHT.Value, NbDecimaleArrondi);
+			if (MontantHT.HasValue)
+			{
+				Taux = CalculTVARules.CalculerTaux(e.CurrentValue ?? decimal.Zero, MontantHT.Value, NbDecimaleArrondi);
+			}
 		}
 
 		private void MontantHTProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<MvtRepartitionMaitre, MvtRepartitionMaitreView, decimal?> e)
 		{
-			MontantTVA = CalculTVARules.CalculerMontantTVA(e.CurrentValue.Value, Taux ?? decimal.Zero, NbDecimaleArrondi);
+			MontantTVA = CalculTVARules.CalculerMontantTVA(e.CurrentValue ?? decimal.Zero, Taux ?? decimal.Zero, NbDecimaleArrondi);
 			Module.States.Include(CalculLigneMontantSuiteChgtHTEnCours);
 			try
 			{
 				foreach (MvtRepartitionDetailView detail in ListeMvtRepartitionDetail)
 				{
 					detail.BeginEdit();
-					detail.Montant = CalculTVARules.CalculerMontantTVA(e.CurrentValue.Value, detail.Pourcentage.Value, NbDecimaleArrondi);
+					detail.Montant = detail.Pourcentage.HasValue ? CalculTVARules.CalculerMontantTVA(e.CurrentValue ?? decimal.Zero, detail.Pourcentage.Value, NbDecimaleArrondi) : (decimal?)null;
 				}
 			}
 			finally
@@ -90,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void TauxProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<MvtRepartitionMaitre, MvtRepartitionMaitreView, decimal?> e)
 		{
-			MontantTVA = CalculTVARules.CalculerMontantTVA(MontantHT.Value, e.CurrentValue ?? decimal.Zero, NbDecimaleArrondi);
+			MontantTVA = CalculTVARules.CalculerMontantTVA(MontantHT ?? decimal.Zero, e.CurrentValue ?? decimal.Zero, NbDecimaleArrondi);
 		}
 
 		private void TauxProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<MvtRepartitionMaitre, MvtRepartitionMaitreView, decimal?> e)
@@ -108,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 				Module.States.Include(CalculLigneMontantSuiteChgtHTEnCours);
 				try
 				{
-					e.EntityView.Montant = CalculTVARules.CalculerMontantTVA(MontantHT.Value, e.CurrentValue.Value, NbDecimaleArrondi);
+					e.EntityView.Montant = MontantHT.HasValue && e.CurrentValue.HasValue ? CalculTVARules.CalculerMontantTVA(MontantHT.Value, e.CurrentValue.Value, NbDecimaleArrondi) : (decimal?)null;
 				}
 				finally
 				{
@@ -124,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 				Module.States.Include(CalculLigneMontantSuiteChgtHTEnCours);
 				try
 				{
-					e.EntityView.Pourcentage = CalculTVARules.CalculerTaux(e.CurrentValue.Value, MontantHT.Value, NbDecimaleArrondi);
+					e.EntityView.Pourcentage = MontantHT.HasValue && e.CurrentValue.HasValue ? CalculTVARules.CalculerTaux(e.CurrentValue.Value, MontantHT.Value, NbDecimaleArrondi) : (decimal?)null;
 				}
 				finally
 				{

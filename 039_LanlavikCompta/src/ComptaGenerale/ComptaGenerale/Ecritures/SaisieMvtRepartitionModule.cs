@@ -19,15 +19,29 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     public class SaisieMvtRepartitionModule : UIItemModule<MvtRepartitionMaitre,MvtRepartitionMaitreView>
     {
         #region Constructeur
+        private static SaisieMvtRepartitionModule _instanceAbonnee;
+
         /// <summary>
-        /// Subscribes to static view events, so each module instance adds its own handlers to the
-        /// shared views.
+        /// Subscribes to static view events; the handlers of the previously subscribed module
+        /// instance are removed from the shared views first.
         /// </summary>
         public SaisieMvtRepartitionModule()
         {
+            if (_instanceAbonnee != null)
+            {
+                _instanceAbonnee.Desabonner();
+            }
+            _instanceAbonnee = this;
             MvtRepartitionMaitreView.MvtRepartitionMaitreViewInstance.SetDefaultValues += MvtRepartitionMaitreViewInstance_SetDefaultValues;
             MvtRepartitionDetailView.MvtRepartitionDetailViewInstance.SetDefaultValues += MvtRepartitionDetailViewInstance_SetDefaultValues;
             MvtRepartitionMaitreView.MvtRepartitionMaitreViewInstance.Initialized += MvtRepartitionMaitreViewInstance_Initialized;
+        }
+
+        private void Desabonner()
+        {
+            MvtRepartitionMaitreView.MvtRepartitionMaitreViewInstance.SetDefaultValues -= MvtRepartitionMaitreViewInstance_SetDefaultValues;
+            MvtRepartitionDetailView.MvtRepartitionDetailViewInstance.SetDefaultValues -= MvtRepartitionDetailViewInstance_SetDefaultValues;
+            MvtRepartitionMaitreView.MvtRepartitionMaitreViewInstance.Initialized -= MvtRepartitionMaitreViewInstance_Initialized;
         }
 
         /// <summary>

@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // display strategy returns a narrower right.
             this.GrilleEcritureMvtRightType = RightType.Update;
             //Pas de résultat en échec et pas de résultat à ZERO (pour ne pas encombrer pas une info inutile)
-            if (busResultLienCompteCompteBancaire.IsSuccess && busResultListe.IsSuccess && busResultListe.Value != null)
+            if (busResultLienCompteCompteBancaire.IsSuccess && busResultLienCompteCompteBancaire.Value != null && busResultListe.IsSuccess && busResultListe.Value != null)
             {
                 if (busResultListe.Value.SoldeBanque != null)
                 {

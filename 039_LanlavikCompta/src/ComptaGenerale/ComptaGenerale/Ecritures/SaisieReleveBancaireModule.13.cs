@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // The constant 1 in the inclusive-to-net formula below.
             int intI = 1;
-            int col = NbEcritureGeneree;
+            int col = 100;
             BusinessResult ret = new BusinessResult();
             if (!Lanlavik.GuidHelper.IsNullOrEmpty(mouvementCourant.CompteId))
             {
@@ -122,10 +122,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             else
                             {
                                 // The statement amount is treated as tax-inclusive and split as
-                                // amount / (1 + rate / NbEcritureGeneree), rounded to the
+                                // amount / (1 + rate / 100), rounded to the
                                 // dossier's decimal count. With 120, a rate of 20 and a divisor of
-                                // 100, the net is 100. The divisor comes from NbEcritureGeneree,
-                                // not a fixed constant, so a zero there would throw on division.
+                                // 100, the net is 100. The divisor is the fixed percentage base.
                                 decimal? mtHT = (montantReleveBancaire / (intI + (mouvementCourant.TauxTVA / col))).ArrondirMontant(InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).NombreDecimalesArrondiMontant);
                                 // VAT is taken as the remainder rather than computed from the
                                 // rate, so net plus VAT always equals the statement amount
@@ -326,7 +325,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // An operation that is already split is not split again here; the down arrow then
                 // adds nothing and returns false.
-                if (!vue.InfosReleveBancaire.EstVentilee.Value)
+                if (vue.InfosReleveBancaire.EstVentilee != true)
                 {
                     //On force la MAJ des données en cours de saisies
                     if (BindingHelper.UpdateSourceFromFocusedElement())

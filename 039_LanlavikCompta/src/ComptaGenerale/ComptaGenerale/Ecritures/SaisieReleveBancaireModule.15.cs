@@ -94,31 +94,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       IRepresentationMouvement result = represenationMouvement as IRepresentationMouvement;
       IMouvement mvt = result.DonnerMouvement();
 
-      mvt = new Mouvement();
-
       IMvtInfosBase mvtInfosBase = result.DonnerMvtInfosBase();
 
-      mvtInfosBase = new MvtInfosBase();
-      
       IMvtInfosSaisie mvtInfosSaisie = result.DonnerMvtInfosSaisie();
-
-      mvtInfosSaisie = new MvtInfosSaisie();
 
       IMvtInfosTVA mvtInfosTVA = result.DonnerMvtInfosTVA();
 
-      mvtInfosTVA = new MvtInfosTVA();
-
       IMvtInfosComplementaire mvtInfosComplementaire = result.DonnerMvtInfosComplementaire();
 
-      mvtInfosComplementaire = new MvtInfosComplementaire();
-      
       IMvtInfosReleveBancaire mvtInfosReleveBancaire = result.DonnerMvtInfosReleveBancaire();
 
-      mvtInfosReleveBancaire = new MvtInfosReleveBancaire();
-      
       IMvtInfosTVAMontant mvtInfosTVAMontant = result.DonnerMvtInfosTVAMontant();
-
-      mvtInfosTVAMontant = new MvtInfosTVAMontant();
 
       // Each screen field is routed to one specific info block (base, saisie, TVA, complementaire,
       // releve bancaire, TVA montant). The reverse transformation reads each field from the same
@@ -169,69 +155,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       mvtInfosTVAMontant.MontantTVACredit = mouvement.MontantTVACredit;
       mvtInfosTVAMontant.MontantTVADebit = mouvement.MontantTVADebit;
 
-      // One analytic list is created per axis of the screen movement, each identified by the AxeId
-      // of that axis. ListeAffectationAnalytique is iterated without a null check, so it must
-      // never be null.
-      foreach (var qualAna in mouvement.ListeAffectationAnalytique)
-      {
-        // CreerListeAffectationAnalytique is called with a single-axis list, so each axis is
-        // registered on its own before its lines are requested.
-        result.CreerListeAffectationAnalytique(new List<Guid> { qualAna.AxeId });
-        var listeQualAna = result.DonnerListeAffectationAnalytique(qualAna.AxeId);
-
-        foreach (var ligneQualAna in qualAna.ListeAffectations)
-        {
-          listeQualAna.ToList()
-                      .Add(new LigneAffectationAnalytique()
-                      {
-                        ActiviteId = ligneQualAna.ActiviteId,
-                        AxeAnalytiqueId = ligneQualAna.AxeAnalytiqueId,
-                        DonneeAffectation = ligneQualAna.DonneeAffectation,
-                        EstRepartitionProrata = ligneQualAna.EstRepartitionProrata,
-                        Ordre = ligneQualAna.Ordre,
-                        Pourcentage =ligneQualAna.Pourcentage ,
-                        QteAnalytiqueId = ligneQualAna.QteAnalytiqueId,
-                        RadicalCodeActivite = ligneQualAna.RadicalCodeActivite
-                      });
-        }
-      }
-
-      // The due-date list is always created, even when the screen movement has no due dates.
-      // DonnerListeEcheance is then called on a list that already exists.
-      result.CreerListeEcheance();
-      IEnumerable<IEcheanceMouvement> listeEcheance = result.DonnerListeEcheance();
-      // A null ListeEcheanceMouvement is treated as "no due dates" rather than as an error. This
-      // differs from the analytic list above, which is not checked.
-      if (mouvement.ListeEcheanceMouvement != null)
-      {
-        foreach (EcheanceMouvementUI echeance in mouvement.ListeEcheanceMouvement)
-        {
-          // A new EcheanceMouvementUI is built field by field, so the added item is a separate
-          // object from the screen's due date.
-          EcheanceMouvementUI echeanceAjoute = new EcheanceMouvementUI()
-          {
-            CompteReglementId = echeance.CompteReglementId,
-            DateEcheance = echeance.DateEcheance,
-            DeviseId = echeance.DeviseId,
-            DossierId = echeance.DossierId,
-            EstBloquee = echeance.EstBloquee,
-            ExerciceId = echeance.ExerciceId,
-            Id = echeance.Id,
-            ModeReglementId = echeance.ModeReglementId,
-            Montant = echeance.Montant,
-            MontantDevise = echeance.MontantDevise,
-            MontantReglement = echeance.MontantReglement,
-            MouvementId = echeance.MouvementId,
-            NumeroReglement = echeance.NumeroReglement,
-            Ordre = echeance.Ordre,
-            ReglementTiersLotId = echeance.ReglementTiersLotId,
-            StatutReglement = echeance.StatutReglement,
-            Taux = echeance.Taux
-          };
-
-          listeEcheance.ToList().Add(echeanceAjoute);
-        }
-      }
+      // The representation holds the screen movement itself, so its analytic allocations and due
+      // dates are already there: recreating its lists here would empty them.
 
       return result;
     }

@@ -48,11 +48,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Recognition works on a deep copy, so the entities bound to the screen are not
             // changed until the result dialog confirms and the entries are reloaded.
             List<EcritureUI> ENourriture = Lanlavik.Data.CloneableManager.DeepCopy(e.EntityView.CurrentEntities);
-            // Keeps only lines still to match that have at most one movement whose first movement
+            // Keeps only lines still to match that have exactly one movement whose first movement
             // is null or has no account, so lines already split or assigned are never sent to
-            // recognition. The filter reads ListeMouvement[0] whenever Count is below 2.
+            // recognition. The filter reads ListeMouvement[0] only when Count is 1.
             ENourriture = ENourriture.FindAll(o 
-                => o.ListeMouvement.Count < 2 
+                => o.ListeMouvement.Count == 1 
                 && (o.ListeMouvement[0] == null || Lanlavik.GuidHelper.IsNullOrEmpty(o.ListeMouvement[0].CompteId)) 
                 && o.InfosReleveBancaire.Etat == EtatOperationReleveBancaire.ALettrer);
 

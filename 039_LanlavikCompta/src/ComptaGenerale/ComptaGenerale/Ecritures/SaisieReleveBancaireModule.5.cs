@@ -169,6 +169,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Uses the last line whose state actually changed. The guards above only ensure every
             // line is available for accounting, so this list holds only the lines that were not
             // already validated. The next item after it becomes the target of the new selection.
+            if (listeEcrituresValidees.IsNullOrEmpty())
+            {
+                return;
+            }
+
             EcritureUI dernierOperationPasseEtatValidee = listeEcrituresValidees[listeEcrituresValidees.Count - 1];
             int indexOperationAPointee = e.EntityView.CurrentEntities.IndexOf(dernierOperationPasseEtatValidee);
 
@@ -285,6 +290,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 BusinessResult<List<SaisieEcritures.EcritureUIView>> brListeOperationLienNonSupprime = SupprimerLiensOperationEcrtiture(ListeOperationAModifPasseDispoComptable);
 
                 e.EntityView.CheckBusinessResult(brListeOperationLienNonSupprime);
+
+                if (!brListeOperationLienNonSupprime.IsSuccess && brListeOperationLienNonSupprime.Value == null)
+                {
+                    ListeOperationAModifPasseDispoComptable.Clear();
+                }
 
                 // Lines whose entry links were kept, either because the user refused or because a
                 // deletion failed, are removed here so their state stays validated.

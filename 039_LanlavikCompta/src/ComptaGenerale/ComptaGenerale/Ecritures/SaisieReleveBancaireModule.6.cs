@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             ParamEcriUiEclatementOpReleveBancaire param = new ParamEcriUiEclatementOpReleveBancaire
             {
                 LibellePiece = operationAEclater.Libelle,
-                LibelleMouvement = operationAEclater.ListeMouvement[0].Libelle,
+                LibelleMouvement = operationAEclater.ListeMouvement.Count > 0 ? operationAEclater.ListeMouvement[0].Libelle : null,
                 MontantDebit = operationAEclater.MontantDebit,
                 MontantCredit = operationAEclater.MontantCredit,
             };
@@ -261,7 +261,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // The grid must be updated before saving. Removing the original and adding the copies
             // is what fills DeletedEntities and AddedEntities, and the save reads both of them.
             MettreAJourElementsVisuelsSuiteEclatement(operationAEclater, listeNouvellesOperations);
-            br.Merge(EnregistrerOperationsReleveBancaireSuiteEclatement(operationAEclater, listeNouvellesOperations));
+            if (br.IsSuccess)
+            {
+                br.Merge(EnregistrerOperationsReleveBancaireSuiteEclatement(operationAEclater, listeNouvellesOperations));
+            }
             // Runs with the merged result of building and saving, so a failure in either step
             // cancels the grid edit.
             ReinitialiserSaisieSuiteEclatement(br);

@@ -147,8 +147,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (prefTransertsPS.IsSuccess)
                     {
                         // The bank account is looked up by comparing CompteId against the current
-                        // file's Id. If no link is found, nothing happens and no message is shown.
-                        Guid? compteBancaireId = e.EntityView.ObtenirListeCompteBancaire().FirstOrDefault((LienCompteCompteBancaire lien) => object.Equals((object)lien.CompteId, (object)e.EntityView.DossierCourant.Id))?.CompteBancaireId;
+                        // account Id. If no link is found, nothing happens and no message is shown.
+                        Guid? compteBancaireId = e.EntityView.ObtenirListeCompteBancaire().FirstOrDefault((LienCompteCompteBancaire lien) => object.Equals((object)lien.CompteId, (object)e.EntityView.CompteIdCourant))?.CompteBancaireId;
                         if (compteBancaireId.HasValue)
                         {
                             e.EntityView.CheckBusinessResult(LancerChangerDossier(prefTransertsPS.Value.TypePoste, e.EntityView.DossierCourant.Id, compteBancaireId.Value, listeOperationSelectionnee));

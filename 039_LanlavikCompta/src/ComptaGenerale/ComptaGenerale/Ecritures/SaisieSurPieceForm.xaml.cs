@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			UIFocusManager.AddAfterTabFocusChangingHandler(this.x_RecapTVA, this.XRecapTVA_AfterTabFocusChanging);
 
 			this.xComposantJournalMaitre.PreviewKeyDown += (XComposantJournalMaitre_PreviewKeyDown);
-			this.xMouvementControl.xListeMouvement.PreviewKeyUp += this.xListeMouvement_PreviewKeyUp;
+			this.xMouvementControl.xListeMouvement.PreviewKeyDown += this.xListeMouvement_PreviewKeyDown;
 
             this.xMouvementControl.xListeMouvement.PreviewKeyDownExecuted += this.XListeMouvement_PreviewKeyDownExecuted;
 			this.xEcritureControl.xListeEcriture.CurrentCellChanged += this.xListeEcriture_CurrentCellChanged;
@@ -928,7 +928,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         #endregion
 
-        private void xListeMouvement_PreviewKeyUp(object sender, KeyEventArgs e)
+        private void xListeMouvement_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             if (Module != null)
             {

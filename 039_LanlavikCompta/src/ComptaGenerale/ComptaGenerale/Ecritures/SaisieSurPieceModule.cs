@@ -462,8 +462,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             var resultLettrage =
                 ServiceProviderHelper<IEcritureService>.Instance.ControlerEcritureLettree(
                     ecriture.DossierId, ecriture.Id);
-            // When the matching check itself fails, nothing is deleted and deleted stays true. The
-            // caller then reports success even though the service was never called.
+            // When the matching check itself fails, nothing is deleted and deleted is set to false,
+            // so the caller reports the save as failed.
             if (CheckBusinessResult(resultLettrage))
             {
                 // A matched entry needs explicit confirmation, because deleting it affects its
@@ -496,6 +496,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         deleted = false;
                     }
                 }
+            }
+            else
+            {
+                deleted = false;
             }
             return deleted;
         }

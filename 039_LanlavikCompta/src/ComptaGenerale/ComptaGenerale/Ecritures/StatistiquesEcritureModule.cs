@@ -92,11 +92,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         private void GenererStatistiquesEcrituresSousListeDossier(List<List<Dossier>> souslistes, StatistiquesEcritureStreamParameters filtre, Wait wait)
         {
-            // premierSousListe and dernierSousListe are computed from the batch index, not from
-            // the batches that produced rows, so if the first or last batch returns no rows the
-            // file is never told it is at its first or last block.
+            // premierSousListe and dernierSousListe follow the batches that produced rows: each
+            // write is held back until the next batch with rows, or the end, tells whether it is
+            // the last block.
             bool premierSousListe = false;
             bool dernierSousListe = false;
+            System.Action<bool> ecritureEnAttente = null;
             // Running row counters across batches, both starting at 1, so each batch continues the
             // numbering of the previous one in the same output file; e.g. after a first batch of
             // 40 rows the second starts at 41.
@@ -117,22 +118,32 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 if (this.CheckBusinessResult(result))
                 {
-                    premierSousListe = sousListe == 0;
-                    dernierSousListe = sousListe == souslistes.Count - 1;
                     // A batch with no per-exercise rows is skipped entirely and writes nothing,
                     // even if it has other statistics.
                     if (result.Value.StatistiquesEcritureExo.Count != 0)
                     {
+                        premierSousListe = !this.valeur;
                         this.valeur = true;
-                        // Written before the counters advance, so this batch uses the starting
+                        ecritureEnAttente?.Invoke(false);
+                        // Captured before the counters advance, so this batch uses the starting
                         // numbers computed from the previous batches.
-                        StatistiquesEcritureRules.CreerFichierSLK(filtre.Filtres.FichierSortie, result.Value, compteurStatistiqueExo, compteurStatistiqueAgroEdi, premierSousListe, dernierSousListe);
-                        this.erreur = false;
+                        var valeurLot = result.Value;
+                        int debutExo = compteurStatistiqueExo;
+                        int debutAgroEdi = compteurStatistiqueAgroEdi;
+                        bool premierLot = premierSousListe;
+                        ecritureEnAttente = estDernier =>
+                        {
+                            StatistiquesEcritureRules.CreerFichierSLK(filtre.Filtres.FichierSortie, valeurLot, debutExo, debutAgroEdi, premierLot, estDernier);
+                            this.erreur = false;
+                        };
                         compteurStatistiqueExo = compteurStatistiqueExo + result.Value.StatistiquesEcritureExo.Count;
                         compteurStatistiqueAgroEdi = compteurStatistiqueAgroEdi + result.Value.StatistiquesEcritureAgroedi.Count;
                     }
                 }
             }
+
+            dernierSousListe = true;
+            ecritureEnAttente?.Invoke(dernierSousListe);
         }
 
         /// <summary>

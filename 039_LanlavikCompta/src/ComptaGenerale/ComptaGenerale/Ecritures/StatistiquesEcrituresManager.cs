@@ -267,9 +267,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             br.Merge(stats);
                             windows.ProgressOne();
 
-                            // A batch with no per-year rows stops the whole export, leaving the
-                            // output file possibly unfinished.
-                            if (br.IsSuccess && stats.Value.StatistiquesEcritureExo.Count != 0)
+                            // A batch with no per-year rows is still passed on when there are
+                            // several batches, so the shared output file is started and finished.
+                            if (br.IsSuccess && (stats.Value.StatistiquesEcritureExo.Count != 0 || decoupageDossier.Count > 1))
                             {
                                 StatistiquesEcritureRules.CreerFichierSLK(filtre.Filtres.FichierSortie, stats.Value, ligneSLKEcritures, ligneSLKAgroedi, isPremier, isDernier);
                                 // Row counters move by the rows just written, so the next batch

@@ -2151,8 +2151,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
 
             RepresentationEcritureUI.InitialiserRepresentationEcritureUI(ecritureUI);
 
-            // The general piece number check runs first; in modification the modification check is
-            // run after it.
+            // The general piece number check runs first; in modification its result is replaced by
+            // the modification check, which runs the general check again and adds its own.
             bizresult = SaisieEcrituresRulesBase.ControlerNoPiece(RepresentationEcritureUI, noPiece, FournisseurDonneesEcriture);
 
             if (etat == EtatEcriture.EnModification)
@@ -3401,7 +3401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
         public virtual BusinessResult<RightType> DonnerDroitClasseEcritureMouvement(EcritureUI ecritureUI, ModeAffichageSaisieEcriture mode)
         {
             RepresentationEcritureUI.InitialiserRepresentationEcritureUI(ecritureUI);
-            return _saisieEcrituresUIRulesBase.DonnerDroitClasseEcritureMouvement(RepresentationEcritureUI, mode);
+            return SaisieEcrituresUIRulesBase.DonnerDroitClasseEcritureMouvement(RepresentationEcritureUI, mode);
         }
 
         /// <summary>
@@ -3418,7 +3418,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             {
                 RepresentationEcritureUI.InitialiserRepresentationEcritureUI(ecritureUI);
                 RepresentationMvtUI.InitialiserRepresentationMvtUI(mouvementUI);
-                return _saisieEcrituresRulesBase.ControlerModifClasseEcriMouvement(RepresentationEcritureUI, RepresentationMvtUI, classeEcriture, FournisseurDonneesEcriture);
+                return SaisieEcrituresRulesBase.ControlerModifClasseEcriMouvement(RepresentationEcritureUI, RepresentationMvtUI, classeEcriture, FournisseurDonneesEcriture);
             }
 
             return new BusinessResult();
@@ -3434,7 +3434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
         {
             RepresentationEcritureUI.InitialiserRepresentationEcritureUI(ecritureUI);
             RepresentationMvtUI.InitialiserRepresentationMvtUI(mouvementUI);
-            return _saisieEcrituresRulesBase.ControlerModifAnalytique(RepresentationEcritureUI, RepresentationMvtUI, FournisseurDonneesEcriture);
+            return SaisieEcrituresRulesBase.ControlerModifAnalytique(RepresentationEcritureUI, RepresentationMvtUI, FournisseurDonneesEcriture);
         }
 
         /// <summary>

@@ -505,9 +505,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             { 
                 BusinessResult resultMouvementsTVAZero = ecritureMetierRules.CreerOuMAJMouvementsTVAZero(businessResultEcriture.Value, cumulateurEcriturePourTVA, FournisseurDonneesEcriture, ecritureEnModification);
                 // Errors from the zero VAT step and from converting movements are merged into
-                // businessResultEcriture, not into the returned result, so the caller never sees
-                // them.
+                // businessResultEcriture and into the returned result, so the caller sees them.
                 businessResultEcriture.Merge(resultMouvementsTVAZero);
+                businessResult.Merge(resultMouvementsTVAZero);
                 // Only converted entries that hold more movements than the UI operation got zero
                 // VAT lines, which must be copied back to the operation.
                 if (businessResultEcriture.IsSuccess && businessResultEcriture.Value.ListeMouvement != null && businessResultEcriture.Value.ListeMouvement.Count > ecritureUI.ListeMouvement.Count)
@@ -526,6 +526,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
                             BusinessResult<MouvementUI> resultMouvementUI = 
 								MouvementUITransformation.MouvementVersMouvementUI(mvt, FournisseurDonneesEcriture, ecritureRules, ProvenanceEcriture.GestionOperations, journalId, ModeAffichageSaisieEcriture.Ventilee, deviseIdDefaut);
                             businessResultEcriture.Merge(resultMouvementUI);
+                            businessResult.Merge(resultMouvementUI);
 
                             if (resultMouvementUI.IsSuccess && resultMouvementUI.Value != null)
                             { 

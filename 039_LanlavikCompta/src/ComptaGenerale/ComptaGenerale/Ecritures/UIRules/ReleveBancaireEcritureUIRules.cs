@@ -271,9 +271,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 // The builder is reused across iterations and must be cleared first, or one
                 // operation's labels would leak into the next key.
                 libelle.Clear();
-                // Complementary labels join the key only when the tooltip label list is non-empty;
+                // Complementary labels join the key only when the complementary label list is non-empty;
                 // otherwise the label part stays empty for that operation.
-                if (op.InfosReleveBancaire != null && !EnumerableHelper.IsNullOrEmpty(op.InfosReleveBancaire.LibelleInfoBulleCodeOperation))
+                if (op.InfosReleveBancaire != null && !EnumerableHelper.IsNullOrEmpty(op.InfosReleveBancaire.LibellesComplementaires))
                 {
                     // Labels are appended in ascending Ordre, so the same labels in a different
                     // list order still produce the same key.

@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         }
 
         /// <summary>
-        /// A reverse-charge accumulator takes the pre-tax lines of the classic accumulator whose
+        /// A reverse-charge accumulator takes the pre-tax lines of every classic accumulator whose
         /// VAT points to it through TVAAutoLiquidationId. This lets the self-assessed VAT be based
         /// on the same pre-tax total.
         /// </summary>
@@ -105,11 +105,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 foreach (CumulateurMvtTva cumulateurAutoLiquidation in cumulateurEcriTva.Mouvements.Where(c => c.EstCumulateurAutoliquidation))
                 {
-                    // Only the first classic accumulator that points to this reverse-charge VAT
-                    // contributes its lines. Any others pointing to the same code are ignored.
-                    CumulateurMvtTva cumulateurClassique = cumulateurEcriTva.Mouvements.FirstOrDefault(cm => cm.Tva.TVAAutoLiquidationId.IsEqual(cumulateurAutoLiquidation.TvaId));
-
-                    if (cumulateurClassique != null)
+                    // Every classic accumulator that points to this reverse-charge VAT
+                    // contributes its lines.
+                    foreach (CumulateurMvtTva cumulateurClassique in cumulateurEcriTva.Mouvements.Where(cm => cm.Tva.TVAAutoLiquidationId.IsEqual(cumulateurAutoLiquidation.TvaId)))
                     {
                         foreach (Mouvement mouvement in cumulateurClassique.MvtTVAHt)
                         {

@@ -42,14 +42,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED
         {
             if (DocumentCourant != null)
             {
-                // Caches the last resolved path and recomputes only when the file name changes, so
-                // a platform URL is not fetched again on every binding read.
-                if (DernierNomFichierCharge.IsNullOrEmpty() || !DocumentCourant.NomFichier.Equals(NomFichierDocumentCourant))
+                // Caches the last resolved path and recomputes only when the document (storage
+                // mode, file name, reference or folder) changes, so a platform URL is not fetched
+                // again on every binding read.
+                string cleDocument = string.Join("|", DocumentCourant.ModeStockage, DocumentCourant.NomFichier, DocumentCourant.ReferenceId, CurrentEntity != null ? CurrentEntity.Chemin : null);
+                if (DernierNomFichierCharge.IsNullOrEmpty() || !string.Equals(cleDocument, NomFichierDocumentCourant))
                 {
                     // Platform documents resolve to a URL, others to a path under the context
                     // folder; either can be empty when data is missing.
                     DernierNomFichierCharge = DocumentCourant.ModeStockage == EnumModeStockageFichier.PlateForme ? ObtenirUrlDocumentPFD() : ObtenirNomCompletDocumentGEF();
-                    NomFichierDocumentCourant = DocumentCourant.NomFichier;
+                    NomFichierDocumentCourant = cleDocument;
                 }
             }
             if (DocumentCourant == null)
@@ -86,8 +88,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED
                 {
                     if (resultatExisteDocument.Violations.Any(v => v.ErrorKind.Equals(Progiciel.Data.FrameworkBusinessErrorKinds.ClientDocumentPlatformRef.UnexpectedConnectionError)))
                     {
-                         // A connection error yields a non-empty marker, so the open and detach
-                         // commands stay enabled even though no real URL exists.
+                         // A connection error yields a non-empty marker, so the detach
+                         // command stays enabled even though no real URL exists.
                          url = "ErreurConnexionPFD"; 
                     }
                 }
@@ -163,8 +165,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED
 
         private static void OuvrirDocumentCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<VisualisationDocumentModule> e)
         {
-            // Both commands are enabled only when a path or URL could be resolved.
-            e.CanExecute = !string.IsNullOrEmpty(e.EntityView.CheminFichierComplet);
+            // Opening is enabled only when a real path or URL could be resolved.
+            e.CanExecute = !string.IsNullOrEmpty(e.EntityView.CheminFichierComplet) && e.EntityView.CheminFichierComplet != "ErreurConnexionPFD";
         }
 
         private static void OuvrirDocumentCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<VisualisationDocumentModule> e)
@@ -179,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED
         private static void OuvrirDocument(VisualisationDocumentModule visualisationDocumentModule)
         {
             string cheminFichierDocument = visualisationDocumentModule.CheminFichierComplet;
-            if (cheminFichierDocument.IsNotNullOrEmpty())
+            if (cheminFichierDocument.IsNotNullOrEmpty() && cheminFichierDocument != "ErreurConnexionPFD")
             {
                 if (visualisationDocumentModule.DocumentCourant.ModeStockage == EnumModeStockageFichier.PlateForme)
                 {

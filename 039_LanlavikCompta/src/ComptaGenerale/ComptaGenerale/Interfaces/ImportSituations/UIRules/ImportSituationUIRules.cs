@@ -160,15 +160,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
             }
             else
             {
-                // The dossier failed to load, so no code is available. brDossier.Value is still
-                // dereferenced further down, in the report loop.
+                // The dossier failed to load, so no code is available.
                 listeRapportTraitementHorsDossier.Add(CreerRapportErreurHorsSituationParticuliere("", brDossier));
             }
             BusinessResult brCompletionRapport;
             // rapports en erreur hors situation particulière
             foreach (TreatmentReport rapport in listeRapportTraitementHorsDossier)
             {
-                brCompletionRapport = CompleterEtSauverRapportTraitementKO(rapport, brDossier.Value.Code);
+                brCompletionRapport = CompleterEtSauverRapportTraitementKO(rapport, brDossier.Value?.Code ?? "");
                 retour.Merge(brCompletionRapport);
                 // complétion du rapport pour affichage
                 listeRapport.Add(rapport);
@@ -612,6 +611,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                         if (!situationBrute.EnteteSituation.EstOuverte || !situationOuvertureDejaCree)
                         {
                             creerSituation = true;
+                            listeBalance = null;
                             // récupérer l'exercice correspondant à la situation entre les dateDebut et dateFin de l'exercice
                             exercice = listeExercice.Find(exo => exo.DtDeb.IsEqualTo(situationBrute.EnteteSituation.DateDebut, DateComparisonType.DateOnly));
                             situation = ImportSituationRules.ObtenirSituationParDefaut(situationBrute.EnteteSituation.DateFin, situationBrute.EnteteSituation.Libelle);
@@ -670,6 +670,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                                 }
                                 else
                                 {
+                                    creerSituation = false;
                                     if (dicoRapport.TryGetValue(situationBrute.EnteteSituation.Id, out TreatmentReport rapport))
                                     {
                                         RapportTraitementHelper.ModifierEtat(rapport, TreatmentState.Error);
@@ -764,8 +765,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                 // Mise à jour du signe des quantités
                 decimal quantite1 = 0m;
                 decimal quantite2 = 0m;
-                // The results of MajSigneQuantiteLigneSaisieBal are not used afterwards. The
-                // cumuls below are computed from the raw quantities.
+                // The cumuls below are computed from the sign-corrected quantities.
                 SaisieBalanceRules.MajSigneQuantiteLigneSaisieBal(numeroCompte, ligneImportBalanceACreer.CumulCredit, ligneImportBalanceACreer.CumulDebit,
                        intervalleCompte112, intervalleCompte113, balanceBrute.Quantite1, balanceBrute.Quantite2, out quantite1, out quantite2);
                 // Mise à jour des cumuls de quantités
@@ -774,7 +774,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                 decimal quantDebit2;
                 decimal quantCredit2;
                 SaisieBalanceRules.MajQtesBalParSaisieBal(ligneImportBalanceACreer.CumulDebit, ligneImportBalanceACreer.CumulCredit,
-                    balanceBrute.Quantite1, balanceBrute.Quantite2, out quantDebit1, out quantCredit1, out quantDebit2, out quantCredit2);
+                    quantite1, quantite2, out quantDebit1, out quantCredit1, out quantDebit2, out quantCredit2);
                 ligneImportBalanceACreer.CumulQte1Debit = quantDebit1;
                 ligneImportBalanceACreer.CumulQte1Credit = quantCredit1;
                 ligneImportBalanceACreer.CumulQte2Debit = quantDebit2;

@@ -237,6 +237,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
             if (cptEtalon != null)
             {
+                // A cleared search box shows every account.
+                if (SearchControlEtalon.Criteria == null)
+                {
+                    return true;
+                }
+
                 // The number must start with the text, but label and code may contain it anywhere,
                 // case ignored; for "41", account 411000 matches, and so does a label holding
                 // "41".

@@ -11,11 +11,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             foreach (TypeCompte typeCompte in Enum.GetValues(typeof(TypeCompte)))
             {
-                // When Params, its Entity or TypeCompteACacher is missing, nothing is yielded, so
-                // the lookup shows an empty list rather than every type.
-                if (this.Params != null && this.Params.Entity != null)
+                // When Params, its Entity or TypeCompteACacher is missing, every type is yielded, so
+                // the lookup shows the full list.
+                if (this.Params == null || this.Params.Entity == null || !this.Params.Entity.TypeCompteACacher.HasValue)
                 {
-                    if (this.Params.Entity.TypeCompteACacher.HasValue)
+                    yield return typeCompte;
+                }
+                else
+                {
                     {
                         // Only the single hidden type is skipped. The rest keep the enum's
                         // declaration order.

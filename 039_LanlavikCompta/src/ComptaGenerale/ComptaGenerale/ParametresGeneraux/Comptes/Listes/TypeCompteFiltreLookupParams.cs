@@ -6,7 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         private TypeCompte? _typeCompteACacher;
 
         /// <summary>
-        /// Null here does not mean "hide nothing". The filter module then yields no types at all.
+        /// Null hides nothing: the filter module then yields every type.
         /// </summary>
         public TypeCompte? TypeCompteACacher
         {

@@ -15,6 +15,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
     {
         private ParamSaisieLibelleMultilinguePCUI _parametres;
 
+        // Dernier module abonné à l'événement partagé LangueId.
+        private static SaisieLibelleMultilinguePCModule _moduleAbonne;
+
         /// <summary>
         /// See <see cref="SaisieLibelleMultilinguePCModule.NumeroCompte"/>.
         /// </summary>
@@ -72,6 +75,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             // The handler is attached to the shared LangueId property description, so it runs for
             // every change of a row's language.
+            // Only the most recently created module stays attached.
+            if (_moduleAbonne != null)
+                LibelleTraduitView.LangueIdProperty.Changing -= _moduleAbonne.LangueIdProperty_Changing;
+            _moduleAbonne = this;
             LibelleTraduitView.LangueIdProperty.Changing += this.LangueIdProperty_Changing;
             // Saving writes all rows to the service at once rather than row by row.
             this.Manager.SaveExecuted += this.Manager_SaveExecuted;

@@ -20,17 +20,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         #region Constructor
 
         /// <summary> 
+        /// Initializes the CompteInfosEtalonView class.
+        /// </summary>
+        static CompteInfosEtalonView()
+        {
+            CompteInfosEtalonViewInstance.SetDefaultValues += CompteInfosEtalonViewInstance_SetDefaultValues;
+            EstAutoriseSaisieEcriProperty.Changed += EstAutoriseSaisieEcriProperty_Changed;
+        }
+
+        /// <summary> 
         /// Initializes a new instance of the CompteInfosEtalonView class.
         /// </summary>
         public CompteInfosEtalonView()
         {
-            CompteInfosEtalonViewInstance.SetDefaultValues += CompteInfosEtalonViewInstance_SetDefaultValues;
-
             //NbChiffreCreationSousCptProperty la valeur comporte entre 0 et la longeur des comptes pour le Dossier courant
             NbChiffreCreationSousCptProperty.MinValue = 0;
             NbChiffreCreationSousCptProperty.MaxValue = ContextDossierCourantHelper.Instance.TailleNumeroCompte;
-
-            EstAutoriseSaisieEcriProperty.Changed += EstAutoriseSaisieEcriProperty_Changed;
         }
         #endregion
 
@@ -39,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Méthode qui établit les valeurs par défauts
         /// </summary>
-        private void CompteInfosEtalonViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<CompteInfosEtalon, CompteInfosEtalonView> e)
+        private static void CompteInfosEtalonViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<CompteInfosEtalon, CompteInfosEtalonView> e)
         {
             //Valorisation de la page Autorisation par défaut
             e.NewEntity.ListeTypeJnlAutorises = new List<TypeJournal>(Enum.GetValues(typeof(TypeJournal)).Cast<TypeJournal>());
@@ -344,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
         #region ViewsEvents
 
-        private void EstAutoriseSaisieEcriProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CompteInfosEtalon, CompteInfosEtalonView, bool?> e)
+        private static void EstAutoriseSaisieEcriProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CompteInfosEtalon, CompteInfosEtalonView, bool?> e)
         {
             //Quand on passe à NON on met les dorits à non 
             if (e.CurrentValue == null || (bool)e.CurrentValue == false)

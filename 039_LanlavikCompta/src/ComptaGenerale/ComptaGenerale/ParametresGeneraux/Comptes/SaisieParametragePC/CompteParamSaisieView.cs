@@ -152,15 +152,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                         // The handler goes on a static property of CompteLibelleMouvementView, so
                         // each new view of this class adds another subscription that receives
                         // label changes from every CompteLibelleMouvementView. The check below
-                        // always runs against this instance's list, whichever row raised the
-                        // event.
+                        // only runs when the row that raised the event belongs to this
+                        // instance's list.
                         CompteLibelleMouvementView.LibelleProperty.Changing += LibelleProperty_Changing;
 
                 }
 
                 private void LibelleProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<CompteLibelleMouvement, CompteLibelleMouvementView, string> e)
                 {
-                        if (ListeCompteLibelleMouvement != null)
+                        if (ListeCompteLibelleMouvement != null && ListeCompteLibelleMouvement.Contains(e.EntityView))
                         {
                                 // Rows with an empty label and the row being edited are skipped,
                                 // so a row never collides with its own current value. The

@@ -22,6 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         static SaisieCompteInfosTiersView()
         {
             SaisieCompteInfosTiersViewInstance.SetDefaultValues += SaisieCompteInfosTiersViewInstance_SetDefaultValues;
+            SaisieCompteInfosTiersViewInstance.Initialized += SaisieCompteInfosTiersViewInstance_Initialized;
         }
 
         #endregion
@@ -33,7 +34,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// </summary>
         public SaisieCompteInfosTiersView()
         {
-            SaisieCompteInfosTiersViewInstance.Initialized += SaisieCompteInfosTiersViewInstance_Initialized;
         }
 
         #endregion
@@ -45,14 +45,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The event data.</param>
-        private void SaisieCompteInfosTiersViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<SaisieCompteInfosTiers, SaisieCompteInfosTiersView> e)
+        private static void SaisieCompteInfosTiersViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<SaisieCompteInfosTiers, SaisieCompteInfosTiersView> e)
         {
             if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
 
-            RoleTiersVVP = EnumHelper.GetResourceString<EnumRoleTiers>(e.EntityView.RoleTiersId);
+            e.EntityView.RoleTiersVVP = EnumHelper.GetResourceString<EnumRoleTiers>(e.EntityView.RoleTiersId);
         }
 
         /// <summary>

@@ -203,6 +203,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         
         private void FavoriAccessibleProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<SaisieParametragePCCompteUI, SaisieParametragePCCompteUIView, bool> e)
         {
+            if (!object.ReferenceEquals(e.EntityView, this))
+            {
+                return;
+            }
             ((Lanlavik.Data.OwnedEditableObjectBase)(this.SaisieCompte.Favori)).BeginEdit();
             bool? favoriActif = this.SaisieCompte.Favori.EstActif;
             if (favoriActif.Equals(false))

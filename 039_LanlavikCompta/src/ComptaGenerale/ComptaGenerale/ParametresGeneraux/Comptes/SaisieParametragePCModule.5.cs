@@ -359,6 +359,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                         var axeMemeCodeInNouvelExo = brListeAxe.Value.FirstOrDefault(axe => (string.Equals(axe.Code, codeAncienAxe)));
 
                         // Reattribution de l'axe de l'exo précédent
+                        var exerciceIdPrecedent = affectationExoPrecedent.ExerciceId;
                         affectationExoPrecedent.ExerciceId = Exercice.Id;
                         // axeMemeCodeInNouvelExo comes from FirstOrDefault and is dereferenced
                         // here, so this line needs an axis with the same code in the current year.
@@ -370,7 +371,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                             if (ligneAffectationAnalytiqueExoPrecedent.ActiviteId.HasValue)
                             {
                                 System.Guid? activiteNouvelExoId = null;
-                                var brActivitéExoPrecedent = ActiviteDataProvider.ChargerActiviteParId(DossierId, brAxeExoPrecedent.Value.ExerciceId, ligneAffectationAnalytiqueExoPrecedent.ActiviteId.Value);
+                                var brActivitéExoPrecedent = ActiviteDataProvider.ChargerActiviteParId(DossierId, brAxeExoPrecedent.Value != null ? brAxeExoPrecedent.Value.ExerciceId : exerciceIdPrecedent, ligneAffectationAnalytiqueExoPrecedent.ActiviteId.Value);
                                 result.Merge(brActivitéExoPrecedent);
                                 if (result.IsSuccess && brActivitéExoPrecedent.Value != null)
                                 {

@@ -43,16 +43,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
 
             RecodificationCompteUIViewInstance.Validating += RecodificationCompteUIViewInstance_Validating;
+            NoCompteSaisieProperty.Changing += NoCompteSaisieProperty_Changing;
 
         }
 
         public RecodificationCompteUIView()
             : base()
         {
-            NoCompteSaisieProperty.Changing += NoCompteSaisieProperty_Changing;
         }
 
-        private void NoCompteSaisieProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<RecodificationCompteUI, RecodificationCompteUIView, string> e)
+        private static void NoCompteSaisieProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<RecodificationCompteUI, RecodificationCompteUIView, string> e)
         {
             e.EntityView.CheckBusinessResult(CompteRules.VerifierFormatCompte(e.ProposedValue));
         }

@@ -88,12 +88,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             EntityValueProperty<FiltrePlanComptable, FiltrePlanComptableView, bool?>("ComptesCentralisateurs");
 
         /// <summary>
+        ///     Initialise la classe <see cref="FiltrePlanComptableView" />.
+        /// </summary>
+        static FiltrePlanComptableView()
+        {
+            CompteDebutIdProperty.Changing += CompteDebutIdProperty_Changing;
+            CompteFinIdProperty.Changing += CompteFinIdProperty_Changing;
+        }
+
+        /// <summary>
         ///     Initialise une nouvelle instance de la classe <see cref="FiltrePlanComptableView" />.
         /// </summary>
         public FiltrePlanComptableView()
         {
-            CompteDebutIdProperty.Changing += CompteDebutIdProperty_Changing;
-            CompteFinIdProperty.Changing += CompteFinIdProperty_Changing;
             CompteLookupModule.LookupEvents[CompteDebutIdProperty].Initialize += FiltrePlanComptableView_Initialize;
             CompteLookupModule.LookupEvents[CompteFinIdProperty].Initialize += FiltrePlanComptableView_Initialize;
         }
@@ -112,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             return string.Empty;
         }
 
-        private void CompteFinIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<FiltrePlanComptable, FiltrePlanComptableView, Guid?> e)
+        private static void CompteFinIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<FiltrePlanComptable, FiltrePlanComptableView, Guid?> e)
         {
             if (e.ProposedValue.IsNullOrEmpty())
             {
@@ -132,7 +139,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             }
         }
 
-        private void CompteDebutIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<FiltrePlanComptable, FiltrePlanComptableView, Guid?> e)
+        private static void CompteDebutIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<FiltrePlanComptable, FiltrePlanComptableView, Guid?> e)
         {
             if (e.ProposedValue.IsNullOrEmpty())
             {

@@ -247,6 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
                 // reference file always reloads only its own ranges here.
                 if (dossierEtalon != null && dossierEtalon.PerimetreDossier == Lanlavik.CFGIP.Common.TypePerimetre.Standard)
                 {
+                    CurrentEntity.ListeIntervalleDeCpt.Clear();
                     ChargerDossierEtalonStandard();
                 }
                 else

@@ -289,19 +289,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 					// On vérifie que les bornes de l'intervalle 9 se trouvent dans l'intervalle 10
 					foreach (IntervalleDetail item in intervalle.Dossier.ListeIntervalle)
 					{
-						// A detail is rejected only when both its start and its end lie outside
-						// range 10; one bound inside is enough to pass, and the first failure
-						// stops the loop so the error is added once.
-						if (!IntervalleRules.EstDansIntervalleDetail(item.CompteDebut, liste[0].ListeIntervalle) && !IntervalleRules.EstDansIntervalleDetail(item.CompteFin, liste[0].ListeIntervalle))
+						// A detail is rejected when its start or its end lies outside range 10;
+						// both bounds must be inside to pass, and the first failure stops the
+						// loop so the error is added once.
+						if (!IntervalleRules.EstDansIntervalleDetail(item.CompteDebut, liste[0].ListeIntervalle) || !IntervalleRules.EstDansIntervalleDetail(item.CompteFin, liste[0].ListeIntervalle))
 						{
 							businessResult.AddError(() => intervalle, BusinessErrorKindsCompta.IntervallesCompte.ChevauchementIntervalle, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleCompteErrors.Intervalle9PasContenuDansIC10");
 
 							break;
 						}
 					}
-					// This check runs on the range 10 list rebuilt above, not on the full list
-					// used for the class check.
-					if (!IntervalleRules.VerfierListeIC(new List<Int16>() { IntervalleRules.CodeInterv_1_CptesDebutEtFinCptaGene, IntervalleRules.CodeInterv_9_ComptesDeClasse8 }, liste))
+					// This check runs on the full list with the pending edit, not on the range 10
+					// list rebuilt above.
+					if (!IntervalleRules.VerfierListeIC(new List<Int16>() { IntervalleRules.CodeInterv_1_CptesDebutEtFinCptaGene, IntervalleRules.CodeInterv_9_ComptesDeClasse8 }, CreerListeIntervalleAVerifier(intervalle, listIntervalleCompteUIView)))
 					{
 						businessResult.AddError(() => intervalle, BusinessErrorKindsCompta.IntervallesCompte.ChevauchementIntervalle, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleCompteErrors.Intervalle9NeDoitPasChevaucherIC1");
 

@@ -25,17 +25,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 		public static readonly EntityValueProperty<IntervalleDetail, IntervalleDetailView, string> CompteFinProperty = new EntityValueProperty<IntervalleDetail, IntervalleDetailView, string>("CompteFin");
 		#pragma warning restore 1591
 		
-		public IntervalleDetailView()
+		static IntervalleDetailView()
 		{
 			CompteFinProperty.Changing += CompteFinProperty_Changing;
 			CompteDebutProperty.Changing += CompteDebutProperty_Changing;
-			
+		}
+		
+		public IntervalleDetailView()
+		{
 			CompteIntervalleLookupModule.LookupEvents[CompteDebutProperty].Initialize += SaisieParametrageIntervCptModuleDebut_Initialize;
 			CompteIntervalleLookupModule.LookupEvents[CompteFinProperty].Initialize += SaisieParametrageIntervCptModuleFin_Initialize;
 			
 		}
 		
-		private void CompteDebutProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<IntervalleDetail, IntervalleDetailView, string> e)
+		private static void CompteDebutProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<IntervalleDetail, IntervalleDetailView, string> e)
 		{
 			if (!String.IsNullOrEmpty(e.ProposedValue))
 			{
@@ -59,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 			}
 		}
 		
-		private void CompteFinProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<IntervalleDetail, IntervalleDetailView, string> e)
+		private static void CompteFinProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<IntervalleDetail, IntervalleDetailView, string> e)
 		{
 			if (!String.IsNullOrEmpty(e.ProposedValue))
 			{

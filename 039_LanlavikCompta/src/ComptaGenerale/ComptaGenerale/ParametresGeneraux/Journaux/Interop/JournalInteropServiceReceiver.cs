@@ -641,7 +641,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                 // general preference JnlGestion. Otherwise code 6 allows creation from the
                 // template file.
                 if (br.IsSuccess && journalEtalon.ClasseEcriture == ClasseEcriture.AN &&
-                    brPrefDossier.Value != null && !brPrefDossier.Value.JnlGestion.Value || !brPrefDossier.Value.JnlGestion.HasValue)
+                    brPrefDossier.Value != null && (!brPrefDossier.Value.JnlGestion.HasValue || !brPrefDossier.Value.JnlGestion.Value))
                 {
                     br.Value = 7;
                 }

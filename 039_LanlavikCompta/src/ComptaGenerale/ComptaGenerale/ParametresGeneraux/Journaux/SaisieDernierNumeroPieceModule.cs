@@ -34,8 +34,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         public override void OnInitialized()
         {
             base.OnInitialized();
-            // These fields are static, so every instance of the module shares the last values set
-            // here.
+            // These fields belong to this instance of the module, so each instance keeps its own
+            // values.
             ExerciceCourantId = this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut;
             DossierCourantId = UIContextBase<EntreeComptaUIContext>.DefaultContext.IdEntreprise;
             this.CurrentEntity = new DernierNumeroPieceUI();
@@ -85,12 +85,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
 
         #region Variables privées
 
-        private static Guid ExerciceCourantId;
+        private Guid ExerciceCourantId;
         /// <summary>
-        /// Read when the type is first used, from whatever default context exists then;
+        /// Read when the module is created, from whatever default context exists then;
         /// OnInitialized overwrites it.
         /// </summary>
-        private static Guid DossierCourantId = UIContextBase<EntreeComptaUIContext>.DefaultContext.IdEntreprise;
+        private Guid DossierCourantId = UIContextBase<EntreeComptaUIContext>.DefaultContext.IdEntreprise;
 
         #endregion
     }

@@ -525,9 +525,9 @@ private static void ParamJournalUIViewInstance_SetDefaultValues(object sender,
 				// loading the year or the journals block the whole save.
 				resultat.Merge(FinDeSauvegarde(journauxAjoutes, journauxModifies, journauxSupprimes, journauxSupprimerExoSuivant, idExerciceSuivant));
 			}
-			// The balance recalculation runs even if the save above failed, as long as a
+			// The balance recalculation runs only if the save above succeeded and a
 			// journal-type change was confirmed during this edit.
-			if (estDemandeRecalculBalance)
+			if (estDemandeRecalculBalance && resultat.IsSuccess)
 			{
 				CheckBusinessResult(ServiceProviderHelper<IBalanceService>.Instance.RecalculerBalances(EntreeComptaUIContext.DefaultContext.DossierId));
 				// The flag is reset so that the recalculation does not run again on later saves in
@@ -601,7 +601,7 @@ private static void ParamJournalUIViewInstance_SetDefaultValues(object sender,
 					}
 				}
 			}
-			var periodeResult = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituation(EntreeComptaUIContext.DefaultContext.DossierId, InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut);
+			var periodeResult = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituation(EntreeComptaUIContext.DefaultContext.DossierId, ExerciceCourantId);
 			resultat.Merge(periodeResult);
 			// Nothing is loaded when the period cannot be found. The result is still reported as a
 			// success.

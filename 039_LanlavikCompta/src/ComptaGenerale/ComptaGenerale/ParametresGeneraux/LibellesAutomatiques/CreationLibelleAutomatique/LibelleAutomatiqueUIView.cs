@@ -168,6 +168,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             CategorieAlimenteeIdProperty.Changed += CategorieAlimenteeIdProperty_Changed1;
             CategorieDetecteeIdProperty.Changed += CategorieDetecteeIdProperty_Changed1;
+
+            LibelleAutomatiqueUIViewInstance.Initialized += LibelleAutomatiqueUIViewInstance_Initialized;
         }
 
         private static void CategorieDetecteeIdProperty_Changed1(object sender, UpdatablePropertyChangedEventArgs<LibelleAutomatiqueUI, LibelleAutomatiqueUIView, Guid?> e)
@@ -184,10 +186,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
         public LibelleAutomatiqueUIView()
         {
-            LibelleAutomatiqueUIView.LibelleAutomatiqueUIViewInstance.Initialized += LibelleAutomatiqueUIViewInstance_Initialized;
         }
 
-        void LibelleAutomatiqueUIViewInstance_Initialized(object sender, Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<LibelleAutomatiqueUI, LibelleAutomatiqueUIView> e)
+        private static void LibelleAutomatiqueUIViewInstance_Initialized(object sender, Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<LibelleAutomatiqueUI, LibelleAutomatiqueUIView> e)
         {
             // Ne pas appeler de méthode métier ici puisque il y a plusieurs constructeurs
             if (e.Trigger == Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)

@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             this.CurrentItem.Favori.LienProvenanceFavori.BeginEdit();
 
             // Si l'élément est FALSE
-            if (this.CurrentItem.Favori.EstActif.Value.Equals(false))
+            if (this.CurrentItem.Favori.EstActif != true)
             {
                 //Le favori doit être concerné par le dossier en cours
                 this.CurrentItem.Favori.DossierId = UIContext.DefaultContext.DossierId;

@@ -812,8 +812,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             PreviewDeleteItemsEventArgs<LibelleAutomatiqueView> e)
         {
             // Empecher effacement lignes etalon
-            if (e.DeleteItems.Count == 1 &&
-                e.DeleteItems[0].EstEtalon)
+            if (e.DeleteItems.Any(item => item.EstEtalon))
             {
                 e.Handled = true;
             }

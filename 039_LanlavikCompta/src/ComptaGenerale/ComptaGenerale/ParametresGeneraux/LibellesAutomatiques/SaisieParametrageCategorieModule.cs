@@ -761,12 +761,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (this.CurrentItems.IsEditing)
             {
-                // Unlike the notification handler, a failed save here does not stop the reload;
-                // only an explicit Cancel does.
+                // As in the notification handler, a failed save or an explicit Cancel stops the
+                // reload.
                 switch (DialogBox.ShowApplyUpdates())
                 {
                     case MessageBoxResult.Yes:
-                        this.Manager.SaveExecutedDefault(sender);
+                        refresh = this.Manager.SaveExecutedDefault(sender);
                         break;
                     case MessageBoxResult.No:
                         this.CancelEdit();

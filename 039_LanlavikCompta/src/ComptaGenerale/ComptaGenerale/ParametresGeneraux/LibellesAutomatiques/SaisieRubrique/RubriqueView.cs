@@ -330,6 +330,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         /// <param name="e">The <see cref="Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs`3"/> instance containing the event data.</param>
         private void FavoriAccessibleProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<Rubrique, RubriqueView, bool> e)
         {
+            if (!object.ReferenceEquals(e.EntityView, this))
+            {
+                return;
+            }
+
             this.Favori.LienProvenanceFavori.BeginEdit();
             if (this.Favori.EstActif.Equals(false))
             {

@@ -64,8 +64,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
         public PrefGeneraleModule()
         {
             // These are static property events, so the handlers fire for value edits in any
-            // preference view. They rely on this.CurrentItems.CurrentItem to tell which preference
-            // is being edited.
+            // preference view and ignore views owned by another module. They rely on
+            // this.CurrentItems.CurrentItem to tell which preference is being edited.
             PreferenceComptaValeurView.ValeurAfficheeProperty.Changing +=
                 this.ValeurAfficheeProperty_Changing;
             PreferenceComptaValeurView.ValeurAfficheeProperty.Changed +=
@@ -459,6 +459,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
         }
         private void ValeurAfficheeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
         {
+            if (!ReferenceEquals(e.EntityView.Module, this))
+            {
+                return;
+            }
             switch (this.CurrentItems.CurrentItem.EnumIdentifiant)
             {
                 case TypeParametragePrefGenerale.CptAttenteCaisse:
@@ -530,6 +534,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
 
         private void ValeurAfficheeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
         {
+            if (!ReferenceEquals(e.EntityView.Module, this))
+            {
+                return;
+            }
             if (this.CurrentItems.CurrentItem.EnumIdentifiant == TypeParametragePrefGenerale.ModifNouveauxModulesEnCours)
             {
                 ValeurNouveauxModulesChanged(e);

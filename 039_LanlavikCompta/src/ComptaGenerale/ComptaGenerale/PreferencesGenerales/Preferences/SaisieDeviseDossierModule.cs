@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                 {
                     foreach (DeviseEntreprise devise in resultat.Value)
                     {
-                        if (CurrentItems.FirstOrDefault(d => string.Equals(d.Id, devise.Id) && !listeDeviseSupprime.Any(ds => string.Equals(ds.Id, devise.Id))) == null)
+                        if (!CurrentItems.Any(d => string.Equals(d.Id, devise.Id)) && !listeDeviseSupprime.Any(ds => string.Equals(ds.Id, devise.Id)) && !string.Equals(devise.Id, EntreeComptaUIContext.GetContext(this).DeviseParDefautId))
                         {
                             listeDeviseSupprime.Add(DevisesRules.DeviseEntrepriseVersDevise(devise));
                         }

@@ -352,7 +352,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         {
             get
             {
-                return this.EstTraitementEnCours;
+                return !this.EstTraitementEnCours;
             }
         }
 

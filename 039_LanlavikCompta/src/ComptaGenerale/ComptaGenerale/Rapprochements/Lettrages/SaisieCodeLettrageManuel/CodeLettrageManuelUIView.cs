@@ -53,6 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             ((ValuePropertyDescriptor<CodeLettrageManuelUI, CodeLettrageManuelUIView, string>) CodeLettrageProperty).MaxLength = CodeLettrageRules.TailleMaxiCodeLettrageManuel;
             ((ValuePropertyDescriptor<CodeLettrageManuelUI, CodeLettrageManuelUIView, string>) CodeLettrageProperty).FilterChar = CodeLettrageRules.CaractereLettrageIncrementable;
             ((ValuePropertyDescriptor<CodeLettrageManuelUI, CodeLettrageManuelUIView, string>) CodeLettrageProperty).CharacterCasing = CharacterCasing.Upper;
+            ((UpdatablePropertyDescriptor<CodeLettrageManuelUI, CodeLettrageManuelUIView, string>) CodeLettrageProperty).Changing += CodeLettrageProperty_Changing;
         }
 
         /// <summary>
@@ -60,13 +61,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         /// </summary>
         public CodeLettrageManuelUIView()
         {
-            ((UpdatablePropertyDescriptor<CodeLettrageManuelUI, CodeLettrageManuelUIView, string>) CodeLettrageProperty).Changing += CodeLettrageProperty_Changing;
         }
         #endregion
 
         #region Event handlers
 
-        private void CodeLettrageProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<CodeLettrageManuelUI, CodeLettrageManuelUIView, string> e)
+        private static void CodeLettrageProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<CodeLettrageManuelUI, CodeLettrageManuelUIView, string> e)
         {
             var resultats = CodeLettrageRules.VerifierCodeLettrage(e.ProposedValue);
             

@@ -34,12 +34,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         public static readonly EntityListProperty<EcartLettrageUI, EcartLettrageUIView, EcartLettrageMvtUI, EcartLettrageMvtUIView> ListeEcartLettrageMvtUIProperty =
             new EntityListProperty<EcartLettrageUI, EcartLettrageUIView, EcartLettrageMvtUI, EcartLettrageMvtUIView>("ListeEcartLettrageMvtUI");
 
-        public EcartLettrageUIView()
+        static EcartLettrageUIView()
         {
-            EcartLettrageEcritureUIView.EcartLettrageEcritureUIViewInstance.Initialized += new System.EventHandler<EntityInstancePropertyInitializedEventArgs<EcartLettrageEcritureUI, EcartLettrageEcritureUIView>>(EcartLettrageEcritureUIViewInstance_Initialized);
+            EcartLettrageUIViewInstance.Initialized += new System.EventHandler<EntityInstancePropertyInitializedEventArgs<EcartLettrageUI, EcartLettrageUIView>>(EcartLettrageEcritureUIViewInstance_Initialized);
         }
 
-        private static void EcartLettrageEcritureUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EcartLettrageEcritureUI, EcartLettrageEcritureUIView> e)
+        public EcartLettrageUIView()
+        {
+        }
+
+        private static void EcartLettrageEcritureUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EcartLettrageUI, EcartLettrageUIView> e)
         { 
             if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
                 return;

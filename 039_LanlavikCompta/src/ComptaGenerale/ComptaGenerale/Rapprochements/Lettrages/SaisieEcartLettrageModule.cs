@@ -263,9 +263,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                 }
             }
 
-            // PreferencesLettrage is read here whether or not the preferences above loaded, so
-            // this line expects a value already set on the property when the synthesis load fails
-            // or returns nothing.
+            // PreferencesLettrage keeps any value set earlier when the synthesis load fails or
+            // returns nothing; with no value at all, the merged result is returned without an
+            // adjustment entry.
+            if (this.PreferencesLettrage == null)
+            {
+                return resultat;
+            }
+
             var resultJournal = this.JournalDataProvider.ChargerCreerJournalParCode(DossierId, contexte.ExerciceId, this.PreferencesLettrage.JournalEcritureEcart, this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte);
 
             resultat.Merge(resultJournal);

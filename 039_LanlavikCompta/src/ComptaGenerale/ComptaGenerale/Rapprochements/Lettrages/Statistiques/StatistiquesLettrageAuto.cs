@@ -75,15 +75,17 @@ Temps consomé total      : {1}
         /// <summary>
         /// Only the hours, minutes, seconds and milliseconds parts are kept, so a total of 24 hours
         /// or more loses its days. Example: 1 day 2 h shows as 02:00:00:000. A negative duration
-        /// has negative parts, and the DateTime constructor throws on them.
+        /// is shown as its absolute value preceded by a minus sign.
         /// </summary>
         private static string FormaterDuree(TimeSpan duree)
         {
+            var signe = duree < TimeSpan.Zero ? "-" : string.Empty;
+            duree = duree.Duration();
             var laDateHeureDurée = new DateTime(DateTime.MinValue.Year, DateTime.MinValue.Month, DateTime.MinValue.Day, duree.Hours,
                 duree.Minutes, duree.Seconds, duree.Milliseconds);
             // The separator before the milliseconds is a literal colon, not the culture's decimal
             // sign.
-            return laDateHeureDurée.ToString("HH:mm:ss:fff", CultureInfo.CurrentCulture);
+            return signe + laDateHeureDurée.ToString("HH:mm:ss:fff", CultureInfo.CurrentCulture);
         }
     }
 }

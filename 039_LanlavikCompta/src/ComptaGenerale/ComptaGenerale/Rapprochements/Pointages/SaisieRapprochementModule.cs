@@ -16,12 +16,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
 
     public class SaisieRapprochementModule : UIItemModule<Rapprochement, RapprochementView>
     {
+        private static SaisieRapprochementModule moduleAbonne;
+
         #region Constructors
 
         public SaisieRapprochementModule()
         {
-            // Subscribes on a shared view instance and a shared property, and nothing here
-            // unsubscribes, so each new module adds another handler.
+            // Subscribes on a shared view instance and a shared property. The handlers of the
+            // previously created module are removed first, so only one module stays subscribed.
+            if (moduleAbonne != null)
+            {
+                RapprochementView.RapprochementViewInstance.Validating -= moduleAbonne.RapprochementViewValidate;
+                RapprochementView.DateRapprochementProperty.Changing -= moduleAbonne.DateRapprochementProperty_Changing;
+            }
+
+            moduleAbonne = this;
             RapprochementView.RapprochementViewInstance.Validating += this.RapprochementViewValidate;
             this.Manager.SaveExecuted += this.Manager_SaveExecuted;
 

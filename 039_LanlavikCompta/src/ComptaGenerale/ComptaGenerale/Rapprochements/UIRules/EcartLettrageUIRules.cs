@@ -141,8 +141,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
 						// quand le taux de change est nul, l'ecart est genere en devise principale
 						if (!ecartLettrageMvt.TauxChange.HasValue || ecartLettrageMvt.DeviseId.IsNullOrEmpty())
 						{
-							// Returns at once with the movements built so far.
-							return retour;
+							// Keeps this movement in main currency and goes on with the next one.
+							continue;
 						}
 						else
 						{

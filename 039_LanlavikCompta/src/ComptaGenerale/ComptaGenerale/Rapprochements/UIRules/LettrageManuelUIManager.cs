@@ -326,15 +326,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
         /// </summary>
         public void AnnulerModificationLettrage()
         {
+            var lettrageIdEnModification = LettrageIdEnModification;
+            _lettrageIdEnModification = null;
             foreach (var mvtId in ListeMvtIdEnModification)
             {
-                // Regrouping works only because LettrageIdEnModification is still set, which makes
-                // AjouterLigneLettree refuse every movement; the lines therefore stay ungrouped
-                // until the id is cleared.
-                AjouterLigneLettree((Guid)LettrageIdEnModification, mvtId);
+                // The id is cleared first so that AjouterLigneLettree accepts the movements and
+                // the lettrage is regrouped.
+                AjouterLigneLettree((Guid)lettrageIdEnModification, mvtId);
             }
 
-            _lettrageIdEnModification = null;
             _codeLettrageEnModification = "";
             _listeMvtIdEnModification.Clear();
         }

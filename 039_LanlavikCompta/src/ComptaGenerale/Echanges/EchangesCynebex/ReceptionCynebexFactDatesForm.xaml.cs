@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
         }
 
         public static readonly DependencyProperty DateDebutProperty =
-            DependencyProperty.Register("DateDebut", typeof(DateTime), typeof(ReceptionCynebexFactDatesForm), new PropertyMetadata(null));
+            DependencyProperty.Register("DateDebut", typeof(DateTime), typeof(ReceptionCynebexFactDatesForm), new PropertyMetadata(DateTime.MinValue));
 
         public DateTime DateFin
         {
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
         }
 
         public static readonly DependencyProperty DateFinProperty =
-            DependencyProperty.Register("DateFin", typeof(DateTime), typeof(ReceptionCynebexFactDatesForm), new PropertyMetadata(null));
+            DependencyProperty.Register("DateFin", typeof(DateTime), typeof(ReceptionCynebexFactDatesForm), new PropertyMetadata(DateTime.MinValue));
 
         public bool RecupererTout
         {
@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
         }
 
         public static readonly DependencyProperty RecupererToutProperty =
-            DependencyProperty.Register("RecupererTout", typeof(bool), typeof(ReceptionCynebexFactDatesForm), new PropertyMetadata(null));
+            DependencyProperty.Register("RecupererTout", typeof(bool), typeof(ReceptionCynebexFactDatesForm), new PropertyMetadata(false));
 
         /// <summary>
         /// Resolves the current file's company through the context each time it is read; it is

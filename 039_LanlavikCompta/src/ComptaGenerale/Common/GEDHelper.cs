@@ -552,10 +552,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
         {
             var resultatOperation = new BusinessResult<List<Document>>();
 
-            // Path.GetFileName keeps only the last part of the working directory, so the stored
-            // value is a folder name, not a full path. It then becomes the starting directory for
-            // the next attachment dialog.
-            ParametresGED.Default.DernierCheminUtilise = Path.GetFileName(documentAssocie.WorkingDirectory);
+            // The full path of the working directory is stored. It then becomes the starting
+            // directory for the next attachment dialog.
+            ParametresGED.Default.DernierCheminUtilise = documentAssocie.WorkingDirectory;
             ParametresGED.Default.Save();
 
             var listeDocPrDemandeEnreg = new List<Document>();

@@ -62,14 +62,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 		}
 		
 				/// <summary>
-		/// Constructor
+		/// Static constructor
 		/// </summary>
-		public LigneModeleQuantiteView()
+		static LigneModeleQuantiteView()
 		{
 			QuantiteCodeProperty.Changed += QuantiteCodeProperty_Changed;
 		}
 
-		private void QuantiteCodeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneModeleQuantite, LigneModeleQuantiteView, string> e)
+		private static void QuantiteCodeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneModeleQuantite, LigneModeleQuantiteView, string> e)
 		{
 		    if (e.EntityView.IsAdding)
 		    {
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 		        var instance = e.EntityView.UpdatingEntity;
 		        var parametres = parent.InstanceFor<QuantiteDataProvider>(QuantiteDataProvider.Description).ChargerQuantiteParCode(parent.DossierId, parent.ExerciceId ,e.EntityView.QuantiteCode);
 
-		        if (CheckBusinessResult(parametres))
+		        if (e.EntityView.CheckBusinessResult(parametres))
 		        {
 		            if (parametres.Value != null)
 		            {

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 		#endregion
 
 		// Appliquer la valeur par défault à l'ajout dans la liste
-		private void ListeModeleQuantiteProperty_AddItem(object sender, AddItemEventArgs<LigneModeleQuantiteView> e)
+		private static void ListeModeleQuantiteProperty_AddItem(object sender, AddItemEventArgs<LigneModeleQuantiteView> e)
 		{
 			if (e.NewItem != null)
 				e.NewItem.Ordre = e.ListView.Count;
@@ -50,11 +50,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 			e.NewItem.TypeExercice =  Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypeExercice.N;
 		}
 
-		private void IdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ModeleQuantite, ModeleQuantiteView, Guid> e)
+		private static void IdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ModeleQuantite, ModeleQuantiteView, Guid> e)
 		{
 			var parent =  e.EntityView.Module as ISaisieParamModeleQuantite;
-			var quantite = QuantiteProvider.ChargerQuantite(parent.DossierId, parent.ExerciceId, e.CurrentValue);
-			if (CheckBusinessResult(quantite))
+			var quantite = e.EntityView.QuantiteProvider.ChargerQuantite(parent.DossierId, parent.ExerciceId, e.CurrentValue);
+			if (e.EntityView.CheckBusinessResult(quantite))
 			{
 				if (quantite.Value != null)
 				{
@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 			}
 		}
 
-		private void ModeleQuantiteViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ModeleQuantite, ModeleQuantiteView> e)
+		private static void ModeleQuantiteViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ModeleQuantite, ModeleQuantiteView> e)
 		{
 			var br = ModeleQuantiteRules.ControlerModeleQuantite( e.EntityView.UpdatingEntity);
 
@@ -80,16 +80,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 			CodeProperty.CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;
 			LibelleProperty.MaxLength = 80;
 			ModeleQuantiteViewInstance.SetDefaultValues += ModeleQuantiteViewInstance_SetDefaultValues;
-		}
-		
-		/// <summary>
-		/// Constructor
-		/// </summary>
-		public ModeleQuantiteView()
-		{
-			ListeModeleQuantiteProperty.AddItem += this.ListeModeleQuantiteProperty_AddItem;
-			IdProperty.Changed += this.IdProperty_Changed;
-			ModeleQuantiteViewInstance.Validating += this.ModeleQuantiteViewInstance_Validating;
+			ListeModeleQuantiteProperty.AddItem += ListeModeleQuantiteProperty_AddItem;
+			IdProperty.Changed += IdProperty_Changed;
+			ModeleQuantiteViewInstance.Validating += ModeleQuantiteViewInstance_Validating;
 		}
 		#region Generated Code
 		

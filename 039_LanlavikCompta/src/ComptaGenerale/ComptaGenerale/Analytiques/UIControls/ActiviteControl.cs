@@ -1161,7 +1161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls
                     AnaAxeId = ContexteAxeId,
                     CompteId = CompteAffectationId,
                     EstGereDecoupe = GererDecoupe,
-                    PrecisionDevise = (Int32)ContexteModule.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).NombreDecimalesArrondiMontant
+                    PrecisionDevise = (Int32)GetObjectContext().InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).NombreDecimalesArrondiMontant
                 };
                 // The form receives the current UpdatingEntity of each line.
                 parameters.Lignes.AddRange(ListeAffectations.Select(a => a.UpdatingEntity));

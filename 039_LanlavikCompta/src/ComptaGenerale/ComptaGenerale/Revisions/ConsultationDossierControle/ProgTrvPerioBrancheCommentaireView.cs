@@ -100,6 +100,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 			CommentaireEnReponseAIdProperty = new EntityValueProperty<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, Guid?>("CommentaireEnReponseAId");
 			TypePointEnSuspensProperty = new EntityValueProperty<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, TypePointEnSuspens?>("TypePointEnSuspens");
 			TypePointEnSuspensProperty.IsNullable = true;
+			ProgTrvPerioBrancheCommentaireViewInstance.Initialized += ProgTrvPerioBrancheCommentaireViewInstance_Initialized;
+			TypePointEnSuspensStringProperty.Changed += TypePointEnSuspensStringProperty_Changed;
 		}
 		
 		#endregion
@@ -107,11 +109,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
 		public ProgTrvPerioBrancheCommentaireView()
 		{
-			ProgTrvPerioBrancheCommentaireViewInstance.Initialized += ProgTrvPerioBrancheCommentaireViewInstance_Initialized;
-			TypePointEnSuspensStringProperty.Changed += TypePointEnSuspensStringProperty_Changed;
 		}
 
-		private void ProgTrvPerioBrancheCommentaireViewInstance_Initialized(object sender, Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView> e)
+		private static void ProgTrvPerioBrancheCommentaireViewInstance_Initialized(object sender, Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView> e)
 		{
 			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 			}
 		}
 
-		private void TypePointEnSuspensStringProperty_Changed(object sender, Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, string> e)
+		private static void TypePointEnSuspensStringProperty_Changed(object sender, Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, string> e)
 		{
 			if (!string.IsNullOrEmpty(e.CurrentValue))
 			{
@@ -136,16 +136,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
 				if (Enum.TryParse(e.CurrentValue, out typePointSuspens))
 				{
-					this.TypePointEnSuspens = typePointSuspens;
+					e.EntityView.TypePointEnSuspens = typePointSuspens;
 				}
 				else
 				{
-					this.TypePointEnSuspens = null;
+					e.EntityView.TypePointEnSuspens = null;
 				}
 			}
 			else
 			{
-				this.TypePointEnSuspens = null;
+				e.EntityView.TypePointEnSuspens = null;
 			}
 		}
 

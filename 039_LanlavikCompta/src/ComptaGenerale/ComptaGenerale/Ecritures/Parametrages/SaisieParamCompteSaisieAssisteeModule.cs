@@ -229,7 +229,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                 if (entiteVisu.EstEnBase)
                 {
                     // For a row already saved, the level the user may edit decides: if that
-                    // level's labels and comment are all empty the row goes to deletion, otherwise
+                    // level's labels and comment are all empty (and, at the template and standard
+                    // levels, its mandatory flag is not set) the row goes to deletion, otherwise
                     // to modification. Rights combinations outside these three branches leave the
                     // row in no list, so it is not sent to the service.
                     if ((this.DossierEntrepriseParamCpteModifRightType == RightType.Update) && (this.DossierEtalonParamCpteVisuRightType == RightType.ReadOnly) && (this.DossierStandardParamCpteVisuRightType == RightType.Hidden) ||
@@ -260,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     }
                     else if (this.DossierEntrepriseParamCpteVisuRightType == RightType.Hidden && (this.DossierEtalonParamCpteVisuRightType == RightType.Hidden && this.DossierStandardParamCpteModifRightType == RightType.Update))
                     {
-                        if (string.IsNullOrEmpty(entiteVisu.ParamStandard.LibelleCredit) && (string.IsNullOrEmpty(entiteVisu.ParamStandard.LibelleDebit) && string.IsNullOrEmpty(entiteVisu.ParamStandard.CommentaireBasEcran)))
+                        if (string.IsNullOrEmpty(entiteVisu.ParamStandard.LibelleCredit) && (string.IsNullOrEmpty(entiteVisu.ParamStandard.LibelleDebit) && string.IsNullOrEmpty(entiteVisu.ParamStandard.CommentaireBasEcran)) && entiteVisu.ParamStandard.ValeurObligatoire == false)
                         {
                             listeEntiteSuprimes.Add(entiteVisu);
                         }

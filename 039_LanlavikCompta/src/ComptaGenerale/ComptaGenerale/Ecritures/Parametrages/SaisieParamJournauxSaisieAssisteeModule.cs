@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                         && DossierEtalonParamJnlRightType == RightType.Hidden
                         && DossierStandardParamJnlRightType == RightType.Update)
                     {
-                        if (string.IsNullOrEmpty(modifiedUI.ParamStandard.LibelleCredit) && string.IsNullOrEmpty(modifiedUI.ParamStandard.LibelleDebit))
+                        if (string.IsNullOrEmpty(modifiedUI.ParamStandard.LibelleCredit) && string.IsNullOrEmpty(modifiedUI.ParamStandard.LibelleDebit) && modifiedUI.ParamStandard.ValeurObligatoire == false)
                         {
                             listeEntiteSuprimes.Add(modifiedUI);
                         }

@@ -63,7 +63,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
 
 		private void XGrilleListeAcompte_MouseDoubleClick(object sender, MouseButtonEventArgs e)
 		{
-			if (this.Module.SaisieDeclarationCommand.CanExecute(this))
+			// A declaration without a current instalment has no instalment form to open.
+			if (this.Module.SaisieDeclarationCommand.CanExecute(this) && this.Module.CurrentItems.CurrentItem.ListeAcompte?.CurrentItem != null)
 			{
 				this.Module.FocusGrille = ConsultationDeclarationGrille.Acompte;
 				this.Module.SaisieDeclarationCommand.Execute(this);

@@ -60,6 +60,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void MvtRepartitionMaitreView_Initialize(object sender, InitializeLookupModuleEventArgs<CompteLookupParams> e)
 		{
+			if (sender is MvtRepartitionDetailView detail && !ReferenceEquals(detail.ParentView, this))
+			{
+				return;
+			}
 			e.Params.Filtres.FiltreCompte.DossierId = this.DossierId;
 			e.Params.Filtres.FiltreCompte.ExerciceId = this.ExerciceId;
 			e.Params.Filtres.ListeIntervalleComptes = new List<short> { IntervalleRules.CodeInterv_121_ComptesPrivesModuleEmprunt };
@@ -67,6 +71,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void MontantTVAProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<MvtRepartitionMaitre, MvtRepartitionMaitreView, decimal?> e)
 		{
+			if (e.EntityView != this)
+			{
+				return;
+			}
 			if (MontantHT.HasValue)
 			{
 				Taux = CalculTVARules.CalculerTaux(e.CurrentValue ?? decimal.Zero, MontantHT.Value, NbDecimaleArrondi);
@@ -75,6 +83,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void MontantHTProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<MvtRepartitionMaitre, MvtRepartitionMaitreView, decimal?> e)
 		{
+			if (e.EntityView != this)
+			{
+				return;
+			}
 			MontantTVA = CalculTVARules.CalculerMontantTVA(e.CurrentValue ?? decimal.Zero, Taux ?? decimal.Zero, NbDecimaleArrondi);
 			Module.States.Include(CalculLigneMontantSuiteChgtHTEnCours);
 			try
@@ -93,11 +105,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void TauxProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<MvtRepartitionMaitre, MvtRepartitionMaitreView, decimal?> e)
 		{
+			if (e.EntityView != this)
+			{
+				return;
+			}
 			MontantTVA = CalculTVARules.CalculerMontantTVA(MontantHT ?? decimal.Zero, e.CurrentValue ?? decimal.Zero, NbDecimaleArrondi);
 		}
 
 		private void TauxProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<MvtRepartitionMaitre, MvtRepartitionMaitreView, decimal?> e)
 		{
+			if (e.EntityView != this)
+			{
+				return;
+			}
 			if (e.ProposedValue.HasValue)
 			{
 				CheckBusinessResult(MvtRepartitionRules.ControlerTauxTVA(e.ProposedValue.Value));
@@ -106,6 +126,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void PourcentageProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<MvtRepartitionDetail, MvtRepartitionDetailView, decimal?> e)
 		{
+			if (!ReferenceEquals(e.EntityView.ParentView, this))
+			{
+				return;
+			}
 			if (!Module.States.IsActive(CalculLigneMontantSuiteChgtHTEnCours))
 			{
 				Module.States.Include(CalculLigneMontantSuiteChgtHTEnCours);
@@ -122,6 +146,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void MontantProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<MvtRepartitionDetail, MvtRepartitionDetailView, decimal?> e)
 		{
+			if (!ReferenceEquals(e.EntityView.ParentView, this))
+			{
+				return;
+			}
 			if (!Module.States.IsActive(CalculLigneMontantSuiteChgtHTEnCours))
 			{
 				Module.States.Include(CalculLigneMontantSuiteChgtHTEnCours);
@@ -138,6 +166,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void MvtRepartitionDetailViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<MvtRepartitionDetail, MvtRepartitionDetailView> e)
 		{
+			if (!ReferenceEquals(e.EntityView.ParentView, this))
+			{
+				return;
+			}
 			List<decimal> listePourcentages = new List<decimal>();
 			foreach (MvtRepartitionDetail detail in UpdatingEntity.ListeMvtRepartitionDetail)
 			{
@@ -148,6 +180,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void MvtRepartitionDetailViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<MvtRepartitionDetail, MvtRepartitionDetailView> e)
 		{
+			if (!ReferenceEquals(e.EntityView.ParentView, this))
+			{
+				return;
+			}
 			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
 			{
 				return;

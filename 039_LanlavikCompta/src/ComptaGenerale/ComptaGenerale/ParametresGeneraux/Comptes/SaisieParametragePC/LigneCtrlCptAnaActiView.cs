@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 {
     public class LigneCtrlCptAnaActiView : EntityViewBase<LigneCtrlCptAnaActi>
     {
-        public LigneCtrlCptAnaActiView()
+        static LigneCtrlCptAnaActiView()
         {
             LigneCtrlCptAnaActiViewInstance.Validating += LigneCtrlCptAnaActiViewInstance_Validating;
             LigneCtrlCptAnaActiViewInstance.SetDefaultValues += LigneCtrlCptAnaActiViewInstance_SetDefaultValues;
@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             AnaAxeIdProperty.Changing += AnaAxeIdProperty_Changing;
         }
 
-        private void AnaAxeIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<LigneCtrlCptAnaActi, LigneCtrlCptAnaActiView, Guid> e)
+        private static void AnaAxeIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<LigneCtrlCptAnaActi, LigneCtrlCptAnaActiView, Guid> e)
         {
             if (Lanlavik.Windows.DialogBox.Warning("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCForm.AvertissementChangementAxe", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
             {
@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             }
         }
 
-        private void EstAutoriseeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<LigneCtrlCptAnaActi, LigneCtrlCptAnaActiView, Nullable<bool>> e)
+        private static void EstAutoriseeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<LigneCtrlCptAnaActi, LigneCtrlCptAnaActiView, Nullable<bool>> e)
         {
             if (e.ProposedValue == false)
             {
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             }
         }
 
-        private void LigneCtrlCptAnaActiViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<LigneCtrlCptAnaActi, LigneCtrlCptAnaActiView> e)
+        private static void LigneCtrlCptAnaActiViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<LigneCtrlCptAnaActi, LigneCtrlCptAnaActiView> e)
         {
             e.NewEntity.SaisieObligatoireQte1 = SaisieObligatoireQte.Interdite;
             e.NewEntity.SaisieObligatoireQte2 = SaisieObligatoireQte.Interdite;
@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             }
         }
 
-        private void LigneCtrlCptAnaActiViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<LigneCtrlCptAnaActi, LigneCtrlCptAnaActiView> e)
+        private static void LigneCtrlCptAnaActiViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<LigneCtrlCptAnaActi, LigneCtrlCptAnaActiView> e)
         {
             if (e.EntityView.AnaAxeId.IsNullOrEmpty())
             {

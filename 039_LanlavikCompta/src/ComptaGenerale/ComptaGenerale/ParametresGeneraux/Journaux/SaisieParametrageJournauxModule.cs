@@ -347,7 +347,7 @@ private static void ParamJournalUIViewInstance_SetDefaultValues(object sender,
 			}
 			if (journalResult.IsSuccess)
 			{
-				BusinessResult<Periode> periodeResult = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituation(EntreeComptaUIContext.DefaultContext.DossierId, InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut);
+				BusinessResult<Periode> periodeResult = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituation(EntreeComptaUIContext.DefaultContext.DossierId, ExerciceCourantId);
 				journalResult.Merge(periodeResult);
 				if (CheckBusinessResult(journalResult))
 				{
@@ -546,7 +546,7 @@ private static void ParamJournalUIViewInstance_SetDefaultValues(object sender,
             CheckBusinessResult(resultat);
             if (resultat.IsSuccess)
             {
-				BusinessResult<Periode> periodeResult = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituation(EntreeComptaUIContext.DefaultContext.DossierId, InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut);
+				BusinessResult<Periode> periodeResult = PeriodeDataProvider.ChargerPeriodeExerciceHorsSituation(EntreeComptaUIContext.DefaultContext.DossierId, ExerciceCourantId);
 				resultat.Merge(periodeResult);
 				if (resultat.IsSuccess && periodeResult.Value != null)
 				{

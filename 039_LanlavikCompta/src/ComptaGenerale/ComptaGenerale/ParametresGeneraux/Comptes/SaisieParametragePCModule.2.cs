@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             /* [CAMP_FIN PORTAGE MWC] */
             //Alimentation du Favori Alimentation du Id DossierId(code) s'il est null ou égal à Guid.empty
             /* [CAMP_DEBUT PORTAGE_MWC ReadFromObjectBase.SaisieCompte.Favori.Id] */
-            if (CurrentItem.SaisieCompte.Favori.EstActif.Value.Equals(false))
+            if (CurrentItem.SaisieCompte.Favori.EstActif != true)
             {
                 /* [CAMP_DEBUT PORTAGE_MWC ReadFromObjectBase.SaisieCompte.Favori.Id] */
                 if (GuidHelper.IsNullOrEmpty(CurrentItem.SaisieCompte.Favori.Id))

@@ -611,19 +611,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         /// <param name="e">Event's arguments</param>
         private void CurrentItemsProperty_PreviewDeleteItems(object sender, PreviewDeleteItemsEventArgs<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageCategorie.CategorieView> e)
         {
-            // Only a single-row deletion of a reference category is intercepted, and it is marked
+            // A deletion that includes a reference category, alone or among other rows, is marked
             // handled unless an import is running; ImporterDepuisEtalon relies on that exception
-            // to remove the reference row it replaces. Multi-row deletions are not checked here.
-            if (e.DeleteItems.Count == 1)
+            // to remove the reference row it replaces.
+            if (e.DeleteItems.Any(rubrique => rubrique.EstEtalon))
             {
-                var rubrique = e.DeleteItems[0];
-
-                if (rubrique.EstEtalon)
+                if (!this.EstImportEnCours)
                 {
-                    if (!this.EstImportEnCours)
-                    {
-                        e.Handled = true;
-                    }
+                    e.Handled = true;
                 }
             }
         }

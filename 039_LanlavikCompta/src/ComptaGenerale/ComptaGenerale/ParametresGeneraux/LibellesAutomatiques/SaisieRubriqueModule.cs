@@ -280,10 +280,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
         void CurrentItemsProperty_PreviewDeleteItems(object sender, PreviewDeleteItemsEventArgs<RubriqueView> e)
         {
-            // Blocks deleting one template row by hand, since template rows belong to the
-            // standard, not to the file. Deleting several rows at once is not blocked here, and
-            // neither is the removal done during an import.
-            if (e.DeleteItems.Count == 1 && e.DeleteItems[0].EstEtalon && !EstImportEnCours)
+            // Blocks deleting template rows by hand, alone or among other rows, since template
+            // rows belong to the standard, not to the file. The removal done during an import is
+            // not blocked.
+            if (e.DeleteItems.Any(item => item.EstEtalon) && !EstImportEnCours)
             {
                 e.Handled = true;
             }

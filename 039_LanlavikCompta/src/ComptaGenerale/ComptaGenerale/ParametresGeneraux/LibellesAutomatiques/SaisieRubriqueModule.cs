@@ -514,12 +514,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (CurrentItems.IsEditing)
             {
-                // Unlike the template toggle, a failed save here does not stop the reload, and
-                // closing the dialog without an answer still reloads.
+                // As for the template toggle, a failed save stops the reload; closing the dialog
+                // without an answer still reloads.
                 switch (DialogBox.ShowApplyUpdates())
                 {
                     case MessageBoxResult.Yes:
-                        Manager.SaveExecutedDefault(sender);
+                        doRefresh = Manager.SaveExecutedDefault(sender);
                         break;
                     case MessageBoxResult.No:
                         CancelEdit();

@@ -169,18 +169,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         }
 
         /// <summary>
+        /// Abonnement unique aux événements des propriétés partagées par toutes les vues
+        /// </summary>
+        static CategorieView()
+        {
+            CategorieViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<Categorie, CategorieView>>( CategorieViewInstance_Validating );
+
+            // Traitements manuels
+            LibelleProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<Categorie, CategorieView, String>>( LibelleProperty_Changing );
+            RubriqueIdProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<Categorie, CategorieView, Guid>>( RubriqueIdProperty_Changing );
+        }
+
+        /// <summary>
         /// Initialisation du view model
         /// </summary>
         public CategorieView()
         {
-            CategorieViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<Categorie, CategorieView>>( this.CategorieViewInstance_Validating );
-
-            // Traitements manuels
-            LibelleProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<Categorie, CategorieView, String>>( this.LibelleProperty_Changing );
-            RubriqueIdProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<Categorie, CategorieView, Guid>>( this.RubriqueIdProperty_Changing );
         }
 
-        private void RubriqueIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Categorie, CategorieView, Guid> e)
+        private static void RubriqueIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Categorie, CategorieView, Guid> e)
         {
             if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI && e.ProposedValue.IsNullOrEmpty())
             {
@@ -189,7 +196,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             }
         }
 
-        private void LibelleProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Categorie, CategorieView, String> e)
+        private static void LibelleProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Categorie, CategorieView, String> e)
         {
             if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI && e.ProposedValue.IsNullOrEmpty())
             {
@@ -198,19 +205,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             }
         }
 
-        private void CategorieViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<Categorie, CategorieView> e)
+        private static void CategorieViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<Categorie, CategorieView> e)
         {
-            if ( Libelle.IsNullOrEmpty() )
+            if ( e.EntityView.Libelle.IsNullOrEmpty() )
             {
                 e.BusinessResult.AddError( () => e.EntityView.Libelle, BusinessErrorKindsCompta.Common.DonneeObligatoire,
                                            "ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieCategorieForm.ErreurLibelleVide" );
             }
-            if(NomIcone.IsNullOrEmpty())
+            if(e.EntityView.NomIcone.IsNullOrEmpty())
             {
                 e.BusinessResult.AddError(()=>e.EntityView.Icone, BusinessErrorKindsCompta.Common.DonneeObligatoire,
                                     "ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieCategorieForm.ErreurIconeVide" );
             }
-            if ( RubriqueId.IsNullOrEmpty() )
+            if ( e.EntityView.RubriqueId.IsNullOrEmpty() )
             {
                 e.BusinessResult.AddError( () => e.EntityView.RubriqueId, BusinessErrorKindsCompta.Common.DonneeObligatoire,
                                            "ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieCategorieForm.ErreurRubriqueVide" );

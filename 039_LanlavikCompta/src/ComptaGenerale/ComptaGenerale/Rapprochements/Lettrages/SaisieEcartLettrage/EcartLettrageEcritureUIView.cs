@@ -30,7 +30,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             var m = Module;
 
             // These handlers are attached to static lookup events and static properties, so every
-            // new instance adds another subscription.
+            // new instance adds another subscription; the property handlers act only on their own
+            // view.
             UILookupModuleBase<JournalLookupModule, Journal, JournalView, Guid, JournalLookupParams, EntityViewBase<JournalLookupParams>>.LookupEvents[JournalIdProperty].Initialize += new EventHandler<InitializeLookupModuleEventArgs<JournalLookupParams>>(EcartLettrageEcritureUIView_LookupJournalInitialize);
             EcartLettrageEcritureUIViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<EcartLettrageEcritureUI, EcartLettrageEcritureUIView>>(EcartLettrageEcritureUIViewInstance_Validating);
             DateDernierePieceProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<EcartLettrageEcritureUI, EcartLettrageEcritureUIView, DateTime?>>(DateDernierePieceProperty_Changing);
@@ -43,6 +44,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         /// </summary>
         private void DateDernierePieceProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<EcartLettrageEcritureUI, EcartLettrageEcritureUIView, DateTime?> e)
         {
+            if (!ReferenceEquals(e.EntityView, this))
+                return;
+
             BusinessResult<bool> result= DateExerciceRules.ControlerDateDebutDansExercice(new FiltreExercice() { DossierId = (Module as ISaisieEcartLettrageModule).DossierId }, e.ProposedValue.Value,this);
             if(result.HasViolations())
             {
@@ -82,6 +86,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         /// </summary>
         void EcartLettrageEcritureUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<EcartLettrageEcritureUI, EcartLettrageEcritureUIView> e)
         {
+            if (!ReferenceEquals(e.EntityView, this))
+                return;
+
             BusinessResult<bool> boolResult = ((IObjectProvider)Module).InstanceFor<FournisseurDonneesEcriture>(FournisseurDonneesEcriture.DefaultDescription)
                                                   .ControlerUniciteNoPiece(EntreeComptaUIContext.DefaultContext.DossierId, ExerciceId.Value, e.EntityView.JournalId, e.EntityView.Id, e.EntityView.NumeroPiece);
             if (!CheckBusinessResult(boolResult))

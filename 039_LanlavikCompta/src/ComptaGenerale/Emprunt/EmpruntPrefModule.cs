@@ -33,13 +33,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             : base()
         {
             // The handler is attached to a property descriptor, not to an instance, so it runs for
-            // every value change of that property while this module lives. The handler filters on
-            // the current item.
+            // every value change of that property while this module lives. The handler ignores the
+            // views of other modules and filters on the current item.
             PreferenceComptaValeurView.ValeurAfficheeProperty.Changing += ValeurAfficheeProperty_Changing;
         }
 
         void ValeurAfficheeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, Object> e)
         {
+            if (!ReferenceEquals(e.EntityView.Module, this))
+            {
+                return;
+            }
             // A value that does not parse as an integer skips the check. A decimal entry such as
             // 0.5 is therefore never rejected here.
             Int32 valeur;

@@ -113,6 +113,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 
         private void ValeurAfficheeProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
         {
+            if (!ReferenceEquals(e.EntityView.Module, this))
+            {
+                return;
+            }
             // Only a change on the Cloturer row drives the dependent rows; the handler is
             // static-wide, so it fires for every value edit on the screen.
             if (CurrentItems.CurrentItem.EnumIdentifiant == TypePrefCloture.Cloturer)

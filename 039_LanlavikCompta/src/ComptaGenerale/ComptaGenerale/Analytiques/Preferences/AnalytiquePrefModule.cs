@@ -43,6 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences
 
 		private void ValeurAfficheeProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceComptaValeur, Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage.PreferenceComptaValeurView, object> e)
 		{
+			if (!ReferenceEquals(e.EntityView.Module, this)) return;
 
 			// The check applies only when the current preference's identifier is None; all other
 			// preferences are not checked here.

@@ -31,8 +31,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
       public SaisieEcrituresPrefUtilisateurModule()
       {
          // The handlers are attached to the static property descriptions of both value views,
-         // mandatory and optional. Every preference grid using those views therefore passes
-         // through ControlerValeurAffichee.
+         // mandatory and optional. Only the views of this module go on to
+         // ControlerValeurAffichee.
          PreferenceComptaValeurView.ValeurAfficheeProperty.Changing += ValeurAfficheeProperty_Changing;
          PreferenceComptaValeurObligatoireView.ValeurAfficheeProperty.Changing += ValeurAfficheeProperty_Changing;
       }
@@ -108,11 +108,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
       #region valeur_obligatoire_nbr_ecritures_brouillard
       private void ValeurAfficheeProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<PreferenceComptaValeurObligatoire, PreferenceComptaValeurObligatoireView, object> e)
       {
+         if (!ReferenceEquals(e.EntityView.Module, this)) return;
          ControlerValeurAffichee(e.ProposedValue, e.EntityView, e.BusinessResult);
       }
 
       private void ValeurAfficheeProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
       {
+         if (!ReferenceEquals(e.EntityView.Module, this)) return;
          ControlerValeurAffichee(e.ProposedValue, e.EntityView, e.BusinessResult);
       }
 

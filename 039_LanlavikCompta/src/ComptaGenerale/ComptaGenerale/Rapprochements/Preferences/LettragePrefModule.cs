@@ -51,6 +51,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Preferenc
         /// <param name="e">variable de changement</param>
         private void ValeurAfficheeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
         {
+            if (!ReferenceEquals(e.EntityView.Module, this))
+            {
+                return;
+            }
             // Only the maximum tolerance is checked. A null proposed value skips the check
             // entirely.
             if (this.CurrentItems.CurrentItem.EnumIdentifiant == TypePrefLettrage.ToleranceMaximum && e.ProposedValue != null)

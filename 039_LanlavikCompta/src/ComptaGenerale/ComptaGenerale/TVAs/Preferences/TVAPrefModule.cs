@@ -43,6 +43,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
         //Vérification de la proposition de nouvelle valeur de la préférence en erreur
         private void ValeurAfficheeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
         {
+            if (!ReferenceEquals(e.EntityView.Module, this))
+            {
+                return;
+            }
             // The setting is read from the current item of the list, not from the event arguments.
             // The check assumes the edited value belongs to the row that has focus.
             switch (this.CurrentItems.CurrentItem.EnumIdentifiant)

@@ -44,6 +44,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
         /// <param name="e"></param>
         private void ValeurAfficheeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
         {
+            if (!ReferenceEquals(e.EntityView.Module, this))
+            {
+                return;
+            }
             // Only an explicit Oui makes the dependants editable. Null, Non, or any value that is
             // not an EnumBooleen all fall through to ReadOnly.
             var valeur = e.ProposedValue as EnumBooleen?;

@@ -5,7 +5,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
     /// </summary>
     public enum NumeroQuantite
     {
-        v1,
+        v1 = 1,
         v2,
         v3,
         v4,

@@ -959,9 +959,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                                 MouvementUITransformation.ConsultationMvtVersMouvementNonLettreUI(
                                     consultationMvtResultat.Stream);
 
-                            // Movements already lettered against this one are removed from the
-                            // unmatched list so they are not offered twice. The remaining list is
-                            // then sorted by document date.
+                            // Movements already lettered against the entry's other lines are
+                            // removed from the unmatched list so they are not offered twice. The
+                            // remaining list is then sorted by document date.
                             List<Guid> listeMvtIdAExclure = DonnerListeMvtIdAExclureLettrage(mouvement.Id, listeMvtInfosLettrage);
                             listeMvt.RemoveWhere(m => listeMvtIdAExclure.Contains(m.MouvementId));
 
@@ -985,10 +985,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             foreach (MvtInfosLettrage mvtInfosLettrage in listeMvtInfosLettrage)
             {
                 bool premierpasse = true;
-                // Only the lettering groups whose first movement is the current one contribute.
-                // Every movement after the first in such a group is excluded. When the first
-                // movement is different, the loop stops at once and nothing from that group is
-                // excluded.
+                // Only the lettering groups of the entry's other lines contribute: every movement
+                // after the first in such a group is excluded. The current line's own group stops
+                // the loop at once, so its movements stay offered and the dialog ticks them again.
                 foreach (IMvtLettrage m in mvtInfosLettrage.Lettrage.ListeMvt)
                 {
                     if (!premierpasse)

@@ -219,8 +219,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         {
             get
             {
-                // Read-only unless the current scenario has no code yet; with no current item the
-                // info stays read-only.
+                // Read-only while the current scenario has no code yet; once a code is typed, or
+                // with no current item, the info can be edited.
                 return RightTypeHelper.ReadOnlyToRightType(CurrentItem != null && (CurrentItem.ScenarioHarmonisation == null || String.IsNullOrEmpty(CurrentItem.ScenarioHarmonisation.Code)));
             }
         }

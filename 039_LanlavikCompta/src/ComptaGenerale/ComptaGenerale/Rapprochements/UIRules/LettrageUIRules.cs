@@ -431,9 +431,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
                     // applied to the base credit and compared with the base debit. For example,
                     // 100 foreign debit, 100 foreign credit, 110 base credit and 108 base debit
                     // give 100 / 100 * 110 - 108 = 2. That is not zero after rounding to the base
-                    // decimals, so a partial exchange difference is needed. Only a zero base
-                    // credit is guarded here.
-                    if ((sommeCredit != decimal.Zero) && ((sommeDebitDevise / sommeCreditDevise * sommeCredit) - sommeDebit).ArrondirMontant(nbDecimalesDeviseBase) != decimal.Zero)
+                    // decimals, so a partial exchange difference is needed. A zero base credit
+                    // or a zero foreign credit is guarded here.
+                    if ((sommeCredit != decimal.Zero) && (sommeCreditDevise != decimal.Zero) && ((sommeDebitDevise / sommeCreditDevise * sommeCredit) - sommeDebit).ArrondirMontant(nbDecimalesDeviseBase) != decimal.Zero)
                     {
                         result = true;
                     }

@@ -17,6 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
 
         private DateTime? _dateRapprochementEnCours;
         private Lanlavik.State _etatTraitementDeMasse;
+        private Lanlavik.State _etatAnnulationPointageEnCours;
         private Lanlavik.State _etatAnnulationSelectionPointageEnCours;
         private bool _estConsultationPointage;
         private bool _estPointageEnCours;
@@ -102,11 +103,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
         {
             get
             {
-                if (_etatTraitementDeMasse == null)
+                if (_etatAnnulationPointageEnCours == null)
                 {
-                    _etatTraitementDeMasse = new Lanlavik.State("EtatAnnulationEnCours");
+                    _etatAnnulationPointageEnCours = new Lanlavik.State("EtatAnnulationEnCours");
                 }
-                return _etatTraitementDeMasse;
+                return _etatAnnulationPointageEnCours;
             }
         }
 

@@ -137,9 +137,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             if (lancerGeneration)
             {
                 BusinessResult<Guid?> result = LancerGeneration();
-                // The save result follows the business result, so a failed generation keeps the
-                // dialog open and leaves IdLotGenere unchanged.
-                if (e.Success = CheckBusinessResult(result))
+                // The save succeeds only when a batch id comes back, so a failed generation, or
+                // one that stores no batch, keeps the dialog open and leaves IdLotGenere unchanged.
+                if (e.Success = CheckBusinessResult(result) && result.Value.HasValue)
                 {
                     this.IdLotGenere = result.Value;
                 }

@@ -346,7 +346,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             if (resultat.IsSuccess && e.Success)
                 resultat.Merge(CreerFichierResultatVirementSEPA(nomFichierComplet));
 
-            if (resultat.IsSuccess)
+            if (resultat.IsSuccess && e.Success)
                 resultat.Merge(EnregistrerReglementTiersLot());
 
             // The completion message is shown only if every step succeeded and the user confirmed

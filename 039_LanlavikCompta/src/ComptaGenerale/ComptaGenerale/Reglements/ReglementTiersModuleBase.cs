@@ -1148,7 +1148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 				if (!idTiers.IsNullOrEmpty())
 				{
 					// Appel de l'ecran de modification de fiche tiers
-					var contexte = new ContexteInformationTiersCO(new TiersCOParam() { Role = EnumRoleTiers.Client, TiersId = idTiers.Value });
+					var contexte = new ContexteInformationTiersCO(new TiersCOParam() { Role = ReglementTiersRules.DonnerCorrespondanceReglementTypeTiersVersEnumRoleTiers(e.EntityView.TypeTiersCible), TiersId = idTiers.Value });
 					UIFormProxy<SaisieTiersCOFormProxy>.Instance.Show(contexte);
 				}
 			}

@@ -75,7 +75,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
         public FiltreReglementTiersView()
         {
             // The descriptors are static but the handlers belong to this instance, so every view
-            // created adds its own subscription to the shared events.
+            // created adds its own subscription to the shared events; the events reach every view,
+            // so the payment type, mode and date handlers act only for the view that raised them.
             FiltreReglementTiersViewInstance.Validating += this.FiltreReglementTiersViewInstance_Validating;
             ((UpdatablePropertyDescriptor<FiltreReglementTiers, FiltreReglementTiersView, TypeReglement>)TypeReglementProperty).Changed += this.TypeReglementProperty_Changed;
             ((UpdatablePropertyDescriptor<FiltreReglementTiers, FiltreReglementTiersView, Guid?>)ModeReglementIdProperty).Changed += this.ModeReglementIdProperty_Changed;
@@ -116,6 +117,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
 
         private void DateDebutFinMouvementProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<FiltreReglementTiers, FiltreReglementTiersView, DateTime?> e)
         {
+            if (!object.ReferenceEquals(e.EntityView, this))
+                return;
+
             // A null date is passed as DateTime's default value, so clearing a movement date is
             // still checked against the financial years and fails unless one covers that default
             // date. The check runs in Changing, so an error here rejects the proposed value before
@@ -138,6 +142,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
 
         private void ModeReglementIdProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltreReglementTiers, FiltreReglementTiersView, Guid?> e)
         {
+            if (!object.ReferenceEquals(e.EntityView, this))
+                return;
+
             // Clearing the mode does not change the payment type; only choosing a mode forces its
             // type.
             if (e.CurrentValue.HasValue)
@@ -160,6 +167,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
 
         private void TypeReglementProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltreReglementTiers, FiltreReglementTiersView, TypeReglement> e)
         {
+            if (!object.ReferenceEquals(e.EntityView, this))
+                return;
+
             if (this.ModeReglementId != null)
             {
                 // The cast is safe because ModeReglementId was tested for null just above; the

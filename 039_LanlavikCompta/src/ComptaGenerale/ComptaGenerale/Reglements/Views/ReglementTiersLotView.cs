@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
         {
             get
             {
-                if (_compte == null)
+                if (_compte == null && DateGeneration.HasValue)
                 {
                     FiltreExercice vFiltreExo = new FiltreExercice();
                     vFiltreExo.DossierId = DossierId;
@@ -319,6 +319,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
             }
             set
             {
+                _compte = null;
                 SetValue(CompteReglementIdProperty, value);
             }
         }

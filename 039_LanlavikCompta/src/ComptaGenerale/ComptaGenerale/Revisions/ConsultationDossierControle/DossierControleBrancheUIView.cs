@@ -548,6 +548,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
         private void TypePointEnSuspensStringProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, string> e)
         {
+            if (e.EntityView != Commentaire)
+                return;
 
             if (EstActifCtrlCoherence.Value)
             {
@@ -567,6 +569,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
         private void EstResoluProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, bool?> e)
         {
+            if (e.EntityView != Commentaire)
+                return;
+
             if (!this.IsEditing)
             {
                 this.BeginEdit();
@@ -588,6 +593,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
         private void ProgTrvPerioBrancheCommentaireViewInstance_Edit(object sender, EntityInstancePropertyBaseEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView> e)
         {
+            if (e.EntityView != Commentaire)
+                return;
             SetValueWithoutEdit(PossedeCommentaireProperty, (bool?)true);
         }
 

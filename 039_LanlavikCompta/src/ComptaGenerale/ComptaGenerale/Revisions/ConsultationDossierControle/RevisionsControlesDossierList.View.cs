@@ -100,6 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 			TypeBrancheProperty = new EntityValueProperty<ProgTrvPerioBranche, ProgTrvPerioBrancheView, ProgTrvBrancheType>("TypeBranche");
 			ReponseProperty = new EntityReferenceProperty<ProgTrvPerioBranche, ProgTrvPerioBrancheView, ProgTrvPerioBrancheReponse, ProgTrvPerioBrancheReponseView>("Reponse");
 			ListeIntervCptProperty = new EntityListProperty<ProgTrvPerioBranche, ProgTrvPerioBrancheView, ProgTrvPerioBrancheIntervCpt, ProgTrvPerioBrancheIntervCptView>("ListeIntervCpt");
+			ProgTrvPerioBrancheViewInstance.Initialized += ProgTrvPerioBrancheViewInstance_Initialized;
 		}
 
 		#endregion
@@ -108,14 +109,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
 		public ProgTrvPerioBrancheView()
 		{
-			ProgTrvPerioBrancheViewInstance.Initialized += ProgTrvPerioBrancheViewInstance_Initialized;
 		}
 
 		#endregion
 
 		#region Event Handlers
 
-		private void ProgTrvPerioBrancheViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ProgTrvPerioBranche, ProgTrvPerioBrancheView> e)
+		private static void ProgTrvPerioBrancheViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ProgTrvPerioBranche, ProgTrvPerioBrancheView> e)
 		{
 			// Si c'est une liste vide
 			if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)

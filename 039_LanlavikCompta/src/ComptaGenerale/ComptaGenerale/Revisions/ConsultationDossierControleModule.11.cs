@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions {
                 }
             } else {
                 CycleCourantId = null;
-                NotificationManager.TypesMessageAEcouter -= (Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.ModifierProg);
+                NotificationManager.TypesMessageAEcouter &= ~(Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations.TypeMessageNotification.ModifierProg);
             }
             ActualiserDossierControle(true, true);
             if (isClearFilter && CurrentItems.CurrentItem == null) {
@@ -138,9 +138,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions {
         private void ValoriserContexteDossierEtalon() {
             if (this.InstanceFor<Lanlavik.Compta.ComptaGenerale.ContextDossierCourant>(Lanlavik.Compta.ComptaGenerale.ContextDossierCourant.Description).EstDossierEtalon) {
                 this.EstDossierEtalon = true;
-                // For a reference file the title shows the end date of exercise P, which must
-                // already be set by LoadExecuted_ObtenirPeriode.
-                ValoriserTitreFenetre(ContextePerioBrancheManager.ExerciceP.DtFin);
+                // For a reference file the title shows the end date of exercise P, when it has
+                // been set by LoadExecuted_ObtenirPeriode.
+                if (ContextePerioBrancheManager.ExerciceP != null) {
+                    ValoriserTitreFenetre(ContextePerioBrancheManager.ExerciceP.DtFin);
+                }
             } else {
                 this.EstDossierEtalon = false;
             }

@@ -158,7 +158,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
                         // Keeps the cycle row itself (matched on IdFonctionnel) plus every branch
                         // whose IdFonctionnelCycle points to it.
-                        listeBrancheFiltrer = listeBrancheFiltrer.FindAll(p => p.IdFonctionnelCycle.IsEqual(cycleCourant.IdFonctionnel) || p.IdFonctionnel.IsEqual(cycleCourant.IdFonctionnel));
+                        if (cycleCourant != null)
+                            listeBrancheFiltrer = listeBrancheFiltrer.FindAll(p => p.IdFonctionnelCycle.IsEqual(cycleCourant.IdFonctionnel) || p.IdFonctionnel.IsEqual(cycleCourant.IdFonctionnel));
                     }
 
                     // Precedence is the last applied filter, then the filter being edited, then

@@ -387,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     // not block deletion here.
                     DossierControleBrancheUI brancheTmp = e.EntityView.DonnerBranche(e.EntityView.CurrentItems.CurrentItem.IdFonctionnelParent.Value);
                     bool interdictionModif = true;
-                    do
+                    while (brancheTmp != null)
                     {
                         interdictionModif &= !ConsultationDossierControlUIRules.ControlerEtatVisaDossierControleBrancheUI(brancheTmp);
                         if (brancheTmp.IdFonctionnelParent.HasValue)
@@ -398,7 +398,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         {
                             brancheTmp = null;
                         }
-                    } while (brancheTmp != null);
+                    }
                     // Example: parent passes the check and grandparent fails it, so true & true &
                     // false gives false and deletion is disabled.
                     e.CanExecute = interdictionModif;

@@ -154,8 +154,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             Guid perioId = this._dernierPeriodeIdApplique;
 
             BusinessResult<Perimetre> resultatPerimetre = this.PerimetreDataProvider.DonnerPerimetreParDomaineId(UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine);
-            if (this.CheckBusinessResult(resultatPerimetre))
+            if (this.CheckBusinessResult(resultatPerimetre) && resultatPerimetre.Value != null)
                 idPerimetre = resultatPerimetre.Value.Id;
+            if (!idPerimetre.HasValue)
+                return;
 
             // The new sheet goes under the selection when a chapter or cycle is selected; when a
             // theme is selected, it goes under that theme's parent.
@@ -180,8 +182,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
 
             ProgTrvPerioBrancheFeuilTrv nvxFeuilTrv = new ProgTrvPerioBrancheFeuilTrv();
-            // idPerimetre has a value only if the perimeter lookup succeeded, and Value throws
-            // InvalidOperationException when it is null.
+            // idPerimetre always has a value here, since the method returns earlier when the
+            // perimeter lookup fails or finds nothing.
             nvxFeuilTrv.FeuilTrvPerimetreId = idPerimetre.Value; 
             ProgTrvPerioBranche brancheEdite = new ProgTrvPerioBranche()
             {

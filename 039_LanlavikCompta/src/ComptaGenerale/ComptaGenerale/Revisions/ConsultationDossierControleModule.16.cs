@@ -273,6 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     listeCurrentEntitiesCopie.First(lcec => 
                         lcec.IdFonctionnel.IsEqual(brancheCourante.IdFonctionnelParent))
                         .IdFonctionnelDernierEnfant = branchePrecedente.IdFonctionnel;
+                    listeIdFonctionnelItemsModifies.Add(brancheCourante.IdFonctionnelParent.Value);
                 }
 
                 //Pour la courante, changer l'idFonctionnelPrecedent pour idFonctionnelPrecedent de la voisine
@@ -342,8 +343,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             brancheCourante.BeginEdit();
             if (directionDeplacement == DirectionDeplacement.Haut)
             {
-                brancheCourante.IdFonctionnelParent = DonnerBranchePrecedenteVisible(brancheCourante).IdFonctionnel;
-                brancheCourante.BrancheParenteType = DonnerBrancheView(brancheCourante.IdFonctionnelPrecedent.Value, 1).BrancheType;
+                var branchePrecedenteVisible = DonnerBranchePrecedenteVisible(brancheCourante);
+                brancheCourante.IdFonctionnelParent = branchePrecedenteVisible.IdFonctionnel;
+                brancheCourante.BrancheParenteType = branchePrecedenteVisible.BrancheType;
             }
             else if (directionDeplacement == DirectionDeplacement.Bas)
             { 

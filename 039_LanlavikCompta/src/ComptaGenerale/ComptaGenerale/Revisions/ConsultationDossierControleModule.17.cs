@@ -426,8 +426,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
         /// <summary>
         /// Walks the subtree depth-first through last children and previous siblings, climbing to
-        /// the parent's previous sibling when a level is exhausted, until it is back under the
-        /// starting branch. The starting branch comes first in the list.
+        /// the previous sibling of the nearest ancestor that has one when a level is exhausted,
+        /// until it is back under the starting branch. The starting branch comes first in the list.
         /// </summary>
         private List<DossierControleBrancheUI> DonnerBrancheEtSesEnfants(Guid idFonctionnel)
         {
@@ -453,7 +453,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         // this check it would leave the subtree.
                         if (!enfant.IdFonctionnelParent.IsEqual(idFonctionnel))
                         {
-                            enfant = DonnerBranchePrecedent(DonnerBrancheParent(enfant));
+                            enfant = DonnerBrancheParent(enfant);
+                            while (enfant != null && enfant.IdFonctionnelPrecedent == null && !enfant.IdFonctionnelParent.IsEqual(idFonctionnel))
+                            {
+                                enfant = DonnerBrancheParent(enfant);
+                            }
+                            enfant = (enfant != null && enfant.IdFonctionnelPrecedent != null) ? DonnerBranchePrecedent(enfant) : null;
                         }
                         else
                         {

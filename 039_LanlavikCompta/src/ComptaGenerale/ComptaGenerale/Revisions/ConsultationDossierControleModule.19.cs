@@ -680,6 +680,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             // A worksheet has entries only when its entry list holds at least one item.
             // Non-worksheet branches always return false.
             if (element.BrancheType == ProgTrvBrancheType.Feuille
+                && element.FeuilTrv != null
                 && element.FeuilTrv.ListeFeuilTrvEcriture != null
                 && element.FeuilTrv.ListeFeuilTrvEcriture.Count > 0)
             {

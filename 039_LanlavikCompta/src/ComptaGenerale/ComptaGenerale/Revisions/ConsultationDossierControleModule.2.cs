@@ -687,7 +687,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     if (estPeriodeModifiee)
                     {
                         BusinessResult<ProgTrvPerioBranche> resultProgTrvPerioBranche = ServiceProviderHelper<IRevisionService>.Instance.ChargerProgTrvPerioBrancheDepuisIdFonctionnel(UIContextBase<EntreeComptaUIContext>.GetContext(this).DossierId, Filtres.PeriodeId, resultIdFonctionnel.Value.Value, false);
-                        if (CheckBusinessResult(resultProgTrvPerioBranche) && resultProgTrvPerioBranche != null)
+                        if (CheckBusinessResult(resultProgTrvPerioBranche) && resultProgTrvPerioBranche != null && resultProgTrvPerioBranche.Value != null)
                         {
                             CycleCourantId = resultProgTrvPerioBranche.Value.Id;
                         }

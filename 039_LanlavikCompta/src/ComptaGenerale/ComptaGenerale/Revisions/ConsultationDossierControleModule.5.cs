@@ -586,9 +586,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			//Si la chaine feuille de travail est à null, on va la charger.
 			if (this.CurrentItems.CurrentItem.FeuilTrv == null || GuidHelper.IsNullOrEmpty(this.CurrentItems.CurrentItem.FeuilTrv.BrancheId))
 			{
-				// Spreadsheet sheets are loaded with full content because the workbook bytes are
-				// needed. Other sheets load only the header.
-				if (this.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur)
+				// Spreadsheet sheets, and sheets not loaded yet, are loaded with full content because
+				// the workbook bytes may be needed. Other sheets load only the header.
+				if (this.CurrentItems.CurrentItem.FeuilTrv == null || this.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur)
 				{
 					br = ChargerFeuilTrv(EntreeComptaUIContext.GetContext(this).DossierId,
 																	_dernierPeriodeIdApplique,

@@ -102,10 +102,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 					br.Merge(feuilTrv);
 					// The result is checked before feuilTrv.Value is read. The guard below relies
 					// on Value being set once the check passes.
-					CheckBusinessResult(br);
+					bool estResultatValide = CheckBusinessResult(br);
 					
 					// si FT ne possède pas d'idFonctionnel, il n'y a rien a afficher
-					if (! GuidHelper.IsNullOrEmpty(feuilTrv.Value.IdFonctionnelFeuilTrv))
+					if (estResultatValide && ! GuidHelper.IsNullOrEmpty(feuilTrv.Value.IdFonctionnelFeuilTrv))
 					{
 						// On a closed period a spreadsheet worksheet is never refreshed. Only on
 						// its first opening, when no spreadsheet content is stored yet, is a

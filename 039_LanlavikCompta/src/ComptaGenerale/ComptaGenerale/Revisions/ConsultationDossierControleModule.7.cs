@@ -515,15 +515,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
         /// <summary>
         /// True when another comment row of the same branch still has an unresolved open item. The
-        /// row returned by DonnerBranche is tested without comparing its Ordre; the rows that
-        /// follow skip the Ordre being updated.
+        /// row returned by DonnerBranche and the rows that follow skip the Ordre being updated.
         /// </summary>
         private bool EvaluerCommentaireFrerePointEnSuspensNonResolu(DossierControleBrancheUI entityMiseAJour)
         {
             DossierControleBrancheUI frere = DonnerBranche(entityMiseAJour.IdFonctionnel);
             if (frere != null)
             {
-                if (frere.Commentaire.TypePointEnSuspens != null && !frere.Commentaire.EstResolu)
+                if (frere.Ordre != entityMiseAJour.Ordre && frere.Commentaire.TypePointEnSuspens != null && !frere.Commentaire.EstResolu)
                 {
                     return true;
                 }

@@ -388,11 +388,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         .FirstOrDefault();
                     // The grid state is renamed to the name the dialog's grid uses. Without this,
                     // the dialog would not match it to its control.
-                    ffsDataGridCommentaire.Name = "xDtGdCommentaire";
+                    if (ffsDataGridCommentaire != null)
+                        ffsDataGridCommentaire.Name = "xDtGdCommentaire";
 
                     ctrlFormatState.Name = NomFormatStateCommentaire;
                     
-                    ctrlFormatState.ChildrenFormatState.Add(DonnerColonneFormatState(ffsDataGridCommentaire));
+                    if (ffsDataGridCommentaire != null)
+                        ctrlFormatState.ChildrenFormatState.Add(DonnerColonneFormatState(ffsDataGridCommentaire));
                 }
             }
 

@@ -316,26 +316,27 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTr
 		/// it into the criteria, and clears any form already picked, since that form may not belong
 		/// to the new type.
 		/// </summary>
-		private void TypeFormeFiltreProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, System.Nullable<Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>> e)
+		private static void TypeFormeFiltreProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, System.Nullable<Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>> e)
 		{
-			CFormeLookupModule.LookupEvents[FormeKeyProperty].Initialize += new System.EventHandler<Lanlavik.Windows.Lookups.InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.CFormeFiltre>>(LookupEventsManagerForm_Initialize);
-			this.Criteres.BeginEdit();
+			CFormeLookupModule.LookupEvents[FormeKeyProperty].Initialize -= new System.EventHandler<Lanlavik.Windows.Lookups.InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.CFormeFiltre>>(e.EntityView.LookupEventsManagerForm_Initialize);
+			CFormeLookupModule.LookupEvents[FormeKeyProperty].Initialize += new System.EventHandler<Lanlavik.Windows.Lookups.InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.CFormeFiltre>>(e.EntityView.LookupEventsManagerForm_Initialize);
+			e.EntityView.Criteres.BeginEdit();
 			// Nullable ToString gives an empty string when no type is chosen, so clearing the
 			// filter also clears the criteria's edition type.
-			this.Criteres.CFormeTypeEdition = this.TypeFormeFiltre.ToString();
+			e.EntityView.Criteres.CFormeTypeEdition = e.EntityView.TypeFormeFiltre.ToString();
 			// Clearing FormeKey raises FormeKeyProperty_Changed, which then empties the criteria's
 			// form code. Skipping the null check avoids a redundant change when nothing is
 			// selected.
-			if (FormeKey != null)
+			if (e.EntityView.FormeKey != null)
 			{
-				FormeKey = null;
+				e.EntityView.FormeKey = null;
 			}
 		}
 		/// <summary>
 		/// Keeps the criteria's form code and property in step with the selected form key, so later
 		/// filtering can match on them.
 		/// </summary>
-		private void FormeKeyProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, Lanlavik.Data.EntityKey> e)
+		private static void FormeKeyProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, Lanlavik.Data.EntityKey> e)
 		{
 			// Quand on change le key de la forme on remet a jour le code et la propriete de 
 			// la forme pour pouvoir filtrer dessus
@@ -380,9 +381,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTr
 		{
 			List<Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme> typeFormes = new List<Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>();
 			// Value requires TypeFormeFiltre to be set. When it is null, reading Value throws
-			// InvalidOperationException, so this must only run after a form type has been chosen.
-			typeFormes.Add(TypeFormeFiltre.Value);
-			e.Params.ListeTypeForme = typeFormes;
+			// InvalidOperationException, so the list is only narrowed once a form type has been chosen.
+			if (TypeFormeFiltre.HasValue)
+			{
+				typeFormes.Add(TypeFormeFiltre.Value);
+				e.Params.ListeTypeForme = typeFormes;
+			}
 		}
 	
 		/// <summary>
@@ -392,14 +396,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTr
 		public DossierControleBrancheFeuilTrvUIView() {
 	
 			// Handle subscription to Changed event for input property TypeFeuil
+			TypeFeuilProperty.Changed -= new System.EventHandler<UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeFeuilTrv>>(TypeFeuilProperty_Changed);
 			TypeFeuilProperty.Changed += new System.EventHandler<UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeFeuilTrv>>(TypeFeuilProperty_Changed);
 			// Handle subscription to Changed event for input property FormeKey
+			FormeKeyProperty.Changed -= new System.EventHandler<UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, Lanlavik.Data.EntityKey>>(FormeKeyProperty_Changed);
 			FormeKeyProperty.Changed += new System.EventHandler<UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, Lanlavik.Data.EntityKey>>(FormeKeyProperty_Changed);
 			// Handle subscription to Changed event for input property TypeFormeFiltre
+			TypeFormeFiltreProperty.Changed -= new System.EventHandler<UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, System.Nullable<Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>>>(TypeFormeFiltreProperty_Changed);
 			TypeFormeFiltreProperty.Changed += new System.EventHandler<UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, System.Nullable<Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>>>(TypeFormeFiltreProperty_Changed);
 	
-			// Handle subscription to Initialize event for lookups of input property TypeFormeFiltre
-			CFormeLookupModule.LookupEvents[TypeFormeFiltreProperty].Initialize += new System.EventHandler<Lanlavik.Windows.Lookups.InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.CFormeFiltre>>(LookupEventsManagerForm_Initialize);
+			// Handle subscription to Initialize event for lookups of input property FormeKey
+			CFormeLookupModule.LookupEvents[FormeKeyProperty].Initialize += new System.EventHandler<Lanlavik.Windows.Lookups.InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.CFormeFiltre>>(LookupEventsManagerForm_Initialize);
 			// The form type lookup leaves out the types returned by FeuilTrvRules, so those types
 			// can never be picked as a filter.
 			TypeFormeLookupModule.LookupEvents[TypeFormeFiltreProperty].Initialize += new System.EventHandler<Lanlavik.Windows.Lookups.InitializeLookupModuleEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.Listes.TypeFormeLookupParams>>(InfoVersionFeuilTrvEditionView_Initialize);

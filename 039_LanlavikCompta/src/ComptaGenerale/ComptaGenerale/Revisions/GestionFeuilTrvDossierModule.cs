@@ -221,8 +221,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             }
             else
             { //Modification
-                // Unlike creation, the update path does not test e.Success, so it is reached
-                // whatever the duplicate-code prompt decided.
+                // Like creation, the update path tests e.Success, so it is skipped when the
+                // duplicate-code prompt was cancelled.
+                if (!e.Success)
+                {
+                    return;
+                }
                 var nouvelleBrancheFeuil = ProgTrvBrancheUITransformation.ConstruireProgTrvPerioBrancheFeuilTrv(CurrentItem.UpdatedEntity);
 
                 var resModifProgTrv = ServiceProviderHelper<IRevisionService>.Instance.ModifierProgTrvPerioBrancheFeuilTrv(nouvelleBrancheFeuil, CurrentItem.Libelle, CurrentItem.EstSpecifiquePeriode.Value);

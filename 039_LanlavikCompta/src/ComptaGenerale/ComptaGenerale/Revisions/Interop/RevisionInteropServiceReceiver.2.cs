@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 					
 					// An empty selection leaves resultat as an empty string, which the caller
 					// receives as "nothing chosen".
-					if (listeIdBranche.Count != 0)
+					if (listeIdBranche != null && listeIdBranche.Count != 0)
 					{
 						//Lecture de la liste ordonnée par l'ordonnancement de la lookup
 						string listeIdentifiantCycleRetour = string.Empty;

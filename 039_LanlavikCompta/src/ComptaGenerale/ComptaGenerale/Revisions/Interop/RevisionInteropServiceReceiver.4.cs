@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 
                 foreach (var ligneCompteInterop in importCptCommentaireInterop.Items)
                 {
-                    Compte compte = resCompte.Value.Find(c => c.CompteInfosBase.Compte.Equals(ligneCompteInterop.Compte, StringComparison.CurrentCulture));
+                    Compte compte = resCompte.Value != null ? resCompte.Value.Find(c => c.CompteInfosBase.Compte.Equals(ligneCompteInterop.Compte, StringComparison.CurrentCulture)) : null;
 
                     if (compte != null)
                     {
@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                     else
                     {
                         //ajout d'une liste vide pour avoir le message d'erreur, pas de valeur calculée
-                        brGetListeValeurParDefaut.Value.Add((object)null);
+                        listeValeurCourante.Add((object)null);
                     }
                 }
 

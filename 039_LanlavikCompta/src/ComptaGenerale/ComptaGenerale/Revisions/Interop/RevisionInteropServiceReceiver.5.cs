@@ -871,9 +871,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                                 EvaluerInfoDocBranches(cycleParent, chapitreEdi, null, progTrvBrancheEdiInteropBusinessResult.Value);
                             }
                         }
-                        // Level 4 is built under the last branch in the list, which is expected to
-                        // be the one just added.
-                        result.Merge(ConstruireBranchesNiveau4Edi(cycleEdiOptimisation, brancheNiveau3, chapitreEdi.Branches[chapitreEdi.Branches.Count - 1],
+                        // Level 4 is built under the branch just created.
+                        result.Merge(ConstruireBranchesNiveau4Edi(cycleEdiOptimisation, brancheNiveau3, progTrvBrancheEdiInteropBusinessResult.Value,
                             progTrvPerimetreId, cycleParent, chapitreEdi));
                     }
 

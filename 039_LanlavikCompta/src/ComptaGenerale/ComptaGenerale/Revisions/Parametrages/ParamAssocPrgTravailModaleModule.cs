@@ -269,7 +269,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
             }
 
             BusinessResult<VersionPrgTrvAsso> versionW = new BusinessResult<VersionPrgTrvAsso>();
-            if(resultW.IsSuccess && exoW.Value != null) {
+            BusinessResult<Perimetre> perimetreW = InstanceFor<PerimetreDataProvider>(PerimetreDataProvider.DefaultDescription).DonnerPerimetreParDomaineId(ClientContext.Current.DomainId);
+            resultW.Merge(perimetreW);
+            if(resultW.IsSuccess && exoW.Value != null && perimetreW.Value != null) {
                 // ProgTrvVersionId is used, not CurrentItem.VerPrgTrvId. In "continue" mode the
                 // item field was cleared and the real id lives only in ProgTrvVersionId.
                 versionW = VersionPrgTrvAssoProvider.ObtenirVerPrgTrvAssoParId(ProgTrvVersionId, periodeW.Value.DtFin, DonnerFiltreEvolueParam(exoW.Value), UtilisateurPerimetreId);
@@ -294,7 +296,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                         fournisseurDico, false);
                     resultW.Merge(listeChampW);
 
-                    if(resultW.IsSuccess) {
+                    if(resultW.IsSuccess && DossierCFGIP != null) {
                         List<string> champsFiltrable;
                         FournisseurValDicoManager fournisseurVal = new FournisseurValDicoManager(this, this);
                         //Trouver les valeurs references

@@ -1470,7 +1470,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             else if (!branche.EtatVisa.HasValue)
             {
                 bool activeCondVisaAuto = (brancheParametre != null && brancheParametre.CaracteristiquesBranche != null
-                   ) ? brancheParametre.CaracteristiquesBranche.Proprietes.EstActifCondiVisaAuto : false;
+                   && brancheParametre.CaracteristiquesBranche.Proprietes != null) ? brancheParametre.CaracteristiquesBranche.Proprietes.EstActifCondiVisaAuto : false;
 
                 if (activeCondVisaAuto && brancheParametre.CaracteristiquesBranche.Proprietes.EstActifVisaManuelInterdit)
                 {

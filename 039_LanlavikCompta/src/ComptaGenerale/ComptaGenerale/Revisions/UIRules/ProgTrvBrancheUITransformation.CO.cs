@@ -494,10 +494,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 			branchePerioFeuilTrv.FeuilTrvPerimetreId = brancheFeuilTrv.PerimetreId;
 			// The modification date is the current day with no time of day.
 			branchePerioFeuilTrv.DtModifFeuilTrv = DateTime.Today;
+			branchePerioFeuilTrv.EstActifEcraserLibActu = brancheFeuilTrv.EstActifEcraserLibActu;
 			branchePerioFeuilTrv.EstActifActuAuto = brancheFeuilTrv.EstActifActuAuto;
 			branchePerioFeuilTrv.EstActifImportBalanceApresActu = brancheFeuilTrv.EstActifImportBalanceApresActu;
 			branchePerioFeuilTrv.EstActifImportBalanceAvantActu = brancheFeuilTrv.EstActifImportBalanceAvantActu;
 			branchePerioFeuilTrv.EstActifImportGLAuto = brancheFeuilTrv.EstActifImportGLAuto;
+			branchePerioFeuilTrv.IdFonctionnelFeuilTrv = brancheFeuilTrv.IdFonctionnelFeuilTrv;
 			branchePerioFeuilTrv.EstNonImprimable = brancheFeuilTrv.EstNonImprimable;
 			return branchePerioFeuilTrv;
 		}
@@ -1047,9 +1049,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             // Nothing matches at the end of a sibling chain, and that stops the recursion.
             if (brancheSuivante != null) {
                 // One row is added per comment, with Ordre from 1 to n. A branch without a comment
-                // list gets a single row. An empty but non-null list adds no row at all, yet its
-                // children are still walked.
-                if (brancheSuivante.ListeCommentaire != null) {
+                // list, or with an empty one, gets a single row.
+                if (brancheSuivante.ListeCommentaire != null && brancheSuivante.ListeCommentaire.Count > 0) {
                     for (int i = 0; i < brancheSuivante.ListeCommentaire.Count; i++) {
                         AjouterBrancheAuDossier(listeDossierControle, brancheSuivante, i + 1, estChapitreReplieOuverture);
                     }

@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
          this.CheckBusinessResult(result);
 
-         e.Success = result.Value;
+         e.Success = result.IsSuccess && result.Value;
       }
 
       /// <summary>

@@ -73,6 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         private List<DeclarationTVA> _listeDeclarationTVA { get; set; }
         private bool _notifierDonneesParametrees;
         private bool _testUiFormProxy;
+        private static bool _nouvDateRefTVAAbonne;
         #endregion
 
         private NotificationManager _notificationManager;
@@ -82,7 +83,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public ClotureDeclarationTVAModule() :
             base(UIModuleBaseOptions.NotNotifyEditing)
         {
-            ClotureDeclarationTVAUIView.NouvDateRefTVAProperty.Changing += NouvDateRefTVAProperty_Changing;
+            if ( !_nouvDateRefTVAAbonne )
+            {
+                ClotureDeclarationTVAUIView.NouvDateRefTVAProperty.Changing += NouvDateRefTVAProperty_Changing;
+                _nouvDateRefTVAAbonne = true;
+            }
             JournalLookupModule.LookupEvents[ ClotureDeclarationTVAUIView.JournalEcriRegulIdProperty ].Initialize += JournalLookupModule_Initialize;
             NotificationManager.OnDemandeTraiterMessagesRecusEvent += NotificationManager_OnDemandeTraiterMessagesRecusEvent;
         }
@@ -689,7 +694,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e">e</param>
-        private void NouvDateRefTVAProperty_Changing( object sender, UpdatablePropertyChangingEventArgs<ClotureDeclarationTVAUI, ClotureDeclarationTVAUIView, DateTime?> e )
+        private static void NouvDateRefTVAProperty_Changing( object sender, UpdatablePropertyChangingEventArgs<ClotureDeclarationTVAUI, ClotureDeclarationTVAUIView, DateTime?> e )
         {
             if ( e.ProposedValue.HasValue )
             {
@@ -708,7 +713,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 }
 
                 if ( !ClotureDeclarationTVARules.EstNouvDateRefTVAPostOuEgalDateRefTVA( e.ProposedValue.Value,
-                    InstanceFor<ContextDossierCourant>( ContextDossierCourant.Description ).DateReferenceTVA ) )
+                    breadCrump.InstanceFor<ContextDossierCourant>( ContextDossierCourant.Description ).DateReferenceTVA ) )
                 {
                     //Ne peut pas être antérieur à la date de référence TVA.
                     DialogBox.ShowMessage( Cst_ResourcesContext + Cst_DateRefTVANonPosterieureMessage, MessageBoxButton.OK );

@@ -921,7 +921,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 var result = InstanceFor<TVAPrefDataProvider>(TVAPrefDataProvider.Description).ChargerSynthese(DossierId);
                 // If the preferences cannot be read, both thresholds are set back to null so that
                 // values from a previous file are not reused.
-                if (CheckBusinessResult(result) && result != null) 
+                if (CheckBusinessResult(result) && result.Value != null) 
                 {
                     _seuilEcartMontantPref = result.Value.SeuilMt;
                     _seuilEcartTauxPref = result.Value.SeuilTx;

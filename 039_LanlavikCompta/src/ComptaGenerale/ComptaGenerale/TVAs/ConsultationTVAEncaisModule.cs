@@ -681,6 +681,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
         {
             // The parameter must be a TypeCompteNonAffecte. Matching accounts are only ever
             // selected here and are never deselected.
+            if (!(e.Parameter is TypeCompteNonAffecte))
+            {
+                return;
+            }
             TypeCompteNonAffecte selection = (TypeCompteNonAffecte)e.Parameter;
             e.EntityView.CurrentItem.ListeCompteNonAffecte.Where(item => item.CompteType.HasValue
                                                                             && item.CompteType.Value == selection).ForEach(item => item.IsSelected = true);

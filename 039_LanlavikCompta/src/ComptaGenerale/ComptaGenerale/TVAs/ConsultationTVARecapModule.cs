@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
       TVA tva = e.EntityView.TVA;
 
       // Only an explicit true hides excluded rows; false or null shows every row.
-      if (this.Filtres.AfficherNonExcluDecl.Value == true) {
+      if (this.Filtres.AfficherNonExcluDecl == true) {
         // Rows with no operation type are always kept, even when the exclusion filter is on.
         if (tva.TypeOperationTVA != null) {
           result = !tva.TypeOperationTVA.EstExcluDeclaration;

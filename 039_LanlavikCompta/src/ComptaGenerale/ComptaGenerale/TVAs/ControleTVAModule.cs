@@ -101,6 +101,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // Appel de la méthode quand la propriété ExerciceId change
             ExerciceIdProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<ListOfEntities<CtrlTVAPeriode>, ControleTVAModule, Guid>>(ExerciceIdProperty_Changed);
 
+            // Intercepter les validation de Dates alimentation
+            CtrlTVAPeriodeView.DateDebutAlimentationProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<CtrlTVAPeriode, CtrlTVAPeriodeView, DateTime?>>(DateDebutAlimentationProperty_Changing);
+            // These Changing handlers are attached once to the static properties. The handlers
+            // read the module from e.EntityView.
+            CtrlTVAPeriodeView.DateFinAlimentationProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<CtrlTVAPeriode, CtrlTVAPeriodeView, DateTime?>>(DateFinAlimentationProperty_Changing);
         }
 
         /// <summary>
@@ -111,12 +116,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // Subscribed per instance, so every module instance loads its own data when the
             // manager's load runs.
             this.Manager.LoadExecuted += new EventHandler<ExecutedEventArgs>(this.Manager_LoadExecuted);
-            // Intercepter les validation de Dates alimentation
-            CtrlTVAPeriodeView.DateDebutAlimentationProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<CtrlTVAPeriode, CtrlTVAPeriodeView, DateTime?>>(this.DateDebutAlimentationProperty_Changing);
-            // These Changing handlers are attached to static properties from the constructor, so
-            // each new module instance adds one more subscription. The handlers read the module
-            // from e.EntityView rather than from this.
-            CtrlTVAPeriodeView.DateFinAlimentationProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<CtrlTVAPeriode, CtrlTVAPeriodeView, DateTime?>>(this.DateFinAlimentationProperty_Changing);
         }
 
         /// <summary>
@@ -136,20 +135,26 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         #region Validation
 
 
-        private void DateFinAlimentationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<CtrlTVAPeriode, CtrlTVAPeriodeView, DateTime?> e)
+        private static void DateFinAlimentationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<CtrlTVAPeriode, CtrlTVAPeriodeView, DateTime?> e)
         {
             ControleTVAModule module = e.EntityView.Module as ControleTVAModule;
-            // Checks the proposed end date against the current start date. Value throws if either
-            // date is null, so both dates are expected to be set whenever they are edited.
-            e.BusinessResult.Merge(ControleTVAUIRules.EstValideDatesAlimentation(module.ExerciceSelectionne, e.EntityView.DateDebutAlimentation.Value, e.ProposedValue.Value));
+            // Checks the proposed end date against the current start date, only when both dates
+            // are set.
+            if (e.EntityView.DateDebutAlimentation.HasValue && e.ProposedValue.HasValue)
+            {
+                e.BusinessResult.Merge(ControleTVAUIRules.EstValideDatesAlimentation(module.ExerciceSelectionne, e.EntityView.DateDebutAlimentation.Value, e.ProposedValue.Value));
+            }
         }
 
-        private void DateDebutAlimentationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<CtrlTVAPeriode, CtrlTVAPeriodeView, DateTime?> e)
+        private static void DateDebutAlimentationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<CtrlTVAPeriode, CtrlTVAPeriodeView, DateTime?> e)
         {
             ControleTVAModule module = e.EntityView.Module as ControleTVAModule;
-            // Checks the proposed start date against the current end date, with the same
-            // requirement that neither be null.
-            e.BusinessResult.Merge(ControleTVAUIRules.EstValideDatesAlimentation(module.ExerciceSelectionne, e.ProposedValue.Value, e.EntityView.DateFinAlimentation.Value));
+            // Checks the proposed start date against the current end date, again only when
+            // both dates are set.
+            if (e.ProposedValue.HasValue && e.EntityView.DateFinAlimentation.HasValue)
+            {
+                e.BusinessResult.Merge(ControleTVAUIRules.EstValideDatesAlimentation(module.ExerciceSelectionne, e.ProposedValue.Value, e.EntityView.DateFinAlimentation.Value));
+            }
         }
 
         #endregion

@@ -132,9 +132,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Interop
                 e.BusinessResult = br;
                 var res = WCtrlTVABase(parametres.CodeTva, parametres.Socie, parametres.CtrleAutoModif,
                     out tvaDossier, out tvaEtalon, out dossier);
+                br.Merge(res);
                 // Only the short control code goes back as text. The loaded TVA and file objects
                 // are discarded.
-                e.Result = res.ToString();
+                e.Result = res.Value.ToString();
             }
             else if (e.Command.Equals(wListeTvaFilteredCommande))
             {

@@ -54,8 +54,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
                         codeTva.TypeOperationTVA.Code = Params.Entity.CodeTypeOperationTVA;
                         // The operation type is set from the params before filtering, so the
                         // reverse-charge flag reflects the code being edited rather than the
-                        // stored one. The lookup result's Value is read without a success check.
-                        codeTva.TypeOperationTVA.EstTvaAutoLiquidation = TypeOperationTVAProvider.DonneTypeOperationTVAParCode(codeTva.TypeOperationTVA.Code).Value.EstTvaAutoLiquidation;
+                        // stored one. The flag is only updated when the lookup succeeds with a value.
+                        var typeOperationResult = TypeOperationTVAProvider.DonneTypeOperationTVAParCode(codeTva.TypeOperationTVA.Code);
+                        if (typeOperationResult.IsSuccess && typeOperationResult.Value != null)
+                        {
+                            codeTva.TypeOperationTVA.EstTvaAutoLiquidation = typeOperationResult.Value.EstTvaAutoLiquidation;
+                        }
                         // Writes the patched entry back at the same position, found by the same
                         // match as above.
                         chargerTVAEntsepriseResult.Value.Replace(chargerTVAEntsepriseResult.Value.FindIndex(v => GuidHelper.IsEqual(v.DossierId, Params.Entity.DossierId) && GuidHelper.IsEqual(v.Id, Params.Entity.TVAId)), codeTva);

@@ -70,14 +70,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
 			TauxLibreProperty = new EntityValueProperty<TVAExo, TVAExoView, decimal?>("TauxLibre");
 
 			ComptaViewHelper.Numerique.ParametrerPropertyTaux<TVAExo, TVAExoView>(TauxLibreProperty, 2);
+
+			TVAExoViewInstance.Validating += new System.EventHandler<Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<TVAExo, TVAExoView>>(TVAExoViewInstance_Validating);
 		}
 
 		public TVAExoView()
 		{
-			TVAExoViewInstance.Validating += new System.EventHandler<Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<TVAExo, TVAExoView>>(TVAExoViewInstance_Validating);
 		}
 
-		private void TVAExoViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<TVAExo, TVAExoView> e)
+		private static void TVAExoViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<TVAExo, TVAExoView> e)
 		{
 			BusinessResult lResult = new BusinessResult();
 			lResult = ParametrageTVARules.ControlerCompteTVA(e.EntityView.UpdatingEntity);

@@ -71,8 +71,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 			}
 
 			// The account is checked even when the code check fails, so one call reports every
-			// field in error together.
-			if (GuidHelper.IsNullOrEmpty(tvaExo.CompteId))
+			// field in error together. A null yearly entry has no account to check.
+			if (tvaExo != null && GuidHelper.IsNullOrEmpty(tvaExo.CompteId))
 			{
 				result.AddError(
 					() => tvaExo.CompteId,

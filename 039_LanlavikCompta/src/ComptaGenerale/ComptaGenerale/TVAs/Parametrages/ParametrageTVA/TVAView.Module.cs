@@ -561,8 +561,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
         private void TVAViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<TVA, TVAView> e)
         {
             //controle du parametrage TVA sur l'exercice courant
+            // Without a yearly entry for the current fiscal year, only the code and label are checked.
+            var tvaExoCourante = e.EntityView.tvaExoViewCourante;
             var brControleCode =
-                ParametrageTVARules.ControlerTVA(e.EntityView.UpdatingEntity,e.EntityView.tvaExoViewCourante.UpdatingEntity);
+                ParametrageTVARules.ControlerTVA(e.EntityView.UpdatingEntity, tvaExoCourante == null ? null : tvaExoCourante.UpdatingEntity);
             e.BusinessResult.Merge(brControleCode);
             if (!brControleCode.IsSuccess)
                 return;

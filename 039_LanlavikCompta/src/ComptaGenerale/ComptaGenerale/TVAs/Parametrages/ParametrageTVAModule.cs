@@ -610,13 +610,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
             var resultat = SauvegarderListeCodeTVA();
             this.CheckBusinessResult(resultat);
             // Marking the save as failed tells the framework not to treat it as done. The list is
-            // reloaded from storage in every case, which discards unsaved grid state.
+            // reloaded from storage only when the save succeeds, so unsaved grid state is kept.
             if (resultat.HasViolations())
             {
                 e.Success = false;
             }
-
-            ChargementParametrageTVA();
+            else
+            {
+                ChargementParametrageTVA();
+            }
         }
         #endregion [Evenements Windows]
 
@@ -1106,12 +1108,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                     //Alors on a l'exercice suivant il va falloir dupliquer le TVAExo courant
                     if (exerciceSuivantResult.IsSuccess)
                     {
-                        // An added code gets a copy only when a following year exists and its
-                        // first yearly entry does not already belong to that year. This keeps a
-                        // code picked up from a standard code that already has a next-year entry
-                        // from gaining a duplicate. Each code must have at least one yearly entry,
-                        // because index 0 is read.
-                        if (exerciceSuivantResult.Value != null && !GuidHelper.IsEqual(tva.ListeTvaExo[0].ExerciceId, exerciceSuivantResult.Value.Id))
+                        // An added code gets a copy only when a following year exists and no
+                        // yearly entry already belongs to that year. This keeps a code picked up
+                        // from a standard code that already has a next-year entry, or one kept
+                        // after a failed save, from gaining a duplicate. Each code must have at
+                        // least one yearly entry, because index 0 is read.
+                        if (exerciceSuivantResult.Value != null && !tva.ListeTvaExo.Any(tvaExo => GuidHelper.IsEqual(tvaExo.ExerciceId, exerciceSuivantResult.Value.Id)))
                         {
                             // The copy is based on the first yearly entry, account included. With
                             // years N and N+1, the entry for N is copied under the id of N+1.
@@ -1144,10 +1146,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                         //Alors on a l'exercice suivant il va falloir dupliquer le TVAExo courant
                         if (exerciceSuivantResult.IsSuccess)
                         {
-                            // Unlike added codes, a modified code gets a next-year copy whenever a
-                            // following year exists. No check is made for an entry already on that
-                            // year. Index 0 must exist here too.
-                            if (exerciceSuivantResult.Value != null)
+                            // A modified code gets a next-year copy when a following year exists
+                            // and no yearly entry already belongs to that year. Index 0 must exist
+                            // here too.
+                            if (exerciceSuivantResult.Value != null && !tva.ListeTvaExo.Any(tvaExo => GuidHelper.IsEqual(tvaExo.ExerciceId, exerciceSuivantResult.Value.Id)))
                             {
                                 tva.ListeTvaExo.Add(ParametrageTVARules.DupliquerTvaExo(tva.Id, tva.ListeTvaExo[0], exerciceSuivantResult.Value.Id, tva.ListeTvaExo[0].CompteId));
                             }

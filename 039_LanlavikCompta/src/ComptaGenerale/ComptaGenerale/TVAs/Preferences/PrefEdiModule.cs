@@ -148,10 +148,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 				var valView = this.ObtenirPreferenceComptaValeurViewPourNiveauModifiable(preferenceComptaView);
 
 				valView.BeginEdit();
-				// A non-null value has the chosen path appended to it, not replaced; for example
-				// "C:\Edi" then choosing "D:\Out" gives "C:\EdiD:\Out". Nothing is written when
+				// The chosen path replaces any previous value. Nothing is written when
 				// the dialog is cancelled.
-				valView.Valeur = valView.Valeur == null ? fbg.SelectedPath : valView.Valeur + fbg.SelectedPath;
+				valView.Valeur = fbg.SelectedPath;
 			}
 		}
 

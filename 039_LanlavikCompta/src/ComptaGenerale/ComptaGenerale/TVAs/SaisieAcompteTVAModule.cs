@@ -15,12 +15,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
   {
     #region Constructeur
 
+    private static SaisieAcompteTVAModule _moduleAbonne;
+
     public SaisieAcompteTVAModule()
     {
       // Saving goes through this handler, which sends the single instalment to the service as a
       // one-item list.
       Manager.SaveExecuted += Manager_SaveExecuted;
+      if (_moduleAbonne != null)
+      {
+        AcompteTVAView.AcompteTVAViewInstance.Validating -= _moduleAbonne.AcompteTVAViewInstance_Validating;
+      }
       AcompteTVAView.AcompteTVAViewInstance.Validating += AcompteTVAViewInstance_Validating;
+      _moduleAbonne = this;
     }
     #endregion Constructeur
 

@@ -1195,6 +1195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
             e.CancelValue = !suppressionCalculValide;
             if(suppressionCalculValide
                 && e.CurrentValue != null
+                && e.ProposedValue != null
                 && !e.EntityView.ModificationAutomatiqueEnCours)
             {
                 BusinessResult businessResult = DeclarationTVARules.EstDateRechercheValide(e.EntityView.UpdatingEntity, e.ProposedValue.Value);
@@ -1226,6 +1227,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
             {
                 bool suppressionCalculValide = ConfirmerSiSuppressionCalcul(e.EntityView);
                 e.CancelValue = !suppressionCalculValide;
+                if(!suppressionCalculValide)
+                {
+                    return;
+                }
 
                 e.EntityView.SetValue(DeclarationTVAView.EstIndependanteDerniereDeclProperty,
                     DeclarationTVAUIRules.CalculerEtatIndepDerniereDecl(e.EntityView.DateFinDeclPrecedente,

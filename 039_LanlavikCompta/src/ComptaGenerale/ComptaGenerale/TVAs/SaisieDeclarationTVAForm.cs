@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
         private void xAcompteTVADataGrid_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (this.Module.AccederDeclarationCommand.CanExecute(this))
+            if (this.Module.AccederAcompteCommand.CanExecute(this))
             {
                 this.Module.AccederAcompteCommand.Execute(this);
             }

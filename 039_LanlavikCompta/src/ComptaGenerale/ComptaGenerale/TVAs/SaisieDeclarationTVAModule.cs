@@ -300,18 +300,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     e.CurrentValue.Value,
                     dateReferenceTVA,
                     module.Exercices);
-            }
 
-            BusinessResult<List<FormulaireTVA>> formulaires = e.EntityView.FormulaireDataProvider.ChargerListeFormulairePourUnePeriodicite(
-                this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier,
-                e.EntityView.Periodicite,
-                e.EntityView.DateDeclaration.Value);
-            // The form code is cleared when it is not among the forms valid for the new
-            // periodicity and date, so a stale form cannot be kept.
-            if (e.EntityView.CheckBusinessResult(formulaires)
-                && formulaires.Value.Find(form => string.Equals(form.Code, e.EntityView.FormulaireTVACode)) == null)
-            {
-                e.EntityView.FormulaireTVACode = "";
+                BusinessResult<List<FormulaireTVA>> formulaires = e.EntityView.FormulaireDataProvider.ChargerListeFormulairePourUnePeriodicite(
+                    this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier,
+                    e.EntityView.Periodicite,
+                    e.CurrentValue.Value);
+                // The form code is cleared when it is not among the forms valid for the new
+                // periodicity and date, so a stale form cannot be kept.
+                if (e.EntityView.CheckBusinessResult(formulaires)
+                    && formulaires.Value.Find(form => string.Equals(form.Code, e.EntityView.FormulaireTVACode)) == null)
+                {
+                    e.EntityView.FormulaireTVACode = "";
+                }
             }
             AjouterNotificationCaracDeclTVA();
         }

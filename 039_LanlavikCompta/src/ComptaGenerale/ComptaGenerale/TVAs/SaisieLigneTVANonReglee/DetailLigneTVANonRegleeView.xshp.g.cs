@@ -50,6 +50,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieLigneTVANonRe
 			ComptaViewHelper.Montant.ParametrerPropertyMontant<LigneTVANonReglee, LigneTVANonRegleeView>(LigneTVANonRegleeView.MontantARepartirCreditProperty);
 			((UpdatablePropertyDescriptor<LigneTVANonReglee, LigneTVANonRegleeView, decimal?>)LigneTVANonRegleeView.MontantAutreDebitProperty).Changing += LigneTVANonRegleeView.MontantAutreProperty_Changing;
 			((UpdatablePropertyDescriptor<LigneTVANonReglee, LigneTVANonRegleeView, decimal?>)LigneTVANonRegleeView.MontantAutreCreditProperty).Changing += LigneTVANonRegleeView.MontantAutreProperty_Changing;
+			((UpdatablePropertyDescriptor<LigneTVANonReglee, LigneTVANonRegleeView, decimal?>)LigneTVANonRegleeView.MontantAutreDebitProperty).Changed += LigneTVANonRegleeView.MontantAutreProperty_Changed;
+			((UpdatablePropertyDescriptor<LigneTVANonReglee, LigneTVANonRegleeView, decimal?>)LigneTVANonRegleeView.MontantAutreCreditProperty).Changed += LigneTVANonRegleeView.MontantAutreProperty_Changed;
 		}
 
 		private static void MontantAutreProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<LigneTVANonReglee, LigneTVANonRegleeView, decimal?> e)
@@ -75,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieLigneTVANonRe
 			e.BusinessResult.Merge(RepartitionTVANonRegleeRules.ControlerMontantARepartirAZero(e.EntityView.UpdatingEntity, montantAutreDebit, montantAutreCredit));
 		}
 
-		private void MontantAutreProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneTVANonReglee, LigneTVANonRegleeView, decimal?> e)
+		private static void MontantAutreProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<LigneTVANonReglee, LigneTVANonRegleeView, decimal?> e)
 		{
 			bool isDebit = e.Property == LigneTVANonRegleeView.MontantAutreDebitProperty;
 			var ligneNonLettree = e.EntityView.UpdatingEntity;
@@ -85,8 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieLigneTVANonRe
 
 		public LigneTVANonRegleeView()
 		{
-			((UpdatablePropertyDescriptor<LigneTVANonReglee, LigneTVANonRegleeView, decimal?>)LigneTVANonRegleeView.MontantAutreDebitProperty).Changed += this.MontantAutreProperty_Changed;
-			((UpdatablePropertyDescriptor<LigneTVANonReglee, LigneTVANonRegleeView, decimal?>)LigneTVANonRegleeView.MontantAutreCreditProperty).Changed += this.MontantAutreProperty_Changed;
+
 		}
 
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]

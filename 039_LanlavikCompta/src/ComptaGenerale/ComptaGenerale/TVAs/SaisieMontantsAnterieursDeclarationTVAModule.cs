@@ -176,8 +176,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             get
             {
-                // Outside test mode the label is always built, even when CurrentItem is null.
-                if (CurrentItem != null || !TestUiFormProxy)
+                // The label is built only when CurrentItem is set, in or outside test mode.
+                if (CurrentItem != null)
                 {
                     return Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.SaisieMontantsAnterieursDeclarationTVAForm.DateReferenceTVANonReglee") + " " + CurrentItem.DateRefTvaAvantDeclaration.ToShortDateString();
                 }

@@ -447,17 +447,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // Prépatation teletrans
             BusinessResult<TeletransmissionInterop> resultPreparation =
-                PreparerTeletransmissionAcompte(declarationTVA, acompteTVA, listeDestInterop, formulaireTVA, TypeGeneration.Acompte);
-            // The preparation is always built with TypeGeneration.Acompte, whatever typeGeneration
-            // says, so the state code and amount come from the instalment branch of
-            // PreparerTeletransmissionAcompte.
+                PreparerTeletransmissionAcompte(declarationTVA, acompteTVA, listeDestInterop, formulaireTVA, typeGeneration);
+            // The preparation follows typeGeneration, so the state code and amount come from the
+            // matching branch of PreparerTeletransmissionAcompte.
             result.Merge(resultPreparation);
 
             if (result.IsSuccess)
             {
-                // The send is also marked as an instalment, so on success it sets EtatDepotDGFIP
-                // and DtEnvoi rather than the refund state and date.
-                result.Merge(TeletransmettreAcompte(acompteTVA, TypeGeneration.Acompte, resultPreparation.Value, estRemboursementSeul));
+                // The send follows typeGeneration, so on success it sets the matching state and
+                // date.
+                result.Merge(TeletransmettreAcompte(acompteTVA, typeGeneration, resultPreparation.Value, estRemboursementSeul));
             }
 
             // Editions etats si teletrans réussi
@@ -843,13 +842,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     fournisseurEtatEditionEtFormes.Etat = etat;
 
                     // Charger la /les formes adaptées
-                    EtatFormeQuery etatFormeQuery = EditionsUIRules.DeterminerEtatFormeQuery(EditionsRules.DonnerIdentifiantEtat(etat), etat.Version.NumeroVersion, contexteTravail, null, true);
-                    BusinessResult<IEnumerable<EtatForme>> resultEtatForme = new ObjectContext().InstanceFor<EtatFormeQueryDataProvider>(
-                            EtatFormeQueryDataProvider.Description).ChargerListeEtatFormeParQuery(etatFormeQuery, utiliserValeursClient.Value);
+                    BusinessResult<IEnumerable<EtatForme>> resultEtatForme = null;
+                    if (etat != null)
+                    {
+                        EtatFormeQuery etatFormeQuery = EditionsUIRules.DeterminerEtatFormeQuery(EditionsRules.DonnerIdentifiantEtat(etat), etat.Version.NumeroVersion, contexteTravail, null, true);
+                        resultEtatForme = new ObjectContext().InstanceFor<EtatFormeQueryDataProvider>(
+                                EtatFormeQueryDataProvider.Description).ChargerListeEtatFormeParQuery(etatFormeQuery, utiliserValeursClient.Value);
 
-                    brRetour.Merge(resultEtatForme);
+                        brRetour.Merge(resultEtatForme);
+                    }
 
-                    if (brRetour.IsSuccess)
+                    if (brRetour.IsSuccess && resultEtatForme != null)
                     {
                         // On ajoute alors les formes dans le fournisseur d'édition
                         fournisseurEtatEditionEtFormes.EtatFormes = resultEtatForme.Value.ToList();

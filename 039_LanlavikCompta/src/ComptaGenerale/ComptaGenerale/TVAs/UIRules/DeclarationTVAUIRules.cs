@@ -651,7 +651,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                     && (DateHelper.ComparesDates(declarationTVA.DateDeclaration, parametre.DateFinExercice1, DateComparisonType.DateOnly) <= 0);
             }
 
-            if (!inclure)
+            if (!inclure || parametre.DateDebutExercice1 == null || parametre.DateFinExercice1 == null)
             {
                 if (parametre.DateDebutExercice2 != null && parametre.DateFinExercice2 != null)
                 {

@@ -542,7 +542,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                 declarationTVASynthese.MontantHTMvtCredit = declarationTVASyntheseUI.MontantHT.ArrondirMontant(nbDecimales);
                 declarationTVASynthese.MontantTVAMvtCredit = declarationTVASyntheseUI.MontantTVA.ArrondirMontant(nbDecimales);
                 declarationTVASynthese.MontantHTRecapCredit = declarationTVASyntheseUI.MontantHTRecap.ArrondirMontant(nbDecimales);
-                declarationTVASynthese.MontantTVARecapCredit = declarationTVASyntheseUI.MontantTVARecap.ArrondirMontant(nbDecimales);
+                declarationTVASynthese.MontantTVARecapCredit = (declarationTVASyntheseUI.MontantTVARecap ?? declarationTVASyntheseUI.MontantTVARecapBtoC).ArrondirMontant(nbDecimales);
                 declarationTVASynthese.MontantHTNonReglePrecCredit = declarationTVASyntheseUI.MontantHTNonReglePrec.ArrondirMontant(nbDecimales);
                 declarationTVASynthese.MontantTVANonReglePrecCredit = declarationTVASyntheseUI.MontantTVANonReglePrec.ArrondirMontant(nbDecimales);
             }
@@ -551,7 +551,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                 declarationTVASynthese.MontantHTMvtDebit = declarationTVASyntheseUI.MontantHT.ArrondirMontant(nbDecimales);
                 declarationTVASynthese.MontantTVAMvtDebit = declarationTVASyntheseUI.MontantTVA.ArrondirMontant(nbDecimales);
                 declarationTVASynthese.MontantHTRecapDebit = declarationTVASyntheseUI.MontantHTRecap.ArrondirMontant(nbDecimales);
-                declarationTVASynthese.MontantTVARecapDebit = declarationTVASyntheseUI.MontantTVARecap.ArrondirMontant(nbDecimales);
+                declarationTVASynthese.MontantTVARecapDebit = (declarationTVASyntheseUI.MontantTVARecap ?? declarationTVASyntheseUI.MontantTVARecapBtoC).ArrondirMontant(nbDecimales);
                 declarationTVASynthese.MontantHTNonReglePrecDebit = declarationTVASyntheseUI.MontantHTNonReglePrec.ArrondirMontant(nbDecimales);
                 declarationTVASynthese.MontantTVANonReglePrecDebit = declarationTVASyntheseUI.MontantTVANonReglePrec.ArrondirMontant(nbDecimales);
             }

@@ -106,12 +106,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 				new ViewBase<DeclarationTVASyntheseUI>.ViewValueProperty<DeclarationTVASyntheseUIView, Visibility>(nameof(VisibilityInfoFaitGenerateurTVA));
 
 		/// <summary>
-		/// TVA is dereferenced without a null check, unlike NumeroCompte and LibelleTypeCodeTVA, so
-		/// this line must only be evaluated once a TVA is loaded. The info icon shows whenever the
+		/// The info icon stays hidden while no TVA is loaded. The info icon shows whenever the
 		/// configured trigger differs from the computed one, including when FaitGenerateurCalcule
 		/// is null.
 		/// </summary>
-		public Visibility VisibilityInfoFaitGenerateurTVA => TVA.FaitGenerateurTVA != FaitGenerateurCalcule
+		public Visibility VisibilityInfoFaitGenerateurTVA => TVA != null && TVA.FaitGenerateurTVA != FaitGenerateurCalcule
 			? Visibility.Visible
 			: Visibility.Hidden;
 
@@ -119,10 +118,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 			new ViewBase<DeclarationTVASyntheseUI>.ViewValueProperty<DeclarationTVASyntheseUIView, string>(nameof(InfoFaitGenerateurTVA));
 
 		/// <summary>
-		/// FaitGenerateurCalcule.Value throws when the computed trigger is null; callers should
-		/// read this text only when a trigger has been computed.
+		/// An empty text is returned when no trigger has been computed.
 		/// </summary>
-		public string InfoFaitGenerateurTVA => ApplicationResources.Instance.GetString(
+		public string InfoFaitGenerateurTVA => FaitGenerateurCalcule == null ? string.Empty : ApplicationResources.Instance.GetString(
 			"ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVARecapForm.InfoFaitGenerateurCalcule",
 			EnumHelper.GetResourceString(FaitGenerateurCalcule.Value));
 

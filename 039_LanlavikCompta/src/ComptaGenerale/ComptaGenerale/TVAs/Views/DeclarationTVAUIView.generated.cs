@@ -188,11 +188,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views {
 
         /// <summary>
         /// Le montant de la synthèse récapitulative s'affiche
-        /// en fonction du type d'opération.
-        /// Les opérations de débit (type d'opération compte = débit)
-        /// sont affichés  avec un signe positif.
-        /// Les opérations de crédit (type d'opération comte = crédit)
-        /// sont affichés avec un signe négatif.
+        /// en fonction du type de code TVA.
+        /// La TVA collectée (codes de ventes)
+        /// compte avec un signe positif.
+        /// La TVA déductible (autres codes)
+        /// compte avec un signe négatif : un solde positif est en faveur de l'État.
         /// </summary>
         public decimal MontantSoldeRecap
         {
@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views {
 
                 foreach (DeclarationTVASyntheseUIView syntheseTVA in ListeSynthese.Where(s => s.TVA.TypeOperationTVA == null || !s.TVA.TypeOperationTVA.EstExcluDeclaration))
                 {
-                    soldeRecap += syntheseTVA.TVA.TypeCodeTVA == TypeCodeTVA.TVAIndeductible
+                    soldeRecap += syntheseTVA.TVA.TypeCodeTVA == TypeCodeTVA.Ventes
                                       ? syntheseTVA.MontantTVARecap.GetValueOrDefault()
                                       : -syntheseTVA.MontantTVARecap.GetValueOrDefault();
                 }

@@ -300,7 +300,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 				(
 					TeletransmissionRules.EstPossibleAccederDetail(this.TypeLigne)
 					&&
-					TeletransmissionRules.EstPossibleModifierCompteBancaire(this.TypeLigne, this.MtAPayer, this.MtARembourser, this.EtatDeclaration, this.Id, declarationTVAView.Id)
+					TeletransmissionRules.EstPossibleModifierCompteBancaire(this.TypeLigne, this.MtAPayer, this.MtARembourser, this.EtatDeclaration, this.Id, declarationTVAView != null ? declarationTVAView.Id : Guid.Empty)
 				)
 				{
 					return RightType.Update;

@@ -87,8 +87,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Consultations.TableauxDeBord
 		}
 
 		/// <summary>
-		/// Unlike the settings command, this one has no check that a current accounting file
-		/// exists, so a missing file fails when its code is read.
+		/// Like the settings command, this one checks that a current accounting file exists
+		/// before its code is read.
 		/// </summary>
 		private static void OuvrirPageWebUtilisationCommandExecuted(object parameter)
 		{
@@ -97,6 +97,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Consultations.TableauxDeBord
 			{
 				var objectContext = new ObjectContext();
 				ContextDossierCourant contextDossierCourant = objectContext.InstanceFor(ContextDossierCourant.Description);
+
+				// Test sur le dossier courant.
+				if (contextDossierCourant.DossierCourant == null)
+				{
+					BusinessResult tmpBusinessResult = new BusinessResult();
+					tmpBusinessResult.AddError(COBusinessErrorKinds.DroitFonctionnalite, $"{COCommonSharedConstants.NomModuleComptaGenerale}.{COCommonSharedConstants.NomModuleComptaGenerale}.{nameof(Lanlavik.Compta.ComptaGenerale.Consultations)}.{nameof(TableauxDeBord)}.ModuleWeb.ParametrageDossierObligatoire", "");
+					UIBusinessResultHelper.ShowViolations(tmpBusinessResult);
+					return;
+				}
 
 				// Préparation des arguments
 				var pageArgs = new Dictionary<string, string>

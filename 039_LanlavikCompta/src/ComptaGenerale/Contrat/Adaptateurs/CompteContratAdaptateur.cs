@@ -227,7 +227,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 		private static RadicalContratStandard ValoriserRadicalContratStandardMetierAPartirCompteContratVisuel(CompteContratSaisieVisuel compteContratVisuel, IObjectProvider contexte)
 		{
 			// A standard radical carries no TVA, analytic or non-recoverable flag; only the
-			// account fields and the file type of the current file are saved.
+			// account fields, the asset and contract types and the file type of the current file
+			// are saved.
 			RadicalContratStandard radicalContratStandardMetier = new RadicalContratStandard()
 			{
 				Id = compteContratVisuel.Id,
@@ -245,6 +246,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				CompteChgeAPLoyer = compteContratVisuel.CompteChgeAPLoyer,
 				CompteFournisseur = compteContratVisuel.CompteFournisseur,
 			};
+
+			if (compteContratVisuel.TypeBien.HasValue)
+			{
+				radicalContratStandardMetier.TypeBien = compteContratVisuel.TypeBien.Value;
+			}
+
+			if (compteContratVisuel.TypeContrat.HasValue)
+			{
+				radicalContratStandardMetier.TypeContrat = compteContratVisuel.TypeContrat.Value;
+			}
 
 			return radicalContratStandardMetier;
 		}

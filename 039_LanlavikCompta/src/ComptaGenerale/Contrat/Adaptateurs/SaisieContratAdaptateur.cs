@@ -770,17 +770,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			PlanAmortRules.RenseignerPeriodeCritere(criteresMetier, exercicesDto.Value, contratVisuel.DateAcquisition.GetValueOrDefault());
 
 		SI.TauxSimpleImmoComptable tauxMetier = new TauxSimpleImmoComptable();
-		// The explicit cast throws InvalidOperationException when the depreciation start date is
-		// empty.
-		tauxMetier.DateChangement = (DateTime)contratVisuel.DateDebutAmortissement;
+		// A missing depreciation start date is passed as DateTime.MinValue.
+		tauxMetier.DateChangement = contratVisuel.DateDebutAmortissement.GetValueOrDefault();
 		decimal d = CaracteristiquesImmoExterneRules.CalculerTauxAmortLineaire(contratVisuel.NombreAnneeAmortissement, contratVisuel.NombreMoisAmortissement).GetValueOrDefault();
 		tauxMetier.Taux = d;
         criteresMetier.TauxAmort = new List<TauxSimpleImmoComptable>();
         criteresMetier.TauxAmort.Add(tauxMetier);
-		// This line throws when the simple criteria could not be built, because both acquisition
-		// and realisation dates are missing. In that case a violation has already been added to
-		// br.
-		criteresMetier.CriteresSimples.TauxAmort = d;
+		// The simple criteria are missing when both acquisition and realisation dates are
+		// missing. In that case a violation has already been added to br.
+		if (criteresMetier.CriteresSimples != null)
+		{
+			criteresMetier.CriteresSimples.TauxAmort = d;
+		}
 
 			return criteresMetier;
 

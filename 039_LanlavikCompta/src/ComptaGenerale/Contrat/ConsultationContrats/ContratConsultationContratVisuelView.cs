@@ -1131,10 +1131,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
                 return;
             }
 
-            // The last stage needs a loaded account with its characteristics and a radical
-            // matching RadicalCode. The earlier returns make sure it is reached only after the
+            // The last stage needs a loaded account with its characteristics and the contract's
+            // RadicalCode. The earlier returns make sure it is reached only after the
             // account has loaded and passed the rules.
-            toutesLesViolations = ContratRules.VerifierCompteContrat(compteContrat.CaracteristiqueCompteContrat.Compte, contratView.Radical.Code);
+            toutesLesViolations = ContratRules.VerifierCompteContrat(compteContrat.CaracteristiqueCompteContrat.Compte, contratView.RadicalCode);
             ViewHelper.MergeViolations(br, toutesLesViolations, contratView, CompteIdProperty);
         }
         #endregion

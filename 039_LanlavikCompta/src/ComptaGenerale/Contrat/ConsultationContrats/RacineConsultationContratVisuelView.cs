@@ -148,15 +148,15 @@ public class RacineConsultationContratVisuelView : EntityViewBase<RacineConsulta
     /// The approval fields are the only members with setters; they are the editable part of this
     /// root, alongside the read-only collections.
     /// </summary>
-    public static readonly EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, string> CollaborateurPoseVisaModuleProperty = new EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, string>("CollaborateurPoseVisaModule");
+    public static readonly EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, string> CollaborateurPoseVisaModuleProperty = new EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, string>("CollaborateurPoseVisaModule");
 
-    public static readonly EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, string> CollaborateurRetraitVisaModuleProperty = new EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, string>("CollaborateurRetraitVisaModule");
+    public static readonly EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, string> CollaborateurRetraitVisaModuleProperty = new EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, string>("CollaborateurRetraitVisaModule");
 
-    public static readonly EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, string> CommentaireProperty = new EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, string>("Commentaire");
+    public static readonly EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, string> CommentaireProperty = new EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, string>("Commentaire");
 
-    public static readonly EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, DateTime> DatePoseVisaModuleProperty = new EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, DateTime>("DatePoseVisaModule");
+    public static readonly EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, DateTime> DatePoseVisaModuleProperty = new EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, DateTime>("DatePoseVisaModule");
 
-    public static readonly EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, DateTime> DateRetraitVisaModuleProperty = new EntityValueProperty<ContratConsultationContratVisuel, ContratConsultationContratVisuelView, DateTime>("DateRetraitVisaModule");
+    public static readonly EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, DateTime> DateRetraitVisaModuleProperty = new EntityValueProperty<RacineConsultationContratVisuel, RacineConsultationContratVisuelView, DateTime>("DateRetraitVisaModule");
     #endregion
 }
 #endregion

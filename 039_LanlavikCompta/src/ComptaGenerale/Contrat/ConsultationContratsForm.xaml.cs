@@ -220,8 +220,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             else
             {
                 // The focused control's pending value is pushed to its source first; the change is
-                // refused only when that push fails and the current tab also fails validation.
-                if (!BindingHelper.UpdateSourceFromFocusedElement() && !Module.VerifierOngletCourantValide())
+                // refused when that push fails or the current tab fails validation.
+                if (!BindingHelper.UpdateSourceFromFocusedElement() || !Module.VerifierOngletCourantValide())
                    e.Cancel = true;
                 else
                 {

@@ -19,9 +19,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ContratConsultationAffecter
 
         /// <summary>
         /// Label description tied by name to the Libelle member of AffectationContratMultiple;
-        /// unlike the other descriptions it is a per-instance field.
+        /// like the other descriptions it is a static field.
         /// </summary>
-        private readonly EntityValueProperty<AffectationContratMultiple, AffectationContratMultipleView, string> LibelleProperty =
+        private static readonly EntityValueProperty<AffectationContratMultiple, AffectationContratMultipleView, string> LibelleProperty =
             new EntityValueProperty<AffectationContratMultiple, AffectationContratMultipleView, string>("Libelle");
 
         #endregion

@@ -299,11 +299,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders
         public string ObtenirNumeroCompteRattachement(Guid compteContratId, int tailleNumeroCompte, out BusinessResult br)
         {
             br = null;
-            // KeyToEntity can give null without violations for an unknown id, and compteContrat is
-            // read without a null check.
+            // KeyToEntity can give null without violations for an unknown id, in which case null
+            // is returned.
             var compteContrat = KeyToEntity(compteContratId, out br);
 
             if (br != null && br.HasViolations())
+                return null;
+            if (compteContrat == null)
                 return null;
             var compteContratComptable = compteContrat.CompteContratComptable;
 

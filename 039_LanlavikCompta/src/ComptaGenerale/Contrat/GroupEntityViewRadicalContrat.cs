@@ -71,10 +71,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             get
             {
-                // The name says cumulative, but it returns the same value as
-                // EcartComptabiliteContrat. The sum in EcartComptabiliteCumulDesLignes is not used
-                // here.
-                return this.EcartComptabiliteContrat;
+                // Returns the cumulated line deviation from EcartComptabiliteCumulDesLignes.
+                return this.EcartComptabiliteCumulDesLignes;
             }
         }
 
@@ -149,8 +147,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             get
             {
-                // This compares a value with itself, so in effect it is true whenever the
-                // deviation is nonzero.
+                // True when the contract deviation matches the cumulated line deviation and is
+                // nonzero.
                 return this.EcartComptabiliteContrat == this.CumulEcart &&
                     this.EcartComptabiliteContrat != decimal.Zero;
             }
@@ -178,8 +176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             get
             {
-                // A group is highlighted when it is flagged unjustified or has any nonzero
-                // deviation.
+                // A group is highlighted when it is flagged unjustified or IsEcart is true.
                 if (this.IsEcartNonJustifie || this.IsEcart)
                     return (System.Windows.Media.Brush)(System.Windows.Application.Current.FindResource("xKeyBrushForegroundConsultationEcartGroupe"));
                 else

@@ -1230,8 +1230,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports
                 MontantChgeAPDebutLoyer = contratImport.ChargeDebut.MontantCAP_DebutLoyer,
                 MontantChgeCADebutAss = contratImport.ChargeDebut.MontantCCA_DebutAss,
                 MontantChgeAPDebutAss = contratImport.ChargeDebut.MontantCAP_DebutAss,
-                MontantChgeCADebutPrest = contratImport.ChargeDebut.MontantCCA_DebutAss,
-                MontantChgeAPDebutPrest = contratImport.ChargeDebut.MontantCAP_DebutAss,
+                MontantChgeCADebutPrest = contratImport.ChargeDebut.MontantCCA_DebutPrest,
+                MontantChgeAPDebutPrest = contratImport.ChargeDebut.MontantCAP_DebutPrest,
                 DateReference = exercice.DtFin
             };
             return infoClotureContrat;

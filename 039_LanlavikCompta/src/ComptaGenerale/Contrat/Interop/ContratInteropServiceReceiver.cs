@@ -401,11 +401,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             // On prend uniquement le contrat entre le numéro contrat De et Numéro contrat à défaut de Numero 
             if (!string.IsNullOrEmpty(criteres.NumeroDebut) || !string.IsNullOrEmpty(criteres.NumeroFin))
             {
-                if (contrat.Description.Numero.CompareTo(criteres.NumeroDebut, StringComparison.OrdinalIgnoreCase) < 0)
+                if (!string.IsNullOrEmpty(criteres.NumeroDebut) && contrat.Description.Numero.CompareTo(criteres.NumeroDebut, StringComparison.OrdinalIgnoreCase) < 0)
                 {
                     return false;
                 }
-                if (contrat.Description.Numero.CompareTo(criteres.NumeroFin, StringComparison.OrdinalIgnoreCase) > 0)
+                if (!string.IsNullOrEmpty(criteres.NumeroFin) && contrat.Description.Numero.CompareTo(criteres.NumeroFin, StringComparison.OrdinalIgnoreCase) > 0)
                 {
                     return false;
                 }

@@ -118,7 +118,7 @@ private static void InitialiserRulesSaisie()
 				
 				if(MontantLoyer != null)
 				{
-					BusinessResult result = null;
+					BusinessResult result = new BusinessResult();
 					montantTotal = EcheanceContratRules.CalculerMontantTotalEcheance(MontantLoyer.Value,
 					                                                                 MontantPrestationAnnexe,
 					                                                                 CalculerTVA == RightType.Update,

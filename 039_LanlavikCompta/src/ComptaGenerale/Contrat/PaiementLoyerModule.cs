@@ -351,10 +351,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 							(int)InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte,
 							listeComptesNonControle,
 							ref businessResult);
-					// A null result means initialisation failed; its violations are left in
-					// businessResult without being shown.
+					// A null result means initialisation failed; its violations are reported from
+					// businessResult.
 					if (compteContrat == null)
+					{
+						ThrowBusinessResult(businessResult);
 						return;
+					}
 
 					Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Contrat.ICompteContratService>.Instance.
 						EnregistrerCompteContrat(compteContrat, EnumCriteresEtendueCompteContrat.Complete, out businessResult);

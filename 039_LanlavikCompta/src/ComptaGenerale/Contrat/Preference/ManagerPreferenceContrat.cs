@@ -80,9 +80,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Preference
                 BusinessResult<CO_PrefContrat> results =
                     ServiceProviderHelper<IContratService>.Instance.ChargerSynthesePreferenceValeur(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
 
-                // When loading fails, the method returns before the count is increased, yet the
-                // instance stays assigned with no preference entity, and later calls skip loading
-                // and only count.
+                // When loading fails, the instance is cleared and the method returns before the
+                // count is increased, so a later call loads again.
                 if (!results.HasViolations() && results.Value != null)
                 {
                     // Null text fields are replaced with empty strings so that readers can use
@@ -109,6 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Preference
                 }
                 else
                 {
+                    _instance = null;
                     return;
                 }
 

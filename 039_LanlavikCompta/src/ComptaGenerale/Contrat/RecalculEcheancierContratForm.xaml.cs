@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// </summary>
 		private void InitializeModule()
 		{
-			Module = new RecalculEcheancierContratModule(UIModuleBaseOptions.NotNotifyEditing, UIModuleBaseOptions.ReadOnly);
+			Module = new RecalculEcheancierContratModule(UIModuleBaseOptions.NotNotifyEditing);
 		}
 
 		public RecalculEcheancierContratModule Module

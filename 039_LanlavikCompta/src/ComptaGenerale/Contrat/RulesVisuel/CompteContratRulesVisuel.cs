@@ -340,13 +340,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
         }
 
         /// <summary>
-        /// Regular accounts that a contract still uses cannot be deleted. The service call fills br
-        /// through out.
+        /// Regular accounts that a contract still uses cannot be deleted. The service call result is
+        /// merged into br.
         /// </summary>
         private static void ValiderCompteContratNonUtiliseParContrat(Guid idCompteContrat, Guid dossierId, ref BusinessResult br)
         {
+            BusinessResult resultService;
+            var estLie = Lanlavik.ServiceModel.ServiceProviderHelper<IContratService>.Instance.EstCompteContratLieAContrat(idCompteContrat, dossierId, out resultService);
+            if (resultService != null)
+            {
+                br.Merge(resultService);
+            }
             //Si le compte utilisé par un contrat, génération d'une violation
-            if (Lanlavik.ServiceModel.ServiceProviderHelper<IContratService>.Instance.EstCompteContratLieAContrat(idCompteContrat, dossierId, out br))
+            if (estLie)
             {
                 br.Violations.Add(BusinessErrorKindsCompta.Contrats.SuppressionCompteInterditeContratLie, BusinessViolationLevel.Error, ContratsErrorsCodes.SuppressionCompteInterditeContratLie);
             }
@@ -569,6 +575,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
             // The view is linked to the nearest prefix across all three lists. That prefix's
             // values then seed the new prefix.
             MiseAJourLienRadical(vueRadicalContrat, radicauxDossier, radicauxEtalon, radicauxStandards, listeCompleteRadicaux, out radicalLePlusProche, out br);
+            if (!BusinessResultHelperCompta.IsSuccess(br) || radicalLePlusProche == null)
+            {
+                return;
+            }
 
             var quotient = vueRadicalContrat.Module;
             var tailleNumeroCompte = quotient.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte;
@@ -882,7 +892,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
             var autreCompteAvecMemeRadical = vuesPlanComptable.FirstOrDefault(autreCompte =>
                                                                     autreCompte.NiveauCompte == EnumNiveauCompte.Compte
                                                                     && !autreCompte.Equals(vueCompteVisuel)
-                                                                    && autreCompte.LienRadical.Equals(vueCompteVisuel.LienRadical));
+                                                                    && vueCompteVisuel.LienRadical.Equals(autreCompte.LienRadical));
             if (autreCompteAvecMemeRadical != null)
             {
                 return;

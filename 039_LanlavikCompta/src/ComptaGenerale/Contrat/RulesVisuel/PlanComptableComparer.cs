@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
                         // the other account's code is exactly this account's own root.
                         return -1;
                     }
-                    if (!string.Equals(y.RadicalAssocie, x.Code))
+                    if (y.NiveauCompte == EnumNiveauCompte.Principal && !string.Equals(y.RadicalAssocie, x.Code))
                     {
                         return 1;
                     }

@@ -345,7 +345,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
             CompteContratSaisieVisuel compteCourant = e.EntityView.Entity;
             // Without a code, the proposed account is refused outright and no further validation
             // runs.
-            if (!this.VerifierPresenceCode())
+            if (!e.EntityView.VerifierPresenceCode())
             {
                 // Cancelling keeps the previous value, so the field never holds an account with no
                 // contract code.
@@ -1274,7 +1274,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
         {
             // Cancelling keeps the previous account, so linked accounts cannot be entered before
             // the contract code.
-            e.CancelValue = !VerifierPresenceCode();
+            e.CancelValue = !e.EntityView.VerifierPresenceCode();
         }
 
         /// <summary>

@@ -45,11 +45,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			get
 			{
-				// Created once and reused, so repeated F7 presses show the same standard-settings
-				// window instead of new ones.
+				// Created once and reused while open, so repeated F7 presses show the same
+				// standard-settings window instead of new ones.
 				if (_instanceParametrageStandard == null)
 				{
 					_instanceParametrageStandard = new SaisieCompteContratForm();
+					_instanceParametrageStandard.Closed += (s, args) => _instanceParametrageStandard = null;
 				}
 				return _instanceParametrageStandard;
 			}
@@ -159,7 +160,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
         private void AfficherParametrageStandardCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            InstanceParametrageStandard.ShowModeStandard();
+            // Show on the open window only brings it back to the front; its module is kept.
+            if (_instanceParametrageStandard != null)
+            {
+                _instanceParametrageStandard.Show();
+            }
+            else
+            {
+                InstanceParametrageStandard.ShowModeStandard();
+            }
         }
 
 		#endregion

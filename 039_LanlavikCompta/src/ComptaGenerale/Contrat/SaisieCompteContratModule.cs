@@ -710,7 +710,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             br.Merge(result);
 
             // Ajout du compte dans la liste globale 
-            this.AjoutRadical(this.CurrentItems.CurrentItem);
+            if (BusinessResultHelperCompta.IsSuccess(br))
+            {
+                this.AjoutRadical(this.CurrentItems.CurrentItem);
+            }
 
             if (BusinessResultHelperCompta.IsSuccess(br))
             {
@@ -1011,9 +1014,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     this.CurrentEntities.AddRange(listPlanComptableContratDossier);
 
                     EntityCollection<CompteContratSaisieVisuel> listCompleteCompte = this.CurrentEntities;
-                    // The out parameter replaces brPlanComptableContratDossier, so errors from
-                    // this step are never checked in this method.
-                    CompteContratRulesVisuel.ChargerRadicauxDansPlanComptableContratDossier(this.RadicauxDossier, this.RadicauxEtalon, this.RadicauxStandard, this.ListeCompleteRadicaux, listCompleteCompte, this.CurrentItems, out brPlanComptableContratDossier);
+                    // Errors from this step are merged and kept for later, like a load failure.
+                    BusinessResult brRadicauxDansPlan;
+                    CompteContratRulesVisuel.ChargerRadicauxDansPlanComptableContratDossier(this.RadicauxDossier, this.RadicauxEtalon, this.RadicauxStandard, this.ListeCompleteRadicaux, listCompleteCompte, this.CurrentItems, out brRadicauxDansPlan);
+                    brPlanComptableContratDossier.Merge(brRadicauxDansPlan);
+                    if (!brPlanComptableContratDossier.IsSuccess)
+                    {
+                        this._brEnAttente = brPlanComptableContratDossier;
+                        this.EstModificationPossible = false;
+                    }
                 }
             }
             else

@@ -267,7 +267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 					DateTime? dateRachatResiliation = DateTimeHelper.MinimumDate(DateRachat, DateResiliation);
 					var br = new BusinessResult();
 
-					BusinessResult<Exercice> exercice = ModuleSaisie.ExerciceDataProvider.ChargerExerciceParCode(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId, ExerciceCreation.Code);
+					BusinessResult<Exercice> exercice = ModuleSaisie.ExerciceDataProvider.ChargerExerciceParCode(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId, CodeExerciceCreation);
 					br.Merge(exercice);
 					// When the creation year is closed or archived, the first open year is used
 					// instead. Prior depreciation then covers everything before the first period

@@ -164,9 +164,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                     else
                         vue.DateDebutPremierePeriodeLoyer = vue.DateRealisation;
 
-                    // FinPeriodeFinMois is set from the invoice date, not from the first rent date
-                    // chosen just above.
-                    vue.ValoriserFinPeriodeFinMois(e.CurrentValue);
+                    // FinPeriodeFinMois is set from the first rent date chosen just above.
+                    vue.ValoriserFinPeriodeFinMois(vue.DateDebutPremierePeriodeLoyer);
                 }
             }
             finally
@@ -502,12 +501,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         {
             get
             {
-                if (!String.IsNullOrEmpty(CompteImmobilisation))
+                if (!String.IsNullOrEmpty(CompteImmobilisation) && ExerciceCreation != null)
                 {
                     // The number is padded to the file's account length before the lookup, so a
                     // partial number such as "2154" is matched as a full account number.
                     string numeroCompte = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteRules.CompleterCompte(CompteImmobilisation, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.CaractereCompletionCompte.Automatique, (int)((IObjectProvider)Module).InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte);
-                    // ExerciceCreation is used without a null check once an account is set.
+                    // The account is looked up in the creation fiscal year.
                     BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> compte = this.ModuleSaisie.CompteDataProvider.ChargerCompteParNumero(ExerciceCreation.DossierId, ExerciceCreation.Id, numeroCompte);
                     if (Module.CheckBusinessResult(compte) && compte.Value != null && (!EnumerableHelper.IsNullOrEmpty(compte.Value.CompteInfosExercice.Libelle)))
                     {

@@ -139,7 +139,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             // While IsTabChanging is set, the tab switch goes through without asking the view
             // whether leaving the current tab is allowed.
-            if (!Contrat.IsTabChanging)
+            if (Contrat != null && !Contrat.IsTabChanging)
             {
                 // The target tab's position in Items is what tells the view whether the move is
                 // toward a following tab.

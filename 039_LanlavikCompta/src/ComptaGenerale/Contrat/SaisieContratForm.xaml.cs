@@ -208,6 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     contratId = Module.CurrentEntity.Id;
                 }
 
+                ManagerPreferenceContrat.DesallouerFonctions();
                 return retour;
             }
             catch (Exception)

@@ -911,7 +911,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // Only a contract that has already been saved can be reloaded.
             if (this.CurrentItem != null && this.CurrentItem.Id.HasValue)
             {
-                var buttonResult = MessageBoxResult.Yes;
+                var buttonResult = MessageBoxResult.OK;
                 // Confirmation is asked only when the item has pending or committed changes that
                 // the reload would discard.
                 if (this.CurrentItem.IsModified || this.CurrentItem.IsModifying)
@@ -1658,9 +1658,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // sees.
             this.CurrentItem.MettreAJourEcheancierSuiteSortieGrilleModalites(false);
             // When the realisation date changed, the stored analytic allocations of this contract
-            // are deleted before Adaptateur.Enregistrer writes the new ones. The contract id must
-            // already be set. The flag is cleared only when the deletion succeeds, so a failed
-            // save tries the deletion again on the next save.
+            // are deleted before Adaptateur.Enregistrer writes the new ones. A contract with no id
+            // has no stored allocations, so the flag is simply cleared. The flag is cleared only
+            // when the deletion succeeds, so a failed save tries the deletion again on the next save.
+            if (_estAffectationsAnalytiquesEcrasees && !this.CurrentEntity.Id.HasValue)
+                _estAffectationsAnalytiquesEcrasees = false;
             if (_estAffectationsAnalytiquesEcrasees)
             {
                 List<Guid> listContrat = new List<Guid>();

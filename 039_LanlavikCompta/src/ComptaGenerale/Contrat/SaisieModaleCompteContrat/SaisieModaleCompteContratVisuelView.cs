@@ -70,10 +70,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieModaleCompteContrat
 			BusinessResult resultat = null;
 			BusinessResult resultatLibelle = null;
 			CompteContratRules.VerifierLibelle(e.EntityView.Libelle, ref resultatLibelle);
-			// The validating handler starts from an empty result, so only the label's violations
-			// are merged and attached to LibelleProperty; the number is bounded by MaxLength but
+			// Only the label's violations are merged into the event's result and attached to
+			// LibelleProperty; the number is bounded by MaxLength but
 			// not checked here.
-			ViewHelper.MergeViolations(ref resultat, ref resultatLibelle, e.EntityView, LibelleProperty);
+			ViewHelper.MergeViolations(e.BusinessResult, resultatLibelle, e.EntityView, LibelleProperty);
 		}
 		private static void LibelleProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<EntitiesVisuel.SaisieModaleCompteContratVisuel, SaisieModaleCompteContratVisuelView, string> e)
 		{

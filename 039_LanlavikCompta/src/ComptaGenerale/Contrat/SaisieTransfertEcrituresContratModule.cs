@@ -182,10 +182,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     return true;
                 }
 
-                // This is the only path that returns false. A failed posting or a failed tax
+                // These are the only paths that return false. A failed posting or a failed tax
                 // return transfer still returns true, after the error is reported through
                 // CheckBusinessResult or the dialogs.
                 if (!CurrentItem.ValidationCoherenceCodesJournaux())
+                    return false;
+
+                if (ExerciceCourant == null)
                     return false;
 
                 var context = InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description);
@@ -304,6 +307,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     var exercice = CloneableManager.DeepCopy<Periodes.Exercices.Exercice>(exercicerResult.Value);
                     var deviseResult = InstanceFor<DevisesBusinessDataProvider>(DevisesBusinessDataProvider.DefaultDescription).LireDeviseParDefaut();
                     r.Merge(deviseResult);
+                    if (!r.IsSuccess || deviseResult.Value == null)
+                    {
+                        CheckBusinessResult(r);
+                        return false;
+                    }
                     BusinessResult result;
                     service.TransfererDonneesLiasse(exercice, deviseResult.Value.Id, this, out result);
                     r.Merge(result);
@@ -324,10 +332,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         }
                     }
 
-                    // Any accumulated error is thrown while still inside the using block, so the
-                    // sender is disposed even on failure. The return below is reached only when
-                    // there is no failure.
-                    ThrowBusinessResult(r);
+                    // Any accumulated error is reported while still inside the using block, so the
+                    // sender is disposed even on failure. The return below tells the caller whether
+                    // the transfer succeeded.
+                    CheckBusinessResult(r);
                 }
                 return r.IsSuccess;
             }

@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SuppressionContrat
         /// <param name="businessResult">Résultat de l'exécution de la méthode</param>
         private void InitialiserCompteContrat(Lanlavik.Compta.ComptaGenerale.Contrat.Contrat contrat, Lanlavik.Data.BusinessResult businessResult)
         {
-            if (contrat != null)
+            if (contrat != null && contrat.Description != null)
             {
                 Lanlavik.Data.BusinessResult resultGetCompteContrat;
                 Lanlavik.Compta.ComptaGenerale.Contrat.CompteContrat compteContrat = CompteContratDataProvider.KeyToEntity(contrat.Description.CompteContratId, out resultGetCompteContrat);

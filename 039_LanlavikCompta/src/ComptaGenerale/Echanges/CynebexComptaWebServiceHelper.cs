@@ -235,14 +235,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                         // Le login stocke dans le paramètre le login Cynebex a la forme "Login=nom"
                         if (loginSplit[0].Split('=').Length >= 2)
                         {
-                            // Only the text between the first and second '=' is kept, so a login
-                            // or password that itself contains '=' is cut at that point.
-                            login = loginSplit[0].Split('=')[1];
+                            // Everything after the first '=' is kept, so a login or password
+                            // that itself contains '=' stays whole.
+                            login = loginSplit[0].Split(new[] { '=' }, 2)[1];
                         }
                         // Le mot de passe est stocké sous la forme "Password=pwd"
                         if (loginSplit.Length >= 2 && loginSplit[1].Split('=').Length >= 2)
                         {
-                            mpd = loginSplit[1].Split('=')[1];
+                            mpd = loginSplit[1].Split(new[] { '=' }, 2)[1];
                         }
                     }
                 }

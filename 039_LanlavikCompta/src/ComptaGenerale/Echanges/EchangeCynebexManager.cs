@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     definition.ListeTypeFichierATraiter.Add(TypeFichierATraiterEchangeCynebex.MPAYA);
                     definition.ListeTypeFichierATraiter.Add(TypeFichierATraiterEchangeCynebex.MPAYAA);
 
-                    if (result.IsSuccess)
+                    if (result.IsSuccess && exercice.Value != null)
                     {
                         // Exercice1Id and the dates come from the current fiscal year, not from
                         // the list.

@@ -324,18 +324,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
             rapportParameters.TreatmentReports[0].Comment = sb.ToString().ToCharArray();
             ServiceProviderHelper<ITreatmentReportService>.Instance.CompleteComments(rapportParameters);
             TreatmentReportResponse rapportResult = null;
+            BusinessResult brChargement = new BusinessResult();
             // The report is read back from the service after the comments are completed, so the
             // rejected state is saved onto the stored version rather than onto the local object.
             using (StreamResponse sResponse = ServiceProviderHelper<ITreatmentReportService>.Instance.Load(rapportParameters))
             {
-                br.Merge(sResponse.Br);
-                if (br.IsSuccess)
+                brChargement.Merge(sResponse.Br);
+                if (brChargement.IsSuccess)
                 {
                     DataContractSerializer dcs = new DataContractSerializer(typeof(TreatmentReportResponse));
                     rapportResult = (TreatmentReportResponse)dcs.ReadObject(sResponse.Stream);
                 }
             }
-            if (br.IsSuccess && rapportResult != null && !EnumerableHelper.IsNullOrEmpty(rapportResult.TreatmentReports))
+            if (brChargement.IsSuccess && rapportResult != null && !EnumerableHelper.IsNullOrEmpty(rapportResult.TreatmentReports))
             {
                 TreatmentReport rapportEnCours = rapportResult.TreatmentReports[0];
                 if (rapportEnCours != null)

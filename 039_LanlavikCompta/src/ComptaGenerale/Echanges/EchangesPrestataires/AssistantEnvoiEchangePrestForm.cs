@@ -175,9 +175,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		}
 		private void PreTraitementOuvertureEchangePrestApresClotureExercice(TypeAppelantEchange appelant)
 		{
-			// This pre-treatment assumes the provider-side module, because the cast fails on the
-			// individual module.
-			if (appelant == TypeAppelantEchange.CO_AssistantControleEnregistrementOuvertureExercice)
+			// This pre-treatment applies only to the provider-side module; the individual module
+			// does not offer these steps.
+			if (appelant == TypeAppelantEchange.CO_AssistantControleEnregistrementOuvertureExercice && base.InternalModule is AssistantEnvoiPrestEchangePrestModule)
 			{
 				((AssistantEnvoiPrestEchangePrestModule)base.InternalModule).CurrentEntity.Destinataire = TypeDestinataireEchange.Destinataire;
 				((AssistantEnvoiPrestEchangePrestModule)base.InternalModule).PasserDirectementEtapePageChoixTypeDestination();

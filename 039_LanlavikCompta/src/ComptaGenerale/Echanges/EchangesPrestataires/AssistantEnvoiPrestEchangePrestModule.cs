@@ -199,8 +199,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
     }
 
     /// <summary>
-    /// Last check before comments. A failed business check leaves resultat at Yes, so the wizard
-    /// still moves on; only a check that succeeds with the value false asks the user, and only a
+    /// Last check before comments. A failed business check sets resultat to No, so the wizard
+    /// stays on this page; only a check that succeeds with the value false asks the user, and only a
     /// Yes answer moves on.
     /// </summary>
     private void TraitementPageModulesComplementaires(WizardStep etapeCourante)
@@ -208,7 +208,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
       BusinessResult<bool> controleResultat;
       controleResultat = EnvoiEchangePrestUIRules.ControlerChangementPageAssistant(this.CurrentItem.UpdatingEntity, this, etapeCourante, FiltreExercice, this);
       MessageBoxResult resultat = MessageBoxResult.Yes;
-      if (this.CheckBusinessResult(controleResultat) && !controleResultat.Value)
+      if (!this.CheckBusinessResult(controleResultat))
+      {
+        resultat = MessageBoxResult.No;
+      }
+      else if (!controleResultat.Value)
       {
         resultat = DialogBox.Warning(ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.EchangesPrestataires.EnvoiEchangePrestErrors.AucuneEcriture"), MessageBoxButton.YesNo);
       }

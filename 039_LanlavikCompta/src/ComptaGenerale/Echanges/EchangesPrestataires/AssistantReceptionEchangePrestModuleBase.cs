@@ -1102,11 +1102,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 				definitionFormatWwz.VersionGeneration = new Version(InfosEchangeReceptionWWZ.VersionGeneration);
 				definitionFormatWwz.VersionFichier = new Version(InfosEchangeReceptionWWZ.VersionFichier);
 				definitionFormatWwz.CodeUtilisateurCourant = UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur;
-                // Major and minor are compared separately, not as a combined version. Generation
-                // 12.5 against application 13.2 gives true, because minor 5 > 2 even though major
-                // 12 < 13. Generation 14.0 against 13.2 also gives true, through the major.
+                // Major and minor are compared as a combined version. Generation 12.5 against
+                // application 13.2 gives false, because major 12 < 13. Generation 14.0 against
+                // 13.2 gives true, through the major.
                 bool estModeMajGereeParEssaim = definitionFormatWwz.VersionGeneration.Major > Lanlavik.Progiciel.Windows.Application.Current.ApplicationVersion.Major ||
-                                                definitionFormatWwz.VersionGeneration.Minor > Lanlavik.Progiciel.Windows.Application.Current.ApplicationVersion.Minor;
+                                                (definitionFormatWwz.VersionGeneration.Major == Lanlavik.Progiciel.Windows.Application.Current.ApplicationVersion.Major &&
+                                                definitionFormatWwz.VersionGeneration.Minor > Lanlavik.Progiciel.Windows.Application.Current.ApplicationVersion.Minor);
                 // When this returns true, the branch below switches to MiseAJourFichiersMaj. The
                 // file is then only rebuilt into the update directory and nothing is written to
                 // the database.

@@ -331,7 +331,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			//lancement (et attente) de la fenêtre de progression de l'extraction des informations.
 			Notifieur.LancerFenetreProgression(CustomResource.Instance.GetString("ComptaGenerale.Echanges.EchangesPrestataires.EchangeRapportTraitement.EnvoyerDemat"));
 
-			File.Copy(Path.Combine(repertoireTravailBrique.FullName, CstEchangePrest.FichierCOFTW), Path.Combine(repertoireTravail.FullName, CstEchangePrest.FichierCOFTW));
+			if (File.Exists(Path.Combine(repertoireTravailBrique.FullName, CstEchangePrest.FichierCOFTW)))
+			{
+				File.Copy(Path.Combine(repertoireTravailBrique.FullName, CstEchangePrest.FichierCOFTW), Path.Combine(repertoireTravail.FullName, CstEchangePrest.FichierCOFTW));
+			}
 
 			BusinessResult resultat = new BusinessResult();
 			if (!File.Exists(Path.Combine(repertoireTravail.FullName, CstEchangePrest.FichierCOFTW)))

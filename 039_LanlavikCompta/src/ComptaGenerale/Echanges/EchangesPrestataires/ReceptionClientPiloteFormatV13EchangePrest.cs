@@ -88,7 +88,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             // On prépare le fichier si le pilote va être utilisé comme service distant
             CreerPackagePourServiceDistant();
 
-            ((ProgressionEchange)Notifiable).LinkedId = this.IdentifiantTraitement;
+            if (Notifiable != null)
+            {
+                ((ProgressionEchange)Notifiable).LinkedId = this.IdentifiantTraitement;
+            }
 
             // Stamp checks only matter when loans or contracts were selected; otherwise the
             // selections are left as they came in.
@@ -168,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                             // Confirmation is asked only in the mode that empties the module
                             // before reloading, since that mode would overwrite stamped loans;
                             // answering No drops loans from the import.
-                            if (Contexte.Definition.TypeDonneesEmprunts.Value == ModeMajModule.EntiteEtModuleVidage && visaEntite.Contains("E"))
+                            if (Contexte.Definition.TypeDonneesEmprunts == ModeMajModule.EntiteEtModuleVidage && visaEntite.Contains("E"))
                             {
                                 string messageConfirmation = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.PresenceVisaEntiteEmprunt", CultureInfo.CurrentUICulture);
 
@@ -183,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                         {
                             // Same rule for contracts: only the emptying mode with an entity stamp
                             // asks for confirmation.
-                            if (Contexte.Definition.TypeDonneesContrats.Value == ModeMajModule.EntiteEtModuleVidage && visaEntite.Contains("C"))
+                            if (Contexte.Definition.TypeDonneesContrats == ModeMajModule.EntiteEtModuleVidage && visaEntite.Contains("C"))
                             {
                                 string messageConfirmation = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.PresenceVisaEntiteContrat", CultureInfo.CurrentUICulture);
 

@@ -232,9 +232,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
 
                 if (result.IsSuccess)
                 {
-                    // This compares against the year's bounds; a null year would throw there,
-                    // which the success check above guards only when the year load itself reported
-                    // failure.
+                    // This compares against the year's bounds; a null year is reported as not
+                    // being the same year.
                     var resultDateMemeExercice = ControlerDateDansMemeExerciceInterne(echangesPrest, exercice, typeDate, date, fournisseurDonneesExercice, filtre);
                     result.Merge(resultDateMemeExercice);
 
@@ -414,7 +413,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
             // only when both its start and end bounds match exactly.
             var exo = fournisseurDonneesExercice.ChargerExerciceParDate(filtre, date);
             result.Merge(exo);
-            if (exo.IsSuccess && exo.Value is not null)
+            if (exo.IsSuccess && exo.Value is not null && exercice is not null)
             {
                 if (!DateTime.Equals(exo.Value.DtDeb, exercice.DtDeb) || !DateTime.Equals(exo.Value.DtFin, exercice.DtFin))
                 {

@@ -1257,12 +1257,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
                 }
                 else
                 {
+                    var fichierTest = echangesPrest.RepertoireDestination + @"\" + Path.GetRandomFileName();
                     try
                     {
                         // Writing and deleting a probe file tests write access to an existing
-                        // folder. A file of that name already in the folder is overwritten and
-                        // then removed.
-                        File.Create(echangesPrest.RepertoireDestination + @"\test.txt").Close();
+                        // folder. The probe has a random name, so files already in the folder
+                        // are left untouched.
+                        File.Create(fichierTest).Close();
                     }
                     catch (UnauthorizedAccessException)
                     {
@@ -1273,7 +1274,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
                     finally
                     {
                         // The probe is deleted even when creation failed.
-                        File.Delete(echangesPrest.RepertoireDestination + @"\test.txt");
+                        File.Delete(fichierTest);
                     }
                 }
 

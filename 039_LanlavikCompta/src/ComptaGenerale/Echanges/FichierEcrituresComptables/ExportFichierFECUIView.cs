@@ -127,6 +127,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
         /// <param name="e">Arguments de l'évènement</param>
         private void ExportFichierFECUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ExportFichierFECUI, ExportFichierFECUIView> e)
         {
+            if (!this.DtDebut.HasValue || !this.DtFin.HasValue)
+            {
+                e.BusinessResult.AddError(BusinessErrorKindsApplicationParametree.DonneeObligatoire, BusinessErrorResApplicationParametree.ErreursCommunes.DonneeObligatoire);
+                return;
+            }
+
             e.BusinessResult.Merge(ExportFichierFECRules.ControlerExport(this.DtDebut.Value, this.DtFin.Value, this.ExerciceCourant));
         }
 
@@ -222,7 +228,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
         [DependOn("DtFin")]
         public string NomFichier
         {
-            get { return ExportFichierFECUIRules.DonnerNomFichierFEC(this.EntrepriseCourante, this.ExerciceCourant.DtFin); }
+            get
+            {
+                Exercice exercice = this.DtFin.HasValue ? this.ExerciceCourant : null;
+                return exercice == null ? string.Empty : ExportFichierFECUIRules.DonnerNomFichierFEC(this.EntrepriseCourante, exercice.DtFin);
+            }
         }
 
         #endregion NomFichier

@@ -42,9 +42,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables.Sai
         /// </summary>
         private void ExportFichierFECUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ExportFichierFECUI, ExportFichierFECUIView> e)
         {
-            // Both dates are cast, so validation assumes they are set; the fiscal year passed is
-            // the one containing DtFin.
-            e.BusinessResult.Merge(ExportFichierFECRules.ControlerExport(((DateTime)DtDebut),(DateTime)DtFin, ExerciceCourant));
+            // Both dates are required; once set, they are checked against the fiscal year
+            // containing DtFin.
+            if (DtDebut != null && DtFin != null)
+            {
+                e.BusinessResult.Merge(ExportFichierFECRules.ControlerExport(((DateTime)DtDebut),(DateTime)DtFin, ExerciceCourant));
+            }
+            else
+            {
+                e.BusinessResult.AddError(Compta.Common.ApplicationParametree.Commun.BusinessErrorKindsApplicationParametree.DonneeObligatoire, Compta.Common.ApplicationParametree.Commun.BusinessErrorResApplicationParametree.ErreursCommunes.DonneeObligatoire);
+            }
             
         }
         #endregion

@@ -102,8 +102,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables.Sai
             get
             {
                 // The name follows the end of the fiscal year that contains DtFin, not DtFin
-                // itself, and is recomputed whenever DtFin changes.
-                return ExportFichierFECUIRules.DonnerNomFichierFEC(EntrepriseCourante, ExerciceCourant.DtFin);
+                // itself, and is recomputed whenever DtFin changes. No name without such a year.
+                if (DtFin == null)
+                    return null;
+                var exercice = ExerciceCourant;
+                return exercice == null ? null : ExportFichierFECUIRules.DonnerNomFichierFEC(EntrepriseCourante, exercice.DtFin);
             }
         }
 

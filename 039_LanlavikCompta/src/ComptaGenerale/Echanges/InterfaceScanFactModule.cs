@@ -393,9 +393,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 {
                     FileInfo dir = new FileInfo(localiationScanFact);
                     // The working directory is the folder of the executable, and the parameter
-                    // file is passed as a single "scandp=" argument; a path containing spaces is
-                    // not quoted here.
-                    var startInfo = new ProcessStartInfo { FileName = localiationScanFact, WorkingDirectory = dir.DirectoryName, Arguments = "scandp=" + FichierParametrage.ToString() };
+                    // file is passed as a single "scandp=" argument; the path is quoted so that
+                    // spaces do not split it.
+                    var startInfo = new ProcessStartInfo { FileName = localiationScanFact, WorkingDirectory = dir.DirectoryName, Arguments = "scandp=\"" + FichierParametrage.ToString() + "\"" };
                     System.Diagnostics.Process.Start(startInfo);
                 }
             }

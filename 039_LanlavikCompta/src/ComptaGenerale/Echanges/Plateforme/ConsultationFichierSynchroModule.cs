@@ -322,10 +322,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme
 						fichierView.Fichier.Description.BeginEdit();
 						fichierView.Fichier.Description.Etat = EtatFichier.ARecuperer;
                         fichierView.Fichier.Description.EndEdit();
-						br.Merge(entityView.ModifierFichier(etat, fichierView.Fichier.Entity, paramDossierDb.Value));
+						var brModification = entityView.ModifierFichier(etat, fichierView.Fichier.Entity, paramDossierDb.Value);
+						br.Merge(brModification);
 						// The first failed platform call stops the loop, so the selected rows
 						// after it keep their old state. Errors from deleted files do not stop it.
-						if (!br.IsSuccess)
+						if (!brModification.IsSuccess)
 						{
 							break;
 						}

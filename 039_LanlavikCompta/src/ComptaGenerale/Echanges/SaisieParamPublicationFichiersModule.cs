@@ -143,9 +143,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             listModified.AddRange(this.ModifiedEntities);
             listDeleted.AddRange(this.DeletedEntities);
 
-            this.CheckBusinessResult(ServiceProviderHelper<IParamPublicationFichierService>.Instance.EnregistrerListeParamPublicationFichier(listAdded.Select(paramUI => ParamPublicationFichierUIRules.TransformerParamPublicationFichierUI(paramUI)).ToList(),
+            if (!this.CheckBusinessResult(ServiceProviderHelper<IParamPublicationFichierService>.Instance.EnregistrerListeParamPublicationFichier(listAdded.Select(paramUI => ParamPublicationFichierUIRules.TransformerParamPublicationFichierUI(paramUI)).ToList(),
                 listModified.Select(paramUI => ParamPublicationFichierUIRules.TransformerParamPublicationFichierUI(paramUI)).ToList(),
-                listDeleted.Select(paramUI => ParamPublicationFichierUIRules.TransformerParamPublicationFichierUI(paramUI)).ToList()));
+                listDeleted.Select(paramUI => ParamPublicationFichierUIRules.TransformerParamPublicationFichierUI(paramUI)).ToList())))
+                return;
 
             foreach (var itemAjoute in listAdded)
             {
@@ -317,9 +318,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         private static void SelectionnerRepertoireATraiterCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieParamPublicationFichiersModule> e)
         {
             string repertoire = e.Parameter as String;
+            if (e.EntityView.CurrentItems.CurrentItem == null)
+                return;
             var repertoireCible = e.EntityView.OuvrirSelectionRepertoire(repertoire);
-            // This assumes a current rule exists. Unlike the archive command, there is no check
-            // here for an empty list.
+            // A current rule exists here; an empty list ends the command before the dialog.
             var currentItems = e.EntityView.CurrentItems.CurrentItem.ListeRepertoireATraiter;
 
             // Nothing changes when the dialog was cancelled or the same folder was picked again,

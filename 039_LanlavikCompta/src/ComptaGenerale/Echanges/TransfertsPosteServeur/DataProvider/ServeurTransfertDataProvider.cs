@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
         /// <returns></returns>
         private BusinessResult ChargerCacheServeurTransfert()
         {
-            // Unlike the site cache, this load starts by clearing, so a reload never keeps stale
+            // Like the site cache, this load starts by clearing, so a reload never keeps stale
             // or duplicate servers.
             var result = new BusinessResult();
             ServeurTransfertCache.Clear();

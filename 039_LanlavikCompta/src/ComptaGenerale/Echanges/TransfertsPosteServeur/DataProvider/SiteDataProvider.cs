@@ -82,8 +82,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
             result.Merge(BusinessResultHelper.CreateFrom(listeSites, BusinessErrorKindsCompta.Entreprise.ErreurRecuperationEntrepriseGI));
             if (result.IsSuccess && !EnumerableHelper.IsNullOrEmpty(listeSites.Value))
             {
-                // Sites are added under their code with no clearing first. Reloading after
-                // InvaliderCache adds to the entries that are still there.
+                // The cache is cleared, then sites are added under their code. Reloading after
+                // InvaliderCache replaces the entries that were still there.
+                SiteCache.Clear();
                 foreach (var site in listeSites.Value)
                 {
                     SiteCache.Add(site.Code, SiteUIRules.SiteV1VersSiteUI(site));

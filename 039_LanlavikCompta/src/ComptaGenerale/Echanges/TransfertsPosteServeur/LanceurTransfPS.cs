@@ -314,12 +314,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     else
                     {
-                        // When the user answers No, the report below is still marked
-                        // MustBeStopped.
+                        // When the user answers No, the report below is left as it is.
                         e.Context.DemandeAbandon = false;
                     }
 
-                    if (e.CurrentValue != null)
+                    if (e.CurrentValue != null && e.Context.DemandeAbandon)
                     {
                         // The global transfer report text is copied into the treatment report's
                         // comment before its state changes.

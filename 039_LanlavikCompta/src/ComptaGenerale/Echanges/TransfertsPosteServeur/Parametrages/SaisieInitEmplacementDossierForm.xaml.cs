@@ -185,6 +185,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
               TypePoste typePosteCourant;
               string nomPosteCourant = TransfPSHelper.ObtientParametrageNomPosteCourant(out typePosteCourant);
               int compteur = 0;
+              bool traitementAnnule = false;
 
               // A single conflict-resolution mode instance is reused across all files, so any
               // state it collects carries from one file to the next.
@@ -243,6 +244,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
                   if (waitControl.CheckCancel())
                   {
                     // Si l'utilisateur a demandé l'annulation, on sort de la boucle.
+                    traitementAnnule = true;
                     break;
                   }
                 }
@@ -259,7 +261,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
               }
 
               // Mettre à jour le paramétrage indiquant que l'initialisation des emplacements des dossiers a été effectuée.
-              if (busResultAvancementExportPart1.IsSuccess)
+              if (busResultAvancementExportPart1.IsSuccess && !traitementAnnule)
               {
                 BusinessResult busResult = ServiceProviderHelper<ITransfertsPosteServeurService>.Instance.EnregistrerParamTransfPS(new TransfPSParam()
                                                                                                                                                           {

@@ -541,9 +541,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
             // read, so a cell still being typed in is included in the save.
             BindingHelper.UpdateSourceFromFocusedElement();
 
-            // A modified server list is saved first, and the save stops at the end of this branch.
-            // When the service refuses some deletions, the method returns after the warning and no
-            // links are saved either.
+            // A modified server list is saved first, then the site links are saved in the same pass.
+            // When the server save fails or the service refuses some deletions, the method returns
+            // and no links are saved.
             if (this.ListeServeurTransfert.IsModified)
             {
                 // Added, modified and removed items are taken from the list's own change tracking.
@@ -579,12 +579,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                         return;
                     }
                 }
+                else
+                {
+                    return;
+                }
             }
-            else
+
             {
-                // Site links are saved only when the server list has no pending changes; a save
-                // that touches both lists stores the servers and leaves the link edits for a later
-                // save. Sites with a blank server name are left out, so they are neither checked
+                // Site links are saved after any pending server changes, within the same save.
+                // Sites with a blank server name are left out, so they are neither checked
                 // nor sent.
                 IEnumerable<LienSiteServeur> listeLienSiteServeur = ListeLienSiteServeur.Where(lien => !string.IsNullOrWhiteSpace(lien.NomServeur)).Select(lien => lien.UpdatingEntity);
 

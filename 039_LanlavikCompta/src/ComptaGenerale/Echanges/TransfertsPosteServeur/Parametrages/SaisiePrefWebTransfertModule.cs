@@ -55,7 +55,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
             BusinessResult<string> resultNomSuggere = TransfertPSRules.ObtenirNomFichier(ModeTransf.WebTransfert, typePoste);
             // The suggested name is needed both in the dialog text and as the file name, so a
             // failed result has to be reported before either use.
-            e.EntityView.CheckBusinessResult(resultNomSuggere);
+            if (!e.EntityView.CheckBusinessResult(resultNomSuggere))
+                return;
 
             fileDialog.Description = ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.SaisiePrefWebTransfertForm.MessageChoixDossierPourFichierParametrage", toMinuscule(EnumHelper.GetResourceString(e.EntityView._idMasque)), resultNomSuggere.Value);
             fileDialog.RootFolder = Environment.SpecialFolder.Desktop;
@@ -79,7 +80,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                 // Loads the values stored for this machine in workstation mode, and only the
                 // master value of the aggregate is written to the file.
                 BusinessResult<AggregatPreferenceValeur<CO_PrefWebTransf>> chargerValeur = ServiceProviderHelper<IWebTransfertPrefService>.Instance.ChargerAggregatPreferenceValeur(contextePref, Environment.MachineName, masqueNumerique);
-                e.EntityView.CheckBusinessResult(chargerValeur);
+                if (!e.EntityView.CheckBusinessResult(chargerValeur))
+                    return;
 
                 BusinessResult resultat = TransfertPSRules.EnregistrerFichierParametrage(TransfertPSRules.CreationElementDocumentXML(chargerValeur.Value.PreferenceValeurMaitre), new DirectoryInfo(fileDialog.SelectedPath), resultNomSuggere.Value, ModeTransf.WebTransfert, typePoste);
                 e.EntityView.CheckBusinessResult(resultat);
@@ -197,10 +199,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
         {
             switch (typeDonnee)
             {
-                // Address and port types are edited as integers by the grid, like positive
+                // Port types are edited as integers by the grid, like positive
                 // non-zero integers.
                 case TypeDonneePreference.IntegerPositivNonNul:
-                case TypeDonneePreference.IpAdresse_ou_dnsResolution:
                 case TypeDonneePreference.Port:
                     return DynamicDataType.Integer;
 
@@ -210,6 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
 
                 case TypeDonneePreference.ChoixModeEnvoiTransfertMulti:
                 case TypeDonneePreference.DictionnaireCompta:
+                case TypeDonneePreference.IpAdresse_ou_dnsResolution:
                     return DynamicDataType.String;
 
                 default:

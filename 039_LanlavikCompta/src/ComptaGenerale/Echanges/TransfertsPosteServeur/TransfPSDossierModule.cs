@@ -1760,7 +1760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                                     string creportTraitementDossierDebut = infoDossierLocalView.CodeDossier;
 
                                     RapportTransfertDossier cRapportTraitementDossier;
-                                    if (brRapports.Value.TryGetValue(creportTraitementDossierDebut, out cRapportTraitementDossier))
+                                    if (brRapports.Value != null && brRapports.Value.TryGetValue(creportTraitementDossierDebut, out cRapportTraitementDossier))
                                     {
                                         if (cRapportTraitementDossier.EtatTraitement == EtatTraitement.Finalise)
                                         {

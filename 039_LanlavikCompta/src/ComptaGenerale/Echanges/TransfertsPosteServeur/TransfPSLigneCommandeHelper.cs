@@ -503,6 +503,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 			}
 			#endregion
 
+			BusinessResult resultatTransfert = null;
+
 			try
 			{
 				#region Exécution du traitement avec les règles
@@ -587,18 +589,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				}
 
 				// The finally block replaces the result with a fresh GoConnect result, so every
-				// error gathered above is dropped from what is returned; the history report must
-				// therefore be written before this point, which is why the reception branch
-				// records it and returns early.
+				// error gathered above is dropped from what is returned; the gathered result is
+				// kept aside first so the history report can still be written after this point,
+				// while the reception branch records it itself and returns early.
+				resultatTransfert = result;
 				result = new BusinessResult<AfterDomainIsSelectedResult>();
 				result.Value = AfterDomainIsSelectedResult.GoConnect;
 			}
 			#endregion
-			// After the finally block the result has just been reset, so this check never sees the
-			// errors of the send branch and the history entry for them is not written here.
-			if(!result.IsSuccess)
+			// After the finally block the result has just been reset, so the errors of the send
+			// branch are read from the result kept aside and their history entry is written here.
+			if(!resultatTransfert.IsSuccess)
 			{
-				result.Merge(AlimenterRapportTraitementErreurTransfertDossier(result));
+				result.Merge(AlimenterRapportTraitementErreurTransfertDossier(resultatTransfert));
 			}
 			return result;
 		}
@@ -1347,10 +1350,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 												File.Move(cheminPaquet, destFilePath);
 											}
 										}
-										catch (System.IO.IOException)
-										{ }
-										catch (UnauthorizedAccessException)
-										{ }
+										catch (System.IO.IOException ex)
+										{
+											result.AddError(COBusinessErrorKinds.Echanges.TransfertsPosteServeur.EchecExecutionIHMPreparation, "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.EchecExecutionIHMPreparation", ex.Message);
+										}
+										catch (UnauthorizedAccessException ex)
+										{
+											result.AddError(COBusinessErrorKinds.Echanges.TransfertsPosteServeur.EchecExecutionIHMPreparation, "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.EchecExecutionIHMPreparation", ex.Message);
+										}
 										#region MAJ Dossier
 										// A missing workstation type is treated like Bureau, since
 										// the type is only filled once a transfer has been run

@@ -396,6 +396,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                     version = this._fournisseurEditions.Formes[index];
                 }
 
+                if (version is null)
+                {
+                    return;
+                }
+
                 bool etatNull = this._fournisseurEditions.Etat is null;
                 // Only image indexes 1 and 2 are served; any other index leaves ImageStream
                 // untouched. When there is no état, the état-forme and état names are passed as

@@ -362,6 +362,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions {
             if (etat != null)
             {
                 InitialiserEditions(etat.TypeEtat, criteresEdition, filtresEdition, utiliserDonneesParametrees, false);
+                BeginEdit();
+                TypeEditionCourant = ListeTypeEdition[0];
                 IdentifiantEtat identifiantEtat = TypeEditionCourant.EtatEditionQueryDataProvider.DonnerIdentifiantEtatParEtat(etat);
                 BusinessResult mettreAJourEtatCourant = MettreAJourEtatCourant(identifiantEtat);
                 CheckBusinessResult(mettreAJourEtatCourant);

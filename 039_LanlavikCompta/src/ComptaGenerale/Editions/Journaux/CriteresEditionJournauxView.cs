@@ -327,13 +327,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Journaux
 			}
 
 #line 276
-			if ((string.IsNullOrEmpty(this.CodeJournalDebut)))
+			if ((this.TypeSelectionJournaux != CriteresEditionTypeSelectionJx.PlusieursJx) && (string.IsNullOrEmpty(this.CodeJournalDebut)))
 			{
 				this.CheckBusinessError(() => criteres.CodeJournalDebut, COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Editions.Journaux.CriteresAvancesEditionJournalUIControl.ErreurCodeJournalAbsent");
 			}
 
 #line 279
-			if ((string.IsNullOrEmpty(this.CodeJournalFin)))
+			if ((this.TypeSelectionJournaux != CriteresEditionTypeSelectionJx.PlusieursJx) && (string.IsNullOrEmpty(this.CodeJournalFin)))
 			{
 				this.CheckBusinessError(() => criteres.CodeJournalFin, COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Editions.Journaux.CriteresAvancesEditionJournalUIControl.ErreurCodeJournalAbsent");
 			}

@@ -442,8 +442,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                             DossierCFGIP.Entreprise,
                             ApplicationHelper.ModeFonctionnement,
                             _utiliserDonneesParametrees);
-                        // br2 must be checked before its Value is read; a failed evaluation leaves
-                        // e.Continue as it was after the context check.
+                        // br2 must be checked before its Value is read; a failed evaluation refuses
+                        // the launch.
                         if (CheckBusinessResult(br2))
                         {
                             e.Continue = br2.Value;
@@ -454,6 +454,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                                     "ComptaGenerale.Editions.MesEditions.MesEditionsForm.GenerationImpossibleConditionNonRespectee");
                                 return;
                             }
+                        }
+                        else
+                        {
+                            e.Continue = false;
                         }
                     }
                 }
@@ -1471,11 +1475,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                     periodeAssocieePeriodeN1 = br6.Value;
                     //Chargement de l'exercice associé à la période N-1
                     var br7 = ExerciceDataProvider.ChargerExercice(ContextDossier.DossierCourant.Id, periodeAssocieePeriodeN1.ExerciceId);
-                    CheckBusinessResult(br7);
-                    // br7.Value is used whatever the check returns, so a failed year load throws
-                    // here.
-                    FiltreEditionPourMoteur.DateDebutNMoinsUn = br7.Value.DtDeb;
-                    FiltreEditionPourMoteur.DateFinNMoinsUn = periodeAssocieePeriodeN1.DtFin;
+                    // br7.Value is used only when the check succeeds; a failed year load keeps
+                    // the free dates.
+                    if (CheckBusinessResult(br7))
+                    {
+                        FiltreEditionPourMoteur.DateDebutNMoinsUn = br7.Value.DtDeb;
+                        FiltreEditionPourMoteur.DateFinNMoinsUn = periodeAssocieePeriodeN1.DtFin;
+                    }
                 }
             }
 
@@ -1491,9 +1497,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                     periodeAssocieePeriodeN2 = br7.Value;
                     //Chargement de l'exercice associé à la période N-2
                     var br8 = ExerciceDataProvider.ChargerExercice(ContextDossier.DossierCourant.Id, periodeAssocieePeriodeN2.ExerciceId);
-                    CheckBusinessResult(br8);
-                    FiltreEditionPourMoteur.DateDebutNMoinsDeux = br8.Value.DtDeb;
-                    FiltreEditionPourMoteur.DateFinNMoinsDeux = periodeAssocieePeriodeN2.DtFin;
+                    if (CheckBusinessResult(br8))
+                    {
+                        FiltreEditionPourMoteur.DateDebutNMoinsDeux = br8.Value.DtDeb;
+                        FiltreEditionPourMoteur.DateFinNMoinsDeux = periodeAssocieePeriodeN2.DtFin;
+                    }
                 }
             }
 

@@ -352,11 +352,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
 					resultExercice = this.ContexteInstanceFor.InstanceFor(ExerciceDataProvider.Description).ChargerDernierExerciceOuvert(filtre.DossierId);
 				}
 
-				// Fails if the fallback lookup also yields a null value; if the first lookup
+				// If the fallback lookup also yields no fiscal year, or if the first lookup
 				// failed, the fiscal year fields are left unset.
-				jokers.CodeExoFinN = resultExercice.Value.Code;
-				jokers.DateDebutExo = resultExercice.Value.DtDeb;
-				jokers.DateFinExo = resultExercice.Value.DtFin;
+				if (resultExercice.Value != null)
+				{
+					jokers.CodeExoFinN = resultExercice.Value.Code;
+					jokers.DateDebutExo = resultExercice.Value.DtDeb;
+					jokers.DateFinExo = resultExercice.Value.DtFin;
+				}
 			}
 
 			// Example: an end date in March 2024 gives "202403".

@@ -68,10 +68,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 // Advanced criteria mode applies for both creation and modification; the type
                 // comes from the control set in AfficherFenetreCriteresAvances, which must already
                 // have been shown.
-                var resultatInit = CriteresEditionRules.ObtenirCriteresParDefaut((xUIControlAvance.Content as CriteresAvancesUIControlBase).TypeEtat, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, Module.InstanceFor<FournisseurDonneesEcriture>(FournisseurDonneesEcriture.DefaultDescription), Module.CurrentItem.Mode == ModeFonctionnementFenetreCriteres.CréationCritereAvancéEdition || Module.CurrentItem.Mode == ModeFonctionnementFenetreCriteres.ModificationCritereAvancéÉdition);
+                var controleAvance = xUIControlAvance.Content as CriteresAvancesUIControlBase;
+                if (controleAvance != null)
+                {
+                    var resultatInit = CriteresEditionRules.ObtenirCriteresParDefaut(controleAvance.TypeForme, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, Module.InstanceFor<FournisseurDonneesEcriture>(FournisseurDonneesEcriture.DefaultDescription), Module.CurrentItem.Mode == ModeFonctionnementFenetreCriteres.CréationCritereAvancéEdition || Module.CurrentItem.Mode == ModeFonctionnementFenetreCriteres.ModificationCritereAvancéÉdition);
 
-                if (this.Module.CheckBusinessResult(resultatInit))
-                    criteres.Criteres = resultatInit.Value;
+                    if (this.Module.CheckBusinessResult(resultatInit))
+                        criteres.Criteres = resultatInit.Value;
+                }
 
                 // If loading the defaults fails, the current item is kept and edit mode is not
                 // restarted.

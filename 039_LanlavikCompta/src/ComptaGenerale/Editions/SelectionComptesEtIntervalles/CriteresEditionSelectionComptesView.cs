@@ -167,8 +167,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
           ValiderIntervallesComptes(e.EntityView);
           break;
         case CriteresEditionTypeSelection.Multiple:
-          // Only an empty list is an error. A null list does not raise the required-field error.
-          if (e.EntityView.Comptes != null && e.EntityView.Comptes.Count == 0)
+          // A null or empty list raises the required-field error.
+          if (e.EntityView.Comptes == null || e.EntityView.Comptes.Count == 0)
           {
             var criteresSelectionCpt = e.EntityView.Entity;
             e.EntityView.CheckBusinessError(() => criteresSelectionCpt.Comptes,

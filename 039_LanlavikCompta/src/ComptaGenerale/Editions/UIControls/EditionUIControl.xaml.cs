@@ -345,9 +345,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls
 
     private void EditionUIControl_Loaded(object sender, RoutedEventArgs e)
     {
-      // Runs on every Loaded, before the first-pass check, and throws NullReferenceException if
-      // the Qualité action is not found. The same QualiteUIControl instance is attached each time.
-      ObtenirQualiteEditionsToolBarUIControlAction().Control = InstanceQualiteUIControl;
+      // Runs on every Loaded, before the first-pass check, and attaches nothing if the Qualité
+      // action is not found. The same QualiteUIControl instance is attached each time.
+      ToolBarUIControlAction qualiteEditionsToolBarUIControlAction = ObtenirQualiteEditionsToolBarUIControlAction();
+      if (qualiteEditionsToolBarUIControlAction != null)
+        qualiteEditionsToolBarUIControlAction.Control = InstanceQualiteUIControl;
 
       // Loaded can fire again when the control is re-parented. This guard keeps the tabs and
       // panels from being built a second time.
@@ -379,12 +381,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls
     } = new QualiteUIControl();
 
     /// <summary>
-    /// Rebuilds from the current DataContext without clearing existing tabs. In tab mode, calling
-    /// it again adds duplicate tabs.
+    /// Rebuilds from the current DataContext after clearing existing tabs.
     /// </summary>
     public void Reload()
     {
       _editionModule = DataContext as EditionModule;
+      xEditionsTabControl.Items.Clear();
 
       InitialiserUIControlPourTypesEdition(_editionModule);
     }

@@ -109,6 +109,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
 
         private void ParametresRenduEditionViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParametresRenduEdition, ParametresRenduEditionView> e)
         {
+            // Initialized is raised for every live view; only the view that was initialized is
+            // changed.
+            if (e.EntityView != this)
+            {
+                return;
+            }
+
             // When initialization comes from assigning cleaned values, the quality right is left
             // unchanged, keeping any value set before.
             if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)

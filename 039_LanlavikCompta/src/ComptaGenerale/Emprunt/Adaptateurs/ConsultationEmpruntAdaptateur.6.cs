@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             // of the booked other fees, insurance, interest and capital; capitalised interest is
             // left out of this sum. For example, planned 1200 against booked 100 + 20 + 80 + 1000
             // = 1200 gives true.
-            empruntVisuel.EcheancesToutesRemboursees = detailEcheancePrevue.MontantTotal == (empruntMetierCalcule.EcheancesRealisees.MontantAutresFrais
+            empruntVisuel.EcheancesToutesRemboursees = empruntMetierCalcule.EcheancesRealisees != null && detailEcheancePrevue.MontantTotal == (empruntMetierCalcule.EcheancesRealisees.MontantAutresFrais
                                                                                            + empruntMetierCalcule.EcheancesRealisees.MontantAssurances
                                                                                            + empruntMetierCalcule.EcheancesRealisees.MontantInterets
                                                                                            + empruntMetierCalcule.EcheancesRealisees.MontantCapital);

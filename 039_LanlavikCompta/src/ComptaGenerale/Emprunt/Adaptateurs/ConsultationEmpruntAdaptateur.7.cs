@@ -531,7 +531,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             {
                 intersectionFin = compteFinBellatro;
             }
-            else if (string.Compare(radicalBellatro, compteFinAvecZero, StringComparison.CurrentCulture) > 0)
+            else if (string.Compare(compteFinBellatro, compteFinAvecZero, StringComparison.CurrentCulture) > 0)
             {
                 intersectionFin = compteFinFiltre;
             }

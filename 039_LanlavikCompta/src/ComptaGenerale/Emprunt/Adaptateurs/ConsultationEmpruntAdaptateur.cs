@@ -64,14 +64,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 DossierId = Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId
             };
             // Looks up the financial year that contains the end date. If there is none, it falls
-            // back to the last open year. Messages from the failed lookup stay merged in br, but
-            // the method stops only when br holds violations.
+            // back to the last open year. Messages from the failed lookup are merged in br only
+            // when the fallback also fails, and the method stops only when br holds violations.
             var brExercice = ExerciceDataProvider.ChargerExerciceParDate(filtreExo, filtres.DateFin);
             if (!brExercice.IsSuccess || brExercice.Value == null)
             {
-                br.Merge(brExercice);
+                var brExerciceParDate = brExercice;
 
                 brExercice = ExerciceDataProvider.ChargerDernierExerciceOuvert(Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+                if (!brExercice.IsSuccess || brExercice.Value == null)
+                    br.Merge(brExerciceParDate);
                 br.Merge(brExercice);
                 if (Lanlavik.Data.BusinessResultHelperCompta.HasViolations(br))
                 {

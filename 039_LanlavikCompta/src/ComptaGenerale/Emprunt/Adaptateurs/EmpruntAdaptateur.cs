@@ -926,7 +926,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="br"></param>
         protected static void ValoriserEmpruntVisuelAPartirEmpruntMetier(EmpruntSaisieVisuel empruntVisuel, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, Guid? idExercice, EnumCriteresEtendueEmprunt sousEntites, IObjectProvider contexte, out BusinessResult br)
         {
-            br = null;
+            br = new BusinessResult();
             if (empruntVisuel == null)
             {
                 throw new ArgumentNullException("empruntVisuel", "EmpruntAdaptateur.ValoriserEmpruntVisuelAPartirEmpruntMetier : empruntVisuel");
@@ -951,8 +951,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 
             ValoriserEmpruntVisuelAPartirEmpruntMetierDescriptionEmprunt(empruntVisuel, empruntMetier, sousEntites);
 
-            // br is passed by value, so the account lookup results computed in this call do not
-            // reach the caller's br.
+            // The account lookup results computed in this call are merged into the caller's br.
             ValoriserEmpruntVisuelAPartirEmpruntMetierCriteresRemboursement(empruntVisuel, empruntMetier, idExercice, sousEntites, contexte, br);
 
             ValoriserEmpruntVisuelAPartirEmpruntMetierCriteresCalculEcheancier(empruntVisuel, empruntMetier, sousEntites);
@@ -1058,8 +1057,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                     }
                     // Labels are read for the financial year given by the caller, falling back to
                     // the loan's own year.
-                    br = ValoriserCompteGeneralVisuelAPartirCompteGeneralMetier(empruntVisuel.CptAttente, (Guid)criteresRemboursement.CompteAttenteId, idExercice != null ? (Guid)idExercice : empruntMetier.ExerciceId, contexte);
-                    if (!br.IsSuccess)
+                    BusinessResult brAttente = ValoriserCompteGeneralVisuelAPartirCompteGeneralMetier(empruntVisuel.CptAttente, (Guid)criteresRemboursement.CompteAttenteId, idExercice != null ? (Guid)idExercice : empruntMetier.ExerciceId, contexte);
+                    br.Merge(brAttente);
+                    if (!brAttente.IsSuccess)
                     {
                         // A lookup failure stops the copy. The bank account and repayment mode are
                         // then not filled.
@@ -1082,8 +1082,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                     {
                         empruntVisuel.CptBanque = new CptGeneralVisuel();
                     }
-                    br = ValoriserCompteGeneralVisuelAPartirCompteGeneralMetier(empruntVisuel.CptBanque, (Guid)criteresRemboursement.CompteBanqueId, idExercice != null ? (Guid)idExercice : empruntMetier.ExerciceId, contexte);
-                    if (!br.IsSuccess)
+                    BusinessResult brBanque = ValoriserCompteGeneralVisuelAPartirCompteGeneralMetier(empruntVisuel.CptBanque, (Guid)criteresRemboursement.CompteBanqueId, idExercice != null ? (Guid)idExercice : empruntMetier.ExerciceId, contexte);
+                    br.Merge(brBanque);
+                    if (!brBanque.IsSuccess)
                     {
                         return;
                     }

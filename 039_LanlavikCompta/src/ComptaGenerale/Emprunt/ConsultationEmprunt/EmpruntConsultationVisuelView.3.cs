@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
 				secondEcheance.BeginEdit();
 				// Only a change on the second row moves that row's total, by the rounded
 				// difference between the new and previous amount.
-				secondEcheance.MontantTotal += secondEcheance.MontantAutresFrais.ArrondirMontant((int)nbDecimals) - e.EntityView.Entity.MontantAutresFrais.ArrondirMontant((int)nbDecimals);
+				secondEcheance.MontantTotal += secondEcheance.MontantAutresFrais.ArrondirMontant((int)nbDecimals) - e.OldValue.ArrondirMontant((int)nbDecimals);
 			}
 		}
 

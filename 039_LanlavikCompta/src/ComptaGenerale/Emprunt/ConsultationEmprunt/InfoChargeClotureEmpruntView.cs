@@ -142,6 +142,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
         /// </summary>
         private void MontantChgeDebutProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<InfoChargeClotureEmprunt, InfoChargeClotureEmpruntView, decimal?> e)
         {
+            // The event reaches every view: only the row whose opening charge changed recomputes.
+            if (!object.ReferenceEquals(e.EntityView, this))
+                return;
+
             // Valeurs à 0 si Null
             var montantChargeDebut = 0.0m;
             var montantChargeReportee = 0.0m;

@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             if (this.Module.EntityContext != null)
             {
-                e.Cancel = !ModificationEmpruntFormProxy.Instance.FermerFenetre();
+                e.Cancel = e.Cancel || !ModificationEmpruntFormProxy.Instance.FermerFenetre();
             }
         }
 

@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
                 // An adjustment in progress on the current loan must be confirmed or kept before
                 // the selection moves; answering no blocks the move.
-                if (Emprunts.CurrentItem.IsEditing)
+                if (Emprunts.CurrentItem != null && Emprunts.CurrentItem.IsEditing)
                 {
                     if (ControleEtatModificationOngletRemboursement() == EnumConsultationEmpruntsTypeValidationRemboursement.Blocage)
                     {

@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
             // The guard below uses First() and Last(). Those throw on an empty sequence, so at
             // least one open year must exist when this branch runs.
-            if (!busVerifPossible.HasViolations())
+            if (!busVerifPossible.HasViolations() && exerciceOuverts.Any())
             {
                 // The filtering object is built from the bounds of the open years. For example,
                 // open years 2022 and 2023 give the start date of 2022 and the end date of 2023.

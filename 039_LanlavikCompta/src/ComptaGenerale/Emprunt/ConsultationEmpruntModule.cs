@@ -302,13 +302,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // filter end date, and failing that the first open year of the file.
                 if (ExerciceSelection != null) return ExerciceSelection.Id;
 
-                // When neither a year at the end date nor an open year exists, the fallback reads
-                // Value.Id on the second call's result without a null check.
+                // When neither a year at the end date nor an open year exists, Guid.Empty is
+                // returned.
                 var resultat = InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(EntreeComptaUIContext.DefaultContext.DossierId, FiltresGlobaux.DateFin);
 
-                return resultat.IsSuccess && resultat.Value != null
-                           ? resultat.Value.Id
-                           : InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerPremierExerciceOuvert(EntreeComptaUIContext.DefaultContext.DossierId).Value.Id;
+                if (resultat.IsSuccess && resultat.Value != null)
+                    return resultat.Value.Id;
+
+                var premierOuvert = InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerPremierExerciceOuvert(EntreeComptaUIContext.DefaultContext.DossierId);
+                return premierOuvert.IsSuccess && premierOuvert.Value != null
+                           ? premierOuvert.Value.Id
+                           : Guid.Empty;
             }
         }
 

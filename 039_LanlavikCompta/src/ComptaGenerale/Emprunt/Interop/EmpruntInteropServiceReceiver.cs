@@ -289,7 +289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Interop
 				List<Guid> list2 = lookupHelper2.Show() as List<Guid>;
 				// Does nothing when the selection is empty or unchanged; e.Result then stays the
 				// empty string.
-				if (list2.Count != 0 && !list2[0].IsEqual(entity.Id))
+				if (list2 != null && list2.Count != 0 && !list2[0].IsEqual(entity.Id))
 				{
 					BusinessResult result2;
 					Lanlavik.Compta.ComptaGenerale.Emprunt.CompteEmprunt compteEmprunt = lookupHelper2.InstanceFor<CompteEmpruntDataProvider>(CompteEmpruntDataProvider.Description).KeyToEntity(list2[0], out result2);
@@ -719,16 +719,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Interop
 			// Without confirmation the result stays OK, so the form opens directly.
 			if (messageBoxResult == MessageBoxResult.OK)
 			{
-				// Reads the first line directly. An entry with no lines reaches this point and
-				// fails on Items[0].
+				// Prefills from the first line. An entry with no lines opens the form with an
+				// empty line in its place.
+				Lanlavik.Compta.ComptaGenerale.Common.Interop.Ecriture.MouvementInterop premiereLigne = ecriture.Items.Count > 0 ? ecriture.Items[0] : new Lanlavik.Compta.ComptaGenerale.Common.Interop.Ecriture.MouvementInterop();
 				Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel.ParametresSaisieEmprunt parametresSaisieEmprunt = new Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel.ParametresSaisieEmprunt
 				{
-					Libelle = ecriture.Items[0].Libelle,
-					Numero = ecriture.Items[0].Numero,
+					Libelle = premiereLigne.Libelle,
+					Numero = premiereLigne.Numero,
 					OrganismePreteur = string.Empty,
-					Compte = ecriture.Items[0].Compte,
+					Compte = premiereLigne.Compte,
 					DateRealisation = ecriture.DatePiece,
-					MontantEmprunte = ecriture.Items[0].Montant,
+					MontantEmprunte = premiereLigne.Montant,
 					SimulationEstCochee = ecriture.Situation,
 					SimulationEstModifiable = ecriture.Situation
 				};

@@ -248,11 +248,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Interop
                         }
                     }
                 }
+                else
+                {
+                    return 0;
+                }
+            }
+            else
+            {
+                return 0;
             }
 
-            // Runs even when the loan or preference loads failed, in which case the lines returned
-            // by the native module are sent back unchanged; br then holds only this final call's
-            // result.
+            // Runs only when the loan and preference loads succeeded; br then holds only this final
+            // call's result.
             var serializedContainerRetour = SoapFormater.Serialize(container);
             ExecuteToNativeWorld("TransfererPourLiasse", serializedContainerRetour, out br);
             return container.Items.Count;

@@ -47,8 +47,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Lookups
                 }
                 else
                 {
-                    // Dates differ here, so both are read through Value; a null date on either
-                    // side throws.
+                    // Dates differ here; a null date sorts before any non-null date, otherwise
+                    // both are read through Value.
+                    if (!x.DateRealisation.HasValue)
+                    {
+                        return -1;
+                    }
+
+                    if (!y.DateRealisation.HasValue)
+                    {
+                        return 1;
+                    }
+
                     if (DateHelper.IsGreaterThan(x.DateRealisation.Value, y.DateRealisation.Value))
                     {
                         return 1;

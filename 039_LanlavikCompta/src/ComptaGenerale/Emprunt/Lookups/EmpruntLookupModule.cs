@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Lookups
 
             // The provider is loaded with the current parameters before looking up the key, and
             // the key is resolved only if that load reported no violations.
-            provider.GetEntities(Params.Entity, out bresult);
+            provider.GetEntities(Params != null ? Params.Entity : null, out bresult);
 
             if (!bresult.HasViolations())
             {

@@ -123,10 +123,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
             DateTime? dateSituation = this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DateSituation;
             // When a situation date exists, it overrides the dates received. The period then runs
-            // from the start of the current exercise to the situation date.
+            // from the start of the current exercise, when one is known, to the situation date.
             if (dateSituation.HasValue)
             {
-                this.DateDebut = this.ExerciceCourant.DtDeb;
+                this.DateDebut = this.ExerciceCourant.IsNotNull() ? this.ExerciceCourant.DtDeb : dateDebut;
                 this.DateFin = dateSituation.Value;
             }
 

@@ -154,6 +154,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preference
 		/// </summary>
 		private int _compteurReferences = 0;
 		/// <summary>
+		/// nombre d'allocations dont le chargement a échoué (sans instance), à rendre par les désallocations
+		/// </summary>
+		private static int _allocationsSansInstance = 0;
+		/// <summary>
 		/// entité de préference
 		/// </summary>
 		private CO_PrefEmprunt _entitePreference;
@@ -171,9 +175,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preference
 		/// <value>The instance.</value>
 		public static ManagerPreferenceEmprunt Instance
 		{
-			// This is null before the first allocation and after the count falls to zero. Static
-			// callers such as ObtenirRadicauxNonControles dereference it directly, so they must
-			// run only between an allocate and its matching release.
+			// This is null before the first allocation, after a failed load and after the count
+			// falls to zero. Static callers that dereference it directly must run only between a
+			// successful allocate and its matching release.
 			get { return _instance; }
 		}
 		/// <summary>
@@ -191,8 +195,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preference
 				// Changing files needs a Refresh or a release and reallocation to pick up the new
 				// values.
 				BusinessResult<CO_PrefEmprunt> result = ServiceProviderHelper<IEmpruntService>.Instance.ChargerSynthesePreferenceValeur(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
-				// A result with violations, or with no value, leaves the entity unset and skips
-				// both the switch update and the count increment.
+				// A result with violations, or with no value, publishes no instance and skips the
+				// switch update; the allocation is counted apart so that its release stays matched.
 				if (!result.HasViolations() && result.Value != null)
 				{
 					// Pour chaque valeur qui est null on met a une chaine vide
@@ -266,7 +270,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preference
 				else
 				{
 					// The early return skips MettreAJourFonctions, which would dereference the
-					// null entity.
+					// null entity. The unloaded instance is dropped so a later allocation loads again.
+					_instance = null;
+					_allocationsSansInstance++;
 					return;
 				}
 				MettreAJourFonctions();
@@ -280,6 +286,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preference
 		/// </summary>
 		private static void FreeInstance()
 		{
+			// A release first takes back an allocation whose load failed, so it does not drop a
+			// reference taken by a later successful allocation.
+			if (_allocationsSansInstance > 0)
+			{
+				_allocationsSansInstance--;
+				return;
+			}
 			// A release with no instance is ignored, so extra releases do nothing.
 			if (_instance == null)
 			{
@@ -446,9 +459,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preference
 			// Null, not an empty array, means there are no unchecked radicals. Callers must test
 			// for null.
 			string[] radicauxNonControles = null;
-			// Relies on Instance being allocated. Null and empty strings both give the null
+			// Without a loaded instance, null and empty strings all give the null
 			// result.
-			if (!String.IsNullOrEmpty(Instance.EntitePreference.ListeRadicalNonControle))
+			if (Instance != null && Instance.EntitePreference != null && !String.IsNullOrEmpty(Instance.EntitePreference.ListeRadicalNonControle))
 			{
 				// For example, "401;512" gives {"401","512"}. A trailing ";" as in "401;" yields
 				// an extra empty entry, because String.Split keeps empty parts.

@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				string message = ApplicationResources.Instance.GetString("ComptaGenerale.Emprunt.RemboursementParAnticipationEmpruntForm.Confirmation");
 				string caption = ApplicationResources.Instance.GetString("ComptaGenerale.Emprunt.RemboursementParAnticipationEmpruntForm.FormTitle");
 				// The due date is inserted into the localized message's format placeholder.
-				string date = Module.CurrentEntity.DateEcheance.ToShortDateString(); 
+				string date = Module.CurrentEntity != null ? Module.CurrentEntity.DateEcheance.ToShortDateString() : string.Empty; 
 				
 				message = string.Format(CultureInfo.CurrentCulture, message, date);
 

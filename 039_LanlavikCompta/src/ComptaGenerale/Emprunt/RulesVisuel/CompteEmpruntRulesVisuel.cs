@@ -1082,7 +1082,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                     || vueCompteEmprunt.CompteChgeCAAssurance == null || string.IsNullOrEmpty(vueCompteEmprunt.CompteChgeCAAssurance)
                     || vueCompteEmprunt.CompteChgeCAFrais == null || string.IsNullOrEmpty(vueCompteEmprunt.CompteChgeCAFrais)
                     || vueCompteEmprunt.CompteChgeCAInteret == null || string.IsNullOrEmpty(vueCompteEmprunt.CompteChgeCAInteret)
-                    || vueCompteEmprunt.CompteChgeFrais == null || string.IsNullOrEmpty(vueCompteEmprunt.CompteChgeFrais))
+                    || vueCompteEmprunt.CompteChgeFrais == null || string.IsNullOrEmpty(vueCompteEmprunt.CompteChgeFrais)
+                    || vueCompteEmprunt.CompteChgeInteret == null || string.IsNullOrEmpty(vueCompteEmprunt.CompteChgeInteret))
                 {
                     // This violation goes on the result itself, not on a property of the entity.
                     br.Violations.Add(BusinessErrorKindsCompta.Emprunts.CompteCorrespondanceRadical,

@@ -4,6 +4,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Consultations.TableauxDeBord;
 using Lanlavik.Compta.Common;
+using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls.Web;
 using Lanlavik.Windows.Data;
@@ -42,9 +43,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Consultations.Cockpit
 			try
 			{
 				var objectContext = new ObjectContext();
-				// The current accounting file is not checked for null here; a missing file fails
-				// when its code is read.
 				ContextDossierCourant contextDossierCourant = objectContext.InstanceFor(ContextDossierCourant.Description);
+
+				// Test sur le dossier courant.
+				if (contextDossierCourant.DossierCourant == null)
+				{
+					BusinessResult tmpBusinessResult = new BusinessResult();
+					tmpBusinessResult.AddError(COBusinessErrorKinds.DroitFonctionnalite, $"{COCommonSharedConstants.NomModuleComptaGenerale}.{COCommonSharedConstants.NomModuleComptaGenerale}.{nameof(Lanlavik.Compta.ComptaGenerale.Consultations)}.{nameof(TableauxDeBord)}.ModuleWeb.ParametrageDossierObligatoire", "");
+					UIBusinessResultHelper.ShowViolations(tmpBusinessResult);
+					return;
+				}
 
 				// Préparation des arguments
 				var pageArgs = new Dictionary<string, string>

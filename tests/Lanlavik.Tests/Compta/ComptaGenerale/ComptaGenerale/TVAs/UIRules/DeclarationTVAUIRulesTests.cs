@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
 using Xunit;
 
@@ -79,6 +80,17 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
 
             Assert.True(Calculer(null, EtatDeclarationTVA.Ouverte, ModeCalculDeclarationTVA.Delta, ModeCalculDeclarationTVA.Delta, true));
             Assert.False(Calculer(null, EtatDeclarationTVA.Cloturee, ModeCalculDeclarationTVA.Completude, ModeCalculDeclarationTVA.Independant, false));
+        }
+
+        // Liste des déclarations : sans premier exercice complet, le filtre de dates se fait sur le
+        // second exercice ; une déclaration hors de cet exercice n'est pas affichée.
+        [Fact]
+        public void EstDeclarationAAfficher_FiltersOnTheSecondYearWhenTheFirstIsMissing()
+        {
+            var parametre = new DeclarationTVALookupModuleParams { DateDebutExercice2 = new DateTime(2026, 1, 1), DateFinExercice2 = new DateTime(2026, 12, 31) };
+
+            Assert.False(DeclarationTVAUIRules.EstDeclarationAAfficher(parametre, new DeclarationTVA { DateDeclaration = new DateTime(2025, 6, 30) }));
+            Assert.True(DeclarationTVAUIRules.EstDeclarationAAfficher(parametre, new DeclarationTVA { DateDeclaration = new DateTime(2026, 6, 30) }));
         }
     }
 }

@@ -426,7 +426,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         /// </summary>
         private void RafraichirMontantTotal()
         {
-            BusinessResult result = null;
+            BusinessResult result = new BusinessResult();
             decimal montantTotal = EcheanceContratRules.CalculerMontantTotalEcheance(MontantLoyer, MontantPrestationAnnexe, CalculerTVA == RightType.Update, MontantTVA, MontantAssurance, result);
 
             if (result.HasViolations())

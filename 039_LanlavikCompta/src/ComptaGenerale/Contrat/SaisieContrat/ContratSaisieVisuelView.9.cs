@@ -374,7 +374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
       {
           get
           {
-              if (CompteContratId != null)
+              if (CompteContratId != null && ExerciceCreation != null)
               {
                   // This is looked up by number in the creation year of the contract, so it
                   // depends on NumeroCompteRattachement being resolved first.

@@ -66,11 +66,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             get
             {
-                // The standard-setup form is created on first use and reused on later requests, so
+                // The standard-setup form is created on first use and reused while it is open, so
                 // each form has at most one standard instance.
                 if (_instanceParametrageStandard == null)
                 {
                     _instanceParametrageStandard = new SaisieCompteEmpruntForm();
+                    _instanceParametrageStandard.Closed += (s, args) => _instanceParametrageStandard = null;
                 }
                 return _instanceParametrageStandard;
             }
@@ -162,7 +163,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
         private void AfficherParametrageStandardCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            this.InstanceParametrageStandard.ShowModeParametrageStandard();
+            // Show on the open window only brings it back to the front; its module is kept.
+            if (_instanceParametrageStandard != null)
+                _instanceParametrageStandard.Show();
+            else
+                this.InstanceParametrageStandard.ShowModeParametrageStandard();
         }
 
         #endregion ParametrageStandardCommand

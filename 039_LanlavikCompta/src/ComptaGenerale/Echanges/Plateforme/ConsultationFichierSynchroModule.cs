@@ -350,8 +350,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme
 						fichierView.Fichier.Description.BeginEdit();	
 						fichierView.Fichier.Description.Etat = EtatFichier.Obsolete;
                         fichierView.Fichier.Description.EndEdit();
-						br.Merge(entityView.ModifierFichier(etat, fichierView.Fichier.Entity, paramDossierDb.Value));
-						if (!br.IsSuccess)
+						var brModification = entityView.ModifierFichier(etat, fichierView.Fichier.Entity, paramDossierDb.Value);
+						br.Merge(brModification);
+						if (!brModification.IsSuccess)
 						{
 							break;
 						}

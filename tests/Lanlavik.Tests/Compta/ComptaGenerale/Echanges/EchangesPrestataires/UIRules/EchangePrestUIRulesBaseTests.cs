@@ -50,5 +50,18 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIR
             Assert.False(Controler(new DateTime(2025, 12, 31)).IsSuccess);
             Assert.False(Controler(new DateTime(2027, 1, 1)).IsSuccess);
         }
+
+        // Sans exercice de contrôle (chargement échoué ou aucun exercice trouvé), une date qui tombe
+        // dans un exercice du dossier est refusée par une erreur, sans exception.
+        [Fact]
+        public void ControlerDateDansMemeExerciceInterne_SansExercice_RendUneErreur()
+        {
+            var fournisseur = new FournisseurExercices(new Exercice { DtDeb = new DateTime(2026, 1, 1), DtFin = new DateTime(2026, 12, 31) });
+            var echange = new EchangesPrestUI { CriteresExercice = new CriteresExerciceEchangesPrestUI() };
+
+            var resultat = EchangePrestUIRulesBase.ControlerDateDansMemeExerciceInterne(echange, null, TypeDateControlee.DateDebut1, new DateTime(2026, 6, 30), fournisseur, new FiltreExercice());
+
+            Assert.False(resultat.IsSuccess);
+        }
     }
 }

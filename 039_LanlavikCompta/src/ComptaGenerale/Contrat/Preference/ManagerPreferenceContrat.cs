@@ -39,6 +39,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Preference
 
         private int _compteurReferences;
 
+        /// <summary>
+        /// Nombre d'allocations dont le chargement a échoué (sans instance), à rendre par les désallocations.
+        /// </summary>
+        private static int _allocationsSansInstance;
+
         private CO_PrefContrat _entitePreference;
 
         #endregion Attributes
@@ -109,6 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Preference
                 else
                 {
                     _instance = null;
+                    _allocationsSansInstance++;
                     return;
                 }
 
@@ -126,6 +132,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Preference
         /// </summary>
         private static void FreeInstance()
         {
+            // A release first takes back an allocation whose load failed, so it does not drop a
+            // reference taken by a later successful allocation.
+            if (_allocationsSansInstance > 0)
+            {
+                _allocationsSansInstance--;
+                return;
+            }
             if (_instance == null)
             {
                 return;
@@ -303,7 +316,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Preference
             string[] TabRadicaux = null;
             // Returns null when the list is empty or null; otherwise the list is split on ';', for
             // example "41;42" gives two roots, and empty entries between separators are kept.
-            if (!string.IsNullOrEmpty(ManagerPreferenceContrat.Instance.EntitePreference.ListeRadicalNonControle))
+            if (ManagerPreferenceContrat.Instance != null && !string.IsNullOrEmpty(ManagerPreferenceContrat.Instance.EntitePreference.ListeRadicalNonControle))
             {
                 TabRadicaux = ManagerPreferenceContrat.Instance.EntitePreference.ListeRadicalNonControle.Split(SeparateurListeRadicalNonControle);
                 // Split never returns an empty array, so this branch does not change the result in

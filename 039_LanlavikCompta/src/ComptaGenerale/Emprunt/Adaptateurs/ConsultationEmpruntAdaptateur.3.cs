@@ -229,13 +229,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 
 			BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> exercice = ExerciceDataProvider.ChargerExerciceParDate(filtreGetExercice, filtresGlobaux.DateFin);
 
-			// When no fiscal year covers the end date, the last open year is used. Both results
-			// are merged, so the first failure stays recorded in br even if the fallback succeeds.
+			// When no fiscal year covers the end date, the last open year is used. The first
+			// lookup's messages are merged in br only when the fallback also fails.
 			// exercice.Value.Code is read further down, so a null year there throws.
 			if (!exercice.IsSuccess || exercice.Value == null)
 			{
-				br.Merge(exercice);
+				BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> exerciceParDate = exercice;
 				exercice = ExerciceDataProvider.ChargerDernierExerciceOuvert(Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
+				if (!exercice.IsSuccess || exercice.Value == null)
+					br.Merge(exerciceParDate);
 				br.Merge(exercice);
 			}
 

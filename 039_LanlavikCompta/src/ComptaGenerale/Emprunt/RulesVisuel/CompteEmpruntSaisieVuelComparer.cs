@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                     {
                         return -1;
                     }
-                    if (!String.Equals(y.RadicalAssocie, x.Code)) return 1;
+                    if (y.Niveau == EnumNiveauCompte.RadicalGroupe && !String.Equals(y.RadicalAssocie, x.Code)) return 1;
                 }
 
                 // Ties are broken by code, ignoring case.

@@ -1167,11 +1167,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                     if (interet.Module is SaisieEmpruntModule moduleSaisieEmprunt)
                     {
                         moduleSaisieEmprunt.States.Exclude(SaisieEmpruntModule.DateSansChangingChanged);
-                        // The finally block always excludes DateSansChangingChanged but
-                        // re-includes the other two states, so after this method the taux-initial
-                        // and id states stay set whether or not they were set before.
-                        moduleSaisieEmprunt.States.Include(SaisieEmpruntModule.TauxInitialSansChangingChanged);
-                        moduleSaisieEmprunt.States.Include(SaisieEmpruntModule.IdSansChangingChanged);
+                        // The finally block excludes all three states, so after this method the
+                        // date, taux-initial and id states are cleared.
+                        moduleSaisieEmprunt.States.Exclude(SaisieEmpruntModule.TauxInitialSansChangingChanged);
+                        moduleSaisieEmprunt.States.Exclude(SaisieEmpruntModule.IdSansChangingChanged);
                     }
                 }
             }

@@ -735,6 +735,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                                                                             ListeRadical,
                                                                                             vueCurrentEntities,
                                                                                             vueCurrentList, out brTemp);
+                    if (brTemp.HasViolations())
+                    {
+                        _brEnAttente = brTemp;
+                    }
                 }
             }
             else

@@ -1226,10 +1226,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             // LibelleProperty_Changed covers the case where the label is typed after the code.
             AjoutRadicalLePlusProcheALaVolee(e.EntityView, e.CurrentValue, e.EntityView.Libelle);
             // Missing linked accounts are only created for a real account, never for a radical.
-            if (e.EntityView.Niveau == EnumNiveauCompte.Compte)
+            if (e.EntityView.Niveau == EnumNiveauCompte.Compte && e.EntityView.LienRadical != null && e.EntityView.LienRadical.NiveauCompte == EnumProvenance.Lanlavik)
             {
                 // This indexes DictionnaireComptesStandards with the radical's account numbers, so
-                // LienRadical and each of those keys must be present when this runs.
+                // it runs only when a standard-level radical was found.
                 CreerComptesCorrespondancesSiInexistants(e.EntityView, e.EntityView.CptGeneralDataProvider);
             }
         }

@@ -17,11 +17,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEclatementEcheance
     {
         private Visibility _visibiliteAssurances = Visibility.Collapsed;
         private Visibility _visibiliteAutresFrais = Visibility.Collapsed;
+        private static WeakReference<EclatementEcheanceSaisieVisuelView> _vueAbonnee;
 
         public EclatementEcheanceSaisieVisuelView()
         {
-            // The handler is attached to a static instance property, so every new view of this
-            // class adds one more subscriber on the same shared event.
+            // The handler is attached to a static instance property, so only the most recent view
+            // of this class stays subscribed on the same shared event.
+            // The reference is weak, so a closed view is not kept alive by it.
+            if (_vueAbonnee != null && _vueAbonnee.TryGetTarget(out EclatementEcheanceSaisieVisuelView vuePrecedente))
+            {
+                EcheancePourEclatementSaisieVisuelView.EcheanceEclatementSaisieVisuelViewInstance.SetDefaultValues -= new System.EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<EcheancePourEclatementSaisieVisuel, EcheancePourEclatementSaisieVisuelView>>(vuePrecedente.EcheanceEclatementSaisieVisuelViewInstance_SetDefaultValues);
+            }
+            _vueAbonnee = new WeakReference<EclatementEcheanceSaisieVisuelView>(this);
             EcheancePourEclatementSaisieVisuelView.EcheanceEclatementSaisieVisuelViewInstance.SetDefaultValues += new System.EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<EcheancePourEclatementSaisieVisuel, EcheancePourEclatementSaisieVisuelView>>(EcheanceEclatementSaisieVisuelViewInstance_SetDefaultValues);
         }
 

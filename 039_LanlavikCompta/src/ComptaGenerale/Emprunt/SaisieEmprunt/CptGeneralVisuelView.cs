@@ -66,10 +66,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
 
 
         /// <summary>
-        /// CptProperty and the lookup events are static, so each new instance adds one more
-        /// subscription. Both handlers act on the view passed in the event arguments, not on this.
+        /// CptProperty and the lookup events are static, so they are subscribed once, here. Both
+        /// handlers act on the view passed in the event arguments and on its module.
         /// </summary>
-        public CptGeneralVisuelView()
+        static CptGeneralVisuelView()
         {
             // Ajout d'un LookUp sur la propriété Cpt
             UILookupModuleBase<CompteIntervalleLookupModule, Compte, CompteView, string, CompteLookupParams, EntityViewBase<CompteLookupParams>>.LookupEvents[CptProperty].Initialize += CptGeneralVisuelView_Initialize;
@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         /// <summary>
         /// Quand le compte est modifié, récupère son libellé
         /// </summary>
-        private void CptProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CptGeneralVisuel, CptGeneralVisuelView, string> e)
+        private static void CptProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CptGeneralVisuel, CptGeneralVisuelView, string> e)
         {
             // Récupération du libellé du compte seulement s'il n'est pas vide
             if (e.EntityView.Cpt != null)
@@ -89,11 +89,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 // The typed number is first completed to the file's account-number length, then
                 // loaded for the current file and its default fiscal year. A short entry therefore
                 // still matches the full account.
-                var businessResult = Module.InstanceFor<Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteDataProvider>(Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteDataProvider.Description).ChargerCompteParNumero(Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.Id, Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).ExerciceParDefaut.Id, CompteRules.CompleterCompte(e.EntityView.Cpt, CaractereCompletionCompte.EnFonctionDuType, (int)Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte));
+                var businessResult = e.EntityView.Module.InstanceFor<Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteDataProvider>(Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteDataProvider.Description).ChargerCompteParNumero(e.EntityView.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.Id, e.EntityView.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).ExerciceParDefaut.Id, CompteRules.CompleterCompte(e.EntityView.Cpt, CaractereCompletionCompte.EnFonctionDuType, (int)e.EntityView.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte));
 
                 // If the load fails, or no account has that number, Libelle keeps its previous
                 // value.
-                if (Module.CheckBusinessResult(businessResult))
+                if (e.EntityView.Module.CheckBusinessResult(businessResult))
                 {
                     if (businessResult.Value != null)
                     {
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         /// Sets the picker filter for one account field. Nothing is filtered unless the sender is
         /// an account view whose parent is a loan entry view.
         /// </summary>
-        private void CptGeneralVisuelView_Initialize(object sender, InitializeLookupModuleEventArgs<CompteLookupParams> e)
+        private static void CptGeneralVisuelView_Initialize(object sender, InitializeLookupModuleEventArgs<CompteLookupParams> e)
         {
             if (sender is CptGeneralVisuelView)
             {
@@ -118,8 +118,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     var emprunt = (compteGeneral.ParentView as EmpruntSaisieVisuelView);
 
                     // Ajoute comme paramètre de filtre, le dossier et l'exercice parent
-                    e.Params.Filtres.FiltreCompte.DossierId = Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.Id;
-                    e.Params.Filtres.FiltreCompte.ExerciceId = Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut;
+                    e.Params.Filtres.FiltreCompte.DossierId = compteGeneral.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.Id;
+                    e.Params.Filtres.FiltreCompte.ExerciceId = compteGeneral.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut;
                     // Flags passed to the picker: reference accounts are handled, accounts can be
                     // created automatically or by hand, and an account is required.
                     e.Params.ActiverGestionEtalon = true;

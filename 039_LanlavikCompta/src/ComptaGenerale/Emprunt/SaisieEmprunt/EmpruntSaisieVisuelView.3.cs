@@ -148,9 +148,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
         /// <summary>
         /// Offered only when the first capital due date falls on the last day of its month, for
         /// example 28 Feb 2023 or 30 Apr. With no date it is hidden. The body reads
-        /// Date1ereEcheanceCapital, while the dependency listed is Date1ereEcheanceInterets.
+        /// Date1ereEcheanceCapital, and the dependency listed is the same date.
         /// </summary>
-        [DependOnAttribute("Date1ereEcheanceInterets")]
+        [DependOnAttribute("Date1ereEcheanceCapital")]
         public Lanlavik.Rights.RightType AccessibilitePaiementDernierJourMois
  {
             get {

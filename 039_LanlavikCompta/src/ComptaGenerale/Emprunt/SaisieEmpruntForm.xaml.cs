@@ -511,7 +511,27 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// <returns></returns>
         public DialogResult ShowModalMono()
         {
-            return ShowModal(false);
+            #region Allocation des fonctionnalités dépendant du contexte
+            ManagerPreferenceEmprunt.AllouerFonctions();
+            #endregion
+
+            try
+            {
+                Exercice exo = (new ObjectContext().InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description)).ExerciceParDefaut;
+                InitialiserVisuelEtDonnees(exo.Id);
+                Closed += new EventHandler(SaisieEmpruntForm_Closed);
+                Closing += new System.ComponentModel.CancelEventHandler(SaisieEmpruntForm_Closing);
+
+                return ShowModal(false);
+            }
+            catch (Exception)
+            {
+                #region Désallocation des fonctionnalités dépendant du contexte
+                ManagerPreferenceEmprunt.DesallouerFonctions();
+                #endregion
+
+                throw;
+            }
         }
 
         /// <summary>

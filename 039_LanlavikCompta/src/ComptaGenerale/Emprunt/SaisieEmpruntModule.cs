@@ -334,7 +334,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 {
                     _dernierVisaModule = value;
 
-                    if (value != null)
+                    if (value != null && CurrentItem != null)
                         CurrentItem.Entity.DateReferenceVisaModuleEmprunt = value.DateReference;
 
                     RaisePropertyChanged("DernierVisaModule");
@@ -578,7 +578,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     .ChargerListeExercice(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
 
             if (!exercices.IsSuccess)
+            {
                 this.ThrowBusinessResult(exercices);
+                return;
+            }
 
             // When the chosen fiscal year is open, consultation moves to the first open fiscal
             // year. A closed or archived year is kept as chosen. Find returns null when the
@@ -724,11 +727,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				            identifiants.Add(CurrentEntity.Id);
 				            res.Merge(ServiceProviderHelper<IRepartitionAnalytiqueService>.Instance.SupprimerRepartitionsAnalytiques(DossierId, null, identifiants, ProvenanceRepartitionAnalytique.CrdEmprunt));
 
+                            if (BusinessResultHelperCompta.HasViolations(res))
+                            {
+                                SuccesEnregistrement = false;
+                                ThrowBusinessResult(res);
+                                return false;
+                            }
+
                             this._estAffectationsAnalytiquesEcrasees = false;
                         }
 
-                        // res is reassigned here by the out parameter, so the violations merged by
-                        // the deletion above do not reach the final check.
+                        // res is reassigned here by the out parameter. Violations from the
+                        // deletion above have already ended the save.
                         Guid resultat = Adaptateur.EnregistrerEmprunt(CurrentEntity, ExerciceAnalytiqueId,
                                                                       ObjetEmpruntDataProvider, out res);
 
@@ -1159,7 +1169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         if (echeance.Statut == EnumStatutEcheanceEmprunt.Normale)
                         {
                             if (!datePremiereEcheanceNormale.HasValue ||
-                                 (datePremiereEcheanceNormale.HasValue && DateHelper.IsLessThan(datePremiereEcheanceNormale, echeance.DateEcheance))
+                                 (datePremiereEcheanceNormale.HasValue && DateHelper.IsLessThan(echeance.DateEcheance, datePremiereEcheanceNormale))
                                 )
                             {
                                 datePremiereEcheanceNormale = echeance.DateEcheance;
@@ -1383,14 +1393,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         // Vérifier s'il y a des échéances non modifiables dans l'exercice de création.
                         DateTime? datePremiereEcheanceNormale = null;
 
-                        // As in the recalculation, this keeps the latest normal due date.
+                        // As in the recalculation, this keeps the earliest normal due date.
                         foreach (EcheanceSaisieVisuelView echeance in this.CurrentItem.Echeancier)
                         {
                             // Première échéance normale actuelle.
                             if (echeance.Statut == EnumStatutEcheanceEmprunt.Normale)
                             {
                                 if (!datePremiereEcheanceNormale.HasValue ||
-                                     (datePremiereEcheanceNormale.HasValue && DateHelper.IsLessThan(datePremiereEcheanceNormale, echeance.DateEcheance))
+                                     (datePremiereEcheanceNormale.HasValue && DateHelper.IsLessThan(echeance.DateEcheance, datePremiereEcheanceNormale))
                                 )
                                 {
                                     datePremiereEcheanceNormale = echeance.DateEcheance;
@@ -1739,8 +1749,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                         VisaModule visaModule)
         {
             BusinessResult erreur = new BusinessResult();
-            // Each call subscribes to these events again. InitialiserEmpruntParId calls this
-            // method again on every refresh and reload, so the handlers accumulate.
+            // Earlier subscriptions are removed first, because InitialiserEmpruntParId calls this
+            // method again on every refresh and reload.
+            Manager.PreviewCommandExecuted -= Manager_PreviewCommandExecuted;
+            Manager.PreviewCommandCanExecute -= Manager_PreviewCommandCanExecute;
+            Manager.FirstExecuted -= Manager_FirstExecuted;
+            Manager.SaveExecuted -= Manager_SaveExecuted;
+            Manager.NeedCommandBindings -= Manager_NeedCommandBindings;
+            Manager.DeleteCurrentItem -= Manager_DeleteCurrentItem;
             Manager.PreviewCommandExecuted += new EventHandler<PreviewCommandEventArgs>(Manager_PreviewCommandExecuted);
             Manager.PreviewCommandCanExecute +=
                 new EventHandler<PreviewCommandEventArgs>(Manager_PreviewCommandCanExecute);
@@ -1980,8 +1996,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                                          out br);
 
             visaEmprunt = null;
-            // br is overwritten here. A violation from ObtenirEmpruntParDefaut is lost unless
-            // ChargerDernierVisaModule reports one as well.
+            if (BusinessResultHelperCompta.HasViolations(br))
+            {
+                visaModule = null;
+                return;
+            }
+
+            // br is overwritten here only when ObtenirEmpruntParDefaut has reported no violation.
             visaModule = EmpruntAdaptateur.ChargerDernierVisaModule(out br);
         }
 
@@ -2147,8 +2168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         private void InitialiserEvenementsVuesEmpruntEtSousEntites()
         {
-            // These are static view-level events, so handlers from earlier module instances also
-            // stay subscribed.
+            // These are static view-level events. AfterClose removes these handlers again.
             EmpruntSaisieVisuelView.EcheancierProperty.PreviewAddItem += EcheancierProperty_PreviewAddItem;
             EcheanceSaisieVisuelView.EcheanceSaisieVisuelViewInstance.Delete += EcheanceSaisieVisuelViewInstance_Delete;
             EmpruntSaisieVisuelView.PaliersProperty.PreviewDeleteItems += PaliersProperty_PreviewDeleteItems;
@@ -2188,11 +2208,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 }
                 else if (e.Parameter == CurrentItem.Paliers)
                 {
-                    // There is no return here. For a tier being read, EstPalierModifiable can
-                    // override the refusal based on the count.
+                    // A loan must keep at least one tier. Otherwise, for a tier being read,
+                    // EstPalierModifiable decides.
                     if (CurrentItem.Paliers.Count <= 1)
                     {
                         e.CanExecute = false;
+                        return;
                     }
 
                     if (CurrentItem.Paliers.CurrentItem != null &&
@@ -2435,6 +2456,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // On closing, the module detaches from the shared context so that it receives no more
             // change notifications.
             LibererSynchroContexte();
+            EmpruntSaisieVisuelView.EcheancierProperty.PreviewAddItem -= EcheancierProperty_PreviewAddItem;
+            EcheanceSaisieVisuelView.EcheanceSaisieVisuelViewInstance.Delete -= EcheanceSaisieVisuelViewInstance_Delete;
+            EmpruntSaisieVisuelView.PaliersProperty.PreviewDeleteItems -= PaliersProperty_PreviewDeleteItems;
         }
 
         #endregion

@@ -112,8 +112,8 @@ namespace Lanlavik.Compta.ComptaGenerale.EtatsFinanciers
             var jsonSourceData = System.Text.Json.JsonSerializer.Serialize(sourceData);
 
             // UTF-8 then standard Base64; the output may contain '+', '/' and '=', which are
-            // appended without URL escaping.
-            return Convert.ToBase64String(Encoding.UTF8.GetBytes(jsonSourceData));
+            // URL escaped before being appended.
+            return Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(jsonSourceData)));
         }
     }
 }

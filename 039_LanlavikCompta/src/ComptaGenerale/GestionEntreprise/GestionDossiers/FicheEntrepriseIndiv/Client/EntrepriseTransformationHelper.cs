@@ -673,7 +673,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 			{
 				PlateformeInfosEntreprise = entreprise.PlateformeInfosEntreprise,
 				EstPFDActive = estDocumentsEnLigneActive,
-				Siret = EntrepriseRules.DonnerSiret(entreprise.EntrepriseCFGIP.Siren, entreprise.EtablissementCFGIP.Nic),
+				Siret = EntrepriseRules.DonnerSiret(entreprise.EntrepriseCFGIP.Siren, entreprise.EtablissementCFGIP?.Nic),
 				DoitAfficherInvoiceSync = !entreprise.EntrepriseCFGIP.Description.InformationsComptables.EstLieElrenex,
 				EstModuleEfactureActif = DroitsRules.EstModuleEFactureActif(ServiceProviderHelper<Lanlavik.CFGIP.General.Parametres.Droits.IParametresDroitsService>.Instance.LireListeModules(Lanlavik.CFGIP.Common.Application.Tortalia).Value),
 				EstVersionFAH = ApplicationHelper.EstModeFAH
@@ -701,7 +701,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 
 			infosJuridiquesUI.JuridiqueExo = new InfosJuridiquesExoUI
 			{
-				ExerciceId = infosJuridiquesExo.ExerciceId,
+				ExerciceId = infosJuridiquesExo == null ? default : infosJuridiquesExo.ExerciceId,
 				CapitalDebutExoMontant = infosJuridiquesExo?.CapitalDebutExoMontant,
 				CapitalDebutExoNbAssociesMoraux = infosJuridiquesExo?.CapitalDebutExoNbAssociesMoraux,
 				CapitalDebutExoNbAssociesPhysiques = infosJuridiquesExo?.CapitalDebutExoNbAssociesPhysiques,

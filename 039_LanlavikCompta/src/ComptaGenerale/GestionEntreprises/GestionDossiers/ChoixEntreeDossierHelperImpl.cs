@@ -78,12 +78,18 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                 Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance.ChargerDossierParId(idDossier,
                                                                                                                                                             Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal);
 
-            if (resultDossier.IsSuccess)
+            if (resultDossier.IsSuccess && resultDossier.Value != null)
             {
                 return this.OuvrirDossier(resultDossier.Value, typeEntreeDossier);
             }
             else
+            {
+                if (resultDossier.IsSuccess)
+                {
+                    resultDossier.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DossierNonSelectionnable, "Common.ContexteDossier.DossierInexistant", idDossier.ToString());
+                }
                 return resultDossier;
+            }
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         #region Fields
 
         /// <summary>
-        /// Set only by the Ctrl+Enter path; ShowModal accepts an Ignore result as a success only
+        /// Set only by the Ctrl+Enter path; ShowModal accepts a Cancel result as a success only
         /// while this is true.
         /// </summary>
         private bool _apresBellatroCodeValide;
@@ -74,9 +74,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
             // The dossier id becomes the dialog parameter and reaches the module through
             // PrepareParamChanged.
             Lanlavik.Windows.DialogResult dialogResult = ShowDialog(dossierId);
-            // OK comes from the password path; Ignore counts only after a support code was
-            // accepted, and any other result returns null.
-            if (dialogResult == Lanlavik.Windows.DialogResult.OK || (dialogResult == Lanlavik.Windows.DialogResult.Ignore && _apresBellatroCodeValide)) //Ignore si on a demandé à accéder au dossier malgré un code incohérence
+            // OK comes from the password path; the support-code path closes with Cancel, which
+            // counts only after a support code was accepted. The dossier is then set only if its
+            // load succeeded, so a later Cancel after a failed load still returns null.
+            if (dialogResult == Lanlavik.Windows.DialogResult.OK || (dialogResult == Lanlavik.Windows.DialogResult.Cancel && _apresBellatroCodeValide)) //Cancel si on a demandé à accéder au dossier malgré un code incohérence
             {
                 return Module.EntiteChoixEntrepriseRetour;
             }
@@ -115,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
                     }
                     else
                     {
-                        // Reset the flag so an earlier accepted code cannot let a later Ignore
+                        // Reset the flag so an earlier accepted code cannot let a later Cancel
                         // result through.
                         _apresBellatroCodeValide = false;
                         // With false the module calls no service and returns a result with Value

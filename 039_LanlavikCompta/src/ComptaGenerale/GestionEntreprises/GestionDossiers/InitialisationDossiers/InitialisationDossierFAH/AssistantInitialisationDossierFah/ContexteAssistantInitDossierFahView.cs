@@ -273,7 +273,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         public ContexteAssistantInitDossierFahView()
         {
             // On s'abonne à l'événement Changing du PropertyDescriptor sur la propriété ModeInitialisation
-            ModeInitialisationProperty.Changing += this.ModeInitialisationProperty_Changing;
+            ModeInitialisationProperty.Changing -= ModeInitialisationProperty_Changing;
+            ModeInitialisationProperty.Changing += ModeInitialisationProperty_Changing;
         }
 
         /// <summary>
@@ -281,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// </summary>
         /// <params name="sender"> Source de l'évènement </params>
         /// <params name="e"> Evenement décrivant le changement de la propriété </params>   
-        private void ModeInitialisationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ContexteAssistantInitDossierFah, ContexteAssistantInitDossierFahView, ModeInitialisationDossierFah> e)
+        private static void ModeInitialisationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ContexteAssistantInitDossierFah, ContexteAssistantInitDossierFahView, ModeInitialisationDossierFah> e)
         {
             if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI 
                 && !Enum.IsDefined(typeof(ModeInitialisationDossierFah), e.ProposedValue))

@@ -151,6 +151,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         private Lanlavik.CFGIP.General.Tiers.Distributeur _distributeur;
 
+        /// <summary>
+        /// Module dont les gestionnaires sont actuellement abonnés aux vues statiques de l'assistant.
+        /// </summary>
+        private static WeakReference<AssistantInitialisationDossierFahModule> _moduleAbonne;
+
         #endregion
 
         #region Private Methods
@@ -401,10 +406,15 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         /// <summary>
         /// Handlers are attached to shared static view instances. Each time this method runs,
-        /// another subscription is added on those instances.
+        /// the handlers of the previously initialised module are removed before this module's are added.
         /// </summary>
         private void InitialiserEvenementsValidationPages()
         {
+            // The reference is weak, so a closed wizard's module is not kept alive by it.
+            if (_moduleAbonne != null && _moduleAbonne.TryGetTarget(out AssistantInitialisationDossierFahModule modulePrecedent))
+                modulePrecedent.DesabonnerEvenementsValidationPages();
+            _moduleAbonne = new WeakReference<AssistantInitialisationDossierFahModule>(this);
+
             //Events de l'assistant
             AssistantInitialisationDossierFah.EntrepriseSirenInfoView.EntrepriseSirenInfoViewInstance.Validating += this.EntrepriseSirenInfoViewInstance_Validating;
             AssistantInitialisationDossierFah.EntrepriseSirenInfoView.EntrepriseSirenInfoViewInstance.Validated += this.EntrepriseSirenInfoViewInstance_Validated;
@@ -419,6 +429,20 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             //On place cet événement pour la saisie du token au préalable de la création du dossier
             AssistantInitialisationDossierFah.CodeTemporairePFIInfoView.CodeTemporairePFIInfoViewInstance.Validating += this.CodeTemporairePFIInfoViewInstance_Validating;
             AssistantInitialisationDossierFah.TokenInfoView.TokenInfoViewInstance.Validating += this.TokenInfoViewInstance_Validating;
+        }
+
+        private void DesabonnerEvenementsValidationPages()
+        {
+            AssistantInitialisationDossierFah.EntrepriseSirenInfoView.EntrepriseSirenInfoViewInstance.Validating -= this.EntrepriseSirenInfoViewInstance_Validating;
+            AssistantInitialisationDossierFah.EntrepriseSirenInfoView.EntrepriseSirenInfoViewInstance.Validated -= this.EntrepriseSirenInfoViewInstance_Validated;
+            AssistantInitialisationDossierFah.EntrepriseSirenView.EntrepriseSirenViewInstance.Validated -= this.EntrepriseSirenViewInstance_Validated;
+            AssistantInitialisationDossierFah.EntrepriseSirenView.EntrepriseSirenViewInstance.Validating -= this.EntrepriseSirenViewInstance_Validating;
+            AssistantInitialisationDossierFah.NomEntrepriseInfoView.NomEntrepriseInfoViewInstance.Validating -= this.NomEntrepriseInfoViewInstance_Validating;
+            AssistantInitialisationDossierFah.ActiviteEntrepriseInfoView.ActiviteEntrepriseInfoViewInstance.Validating -= this.ActiviteEntrepriseInfoViewInstance_Validating;
+            AssistantInitialisationDossierFah.ExerciceInfoView.ExerciceInfoViewInstance.Validating -= this.ExerciceInfoViewInstance_Validating;
+            AssistantInitialisationDossierFah.FacturationInfoView.FacturationInfoViewInstance.Validating -= this.FacturationInfoViewInstance_Validating;
+            AssistantInitialisationDossierFah.CodeTemporairePFIInfoView.CodeTemporairePFIInfoViewInstance.Validating -= this.CodeTemporairePFIInfoViewInstance_Validating;
+            AssistantInitialisationDossierFah.TokenInfoView.TokenInfoViewInstance.Validating -= this.TokenInfoViewInstance_Validating;
         }
 
         private void FacturationInfoViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<FacturationInfo, AssistantInitialisationDossierFah.FacturationInfoView> e)

@@ -264,11 +264,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <param name="e"></param>
         void Manager_SaveExecuted(object sender, ExecutedEventArgs e)
         {
-            // The password is encrypted in place on the current entity before initialisation, so
-            // the entity holds the encrypted value from here on; if initialisation fails the save
-            // is marked failed but the entity keeps the encrypted text, and saving again would
-            // encrypt it a second time.
-            this.CurrentEntity.Mdp = PasswordHelper.CryptPassword(this.CurrentEntity.Mdp);
+            // The password is encrypted in place on the current entity before initialisation; if
+            // initialisation fails the save is marked failed and the entered password is put
+            // back, so saving again encrypts the entered value once.
+            var mdpSaisi = this.CurrentEntity.Mdp;
+            this.CurrentEntity.Mdp = PasswordHelper.CryptPassword(mdpSaisi);
 
             BusinessResult resultat;
             resultat = InitialisationDossierManager.InitialiserDossier(this.CurrentEntity);
@@ -277,6 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                 // Setting Success to false is what stops the save from being treated as complete
                 // when the folder initialisation returns errors; the errors themselves are
                 // reported by CheckBusinessResult.
+                this.CurrentEntity.Mdp = mdpSaisi;
                 e.Success = false;
             }
         }

@@ -43,13 +43,25 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 
 		#region Construction
 		/// <summary>
+		/// Module whose handlers are currently attached to the shared view instance.
+		/// </summary>
+		private static WeakReference<PublicationTortaliaLiveModule> _moduleAbonne;
+
+		/// <summary>
 		/// Public constructor.
 		/// Subscribes to the view and manager events.
 		/// </summary>
 		public PublicationTortaliaLiveModule()
 		{
             // These handlers are attached to the shared view instance rather than to this module,
-            // so each new module adds another subscription to the same events.
+            // so the previous module's subscriptions are removed before this module adds its own.
+            // The reference is weak, so a closed form's module is not kept alive by it.
+            if (_moduleAbonne != null && _moduleAbonne.TryGetTarget(out PublicationTortaliaLiveModule modulePrecedent))
+            {
+                PublicationTortaliaLiveUIView.PublicationTortaliaLiveUIViewInstance.SetDefaultValues -= modulePrecedent.PublicationTortaliaLiveUIViewInstance_SetDefaultValues;
+                PublicationTortaliaLiveUIView.PublicationTortaliaLiveUIViewInstance.Validating -= modulePrecedent.PublicationTortaliaLiveUIViewInstance_validating;
+            }
+            _moduleAbonne = new WeakReference<PublicationTortaliaLiveModule>(this);
             PublicationTortaliaLiveUIView.PublicationTortaliaLiveUIViewInstance.SetDefaultValues += PublicationTortaliaLiveUIViewInstance_SetDefaultValues;
             PublicationTortaliaLiveUIView.PublicationTortaliaLiveUIViewInstance.Validating += PublicationTortaliaLiveUIViewInstance_validating;
             // Publishing happens after a save, so the upload and e-mail run only once validation

@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         private void DateEntreeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<AssocieJuridiqueUI, AssocieJuridiqueUIView, DateTime?> e)
         {
-            if (!FicheEntrepriseRules.EstCoherentDateEntreeSortie(e.EntityView.DateSortie, e.CurrentValue))
+            if (!FicheEntrepriseRules.EstCoherentDateEntreeSortie(e.ProposedValue, e.EntityView.DateSortie))
                 e.BusinessResult.AddError(() => e.EntityView.DateEntree, COBusinessErrorKinds.DonneeIncorrecte,
                                             "ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.DateEntreeSupDateSortie");
 

@@ -114,18 +114,25 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 					bool isdejaexist = false;
 					if (this.Conventions != null)
 					{
-						if (isdejaexist)
+						foreach (var conventionExistante in this.Conventions)
 						{
-							Lanlavik.Windows.DialogBox.ShowMessage("GestionInterne.Tiers.Clients.SaisieClients.Msg.NotAjoutConvention", System.Windows.MessageBoxButton.OK);
+							if (conventionExistante.TypeConventionId == typeConventionBr.Value.Id)
+							{
+								isdejaexist = true;
+							}
 						}
-						else
-						{
-							var convention = new Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiersTypeConvention();
-							convention.TypeConventionId = typeConventionBr.Value.Id;
-							if (this.Conventions == null) { this.SetValueWithoutEdit(ConventionsProperty, new System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiersTypeConvention>()); }
-							this.Conventions.BeginEdit();
-							this.Conventions.AddEntity(convention);
-						}
+					}
+					if (isdejaexist)
+					{
+						Lanlavik.Windows.DialogBox.ShowMessage("GestionInterne.Tiers.Clients.SaisieClients.Msg.NotAjoutConvention", System.Windows.MessageBoxButton.OK);
+					}
+					else
+					{
+						var convention = new Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiersTypeConvention();
+						convention.TypeConventionId = typeConventionBr.Value.Id;
+						if (this.Conventions == null) { this.SetValueWithoutEdit(ConventionsProperty, new System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiersTypeConvention>()); }
+						this.Conventions.BeginEdit();
+						this.Conventions.AddEntity(convention);
 					}
 				}
 			}

@@ -49,6 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             AssocieUIViewInstance.SetDefaultValues += AssocieUIViewInstance_SetDefaultValues;
             AssocieUIViewInstance.Validating += AssocieUIViewInstance_Validating;
+            CommentaireProperty.LoadingValueOnVisible += CommentaireProperty_LoadingValueOnVisible;
 
             // This handler is attached once, in the static constructor, to the lookup shared by
             // every view of this type, so it restricts the fiscal integration perimeters offered
@@ -68,10 +69,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         ///<summary>Initialise une nouvelle instance de la classe <see cref="Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise.AssocieUIView"/></summary>
         public AssocieUIView()
         {
-            CommentaireProperty.LoadingValueOnVisible += CommentaireProperty_LoadingValueOnVisible;
         }
 
-        private void CommentaireProperty_LoadingValueOnVisible(object sender, LoadingOnVisibleEventArgs<AssocieUIView> e)
+        private static void CommentaireProperty_LoadingValueOnVisible(object sender, LoadingOnVisibleEventArgs<AssocieUIView> e)
         {
             // A view whose note is already set, for example one created by the default values, is
             // left as is and is not reloaded.
@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 e.ParentView.SetValueWithoutEdit(CommentaireProperty, new AssocieCommentaireUI());
                 // The note is read from the server only when the view first needs it and no note
                 // is loaded yet; later displays reuse the loaded value.
-                e.ParentView.Commentaire.SetValueWithoutEdit(AssocieCommentaireUIView.CommentaireProperty, ObtenirCommentaire(e.ParentView.Id));
+                e.ParentView.Commentaire.SetValueWithoutEdit(AssocieCommentaireUIView.CommentaireProperty, e.ParentView.ObtenirCommentaire(e.ParentView.Id));
             }
         }
 

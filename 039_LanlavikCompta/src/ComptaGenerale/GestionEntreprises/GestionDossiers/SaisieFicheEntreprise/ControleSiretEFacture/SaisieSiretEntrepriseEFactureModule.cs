@@ -412,6 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 if (listeEntreprise.Value.Count == 0)
                 {
                     AucunSiretTrouve(siret, estLancerDepuisInitialisation);
+                    EstActive = false;
                     return;
                 }
                 // Only the first company returned is shown, even though up to five can come back.

@@ -675,7 +675,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                     ((ViewBase<Adresse>)this.Adresse).SetValueWithoutEdit(AdresseView.CodePostalProperty, entrepriseUIView.Identification.AdresseSiegeSocial.CodePostal);
                     ((ViewBase<Adresse>)this.Adresse).SetValueWithoutEdit(AdresseView.CommuneProperty, entrepriseUIView.Identification.AdresseSiegeSocial.Commune);
                     ((ViewBase<Adresse>)this.Adresse).SetValueWithoutEdit(AdresseView.CodeInseeCommuneProperty, entrepriseUIView.Identification.AdresseSiegeSocial.CodeInseeCommune);
-                    ((ViewBase<Adresse>)this.Adresse).SetValueWithoutEdit(AdresseView.DepartementProperty, entrepriseUIView.Identification.AdresseSiegeSocial.ProvinceId);
+                    ((ViewBase<Adresse>)this.Adresse).SetValueWithoutEdit(AdresseView.DepartementProperty, entrepriseUIView.Identification.AdresseSiegeSocial.Departement);
                     ((ViewBase<Adresse>)this.Adresse).SetValueWithoutEdit(AdresseView.ProvinceProperty, entrepriseUIView.Identification.AdresseSiegeSocial.Province);
                     ((ViewBase<Adresse>)this.Adresse).SetValueWithoutEdit(AdresseView.BoitePostaleProperty, entrepriseUIView.Identification.AdresseSiegeSocial.BoitePostale);
                     ((ViewBase<Adresse>)this.Adresse).SetValueWithoutEdit(AdresseView.CodePostalBureauDistribProperty, entrepriseUIView.Identification.AdresseSiegeSocial.CodePostalBureauDistrib);

@@ -41,6 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
             FilialeEtParticipationEntrepriseUIViewInstance.SetDefaultValues += FilialeEtParticipationEntrepriseUIViewInstance_SetDefaultValues;
             FilialeEtParticipationEntrepriseUIViewInstance.Validating += FilialeEtParticipationEntrepriseUIViewInstance_Validating;
+            CommentaireProperty.LoadingValueOnVisible += CommentaireProperty_LoadingValueOnVisible;
         }
 
         #endregion
@@ -53,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         public FilialeEtParticipationEntrepriseUIView()
             : base()
         {
-            CommentaireProperty.LoadingValueOnVisible += this.CommentaireProperty_LoadingValueOnVisible;
+
         }
 
         #endregion
@@ -120,14 +121,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <summary>
         /// Gestion du chargement du commentaire lors de la valeur d'une propriété sur visibilité.
         /// </summary>
-        void CommentaireProperty_LoadingValueOnVisible(object sender, LoadingOnVisibleEventArgs<FilialeEtParticipationEntrepriseUIView> e)
+        static void CommentaireProperty_LoadingValueOnVisible(object sender, LoadingOnVisibleEventArgs<FilialeEtParticipationEntrepriseUIView> e)
         {
             if (e.ParentView.Commentaire == null)
             {
                 // Force le chargement du commentaire.
                 e.ParentView.SetValueWithoutEdit(CommentaireProperty, new ParticipationCommentaireUI());
                 e.ParentView.SetValueWithoutEdit(CommentaireProperty, new ParticipationCommentaireUI());
-                e.ParentView.Commentaire.SetValueWithoutEdit(ParticipationCommentaireUIView.CommentaireProperty, ObtenirCommentaire(e.ParentView.Id));
+                e.ParentView.Commentaire.SetValueWithoutEdit(ParticipationCommentaireUIView.CommentaireProperty, e.ParentView.ObtenirCommentaire(e.ParentView.Id));
 
             }
         }

@@ -19,12 +19,16 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 {
   public class PartenaireEntrepriseConventionsUIView : EntityViewBase<PartenaireEntrepriseConventionsUI>
   {
-    public PartenaireEntrepriseConventionsUIView()
+    static PartenaireEntrepriseConventionsUIView()
     {
       PartenaireEntrepriseConventionsUIViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<PartenaireEntrepriseConventionsUI, PartenaireEntrepriseConventionsUIView>>(PartenaireEntrepriseConventionsUIViewInstance_Validating);
     }
 
-    private void PartenaireEntrepriseConventionsUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<PartenaireEntrepriseConventionsUI, PartenaireEntrepriseConventionsUIView> e)
+    public PartenaireEntrepriseConventionsUIView()
+    {
+    }
+
+    private static void PartenaireEntrepriseConventionsUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<PartenaireEntrepriseConventionsUI, PartenaireEntrepriseConventionsUIView> e)
     {
       if (e.EntityView.ListeConventions.IsNullOrEmpty())
         return;
@@ -32,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
       {
         if (!convention.DateDebut.HasValue)
           e.BusinessResult.AddError(BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.EntreprisePartenaireControl.AjoutConventionDateDebutVide", new object[0]);
-        ParametresTiersBusinessDataProvider businessDataProvider = this.Module.InstanceFor<ParametresTiersBusinessDataProvider>((IObjectDescription<ParametresTiersBusinessDataProvider>) ParametresTiersBusinessDataProvider.DefaultDescription);
+        ParametresTiersBusinessDataProvider businessDataProvider = e.EntityView.Module.InstanceFor<ParametresTiersBusinessDataProvider>((IObjectDescription<ParametresTiersBusinessDataProvider>) ParametresTiersBusinessDataProvider.DefaultDescription);
         BusinessResult<TypeConvention> businessResult = businessDataProvider.LireTypeConvention(convention.TypeConventionId);
         e.BusinessResult.Merge((BusinessResult) businessResult);
         if (businessResult.IsSuccess)
@@ -44,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             if (formatEDI.HasValue && !listeFormat.Contains((FormatEDI) formatEDI))
               listeFormat.Add((FormatEDI) formatEDI);
           }
-          BusinessResult businessResult1 = this.ComparerConvention(e.EntityView.ListeConventions, convention, businessResult.Value, listeFormat);
+          BusinessResult businessResult1 = e.EntityView.ComparerConvention(e.EntityView.ListeConventions, convention, businessResult.Value, listeFormat);
           e.BusinessResult.Merge(businessResult1);
           if (!businessResult1.IsSuccess)
             break;

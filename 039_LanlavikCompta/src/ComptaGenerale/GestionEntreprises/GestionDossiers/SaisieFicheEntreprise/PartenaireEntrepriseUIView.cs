@@ -162,7 +162,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         private void DtAdhesionProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PartenaireEntrepriseConventionsUI, PartenaireEntrepriseConventionsUIView, DateTime?> e)
         {
-            if( Identification == null
+            if( e.EntityView != Conventions
+                || Identification == null
                 || Identification.TypePartenaire == null
                 || Identification.TypePartenaire.Value != TypePartenaire.Comptable )
                 return;
@@ -172,18 +173,18 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
             if( string.Equals( e.Property.Name, PartenaireEntrepriseConventionsUIView.DtDebutAdhesionProperty.Name, StringComparison.OrdinalIgnoreCase ) )
             {
-                if( Conventions.DtFinAdhesion == null )
+                if( e.EntityView.DtFinAdhesion == null )
                     return;
 
                 debut = e.ProposedValue ?? DateTime.MinValue;
-                fin = Conventions.DtFinAdhesion.Value;
+                fin = e.EntityView.DtFinAdhesion.Value;
             }
             else if( string.Equals( e.Property.Name, PartenaireEntrepriseConventionsUIView.DtFinAdhesionProperty.Name, StringComparison.OrdinalIgnoreCase ) )
             {
-                if( Conventions.DtDebutAdhesion == null )
+                if( e.EntityView.DtDebutAdhesion == null )
                     return;
 
-                debut = Conventions.DtDebutAdhesion.Value;
+                debut = e.EntityView.DtDebutAdhesion.Value;
                 fin = e.ProposedValue ?? DateTime.MaxValue;
             }
             else

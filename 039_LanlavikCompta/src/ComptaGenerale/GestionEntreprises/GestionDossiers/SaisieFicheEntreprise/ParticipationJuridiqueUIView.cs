@@ -153,6 +153,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// </summary>
         private void PerimetreIntegrationFiscaleProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Lanlavik.CFGIP.General.Tiers.IntegrationFiscale, Lanlavik.CFGIP.General.Tiers.IntegrationFiscaleView, System.Nullable<PerimetreIntegrationFiscale>> e)
         {
+            if (!object.ReferenceEquals(e.EntityView, IntegrationFiscale))
+            {
+                return;
+            }
+
             if (e.CurrentValue != null && e.CurrentValue != PerimetreIntegrationFiscale.SocieteHorsGroupe)
             {
                 if (PourcentageDetentionDirecte != null && PourcentageVotes != null)
@@ -180,6 +185,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// </summary>
         private void IntegrationFiscaleViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<Lanlavik.CFGIP.General.Tiers.IntegrationFiscale, Lanlavik.CFGIP.General.Tiers.IntegrationFiscaleView> e)
         {
+            if (!object.ReferenceEquals(e.EntityView, IntegrationFiscale))
+            {
+                return;
+            }
+
             // This runs when the tax consolidation instance is initialised, so the direct rate is
             // filled even if the perimeter is never edited. DetentionIndirecte is not set here.
             if (e.EntityView.PerimetreIntegrationFiscale != null && e.EntityView.PerimetreIntegrationFiscale != PerimetreIntegrationFiscale.SocieteHorsGroupe)

@@ -288,7 +288,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                         break;
                 }
             }
-            catch (InvalidOperationException)
+            catch (Exception)
             {
                 businessResult.Violations.Add(COBusinessErrorKinds.DonneeIntrouvable, BusinessViolationLevel.Error,
                     Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ChargementLogoImpossible",

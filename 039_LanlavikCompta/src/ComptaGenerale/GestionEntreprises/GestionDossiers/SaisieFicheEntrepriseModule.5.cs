@@ -185,8 +185,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 			// Chargement de l'entreprise :
 			var result = ServiceProviderHelper<IFicheEntrepriseService>.Instance.ChargerEntreprise(EntreeComptaUIContext.GetContext(this).IdEntreprise, EntreeComptaUIContext.DefaultContext.DossierId, InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut);
 			// A failed load marks the module critical and skips all population; the lines after
-			// this if/else still run and read CurrentEntity, so they depend on what the base class
-			// holds in that state.
+			// this if/else still run, and skip what needs CurrentEntity or CurrentItem when none
+			// is loaded.
 			if (!CheckBusinessResult(result))
 			{
 				IsCriticalState = true;
@@ -253,11 +253,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 			}
 			// These original e-invoicing, linking and automatic-sync values are captured after
 			// loading so later changes can be compared against the state as it was read.
-			_liaisonElreNexEtatOriginal = CurrentEntity.Comptabilite.EstDossierLieElreNex;
-			_facturationElectroniqueClientOriginal = CurrentEntity.Comptabilite.TypeFacturationElectroniqueClient;
-			// Achat may be null, in which case the original sync flag is stored as null rather
-			// than false.
-			_avecSynchronisationAutomatiqueOriginal = CurrentEntity.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat?.AvecSynchronisationAutomatique;
+			if (CurrentEntity != null)
+			{
+				_liaisonElreNexEtatOriginal = CurrentEntity.Comptabilite.EstDossierLieElreNex;
+				_facturationElectroniqueClientOriginal = CurrentEntity.Comptabilite.TypeFacturationElectroniqueClient;
+				// Achat may be null, in which case the original sync flag is stored as null rather
+				// than false.
+				_avecSynchronisationAutomatiqueOriginal = CurrentEntity.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat?.AvecSynchronisationAutomatique;
+			}
 
 			if (CurrentItem != null)
 			{

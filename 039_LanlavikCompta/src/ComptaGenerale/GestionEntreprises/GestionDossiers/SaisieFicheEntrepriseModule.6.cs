@@ -244,6 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                 CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat.BeginEdit();
                 CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat.AvecSynchronisationAutomatique = false;
                 CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat.EndEdit();
+                entreprise.PlateformeInfosEntreprise.Achat.AvecSynchronisationAutomatique = false;
 
                 CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing = EtatContexteInvoicing.NonModifie;
             }

@@ -230,7 +230,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // disables the command.
             if ((e.EntityView.CurrentItem is not null) &&
                 !e.EntityView.CurrentItem.ListeAssocie.IsNullOrEmpty() &&
-                (e.EntityView.CurrentItem.ListeAssocie.CurrentItem.Complements is not null) &&
+                (e.EntityView.CurrentItem.ListeAssocie.CurrentItem?.Complements is not null) &&
                 !String.IsNullOrEmpty(e.EntityView.CurrentItem.ListeAssocie.CurrentItem.Complements.Coordonnees.Email))
             {
                 // A non-empty address still has to pass EstUneAdresseEmail before the command is

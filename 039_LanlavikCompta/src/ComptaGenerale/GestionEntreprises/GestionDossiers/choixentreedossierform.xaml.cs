@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
                         // loop keeps going with the merged errors.
                         BusinessResult<Tuple<bool, AfterDomainIsSelectedResult>> businessResultTraiterChoixDossier = this.TraiterChoixDossier(parametresLocaux);
                         businessResult.Merge(businessResultTraiterChoixDossier);
-                        if (businessResult.IsSuccess) {
+                        if (businessResultTraiterChoixDossier.IsSuccess) {
                             afficheListeDossier = businessResultTraiterChoixDossier.Value.Item1;
                             businessResult.Value = businessResultTraiterChoixDossier.Value.Item2;
                         }

@@ -47,8 +47,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Lis
             // Limits the account search to the default financial year of the current file. Without
             // it, accounts from other years could be offered.
             e.Params.Filtres.FiltreCompte.ExerciceId = ((IObjectProvider)Module).InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).ExerciceParDefaut.Id;
-            // Takes the file id from the shared default context, not from this control's module.
-            e.Params.Filtres.FiltreCompte.DossierId = Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId;
+            // Takes the file id from this control's module context, like the financial year above.
+            e.Params.Filtres.FiltreCompte.DossierId = EntreeComptaUIContext.GetContext((IObjectProvider)Module).DossierId;
         }
         #endregion
 

@@ -426,6 +426,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 		/// France it is Read or Update depending on the scope.
 		/// </summary>
 		[DependOn("InfosIdentification.TypeDenomination")]
+		[DependOn("Adresse.Pays")]
 		public Rights.RightType DroitModificationSiret
 		{
 			get

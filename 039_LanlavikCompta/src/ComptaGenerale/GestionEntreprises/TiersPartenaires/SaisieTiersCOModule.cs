@@ -1478,9 +1478,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                     }
                     else
                     {
-                        // When the rule check fails, Handled is left false, so the deletion is not
-                        // blocked here. The rule messages are only shown to the user.
-                        e.Handled = false;
+                        // When the rule check fails, the deletion is blocked and the rule messages
+                        // are shown to the user.
+                        e.Handled = true;
                         return;
                     }
                 }

@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
                 }
                 //on vérifie si le numéro de compte existe déjà ne serait ce que pour obtenir son Id
                 //(pour la modif - car la recherche précédente sur le code alpha a déjà obtenu l'Id s'il y avait eu un compte existant pour ce compte)
-                else if ((compteTrouve.Value == null) || (!compteTrouve.Value.CompteInfosBase.Compte.Equals(compteTiers)))
+                if ((compteTrouve.Value == null) || (!compteTrouve.Value.CompteInfosBase.Compte.Equals(compteTiers)))
                 {
                     compteTrouve = compteProvider.ChargerCompteParNumero(dossierId, exerciceId, compteTiers);
                     resultat.Merge(compteTrouve);
@@ -516,6 +516,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
                     {
                         compteSource.Id = compteId.Value.Value;
                     }
+                    SaisieTiersUIRules.MettreAJourInfoCompteComptable(compteSource, libelleCompteCentralisateurSource, compteView);
                 }
                 else
                 {

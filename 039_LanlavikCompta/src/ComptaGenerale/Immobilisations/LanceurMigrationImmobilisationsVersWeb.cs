@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations
                     if (!brObtenirAccountingFileId.IsSuccessAndNotNull)
                     {
                         //Etant donné que le résultat de la migration du référentiel est non bloquante il faut vérifier si la récupération ne s'est ps faite au niveau du référentiel.
-                        brObtenirAccountingFileId.Merge(ObtenirConnecteurReferentielWeb(fournisseurProprietesConnexion.ApiConnectManager).ObtenirAccountingFileId(context.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.DomaineId, context.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.Code).Result);
+                        brObtenirAccountingFileId.MergeAll(ObtenirConnecteurReferentielWeb(fournisseurProprietesConnexion.ApiConnectManager).ObtenirAccountingFileId(context.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.DomaineId, context.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.Code).Result);
                     }
 
                     brRetour.Merge(brObtenirAccountingFileId);

@@ -503,8 +503,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb
 					businessResult.Merge(_fournisseurProprietesConnexionImmobilisationsWeb.InitialiserAccountingPeriodId(exerciceBr.Value));
 				}
 
-				// Recorded even when loading the fiscal year failed, so the next call with the
-				// same id skips the reload.
+				// When loading the fiscal year failed, the provider is dropped so the next call
+				// with the same id reloads it.
+				if (!businessResult.IsSuccess)
+				{
+					_fournisseurProprietesConnexionImmobilisationsWeb = null;
+				}
+
 				_exerciceId = exerciceId;
 			}
 

@@ -257,6 +257,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations
                 {
                     e.EntityView.CheckBusinessResult(brRetour);
                 }
+                else
+                {
+                    AfficherRapportTraitement(brImpactImmobilisationLiasse.Value);
+                }
 
                 // The screen always closes, whatever the outcome.
                 UIManager.Instance.CurrentForm.Close();

@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes
                         }
                     }
 
-                    base.CloseAndCommitLookup(canClose);
+                    return base.CloseAndCommitLookup(canClose);
                 }
                 finally
                 {

@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
             : base(UIModuleBaseOptions.NotNotifyEditing)
         {
             // The handlers are attached to the static property descriptions, so every instance
-            // constructed subscribes on the shared NoeudSelectionneProperty.
+            // is called for each change; each handler acts only on its own module.
             NoeudSelectionneProperty.Changing += this.NoeudSelectionneProperty_Changing;
             NoeudSelectionneProperty.Changed += this.NoeudSelectionneProperty_Changed;
         }
@@ -181,6 +181,8 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
         /// </summary>
         private void NoeudSelectionneProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ListOfEntities<TNoeud>, TSelf, TNoeudView> e)
         {
+            if (e.EntityView != this) return;
+
             NoeudSelectionneChangingEventArgs<TNoeudView> noeudSelectionneChangingEventArgs = new NoeudSelectionneChangingEventArgs<TNoeudView>(e.CurrentValue, e.ProposedValue);
             this.OnNoeudSelectionneChanging(noeudSelectionneChangingEventArgs);
 
@@ -195,6 +197,8 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
         /// </summary>
         private void NoeudSelectionneProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<TNoeud>, TSelf, TNoeudView> e)
         {
+            if (e.EntityView != this) return;
+
             NoeudSelectionneChangedEventArgs<TNoeudView> noeudSelectionneChangedEventArgs = new NoeudSelectionneChangedEventArgs<TNoeudView>(e.OldValue, e.CurrentValue);
             this.OnNoeudSelectionneChanged(noeudSelectionneChangedEventArgs);
         }

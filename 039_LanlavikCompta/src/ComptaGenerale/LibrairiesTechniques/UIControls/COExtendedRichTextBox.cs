@@ -234,9 +234,10 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls
         {
             this.Loaded -= COExtendedRichTextBox_Loaded;
             //en mode affichage, on doit maintenir la propriété text récupérée à partir de la propriété "FormatedText"
-            if (Mode == TypeModeSaisie.Affichage)
+            BindingExpression formatedTextExpression = GetBindingExpression(FormatedTextProperty);
+            if (Mode == TypeModeSaisie.Affichage && formatedTextExpression != null)
             {
-                Binding copyBinding = GetCopyBinding(GetBindingExpression(FormatedTextProperty).ParentBinding);
+                Binding copyBinding = GetCopyBinding(formatedTextExpression.ParentBinding);
                 copyBinding.Converter = new FTextToFtextExtendedConverter();
                 copyBinding.ConverterParameter = this;
                 SetBinding(_textProperty, copyBinding);

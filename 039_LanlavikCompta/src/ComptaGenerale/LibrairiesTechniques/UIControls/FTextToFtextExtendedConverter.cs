@@ -59,8 +59,8 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls
         }
 
         /// <summary>
-        /// Polish letters are replaced by \' hex escapes of the 1252 code page declared in the
-        /// header; a letter not listed here passes through unescaped.
+        /// Polish letters are replaced by \u unicode escapes (ó and Ó by \' hex escapes of the
+        /// 1252 code page declared in the header); a letter not listed here passes through unescaped.
         /// </summary>
         private static string EncodeCharacters(string text)
         {
@@ -70,24 +70,24 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls
             // This runs after backslashes are doubled, so the backslashes added here are not
             // escaped again.
             return text
-                .Replace("ą", "\\'b9")
-                .Replace("ć", "\\'e6")
-                .Replace("ę", "\\'ea")
-                .Replace("ł", "\\'b3")
-                .Replace("ń", "\\'f1")
+                .Replace("ą", "\\u261?")
+                .Replace("ć", "\\u263?")
+                .Replace("ę", "\\u281?")
+                .Replace("ł", "\\u322?")
+                .Replace("ń", "\\u324?")
                 .Replace("ó", "\\'f3")
-                .Replace("ś", "\\'9c")
-                .Replace("ź", "\\'9f")
-                .Replace("ż", "\\'bf")
-                .Replace("Ą", "\\'a5")
-                .Replace("Ć", "\\'c6")
-                .Replace("Ę", "\\'ca")
-                .Replace("Ł", "\\'a3")
-                .Replace("Ń", "\\'d1")
+                .Replace("ś", "\\u347?")
+                .Replace("ź", "\\u378?")
+                .Replace("ż", "\\u380?")
+                .Replace("Ą", "\\u260?")
+                .Replace("Ć", "\\u262?")
+                .Replace("Ę", "\\u280?")
+                .Replace("Ł", "\\u321?")
+                .Replace("Ń", "\\u323?")
                 .Replace("Ó", "\\'d3")
-                .Replace("Ś", "\\'8c")
-                .Replace("Ź", "\\'8f")
-                .Replace("Ż", "\\'af");
+                .Replace("Ś", "\\u346?")
+                .Replace("Ź", "\\u377?")
+                .Replace("Ż", "\\u379?");
 
         }
     }

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive
         public WizardPageManager WizardPageManager { get; }
 
         /// <summary>
-        /// Static, so it is shared by every instance and by TexteDossierSelectionne; it stays null
+        /// Static, so it is shared by every instance and by TexteDossierSelectionne; it is empty
         /// if listing the files failed or returned no value.
         /// </summary>
         public static List<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> ListeDossierEnBase { get; set; }
@@ -84,10 +84,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive
         
         private void InitialiserDonneesAssistant()
         {
+            ListeDossierEnBase = new List<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier>();
+
             var resultatDossiers = InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ListerDossiersComptables();
 
-            // On failure the method returns early, leaving ListeDossierEnBase unset, so the Count
-            // reads in the later initialisation steps would throw.
+            // On failure the method returns early, leaving ListeDossierEnBase empty for the Count
+            // reads in the later initialisation steps.
             if (!CheckBusinessResult(resultatDossiers))
                 return;
 

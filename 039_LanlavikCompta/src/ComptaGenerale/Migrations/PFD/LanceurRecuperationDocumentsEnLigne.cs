@@ -66,12 +66,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
             result.Merge(infosEmplacementDocument);
 
             // If the stored location lookup fails or gives a blank path, a path is built from the
-            // company's years instead. Errors from the lookup stay merged, so the result still
-            // reports failure even when the built path is set.
+            // company's years instead. Errors from the lookup are dropped, so only the built path
+            // decides whether the result succeeds.
             if (!result.IsSuccess || string.IsNullOrWhiteSpace(infosEmplacementDocument.Value?.CheminEmplacementComptaGenerale))
             {
                 BusinessResult<string> cheminDocumentGenere =
                     LanceurRecuperationDocumentEnLigneRules.CreerCheminEmplacementDocument(new FournisseurDonneesExercicesUI(), dossier);
+                result = new BusinessResult<string>();
                 result.Merge(cheminDocumentGenere);                
                 if (result.IsSuccess && cheminDocumentGenere.Value.IsNotNullOrEmpty())
                 {

@@ -351,12 +351,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureExercice
                     return;
                
 								if (e.EntityView.EtatExerciceId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Ouvert && e.EntityView.EstClosProvisoire.Value)
-                                { this.EtatExerciceVVP = Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ClotureExerciceForm.ClosProvisoire"); }
+                                { e.EntityView.EtatExerciceVVP = Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ClotureExerciceForm.ClosProvisoire"); }
                 else
-                    this.EtatExerciceVVP = Lanlavik.Data.EnumHelper.GetResourceString(e.EntityView.EtatExerciceId);
-                this.EtatImmoVVP = Lanlavik.Data.EnumHelper.GetResourceString(e.EntityView.EtatImmoId);
-                this.EtatEmpruntVVP = Lanlavik.Data.EnumHelper.GetResourceString(e.EntityView.EtatEmpruntId);
-                this.EtatStockVVP = Lanlavik.Data.EnumHelper.GetResourceString(e.EntityView.EtatStockId);
+                    e.EntityView.EtatExerciceVVP = Lanlavik.Data.EnumHelper.GetResourceString(e.EntityView.EtatExerciceId);
+                e.EntityView.EtatImmoVVP = Lanlavik.Data.EnumHelper.GetResourceString(e.EntityView.EtatImmoId);
+                e.EntityView.EtatEmpruntVVP = Lanlavik.Data.EnumHelper.GetResourceString(e.EntityView.EtatEmpruntId);
+                e.EntityView.EtatStockVVP = Lanlavik.Data.EnumHelper.GetResourceString(e.EntityView.EtatStockId);
 								            }
 																				
 		#endregion

@@ -653,11 +653,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 						var clotureExerciceUIManager = new ProcessusClotureUIManager(this, brExistProcessus.Value, new ExportateurFichierFEC());
 						var brClotureExercice = clotureExerciceUIManager.LancerClotureExercice();
-						// A failed launch still returns true so the screen opens; only cancel,
-						// error and failure outcomes block it.
+						// A failed launch returns false so the screen stays closed, as do cancel,
+						// error and failure outcomes.
 						if (CheckBusinessResult(brClotureExercice) == false)
 						{
-							return true;
+							return false;
 						}
 						switch (brClotureExercice.Value)
 						{
@@ -740,9 +740,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             get
             {
-                if (CurrentItem != null)
+                if (CurrentItem != null && CurrentItem.ListeConsultationExercice.CurrentItem != null)
                 {
-                    // Assumes a current exercise is selected whenever CurrentItem exists; an unset
+                    // Requires a selected current exercise; an unset
                     // provisional flag counts as not closed.
                     if (CurrentItem.ListeConsultationExercice.CurrentItem.Exercice.EstClosProvisoire.HasValue)
                     {

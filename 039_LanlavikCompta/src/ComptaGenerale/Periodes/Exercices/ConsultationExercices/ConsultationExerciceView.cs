@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ConsultationExercice
         {
             get
             {
-                if (!EstVisa.Value)
+                if (EstVisa != true)
                 {
                     return null;
                 }

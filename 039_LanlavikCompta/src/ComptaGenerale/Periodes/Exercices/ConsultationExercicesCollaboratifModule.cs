@@ -57,14 +57,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
         /// <summary>
         /// Moves the working-year flag from the old row to the new one. It does so only when there
-        /// was a previous row and the change did not come from loading. Otherwise it just clears
+        /// are both a previous and a new row and the change did not come from loading. Otherwise it just clears
         /// the load flag, so the next change counts as a user choice.
         /// </summary>
         private void CurrentItemsProperty_CurrentItemChange(object sender, CurrentItemChangeEventArgs<ConsultationExerciceCollaboratifView> e)
         {
             if(EstModificationExerciceCollaboratifAutorise)
             {
-                if(e.OldCurrentItem != null && !EstChangementApresChargement)
+                if(e.OldCurrentItem != null && e.NewCurrentItem != null && !EstChangementApresChargement)
                 {
                     e.OldCurrentItem.BeginEdit();
                     e.OldCurrentItem.EstExoTravailCollaboratif = false;

@@ -1172,7 +1172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 	        {
 	            Commentaire = CurrentItems.CurrentItem.Commentaire,
 	            EstPeriodeStandard = true,
-                EstVise = CurrentItems.CurrentItem.EstVisa.Value,
+                EstVise = CurrentItems.CurrentItem.EstVisa.GetValueOrDefault(),
                 PeriodeId = CurrentItems.CurrentItem.PeriodeId.Value,
                 LibelleExercice = CurrentItems.CurrentItem.Exercice.Entity.CodeAlpha
 	        };

@@ -139,7 +139,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             }
             // Add triggers SetDefaultValues, which reads ExerciceCourant, so the current year must
             // be set before this call.
-            this.Manager.Add();
+            try
+            {
+                this.Manager.Add();
+            }
+            finally
+            {
+                CreationExerciceAnterieurUIView.CreationExerciceAnterieurUIViewInstance.SetDefaultValues -= this.CreationExerciceAnterieurUIViewInstance_SetDefaultValues;
+            }
         }
 
         /// <summary>

@@ -77,6 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // default-values handler.
             base.OnInitialized();
             Manager.Add();
+            DeclotureExerciceUIView.DeclotureExerciceUIViewInstance.SetDefaultValues -= this.DeclotureExerciceUIViewInstance_SetDefaultValues;
             this.SelectionnerDernierExerciceClos();
         }
         #endregion // Méthodes publiques

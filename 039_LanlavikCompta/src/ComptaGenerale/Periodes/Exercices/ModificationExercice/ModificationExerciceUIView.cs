@@ -41,13 +41,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ModificationExercice
         #region Constructeurs
 
         /// <summary>
+        /// Constructeur statique
+        /// </summary>
+        static ModificationExerciceUIView()
+        {
+            // The handler is attached once to the static description object and works on the view
+            // passed in the event arguments.
+            ModificationExerciceUIViewInstance.Validating += ModificationExerciceUIViewInstance_Validating;
+        }
+
+        /// <summary>
         /// Constructeur par défaut
         /// </summary>
         public ModificationExerciceUIView()
         {
-            // The handler is attached to a static description object, so every new instance of
-            // this view adds another subscription to the same event.
-            ModificationExerciceUIViewInstance.Validating += ModificationExerciceUIViewInstance_Validating;
         }
 
         #endregion Constructeurs
@@ -77,11 +84,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ModificationExercice
 
         #region events
 
-        private void ModificationExerciceUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ModificationExerciceUI, ModificationExerciceUIView> e)
+        private static void ModificationExerciceUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<ModificationExerciceUI, ModificationExerciceUIView> e)
         {
             // The full list of years for the current file is reloaded at each validation, so the
             // check runs against stored data rather than what the screen loaded earlier.
-            BusinessResult<System.Collections.Generic.List<Exercice>> resModif = this.Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerListeExercice(EntreeComptaUIContext.DefaultContext.DossierId);
+            BusinessResult<System.Collections.Generic.List<Exercice>> resModif = e.EntityView.Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerListeExercice(EntreeComptaUIContext.DefaultContext.DossierId);
 
             // A failed load is merged into the result, so validation fails with the loading error
             // instead of going on with no list.

@@ -376,6 +376,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     // Any unhandled exception on this dispatcher is recorded in the result, and
                     // the form is closed so that ShowDialog returns.
                     this._brExecuterCloture.Merge(GererException(e.Exception));
+                    e.Handled = true;
                     if (form.IsDialogShowing)
                     {
                         form.ForceClose();

@@ -147,14 +147,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
             // Asks the web page to close itself; the page answers with the close command, which
             // sets the flag and closes the form again.
             pageWeb.ExecuteToWebWorld(_commandFermeturePage, [string.Empty]);
-            // While the web side has not confirmed, the window stays open. Note the flag is never
-            // reset to false, so after the first confirmed close later pages close without
-            // waiting.
+            // While the web side has not confirmed, the window stays open. Note the flag is reset
+            // to false once the page has closed, so each new page waits for the confirmation
+            // again.
             e.Cancel = !peutFermerPage;
         }
 
         private static void PageSuppressionExercice_Closed(object sender, EventArgs e)
         {
+            peutFermerPage = false;
             NotifierSuppressionExerciceClos();
         }
 

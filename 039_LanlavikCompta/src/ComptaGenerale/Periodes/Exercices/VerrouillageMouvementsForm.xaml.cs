@@ -71,9 +71,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
     public VerrouillageMouvementsModule()
     {
-      // Both handlers are attached in the constructor, so defaults and save checks are in place
-      // before InitialiserContexte calls Manager.Add.
-      VerrouillageMouvementsUIView.VerrouillageMouvementsUIViewInstance.SetDefaultValues += new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<VerrouillageMouvementsUI, VerrouillageMouvements.VerrouillageMouvementsUIView>>(VerrouillageMouvementsUIViewInstance_SetDefaultValues);
+      // The save check is attached here; the defaults handler is attached by InitialiserContexte
+      // only for the duration of its Manager.Add.
       this.Manager.SaveExecuted += new EventHandler<Windows.Data.ExecutedEventArgs>(Manager_SaveExecuted);
     }
 
@@ -140,7 +139,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
       if (contexte != null)
       {
         _contexte = contexte;
-        this.Manager.Add();
+        VerrouillageMouvementsUIView.VerrouillageMouvementsUIViewInstance.SetDefaultValues += new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<VerrouillageMouvementsUI, VerrouillageMouvements.VerrouillageMouvementsUIView>>(VerrouillageMouvementsUIViewInstance_SetDefaultValues);
+        try
+        {
+          this.Manager.Add();
+        }
+        finally
+        {
+          VerrouillageMouvementsUIView.VerrouillageMouvementsUIViewInstance.SetDefaultValues -= new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<VerrouillageMouvementsUI, VerrouillageMouvements.VerrouillageMouvementsUIView>>(VerrouillageMouvementsUIViewInstance_SetDefaultValues);
+        }
       }
     }
 

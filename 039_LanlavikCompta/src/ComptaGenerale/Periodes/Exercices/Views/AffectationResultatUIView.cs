@@ -109,6 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		/// Visibilité droit de saisie sur les journaux mixtes
 		/// </summary>
 		[DependOn("EstAffectationResultat")]
+		[DependOn("ResultatNecessiteFiscalGestion")]
 		public Visibility VisibiliteDroitSaisieJournalMixte
 		{
 			get
@@ -126,6 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		/// Visibilité droit de saisie sur les journaux fiscal et gestion
 		/// </summary>
 		[DependOn("EstAffectationResultat")]
+		[DependOn("ResultatNecessiteFiscalGestion")]
 		public Visibility VisibiliteDroitSaisieJournalFiscalGestion
 		{
 			get

@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
             BusinessResult result = new BusinessResult();
             BusinessResult<Exercice> brPremierExerciceOuvert = Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerPremierExerciceOuvert(EntityView.Entity.DossierId);
             result.Merge(brPremierExerciceOuvert);
-            if (!brPremierExerciceOuvert.IsSuccess || brPremierExerciceOuvert.Value == null)
+            if (!brPremierExerciceOuvert.IsSuccess || brPremierExerciceOuvert.Value == null || !EntityView.DateFin.HasValue)
             {
                 result.AddError(() => DateFin, COBusinessErrorKinds.DonneeIncorrecte, ExerciceCodes.DatesDansExerciceErronees);
             }

@@ -68,6 +68,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		/// <param name="e">arguments liés à l'évènement</param>
 		private void DtFinProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Exercice, ExerciceView, Nullable<System.DateTime>> e)
 		{
+			if (e.EntityView != ExerciceN1)
+				return;
+
 			if (ExerciceRules.EstDureeExerciceDifferente1An(e.EntityView.UpdatingEntity.DtDeb, e.ProposedValue))
 			{
 				if (DialogBox.Confirm(ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.Erreurs.EstDureeExerciceDifferente1An")) == MessageBoxResult.OK)
@@ -89,6 +92,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 
 		private void CreationExerciceUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<CreationExerciceUI, CreationExerciceUIView> e)
 		{
+			if (e.EntityView != this)
+				return;
+
 			// Cas de la validation des dates d'un exercice nouvellement créé
 			var lResult = Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerListeExercice(EntreeComptaUIContext.DefaultContext.DossierId);
 			e.BusinessResult.Merge(lResult);

@@ -103,8 +103,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		
 		public GenererExtournesUIView()
 		{
-			GenererExtournesUIViewInstance.Initialized += GenererExtournesUIViewInstance_Initialized;
-			GenererExtournesUIViewInstance.Validating += GenererExtournesUIViewInstance_Validating;
 		}
 		
 		static GenererExtournesUIView()
@@ -115,13 +113,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 			ExerciceIdProperty = new EntityValueProperty<GenererExtournesUI, GenererExtournesUIView, global::System.Guid>("ExerciceId");
 			ListeParametresJournauxUIProperty = new EntityListProperty<GenererExtournesUI, GenererExtournesUIView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.ParamJournalUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Views.ParamJournalUIView>("ListeParametresJournauxUI");
 			#endregion
+			GenererExtournesUIViewInstance.Initialized += GenererExtournesUIViewInstance_Initialized;
+			GenererExtournesUIViewInstance.Validating += GenererExtournesUIViewInstance_Validating;
 		}
 		#region Event handlers
-		private void GenererExtournesUIViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.GenererExtournesUI, Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views.GenererExtournesUIView> e)
+		private static void GenererExtournesUIViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.GenererExtournesUI, Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views.GenererExtournesUIView> e)
 		{
 		}
 		
-		private void GenererExtournesUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.GenererExtournesUI, Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views.GenererExtournesUIView> e)
+		private static void GenererExtournesUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.GenererExtournesUI, Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views.GenererExtournesUIView> e)
 		{
 			// la recherche de proposition uniquement sur l'initialisation
 			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
@@ -131,10 +131,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 			
 			var resultatParametrageJournal = ServiceProviderHelper<IJournalService>.Instance.ChargerParametrageJournal(e.EntityView.DossierId, e.EntityView.ExerciceId);
 
-			if (CheckBusinessResult(resultatParametrageJournal) && resultatParametrageJournal.Value != null)
+			if (e.EntityView.CheckBusinessResult(resultatParametrageJournal) && resultatParametrageJournal.Value != null)
 			{
 				e.EntityView.Entity.ListeParametresJournauxUI = JournalUIRules.ChargerListeFiltreeParamJournalUI(resultatParametrageJournal.Value, new List<TypeJournal> { TypeJournal.OD, TypeJournal.AN});
-				SelectionnerJournaux();
+				e.EntityView.SelectionnerJournaux();
 			}
 		}
 		#endregion

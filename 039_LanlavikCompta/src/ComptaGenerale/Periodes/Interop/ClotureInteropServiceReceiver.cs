@@ -143,9 +143,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
 
             businessResult.Merge(exercice);
 
-            // This checks the result wrapper, not its value, so a successful lookup with no year
-            // would fail on the state test below.
-            if (businessResult.IsSuccess && exercice != null)
+            // This checks the year itself, so a successful lookup with no year skips the state
+            // test below.
+            if (businessResult.IsSuccess && exercice.Value != null)
             {
                 //Si l’exercice dont la date de fin correspond à la date en paramètre n’a pas l’état "Ouvert", l’appel retourne une erreur.
                 if (exercice.Value.EtatExerciceId != EtatExercice.Ouvert)

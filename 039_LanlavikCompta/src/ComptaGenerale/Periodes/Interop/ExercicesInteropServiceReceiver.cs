@@ -402,7 +402,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                 //Charger l'exercice N, pour que on crée a partir de l'exercice N l'exercice N+1
                 BusinessResult<Exercice> exoBusResult = ExerciceDataProvider.ChargerExerciceParCode(exerciceInterop.DossierId, exerciceInterop.CodeExerciceN);
                 businessResult.Merge(exoBusResult);
-                if (businessResult.IsSuccess)
+                if (businessResult.IsSuccess && exoBusResult.Value != null)
                 {
                     //Déterminer la date de l'exercice N+1
                     var resultExerciceSuivant = ExerciceServiceManager.DonnerExerciceSuivantGI(exerciceInterop.DossierId, exoBusResult.Value.DtFin);

@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                             ,DtFin = resultat.Value.DtFin
                             ,Libelle = resultat.Value.Libelle
                             ,IdSituation = resultat.Value.Id.ToString()
-                            ,EstExoDtFinOuvert = resultat.Value.EtatPeriodeId == EtatPeriode.Ouverte
+                            ,EstExoDtFinOuvert = resultatExercice.Value.EtatExerciceId == EtatExercice.Ouvert
                         };
                         e.Result = SerializeHelper.SerializeSoap(peri);
                     }
@@ -248,8 +248,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                     if (resultatExercice.IsSuccess)
                     {
                         resultat.Value.DtDeb = resultatExercice.Value.DtDeb;
-                        // Here "open" means the fiscal year is open, whereas the by-end-date
-                        // command tests the period state.
+                        // Here "open" means the fiscal year is open, as in the by-end-date
+                        // command.
                         resultat.Value.EstExoDtFinOuvert = resultatExercice.Value.EtatExerciceId == EtatExercice.Ouvert;
                     }
                 }

@@ -16,7 +16,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
         
         public PeriodeLookupUIView()
         {
-            PeriodeLookupUIViewInstance.Initialized += PeriodeLookupUIViewInstance_Initialized;
+            PeriodeLookupUIViewInstance.Initialized -= OnPeriodeLookupUIViewInstanceInitialized;
+            PeriodeLookupUIViewInstance.Initialized += OnPeriodeLookupUIViewInstanceInitialized;
+        }
+
+        private static void OnPeriodeLookupUIViewInstanceInitialized(object sender, EntityInstancePropertyInitializedEventArgs<PeriodeLookupUI, PeriodeLookupUIView> e)
+        {
+            e.EntityView.PeriodeLookupUIViewInstance_Initialized(sender, e);
         }
 
         /// <summary>
@@ -29,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
                 return;
             }
             // Converts the enum to its resource string so the list shows a translated period type.
-            TypePeriodeVVP = EnumHelper.GetResourceString<EnumTypePeriode>(e.EntityView.TypePeriode);
+            e.EntityView.TypePeriodeVVP = EnumHelper.GetResourceString<EnumTypePeriode>(e.EntityView.TypePeriode);
         }
 
         public string TypePeriodeVVP

@@ -274,6 +274,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 
 										// On sauvegarde la période P telle qu'on la recalcule à l'instant donné
 										PeriodeTravail periodePSauvegardee = listePeriode.Find(p => p.TypePeriodeTravail.Equals(TypePeriodeTravail.P));
+										if (periodePSauvegardee == null)
+											periodePSauvegardee = PeriodesTravailUITransformation.ObtenirListePeriodeTravail(CurrentEntity, DossierId, ClientContext.Current.DomainId).Find(p => p.TypePeriodeTravail.Equals(TypePeriodeTravail.P));
 										// P is recomputed from the start of the fiscal year
 										// containing the consultation date up to that date. For
 										// example, a year running from the 1st of January to the

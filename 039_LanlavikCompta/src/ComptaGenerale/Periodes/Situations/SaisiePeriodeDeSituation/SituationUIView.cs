@@ -110,6 +110,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations.SaisiePeriodeDeSitu
         {
             SituationUIView.LibelleProperty.MaxLength = 30;
             SituationUIView.CommentaireProperty.MaxLength = 1000;
+            DateFinProperty.Changed += DateFinProperty_Changed;
+            DateFinProperty.Changing += DateFinProperty_Changing;
+            SituationUIViewInstance.Validating += SituationUIViewInstance_Validating;
         }
 
         
@@ -118,30 +121,27 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations.SaisiePeriodeDeSitu
             #region Subscribe to Validating events
             #endregion
             #region Subscribe to Changed events
-            DateFinProperty.Changed += DateFinProperty_Changed;
             #endregion
             #region Subscribe to Changing events
-            DateFinProperty.Changing += DateFinProperty_Changing;
             #endregion
             #region Subscribe to EntityView Validating events
-            SituationUIViewInstance.Validating += this.SituationUIViewInstance_Validating;
             #endregion
         }
 
         #region Changed events
 
-        private void DateFinProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.SituationUI, SituationUIView, Nullable<DateTime>> e)
+        private static void DateFinProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.SituationUI, SituationUIView, Nullable<DateTime>> e)
         {
             if (!e.CurrentValue.HasValue)
             {
                 return;
             }
             var businessResult = new BusinessResult();
-            var exercices = Module.InstanceFor<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider>(Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider.Description).ChargerListeExercice(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);            businessResult.Merge(exercices);            if (e.EntityView.CheckBusinessResult(businessResult))
+            var exercices = e.EntityView.Module.InstanceFor<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider>(Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider.Description).ChargerListeExercice(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);            businessResult.Merge(exercices);            if (e.EntityView.CheckBusinessResult(businessResult))
             {
                 var d = SituationRules.DonnerDateExercice(e.CurrentValue.Value, exercices.Value);                businessResult.Merge(d);                if (e.EntityView.CheckBusinessResult(businessResult)) 
                 {
-                    this.DateDebut = d.Value;
+                    e.EntityView.DateDebut = d.Value;
                 }
             }
         }
@@ -150,12 +150,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations.SaisiePeriodeDeSitu
 
         #region EntityView Validating events
 
-        private void SituationUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.SituationUI, SituationUIView> e)
+        private static void SituationUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.SituationUI, SituationUIView> e)
         {
             if(!String.IsNullOrWhiteSpace(e.EntityView.Libelle)) 
             {
                 if(e.EntityView.DateFin.HasValue) 
-                {                    var exercices = Module.InstanceFor<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider>(Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider.Description).ChargerListeExercice(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);                    var businessResult = new BusinessResult();                    businessResult.Merge(exercices);                    if (e.EntityView.CheckBusinessResult(businessResult))                    {                        businessResult.Merge(SituationRules.ControlerDatePourExercice(e.EntityView.DateDebut.Value, e.EntityView.DateFin.Value, exercices.Value));                        e.EntityView.CheckBusinessResult(businessResult);                    }
+                {                    var exercices = e.EntityView.Module.InstanceFor<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider>(Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider.Description).ChargerListeExercice(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);                    var businessResult = new BusinessResult();                    businessResult.Merge(exercices);                    if (e.EntityView.CheckBusinessResult(businessResult))                    {                        businessResult.Merge(SituationRules.ControlerDatePourExercice(e.EntityView.DateDebut.Value, e.EntityView.DateFin.Value, exercices.Value));                        e.EntityView.CheckBusinessResult(businessResult);                    }
                 }
                 else
                 {
@@ -170,21 +170,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations.SaisiePeriodeDeSitu
         #endregion
         #region Changing events
 
-        private void DateFinProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.SituationUI, SituationUIView, Nullable<DateTime>> e)
+        private static void DateFinProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.SituationUI, SituationUIView, Nullable<DateTime>> e)
         {
             if (!e.ProposedValue.HasValue)
             {
                 return;
             }
             var businessResult = new BusinessResult();
-            var exercices = Module.InstanceFor<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider>(Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider.Description).ChargerListeExercice(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+            var exercices = e.EntityView.Module.InstanceFor<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider>(Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceDataProvider.Description).ChargerListeExercice(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
             businessResult.Merge(exercices);
             if (e.EntityView.CheckBusinessResult(businessResult))
             {
                 var d = SituationRules.DonnerDateExercice(e.ProposedValue.Value, exercices.Value);
                 businessResult.Merge(d);
                 if (e.EntityView.CheckBusinessResult(businessResult)) 
-                {                    this.DateDebut = d.Value;                }
+                {                    e.EntityView.DateDebut = d.Value;                }
             }
         }
         #endregion

@@ -225,8 +225,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage
 
     /// <summary>
     /// These are events on static property descriptors of the value views. The handlers therefore
-    /// fire for any value view of those types, not only this row's. Each constructed row adds its
-    /// own subscription. Conversions use this row's TypeDonnee.
+    /// fire for any value view of those types; the Changed handlers return unless the view is one
+    /// of this row's values. Each constructed row adds its own subscription. Conversions use this
+    /// row's TypeDonnee.
     /// </summary>
     public PreferenceComptaView()
     {
@@ -248,6 +249,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage
     private void ValeurPropertyChanged(object sender,
       UpdatablePropertyChangedEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, Object> e)
     {
+      if (!ReferenceEquals(e.EntityView, ValeurEsclave))
+      {
+        return;
+      }
       e.EntityView.ValeurAffichee = PreferenceModule.ObtenirValeurAfficheeDepuisValeur(e.EntityView.Valeur, TypeDonnee);
     }
 
@@ -259,6 +264,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage
       UpdatablePropertyChangedEventArgs<PreferenceComptaValeurObligatoire, PreferenceComptaValeurObligatoireView,
         object> e)
     {
+      if (!ReferenceEquals(e.EntityView, ValeurMaitre) && !ReferenceEquals(e.EntityView, ValeurStandard))
+      {
+        return;
+      }
       e.EntityView.ValeurAffichee = PreferenceModule.ObtenirValeurAfficheeDepuisValeur(e.EntityView.Valeur, TypeDonnee);
     }
 
@@ -299,6 +308,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage
     private void ValeurAfficheePropertyChanged(object sender,
       UpdatablePropertyChangedEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
     {
+      if (!ReferenceEquals(e.EntityView, ValeurEsclave))
+      {
+        return;
+      }
       if (!e.EntityView.IsEditing)
       {
         e.EntityView.BeginEdit();
@@ -314,6 +327,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage
       UpdatablePropertyChangedEventArgs<PreferenceComptaValeurObligatoire, PreferenceComptaValeurObligatoireView, object
       > e)
     {
+      if (!ReferenceEquals(e.EntityView, ValeurMaitre) && !ReferenceEquals(e.EntityView, ValeurStandard))
+      {
+        return;
+      }
       e.EntityView.Valeur = PreferenceModule.ObtenirValeurDepuisValeurAffichee(e.EntityView.ValeurAffichee, TypeDonnee);
     }
 

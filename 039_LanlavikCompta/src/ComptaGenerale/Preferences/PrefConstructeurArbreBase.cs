@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                         Header = ObtenirLibelle(rubrique),
                         Name = ObtenirNomAction(rubrique),
                         Command = this.ObtenirCommande(rubrique.Id),
-                        CommandParameter = ObtenirParametreCommande(rubrique.Id, rubrique.IdRubriqueParente.Value)
+                        CommandParameter = ObtenirParametreCommande(rubrique.Id, rubrique.IdRubriqueParente.GetValueOrDefault())
                     };
                     actionRubrique.AfterExecute += ArbreRubriqueAfterExecute;
                     // Children are attached before the node joins its parent, so the whole subtree

@@ -252,9 +252,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
             // Création -> vérification Code et Libelle vide + vérification unicité
             if (e.EntityView.IsAdding)
             {
-                // Merges into the label result, so the check below fails if either the label or
-                // the code is missing.
-                typeError.Merge(StyleImpressionUIRules.VerifierCodeStyleNonNull(this.CurrentItem.Code));
+                // Checked on its own result, so the check below fails only when the code is
+                // missing.
+                typeError = StyleImpressionUIRules.VerifierCodeStyleNonNull(this.CurrentItem.Code);
                 //Si la vérification n'est pas correcte, on ajoute au businnessResult de la vue
                 if (!this.CheckBusinessResult(typeError))
                 {

@@ -397,9 +397,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks
 				// finally block.
 				using (StreamResponse streamResponse = service.ChargerListeMvtStockAppro(filtre))
 				{
-					// When the streaming call reports failure, its result is not merged, so this
-					// method returns success with a null list and the account is left out.
-					if (streamResponse.Br.IsSuccess)
+					// When the streaming call reports failure, its result is merged, so this
+					// method returns the failure and the load stops.
+					result.Merge(streamResponse.Br);
+					if (result.IsSuccess)
 					{
 						BusinessResult<List<LigneConsultationMvtUI>> listeLigneConsultationMvtUIBR = ConsultationMvtUITransformation.ConsultationMvtVersLigneConsultationMvtUI(DossierId, streamResponse.Stream, this, TypeChargementConsultationMvt.ConsultationGLAnalytique);
 						result.Merge(listeLigneConsultationMvtUIBR);

@@ -407,9 +407,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.TableauxDeBord, false);
 
-            // The only right forced on in partner mode; it is set last, so nothing earlier in this
-            // method clears it.
-            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.TestGroup.Test, true);
+            // Forced off in partner mode like the rights above.
+            FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.TestGroup.Test, false);
         }
         #endregion
         #endregion

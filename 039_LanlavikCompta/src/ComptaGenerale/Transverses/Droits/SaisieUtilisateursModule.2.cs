@@ -121,7 +121,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
 
                 // Links for deleted users are removed during the pre-save check, before the base
                 // save runs. If the later save fails, those links are already gone.
-                br.Merge(SupprimerPreferencesUtilisateurs());
+                if (br.IsSuccess) {
+                    br.Merge(SupprimerPreferencesUtilisateurs());
+                }
             }
         }
 
@@ -306,13 +308,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
 
         /// <summary>
         /// The attribute re-evaluates the right when the current item's cloud id changes. The
-        /// getter dereferences CurrentItem without a null check, so it expects a current item to
-        /// exist.
+        /// getter treats a missing current item as having no cloud id.
         /// </summary>
         [DependOn("CurrentItems.CurrentItem.UtilisateurVisuel.Utilisateur.Identification.AzureLanlavikObjectId.HasValue")]
         public override RightType EmailRightType {
             get {
-                if (CurrentItems.CurrentItem.UtilisateurVisuel.Utilisateur.Identification.AzureLanlavikObjectId != null && ApplicationHelper.EstTortaliaLive()) {
+                if (EstUtilisateurAvecCIAMActive() && ApplicationHelper.EstTortaliaLive()) {
                     return RightType.ReadOnly;
                 }
 

@@ -252,7 +252,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
 			// The user's own address is used as sender only when the mail settings use TLS;
 			// otherwise, or if the user has no address, the account address of the file's mail
 			// settings is used instead.
-			if( result.IsSuccess && !String.IsNullOrEmpty(utilisateur?.Value?.Identification?.Email) && ParametreMail.SecurityType == SecurityType.TLS)
+			if( result.IsSuccess && !String.IsNullOrEmpty(utilisateur?.Value?.Identification?.Email) && ParametreMail?.SecurityType == SecurityType.TLS)
 			{
 				result.Value = utilisateur.Value.Identification.Email;
 			}
@@ -316,10 +316,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
 				BusinessResult<MessagingParameter> lireParametreEnvoiMail = RecuperationParametreEnvoiMail();
 				result.Merge(lireParametreEnvoiMail);
 			}
-			if( result.IsSuccess )
+			if( result.IsSuccess && ParametreMail != null )
 			{
-				// ParametreMail is assumed non-null whenever the result is successful; a
-				// successful read with no value would make this throw.
+				// ParametreMail is checked here since a successful read may return no value.
 				parametre = this.ParametreMail.Id;
 				result.Value = new Collection<Guid>() { ParametreMail.Id};
 			}

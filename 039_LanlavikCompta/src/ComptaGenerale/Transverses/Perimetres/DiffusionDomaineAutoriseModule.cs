@@ -58,7 +58,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
             {
                 // Runs only after both rules pass; the first rule failing skips the distinct check
                 // because of short-circuit evaluation.
-                this.CheckBusinessResult(ServiceProviderHelper<IPerimetreService>.Instance.EnregistrementDiffusionDomaineAutorise(oListeDomaineAenregistrer));
+                if (!this.CheckBusinessResult(ServiceProviderHelper<IPerimetreService>.Instance.EnregistrementDiffusionDomaineAutorise(oListeDomaineAenregistrer)))
+                    e.Success = false;
             }
             else
                 e.Success = false;

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 			{
 				if (PossedeFichiersATraiter)
 				{
-					result.Merge(TraiterEtalons(listeIdEtalonsResult.Value));
+					result.Merge(TraiterEtalons(new Dictionary<Guid, Tuple<string, string>>(listeIdEtalonsResult.Value)));
 
 					// Migration opens each reference file in turn, so the last one opened stays as
 					// the current file and is closed here.

@@ -315,50 +315,57 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 
         private void CurrentItemsProperty_PreviewDeleteItems(object sender, PreviewDeleteItemsEventArgs<VueUIView> e)
         {
-            // Only the first item of the request is checked, so every rule below judges a
-            // multi-item deletion by its first item alone.
-            VueUIView currentItem = e.DeleteItems.ElementAt(0);
-            // A view with no creator login skips the creator check entirely; only a view created
-            // under another collaborator code is refused.
-            if (!string.IsNullOrWhiteSpace(currentItem.LoginCreateur))
+            // Each item of the request is checked in turn; checking stops after the first item
+            // that is refused.
+            foreach (VueUIView currentItem in e.DeleteItems)
             {
-                if (!string.Equals(currentItem.LoginCreateur, UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur))
+                if (e.Handled)
                 {
-                    DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.ChargerVueForm.SupressionImpossibleCreateur", MessageBoxButton.OK);
-                    // Setting Handled cancels the deletion; later checks still run and may show
-                    // more messages, but none clears the flag.
-                    e.Handled = true;
+                    break;
                 }
-            }
+
+                // A view with no creator login skips the creator check entirely; only a view created
+                // under another collaborator code is refused.
+                if (!string.IsNullOrWhiteSpace(currentItem.LoginCreateur))
+                {
+                    if (!string.Equals(currentItem.LoginCreateur, UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur))
+                    {
+                        DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.ChargerVueForm.SupressionImpossibleCreateur", MessageBoxButton.OK);
+                        // Setting Handled cancels the deletion; later checks still run and may show
+                        // more messages, but none clears the flag.
+                        e.Handled = true;
+                    }
+                }
 
             
-            // A view tied to another folder cannot be deleted from here; a view with no folder
-            // passes this check. This test runs even when the creator check above has already
-            // refused, so the user can see two messages for one request.
-            if (currentItem.DossierId!=null && !GuidHelper.IsEqual(currentItem.DossierId, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId))
-            {
-                DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.ChargerVueForm.SupressionImpossibleEtalon", MessageBoxButton.OK);
-                e.Handled = true;
-            }
-
-            // The two rules below apply only when the domain id equals 101; under any other domain
-            // the last view and default views can be deleted.
-            if (ClientContext.Current.DomainId == 101)
-            {
-                // Counts every item currently listed, not the items being deleted, so this refuses
-                // only when exactly one view remains on screen.
-                if (this.CurrentItems.Count == 1)
+                // A view tied to another folder cannot be deleted from here; a view with no folder
+                // passes this check. This test runs even when the creator check above has already
+                // refused, so the user can see two messages for one request.
+                if (currentItem.DossierId!=null && !GuidHelper.IsEqual(currentItem.DossierId, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId))
                 {
-                    DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.ChargerVueForm.SupressionImpossibleDerniereVueStandard", MessageBoxButton.OK);
+                    DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.ChargerVueForm.SupressionImpossibleEtalon", MessageBoxButton.OK);
                     e.Handled = true;
                 }
 
-                // Both flags are nullable; only an explicit true blocks the deletion, and null or
-                // false lets it through.
-                if (currentItem.EstDefaut == true || currentItem.EstDefautCollaboratif == true)
+                // The two rules below apply only when the domain id equals 101; under any other domain
+                // the last view and default views can be deleted.
+                if (ClientContext.Current.DomainId == 101)
                 {
-                    DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.ChargerVueForm.SupressionImpossibleVueStandardDefaut", MessageBoxButton.OK);
-                    e.Handled = true;
+                    // Counts every item currently listed, not the items being deleted, so this refuses
+                    // only when exactly one view remains on screen.
+                    if (this.CurrentItems.Count == 1)
+                    {
+                        DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.ChargerVueForm.SupressionImpossibleDerniereVueStandard", MessageBoxButton.OK);
+                        e.Handled = true;
+                    }
+
+                    // Both flags are nullable; only an explicit true blocks the deletion, and null or
+                    // false lets it through.
+                    if (currentItem.EstDefaut == true || currentItem.EstDefautCollaboratif == true)
+                    {
+                        DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.ChargerVueForm.SupressionImpossibleVueStandardDefaut", MessageBoxButton.OK);
+                        e.Handled = true;
+                    }
                 }
             }
         }

@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
 
                 // Each loaded view is cached under its Id; a duplicate Id depends on how Cache.Add
                 // treats an existing key.
-                foreach (var itemVue in resultat.Value)
+                foreach (var itemVue in resultat.Value ?? new List<Vue>())
                 {
                     var vueUI = VueUITransformation.VueVersVueUI(itemVue);
                     // In a template folder the default flag comes from the stored template default
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
                         }
                         else
                         {
-                            vueUI.EstDefaut = (bool)itemVue.EstDefautEtalonCollaboratif;
+                            vueUI.EstDefautCollaboratif = (bool)itemVue.EstDefautEtalonCollaboratif;
                         }
                     }
                     CacheVueUI.Add(vueUI.Id, vueUI);

@@ -154,6 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
 		/// <summary>
 		/// Obtient la ViewCommande SupprimerProcessusCommand.
 		/// </summary>
+		[DependOn("CurrentItems.CurrentPosition")]
 		public ViewCommand SupprimerProcessusCommand
 		{
 			get { return GetValue(SupprimerProcessusCommandProperty); }

@@ -58,19 +58,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.CtrlCoherence
 			foreach (Guid ideDossier in uidsDossierResult.Value)
 			{
 				var getChoixEntrepriseEntite = this.InstanceFor<IChoixEntrepriseDataProvider>(ChoixEntrepriseDataProviderHelper.ChoixEntrepriseDataProviderDescription).LireEntiteChoixEntreprise(ideDossier);
-				// If a file's entity cannot be read, the whole run stops at once, with no OnStop
-				// and no list of reports.
+				// If a file's entity cannot be read, the whole run stops at once, closing the
+				// progress window, with no list of reports.
 				if (!CheckBusinessResult(getChoixEntrepriseEntite))
 				{
+					notifiable.OnStop();
 					return;
 				}
 
 				notifiable.OnNext(NotifiableCtrlCoherence.CreerNotification(getChoixEntrepriseEntite.Value.Code));
 
 				BusinessResult<TreatmentReport> controlerCoherenceDossierResult = ServiceProviderHelper<ICtrlCoherenceService>.Instance.ControlerCoherenceDossier(ideDossier);
-				CheckBusinessResult(controlerCoherenceDossierResult);
-
-				treatmentReports.Add(controlerCoherenceDossierResult.Value);
+				if (CheckBusinessResult(controlerCoherenceDossierResult))
+				{
+					treatmentReports.Add(controlerCoherenceDossierResult.Value);
+				}
 
 				notifiable.OnProgress();
 
@@ -86,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.CtrlCoherence
 			// open.
 			notifiable.OnStop();
 
-			// This is empty only when cancelling or reading failed before any file was checked.
+			// This is empty when cancelling, reading or checking failed before any report was kept.
 			if (treatmentReports.HasElement())
 			{
 				UIFormProxy<ListeRapportTraitementFormProxy>.Instance.AfficherListeRapports(

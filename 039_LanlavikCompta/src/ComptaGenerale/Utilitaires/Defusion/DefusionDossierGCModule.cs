@@ -63,6 +63,11 @@ namespace  Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
 			DefusionDossierGC.ParametreDefusionGCView.ParametreDefusionGCViewInstance.Validating += OnDujvValidating;
 			DefusionDossierGC.ParametreDefusionGCView.ParametreDefusionGCViewInstance.Validated += (sender, e) =>
 			{
+				// The view instance events reach every module created; each acts on its own view only.
+				if (!ReferenceEquals(e.EntityView.Module, this))
+				{
+					return;
+				}
 				// The separation uses the context captured by the last successful Validating pass;
 				// it is not rebuilt here.
 				var businessResult = PiloteDefusionDossierGC.DefusionnerDossierGC(_contexteDefusionGC);
@@ -77,6 +82,10 @@ namespace  Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
 
 		private void OnDujvValidating(object sender, EntityInstancePropertyValidatingEventArgs<ParametreDefusionGC, DefusionDossierGC.ParametreDefusionGCView> e)
 		{
+			if (!ReferenceEquals(e.EntityView.Module, this))
+			{
+				return;
+			}
 			e.BusinessResult.Merge(VerifierSaisieSansAppelService(e));
 			var pResultContexteDefusionGC = new BusinessResult<ContexteDefusionGC>();
 

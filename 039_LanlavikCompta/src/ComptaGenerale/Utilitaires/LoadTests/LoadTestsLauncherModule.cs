@@ -124,6 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.LoadTests
                 // TestSuitDone, which would otherwise lift it.
                 this.exceptionEnCours = ex;
                 Wait.DisableWaitStatus();
+                this.InformationResult += string.Format(CultureInfo.CurrentCulture, "\r\n___________________________________\r\n\r\n[Exception.Message]\r\n{0}\r\n\r\n[Exception.StackTrace]\r\n{1}\r\n\r\n[Exception.InnerException]\r\n{2}", ex.Message, ex.StackTrace, ex.InnerException);
             }
         }
 

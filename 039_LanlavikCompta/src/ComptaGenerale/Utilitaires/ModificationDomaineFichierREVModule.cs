@@ -205,6 +205,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                         return resultat;
                     }
 
+                    // Folder entries hold no text and are left as they are in the archive.
+                    if (entree.IsDirectory)
+                    {
+                        continue;
+                    }
+
                     // Names are collected so the entries can be replaced only after every file has
                     // been rewritten successfully.
                     listeFichiers.Add(entree.FileName);
@@ -225,15 +231,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                     }
                 }
 
-                // Entries are replaced only once every file has been rewritten. The empty
-                // directory argument puts each file at the archive root.
+                // Entries are replaced only once every file has been rewritten. Each file is put
+                // back in the folder it came from inside the archive.
                 foreach (String fichier in listeFichiers)
                 {
                     //On supprime les fichiers à l'intérieur du Zip
                     zip1.RemoveEntry(zip1[fichier]);
 
                     //On les remplace par les fichiers modifiés
-                    zip1.AddFile(repertoireTemporaire + fichier, String.Empty);
+                    zip1.AddFile(repertoireTemporaire + fichier, Path.GetDirectoryName(fichier) ?? String.Empty);
                 }
 
                 //On enregistre le fichier Zip modifié

@@ -341,10 +341,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
             // no CompteCentralisateurId was chosen or the id is not in that list; the report then
             // shows the "no controlling account" text instead.
             Compte compteCentralisateur = this.CurrentEntity.ListeComptes.Find(c => c.Id.Equals(this.CurrentEntity.CompteCentralisateurId));
-            // When loading the controlling account ids fails, VerifierExecution is skipped, but
-            // the failure is still reported by CheckBusinessResult, and resultMessage is not
-            // merged with it, so IsSuccess stays true in that case.
-            if (CheckBusinessResult(listeIdCompteCentralisateurResult))
+            // When loading the controlling account ids fails, VerifierExecution is skipped, and
+            // the failure is merged into resultMessage, so IsSuccess is false in that case.
+            resultMessage.Merge(listeIdCompteCentralisateurResult);
+            if (listeIdCompteCentralisateurResult.IsSuccess)
             {
                 BusinessResult isTypeCompteModifiableResult = ModifierTypeCompteUIRules.VerifierExecution(this.CurrentEntity.SelectionTypeCompte, this.CurrentEntity.NouveauTypeCompte, listeComptesAModifier, compteCentralisateur, InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleRadicalTiers, listeIdCompteCentralisateurResult.Value);
                 resultMessage.Merge(isTypeCompteModifiableResult);

@@ -96,8 +96,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
         private void CheminFichierAIntegrerProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<RechercheDoublonEcritureGCUI, RechercheDoublonEcritureGC.RechercheDoublonEcritureGCUIView, string> e)
         {
             BusinessResult br = new BusinessResult();
+            _fichierValide = false;
             // An empty or missing path stops here; the working directory and format check are
-            // skipped, and the validity flag keeps its previous value.
+            // skipped, and the validity flag stays false.
             if (StringHelper.IsNullOrEmpty(e.CurrentValue) || !File.Exists(e.CurrentValue))
             {
                 br.AddError(BusinessErrorKindsCompta.Ecriture.FichierNonTrouve, ApplicationResources.Instance.GetStringByLanguage(@"ComptaGenerale.Utilitaires.RechercheDoublonEcritureGCForm.FichierNonTrouve", CultureInfo.CurrentUICulture));
@@ -303,9 +304,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
 
             if (br.IsSuccess && br.Value)
             {
-                // A null container skips all loading but still returns the signature result, which
-                // is true, so a readable signature with an unreadable header counts as a valid
-                // file.
+                // A null container skips all loading and returns a false value, so a readable
+                // signature with an unreadable header counts as an invalid file.
                 ContainerRootDescription containerRootDescription = GestionnaireFichierEnteteEchangeRules.DeserialiserContainerRootDansWWZPourEchangePrest(RepertoireTravailAssistant);
                 if (containerRootDescription != null)
                 {
@@ -340,6 +340,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
 
                         }
                     }
+                }
+                else
+                {
+                    br.Value = false;
                 }
 
             }

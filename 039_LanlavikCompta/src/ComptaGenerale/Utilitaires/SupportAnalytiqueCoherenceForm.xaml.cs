@@ -93,7 +93,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                                 brListeFinaleDossierCandidat.Merge(resultatCorrection);
                                 tempsTraitement = Environment.TickCount - tempsTraitement;
 
-                                GenererRapportTraitement(nomFichierrapport, brChargerDossier.Value.Code, tempsTraitement, resultatCorrection);
+                                if (resultatCorrection.Value != null)
+                                {
+                                    GenererRapportTraitement(nomFichierrapport, brChargerDossier.Value.Code, tempsTraitement, resultatCorrection);
+                                }
                             }
 
                             // Progress advances even when the file could not be loaded, so the bar
@@ -125,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
 
         /// <summary>
         /// Appends one block per file. It reads brReparation.Value and its ResultatIntegration
-        /// without checks, so a correction result with no value would throw here.
+        /// without checks, so the caller passes only a correction result with a value.
         /// </summary>
         private static void GenererRapportTraitement(string nomFichierrapport, string codeDossier, long tempsTraitement, BusinessResult<RetourCorrectionAffectationsDossier> brReparation)
         {

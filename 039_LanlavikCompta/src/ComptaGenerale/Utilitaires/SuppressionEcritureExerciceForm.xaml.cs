@@ -92,10 +92,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                                     // The service runs on a worker thread while this thread polls
                                     // every second to refresh the wait status. The worker first
                                     // takes on the main singleton's service configuration.
+                                    System.TimeoutException erreurTimeout = null;
                                     Thread threadLancementService = new Thread(() =>
                                     {
-                                        ServiceProvider.Instance.ChangeConfigWithCurrentConfigOfMainSingleton();
-                                        br = ServiceProviderHelper<IUtilitaireService>.Instance.SupprimerEcritureExercice(dossierId, exerciceId);
+                                        try
+                                        {
+                                            ServiceProvider.Instance.ChangeConfigWithCurrentConfigOfMainSingleton();
+                                            br = ServiceProviderHelper<IUtilitaireService>.Instance.SupprimerEcritureExercice(dossierId, exerciceId);
+                                        }
+                                        catch (System.TimeoutException exceptionTimeout)
+                                        {
+                                            erreurTimeout = exceptionTimeout;
+                                        }
                                     });
 
                                     threadLancementService.Start();
@@ -106,6 +114,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                                     {
                                         myWait.Status = ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.SuppressionEcritureExercice.SuppressionEcrituresExercice");
                                         Thread.Sleep(1000);
+                                    }
+
+                                    if (erreurTimeout != null)
+                                    {
+                                        throw erreurTimeout;
                                     }
                                 }
                                 catch (System.TimeoutException timeOutExcept)
@@ -119,6 +132,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                                     }
                                     else
                                     {
+                                        if (br == null)
+                                        {
+                                            br = new BusinessResult();
+                                        }
                                         br.AddError(COBusinessErrorKinds.ErreurInattendue, timeOutExcept.Message);
                                     }
                                 }

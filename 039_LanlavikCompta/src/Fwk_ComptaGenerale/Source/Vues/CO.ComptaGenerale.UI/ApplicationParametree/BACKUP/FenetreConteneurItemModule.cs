@@ -87,10 +87,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
         BusinessResult<IO.Stream> dataStreamResult = this.ObtenirDataStream(definitionsEtInstancesResult.Value, parametrageEcranResult.Value.ListeRelationClasseMetierFiltree,parametrageEcranResult.Value.ListeRelationClasseMetierTriee, listeRelationClasseMetierIdResult.Value, DefinitionEcran.NbPeriodePresente,wait);
         result.Merge(dataStreamResult);
-        // Unlike the earlier steps, a failed stream result does not stop here; the merged errors
-        // stay in the result, but stream loading is still attempted whenever the result object
-        // exists.
-        if (dataStreamResult != null)
+        // Unlike the earlier steps, a failed stream result does not return here; the merged errors
+        // stay in the result, and stream loading is attempted only when a stream was obtained.
+        if (dataStreamResult != null && dataStreamResult.Value != null)
         {
           result.Merge(this.InitialiserModuleDepuisStream(dataStreamResult.Value, parametrageEcranResult.Value, definitionsEtInstancesResult.Value, wait));
         }

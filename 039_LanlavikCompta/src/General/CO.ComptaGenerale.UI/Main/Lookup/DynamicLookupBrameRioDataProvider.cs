@@ -359,7 +359,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                         if (result.IsSuccess)
                         {
                             // If ObtenirClasseOuNupleId failed, nupleId stays Guid.Empty and the
-                            // entry is still built and cached.
+                            // entry is still built, but not cached.
                             nupleId = nupleIdResult.Value.Value;
                         }
                     }
@@ -386,9 +386,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                     };
                 }
 
-                // Added even when the merged result holds a failure, so a definition built with
-                // incomplete columns is cached and reused on later calls.
-                _lookupCache.Add(listId, lookupData);
+                // Added only when every step succeeded, so a failed load is tried again on later
+                // calls.
+                if (result.IsSuccess)
+                {
+                    _lookupCache.Add(listId, lookupData);
+                }
             }
 
             result.Value = lookupData;

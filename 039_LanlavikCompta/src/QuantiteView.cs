@@ -59,6 +59,8 @@ public class QuantiteView : EntityViewBase<Quantite>
         DossierIdProperty = new EntityValueProperty<Quantite, QuantiteView, System.Guid>("DossierId");
         DomaineIdProperty = new EntityValueProperty<Quantite, QuantiteView, System.Nullable<int>>("DomaineId");
         QuantiteViewInstance.Validating += QuantiteViewInstance_Validating;
+        UniteCodeProperty.Changed += UniteCodeProperty_Changed;
+        FormatProperty.Changing += FormatProperty_Changing;
         CodeProperty.MaxLength = QuantiteRules.CodeLongueurMaximale;
         CodeProperty.CharacterCasing = CharacterCasing.Upper;
         CodeProperty.FilterChar = QuantiteRules.CaracteresAlphaNumeriques;
@@ -67,8 +69,6 @@ public class QuantiteView : EntityViewBase<Quantite>
 
     public QuantiteView()
     {
-        UniteCodeProperty.Changed += UniteCodeProperty_Changed;
-        FormatProperty.Changing += FormatProperty_Changing;
     }
 
     [Lanlavik.Data.DependOn("IsAdding")]
@@ -100,12 +100,12 @@ public class QuantiteView : EntityViewBase<Quantite>
         }
     }
 
-    private void UniteCodeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Quantite, QuantiteView, string> e)
+    private static void UniteCodeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Quantite, QuantiteView, string> e)
     {
         if (e.CurrentValue != null && !string.IsNullOrEmpty(e.CurrentValue))
         {
-            BusinessResult<Entités.Unite> businessResult = UniteProvider.DonneUniteParCode(e.CurrentValue);
-            if (CheckBusinessResult(businessResult) && businessResult.Value != null)
+            BusinessResult<Entités.Unite> businessResult = e.EntityView.UniteProvider.DonneUniteParCode(e.CurrentValue);
+            if (e.EntityView.CheckBusinessResult(businessResult) && businessResult.Value != null)
             {
                 e.EntityView.Format = businessResult.Value.Format;
             }
@@ -116,7 +116,7 @@ public class QuantiteView : EntityViewBase<Quantite>
         }
     }
 
-    private void FormatProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Quantite, QuantiteView, string> e)
+    private static void FormatProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Quantite, QuantiteView, string> e)
     {
         e.BusinessResult.Merge(QuantiteRules.ControlerValeurFormat(e.EntityView.UpdatingEntity, e.ProposedValue));
     }

@@ -302,7 +302,7 @@ namespace Lanlavik.Progiciel.Backup
                         {
                             // The message comes from the first violation in br, which holds the
                             // violations merged from brbl.
-                            throw new CommandLineBackupException(br.Violations[0].Message,
+                            throw new CommandLineBackupException(br.Violations.Count > 0 ? br.Violations[0].Message : "Any location is recorded.",
                                                                  CommandLineBackupError.LocationsRecordedError);
                         }
 
@@ -498,7 +498,7 @@ namespace Lanlavik.Progiciel.Backup
                             // This raises a PackageException rather than a
                             // CommandLineBackupException, so Environment.ExitCode is not set on
                             // this path and only the message is logged.
-                            throw new PackageException(br.Violations[0].Message);
+                            throw new PackageException(br.Violations.Count > 0 ? br.Violations[0].Message : "Any location is recorded.");
                         }
 
                         // When no registered location matches the Server kind and the application

@@ -117,19 +117,28 @@ namespace Lanlavik.Progiciel.Configuration
 						{
 							//recu par ce biais => mettre à jour ToolsSettings
 							var mergeResult = new BusinessResult();
-							// Applies the settings; the following check tests acquisitionResult,
-							// which this call does not change.
-							HandleToolsSettingsPackage(acquisitionResult);
-							if (acquisitionResult.IsSuccess)
+							// Applies the settings; the following check tests the outcome of
+							// this call.
+							var handleResult = new BusinessResult();
+							try
+							{
+								HandleToolsSettingsPackage(acquisitionResult);
+							}
+							catch (Exception ex)
+							{
+								handleResult.AddError(0, ex.ToString());
+							}
+							if (handleResult.IsSuccess)
 							{
 								// Reports the outcome to the server by package id with no message
 								// on success.
-								mergeResult = UpdaterServiceProxy.LogParamUpdateState(toolsUpdate.ParamPackageDescription.Description.Id.Value, acquisitionResult.IsSuccess, "");
+								mergeResult = UpdaterServiceProxy.LogParamUpdateState(toolsUpdate.ParamPackageDescription.Description.Id.Value, handleResult.IsSuccess, "");
 								operationResult.Merge(mergeResult);
 							}
 							else
 							{
-								mergeResult = UpdaterServiceProxy.LogParamUpdateState(toolsUpdate.ParamPackageDescription.Description.Id.Value, acquisitionResult.IsSuccess, acquisitionResult.GetAllViolationMessages());
+								operationResult.Merge(handleResult);
+								mergeResult = UpdaterServiceProxy.LogParamUpdateState(toolsUpdate.ParamPackageDescription.Description.Id.Value, handleResult.IsSuccess, handleResult.GetAllViolationMessages());
 								operationResult.Merge(mergeResult);
 							}
 						}

@@ -115,12 +115,12 @@ namespace Lanlavik.Progiciel.DashBoard
                         fileName = fileName.Split(';')[0];
                     }
 
-                    fileName = fileName.Trim().Trim('"');
+                    fileName = Path.GetFileName(fileName.Trim().Trim('"'));
                 }
 
                 if (string.IsNullOrEmpty(fileName) && response.ResponseUri != null && !string.IsNullOrEmpty(response.ResponseUri.OriginalString))
                 {
-                    fileName = Path.GetFileName(response.ResponseUri.OriginalString);
+                    fileName = Path.GetFileName(response.ResponseUri.LocalPath);
                 }
             }
             finally

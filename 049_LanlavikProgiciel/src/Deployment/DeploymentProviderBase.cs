@@ -46,6 +46,7 @@ namespace Lanlavik.Progiciel.Deployment
         public virtual bool CheckAndPrepareAvailableUpdates(ApplicationDescription applicationInfos, UpdateKindFiltersV1 filter, out BusinessResult br)
         {
             _isUpdateContextReady = false;
+            var isUpdateAvailable = false;
             br = new BusinessResult();
             var deploymentProviderInfos = GetDeploymentProviderInfos(applicationInfos);
             if (deploymentProviderInfos != null)
@@ -63,6 +64,7 @@ namespace Lanlavik.Progiciel.Deployment
                     if (getUpdatesResult.IsSuccessAndNotNull)
                     {
                         PreparePackageDescriptionForUpdate(getUpdatesResult.Value);
+                        isUpdateAvailable = true;
                     }
                 }
                 finally
@@ -73,7 +75,7 @@ namespace Lanlavik.Progiciel.Deployment
                     }
                 }
             }
-            return false;
+            return isUpdateAvailable;
         }
 
         /// <summary>
@@ -178,7 +180,7 @@ namespace Lanlavik.Progiciel.Deployment
                     return true;
             }
 
-            return br != null && br.HasViolations(BusinessViolationLevel.Error);
+            return false;
         }
 
         private static bool _isAlreadyLaunchingSetup;
@@ -241,7 +243,7 @@ namespace Lanlavik.Progiciel.Deployment
                                 {
                                     try
                                     {
-                                        var linkedSetting = UpdaterServiceProxy.GetUpdaterSettings(item.Key, item.Value);
+                                        var linkedSetting = UpdaterServiceProxy.GetUpdaterSettings(item.Value, item.Key);
                                         if(!linkedSetting.IsSuccess)
                                         {
                                             Trace.WriteLine("Une erreur s'est produit pendant la récupération des données d'une application liée : "+ linkedSetting.GetAllViolationMessages());

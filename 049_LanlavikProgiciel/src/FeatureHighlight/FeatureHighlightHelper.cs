@@ -59,6 +59,8 @@ namespace Lanlavik.Progiciel.FeatureHighlight
             if (String.IsNullOrWhiteSpace(action.Arguments) || !String.Equals(action.ActionTypeId, "{5A03D6F4-A517-46F4-B295-62F0361D1342}"))
                 return false;
             ActionOpenWebUrlArguments urlAction = DataContractSerializerHelper.Deserialize<ActionOpenWebUrlArguments>(action.Arguments);
+            if (urlAction.WebUrl == null)
+                return false;
             // The URL must be non-blank and must pass CheckUrl, otherwise the message is ignored.
             BusinessResult checkUrlResult = BusinessHelper.CheckUrl(urlAction.WebUrl.OriginalString);
             if (String.IsNullOrWhiteSpace(urlAction.WebUrl.OriginalString) || !checkUrlResult.IsSuccess)

@@ -237,9 +237,10 @@ namespace Lanlavik.Deployment
             }
 
             // Id.Value throws when Id is null, so a description without an Id cannot be converted.
-            // ApplicationName is not copied into the V1 object.
+            // ApplicationName is copied into the V1 object's ApplictionName.
             SetupDescriptionV1 result = new SetupDescriptionV1()
             {
+                ApplictionName = description.ApplicationName,
                 FullSetup = description.FullSetup,
                 Id = description.Id.Value,
                 Information = description.Information,

@@ -613,10 +613,10 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Installer
 
                 foreach (var fileToBeReplaced in filesTotBeReplaced)
                 {
-                    // Backups are keyed by file name only, inside a folder per layer. Two targets
-                    // with the same name share one backup. Only the first existing copy is kept,
-                    // because the copy is skipped once the backup exists.
-                    var backupFilePath = Path.Combine(temporaryBackupFolder.FullName, fileToBeReplaced.Name);
+                    // Backups mirror the full target path inside a folder per layer. Only the
+                    // first existing copy is kept, because the copy is skipped once the backup
+                    // exists.
+                    var backupFilePath = Path.Combine(temporaryBackupFolder.FullName, fileToBeReplaced.FullName.Replace(":", string.Empty).TrimStart(Path.DirectorySeparatorChar));
                     if (File.Exists(fileToBeReplaced.FullName))
                     {
                         // A read-only target aborts the patch. The throw happens before any copy
@@ -629,6 +629,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Installer
 
                         if (!File.Exists(backupFilePath))
                         {
+                            Directory.CreateDirectory(Path.GetDirectoryName(backupFilePath));
                             File.Copy(fileToBeReplaced.FullName, backupFilePath);
                         }
                     }
@@ -661,7 +662,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Installer
                     }
 
                     // Targets are recorded even when no backup file was made because the file was
-                    // new. Rollback then copies from a backup path that may not exist.
+                    // new. Rollback then skips a backup path that does not exist.
                     if (!backupFiles.TryGetValue(backupFilePath, out List<string> backupFile))
                     {
                         backupFile = new List<string>();
@@ -682,6 +683,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Installer
         {
             try
             {
+                Directory.CreateDirectory(fileToBeReplaced.DirectoryName);
                 File.Copy(fileToCopy.FullName, fileToBeReplaced.FullName, true);
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
@@ -1005,10 +1007,14 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Installer
                     catch (Exception e)
                     {
                         // Rollback copies every backup over each original path recorded for it. A
-                        // new file that had no backup has no source here, so that copy throws, and
-                        // the exception escapes the rollback.
+                        // new file that had no backup has no source here, so it is skipped.
                         foreach (var backupFile in backupFiles)
                         {
+                            if (!File.Exists(backupFile.Key))
+                            {
+                                continue;
+                            }
+
                             foreach (var originalFilePath in backupFile.Value)
                             {
                                 File.Copy(backupFile.Key, originalFilePath, true);
@@ -1117,8 +1123,12 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Installer
             foreach (ZipArchiveEntry entry in zipArchive.Entries)
             {
                 string entryName = entry.Name;
-                // Directory entries have an empty Name, so their TargetPath is the full entry
-                // path.
+                // Directory entries have an empty Name and are skipped.
+                if (string.IsNullOrEmpty(entryName))
+                {
+                    continue;
+                }
+
                 string targetPath = (entry.FullName).Remove(entry.FullName.Length - entryName.Length);
                 packageDescription.Files.Add(new FileDescription() { Name = entryName, TargetPath = targetPath });
             }

@@ -466,7 +466,15 @@ internal static class ProcessUtils
 				// After one failure, later services are still started but no longer waited on.
 				if (result)
 				{
-					service.Controller.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, 20));
+					try
+					{
+						service.Controller.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, 20));
+					}
+					catch (System.ServiceProcess.TimeoutException ex)
+					{
+						errorManager.AddGenericError(new Utils.PatchLogger.PatchOperationException(string.Format(CultureInfo.InvariantCulture, ResourceHelper.GetString("ErrorStartingService"), service.ServiceName, ex.Message), "ErrorStartingService", ex));
+						result = false;
+					}
 				}
 			}
 		}

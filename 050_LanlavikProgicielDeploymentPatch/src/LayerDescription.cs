@@ -255,7 +255,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch
                 layerDescriptionFile.Refresh();
                 if (layerDescriptionFile.Exists)
                 {
-                    using (FileStream manifestFileReader = new FileStream(layerDescriptionFile.FullName, FileMode.Open))
+                    using (FileStream manifestFileReader = new FileStream(layerDescriptionFile.FullName, FileMode.Open, FileAccess.Read))
                     {
                         try
                         {
@@ -654,9 +654,8 @@ namespace Lanlavik.Progiciel.Deployment.Patch
             {
                 LayerPatchDescription lpdX = x.Patches[i];
                 LayerPatchDescription lpdY = y.Patches[i];
-                // RequiredModeleId is compared by reference, so two separately parsed descriptions
-                // with the same ids are not equal here.
-                flag = flag && (lpdX.ApplicationDate ?? string.Empty) == (lpdY.ApplicationDate ?? string.Empty) && (lpdX.Description ?? string.Empty) == (lpdY.Description ?? string.Empty) && lpdX.LastCompatibilityBreakingServicesRevision == lpdY.LastCompatibilityBreakingServicesRevision && lpdX.MinRevision == lpdY.MinRevision && (object)lpdX.RequiredModeleId == (object)lpdY.RequiredModeleId && lpdX.Revision == lpdY.Revision && lpdX.TargetedFiles.Count == lpdY.TargetedFiles.Count;
+                // RequiredModeleId is compared by its ids in order; a null list counts as empty.
+                flag = flag && (lpdX.ApplicationDate ?? string.Empty) == (lpdY.ApplicationDate ?? string.Empty) && (lpdX.Description ?? string.Empty) == (lpdY.Description ?? string.Empty) && lpdX.LastCompatibilityBreakingServicesRevision == lpdY.LastCompatibilityBreakingServicesRevision && lpdX.MinRevision == lpdY.MinRevision && (lpdX.RequiredModeleId ?? Enumerable.Empty<Guid>()).SequenceEqual(lpdY.RequiredModeleId ?? Enumerable.Empty<Guid>()) && lpdX.Revision == lpdY.Revision && lpdX.TargetedFiles.Count == lpdY.TargetedFiles.Count;
                 if (!flag)
                 {
                     return false;

@@ -152,7 +152,7 @@ namespace Lanlavik.ComponentModel
 
         ObjectContext IObjectProviderOwner.Context
         {
-            get { return _context; }
+            get { return this; }
         }
 
 		/// <summary>

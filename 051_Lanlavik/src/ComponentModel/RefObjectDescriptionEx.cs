@@ -72,7 +72,7 @@ namespace Lanlavik.ComponentModel
             object[] ObjectDescriptionAttributeList = type.GetCustomAttributes(typeof(RefObjectDescriptionAttribute), false);
             if (ObjectDescriptionAttributeList.Length > 0)
             {
-                id = (ObjectDescriptionAttributeList[0] as RefObjectDescriptionAttribute).Id;
+                id = (ObjectDescriptionAttributeList[0] as RefObjectDescriptionAttribute).Id ?? System.Guid.NewGuid().ToString();
                 valueOfDefault = (ObjectDescriptionAttributeList[0] as RefObjectDescriptionAttribute).Default;
             }
             else

@@ -55,12 +55,15 @@ namespace Lanlavik.ComponentModel
             {
                 // Analysis runs once, on first read; later reads only rebuild the snapshot if a
                 // registration cleared it.
-                AnalyseType(OwnerType);
-                if (_membersCache == null)
+                lock (_memberDescriptors)
                 {
-                    _membersCache = _memberDescriptors.Values.ToArray();
+                    AnalyseType(OwnerType);
+                    if (_membersCache == null)
+                    {
+                        _membersCache = _memberDescriptors.Values.ToArray();
+                    }
+                    return _membersCache;
                 }
-                return _membersCache;
             }
         }
 
@@ -86,8 +89,9 @@ namespace Lanlavik.ComponentModel
 
         private static void AnalyseType(Type itemType)
         {
-            // The flag is set before the walk, so a reentrant or repeated call returns at once,
-            // even while the first walk is still filling the dictionary.
+            // The flag is set before the walk, so a reentrant call on the same thread returns at
+            // once, even while the first walk is still filling the dictionary. Callers hold the
+            // lock on _memberDescriptors.
             if (IsInitialized)
             {
                 return;

@@ -30,7 +30,7 @@ namespace Lanlavik.Configuration
 				// changing ExecutablePath has no effect after the first load.
 				if ( _appSettings==null )
 				{
-					_appSettings=new Hashtable(5);
+					Hashtable settings=new Hashtable(5);
 					String exePath=ExecutablePath;
 					String configFilename=exePath+".config";
 
@@ -52,10 +52,11 @@ namespace Lanlavik.Configuration
 								XmlAttributeCollection Attributes=o.Attributes;
 								// A duplicate key throws ArgumentException, and an element lacking
 								// key or value throws NullReferenceException.
-								_appSettings.Add( Attributes["key"].Value, Attributes["value"].Value );
+								settings.Add( Attributes["key"].Value, Attributes["value"].Value );
 							}
 						}
 					}
+					_appSettings=settings;
 				}
 				return _appSettings;
 			}

@@ -77,10 +77,11 @@ namespace Lanlavik.Configuration
             }
             else
             {
-                // Updates the process environment and only the process snapshot; the per-target
+                // Updates the process environment and the process snapshots; the other target
                 // snapshots stay stale until the next Initialize.
                 Environment.SetEnvironmentVariable(name, value);
                 EnvironmentVariables[name.ToUpperInvariant()] = value;
+                EnvironmentVariablesByTarget[EnvironmentVariableTarget.Process][name.ToUpperInvariant()] = value;
             }
         }
 
@@ -493,10 +494,13 @@ namespace Lanlavik.Configuration
                         return false;
                     }
                 }
+                else if (stringValue.Length != 0)
+                {
+                    return false;
+                }
             }
 
-            // Also reached when neither parse succeeds, so unparsable text such as "yes" returns
-            // true with value false.
+            // Also reached for a whitespace-only value, which returns true with value false.
             return true;
         }
 

@@ -249,12 +249,13 @@ namespace Lanlavik.Data
 
         public int GetValues(object[] values)
         {
-            for (int i = 0; i <= values.Length - 1; i++)
+            int count = Math.Min(values.Length, FieldCount);
+            for (int i = 0; i < count; i++)
             {
                 values[i] = this[i];
             }
 
-            return values.Length;
+            return count;
         }
 
         public bool IsDBNull(int i)

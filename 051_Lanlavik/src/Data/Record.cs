@@ -15,9 +15,10 @@ namespace Lanlavik.Data
 	internal class Record : DynamicColumnsDataRecord
 	{
 		/// <summary>
-		/// Shared scratch buffer for blob copies. Being static, concurrent CopyRecords calls on any
-		/// Record instances share and overwrite it.
+		/// Scratch buffer for blob copies. Being thread-static, each thread running CopyRecords
+		/// uses its own buffer.
 		/// </summary>
+		[ThreadStatic]
 		private static byte[] _buffer;
 
 		internal Record(IList<ColumnDescription> columnsDescription)

@@ -118,7 +118,7 @@ namespace Lanlavik
                     {
                         e--;
                         r = (value / sign) * System.Math.Pow(base2, (expBias - e));
-                    } while (r < 1.0f && e > -128.0f + expBias);
+                    } while (r < 1.0f && e > -127.0f + expBias);
                 }
                 else
                 {

@@ -44,7 +44,7 @@ namespace Lanlavik.IO
     public struct ShFileInfo
     {
         public IntPtr hIcon;
-        public IntPtr iIcon;
+        public int iIcon;
         public uint dwAttributes;
         /// <summary>
         /// Fixed inline character buffers of 260 and 80; longer text is truncated at these sizes.

@@ -121,10 +121,10 @@ namespace Lanlavik.Net.MultiSender.Channels
         /// <value>Returns -1 if the channel has'nt priority yet</value>
         public int GetPriorityOfChannel(Channel channel)
         {
-            // Returns the position plus one, so the first channel in the sequence gets 1. An
+            // Returns the position, so the first channel in the sequence gets 0. An
             // unknown or null channel gets -1.
             if (_sequencePriority.Contains(channel))
-                return _sequencePriority.IndexOf(channel) + 1;
+                return _sequencePriority.IndexOf(channel);
             else
                 return -1;
         }

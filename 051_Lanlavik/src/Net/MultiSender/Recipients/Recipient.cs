@@ -40,9 +40,9 @@ namespace Lanlavik.Net.MultiSender.Recipients
             // is not at end of stream.
             string dataLine = reader.ReadLine().Replace(rowTerminator, string.Empty);
 
-            // fieldTerminator is used here as a regular expression pattern, while the header line
-            // in RecipientCollection is split on it as plain text.
-            string[] valueSequence = Regex.Split(dataLine, fieldTerminator);
+            // fieldTerminator is escaped so it is matched as plain text, as the header line
+            // in RecipientCollection is split on it.
+            string[] valueSequence = Regex.Split(dataLine, Regex.Escape(fieldTerminator));
 
             // The value count must equal the field count. In the message an ignored column shows
             // as an empty name, as in "Name,,Phone".

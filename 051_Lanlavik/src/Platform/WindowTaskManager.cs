@@ -38,7 +38,7 @@ namespace Lanlavik.Platform
         /// close the argument early, which is why the callers reject quotes in the name and
         /// account.
         /// </summary>
-        const string RequestFormat_CreateTask = @"/CREATE /tn ""{0}"" /tr ""{1}"" /SC {2} /ST {3} /RU ""{4}""";
+        const string RequestFormat_CreateTask = @"/CREATE /tn ""{0}"" /tr ""{1}"" /SC {2} /ST {3} /RU ""{4}"" /F";
 
         #endregion
 
@@ -140,10 +140,10 @@ namespace Lanlavik.Platform
 
             try
             {
-                // The escaped name must stand between word boundaries anywhere in the output.
-                // "Backup" does not match "Backups" but does match "Backup-Old", since '-' is not
-                // a word character.
-                Regex r = new Regex(@"\b" + Regex.Escape(taskName) + @"\b");
+                // The escaped name must stand as a whole field: after a backslash, a quote or the
+                // colon of a label, and before a closing quote or the end of the line.
+                // "Backup" matches neither "Backups" nor "Backup-Old".
+                Regex r = new Regex(@"(?<=[\\""]|:\s+)" + Regex.Escape(taskName) + @"(?=[ \t]*\r?$|"")", RegexOptions.Multiline);
                 string allTask = string.Empty;
 
                 Process proc = new Process();

@@ -56,7 +56,7 @@ namespace Lanlavik.Rights
             {
                 if (function.Id.Equals(id)) return function;
             }
-            return internalGetFunction(_unReferencedFunction.Id); 
+            return id.Equals(_unReferencedFunction.Id) ? _unReferencedFunction : internalGetFunction(_unReferencedFunction.Id); 
         }
         
         /// <summary>

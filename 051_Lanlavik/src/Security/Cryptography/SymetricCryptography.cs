@@ -195,7 +195,7 @@ namespace Lanlavik.Security.Cryptography
 
             byte[] result = null;
 
-            byte[] encoded = Encoding.ASCII.GetBytes(textToCrypt);
+            byte[] encoded = Encoding.UTF8.GetBytes(textToCrypt);
             ICryptoTransform transformTest = des.CreateEncryptor(secretKey, initialisationVector);
             result = transformTest.TransformFinalBlock(encoded, 0, encoded.Length);
             return Convert.ToBase64String(result);
@@ -320,7 +320,7 @@ namespace Lanlavik.Security.Cryptography
             byte[] encoded = Convert.FromBase64String(textToDecrypt);
             ICryptoTransform transformTest = des.CreateDecryptor(secretKey, initialisationVector);
             result = transformTest.TransformFinalBlock(encoded, 0, encoded.Length);
-            return Encoding.ASCII.GetString(result);
+            return Encoding.UTF8.GetString(result);
         }
 
 

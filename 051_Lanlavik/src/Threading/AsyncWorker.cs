@@ -118,6 +118,7 @@ namespace Lanlavik.Threading
 		public void Start(object originalSender = null)
 		{
 			_finishedEvt.Reset();
+			_error = null;
 			IsRunning = true;
 			ThreadPool.QueueUserWorkItem(DoWork, originalSender);
 		}

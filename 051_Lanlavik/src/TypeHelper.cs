@@ -47,6 +47,12 @@ namespace Lanlavik
         /// </summary>
         private static readonly Type _typeIListGeneric = typeof(IList<>);
 
+        /// <summary>
+        /// Instances en cours de parcours sur le chemin courant de l’affichage.
+        /// </summary>
+        [ThreadStatic]
+        private static List<object> _visiting;
+
         #region TransformerModel
 
         /// <summary>
@@ -280,6 +286,8 @@ namespace Lanlavik
                 throw new ArgumentNullException( nameof( instance ) );
             }
 
+            _visiting = new List<object>();
+
             return GetPropertiesToString( instance, 0 );
         }
 
@@ -326,6 +334,13 @@ namespace Lanlavik
 
                 foreach( object item in collection )
                 {
+                    if( item == null )
+                    {
+                        sb.AppendMessage( string.Format( "{0}> Item[{1}] = null", indentation + "   ", index ) );
+                        ++index;
+                        continue;
+                    }
+
                     // Items sit two levels below the header: the Item line one step in, its
                     // properties one more. At level 0 that puts the header at column 0, ">
                     // Item[0]" at 3 spaces and the item's properties at 6.
@@ -388,6 +403,14 @@ namespace Lanlavik
                 }
             }
 
+            if( IsBeingVisited( instance ) )
+            {
+                sb.AppendMessage( indentation + "> [référence circulaire]" );
+                return sb.ToString();
+            }
+
+            _visiting.Add( instance );
+
             // TypeDescriptor is used rather than plain reflection, so custom type descriptors and
             // providers decide which properties appear.
             PropertyDescriptorCollection descriptors = TypeDescriptor.GetProperties( instance );
@@ -422,7 +445,25 @@ namespace Lanlavik
                 }
             }
 
+            _visiting.RemoveAt( _visiting.Count - 1 );
+
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// Détermine si l’instance est déjà sur le chemin de parcours courant.
+        /// </summary>
+        private static bool IsBeingVisited( object instance )
+        {
+            foreach( object visited in _visiting )
+            {
+                if( ReferenceEquals( visited, instance ) )
+                {
+                    return true;
+                }
+            }
+
+            return false;
         }
         #endregion DisplayHelpers
     }

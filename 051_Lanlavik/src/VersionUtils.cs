@@ -87,9 +87,21 @@ namespace Lanlavik
                 return null;
             }
 
-            // ToString(4) needs all four components defined; a version such as "2.0" makes it
-            // throw ArgumentException.
-            return new Version( version.ToString( 4 ) );
+            // Pads missing components with zero, then drops trailing zero components down to
+            // the shortest form (at least two components).
+            Version complete = GetCompleteVersion( version );
+
+            if( complete.Revision != 0 )
+            {
+                return complete;
+            }
+
+            if( complete.Build != 0 )
+            {
+                return new Version( complete.Major, complete.Minor, complete.Build );
+            }
+
+            return new Version( complete.Major, complete.Minor );
         }
 
         /// <summary>

@@ -53,9 +53,8 @@ namespace Lanlavik
                         throw new InvalidOperationException("La référence de l'entité n'a pas permis de retrouvé l'entité correspondante");
                     }
                     
-                    // The message is appended to the format string, so braces inside it are read
-                    // as placeholders; for example "Montant {1}" would make string.Format throw.
-                    result.Violations.Add(v2.ErrorKind, v2.Level, string.Format(CultureInfo.CurrentUICulture, "{0} : " + v2.Message, messageEntity(selected)));
+                    // The message is passed as an argument, so braces inside it are kept as text.
+                    result.Violations.Add(v2.ErrorKind, v2.Level, string.Format(CultureInfo.CurrentUICulture, "{0} : {1}", messageEntity(selected), v2.Message));
                 }
             }
 
@@ -115,7 +114,7 @@ namespace Lanlavik
                 {
                     // Violations from sub reports are flattened into this single report, and each
                     // message becomes "prefixe : message".
-                    result.Violations.Add(v1.ErrorKind, v1.Level, string.Format(CultureInfo.CurrentUICulture, "{0} : " + v1.Message, prefixe));
+                    result.Violations.Add(v1.ErrorKind, v1.Level, string.Format(CultureInfo.CurrentUICulture, "{0} : {1}", prefixe, v1.Message));
                 }
             }
 

@@ -122,13 +122,14 @@ namespace Lanlavik.Data
         public BusinessResult Wait()
         {
             BusinessResult result = new BusinessResult();
-            if (_worker != null)
+            AsyncWorker<BusinessResult<List<TEntity>>> worker = _worker;
+            if (worker != null)
             {
                 // si le fetch est running, on attend qu'il se termine, cette ligne bloque donc le thread
-                _worker.Wait();
+                worker.Wait();
 
                 // Merge dans la businessResult
-                result.Merge(_worker.Result);
+                result.Merge(worker.Result);
 
                 // car _worker_Finished ne sera du coup jamais appellé...
                 _worker_Finished(null, EventArgs.Empty);

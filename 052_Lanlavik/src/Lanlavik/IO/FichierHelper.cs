@@ -107,7 +107,8 @@ namespace Lanlavik.IO
             {
                 // Normalement on utilise toujours '*.*'
                 br.Value = Directory.EnumerateFiles(directory, "*.*", searchOption)
-                                     .Where(fichier => listeExtension.Any(extension => fichier.ToLowerInvariant().EndsWith(extension.ToLowerInvariant())));
+                                     .Where(fichier => listeExtension.Any(extension => fichier.ToLowerInvariant().EndsWith(extension.ToLowerInvariant())))
+                                     .ToList();
             }
             catch (DirectoryNotFoundException ex)
             {

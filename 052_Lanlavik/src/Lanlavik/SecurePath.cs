@@ -52,7 +52,8 @@ namespace Lanlavik
             string result = Path.GetFullPath(Path.Combine(path, item));
 
             // Sécurisation du chemin, il ne doit pas remonter au dessus du point de départ
-            if (String.IsNullOrEmpty(result) || !result.StartsWith(path))
+            string prefix = path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? path : path + Path.DirectorySeparatorChar;
+            if (String.IsNullOrEmpty(result) || (!result.Equals(path) && !result.StartsWith(prefix)))
             {
                 throw new ArgumentException("One of the given paths is not correct", "paths");
             }

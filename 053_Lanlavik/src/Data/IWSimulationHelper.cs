@@ -158,14 +158,16 @@ namespace Lanlavik.Data
             for (int i = 0; i < listLeftTableJoinFields.Length; i++)
             {
                 // When the right table is aliased and no left alias is given, a left field that
-                // belongs to the right table itself is written with the right alias. This is the
-                // self-join case. For example, joining T AS T2 with left field T.Id gives "T2.Id"
-                // instead of the full SqlName. The comparison ignores case and uses the current
-                // culture.
+                // belongs to the right table itself, paired with a right field of another table,
+                // is written with the right alias. For example, joining T AS T2 with left field T.Id
+                // gives "T2.Id" instead of the full SqlName. The comparison ignores case and uses
+                // the current culture.
                 if (!string.IsNullOrEmpty(rightTableAliasName)
                     && string.IsNullOrEmpty(leftTableAliasName)
                     && listLeftTableJoinFields[i].Table != null
-                    && listLeftTableJoinFields[i].Table.SqlName.Equals(rightTable.SqlName, StringComparison.CurrentCultureIgnoreCase))
+                    && listLeftTableJoinFields[i].Table.SqlName.Equals(rightTable.SqlName, StringComparison.CurrentCultureIgnoreCase)
+                    && !(listRightTableJoinFields[i].Table != null
+                         && listRightTableJoinFields[i].Table.SqlName.Equals(rightTable.SqlName, StringComparison.CurrentCultureIgnoreCase)))
                 {
                     queryBuilder.Append(rightTableAliasName);
                     queryBuilder.Append(".");

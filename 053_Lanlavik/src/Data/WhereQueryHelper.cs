@@ -431,7 +431,7 @@ namespace Lanlavik.Data
             {
                 throw new ArgumentNullException("value", "La valeur du paramètre value est nulle.");
             }
-            return new StringBuilder(prefixeTableAliasName).Append(".").Append(field.Name).Append(" ")
+            return new StringBuilder(field.GetSqlName(prefixeTableAliasName)).Append(" ")
                 .Append(EnumHelper.GetDataValue<SQLComparisonOperator>(SQLComparisonOperator.Like))
                 .Append(" ").Append(value).ToString();
         }

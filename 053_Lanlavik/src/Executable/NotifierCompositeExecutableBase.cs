@@ -110,10 +110,14 @@ namespace Lanlavik.Executable
 		#region INotifier<TProgress> Members
 
 		/// <summary>
-		/// Hides the base Notifiable; ProtectedExecute reads only the base property, so this one
-		/// alone does not receive notifications.
+		/// Hides the base Notifiable with the typed notifiable; it is stored in the base property
+		/// read by ProtectedExecute.
 		/// </summary>
-		public new TNotifiable Notifiable { get; set; }
+		public new TNotifiable Notifiable
+		{
+			get { return base.Notifiable as TNotifiable; }
+			set { base.Notifiable = value as INotifiable<TNotification>; }
+		}
 
 		#endregion
 	}

@@ -31,10 +31,13 @@ namespace Lanlavik.Executable
 		#region INotifier<TProgress> Members
 
 		/// <summary>
-		/// Hides the base property with a typed one; the two are separate storage, so setting one
-		/// does not set the other.
+		/// Hides the base property with a typed one; both share the base storage.
 		/// </summary>
-		public new TNotifiable Notifiable { get; set; }
+		public new TNotifiable Notifiable
+		{
+			get { return base.Notifiable as TNotifiable; }
+			set { base.Notifiable = value; }
+		}
 
 		#endregion
 	}

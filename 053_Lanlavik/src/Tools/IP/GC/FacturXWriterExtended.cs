@@ -26,6 +26,14 @@ namespace Lanlavik.Tools.IP.GC
         private static readonly XmlSerializer _serializer = new XmlSerializer(typeof(CrossIndustryInvoiceType));
 
         /// <summary>
+        /// Retourne la séquence, ou une séquence vide si elle est nulle
+        /// </summary>
+        private static IEnumerable<T> OrEmpty<T>(IEnumerable<T>? source)
+        {
+            return source ?? Enumerable.Empty<T>();
+        }
+
+        /// <summary>
         /// Creer un fichier
         /// </summary>
         /// <param name="chemin">chemin du fichier</param>
@@ -266,15 +274,14 @@ namespace Lanlavik.Tools.IP.GC
             // Distinct compares the anonymous pairs by value, so the same amount in the same
             // currency in both lists (for example 200.00 EUR) is written once. If the VAT amount
             // list is null, the whole value is null, even when the accounting-currency list has
-            // entries. If the VAT amount list is present, the accounting-currency list must be
-            // present too, possibly empty, because Concat throws on a null second sequence. The
-            // other totals here are given no currency.
+            // entries. If the VAT amount list is present, a null accounting-currency list is
+            // treated as empty. The other totals here are given no currency.
             var specifiedTradeSettlementHeaderMonetarySummation = new TradeSettlementHeaderMonetarySummationType
             {
                 LineTotalAmount = documentFacturXExtended.Prelevement?.TotauxDocument?.SommeMontantNetLignesFacture?.ToAmountType(),
                 ChargeTotalAmount = documentFacturXExtended.Prelevement?.TotauxDocument?.SommeChargesFraisDocument?.ToAmountType(),
                 AllowanceTotalAmount = documentFacturXExtended.Prelevement?.TotauxDocument?.SommeRemisesDocument?.ToAmountType(),
-                TaxTotalAmount = (documentFacturXExtended.Prelevement?.TotauxDocument?.MontantsTVA?.Select(p => new { Montant = p.MontantTVA, Devise = Enum.GetName(typeof(Enums.IdentifiantDevise), p.DeviseTVA ?? Enums.IdentifiantDevise.EUR) }).Concat(documentFacturXExtended.Prelevement?.TotauxDocument?.MontantsFactureAvecTVADeviseComptabilisation?.Select(p => new { Montant = p.MontantFactureAvecTVADeviseComptabilisation, Devise = Enum.GetName(typeof(Enums.IdentifiantDevise), p.DeviseComptabilidationTVA ?? Enums.IdentifiantDevise.EUR) })).Distinct().Select(p => p.Montant?.ToAmountType(p.Devise)).ToArrayOrNull()),
+                TaxTotalAmount = (documentFacturXExtended.Prelevement?.TotauxDocument?.MontantsTVA?.Select(p => new { Montant = p.MontantTVA, Devise = Enum.GetName(typeof(Enums.IdentifiantDevise), p.DeviseTVA ?? Enums.IdentifiantDevise.EUR) }).Concat(OrEmpty(documentFacturXExtended.Prelevement?.TotauxDocument?.MontantsFactureAvecTVADeviseComptabilisation?.Select(p => new { Montant = p.MontantFactureAvecTVADeviseComptabilisation, Devise = Enum.GetName(typeof(Enums.IdentifiantDevise), p.DeviseComptabilidationTVA ?? Enums.IdentifiantDevise.EUR) }))).Distinct().Select(p => p.Montant?.ToAmountType(p.Devise)).ToArrayOrNull()),
                 TaxBasisTotalAmount = documentFacturXExtended.Prelevement?.TotauxDocument?.MontantsFactureHorsTVA?.Select(p => p.MontantFactureHorsTVA?.ToAmountType()).ToArrayOrNull(),
                 GrandTotalAmount = documentFacturXExtended.Prelevement?.TotauxDocument?.MontantFactureAvecTVA?.Select(p => p.MontantFactureAvecTVA?.ToAmountType()).ToArrayOrNull(),
                 TotalPrepaidAmount = documentFacturXExtended.Prelevement?.TotauxDocument?.MontantPaye?.ToAmountType()
@@ -282,9 +289,9 @@ namespace Lanlavik.Tools.IP.GC
             // The amount due is the first grand total minus the amount already paid. For example,
             // 1200.00 - 200.00 gives 1000.00. Only the first GrandTotalAmount entry is used. When
             // there is none, zero stands in, so a paid amount of 50.00 on its own gives -50.00.
-            // When MontantPaye is null, the lifted subtraction yields null and no DuePayableAmount
-            // is set, even if a grand total exists. No currency is passed for this amount.
-            specifiedTradeSettlementHeaderMonetarySummation.DuePayableAmount = ((specifiedTradeSettlementHeaderMonetarySummation.GrandTotalAmount?.FirstOrDefault()?.Value ?? decimal.Zero) - documentFacturXExtended.Prelevement?.TotauxDocument?.MontantPaye)?.ToAmountType();
+            // When MontantPaye is null, zero stands in for it, so the amount due equals the grand
+            // total. No currency is passed for this amount.
+            specifiedTradeSettlementHeaderMonetarySummation.DuePayableAmount = ((specifiedTradeSettlementHeaderMonetarySummation.GrandTotalAmount?.FirstOrDefault()?.Value ?? decimal.Zero) - (documentFacturXExtended.Prelevement?.TotauxDocument?.MontantPaye ?? decimal.Zero)).ToAmountType();
             // SpecifiedTradeAllowanceCharge lists document allowances first, then charges, and
             // falls back to an empty array. It is therefore never null, unlike the other
             // collections here. Each payment means code gets the same debtor IBAN and the same

@@ -53,7 +53,7 @@ namespace Lanlavik
                                 // the Add never runs on null.
                                 if (dicoRadicalAppli.ContainsKey(appHost.ApplicationName))
                                 {
-                                    if (!dicoRadicalAppli.TryGetValue(appHost.ApplicationName, out lVersion))
+                                    if (!dicoRadicalAppli.TryGetValue(appHost.ApplicationName, out lVersion) || lVersion == null)
                                     {
                                         lVersion = new List<string>();
                                     }

@@ -427,9 +427,8 @@ namespace Lanlavik.Windows
 					}
 				}
 
-				// This line is outside any try, so a missing Diagnostic.IsAzure value makes the
-				// whole getter throw.
-				traceContext.IsAzure = ApplicationSettings.Default.Diagnostic.IsAzure.Value;
+				// An unset Diagnostic.IsAzure value gives false.
+				traceContext.IsAzure = ApplicationSettings.Default.Diagnostic.IsAzure.GetValueOrDefault();
 
 				try
 				{

@@ -85,16 +85,16 @@ namespace Lanlavik.Windows.Commands
                     _commandBinding.CanExecute -= value;
                     _commandBinding.CanExecute += value;
                 }
-                // Only the last handler is remembered, so removing any handler clears the record
-                // even if others remain on the binding.
-                _canExecute = value;
+                // Every handler attached to the binding is remembered, each at most once.
+                _canExecute -= value;
+                _canExecute += value;
             }
 
             remove
             {
                 if (_commandBinding != null)
                     _commandBinding.CanExecute -= value;
-                _canExecute = null;
+                _canExecute -= value;
                 // The binding leaves the main window only once all four remembered handlers are
                 // null.
                 CheckCommandBinding();
@@ -187,6 +187,7 @@ namespace Lanlavik.Windows.Commands
             if (_commandBinding != null)
             {
                 ApplicationBase.Current.MainWindow.CommandBindings.Remove(_commandBinding);
+                _commandBinding = null;
             }
         }
 

@@ -52,8 +52,9 @@ namespace Lanlavik.Windows.Controls
 			get { return _child; }
 			set
 			{
-				// Setting the child again adds another visual child without removing the previous
-				// one; the count reports at most one.
+				// Setting the child replaces the previous visual child; the count reports at most one.
+				if (_child == value) return;
+				if (_child != null) RemoveVisualChild(_child);
 				AddVisualChild(value);
 				_child = value;
 			}

@@ -263,7 +263,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                     }
                     else
                     {
-                        return RightType.Hidden;
+                        return FindRightType(FieldType.Time);
                     }
                 }
             }

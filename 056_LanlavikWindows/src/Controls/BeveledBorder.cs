@@ -7,10 +7,12 @@ namespace Lanlavik.Windows.Controls {
     public class BeveledBorder : Border {
         public static readonly DependencyProperty BevelDirectionProperty = 
             DependencyProperty.Register("BevelDirection", typeof(BevelDirection), typeof(BeveledBorder),
-                new UIPropertyMetadata(BevelDirection.None));
+                new FrameworkPropertyMetadata(BevelDirection.None,
+                    FrameworkPropertyMetadataOptions.AffectsArrange | FrameworkPropertyMetadataOptions.AffectsRender));
         public static readonly DependencyProperty BevelValueProperty = 
             DependencyProperty.Register("BevelValue", typeof(double), typeof(BeveledBorder),
-                new UIPropertyMetadata(0.0));
+                new FrameworkPropertyMetadata(0.0,
+                    FrameworkPropertyMetadataOptions.AffectsArrange | FrameworkPropertyMetadataOptions.AffectsRender));
         private StreamGeometry _borderBeveledGeometry;
         private StreamGeometry _backgroundBeveledGeometry;
         public BevelDirection BevelDirection {

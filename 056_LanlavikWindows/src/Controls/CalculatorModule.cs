@@ -345,6 +345,7 @@ namespace Lanlavik.Windows.Controls
                 // Each Manage* method is called after a character has been appended and inspects
                 // the last one or two characters. Here an unmatched closing bracket is dropped.
                 Formula = DeleteCharacter(1, 1);
+                return;
             }
 
             if (!string.IsNullOrEmpty(Formula))

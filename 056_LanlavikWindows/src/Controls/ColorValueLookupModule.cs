@@ -66,7 +66,7 @@ namespace Lanlavik.Windows.Controls
 			var typedColors = new List<Color>(ColorList);
 
 			//on gère la couleur perso
-			Color? legacyColor = SelectedKeys.FirstOrDefault();
+			Color? legacyColor = SelectedKeys.Select(c => (Color?)c).FirstOrDefault();
 			if (legacyColor != null && legacyColor != Colors.Transparent && !typedColors.Contains((Color)legacyColor))
 			{
 				typedColors[typedColors.Count - 1] = (Color)legacyColor;

@@ -188,7 +188,7 @@ namespace Lanlavik.Windows.Controls
 				return !eventArgs.Handled;
 			}
 
-			return false;
+			return true;
 		}
 		#endregion
 

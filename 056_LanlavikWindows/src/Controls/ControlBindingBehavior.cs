@@ -434,9 +434,9 @@ namespace Lanlavik.Windows.Controls
             {
                 SetIsClearingError(control, true);
                 BindingExpression[] bindingExpressions = GetInternalBindingExpressions(control);
-                // GetInternalBindingExpressions may return null elsewhere in this class; here a
-                // null result would throw in the foreach.
-                foreach (BindingExpression bindingExpression in bindingExpressions)
+                // GetInternalBindingExpressions may return null; a null result is treated as an
+                // empty array.
+                foreach (BindingExpression bindingExpression in bindingExpressions ?? new BindingExpression[0])
                 {
                     IViewBaseInternal view = BindingHelper.FindViewSourceFromBindingExpression(bindingExpression);
                     if (view != null)

@@ -45,8 +45,6 @@ namespace Lanlavik.Windows.Controls
             // modified.
             PlaceHolderItemsSourceProperty = DependencyProperty.Register("PlaceHolderItemsSource", typeof(IEnumerable), typeof(DashBoard), new UIPropertyMetadata(new List<object>() { MessaListItemPlaceholder }));
 
-            HasMessagePropertyUpdateDispatcherOperation = null;
-
             // Makes the control look up its default template in the theme under the DashBoard type
             // key.
             DefaultStyleKeyProperty.OverrideMetadata(typeof(DashBoard), new FrameworkPropertyMetadata(typeof(DashBoard)));
@@ -223,7 +221,7 @@ namespace Lanlavik.Windows.Controls
         #endregion
         #region Private Fields
         private static readonly object MessaListItemPlaceholder;
-        private static System.Windows.Threading.DispatcherOperation HasMessagePropertyUpdateDispatcherOperation = null;
+        private System.Windows.Threading.DispatcherOperation HasMessagePropertyUpdateDispatcherOperation = null;
         #endregion
 
 
@@ -240,8 +238,8 @@ namespace Lanlavik.Windows.Controls
 
         private void UpdateHasMessagePropertyValue()
         {
-            // The field is static, so a pending update of any DashBoard is aborted by a newer
-            // request from any instance.
+            // The field is per instance, so only this DashBoard's pending update is aborted by a
+            // newer request.
             if (HasMessagePropertyUpdateDispatcherOperation != null)
             {
                 HasMessagePropertyUpdateDispatcherOperation.Abort();

@@ -187,9 +187,9 @@ namespace Lanlavik.Windows.Controls
                     parentObject = VisualTreeHelper.GetParent(parentObject);
                 }
 
-                // InitFromContent is only called early when the control sits inside an
-                // ExtendedTabItem. Anywhere else it waits for the first LayoutUpdated pass.
-                if (parentObject != null)
+                // InitFromContent is called early unless the control sits inside an
+                // ExtendedTabItem. There it waits for the first LayoutUpdated pass.
+                if (parentObject == null)
                 {
                     this.DisplayControlTemplate.InitFromContent();
                 }

@@ -781,9 +781,9 @@ namespace Lanlavik.Windows.Controls
                     IVisibleItemPathSource vpsource = this.ItemsSource as IVisibleItemPathSource;
                     if (vpsource != null)
                     {
-                        // A changed path only triggers a refresh; the filter delegate itself is
-                        // attached in OnItemsSourceChanged, and only when the path was non-empty
-                        // at that moment.
+                        // A changed path attaches the filter delegate to the current source and
+                        // refreshes it.
+                        vpsource.VisibilityFilter = this.FilterContains;
                         vpsource.Refresh();
                     }
                 }
@@ -1161,10 +1161,9 @@ namespace Lanlavik.Windows.Controls
                         // select the first item
                         if ((e.KeyboardDevice.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
                         {
-                            // Ctrl+Home casts the container of index 0 and focuses it; an item
-                            // that is not generated, or an empty list, gives null here.
-                            ListBoxItem firstListViewItem = (ListBoxItem)this.InternalListView.ItemContainerGenerator.ContainerFromIndex(0);
-                            firstListViewItem.Focus();
+                            // Ctrl+Home focuses the item of index 0, bringing it into view first
+                            // when it has no container yet.
+                            this.FocusItemAt(0);
 
                             // Set the anchor (selection start point) only if Shift is not pressed.
                             if ((e.KeyboardDevice.Modifiers & ModifierKeys.Shift) != ModifierKeys.Shift)
@@ -1195,8 +1194,7 @@ namespace Lanlavik.Windows.Controls
                         {
                             // Ctrl+End does the same with the last index, which is -1 on an empty
                             // list.
-                            ListBoxItem lastListViewItem = (ListBoxItem)this.InternalListView.ItemContainerGenerator.ContainerFromIndex(this.Items.Count - 1);
-                            lastListViewItem.Focus();
+                            this.FocusItemAt(this.Items.Count - 1);
 
                             // Set the anchor (selection start point) only if Shift is not pressed.
                             if ((e.KeyboardDevice.Modifiers & ModifierKeys.Shift) != ModifierKeys.Shift)
@@ -1218,11 +1216,11 @@ namespace Lanlavik.Windows.Controls
 
                         break;
                     case Key.PageUp:
-                        ((IInputElement)this.InternalListView.ItemContainerGenerator.ContainerFromIndex(0)).Focus();
+                        this.FocusItemAt(0);
                         e.Handled = true;
                         break;
                     case Key.PageDown:
-                        ((IInputElement)this.InternalListView.ItemContainerGenerator.ContainerFromIndex(this.Items.Count - 1)).Focus();
+                        this.FocusItemAt(this.Items.Count - 1);
                         e.Handled = true;
                         break;
                     case Key.Delete:
@@ -1231,6 +1229,31 @@ namespace Lanlavik.Windows.Controls
                     case Key.Up:
                         break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Focuses the list view item at the given index, bringing it into view when needed.
+        /// </summary>
+        /// <param name="index">index of the item</param>
+        private void FocusItemAt(int index)
+        {
+            if (index < 0 || index >= this.Items.Count)
+            {
+                return;
+            }
+
+            ListBoxItem item = this.InternalListView.ItemContainerGenerator.ContainerFromIndex(index) as ListBoxItem;
+            if (item == null)
+            {
+                this.InternalListView.ScrollIntoView(this.Items[index]);
+                this.InternalListView.UpdateLayout();
+                item = this.InternalListView.ItemContainerGenerator.ContainerFromIndex(index) as ListBoxItem;
+            }
+
+            if (item != null)
+            {
+                item.Focus();
             }
         }
 
@@ -1348,6 +1371,26 @@ namespace Lanlavik.Windows.Controls
         {
             if (this.InternalListView != null)
             {
+                if (this.ViewMode == null || !string.Equals(this.ViewMode.Id, "Touch", StringComparison.Ordinal))
+                {
+                    this.InternalListView.ClearValue(FrameworkElement.StyleProperty);
+
+                    if (this.BottomGridForDataGridHeader != null)
+                    {
+                        this.BottomGridForDataGridHeader.ClearValue(UIElement.VisibilityProperty);
+                    }
+
+                    if (this.LeftGridForDataGridHeader != null)
+                    {
+                        this.LeftGridForDataGridHeader.ClearValue(UIElement.VisibilityProperty);
+                    }
+
+                    if (this.InternalColumnHeadersPresenter != null)
+                    {
+                        this.InternalColumnHeadersPresenter.ClearValue(UIElement.VisibilityProperty);
+                    }
+                }
+
                 if (IsImageViewMode(this.ViewMode))
                 {
                     // The group style moves between the grid and the list view, so grouping

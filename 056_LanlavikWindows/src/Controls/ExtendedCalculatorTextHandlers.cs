@@ -96,7 +96,7 @@ namespace Lanlavik.Windows.Controls
 				{
 					TextPointer start = _richTextBox.CaretPosition.DocumentStart;
 					// Character offset from the document start; 0 when there is no caret.
-					if (start != null) return start.GetOffsetToPosition(_richTextBox.CaretPosition);
+					if (start != null) return new TextRange(start, _richTextBox.CaretPosition).Text.Length;
 				}
 				return 0;
 			}

@@ -446,7 +446,7 @@ namespace Lanlavik.Windows.Controls
                                 // focus on the first row of the detail grid
                                 detailsGrid.NavigateTo(this.CurrentColumn.DisplayIndex, 0, true, e);
                             }
-                            else
+                            else if (SelectedIndex > 0)
                             {
                                 // focus on  the previous row
                                 NavigateTo(this.CurrentColumn.DisplayIndex, SelectedIndex - 1, true, e);

@@ -564,6 +564,10 @@ namespace Lanlavik.Windows.Controls
                                                     detailsControl._forceNavigateKeyDown = false;
                                                 }
                                             }
+                                            else
+                                            {
+                                                return;
+                                            }
                                         }
                                             //no keymodifiers
                                         else if ((e.KeyboardDevice.Modifiers & ModifierKeys.None) == ModifierKeys.None)
@@ -574,6 +578,10 @@ namespace Lanlavik.Windows.Controls
                                                 // details at the first tab column of their first
                                                 // row.
                                                 detailsControl.NavigateTo(detailsControl.GetFirstTabColumnIndexFromIndex(0), 0, true, e);
+                                            }
+                                            else
+                                            {
+                                                return;
                                             }
                                         }
                                     }

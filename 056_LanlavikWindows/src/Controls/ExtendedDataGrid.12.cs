@@ -83,7 +83,7 @@ namespace Lanlavik.Windows.Controls
 
 		private static void DisableFrozenColumnCountSynchronization(ExtendedDataGrid slave)
 		{
-			if (slave._isSynchronisingCurrentPosition)
+			if (!slave._isSynchronisingCurrentPosition)
 			{
 				BindingOperations.ClearBinding(slave, DataGrid.FrozenColumnCountProperty);
 			}
@@ -409,13 +409,12 @@ namespace Lanlavik.Windows.Controls
 				_isCollectionViewSynchronisationEnabled = false;
 				IListViewInternal masterView = master.ItemsSource as IListViewInternal;
 				IListViewInternal slaveView = ItemsSource as IListViewInternal;
-				// Master sort, group and current-row handlers are only unhooked when the master's
-				// source is IListViewInternal, even though the sort and group ones were added
-				// without that check.
+				// Master sort and group handlers are always unhooked; current-row handlers only
+				// when the master's source is IListViewInternal.
+				((INotifyCollectionChanged)master.Items.SortDescriptions).CollectionChanged -= SortDescriptions_CollectionChanged;
+				master.Items.GroupDescriptions.CollectionChanged -= AssociatedGroupDescriptions_CollectionChanged;
 				if (masterView != null)
 				{
-					((INotifyCollectionChanged)master.Items.SortDescriptions).CollectionChanged -= SortDescriptions_CollectionChanged;
-					master.Items.GroupDescriptions.CollectionChanged -= AssociatedGroupDescriptions_CollectionChanged;
 					INotifyPropertyChanged masterViewAsINotifyPropertyChanged = masterView;
 					if (masterViewAsINotifyPropertyChanged != null)
 					{

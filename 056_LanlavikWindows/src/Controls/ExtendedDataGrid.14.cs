@@ -552,7 +552,7 @@ namespace Lanlavik.Windows.Controls
             currentSelectedItem = SelectedItem;
             // An existing multi-row selection in Extended mode is left as it is and exported as
             // selected; otherwise every row is selected temporarily.
-            hasMultipleSelectedItems = SelectionMode == DataGridSelectionMode.Extended && RealSelectedItemsCount > 0;
+            hasMultipleSelectedItems = SelectionMode == DataGridSelectionMode.Extended && RealSelectedItemsCount > 1;
 
             if (!hasMultipleSelectedItems)
             {

@@ -71,6 +71,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         private void SaisieEmpruntForm_Closed(object sender, EventArgs e)
         {
             ManagerPreferenceEmprunt.DesallouerFonctions();
+            // As in ModificationEmpruntForm, the module leaves the static view events on close.
+            Module.AfterClose();
         }
 
         private void SaisieEmpruntForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)

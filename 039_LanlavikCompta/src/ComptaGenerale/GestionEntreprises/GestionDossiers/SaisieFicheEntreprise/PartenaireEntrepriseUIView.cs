@@ -144,7 +144,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         private void DtResiliationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PartenaireEntrepriseComplementsUI, PartenaireEntrepriseComplementsUIView, DateTime?> e)
         {
-            if( Identification == null
+            if( e.EntityView != Complements
+                || Identification == null
                 || Identification.TypePartenaire == null
                 || Identification.TypePartenaire.Value != TypePartenaire.DGFP )
                 return;

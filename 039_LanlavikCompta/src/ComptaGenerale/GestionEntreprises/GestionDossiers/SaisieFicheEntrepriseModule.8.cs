@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         {
             if ((e.EntityView.CurrentItem is not null) &&
                 !e.EntityView.CurrentItem.ListePartenaire.IsNullOrEmpty() &&
-                (e.EntityView.CurrentItem.ListePartenaire.CurrentItem.Complements is not null) &&
+                (e.EntityView.CurrentItem.ListePartenaire.CurrentItem?.Complements is not null) &&
                 !String.IsNullOrEmpty(e.EntityView.CurrentItem.ListePartenaire.CurrentItem.Complements.Email))
             {
                 e.CanExecute = EstUneAdresseEmail(e.EntityView.CurrentItem.ListePartenaire.CurrentItem.Complements.Email) ? true : false;

@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
                         if (parametres != null) {
                             BusinessResult<List<EntiteChoixEntreprise>> businessResultLignesDossier = ChargerListeEntiteChoixEntreprise();
                             businessResult.Merge(businessResultLignesDossier);
-                            if (businessResult.IsSuccess) {
+                            if (businessResultLignesDossier.IsSuccess) {
                                 parametresLocaux.listeEntreprises = businessResultLignesDossier.Value;
                             }
                         }

@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ConsultationExercice
 
 		private void ExerciceViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<Exercice, ExerciceView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel || e.EntityView != this)
 			{
 				return;
 			}

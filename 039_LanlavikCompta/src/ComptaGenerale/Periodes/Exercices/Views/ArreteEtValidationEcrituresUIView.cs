@@ -172,6 +172,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 
         private void ArreteEtValidationEcrituresUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ArreteEtValidationEcrituresUI, ArreteEtValidationEcrituresUIView> e)
         {
+            if (e.EntityView != this)
+                return;
+
             if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 return;

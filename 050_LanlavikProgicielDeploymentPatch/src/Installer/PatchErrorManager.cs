@@ -430,10 +430,9 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Installer
         {
             try
             {
-                // FileMode.Open with the default access also requests write access, so a read-only
-                // settings file makes the open fail. Every failure, whether open, parse or lookup,
-                // yields an empty string, which the caller treats as having no log folder.
-                using (var fs = new FileStream(parameter.FullName, FileMode.Open))
+                // The settings file is opened for reading only. Every failure, whether open, parse
+                // or lookup, yields an empty string, which the caller treats as having no log folder.
+                using (var fs = new FileStream(parameter.FullName, FileMode.Open, FileAccess.Read))
                 {
                     var doc = new XmlDocument();
                     doc.Load(fs);

@@ -39,5 +39,20 @@ namespace Lanlavik.Tests.Progiciel.FeatureHighlight
             message.IsRead = true;
             Assert.False(FeatureHighlightHelper.IsFeatureHighlightMessageAndNotRead(message, "SaisieFactures"));
         }
+
+        // Une action d'ouverture sans adresse web rend le message invalide.
+        [Fact]
+        public void IsMessageValid_ActionSansAdresse_EstInvalide()
+        {
+            var sansAdresse = new UIDashBoardVisualAction
+            {
+                ActionTypeId = "{5A03D6F4-A517-46F4-B295-62F0361D1342}",
+                Arguments = DataContractSerializerHelper.SerializeObject(new ActionOpenWebUrlArguments()),
+            };
+            string corps = FeatureHighlightHelper.GenerateCodifiedBodyWithHelpString("SaisieFactures");
+            var message = new UIDashBoardMessage("1", "Nouveau", DateTime.Today, corps, false, DisplayContext.Utilisateur, new List<UIDashBoardVisualAction> { sansAdresse });
+
+            Assert.False(FeatureHighlightHelper.IsMessageValid(message));
+        }
     }
 }

@@ -88,6 +88,28 @@ namespace Lanlavik.Tests.Progiciel.Deployment.Patch.Installer
             }
         }
 
+        // Deux fichiers de même nom dans deux dossiers de l'installation ont chacun leur sauvegarde.
+        [Fact]
+        public void ApplyPatch_DeuxFichiersDeMemeNom_SauvegardeChacunSonOriginal()
+        {
+            var patcher = new Patcher(true, Path.GetTempPath(), false, false, false, false);
+            DirectoryInfo installation = Installation();
+            string binCompta = Path.Combine(installation.CreateSubdirectory("bin").FullName, "Compta.dll");
+            File.WriteAllText(binCompta, "v10 bin");
+            try
+            {
+                var sauvegardes = new Dictionary<string, List<string>>();
+                Appliquer(patcher, installation, sauvegardes, "Compta.dll", "bin/Compta.dll");
+
+                Assert.Equal("v12", File.ReadAllText(binCompta));
+                Assert.Equal("v10 bin", File.ReadAllText(sauvegardes.Single(s => s.Value.Contains(binCompta)).Key));
+            }
+            finally
+            {
+                Nettoyer(installation);
+            }
+        }
+
         private static DirectoryInfo Installation()
         {
             var installation = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Client"));

@@ -409,8 +409,8 @@ namespace Lanlavik.Windows.Controls
 				_isCollectionViewSynchronisationEnabled = false;
 				IListViewInternal masterView = master.ItemsSource as IListViewInternal;
 				IListViewInternal slaveView = ItemsSource as IListViewInternal;
-				// Master sort and group handlers are always unhooked; current-row handlers only
-				// when the master's source is IListViewInternal.
+				// Sort and group handlers are always unhooked; current-row handlers only when the
+				// master's source is IListViewInternal.
 				((INotifyCollectionChanged)master.Items.SortDescriptions).CollectionChanged -= SortDescriptions_CollectionChanged;
 				master.Items.GroupDescriptions.CollectionChanged -= AssociatedGroupDescriptions_CollectionChanged;
 				if (masterView != null)
@@ -426,10 +426,7 @@ namespace Lanlavik.Windows.Controls
 						slaveViewAsINotifyPropertyChanged.PropertyChanged -= slaveCollectionViewAsINotifyPropertyChanged_PropertyChanged;
 					}
 				}
-				if (slaveView != null)
-				{
-					((INotifyCollectionChanged)Items.SortDescriptions).CollectionChanged -= slaveSortDescriptions_CollectionChanged;
-				}
+				((INotifyCollectionChanged)Items.SortDescriptions).CollectionChanged -= slaveSortDescriptions_CollectionChanged;
 				master.ItemsSourceChanged -= MasterDataGrid_ItemsSourceChanged;
 			}
 		}

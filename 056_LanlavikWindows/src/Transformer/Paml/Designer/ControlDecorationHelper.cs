@@ -104,8 +104,9 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
                 get { return this.child; }
                 set
                 {
-                    // Registers the child in the visual tree; setting it twice adds a second
-                    // visual child without removing the first.
+                    // Registers the child in the visual tree in place of the previous one.
+                    if (this.child == value) return;
+                    if (this.child != null) base.RemoveVisualChild(this.child);
                     base.AddVisualChild(value);
                     this.child = value;
                 }

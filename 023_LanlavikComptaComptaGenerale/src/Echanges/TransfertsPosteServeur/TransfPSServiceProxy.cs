@@ -638,7 +638,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                                 && dicoRadicalAppli.ContainsKey(serviceHostApp.ApplicationName))
                         {
                             List<string> versionExistantes;
-                            if (!dicoRadicalAppli.TryGetValue(serviceHostApp.ApplicationName, out versionExistantes))
+                            if (!dicoRadicalAppli.TryGetValue(serviceHostApp.ApplicationName, out versionExistantes) || versionExistantes == null)
                             {
                                 versionExistantes = new List<string>();
                             }

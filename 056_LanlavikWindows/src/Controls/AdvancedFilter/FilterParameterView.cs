@@ -902,14 +902,12 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 }
                 else
                 {
-                    // Hidden is returned on every path here, so the time editor is never writable
-                    // and never receives a value from MajValue.
                     if ((Criterion == Lanlavik.Data.AdvancedFilter.Criterion.Null) || (Criterion == Lanlavik.Data.AdvancedFilter.Criterion.NotNull))
                     {
                         return RightType.Hidden;
                     }
 
-                    return RightType.Hidden;
+                    return FindRightType(FieldType.Time);
                 }
             }
         }

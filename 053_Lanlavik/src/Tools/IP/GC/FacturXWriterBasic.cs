@@ -308,16 +308,16 @@ namespace Lanlavik.Tools.IP.GC
 				LineTotalAmount = documentFacturXBasic.Prelevement?.TotauxDocument?.SommeMontantNetLignesFacture?.ToAmountType(),
 				ChargeTotalAmount = documentFacturXBasic.Prelevement?.TotauxDocument?.SommeChargesFraisDocument?.ToAmountType(),
 				AllowanceTotalAmount = documentFacturXBasic.Prelevement?.TotauxDocument?.SommeRemisesDocument?.ToAmountType(),
-				TaxTotalAmount = documentFacturXBasic.Prelevement?.TotauxDocument?.MontantsTVA?.Select(p => new { Montant = p.MontantTVA, Devise = Enum.GetName(typeof(IdentifiantDevise), p.DeviseTVA.GetValueOrDefault(IdentifiantDevise.EUR)) }).Concat(documentFacturXBasic.Prelevement?.TotauxDocument?.MontantsFactureAvecTVADeviseComptabilisation?.Select(p => new { Montant = p.MontantFactureAvecTVADeviseComptabilisation, Devise = Enum.GetName(typeof(IdentifiantDevise), p.DeviseComptabilidationTVA.GetValueOrDefault(IdentifiantDevise.EUR)) })).Distinct().Select(p => p.Montant?.ToAmountType(p.Devise)).ToArrayOrNull(),
+				TaxTotalAmount = documentFacturXBasic.Prelevement?.TotauxDocument?.MontantsTVA?.Select(p => new { Montant = p.MontantTVA, Devise = Enum.GetName(typeof(IdentifiantDevise), p.DeviseTVA.GetValueOrDefault(IdentifiantDevise.EUR)) }).Concat((documentFacturXBasic.Prelevement?.TotauxDocument?.MontantsFactureAvecTVADeviseComptabilisation ?? new List<FacturXParamsBasicMontantFactureAvecTVADeviseComptabilisation>()).Select(p => new { Montant = p.MontantFactureAvecTVADeviseComptabilisation, Devise = Enum.GetName(typeof(IdentifiantDevise), p.DeviseComptabilidationTVA.GetValueOrDefault(IdentifiantDevise.EUR)) })).Distinct().Select(p => p.Montant?.ToAmountType(p.Devise)).ToArrayOrNull(),
 				TaxBasisTotalAmount = documentFacturXBasic.Prelevement?.TotauxDocument?.MontantsFactureHorsTVA?.Select(p => p.MontantFactureHorsTVA?.ToAmountType()).ToArrayOrNull(),
 				GrandTotalAmount = documentFacturXBasic.Prelevement?.TotauxDocument?.MontantFactureAvecTVA?.Select(p => p.MontantFactureAvecTVA?.ToAmountType()).ToArrayOrNull(),
 				TotalPrepaidAmount = documentFacturXBasic.Prelevement?.TotauxDocument?.MontantPaye?.ToAmountType()
 			};
 			// The due amount is the first grand total, or zero when there is none, minus
 			// MontantPaye. For example, 1200 − 200 = 1000, and with no grand total a prepaid 50
-			// gives −50. When MontantPaye is null, the lifted subtraction yields null and no due
-			// amount is written.
-			tradeSettlementHeaderMonetarySummationType.DuePayableAmount = ((tradeSettlementHeaderMonetarySummationType.GrandTotalAmount?.FirstOrDefault()?.Value ?? decimal.Zero) - documentFacturXBasic.Prelevement?.TotauxDocument?.MontantPaye)?.ToAmountType();
+			// gives −50. When MontantPaye is null, zero stands in for it, so the due amount equals
+			// the grand total.
+			tradeSettlementHeaderMonetarySummationType.DuePayableAmount = ((tradeSettlementHeaderMonetarySummationType.GrandTotalAmount?.FirstOrDefault()?.Value ?? decimal.Zero) - (documentFacturXBasic.Prelevement?.TotauxDocument?.MontantPaye ?? decimal.Zero)).ToAmountType();
 
 			// Allowances and charges are merged with discounts first, then charges. Two discounts
 			// and one charge give three entries flagged false, false, true. This element is never

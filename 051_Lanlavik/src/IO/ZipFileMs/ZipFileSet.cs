@@ -128,7 +128,7 @@ namespace Lanlavik.IO.ZipFileMs
             foreach (ZipArchiveEntry entry in Archive.Entries)
             {
                 string target = Path.GetFullPath(Path.Combine(root, entry.FullName.Replace('/', Path.DirectorySeparatorChar)));
-                if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                if (!target.StartsWith(root.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
                 {
                     throw new IOException(String.Format("L'élément {0} sort du répertoire d'extraction.", entry.FullName));
                 }

@@ -96,7 +96,7 @@ namespace Lanlavik.Data.Deployment
                     }
 
                     string path = Path.GetFullPath(Path.Combine(root, entry.FullName));
-                    if (!path.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                    if (!path.StartsWith(root.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
                     {
                         throw new PackageException(string.Format(CultureInfo.InvariantCulture, "The package entry '{0}' is outside the destination folder.", entry.FullName));
                     }

@@ -460,6 +460,10 @@ namespace Lanlavik.Windows.Controls
                 
                 for (int i = 0; i < path.Length; i++)
                 {
+                    if (target == null)
+                    {
+                        break;
+                    }
                     string propertyName = path[i];
                     PropertyInfo pInfo = target.GetType().GetProperty(propertyName, BindingFlags.Instance | BindingFlags.Public);
                     if (pInfo == null)
@@ -473,8 +477,8 @@ namespace Lanlavik.Windows.Controls
                 }
 
                 // The path must end on a bool; true means the row is read-only for selection,
-                // hence not selectable.
-                if ((bool)target)
+                // hence not selectable. A null along the path leaves the row selectable.
+                if (target != null && (bool)target)
                 {
                     return false;
                 }

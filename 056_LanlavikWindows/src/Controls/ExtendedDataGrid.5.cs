@@ -468,8 +468,8 @@ namespace Lanlavik.Windows.Controls
 
             if (propertyDescriptor != null)
             {
-                // When a view type is known, only properties declared on the view type, or on the
-                // entity type or its subclasses, produce columns.
+                // When a view type is known, only properties declared on a subclass of the view type
+                // (EntityViewBase<T>), or on the entity type or its subclasses, produce columns.
                 if (this._itemsViewType != null)
                 {
                     Type componentType = propertyDescriptor.ComponentType;
@@ -1216,7 +1216,7 @@ namespace Lanlavik.Windows.Controls
                             if (parentPresenter != null)
                             {
                                 DataGridRow parentRow = parentPresenter.DataGridRowOwner;
-                                ExtendedDataGrid parentGrid = parentRow != null ? (ExtendedDataGrid)parentRow.DataGridOwner : null;
+                                ExtendedDataGrid parentGrid = parentRow != null ? parentRow.DataGridOwner as ExtendedDataGrid : null;
 
                                 if (parentGrid != null && parentRow != null && !parentRow.IsSelected)
                                 {

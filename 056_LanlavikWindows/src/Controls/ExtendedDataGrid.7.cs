@@ -877,7 +877,7 @@ namespace Lanlavik.Windows.Controls
         {
             IEditableCollectionView editableCollectionView = base.Items;
             //Annulation du mode Edition d'une cellule
-            if (!this.CurrentCellContainerFromBase.IsEditing)
+            if (this.CurrentCellContainerFromBase == null || !this.CurrentCellContainerFromBase.IsEditing)
             {
                 //Si la ligne était en mode édition on annule
                 var editableItem = base.CurrentItem as Lanlavik.Data.EditableAdapterBase;

@@ -303,7 +303,7 @@ namespace Lanlavik.Windows.Controls
 
         public Object ButtonIconSource
         {
-            get { return (string)GetValue(ButtonIconSourceProperty); }
+            get { return GetValue(ButtonIconSourceProperty); }
             set { SetValue(ButtonIconSourceProperty, value); }
         }
 
@@ -350,10 +350,11 @@ namespace Lanlavik.Windows.Controls
         #region Initialization
 
         /// <summary>
-        /// The first call builds everything. Later calls only rebuild the view context and
-        /// header/footer controls, reload the entity and re-enable events.
+        /// The first call builds everything. Later calls only refresh the group descriptions,
+        /// rebuild the view context and header/footer controls, reload the entity and re-enable
+        /// events.
         /// InitializeGroupDescriptions must run before InitializeViewContext and
-        /// InitializeFootersHeaders on the first pass, because both read VisualGroupDescription.
+        /// InitializeFootersHeaders on every pass, because both read VisualGroupDescription.
         /// </summary>
         protected virtual void Initialize()
         {
@@ -369,6 +370,7 @@ namespace Lanlavik.Windows.Controls
             }
             else
             {
+                InitializeGroupDescriptions();
                 InitializeViewContext();
                 InitializeFootersHeaders();                              
 

@@ -109,6 +109,9 @@ namespace Lanlavik.Windows.Controls
             if (IsInitialized)
             {
                 var subLineControl = summaryLine.CreateSummaryLineControl(isOnFooter: true);
+                subLineControl.SetBinding(Rights.FunctionManager.OverrideRightTypeProperty, new System.Windows.Data.Binding() { Path = new System.Windows.PropertyPath(Rights.FunctionManager.OverrideRightTypeProperty), Source = summaryLine });
+                subLineControl.SetBinding(Rights.FunctionManager.OverrideVisibilityProperty, new System.Windows.Data.Binding() { Path = new System.Windows.PropertyPath(Rights.FunctionManager.OverrideVisibilityProperty), Source = summaryLine });
+                subLineControl.SetBinding(Rights.FunctionManager.InheritParentsRightsProperty, new System.Windows.Data.Binding() { Path = new System.Windows.PropertyPath(Rights.FunctionManager.InheritParentsRightsProperty), Source = summaryLine });
                 // An index of -1 appends; any other index must be a valid insert position in the
                 // panel.
                 if (index == -1)

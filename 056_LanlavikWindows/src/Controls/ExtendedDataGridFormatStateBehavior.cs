@@ -168,11 +168,14 @@ namespace Lanlavik.Windows.Controls
                                                 columnWithParam.ColumnParam.FilterParam);
                                         }
 
-                                        // Assumes one of the branches above created
+                                        // One of the branches above may have created
                                         // ColumnFilterState; a value filter of another type leaves
-                                        // it unset here.
-                                        columnFormat.ColumnFilterState.ColumnFilterElement =
-                                            columnWithParam.ColumnParam.FilterParam.FilterElement;
+                                        // it unset here, and no filter is saved for it.
+                                        if (columnFormat.ColumnFilterState != null)
+                                        {
+                                            columnFormat.ColumnFilterState.ColumnFilterElement =
+                                                columnWithParam.ColumnParam.FilterParam.FilterElement;
+                                        }
                                     }
                                 }
                             }

@@ -109,8 +109,8 @@ namespace Lanlavik.Windows.Controls
 		{
 			var gd = (ExtendedDataGridGroupDescription)sender;
 
-			// Every cached value derived from DataContextType is reset here except the cached
-			// group view constructor, which keeps whatever it held before.
+			// Every cached value derived from DataContextType is reset here.
+			gd._groupViewConstructor = null;
 			gd._intermediateViewGenericType = null;
 			gd._intermediateViewGroupItemProperty = null;
 			gd._dataContextTypeIsGroupEntityView = null;

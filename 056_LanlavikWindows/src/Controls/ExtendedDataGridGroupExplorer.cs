@@ -249,10 +249,12 @@ namespace Lanlavik.Windows.Controls
             #region Private functions
 
             /// <summary>
-            /// Cancels every pending step; the flags are not cleared here.
+            /// Cancels every pending step and clears the busy flags those steps would have cleared.
             /// </summary>
             private void StopAllLaunchers()
             {
+                _isExpanderOpening = false;
+                _isMakingVisible = false;
                 DispatcherOperationUtils.Reset(ref _getContainerLauncherOperation);
                 DispatcherOperationUtils.Reset(ref _scrollLauncherOperation);
                 DispatcherOperationUtils.Reset(ref _bringIntoViewInExpanderLauncherOperation);

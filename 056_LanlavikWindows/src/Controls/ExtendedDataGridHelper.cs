@@ -373,9 +373,8 @@ namespace Lanlavik.Windows.Controls
 		/// <returns>The HeaderTextWrapping dependency property value</returns>
 		public static bool GetHeaderTextWrapping(DependencyObject obj)
 		{
-			//Cast would normally produce an error, but TextWrapping is an enum and BoolTextWrappingConverter already applied to binding. so we are sure the cast is safe
-			//No need to convert the bool value. this convert is done on the extendedDataGrid object.
-			return (bool)obj.GetValue(HeaderTextWrappingProperty);
+			//The property holds a TextWrapping value; any wrapping mode other than NoWrap reads as true.
+			return (TextWrapping)obj.GetValue(HeaderTextWrappingProperty) != TextWrapping.NoWrap;
 		}
 
 		/// <summary>
@@ -385,8 +384,8 @@ namespace Lanlavik.Windows.Controls
 		/// <param name="value">The value to assign</param>
 		public static void SetHeaderTextWrapping(DependencyObject obj, bool value)
 		{
-			//No need to convert the bool value. this convert is done on the extendedDataGrid object.
-			obj.SetValue(HeaderTextWrappingProperty, value);
+			//The bool value is mapped to the TextWrapping type the property is registered with.
+			obj.SetValue(HeaderTextWrappingProperty, value ? TextWrapping.Wrap : TextWrapping.NoWrap);
 		}
 		#endregion
 
@@ -590,12 +589,14 @@ namespace Lanlavik.Windows.Controls
 				{
 					bool forceErrorInSource;
 					BindingHelper.UpdateSource(bindingExpressions, out forceErrorInSource);
-					// An element with a WPF validation error returns true here, skipping the
-					// application validation check; only application errors return false.
+					// An element with a WPF validation error returns false here, skipping the
+					// application validation check; otherwise application errors return false.
 					if (!Validation.GetHasError(editingElement))
 					{
 						return !Lanlavik.Windows.Data.ValidationManager.GetHasError(editingElement);
 					}
+
+					return false;
 				}
 			}
 

@@ -233,11 +233,12 @@ namespace Lanlavik.Windows.Controls
             }
         }
         /// <summary>
-        /// Clears the field directly, so no grid events are unplugged here. Setting IsInitialized
+        /// Unplugs the grid events, then clears the field directly. Setting IsInitialized
         /// to false then plugs events only while a grid is still set, and here there is none.
         /// </summary>
         protected internal virtual void Detach()
         {
+            this.UnplugDataGridOwnerEvents();
             this._dataGridOwner = null;
             this.IsInitialized = false;
         }

@@ -68,6 +68,10 @@ namespace Lanlavik.Windows.Controls
                         IsSelected = true;
                     }
                 }
+                else
+                {
+                    e.Handled = true;
+                }
             }
 
         }

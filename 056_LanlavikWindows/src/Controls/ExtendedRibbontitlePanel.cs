@@ -119,6 +119,10 @@ namespace Lanlavik.Windows.Controls
             for (int i = 2 /* Skip QAT and Title. */; i < Children.Count; i++)
             {
                 RibbonContextualTabGroup contextualTabGroup = Children[i] as RibbonContextualTabGroup;
+                if (contextualTabGroup == null)
+                {
+                    continue;
+                }
 
                 // Uses the width computed in MeasureOverride, so measure must run before arrange
                 // for headers to get a nonzero width.
@@ -346,10 +350,11 @@ namespace Lanlavik.Windows.Controls
         /// <returns>Return <c>true</c> if QAT is displayed on top, else <c>false</c>.</returns>
         private bool IsQatDisplayedOnTop()
         {
-            // Throws if _qat is null or is not a ContentPresenter; also reads Ribbon, which throws
-            // when the panel is not inside a Ribbon.
-            RibbonQuickAccessToolBar qat = ((System.Windows.Controls.ContentPresenter)_qat).Content as RibbonQuickAccessToolBar;
-            return Host.UIManager.Instance.IsQATEnabled && qat != null && qat.HasItems && Ribbon.ShowQuickAccessToolbarOnTop;
+            // Returns false if _qat is null or is not a ContentPresenter, or when the panel is not
+            // inside a Ribbon.
+            System.Windows.Controls.ContentPresenter presenter = _qat as System.Windows.Controls.ContentPresenter;
+            RibbonQuickAccessToolBar qat = presenter != null ? presenter.Content as RibbonQuickAccessToolBar : null;
+            return Host.UIManager.Instance.IsQATEnabled && qat != null && qat.HasItems && Ribbon != null && Ribbon.ShowQuickAccessToolbarOnTop;
         }
 
         /// <summary>
@@ -412,6 +417,10 @@ namespace Lanlavik.Windows.Controls
                 for (int i = Children.Count, childIndex = 2; childIndex < i; childIndex++)
                 {
                     RibbonContextualTabGroup contextualTabGroup = Children[childIndex] as RibbonContextualTabGroup;
+                    if (contextualTabGroup == null)
+                    {
+                        continue;
+                    }
 
                     double desiredX = contextualTabGroup.GetArrangeX();
                     // The margin is taken off the stored X a second time, on top of the

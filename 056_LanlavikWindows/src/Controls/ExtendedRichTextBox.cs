@@ -132,7 +132,7 @@ namespace Lanlavik.Windows.Controls
 			// The inherited coerce callback is kept so FontFamily_PropertyCoerce can call it after
 			// its own adjustment.
 			PropertyMetadata metaData = Control.FontFamilyProperty.GetMetadata(thisType);
-			FontFamilyCoerceValueCallback = metaData.CoerceValueCallback;
+			FontFamilyCoerceValueCallback = metaData.CoerceValueCallback ?? ((d, value) => value);
 			Control.FontFamilyProperty.OverrideMetadata(thisType, new FrameworkPropertyMetadata(metaData.DefaultValue, null, FontFamily_PropertyCoerce));
 
 			// On override les metadata d'IsReadOnly et d'IsTabStop
@@ -993,9 +993,8 @@ namespace Lanlavik.Windows.Controls
 						CaretPosition = CaretPosition.DocumentEnd;
 						return;
 					}
-					// The offset here is relative to the current caret position, not to the start
-					// of the document.
-					TextPointer position = CaretPosition.GetPositionAtOffset(value);
+					// The offset here is relative to the start of the document.
+					TextPointer position = CaretPosition.DocumentStart.GetPositionAtOffset(value);
 					CaretPosition = position;
 				}
 			}

@@ -73,7 +73,8 @@ namespace Lanlavik.Windows.Controls
                         // realize items on the way (see GetTreeViewItem).
                         ExtendedTreeViewItem selectedTVI = this.GetTreeViewItem(this, this.SelectedItem);
 
-                        this.SelectNextItem(e, selectedTVI);
+                        if (selectedTVI != null)
+                            this.SelectNextItem(e, selectedTVI);
                     }
                     else
                         this.RaiseSelectedItemChanging(e);
@@ -204,7 +205,7 @@ namespace Lanlavik.Windows.Controls
                 {
                     // A refused SelectedItemChanging leaves the selection where it is while the
                     // key still counts as handled.
-                    if (OnSelectedItemChanging(newItem))
+                    if (OnSelectedItemChanging(newItem.DataContext))
                         newItem.IsSelected = true;
                 }
                 else
@@ -424,7 +425,7 @@ namespace Lanlavik.Windows.Controls
                             // and need a refresh when ValueChange happens, see method
                             // VirtualizingStackPanel.ItemContainerGenerator_ValueChange().
 
-                            if (((ItemContainerGenerator)virtualizingPanel.ItemContainerGenerator).Items.Count >= i)
+                            if (((ItemContainerGenerator)virtualizingPanel.ItemContainerGenerator).Items.Count > i)
                             {
                                 BringIntoView(virtualizingPanel, i);
 
@@ -1639,9 +1640,9 @@ namespace Lanlavik.Windows.Controls
 
             IEnumerable<object> subItems = this.GetSubItems(parentChild.Child);
 
-            // GetSubItems may return null for a leaf; unlike the iterative searches, this foreach
-            // throws then.
-            foreach (object subItem in subItems)
+            // GetSubItems may return null for a leaf, which is then treated as having no
+            // sub-items.
+            foreach (object subItem in subItems ?? Enumerable.Empty<object>())
             {
                 ParentChild value = this.PrefixDepthFindNode(predicate, new ParentChild() { Parent = parentChild, Child = subItem });
                 if (value != null)
@@ -1655,7 +1656,7 @@ namespace Lanlavik.Windows.Controls
         {
             IEnumerable<object> subItems = this.GetSubItems(parentChild.Child);
 
-            foreach (object subItem in subItems)
+            foreach (object subItem in subItems ?? Enumerable.Empty<object>())
             {
                 ParentChild value = this.PostfixDepthFindNode(predicate, new ParentChild() { Parent = parentChild, Child = subItem });
                 if (value != null)
@@ -1674,12 +1675,12 @@ namespace Lanlavik.Windows.Controls
         {
             IEnumerable<object> subItems = this.GetSubItems(parentChild.Child);
 
-            // Only nodes without sub-items are matched; when subItems is null the foreach below
-            // throws for a leaf that does not match.
+            // Only nodes without sub-items are matched; a null subItems is treated as having no
+            // sub-items.
             if ((subItems == null || !subItems.Any()) && predicate(parentChild.Child))
                 return parentChild;
 
-            foreach (object subItem in subItems)
+            foreach (object subItem in subItems ?? Enumerable.Empty<object>())
             {
                 ParentChild value = this.LeafOnlyFindNode(predicate, new ParentChild() { Parent = parentChild, Child = subItem });
                 if (value != null)

@@ -102,6 +102,10 @@ namespace Lanlavik.Windows.Controls
                         {
                             foreach (PropertyInfo info in properties)
                             {
+                                if (o == null)
+                                {
+                                    break;
+                                }
                                 o = info.GetGetMethod().Invoke(o, null);
                             }
                             // A final value that is not enumerable, including null, counts as

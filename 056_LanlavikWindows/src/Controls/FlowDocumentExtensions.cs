@@ -102,7 +102,7 @@ namespace Lanlavik.Windows.Controls
                 // in the output.
                 if (position.GetPointerContext(LogicalDirection.Forward) == TextPointerContext.ElementStart)
                 {
-                    var run = position.Parent as Run;
+                    var run = position.GetAdjacentElement(LogicalDirection.Forward) as Run;
 
                     if (run != null)
                     {
@@ -110,7 +110,7 @@ namespace Lanlavik.Windows.Controls
                     }
                     else
                     {
-                        var para = position.Parent as Paragraph;
+                        var para = position.GetAdjacentElement(LogicalDirection.Forward) as Paragraph;
 
                         if (para != null)
                         {

@@ -15,6 +15,9 @@ namespace Lanlavik.Windows.Controls
          if (values == null)
             return 0;
 
+         if (!(values[0] is double) || !(values[1] is double))
+            return 0.0;
+
          double placementTargetWidth = (double)values[0];
          double formWidth = (double)values[1];
          return placementTargetWidth - formWidth;

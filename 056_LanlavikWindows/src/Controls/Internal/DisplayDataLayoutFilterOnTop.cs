@@ -272,7 +272,7 @@ namespace Lanlavik.Windows.Controls.Internal
                     }
                     else
                     {
-                        FilterRow.Height = new GridLength(value, GridUnitType.Auto);
+                        FilterRow.Height = new GridLength(value, GridUnitType.Pixel);
                     }
 				}
 			}
@@ -298,7 +298,7 @@ namespace Lanlavik.Windows.Controls.Internal
 					}
 					else
 					{
-						MasterColumn.Width = new GridLength(value, GridUnitType.Auto);
+						MasterColumn.Width = new GridLength(value, GridUnitType.Pixel);
 					}
 				}
 			}

@@ -276,7 +276,7 @@ namespace Lanlavik.Windows.Controls.Internal
                     }
                     else
                     {
-                        FilterRow.Height = new GridLength(value, GridUnitType.Auto);
+                        FilterRow.Height = new GridLength(value, GridUnitType.Pixel);
                     }
                 }
             }
@@ -304,7 +304,7 @@ namespace Lanlavik.Windows.Controls.Internal
                     }
                     else
                     {
-                        MasterColumn.Width = new GridLength(value, GridUnitType.Auto);
+                        MasterColumn.Width = new GridLength(value, GridUnitType.Pixel);
                     }
                 }
             }

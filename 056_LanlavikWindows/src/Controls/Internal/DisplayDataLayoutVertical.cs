@@ -270,7 +270,7 @@ namespace Lanlavik.Windows.Controls.Internal
                 if (double.IsNaN(value) || value == 0)
                     FilterRow.Height = new GridLength(1, GridUnitType.Auto);
                 else
-                    FilterRow.Height = new GridLength(value, GridUnitType.Auto);
+                    FilterRow.Height = new GridLength(value, GridUnitType.Pixel);
             }
         }
 
@@ -310,7 +310,7 @@ namespace Lanlavik.Windows.Controls.Internal
                 if (double.IsNaN(value) || value == 0)
                     SlaveRow.Height = new GridLength(1, GridUnitType.Auto);
                 else
-                    SlaveRow.Height = new GridLength(value, GridUnitType.Auto);
+                    SlaveRow.Height = new GridLength(value, GridUnitType.Pixel);
             }
         }
 

@@ -226,9 +226,11 @@ namespace Lanlavik.Windows.Controls
 			int currentColumnSpan = 0;
 			int frozenColumnCount = 0;
 
-			// CalculateColumns returns null when two columns share a display index, so a count
-			// read on that result throws while a move is still in progress.
+			// CalculateColumns returns null when two columns share a display index, so nothing
+			// is built while a move is still in progress.
 			var columnsInformation = CalculateColumns();
+			if (columnsInformation == null)
+				return;
 			for (int counter = 0; counter <= columnsInformation.Count - 1; counter++)
 			{
 				InternalOverColumnColumnInformation overColumnColInformation = columnsInformation[counter];

@@ -89,6 +89,7 @@ namespace Lanlavik.Windows.Controls
                 {
                     //Force get currentItems control to be reseted
                     this.CurrentItemsControl = null;
+                    CurrentObservatedGenerator = null;
                     //If any stop all last operation
                     StopAllLaunchers();
                     _path = value;

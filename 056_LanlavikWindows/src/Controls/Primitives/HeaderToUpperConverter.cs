@@ -9,8 +9,8 @@ namespace Lanlavik.Windows.Controls.Primitives
 		#region IMultiValueConverter Members
 
 		/// <summary>
-		/// values[0] is the header text and values[1] is the uppercase flag. values[1] must be a
-		/// boxed bool, or the unboxing cast throws.
+		/// values[0] is the header text and values[1] is the uppercase flag. A values[1] that is not a
+		/// boxed bool is treated as false.
 		/// </summary>
 		public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
@@ -21,7 +21,7 @@ namespace Lanlavik.Windows.Controls.Primitives
 				return values[0];
 
 			string text = values[0] as string;
-			bool shouldBuildCapital = (bool)values[1];
+			bool shouldBuildCapital = values[1] is bool && (bool)values[1];
 
 			if (text != null && shouldBuildCapital)
 				return text.ToUpper(culture);

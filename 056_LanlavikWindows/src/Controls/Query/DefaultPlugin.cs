@@ -30,12 +30,12 @@ namespace Lanlavik.Windows.Controls.Query
 
 		/// <summary>Indique si le plugin peut être utilisé avec le type de control passé en paramètre.</summary>
 		/// <param name="controlType">Type du controle.</param>
-		/// <returns>Vrai si le type est Lookup ou type dérivé pour DefaultPluginOnLookup ou QueryControl ou type dérivé pour DefaultPluginOnQueryControl.</returns>
+		/// <returns>Vrai si le type est Lookup ou type dérivé pour DefaultPluginOnLookup.</returns>
 		public override bool CanAttachControl(Type controlType)
 		{
-			// IsSubclassOf excludes the type itself, so each base type also needs an equality
+			// IsSubclassOf excludes the type itself, so the base type also needs an equality
 			// check.
-			return controlType == typeof(Lookup) || controlType.IsSubclassOf(typeof(Lookup)) || controlType == typeof(QueryControl) || controlType.IsSubclassOf(typeof(QueryControl));
+			return controlType == typeof(Lookup) || controlType.IsSubclassOf(typeof(Lookup));
 		}
 
 		/// <summary>Instance du plugin par défaut.</summary>

@@ -40,8 +40,8 @@ namespace Lanlavik.Windows.Controls
         }
 
         /// <summary>
-        /// There is no type check on detach, so only controls that were attached as TControl should
-        /// arrive here.
+        /// Throws InvalidCastException if the control is not a TControl; the untyped entry only
+        /// gets here after CanAttachControl has passed, as on attach.
         /// </summary>
         protected sealed override void DetachControl(UIElement control)
         {
@@ -90,7 +90,7 @@ namespace Lanlavik.Windows.Controls
         /// </summary>
         void IQueryPlugin.DetachControl(UIElement control)
         {
-            if (control != null)
+            if (control != null && CanAttachControl(control.GetType()))
             {
 
                 DetachControl(control);

@@ -177,10 +177,10 @@ namespace Lanlavik.Windows.Controls
 		private SearchOrientation DeductOrientation(object parameter)
 		{
 			SearchOrientation orientation = Orientation;
-			// Forward navigation runs against the configured orientation, so it is reversed; for
+			// Navigation other than forward runs against the configured orientation, so it is reversed; for
 			// example, StartAtBeginning becomes ContinueToEnd. Any other parameter keeps the
 			// configured orientation.
-			if ((parameter as NavigationRelativeToSearchOrientation?) == NavigationRelativeToSearchOrientation.Forward)
+			if (parameter is NavigationRelativeToSearchOrientation && (NavigationRelativeToSearchOrientation)parameter != NavigationRelativeToSearchOrientation.Forward)
 			{
 				orientation = ReverseOrientation(Orientation);
 			}
@@ -189,7 +189,7 @@ namespace Lanlavik.Windows.Controls
 
 		private static SearchOrientation ReverseOrientation(SearchOrientation orientation)
 		{
-			SearchOrientation result = default(SearchOrientation);
+			SearchOrientation result = orientation;
 			switch (orientation)
 			{
 				#region SearchOrientation.ContinueToEnd
@@ -213,7 +213,7 @@ namespace Lanlavik.Windows.Controls
 					break;
 				#endregion
 				#region SearchOrientation.Loop
-				// Loop has no opposite; the result stays default(SearchOrientation), not Loop.
+				// Loop has no opposite; the result stays Loop.
 				case SearchOrientation.Loop:
 					//Rien à faire
 					break;

@@ -204,8 +204,7 @@ namespace Lanlavik.Windows.Controls
             {
                 base.AttachControl(control);
                 // attach event for detecting key enter and escape
-                control.KeyDown += Control_KeyDown;
-                // The same handler is also added with handledEventsToo set to true, so it gets key
+                // The handler is added once, with handledEventsToo set to true, so it gets key
                 // presses that other handlers have already marked handled.
                 control.AddHandler(UIElement.KeyDownEvent, new RoutedEventHandler(Control_KeyDown), true);
 
@@ -214,7 +213,6 @@ namespace Lanlavik.Windows.Controls
             protected override void DetachControl(QueryControl control)
             {
                 base.DetachControl(control);
-                control.KeyDown -= Control_KeyDown;
                 // The removal must use the same event and handler as the AddHandler call, or the
                 // handler stays attached.
                 control.RemoveHandler(UIElement.KeyDownEvent, new RoutedEventHandler(Control_KeyDown));
@@ -423,14 +421,16 @@ namespace Lanlavik.Windows.Controls
 
             private void EraseTooltipOnQueryControl(QueryControl control)
             {
-                // If a tooltip is present, the validation tooltips are switched off first, so that
-                // HideTooltip's re-enable call is paired with this one.
-                if (control.ToolTip != null)
+                // If this plugin's tooltip is present, the validation tooltips are switched off
+                // first, so that HideTooltip's re-enable call is paired with this one.
+                bool ownToolTip = _hideToolTipTimer != null && _hideToolTipTimer.Tag == control && control.ToolTip is System.Windows.Controls.ToolTip;
+                if (ownToolTip)
                 {
                     DisableErrorToolTip();
                 }
                 HideTooltip();
-                control.ToolTip = null;
+                if (ownToolTip)
+                    control.ToolTip = null;
             }
 
             private void HideTooltipHandler(object sender, EventArgs e)

@@ -317,14 +317,13 @@ namespace Lanlavik.Windows.Controls
         }
 
         /// <summary>
-        /// Requires the bounds the operator uses, but only for non-nullable properties. It does not
-        /// check order; CheckValueChangingViolation does.
+        /// Requires the bounds the operator uses, but only for non-nullable properties. Order is
+        /// checked through CheckValueChangingViolation.
         /// </summary>
         protected internal override bool Validate()
         {
 
-            LowError = HighError = "";
-            HasViolation = false;
+            CheckValueChangingViolation();
             if (!IsNullable)
             {
                 if (this.Operator == FilterOperator.Between || this.Operator == FilterOperator.Equal || this.Operator == FilterOperator.GreaterThanOrEqual)

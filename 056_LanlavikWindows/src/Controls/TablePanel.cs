@@ -180,7 +180,7 @@ namespace Lanlavik.Windows.Controls
 
                         // Stops at whichever runs out first, the row's controls or the columns.
                         // Controls left over are not measured and are listed in the warning below.
-                        while (k < children && j < _columnDefinitions.Count())
+                        while (k < children && j < TableColumnDefinitions.Count())
                         {
                             UIElement child = TableRows[i][k];
                             FrameworkElement currentFrameworkElement = child as FrameworkElement;
@@ -195,7 +195,7 @@ namespace Lanlavik.Windows.Controls
                                 // this block is skipped.
                                 currentFrameworkElement.Width = TableColumnDefinition.GetWidth(_columnDefinitions[j]);
 
-                                for (int l = 1; l < GetColSpan(child); l++)
+                                for (int l = 1; l < GetColSpan(child) && j + l < _columnDefinitions.Count(); l++)
                                 {
                                     currentFrameworkElement.Width += TableColumnDefinition.GetWidth(_columnDefinitions[j + l]);
 
@@ -214,6 +214,12 @@ namespace Lanlavik.Windows.Controls
                             // column.
                             for (int l = 1; l < GetColSpan(child); l++)
                             {
+                                if (j + 1 >= _columnDefinitions.Count())
+                                {
+                                    colSpanErrorList += "- TableRow " + i.ToString(CultureInfo.InvariantCulture) +
+                                        "\r\n";
+                                    break;
+                                }
                                 j++;
                             }
                             child.Measure(availableSize);
@@ -386,7 +392,7 @@ namespace Lanlavik.Windows.Controls
                             // Advances k to the last spanned column, whose alignment is then used.
                             // Example: columns of 100 and 80 with a margin of 4 give a 180 cell,
                             // an arranged width of 176, and an x offset of 2.
-                            for (int l = 1; l < GetColSpan(child); l++)
+                            for (int l = 1; l < GetColSpan(child) && k + 1 < _columnDefinitions.Count(); l++)
                             {
                                 k++;
                                 desiredSize.Width += TableColumnDefinition.GetWidth(_columnDefinitions[k]);

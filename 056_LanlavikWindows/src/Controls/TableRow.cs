@@ -155,7 +155,12 @@ namespace Lanlavik.Windows.Controls
 
         public void Insert(int index, UIElement item)
         {
+            if (Owner != null)
+                Owner.Children.Add(item);
+
             _children.Insert(index, item);
+
+            item.SetValue(FunctionManager.NonVisualParentProperty, this);
         }
 
         public void RemoveAt(int index)

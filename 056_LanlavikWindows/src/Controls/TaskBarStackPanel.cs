@@ -12,7 +12,7 @@ namespace Lanlavik.Windows.Controls
     /// </summary>
     public class TaskBarStackPanel : Panel
     {
-        public static readonly DependencyProperty IsMaximizedProperty = DependencyProperty.RegisterAttached("IsMaximized", typeof (bool), typeof (TaskBarStackPanel), new UIPropertyMetadata(false));
+        public static readonly DependencyProperty IsMaximizedProperty = DependencyProperty.RegisterAttached("IsMaximized", typeof (bool), typeof (TaskBarStackPanel), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsParentMeasure));
 
 
         protected override Size MeasureOverride(Size availableSize)

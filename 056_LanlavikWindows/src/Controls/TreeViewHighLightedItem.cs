@@ -59,13 +59,14 @@ namespace Lanlavik.Windows.Controls
                     parent = VisualTreeHelper.GetParent(parent);
                 }
 
-                _adLayer = AdornerLayer.GetAdornerLayer(lastParent as Visual);
+                AdornerLayer adLayer = AdornerLayer.GetAdornerLayer(lastParent as Visual);
 
                 UIElement elementToAdorn = o as UIElement;
-                if (_adLayer != null && elementToAdorn != null)
+                if (adLayer != null && elementToAdorn != null)
                 {
                     TreeViewHighLightedItem adorner = new TreeViewHighLightedItem(elementToAdorn);
-                    _adLayer.Add(adorner);
+                    adLayer.Add(adorner);
+                    _adLayer = adLayer;
                     // Only one adorner is tracked; setting the flag on a second element before
                     // clearing leaves the earlier adorner unreferenced.
                     _oldAdorner = adorner;

@@ -334,8 +334,12 @@ namespace Lanlavik.Windows.Controls
         protected override void OnVisualParentChanged( DependencyObject oldParent )
         {
             base.OnVisualParentChanged( oldParent );
-            // Runs on every change of visual parent. If no WizardControl ancestor is found, it
-            // throws.
+            // Runs on every change of visual parent. When attached to a parent with no
+            // WizardControl ancestor, it throws.
+            if ( VisualParent == null )
+            {
+                return;
+            }
             WizardControl wizard = UIHelper.FindVisualParent<WizardControl>( this );
             if ( wizard == null )
             {

@@ -1465,9 +1465,9 @@ namespace Lanlavik.Windows.Data
                 Type sourceProperty = GetSourceType(bindingExpression);
 
                 // If the target does not hold false, the update goes ahead. If it holds false, the
-                // write is allowed only when the source type accepts a bool. GetSourceType can
-                // return null here, which throws.
-                updateBindingExpressionSource = !isNewValueKnown || sourceProperty.IsAssignableFrom(typeof(bool));
+                // write is allowed only when the source type accepts a bool, or when the source
+                // type cannot be resolved.
+                updateBindingExpressionSource = !isNewValueKnown || sourceProperty == null || sourceProperty.IsAssignableFrom(typeof(bool));
             }
 
             return updateBindingExpressionSource;

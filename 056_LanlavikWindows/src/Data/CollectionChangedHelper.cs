@@ -182,6 +182,15 @@ namespace Lanlavik.Windows.Data
                     case NotifyCollectionChangedAction.Add:
                     case NotifyCollectionChangedAction.Remove:
 
+                        // A change that does not extend the pending batch is sent on its own first.
+                        if (_notifyCollectionChangedAction != null &&
+                            (e.Action == NotifyCollectionChangedAction.Add
+                                ? (e.NewItems.Count != 1 || e.NewStartingIndex != _notifyCollectionChangedStartingIndex + _notifyCollectionChangedItemList.Count)
+                                : (e.OldItems.Count != 1 || e.OldStartingIndex != _notifyCollectionChangedStartingIndex)))
+                        {
+                            LaunchCollectionChangedEvent();
+                        }
+
                         // The first Add or Remove opens a batch and fixes its action, starting
                         // index and, for Remove, the owner's selection flag.
                         if (_notifyCollectionChangedAction == null)

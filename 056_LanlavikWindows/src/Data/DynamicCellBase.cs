@@ -239,11 +239,20 @@ namespace Lanlavik.Windows.Data
         }
 
         /// <summary>
-        /// Ending edit while adding goes through the same record EndEdit as a normal end.
+        /// Ending edit while adding is passed on to the record's own forced end-edit for adding;
+        /// a record without one gets a plain EndEdit.
         /// </summary>
         public void ForceEndEditOnAdding()
         {
-            EndEdit();
+            IEditableObjectInternal referenceObject = _referenceObject as IEditableObjectInternal;
+            if (referenceObject != null)
+            {
+                referenceObject.ForceEndEditOnAdding();
+            }
+            else
+            {
+                EndEdit();
+            }
         }
 
         #endregion

@@ -377,6 +377,15 @@ namespace Lanlavik.Windows.Data
 						//Insertion dans la liste si celle ci utilise le tableau local.
 						if (this.UsesLocalArray)
 						{
+							int oldIndex = this.InternalList.IndexOf(currentNewItem);
+							if (oldIndex >= 0)
+							{
+								this.InternalList.RemoveAt(oldIndex);
+								if (oldIndex < position)
+								{
+									position--;
+								}
+							}
 							this.InternalList.Insert(position, currentNewItem);
 						}
 						//On traite l'ajout par le Refresh.
@@ -404,7 +413,8 @@ namespace Lanlavik.Windows.Data
 			if (editableObject == null || !editableObject.IsEditing)
 			{
 				// If the item did not really enter edit mode, the edit is cancelled after loading
-				// completes, leaving no dangling edit on the view.
+				// completes, leaving no dangling edit on the view; an item that the view cannot
+				// cancel (no editable object) keeps its edit.
 				this.Dispatcher.BeginInvoke((Action)(() =>
 				{
 					if (this.IsEditingItem)
@@ -414,7 +424,10 @@ namespace Lanlavik.Windows.Data
 						{
 							if (this.IsEditingItem)
 							{
-								this.CancelEdit();
+								if (this.CanCancelEdit)
+								{
+									this.CancelEdit();
+								}
 							}
 							else if (this.IsAddingNew)
 							{

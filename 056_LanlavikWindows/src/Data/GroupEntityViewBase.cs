@@ -43,7 +43,7 @@ namespace Lanlavik.Windows.Data
 
         // An existing owner is kept. The list view's owner is adopted only when it is an
         // OwnedEditableObjectBase.
-        if (Owner == null)
+        if (Owner == null && _listView != null)
         {
           var ownedListView = _listView.Owner as OwnedEditableObjectBase;
           if (ownedListView != null)

@@ -58,7 +58,7 @@ namespace Lanlavik.Windows.Data.Internal
                         arg = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, AdapterFactory.GetAdapters(e.NewItems, this), AdapterFactory.GetAdapters(e.OldItems, this), e.NewStartingIndex);
                         break;
                     case NotifyCollectionChangedAction.Move:
-                        arg = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Move, AdapterFactory.GetAdapters(e.NewItems, this), AdapterFactory.GetAdapters(e.OldItems, this), e.NewStartingIndex);
+                        arg = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Move, AdapterFactory.GetAdapters(e.NewItems, this), e.NewStartingIndex, e.OldStartingIndex);
                         break;
                     case NotifyCollectionChangedAction.Reset:
                         arg = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset);

@@ -244,9 +244,9 @@ namespace Lanlavik.Windows.Data.Internal
                 BusinessResult br = result.ValidationViewResult.BusinessResult;
                 if (br.HasViolations(BusinessViolationLevel.Error))
                 {
-                    // A cancelled change with errors shows the first warning in a dialog; when
-                    // errors exist but no warnings, indexing [0] would throw.
-                    DialogBox.WarningDispatched(br.AllWarnings()[0].Message);
+                    // A cancelled change with errors shows the first warning in a dialog, or the
+                    // first error when there is no warning.
+                    DialogBox.WarningDispatched((br.HasViolations(BusinessViolationLevel.Warning) ? br.AllWarnings() : br.AllErrors())[0].Message);
                 }
             }
             return canChange;

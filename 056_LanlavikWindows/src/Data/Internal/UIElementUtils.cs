@@ -360,8 +360,8 @@ namespace Lanlavik.Windows.Data.Internal
             bool isReadOnly = true;
             if (VisualTreeHelper.GetChildrenCount(obj) > 0)
             {
-                // Stops at the first child that does not inherit rights. Otherwise the child's
-                // subtree decides, and the last child examined sets the result.
+                // Stops at the first child that does not inherit rights, or whose subtree holds
+                // such a descendant. Otherwise the child's subtree decides.
                 for (int i = 0; i < VisualTreeHelper.GetChildrenCount(obj); i++)
                 {
                     DependencyObject childSoft = VisualTreeHelper.GetChild(obj, i);
@@ -370,7 +370,7 @@ namespace Lanlavik.Windows.Data.Internal
                     {
                         isReadOnly = CheckIfAChildDoesntInheritsRights(childSoft);
                     }
-                    else
+                    if (!isReadOnly)
                     {
                         break;
                     }

@@ -348,6 +348,7 @@ namespace Lanlavik.Windows.Data.Internal
             {
                 // Can't create a new child Item explicit cancel of new and display warning
                 UIItemModule.CurrentEntity = backupCurrentEntity;
+                UIItemModule.CancelEdit();
                 if (!string.IsNullOrEmpty(ex.Message))
                     DialogBox.Warning(ex.Message);
             }

@@ -1830,7 +1830,7 @@ namespace Lanlavik.Windows.Data.Internal
             //Si on met le owner a null alors on est en deconnecte, on doit annuler les sessions pour ne pas perdre les violations.
             if (newOwner == null)
             {
-                for (int i = 0; i < _brSessionCounting; i++)
+                for (int i = _brSessionCounting; i > 0; i--)
                 {
                     EndBusinessResultSession();
                 }
@@ -2320,7 +2320,7 @@ namespace Lanlavik.Windows.Data.Internal
                         for (var j = 0; j < child.ChildrenCount; j++)
                         {
                             var grandChildView = child.GetChildren(j) as IViewBaseInternal;
-                            grandChildView.ClearBusinessResult(needRaisePropertiesChanged);
+                            grandChildView?.ClearBusinessResult(needRaisePropertiesChanged);
                         }
                     }
                 }

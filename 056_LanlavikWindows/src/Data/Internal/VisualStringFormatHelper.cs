@@ -182,19 +182,18 @@ namespace Lanlavik.Windows.Data.Internal
                     DateTime date;
                     if (DateTime.TryParse(textIntermediaire, out date))
                     {
-                        // The result is discarded; with a provider whose date pattern cannot read
-                        // the text, this throws even though TryParse with the current culture
-                        // succeeded.
-                        Convert.ToDateTime(textIntermediaire, formatProvider);
+                        // The result is discarded; the text is read with the current culture, as
+                        // TryParse did.
+                        Convert.ToDateTime(textIntermediaire, CultureInfo.CurrentCulture);
                         if (formatProvider != null)
                         {
                             // With a provider, formatText is a composite format such as "{0:d}"
-                            // applied to the date's current-culture string, so any date specifier
-                            // inside it acts on a string and is ignored.
+                            // applied to the date itself, so any date specifier inside it uses
+                            // the provider's culture.
                             textIntermediaire = string.Format(
                                 formatProvider,
                                 formatText,
-                                date.ToString(CultureInfo.CurrentCulture));
+                                date);
                         }
                         else
                         {

@@ -65,7 +65,7 @@ namespace Lanlavik.Windows.Data.MetaData
 						|| (propertyTypeGenericTypeDefinition.IsGenericType && propertyTypeGenericTypeDefinition.GetGenericTypeDefinition() == typeof (Nullable<>)))
 					{
 						FieldInfo propertyDescriptorFieldInfo = propertyInfo.DeclaringType.GetField(propertyInfo.Name + "Property", BindingFlags.Public | BindingFlags.Static);
-						if (propertyDescriptorFieldInfo != null)
+						if (propertyDescriptorFieldInfo != null && propertyDescriptorFieldInfo.FieldType.IsGenericType)
 						{
 							Type propertyDescriptorFieldType = propertyDescriptorFieldInfo.FieldType.GetGenericTypeDefinition();
 							if (propertyDescriptorFieldType == typeof (EntityListPrimitiveProperty<,,>))

@@ -126,7 +126,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         void IReadOnlyPropertyDescriptorInternal.OnLoadingValueOnVisible(object sender, Lanlavik.ComponentModel.WeakEventArgs e)
         {
-            ((IReadOnlyPropertyDescriptorInternal)DynamicView.ReferencesProperty).OnLoadingValueOnVisible(sender, e);
+            ((IReadOnlyPropertyDescriptorInternal)DynamicView.ListsProperty).OnLoadingValueOnVisible(sender, e);
         }
 
         /// <inheritdoc/>
@@ -136,9 +136,8 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             get
             {
                 // The visible-load state and the load event are taken from
-                // DynamicView.ReferencesProperty, not from ListsProperty. So lists share their
-                // load-on-visible behaviour with references.
-                return ((IReadOnlyPropertyDescriptorInternal)DynamicView.ReferencesProperty).IsLoadingValueOnVisible;
+                // DynamicView.ListsProperty, like the other list events.
+                return ((IReadOnlyPropertyDescriptorInternal)DynamicView.ListsProperty).IsLoadingValueOnVisible;
             }
         }
 

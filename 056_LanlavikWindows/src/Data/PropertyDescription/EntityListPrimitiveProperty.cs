@@ -320,7 +320,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         #region IPropertyDescriptorTypeProvider
         Type IPropertyDescriptorTypeProvider.GetViewType()
         {
-            return typeof( PrimitiveView<PrimitiveEntity<TPrimitive>> );
+            return typeof( PrimitiveView<TPrimitive> );
         }
         #endregion
 

@@ -23,6 +23,8 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         /// </summary>
         public static ViewValueProperty<TEntity, TEntityView, bool?> IsVisibleProperty;
         public static ViewValueProperty<TEntity, TEntityView, bool?> LoadOnVisibleProperty;
+        private readonly ViewValueProperty<TEntity, TEntityView, bool?> _isVisibleProperty;
+        private readonly ViewValueProperty<TEntity, TEntityView, bool?> _loadOnVisibleProperty;
         private bool _isLoadingValueOnVisible = false;
 
 
@@ -36,12 +38,14 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             // Each view stores visibility and load-on-visible flags under the descriptor name plus
             // a suffix, so a property named "Total" uses "TotalIsVisible" and
             // "TotalLoadOnVisible".
-            IsVisibleProperty = new ViewValueProperty<TEntity, TEntityView, bool?>(name + "IsVisible");
-            LoadOnVisibleProperty = new ViewValueProperty<TEntity, TEntityView, bool?>(name + "LoadOnVisible");
+            _isVisibleProperty = new ViewValueProperty<TEntity, TEntityView, bool?>(name + "IsVisible");
+            _loadOnVisibleProperty = new ViewValueProperty<TEntity, TEntityView, bool?>(name + "LoadOnVisible");
             // These helper flags are view-local state, so writing them does not raise
             // property-changed notifications.
-            IsVisibleProperty.NeedRaisePropertyChanged = false;
-            LoadOnVisibleProperty.NeedRaisePropertyChanged = false;
+            _isVisibleProperty.NeedRaisePropertyChanged = false;
+            _loadOnVisibleProperty.NeedRaisePropertyChanged = false;
+            IsVisibleProperty = _isVisibleProperty;
+            LoadOnVisibleProperty = _loadOnVisibleProperty;
         }
 
         public event EventHandler<LoadingOnVisibleEventArgs<TEntityView>> LoadingValueOnVisible
@@ -86,7 +90,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         /// </summary>
         internal bool? GetIsVisiblePropertyValue(object view)
         {
-            if (view != null) return ((Internal.ViewBase<TEntity>)view).ReadInView(IsVisibleProperty);
+            if (view != null) return ((Internal.ViewBase<TEntity>)view).ReadInView(_isVisibleProperty);
             return null;
         }
 
@@ -95,18 +99,18 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         /// </summary>
         internal void SetIsVisiblePropertyValue(object view, bool value)
         {
-            if (view != null) ((Internal.ViewBase<TEntity>)view).WriteInView(IsVisibleProperty, value);
+            if (view != null) ((Internal.ViewBase<TEntity>)view).WriteInView(_isVisibleProperty, value);
         }
 
         internal bool? GetLoadOnVisiblePropertyValue(object view)
         {
-            if (view != null) return ((Internal.ViewBase<TEntity>)view).ReadInView(LoadOnVisibleProperty);
+            if (view != null) return ((Internal.ViewBase<TEntity>)view).ReadInView(_loadOnVisibleProperty);
             return null;
         }
 
         internal void SetLoadOnVisiblePropertyValue(object view, bool value)
         {
-            if (view != null) ((Internal.ViewBase<TEntity>)view).WriteInView(LoadOnVisibleProperty, value);
+            if (view != null) ((Internal.ViewBase<TEntity>)view).WriteInView(_loadOnVisibleProperty, value);
         }
 
         /// <summary>
@@ -142,9 +146,8 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 
             bool? _loadOnVisibleValue = GetLoadOnVisiblePropertyValue(view);
             bool? _isVisibleValue = GetIsVisiblePropertyValue(view);
-            // Reads IsVisible's Value without HasValue, so load-on-visible set to true with
-            // visibility never set throws InvalidOperationException.
-            if (_loadOnVisibleValue.HasValue && _loadOnVisibleValue.Value && _isVisibleValue.Value )
+            // Visibility that was never set counts as not visible.
+            if (_loadOnVisibleValue.HasValue && _loadOnVisibleValue.Value && _isVisibleValue.GetValueOrDefault() )
             {
                 // Guards re-entry: the handler or Refresh may call GetValue again, and without
                 // this flag the load event would recurse.

@@ -504,8 +504,8 @@ using Lanlavik.Windows.Controls;
         {
             BindingExpression bindingExpression = e.Error.BindingInError as BindingExpression;
 
-            // On ne traite pas l'erreur car elle concerne le tool tip.
-            if (bindingExpression.TargetProperty == ToolTipService.ToolTipProperty)
+            // On ne traite pas l'erreur car elle concerne le tool tip, ou un multi-binding (sans BindingExpression).
+            if (bindingExpression == null || bindingExpression.TargetProperty == ToolTipService.ToolTipProperty)
             {
                 return false;
             }
@@ -2419,7 +2419,7 @@ using Lanlavik.Windows.Controls;
                             foreach (BindingExpressionBase currentBindingExpresion in multiBindungExpression.BindingExpressions)
                             {
                                 bindingExpression = currentBindingExpresion as BindingExpression;
-                                errorViolation = bindingExpression == null ? true : BindingHelper.GetHasError(bindingExpression);
+                                errorViolation = errorViolation || (bindingExpression == null ? true : BindingHelper.GetHasError(bindingExpression));
                             }
                         }
                         else

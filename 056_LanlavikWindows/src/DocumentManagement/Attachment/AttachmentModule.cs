@@ -751,7 +751,7 @@ namespace Lanlavik.Windows.DocumentManagement.Attachment
                 DisableViewerDisplay = true;
                 List<string> deletedItems = new List<string>();
 
-                // Cancel deletes the destination copy of Move, Copy and Scan rows. The originals
+                // Cancel deletes the destination copy of added Move, Copy and Scan rows. The originals
                 // of moved files stay, since they are deleted only on save. Browse files are never
                 // touched.
                 foreach (AttachmentEntityView attachmentEntityView in CurrentItems)
@@ -765,7 +765,10 @@ namespace Lanlavik.Windows.DocumentManagement.Attachment
                         case AttachmentMode.Move:
                         case AttachmentMode.Copy:
                         case AttachmentMode.Scan:
-                            deletedItems.Add(attachmentEntityView.FullName);
+                            if (attachmentEntityView.IsAdded)
+                            {
+                                deletedItems.Add(attachmentEntityView.FullName);
+                            }
                             break;
                         default:
                             throw new InvalidEnumArgumentException("mode", (int)attachmentEntityView.Mode, typeof(AttachmentMode));

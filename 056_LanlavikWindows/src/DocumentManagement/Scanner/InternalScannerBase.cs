@@ -109,8 +109,8 @@ namespace Lanlavik.Windows.DocumentManagement.Scanner
                     // ShowAdvancedProperties, or when AutoFeed and AutoScan cannot both be forced
                     // on. Forcing them overrides the values applied just above. Because of
                     // short-circuiting, SetAutoSplitPages runs only when none of those conditions
-                    // hold, and a false return is an error even when splitting is off.
-                    if ((ScannerConfiguration.DefaultContext.TWAIN.AutoSplitPages && (ScannerConfiguration.DefaultContext.Source.ShowAdvancedProperties || !(SetAutoFeed(true) && SetAutoScan(true)))) || !SetAutoSplitPages(ScannerConfiguration.DefaultContext.TWAIN.AutoSplitPages))
+                    // hold, and a false return is an error only when splitting is requested.
+                    if ((ScannerConfiguration.DefaultContext.TWAIN.AutoSplitPages && (ScannerConfiguration.DefaultContext.Source.ShowAdvancedProperties || !(SetAutoFeed(true) && SetAutoScan(true)))) || (!SetAutoSplitPages(ScannerConfiguration.DefaultContext.TWAIN.AutoSplitPages) && ScannerConfiguration.DefaultContext.TWAIN.AutoSplitPages))
                     {
                         result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerAutoSplitPagesUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.TWAIN_AutoSplitPagesUnavailable");
                     }

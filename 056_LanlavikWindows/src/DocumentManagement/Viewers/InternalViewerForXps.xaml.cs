@@ -14,6 +14,8 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 	/// </summary>
 	public partial class InternalViewerForXps : InternalViewerBase
 	{
+		private XpsDocument xpsDocument;
+
 		/// <summary>
 		/// Initialise une nouvelle instance de la classe <see cref="InternalViewerForXps" />.
 		/// </summary>
@@ -51,15 +53,17 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 		/// </summary>
 		protected virtual void InitializeDocument(string fileName)
 		{
-			// The package is disposed when this block ends, even after a format error.
-			using (var xpsDoc = new XpsDocument(fileName, FileAccess.Read))
+			// The package stays open while the document is shown, and is closed after an error.
+			var xpsDoc = new XpsDocument(fileName, FileAccess.Read);
 			{
 				try
 				{
 					this.xNativeViewer.Document = xpsDoc.GetFixedDocumentSequence();
+					this.xpsDocument = xpsDoc;
 				}
 				catch (FileFormatException ex)
 				{
+					xpsDoc.Close();
 					// Only format errors are handled; other exceptions reach the caller.
 					Diagnostics.Trace.Write(
 						ex,
@@ -109,6 +113,11 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 						Process.Start(url);
 					}
 				}
+				catch
+				{
+					xpsDoc.Close();
+					throw;
+				}
 			}
 		}
 
@@ -122,6 +131,11 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 		protected override void CloseFile(string oldFileName)
 		{
 			this.xNativeViewer.Document = null;
+			if (this.xpsDocument != null)
+			{
+				this.xpsDocument.Close();
+				this.xpsDocument = null;
+			}
 		}
 
 		/// <see cref="InternalViewerBase.GotoPage" />

@@ -21,8 +21,8 @@ namespace Lanlavik.Windows
         /// <returns>Values</returns>
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Before the bound width is a double, UnsetValue makes the binding keep its fallback.
-            if (!(values[0] is double))
+            // Before the bound values have their expected types, UnsetValue makes the binding keep its fallback.
+            if (!(values[0] is double) || !(values[1] is double) || !(values[2] is Visibility))
             {
                 return DependencyProperty.UnsetValue;
             }

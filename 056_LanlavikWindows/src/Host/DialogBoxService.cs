@@ -95,7 +95,7 @@ namespace Lanlavik.Windows.Host
 
         public void ShowSaved()
         {
-            this.ShowCustomMessage("Main.InfoTitle", "Main.ShowSaved", "IconeConfirmationInformation", MessageBoxButton.OK, MessageBoxImage.Asterisk, MessageBoxResult.OK);
+            this.ShowCustomMessage("Main.InfoTitle", LocalizedResourceManager.GetString("Main.ShowSaved"), "IconeConfirmationInformation", MessageBoxButton.OK, MessageBoxImage.Asterisk, MessageBoxResult.OK);
         }
 
         public void Warning(string messageOrResourceId)

@@ -159,6 +159,8 @@ namespace Lanlavik.Windows.Host
 
             if (dialogHost != null)
             {
+                UserControlList.Remove(userControl);
+
                 // Clear the content because for the moment,
                 // the window stay by the user
                 dialogHost.Content = null;

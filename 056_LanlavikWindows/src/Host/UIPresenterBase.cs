@@ -335,7 +335,13 @@ namespace Lanlavik.Windows.Host
         /// <returns>Retourne true si tous les éléments ont été fermés.</returns>
         public virtual bool CloseAllButForm(UserControl userControl)
         {
-            return CloseAllBut(userControl, controlToClose => CloseControl(controlToClose));
+            bool allClosed = true;
+            CloseAllBut(userControl, controlToClose =>
+            {
+                if (!CloseControl(controlToClose))
+                    allClosed = false;
+            });
+            return allClosed;
         }
 
         internal bool CloseOtherFormsInSamePanel(UserControl userControl)

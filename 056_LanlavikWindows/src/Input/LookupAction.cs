@@ -54,9 +54,9 @@ namespace Lanlavik.Windows.Input
 			LookupAction disp = (LookupAction)obj;
 			disp.CommandParameter = e.NewValue;
 
-			// CanExecute is asked with null while Execute receives the new item, so the check
-			// ignores the selection; a null Command throws here.
-			if (disp.Command.CanExecute(null))
+			// CanExecute and Execute both receive the new item, so the check
+			// considers the selection; a null Command throws here.
+			if (disp.Command.CanExecute(e.NewValue))
 			{
 				disp.Command.Execute(e.NewValue);
 			}

@@ -515,10 +515,11 @@ namespace Lanlavik.Windows.Input.Primitives
 		{
 			bool canExecute = false;
 
-			// The out value set by AllowCanExecutePropagation is overwritten below, so this call
-			// only runs the override's side effects.
+			// When evaluation is not allowed, the response set by AllowCanExecutePropagation is used.
 			if (_canExecuteBasedOnRequerySuggested && !AllowCanExecutePropagation(parameter, ref canExecute))
 			{
+				InternalCanExecute = canExecute;
+				return canExecute;
 			}
 
 			if (Command != null)

@@ -269,9 +269,10 @@ namespace Lanlavik.Windows.Input
                     if (executedHandler != null)
                         rc.Executed -= executedHandler;
                 }
-                // The command is cleared even when it is not an ExtendedRibbonCommand, so the
-                // button is left without a command after removal.
-                rb.Command = null;
+                // The command is cleared at finalize (both handlers or none given), not when a
+                // single CanExecute or Executed handler is removed.
+                if ((canExecuteHandler == null) == (executedHandler == null))
+                    rb.Command = null;
             }
         }
 

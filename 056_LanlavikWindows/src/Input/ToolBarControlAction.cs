@@ -37,8 +37,8 @@ namespace Lanlavik.Windows.Input
         #endregion PartialControlCollectionChanged
 
         /// <summary>
-        /// Children with no context, or with the same context as this action, take on this action's
-        /// context. Children with a different explicit context keep it.
+        /// Children with no context, or with the context this action had before, take on this
+        /// action's context. Children with a different explicit context keep it.
         /// </summary>
         protected internal override void OnResourceContextChanged(string oldValue, string newValue)
         {
@@ -47,7 +47,7 @@ namespace Lanlavik.Windows.Input
             foreach (ToolBarControlActionBase control in Controls)
             {
                 string controlContext = LocalizedResourceManager.GetResourceContext(control);
-                if (string.IsNullOrEmpty(controlContext) || string.Equals(controlContext, resourceContext, StringComparison.Ordinal))
+                if (string.IsNullOrEmpty(controlContext) || string.Equals(controlContext, oldValue, StringComparison.Ordinal))
                 {
                     LocalizedResourceManager.SetResourceContext(control, resourceContext);
                 }

@@ -163,7 +163,7 @@ namespace Lanlavik.Windows.Input
                                 if (value != null)
                                 {
                                     // Should the element be added in the Minimized visualization too?
-                                    if (root != null)
+                                    if (root != null && object.ReferenceEquals(ribbonControlGroup, VisualList[0]))
                                     {
                                         // Only children marked visible in minimized mode get a
                                         // twin in the root's minimized ribbon, and only those that

@@ -124,6 +124,7 @@ namespace Lanlavik.Windows.Input
 		private void PartialControlCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
 			ToolBarRootAction action = ToolBarRootAction.GetRootOfToolBarActionBase(this);
+			List<ToolBarControlActionBase> registeredChildren = new List<ToolBarControlActionBase>();
 
 
 			// Makes sure at least one RibbonGroup exists before the first change is mirrored, so
@@ -233,12 +234,13 @@ namespace Lanlavik.Windows.Input
 										// A child with no action id is finalized. A registered
 										// child only has its id cleared, so it stays usable
 										// elsewhere.
-										if (string.IsNullOrEmpty(test.ToolBarActionId))
+										if (string.IsNullOrEmpty(test.ToolBarActionId) && !registeredChildren.Contains(test))
 										{
 											test.DoFinalize();
 										}
 										else
 										{
+											registeredChildren.Add(test);
 											test.ToolBarActionId = string.Empty;
 										}
 									}
@@ -666,9 +668,9 @@ namespace Lanlavik.Windows.Input
 			foreach (ToolBarControlActionBase control in Controls)
 			{
 				string controlContext = LocalizedResourceManager.GetResourceContext(control);
-				// Children with no context, or with the same context as this action, follow this
-				// action. Children with a different explicit context keep it.
-				if (string.IsNullOrEmpty(controlContext) || string.Equals(controlContext, resourceContext, StringComparison.Ordinal))
+				// Children with no context, or with the context this action had before, follow
+				// this action. Children with a different explicit context keep it.
+				if (string.IsNullOrEmpty(controlContext) || string.Equals(controlContext, oldValue, StringComparison.Ordinal))
 				{
 					LocalizedResourceManager.SetResourceContext(control, resourceContext);
 				}

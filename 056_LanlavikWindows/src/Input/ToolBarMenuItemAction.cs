@@ -85,9 +85,9 @@ namespace Lanlavik.Windows.Input
         }
 
         /// <summary>
-        /// Nullable so that null can mean "not checkable": ExtendedRibbonMenuItem turns IsCheckable
-        /// off when it receives null and on for true or false. The default is false, so the item
-        /// starts checkable.
+        /// Nullable, but the generated menu item's IsChecked is a bool, so null does not reach it.
+        /// ExtendedRibbonMenuItem becomes checkable once it is checked; an item left at the default
+        /// false stays a plain command item.
         /// </summary>
         public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register(
           "IsChecked",
@@ -254,8 +254,12 @@ namespace Lanlavik.Windows.Input
             {
                 ExtendedRibbonMenuItem ribbonMenuItem = sender as ExtendedRibbonMenuItem;
 
-                // A null value makes the item non-checkable; true or false makes it checkable.
-                ribbonMenuItem.IsCheckable = ((Nullable<bool>)e.NewValue).HasValue;
+                // An item becomes checkable once it is checked; one never checked stays a plain
+                // command item.
+                if (((Nullable<bool>)e.NewValue) == true)
+                {
+                    ribbonMenuItem.IsCheckable = true;
+                }
             }
 
             public override void OnApplyTemplate()
@@ -310,13 +314,12 @@ namespace Lanlavik.Windows.Input
                             {
                                 if (action != null)
                                 {
-                                    if (rootToolBarAction != null)
+                                    if (rootToolBarAction != null && object.ReferenceEquals(ribbonParent, VisualList[0]))
                                     {
                                         // An action flagged as visible in minimized mode also
                                         // places its single minimized control on the root's
-                                        // minimized ribbon. Because this runs once per parent,
-                                        // with several parents the same control is added more than
-                                        // once.
+                                        // minimized ribbon. This is done for the first parent
+                                        // only, so the control is added once.
                                         if (ToolBarRootAction.GetIsVisibleInMinimizedMode(action))
                                         {
                                             IMinimizedToolBarControlAction minimizedAction = action as IMinimizedToolBarControlAction;
@@ -356,9 +359,12 @@ namespace Lanlavik.Windows.Input
                                     {
                                         ribbonParent.Items.Remove(action.VisualList[j]);
                                     }
-                                    // The child is finalized inside the per-parent loop, so with
-                                    // several parents it is finalized more than once.
-                                    action.DoFinalize();
+                                    // The child is finalized once, after the last parent has
+                                    // removed its element.
+                                    if (object.ReferenceEquals(ribbonParent, VisualList[VisualList.Count - 1]))
+                                    {
+                                        action.DoFinalize();
+                                    }
                                 }
                             }
                         }
@@ -423,9 +429,12 @@ namespace Lanlavik.Windows.Input
                         ribbonCommand.Executed -= executedHandler;
                     }
                 }
-                // The command is cleared even if no handler was removed, so a single CanExecute or
-                // Executed unsubscribe detaches the whole command from the item.
-                item.Command = null;
+                // The command is cleared at finalize (both handlers or none given), so a single
+                // CanExecute or Executed unsubscribe leaves the command on the item.
+                if ((canExecuteHandler == null) == (executedHandler == null))
+                {
+                    item.Command = null;
+                }
             }
         }
 
@@ -453,8 +462,7 @@ namespace Lanlavik.Windows.Input
         }
 
         /// <summary>
-        /// Same rule as CanExecute, and removing an Executed handler also clears the item's
-        /// command.
+        /// Same rule as CanExecute.
         /// </summary>
         internal event ExecutedRoutedEventHandler Executed
         {

@@ -193,8 +193,10 @@ namespace Lanlavik.Windows.Input
           if (executedHandler != null) command.Executed -= executedHandler;
         }
 
-        //We don't need this instance to call CanExecute/Executed event anymore
-        splitButton.Command = null;
+        //At finalize (both handlers or none given), we don't need this instance to call
+        //CanExecute/Executed event anymore; a single handler removal keeps the command
+        if ((canExecuteHandler == null) == (executedHandler == null))
+          splitButton.Command = null;
       }
     }
 
@@ -260,7 +262,7 @@ namespace Lanlavik.Windows.Input
                 {
                   // A child shown in minimized mode also gets a control in the root's minimized
                   // ribbon, and the same control is removed again when the child is removed.
-                  if (root != null && ToolBarRootAction.GetIsVisibleInMinimizedMode(toolBarControlAction))
+                  if (root != null && splitParent == VisualList[0] && ToolBarRootAction.GetIsVisibleInMinimizedMode(toolBarControlAction))
                   {
                     var minAction = toolBarControlAction as IMinimizedToolBarControlAction;
 

@@ -80,7 +80,7 @@ namespace Lanlavik.Build.Core.Serialization.ViewModelDescription
                     // "clr-namespace:App.Model;assembly=App.Model" gives "App.Model". A null or
                     // empty value is returned as is.
                     int entityPosition = EntityNamespace.IndexOf(";assembly=");
-                    return EntityNamespace.Substring(entityPosition + ";assembly=".Length);
+                    return entityPosition < 0 ? string.Empty : EntityNamespace.Substring(entityPosition + ";assembly=".Length);
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace Lanlavik.Build.Core.Serialization.ViewModelDescription
                 else
                 {
                     int entityPosition = ViewTypeNamespace.IndexOf(";assembly=");
-                    return ViewTypeNamespace.Substring(entityPosition + ";assembly=".Length);
+                    return entityPosition < 0 ? string.Empty : ViewTypeNamespace.Substring(entityPosition + ";assembly=".Length);
                 }
             }
         }

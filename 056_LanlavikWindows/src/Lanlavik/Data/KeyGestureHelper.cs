@@ -103,7 +103,7 @@ namespace Lanlavik.Data
                     List<CommandBinding> commandBindings = typeof(CommandBindingCollection).GetField("_innerCBList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(element.Value) as List<CommandBinding>;
                     foreach (var currentCommandBinding in commandBindings)
                     {
-                        RoutedUICommand command = currentCommandBinding.Command as RoutedUICommand;
+                        RoutedCommand command = currentCommandBinding.Command as RoutedCommand;
                         // These gestures belong to the shared command object, so a removed gesture
                         // is gone wherever that command is used.
                         InputGestureCollection inputGestureCollection = command.InputGestures;

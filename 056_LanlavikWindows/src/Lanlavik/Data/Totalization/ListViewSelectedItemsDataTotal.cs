@@ -79,10 +79,11 @@ namespace Lanlavik.Data.Totalization
                         ( (IDataTotal)this ).NotifyDataAdded( item );
                     }
                     break;
-                // Reset gives no item lists, so totals are only cleared and not rebuilt from the
+                // Reset gives no item lists, so totals are cleared and rebuilt from the
                 // remaining selection.
                 case NotifyCollectionChangedAction.Reset:
                     base.ClearTotals();
+                    InitTotals();
                     break;
                 default:
                     break;

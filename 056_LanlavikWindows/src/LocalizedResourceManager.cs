@@ -313,11 +313,12 @@ namespace Lanlavik.Windows
 						// Force a refresh according to the dependency object and its one and only associated property.
 						if (((null == property) || ((null != mse._property) && (string.Equals(property, mse._property.Name)))))
 						{
-							// With property null, the first associated extension is refreshed and
-							// the loop ends. Entries after it are neither refreshed nor pruned.
+							// With property null, every associated extension is refreshed. With a
+							// property, the first match ends the loop.
 							mse.InternalUpdate();
 							updating = false;
-							break;
+							if (null != property)
+								break;
 						}
 
 						// If the property name does not match, check the target: maybe this is not the same property name of the
@@ -341,7 +342,7 @@ namespace Lanlavik.Windows
 						// or a dependency object but no property name found.
 						if (!mse.IsAlive)
 						{
-							// Pruning reaches only the extensions visited before a match.
+							// With a property, pruning reaches only the extensions visited before the match.
 							extensions.Remove(mse);
 						}
 					}

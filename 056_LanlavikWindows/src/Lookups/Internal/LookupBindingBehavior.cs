@@ -330,9 +330,10 @@ namespace Lanlavik.Windows.Lookups.Internal
                     }
                 }
 
-                // This overwrites the Handled value set above, so focus placement decides the
-                // final outcome.
-                e.Handled = AfterTabFocusPlacement(lookup, e.KeyboardDevice.Modifiers);
+                // Unless a changed text failed to commit, focus placement decides the final
+                // outcome.
+                if (!(selectedTextChangedSinceLastCommit && cancelFocus))
+                    e.Handled = AfterTabFocusPlacement(lookup, e.KeyboardDevice.Modifiers);
             }
             else
             {

@@ -312,7 +312,7 @@ namespace Lanlavik.Windows.Lookups
   /// Classe de base pour les types concrêts de <see cref="LookupKind">type de lookup</see>.
   /// </summary>
   /// <seealso cref="T:Lanlavik.Windows.Lookups.LookupKind" />
-  public abstract class LookupKindBase<TKind> : LookupKindBase where TKind : LookupKindBase, new()
+  public abstract class LookupKindBase<TKind> : LookupKindBase, ICloneable where TKind : LookupKindBase, new()
   {
     #region Dependency property
 
@@ -421,6 +421,11 @@ namespace Lanlavik.Windows.Lookups
       }
 
       return kind;
+    }
+
+    object ICloneable.Clone()
+    {
+      return Clone();
     }
   }
 }

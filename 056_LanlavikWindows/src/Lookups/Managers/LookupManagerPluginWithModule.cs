@@ -576,9 +576,9 @@ namespace Lanlavik.Windows.Lookups.Managers
                 }
 
                 br = newBr;
-                // viewBase is dereferenced without a null check here, so this path needs
-                // SelectionPropertySource to resolve to a view.
-                viewBase.ThrowBusinessResultInternal(br);
+                // When SelectionPropertySource does not resolve to a view, the result goes to the
+                // control's view.
+                (viewBase ?? view).ThrowBusinessResultInternal(br);
             }
             else
             {

@@ -374,9 +374,10 @@ namespace Lanlavik.Windows.Messaging
 			                                                                                    System.IO.FileInfo info = new System.IO.FileInfo(attachment.Path);
                                                                                                 // The size is kept in megabytes as a float. For
                                                                                                 // example, 5,242,880 bytes / 1,048,576 gives 5.0.
-                                                                                                // Each existing attachment is re-read from disk, so
-                                                                                                // FileInfo.Length throws FileNotFoundException if
-                                                                                                // one of those files no longer exists.
+                                                                                                // Each existing attachment is re-read from disk, and
+                                                                                                // a file that no longer exists is not counted.
+                                                                                                if (!info.Exists)
+                                                                                                    continue;
                                                                                                 var value = info.Length / (1024f * 1024f);
 			                                                                                    totalSize += value;
 			                                                                                }

@@ -129,9 +129,8 @@ namespace Lanlavik.Windows.Messaging
         {
             get
             {
-                // Assumes there is a current item; with an empty list, CurrentItem is null and
-                // this throws.
-                return CurrentItems.CurrentItem.IsHtml ? Visibility.Collapsed : Visibility.Visible;
+                // With an empty list, CurrentItem is null and the text view is shown.
+                return CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.IsHtml ? Visibility.Collapsed : Visibility.Visible;
             }
         }
 
@@ -141,7 +140,7 @@ namespace Lanlavik.Windows.Messaging
             get
             {
                 // Mirrors ContentTextVisibility, so exactly one content view is visible at a time.
-                return CurrentItems.CurrentItem.IsHtml ? Visibility.Visible : Visibility.Collapsed;
+                return CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.IsHtml ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 

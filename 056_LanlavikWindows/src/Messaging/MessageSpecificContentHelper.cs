@@ -256,14 +256,14 @@ namespace Lanlavik.Windows.Messaging
             Requires.NotNullOrEmpty(specificContentId, "specificContentId");
             Requires.NotNullOrEmpty(specificHtmlContent, "specificHtmlContent");
 
-            // Only the original message gets an id, e.g. "<DIV id=ORIGINAL_MESSAGE>text</DIV>".
-            // The signature is built as "<DIV>text</DIV>".
+            // Every specific content gets an id, e.g. "<DIV id=ORIGINAL_MESSAGE>text</DIV>".
+            // The signature is built as "<DIV id=MESSAGE_SIGNATURE>text</DIV>".
             if (string.Equals(ORIGINAL_MESSAGE_TAG_ID, specificContentId))
             {
                 return string.Format(CultureInfo.CurrentCulture, "<{0} id={1}>{2}</{0}>", SPECIFIC_CONTENT_TAG_NAME, specificContentId, specificHtmlContent);
             }
 
-            return string.Format(CultureInfo.CurrentCulture, "<{0}>{1}</{0}>", SPECIFIC_CONTENT_TAG_NAME, specificHtmlContent);
+            return string.Format(CultureInfo.CurrentCulture, "<{0} id={1}>{2}</{0}>", SPECIFIC_CONTENT_TAG_NAME, specificContentId, specificHtmlContent);
         }
 
         #endregion Public static methods

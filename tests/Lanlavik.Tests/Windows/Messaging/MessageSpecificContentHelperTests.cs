@@ -7,20 +7,20 @@ namespace Lanlavik.Tests.Windows.Messaging
     public class MessageSpecificContentHelperTests
     {
         // L'éditeur de mail s'ouvre sur : en réponse, deux sauts de ligne, la signature puis le message
-        // d'origine marqué ; sinon le texte (mis en paragraphe s'il n'en finit pas un) suivi de la signature ;
-        // sans signature ni message à répondre, ce cas n'est pas géré.
+        // d'origine, chacun marqué ; sinon le texte (mis en paragraphe s'il n'en finit pas un) suivi de la
+        // signature marquée ; sans signature ni message à répondre, ce cas n'est pas géré.
         [Fact]
         public void GetHtmlContentToLoad_PlacesTheSignatureAndTheOriginalMessage()
         {
-            Assert.Equal("<BR><BR><DIV>Cordialement</DIV><BR><DIV id=ORIGINAL_MESSAGE>Bonjour</DIV>",
+            Assert.Equal("<BR><BR><DIV id=MESSAGE_SIGNATURE>Cordialement</DIV><BR><DIV id=ORIGINAL_MESSAGE>Bonjour</DIV>",
                 MessageSpecificContentHelper.GetHtmlContentToLoad("Bonjour", true, "Cordialement"));
             Assert.Equal("<BR><BR><DIV id=ORIGINAL_MESSAGE>Bonjour</DIV>",
                 MessageSpecificContentHelper.GetHtmlContentToLoad("Bonjour", true, null));
-            Assert.Equal("<P>Relance</P><DIV>Cordialement</DIV>",
+            Assert.Equal("<P>Relance</P><DIV id=MESSAGE_SIGNATURE>Cordialement</DIV>",
                 MessageSpecificContentHelper.GetHtmlContentToLoad("Relance", false, "Cordialement"));
-            Assert.Equal("<p>Relance</p><DIV>Cordialement</DIV>",
+            Assert.Equal("<p>Relance</p><DIV id=MESSAGE_SIGNATURE>Cordialement</DIV>",
                 MessageSpecificContentHelper.GetHtmlContentToLoad("<p>Relance</p>", false, "Cordialement"));
-            Assert.Equal("<BR><BR><DIV>Cordialement</DIV>",
+            Assert.Equal("<BR><BR><DIV id=MESSAGE_SIGNATURE>Cordialement</DIV>",
                 MessageSpecificContentHelper.GetHtmlContentToLoad(null, true, "Cordialement"));
             Assert.Throws<InvalidOperationException>(() => MessageSpecificContentHelper.GetHtmlContentToLoad("Bonjour", false, null));
         }

@@ -393,9 +393,18 @@ namespace Lanlavik.Windows.Messaging
             var parameter = e.EntityView.CurrentItem.UpdatingEntity;
             // Opens the mail client window, so the user addresses and sends the test message; no
             // recipient is added.
+            var previousDisplayMessagingWindows = parameter.DisplayMessagingWindows;
             parameter.DisplayMessagingWindows = true;
 
-            var res = Lanlavik.Messaging.MessageManager.SendMail(messge, parameter);
+            BusinessResult res;
+            try
+            {
+                res = Lanlavik.Messaging.MessageManager.SendMail(messge, parameter);
+            }
+            finally
+            {
+                parameter.DisplayMessagingWindows = previousDisplayMessagingWindows;
+            }
 
             e.EntityView.CheckBusinessResult(res);
         }

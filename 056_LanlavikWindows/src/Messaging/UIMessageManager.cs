@@ -527,8 +527,8 @@ namespace Lanlavik.Windows.Messaging
                 return returnValue;
             }
 
-            // The send errors are merged into the overall result even when a later reopen
-            // succeeds, so the caller can still see them.
+            // The send errors are merged into the overall result and stay there unless a later
+            // reopen yields a message.
             BusinessResult mailSendingResult = MessageManager.SendMail(form.EditedMessage, form.MessagingClientOpeningSendParameter, false);
             returnValue.Merge(mailSendingResult);
 
@@ -546,15 +546,20 @@ namespace Lanlavik.Windows.Messaging
             newMessageEditContext.IsMailReply = false;
             newMessageEditContext.DefaultSignature = false;
 
-            // Recursive call: each failed send adds one more stack frame and merges its errors.
-            // The result value is never set on this path, so only the merged errors come back.
-            returnValue.Merge(OpenMesageEditForm(new MessageEditParameters()
+            // Recursive call: each failed send adds one more stack frame. When the reopened editor
+            // yields a message, its result is returned; otherwise its errors are merged.
+            BusinessResult<Message> reopenResult = OpenMesageEditForm(new MessageEditParameters()
             {
                 MessageManager = this,
                 Message = form.EditedMessage.DeepCopy(),
                 EditingContext = newMessageEditContext,
                 InternalBusinessResult = mailSendingResult
-            }));
+            });
+            if (reopenResult.Value != null)
+            {
+                return reopenResult;
+            }
+            returnValue.Merge(reopenResult);
             
             return returnValue;
         }

@@ -82,9 +82,10 @@ namespace Lanlavik.Windows
                     {
                         // Once the counted lines pass what the page holds, the rest is kept for
                         // the next page and HasMorePages asks for another call.
-                        remainingTextToPrint = textToPrint.Substring(searchIndex - _CharPerLines + nbLines);
-                        textToPrint = textToPrint.Substring(0, searchIndex - _CharPerLines + nbLines);
-                        ev.HasMorePages = true;
+                        var splitIndex = System.Math.Min(searchIndex - _CharPerLines + nbLines, textToPrint.Length);
+                        remainingTextToPrint = textToPrint.Substring(splitIndex);
+                        textToPrint = textToPrint.Substring(0, splitIndex);
+                        ev.HasMorePages = remainingTextToPrint.Length > 0;
                     }
                 }
                 ev.Graphics.DrawString(textToPrint, _font, Brushes.Black, 20, 20);

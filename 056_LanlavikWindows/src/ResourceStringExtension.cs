@@ -380,8 +380,8 @@ namespace Lanlavik.Windows
                 if (value == ResourcesSource.Framework)
                 {
                     // Only Framework keys containing "%" subscribe to the framework alias change.
-                    // Key must already be set when this property is assigned, or Contains fails.
-                    if (this.Key.Contains("%"))
+                    // Key must already be set when this property is assigned, or no subscription is made.
+                    if (this.Key != null && this.Key.Contains("%"))
                     {
                         // This overwrites the stored handler field, which already holds an
                         // equivalent delegate bound to the same method and instance.

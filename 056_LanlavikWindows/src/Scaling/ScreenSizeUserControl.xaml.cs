@@ -197,10 +197,11 @@ namespace Lanlavik.Windows.Scaling
 
 		void ApplyScreenSizeValue()
 		{
-			int iScaleFactor = (int)ScalingSlider.Value;
-			int.TryParse( ScreenSizeTextBox.Text, out iScaleFactor );
-
-			ScalingHelper.ScreenSize = iScaleFactor;
+			int iScaleFactor;
+			if ( int.TryParse( ScreenSizeTextBox.Text, out iScaleFactor ) )
+			{
+				ScalingHelper.ScreenSize = iScaleFactor;
+			}
 			// uniformisation utilisation de la propriété ScreenSize pour pouvoir appliquer le formattage et redimensionnement seulement quand la valeur est bonne et appliquée.
 			ScreenSizeTextBox.Text = ScalingHelper.ScreenSize.ToString( System.Globalization.CultureInfo.InvariantCulture );
 		}

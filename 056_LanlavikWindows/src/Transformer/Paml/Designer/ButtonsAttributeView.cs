@@ -35,10 +35,11 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
 
             if (Value != null)
             {
+                Values.Clear();
                 var splittedValues = Value.Split(',');
                 foreach (var splittedValue in splittedValues)
                 {
-                    if (!this.IsRestrictedValue || (AutorizedValues != null && AutorizedValues.Contains(splittedValue)))
+                    if (!this.IsRestrictedValue || (AutorizedValues != null && AutorizedValues.Contains(splittedValue.Trim())))
                     {
                         Values.Add(splittedValue.Trim());
                     }

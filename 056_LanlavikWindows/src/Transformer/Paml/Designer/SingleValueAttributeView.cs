@@ -283,6 +283,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
             // changes all belong to one edit.
             view.BeginEdit();
             
+            bool wasBinded = view.IsBinded;
             view.Value = view.DefaultValue;
 
             // Clearing in place changes the list contents without assigning Values, so
@@ -294,7 +295,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
             view.IsDefaultValue = true;
             // A bound attribute also drops its binding, and the parent element clears the value
             // stored under this attribute's ValueId.
-            if (view.IsBinded)
+            if (wasBinded)
             {
                 view.IsBinded = false;
                 IElementBaseView eltView = view.ParentView as IElementBaseView;

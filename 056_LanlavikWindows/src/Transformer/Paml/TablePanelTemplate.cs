@@ -43,6 +43,12 @@ namespace Lanlavik.Windows.Transformer.Paml
                         this.Transformer.WriteStartElementProperty<TablePanel>("TableColumnDefinitions", LanlavikTemplates.Namespace);
                         foreach (XmlNode column in child.ChildNodes)
                         {
+                            // Non-element children such as comments are skipped without output.
+                            if (column.NodeType != XmlNodeType.Element)
+                            {
+                                continue;
+                            }
+
                             this.Transformer.WriteStartElement<TableColumnDefinition>(LanlavikTemplates.Namespace);
 
                             this.Transformer.WriteProperty(column, "Width", TableColumnDefinition.WidthProperty.Name);

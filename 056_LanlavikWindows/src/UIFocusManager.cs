@@ -302,7 +302,7 @@ namespace Lanlavik.Windows
             DependencyObject target = null;
             WeakReference<IInputElement> inputElementRef = null;
 
-            // Keys that belong to another live root are also added to the removal list. Only
+            // Only keys whose root has been collected are added to the removal list. Only
             // entries checked before the match are removed, because the loop stops when focus is
             // restored.
             foreach (WeakReference<DependencyObject> reference in UIFocusManager._focusedElements.Keys)
@@ -324,7 +324,7 @@ namespace Lanlavik.Windows
                     }
 
                 }
-                else
+                else if (target == null)
                 {
                     keyToRemove.Add(reference);
                 }
@@ -441,9 +441,8 @@ namespace Lanlavik.Windows
 
         public static DependencyObject GetFocusedElement(DependencyObject obj)
         {
-            // The cast throws when the stored value is a DependencyObject that is not a
-            // FrameworkElement, even though the property type allows it.
-            return (FrameworkElement)obj.GetValue(FocusedElementProperty);
+            // The stored value is returned as the DependencyObject that the property type declares.
+            return (DependencyObject)obj.GetValue(FocusedElementProperty);
         }
 
         public static DependencyObject GetFocusedElementInActiveWindow()

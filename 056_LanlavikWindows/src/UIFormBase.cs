@@ -2204,7 +2204,7 @@ namespace Lanlavik.Windows
 				{
 					dialogResult = ShowDialog(e.Arguments);
 				}
-				bool isOk = dialogResult == DialogResult.No || dialogResult == DialogResult.OK;
+				bool isOk = dialogResult == DialogResult.Yes || dialogResult == DialogResult.OK;
 				if (isOk)
 				{
 					e.Result = "1";

@@ -775,11 +775,13 @@ namespace Lanlavik.Windows
 		/// <returns></returns>
 		public static MainFormatState DeserializeMainFormatState(string rawString)
 		{
-			// The known types here must cover what the saved XML holds; GroupDescription types are
-			// written by the serializer but not listed here.
+			// The known types here must cover what the saved XML holds, including the
+			// GroupDescription types written by the serializer.
 			var DCS = new DataContractSerializer(typeof(MainFormatState), new Type[]
 			{
 				typeof(FormatStateElementBase), // Bas -> Haut
+				typeof(GroupDescription),
+				typeof(PropertyGroupDescription),
 				typeof(MainFormatState)
 			});
 
@@ -972,12 +974,13 @@ namespace Lanlavik.Windows
 		/// </summary>
 		public void ApplyDefaultFormat()
 		{
-			// Setting the same instance again raises no property change, so a second call may not
-			// reapply anything.
+			// The context is cleared first, so setting the same instance again still raises a
+			// property change and reapplies the default.
 			if (this.DefaultFormatState != null)
 			{
 				// Nothing happens when the control never loaded, since the default is captured
 				// only on Loaded.
+				SetFormatStateContext(this.Control, null);
 				SetFormatStateContext(this.Control, this.DefaultFormatState);
 			}
 		}

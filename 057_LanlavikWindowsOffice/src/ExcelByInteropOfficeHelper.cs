@@ -176,9 +176,9 @@ namespace Lanlavik.Windows.Office
 
             foreach (var column in columns)
             {
-                // Unlike the width and format passes, this one does not check CanCopyClipboard, so
-                // columns left out of the copy still advance the index.
-                if (column.Visibility == Visibility.Visible)
+                // Like the width and format passes, this one skips columns left out of the copy,
+                // so the index follows the pasted worksheet columns.
+                if (IsColunmVisible(column))
                 {
                     var extendedColumn = column as IExtendedDataGridColumn;
 

@@ -74,9 +74,19 @@ namespace Lanlavik.Windows.Office
 			// otherwise, without starting one.
 			if (Process.GetProcessesByName("OUTLOOK").Count() > 0)
 			{
-				var app = Marshal.GetActiveObject("Outlook.Application") as Application;
-				dict.Add("Version", app.Version);
-				dict.Add("ProductCode", app.ProductCode);
+				try
+				{
+					var app = Marshal.GetActiveObject("Outlook.Application") as Application;
+					if (app != null)
+					{
+						dict.Add("Version", app.Version);
+						dict.Add("ProductCode", app.ProductCode);
+					}
+				}
+				catch (COMException ex)
+				{
+					Trace.Write(ex);
+				}
 			}
 
 			return dict;

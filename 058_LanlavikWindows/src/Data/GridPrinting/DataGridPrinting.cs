@@ -260,6 +260,10 @@ namespace Lanlavik.Windows.Data.GridPrinting
             {
                 val = Convert.ToDouble((int)val);
             }
+            else if (val is long || val is float || val is short)
+            {
+                val = Convert.ToDouble(val, CultureInfo.CurrentCulture);
+            }
             else if (typeof(T) == typeof(DateTime))
             {
                 val = Convert.ToDateTime(val, CultureInfo.CurrentCulture);

@@ -1073,12 +1073,10 @@ namespace Lanlavik.Windows.Controls
             /// </summary>
             protected override void AttachControl(QueryControl control)
             {
-                // KeyDown is subscribed twice: once as a normal handler and once through
-                // AddHandler with handledEventsToo set to true. Up and Down then reach
-                // control_KeyDown even when a child already marked them handled. DetachControl
-                // must remove both.
+                // KeyDown is subscribed once, through AddHandler with handledEventsToo set to
+                // true, so Up and Down reach control_KeyDown even when a child already marked them
+                // handled. DetachControl must remove it.
                 base.AttachControl(control);
-                control.KeyDown += new KeyEventHandler(control_KeyDown);
                 control.AddHandler(UIElement.KeyDownEvent, new RoutedEventHandler(control_KeyDown), true);
 
                 IFilterPredicateProvider dataGrid = control.DataContext as IFilterPredicateProvider;
@@ -1105,10 +1103,9 @@ namespace Lanlavik.Windows.Controls
                     dataGrid.InnerFilterPredicate = null;
                 }
 
-                // The delegates are recreated here, but they still match the ones added in
+                // The delegate is recreated here, but it still matches the one added in
                 // AttachControl, because delegate removal compares target and method.
                 control.RemoveHandler(UIElement.KeyDownEvent, new RoutedEventHandler(control_KeyDown));
-                control.KeyDown -= new KeyEventHandler(control_KeyDown);
 
                 // Clearing InnerPredicate refreshes the grids still listed in Controls before the
                 // base detach removes the control.

@@ -266,13 +266,12 @@ namespace Lanlavik.Windows.Data
         }
 
         /// <summary>
-        /// Unlike the other handlers, this one forwards to ReferencesProperty and passes the sender
-        /// instead of a list view taken from the args. The module is no DynamicView, so only the
-        /// property name is carried over.
+        /// Unlike the other handlers, this one passes the sender instead of a list view taken from
+        /// the args. The module is no DynamicView, so only the property name is carried over.
         /// </summary>
         private static void CurrentItemsProperty_LoadingValueOnVisible(object sender, LoadingOnVisibleEventArgs<UIListModule<DynamicEntity, DynamicView, UIListModuleManager>> e)
         {
-            DynamicView.ReferencesProperty.OnLoadingValueOnVisible(sender, new LoadingOnVisibleEventArgs<DynamicView>() { PropertyName = e.PropertyName });
+            DynamicView.ListsProperty.OnLoadingValueOnVisible(sender, new LoadingOnVisibleEventArgs<DynamicView>() { PropertyName = e.PropertyName });
         }
 
         /// <summary>

@@ -512,8 +512,8 @@ namespace Lanlavik.Windows.Input
                             {
                                 if (value != null)
                                 {
-                                    // Should the action be added in the Minimized visualization too?
-                                    if (root != null)
+                                    // Should the action be added in the Minimized visualization too? (once, for the first button)
+                                    if (root != null && object.ReferenceEquals(ribbonDropDownButton, VisualList[0]))
                                     {
                                         if (ToolBarRootAction.GetIsVisibleInMinimizedMode(value) == true)
                                         {

@@ -159,8 +159,8 @@ namespace Lanlavik.Windows.Input
 							{
 								if (test != null)
 								{
-									// Insert the new Control in the Minimized Ribbon as well
-									if (action != null && ToolBarRootAction.GetIsVisibleInMinimizedMode(test))
+									// Insert the new Control in the Minimized Ribbon as well (once, for the first group)
+									if (action != null && object.ReferenceEquals(visual, VisualList[0]) && ToolBarRootAction.GetIsVisibleInMinimizedMode(test))
 									{
 										IMinimizedToolBarControlAction minimizedCtrlAction = test as IMinimizedToolBarControlAction;
 										if (minimizedCtrlAction != null)

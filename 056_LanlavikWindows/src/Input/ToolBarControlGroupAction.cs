@@ -218,8 +218,11 @@ namespace Lanlavik.Windows.Input
                                     }
 
                                     // The child is finalized only after its visuals are detached
-                                    // from the group.
-                                    value.DoFinalize();
+                                    // from the last group.
+                                    if (object.ReferenceEquals(ribbonControlGroup, VisualList[VisualList.Count - 1]))
+                                    {
+                                        value.DoFinalize();
+                                    }
                                 }
                             }
                         }

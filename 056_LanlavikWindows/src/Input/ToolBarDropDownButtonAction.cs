@@ -563,7 +563,11 @@ namespace Lanlavik.Windows.Input
                                         ribbonDropDownButton.Items.Remove(value.VisualList[i]);
                                     }
 
-                                    value.DoFinalize();
+                                    // Finalized once, after the last button has removed its items.
+                                    if (object.ReferenceEquals(ribbonDropDownButton, VisualList[VisualList.Count - 1]))
+                                    {
+                                        value.DoFinalize();
+                                    }
                                 }
                             }
                         }

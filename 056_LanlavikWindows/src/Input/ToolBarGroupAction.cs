@@ -231,12 +231,15 @@ namespace Lanlavik.Windows.Input
 
 										visual.Controls.Remove(test.VisualList[i] as IRibbonControl);
 
-										// A child with no action id is finalized. A registered
-										// child only has its id cleared, so it stays usable
-										// elsewhere.
+										// A child with no action id is finalized, once its last
+										// visual has left the last group. A registered child only
+										// has its id cleared, so it stays usable elsewhere.
 										if (string.IsNullOrEmpty(test.ToolBarActionId) && !registeredChildren.Contains(test))
 										{
-											test.DoFinalize();
+											if (i == 0 && object.ReferenceEquals(visual, VisualList[VisualList.Count - 1]))
+											{
+												test.DoFinalize();
+											}
 										}
 										else
 										{

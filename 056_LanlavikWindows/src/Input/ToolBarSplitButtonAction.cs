@@ -294,8 +294,9 @@ namespace Lanlavik.Windows.Input
                   // changes during the loop.
                   for (int i = toolBarControlAction.VisualList.Count -1 ; i >= 0; i--)
                     splitParent.Items.Remove(toolBarControlAction.VisualList[i]);
-                  // The child is finalized after its visuals have been detached from this button.
-                  toolBarControlAction.DoFinalize();
+                  // The child is finalized after its visuals have been detached from the last button.
+                  if (splitParent == VisualList[VisualList.Count - 1])
+                    toolBarControlAction.DoFinalize();
                 }
               }
             }

@@ -242,10 +242,11 @@ namespace Lanlavik.Windows.Input
                                 if (group != null)
                                 {
                                     // Loops backwards over the group's own visuals, removing each
-                                    // from this tab. The group is then finalized.
+                                    // from this tab. The group is then finalized, after the last tab.
                                     for (int i = group.VisualList.Count - 1; i >= 0; i--)
                                         tab.Groups.Remove(group.VisualList[i] as RibbonGroup);
-                                    group.DoFinalize();
+                                    if (object.ReferenceEquals(tab, VisualList[VisualList.Count - 1]))
+                                        group.DoFinalize();
                                 }
                             }
                         }

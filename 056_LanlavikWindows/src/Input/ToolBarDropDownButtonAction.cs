@@ -432,9 +432,11 @@ namespace Lanlavik.Windows.Input
                 } // End of if (intermediateCommand != null)
             } // End of if (ribbonDropDownButton != null)
 
-            // The command is cleared even when no handler was removed, and when the element is not
-            // a RibbonDropDownButton this line throws a NullReferenceException.
-            ribbonDropDownButton.Command = null;
+            // The command is cleared at finalize (both handlers or none given), not when a single
+            // handler is removed; when the element is not a RibbonDropDownButton this line throws a
+            // NullReferenceException.
+            if ((canExecuteHandler == null) == (executedHandler == null))
+                ribbonDropDownButton.Command = null;
         }
 
         /// <summary>
@@ -453,8 +455,6 @@ namespace Lanlavik.Windows.Input
             }
             remove
             {
-                // Because RemoveCommandEventHandlers also clears Command, unsubscribing leaves
-                // each element without a command.
                 foreach (FrameworkElement element in VisualList)
                 {
                     this.RemoveCommandEventHandlers(element, value, null);

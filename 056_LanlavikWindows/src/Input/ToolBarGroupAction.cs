@@ -603,7 +603,9 @@ namespace Lanlavik.Windows.Input
 					}
 				}
 				// Les command sur les boutons n'étant plus utilisé, il ne sert plus à rien et il est libéré de la mémoire
-				group.Command = null;
+				// (au DoFinalize : les deux handlers ou aucun ; pas au retrait d'un seul handler)
+				if ((canExecuteHandler == null) == (executedHandler == null))
+					group.Command = null;
 			}
 		}
 

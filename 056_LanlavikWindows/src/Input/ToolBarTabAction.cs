@@ -115,9 +115,9 @@ namespace Lanlavik.Windows.Input
             foreach (ToolBarGroupAction groupAction in this.Groups)
             {
                 string newContext = LocalizedResourceManager.GetResourceContext(groupAction);
-                // A group takes the tab's context only when it has none or already shares the
-                // tab's context. A group with its own distinct context keeps it.
-                if (string.IsNullOrEmpty(newContext) || string.Equals(newContext, contextGroup, StringComparison.Ordinal))
+                // A group takes the tab's context only when it has none or shared the tab's
+                // previous context. A group with its own distinct context keeps it.
+                if (string.IsNullOrEmpty(newContext) || string.Equals(newContext, oldValue, StringComparison.Ordinal))
                     LocalizedResourceManager.SetResourceContext(groupAction, contextGroup);
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Windows;
 using Lanlavik.Windows.Messaging;
 using Xunit;
 
@@ -23,6 +24,17 @@ namespace Lanlavik.Tests.Windows.Messaging
             Assert.Equal("<BR><BR><DIV id=MESSAGE_SIGNATURE>Cordialement</DIV>",
                 MessageSpecificContentHelper.GetHtmlContentToLoad(null, true, "Cordialement"));
             Assert.Throws<InvalidOperationException>(() => MessageSpecificContentHelper.GetHtmlContentToLoad("Bonjour", false, null));
+        }
+
+        // La signature posée au chargement est retrouvée par sa marque : un changement de signature la
+        // remplace au lieu d'en ajouter une seconde.
+        [Fact]
+        public void GetHtmlContentToLoad_MarksTheSignatureSoThatItIsFoundAgain()
+        {
+            string html = MessageSpecificContentHelper.GetHtmlContentToLoad("Relance", false, "Cordialement");
+
+            Assert.True(HtmlContentParsingHelper.ExistHtmlElement(html, "MESSAGE_SIGNATURE"));
+            Assert.Equal("Cordialement", HtmlContentParsingHelper.GetHtmlElementContent(html, "MESSAGE_SIGNATURE"));
         }
 
         // Avant l'envoi, les marques de la signature et du message d'origine sont ôtées, leur contenu reste.

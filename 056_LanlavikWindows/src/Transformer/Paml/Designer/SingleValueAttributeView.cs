@@ -205,12 +205,10 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
             // The list is created on first use so that the add below always has a target.
             if (this.Values == null)
                 Values = new List<TValue>();
-            // A non-null value is appended without clearing, so repeated calls can leave earlier
-            // entries in front; UpdateValueFromValues then takes Values[0].
+            // The list is cleared first, so repeated calls leave only the current value.
+            Values.Clear();
             if (Value != null)
                 Values.Add(Value);
-            else
-                Values.Clear();
         }
         #region Lookups Management
         /// <summary>

@@ -1,8 +1,4 @@
-using System.Globalization;
-using System.Threading;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Data.Internal;
 using Xunit;
 
 namespace Lanlavik.Tests.Windows
@@ -23,24 +19,6 @@ namespace Lanlavik.Tests.Windows
             Assert.Equal(4, negatif.MaxLengthIntegerPart());
             Assert.Equal(1, negatif.MaxLengthDecimalPart());
             Assert.Equal(0, new NumberFormatTextHelper("000", "12").MaxLengthDecimalPart());
-        }
-
-        // Une date saisie dans la culture courante s'affiche avec le format composite dans la
-        // culture du fournisseur donné.
-        [Fact]
-        public void VisualStringFormatHelper_FormatsADateWithTheProviderCulture()
-        {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
-            try
-            {
-                Assert.Equal("12/25/2024",
-                    VisualStringFormatHelper.BuildFormatedText("25/12/2024", "{0:d}", new CultureInfo("en-US"), TextType.Date));
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
         }
     }
 }

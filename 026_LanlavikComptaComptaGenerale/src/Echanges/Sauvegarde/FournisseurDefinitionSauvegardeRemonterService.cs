@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde
         {
             var returnValue = new BusinessResult<int> { Value = InfoDefinitionSauvegardeDossier.DomaineId };
 
-            if (InfoDefinitionSauvegardeDossier.TypeDossier == (int)TypeDossierEnum.DossierEtalon)
+            if (InfoDefinitionSauvegardeDossier.TypeDossier == TypeDossierEnum.DossierEtalon)
             {
                 var resultPerimetreDossierEtalon = ServiceProviderHelper<IPerimetreService>.Instance.LirePerimetreParIdDossier(dossierEtalonId);
                 returnValue.Merge(resultPerimetreDossierEtalon);

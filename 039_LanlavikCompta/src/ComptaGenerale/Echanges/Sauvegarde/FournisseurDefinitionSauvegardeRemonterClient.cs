@@ -160,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde
             { Value = InfoDefinitionSauvegardeDossier.DomaineId };
 
             // Si l'on se trouve dans le cas d'un transfert de propriété alors il faut se positionner sur le domaine du dossier étalon "actuel" (ie celui dont on est propriétaire)
-            if (InfoDefinitionSauvegardeDossier.TypeDossier == (int)TypeDossierEnum.DossierEtalon)
+            if (InfoDefinitionSauvegardeDossier.TypeDossier == TypeDossierEnum.DossierEtalon)
             {
                 var resultPerimetreDossierEtalon = ServiceProviderHelper<IPerimetreService>.Instance.LirePerimetreParIdDossier(dossierEtalonId);
                 // Merge copies the lookup's errors into the result. If the lookup fails or finds

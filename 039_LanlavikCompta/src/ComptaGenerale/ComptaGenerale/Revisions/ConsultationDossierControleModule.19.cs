@@ -740,7 +740,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         /// </summary>
         private DossierControleBrancheUIView DonnerBrancheView(Guid idFonctionnel, int ordre = 1)
         {
-            return CurrentItems.GetViewFromEntityKey(ConsultationDossierControlUIRules.CreerEntityKey(idFonctionnel, ordre)) as DossierControleBrancheUIView;
+            return CurrentItems.GetViewFromEntityKey(ConsultationDossierControlUIRules.CreerEntityKey(idFonctionnel, ordre));
         }
 
         /// <summary>

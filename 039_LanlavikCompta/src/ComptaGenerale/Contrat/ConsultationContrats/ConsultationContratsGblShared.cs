@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
                     return Binding.DoNothing;
                 int index = onglets.ItemContainerGenerator.IndexFromContainer(onglet);
                 Type type = Nullable.GetUnderlyingType(targetType) ?? targetType;
-                return type.IsEnum ? Enum.ToObject(type, index) : (object)index;
+                return type.IsEnum ? Enum.ToObject(type, index) : index;
             });
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Lis
             // it, accounts from other years could be offered.
             e.Params.Filtres.FiltreCompte.ExerciceId = ((IObjectProvider)Module).InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).ExerciceParDefaut.Id;
             // Takes the file id from this control's module context, like the financial year above.
-            e.Params.Filtres.FiltreCompte.DossierId = EntreeComptaUIContext.GetContext((IObjectProvider)Module).DossierId;
+            e.Params.Filtres.FiltreCompte.DossierId = EntreeComptaUIContext.GetContext(Module).DossierId;
         }
         #endregion
 

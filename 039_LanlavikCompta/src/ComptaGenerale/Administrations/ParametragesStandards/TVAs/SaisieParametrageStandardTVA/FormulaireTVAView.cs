@@ -159,7 +159,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		{
 			foreach (FormulaireAcompteTVAView item in this.ListeFormulaireAcompteTVA)
 			{
-				if ((object)item == acompteView)
+				if (item == acompteView)
 					return true;
 			}
 			return false;

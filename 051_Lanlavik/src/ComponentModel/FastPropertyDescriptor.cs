@@ -22,7 +22,7 @@ namespace Lanlavik.ComponentModel
         /// Décrit la propriété de <paramref name="accessor"/>.
         /// </summary>
         public FastPropertyDescriptor(IFastPropertyAccessor accessor, MemberType memberType, bool isCloneableOrRestaurable)
-            : base(accessor.PropertyInfo.Name, (Attribute[])Attribute.GetCustomAttributes(accessor.PropertyInfo, typeof(Attribute), true))
+            : base(accessor.PropertyInfo.Name, Attribute.GetCustomAttributes(accessor.PropertyInfo, typeof(Attribute), true))
         {
             _accessor = accessor;
             _propertyInfo = accessor.PropertyInfo;
@@ -37,7 +37,7 @@ namespace Lanlavik.ComponentModel
         /// écrite par <paramref name="setter"/> (null pour une propriété en lecture seule).
         /// </summary>
         public FastPropertyDescriptor(PropertyInfo propertyInfo, MemberType memberType, Func<object, object> getter, Action<object, object> setter, bool isCloneableOrRestaurable)
-            : base(propertyInfo.Name, (Attribute[])Attribute.GetCustomAttributes(propertyInfo, typeof(Attribute), true))
+            : base(propertyInfo.Name, Attribute.GetCustomAttributes(propertyInfo, typeof(Attribute), true))
         {
             _propertyInfo = propertyInfo;
             _getter = getter;

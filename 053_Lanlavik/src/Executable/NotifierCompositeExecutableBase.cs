@@ -116,7 +116,7 @@ namespace Lanlavik.Executable
 		public new TNotifiable Notifiable
 		{
 			get { return base.Notifiable as TNotifiable; }
-			set { base.Notifiable = value as INotifiable<TNotification>; }
+			set { base.Notifiable = value; }
 		}
 
 		#endregion

@@ -32,8 +32,7 @@ namespace Lanlavik.Windows.DocumentManagement.Scanner
         {
             get
             {
-                IScannerService service = DocumentServiceHelper<IScannerService>.GetService(ScannerServiceDescriptionId);
-                return service;
+                return DocumentServiceHelper<IScannerService>.GetService(ScannerServiceDescriptionId);
             }
         }
 

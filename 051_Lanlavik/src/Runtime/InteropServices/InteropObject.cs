@@ -1,5 +1,5 @@
-// Stand-in: the native world (the native forms library that the suite's host program ships, named
-// by NativeFormManagers.DllName) is an outside system that this tree does not hold. This connector
+// The native world (the native forms library that the suite's host program ships, named by
+// NativeFormManagers.DllName) is an outside system, not part of this library. This connector
 // keeps the .NET side of the contract: it loads the library when it is installed, relays the calls
 // that the native world makes (CallFromNativeWorld) and refuses the calls to it while no native
 // host answers them.

@@ -36,9 +36,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // name; a renamed column silently loses its default width, visibility and
                 // position.
                 List<ExtendedDataGridColumnFormatState> colonnes = formatStateDataGrid.ColumnFormatStates;
-                // These widths come from the shared resources and are cast straight to double, so
-                // a missing key fails on the null unbox and a key that is not a double fails on
-                // the cast.
+                // These widths come from the shared resources, read as whole numbers by
+                // GetCommonResource and widened to double.
                 double taillecolonneCompte = (double)GetCommonResource("xKeyDataGridLengthCompte");
                 double taillecolonneDate = (double)GetCommonResource("xKeyDataGridLengthDate");
                 double taillecolonneCheckBox = (double)GetCommonResource("xKeyDataGridLengthCheckBox");

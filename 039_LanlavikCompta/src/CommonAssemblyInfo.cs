@@ -17,7 +17,7 @@ using System.Runtime.InteropServices;
 [assembly: AllowPartiallyTrustedCallers]
 [assembly: ComVisible(false)]
 
-[assembly: Lanlavik.Windows.Lookups.Internal.LookupKinds.InitializerLookup("039_LanlavikCompta/src/General/CO.ComptaGenerale.UI/Main/Lookup/LookupKinds.xaml")]
+[assembly: Lanlavik.Windows.Lookups.Internal.LookupKinds.InitializerLookup("039_LanlavikCompta/src/LookupKinds.xaml")]
 
 [assembly: AssemblyVersion("25.20.9.0")]
 [assembly: AssemblyFileVersion("25.20.9.0")]

@@ -53,9 +53,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// update the string.
 						return (BusinessResult)this.CallMethod(typeof(IFournisseurService), "MettreAJourFournisseurCompte", compileTimeVarListeFournisseurIdEtPerimetreId_3, compileTimeVarnoCpte_4);
 					}
-					catch(Exception __exUtilisateur_console2)
+					catch(Exception __exception)
 					{
-						if (this.OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (this.OnExceptionCall(__exception, __retryingCall))
 						{
 							// Counted only when the handler agrees to retry, so its next call sees
 							// one more attempt.
@@ -97,9 +97,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 						return (BusinessResult)this.CallMethod(typeof(IFournisseurService), "AjouterListeFournisseurCompte", compileTimeVarnoCpte_3, compileTimeVarlisteFournisseurId_4);
 					}
-					catch(Exception __exUtilisateur_console2)
+					catch(Exception __exception)
 					{
-						if (this.OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (this.OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -131,9 +131,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// No arguments, so nothing is wrapped before the call.
 						return (BusinessResult<List<FournisseurCFGIP>>)this.CallMethod(typeof(IFournisseurService), "LireListeFournisseurs");
 					}
-					catch(Exception __exUtilisateur_console2)
+					catch(Exception __exception)
 					{
-						if (this.OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (this.OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -167,9 +167,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 						return (BusinessResult<FournisseurCFGIP>)this.CallMethod(typeof(IFournisseurService), "LireFournisseur", compileTimeVaridFournisseur_3);
 					}
-					catch(Exception __exUtilisateur_console2)
+					catch(Exception __exception)
 					{
-						if (this.OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (this.OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -206,9 +206,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 						return (BusinessResult<FournisseurCFGIP>)this.CallMethod(typeof(IFournisseurService), "LireFournisseurSurPerimetre", compileTimeVarcodeFournisseur_3, compileTimeVarperimetreId_4);
 					}
-					catch(Exception __exUtilisateur_console2)
+					catch(Exception __exception)
 					{
-						if (this.OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (this.OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -245,9 +245,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 						return (BusinessResult)this.CallMethod(typeof(IFournisseurService), "AjouterFournisseurCompte", compileTimeVarfournisseurId_3, compileTimeVarnoCpte_4);
 					}
-					catch(Exception __exUtilisateur_console2)
+					catch(Exception __exception)
 					{
-						if (this.OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (this.OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -284,9 +284,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 						return (BusinessResult<Boolean>)this.CallMethod(typeof(IFournisseurService), "VerifierUniciteCode", compileTimeVarperimetreId_3, compileTimeVarcode_4);
 					}
-					catch(Exception __exUtilisateur_console2)
+					catch(Exception __exception)
 					{
-						if (this.OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (this.OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -328,9 +328,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// compile and send the values the wrong way round.
 						return (BusinessResult)this.CallMethod(typeof(IFournisseurService), "RecodifierNumeroCompteListeFournisseur", compileTimeVardossierId_3, compileTimeVarancienCompte_4, compileTimeVarnouveauCompte_5);
 					}
-					catch(Exception __exUtilisateur_console2)
+					catch(Exception __exception)
 					{
-						if (this.OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (this.OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;

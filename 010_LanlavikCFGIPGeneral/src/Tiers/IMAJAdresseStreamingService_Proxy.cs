@@ -36,9 +36,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// IMAJAdresseStreamingService.
 						return (ResponseBase)this.CallMethod(typeof(IMAJAdresseStreamingService), "MettreAJourAdressesParFichierStreaming", compileTimeVarstreamFichier_3);
 					}
-					catch(Exception __exUtilisateur_console2)
+					catch(Exception __exception)
 					{
-						if (this.OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (this.OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;

@@ -31,9 +31,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// rewinds or rebuilds it between attempts.
 						return base.InnerInterface.MettreAJourAdressesParFichierStreaming(streamFichier);
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;

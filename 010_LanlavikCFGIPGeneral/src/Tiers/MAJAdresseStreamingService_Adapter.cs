@@ -28,9 +28,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// streamFichier.
 						return base.InnerInterface.MettreAJourAdressesParFichierStreaming(streamFichier);
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;

@@ -41,11 +41,11 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// Without it the save would be sent again on every pass.
 						break;
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
 						// Retried only when OnExceptionCall agrees. The attempt count it receives
 						// starts at 0.
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -80,9 +80,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 						base.InnerInterface.SupprimerPhotoPersonnePhysique(personnePhysique, out businessResult);
 						break;
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -115,9 +115,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// before the result reaches the caller.
 						return base.InnerInterface.LireUtilisateurDepuisPersonnePhysiqueId(personnePhysiqueId);
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -148,9 +148,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 					{
 						return base.InnerInterface.LireUtilisateurDepuisPersonnePhysiqueIdSansApplication(personnePhysiqueId);
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -181,9 +181,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 					{
 						return base.InnerInterface.ReparerPersonnePhysique(domaineId);
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -214,9 +214,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 					{
 						return base.InnerInterface.LirePersonnePhysiqueParUtilisateurId(utilisateurId);
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -247,9 +247,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 					{
 						return base.InnerInterface.ModifierNumeroFiscalAssocie(dicoAssocieIdNumeroFiscal);
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;
@@ -282,9 +282,9 @@ namespace Lanlavik.CFGIP.General.Tiers
 						// before the call.
 						return base.InnerInterface.LireListePersonnePhysique(listeId);
 					}
-					catch (Exception __exUtilisateur_console2)
+					catch (Exception __exception)
 					{
-						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						if (OnExceptionCall(__exception, __retryingCall))
 						{
 							__retryingCall++;
 							continue;

@@ -66,7 +66,7 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 		{
 			this.AcceptButtons = acceptButtons;
 		}
-		internal static bool IsAnHttprUri(string fileName)
+		internal static bool IsAnHttpUri(string fileName)
 		{
 			Uri uri;
 			// Only absolute http or https URIs count; local paths and other schemes go through
@@ -91,7 +91,7 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 			// messages are not shown again; setting null only closes.
 			if (oldFileName != null)
 			{
-				if (InternalViewerBase.IsAnHttprUri(oldFileName))
+				if (InternalViewerBase.IsAnHttpUri(oldFileName))
 				{
 					internalViewerBase.CloseFileFromUri(oldFileName);
 				}
@@ -105,7 +105,7 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 			{
 				try
 				{
-					if (InternalViewerBase.IsAnHttprUri(text))
+					if (InternalViewerBase.IsAnHttpUri(text))
 					{
 						// An http or https address whose file extension contains "txt" goes
 						// through DownloadAndOpenFromUri, and any other address through

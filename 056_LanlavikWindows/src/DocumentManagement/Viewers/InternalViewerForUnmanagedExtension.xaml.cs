@@ -32,7 +32,7 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 		{
 			// Local paths open in the application associated with them by the shell; http and
 			// https addresses open in the default browser.
-			if (!InternalViewerBase.IsAnHttprUri(this.FileName))
+			if (!InternalViewerBase.IsAnHttpUri(this.FileName))
 			{
 				Lanlavik.IO.ShellHelper.OpenFileWithShell(this.FileName);
 				return;

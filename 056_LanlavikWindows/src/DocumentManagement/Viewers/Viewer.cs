@@ -201,7 +201,7 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
         private static InternalViewerBase CreateInternalViewer(string fileName)
         {
             string path = fileName;
-            if (InternalViewerBase.IsAnHttprUri(fileName))
+            if (InternalViewerBase.IsAnHttpUri(fileName))
             {
                 path = new Uri(fileName).AbsolutePath;
             }
@@ -214,7 +214,7 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
                 case ".TXT":
                     return new InternalViewerForText();
                 case ".XPS":
-                    return InternalViewerBase.IsAnHttprUri(fileName) ? (InternalViewerBase)new InternalViewerForUnmanagedExtension() : new InternalViewerForXps();
+                    return InternalViewerBase.IsAnHttpUri(fileName) ? (InternalViewerBase)new InternalViewerForUnmanagedExtension() : new InternalViewerForXps();
                 default:
                     return new InternalViewerForUnmanagedExtension();
             }

@@ -343,10 +343,10 @@ namespace Lanlavik.Windows.Controls
 
 		private object CreateGroupViewInstance()
 		{
-			var consttructor = this.GroupViewConstructor;
-			if( consttructor != null )
+			var constructor = this.GroupViewConstructor;
+			if( constructor != null )
 			{
-				return consttructor.Invoke( null );
+				return constructor.Invoke( null );
 			}
 			return null;
 		}

@@ -222,11 +222,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     //Teletransmission
                     if ( retour.IsSuccess && ApplicationHelper.EstInteropAutorise )
                     {
-                        BusinessResult<TeletransmissionUI> resTeletransmssion = TeletransmissionUIRules.InitialisationContexte( this, declarationTVA.Value, null );
-                        retour.Merge( resTeletransmssion );
+                        BusinessResult<TeletransmissionUI> resTeletransmission = TeletransmissionUIRules.InitialisationContexte( this, declarationTVA.Value, null );
+                        retour.Merge( resTeletransmission );
                         if ( retour.IsSuccess )
                         {
-                            clotureDeclarationTVA.Teletransmission = resTeletransmssion.Value;
+                            clotureDeclarationTVA.Teletransmission = resTeletransmission.Value;
                         }
                     }
 

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             this.BeforeCall("ChargerCparac");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             this.BeforeCall("ChargerEnregistrementCparacParCode");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             this.BeforeCall("ChargerListeCparac");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             this.BeforeCall("EnregistrerListeCparac");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }

@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             this.BeforeCall("ChargerListeCommentaireEtDocComptePeriode");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }

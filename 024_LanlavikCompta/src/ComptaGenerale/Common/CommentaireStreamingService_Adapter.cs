@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             this.BeforeCall("ChargerListeCommentaireEtDocComptePeriode");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             // A retry issues the whole call again; it does not pick up from a
                             // failed attempt.

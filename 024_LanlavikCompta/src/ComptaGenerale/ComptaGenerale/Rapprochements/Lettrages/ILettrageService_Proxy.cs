@@ -35,9 +35,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             this.BeforeCall("RechercherLettrageAuto");
             try
             {
-                // CSruns_count counts failed attempts: 0 on the first try, 1 on the first retry, 2
+                // retryCount counts failed attempts: 0 on the first try, 1 on the first retry, 2
                 // on the second. OnExceptionCall receives it to decide whether to try again.
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         // Any exception type reaches this point. Returning true starts another
                         // attempt with the count incremented by one; returning false falls through
                         // to the rethrow.
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             this.BeforeCall("EnregistrerLettrage");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             this.BeforeCall("DelettrerEnMasseParComptes");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             this.BeforeCall("VerifierExistenceLettrHorsInterv");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -187,7 +187,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             this.BeforeCall("DelettrerAnomalies");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -221,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             this.BeforeCall("EnregistrerLettrageManuel");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             this.BeforeCall("ChargerDernierCodeLettrageCompte");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -288,7 +288,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }
@@ -307,7 +307,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             this.BeforeCall("VerifierExisteAnomaliesSurLettrage");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -317,7 +317,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             continue;
                         }

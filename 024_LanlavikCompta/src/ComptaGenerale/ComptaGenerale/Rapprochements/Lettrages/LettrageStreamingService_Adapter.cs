@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             this.BeforeCall("ChargerListeAnomalies");
             try
             {
-                for (int CSruns_count = 0; ; CSruns_count++)
+                for (int retryCount = 0; ; retryCount++)
                 {
                     try
                     {
@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                     }
                     catch (System.Exception CSexception)
                     {
-                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        if (this.OnExceptionCall(CSexception, retryCount))
                         {
                             // A retry issues the whole call again, with one BeforeCall and
                             // AfterCall pair around all attempts.

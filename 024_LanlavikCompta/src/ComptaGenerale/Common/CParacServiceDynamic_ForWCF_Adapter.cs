@@ -34,9 +34,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     {
                         return ((BusinessResult<List<CParac>>)(this.InnerInterface.ChargerCparac()));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -64,9 +64,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     {
                         return ((BusinessResult<CParac>)(this.InnerInterface.ChargerEnregistrementCparacParCode(code)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -94,9 +94,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     {
                         return ((BusinessResult<List<CParac>>)(this.InnerInterface.ChargerListeCparac(listeCodes)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -127,9 +127,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                         // never triggers a retry.
                         return ((BusinessResult)(this.InnerInterface.EnregistrerListeCparac(listeParac)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }

@@ -31,9 +31,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                         // parametreStreaming for as long as OnExceptionCall returns true.
                         return ((StreamResponse)(this.InnerInterface.ChargerListeCommentaireEtDocComptePeriode(parametreStreaming)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }

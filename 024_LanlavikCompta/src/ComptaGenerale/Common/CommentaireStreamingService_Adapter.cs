@@ -22,9 +22,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                     {
                         return ((StreamResponse)(this.InnerInterface.ChargerListeCommentaireEtDocComptePeriode(parametreStreaming)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             // A retry issues the whole call again; it does not pick up from a
                             // failed attempt.

@@ -34,9 +34,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                         // member, or the call no longer identifies the right operation.
                         return ((StreamResponse)(this.CallMethod(typeof(ICommentaireStreamingService), "ChargerListeCommentaireEtDocComptePeriode", parameter0)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }

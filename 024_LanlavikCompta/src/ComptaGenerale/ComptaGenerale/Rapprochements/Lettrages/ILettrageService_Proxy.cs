@@ -65,12 +65,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         // remote operation and must stay in step with the interface member.
                         return ((BusinessResult<RetourLettrageAuto>)(this.CallMethod(typeof(ILettrageService), "RechercherLettrageAuto", parameter0, parameter1, parameter2, parameter3, parameter4, parameter5, parameter6, parameter7, parameter8, parameter9, parameter10, parameter11)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
                         // Any exception type reaches this point. Returning true starts another
                         // attempt with the count incremented by one; returning false falls through
                         // to the rethrow.
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -110,9 +110,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         SingleChannelCallParameter parameter5 = new SingleChannelCallParameter(tailleNoCompte, typeof(short), SingleChannelCallParameterModifier.None);
                         return ((BusinessResult<bool>)(this.CallMethod(typeof(ILettrageService), "EnregistrerLettrage", parameter0, parameter1, parameter2, parameter3, parameter4, parameter5)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -149,9 +149,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         SingleChannelCallParameter parameter6 = new SingleChannelCallParameter(delettrerMvtsHorsIntervalle, typeof(bool), SingleChannelCallParameterModifier.None);
                         return ((BusinessResult)(this.CallMethod(typeof(ILettrageService), "DelettrerEnMasseParComptes", parameter0, parameter1, parameter2, parameter3, parameter4, parameter5, parameter6)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -185,9 +185,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         SingleChannelCallParameter parameter4 = new SingleChannelCallParameter(dateFin, typeof(System.DateTime), SingleChannelCallParameterModifier.None);
                         return ((BusinessResult<bool>)(this.CallMethod(typeof(ILettrageService), "VerifierExistenceLettrHorsInterv", parameter0, parameter1, parameter2, parameter3, parameter4)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -219,9 +219,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         SingleChannelCallParameter parameter1 = new SingleChannelCallParameter(listeAnomalies, typeof(List<System.Guid>), SingleChannelCallParameterModifier.None);
                         return ((BusinessResult)(this.CallMethod(typeof(ILettrageService), "DelettrerAnomalies", parameter0, parameter1)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -253,9 +253,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         SingleChannelCallParameter parameter2 = new SingleChannelCallParameter(tailleNoCompte, typeof(short), SingleChannelCallParameterModifier.None);
                         return ((BusinessResult<System.Nullable<System.DateTime>>)(this.CallMethod(typeof(ILettrageService), "EnregistrerLettrageManuel", parameter0, parameter1, parameter2)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -286,9 +286,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         SingleChannelCallParameter parameter2 = new SingleChannelCallParameter(compteId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         return ((BusinessResult<string>)(this.CallMethod(typeof(ILettrageService), "ChargerDernierCodeLettrageCompte", parameter0, parameter1, parameter2)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -315,9 +315,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         SingleChannelCallParameter parameter1 = new SingleChannelCallParameter(lettrageId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         return ((BusinessResult<bool>)(this.CallMethod(typeof(ILettrageService), "VerifierExisteAnomaliesSurLettrage", parameter0, parameter1)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }

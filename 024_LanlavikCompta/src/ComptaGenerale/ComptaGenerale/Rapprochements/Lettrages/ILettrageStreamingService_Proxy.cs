@@ -33,9 +33,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         SingleChannelCallParameter parameter0 = new SingleChannelCallParameter(paramsAnomalies, typeof(AnomaliesParameters), SingleChannelCallParameterModifier.None);
                         return ((StreamResponse)(this.CallMethod(typeof(ILettrageStreamingService), "ChargerListeAnomalies", parameter0)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }

@@ -32,9 +32,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                         // paramsAnomalies instance.
                         return ((StreamResponse)(this.InnerInterface.ChargerListeAnomalies(paramsAnomalies)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }

@@ -22,9 +22,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                     {
                         return ((StreamResponse)(this.InnerInterface.ChargerListeAnomalies(paramsAnomalies)));
                     }
-                    catch (System.Exception CSexception)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(CSexception, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             // A retry issues the whole call again, with one BeforeCall and
                             // AfterCall pair around all attempts.

@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 ListeStatutVersion = new List<StatutVersion>(),
             };
 
-            ReinitialiserParnier();
+            ReinitialiserPanier();
         }
 
         protected override void ChargerDonneesInterne()
@@ -293,7 +293,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         forme.EstAjouteAuPanier = false;
                     }
                 }
-                e.EntityView.ReinitialiserParnier();
+                e.EntityView.ReinitialiserPanier();
             }
 
         }
@@ -591,7 +591,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// starting values: with links, without modifications, no file name and no version
         /// statuses.
         /// </summary>
-        private void ReinitialiserParnier()
+        private void ReinitialiserPanier()
         {
             _panier.ListeEtatForme.ListeEtat.Clear();
             _panier.ListeEtatForme.ListeForme.Clear();

@@ -327,13 +327,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // finally holds at least one report or form.
             if (e.EntityView.Panier.ListeEtatForme.ListeEtat.HasElement() || e.EntityView.Panier.ListeEtatForme.ListeForme.HasElement())
             {
-                PanierSvgGE parnier = UIFormProxy<ConsultationPanierSauvegardeGEFormProxy>.Instance.AfficherFenetreSauvegardePanier(e.EntityView.Panier);
+                PanierSvgGE panier = UIFormProxy<ConsultationPanierSauvegardeGEFormProxy>.Instance.AfficherFenetreSauvegardePanier(e.EntityView.Panier);
 
                 // A null return leaves the current basket untouched; otherwise the returned basket
                 // replaces it, and the status text and grid flags are rebuilt from it.
-                if (parnier != null)
+                if (panier != null)
                 {
-                    e.EntityView._panier = parnier;
+                    e.EntityView._panier = panier;
                     e.EntityView.MettreAjourStatutPanier();
                     e.EntityView.SynchroniserEtatFormeDataGridAvecPanier();
                 }

@@ -44,11 +44,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     try {
                         return this.InnerInterface.ChargerListeParamSaisieAssisteeCompte(dossierEntrepriseId, dossierEtalonId, domaineEtalonId, dossierStandardId, domaineStandardId);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
+                    catch (System.Exception exception) {
                         // Every exception type lands here. On true, the same call is repeated with
                         // the same arguments. On false, the bare throw rethrows the exception with
                         // its original stack trace.
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -75,8 +75,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                         // here checks that any of them is set.
                         return this.InnerInterface.ChargerListeParamSaisieAssisteeJournaux(dossierEntrepriseId, dossierEtalonId, domaineEtalonId, dossierStandardId, domaineStandardId);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                    catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -99,10 +99,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     try {
                         return this.InnerInterface.EnregistrerListeParamSaisieAssiteeCompte(dossierId, ListeEntiteAjoute, ListeEntiteModifie, ListeEntiteSupprime);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
+                    catch (System.Exception exception) {
                         // The counter grows only after OnExceptionCall has seen the failure, so it
                         // reports attempts already retried, not the one about to start.
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -123,8 +123,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     try {
                         return this.InnerInterface.EnregistrerListeParamSaisieAssiteeJournaux(dossierId, ListeEntiteAjoute, ListeEntiteModifie, ListeEntiteSupprime);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                    catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -147,8 +147,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     try {
                         return this.InnerInterface.ChargerListeAgregatParamCompte(dossierEntrepriseId, dossierEtalonId, domaineEtalonId, dossierStandardId, domaineStandardId);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                    catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -169,8 +169,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     try {
                         return this.InnerInterface.ChargerListeAgregatParamJournaux(dossierEntrepriseId, dossierEtalonId, domaineEtalonId, dossierStandardId, domaineStandardId);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                    catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }

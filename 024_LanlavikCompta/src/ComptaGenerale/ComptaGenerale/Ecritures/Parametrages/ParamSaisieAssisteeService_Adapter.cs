@@ -33,11 +33,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     try {
                         return this.InnerInterface.ChargerListeParamSaisieAssisteeCompte(dossierEntrepriseId, dossierEtalonId, domaineEtalonId, dossierStandardId, domaineStandardId);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
+                    catch (System.Exception exception) {
                         // Any exception goes to OnExceptionCall with the number of retries already
                         // made. On false, the bare throw rethrows it with its stack trace intact,
                         // and the finally block still runs.
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -62,8 +62,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                         // check here on which of them are set.
                         return this.InnerInterface.ChargerListeParamSaisieAssisteeJournaux(dossierEntrepriseId, dossierEtalonId, domaineEtalonId, dossierStandardId, domaineStandardId);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                    catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -86,10 +86,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     try {
                         return this.InnerInterface.EnregistrerListeParamSaisieAssiteeCompte(dossierId, ListeEntiteAjoute, ListeEntiteModifie, ListeEntiteSupprime);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
+                    catch (System.Exception exception) {
                         // The counter increases only when a retry is granted, so OnExceptionCall
                         // sees 0 for the first failure.
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -112,8 +112,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     try {
                         return this.InnerInterface.EnregistrerListeParamSaisieAssiteeJournaux(dossierId, ListeEntiteAjoute, ListeEntiteModifie, ListeEntiteSupprime);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                    catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -135,8 +135,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                         // Aggregates load through the same retry loop as the settings lists.
                         return this.InnerInterface.ChargerListeAgregatParamCompte(dossierEntrepriseId, dossierEtalonId, domaineEtalonId, dossierStandardId, domaineStandardId);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                    catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }
@@ -158,8 +158,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     try {
                         return this.InnerInterface.ChargerListeAgregatParamJournaux(dossierEntrepriseId, dossierEtalonId, domaineEtalonId, dossierStandardId, domaineStandardId);
                     }
-                    catch (System.Exception exTemp_CF280E32C33F43F48CFEEA24B0DE6F95) {
-                        if (this.OnExceptionCall(exTemp_CF280E32C33F43F48CFEEA24B0DE6F95, retryLoopCounter)) retryLoopCounter++;
+                    catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryLoopCounter)) retryLoopCounter++;
                         else throw;
                     }
                 }

@@ -50,11 +50,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
                         paramidMouvement,
                         paramidDossier})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
             // If this returns true, the loop repeats the whole call. If it returns false, the
             // exception propagates.
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -94,9 +94,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
                         paramdossierId,
                         paramdeclarationTVAId})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -133,9 +133,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
                         paramidDossier,
                         paramlisteMouvementId})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -170,9 +170,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
             return ((BusinessResult)(this.CallMethod(typeof(IRapprochementService), "ModifierSoldeCalculeRapprochement", new SingleChannelCallParameter[] {
                         paramlisteRapprochement})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -212,9 +212,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
                         paramcompteId,
                         paramintervalleDateConsultation})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -250,9 +250,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
                         paramdossierId,
                         paramcompteId})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -289,9 +289,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
                         paramdossierId,
                         paramlisteMouvementId})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -333,9 +333,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
                         paramrapprochementId,
                         paramdateRapprochement})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -366,9 +366,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
             return ((BusinessResult)(this.CallMethod(typeof(IRapprochementService), "ModifierPointage", new SingleChannelCallParameter[] {
                         paramrapprochement})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -409,9 +409,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
                         paramcompteId,
                         paramdatePointage})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -453,9 +453,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
                         paramlisteNouveauMvtPointeId,
                         paramlisteMvtASupprimerId})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }
@@ -490,9 +490,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
             return ((BusinessResult)(this.CallMethod(typeof(IRapprochementService), "EnregistrerPointageEntete", new SingleChannelCallParameter[] {
                         paramrapprochement})));
           }
-          catch (Exception ex1SYS_3)
+          catch (Exception exception)
           {
-            if (this.OnExceptionCall(ex1SYS_3, errorCount))
+            if (this.OnExceptionCall(exception, errorCount))
             {
               errorCount = (errorCount + 1);
             }

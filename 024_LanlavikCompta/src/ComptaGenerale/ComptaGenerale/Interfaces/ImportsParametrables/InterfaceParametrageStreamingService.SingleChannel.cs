@@ -26,12 +26,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						retVal = InnerInterface.EnregistrerFichierAide(paramEnregistrerFichierAide);
 						return retVal;
 					}
-					catch (Exception __sourisException__) {
+					catch (Exception exception) {
 						// The post-increment passes 0 on the first failure, 1 on the second, and
 						// so on. A true result repeats the call with the same argument. The loop
 						// has no bound of its own; only a false result from OnExceptionCall ends
 						// it.
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -60,8 +60,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						retVal = InnerInterface.EnregistrerFichierPreTraitement(paramEnregistrerFichierPretraitement);
 						return retVal;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -85,8 +85,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						retVal = InnerInterface.ChargerFichierAide(paramChargerFichierAide);
 						return retVal;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -110,8 +110,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						retVal = InnerInterface.ChargerFichierPreTraitement(paramChargerFichierPreTraitement);
 						return retVal;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -146,8 +146,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						retVal = InnerInterface.EnregistrerFichierAide(paramEnregistrerFichierAide);
 						return retVal;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -171,8 +171,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						retVal = InnerInterface.EnregistrerFichierPreTraitement(paramEnregistrerFichierPretraitement);
 						return retVal;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -196,8 +196,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						retVal = InnerInterface.ChargerFichierAide(paramChargerFichierAide);
 						return retVal;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -221,8 +221,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						retVal = InnerInterface.ChargerFichierPreTraitement(paramChargerFichierPreTraitement);
 						return retVal;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -268,8 +268,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						__sourisRetVal__ = (RetourEnregistrerFichier)this.CallMethod(typeof(IInterfaceParametrageStreamingService), "EnregistrerFichierAide", new SingleChannelCallParameter[] { __sourisP1__ });
 						return __sourisRetVal__;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -297,8 +297,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						__sourisRetVal__ = (RetourEnregistrerFichier)this.CallMethod(typeof(IInterfaceParametrageStreamingService), "EnregistrerFichierPreTraitement", new SingleChannelCallParameter[] { __sourisP1__ });
 						return __sourisRetVal__;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -327,8 +327,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						__sourisRetVal__ = (RetourChargerFichier)this.CallMethod(typeof(IInterfaceParametrageStreamingService), "ChargerFichierAide", new SingleChannelCallParameter[] { __sourisP1__ });
 						return __sourisRetVal__;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {
@@ -354,8 +354,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						__sourisRetVal__ = (RetourChargerFichier)this.CallMethod(typeof(IInterfaceParametrageStreamingService), "ChargerFichierPreTraitement", new SingleChannelCallParameter[] { __sourisP1__ });
 						return __sourisRetVal__;
 					}
-					catch (Exception __sourisException__) {
-						if (this.OnExceptionCall(__sourisException__, __sourisAttempts__++)) {
+					catch (Exception exception) {
+						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
 							continue;
 						}
 						else {

@@ -52,13 +52,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.ChargerAggregatPreferenceValeur(contexte, idConcept);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
                         // The counter passed here is the number of retries already made: 0 on the
                         // first failure, 1 on the second, and so on. The loop ends only by
                         // returning or by this call returning false, so OnExceptionCall alone
                         // limits how many attempts are made.
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             // Only accepted failures increase the counter; a successful attempt
                             // returns before reaching this line.
@@ -96,9 +96,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.ChargerAggregatPreferenceValeur(contexte, idConcept, idMasque);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             methodOptions = (methodOptions + 1);
                             continue;
@@ -132,9 +132,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.ChargerSynthesePreferenceValeur(idConcept);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             methodOptions = (methodOptions + 1);
                             continue;
@@ -164,9 +164,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.ChargerSynthesePreferenceValeur(idConcept, idMasque);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             methodOptions = (methodOptions + 1);
                             continue;
@@ -196,9 +196,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.ChargerSynthesePreferenceValeur(contexte, idConcept);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             methodOptions = (methodOptions + 1);
                             continue;
@@ -232,9 +232,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.ChargerSynthesePreferenceValeur(contexte, idConcept, idMasque);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             methodOptions = (methodOptions + 1);
                             continue;
@@ -270,9 +270,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.EnregistrerPreferenceValeur(contexte, idConcept, entite);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             methodOptions = (methodOptions + 1);
                             continue;
@@ -302,9 +302,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.EnregistrerPreferenceValeur(contexte, idConcept, idMasque, entite);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             methodOptions = (methodOptions + 1);
                             continue;
@@ -338,9 +338,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.ObtenirContexte(idConcept, idMasque);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             methodOptions = (methodOptions + 1);
                             continue;
@@ -374,9 +374,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         returnedValue = this.InnerInterface.ChargerListePreferenceCompta(idCategorie);
                         return returnedValue;
                     }
-                    catch (System.Exception exc_did_not_match_filter)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exc_did_not_match_filter, methodOptions))
+                        if (this.OnExceptionCall(exception, methodOptions))
                         {
                             methodOptions = (methodOptions + 1);
                             continue;

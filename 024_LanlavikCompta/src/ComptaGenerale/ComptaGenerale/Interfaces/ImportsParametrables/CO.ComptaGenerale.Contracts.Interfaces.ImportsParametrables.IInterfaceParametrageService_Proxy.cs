@@ -36,11 +36,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.ChargerListeInterfaceEnFonctionPerimetreDomaine(domaineId);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__System_Collections_Generic_List_InterfaceParametrage)
+                    catch (System.Exception exception)
                     {
                         // Catches every exception, not only list-related ones. True means another
                         // attempt with the same domaineId.
-                        if (this.OnExceptionCall(exOfType__System_Collections_Generic_List_InterfaceParametrage, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -79,9 +79,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.ChargerListeInterfaceParListeId(listeInterfaceParamId);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__System_Collections_Generic_List_InterfaceParametrage)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__System_Collections_Generic_List_InterfaceParametrage, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -115,9 +115,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.ChargerInterfaceParId(interfaceParamId, domaineId, niveauContenu);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__InterfaceParametrage)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__InterfaceParametrage, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -152,9 +152,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.SupprimerInterfaceParametrage(domaineId, interfaceParametrageId);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -188,9 +188,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.EnregistrerInterfaceParametrage(interfaceParametrage);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -224,9 +224,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.ChargerListeInterfacePourParametrage(domaineId);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__System_Collections_Generic_List_InterfaceParametrage)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__System_Collections_Generic_List_InterfaceParametrage, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -260,9 +260,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.ChargerListeInterfaceParDomaine(domaineId);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__System_Collections_Generic_List_InterfaceParametrage)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__System_Collections_Generic_List_InterfaceParametrage, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -296,9 +296,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.EnregistrerInterfaceDomaine(interfaceDomaine);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -333,9 +333,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.SupprimerFichierAide(domaineId, interfaceParametrageId);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -369,9 +369,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.SupprimerFichierPreTraitement(domaineId, interfaceParametrageId);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -406,9 +406,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.VerifierSuppressionEstPossibleDansImport(domaineId, dossier, importDossierId, exerciceId, estDemandeUtilisateurExterne);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -443,9 +443,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.TesterFormule(colonneValeurChamps, listeColonneValeur);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -479,9 +479,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.ChargerListeInterfaceDossierPourDelphi(domaineId, dossierId);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__System_Collections_Generic_List_Tuple_System_Guid_System_String__)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__System_Collections_Generic_List_Tuple_System_Guid_System_String__, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -515,9 +515,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.ChargerInterfaceDossierPourDelphi(domaineId, dossierId, interfaceDossierId);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Compta_ComptaGenerale_ComptaGenerale_Interfaces_ImportsParametrables_Collaboratif_InterfaceDossier)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Compta_ComptaGenerale_ComptaGenerale_Interfaces_ImportsParametrables_Collaboratif_InterfaceDossier, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }

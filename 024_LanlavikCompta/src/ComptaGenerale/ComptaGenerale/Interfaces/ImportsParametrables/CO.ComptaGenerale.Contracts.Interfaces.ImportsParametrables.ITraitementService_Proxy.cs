@@ -31,11 +31,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.LancerTraitement(paramCollaboratif);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
                         // Every exception type reaches this point, whatever the variable name
                         // says. True retries, false rethrows.
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -75,9 +75,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = base.InnerInterface.LancerTraitement(paramCollaboratif);
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }
@@ -127,9 +127,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         _returnValue = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(ITraitementService), "LancerTraitement", _paramCollaboratif)));
                         return _returnValue;
                     }
-                    catch (System.Exception exOfType__Lanlavik_Data_BusinessResult)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exOfType__Lanlavik_Data_BusinessResult, _iteratorForErrorHandling))
+                        if (this.OnExceptionCall(exception, _iteratorForErrorHandling))
                         {
                             continue;
                         }

@@ -40,12 +40,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult<List<string>> Result_BRID = InnerInterface.LireListeNumeroCompteTiers(tiersId, roleTiers);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
 						// OnExceptionCall alone decides whether to retry. Returning true repeats
 						// the inner call with the same arguments, and the counter goes up by one.
 						// Returning false ends the loop.
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -80,9 +80,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult<Dictionary<System.Guid,List<string>>> Result_BRID = InnerInterface.LireListeNumeroCompteParTiers(listeTiers);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -112,9 +112,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult<ConteneurSaisieTiers> Result_BRID = InnerInterface.LireTiersFiltreCompta(tiersId, roleTiers);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -144,9 +144,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult<List<InfoTiersEdition>> Result_BRID = InnerInterface.LireInfoTiersEditionPourListeCompte(dossierId, listeNumeroCompte);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -176,9 +176,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult<ConteneurSaisieTiers> Result_BRID = InnerInterface.LireTiersParNumeroCompte(dossierId, numeroCompte);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -208,9 +208,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult<bool> Result_BRID = InnerInterface.PossedeCpteMouvementeSurExoOuvert(dossierId, tiersId, roleTiers);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -242,9 +242,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult Result_BRID = InnerInterface.SupprimerListeTiers(dossierId, listeTiers);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -276,9 +276,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult Result_BRID = InnerInterface.SupprimerTiers(dossierId, tiersId, listeNrCpte, roleTiers);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -309,9 +309,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult Result_BRID = InnerInterface.EnregistrerTiersAvecRattachement(conteneurSaisieTiers);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -341,9 +341,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult<bool> Result_BRID = InnerInterface.VerifierCodeRoleTiersExiste(roleTiers, perimetreId, codeRoleTiers);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -375,9 +375,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult<List<ConteneurSaisieTiers>> Result_BRID = InnerInterface.ChargerTiers(entrepriseId, dicoIdTiersRole, dicoIdTiersListeContact, dicoCorresIdContact, uniquementTiersDuPerimetreDossier, estChargementListeTiersComplete);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}
@@ -409,9 +409,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						BusinessResult Result_BRID = InnerInterface.DupliquerEtEnregisterListeTiers(listeTiers, dossierCiblePerimetreId, estDossierEtalon, tailleNumeroCompte, dicoIdTiersListeContact, dicoCorresIdContact, listeRoleAEnregistrer, listeContactAEnregistrer, doitRetaillerCompte, doitSupprimerRUM);
 						return Result_BRID;
 					}
-					catch (System.Exception Exception_BRID)
+					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(Exception_BRID, Retry_BRID))
+						if (OnExceptionCall(exception, Retry_BRID))
 						{ 
 							Retry_BRID++;
 						}

@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 			// This runs before the try. If BeforeCall throws, AfterCall is not run for this call.
 			this.BeforeCall("EnregistrerFichierAide");
 			// Failures are counted for this call only, starting again at zero on every invocation.
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			RetourEnregistrerFichier retVal;
 			try {
 				for (;;) {
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						// so on. A true result repeats the call with the same argument. The loop
 						// has no bound of its own; only a false result from OnExceptionCall ends
 						// it.
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		{
 			// The hook names are string literals, so renaming the method leaves them unchanged.
 			this.BeforeCall("EnregistrerFichierPreTraitement");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			RetourEnregistrerFichier retVal;
 			try {
 				for (;;) {
@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return retVal;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourChargerFichier ChargerFichierAide(ParamChargerFichier paramChargerFichierAide)
 		{
 			this.BeforeCall("ChargerFichierAide");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			RetourChargerFichier retVal;
 			try {
 				for (;;) {
@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return retVal;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourChargerFichier ChargerFichierPreTraitement(ParamChargerFichier paramChargerFichierPreTraitement)
 		{
 			this.BeforeCall("ChargerFichierPreTraitement");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			RetourChargerFichier retVal;
 			try {
 				for (;;) {
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return retVal;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourEnregistrerFichier EnregistrerFichierAide(ParamEnregistrerFichier paramEnregistrerFichierAide)
 		{
 			this.BeforeCall("EnregistrerFichierAide");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			RetourEnregistrerFichier retVal;
 			try {
 				for (;;) {
@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return retVal;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourEnregistrerFichier EnregistrerFichierPreTraitement(ParamEnregistrerFichier paramEnregistrerFichierPretraitement)
 		{
 			this.BeforeCall("EnregistrerFichierPreTraitement");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			RetourEnregistrerFichier retVal;
 			try {
 				for (;;) {
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return retVal;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourChargerFichier ChargerFichierAide(ParamChargerFichier paramChargerFichierAide)
 		{
 			this.BeforeCall("ChargerFichierAide");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			RetourChargerFichier retVal;
 			try {
 				for (;;) {
@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return retVal;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourChargerFichier ChargerFichierPreTraitement(ParamChargerFichier paramChargerFichierPreTraitement)
 		{
 			this.BeforeCall("ChargerFichierPreTraitement");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			RetourChargerFichier retVal;
 			try {
 				for (;;) {
@@ -222,7 +222,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return retVal;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourEnregistrerFichier EnregistrerFichierAide(ParamEnregistrerFichier paramEnregistrerFichierAide)
 		{
 			this.BeforeCall("EnregistrerFichierAide");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			SingleChannelCallParameter __sourisP1__;
 			RetourEnregistrerFichier __sourisRetVal__;
 			try {
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return __sourisRetVal__;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -285,7 +285,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourEnregistrerFichier EnregistrerFichierPreTraitement(ParamEnregistrerFichier paramEnregistrerFichierPretraitement)
 		{
 			this.BeforeCall("EnregistrerFichierPreTraitement");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			SingleChannelCallParameter __sourisP1__;
 			RetourEnregistrerFichier __sourisRetVal__;
 			try {
@@ -298,7 +298,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return __sourisRetVal__;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -314,7 +314,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourChargerFichier ChargerFichierAide(ParamChargerFichier paramChargerFichierAide)
 		{
 			this.BeforeCall("ChargerFichierAide");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			SingleChannelCallParameter __sourisP1__;
 			RetourChargerFichier __sourisRetVal__;
 			try {
@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return __sourisRetVal__;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {
@@ -344,7 +344,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		public virtual RetourChargerFichier ChargerFichierPreTraitement(ParamChargerFichier paramChargerFichierPreTraitement)
 		{
 			this.BeforeCall("ChargerFichierPreTraitement");
-			int __sourisAttempts__ = 0;
+			int retryCount = 0;
 			SingleChannelCallParameter __sourisP1__;
 			RetourChargerFichier __sourisRetVal__;
 			try {
@@ -355,7 +355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 						return __sourisRetVal__;
 					}
 					catch (Exception exception) {
-						if (this.OnExceptionCall(exception, __sourisAttempts__++)) {
+						if (this.OnExceptionCall(exception, retryCount++)) {
 							continue;
 						}
 						else {

@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 				// This counts retries already made, so it is 0 on the first failure and 1 on the
 				// second. OnExceptionCall receives it and can use it to cap the number of
 				// attempts.
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				// This loop exits only by returning the inner result or by rethrowing. If
 				// OnExceptionCall keeps returning true, the call is retried without end.
 				while (true)
@@ -45,9 +45,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 						// OnExceptionCall alone decides whether to retry. Returning true repeats
 						// the inner call with the same arguments, and the counter goes up by one.
 						// Returning false ends the loop.
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("LireListeNumeroCompteParTiers");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -82,9 +82,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("LireTiersFiltreCompta");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -114,9 +114,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("LireInfoTiersEditionPourListeCompte");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -146,9 +146,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("LireTiersParNumeroCompte");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -178,9 +178,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("PossedeCpteMouvementeSurExoOuvert");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -210,9 +210,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("SupprimerListeTiers");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -244,9 +244,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("SupprimerTiers");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -278,9 +278,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -300,7 +300,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("EnregistrerTiersAvecRattachement");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -311,9 +311,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("VerifierCodeRoleTiersExiste");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -343,9 +343,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -365,7 +365,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("ChargerTiers");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -377,9 +377,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{
@@ -399,7 +399,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			BeforeCall("DupliquerEtEnregisterListeTiers");
 			try
 			{
-				int Retry_BRID = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -411,9 +411,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 					}
 					catch (System.Exception exception)
 					{
-						if (OnExceptionCall(exception, Retry_BRID))
+						if (OnExceptionCall(exception, retryCount))
 						{ 
-							Retry_BRID++;
+							retryCount++;
 						}
 						else
 						{

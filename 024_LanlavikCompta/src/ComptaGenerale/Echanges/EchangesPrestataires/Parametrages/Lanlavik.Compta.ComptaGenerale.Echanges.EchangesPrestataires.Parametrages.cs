@@ -35,10 +35,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
             // Counts the failures already handled. OnExceptionCall receives 0 for the first
             // failure, 1 for the second, and so on, so after three failed attempts and a fourth
             // that succeeds it has been called with 0, 1 and 2.
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 // The loop ends only through the break after a successful call or through the
                 // rethrow. The number of attempts is bounded solely by OnExceptionCall; if it
                 // always returns true, a call that keeps failing never returns.
@@ -52,8 +52,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
                     catch (System.Exception externalException) {
                         // Every exception type reaches the handler, not only transport faults. The
                         // decision to retry or give up belongs entirely to OnExceptionCall.
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             // A bare throw keeps the original exception and its stack trace, so
@@ -79,18 +79,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> EnvoyerEchangePrestataireFormatCOFTW(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteSQLVersFichierFormatCOFTWEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("EnvoyerEchangePrestataireFormatCOFTW");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnvoyerEchangePrestataireFormatCOFTW(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -111,18 +111,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> EnvoyerEchangePrestataireDemat(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteSQLVersFichierFormatCOFTWEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("EnvoyerEchangePrestataireDemat");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnvoyerEchangePrestataireDemat(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -142,18 +142,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> RecevoirEchangePrestataireFormatV13(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteFichierFormatV13VersSQLEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("RecevoirEchangePrestataireFormatV13");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.RecevoirEchangePrestataireFormatV13(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -173,18 +173,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrestCOFTW> RecevoirEchangePrestataireFormatCOFTW(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteFichierFormatCOFTWVersSQLEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("RecevoirEchangePrestataireFormatCOFTW");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrestCOFTW> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.RecevoirEchangePrestataireFormatCOFTW(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -204,18 +204,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrestCOFTW> RecevoirEchangePrestataireDemat(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteFichierFormatCOFTWVersSQLEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("RecevoirEchangePrestataireDemat");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrestCOFTW> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.RecevoirEchangePrestataireDemat(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -235,18 +235,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ListeMouvementSelectionneLettrePointeId> ChargerListeMvtIdLettrePointe(System.Guid dossierId, Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.FiltreEchangesPrest filtre, bool estEnvoiLettrageCoche, bool estEnvoiPointageCoche) {
             this.BeforeCall("ChargerListeMvtIdLettrePointe");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ListeMouvementSelectionneLettrePointeId> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.ChargerListeMvtIdLettrePointe(dossierId, filtre, estEnvoiLettrageCoche, estEnvoiPointageCoche);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -266,18 +266,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(System.Guid dossierId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.CO_PrefGenerale preference) {
             this.BeforeCall("EnregistrerPreferenceValeur");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnregistrerPreferenceValeur(dossierId, preference);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -296,18 +296,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametresEchangePrest> ChargerParametresEchangePrest(System.Guid dossierId) {
             this.BeforeCall("ChargerParametresEchangePrest");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametresEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.ChargerParametresEchangePrest(dossierId);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -327,18 +327,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerParametresEchangePrest(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametresEchangePrest parametresEchangePrest) {
             this.BeforeCall("EnregistrerParametresEchangePrest");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnregistrerParametresEchangePrest(parametresEchangePrest);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -358,18 +358,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> EnvoyerEchangePrestataireConsolidation(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteSQLVersFichierFormatCOFTWEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("EnvoyerEchangePrestataireConsolidation");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnvoyerEchangePrestataireConsolidation(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -390,18 +390,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument.InfosClassementDocument> ClasserDocument(System.Guid dossierId, Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument.ParamDocumentGed parametrageGed, string repertoireTravail, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Document> listeDocumentAClasser) {
             this.BeforeCall("ClasserDocument");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument.InfosClassementDocument> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.ClasserDocument(dossierId, parametrageGed, repertoireTravail, listeDocumentAClasser);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -421,18 +421,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<bool> ExisteDoublonCompteBancaire(System.Guid entrepriseId) {
             this.BeforeCall("ExisteDoublonCompteBancaire");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<bool> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.ExisteDoublonCompteBancaire(entrepriseId);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -467,10 +467,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
             this.BeforeCall("EnvoyerEchangePrestataireFormatV13");
             // The number of failures already handled; the first failure reaches OnExceptionCall as
             // 0.
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 // Exits only through the break or the rethrow, so OnExceptionCall alone bounds the
                 // number of attempts.
                 for (; (true == true); ) {
@@ -481,8 +481,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             // A bare throw keeps the original exception and stack trace.
@@ -504,18 +504,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> EnvoyerEchangePrestataireFormatCOFTW(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteSQLVersFichierFormatCOFTWEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("EnvoyerEchangePrestataireFormatCOFTW");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnvoyerEchangePrestataireFormatCOFTW(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -535,18 +535,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> EnvoyerEchangePrestataireDemat(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteSQLVersFichierFormatCOFTWEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("EnvoyerEchangePrestataireDemat");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnvoyerEchangePrestataireDemat(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -566,18 +566,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> RecevoirEchangePrestataireFormatV13(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteFichierFormatV13VersSQLEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("RecevoirEchangePrestataireFormatV13");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.RecevoirEchangePrestataireFormatV13(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -597,18 +597,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrestCOFTW> RecevoirEchangePrestataireFormatCOFTW(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteFichierFormatCOFTWVersSQLEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("RecevoirEchangePrestataireFormatCOFTW");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrestCOFTW> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.RecevoirEchangePrestataireFormatCOFTW(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -627,18 +627,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrestCOFTW> RecevoirEchangePrestataireDemat(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteFichierFormatCOFTWVersSQLEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("RecevoirEchangePrestataireDemat");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrestCOFTW> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.RecevoirEchangePrestataireDemat(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -657,18 +657,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ListeMouvementSelectionneLettrePointeId> ChargerListeMvtIdLettrePointe(System.Guid dossierId, Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.FiltreEchangesPrest filtre, bool estEnvoiLettrageCoche, bool estEnvoiPointageCoche) {
             this.BeforeCall("ChargerListeMvtIdLettrePointe");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ListeMouvementSelectionneLettrePointeId> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.ChargerListeMvtIdLettrePointe(dossierId, filtre, estEnvoiLettrageCoche, estEnvoiPointageCoche);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -687,18 +687,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(System.Guid dossierId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.CO_PrefGenerale preference) {
             this.BeforeCall("EnregistrerPreferenceValeur");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnregistrerPreferenceValeur(dossierId, preference);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -717,18 +717,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametresEchangePrest> ChargerParametresEchangePrest(System.Guid dossierId) {
             this.BeforeCall("ChargerParametresEchangePrest");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametresEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.ChargerParametresEchangePrest(dossierId);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -747,18 +747,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerParametresEchangePrest(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametresEchangePrest parametresEchangePrest) {
             this.BeforeCall("EnregistrerParametresEchangePrest");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnregistrerParametresEchangePrest(parametresEchangePrest);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -777,18 +777,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> EnvoyerEchangePrestataireConsolidation(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteSQLVersFichierFormatCOFTWEchangePrest contexte, System.Guid identifiantTraitement) {
             this.BeforeCall("EnvoyerEchangePrestataireConsolidation");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.EnvoyerEchangePrestataireConsolidation(contexte, identifiantTraitement);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -808,18 +808,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument.InfosClassementDocument> ClasserDocument(System.Guid dossierId, Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument.ParamDocumentGed parametrageGed, string repertoireTravail, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Document> listeDocumentAClasser) {
             this.BeforeCall("ClasserDocument");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument.InfosClassementDocument> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.ClasserDocument(dossierId, parametrageGed, repertoireTravail, listeDocumentAClasser);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -838,18 +838,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<bool> ExisteDoublonCompteBancaire(System.Guid entrepriseId) {
             this.BeforeCall("ExisteDoublonCompteBancaire");
-            int _modulo = 0;
+            int retryCount = 0;
             Lanlavik.Data.BusinessResult<bool> _returnValue;
             try {
-                _modulo = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         _returnValue = this.InnerInterface.ExisteDoublonCompteBancaire(entrepriseId);
                         break;
                     }
                     catch (System.Exception externalException) {
-                        if (this.OnExceptionCall(externalException, _modulo)) {
-                            _modulo = (_modulo + 1);
+                        if (this.OnExceptionCall(externalException, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 				// This counts the retries already granted. The first failure reaches
 				// OnExceptionCall with 0 and the second with 1. After three failures, the third
 				// call sees 2.
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -63,8 +63,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 						// The loop ends only by the return above or by this rethrow. A throw with
 						// no operand keeps the original stack trace. OnExceptionCall alone decides
 						// whether a failure is retried and for how long.
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -109,8 +109,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -149,8 +149,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -183,8 +183,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -227,8 +227,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -252,7 +252,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -265,8 +265,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -290,7 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -303,8 +303,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -337,8 +337,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -358,7 +358,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -371,8 +371,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -396,7 +396,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -409,8 +409,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -430,7 +430,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -447,8 +447,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -42,8 +42,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -78,8 +78,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -113,8 +113,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -151,8 +151,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}

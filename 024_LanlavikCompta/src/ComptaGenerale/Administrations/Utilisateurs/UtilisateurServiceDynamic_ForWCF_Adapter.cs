@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -42,8 +42,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -72,8 +72,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -103,8 +103,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -136,8 +136,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}

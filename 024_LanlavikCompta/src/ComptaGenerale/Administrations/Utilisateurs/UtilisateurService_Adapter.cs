@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -44,8 +44,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -74,8 +74,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -105,8 +105,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}
@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 
 			try
 			{
-				int callInterval = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -137,8 +137,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 					}
 					catch (Exception e)
 					{
-						if (OnExceptionCall(e, callInterval))
-							++callInterval;
+						if (OnExceptionCall(e, retryCount))
+							++retryCount;
 						else
 							throw;
 					}

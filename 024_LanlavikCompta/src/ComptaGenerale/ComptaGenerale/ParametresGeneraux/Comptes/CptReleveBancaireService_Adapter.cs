@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			    // This is declared inside the outer try, so each public call starts counting at
 			    // zero. OnExceptionCall receives it as the number of retries already made for this
 			    // call.
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				// The loop sets no limit of its own. It ends only when the call returns, when
 				// OnExceptionCall returns false, or when OnExceptionCall itself throws.
 				while(true)
@@ -32,9 +32,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					{
 						// Any exception from the inner call comes here, whatever its type. Whether
 						// it is retried is left entirely to OnExceptionCall.
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							// This repeats the call with the same arguments. BeforeCall is not run
 							// again for a retry.
 							continue;
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerListeCompteRBParCompte" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -76,9 +76,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerCompteRBParIdentifiant" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -115,9 +115,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerCompteRBParIdentifiantInterne" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -152,9 +152,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -179,7 +179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerCompteRBParIdTechnique" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -190,9 +190,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ExisteCompteLieCptReleveBancaire" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -225,9 +225,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("EstCompteBancaireLieAutreCompteComptable" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -264,9 +264,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("EstCompteComptableLieAutreCompteBancaire" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -301,9 +301,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("EnregistrerComptesReleveBancaire" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -341,9 +341,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -368,7 +368,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerCptReleveBancaireLePlusRecent" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -377,9 +377,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else

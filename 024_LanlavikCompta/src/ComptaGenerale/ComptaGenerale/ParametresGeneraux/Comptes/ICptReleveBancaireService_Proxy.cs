@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			{
 			    // The counter restarts at zero for each public call. It tells OnExceptionCall how
 			    // many retries have already been made.
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				// The loop sets no limit of its own. Only a return, a false from OnExceptionCall,
 				// or an exception thrown by OnExceptionCall ends it.
 				while(true)
@@ -44,9 +44,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					{
 						// Every exception type reaches this point, including failures while
 						// building parameters or casting the result.
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							// This retries with the same arguments. BeforeCall is not run again.
 							continue;
 						}
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerListeCompteRBParCompte" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -89,9 +89,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerCompteRBParIdentifiant" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -136,9 +136,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerCompteRBParIdentifiantInterne" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -180,9 +180,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -207,7 +207,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerCompteRBParIdTechnique" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -221,9 +221,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ExisteCompteLieCptReleveBancaire" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -257,9 +257,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -285,7 +285,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("EstCompteBancaireLieAutreCompteComptable" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -302,9 +302,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("EstCompteComptableLieAutreCompteBancaire" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -347,9 +347,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -376,7 +376,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("EnregistrerComptesReleveBancaire" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -396,9 +396,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -423,7 +423,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			this.BeforeCall("ChargerCptReleveBancaireLePlusRecent" );
 			try
 			{
-			    int typeTraitementErreur = 0;
+			    int retryCount = 0;
 				while(true)
 				{
 					try
@@ -437,9 +437,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					}
 					catch(System.Exception ex)
 					{
-						if(this.OnExceptionCall(ex, typeTraitementErreur))
+						if(this.OnExceptionCall(ex, retryCount))
 						{
-							typeTraitementErreur++;
+							retryCount++;
 							continue;
 						}
 						else

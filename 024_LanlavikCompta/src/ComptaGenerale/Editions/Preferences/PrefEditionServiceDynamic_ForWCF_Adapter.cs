@@ -35,13 +35,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
             // BeforeCall runs before the try block, so if it throws, AfterCall is not run for this
             // call. Every later step is covered by the finally block.
             this.BeforeCall("ChargerAggregatPreferenceValeur");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Data.BusinessResult<AggregatPreferenceValeur<CO_PrefDomaineEdition>> returnedValue;
             try
             {
                 // Reset on every public call, so retry counts never carry over from one call to
                 // the next.
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -58,11 +58,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                         // first failure, 1 on the second, and so on. The loop ends only by
                         // returning or by this call returning false, so OnExceptionCall alone
                         // limits how many attempts are made.
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             // Only accepted failures increase the counter; a successful attempt
                             // returns before reaching this line.
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         // Rethrows the same exception object with its stack trace unchanged, after
@@ -84,11 +84,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
             // Every overload passes the same operation name to the hooks, so BeforeCall and
             // AfterCall cannot tell which overload was used.
             this.BeforeCall("ChargerAggregatPreferenceValeur");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Data.BusinessResult<AggregatPreferenceValeur<CO_PrefDomaineEdition>> returnedValue;
             try
             {
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -98,9 +98,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         throw;
@@ -120,11 +120,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
         public virtual Lanlavik.Data.BusinessResult<CO_PrefDomaineEdition> ChargerSynthesePreferenceValeur(string idConcept)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Data.BusinessResult<CO_PrefDomaineEdition> returnedValue;
             try
             {
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -134,9 +134,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         throw;
@@ -152,11 +152,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
         public virtual Lanlavik.Data.BusinessResult<CO_PrefDomaineEdition> ChargerSynthesePreferenceValeur(string idConcept, System.Nullable<int> idMasque)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Data.BusinessResult<CO_PrefDomaineEdition> returnedValue;
             try
             {
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -166,9 +166,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         throw;
@@ -184,11 +184,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
         public virtual Lanlavik.Data.BusinessResult<CO_PrefDomaineEdition> ChargerSynthesePreferenceValeur(ContextePreference contexte, string idConcept)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Data.BusinessResult<CO_PrefDomaineEdition> returnedValue;
             try
             {
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -198,9 +198,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         throw;
@@ -220,11 +220,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
         public virtual Lanlavik.Data.BusinessResult<CO_PrefDomaineEdition> ChargerSynthesePreferenceValeur(ContextePreference contexte, string idConcept, System.Nullable<int> idMasque)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Data.BusinessResult<CO_PrefDomaineEdition> returnedValue;
             try
             {
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -234,9 +234,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         throw;
@@ -256,11 +256,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
         public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(ContextePreference contexte, string idConcept, CO_PrefDomaineEdition entite)
         {
             this.BeforeCall("EnregistrerPreferenceValeur");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Data.BusinessResult returnedValue;
             try
             {
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -272,9 +272,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         throw;
@@ -290,11 +290,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
         public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(ContextePreference contexte, string idConcept, System.Nullable<int> idMasque, CO_PrefDomaineEdition entite)
         {
             this.BeforeCall("EnregistrerPreferenceValeur");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Data.BusinessResult returnedValue;
             try
             {
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -304,9 +304,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         throw;
@@ -326,11 +326,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
         public virtual Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference ObtenirContexte(string idConcept, System.Nullable<int> idMasque)
         {
             this.BeforeCall("ObtenirContexte");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference returnedValue;
             try
             {
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -340,9 +340,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         throw;
@@ -362,11 +362,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceCompta<TypeParametrageEdition>>> ChargerListePreferenceCompta(System.Guid idCategorie)
         {
             this.BeforeCall("ChargerListePreferenceCompta");
-            int methodOptions;
+            int retryCount;
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceCompta<TypeParametrageEdition>>> returnedValue;
             try
             {
-                methodOptions = 0;
+                retryCount = 0;
                 for (;;)
                 {
                     try
@@ -376,9 +376,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, methodOptions))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            methodOptions = (methodOptions + 1);
+                            retryCount = (retryCount + 1);
                             continue;
                         }
                         throw;

@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         public virtual Lanlavik.Data.BusinessResult EnregistrerListeCreditClientAvecReleveCaisse(System.Collections.Generic.IList<CreditClientCaisse> listeAjout, System.Collections.Generic.IList<CreditClientCaisse> listeModif, System.Collections.Generic.IList<CreditClientCaisse> listeSuppr, System.DateTime dateReleveCourant) {
             // Counts the failed attempts so far; OnExceptionCall receives it to decide whether one
             // more attempt is allowed.
-            int maxCallCount = 0;
+            int retryCount = 0;
             // BeforeCall runs once per logical operation, not once per attempt, since it sits
             // outside the retry loop.
             base.BeforeCall("EnregistrerListeCreditClientAvecReleveCaisse");
@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
             try {
                 // Reset to zero again right before the loop, so the first attempt is always
                 // reported to OnExceptionCall as attempt 0.
-                maxCallCount = 0;
+                retryCount = 0;
                 // Endless loop; the only ways out are a successful return or a rethrow when
                 // OnExceptionCall refuses another attempt. If OnExceptionCall kept returning true,
                 // the call would be repeated indefinitely.
@@ -47,10 +47,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
                         // OnExceptionCall gets the exception and the number of failed attempts so
                         // far. For example, after the first failure it sees 0, after the second 1,
                         // and so on; returning true means try again.
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
+                        if (base.OnExceptionCall(ex, retryCount)) {
                             // Incremented only when another attempt is granted, so the value
                             // always equals the number of retries already allowed.
-                            maxCallCount = (maxCallCount + 1);
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             // A bare throw keeps the original stack trace of the remote failure
@@ -72,12 +72,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// so the pieces reach the server together rather than as separate requests.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerReleveAvecDepotEtStock(System.Collections.Generic.IList<DepotFondCaisse> listeDepotFondCaisse, System.Collections.Generic.IList<StockCaisse> listeStockCaisse, ReleveCommentaire commentaire, System.Guid releveCaisseId, System.Guid caisseId, System.Guid dossierId, int domaineId, System.DateTime dateReleve, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.EtatReleveCaisse etatReleveCaisse) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             // Same retry pattern as the other operations: one BeforeCall, retries bounded only by
             // OnExceptionCall, one AfterCall.
             base.BeforeCall("EnregistrerReleveAvecDepotEtStock");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
@@ -86,8 +86,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
                     catch (System.Exception ex) {
                         // Retrying a save repeats the whole payload of lists and header values,
                         // not just the part that failed.
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -106,18 +106,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// time.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult SupprimerReleve(System.Guid dossierId, System.Guid caisseId, System.Guid releveCaisseId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("SupprimerReleve");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.SupprimerReleve(dossierId, caisseId, releveCaisseId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -135,19 +135,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// mode are nullable and are passed on unchanged, so null reaches the service as is.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<ReleveCaisse> ChargerReleveParIdAvecNiveauContenu(System.Guid releveId, System.Guid dossierId, System.Nullable<System.Guid> caisseId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.NiveauContenuReleveCaisse niveauContenu, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.ModeApplicationRegleReleve> modeApplicationRegleReleve, bool estCreditDetaille) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             // The operation name given here must match the one given to AfterCall below.
             base.BeforeCall("ChargerReleveParIdAvecNiveauContenu");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerReleveParIdAvecNiveauContenu(releveId, dossierId, caisseId, domaineId, niveauContenu, modeApplicationRegleReleve, estCreditDetaille);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -164,18 +164,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Loads a statement by id only, without content level or register.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<ReleveCaisse> ChargerReleveParId(System.Guid releveId, System.Guid dossierId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerReleveParId");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerReleveParId(releveId, dossierId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -193,18 +193,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// forwarded without any check here, so any limit is applied by the service.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.IList<ReleveCaisse>> ChargerListeReleve(FiltreRechercheReleveCaisse filtreRechercheReleveCaisse, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.NiveauContenuReleveCaisse niveauContenu, System.Nullable<int> nombreReleveMaximum, bool avecGestionRegleCalendrier) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeReleve");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeReleve(filtreRechercheReleveCaisse, domaineId, niveauContenu, nombreReleveMaximum, avecGestionRegleCalendrier);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -222,18 +222,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// created by an earlier attempt that failed after reaching the server.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult AjouterReleve(ReleveCaisse releveCaisseCourant) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("AjouterReleve");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.AjouterReleve(releveCaisseCourant);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -251,10 +251,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// is sent again on each retry.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<RetourComptabilisationReleveCaisse> ComptabiliserListeReleveCaisse(System.Collections.Generic.IList<ReleveCaisse> listeReleveCaisseParam, int domaineId, string codeCollaString) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ComptabiliserListeReleveCaisse");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
@@ -263,8 +263,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
                     catch (System.Exception ex) {
                         // Retrying a posting call re-sends every statement in the list, including
                         // any the server may already have posted before the failure.
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -282,18 +282,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// posting call.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<RetourComptabilisationReleveCaisse> DecomptabiliserListeReleveCaisse(System.Collections.Generic.IList<ReleveCaisse> listeReleveCaisseParam, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("DecomptabiliserListeReleveCaisse");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.DecomptabiliserListeReleveCaisse(listeReleveCaisseParam, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -311,18 +311,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// flag.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerRepriseRelevePrecedant(System.Guid releveCaisseId, int domaineId, System.Guid dossierId, System.Guid caisseId, bool repriseRelevePrec) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerRepriseRelevePrecedant");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.EnregistrerRepriseRelevePrecedant(releveCaisseId, domaineId, dossierId, caisseId, repriseRelevePrec);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -339,18 +339,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Saves the statement at the level of content given by niveauEnregistrement.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerReleve(ReleveCaisse releveCaisseCourant, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.NiveauContenuReleveCaisse niveauEnregistrement) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerReleve");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.EnregistrerReleve(releveCaisseCourant, niveauEnregistrement);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -368,18 +368,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// and domain.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult InitialiseModeReglementCaisseSurReleve(System.Guid dossierId, System.Guid caisseId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("InitialiseModeReglementCaisseSurReleve");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.InitialiseModeReglementCaisseSurReleve(dossierId, caisseId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -397,10 +397,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// justifying it. The difference is nullable and forwarded unchanged.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerListeReleveReglement(System.Collections.Generic.IList<ReleveReglementCaisse> listeReglement, System.Guid dossierId, System.Guid caisseId, System.Guid releveCaisseId, int domaineId, bool estControleComplet, bool estCreditSimplifie, System.Nullable<decimal> ecart, string justificatifEcart) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerListeReleveReglement");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
@@ -409,8 +409,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
                     catch (System.Exception ex) {
                         // As everywhere in this class, every failure type reaches OnExceptionCall;
                         // this method does not filter exceptions itself.
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -427,18 +427,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Loads the payment lines of one statement.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.IList<ReleveReglementCaisse>> ChargerListeReleveReglement(System.Guid dossierId, System.Guid caisseId, System.Guid releveCaisseId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeReleveReglement");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeReleveReglement(dossierId, caisseId, releveCaisseId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -456,18 +456,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// unchanged.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerListeStockCaisse(System.Collections.Generic.IList<StockCaisse> listeStockCaisse, System.Guid releveCaisseId, int domaineId, System.Guid dossierId, System.Guid caisseId, System.DateTime dateReleve, System.Nullable<bool> repriseRelevePrec) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerListeStockCaisse");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.EnregistrerListeStockCaisse(listeStockCaisse, releveCaisseId, domaineId, dossierId, caisseId, dateReleve, repriseRelevePrec);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -485,18 +485,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// which of the two parts to record.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerListeStockCaisseEtTransaction(System.Collections.Generic.IList<StockCaisse> listeStockCaisse, System.Guid releveCaisseId, int domaineId, System.Guid dossierId, System.Guid caisseId, System.DateTime dateReleve, System.Nullable<bool> repriseRelevePrec, TransactionCaisse transaction, System.Guid releveCaisseDestinationId, bool estEnregistrementStock, bool estEnregistrementTransaction) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerListeStockCaisseEtTransaction");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.EnregistrerListeStockCaisseEtTransaction(listeStockCaisse, releveCaisseId, domaineId, dossierId, caisseId, dateReleve, repriseRelevePrec, transaction, releveCaisseDestinationId, estEnregistrementStock, estEnregistrementTransaction);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -513,18 +513,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Loads stock lines of the given type for a statement; the date is optional.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.IList<StockCaisse>> ChargerListeStockCaisse(System.Guid dossierId, System.Guid releveCaisseId, System.Guid caisseId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.TypeStock typeStock, System.Nullable<System.DateTime> dateReleve) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeStockCaisse");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeStockCaisse(dossierId, releveCaisseId, caisseId, domaineId, typeStock, dateReleve);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -542,18 +542,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// through as null when absent.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.IList<ReleveVenteCaisse>> ChargerListeReleveVenteAvecCategorieVente(System.Guid dossierId, System.Nullable<System.Guid> releveCaisseId, System.Nullable<System.Guid> categorieVenteId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeReleveVenteAvecCategorieVente");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeReleveVenteAvecCategorieVente(dossierId, releveCaisseId, categorieVenteId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -570,18 +570,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Loads the sales lines of one statement.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.IList<ReleveVenteCaisse>> ChargerListeReleveVente(System.Guid dossierId, System.Guid releveCaisseId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeReleveVente");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeReleveVente(dossierId, releveCaisseId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -598,18 +598,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Saves added and modified sales lines, with an optional customer count.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerListeReleveVente(System.Collections.Generic.IList<ReleveVenteCaisse> listeAjoutReleveVente, System.Collections.Generic.IList<ReleveVenteCaisse> listeModificationReleveVente, System.Guid releveCaisseId, System.Guid dossierId, int domaineId, System.Guid caisseId, System.Nullable<int> nbClient) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerListeReleveVente");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.EnregistrerListeReleveVente(listeAjoutReleveVente, listeModificationReleveVente, releveCaisseId, dossierId, domaineId, caisseId, nbClient);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -627,18 +627,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// result.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<decimal> ChargerMontantVente(System.Guid dossierId, System.Guid releveId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerMontantVente");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerMontantVente(dossierId, releveId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -656,18 +656,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// operation.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerListeCreditClient(System.Collections.Generic.IList<CreditClientCaisse> listeAjout, System.Collections.Generic.IList<CreditClientCaisse> listeModif, System.Collections.Generic.IList<CreditClientCaisse> listeSuppr, System.DateTime dateReleveCourant) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerListeCreditClient");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.EnregistrerListeCreditClient(listeAjout, listeModif, listeSuppr, dateReleveCourant);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -684,18 +684,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Loads customer credits at the requested level of detail; the statement date is optional.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.IList<CreditClientCaisse>> ChargerListeCreditClient(System.Guid dossierId, System.Nullable<System.DateTime> dateReleveCourant, System.Guid releveCaisseId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.NiveauContenuCredit niveauContenuCredit) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeCreditClient");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeCreditClient(dossierId, dateReleveCourant, releveCaisseId, domaineId, niveauContenuCredit);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -712,18 +712,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Loads the summed credit movements of one statement.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<MouvementCreditCaisse> ChargerSommeMouvementParReleve(System.Guid dossierId, System.Guid releveId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerSommeMouvementParReleve");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerSommeMouvementParReleve(dossierId, releveId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -741,18 +741,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// so a lazily built enumerable is read when the call is made, and again on each retry.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.IList<CreditClientCaisse>> ChargerListeCreditClientParId(System.Guid dossierId, System.Collections.Generic.IEnumerable<System.Guid> listeCreditId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeCreditClientParId");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeCreditClientParId(dossierId, listeCreditId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -769,18 +769,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Saves a transfer toward the statement identified as destination.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerTransaction(TransactionCaisse transaction, System.Guid releveCaisseDestinationId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerTransaction");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.EnregistrerTransaction(transaction, releveCaisseDestinationId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -797,18 +797,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Loads a transfer between two registers and their statements for one payment method.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<TransactionCaisse> ChargerTransaction(System.Guid dossierId, int domaineId, System.Guid caisseId, System.Guid releveCaisseId, System.Guid modeReglementId, System.Guid caisseDestinationId, System.Guid releveCaisseDestinationId, System.Nullable<bool> avecMontantAvantTransaction) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerTransaction");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerTransaction(dossierId, domaineId, caisseId, releveCaisseId, modeReglementId, caisseDestinationId, releveCaisseDestinationId, avecMontantAvantTransaction);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -826,18 +826,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// operation returns a List rather than an IList.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<TransactionCaisse>> ChargerListeTransaction(System.Guid dossierId, int domaineId, System.Guid caisseId, System.Guid releveCaisseId, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations.TypeTransaction> typeTransaction) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeTransaction");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeTransaction(dossierId, domaineId, caisseId, releveCaisseId, typeTransaction);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -855,18 +855,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// in one call.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerReleveDepenseApportSortie(System.Collections.Generic.IList<ReleveDepenseApportSortie> listeAjout, System.Collections.Generic.IList<ReleveDepenseApportSortie> listeModif, System.Collections.Generic.IList<ReleveDepenseApportSortie> listeSuppr, System.Guid dossierId, System.Guid releveCaisseId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerReleveDepenseApportSortie");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.EnregistrerReleveDepenseApportSortie(listeAjout, listeModif, listeSuppr, dossierId, releveCaisseId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -883,18 +883,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Loads the expenses, contributions and withdrawals of a statement.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.IList<ReleveDepenseApportSortie>> ChargerListeReleveDepenseApportSortie(System.Guid dossierId, System.Guid releveCaisseId, System.Guid caisseId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeReleveDepenseApportSortie");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeReleveDepenseApportSortie(dossierId, releveCaisseId, caisseId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -911,18 +911,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Loads the cash float deposits of a statement.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.IList<DepotFondCaisse>> ChargerListeDepotFondCaisse(System.Guid releveCaisseId, System.Guid dossierId, System.Guid caisseId, int domaineId) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("ChargerListeDepotFondCaisse");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.ChargerListeDepotFondCaisse(releveCaisseId, dossierId, caisseId, domaineId);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -939,18 +939,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
         /// Saves the cash float deposits of a statement for the given statement date.
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistrerListeDepotFondCaisse(System.Collections.Generic.IList<DepotFondCaisse> listeDepotFondCaisse, System.Guid dossierId, System.Guid releveCaisseId, int domaineId, System.DateTime dateReleve) {
-            int maxCallCount = 0;
+            int retryCount = 0;
             base.BeforeCall("EnregistrerListeDepotFondCaisse");
             try {
-                maxCallCount = 0;
+                retryCount = 0;
                 for (; (true == true); ) {
                     try {
                         /* Invoke service */
                         return base.InnerInterface.EnregistrerListeDepotFondCaisse(listeDepotFondCaisse, dossierId, releveCaisseId, domaineId, dateReleve);
                     }
                     catch (System.Exception ex) {
-                        if (base.OnExceptionCall(ex, maxCallCount)) {
-                            maxCallCount = (maxCallCount + 1);
+                        if (base.OnExceptionCall(ex, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;

@@ -28,7 +28,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 				// Counts failed attempts so far: 0 when the first attempt fails, 1 after one
 				// retry, and so on. OnExceptionCall sees this count and alone decides whether to
 				// go again, because this loop sets no limit of its own.
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -41,9 +41,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					catch (Exception e)
 					{
 						// Every exception type reaches OnExceptionCall, whatever its origin.
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -71,7 +71,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireInformationsEntreprise");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -80,9 +80,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -102,7 +102,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireInformationsJuridiquesEntreprise");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -111,9 +111,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -133,7 +133,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireInformationsJuridiquesEntrepriseExerciceDefaut");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -142,9 +142,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -168,7 +168,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireListeExerciceDossier");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -177,9 +177,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -202,7 +202,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireListeInformationsEntreprise");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -211,9 +211,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -251,7 +251,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireInformationsEntrepriseExerciceDefaut");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -270,9 +270,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -292,7 +292,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireInformationsEntreprise");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -309,9 +309,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -331,7 +331,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireInformationsJuridiquesEntreprise");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -345,9 +345,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -367,7 +367,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireInformationsJuridiquesEntrepriseExerciceDefaut");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -380,9 +380,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -402,7 +402,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireListeExerciceDossier");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -418,9 +418,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -440,7 +440,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireListeInformationsEntreprise");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -455,9 +455,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -504,7 +504,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
             base.BeforeCall("SupprimerCompteBancaire");
             try
             {
-                int retryMaxCount = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -516,9 +516,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
                     }
                     catch (Exception e)
                     {
-                        if (this.OnExceptionCall(e, retryMaxCount))
+                        if (this.OnExceptionCall(e, retryCount))
                         {
-                            retryMaxCount++;
+                            retryCount++;
                             continue;
                         }
                         else
@@ -552,7 +552,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("SupprimerCompteBancaire");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -562,9 +562,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -601,7 +601,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("SupprimerCompteBancaire");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -616,9 +616,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -664,7 +664,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
             base.BeforeCall("LireInformationsEntreprise");
             try
             {
-                int retryMaxCount = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -673,9 +673,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
                     }
                     catch (Exception e)
                     {
-                        if (this.OnExceptionCall(e, retryMaxCount))
+                        if (this.OnExceptionCall(e, retryCount))
                         {
-                            retryMaxCount++;
+                            retryCount++;
                             continue;
                         }
                         else
@@ -709,7 +709,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireInformationsEntreprise");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -718,9 +718,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else
@@ -753,7 +753,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 			base.BeforeCall("LireInformationsEntreprise");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -769,9 +769,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else

@@ -32,7 +32,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
             base.BeforeCall("LireParametrageClient");
             try
             {
-                int retryMaxCount = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -43,9 +43,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     {
                         // Only OnExceptionCall bounds the retries. An exception it rejects is
                         // rethrown, and AfterCall still runs on the way out.
-                        if (this.OnExceptionCall(e, retryMaxCount))
+                        if (this.OnExceptionCall(e, retryCount))
                         {
-                            retryMaxCount++;
+                            retryCount++;
                             continue;
                         }
                         else
@@ -79,7 +79,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
 			base.BeforeCall("LireParametrageClient");
 			try
 			{
-				int retryMaxCount = 0;
+				int retryCount = 0;
 				while (true)
 				{
 					try
@@ -90,9 +90,9 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
 					}
 					catch (Exception e)
 					{
-						if (this.OnExceptionCall(e, retryMaxCount))
+						if (this.OnExceptionCall(e, retryCount))
 						{
-							retryMaxCount++;
+							retryCount++;
 							continue;
 						}
 						else

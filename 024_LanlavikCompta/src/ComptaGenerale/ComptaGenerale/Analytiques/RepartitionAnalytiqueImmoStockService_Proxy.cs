@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             {
                 // The retry count belongs to this public call only. It starts at 0 on each call,
                 // so failures in earlier calls do not shorten the retries of this one.
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 // The loop ends only through the return or through the rethrow in the handler
                 // branch.
                 while (true)
@@ -41,8 +41,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                         // trace. The handler receives the number of retries already made: 0 on the
                         // first failure, 1 on the second, and so on. The loop sets no limit of its
                         // own, so if the handler keeps returning true, the call keeps repeating.
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("ChargerRepartitionAnalytiqueStock");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -71,8 +71,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("GererRepartAnaPourTransfertVersModuleStock");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -103,8 +103,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("ChargerRepartitionAnalytiqueImmo");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -160,8 +160,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("ChargerRepartitionAnalytiqueStock");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -197,8 +197,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("GererRepartAnaPourTransfertVersModuleStock");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -233,8 +233,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -270,7 +270,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             this.BeforeCall("EnregistrerRepartitionsAnalytiques");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -279,8 +279,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (this.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (this.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             this.BeforeCall("EnregistrerRepartitionAnalytique");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -310,8 +310,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (this.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (this.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             this.BeforeCall("SupprimerRepartitionsAnalytiques");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -342,8 +342,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (this.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (this.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -363,7 +363,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             this.BeforeCall("SupprimerRepartitionAnalytique");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -372,8 +372,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (this.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (this.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -394,7 +394,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             this.BeforeCall("ChargerRepartitionsAnalytiques");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -403,8 +403,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (this.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (this.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -421,7 +421,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             this.BeforeCall("ChargerRepartitionAnalytique");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -430,8 +430,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (this.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (this.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -455,7 +455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("EnregistrerRepartitionsAnalytiques");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -464,8 +464,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -482,7 +482,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("EnregistrerRepartitionAnalytique");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -491,8 +491,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -513,7 +513,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("SupprimerRepartitionsAnalytiques");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -522,8 +522,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -540,7 +540,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("SupprimerRepartitionAnalytique");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -549,8 +549,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -567,7 +567,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("ChargerRepartitionsAnalytiques");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -576,8 +576,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }
@@ -594,7 +594,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
             base.BeforeCall("ChargerRepartitionAnalytique");
             try
             {
-                Int32 maxRetry = 0;
+                Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -603,8 +603,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
                     }
                     catch (System.Exception ex)
                     {
-                        if (base.OnExceptionCall(ex, maxRetry))
-                            maxRetry++;
+                        if (base.OnExceptionCall(ex, retryCount))
+                            retryCount++;
                         else
                             throw;
                     }

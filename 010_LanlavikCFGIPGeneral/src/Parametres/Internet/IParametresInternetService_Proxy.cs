@@ -26,7 +26,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
             this.BeforeCall("LireParametrageGeneralMail");
             // This counts the failed attempts so far. The handler sees 0 for the first failure, 1
             // for the second, and so on.
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 // The loop has no bound of its own. It ends only when a call returns or when
@@ -47,12 +47,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // Every exception type is caught, not only communication failures. The
                         // handler gets the exception with the current count and decides whether to
                         // try again.
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
                             // The count goes up only when a retry will follow. For example, after
                             // two failures that were both retried, the third failure is reported
                             // with count 2.
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         // A bare throw rethrows the original exception with its stack trace once
@@ -72,7 +72,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult<ParametrageNotificationEnvoiMail> LireParametrageNotificationMail()
         {
             this.BeforeCall("LireParametrageNotificationMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -85,9 +85,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -103,7 +103,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult<bool> ParametrageGeneralMailExiste(System.Guid id)
         {
             this.BeforeCall("ParametrageGeneralMailExiste");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -118,9 +118,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -136,7 +136,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageGeneralMail(ParametrageGeneralEnvoiMail parametre)
         {
             this.BeforeCall("EnregistrerParametrageGeneralMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -150,9 +150,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -168,7 +168,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult<bool> ParametrageNotificationiMailExiste(System.Guid id)
         {
             this.BeforeCall("ParametrageNotificationiMailExiste");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -182,9 +182,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -200,7 +200,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageNotificationMail(ParametrageNotificationEnvoiMail parametre)
         {
             this.BeforeCall("EnregistrerParametrageNotificationMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -214,9 +214,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -232,7 +232,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult<ParametrageInternet> LireParametrageInternet()
         {
             this.BeforeCall("LireParametrageInternet");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -243,9 +243,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -261,7 +261,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult<System.Guid> LireParametrageMailPourUtilisateur()
         {
             this.BeforeCall("LireParametrageMailPourUtilisateur");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -274,9 +274,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -292,7 +292,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult UtilisateurParametreMailAjouterOuModifier(System.Guid parametrageId)
         {
             this.BeforeCall("UtilisateurParametreMailAjouterOuModifier");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -307,9 +307,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -325,7 +325,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult UtilisateurParametreMailAjouterPourUtilisateur(System.Guid parametrageId, System.Guid utilisateurId)
         {
             this.BeforeCall("UtilisateurParametreMailAjouterPourUtilisateur");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -340,9 +340,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -358,7 +358,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult UtilisateurParametreMailDupliquer(System.Guid parametrageId)
         {
             this.BeforeCall("UtilisateurParametreMailDupliquer");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -372,9 +372,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -390,7 +390,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult<bool> ParametreMailExistePourPlusieursUtilisateurs(System.Guid parametrageId)
         {
             this.BeforeCall("ParametreMailExistePourPlusieursUtilisateurs");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -402,9 +402,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -420,7 +420,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<System.Guid>> LireParametragesMailPourUtilisateur()
         {
             this.BeforeCall("LireParametragesMailPourUtilisateur");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -433,9 +433,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -451,7 +451,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult UtilisateurParametresMailAjouter(System.Collections.Generic.List<System.Guid> parametragesIds)
         {
             this.BeforeCall("UtilisateurParametresMailAjouter");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -465,9 +465,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -483,7 +483,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult UtilisateurParametresMailSupprimer(System.Collections.Generic.List<System.Guid> parametragesIds)
         {
             this.BeforeCall("UtilisateurParametresMailSupprimer");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -497,9 +497,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -515,7 +515,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.Data.BusinessResult<System.Guid> EnregistreParametresMail(Lanlavik.Data.Messaging.MessagingParameter parametreMail)
         {
             this.BeforeCall("EnregistreParametresMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -529,9 +529,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;

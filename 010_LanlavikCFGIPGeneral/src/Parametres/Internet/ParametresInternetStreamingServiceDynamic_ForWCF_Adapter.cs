@@ -25,7 +25,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
             // BeforeCall sits outside the try. If it throws, no call is made and AfterCall does
             // not run.
             this.BeforeCall("ChargerModelesMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -40,9 +40,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     {
                         // The handler receives the failure count, 0 on the first failure. The loop
                         // ends only on a result or when the handler returns false.
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -59,7 +59,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.ServiceModel.Streaming.ResponseBase EnregistrerModeleMail(ModeleMailStreamParameters parametreModele)
         {
             this.BeforeCall("EnregistrerModeleMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -71,9 +71,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -89,7 +89,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.ServiceModel.Streaming.ResponseBase SupprimerModeleMail(ModeleMailStreamParameters parametreModele)
         {
             this.BeforeCall("SupprimerModeleMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -102,9 +102,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -120,7 +120,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual SignatureMailStreamResponse ChargerUtilisateurSignatureMail()
         {
             this.BeforeCall("ChargerUtilisateurSignatureMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -133,9 +133,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -151,7 +151,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.ServiceModel.Streaming.ResponseBase EnregistrerUtilisateurSignatureMail(SignatureMailStreamParameters parametreSignature)
         {
             this.BeforeCall("EnregistrerUtilisateurSignatureMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -163,9 +163,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -181,7 +181,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.ServiceModel.Streaming.ResponseBase SupprimerUtilisateurSignatureMail(SignatureMailStreamParameters parametreSignature)
         {
             this.BeforeCall("SupprimerUtilisateurSignatureMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -192,9 +192,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;

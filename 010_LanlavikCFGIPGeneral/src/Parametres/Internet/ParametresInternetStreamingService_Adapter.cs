@@ -17,7 +17,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
             // BeforeCall runs once per call and sits outside the try, so a throw here skips
             // AfterCall.
             this.BeforeCall("ChargerModelesMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -32,9 +32,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     {
                         // Any exception from InnerInterface goes to OnExceptionCall with the count
                         // of earlier failures. A return of true repeats the same call.
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         // The original exception is rethrown with its stack trace once the handler
@@ -53,7 +53,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.ServiceModel.Streaming.ResponseBase EnregistrerModeleMail(ModeleMailStreamParameters parametreModele)
         {
             this.BeforeCall("EnregistrerModeleMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -65,9 +65,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -83,7 +83,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.ServiceModel.Streaming.ResponseBase SupprimerModeleMail(ModeleMailStreamParameters parametreModele)
         {
             this.BeforeCall("SupprimerModeleMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -96,9 +96,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -114,7 +114,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual SignatureMailStreamResponse ChargerUtilisateurSignatureMail()
         {
             this.BeforeCall("ChargerUtilisateurSignatureMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -126,9 +126,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -144,7 +144,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.ServiceModel.Streaming.ResponseBase EnregistrerUtilisateurSignatureMail(SignatureMailStreamParameters parametreSignature)
         {
             this.BeforeCall("EnregistrerUtilisateurSignatureMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -156,9 +156,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;
@@ -174,7 +174,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         public virtual Lanlavik.ServiceModel.Streaming.ResponseBase SupprimerUtilisateurSignatureMail(SignatureMailStreamParameters parametreSignature)
         {
             this.BeforeCall("SupprimerUtilisateurSignatureMail");
-            int cleExceptionCall = 0;
+            int retryCount = 0;
             try
             {
                 while (true)
@@ -185,9 +185,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     }
                     catch (global::System.Exception cleException)
                     {
-                        if (this.OnExceptionCall(cleException, cleExceptionCall))
+                        if (this.OnExceptionCall(cleException, retryCount))
                         {
-                            cleExceptionCall = (1 + cleExceptionCall);
+                            retryCount = (1 + retryCount);
                             continue;
                         }
                         throw;

@@ -42,12 +42,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // rename of the interface member here.
                         return ((Lanlavik.Data.BusinessResult<ParametrageGeneralEnvoiMail>)(this.CallMethod(typeof(IParametresInternetService), "LireParametrageGeneralMail")));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
                         // Every exception type is caught, not only communication failures. The
                         // handler gets the exception with the current count and decides whether to
                         // try again.
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             // The count goes up only when a retry will follow. For example, after
                             // two failures that were both retried, the third failure is reported
@@ -83,9 +83,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // member name and the result type differ.
                         return ((Lanlavik.Data.BusinessResult<ParametrageNotificationEnvoiMail>)(this.CallMethod(typeof(IParametresInternetService), "LireParametrageNotificationMail")));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -116,9 +116,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         Lanlavik.ServiceModel.SingleChannelCallParameter cleIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(id, typeof(System.Guid), 0);
                         return ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IParametresInternetService), "ParametrageGeneralMailExiste", cleIdParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -148,9 +148,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         Lanlavik.ServiceModel.SingleChannelCallParameter cleParametreParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(ParametrageGeneralEnvoiMail), 0);
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresInternetService), "EnregistrerParametrageGeneralMail", cleParametreParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -180,9 +180,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // contract.
                         return ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IParametresInternetService), "ParametrageNotificationiMailExiste", cleIdParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -212,9 +212,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         Lanlavik.ServiceModel.SingleChannelCallParameter cleParametreParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(ParametrageNotificationEnvoiMail), 0);
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresInternetService), "EnregistrerParametrageNotificationMail", cleParametreParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -241,9 +241,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     {
                         return ((Lanlavik.Data.BusinessResult<ParametrageInternet>)(this.CallMethod(typeof(IParametresInternetService), "LireParametrageInternet")));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -272,9 +272,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // arguments.
                         return ((Lanlavik.Data.BusinessResult<System.Guid>)(this.CallMethod(typeof(IParametresInternetService), "LireParametrageMailPourUtilisateur")));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -305,9 +305,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         Lanlavik.ServiceModel.SingleChannelCallParameter cleParametrageIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametrageId, typeof(System.Guid), 0);
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresInternetService), "UtilisateurParametreMailAjouterOuModifier", cleParametrageIdParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -338,9 +338,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         Lanlavik.ServiceModel.SingleChannelCallParameter cleUtilisateurIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateurId, typeof(System.Guid), 0);
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresInternetService), "UtilisateurParametreMailAjouterPourUtilisateur", cleParametrageIdParameter, cleUtilisateurIdParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -370,9 +370,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // id.
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresInternetService), "UtilisateurParametreMailDupliquer", cleParametrageIdParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -400,9 +400,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         Lanlavik.ServiceModel.SingleChannelCallParameter cleParametrageIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametrageId, typeof(System.Guid), 0);
                         return ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IParametresInternetService), "ParametreMailExistePourPlusieursUtilisateurs", cleParametrageIdParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -431,9 +431,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // LireParametrageMailPourUtilisateur, no user id is sent.
                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<System.Guid>>)(this.CallMethod(typeof(IParametresInternetService), "LireParametragesMailPourUtilisateur")));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -463,9 +463,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         Lanlavik.ServiceModel.SingleChannelCallParameter cleParametragesIdsParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametragesIds, typeof(System.Collections.Generic.List<System.Guid>), 0);
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresInternetService), "UtilisateurParametresMailAjouter", cleParametragesIdsParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -495,9 +495,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         Lanlavik.ServiceModel.SingleChannelCallParameter cleParametragesIdsParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametragesIds, typeof(System.Collections.Generic.List<System.Guid>), 0);
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresInternetService), "UtilisateurParametresMailSupprimer", cleParametragesIdsParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -527,9 +527,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // BusinessResult<Guid>.
                         return ((Lanlavik.Data.BusinessResult<System.Guid>)(this.CallMethod(typeof(IParametresInternetService), "EnregistreParametresMail", cleParametreMailParameter)));
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;

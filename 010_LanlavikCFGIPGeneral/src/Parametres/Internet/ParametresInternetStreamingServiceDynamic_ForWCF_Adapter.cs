@@ -36,11 +36,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // the compiler checks renames and signatures.
                         return this.InnerInterface.ChargerModelesMail();
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
                         // The handler receives the failure count, 0 on the first failure. The loop
                         // ends only on a result or when the handler returns false.
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -69,9 +69,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // A retry passes the same parametreModele object to InnerInterface again.
                         return this.InnerInterface.EnregistrerModeleMail(parametreModele);
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -100,9 +100,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // parameters.
                         return this.InnerInterface.SupprimerModeleMail(parametreModele);
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -131,9 +131,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // call's arguments.
                         return this.InnerInterface.ChargerUtilisateurSignatureMail();
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -161,9 +161,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // A retry sends the same parametreSignature object again.
                         return this.InnerInterface.EnregistrerUtilisateurSignatureMail(parametreSignature);
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -190,9 +190,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     {
                         return this.InnerInterface.SupprimerUtilisateurSignatureMail(parametreSignature);
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;

@@ -28,11 +28,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // used by the client adapter.
                         return this.InnerInterface.ChargerModelesMail();
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
                         // Any exception from InnerInterface goes to OnExceptionCall with the count
                         // of earlier failures. A return of true repeats the same call.
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -63,9 +63,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // Retrying a save repeats it with the same parametreModele object.
                         return this.InnerInterface.EnregistrerModeleMail(parametreModele);
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -94,9 +94,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // parameters.
                         return this.InnerInterface.SupprimerModeleMail(parametreModele);
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -124,9 +124,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // As on the client side, no user is passed when loading the signature.
                         return this.InnerInterface.ChargerUtilisateurSignatureMail();
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -154,9 +154,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                         // A retry passes the same parametreSignature object again.
                         return this.InnerInterface.EnregistrerUtilisateurSignatureMail(parametreSignature);
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;
@@ -183,9 +183,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     {
                         return this.InnerInterface.SupprimerUtilisateurSignatureMail(parametreSignature);
                     }
-                    catch (global::System.Exception cleException)
+                    catch (global::System.Exception exception)
                     {
-                        if (this.OnExceptionCall(cleException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             retryCount = (1 + retryCount);
                             continue;

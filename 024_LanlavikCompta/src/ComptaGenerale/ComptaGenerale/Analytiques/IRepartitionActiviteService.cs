@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Retries already made; OnExceptionCall sees 0 on the first failure.
-                int onExceptionResult = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -50,9 +50,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     catch (System.Exception exception)
                     {
                         // True retries the whole call with freshly built parameters.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Retries already made; OnExceptionCall sees 0 on the first failure.
-                int onExceptionResult = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -106,9 +106,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     {
                         // True repeats the save with the same lists; the counter tells
                         // OnExceptionCall how many retries have already run.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

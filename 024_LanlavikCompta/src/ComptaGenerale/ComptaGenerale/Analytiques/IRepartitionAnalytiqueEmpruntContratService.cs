@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Retries already made; OnExceptionCall sees 0 on the first failure.
-                System.Int32 onExceptionResult = 0;
+                System.Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -65,9 +65,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     catch (System.Exception exception)
                     {
                         // True repeats the whole call with freshly built parameters.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

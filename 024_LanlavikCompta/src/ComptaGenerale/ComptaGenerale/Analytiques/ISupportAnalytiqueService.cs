@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Number of retries already made; OnExceptionCall sees 0 on the first failure.
-                System.Int32 onExceptionResult = 0;
+                System.Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -43,9 +43,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     catch (System.Exception exception)
                     {
                         // True retries the whole call; false falls through to rethrow.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {
@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             this.BeforeCall("CorrigerAffectationsDossier");
             try
             {
-                System.Int32 onExceptionResult = 0;
+                System.Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -87,9 +87,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     {
                         // Only OnExceptionCall decides whether the loop goes on; nothing here caps
                         // the number of attempts.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

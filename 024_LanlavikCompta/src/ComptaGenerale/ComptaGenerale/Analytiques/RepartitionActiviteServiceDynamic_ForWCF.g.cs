@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             this.BeforeCall("ChargerListeRepartitionActivite");
             try
             {
-                int onExceptionResult = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -35,9 +35,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {
@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             this.BeforeCall("EnregistrerListeRepartitionActivite");
             try
             {
-                int onExceptionResult = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -69,9 +69,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

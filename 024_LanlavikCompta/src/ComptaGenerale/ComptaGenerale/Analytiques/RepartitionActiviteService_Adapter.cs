@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Retries already made; the first failure reaches OnExceptionCall with 0.
-                int onExceptionResult = 0;
+                int retryCount = 0;
                 // Ends only on a return or when OnExceptionCall returns false.
                 while (true)
                 {
@@ -26,9 +26,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     catch (System.Exception exception)
                     {
                         // True repeats the call with the same domaineId, dossierId and exerciceId.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {
@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             this.BeforeCall("EnregistrerListeRepartitionActivite");
             try
             {
-                int onExceptionResult = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -63,9 +63,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

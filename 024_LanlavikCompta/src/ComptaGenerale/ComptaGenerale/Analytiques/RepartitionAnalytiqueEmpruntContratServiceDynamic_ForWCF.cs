@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Retries already made; the first failure reaches OnExceptionCall with 0.
-                System.Int32 onExceptionResult = 0;
+                System.Int32 retryCount = 0;
                 // Ends only on a return or when OnExceptionCall returns false.
                 while (true)
                 {
@@ -43,9 +43,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     catch (System.Exception exception)
                     {
                         // True repeats the call with the same four inputs.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Retries already made; OnExceptionCall sees 0 on the first failure.
-                System.Int32 onExceptionResult = 0;
+                System.Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -29,9 +29,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     catch (System.Exception exception)
                     {
                         // True repeats the call; false rethrows below.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Retries already made; the first failure reaches OnExceptionCall with 0.
-                int onExceptionResult = 0;
+                int retryCount = 0;
                 // The loop ends only on a successful return or when OnExceptionCall returns false.
                 while (true)
                 {
@@ -44,9 +44,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     catch (System.Exception exception)
                     {
                         // True repeats the load with the same arguments.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Retries already made; OnExceptionCall sees 0 on the first failure.
-                int onExceptionResult = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -88,9 +88,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     catch (System.Exception exception)
                     {
                         // True repeats the load; false falls through to rethrow.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {
@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Retries already made; OnExceptionCall sees 0 on the first failure.
-                int onExceptionResult = 0;
+                int retryCount = 0;
                 while (true)
                 {
                     try
@@ -127,9 +127,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             this.BeforeCall("ChargerListeDossierIdAvecAffectationCassee");
             try
             {
-                System.Int32 onExceptionResult = 0;
+                System.Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -35,9 +35,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {
@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             this.BeforeCall("CorrigerAffectationsDossier");
             try
             {
-                System.Int32 onExceptionResult = 0;
+                System.Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -71,9 +71,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             try
             {
                 // Counts the retries already made; OnExceptionCall sees 0 on the first failure.
-                System.Int32 onExceptionResult = 0;
+                System.Int32 retryCount = 0;
                 // The loop ends only on a successful return or when OnExceptionCall returns false.
                 while (true)
                 {
@@ -27,9 +27,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     catch (System.Exception exception)
                     {
                         // True means the same call is attempted again with the same arguments.
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {
@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             this.BeforeCall("CorrigerAffectationsDossier");
             try
             {
-                System.Int32 onExceptionResult = 0;
+                System.Int32 retryCount = 0;
                 while (true)
                 {
                     try
@@ -66,9 +66,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     }
                     catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(exception, onExceptionResult))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
-                            onExceptionResult++;
+                            retryCount++;
                         }
                         else
                         {

@@ -33,10 +33,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 // failure is reported as 0 and the second as 1. If the call fails twice and then
                 // succeeds, CallMethod runs three times, the handler sees 0 and 1, and each hook
                 // runs once.
-                int hopIndex = 0;
+                int retryCount = 0;
                 // The loop itself has no attempt limit. It ends only on a successful return or
                 // when OnExceptionCall returns false.
-                for (; true; hopIndex = (hopIndex + 1)) {
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         // The parameter is built inside the try, so each attempt sends a fresh
                         // wrapper. The declared type is given explicitly rather than taken from
@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         // Every exception type reaches this point, including one thrown by the
                         // cast above. The handler alone decides between another attempt and giving
                         // up.
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -77,15 +77,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>> ChargerListeModelesAvecEcriture(System.Guid idDossier) {
             this.BeforeCall("ChargerListeModelesAvecEcriture");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>> ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>>)(this.CallMethod(typeof(IModeleEcritureService), "ChargerListeModelesAvecEcriture", idDossier_Parm)));
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -106,15 +106,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>> ChargerListeModeleEcritureDescriptionEtalon(System.Guid dossierId) {
             this.BeforeCall("ChargerListeModeleEcritureDescriptionEtalon");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>> ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>>)(this.CallMethod(typeof(IModeleEcritureService), "ChargerListeModeleEcritureDescriptionEtalon", dossierId_Parm)));
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -135,15 +135,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleEtalon>> ChargerListeModeleEcritureEtalon(System.Guid dossierId) {
             this.BeforeCall("ChargerListeModeleEcritureEtalon");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleEtalon>> ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleEtalon>>)(this.CallMethod(typeof(IModeleEcritureService), "ChargerListeModeleEcritureEtalon", dossierId_Parm)));
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -165,8 +165,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult EnregistrerModificationsModeleEcritureDescription(System.Guid dossierId, System.Collections.Generic.List<EcritureModeleDescription> modelesAjoutes, System.Collections.Generic.List<EcritureModeleDescription> modelesModifies, System.Collections.Generic.List<EcritureModeleDescription> modelesSupprimes) {
             this.BeforeCall("EnregistrerModificationsModeleEcritureDescription");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         SingleChannelCallParameter modelesAjoutes_Parm = new SingleChannelCallParameter(modelesAjoutes, typeof(System.Collections.Generic.List<EcritureModeleDescription>), SingleChannelCallParameterModifier.None);
@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -199,8 +199,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations.ResultatCreation> PreparerUtilisationModeleEtalon(System.Guid dossierId, System.Guid exerciceId, EcritureModeleEtalon entiteEtalon, int tailleNumeroCompteDossier) {
             this.BeforeCall("PreparerUtilisationModeleEtalon");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         SingleChannelCallParameter exerciceId_Parm = new SingleChannelCallParameter(exerciceId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -232,8 +232,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<System.Nullable<System.Guid>> CreerModeleEcritureDepuisEtalon(System.Guid dossierId, System.Guid exerciceId, EcritureModeleEtalon entiteEtalon, System.Nullable<System.Guid> modeleDescIdARemplacer, int tailleNumeroCompteDossier) {
             this.BeforeCall("CreerModeleEcritureDepuisEtalon");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         SingleChannelCallParameter exerciceId_Parm = new SingleChannelCallParameter(exerciceId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -264,15 +264,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<bool> ExisteModeleEcritureEtalon(System.Guid dossierId) {
             this.BeforeCall("ExisteModeleEcritureEtalon");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<bool> ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IModeleEcritureService), "ExisteModeleEcritureEtalon", dossierId_Parm)));
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -293,8 +293,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<bool> ExisteModeleEcritureDescription(System.Guid idDossier, System.Guid modeleId, string modeleCode) {
             this.BeforeCall("ExisteModeleEcritureDescription");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         SingleChannelCallParameter modeleId_Parm = new SingleChannelCallParameter(modeleId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -325,8 +325,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<EcritureModele> ChargerEcritureModele(System.Guid idDossier, System.Guid idDescription, System.Nullable<int> domaineId) {
             this.BeforeCall("ChargerEcritureModele");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         SingleChannelCallParameter idDescription_Parm = new SingleChannelCallParameter(idDescription, typeof(System.Guid), SingleChannelCallParameterModifier.None);
@@ -335,7 +335,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -356,8 +356,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<EcritureModeleDescription> ChargerModeleEcritureDescription(System.Guid dossierId, System.Guid modeleDescId, bool lazy) {
             this.BeforeCall("ChargerModeleEcritureDescription");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         SingleChannelCallParameter modeleDescId_Parm = new SingleChannelCallParameter(modeleDescId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
@@ -366,7 +366,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -387,8 +387,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.Data.BusinessResult<EcritureModeleDescription> ChargerModeleEcritureDescriptionSuivantDomaine(int domaineId, System.Guid dossierId, System.Guid modeleDescId, bool lazy) {
             this.BeforeCall("ChargerModeleEcritureDescriptionSuivantDomaine");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         SingleChannelCallParameter domaineId_Parm = new SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.None);
                         SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
@@ -398,7 +398,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -433,8 +433,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
             // This runs once per call. The retry loop below sits inside it, as in the proxy above.
             this.BeforeCall("ChargerStatistiquesDossiers");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         // The retry covers only obtaining the response. The stream is read by the
                         // caller after this method has returned and AfterCall has run, so failures
@@ -445,7 +445,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                     catch (System.Exception exception) {
                         // The handler receives the zero-based attempt number, so the third failure
                         // is reported as 2.
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -465,8 +465,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ChargerStatistiquesExercice(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.StatistiquesEcritureExerciceStreamParameters parametre) {
             this.BeforeCall("ChargerStatistiquesExercice");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         // A failed attempt yields no response. Only the StreamResponse from the
                         // attempt that succeeded reaches the caller.
@@ -474,7 +474,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -503,8 +503,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
             // with the same hooks and retry.
             this.BeforeCall("ChargerStatistiquesDossiers");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         // Each retry asks InnerInterface for a new StreamResponse. Nothing from a
                         // failed attempt is handed back.
@@ -512,7 +512,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -534,14 +534,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ChargerStatistiquesExercice(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.StatistiquesEcritureExerciceStreamParameters parametre) {
             this.BeforeCall("ChargerStatistiquesExercice");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         Lanlavik.ServiceModel.Streaming.StreamResponse ret = this.InnerInterface.ChargerStatistiquesExercice(parametre);
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -575,8 +575,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ChargerStatistiquesDossiers(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.StatistiquesEcritureStreamParameters parametre) {
             this.BeforeCall("ChargerStatistiquesDossiers");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         // The parameter is rebuilt on every attempt. Its declared type is passed
                         // explicitly, so a null parametre still carries its type.
@@ -588,7 +588,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {
@@ -608,8 +608,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ChargerStatistiquesExercice(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.StatistiquesEcritureExerciceStreamParameters parametre) {
             this.BeforeCall("ChargerStatistiquesExercice");
             try {
-                int hopIndex = 0;
-                for (; true; hopIndex = (hopIndex + 1)) {
+                int retryCount = 0;
+                for (; true; retryCount = (retryCount + 1)) {
                     try {
                         // This is the same pattern for the fiscal-year statistics. Only the
                         // parameter type and the operation name differ from the method above.
@@ -618,7 +618,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         return ret;
                     }
                     catch (System.Exception exception) {
-                        if (this.OnExceptionCall(exception, hopIndex)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             continue;
                         }
                         else {

@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // The counter holds the number of failed attempts already accepted for retry, so
                 // the first failure is reported as 0. For example, with two failures and then a
                 // success, OnExceptionCall sees 0 and then 1, and the third attempt returns.
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 // The loop has no bound of its own. It ends only when the call returns or when
                 // OnExceptionCall returns false, so any limit on attempts lives in
                 // OnExceptionCall.
@@ -63,8 +63,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                         // When OnExceptionCall returns true, the exception is dropped and the same
                         // arguments are sent again. When it returns false, the bare throw rethrows
                         // the original exception with its stack trace intact, not a wrapped one.
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerCompteParId");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -97,8 +97,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerCompteParNumero");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -128,8 +128,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerCompteParCodeAlpha");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -155,8 +155,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerCompteIdParNumero");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -186,8 +186,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerCompteIdParNumero");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -217,8 +217,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerCompteSansExoParNumero");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -244,8 +244,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerNumeroCompteSansExoParId");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -271,8 +271,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -294,7 +294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerNumerosCompteSansExoParListeId");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -303,8 +303,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -321,7 +321,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerCompteParCodeTva");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -330,8 +330,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -352,7 +352,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -361,8 +361,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -379,7 +379,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeIdCptCentralisateurDeCompteAuxiliaire");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -388,8 +388,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -411,7 +411,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeCompteParId");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -420,8 +420,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -438,7 +438,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeNumeroCompteParListeId");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -447,8 +447,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -469,7 +469,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeCompteParPage");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -478,8 +478,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -501,7 +501,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeCompteParPage");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -510,8 +510,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeCompteSansExoDossierParIntervalle");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -537,8 +537,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -558,7 +558,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeCompteEtalonParPage");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -567,8 +567,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -590,7 +590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerSaisieCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -599,8 +599,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -621,7 +621,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ReinitialiserCyclePC");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -630,8 +630,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -652,7 +652,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("EnregistrerCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -661,8 +661,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -684,7 +684,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("CreerCompteSelonNumero");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -693,8 +693,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -715,7 +715,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("CreerNouveauCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -724,8 +724,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -745,7 +745,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("CreerNouveauCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -754,8 +754,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -776,7 +776,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("CreerListeNouveauCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -785,8 +785,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -808,7 +808,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("EnregistrerSaisieCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -817,8 +817,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -839,7 +839,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("CreerCompteDepuisEtalon");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -848,8 +848,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -870,7 +870,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("CreerCompteDepuisEtalonParNumero");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -879,8 +879,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -897,7 +897,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeComptesParCompteBancaire");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -906,8 +906,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -928,7 +928,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeComptesComptablesParCompteBancaire");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -937,8 +937,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -959,7 +959,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ViderTypeTauxDefautCompteParamSaisieSelonTVA");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -968,8 +968,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -986,7 +986,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerCompteDepuisEtalon");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -995,8 +995,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1013,7 +1013,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("CompteCentralisateurAComptesAuxiliaires");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1022,8 +1022,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1040,7 +1040,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("EnregistrerCompteLibelleTraduit");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1049,8 +1049,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1071,7 +1071,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ExisteCptBancaireDansComptesCompta");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1080,8 +1080,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1102,7 +1102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("RecodifierCompteDepuisAppliExt");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1111,8 +1111,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1132,7 +1132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("RecodifierCompteDepuisTortaLia");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1141,8 +1141,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1159,7 +1159,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("EstCompteMouvemente");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1168,8 +1168,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1186,7 +1186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("EstCompteBancaireUtilise");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1195,8 +1195,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1218,7 +1218,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("SupprimerComptesNonUtilises");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1227,8 +1227,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1248,7 +1248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("SupprimerCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1257,8 +1257,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1279,7 +1279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("SupprimerListeCompteNonUtilises");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1288,8 +1288,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1310,7 +1310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("RecupererDossiersNonTraitablesRetailleCpt");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1319,8 +1319,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1341,7 +1341,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("RetaillerComptes");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1350,8 +1350,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1371,7 +1371,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeSaisieCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1380,8 +1380,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1402,7 +1402,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("EnregistrerListeSaisieCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1411,8 +1411,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1432,7 +1432,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeLigneCtrlCptAnaActi");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1441,8 +1441,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1463,7 +1463,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("EstRecodificationCptPossibleDepuisAppliExt");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1472,8 +1472,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1494,7 +1494,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ModifierLibelleCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1503,8 +1503,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1525,7 +1525,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ModifierListeLibelleCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1534,8 +1534,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1556,7 +1556,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("MettreAJourCategorieCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1565,8 +1565,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1587,7 +1587,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ChargerListeParametrageBancaireExistant");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1596,8 +1596,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1618,7 +1618,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("CtrlDoublonCptRetaillage");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1627,8 +1627,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1648,7 +1648,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("VerifierExistanceCodeAlpha");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1657,8 +1657,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1679,7 +1679,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("SupprimerFlagGCComptesDossier");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1688,8 +1688,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1709,7 +1709,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("SupprimerLienCompteBancaire");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1718,8 +1718,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1740,7 +1740,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("EnregistrerCompteBancairePourCompte");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1749,8 +1749,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }
@@ -1770,7 +1770,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BeforeCall("ObtenirCompteCentralisateurPlusProche");
             try
             {
-                int efInvokeCounter = 0;
+                int retryCount = 0;
                 while(true)
                 {
                     try
@@ -1779,8 +1779,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     }
                     catch(System.Exception e)
                     {
-                        if(OnExceptionCall(e, efInvokeCounter))
-                            efInvokeCounter += 1;
+                        if(OnExceptionCall(e, retryCount))
+                            retryCount += 1;
                         else
                             throw;
                     }

@@ -27,12 +27,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("EstTermineIntegrationDossier");
             Lanlavik.Data.BusinessResult<bool> _result;
             try {
-                int _httpRetry;
+                int retryCount;
                 // The loop has no exit test of its own. It ends only by returning a result or by
                 // the rethrow below, so a handler that keeps returning true keeps the call
                 // repeating. The loop adds no delay between attempts; any pause must come from
                 // OnExceptionCall.
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         // happens next: true loops back and sends the same arguments again, false
                         // rethrows. The second argument counts earlier retries: 0 on the first
                         // failure, 1 on the second, and so on.
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             // continue runs the counter increment before the next attempt, so
                             // OnExceptionCall gets a higher count on each failure within one
@@ -87,8 +87,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         {
             this.BeforeCall("SupprimeResultatTraitement");
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -125,8 +125,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FournirEmplacementDossier");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CaracteristiquesServeur> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -161,8 +161,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FournirServeursAffectationDossiers");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<string, Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CaracteristiquesServeur>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -197,8 +197,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("MajEmplacementDossier");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -207,7 +207,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -233,8 +233,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("MajHistoriqueTransfert");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -270,8 +270,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtientNomEtTypePosteCourant");
             Lanlavik.Data.BusinessResult<string> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -306,8 +306,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ModifierListeMiseAJour");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -316,7 +316,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -341,8 +341,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FinReceptionMiseAJour");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -351,7 +351,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -377,8 +377,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FournirCaracteristiquesServeur");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ServeurTransfert> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -387,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -412,8 +412,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FournirCaracteristiquesServeurCentral");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ServeurTransfert> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -422,7 +422,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -449,8 +449,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerListeInformationDossierServeur");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.InformationDossierServeur>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -459,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -486,8 +486,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("VerifierExistenceServeurParametre");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -496,7 +496,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -521,8 +521,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("MajHistoriqueMiseAJour");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -531,7 +531,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -557,8 +557,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FournirListeMisesAJour");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MiseAJour>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -567,7 +567,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -594,8 +594,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FournirListeMisesAJourModeTransfer");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MiseAJour>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -604,7 +604,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -629,8 +629,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("EstTerminePreparationDossier");
             Lanlavik.Data.BusinessResult<bool> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -639,7 +639,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -666,8 +666,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FournirListeEmplacementDossier");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<string, Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CaracteristiquesServeur>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -676,7 +676,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -701,8 +701,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtientNomPosteCourant");
             Lanlavik.Data.BusinessResult<string> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -711,7 +711,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -736,8 +736,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("SuppressionPaquetTransfert");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -746,7 +746,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -771,8 +771,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargeRapportDeTraitement");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.RapportTransfertDossier> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -781,7 +781,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -807,8 +807,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerListeDossierTransfert");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DossierTransfert>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -817,7 +817,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -843,8 +843,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("EnregistrerListeDossierTransfert");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -853,7 +853,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -880,8 +880,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FinDeReceptionDossier");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -890,7 +890,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -917,8 +917,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FournirEmplacementListeDossier");
             System.Collections.Generic.List<Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CaracteristiquesServeur>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -927,7 +927,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -952,8 +952,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("EnregistrerDossierTransfert");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -962,7 +962,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -987,8 +987,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerDossierTransfert");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DossierTransfert> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -997,7 +997,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1023,8 +1023,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("SupprimerDossierTransfert");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1033,7 +1033,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1059,8 +1059,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("MajHistoriqueTransfertMAJ");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1069,7 +1069,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1096,8 +1096,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ExisteAnomaliesTransfertPS");
             Lanlavik.Data.BusinessResult<bool> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1106,7 +1106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1132,8 +1132,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtientRepertoireLocalDeSauvegarde");
             string _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1142,7 +1142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1168,8 +1168,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtientRepertoireLocalDossier");
             Lanlavik.Data.BusinessResult<string> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1178,7 +1178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1204,8 +1204,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("CreationMiseAJour");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1214,7 +1214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1239,8 +1239,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ModifierMiseAJour");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1249,7 +1249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1275,8 +1275,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ModifierListeMiseAJourApresSuppression");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1285,7 +1285,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1310,8 +1310,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerMiseAJour");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MiseAJour> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1320,7 +1320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1345,8 +1345,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerListeMiseAJourParFiltre");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MiseAJour>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1355,7 +1355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1381,8 +1381,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerListeMiseAJour");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MiseAJour>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1391,7 +1391,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1417,8 +1417,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerInformationDossierBase");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.InformationDossierBase> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1427,7 +1427,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1452,8 +1452,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerInformationsTousDossiersBase");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<string, Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.InformationDossierBase>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1462,7 +1462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1489,8 +1489,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerDossier");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1499,7 +1499,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1525,8 +1525,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ModifieEtatDossier");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1535,7 +1535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1562,8 +1562,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtenirListeInformationDossierServeur");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.InformationDossierServeur>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1572,7 +1572,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1598,8 +1598,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtenirListeInformationDossierLocal");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.InformationDossierLocal>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1608,7 +1608,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1634,8 +1634,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("FiltrerListeDossierParVersion");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.ClientChoixEntrepriseV1>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1644,7 +1644,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1670,8 +1670,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtenirListeDossierPourNomServeur");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<string>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1680,7 +1680,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1705,8 +1705,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtenirListeCollaPourNomServeur");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<string>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1715,7 +1715,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1741,8 +1741,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("VerifierExistenceServeur");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1751,7 +1751,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1776,8 +1776,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerListeHistoriqueMiseAJour");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.HistoMiseAJour>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1786,7 +1786,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1812,8 +1812,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerHistoriqueMiseAJour");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.HistoMiseAJour> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1822,7 +1822,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1847,8 +1847,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("DonnerListeDernierRapportTraitement");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<string, Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.RapportTransfertDossier>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1857,7 +1857,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1883,8 +1883,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("SupprimerMiseAJour");
             Lanlavik.Data.BusinessResult _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1893,7 +1893,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1918,8 +1918,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         {
             this.BeforeCall("SupprimerPhysiquementMiseAJour");
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1928,7 +1928,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1953,8 +1953,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtenirDateFichierDistantMax");
             Lanlavik.Data.BusinessResult<System.Nullable<System.DateTime>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -1963,7 +1963,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -1990,8 +1990,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ChargerCorrespDossierEmplacementDossier");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<string, Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.EmplacementDossier>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -2000,7 +2000,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -2027,8 +2027,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("ObtientdateDernierTransfertOriginal");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<string, System.DateTime>> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -2037,7 +2037,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }
@@ -2062,8 +2062,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             this.BeforeCall("IntegrationMiseAJour");
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.HistoMiseAJour> _result;
             try {
-                int _httpRetry;
-                for (_httpRetry = 0; true; _httpRetry = (_httpRetry + 1))
+                int retryCount;
+                for (retryCount = 0; true; retryCount = (retryCount + 1))
                 {
                     try
                     {
@@ -2072,7 +2072,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     }
                     catch (System.Exception httpException)
                     {
-                        if (this.OnExceptionCall(httpException, _httpRetry))
+                        if (this.OnExceptionCall(httpException, retryCount))
                         {
                             continue;
                         }

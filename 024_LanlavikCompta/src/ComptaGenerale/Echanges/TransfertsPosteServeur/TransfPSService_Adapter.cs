@@ -44,14 +44,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         // AfterCall before the caller receives the value.
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
                         // The catch above takes any System.Exception, so every failure of the
                         // inner call reaches OnExceptionCall. Its return value alone decides what
                         // happens next: true loops back and sends the same arguments again, false
                         // rethrows. The second argument counts earlier retries: 0 on the first
                         // failure, 1 on the second, and so on.
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             // continue runs the counter increment before the next attempt, so
                             // OnExceptionCall gets a higher count on each failure within one
@@ -97,9 +97,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         // Without it, the loop would call the service again even after a success.
                         return;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -133,9 +133,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FournirEmplacementDossier(codeDossier, typeEmplacement);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -169,9 +169,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FournirServeursAffectationDossiers(codeCollaborateur, codesDossier, typeEmplacement);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -205,9 +205,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.MajEmplacementDossier(idTransfert, emplacementDossier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -241,9 +241,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.MajHistoriqueTransfert(rapportTransfDossier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -278,9 +278,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtientNomEtTypePosteCourant(out typePoste);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -314,9 +314,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ModifierListeMiseAJour(listeMisesAJour);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -349,9 +349,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FinReceptionMiseAJour(miseAJour);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -385,9 +385,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FournirCaracteristiquesServeur(nomServeur, codeSite, codeColla, typeServeur);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -420,9 +420,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FournirCaracteristiquesServeurCentral();
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -457,9 +457,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerListeInformationDossierServeur(filtre, dossierPresent, infosDemandesTravaux, infosEmplacement, infosSiteAffect, chargerDateDerniereModification, chargerDateDernierEnvoiOriginal);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -494,9 +494,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.VerifierExistenceServeurParametre(nomServeur);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -529,9 +529,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.MajHistoriqueMiseAJour(histoMiseAJour);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -565,9 +565,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FournirListeMisesAJour(nomPosteSource, nomPosteDestination, typePosteDestination, typeMiseAJour, listeDossiers, listeCollaborateurs, liensSiteServeur, modeStockageCollaborateur);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -602,9 +602,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FournirListeMisesAJourModeTransfer(nomPosteSource, nomPosteDestination, typePosteDestination, typeMiseAJour, listeDossiers, listeCollaborateurs, liensSiteServeur, modeStockageCollaborateur, modeTransfert);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -637,9 +637,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.EstTerminePreparationDossier(idTransfert);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -674,9 +674,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FournirListeEmplacementDossier(listeCodeDossier, typeEmplacement);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -709,9 +709,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtientNomPosteCourant();
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -744,9 +744,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.SuppressionPaquetTransfert(idTransfert);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -779,9 +779,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargeRapportDeTraitement(idTransfert);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -815,9 +815,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerListeDossierTransfert(listeCodeDossier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -851,9 +851,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.EnregistrerListeDossierTransfert(listeDossierTransfert);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -888,9 +888,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FinDeReceptionDossier(rapport, typePoste, brIntegrationDossier, envoiDossierDemandePoste, envoiDossierDemandeBureau, envoiDossierDemandeAtelier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -925,9 +925,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FournirEmplacementListeDossier(dossiers, typeEmplacement);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -960,9 +960,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.EnregistrerDossierTransfert(dossierTransfert);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -995,9 +995,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerDossierTransfert(codeDossier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1031,9 +1031,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.SupprimerDossierTransfert(codeDossier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1067,9 +1067,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.MajHistoriqueTransfertMAJ(rapport);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1104,9 +1104,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ExisteAnomaliesTransfertPS(codeDossier, out rapportPourMiseAJourEmplacement, out rapportPourIntegrationDossier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1140,9 +1140,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtientRepertoireLocalDeSauvegarde(sousRepertoireIntegrationAuto);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1176,9 +1176,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtientRepertoireLocalDossier(codeDossier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1212,9 +1212,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.CreationMiseAJour(miseAJour);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1247,9 +1247,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ModifierMiseAJour(miseAJour);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1283,9 +1283,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ModifierListeMiseAJourApresSuppression(listeModif, listeSupp);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1318,9 +1318,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerMiseAJour(id);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1353,9 +1353,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerListeMiseAJourParFiltre(filtre);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1389,9 +1389,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerListeMiseAJour(listeId);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1425,9 +1425,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerInformationDossierBase(codesDossier, estEtalon);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1460,9 +1460,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerInformationsTousDossiersBase();
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1497,9 +1497,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerDossier(codeDossier, out libelleDossier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1533,9 +1533,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ModifieEtatDossier(codeDossier, etatDossier);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1570,9 +1570,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtenirListeInformationDossierServeur(filtre, dossierPresent, infosDemandesTravaux, infosEmplacement, infosSiteAffect);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1606,9 +1606,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtenirListeInformationDossierLocal(filtre);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1642,9 +1642,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.FiltrerListeDossierParVersion(entreprises);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1678,9 +1678,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtenirListeDossierPourNomServeur(nomServeur);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1713,9 +1713,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtenirListeCollaPourNomServeur(nomServeur);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1749,9 +1749,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.VerifierExistenceServeur(serveur);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1784,9 +1784,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerListeHistoriqueMiseAJour(idMiseAJour);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1820,9 +1820,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerHistoriqueMiseAJour(id, dateTransfert);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1855,9 +1855,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.DonnerListeDernierRapportTraitement(listeCodeDossier, comment);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1891,9 +1891,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.SupprimerMiseAJour(idMiseAJour);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1926,9 +1926,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         base.InnerInterface.SupprimerPhysiquementMiseAJour(cheminMiseAjour, nomFichier);
                         return;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1961,9 +1961,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtenirDateFichierDistantMax();
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -1998,9 +1998,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ChargerCorrespDossierEmplacementDossier(codeDossiers);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -2035,9 +2035,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.ObtientdateDernierTransfertOriginal(codesDossiers);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }
@@ -2070,9 +2070,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         _result = base.InnerInterface.IntegrationMiseAJour(serveur, nomPosteAppelant, miseAJourAIntegrer, modeStockageCollab);
                         return _result;
                     }
-                    catch (System.Exception httpException)
+                    catch (System.Exception exception)
                     {
-                        if (this.OnExceptionCall(httpException, retryCount))
+                        if (this.OnExceptionCall(exception, retryCount))
                         {
                             continue;
                         }

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
           BeforeCall("ObtenirListeProcessus");
           // This counts the retries already granted. It starts at 0 for each call and is never
           // reset inside the loop.
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               // The loop has no bound of its own. It ends only when the remote call returns or
@@ -66,8 +66,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                       // OnExceptionCall sees the count before it is incremented: 0 on the first
                       // failure, 1 on the second, and so on. When it returns false, the bare throw
                       // rethrows the exception with its original stack trace.
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
       {
           // The hooks bracket the whole call, including every retry, not each attempt.
           BeforeCall("ObtenirListeProcessusClasseEtalon");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -116,8 +116,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                   {
                       // A retry resends all five arguments unchanged. A refusal rethrows the
                       // exception that was caught.
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
       {
           // BeforeCall and AfterCall wrap the whole save once, however many attempts it takes.
           BeforeCall("EnregistrerListeProcessus");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -163,8 +163,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                   {
                       // Whether this write may be retried is decided only by OnExceptionCall. This
                       // method treats it exactly like the read calls.
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
           // The counter is local, so every call starts again from 0, even on the same proxy
           // instance.
           BeforeCall("ObtenirListeProcessusPourListeClasseMetier");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -203,8 +203,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
       {
           // The hooks run once, even if the check is retried several times.
           BeforeCall("VerifierSuppressionProcessus");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -241,8 +241,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
       {
           // The hooks and the retry count are scoped to this one call.
           BeforeCall("ObtenirListeProcessusIdSelonMenu");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -281,8 +281,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }

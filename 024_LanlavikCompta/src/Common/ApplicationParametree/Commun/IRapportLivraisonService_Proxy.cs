@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
           // The hooks run once around all attempts. If BeforeCall throws, AfterCall is not
           // reached.
           BeforeCall("ObtenirListeRapportLivraison");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -60,8 +60,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   {
                       // The count is 0 on the first failure and grows by one per granted retry. On
                       // a refusal, the caught exception is rethrown as is.
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
       public virtual BusinessResult SupprimerRapportPourPackageId(Nullable<System.Guid> packagerId)
       {
           BeforeCall("SupprimerRapportPourPackageId");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -97,8 +97,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
       public virtual BusinessResult SupprimerListeRapport(int domaineId, System.Collections.Generic.IEnumerable<System.Guid> listeRapportId)
       {
           BeforeCall("SupprimerListeRapport");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -137,8 +137,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }

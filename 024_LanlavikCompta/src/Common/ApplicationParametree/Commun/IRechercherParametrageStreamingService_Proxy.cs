@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
           // The hooks run once around every attempt. If BeforeCall throws, AfterCall is not
           // reached.
           BeforeCall("RechercherParametrage");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -54,8 +54,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   {
                       // The count starts at 0 on the first failure. When the retry is refused, the
                       // bare throw keeps the original stack trace.
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
       public virtual Lanlavik.ServiceModel.Streaming.StreamResponse RechercherParametrageUtilisantElement(Lanlavik.Compta.Common.ApplicationParametree.Commun.ParametreOptionsRechercheParametrage parametres)
       {
           BeforeCall("RechercherParametrageUtilisantElement");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -94,8 +94,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
           // BeforeCall runs outside the try. If it throws, no attempt is made and AfterCall is
           // skipped.
           BeforeCall("ObtenirListeRapportLivraison");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               // This loop ends only on a return or when OnExceptionCall refuses a retry.
@@ -53,8 +53,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                       // The count passed is the number of retries already granted, 0 on the first
                       // failure. When the retry is refused, the bare throw keeps the original
                       // stack trace.
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
       public virtual BusinessResult SupprimerRapportPourPackageId(Nullable<System.Guid> packagerId)
       {
           BeforeCall("SupprimerRapportPourPackageId");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -87,8 +87,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
       public virtual BusinessResult SupprimerListeRapport(int domaineId, System.Collections.Generic.IEnumerable<System.Guid> listeRapportId)
       {
           BeforeCall("SupprimerListeRapport");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -123,8 +123,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }

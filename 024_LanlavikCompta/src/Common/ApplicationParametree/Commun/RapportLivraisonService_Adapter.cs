@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
           // This has the same loop as the client adapter. Where both layers sit on one call path,
           // each one retries on its own, with its own count.
           BeforeCall("ObtenirListeRapportLivraison");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -43,8 +43,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   {
                       // Only a false from OnExceptionCall ends the loop with an exception, and the
                       // bare throw preserves the stack trace.
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
       public virtual BusinessResult SupprimerRapportPourPackageId(Nullable<System.Guid> packagerId)
       {
           BeforeCall("SupprimerRapportPourPackageId");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -77,8 +77,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
       public virtual BusinessResult SupprimerListeRapport(int domaineId, System.Collections.Generic.IEnumerable<System.Guid> listeRapportId)
       {
           BeforeCall("SupprimerListeRapport");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -112,8 +112,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }

@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
           // BeforeCall runs outside the try. If it throws, no attempt is made and AfterCall is
           // skipped.
           BeforeCall("RechercherParametrage");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -51,8 +51,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   {
                       // The count passed is the number of retries already granted, 0 on the first
                       // failure. A refusal rethrows with the original stack trace.
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
       public virtual Lanlavik.ServiceModel.Streaming.StreamResponse RechercherParametrageUtilisantElement(ParametreOptionsRechercheParametrage parametres)
       {
           BeforeCall("RechercherParametrageUtilisantElement");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -87,8 +87,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }

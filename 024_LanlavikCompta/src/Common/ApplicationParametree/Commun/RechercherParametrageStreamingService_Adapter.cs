@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
           // This has the same retry loop as the client adapter. Where both sit on one call path,
           // each retries independently.
           BeforeCall("RechercherParametrage");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -40,8 +40,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }
@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
       public virtual Lanlavik.ServiceModel.Streaming.StreamResponse RechercherParametrageUtilisantElement(ParametreOptionsRechercheParametrage parametres)
       {
           BeforeCall("RechercherParametrageUtilisantElement");
-          int compteReessaieORM = 0;
+          int retryCount = 0;
           try
           {
               while (true)
@@ -76,8 +76,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                   }
                   catch (Exception ex)
                   {
-                      if (OnExceptionCall(ex, compteReessaieORM))
-                          compteReessaieORM++;
+                      if (OnExceptionCall(ex, retryCount))
+                          retryCount++;
                       else
                           throw;
                   }

@@ -25,7 +25,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
             this.BeforeCall("LireEtablissement");
             // Number of retries already made. The first failure is reported with 0, the second
             // with 1, and so on.
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 // The loop ends only by returning a result or by rethrowing. If OnExceptionCall
                 // keeps returning true, the call is retried without limit.
@@ -43,8 +43,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         // OnExceptionCall decides whether to try again. It receives every
                         // exception type, not only communication errors, together with the number
                         // of earlier retries.
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             // A bare throw keeps the original stack trace for the caller.
@@ -62,15 +62,15 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Etablissement>> LireListeEtablissements(System.Guid idEntreprise) {
             this.BeforeCall("LireListeEtablissements");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_idEntreprise = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(idEntreprise)), typeof(System.Guid), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Etablissement>>)(this.CallMethod(typeof(IEtablissementService), "LireListeEtablissements", _iswcf_idEntreprise)));
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -88,7 +88,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistreEtablissement(Etablissement etablissement, bool estDate) {
             this.BeforeCall("EnregistreEtablissement");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
@@ -96,8 +96,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_estDate = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(estDate)), typeof(bool), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEtablissementService), "EnregistreEtablissement", _iswcf_etablissement, _iswcf_estDate)));
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -112,15 +112,15 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult SupprimeEtablissement(System.Guid idEtablissement) {
             this.BeforeCall("SupprimeEtablissement");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_idEtablissement = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(idEtablissement)), typeof(System.Guid), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEtablissementService), "SupprimeEtablissement", _iswcf_idEtablissement)));
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -139,7 +139,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult EnregistreListeEtablissement(System.Collections.Generic.List<Etablissement> etablissementsEnregistres, System.Collections.Generic.List<System.Guid> idEtablissementsSupprimes, bool estDate) {
             this.BeforeCall("EnregistreListeEtablissement");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
@@ -148,8 +148,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_estDate = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(estDate)), typeof(bool), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEtablissementService), "EnregistreListeEtablissement", _iswcf_etablissementsEnregistres, _iswcf_idEtablissementsSupprimes, _iswcf_estDate)));
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -164,7 +164,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<Etablissement>>> LireListeEtablissementsPourListeEntreprises(System.Collections.Generic.IEnumerable<System.Guid> listeEntrepriseId) {
             this.BeforeCall("LireListeEtablissementsPourListeEntreprises");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
@@ -173,8 +173,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_listeEntrepriseId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeEntrepriseId)), typeof(System.Collections.Generic.IEnumerable<System.Guid>), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<Etablissement>>>)(this.CallMethod(typeof(IEtablissementService), "LireListeEtablissementsPourListeEntreprises", _iswcf_listeEntrepriseId)));
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -208,7 +208,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult MettreAJourFournisseurCompte(System.Collections.Generic.Dictionary<System.Guid, System.Guid> listeFournisseurIdEtPerimetreId, string noCpte) {
             this.BeforeCall("MettreAJourFournisseurCompte");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
@@ -216,8 +216,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         // SingleChannelCallParameter wrapping is needed here.
                         return this.InnerInterface.MettreAJourFournisseurCompte(listeFournisseurIdEtPerimetreId, noCpte);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -235,14 +235,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult AjouterListeFournisseurCompte(string noCpte, System.Collections.Generic.List<System.Guid> listeFournisseurId) {
             this.BeforeCall("AjouterListeFournisseurCompte");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.AjouterListeFournisseurCompte(noCpte, listeFournisseurId);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -257,14 +257,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<FournisseurCFGIP>> LireListeFournisseurs() {
             this.BeforeCall("LireListeFournisseurs");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.LireListeFournisseurs();
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -279,14 +279,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult<FournisseurCFGIP> LireFournisseur(System.Guid idFournisseur) {
             this.BeforeCall("LireFournisseur");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.LireFournisseur(idFournisseur);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -301,14 +301,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult<FournisseurCFGIP> LireFournisseurSurPerimetre(string codeFournisseur, System.Guid perimetreId) {
             this.BeforeCall("LireFournisseurSurPerimetre");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.LireFournisseurSurPerimetre(codeFournisseur, perimetreId);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -323,14 +323,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult AjouterFournisseurCompte(System.Guid fournisseurId, string noCpte) {
             this.BeforeCall("AjouterFournisseurCompte");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.AjouterFournisseurCompte(fournisseurId, noCpte);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -349,14 +349,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult<bool> VerifierUniciteCode(System.Guid perimetreId, string code) {
             this.BeforeCall("VerifierUniciteCode");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.VerifierUniciteCode(perimetreId, code);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -374,14 +374,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         /// </summary>
         public virtual Lanlavik.Data.BusinessResult RecodifierNumeroCompteListeFournisseur(System.Guid dossierId, string ancienCompte, string nouveauCompte) {
             this.BeforeCall("RecodifierNumeroCompteListeFournisseur");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.RecodifierNumeroCompteListeFournisseur(dossierId, ancienCompte, nouveauCompte);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -405,7 +405,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult MettreAJourFournisseurCompte(System.Collections.Generic.Dictionary<System.Guid, System.Guid> listeFournisseurIdEtPerimetreId, string noCpte) {
             this.BeforeCall("MettreAJourFournisseurCompte");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
@@ -413,8 +413,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         // inside that adapter's loop.
                         return this.InnerInterface.MettreAJourFournisseurCompte(listeFournisseurIdEtPerimetreId, noCpte);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -429,14 +429,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult AjouterListeFournisseurCompte(string noCpte, System.Collections.Generic.List<System.Guid> listeFournisseurId) {
             this.BeforeCall("AjouterListeFournisseurCompte");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.AjouterListeFournisseurCompte(noCpte, listeFournisseurId);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -451,14 +451,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<FournisseurCFGIP>> LireListeFournisseurs() {
             this.BeforeCall("LireListeFournisseurs");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.LireListeFournisseurs();
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -473,14 +473,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult<FournisseurCFGIP> LireFournisseur(System.Guid idFournisseur) {
             this.BeforeCall("LireFournisseur");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.LireFournisseur(idFournisseur);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -495,14 +495,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult<FournisseurCFGIP> LireFournisseurSurPerimetre(string codeFournisseur, System.Guid perimetreId) {
             this.BeforeCall("LireFournisseurSurPerimetre");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.LireFournisseurSurPerimetre(codeFournisseur, perimetreId);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -517,14 +517,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult AjouterFournisseurCompte(System.Guid fournisseurId, string noCpte) {
             this.BeforeCall("AjouterFournisseurCompte");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.AjouterFournisseurCompte(fournisseurId, noCpte);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -539,14 +539,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult<bool> VerifierUniciteCode(System.Guid perimetreId, string code) {
             this.BeforeCall("VerifierUniciteCode");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.VerifierUniciteCode(perimetreId, code);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;
@@ -561,14 +561,14 @@ namespace Lanlavik.CFGIP.General.Tiers {
         
         public virtual Lanlavik.Data.BusinessResult RecodifierNumeroCompteListeFournisseur(System.Guid dossierId, string ancienCompte, string nouveauCompte) {
             this.BeforeCall("RecodifierNumeroCompteListeFournisseur");
-            int _iswcf_retryloopcpt = 0;
+            int retryCount = 0;
             try {
                 while (true) {
                     try {
                         return this.InnerInterface.RecodifierNumeroCompteListeFournisseur(dossierId, ancienCompte, nouveauCompte);
                     } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, _iswcf_retryloopcpt)) {
-                            _iswcf_retryloopcpt = (_iswcf_retryloopcpt + 1);
+                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                            retryCount = (retryCount + 1);
                         }
                         else {
                             throw;

@@ -39,11 +39,11 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         // InvalidCastException, and that goes through OnExceptionCall like any
                         // other failure and may be retried.
                         return ((Lanlavik.Data.BusinessResult<Etablissement>)(this.CallMethod(typeof(IEtablissementService), "LireEtablissement", _iswcf_id)));
-                    } catch (System.Exception _iswcf_exception) {
+                    } catch (System.Exception exception) {
                         // OnExceptionCall decides whether to try again. It receives every
                         // exception type, not only communication errors, together with the number
                         // of earlier retries.
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -68,8 +68,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_idEntreprise = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(idEntreprise)), typeof(System.Guid), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Etablissement>>)(this.CallMethod(typeof(IEtablissementService), "LireListeEtablissements", _iswcf_idEntreprise)));
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -95,8 +95,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_etablissement = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(etablissement)), typeof(Etablissement), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_estDate = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(estDate)), typeof(bool), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEtablissementService), "EnregistreEtablissement", _iswcf_etablissement, _iswcf_estDate)));
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -118,8 +118,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_idEtablissement = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(idEtablissement)), typeof(System.Guid), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEtablissementService), "SupprimeEtablissement", _iswcf_idEtablissement)));
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -147,8 +147,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_idEtablissementsSupprimes = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(idEtablissementsSupprimes)), typeof(System.Collections.Generic.List<System.Guid>), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_estDate = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(estDate)), typeof(bool), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEtablissementService), "EnregistreListeEtablissement", _iswcf_etablissementsEnregistres, _iswcf_idEtablissementsSupprimes, _iswcf_estDate)));
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -172,8 +172,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         // same sequence object is wrapped again on every attempt.
                         Lanlavik.ServiceModel.SingleChannelCallParameter _iswcf_listeEntrepriseId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeEntrepriseId)), typeof(System.Collections.Generic.IEnumerable<System.Guid>), default(Lanlavik.ServiceModel.SingleChannelCallParameterModifier));
                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<Etablissement>>>)(this.CallMethod(typeof(IEtablissementService), "LireListeEtablissementsPourListeEntreprises", _iswcf_listeEntrepriseId)));
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -215,8 +215,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         // The typed inner interface takes the arguments directly, so no
                         // SingleChannelCallParameter wrapping is needed here.
                         return this.InnerInterface.MettreAJourFournisseurCompte(listeFournisseurIdEtPerimetreId, noCpte);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -240,8 +240,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.AjouterListeFournisseurCompte(noCpte, listeFournisseurId);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -262,8 +262,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.LireListeFournisseurs();
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -284,8 +284,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.LireFournisseur(idFournisseur);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -306,8 +306,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.LireFournisseurSurPerimetre(codeFournisseur, perimetreId);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -328,8 +328,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.AjouterFournisseurCompte(fournisseurId, noCpte);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -354,8 +354,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.VerifierUniciteCode(perimetreId, code);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -379,8 +379,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.RecodifierNumeroCompteListeFournisseur(dossierId, ancienCompte, nouveauCompte);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -412,8 +412,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         // If InnerInterface is itself the other adapter, this loop runs nested
                         // inside that adapter's loop.
                         return this.InnerInterface.MettreAJourFournisseurCompte(listeFournisseurIdEtPerimetreId, noCpte);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -434,8 +434,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.AjouterListeFournisseurCompte(noCpte, listeFournisseurId);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -456,8 +456,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.LireListeFournisseurs();
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -478,8 +478,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.LireFournisseur(idFournisseur);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -500,8 +500,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.LireFournisseurSurPerimetre(codeFournisseur, perimetreId);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -522,8 +522,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.AjouterFournisseurCompte(fournisseurId, noCpte);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -544,8 +544,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.VerifierUniciteCode(perimetreId, code);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {
@@ -566,8 +566,8 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 while (true) {
                     try {
                         return this.InnerInterface.RecodifierNumeroCompteListeFournisseur(dossierId, ancienCompte, nouveauCompte);
-                    } catch (System.Exception _iswcf_exception) {
-                        if (this.OnExceptionCall(_iswcf_exception, retryCount)) {
+                    } catch (System.Exception exception) {
+                        if (this.OnExceptionCall(exception, retryCount)) {
                             retryCount = (retryCount + 1);
                         }
                         else {

@@ -35,9 +35,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 						returnValue = (Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IPerimetreService), "VerifierEtAjouterLienDomaineCourant", domaineId_CallParameter, perimetreId_CallParameter));
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -65,9 +65,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 					returnValue = (Lanlavik.Data.BusinessResult<List<DomaineAutoriseParametrage>>)(this.CallMethod(typeof(IPerimetreService), "ChargementListeDomaineAutorise"));
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -96,9 +96,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 						returnValue = (Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IPerimetreService), "EnregistrementDiffusionDomaineAutorise", listeDomaineAutorise_CallParameter));
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;

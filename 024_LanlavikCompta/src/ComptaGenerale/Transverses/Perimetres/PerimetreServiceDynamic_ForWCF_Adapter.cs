@@ -34,9 +34,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 						returnValue = base.InnerInterface.VerifierEtAjouterLienDomaineCourant(domaineId, perimetreId);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -64,9 +64,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 						returnValue = base.InnerInterface.ChargementListeDomaineAutorise();
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -94,9 +94,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 						returnValue = base.InnerInterface.EnregistrementDiffusionDomaineAutorise(listeDomaineAutorise);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;

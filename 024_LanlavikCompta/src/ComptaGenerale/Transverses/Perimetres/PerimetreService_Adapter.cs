@@ -29,9 +29,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 						returnValue = base.InnerInterface.VerifierEtAjouterLienDomaineCourant(domaineId, perimetreId);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -59,9 +59,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 						returnValue = base.InnerInterface.ChargementListeDomaineAutorise();
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -89,9 +89,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 						returnValue = base.InnerInterface.EnregistrementDiffusionDomaineAutorise(listeDomaineAutorise);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;

@@ -34,9 +34,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = (Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(ISauvegardeService), "SauvegardeEntrepriseV2", contexte_CallParameter, identifiantTraitement_CallParameter));
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -66,9 +66,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = (Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(ISauvegardeService), "RemonteEntrepriseV2", contexte_CallParameter, identifiantTraitement_CallParameter));
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -98,9 +98,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = (Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(ISauvegardeService), "RecodifierPerimetreIdProgTrvPerio", nouveauPerimetreId_CallParameter, ancienPerimetreId_CallParameter));
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -128,9 +128,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						this.CallMethod(typeof(ISauvegardeService), "ReconstruireIndexBDDSiPossible", estModeTSE_CallParameter);
 						return;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -158,9 +158,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						this.CallMethod(typeof(ISauvegardeService), "MajStatBDDSiPossible", estModeTSE_CallParameter);
 						return;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -190,9 +190,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = (Lanlavik.Data.BusinessResult<string>)(this.CallMethod(typeof(ISauvegardeService), "DonnerRepertoireSauvegardeAuto", moduleAppelant_CallParameter, repertoireParDefaut_CallParameter));
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;

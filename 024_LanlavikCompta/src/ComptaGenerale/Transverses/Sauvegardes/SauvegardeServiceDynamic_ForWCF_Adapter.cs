@@ -33,9 +33,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = base.InnerInterface.SauvegardeEntreprise(contexte, identifiantTraitement);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -63,9 +63,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = base.InnerInterface.RemonteEntreprise(contexte, identifiantTraitement);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -93,9 +93,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = base.InnerInterface.RecodifierPerimetreIdProgTrvPerio(nouveauPerimetreId, ancienPerimetreId);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -122,9 +122,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						base.InnerInterface.ReconstruireIndexBDDSiPossible(estModeTSE);
 						return;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -151,9 +151,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						base.InnerInterface.MajStatBDDSiPossible(estModeTSE);
 						return;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -181,9 +181,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = base.InnerInterface.DonnerRepertoireSauvegardeAuto(moduleAppelant, repertoireParDefaut);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;

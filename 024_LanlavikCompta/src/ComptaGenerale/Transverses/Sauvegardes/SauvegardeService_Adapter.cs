@@ -28,9 +28,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = base.InnerInterface.SauvegardeEntreprise(contexte, identifiantTraitement);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -58,9 +58,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = base.InnerInterface.RemonteEntreprise(contexte, identifiantTraitement);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -88,9 +88,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = base.InnerInterface.RecodifierPerimetreIdProgTrvPerio(nouveauPerimetreId, ancienPerimetreId);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -117,9 +117,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						base.InnerInterface.ReconstruireIndexBDDSiPossible(estModeTSE);
 						return;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -146,9 +146,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						base.InnerInterface.MajStatBDDSiPossible(estModeTSE);
 						return;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;
@@ -176,9 +176,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 						returnValue = base.InnerInterface.DonnerRepertoireSauvegardeAuto(moduleAppelant, repertoireParDefaut);
 						return returnValue;
 					}
-					catch (System.Exception exceptionForRetryTest)
+					catch (System.Exception exception)
 					{
-						if (base.OnExceptionCall(exceptionForRetryTest, retry_count))
+						if (base.OnExceptionCall(exception, retry_count))
 							retry_count++;
 						else
 							throw;

@@ -29,9 +29,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
 						this.InnerInterface.EnvoyerParametrageDossierVersElreNex(domaineId, oneWayProcessId, elreNexPublicationParam);
 						break;
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}
@@ -70,9 +70,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
 						this.InnerInterface.EnvoyerParametrageEtalonVersElreNex(domaineId, oneWayProcessId, elreNexPublicationParam);
 						break;
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}

@@ -44,12 +44,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
 						this.CallMethod(typeof(IElreNexOneWayService), "EnvoyerParametrageDossierVersElreNex", parameter1, parameter2, parameter3);
 						break;
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
 						// nbRetry is 0 on the first failure. When the handler returns true, the
 						// next attempt starts immediately with the same arguments, including the
 						// same oneWayProcessId.
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}
@@ -91,9 +91,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
 						this.CallMethod(typeof(IElreNexOneWayService), "EnvoyerParametrageEtalonVersElreNex", parameter1, parameter2, parameter3);
 						break;
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}

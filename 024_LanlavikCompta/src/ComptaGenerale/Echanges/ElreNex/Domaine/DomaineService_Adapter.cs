@@ -24,10 +24,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
 						// follows every successful return.
 						return this.InnerInterface.CreerDomaine(infosDomaine, rapportId);
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
 						// A retry sends the same infosDomaine and rapportId again.
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}
@@ -61,9 +61,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
 					{
 						return this.InnerInterface.ObtenirInfosDomaine();
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}

@@ -42,9 +42,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
 						// be retried.
 						return (Lanlavik.Data.BusinessResult)this.CallMethod(typeof(IDomaineService), "CreerDomaine", parameter1, parameter2);
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}
@@ -78,9 +78,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
 						// passed.
 						return (Lanlavik.Data.BusinessResult<InfosDomaine>)this.CallMethod(typeof(IDomaineService), "ObtenirInfosDomaine", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{});
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}

@@ -25,9 +25,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
 						// cheminFichierDex, so every attempt carries the same transaction id.
 						return this.InnerInterface.IntegrerFichierDEX(idTraitementTransaction, dossier, cheminFichierDex);
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}

@@ -25,9 +25,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
 						// AfterCall still runs in the finally.
 						break;
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}

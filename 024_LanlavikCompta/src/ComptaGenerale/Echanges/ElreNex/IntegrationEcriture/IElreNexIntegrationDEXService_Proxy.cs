@@ -43,12 +43,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
 						// exception that is handled like a failed call.
 						return (Lanlavik.Data.BusinessResult<ElreNexRetourIntegrationDEX>)this.CallMethod(typeof(IElreNexIntegrationDEXService), "IntegrerFichierDEX", parameter1, parameter2, parameter3);
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
 						// Every failure gets the same decision, including one raised while
 						// building the parameters or casting the result. nbRetry counts the
 						// retries already made.
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}

@@ -40,10 +40,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
 						this.CallMethod(typeof(IElreNexManagerService), "Actualiser", parameter1, parameter2);
 						break;
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
 						// On a retry, the same authenticateResult instance is sent again.
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}

@@ -35,9 +35,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Utilisateur
 						// A retry asks again for the same utilisateurId.
 						return this.InnerInterface.ChargerUtilisateur(utilisateurId);
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}
@@ -71,9 +71,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Utilisateur
 						// for the current domain.
 						return this.InnerInterface.ChargerListeUtilisateurDomaineCourant();
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}
@@ -111,9 +111,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Utilisateur
 						// A retry sends the same user, envoiForce flag and rapportId again.
 						return this.InnerInterface.Publier(elreNexUtilisateur, envoiForce, rapportId);
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}
@@ -150,9 +150,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Utilisateur
 						// the users left after the failed attempt.
 						return this.InnerInterface.Publier(listeElreNexUtilisateur, envoiForce, rapport);
 					}
-					catch(System.Exception ex_runtime)
+					catch(System.Exception exception)
 					{
-						if (base.OnExceptionCall(ex_runtime, nbRetry) == true)
+						if (base.OnExceptionCall(exception, nbRetry) == true)
 						{
 							nbRetry++;
 						}

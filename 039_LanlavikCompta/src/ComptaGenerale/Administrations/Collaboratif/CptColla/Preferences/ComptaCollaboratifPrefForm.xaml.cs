@@ -4,7 +4,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollabor
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.CptColla.Preferences
 {
     /// <summary>
-    /// Interaction logic for CptCollaPrefForm.xaml
+    /// Interaction logic for ComptaCollaboratifPrefForm.xaml
     /// </summary>
     public partial class ComptaCollaboratifPrefForm
     {

@@ -50,11 +50,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<bool> retour = ((BusinessResult<bool>)(this.CallMethod(typeof(IPeriodeService), "ExisteVisaIsareviseDepuisDate", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc106)
+                    catch (Exception exception)
                     {
                         // True retries with the same arguments. False rethrows with "throw;",
                         // which keeps the original stack trace.
-                        if (this.OnExceptionCall(exc106, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -84,9 +84,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<bool> retour = ((BusinessResult<bool>)(this.CallMethod(typeof(IPeriodeService), "ExisteVisaIsareviseDepuisId", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc107)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc107, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -111,9 +111,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<bool> retour = ((BusinessResult<bool>)(this.CallMethod(typeof(IPeriodeService), "EstSituationCloseDepuisId", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc108)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc108, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -141,9 +141,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<bool> retour = ((BusinessResult<bool>)(this.CallMethod(typeof(IPeriodeService), "EstSituationCloseDepuisDate", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc109)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc109, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -171,9 +171,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<bool> retour = ((BusinessResult<bool>)(this.CallMethod(typeof(IPeriodeService), "ExistePeriode", parameter, parameter2, parameter3)));
                         return retour;
                     }
-                    catch (Exception exc110)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc110, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -200,9 +200,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<Periode> retour = ((BusinessResult<Periode>)(this.CallMethod(typeof(IPeriodeService), "ChargerPeriodeParId", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc111)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc111, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -231,9 +231,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<Periode> retour = ((BusinessResult<Periode>)(this.CallMethod(typeof(IPeriodeService), "ChargerPeriodePourExercice", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc112)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc112, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -259,9 +259,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<List<Periode>> retour = ((BusinessResult<List<Periode>>)(this.CallMethod(typeof(IPeriodeService), "ChargerListePeriodeDossier", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc113)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc113, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -293,9 +293,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult retour = ((BusinessResult)(this.CallMethod(typeof(IPeriodeService), "EnregistrerCommentairePeriode", parameter, parameter2, parameter3)));
                         return retour;
                     }
-                    catch (Exception exc114)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc114, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -322,9 +322,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult retour = ((BusinessResult)(this.CallMethod(typeof(IPeriodeService), "EnregistrerVisaEtCommentairePeriode", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc115)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc115, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -351,9 +351,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult retour = ((BusinessResult)(this.CallMethod(typeof(IPeriodeService), "EnregistrerPeriode", parameter)));
                         return retour;
                     }
-                    catch (Exception exc116)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc116, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -378,9 +378,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult retour = ((BusinessResult)(this.CallMethod(typeof(IPeriodeService), "EnregistrerSituation", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc117)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc117, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -411,9 +411,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<bool> retour = ((BusinessResult<bool>)(this.CallMethod(typeof(IPeriodeService), "SupprimerPeriodeSituation", parameter, parameter2, parameter3)));
                         return retour;
                     }
-                    catch (Exception exc118)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc118, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -442,9 +442,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<bool> retour = ((BusinessResult<bool>)(this.CallMethod(typeof(IPeriodeService), "ControlerEcritureANouveauxNMoins1", parameter, parameter2, parameter3)));
                         return retour;
                     }
-                    catch (Exception exc119)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc119, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -469,9 +469,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<Periode> retour = ((BusinessResult<Periode>)(this.CallMethod(typeof(IPeriodeService), "ChargerSituationHarmonisation", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc120)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc120, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -498,9 +498,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                         BusinessResult<List<System.Guid>> retour = ((BusinessResult<List<System.Guid>>)(this.CallMethod(typeof(IPeriodeService), "ChargerListeSituationsBalAna", parameter, parameter2)));
                         return retour;
                     }
-                    catch (Exception exc121)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc121, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 // The attempt counter is local, so each call counts its own failures. Concurrent
                 // calls and later calls never share it. OnExceptionCall receives 0 for the first
                 // failure, 1 for the second, and so on.
-                int i_29 = 0;
+                int retryCount = 0;
                 // This loop has no bound of its own. It ends only through the return after a
                 // successful call or through the rethrow, so the retry limit rests entirely on
                 // OnExceptionCall eventually returning false. If the handler never refused, the
@@ -49,11 +49,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                         // of failures before this one. For example, two failures followed by a
                         // success call it with 0 and then 1. The third attempt then returns, and
                         // AfterCall runs once.
-                        if (OnExceptionCall(ex, i_29))
+                        if (OnExceptionCall(ex, retryCount))
                         {
                             // Incrementing only on the retry path keeps the counter equal to the
                             // number of failures already accepted for retry.
-                            i_29++;
+                            retryCount++;
                         }
                         else
                         {
@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerReleveAvecDepotEtStock");
             try
             {
-                int i_30 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -97,9 +97,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_30))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_30++;
+                            retryCount++;
                         }
                         else
                         {
@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("SupprimerReleve");
             try
             {
-                int i_31 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -133,9 +133,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_31))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_31++;
+                            retryCount++;
                         }
                         else
                         {
@@ -159,7 +159,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerReleveParIdAvecNiveauContenu");
             try
             {
-                int i_32 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -169,9 +169,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_32))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_32++;
+                            retryCount++;
                         }
                         else
                         {
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerReleveParId");
             try
             {
-                int i_33 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -205,9 +205,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_33))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_33++;
+                            retryCount++;
                         }
                         else
                         {
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeReleve");
             try
             {
-                int i_34 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -241,9 +241,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_34))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_34++;
+                            retryCount++;
                         }
                         else
                         {
@@ -267,7 +267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("AjouterReleve");
             try
             {
-                int i_35 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -277,9 +277,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_35))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_35++;
+                            retryCount++;
                         }
                         else
                         {
@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ComptabiliserListeReleveCaisse");
             try
             {
-                int i_36 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -313,9 +313,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_36))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_36++;
+                            retryCount++;
                         }
                         else
                         {
@@ -339,7 +339,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("DecomptabiliserListeReleveCaisse");
             try
             {
-                int i_37 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -349,9 +349,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_37))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_37++;
+                            retryCount++;
                         }
                         else
                         {
@@ -375,7 +375,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerRepriseRelevePrecedant");
             try
             {
-                int i_38 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -385,9 +385,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_38))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_38++;
+                            retryCount++;
                         }
                         else
                         {
@@ -411,7 +411,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerReleve");
             try
             {
-                int i_39 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -421,9 +421,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_39))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_39++;
+                            retryCount++;
                         }
                         else
                         {
@@ -446,7 +446,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("InitialiseModeReglementCaisseSurReleve");
             try
             {
-                int i_40 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -456,9 +456,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_40))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_40++;
+                            retryCount++;
                         }
                         else
                         {
@@ -482,7 +482,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerListeReleveReglement");
             try
             {
-                int i_41 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -492,9 +492,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_41))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_41++;
+                            retryCount++;
                         }
                         else
                         {
@@ -517,7 +517,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeReleveReglement");
             try
             {
-                int i_42 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -527,9 +527,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_42))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_42++;
+                            retryCount++;
                         }
                         else
                         {
@@ -553,7 +553,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerListeStockCaisse");
             try
             {
-                int i_43 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -563,9 +563,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_43))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_43++;
+                            retryCount++;
                         }
                         else
                         {
@@ -591,7 +591,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerListeStockCaisseEtTransaction");
             try
             {
-                int i_44 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -604,9 +604,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_44))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_44++;
+                            retryCount++;
                         }
                         else
                         {
@@ -630,7 +630,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeStockCaisse");
             try
             {
-                int i_45 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -640,9 +640,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_45))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_45++;
+                            retryCount++;
                         }
                         else
                         {
@@ -666,7 +666,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeReleveVenteAvecCategorieVente");
             try
             {
-                int i_46 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -676,9 +676,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_46))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_46++;
+                            retryCount++;
                         }
                         else
                         {
@@ -702,7 +702,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeReleveVente");
             try
             {
-                int i_47 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -712,9 +712,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_47))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_47++;
+                            retryCount++;
                         }
                         else
                         {
@@ -738,7 +738,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerListeReleveVente");
             try
             {
-                int i_48 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -748,9 +748,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_48))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_48++;
+                            retryCount++;
                         }
                         else
                         {
@@ -774,7 +774,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerMontantVente");
             try
             {
-                int i_49 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -784,9 +784,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_49))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_49++;
+                            retryCount++;
                         }
                         else
                         {
@@ -810,7 +810,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerListeCreditClient");
             try
             {
-                int i_50 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -820,9 +820,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_50))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_50++;
+                            retryCount++;
                         }
                         else
                         {
@@ -845,7 +845,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeCreditClient");
             try
             {
-                int i_51 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -855,9 +855,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_51))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_51++;
+                            retryCount++;
                         }
                         else
                         {
@@ -881,7 +881,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerSommeMouvementParReleve");
             try
             {
-                int i_52 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -891,9 +891,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_52))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_52++;
+                            retryCount++;
                         }
                         else
                         {
@@ -917,7 +917,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeCreditClientParId");
             try
             {
-                int i_53 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -927,9 +927,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_53))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_53++;
+                            retryCount++;
                         }
                         else
                         {
@@ -953,7 +953,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerTransaction");
             try
             {
-                int i_54 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -963,9 +963,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_54))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_54++;
+                            retryCount++;
                         }
                         else
                         {
@@ -989,7 +989,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerTransaction");
             try
             {
-                int i_55 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -999,9 +999,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_55))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_55++;
+                            retryCount++;
                         }
                         else
                         {
@@ -1025,7 +1025,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeTransaction");
             try
             {
-                int i_56 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -1035,9 +1035,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_56))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_56++;
+                            retryCount++;
                         }
                         else
                         {
@@ -1061,7 +1061,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerReleveDepenseApportSortie");
             try
             {
-                int i_57 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -1071,9 +1071,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_57))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_57++;
+                            retryCount++;
                         }
                         else
                         {
@@ -1097,7 +1097,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeReleveDepenseApportSortie");
             try
             {
-                int i_58 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -1107,9 +1107,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_58))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_58++;
+                            retryCount++;
                         }
                         else
                         {
@@ -1133,7 +1133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("ChargerListeDepotFondCaisse");
             try
             {
-                int i_59 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -1143,9 +1143,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_59))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_59++;
+                            retryCount++;
                         }
                         else
                         {
@@ -1170,7 +1170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             BeforeCall("EnregistrerListeDepotFondCaisse");
             try
             {
-                int i_60 = 0;
+                int retryCount = 0;
                 for (; ; )
                 {
                     try
@@ -1180,9 +1180,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     }
                     catch (System.Exception ex)
                     {
-                        if (OnExceptionCall(ex, i_60))
+                        if (OnExceptionCall(ex, retryCount))
                         {
-                            i_60++;
+                            retryCount++;
                         }
                         else
                         {

@@ -40,11 +40,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         BusinessResult<ClotureParam> retour = this.InnerInterface.ChargerClotureParam(dossierId, exerciceId);
                         return retour;
                     }
-                    catch (Exception exc228)
+                    catch (Exception exception)
                     {
                         // True retries with the same arguments. False rethrows with "throw;",
                         // which keeps the original stack trace.
-                        if (this.OnExceptionCall(exc228, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -69,9 +69,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         BusinessResult<List<System.Guid>> retour = this.InnerInterface.ChargerListeExoIdClotureParam(dossierId);
                         return retour;
                     }
-                    catch (Exception exc229)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc229, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -98,9 +98,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         BusinessResult retour = this.InnerInterface.EnregistrerClotureParam(paramCloture);
                         return retour;
                     }
-                    catch (Exception exc230)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc230, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -127,9 +127,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         BusinessResult retour = this.InnerInterface.SupprimerClotureParam(domaineId, dossierId, exerciceId);
                         return retour;
                     }
-                    catch (Exception exc231)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc231, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }

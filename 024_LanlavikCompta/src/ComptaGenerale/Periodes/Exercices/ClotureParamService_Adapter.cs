@@ -33,12 +33,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         BusinessResult<ClotureParam> retour = base.InnerInterface.ChargerClotureParam(dossierId, exerciceId);
                         return retour;
                     }
-                    catch (Exception exc218)
+                    catch (Exception exception)
                     {
                         // Any exception from the inner service goes to OnExceptionCall. It decides
                         // whether to retry, and nbTries tells it how many attempts have already
                         // failed.
-                        if (this.OnExceptionCall(exc218, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -62,9 +62,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         BusinessResult<List<System.Guid>> retour = base.InnerInterface.ChargerListeExoIdClotureParam(dossierId);
                         return retour;
                     }
-                    catch (Exception exc219)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc219, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -87,9 +87,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         BusinessResult retour = base.InnerInterface.EnregistrerClotureParam(paramCloture);
                         return retour;
                     }
-                    catch (Exception exc220)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc220, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }
@@ -112,9 +112,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         BusinessResult retour = base.InnerInterface.SupprimerClotureParam(domaineId, dossierId, exerciceId);
                         return retour;
                     }
-                    catch (Exception exc221)
+                    catch (Exception exception)
                     {
-                        if (this.OnExceptionCall(exc221, nbTries)) nbTries++;
+                        if (this.OnExceptionCall(exception, nbTries)) nbTries++;
                         else throw;
                     }
                 }

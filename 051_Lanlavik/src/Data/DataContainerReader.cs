@@ -53,6 +53,7 @@ namespace Lanlavik.Data
                 memoryStream.Write(bytes, 0, bytes.Length);
                 memoryStream.Position = 0;
                 IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new ColumnDescriptionsBinder();
                 IList<ColumnDescription> columns = (IList<ColumnDescription>)formatter.Deserialize(memoryStream);
                 _columnDescriptions = columns;
             }
@@ -304,5 +305,39 @@ namespace Lanlavik.Data
         }
 
         #endregion IDisposable Membres
+
+        /// <summary>
+        /// Ne laisse relire dans l'en-tête que les types d'une liste de descriptions de colonnes :
+        /// descriptions, attributs, énumérations, valeurs simples et leurs listes.
+        /// </summary>
+        private sealed class ColumnDescriptionsBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new SerializationException(string.Format(CultureInfo.InvariantCulture, "Type {0} is not allowed in a DataContainer header", typeName));
+                }
+
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                {
+                    return IsAllowed(type.GetElementType());
+                }
+
+                if (type.IsGenericType)
+                {
+                    return typeof(IEnumerable).IsAssignableFrom(type) && Array.TrueForAll(type.GetGenericArguments(), IsAllowed);
+                }
+
+                return type.IsPrimitive || type.IsEnum || type == typeof(string)
+                    || typeof(ColumnDescription).IsAssignableFrom(type) || typeof(Attribute).IsAssignableFrom(type);
+            }
+        }
     }
 }

@@ -18,7 +18,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {
 	/// <summary>
 	/// Answers are cached process-wide, so the first load of each cache is reused for every later
-	/// call in the process until a cache is reset.
+	/// call in the process until a cache is reset; the features of the integrated mode are kept
+	/// per collaborator.
 	/// </summary>
 	public class DroitsComptaDataProvider : BusinessDataProviderBase
     {
@@ -65,8 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 					//donc si c'est désactivé on admet que je modifie manuellement l'ACL fonctionnalité_droit_fct pour accepter le ALL cad allow
 					if (br.IsSuccess && estActifFgt)
 					{
-						// Cached for the whole process and not keyed by collaborator, so the first
-						// collaborator loaded is served to every later call.
+						// Cached for the whole process, one list per collaborator.
 						listFonctionnalites = CheckCacheFonctionnaliteCollaborateurCO(codeCollaborateur, br);
 					}
 					else
@@ -116,24 +116,25 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
         private IEnumerable<Fonctionnalite> CheckCacheFonctionnaliteCollaborateurCO(string codeCollaborateur, BusinessResult br)
         {
-            Cache<EntityKey, Fonctionnalite> cache = InstanceFor(FonctionnaliteCollaborateurCOCacheDescription);
+            Cache<string, List<Fonctionnalite>> cache = InstanceFor(FonctionnaliteCollaborateurCOCacheDescription);
 
-            // Stays uninitialized after a failed call, so the next call retries the service.
-            if (cache.State != CacheState.Loaded)
+            // The collaborator stays absent after a failed call, so the next call retries the service.
+            if (!cache.TryGetByTechnicalKey(codeCollaborateur ?? string.Empty, out var fonctionnalites))
             {
+                fonctionnalites = new List<Fonctionnalite>();
                 SimpleBusinessResultV2<List<FonctionnaliteV1>> result = ServiceProvider.Instance.GetService<IDroitsServiceV1>().LireListeFonctionnalitesCollaborateurPourCompta(ExternalServicesHelper.ExternalContextV1, codeCollaborateur);
 				br.Merge(BusinessResultHelper.CreateFrom(result, BusinessErrorKindsCompta.Common.DroitFonctionnalite));
                 if (result.IsSuccess)
                 {
 					foreach(var tmp in ConvertiListeFonctionnaliteV1EnListeFonctionnalite(result.Value, Lanlavik.CFGIP.Common.Application.Tortalia))
 					{
-						cache.Add(tmp);
+						fonctionnalites.Add(tmp);
 					}
 
-					cache.State = CacheState.Loaded;
+					cache.Add(codeCollaborateur ?? string.Empty, fonctionnalites);
                 }
             }
-            return cache.Values;
+            return fonctionnalites.ToList();
         }
 
         /// <summary>
@@ -177,10 +178,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             {
                 Cache<string, DroitsModuleGI> cache = InstanceFor(DroitsModuleGICacheDescription);
 
-                // Only the first caller to find the shared cache empty fills it, and it writes
-                // only its own entry. If GED fills it first, the GEN entry is never added, so
-                // Value stays at its default false.
-                if (cache.State == CacheState.Empty)
+                // Each code is loaded on its first use: GEN and GED share the cache but each
+                // writes only its own entry.
+                if (!cache.ContainsByTechnicalKey("GEN"))
                 {
                     SimpleBusinessResultV2<bool> res = ServiceProvider.Instance.GetService<IDroitsServiceV1>().EstBaseFacturation(ExternalServicesHelper.ExternalContextV1);
                     result.Merge(BusinessResultHelper.CreateFrom(res, BusinessErrorKindsCompta.Common.DroitFonctionnalite));
@@ -214,12 +214,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             {
                 Cache<string, DroitsModuleGI> cache = InstanceFor(DroitsModuleGICacheDescription);
 
-                if (cache.State == CacheState.Empty)
+                if (!cache.ContainsByTechnicalKey("GED"))
                 {
                     SimpleBusinessResultV2<bool> res = ServiceProvider.Instance.GetService<IDroitsServiceV1>().EstBaseFacturation(ExternalServicesHelper.ExternalContextV1);
                     result.Merge(BusinessResultHelper.CreateFrom(res, BusinessErrorKindsCompta.Common.DroitFonctionnalite));
-                    // Shares the cache and the same service call with EstModuleGenActif; whichever
-                    // runs first decides which code is present.
+                    // Shares the cache and the same service call with EstModuleGenActif, each code
+                    // with its own entry.
                     cache.Add(new DroitsModuleGI { CodeModule = "GED", Actif = res.IsSuccess && res.Value });
                     cache.State = CacheState.Loaded;
                 }
@@ -329,8 +329,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         #endregion
 
         #region Cache Collaborateur
-        private static CacheDescription<EntityKey, Fonctionnalite> FonctionnaliteCollaborateurCOCacheDescription =
-            new CacheDescription<EntityKey, Fonctionnalite>(ObjectScope.Application);
+        private static CacheDescription<string, List<Fonctionnalite>> FonctionnaliteCollaborateurCOCacheDescription =
+            new CacheDescription<string, List<Fonctionnalite>>(ObjectScope.Application);
 
         #endregion
 

@@ -445,7 +445,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
         {
             //Mise en cache spécifique pour le WSL
             Cache<Lanlavik.CFGIP.Common.Application, GestionDesDroitsActiveCache> cacheGestionActiveCache = GestionDesDroitsActiveCache(applicationId);
-            if (cacheGestionActiveCache.State != CacheState.Loaded)
+            if (!cacheGestionActiveCache.ContainsByTechnicalKey(applicationId))
             {
                 BusinessResult tmpBusinessResult = null;
                 // The flag is wrapped in an object because the cache stores entities, keyed here
@@ -459,10 +459,8 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                     // CalreLix and TortaLiaCollaboratif share one cache, and so on,
                     // but each still gets its own entry and its own server call on first use.
                     cacheGestionActiveCache.Add(applicationId, gestionActiveCache);
-                    // Only one entry is loaded per call, yet the state applies to the whole shared
-                    // cache. Once one application of a group marks it Valid, another application
-                    // in the same group finds no entry, and GestionDesDroitsActivee returns false
-                    // until the cache is invalidated.
+                    // Only one entry is loaded per call; another application of the same group
+                    // finds no entry of its own and loads it on its first use.
                     cacheGestionActiveCache.State = CacheState.Loaded;
                 }
                 businessResult.Merge(tmpBusinessResult);

@@ -62,10 +62,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GED
             var cleCache = ObtenirCleCache(identifiantEntite, periodeId, typeAssociation);
 
             // A key not yet in the cache forces a load even if the shared state still says Loaded
-            // from another key.
+            // from another key, and a key already cached is not loaded again when another key's
+            // load left the shared state Empty.
             if (!CacheDocument.TechnicalKeys.Contains(cleCache))
             {
                 CacheDocument.State = CacheState.Empty;
+            }
+            else
+            {
+                CacheDocument.State = CacheState.Loaded;
             }
 
             if (CacheDocument.State != CacheState.Loaded)

@@ -17,6 +17,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     private static readonly CacheDescription<string, ActiviteReference> _activiteReferenceCacheDescription =
       new CacheDescription<string, ActiviteReference>( ObjectScope.Application );
 
+    /// <summary>
+    /// Company file whose activities the cache holds.
+    /// </summary>
+    private static Guid _dossierIdCache;
+
     #endregion
 
     protected override CacheDescription<string, ActiviteReference> GetCacheDescription()
@@ -40,9 +45,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     {
       BusinessResult<IEnumerable<ActiviteReference>> retour = new BusinessResult<IEnumerable<ActiviteReference>>();
 
-      // The list is loaded only once; after that the company file given is ignored and the values
-      // already cached are returned.
-      if ( ActiviteReferenceCache.State == CacheState.Empty )
+      // The list is loaded once per company file; the values already cached are returned while
+      // the same company file is asked for.
+      if ( ActiviteReferenceCache.State == CacheState.Empty || _dossierIdCache != dossierId )
       {
         BusinessResult chargementCache = ChargerDansCacheListeActiviteReference( dossierId );
         retour.Merge( chargementCache );
@@ -64,12 +69,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
       // next call.
       if ( resultat.IsSuccess && resultat.Value != null )
       {
+        // The activities of another company file are dropped before those of this one are added.
+        ActiviteReferenceCache.Clear();
         foreach ( ActiviteReference entity in resultat.Value )
         {
           // Codes are the technical key; two entities with the same code would collide on Add.
           ActiviteReferenceCache.Add( entity.Code, entity );
         }
         ActiviteReferenceCache.State = CacheState.Loaded;
+        _dossierIdCache = dossierId;
       }
       else
       {
@@ -85,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
       ActiviteReference entity;
 
-      if ( ActiviteReferenceCache.State == CacheState.Empty )
+      if ( ActiviteReferenceCache.State == CacheState.Empty || _dossierIdCache != dossierId )
       {
         BusinessResult chargementCache = ChargerDansCacheListeActiviteReference( dossierId );
         if ( !chargementCache.IsSuccess )

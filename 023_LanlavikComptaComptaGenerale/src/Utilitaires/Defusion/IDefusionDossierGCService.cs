@@ -38,7 +38,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
         /// <param name="contexteDefusionGC">contexte de défusion du dossier</param>
         /// <returns>BusinessResult contenant ou non une exception</returns>
         [OperationContract]
-        [AnonymousAccess]
         BusinessResult SauvegarderDossierSQLGC(ContexteDefusionGC contexteDefusionGC);
 
         /// <summary>
@@ -47,7 +46,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
         /// <param name="contexteDefusionGC">contexte de défusion du dossier</param>
         /// <returns>Définition de remontée, business result avec contenant</returns>
         [OperationContract]
-        [AnonymousAccess]
         BusinessResult<DefinitionRemontee> RemonterDossierSQLGC(ContexteDefusionGC contexteDefusionGC);
     }
 }

@@ -238,8 +238,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion {
 	public interface IDefusionDossierGCServiceDynamic_ForWCF {
 
 		/// <summary>
-		/// Anonymous access on every operation here means these calls run without an authenticated
-		/// user; anything they do must not depend on a caller identity.
+		/// Anonymous access on the two check operations means these calls run without an authenticated
+		/// user; anything they do must not depend on a caller identity. The backup and the restore
+		/// require an authenticated user.
 		/// </summary>
 		[System.ServiceModel.OperationContract()]
 		[Lanlavik.ServiceModel.AnonymousAccess()]
@@ -258,14 +259,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion {
 		/// the restore below.
 		/// </summary>
 		[System.ServiceModel.OperationContract()]
-		[Lanlavik.ServiceModel.AnonymousAccess()]
 		Lanlavik.Data.BusinessResult SauvegarderDossierSQLGC(ContexteDefusionGC contexteDefusionGC);
 
 		/// <summary>
 		/// Returns the restore definition produced from the same context, after the backup step.
 		/// </summary>
 		[System.ServiceModel.OperationContract()]
-		[Lanlavik.ServiceModel.AnonymousAccess()]
 		Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde.DefinitionRemontee> RemonterDossierSQLGC(ContexteDefusionGC contexteDefusionGC);
 	}
 }

@@ -205,9 +205,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
             BusinessResult br = new BusinessResult();
             ClientContext context = ClientContext.Current.Clone();
 
-            // This migration path checks existence with the general-settings query, not the
-            // notification one used by EnregistrerParametrageNotification.
-            BusinessResult<bool> resultat = ServiceProviderHelper<IMoulinetteParametrageMailService>.Instance.ParametrageGeneralMailExiste(parametre.ParametrageOutils.Id);
+            // The migration service has no notification existence check, so the notification
+            // query of EnregistrerParametrageNotification is used.
+            BusinessResult<bool> resultat = ServiceProviderHelper<IParametresInternetService>.Instance.ParametrageNotificationiMailExiste(parametre.ParametrageOutils.Id);
             br.Merge(resultat);
             if (resultat.IsSuccess == false) return br;
             if (resultat.Value == true)

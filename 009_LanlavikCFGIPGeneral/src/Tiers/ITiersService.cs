@@ -27,13 +27,13 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// Returns nothing. The outcome is carried only in the BusinessResult argument.
         /// </summary>
         [OperationContract]
-        void RecodifierDossier(Guid idTiers, string nouveauCode, BusinessResult businessResult);
+        void RecodifierDossier(Guid idTiers, string nouveauCode, ref BusinessResult businessResult);
         /// <summary>
         /// The application argument says which application the deletion is made for. The outcome
         /// goes into the BusinessResult argument, not the return value.
         /// </summary>
         [OperationContract]
-        void SupprimeTiers(Guid tiersId, Lanlavik.CFGIP.Common.Application application, BusinessResult businessResult);
+        void SupprimeTiers(Guid tiersId, Lanlavik.CFGIP.Common.Application application, ref BusinessResult businessResult);
         [OperationContract]
         BusinessResult EnregistreTiers(Tiers unTiers);
         /// <summary>

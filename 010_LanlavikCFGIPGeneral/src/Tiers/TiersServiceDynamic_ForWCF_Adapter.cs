@@ -61,7 +61,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
         /// Returns nothing: the outcome goes into businessResult, and the same instance is passed
         /// on every attempt.
         /// </summary>
-        public virtual void RecodifierDossier(System.Guid idTiers, string nouveauCode, Lanlavik.Data.BusinessResult businessResult) {
+        public virtual void RecodifierDossier(System.Guid idTiers, string nouveauCode, ref Lanlavik.Data.BusinessResult businessResult) {
             this.BeforeCall("RecodifierDossier");
             try {
                 int retryCount = 0;
@@ -90,7 +90,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
         /// Like RecodifierDossier, this returns nothing and reports through businessResult. A retry
         /// repeats the delete with the same tiersId, application and businessResult.
         /// </summary>
-        public virtual void SupprimeTiers(System.Guid tiersId, Lanlavik.CFGIP.Common.Application application, Lanlavik.Data.BusinessResult businessResult) {
+        public virtual void SupprimeTiers(System.Guid tiersId, Lanlavik.CFGIP.Common.Application application, ref Lanlavik.Data.BusinessResult businessResult) {
             this.BeforeCall("SupprimeTiers");
             try {
                 int retryCount = 0;

@@ -309,7 +309,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             // A new TiersService is built for each call, and the recode reports its errors into
             // _res instead of throwing.
             TiersService ts = new TiersService();
-            ts.RecodifierDossier(entrepriseId, nouveauCodeDossier, _res);
+            ts.RecodifierDossier(entrepriseId, nouveauCodeDossier, ref _res);
             // The clients are recoded only when the dossier recode left no error in _res. The two
             // steps share no connection or transaction here, so a failure in the client step
             // leaves the dossier already carrying the new code.

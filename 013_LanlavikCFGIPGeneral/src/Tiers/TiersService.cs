@@ -201,7 +201,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// <param name="nouveauCode">Nouveau code.</param>
         /// <param name="businessResult">certtains contrat en in out</param>
         [Transaction(TransactionOption.Required)]
-        public void RecodifierDossier(Guid idTiers, string nouveauCode, BusinessResult businessResult)
+        public void RecodifierDossier(Guid idTiers, string nouveauCode, ref BusinessResult businessResult)
         {
             // A null connection is passed so the data layer uses a connection of its own.
             this.RecodifierDossier(idTiers, nouveauCode, null, businessResult);
@@ -213,7 +213,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// <param name="tiersId">L'identifiant du tiers.</param>
         /// <param name="application">L'application.</param>
         [Transaction(TransactionOption.Required)]
-        public void SupprimeTiers(Guid tiersId, Application application, BusinessResult businessResult)
+        public void SupprimeTiers(Guid tiersId, Application application, ref BusinessResult businessResult)
         {
             this.SupprimeTiers(tiersId, null, application, businessResult);
         }

@@ -1455,7 +1455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                 }
                 else
                 {
-                    ServiceModel.ServiceProviderHelper<CFGIP.General.Tiers.ITiersService>.Instance.RecodifierDossier(idDossier,renumParam.NewCode, businessResult);
+                    ServiceModel.ServiceProviderHelper<CFGIP.General.Tiers.ITiersService>.Instance.RecodifierDossier(idDossier,renumParam.NewCode, ref businessResult);
                 }
                 // A result is returned only on failure. Success leaves e.BusinessResult unset.
                 if (!BusinessResultHelperCompta.IsSuccess(businessResult))

@@ -18,17 +18,17 @@ namespace Lanlavik.CFGIP.General.Tiers
 		Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses>> LireListeTiersPourCarnetAdresses(Lanlavik.CFGIP.General.Parametres.Tiers.CriteresListeCarnetAdresses criteres);
 		
 		/// <summary>
-		/// businessResult is not marked out, so the client does not get back changes made to it in
-		/// the service.
+		/// businessResult is passed by ref, so the client gets back the changes made to it in the
+		/// service.
 		/// </summary>
 		[System.ServiceModel.OperationContractAttribute()]
-		void RecodifierDossier(System.Guid idTiers, string nouveauCode, Lanlavik.Data.BusinessResult businessResult);
+		void RecodifierDossier(System.Guid idTiers, string nouveauCode, ref Lanlavik.Data.BusinessResult businessResult);
 		
 		/// <summary>
-		/// The same applies here: the result is not returned to the caller.
+		/// The same applies here: the result is returned to the caller.
 		/// </summary>
 		[System.ServiceModel.OperationContractAttribute()]
-		void SupprimeTiers(System.Guid tiersId, Lanlavik.CFGIP.Common.Application application, Lanlavik.Data.BusinessResult businessResult);
+		void SupprimeTiers(System.Guid tiersId, Lanlavik.CFGIP.Common.Application application, ref Lanlavik.Data.BusinessResult businessResult);
 		
 		[System.ServiceModel.OperationContractAttribute()]
 		Lanlavik.Data.BusinessResult EnregistreTiers(Lanlavik.CFGIP.General.Tiers.Tiers unTiers);

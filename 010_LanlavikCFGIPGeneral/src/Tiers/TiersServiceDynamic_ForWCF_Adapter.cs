@@ -67,7 +67,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 int retryCount = 0;
                 while (true) {
                     try {
-                        base.InnerInterface.RecodifierDossier(idTiers, nouveauCode, businessResult);
+                        base.InnerInterface.RecodifierDossier(idTiers, nouveauCode, ref businessResult);
                         // Without this break the loop would call RecodifierDossier again after it
                         // succeeded.
                         break;
@@ -96,7 +96,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
                 int retryCount = 0;
                 while (true) {
                     try {
-                        base.InnerInterface.SupprimeTiers(tiersId, application, businessResult);
+                        base.InnerInterface.SupprimeTiers(tiersId, application, ref businessResult);
                         // Leaves the loop after the first successful attempt, and the finally then
                         // runs AfterCall.
                         break;

@@ -97,6 +97,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// <param name="ancienCompte">ancien numéro de compte</param>
         /// <param name="nouveauCompte">nouveau numéro de compte</param>
         /// <returns></returns>
+        [OperationContract]
         BusinessResult RecodifierNumeroCompteListeClient(Guid dossierId, string ancienCompte, string nouveauCompte);
     }
 }

@@ -61,9 +61,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 		[System.ServiceModel.OperationContractAttribute()]
 		Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.ClientCFGIP> LireClientSurPerimetre(string codeClient, System.Guid perimetreId);
 		
-		/// <summary>
-		/// Has no OperationContract, so WCF does not expose it as an operation of this contract.
-		/// </summary>
+		[System.ServiceModel.OperationContractAttribute()]
 		Lanlavik.Data.BusinessResult RecodifierNumeroCompteListeClient(System.Guid dossierId, string ancienCompte, string nouveauCompte);
 	}
 }

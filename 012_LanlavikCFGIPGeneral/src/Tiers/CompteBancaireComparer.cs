@@ -6,7 +6,7 @@ namespace Lanlavik.CFGIP.General.Tiers
   {
     /// <summary>
     /// Two accounts match when their IBANs are equal or their bank, branch and account codes are
-    /// equal; two accounts with all three codes null also match.
+    /// equal; two accounts with none of the three codes filled match only by their IBANs.
     /// </summary>
     public static bool Equals(CompteBancaire x, CompteBancaire y)
     {
@@ -25,7 +25,8 @@ namespace Lanlavik.CFGIP.General.Tiers
         return true;
       }
 
-      if (String.Equals(x.CodeBanque, y.CodeBanque, StringComparison.OrdinalIgnoreCase) &&
+      if ((!String.IsNullOrEmpty(x.CodeBanque) || !String.IsNullOrEmpty(x.CodeGuichet) || !String.IsNullOrEmpty(x.NumeroCompte)) &&
+          String.Equals(x.CodeBanque, y.CodeBanque, StringComparison.OrdinalIgnoreCase) &&
           String.Equals(x.CodeGuichet, y.CodeGuichet, StringComparison.OrdinalIgnoreCase) &&
           String.Equals(x.NumeroCompte, y.NumeroCompte, StringComparison.OrdinalIgnoreCase))
       {

@@ -23,6 +23,17 @@ namespace Lanlavik.Tests.CFGIP.General.Tiers
             Assert.Throws<ArgumentException>(() => CompteBancaireRules.ExisteDoublonCompteBancaire(new List<CompteBancaire> { compte, compte }));
         }
 
+        // Deux comptes saisis par leur seul IBAN, sans code banque, guichet ni compte, ne sont en
+        // doublon que si leurs IBAN sont égaux.
+        [Fact]
+        public void ExisteDoublonCompteBancaire_DoesNotMatchTwoDifferentIbansWithoutCodes()
+        {
+            var premier = new CompteBancaire { Id = Guid.NewGuid(), Iban = "FR1420041010050500013M02606" };
+            var second = new CompteBancaire { Id = Guid.NewGuid(), Iban = "FR7630006000011234567890189" };
+
+            Assert.False(CompteBancaireRules.ExisteDoublonCompteBancaire(new List<CompteBancaire> { premier, second }));
+        }
+
         // Un compte se retrouve par ses codes banque, guichet et compte, ou à défaut par la partie
         // RIB de son IBAN.
         [Fact]

@@ -46,8 +46,9 @@ namespace Lanlavik.CFGIP.General.Tiers
         return false;
       }
 
-      // Dates are compared by day only. The direct holding is not part of the comparison.
+      // Dates are compared by day only.
       if (integrationFiscaleEnBase.PerimetreIntegrationFiscale == integrationFiscaleEnCours.PerimetreIntegrationFiscale &&
+        integrationFiscaleEnBase.DetentionDirecte == integrationFiscaleEnCours.DetentionDirecte &&
         integrationFiscaleEnBase.DetentionIndirecte == integrationFiscaleEnCours.DetentionIndirecte &&
         integrationFiscaleEnBase.DateEntree.IsEqualTo(integrationFiscaleEnCours.DateEntree, DateComparisonType.DateOnly) &&
         integrationFiscaleEnBase.DateSortie.IsEqualTo(integrationFiscaleEnCours.DateSortie, DateComparisonType.DateOnly))

@@ -18,5 +18,15 @@ namespace Lanlavik.Tests.CFGIP.General.Tiers
             Assert.Equal(95m, IntegrationFiscaleRules.CalculerDetentionGroupe(new IntegrationFiscale { DetentionDirecte = 80m, DetentionIndirecte = 15m }));
             Assert.Null(IntegrationFiscaleRules.CalculerDetentionGroupe(new IntegrationFiscale { DetentionDirecte = 80m }));
         }
+
+        // Deux intégrations fiscales qui ne diffèrent que par la détention directe sont différentes.
+        [Fact]
+        public void CompareIntegrationFIscale_SeesAChangeOfTheDirectHolding()
+        {
+            var enBase = new IntegrationFiscale { DetentionDirecte = 60m, DetentionIndirecte = 20m };
+            var enCours = new IntegrationFiscale { DetentionDirecte = 70m, DetentionIndirecte = 20m };
+
+            Assert.False(IntegrationFiscaleRules.CompareIntegrationFIscale(enBase, enCours));
+        }
     }
 }

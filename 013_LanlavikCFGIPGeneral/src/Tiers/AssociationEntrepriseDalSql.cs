@@ -108,15 +108,15 @@ namespace Lanlavik.CFGIP.General.Tiers
                 }
 
                 // When exited associates are not wanted, a row passes if its exit date is today or
-                // earlier, or if it has no exit date. The parenthesis opened here wraps both
+                // later, or if it has no exit date. The parenthesis opened here wraps both
                 // conditions so the OR does not spread over the rest of the clause.
                 if (!criteresListeCarnetAdresses.VoirTiers)
                 {
                     // Ajout du filtre sur la date de sortie des associés
-                    string newCond = new System.Text.StringBuilder("(").Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAssociationEntrepriseV2.DateSortie, Data.SqlClient.SQLComparisonOperator.LessThanOrEqualTo, "CONVERT(date,GETDATE())")).ToString();
+                    string newCond = new System.Text.StringBuilder("(").Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAssociationEntrepriseV2.DateSortie, Data.SqlClient.SQLComparisonOperator.GreaterThanOrEqualTo, "CONVERT(date,GETDATE())")).ToString();
                     clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond);
                     // The null test is joined with OR inside the open parenthesis, which gives
-                    // (DateSortie <= today OR DateSortie IS NULL).
+                    // (DateSortie >= today OR DateSortie IS NULL).
                     clauseWhere = WhereQueryHelper.AddIsNullConditionToWhereClause(clauseWhere, DbDescription.CFGIP.VueAssociationEntrepriseV2.DateSortie, Lanlavik.Data.Operateur.OR);
                     // On ferme la parenthèse précédemment ouverte
                     clauseWhere = new System.Text.StringBuilder(clauseWhere).Append(")").ToString();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Reflection;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.Data.SqlClient;
@@ -54,6 +55,20 @@ namespace Lanlavik.Tests.CFGIP.General.Tiers
             Assert.True((bool)compare.Invoke(null, new object[] { enBase, saisie }));
             saisie.Description.MentionsLegales = new List<string> { "Capital 2000 EUR" };
             Assert.False((bool)compare.Invoke(null, new object[] { enBase, saisie }));
+        }
+
+        // Sans les associés sortis (VoirTiers faux), la liste garde ceux qui n'ont pas de date de
+        // sortie ou dont la date de sortie n'est pas encore passée.
+        [Fact]
+        public void ConstruireDataReaderAssocie_KeepsAssociatesWhoseExitDateIsNotPast()
+        {
+            MethodInfo construire = typeof(AssociationEntrepriseDalSql).GetMethod("ConstruireDataReaderAssocie", BindingFlags.Static | BindingFlags.NonPublic);
+            var commande = new DataAccessCommand(null, new SqlCommand("SELECT TiersId FROM CFGIP.VueAssociationEntrepriseV2 WHERE (DomaineId = @DomaineId)"));
+
+            // Sans session, la lecture échoue une fois la requête composée.
+            Assert.ThrowsAny<TargetInvocationException>(() => construire.Invoke(null, new object[] { new CriteresListeCarnetAdresses { VoirClients = true }, commande }));
+
+            Assert.Contains(">= CONVERT(date,GETDATE())", commande.CommandText);
         }
     }
 }

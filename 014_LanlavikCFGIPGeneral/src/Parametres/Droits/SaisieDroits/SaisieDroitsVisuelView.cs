@@ -46,7 +46,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits
 
 		private static void RoleTousProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<T, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, System.Boolean> e)
 		{
-			if(e.PropertyChangeTrigger != Lanlavik.Windows.Data.PropertyDescription.PropertyChangeTrigger.ByView)
+			if(e.PropertyChangeTrigger != Lanlavik.Windows.Data.PropertyDescription.PropertyChangeTrigger.ByUI)
 				return;
 
 			Wait.ShowWaitStatus();

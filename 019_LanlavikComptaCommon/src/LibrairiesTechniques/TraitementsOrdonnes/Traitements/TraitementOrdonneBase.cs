@@ -107,10 +107,10 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traite
                         case TypeComportementEnErreur.ArreterAutresTraitements:
                         case TypeComportementEnErreur.SortirApplication:
                         default:
-                            // ArreterAutresTraitements merges errors as warnings, while SortirApplication and unknown values
-                            // keep their original level; all of them cancel later non-mandatory
+                            // ArreterAutresTraitements, SortirApplication and unknown values keep the errors at their
+                            // original level, so they still block; all of them cancel later non-mandatory
                             // steps.
-                            Notifiable.OnError(NotificationCourante, comportementEnCasErreur == TypeComportementEnErreur.ArreterAutresTraitements);
+                            Notifiable.OnError(NotificationCourante, false);
                             break;
                     }
                 }

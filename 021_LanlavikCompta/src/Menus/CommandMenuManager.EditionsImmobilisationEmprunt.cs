@@ -45,8 +45,8 @@ namespace Lanlavik.Compta.Menus
 		
 		/// <summary>
 		/// Opens the projected balance sheet through the legacy module with menu key "miEtats" and
-		/// sub-index "0". The financial statements command below passes the same pair, but only
-		/// after a permission check.
+		/// sub-index "0". The financial statements command below passes the same pair, and both
+		/// go through the same permission check.
 		/// </summary>
 		public static ICommand EditionsBilanProjeteCommand
 		{
@@ -67,8 +67,8 @@ namespace Lanlavik.Compta.Menus
 		{
 			// The key names a menu item in the legacy module and must match it exactly. The second
 			// argument picks an entry under that item, and an empty string is passed where no
-			// entry is chosen.
-			MenuDelphi.Executer("miEtats", "0");
+			// entry is chosen. It opens the financial statements screen, so the same right is checked.
+			AppelCommandeSiAutorise("miEtats", "0", Resultats.ResultatsEtatsFinanciers);
 		}
 		
 		public static ICommand EditionsEtatsFinanciersCommand

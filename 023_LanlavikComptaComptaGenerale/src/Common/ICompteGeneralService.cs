@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
     /// <summary>
     /// WCF contract mapping account numbers to their database ids. Numbers are passed as a HashSet,
     /// so duplicates are collapsed before the call. The operation returns the Dictionary directly
-    /// and takes a BusinessResult as an ordinary parameter. That parameter is documented as
+    /// and takes a BusinessResult by reference. That parameter is documented as
     /// carrying the count of items processed.
     /// </summary>
     [ServiceContract]
@@ -33,6 +33,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
         /// </param>
         /// <returns>Retourne la correspondance Numéro Compte et son ID de la BDD CoCFGI</returns>
         [OperationContract]
-        Dictionary<string, Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(HashSet<string> numerosComptes, Guid dossierId, int idDomaine, BusinessResult businessResult);
+        Dictionary<string, Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(HashSet<string> numerosComptes, Guid dossierId, int idDomaine, ref BusinessResult businessResult);
     }
 }

@@ -23,6 +23,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
         /// <param name="businessResult">référence au business result contenant la connexion à modifier (si besoin)</param>
         /// <returns>Retourne une collection clé/valeur correspondant à (Numéro de compte (cléf), identifiant de compte) de la collection avec tous les numéros correspondants</returns>
         [System.ServiceModel.OperationContract]        
-        Dictionary<string, Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(HashSet<string> numerosComptes, Guid dossierId, int idDomaine, BusinessResult businessResult);
+        Dictionary<string, Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(HashSet<string> numerosComptes, Guid dossierId, int idDomaine, ref BusinessResult businessResult);
 	}
 }

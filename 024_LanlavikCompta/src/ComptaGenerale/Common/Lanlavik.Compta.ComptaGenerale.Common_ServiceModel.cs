@@ -541,17 +541,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Common {
         }
         
         /// <summary>
-        /// businessResult is an ordinary argument here, not an out parameter. It is passed
-        /// unchanged on every attempt.
+        /// businessResult is passed by reference here, not as an out parameter. It is passed on
+        /// every attempt, and the service's changes to it come back to the caller.
         /// </summary>
-        public virtual System.Collections.Generic.Dictionary<string, System.Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(System.Collections.Generic.HashSet<string> numerosComptes, System.Guid dossierId, int idDomaine, Lanlavik.Data.BusinessResult businessResult) {
+        public virtual System.Collections.Generic.Dictionary<string, System.Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(System.Collections.Generic.HashSet<string> numerosComptes, System.Guid dossierId, int idDomaine, ref Lanlavik.Data.BusinessResult businessResult) {
             this.BeforeCall("RecupererIdComptesDepuisNumerosComptesSansConnexion");
             int i = 0;
             System.Collections.Generic.Dictionary<string, System.Guid> value;
             try {
                 for (; ; ) {
                     try {
-                        value = this.InnerInterface.RecupererIdComptesDepuisNumerosComptesSansConnexion(numerosComptes, dossierId, idDomaine, businessResult);
+                        value = this.InnerInterface.RecupererIdComptesDepuisNumerosComptesSansConnexion(numerosComptes, dossierId, idDomaine, ref businessResult);
                         break;
                     }
                     catch (System.Exception exception) {
@@ -580,14 +580,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Common {
         /// Same pattern as the dynamic adapter: all four arguments go through unchanged, and a
         /// retry reuses them.
         /// </summary>
-        public virtual System.Collections.Generic.Dictionary<string, System.Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(System.Collections.Generic.HashSet<string> numerosComptes, System.Guid dossierId, int idDomaine, Lanlavik.Data.BusinessResult businessResult) {
+        public virtual System.Collections.Generic.Dictionary<string, System.Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(System.Collections.Generic.HashSet<string> numerosComptes, System.Guid dossierId, int idDomaine, ref Lanlavik.Data.BusinessResult businessResult) {
             this.BeforeCall("RecupererIdComptesDepuisNumerosComptesSansConnexion");
             int i = 0;
             System.Collections.Generic.Dictionary<string, System.Guid> value;
             try {
                 for (; ; ) {
                     try {
-                        value = this.InnerInterface.RecupererIdComptesDepuisNumerosComptesSansConnexion(numerosComptes, dossierId, idDomaine, businessResult);
+                        value = this.InnerInterface.RecupererIdComptesDepuisNumerosComptesSansConnexion(numerosComptes, dossierId, idDomaine, ref businessResult);
                         break;
                     }
                     catch (System.Exception exception) {
@@ -621,7 +621,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common {
         /// Maps account numbers to identifiers within dossierId and idDomaine. The result is keyed
         /// by account number.
         /// </summary>
-        public virtual System.Collections.Generic.Dictionary<string, System.Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(System.Collections.Generic.HashSet<string> numerosComptes, System.Guid dossierId, int idDomaine, Lanlavik.Data.BusinessResult businessResult) {
+        public virtual System.Collections.Generic.Dictionary<string, System.Guid> RecupererIdComptesDepuisNumerosComptesSansConnexion(System.Collections.Generic.HashSet<string> numerosComptes, System.Guid dossierId, int idDomaine, ref Lanlavik.Data.BusinessResult businessResult) {
             this.BeforeCall("RecupererIdComptesDepuisNumerosComptesSansConnexion");
             int i = 0;
             Lanlavik.ServiceModel.SingleChannelCallParameter parametre0;
@@ -638,12 +638,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Common {
                         parametre1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // idDomaine is sent as a plain int, with no range check here.
                         parametre2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idDomaine, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-                        // Sent with the In modifier, unlike the out br of other operations.
-                        // Nothing is read back into businessResult by this proxy.
+                        // Sent with the In modifier, unlike the out br of other operations, and
+                        // read back into businessResult after the call.
                         parametre3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // The cast is inside the try, so a result that is not a Dictionary<string,
                         // Guid> is offered to OnExceptionCall like a transport failure.
                         value = ((System.Collections.Generic.Dictionary<string, System.Guid>)(this.CallMethod(typeof(ICompteGeneralService), "RecupererIdComptesDepuisNumerosComptesSansConnexion", parametre0, parametre1, parametre2, parametre3)));
+                        businessResult = ((Lanlavik.Data.BusinessResult)(parametre3.Value));
                         break;
                     }
                     catch (System.Exception exception) {

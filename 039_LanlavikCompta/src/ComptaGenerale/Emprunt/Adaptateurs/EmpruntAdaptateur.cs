@@ -276,7 +276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                     // All account numbers are resolved in a single service call. The HashSet
                     // removes the duplicate when the waiting account and the bank account share
                     // the same number. If the set is empty, no number is looked up.
-                    idsComptes = ServiceProviderHelper<ICompteGeneralService>.Instance.RecupererIdComptesDepuisNumerosComptesSansConnexion(numerosComptes, empruntMetier.DossierId, empruntMetier.DomaineId, brComptes);
+                    idsComptes = ServiceProviderHelper<ICompteGeneralService>.Instance.RecupererIdComptesDepuisNumerosComptesSansConnexion(numerosComptes, empruntMetier.DossierId, empruntMetier.DomaineId, ref brComptes);
                     if (empruntVisuel.CptAttente != null && !string.IsNullOrEmpty(empruntVisuel.CptAttente.Cpt))
                     {
                         // The indexer throws KeyNotFoundException when the service did not resolve

@@ -222,7 +222,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// <param name="dateReference">L'idDossier.</param>
         /// <param name="businessResult">Le résultat metier</param>
         [OperationContract]
-        void ModifierStatutEcheancesContrats(Guid dossierId, Guid idExercice, HashSet<Guid> listeIdContrat, DateTime dateReference, BusinessResult businessResult);
+        void ModifierStatutEcheancesContrats(Guid dossierId, Guid idExercice, HashSet<Guid> listeIdContrat, DateTime dateReference, out BusinessResult businessResult);
 
         /// <summary>
         /// Méthode de l'annulation de la comptabilisation automatique de la date de modif fournit

@@ -160,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         System.Nullable<System.DateTime> ObtenirDerniereDateFactureComptabilisee(System.Guid idContrat, System.Guid dossierId, out Lanlavik.Data.BusinessResult br);
         
         [System.ServiceModel.OperationContract]
-        void ModifierStatutEcheancesContrats(System.Guid dossierId, System.Guid idExercice, System.Collections.Generic.HashSet<System.Guid> listeIdContrat, System.DateTime dateReference, Lanlavik.Data.BusinessResult businessResult);
+        void ModifierStatutEcheancesContrats(System.Guid dossierId, System.Guid idExercice, System.Collections.Generic.HashSet<System.Guid> listeIdContrat, System.DateTime dateReference, out Lanlavik.Data.BusinessResult businessResult);
         
         [System.ServiceModel.OperationContract]
         void AnnulerComptabilisationAutomatiqueEcheancesContrats(System.Guid dossierId, System.DateTime DateDebut, System.DateTime DateFin, out Lanlavik.Data.BusinessResult businessResult);

@@ -781,12 +781,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         }
 
         /// <summary>
-        /// Unlike the other operations, businessResult is an ordinary input parameter here, not an
-        /// out parameter. The caller must create it before the call, and the same instance is
-        /// passed to every attempt. The contract ids come as a HashSet, so a duplicate id is sent
-        /// only once.
+        /// Like the other operations, businessResult is an out parameter here. The contract ids
+        /// come as a HashSet, so a duplicate id is sent only once.
         /// </summary>
-        public virtual void ModifierStatutEcheancesContrats(System.Guid dossierId, System.Guid idExercice, System.Collections.Generic.HashSet<System.Guid> listeIdContrat, System.DateTime dateReference, Lanlavik.Data.BusinessResult businessResult)
+        public virtual void ModifierStatutEcheancesContrats(System.Guid dossierId, System.Guid idExercice, System.Collections.Generic.HashSet<System.Guid> listeIdContrat, System.DateTime dateReference, out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("ModifierStatutEcheancesContrats");
             try
@@ -798,7 +796,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 {
                     try
                     {
-                        this.InnerInterface.ModifierStatutEcheancesContrats(dossierId, idExercice, listeIdContrat, dateReference, businessResult);
+                        this.InnerInterface.ModifierStatutEcheancesContrats(dossierId, idExercice, listeIdContrat, dateReference, out businessResult);
                         return;
                     }
                     catch (System.Exception ex)

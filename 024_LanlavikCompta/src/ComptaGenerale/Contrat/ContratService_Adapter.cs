@@ -710,10 +710,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		}
 		
 		/// <summary>
-		/// Unlike the other operations, businessResult here is supplied by the caller and passed
-		/// in, not returned through an out parameter.
+		/// Like the other operations, businessResult here is returned through an out parameter.
 		/// </summary>
-		public virtual void ModifierStatutEcheancesContrats(System.Guid dossierId, System.Guid idExercice, System.Collections.Generic.HashSet<System.Guid> listeIdContrat, System.DateTime dateReference, Lanlavik.Data.BusinessResult businessResult)
+		public virtual void ModifierStatutEcheancesContrats(System.Guid dossierId, System.Guid idExercice, System.Collections.Generic.HashSet<System.Guid> listeIdContrat, System.DateTime dateReference, out Lanlavik.Data.BusinessResult businessResult)
 		{
 			this.BeforeCall("ModifierStatutEcheancesContrats");
 			try
@@ -724,7 +723,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 					try
 					{
 						// listeIdContrat is a HashSet, so duplicate ids never reach the service.
-						base.InnerInterface.ModifierStatutEcheancesContrats(dossierId, idExercice, listeIdContrat, dateReference, businessResult);
+						base.InnerInterface.ModifierStatutEcheancesContrats(dossierId, idExercice, listeIdContrat, dateReference, out businessResult);
 						return;
 					}
 					catch (System.Exception ex)

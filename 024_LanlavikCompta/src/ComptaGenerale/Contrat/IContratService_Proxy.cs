@@ -1066,11 +1066,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// <param name="listeIdContrat"></param>
         /// <param name="dateReference"></param>
         /// <param name="businessResult"></param>
-        public virtual void ModifierStatutEcheancesContrats(System.Guid dossierId, System.Guid idExercice, System.Collections.Generic.HashSet<System.Guid> listeIdContrat, System.DateTime dateReference, global::Lanlavik.Data.BusinessResult businessResult)
+        public virtual void ModifierStatutEcheancesContrats(System.Guid dossierId, System.Guid idExercice, System.Collections.Generic.HashSet<System.Guid> listeIdContrat, System.DateTime dateReference, out global::Lanlavik.Data.BusinessResult businessResult)
         {
-            // Here businessResult is an ordinary input, not an out parameter. It is wrapped with
-            // modifier None and never read back, so this method gives the caller no outcome
-            // through it. Success is signalled only by the absence of an exception.
             this.BeforeCall("ModifierStatutEcheancesContrats");
             try
             {
@@ -1079,26 +1076,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 {
                     try
                     {
-                        // No default assignment is made at the top of the attempt, since
-                        // businessResult is not an out parameter and needs none before it is
-                        // wrapped.
+                        businessResult = default(global::Lanlavik.Data.BusinessResult);
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter parameter0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idExercice, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // These identifiers come from a HashSet, so duplicates are already removed
                         // before they are sent.
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeIdContrat, typeof(System.Collections.Generic.HashSet<System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(dateReference, typeof(System.DateTime), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        // No out values are read back and the return value is discarded, so
-                        // nothing from the service reaches the caller on success.
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         base.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Contrat.IContratService), "ModifierStatutEcheancesContrats", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     parameter0,
                                     parameter1,
                                     parameter2,
                                     parameter3,
                                     parameter4});
-                        // The method returns without reading any parameter back, so only an
-                        // exception tells the caller that the call failed.
+                        businessResult = ((global::Lanlavik.Data.BusinessResult)(parameter4.Value));
                         return;
                     }
                     catch (global::System.Exception ex)

@@ -56,12 +56,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         VisaModule EnregistrerVisaModuleContrat(List<Contrat> listContrat, IEnumerable<InfoClotureContrat> listInfoClotureContrat, VisaModule visaModule, out BusinessResult businessResult);
 
         /// <summary>
-        /// The BusinessResult here is passed by value, not as out, and the operation returns void.
-        /// Under WCF, changes the service makes to this object are not sent back to the caller, so
-        /// the client gets no result from this call.
+        /// The BusinessResult here is an out parameter, as in the other operations, and the
+        /// operation returns void, so the client gets the result of this call through it.
         /// </summary>
         [OperationContract]
-        void EnregistrerVisaModuleSeulContrat(VisaModule visa, BusinessResult businessResult);
+        void EnregistrerVisaModuleSeulContrat(VisaModule visa, out BusinessResult businessResult);
 
         /// <summary>
         /// Charger le visa module entité Contrat à la date

@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule EnregistrerVisaModuleContrat(System.Collections.Generic.List<Contrat> listContrat, System.Collections.Generic.IEnumerable<InfoClotureContrat> listInfoClotureContrat, Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visaModule, out Lanlavik.Data.BusinessResult businessResult);
         
         [System.ServiceModel.OperationContract]
-        void EnregistrerVisaModuleSeulContrat(Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visa, Lanlavik.Data.BusinessResult businessResult);
+        void EnregistrerVisaModuleSeulContrat(Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visa, out Lanlavik.Data.BusinessResult businessResult);
         
         [System.ServiceModel.OperationContract]
         Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule ChargerVisaModuleContrat(System.DateTime dateReference, System.Guid dossierId, out Lanlavik.Data.BusinessResult businessResult);

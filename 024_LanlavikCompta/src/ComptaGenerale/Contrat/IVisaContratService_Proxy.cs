@@ -160,11 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
       }
     }
 
-    /// <summary>
-    /// Unlike the other operations, businessResult is an ordinary input here. It is sent with the
-    /// call, and nothing is read back into it after CallMethod.
-    /// </summary>
-    public virtual void EnregistrerVisaModuleSeulContrat(global::Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visa, global::Lanlavik.Data.BusinessResult businessResult)
+    public virtual void EnregistrerVisaModuleSeulContrat(global::Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visa, out global::Lanlavik.Data.BusinessResult businessResult)
     {
       base.BeforeCall("EnregistrerVisaModuleSeulContrat");
       try
@@ -174,7 +170,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
           try
           {
-            base.CallMethod(typeof(IVisaContratService), "EnregistrerVisaModuleSeulContrat", new SingleChannelCallParameter(visa, typeof(global::Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule)), new SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult)));
+            businessResult = default(global::Lanlavik.Data.BusinessResult);
+            var _businessResult_ = new SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), SingleChannelCallParameterModifier.Out);
+            base.CallMethod(typeof(IVisaContratService), "EnregistrerVisaModuleSeulContrat", new SingleChannelCallParameter(visa, typeof(global::Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule)), _businessResult_);
+            businessResult = (global::Lanlavik.Data.BusinessResult)_businessResult_.Value;
             // There is no return value, so break is the only way out of the retry loop on success.
             break;
           }

@@ -178,10 +178,9 @@ public class VisaContratServiceDynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Ru
     }
 
     /// <summary>
-    /// businessResult is an ordinary parameter here, not out. The caller's value is passed as is to
-    /// every attempt.
+    /// businessResult is an out parameter here, as in the other operations.
     /// </summary>
-    public virtual void EnregistrerVisaModuleSeulContrat(VisaModule visa, BusinessResult businessResult)
+    public virtual void EnregistrerVisaModuleSeulContrat(VisaModule visa, out BusinessResult businessResult)
     {
         this.BeforeCall("EnregistrerVisaModuleSeulContrat");
 
@@ -193,7 +192,7 @@ public class VisaContratServiceDynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Ru
             {
                 try
                 {
-                    this.InnerInterface.EnregistrerVisaModuleSeulContrat( visa,  businessResult);
+                    this.InnerInterface.EnregistrerVisaModuleSeulContrat( visa,  out businessResult);
                     // Needed to leave the loop. Without it, a void call that succeeds would be
                     // issued again forever.
                     return;
@@ -602,9 +601,9 @@ public class VisaContratService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.
     }
 
     /// <summary>
-    /// businessResult is not out here. The same value is passed to every attempt.
+    /// businessResult is out here, as in the other operations.
     /// </summary>
-    public virtual void EnregistrerVisaModuleSeulContrat( VisaModule visa,  BusinessResult businessResult)
+    public virtual void EnregistrerVisaModuleSeulContrat( VisaModule visa,  out BusinessResult businessResult)
     {
         BeforeCall("EnregistrerVisaModuleSeulContrat");
 
@@ -616,7 +615,7 @@ public class VisaContratService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.
             {
                 try
                 {
-                    InnerInterface.EnregistrerVisaModuleSeulContrat( visa,  businessResult);
+                    InnerInterface.EnregistrerVisaModuleSeulContrat( visa,  out businessResult);
                     // Ends the loop after the void call succeeds. Removing it would repeat the
                     // call endlessly.
                     return;

@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// <param name="businessResult">Le businessResult de l'appel du service qui permettra d'indiquer les messages d'erreurs si besoin</param>
         /// <returns>Retourne un booléen permettant d'indiquer si le service est allé au bout de son enregistrement ou non</returns>
         [OperationContract]
-        bool ReporterEcheancesEmprunts(Guid dossierId, HashSet<Guid> listeIdEmprunts, DateTime dateReference, BusinessResult businessResult);
+        bool ReporterEcheancesEmprunts(Guid dossierId, HashSet<Guid> listeIdEmprunts, DateTime dateReference, out BusinessResult businessResult);
 
         /// <summary>
         /// Obtient l'identifiant du compte d'emprunt à partir d'un compte comptable général

@@ -751,7 +751,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 		/// <param name="businessResult">Lanlavik.Data.BusinessResult</param>
 		/// <returns>System.Boolean
         /// </returns>
-		public virtual System.Boolean ReporterEcheancesEmprunts(System.Guid dossierId,System.Collections.Generic.HashSet<System.Guid> listeIdEmprunts,System.DateTime dateReference,BusinessResult businessResult)
+		public virtual System.Boolean ReporterEcheancesEmprunts(System.Guid dossierId,System.Collections.Generic.HashSet<System.Guid> listeIdEmprunts,System.DateTime dateReference,out BusinessResult businessResult)
 		{
 			// listeIdEmprunts is sent as the same HashSet instance on each attempt. An empty or
 			// null set is forwarded unchanged.
@@ -763,10 +763,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						// Unlike the other methods, businessResult is an input here, not an out
-						// parameter. The adapter passes the same instance on every attempt and
-						// never replaces it.
-						return this.InnerInterface.ReporterEcheancesEmprunts(dossierId,listeIdEmprunts,dateReference,businessResult);
+						return this.InnerInterface.ReporterEcheancesEmprunts(dossierId,listeIdEmprunts,dateReference,out businessResult);
 					}                
 					catch (Exception ex)
 					{

@@ -637,10 +637,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         }
 
         /// <summary>
-        /// Unlike the other members, businessResult is an argument here, not an out parameter. The
-        /// caller must supply it, and every attempt receives the same argument.
+        /// Like the other members, businessResult is an out parameter here.
         /// </summary>
-        public virtual bool ReporterEcheancesEmprunts(System.Guid dossierId, System.Collections.Generic.HashSet<System.Guid> listeIdEmprunts, System.DateTime dateReference, Lanlavik.Data.BusinessResult businessResult)
+        public virtual bool ReporterEcheancesEmprunts(System.Guid dossierId, System.Collections.Generic.HashSet<System.Guid> listeIdEmprunts, System.DateTime dateReference, out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("ReporterEcheancesEmprunts");
             try
@@ -650,7 +649,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 {
                     try
                     {
-                        return this.InnerInterface.ReporterEcheancesEmprunts(dossierId, listeIdEmprunts, dateReference, businessResult);
+                        return this.InnerInterface.ReporterEcheancesEmprunts(dossierId, listeIdEmprunts, dateReference, out businessResult);
                     }
                     catch (Exception ex)
                     {

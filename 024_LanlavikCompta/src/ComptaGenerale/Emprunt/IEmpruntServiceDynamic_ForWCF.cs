@@ -122,11 +122,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         void InitialiserPassageEcriture(global::System.Guid dossierId, out global::System.Boolean simulationEntreprise, out global::System.Boolean simulationAssocie, out global::System.Boolean gestionAssocie, out global::Lanlavik.Data.BusinessResult br);
         
         /// <summary>
-        /// businessResult is passed in, not returned as out. Over WCF, changes the service makes to
-        /// it do not reach the caller, so rely on the returned bool.
+        /// businessResult is returned as out, so the error messages the service sets in it reach
+        /// the caller along with the returned bool.
         /// </summary>
         [global::System.ServiceModel.OperationContractAttribute()]
-        bool ReporterEcheancesEmprunts(global::System.Guid dossierId, global::System.Collections.Generic.HashSet<System.Guid> listeIdEmprunts, System.DateTime dateReference, global::Lanlavik.Data.BusinessResult businessResult);
+        bool ReporterEcheancesEmprunts(global::System.Guid dossierId, global::System.Collections.Generic.HashSet<System.Guid> listeIdEmprunts, System.DateTime dateReference, out global::Lanlavik.Data.BusinessResult businessResult);
         
         /// <summary>
         /// Gives the same mapping as ObtenirCompteEmpruntAPartirCompteComptaGenerale on the account

@@ -926,7 +926,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 		/// <param name="dateReference">see <see cref="IEmpruntService.ReporterEcheancesEmprunts"/></param>
 		/// <param name="businessResult">see <see cref="IEmpruntService.ReporterEcheancesEmprunts"/></param>
 		/// <returns>see <see cref="IEmpruntService.ReporterEcheancesEmprunts"/></returns>
-		public virtual bool ReporterEcheancesEmprunts(Guid dossierId, HashSet<Guid> listeIdEmprunts, DateTime dateReference, BusinessResult businessResult)
+		public virtual bool ReporterEcheancesEmprunts(Guid dossierId, HashSet<Guid> listeIdEmprunts, DateTime dateReference, out BusinessResult businessResult)
 		{
 			this.BeforeCall("ReporterEcheancesEmprunts");
 			try
@@ -936,18 +936,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
+						businessResult = null;
 						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _listeIdEmpruntsParam = new SingleChannelCallParameter(listeIdEmprunts, typeof(HashSet<Guid>), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _dateReferenceParam = new SingleChannelCallParameter(dateReference, typeof(DateTime), SingleChannelCallParameterModifier.None);
-						// This is the only method here whose BusinessResult is an ordinary
-						// argument and not an out value. It is sent with the call as the caller's
-						// instance. Nothing is read back from its parameter afterwards, so this
-						// proxy never reassigns the caller's reference.
-						SingleChannelCallParameter _businessResultParam = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _businessResultParam = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// The unboxing cast is inside the try. If the call yields null, the cast
 						// throws NullReferenceException, the catch passes it to OnExceptionCall,
 						// and that can lead to a full resend.
 						bool __cr = (bool)this.CallMethod(typeof(IEmpruntService), "ReporterEcheancesEmprunts", new SingleChannelCallParameter[] { _dossierIdParam, _listeIdEmpruntsParam, _dateReferenceParam, _businessResultParam });
+						businessResult = (BusinessResult)_businessResultParam.Value;
 						return __cr;
 					}
 					catch (Exception _ex)

@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// <param name="visa">l'instance du visa module à enregister</param>
         /// <param name="businessResult"></param>
         [OperationContract]
-        void EnregistrerVisaModuleSeulEmprunt(VisaModule visa, BusinessResult businessResult);
+        void EnregistrerVisaModuleSeulEmprunt(VisaModule visa, out BusinessResult businessResult);
 
         /// <summary>
         /// Charger le dernier visa module d'un emprunt

@@ -34,12 +34,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 		Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Common.Visa.EnregistrementVisaModule> EnregistrerVisaModuleEmprunt(List<Emprunt> listEmprunt, IEnumerable<InfoClotureEmprunt> listInfoClotureEmprunt, Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visaModule);
 
 		/// <summary>
-		/// Here businessResult is a plain input, not an out parameter. WCF serializes it into the
-		/// request, so anything the service writes into it does not come back to the caller's
-		/// instance.
+		/// Here businessResult is an out parameter, so what the service writes into it comes back
+		/// to the caller.
 		/// </summary>
 		[OperationContractAttribute]
-		void EnregistrerVisaModuleSeulEmprunt(Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visa, Lanlavik.Data.BusinessResult businessResult);
+		void EnregistrerVisaModuleSeulEmprunt(Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visa, out Lanlavik.Data.BusinessResult businessResult);
 
 		/// <summary>
 		/// Same pattern as ChargerVisaEmprunt: the result object comes back as an out parameter,

@@ -161,7 +161,7 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 		return _returnedValue;
 	}
 
-	public virtual void  EnregistrerVisaModuleSeulEmprunt(VisaModule  visa, BusinessResult  businessResult)
+	public virtual void  EnregistrerVisaModuleSeulEmprunt(VisaModule  visa, out BusinessResult  businessResult)
 	{
 		this.BeforeCall("EnregistrerVisaModuleSeulEmprunt");
 		try
@@ -170,12 +170,12 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 			for (;;)
 			{
 				try { 
+					businessResult = null;
 					SingleChannelCallParameter _paramVisa = new SingleChannelCallParameter(visa, typeof(VisaModule), SingleChannelCallParameterModifier.None);
-					// This parameter is sent with None, not Out. The service receives
-					// businessResult as input, and the proxy reads nothing back from this slot.
-					SingleChannelCallParameter _paramBusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.None);
+					SingleChannelCallParameter _paramBusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 					this.CallMethod(typeof(IVisaEmpruntService), "EnregistrerVisaModuleSeulEmprunt", new SingleChannelCallParameter[] {
 				_paramVisa, _paramBusinessResult});
+					businessResult = (BusinessResult)_paramBusinessResult.Value;
 					break;
 				}
 				catch (System.Exception e) { if (this.OnExceptionCall(e, _nbTries)) _nbTries ++; else throw; }

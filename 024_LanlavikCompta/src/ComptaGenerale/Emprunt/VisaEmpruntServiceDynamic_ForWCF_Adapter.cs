@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 		/// <summary>
 		/// EnregistrerVisaModuleSeulEmprunt
 		/// </summary>
-		public virtual void EnregistrerVisaModuleSeulEmprunt(Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visa, Lanlavik.Data.BusinessResult businessResult)
+		public virtual void EnregistrerVisaModuleSeulEmprunt(Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visa, out Lanlavik.Data.BusinessResult businessResult)
 		{
 			BeforeCall("EnregistrerVisaModuleSeulEmprunt");
 			try
@@ -185,10 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						// businessResult is an ordinary input here, not out. The inner call gets
-						// the caller's object, and this method cannot replace the caller's
-						// reference with a new one.
-						InnerInterface.EnregistrerVisaModuleSeulEmprunt(visa, businessResult);
+						InnerInterface.EnregistrerVisaModuleSeulEmprunt(visa, out businessResult);
 
 
 						return;

@@ -116,10 +116,10 @@ public class VisaEmpruntService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.
 	}
 
 	/// <summary>
-	/// Returns nothing, so the caller learns only of completion or an exception. businessResult is
-	/// an input here, not an out value.
+	/// Returns nothing, so the caller learns the outcome through the out businessResult or an
+	/// exception.
 	/// </summary>
-	public virtual void  EnregistrerVisaModuleSeulEmprunt(VisaModule  visa, BusinessResult  businessResult)
+	public virtual void  EnregistrerVisaModuleSeulEmprunt(VisaModule  visa, out BusinessResult  businessResult)
 	{
 		this.BeforeCall("EnregistrerVisaModuleSeulEmprunt");
 		try
@@ -130,7 +130,7 @@ public class VisaEmpruntService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.
 			for (;;)
 			{
 				try { 
-					this.InnerInterface.EnregistrerVisaModuleSeulEmprunt(visa, businessResult);
+					this.InnerInterface.EnregistrerVisaModuleSeulEmprunt(visa, out businessResult);
 					break;
 				}
 				catch (System.Exception e) { if (this.OnExceptionCall(e, _nbTries)) _nbTries ++; else throw; }

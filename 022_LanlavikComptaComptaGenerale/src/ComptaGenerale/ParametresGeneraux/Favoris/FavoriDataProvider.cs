@@ -72,7 +72,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favor
                 result = ServiceProviderHelper<IFavorisService>.Instance.ChargerListeFavoris(domaineId, dossierId);
 
                 //Ajout au cache
-                CacheFavoris.Add(result.Value);
+                if (result.IsSuccess)
+                    CacheFavoris.Add(result.Value);
             }
             else
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris.Enumerations;
 
@@ -13,6 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favor
     {
         /// <summary> Identifiant du favori. </summary>
         [DataMember]
+        [Key]
         public Guid Id { get; set; }
 
         /// <summary> Identifiant du dossier. </summary>

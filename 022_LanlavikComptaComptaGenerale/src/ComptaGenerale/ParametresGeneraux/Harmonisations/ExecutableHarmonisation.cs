@@ -270,8 +270,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         private BusinessResult GererRemonteeSauvegarde()
         {
             var result = new BusinessResult();
-            // The restore path releases the fault, so AfterExecute must not release it again.
-            _estPoserPanne = false;
             if (ExecutableHarmonisation.DicSauvegardeDossier.ContainsKey(ParametresExecution.DossierId))
             {
                 // For GC dossiers no restore is done here; the user is only notified of the
@@ -309,6 +307,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                         result.Merge(SauvegardeHelper.RestaurationSauvegardeDossier(dossierClone, false));
                         if (result.IsSuccess)
                         {
+                            // The restore path releases the fault, so AfterExecute must not release it again.
+                            _estPoserPanne = false;
                             this.Notifiable.RestaurerRapport();
                             this.Notifiable.Notify(ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.TraitementsHarmo.RemonteeSauvegardeAuto"));
                             // Si c'est le dossier courant, rétablir les verrous.

@@ -317,7 +317,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                             }
                             switch (saisieObligatoireQT)
                             {
-                                case SaisieObligatoireQte.Interdite:
+                                case SaisieObligatoireQte.Autorisee:
 
                                     break;
                                 case SaisieObligatoireQte.Obligatoire:
@@ -330,10 +330,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                                         return br;
                                     }
                                     break;
-                                // Under the Autorisee setting, a quantity that was entered counts
+                                // Under the Interdite setting, a quantity that was entered counts
                                 // as a hit. The error comes only if every controllable line is
-                                // Autorisee with a quantity.
-                                case SaisieObligatoireQte.Autorisee:
+                                // Interdite with a quantity.
+                                case SaisieObligatoireQte.Interdite:
                                     if (quantite.HasValue && quantite.Value != 0)
                                     {
                                         nbControle++;
@@ -354,8 +354,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             }
 
             // nbControle != 0 stops this error when there are no controllable lines. Example: 3
-            // controllable lines all Autorisee with quantity 5 gives 3 == 3, so the error is
-            // raised; if one line is Interdite it gives 2 != 3, and there is no error.
+            // controllable lines all Interdite with quantity 5 gives 3 == 3, so the error is
+            // raised; if one line is Autorisee it gives 2 != 3, and there is no error.
             if (nbControle != 0 && nbControle == nbLignesControlables)
             {
                 //Si les quantites sont saisies sur toutes les lignes alors que l'étalon precise que DEPENSE doit etre zero ou null

@@ -60,13 +60,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Droits
 
         /// <summary>
         /// ApplicationCode must resolve to an Application value. Features built by the V1
-        /// conversion have a null code.
+        /// conversion have a null code, which gives Application.Aucune.
         /// </summary>
         public static CFGIP.Droit TransformerFonctionnaliteV1EnDroit(Fonctionnalite fonction)
         {
             return new CFGIP.Droit
             {
-                ApplicationId = EnumHelper.GetValueOfEnum<Application>(fonction.ApplicationCode),
+                ApplicationId = fonction.ApplicationCode == null ? Application.Aucune : EnumHelper.GetValueOfEnum<Application>(fonction.ApplicationCode),
                 FonctionnaliteCode = fonction.Code,
                 ModuleApplicatifCode = fonction.ModuleApplicatifCode
             };

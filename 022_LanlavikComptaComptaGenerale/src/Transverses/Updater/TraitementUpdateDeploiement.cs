@@ -678,15 +678,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater
         {
             BusinessResult br = new BusinessResult();
 
-            // Downloads the package into the working folder; its archives are then extracted
-            // beside it.
+            // Downloads the package into the working folder; once downloaded, its archives are
+            // extracted beside it.
             BusinessResult<string> brPkPath = UpdaterServiceProxy.AcquireUpdate(updateParam.ParamPackageDescription, tempPath);
-            SetupPackageHelper.ExtractPackage(brPkPath.Value, new FileInfo(brPkPath.Value).DirectoryName);
 
             br.Merge(brPkPath);
 
             if (brPkPath.IsSuccess)
             {
+                SetupPackageHelper.ExtractPackage(brPkPath.Value, new FileInfo(brPkPath.Value).DirectoryName);
                 DeplacerZIP(tempPath, ApplicationHelper.CheminRepertoireMaj);
             }
 

@@ -48,8 +48,8 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
         {
             _dossier = dossier;
 
-            // Without a connection the error is shown and both the API manager and the referential
-            // connector stay null.
+            // Without a connection the error is shown, both the API manager and the referential
+            // connector stay null, and the authentication result carries the connection error.
             BusinessResult<IApiConnectManager> brConnexionMsal = ConnexionMsalHelper.CreerConnexionMsal(_dossier.Id);
             if(brConnexionMsal.IsSuccessAndNotNull)
             {
@@ -62,6 +62,8 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
             else
             {
                 UIBusinessResultHelper.ShowViolations(brConnexionMsal, false);
+                AuthentificationResult = new BusinessResult<bool>();
+                AuthentificationResult.Merge(brConnexionMsal);
             }
             
         }

@@ -42,6 +42,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             ObjectScope.Application,
             e => ChargerListeJournalParalleleQueryCache(e));
 
+        /// <summary>
+        /// File whose reference journals the full cache holds.
+        /// </summary>
+        private static Guid _dossierIdCacheEtalon;
+
         #endregion
 
         #region Properties
@@ -539,9 +544,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         {
             BusinessResult<List<JournalEtalon>> result = new BusinessResult<List<JournalEtalon>>();
 
-            // The reference journals are loaded synchronously once, then the cache is marked
-            // Loaded so later calls and async preloads reuse it.
-            if (this.ParalleleFullCacheJournalEtalon.State == AsyncCacheState.InProgress)
+            // The reference journals are loaded synchronously once per file, then the cache is
+            // marked Loaded so later calls for the same file and async preloads reuse it.
+            if (this.ParalleleFullCacheJournalEtalon.State == AsyncCacheState.InProgress || _dossierIdCacheEtalon != dossierId)
             {
                 BusinessResult<List<JournalEtalon>> serviceResult = ServiceProviderHelper<IJournalService>.Instance.ChargerListeJournalEtalon(dossierId, NiveauContenuJournal.Aucun);
                 result.Merge(serviceResult);
@@ -549,11 +554,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                 if (serviceResult.IsSuccess && serviceResult.Value != null)
                 {
                     result.Value = serviceResult.Value;
+                    // The journals of another file are dropped before those of this one are added.
+                    this.ParalleleFullCacheJournalEtalon.Clear();
                     foreach (JournalEtalon journal in result.Value)
                     {
                         this.ParalleleFullCacheJournalEtalon.Add(journal);
                     }
                     this.ParalleleFullCacheJournalEtalon.State = AsyncCacheState.Ready;
+                    _dossierIdCacheEtalon = dossierId;
                 }
             }
             // The value always comes from the cache filtered by file. It overwrites the service

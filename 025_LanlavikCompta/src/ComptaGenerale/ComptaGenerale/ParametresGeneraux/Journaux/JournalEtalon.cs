@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 
@@ -12,6 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
     public class JournalEtalon
     {
         /// <summary> Identifiant du journal étalon. </summary>
+        [Key]
         [DataMember]
         public Guid JournalEtalonId { get; set; }
 

@@ -255,14 +255,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                 }
                 else if ((contexteLibelleAuto & ContexteLibelleAuto.Saisie) == ContexteLibelleAuto.Saisie)
                 {
-                    // The Saisie flag alone keeps the entries flagged as recognition criteria, and
-                    // any other value keeps the entry labels; the flag-to-property mapping is
-                    // crossed as written and callers rely on it.
-                    result.Value = resultatTmp.Value.Where(l => l.EstCritereReconnaissance);
+                    // The Saisie flag alone keeps the entry labels, and any other value keeps the
+                    // entries flagged as recognition criteria.
+                    result.Value = resultatTmp.Value.Where(l => l.EstLibelleSaisie);
                 }
                 else
                 {
-                    result.Value = resultatTmp.Value.Where(l => l.EstLibelleSaisie);
+                    result.Value = resultatTmp.Value.Where(l => l.EstCritereReconnaissance);
                 }
             }
 

@@ -13,6 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
     public class LibelleAutomatique : ILibelleAutomatique
     {
         /// <summary> Identifiant. </summary>
+        [Key]
         [DataMember]
         public Guid Id { get; set; }
 

@@ -1,23 +1,27 @@
+using System;
+
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations
 {
     /// <summary>
-    /// Contexte d'utilisation des libellés automatiques.
+    /// Contexte d'utilisation des libellés automatiques. Saisie et Reconnaissance se combinent ;
+    /// les autres valeurs désignent un contexte nommé, sans l'un ni l'autre.
     /// </summary>
+    [Flags]
     public enum ContexteLibelleAuto
     {
-        Saisie,
-        Dossier,
-        Ecritures,
-        LibelleSaisieOuCritereReconnaissance,
-        Reconnaissance,
-        ReleveBancaire,
-        Ecriture,
-        EcrituresValidees,
-        LibelleEcriture,
-        LookupParametrageLiaisonComptable,
-        ParametrageLibelleReco,
-        SaisiePieceManuelle,
-        SaisieRapide,
-        Tresorerie
+        Saisie = 1,
+        Dossier = 4,
+        Ecritures = 8,
+        LibelleSaisieOuCritereReconnaissance = Saisie | Reconnaissance,
+        Reconnaissance = 2,
+        ReleveBancaire = 16,
+        Ecriture = 32,
+        EcrituresValidees = 64,
+        LibelleEcriture = 128,
+        LookupParametrageLiaisonComptable = 256,
+        ParametrageLibelleReco = 512,
+        SaisiePieceManuelle = 1024,
+        SaisieRapide = 2048,
+        Tresorerie = 4096
     }
 }

@@ -152,9 +152,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                 }
 
                 rapport.Comment = msg.ToString().ToCharArray();
-                // The state is Warning when at least one .DNI file was written, and Error
-                // otherwise.
-                RapportTraitementHelper.TerminerRapport(rapport, bTraiteAuService ? TreatmentState.Warning : TreatmentState.Error);
+                // The state is Warning when at least one .DNI file of unprocessed lines was
+                // written, and Success otherwise.
+                RapportTraitementHelper.TerminerRapport(rapport, bTraiteAuService ? TreatmentState.Warning : TreatmentState.Success);
                 ServiceProviderHelper<IInitialisationDossierService>.Instance.EnregistrerRapportTraitement(rapport);
 
             }

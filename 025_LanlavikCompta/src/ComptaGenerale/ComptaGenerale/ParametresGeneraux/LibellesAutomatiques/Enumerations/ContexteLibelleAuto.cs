@@ -4,7 +4,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 {
     /// <summary>
     /// Contexte d'utilisation des libellés automatiques. Saisie et Reconnaissance se combinent ;
-    /// les autres valeurs désignent un contexte nommé, sans l'un ni l'autre.
+    /// les contextes de saisie portent Saisie, les autres valeurs désignent un contexte nommé,
+    /// sans l'un ni l'autre.
     /// </summary>
     [Flags]
     public enum ContexteLibelleAuto
@@ -18,10 +19,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         Ecriture = 32,
         EcrituresValidees = 64,
         LibelleEcriture = 128,
-        LookupParametrageLiaisonComptable = 256,
+        LookupParametrageLiaisonComptable = Saisie | 256,
         ParametrageLibelleReco = 512,
-        SaisiePieceManuelle = 1024,
-        SaisieRapide = 2048,
+        SaisiePieceManuelle = Saisie | 1024,
+        SaisieRapide = Saisie | 2048,
         Tresorerie = 4096
     }
 }

@@ -230,12 +230,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 switch (sensMontant)
                 {
                     case SensMontant.Debit:
-                        if (estMontantDevise && parametreDevise.DeviseEcriture != null)
+                        if (estMontantDevise && parametreDevise.DeviseEcriture != null && mouvement.MvtInfosComplementaire.TauxChange.HasValue)
                         {
                             mouvement.MvtInfosComplementaire.MontantDebitDevise = montant;
                             // Divides before the currency amount is rounded, so the base amount
-                            // comes from the unrounded input. This needs TauxChange to be set; a
-                            // null value throws InvalidOperationException.
+                            // comes from the unrounded input. Without an exchange rate the amount
+                            // is taken as the base amount.
                             mouvement.MvtInfosBase.MontantDebit = (mouvement.MvtInfosComplementaire.MontantDebitDevise.Value / (mouvement.MvtInfosComplementaire.TauxChange.Value));
                             mouvement.MvtInfosComplementaire.MontantDebitDevise = mouvement.MvtInfosComplementaire.MontantDebitDevise.Value.ArrondirMontant(parametreDevise.DeviseEcriture.PrecisionPu);
                         }
@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         }
                         break;
                     case SensMontant.Credit:
-                        if (estMontantDevise && parametreDevise.DeviseEcriture != null)
+                        if (estMontantDevise && parametreDevise.DeviseEcriture != null && mouvement.MvtInfosComplementaire.TauxChange.HasValue)
                         {
                             mouvement.MvtInfosComplementaire.MontantCreditDevise = montant;
                             mouvement.MvtInfosBase.MontantCredit = (mouvement.MvtInfosComplementaire.MontantCreditDevise.Value / mouvement.MvtInfosComplementaire.TauxChange.Value);

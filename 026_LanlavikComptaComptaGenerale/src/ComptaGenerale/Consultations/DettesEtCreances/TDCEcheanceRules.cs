@@ -109,9 +109,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCr
 					(vMouvement.TypeJournal == TypeJournal.Banque ||
 					vMouvement.TypeJournal == TypeJournal.Caisse ||
 					vMouvement.TypeJournal == TypeJournal.OD) || 
-					(vMouvement.ListeEcheance.IsNullOrEmpty() || 
-					vMouvement.TypeJournal == TypeJournal.Paye || 
-					vMouvement.TypeJournal == TypeJournal.AchatImmobilisation))
+					(vMouvement.ListeEcheance.IsNullOrEmpty() && 
+					(vMouvement.TypeJournal == TypeJournal.Paye || 
+					vMouvement.TypeJournal == TypeJournal.AchatImmobilisation)))
 				{
 					// When the default due date falls outside the filter's due-date range, the
 					// list is left as it was, and it may stay empty.

@@ -256,10 +256,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var resultat = new BusinessResult<string>();
 
-            // Within the same session the previous entry's number is reused as the base without
-            // reading the journal, and the increment then follows on from it. The data provider is
-            // read only for a new session.
-            if (session)
+            // Within the same session and journal the previous entry's number is reused as the base
+            // without reading the journal, and the increment then follows on from it. The data
+            // provider is read for a new session or another journal.
+            if (session && GuidHelper.IsEqual(ecritureJournalId, ecriturePrecedenteJournalId))
             {
                 resultat.Value = ecriturePrecedenteNoPiece;
             }

@@ -152,8 +152,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCr
 			List<TDCMouvement> pListeMouvements)
 		{
 			// Rows are counted as due dates, not movements. A movement with three due dates counts
-			// as three rows.
-			int vNbLigneATraiter = pListeMouvements.Sum(p => p.ListeEcheance.Count());
+			// as three rows, and one left without a due-date list as none.
+			int vNbLigneATraiter = pListeMouvements.Sum(p => p.ListeEcheance?.Count() ?? 0);
 
 			BusinessResult<List<TDCMouvement>> vResult = new BusinessResult<List<TDCMouvement>>();
 			// A null or non-positive maximum means no cap. When the cap is exceeded, the error

@@ -40,5 +40,19 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Consultations.Dett
             Assert.Equal(new[] { 40m, 60m }, paye.ListeEcheance.ConvertAll(e => e.Montant));
             Assert.Empty(vente.ListeEcheance);
         }
+
+        // Mouvement de banque sans liste d'échéances dont la date tombe hors du filtre : il reste
+        // sans échéance et ne compte aucune ligne.
+        [Fact]
+        public void RenseignerEcheanceDefautMvtSansEcheance_SansListeHorsFiltre_NeCompteAucuneLigne()
+        {
+            var banque = new TDCMouvement { TypeJournal = TypeJournal.Banque, NumeroCompte = "40100000", DatePiece = new DateTime(2024, 1, 31), MontantCredit = 100m };
+
+            var resultat = TDCEcheanceRules.RenseignerEcheanceDefautMvtSansEcheance(new List<TDCMouvement> { banque },
+                new FiltreTDCListeMvt { DateFinEcheance = new DateTime(2024, 1, 1), NbLigneChargeeMax = 10 }, null, null);
+
+            Assert.True(resultat.IsSuccess);
+            Assert.Same(banque, Assert.Single(resultat.Value));
+        }
     }
 }

@@ -1779,7 +1779,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 montantFondCalculStock = CalculNouveauFondCaisseTheorique(
                     null,
                     stockCaisseInitial,
-                    releveCaisseCourant.ListeReleveDepenseApportSortie,
+                    releveCaisseCourant.ListeReleveDepenseApportSortie?.Where(p => p.ModeReglementId.IsEqual(stockCaisseInitial.ModeReglementId)),
                     transactionEntrant.Sum(p => p.Montant),
                     listeModeReglement);
             }

@@ -630,10 +630,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             bool isOk = true;
 
-            // For a payment from Creation, only exerciceMoulinetteClos decides whether to stop
+            // For a payment from Moulinettes, only exerciceMoulinetteClos decides whether to stop
             // early. For any other source, only exerciceCreationOuvert does. The date check below
             // runs only when that early exit is not taken.
-            if (provenance == EnumProvenanceContrat.Saisie)
+            if (provenance == EnumProvenanceContrat.MoulinetteDonnees)
             {
                 if (!exerciceMoulinetteClos)
                 {

@@ -405,18 +405,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 		/// <returns>une déclaration de TVA à la date en cours avec le code tva présent dessus</returns>
 		public static DeclarationTVA DeclarationTVAOuverteAvecEncaissement(Guid? tvaId, List<DeclarationTVA> listDeclarationTVA)
 		{
-			// An empty declaration, not null, is returned when no declaration is both not closed
-			// and computed on receipts.
+			// An empty declaration, not null, is returned when no open declaration computed on
+			// receipts lists the code.
 			DeclarationTVA declarationTVA = new DeclarationTVA();
 			List<DeclarationTVA> listeDeclarationTVAOuverte = listDeclarationTVA.Where(
 				decl => decl.EtatDecl != EtatDeclarationTVA.Cloturee && decl.EstCalculEncais).ToList();
 
 			if (!listeDeclarationTVAOuverte.IsNullOrEmpty())
 			{
-				// tvaId.Value throws when tvaId is null and at least one open declaration exists.
-				// When open declarations exist but none lists the code, FirstOrDefault gives null
-				// rather than the empty declaration built above.
-				declarationTVA = listeDeclarationTVAOuverte.FirstOrDefault(a => !a.ListeTVACode.IsNullOrEmpty() && a.ListeTVACode.Any(dCode => dCode.TVAId.IsEqual(tvaId.Value)));
+				declarationTVA = listeDeclarationTVAOuverte.FirstOrDefault(a => !a.ListeTVACode.IsNullOrEmpty() && a.ListeTVACode.Any(dCode => dCode.TVAId.IsEqual(tvaId))) ?? declarationTVA;
 			}
 
 			return declarationTVA;

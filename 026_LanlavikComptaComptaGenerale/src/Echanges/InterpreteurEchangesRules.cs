@@ -215,8 +215,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
         /// <summary>
         /// Returns null when IndiceDeDepart is negative, when a fixed-width field ends past the
-        /// line, or when the cut is blank, so callers treat a truncated line and an empty field the
-        /// same way.
+        /// line or a variable-width one starts past it, or when the cut is blank, so callers
+        /// treat a truncated line and an empty field the same way.
         /// </summary>
         public static string DonnerValeurColonneEnChaine(string ligneCOFTW, DescriptionChampCOFTW colonne)
         {
@@ -225,13 +225,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             {
                 // Variable pour stocker la truncature erronée de fichier d'import.
                 // Si la longueur dépasse ou les postions de départ dépasse, affiche la messge d'erreur
-                if (colonne.LongueurVariable || (colonne.IndiceDeDepart + colonne.Longueur) <= ligneCOFTW.Length)
+                if ((colonne.LongueurVariable && colonne.IndiceDeDepart <= ligneCOFTW.Length) || (colonne.IndiceDeDepart + colonne.Longueur) <= ligneCOFTW.Length)
                 {
                     // s'il s'agit d'une colonne variable on peut avoir "IndiceDeDepart + Longueur > utile.Length" lorsqu'il s'agit de la dernière colonne
                     if (colonne.LongueurVariable == true && (colonne.IndiceDeDepart + colonne.Longueur) > ligneCOFTW.Length)
                     {
-                        // If IndiceDeDepart is beyond the line end, Substring throws
-                        // ArgumentOutOfRangeException here.
                         maValeurColonne = ligneCOFTW.Substring(colonne.IndiceDeDepart, ligneCOFTW.Length - colonne.IndiceDeDepart);
                     }
                     else

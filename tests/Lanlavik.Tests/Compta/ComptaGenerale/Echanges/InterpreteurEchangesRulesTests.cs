@@ -28,5 +28,16 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.Echanges
                 Thread.CurrentThread.CurrentCulture = cultureInitiale;
             }
         }
+
+        // Une dernière colonne de longueur variable qui commence après la fin d'une ligne trop
+        // courte ne donne pas de valeur.
+        [Fact]
+        public void DonnerValeurColonneEnChaine_ColonneVariableAuDelaDeLaLigne_DonneNull()
+        {
+            var colonne = new DescriptionChampCOFTW { InfosChamp = new DataColumn("Libelle", typeof(string)), Longueur = 20, IndiceDeDepart = 10, LongueurVariable = true };
+
+            Assert.Null(InterpreteurEchangesRules.DonnerValeurColonneEnChaine("ABC", colonne));
+            Assert.Equal("DEF", InterpreteurEchangesRules.DonnerValeurColonneEnChaine("0123456789DEF", colonne));
+        }
     }
 }

@@ -85,9 +85,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 				fichier.Notifiable = _notifiable;
 				fichier.NotifiableAsynchrone = _notifiableAsync;
 				fichier.ModeFonctionnementMoteur = ModeFonctionnementMoteur;
-				// With && a file is skipped once an earlier file has failed, yet it still gets the
-				// notifiables and mode; the result is true only when every run file succeeds.
-				resultat = resultat && fichier.Executer();
+				// Every file is run even after an earlier file has failed; the result is true only
+				// when every file succeeds.
+				resultat = fichier.Executer() && resultat;
 			}
 			return resultat;
 		}

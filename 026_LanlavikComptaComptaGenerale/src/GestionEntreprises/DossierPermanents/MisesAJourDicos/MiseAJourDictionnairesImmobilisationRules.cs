@@ -55,8 +55,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
         }
 
         /// <summary>
-        /// Same split as the year's charge, with the prior accumulated depreciation added on asset
-        /// lines: for example 1000 prior, 200 economic and 50 exceptional give 1250.
+        /// Same split as the year's charge, with the prior accumulated depreciation added: for
+        /// example 1000 prior, 200 economic and 50 exceptional give 1250.
         /// </summary>
         public static decimal? DonnerValeurPourAUTAMORT(ImmobilisationDonneesEtatsFinanciers entite)
         {
@@ -73,9 +73,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
             }
             else if (entite.TypeDetail == TypeDetail.Amortissement)
             {
-                // A depreciation line returns only the prior cumulative, without the year's
-                // charge.
-                return entite.AmortissementCumulAnterieur;
+                // A depreciation line adds the year's cumulative to the prior one; a missing
+                // year's cumulative counts as zero.
+                return entite.AmortissementCumulAnterieur + entite.AmortissementCumulAnnee.GetValueOrDefault();
             }
             return new decimal();
         }

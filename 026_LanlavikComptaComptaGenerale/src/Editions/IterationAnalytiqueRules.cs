@@ -468,7 +468,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             IterationRules.AlimenterValeur(ligneIteration, prefixeIteration + "NUMERO", compte.CompteInfosBase.Compte);
             IterationRules.AlimenterValeur(ligneIteration, prefixeIteration + "LIBELLE", compte.CompteInfosExercice.Libelle);
             IterationParametresGenerauxRules.AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Quantite1, "ECC_UNQT1", null, null, compte);
-            IterationParametresGenerauxRules.AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Quantite1, "ECC_UNQT1", null, null, compte);
+            IterationParametresGenerauxRules.AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Quantite2, "ECC_UNQT2", null, null, compte);
             IterationParametresGenerauxRules.AlimenterCOMPTECategorieCompte(ligneIteration, compte);
             // The code and découpe written to the row are those of the parent activity the search
             // started from, not of the account's own activity.

@@ -195,7 +195,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
             {
                 Id = participation.Id,
                 NumSiren = participation.Entreprise?.Siren,
-                NumSiret = participation.Entreprise?.Siren,
+                // The participation carries no establishment, so its SIRET is not known here.
+                NumSiret = null,
                 Denom = participation.Entreprise?.Description?.Denomination,
                 DtSortie = participation.Association?.DateSortie,
                 DtDebutApplicn = participation.Association?.DateEntree,

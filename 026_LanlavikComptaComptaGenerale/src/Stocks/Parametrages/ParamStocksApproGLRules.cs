@@ -1,4 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
+using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 
@@ -59,9 +60,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages
         public static ParamStocksApproGL DupliquerParamStocksApproGL(Guid dossierCibleId, ParamStocksApproGL paramStocksApproGLSource)
         {
             ParamStocksApproGL paramStocksApproGLDup = new ParamStocksApproGL();
-            // The new instance is dropped and the source object itself is used, so the source and
-            // its lines are changed in place to point to the target folder.
-            paramStocksApproGLDup = paramStocksApproGLSource;
+            // A deep copy of the source is used, so the source and its lines keep their folder
+            // and only the copy and its lines point to the target folder.
+            paramStocksApproGLDup = CloneableManager.DeepCopy<ParamStocksApproGL>(paramStocksApproGLSource);
             paramStocksApproGLDup.DossierId = dossierCibleId;
             // Lignes may be null here, unlike in objects built by CreerParamStocksApproGL.
             if(paramStocksApproGLDup.Lignes != null)

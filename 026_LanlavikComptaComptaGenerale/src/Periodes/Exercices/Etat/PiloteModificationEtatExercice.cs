@@ -80,12 +80,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Etat
                 return businessResult;
             }
 
-            businessResult.Merge(MettreAJourExerciceParDefaut(resultatDossier.Value, resultatExercice.Value));
+            businessResult.Merge(_gestionnaire.ModifierEtatExercice(idDossier, idExercice, etat));
 
-            // The state is changed only after the default year has been updated successfully.
+            // The default year is updated only after the state has been changed successfully, so
+            // the lookup of the most recent open year sees the new state.
             if (businessResult.IsSuccess)
             {
-                businessResult.Merge(_gestionnaire.ModifierEtatExercice(idDossier, idExercice, etat));
+                businessResult.Merge(MettreAJourExerciceParDefaut(resultatDossier.Value, resultatExercice.Value));
             }
 
             return businessResult;
@@ -103,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Etat
         /// <returns>Le résultat métier de l'opération (succès, message d'erreur...).</returns>
         private BusinessResult MettreAJourExerciceParDefaut(Dossier dossier, Exercice exercice)
         {
-            // Called before the state changes: if this year is the file's default, the default
+            // Called after the state changes: if this year is the file's default, the default
             // moves to the most recent open year. If none is found, the default is left unchanged
             // and no error is added.
             BusinessResult businessResult = new BusinessResult();

@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             // The provider call and the id passed decide which relations are candidates. The scope
             // filter and ambiguity check below are unchanged.
-            BusinessResult<List<RelationClasseMetierFiltreePourUtilisation>> result = _fournisseur.ObtenirListeRelationClasseMetierFiltreePourClasseParent(codeRelation, classeMetierEnfantId);
+            BusinessResult<List<RelationClasseMetierFiltreePourUtilisation>> result = _fournisseur.ObtenirListeRelationClasseMetierFiltreePourClasseEnfant(codeRelation, classeMetierEnfantId);
 
             br.Merge(result);
 

@@ -219,6 +219,28 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         }
 
         /// <inheritdoc />
+        public BusinessResult<List<RelationClasseMetierFiltreePourUtilisation>> ObtenirListeRelationClasseMetierFiltreePourClasseEnfant(string codeRelation, Guid classeMetierEnfantId)
+        {
+            BusinessResult<List<RelationClasseMetierFiltreePourUtilisation>> result = new BusinessResult<List<RelationClasseMetierFiltreePourUtilisation>> { Value = new List<RelationClasseMetierFiltreePourUtilisation>() };
+            BusinessResult<List<Guid>> resultParent = _fournisseurParametrage.ObtenirListeClasseMetierParentId(classeMetierEnfantId, null, codeRelation, _contexte);
+            result.Merge(resultParent);
+            if (!result.IsSuccess || resultParent.Value == null)
+                return result;
+
+            foreach (Guid classeParentId in resultParent.Value.Distinct())
+            {
+                BusinessResult<DefinitionClasse> resultDefinition = _fournisseurParametrage.ObtenirDefinitionClasse(classeParentId, false, _contexte);
+                result.Merge(resultDefinition);
+                if (!result.IsSuccess)
+                    return result;
+                if (resultDefinition.Value?.ListeRelationClasseMetierFiltree != null)
+                    result.Value.AddRange(resultDefinition.Value.ListeRelationClasseMetierFiltree.Where(r => r != null && r.ClasseMetierEnfantId == classeMetierEnfantId && EstDuCode(r.Libelle, codeRelation)));
+            }
+
+            return result;
+        }
+
+        /// <inheritdoc />
         public BusinessResult<RelationNuplePourUtilisation> ObtenirRelationNuple(Guid relationNupleId, Guid classeParentId)
         {
             BusinessResult<RelationNuplePourUtilisation> result = new BusinessResult<RelationNuplePourUtilisation>();

@@ -84,6 +84,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         BusinessResult<List<RelationClasseMetierFiltreePourUtilisation>> ObtenirListeRelationClasseMetierFiltreePourClasseParent(string codeRelation, Guid classeMetierParentId);
 
         /// <summary>
+        /// Obtient la liste des relations métier filtrées dont la classe passée en paramètre est la classe enfant.
+        /// </summary>
+        /// <param name="codeRelation">Code de la relation.</param>
+        /// <param name="classeMetierEnfantId">Classe de référence dans le sens enfant.</param>
+        /// <returns>Résultat métier.</returns>
+        BusinessResult<List<RelationClasseMetierFiltreePourUtilisation>> ObtenirListeRelationClasseMetierFiltreePourClasseEnfant(string codeRelation, Guid classeMetierEnfantId);
+
+        /// <summary>
         /// Obtient la relation entre classe métier et n-uple par identifiant de classe.
         /// </summary>
         /// <param name="relationNupleId">Identifiant de la relation avec un nuple.</param>

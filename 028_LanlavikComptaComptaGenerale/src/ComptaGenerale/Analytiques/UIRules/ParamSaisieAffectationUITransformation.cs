@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
 
             
             ret.ListeColonne = new List<ParamSaisieAffectationColonneUI>();
-            // The cell index in every row matches the setting index, and the reverse conversion
+            // The cell index in every row matches the column index, and the reverse conversion
             // depends on this to read cell i.
             foreach (var paramSaisieAffectation in listeParamSaisieAffectation)
             {
@@ -84,10 +84,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules
                         Titre = axe.Libelle,
                         InfoBulle = string.Format(CultureInfo.CurrentUICulture, "{0} {1}", axe.Code, axe.Libelle)
                     });
-                }
-                foreach (ParamSaisieAffectationLigneUI paramSaisieAffectationLigne in ret.ListeLigne)
-                {
-                    paramSaisieAffectationLigne.ListeCellule.Add(CreerParamSaisieAffectationCelluleUI(paramSaisieAffectationLigne.PropParamSaisieAffectation, paramSaisieAffectation));
+                    foreach (ParamSaisieAffectationLigneUI paramSaisieAffectationLigne in ret.ListeLigne)
+                    {
+                        paramSaisieAffectationLigne.ListeCellule.Add(CreerParamSaisieAffectationCelluleUI(paramSaisieAffectationLigne.PropParamSaisieAffectation, paramSaisieAffectation));
+                    }
                 }
             }
             return ret;

@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// À la création de la nouvelle instance, si ce n'est pas le premier élément,
         /// on balaye toutes les valeurs de nuple de la période précédente
-        /// pour les rattacher au nouvel élément
+        /// pour en rattacher une copie au nouvel élément
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -193,17 +193,26 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 if (instancePeriodeCourante.ListeUIInstanceNupleValeur != null)
                 {
-                    // The value objects themselves get new identifiers and are moved to the new
-                    // period; the new list copies references, not objects, so the previous
-                    // period's entries change as well.
+                    // The value objects and their cells are copied; the copies get new identifiers
+                    // and belong to the new period, so the previous period's entries are unchanged.
+                    e.NewEntity.ListeUIInstanceNupleValeur = new List<UIInstanceNupleValeur>();
                     foreach (var instanceNupleValeurCourant in instancePeriodeCourante.ListeUIInstanceNupleValeur)
                     {
-                        instanceNupleValeurCourant.LigneInstanceNupleId = Guid.NewGuid();
-                        instanceNupleValeurCourant.OrdreValeurNupleId = Guid.NewGuid();
-                        instanceNupleValeurCourant.InstanceNupleId = e.NewEntity.InstanceNupleId;
-
+                        e.NewEntity.ListeUIInstanceNupleValeur.Add(new UIInstanceNupleValeur
+                        {
+                            ListeString = instanceNupleValeurCourant.ListeString.Select(v => new UINupleString { ValeurId = v.ValeurId, Chaine = v.Chaine }).ToList(),
+                            ListeBool = instanceNupleValeurCourant.ListeBool.Select(v => new UINupleBool { ValeurId = v.ValeurId, Booleen = v.Booleen }).ToList(),
+                            ListeNum = instanceNupleValeurCourant.ListeNum.Select(v => new UINupleDoubleNullable { ValeurId = v.ValeurId, Numeric = v.Numeric }).ToList(),
+                            ListeDate = instanceNupleValeurCourant.ListeDate.Select(v => new UINupleDateTimeNullable { ValeurId = v.ValeurId, Date = v.Date }).ToList(),
+                            OrdreLigne = instanceNupleValeurCourant.OrdreLigne,
+                            EstLigneVisible = instanceNupleValeurCourant.EstLigneVisible,
+                            LigneId = instanceNupleValeurCourant.LigneId,
+                            EstLigneLivree = instanceNupleValeurCourant.EstLigneLivree,
+                            LigneInstanceNupleId = Guid.NewGuid(),
+                            OrdreValeurNupleId = Guid.NewGuid(),
+                            InstanceNupleId = e.NewEntity.InstanceNupleId
+                        });
                     }
-                    e.NewEntity.ListeUIInstanceNupleValeur = new List<UIInstanceNupleValeur>(instancePeriodeCourante.ListeUIInstanceNupleValeur);
                 }
 
             }

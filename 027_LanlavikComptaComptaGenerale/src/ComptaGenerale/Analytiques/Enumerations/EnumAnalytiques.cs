@@ -17,12 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
         AxeVisible,
         ActiviteDecoupe,
         ArretZoneEnSaisie,
-        AffectationObligEnSaisie,
-
-        /// <summary>
-        /// Code du plan analytique
-        /// </summary>
-        AnalytiquesPlanAnalytiqueCode
+        AffectationObligEnSaisie
     }
 
     /// <summary>

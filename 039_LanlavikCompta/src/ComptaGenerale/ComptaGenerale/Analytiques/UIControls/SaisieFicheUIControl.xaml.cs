@@ -66,11 +66,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls
             var oContexte = this.DataContextParamSaisieAffectationUI;
             if (oContexte != null)
             {
-                // First throws when no line carries the plan code property, so every context must
-                // contain that row. Column 1 is the first axis column, just after the fixed
-                // parameter column.
+                // The focus goes to the analytic code split row. Column 1 is the first axis column,
+                // just after the fixed parameter column.
                 var oLigne = oContexte.ListeLigne.First(
-                    l => l.PropParamSaisieAffectation == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations.PropParamSaisieAffectation.AnalytiquesPlanAnalytiqueCode);
+                    l => l.PropParamSaisieAffectation == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations.PropParamSaisieAffectation.ActiviteDecoupe);
                 UIFocusManager.SetFocusOnCell(this.xGridSaisie, oLigne, 1);
             }
         }

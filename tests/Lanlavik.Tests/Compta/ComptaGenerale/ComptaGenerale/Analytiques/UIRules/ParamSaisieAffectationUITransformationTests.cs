@@ -9,18 +9,22 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRule
 {
     public class ParamSaisieAffectationUITransformationTests
     {
-        // Un paramétrage dont l'axe n'existe plus n'a ni colonne ni cellules : chaque ligne a
-        // autant de cellules que la grille a de colonnes.
+        // Un paramétrage dont l'axe n'existe plus n'a ni colonne ni cellules : chaque colonne
+        // relit les drapeaux de son propre axe.
         [Fact]
-        public void Transformer_ParametrageSansAxe_NAjouteAucuneCellule()
+        public void Transformer_ParametrageSansAxe_ChaqueColonneRelitSonAxe()
         {
             Guid entiteId = Guid.NewGuid();
+            var axe = new Axe { Id = Guid.NewGuid(), Code = "A1", Libelle = "Axe 1" };
             var parametrageSansAxe = ParamSaisieAffectationRules.CreationParDefaut(Guid.Empty, Guid.Empty, Guid.NewGuid(), entiteId);
+            var parametrageAxe = ParamSaisieAffectationRules.CreationParDefaut(Guid.Empty, Guid.Empty, axe.Id, entiteId);
+            parametrageAxe.EstZoneVisible = false;
 
-            var ui = ParamSaisieAffectationUITransformation.Transformer(Guid.Empty, Guid.Empty, entiteId, new List<ParamSaisieAffectation> { parametrageSansAxe }, new List<Axe>());
+            var ui = ParamSaisieAffectationUITransformation.Transformer(Guid.Empty, Guid.Empty, entiteId, new List<ParamSaisieAffectation> { parametrageSansAxe, parametrageAxe }, new List<Axe> { axe });
+            var retour = ParamSaisieAffectationUITransformation.Transformer(ui, entiteId);
 
-            Assert.Empty(ui.ListeColonne);
             Assert.All(ui.ListeLigne, ligne => Assert.Equal(ui.ListeColonne.Count, ligne.ListeCellule.Count));
+            Assert.False(Assert.Single(retour).EstZoneVisible);
         }
     }
 }

@@ -907,9 +907,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 				if (RevisionsRules.EstVisaCollaNonModifiable(hasDroitRevisionAccessIsarevise
 														, estVisaPossedeDejaVisaIsarevise
 														, estPeriodeSituation
-														, estPeriodeOuverte
+														, !estPeriodeOuverte
 														, estExercicePeriodeModifiable
-														, estExerciceOuvert))
+														, !estExerciceOuvert))
 					resultat.Value = false;
 				#endregion
 

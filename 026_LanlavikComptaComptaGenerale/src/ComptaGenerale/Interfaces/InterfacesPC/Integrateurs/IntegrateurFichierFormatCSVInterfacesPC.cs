@@ -1,3 +1,4 @@
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.Constantes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using System.Collections.Generic;
@@ -38,8 +39,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
       // between hosts.
       Encoding encodage = Encoding.Default;
       // Lines are appended, never overwritten, so an existing file keeps its content and a second
-      // run adds headers again. The path comes from WorkDirectory.FullName.
-      File.AppendAllLines(Destination.WorkDirectory.FullName, DonnerListeLigneAIntegrer(container), encodage);
+      // run adds headers again. The file is CstInterfacesPC.FICHIERCSV inside WorkDirectory.
+      File.AppendAllLines(Path.Combine(Destination.WorkDirectory.FullName, CstInterfacesPC.FICHIERCSV), DonnerListeLigneAIntegrer(container), encodage);
     }
 
     #endregion

@@ -744,17 +744,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 
                 if (brAxe.IsSuccess && !EnumerableHelper.IsNullOrEmpty(brAxe.Value))
                 {
+                    // One analytic list is created for the axes of the dossier and year before any
+                    // line is copied into it. Lines whose axis is not among those axes are not
+                    // carried over.
+                    repMouvement.CreerListeAffectationAnalytique(brAxe.Value.Select(a => a.Id).ToList());
                     foreach (Axe axe in brAxe.Value)
                     {
-                        // One analytic list is created per axis of the dossier and year before any
-                        // line is copied into it. Lines whose axis is not in that list are not
-                        // carried over.
-                        repMouvement.CreerListeAffectationAnalytique(new List<Guid>() { axe.Id });
-                        IEnumerable<ILigneAffectationAnalytique> analytiqueEcrituresReference = repMouvement.DonnerListeAffectationAnalytique(axe.Id);
-
                         foreach (LigneAffectationAnalytique ana in mouvementReleve.ListeAffectationAnalytique.FindAll(ana => ana.AxeAnalytiqueId.IsEqual(axe.Id)))
                         {
-                            analytiqueEcrituresReference.ToList().Add(new LigneAffectationAnalytique()
+                            ((Mouvement)repMouvement.DonnerMouvement()).ListeAffectationAnalytique.Add(new LigneAffectationAnalytique()
                             {
                                 ActiviteId = ana.ActiviteId,
                                 AxeAnalytiqueId = ana.AxeAnalytiqueId,

@@ -916,8 +916,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 
             #region Affectations analytiques
 
-            // Analytic lines are appended, not merged, so lines already in the list stay and a
-            // second read can add duplicates.
+            // For each axis, the analytic lines already on the statement line are replaced by
+            // those of the representation.
             if (mouvementReleve.ListeAffectationAnalytique != null)
             {
                 BusinessResult<List<Axe>> brAxe = fournisseur.DonnerListeAxeAnalytique(mouvementReleve.DossierId, idExercice);
@@ -926,9 +926,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                 {
                     foreach (Axe axe in brAxe.Value)
                     {
-                        // The analytic list for each axis is created on the source representation
-                        // before it is read.
-                        mouvement.CreerListeAffectationAnalytique(new List<Guid>() { axe.Id });
+                        // The statement line's lines for the axis are cleared; the source
+                        // representation is only read.
+                        mouvementReleve.ListeAffectationAnalytique.RemoveAll(ana => ana.AxeAnalytiqueId.IsEqual(axe.Id));
                         IEnumerable<ILigneAffectationAnalytique> analytiqueReleveReference = mouvement.DonnerListeAffectationAnalytique(axe.Id);
 
                         foreach (ILigneAffectationAnalytique ana in analytiqueReleveReference.ToList().FindAll(ana => ana.AxeAnalytiqueId.IsEqual(axe.Id)))

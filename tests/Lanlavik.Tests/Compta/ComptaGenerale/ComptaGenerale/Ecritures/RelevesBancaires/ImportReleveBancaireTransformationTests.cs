@@ -66,5 +66,42 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesB
             Assert.Equal(mouvement.ListeAffectationAnalytique[0].ActiviteId, repMouvement.DonnerListeAffectationAnalytique(axe1.Id).Single().ActiviteId);
             Assert.Equal(mouvement.ListeAffectationAnalytique[1].ActiviteId, repMouvement.DonnerListeAffectationAnalytique(axe2.Id).Single().ActiviteId);
         }
+
+        // Écriture issue d'un relevé dont l'activité analytique a été changée : la ligne du
+        // relevé prend la nouvelle affectation à la place de l'ancienne, et l'écriture garde la
+        // sienne.
+        [Fact]
+        public void ListeRepresentationEcritureVersOperationReleveBancaire_AnalytiqueModifiee_RemplaceLAffectationDuReleve()
+        {
+            var axe = new Axe { Id = Guid.NewGuid() };
+            var fournisseur = new FournisseurAxes { Axes = new List<Axe> { axe } };
+            var mouvement = new MouvementReleve
+            {
+                Id = Guid.NewGuid(),
+                CompteId = Guid.NewGuid(),
+                MontantDebit = 100m,
+                ListeAffectationAnalytique = new List<LigneAffectationAnalytique>
+                {
+                    new LigneAffectationAnalytique { AxeAnalytiqueId = axe.Id, ActiviteId = Guid.NewGuid(), Pourcentage = 100m }
+                }
+            };
+            var operation = new OperationReleveBancaire
+            {
+                Id = Guid.NewGuid(),
+                ListeLibelle = new List<LibelleReleveBancaire>(),
+                ListeMouvement = new List<MouvementReleve> { mouvement }
+            };
+            var fournisseurEcriture = (IFournisseurDonneesEcriture)fournisseur.GetTransparentProxy();
+            RepresentationEcriture representation = ImportReleveBancaireTransformation.OperationReleveBancaireVersRepresentationEcriture(
+                operation, Guid.NewGuid(), fournisseurEcriture);
+            Guid nouvelleActiviteId = Guid.NewGuid();
+            ((Mouvement)representation.DonnerMouvement(0).DonnerMouvement()).ListeAffectationAnalytique.Single().ActiviteId = nouvelleActiviteId;
+
+            ImportReleveBancaireTransformation.ListeRepresentationEcritureVersOperationReleveBancaire(
+                new List<IRepresentationEcriture> { representation }, new List<OperationReleveBancaire> { operation }, Guid.NewGuid(), fournisseurEcriture);
+
+            Assert.Equal(nouvelleActiviteId, operation.ListeMouvement.Single().ListeAffectationAnalytique.Single().ActiviteId);
+            Assert.Equal(nouvelleActiviteId, representation.DonnerMouvement(0).DonnerListeAffectationAnalytique(axe.Id).Single().ActiviteId);
+        }
     }
 }

@@ -200,14 +200,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		{
 			BusinessResult result = new BusinessResult();
 
-	        // Presence is checked on the proposed account, while the account loaded and validated
-	        // below is the current one, compteId. The proposed account reaches only the final
-	        // management-ledger check.
+	        // Presence is checked on the proposed account, and the account loaded and validated
+	        // below is the proposed one too. The current account, compteId, is used only by the
+	        // final management-ledger check.
 	        BusinessResult resultCompteEcriture = MouvementRules.ControlerComptePresent(compteProposeId, nbMvt);
             result.Merge(resultCompteEcriture);
             if (result.IsSuccess)
             {
-                BusinessResult<Compte> resultCpt = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.All);
+                BusinessResult<Compte> resultCpt = fournisseur.DonnerCompte(dossierId, exerciceId, compteProposeId, NiveauContenuCompte.All);
                 result.Merge(resultCpt);
                 if (resultCpt.IsSuccess && resultCpt.Value != null)
                 {

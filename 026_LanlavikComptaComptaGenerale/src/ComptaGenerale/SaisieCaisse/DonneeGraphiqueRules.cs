@@ -693,10 +693,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 listeFin.Add(intervalle.DateFin);
                 if (preference.ComparaisonGraphiqueCaisse != null)
                 {
-                    // With a comparison set, only the comparison start counts here. It lies before
-                    // the principal start for all four comparison types, so the principal start is
-                    // never needed.
-                    intervalle = DeterminerIntervalleComparaison(dateDebut, preference.ComparaisonGraphiqueCaisse);
+                    // With a comparison set, only the comparison start counts here. It is taken
+                    // from the principal start, so it lies before it for all four comparison
+                    // types. A yearly chart is always compared with the whole previous year.
+                    intervalle = DeterminerIntervalleComparaison(intervalle.DateDebut, preference.Periodicite == Periodicite.Annee ? ComparaisonGraphiqueCaisse.MoisAnneePrecedente : preference.ComparaisonGraphiqueCaisse);
                 }
                 listeDebut.Add(intervalle.DateDebut);
             }

@@ -411,9 +411,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult<RightType> retour = new BusinessResult<RightType>();
 
-            // Starts at Read; only a missing account or missing complementary info turns it to
-            // Hidden, so an account whose currency equals the base currency also stays Read.
-            retour.Value = RightType.ReadOnly;
+            // Starts at Hidden; only an account whose currency differs from the base currency
+            // turns it to Read.
+            retour.Value = RightType.Hidden;
 
             BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.All);
             retour.Merge(compteResult);

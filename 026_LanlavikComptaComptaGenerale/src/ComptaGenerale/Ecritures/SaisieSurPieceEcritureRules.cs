@@ -490,7 +490,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult<RightType> retour = new BusinessResult<RightType>();
 
-            retour.Value = RightType.ReadOnly;
+            retour.Value = RightType.Update;
 
             // An entry in the base currency always gets a ReadOnly rate, since there is nothing to
             // convert.

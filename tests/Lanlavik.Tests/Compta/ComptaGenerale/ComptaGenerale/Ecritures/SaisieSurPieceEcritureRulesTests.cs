@@ -55,5 +55,21 @@ namespace Lanlavik.Tests.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             Assert.Equal(RightType.Hidden, droitDeviseBase.Value);
             Assert.Equal(RightType.ReadOnly, droitDeviseEtrangere.Value);
         }
+
+        // Taux de change d'une écriture en devise étrangère : modifiable quand aucun taux par
+        // défaut n'a été trouvé, verrouillé quand un taux a été trouvé et que sa modification est
+        // interdite.
+        [Fact]
+        public void DonnerDroitTauxChangeCellule_DeviseEtrangereSansTaux_TauxModifiable()
+        {
+            var fournisseur = new FournisseurDevise { ParamSaisie = new ParamSaisieEcritures { ModificationTauxChangeAutorise = false } };
+            var regles = new SaisieSurPieceEcritureRules();
+
+            BusinessResult<RightType> droitSansTaux = regles.DonnerDroitTauxChangeCellule("USD", "EUR", false, (IFournisseurDonneesEcriture)fournisseur.GetTransparentProxy());
+            BusinessResult<RightType> droitTauxTrouve = regles.DonnerDroitTauxChangeCellule("USD", "EUR", true, (IFournisseurDonneesEcriture)fournisseur.GetTransparentProxy());
+
+            Assert.Equal(RightType.Update, droitSansTaux.Value);
+            Assert.Equal(RightType.ReadOnly, droitTauxTrouve.Value);
+        }
     }
 }

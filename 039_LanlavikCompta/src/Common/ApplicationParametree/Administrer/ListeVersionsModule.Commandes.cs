@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // The command is enabled only when the current version has at least one dependent
             // process of type Maj; a null list or a list without Maj disables it.
-            e.CanExecute = e.EntityView.CurrentItems.CurrentItem?.ListeProcessusConcerne != null &&
+            e.CanExecute = e.EntityView.CurrentItems?.CurrentItem?.ListeProcessusConcerne != null &&
                             (e.EntityView.CurrentItems.CurrentItem?.ListeProcessusConcerne?.Any(p => p.TypeProcessusConcerne == EnumTypeProcessusConcerne.Maj) ?? false);
         }
 
@@ -281,7 +281,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Adding is blocked while either content list is still loading, so the selection
             // cannot be read from a partly loaded list.
-            e.CanExecute = e.EntityView.CurrentItems.CurrentItem != null
+            e.CanExecute = e.EntityView.CurrentItems?.CurrentItem != null
                            && !e.EntityView.CurrentItems.CurrentItem.ChargementContenuVersionEnCours
                            && !e.EntityView.CurrentItems.CurrentItem.ChargementContenuVersionnableEnCours
                            && e.EntityView.CurrentItems.CurrentItem.ListeContenuVersionVersionnable != null
@@ -344,7 +344,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         private static void RetirerElementCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ListeVersionsModule> e)
         {
-            e.CanExecute = e.EntityView.CurrentItems.CurrentItem != null
+            e.CanExecute = e.EntityView.CurrentItems?.CurrentItem != null
                            && !e.EntityView.CurrentItems.CurrentItem.ChargementContenuVersionEnCours
                            && !e.EntityView.CurrentItems.CurrentItem.ChargementContenuVersionnableEnCours
                            && e.EntityView.CurrentItems.CurrentItem.ListeContenuVersion != null
@@ -405,7 +405,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Archiving needs exactly one selected version, with status Active, that is not the
             // version marked active for the perimeter, that belongs to the active perimeter, and
             // only from the first tab.
-            e.CanExecute = (e.EntityView.CurrentItems.SelectedItems.Count == 1
+            e.CanExecute = (e.EntityView.CurrentItems?.SelectedItems.Count == 1
                             && e.EntityView.CurrentItems.CurrentItem != null
                             && e.EntityView.CurrentItems.CurrentItem.DefinitionVersion.Statut == EnumStatutVersion.EnProduction
                             && !String.Equals(e.EntityView.CurrentItems.CurrentItem.DefinitionVersion.IconeEstVersionActive, _imageVersionActive)
@@ -468,7 +468,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Selecting with dependencies works from the current element of the versionable list,
             // not from its multiple selection, and is blocked while either list is loading.
-            e.CanExecute = e.EntityView.CurrentItems.CurrentItem != null
+            e.CanExecute = e.EntityView.CurrentItems?.CurrentItem != null
                 && !e.EntityView.CurrentItems.CurrentItem.ChargementContenuVersionEnCours
                            && !e.EntityView.CurrentItems.CurrentItem.ChargementContenuVersionnableEnCours
                            && e.EntityView.CurrentItems.CurrentItem.ListeContenuVersionVersionnable != null
@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         private static void DeselectionnerElementEtDependanceCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ListeVersionsModule> e)
         {
-            e.CanExecute = e.EntityView.CurrentItems.CurrentItem != null
+            e.CanExecute = e.EntityView.CurrentItems?.CurrentItem != null
                 && !e.EntityView.CurrentItems.CurrentItem.ChargementContenuVersionEnCours
                            && !e.EntityView.CurrentItems.CurrentItem.ChargementContenuVersionnableEnCours
                            && e.EntityView.CurrentItems.CurrentItem.ListeContenuVersionVersionnable != null

@@ -342,9 +342,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     /// <param name="e"></param>
     private static void AbandonnerVersionCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ListeVersionsModule> e) {
       // Abandon needs exactly one selected version that is still being created and belongs to the
-      // active perimeter, and the first tab. CurrentItems is not checked for null here, unlike in
-      // the other checks.
-      e.CanExecute = e.EntityView.CurrentItems.SelectedItems.Count == 1 && e.EntityView.CurrentItems.CurrentItem?.DefinitionVersion?.Statut == EnumStatutVersion.EnCours && GuidHelper.IsEqual(e.EntityView.CurrentItems.CurrentItem?.DefinitionVersion?.PerimetreId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif) && e.EntityView.OngletSelectionne == 0;
+      // active perimeter, and the first tab; a null list gives a null count, and the comparison is
+      // then false.
+      e.CanExecute = e.EntityView.CurrentItems?.SelectedItems.Count == 1 && e.EntityView.CurrentItems.CurrentItem?.DefinitionVersion?.Statut == EnumStatutVersion.EnCours && GuidHelper.IsEqual(e.EntityView.CurrentItems.CurrentItem?.DefinitionVersion?.PerimetreId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif) && e.EntityView.OngletSelectionne == 0;
     }
     #endregion
 

@@ -159,7 +159,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (string.IsNullOrEmpty(e.EntityView.CodeAffichage))
                 e.BusinessResult.AddError<string>((Expression<Func<string>>)(() => e.EntityView.CodeAffichage), BusinessErrorKindsApplicationParametree.DonneeObligatoire, BusinessErrorResApplicationParametree.ErreursCommunes.DonneeObligatoire);
             else
-                e.BusinessResult.Merge(VerifierFormule());
+                e.BusinessResult.Merge(e.EntityView.VerifierFormule());
             // The default check runs only after the code and formula have passed, because
             // PerimetreIdClasseOuNuple depends on the ids that VerifierFormule writes back.
             if (!e.BusinessResult.IsSuccess)

@@ -118,14 +118,22 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 };
             }
 
+            // Sans périmètre actif ni liste des versions, l'échec reste dans br pour l'appelant.
+            if (!br.IsSuccess)
+            {
+                return;
+            }
 
             //Renseigner la version activé si en charge de la synchro
             BusinessResult<List<VersionParametrage>> brListeVersion =
                 ServiceProviderHelper<ICommunApplicationParametreeService>.Instance.ObtenirListeVersionActivePourPerimetre(PerimetreActif.Id);
             br.Merge(brListeVersion);
 
-            // brListeVersion.Value is read without checking br, so a failed call that returns no
-            // list throws here.
+            if (!br.IsSuccess)
+            {
+                return;
+            }
+
             VersionParametrage versionActive = brListeVersion.Value.FirstOrDefault(v => v.Statut == EnumStatutVersion.EnCours);
 
             // When no version is active, the code reuses the header with the "version en cours"

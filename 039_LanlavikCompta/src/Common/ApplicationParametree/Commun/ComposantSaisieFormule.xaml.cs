@@ -546,9 +546,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 erreurTrouvee = TraiterErreur(brAffichage);
             }
 
-            // This block does not depend on erreurTrouvee. Whenever a callback is set, it receives
-            // the entity with whatever compiled expression the parser returned, including null.
-            if (this.MethodeSiCompilationReussie != null)
+            // Le rappel ne reçoit l'entité et son expression compilée que si ni le parseur ni le
+            // métier n'ont trouvé d'erreur et que le service a rendu un résultat.
+            if (!erreurTrouvee && this.MethodeSiCompilationReussie != null && brCompil.Value != null)
             {
                 DonneeFormule.UpdatingEntity.ExpressionCompilee = brCompil.Value.ExpressionCompilee;
                 MethodeSiCompilationReussie(DonneeFormule.UpdatingEntity);

@@ -1051,9 +1051,9 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                 if (valide)
                 {
                     // DonnerNoeudCourant returns null for a key that is not on the current level,
-                    // and this branch reads the node without a null check.
+                    // which makes the selection invalid.
                     NoeudSelectionElementParametrable noeudCourant = DonnerNoeudCourant(this.SelectedKeys.ToList()[0]);
-                    valide = noeudCourant.EstNoeudSelectionnable.HasValue && noeudCourant.EstNoeudSelectionnable.Value;
+                    valide = noeudCourant != null && noeudCourant.EstNoeudSelectionnable.HasValue && noeudCourant.EstNoeudSelectionnable.Value;
                 }
             }
             else

@@ -101,6 +101,8 @@ namespace Lanlavik.Compta.Common.Ged
         {
           InitialiserServicesGED(brPara.Value, br);
         }
+
+        _estInitialiser = br.IsSuccess;
       }
 
       return br;
@@ -2488,6 +2490,7 @@ namespace Lanlavik.Compta.Common.Ged
         // creates a new one.
         _contextForSercices = null;
         this.Manager.UnloadCurrentConfig();
+        _estInitialiser = false;
       }
     }
 

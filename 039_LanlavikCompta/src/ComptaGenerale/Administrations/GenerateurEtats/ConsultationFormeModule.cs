@@ -174,9 +174,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // version is in draft or test. Production versions stay read-only.
                 if (DroitProprietaire == RightType.Update)
                 {
-                    // When the owner has no version selected, Versions.CurrentItem is null here.
-                    if (CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnTest || 
-                        CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnCours)
+                    // When the owner has no version selected, the versions stay read-only.
+                    if (CurrentItems.CurrentItem.Versions.CurrentItem != null &&
+                        (CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnTest || 
+                        CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnCours))
                     {
                         return RightType.Update;
                     }                    
@@ -604,10 +605,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// <param name="e">Argument associé à l'évènement</param>
         private static void DupliquerFormeCommandProperty_CanExecute(object sender, Lanlavik.Windows.Data.PropertyDescription.ViewCommandCanExecuteEventArgs<ConsultationFormeModule> e)
         {
-            // Only a form is checked here. Execute also reads the selected version, which is null
-            // when no version is selected.
+            // Execute reads the selected version, so both a form and a selected version are needed.
             e.CanExecute = (e.EntityView.CurrentItems != null
-                && e.EntityView.CurrentItems.CurrentItem != null);
+                && e.EntityView.CurrentItems.CurrentItem != null
+                && e.EntityView.CurrentItems.CurrentItem.Versions.CurrentItem != null);
         }
 
         /// <summary>

@@ -352,12 +352,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 					panier.NomFichier += SauvegardeHelper.ExtensionWEZ;
 				}
 
-				// Calcul du chemin complet du fichier que l'utilisateur veut enregistrer
-				string cheminFichierComplet = Path.Combine(panier.Repertoire, panier.NomFichier);
+				string cheminFichierComplet = null;
 				// GetFullPath normalizes the combined path. A path that is too long becomes a user
 				// error rather than an exception, and the unresolved path is shown in the message.
+				// A name with characters not allowed in a path is also reported as a user error.
 				try
 				{
+					// Calcul du chemin complet du fichier que l'utilisateur veut enregistrer
+					cheminFichierComplet = Path.Combine(panier.Repertoire, panier.NomFichier);
 					cheminFichierComplet = Path.GetFullPath(cheminFichierComplet);
 				}
 				catch (PathTooLongException)
@@ -368,6 +370,24 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 						COBusinessErrorKinds.DonneeIncorrecte,
 						"ComptaGenerale.Administrations.GenerateurEtats.ConsultationPanierSauvegardeGEForm.ErrCheminFichierCompletTropLong",
 						cheminFichierComplet
+					);
+				}
+				catch (ArgumentException)
+				{
+					resRetour.AddError
+					(
+						() => (panier.NomFichier),
+						COBusinessErrorKinds.DonneeIncorrecte,
+						"ComptaGenerale.Administrations.Revisions.Diffusions.Erreurs.NomFichierContientCaractereInterdit"
+					);
+				}
+				catch (NotSupportedException)
+				{
+					resRetour.AddError
+					(
+						() => (panier.NomFichier),
+						COBusinessErrorKinds.DonneeIncorrecte,
+						"ComptaGenerale.Administrations.Revisions.Diffusions.Erreurs.NomFichierContientCaractereInterdit"
 					);
 				}
 

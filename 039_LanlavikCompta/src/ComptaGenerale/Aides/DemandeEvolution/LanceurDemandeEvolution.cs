@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Aides.DemandeEvolution
             }
             else
             {
-                UIFormProxy<SaisiePreferenceStructureAgricoleFormProxy>.Instance.ShowDialog(DialogHostButton.Cancel);
+                UIFormProxy<SaisiePreferenceStructureAgricoleFormProxy>.Instance.ShowDialog(DialogHostButton.OKCancel);
             }
         }
 

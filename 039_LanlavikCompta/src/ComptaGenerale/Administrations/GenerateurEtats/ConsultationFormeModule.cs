@@ -826,12 +826,24 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// <summary>
         /// Etat de la command visant a ouvrir un fichier forme
         /// </summary>
+        [DependOn("CurrentItems.CurrentPosition")]
         public ViewCommand OuvrirFichierFormeCommand
         {
             get
             {
                 return GetValue(OuvrirFichierFormeCommandProperty);
             }
+        }
+
+        /// <summary>
+        /// CanExecute de OuvrirFichierFormeCommand
+        /// </summary>
+        /// <param name="sender">Objet à l'origine de l'évènement</param>
+        /// <param name="e">Argument associé à l'évènement</param>
+        private static void OuvrirFichierFormeCommandProperty_CanExecute(object sender, Lanlavik.Windows.Data.PropertyDescription.ViewCommandCanExecuteEventArgs<ConsultationFormeModule> e)
+        {
+            // The file replaces the layout of the current form, so a form must be selected.
+            e.CanExecute = (e.EntityView.CurrentItems.CurrentItem != null);
         }
         
         /// <summary>
@@ -1783,7 +1795,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             new ViewCommandProperty<ConsultationFormeModule>("OuvrirParametrageEtatsCommand", OuvrirParametrageEtatsCommandProperty_Execute);
 
         public static readonly ViewCommandProperty<ConsultationFormeModule> OuvrirFichierFormeCommandProperty =
-            new ViewCommandProperty<ConsultationFormeModule>("OuvrirFichierFormeCommand", OuvrirFichierFormeCommandProperty_Execute);
+            new ViewCommandProperty<ConsultationFormeModule>("OuvrirFichierFormeCommand", OuvrirFichierFormeCommandProperty_Execute, OuvrirFichierFormeCommandProperty_CanExecute);
 
         #endregion
     }

@@ -11,26 +11,34 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.DataProviders
 	public class JokerPreferenceDataProvider : FullCachedBusinessDataProviderBase<JokerPreferenceDataProvider, string, PreferenceJoker>
 	{
 		/// <summary>
-		/// Description du cache partagée entre toutes les instances du provider.
-		/// (sans utiliser de singleton).
-		/// Cela suppose qu'une recherche avec une instance différente du provider ramène le même résultat.
-		/// NOTE: Le cache descriptionMap est SessionScope de manière à pouvoir tester parallèlement deux assemblys
-		/// distincts, les TU de Tofixe de l'assembly testée et les TU de Tofixe de l'assembly testant (qui désèrialisent
-		/// les entitys repassées par la couche distante).
+		/// Description du cache propre à chaque instance du provider : les règles joker dépendent
+		/// de la rubrique de l'instance, deux instances d'une même session ne ramènent donc pas le même résultat.
 		///	</summary>
-		public static readonly CacheDescription<string, PreferenceJoker> PreferenceJokerCacheDescription = new CacheDescription<string, PreferenceJoker>(Lanlavik.ComponentModel.ObjectScope.Context);
+		public static readonly CacheDescription<string, PreferenceJoker> PreferenceJokerCacheDescription = new CacheDescription<string, PreferenceJoker>(Lanlavik.ComponentModel.ObjectScope.Private);
 
 		/// <summary>
-		/// This per-instance cache is keyed by rubric id, so it is separate from the shared session
-		/// cache used by GetEntities.
+		/// This per-instance cache is keyed by rubric id, so it is separate from the entity cache
+		/// used by GetEntities.
 		/// </summary>
 		private Cache<Guid, List<PreferenceJoker>> PreferenceJoker = new Cache<Guid, List<PreferenceJoker>>();
 
 		/// <summary>
 		/// IdRubrique must be set before loading, because both load paths query the service for
-		/// this rubric.
+		/// this rubric. Changer de rubrique vide le cache des entités, rechargé pour la nouvelle rubrique.
 		/// </summary>
-		public Guid IdRubrique { get; set; }
+		public Guid IdRubrique
+		{
+			get { return _idRubrique; }
+			set
+			{
+				if (_idRubrique != value)
+				{
+					_idRubrique = value;
+					ClearCache();
+				}
+			}
+		}
+		private Guid _idRubrique;
 
 		/// <summary>
 		/// Retourne la description de tri et de filtres partagée commune à tous les providers.
@@ -50,8 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.DataProviders
 		/// <returns>Liste des entitées</returns>
 		protected override IEnumerable<PreferenceJoker> LoadEntities(out BusinessResult br)
 		{
-			// The shared cache stores the result for whichever rubric was set at load time, even
-			// though that description is common to all instances.
+			// Le cache de l'instance garde le résultat de la rubrique courante.
 			return Lanlavik.ServiceModel.ServiceProviderHelper<IPreferenceService>.Instance.ChargerListeJokerPourUneRubrique(IdRubrique, out br);
 		}
 

@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Imports.Classes
         private void GererErreur(ImportGroupeLignes grappe, Boolean isObjetEnErreur, String message)
         {
             // Without an object error, the message is only a warning and the group's error flag is
-            // set to false. The flag is overwritten, not combined with any earlier value.
+            // left as it was, so a later warning never clears an earlier error.
             var anomalie = EnumAnomalie.Avertissement;
             if (isObjetEnErreur)
             {
@@ -411,7 +411,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Imports.Classes
             if (grappe != null)
             {
                 grappe.Rapport.Add(anomalie, message);
-                grappe.IsObjetEnErreur = isObjetEnErreur;
+                grappe.IsObjetEnErreur = grappe.IsObjetEnErreur || isObjetEnErreur;
             }
             else
             {

@@ -413,9 +413,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             // Si l'utilisateur n'a pas autorisée le renseignement d'une activité à plusieurs ligne,
             // on empêche l'enregistrement des autres lignes avec la même activité à répartir
             BusinessResult activiteValideResult = RepartitionActiviteRules.EstActiviteValide(e.ProposedValue, this.CurrentItems);
-            // Only reports the result; whether the change is actually blocked depends on
-            // CheckBusinessResult and the Changing event, not on this code.
-            this.CheckBusinessResult(activiteValideResult);
+            // Une activité déjà choisie sur une autre ligne est signalée et la modification annulée.
+            e.CancelValue = !this.CheckBusinessResult(activiteValideResult);
         }
 
         #endregion

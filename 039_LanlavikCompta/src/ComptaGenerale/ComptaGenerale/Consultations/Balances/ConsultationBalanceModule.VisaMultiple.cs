@@ -141,9 +141,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // the check follows what the grid is actually showing.
             ModeDetailCompte modeDetail = (DernierFiltreApplique != null) ? DernierFiltreApplique.ModeFiltreCptAuxDetaille : Filtres.ModeFiltreCptAuxDetaille;
 
-            // Removal happens only in Detaille mode; in any other mode every group is kept as it
-            // is.
-            if (modeDetail == ModeDetailCompte.Tous)
+            // Removal happens only outside Detaille mode; in Detaille mode every group is kept as
+            // it is.
+            if (modeDetail != ModeDetailCompte.Tous)
             {
                 int i = 0;
                 bool vsolriTixteCentralisateurRetire = false;

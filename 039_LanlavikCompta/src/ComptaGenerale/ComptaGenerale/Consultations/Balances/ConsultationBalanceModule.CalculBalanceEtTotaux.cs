@@ -78,21 +78,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     }
                     else
                     {
-                        // If either check fails, an entity that is already loaded is left as it
-                        // is. An empty one is created only when none exists yet, so the view
-                        // always has something to bind to.
-                        if (CurrentEntity == null)
-                        {
-                            InitialiserCurrentEntity();
-                        }
+                        // If either check fails, an entity that is already loaded is emptied, so
+                        // the old balance is not shown as the result of this calculation. An
+                        // empty one is created when none exists yet, so the view always has
+                        // something to bind to.
+                        InitialiserCurrentEntity();
                     }
                 }
                 else
                 {
-                    if (CurrentEntity == null)
-                    {
-                        InitialiserCurrentEntity();
-                    }
+                    InitialiserCurrentEntity();
                 }
             }
 

@@ -21,5 +21,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         /// </summary>
         [DataMember]
         public BalanceResultatEntreprise Resultat { get; set; }
+
+        /// <summary>
+        /// Clé du chargement en cours, calculée au lancement, pour la libérer en cas d'échec.
+        /// </summary>
+        public string Cle { get; set; }
     }
 }

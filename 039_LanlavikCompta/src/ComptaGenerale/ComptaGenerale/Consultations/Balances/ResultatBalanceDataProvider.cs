@@ -133,7 +133,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
                         var parametreCalcul = new ParamCalculResultatBalanceAsync
                         {
-                            ParamCalcul = calculBalancesAcalculer.Value
+                            ParamCalcul = calculBalancesAcalculer.Value,
+                            Cle = cleChargement
                         };
                         //On indique que l'on se met en attente de traitement.
                         AjouterCleEnCoursDeChargement(filtre.DtConsultationFin, filtre.PeriodeSituationId,
@@ -175,10 +176,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             }
             catch (Exception err)
             {
-                // The exception carries a resource message under INFOS_RESULTAT_BAL and is
-                // rethrown, so it reaches RunWorkerCompleted in e.Error.
-                err.Data.Add(INFOS_RESULTAT_BAL,
-                ObtenirResource("MsgErreurChargementAsynchrone"));
+                // L'exception porte la clé du chargement sous INFOS_RESULTAT_BAL et est relancée :
+                // elle arrive dans e.Error de RunWorkerCompleted, qui libère cette clé.
+                err.Data.Add(INFOS_RESULTAT_BAL, parametreCalcul.Cle);
                 throw;
             }
         }
@@ -192,7 +192,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             if (e.Error != null)
             {
                 if (e.Error.Data.Contains(INFOS_RESULTAT_BAL) &&
-                    e.Error.Data[INFOS_RESULTAT_BAL] is ParamCalculResultatBalanceAsync &&
                     e.Error.Data[INFOS_RESULTAT_BAL] is string)
                 {
                     // on tente de retirer le traitement de la liste des chargements.
@@ -200,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     var balancesARemove = _balanceEnCoursDeChargement.Where(bal =>
                     {
                         return bal.Value.Equals(cleTraitement, StringComparison.OrdinalIgnoreCase);
-                    });
+                    }).ToList();
                     _balanceEnCoursDeChargement.RemoveRange(balancesARemove);
                 }
             }
@@ -234,6 +233,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                         _module.ActualiserVisuelResultatBalanceAsynch(calculBalancesAcalculer.Resultat);
                         SupprimerCleEnCoursDeChargement(cleATester);
                     }
+                }
+                else if (calculBalancesAcalculer != null)
+                {
+                    // échec du service : on libère la clé pour qu'un prochain chargement soit relancé.
+                    SupprimerCleEnCoursDeChargement(calculBalancesAcalculer.Cle);
                 }
             }
         }

@@ -223,12 +223,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                             BusinessResult<Journal> journalResult = journalProvider.ChargerJournal(dossierId, exerciceResult.Value.Id, journalId.Value);
                             result.Merge(journalResult);
 
-                            // The piece date must fall strictly after the journal's closing date,
-                            // comparing the date part only.
-                            result.Value = (journalResult.Value.DateCloture).IsLessThan(datePiece, DateComparisonType.DateOnly);
-                            if (!result.Value)
+                            // Le journal doit exister dans l'exercice de la date de pièce, comme dans VerifierJournal.
+                            if (!journalResult.IsSuccess || journalResult.Value == null)
                             {
-                                result.AddError(BusinessErrorKindsCompta.Balance.DatePostDateDerArrJnl, BusinessErrorResCompta.Balance.DatePostDateDerArrJnl);
+                                result.Value = false;
+                                result.AddError(BusinessErrorKindsCompta.Balance.JournalInexistant, BusinessErrorResCompta.Balance.JournalInexistant);
+                            }
+                            else
+                            {
+                                // The piece date must fall strictly after the journal's closing date,
+                                // comparing the date part only.
+                                result.Value = (journalResult.Value.DateCloture).IsLessThan(datePiece, DateComparisonType.DateOnly);
+                                if (!result.Value)
+                                {
+                                    result.AddError(BusinessErrorKindsCompta.Balance.DatePostDateDerArrJnl, BusinessErrorResCompta.Balance.DatePostDateDerArrJnl);
+                                }
                             }
                         }
                     }

@@ -4,6 +4,7 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using System.Collections.Generic;
+using Lanlavik.Compta.Common;
 
 #endregion
 
@@ -22,10 +23,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
         {
             BusinessResult<LigneBalanceUI> monRes = new BusinessResult<LigneBalanceUI>();
 
-            // Value is set before the lookup, so the result always holds a line. If the account is
-            // not found in either year, the line keeps its default values, including a default
-            // CompteId.
-            monRes.Value = new LigneBalanceUI();
+            // La ligne n'est créée que si le compte est trouvé dans l'un des deux exercices ; sinon
+            // Value reste null et une erreur est ajoutée.
             BusinessResult<Compte> compteRes = compteDataProvider.ChargerCompteParId(dossierId, exerciceId, balance.CompteId);
             monRes.Merge(compteRes);
             if (compteRes.IsSuccess)
@@ -42,6 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                 // produced an account.
                 if (compteRes.IsSuccess && compteRes.Value != null)
                 {
+                    monRes.Value = new LigneBalanceUI();
                     monRes.Value.CumulCredit = balance.CumulCredit;
                     monRes.Value.CumulDebit = balance.CumulDebit;
                     monRes.Value.LibelleCompte = compteRes.Value.CompteInfosExercice.Libelle;
@@ -52,6 +52,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                     monRes.Value.Quantite1 = balance.CumulQte1Credit + balance.CumulQte1Debit;
                     monRes.Value.Quantite2 = balance.CumulQte2Credit + balance.CumulQte2Debit;
                     monRes.Value.ClasseEcriId = balance.ClasseEcriId;
+                }
+                else if (compteRes.IsSuccess)
+                {
+                    monRes.AddError(BusinessErrorKindsCompta.Comptes.CompteInexistant, "Common.Comptes.Erreurs.CompteInexistant");
                 }
             }
 
@@ -98,8 +102,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                         }
                         else
                         {
-                            // With Saisie, such empty lines all share the default CompteId and are
-                            // merged into the first one.
                             LigneBalanceUI ligneBalanceUIDejaPresente = dicoRegroupeurComptes[ligneBalanceUIRes.Value.CompteId];
                             ligneBalanceUIDejaPresente.CumulCredit = ligneBalanceUIDejaPresente.CumulCredit + ligneBalanceUIRes.Value.CumulCredit;
                             ligneBalanceUIDejaPresente.CumulDebit = ligneBalanceUIDejaPresente.CumulDebit + ligneBalanceUIRes.Value.CumulDebit;

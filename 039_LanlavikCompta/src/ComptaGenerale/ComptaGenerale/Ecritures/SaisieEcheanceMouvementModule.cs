@@ -73,10 +73,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         private void EcheanceMouvementUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EcheanceMouvementUI, EcheanceMouvementUIView> e)
         {
-            // Rows that have just been added are skipped. Only rows that are loaded or otherwise
-            // initialised get the amount format, which depends on the currency precision held by
-            // the parameters.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
+            // Toute ligne, chargée ou ajoutée, reçoit le format des montants à sa première
+            // initialisation (la copie de valeurs garde le format déjà posé). Ce format dépend de
+            // la précision de la devise portée par les paramètres.
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues || ParamEcheanceMvt == null)
                 return;
 
             e.EntityView.FormatMontant = this.FormatMontants;

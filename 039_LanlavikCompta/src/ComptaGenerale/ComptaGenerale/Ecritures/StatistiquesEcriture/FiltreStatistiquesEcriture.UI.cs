@@ -21,6 +21,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEc
 
 		private void FiltreStatistiquesEcritureViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<FiltreStatistiquesEcriture, FiltreStatistiquesEcritureView> e)
 		{
+			// L'évènement est partagé par toutes les vues : chacune ne valide que ses propres valeurs.
+			if (e.EntityView != this)
+				return;
+
 			if (!DateFin.HasValue)
 				e.EntityView.CheckBusinessError(() => e.EntityView.Entity.DateFin, COBusinessErrorKinds.DonneeObligatoire, Ressource + "DateFinObligatoire");
 			if (!DateDebut.HasValue)

@@ -90,12 +90,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                var rightType = RightType.Update;
-                // With "certain journals" selected the right becomes read-only; otherwise,
-                // including when there is no current item, it stays full.
+                var rightType = RightType.ReadOnly;
+                // With "certain journals" selected the right becomes full; otherwise,
+                // including when there is no current item, it stays read-only.
                 if (CurrentItem != null && CurrentItem.TypeSelectionJournaux == TypeSelectionJournauxSituation.CertainsJournaux)
                 {
-                    rightType = RightType.ReadOnly;
+                    rightType = RightType.Update;
                 }
                 return rightType;
             }

@@ -57,8 +57,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
         /// <remarks>Détermine la devise a afficher.</remarks>
         private void ModeReglementCaisseViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView> e)
         {
-            //Pas d'initilisation si suite à une suppression.
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Cancel)
+            //Pas d'initilisation si suite à une suppression, ni pour l'entité d'une autre vue.
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Cancel || e.EntityView != this)
                 return;
 
             // The default currency is shown as an empty field, and any other code is shown as it

@@ -202,9 +202,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if (EstAutorisee == null || EstAutorisee == false)
                 {
-                    return RightType.Update;
+                    return RightType.Hidden;
                 }
-                return RightType.Hidden;
+                return RightType.Update;
             }
         }
 

@@ -590,6 +590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         #region Command Duplication
 
         [DependOn("CurrentItems.CurrentPosition")]
+        [DependOn("CurrentItems.CurrentItem.Versions.CurrentPosition")]
         public ViewCommand DupliquerFormeCommand
         {
             get

@@ -372,16 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 						cheminFichierComplet
 					);
 				}
-				catch (ArgumentException)
-				{
-					resRetour.AddError
-					(
-						() => (panier.NomFichier),
-						COBusinessErrorKinds.DonneeIncorrecte,
-						"ComptaGenerale.Administrations.Revisions.Diffusions.Erreurs.NomFichierContientCaractereInterdit"
-					);
-				}
-				catch (NotSupportedException)
+				catch (Exception ex) when (ex is ArgumentException || ex is NotSupportedException)
 				{
 					resRetour.AddError
 					(
